@@ -1,0 +1,17 @@
+using System;
+using XSharp;
+using VO;
+using static XSharp.Core.Functions;
+
+public class XHouseNumControl : XStreetCodeLFN
+{
+
+/// <summary>
+/// Leading blanks are removed so a padded house number shows left-aligned; trailing blanks stay as
+/// entered.
+/// </summary>
+public override __Usual Buffer
+{
+	set { this.TextValue = LTrim((string)value); }
+}
+}

@@ -1,0 +1,80 @@
+using System;
+
+namespace FecStringUtilities
+{
+	internal static class InRepWindowIds
+	{
+		internal const Int32 INREPWINDOW_AMENDMENTCBX = 124;
+		internal const Int32 INREPWINDOW_ANNUALRB = 108;
+		internal const Int32 INREPWINDOW_CANDIDATEGB = 118;
+		internal const Int32 INREPWINDOW_CONTFX = 148;
+		internal const Int32 INREPWINDOW_COUNTYDSLE = 117;
+		internal const Int32 INREPWINDOW_COUNTYSLE = 116;
+		internal const Int32 INREPWINDOW_DATE1SLE = 100;
+		internal const Int32 INREPWINDOW_DATE2SLE = 101;
+		internal const Int32 INREPWINDOW_DATEGB = 102;
+		internal const Int32 INREPWINDOW_DEBTSBYFX = 161;
+		internal const Int32 INREPWINDOW_DEBTSTOFX = 160;
+		internal const Int32 INREPWINDOW_ELECTRONICCBX = 123;
+		internal const Int32 INREPWINDOW_EXPDFX = 155;
+		internal const Int32 INREPWINDOW_FILENAMEGB = 125;
+		internal const Int32 INREPWINDOW_FILENAMESLE = 123;
+		internal const Int32 INREPWINDOW_FINALRB = 112;
+		internal const Int32 INREPWINDOW_FROMFX = 162;
+		internal const Int32 INREPWINDOW_FXDEBTSBY = 147;
+		internal const Int32 INREPWINDOW_FXDEBTSTO = 146;
+		internal const Int32 INREPWINDOW_FXHELP = 129;
+		internal const Int32 INREPWINDOW_FXITEMC = 130;
+		internal const Int32 INREPWINDOW_FXITEMCY = 134;
+		internal const Int32 INREPWINDOW_FXITEME = 138;
+		internal const Int32 INREPWINDOW_FXITEMEY = 142;
+		internal const Int32 INREPWINDOW_FXSUBTOTC = 132;
+		internal const Int32 INREPWINDOW_FXSUBTOTCY = 136;
+		internal const Int32 INREPWINDOW_FXSUBTOTE = 140;
+		internal const Int32 INREPWINDOW_FXSUBTOTEY = 144;
+		internal const Int32 INREPWINDOW_FXTOTALC = 133;
+		internal const Int32 INREPWINDOW_FXTOTALCY = 137;
+		internal const Int32 INREPWINDOW_FXTOTALE = 141;
+		internal const Int32 INREPWINDOW_FXTOTALEY = 145;
+		internal const Int32 INREPWINDOW_FXUNC = 131;
+		internal const Int32 INREPWINDOW_FXUNCY = 135;
+		internal const Int32 INREPWINDOW_FXUNE = 139;
+		internal const Int32 INREPWINDOW_FXUNEY = 143;
+		internal const Int32 INREPWINDOW_ITEMCFX = 151;
+		internal const Int32 INREPWINDOW_ITEMEFX = 156;
+		internal const Int32 INREPWINDOW_JAN1CASHFX = 166;
+		internal const Int32 INREPWINDOW_LINECBX = 165;
+		internal const Int32 INREPWINDOW_NOMINATIONRB = 109;
+		internal const Int32 INREPWINDOW_ONHANDFX = 164;
+		internal const Int32 INREPWINDOW_ONHANDSLE = 121;
+		internal const Int32 INREPWINDOW_OTHERGB = 120;
+		internal const Int32 INREPWINDOW_OTHERRB = 114;
+		internal const Int32 INREPWINDOW_OTHERSLE = 115;
+		internal const Int32 INREPWINDOW_OUTGOINGRB = 113;
+		internal const Int32 INREPWINDOW_PBCANCELABORT = 127;
+		internal const Int32 INREPWINDOW_PBDISPLAY = 125;
+		internal const Int32 INREPWINDOW_PBPRINT = 126;
+		internal const Int32 INREPWINDOW_PBSELECT = 124;
+		internal const Int32 INREPWINDOW_PERIODCASHFX = 165;
+		internal const Int32 INREPWINDOW_PERIODFX = 149;
+		internal const Int32 INREPWINDOW_POSTCONVRB = 111;
+		internal const Int32 INREPWINDOW_PRECONVRB = 110;
+		internal const Int32 INREPWINDOW_PREELECTIONRB = 105;
+		internal const Int32 INREPWINDOW_PREPRIMARYRB = 104;
+		internal const Int32 INREPWINDOW_PRINTBAR = 128;
+		internal const Int32 INREPWINDOW_QUARTERLYRB = 106;
+		internal const Int32 INREPWINDOW_RPTTYPERBG = 103;
+		internal const Int32 INREPWINDOW_SEMIANNUALRB = 107;
+		internal const Int32 INREPWINDOW_SUBTOTCFX = 153;
+		internal const Int32 INREPWINDOW_SUBTOTEFX = 158;
+		internal const Int32 INREPWINDOW_THRESHOLDFX = 167;
+		internal const Int32 INREPWINDOW_THRESHOLDSLE = 119;
+		internal const Int32 INREPWINDOW_TOFX = 163;
+		internal const Int32 INREPWINDOW_TOTALCFX = 154;
+		internal const Int32 INREPWINDOW_TOTALEFX = 159;
+		internal const Int32 INREPWINDOW_UNCFX = 152;
+		internal const Int32 INREPWINDOW_UNEFX = 157;
+		internal const Int32 INREPWINDOW_YEARSLE = 122;
+		internal const Int32 INREPWINDOW_YTDFX = 150;
+	}
+}

@@ -1,0 +1,28 @@
+using XSharp;
+using VO;
+
+public partial class VoterFileImport : XDataWindow
+{
+    /// <summary>
+    /// Reassigns every shared table global with a fresh XUseFile, replacing any prior reference, so
+    /// a resumed import works from the same table set it used before. Always returns NIL.
+    /// </summary>
+    [XSharp.Internal.ClipperCallingConvention(new string[] { })]
+    public virtual __Usual RestoreGlobals(params __Usual[] x)
+    {
+        VoterHelpers.Functions.GLOoIVMASTER = new XUseFile("MASTER", "MASTER", true, false, 7);
+        VoterHelpers.Functions.GLOoIVPCTKSH = new XUseFile("PCT", "PCT", true, false, 7);
+        VoterHelpers.Functions.GLOoIVCOUNTY = new XUseFile("COUNTY", "COUNTY", true, false, 7);
+        // The four lookup tables are each put on the "FILE" order straight after opening, so their
+        // lookups follow file-based sort order.
+        VoterHelpers.Functions.GLOoIVROPNKSH = new XUseFile("ROPN", "ROPN", true, false, 7);
+        ((DbServer)VoterHelpers.Functions.GLOoIVROPNKSH).SetOrder("FILE");
+        VoterHelpers.Functions.GLOoIVVOPNKSH = new XUseFile("VOPN", "VOPN", true, false, 7);
+        ((DbServer)VoterHelpers.Functions.GLOoIVVOPNKSH).SetOrder("FILE");
+        VoterHelpers.Functions.GLOoIVWOPNKSH = new XUseFile("WOPN", "WOPN", true, false, 7);
+        ((DbServer)VoterHelpers.Functions.GLOoIVWOPNKSH).SetOrder("FILE");
+        VoterHelpers.Functions.GLOoIVGOPNKSH = new XUseFile("GOPN", "GOPN", true, false, 7);
+        ((DbServer)VoterHelpers.Functions.GLOoIVGOPNKSH).SetOrder("FILE");
+        return __Usual._NIL;
+    }
+}

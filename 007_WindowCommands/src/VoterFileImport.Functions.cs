@@ -1,0 +1,7 @@
+using XSharp;
+using VO;
+using WindowCommands;
+
+public partial class VoterFileImport : XDataWindow {
+
+}

@@ -1,0 +1,28 @@
+using XSharp;
+
+static class Module
+{
+    [System.Diagnostics.DebuggerStepThrough]
+    public static void RunInitProcs()
+    {
+        VOWin32APILibrary.Functions.ks();
+        return;
+    }
+}
+static partial class PszConstants
+{
+    /// <summary>
+    /// Static constructor: both values are set before any member of PszConstants is first used.
+    /// </summary>
+    static PszConstants()
+    {
+        XSharp.__Psz frames;
+        XSharp.__Psz ms;
+        // Native text for the "frames" time format of media devices.
+        frames = new XSharp.__Psz("frames");
+        kq = frames;
+        ms = new XSharp.__Psz("ms");
+        kr = ms;
+        return;
+    }
+}
