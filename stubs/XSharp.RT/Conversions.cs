@@ -64,7 +64,7 @@ namespace XSharp.RT
                 default: return u._o == null ? "NULL_OBJECT" : "{" + u._o.GetType().Name.ToUpperInvariant() + "}";
             }
         }
-        public static string FloatFormat(__Usual f, int len, int dec) => Str(f, len, dec);
+        public static __Float FloatFormat(__Usual f, int len, int dec) => new __Float((double)f, len, dec);
 
         // ---- text to numbers ----
         public static __Usual Val(string s)
@@ -327,7 +327,6 @@ namespace XSharp.RT
         private static Codeblock _errorBlock;
         public static Codeblock ErrorBlock() => _errorBlock;
         public static Codeblock ErrorBlock(Codeblock cb) { var old = _errorBlock; _errorBlock = cb; return old; }
-        public static Codeblock ErrorBlock(__Usual cb) => cb.IsNil ? _errorBlock : ErrorBlock((Codeblock)cb);
 
         /// <summary>The GUI stand-in sets this so DoEvents pumps its message queue.</summary>
         public static Action DoEventsHandler;

@@ -92,7 +92,6 @@ namespace XSharp.RT
                 default: return u._o == null;
             }
         }
-        public static bool EmptyUsual(__Usual u) => Empty(u);
         public static __Usual EmptyUsual(uint type)
         {
             switch ((__UsualType)type)

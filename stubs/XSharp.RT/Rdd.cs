@@ -11,6 +11,8 @@ using System.IO;
 using System.Text;
 using XSharp.RDD.Support;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VORDDClasses")]
+
 namespace XSharp.RDD
 {
     /// <summary>An open DBF file, shared by the work areas that use it.</summary>

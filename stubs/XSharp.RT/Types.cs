@@ -257,6 +257,7 @@ namespace XSharp
         public virtual __Usual ArgNum { get; set; }
         public virtual __Usual Stack { get; set; }
         public override string Message => (string)(Description.IsNil ? (__Usual)base.Message : Description);
+        public static Error WrapRawException(Exception e) => e as Error ?? new Error(e);
     }
 }
 
@@ -288,5 +289,6 @@ namespace XSharp.Internal
     {
         public __Usual Value { get; }
         public WrappedException(__Usual value) : base("BREAK") { Value = value; }
+        public WrappedException(object value) : this(__Usual.FromObject(value)) { }
     }
 }

@@ -12,7 +12,7 @@ namespace XSharp
         Codeblock = 9, Symbol = 10, Psz = 17, Ptr = 18, Int64 = 22, DateTime = 26, Decimal = 27, Currency = 28
     }
 
-    public struct __Usual : IComparable
+    public struct __Usual : IComparable, IIndexer
     {
         public static readonly __Usual _NIL = default(__Usual);
 
@@ -113,6 +113,7 @@ namespace XSharp
         public static implicit operator __Usual(__Array v) => new __Usual(__UsualType.Array, 0, 0, v);
         public static implicit operator __Usual(Codeblock v) => new __Usual(__UsualType.Codeblock, 0, 0, v);
         public static implicit operator __Usual(__Psz v) => new __Usual(__UsualType.Psz, 0, 0, v.ToString());
+        public static implicit operator __Usual(Exception v) => FromObject(v);
         public static implicit operator __Usual(IntPtr v) => new __Usual(__UsualType.Ptr, (long)v, 0, null);
         public static unsafe implicit operator __Usual(void* v) => new __Usual(__UsualType.Ptr, (long)v, 0, null);
 
@@ -267,6 +268,8 @@ namespace XSharp
         public static bool __ExactEquals(__Usual a, __Usual b) => Same(a, b, true);
         public static bool operator ==(__Usual a, __Usual b) => Same(a, b, true);
         public static bool operator !=(__Usual a, __Usual b) => !Same(a, b, false);
+        public static bool operator ==(__Usual a, __Symbol b) => Same(a, b, true);
+        public static bool operator !=(__Usual a, __Symbol b) => !Same(a, b, false);
 
         public static int Compare(__Usual a, __Usual b)
         {

@@ -72,7 +72,7 @@ namespace solreTor.bServer
                 }
                 XSharp.RT.Functions.ErrorBlock((XSharp.Codeblock)oError);
                 __CreateErrorInfo(oErr);
-                Error(oErr, MethodNames._gobottom);
+                Error(oErr, SymbolTable._gobottom);
                 // Any failure during the move makes the method return false after the error has
                 // been reported.
                 xRet = false;
@@ -132,7 +132,7 @@ namespace solreTor.bServer
                 }
                 XSharp.RT.Functions.ErrorBlock((XSharp.Codeblock)oError);
                 __CreateErrorInfo(oErr);
-                Error(oErr, MethodNames._goto);
+                Error(oErr, SymbolTable._goto);
                 xRet = false;
             }
             return xRet;
@@ -194,7 +194,7 @@ namespace solreTor.bServer
                 }
                 XSharp.RT.Functions.ErrorBlock((XSharp.Codeblock)oError);
                 __CreateErrorInfo(oErr);
-                Error(oErr, MethodNames._gotop);
+                Error(oErr, SymbolTable._gotop);
                 xRet = false;
             }
             return xRet;
@@ -424,7 +424,7 @@ namespace solreTor.bServer
                     }
                     XSharp.RT.Functions.ErrorBlock((XSharp.Codeblock)oError);
                     __CreateErrorInfo(oErr);
-                    Error(oErr, MethodNames._locate);
+                    Error(oErr, SymbolTable._locate);
                     xRet = false;
                 }
             }
@@ -469,10 +469,10 @@ namespace solreTor.bServer
                     {
                         // Clients are sent notification 10 here, not 20, so they react as if the
                         // whole file changed.
-                        XSharp.RT.Functions.ASend(aClients, (string)MethodNames._notify, 10);
+                        XSharp.RT.Functions.ASend(aClients, (string)SymbolTable._notify, 10);
                     }
                 }
-                this.__UpdateRelations(MethodNames._notifyrelationchange);
+                this.__UpdateRelations(SymbolTable._notifyrelationchange);
             }
 
             __Usual xRet = default;
@@ -534,7 +534,7 @@ namespace solreTor.bServer
 
                 if (iSuspendNotification == 0)
                 {
-                    XSharp.RT.Functions.ASend(aClients, (string)MethodNames._notify, iNotification, uDescription);
+                    XSharp.RT.Functions.ASend(aClients, (string)SymbolTable._notify, iNotification, uDescription);
                 }
             }
             else if (XSharp.RT.Functions.InList(iNotification, 3, 5, 4, 7, 10))
@@ -542,18 +542,18 @@ namespace solreTor.bServer
                 // Related servers are synchronized to the new position before clients are
                 // notified. Relation-change notices are sent afterwards, so both happen even when
                 // clients are suspended.
-                __UpdateRelations(MethodNames._synchronize);
+                __UpdateRelations(SymbolTable._synchronize);
                 if (iSuspendNotification == 0)
                 {
-                    XSharp.RT.Functions.ASend(aClients, (string)MethodNames._notify, iNotification, uDescription);
+                    XSharp.RT.Functions.ASend(aClients, (string)SymbolTable._notify, iNotification, uDescription);
                 }
-                this.__UpdateRelations(MethodNames._notifyrelationchange);
+                this.__UpdateRelations(SymbolTable._notifyrelationchange);
             }
             else
             {
                 if (iSuspendNotification == 0)
                 {
-                    XSharp.RT.Functions.ASend(aClients, (string)MethodNames._notify, iNotification, uDescription);
+                    XSharp.RT.Functions.ASend(aClients, (string)SymbolTable._notify, iNotification, uDescription);
                 }
             }
 

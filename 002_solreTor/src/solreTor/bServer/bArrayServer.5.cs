@@ -354,7 +354,7 @@ public partial class bArrayServer : VO.DataServer
 			}
 			Functions.ErrorBlock((Codeblock)oldError);
 			this.__CreateErrorInfo(oError);
-			this.Error(oError, MethodNames._orderinfo);
+			this.Error(oError, SymbolTable._orderinfo);
 		}
 		}
 		finally {

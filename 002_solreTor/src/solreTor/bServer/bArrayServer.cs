@@ -36,7 +36,7 @@ namespace solreTor.bServer
                     {
                         // Relations are synchronised before the filter is evaluated so the filter
                         // sees related servers positioned on this record.
-                        __UpdateRelations(MethodNames._synchronize);
+                        __UpdateRelations(SymbolTable._synchronize);
                         if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(-1);
@@ -73,7 +73,7 @@ namespace solreTor.bServer
                     }
                     else if (!Empty(uFilter))
                     {
-                        __UpdateRelations(MethodNames._synchronize);
+                        __UpdateRelations(SymbolTable._synchronize);
                         if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(-1);
@@ -158,7 +158,7 @@ namespace solreTor.bServer
                     }
                     else if (!Empty(uFilter))
                     {
-                        __UpdateRelations(MethodNames._synchronize);
+                        __UpdateRelations(SymbolTable._synchronize);
                         if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(1);
@@ -191,7 +191,7 @@ namespace solreTor.bServer
                     }
                     else if (!Empty(uFilter))
                     {
-                        __UpdateRelations(MethodNames._synchronize);
+                        __UpdateRelations(SymbolTable._synchronize);
                         if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(1);
@@ -363,7 +363,7 @@ namespace solreTor.bServer
                         {
                             if (!Empty(uFilter))
                             {
-                                __UpdateRelations(MethodNames._synchronize);
+                                __UpdateRelations(SymbolTable._synchronize);
                             }
                             if (!Empty(uFilter)
                                 ? (bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4])

@@ -274,7 +274,7 @@ namespace solreTor.bServer
 			{
 				if ((bool)IVarGet(__Usual.ToObject(uRecord[(int)i - 1, 0]), "Used"))
 				{
-					if (IsMethod(__Usual.ToObject(uRecord[(int)i - 1, 0]), (string)MethodNames._recordrelease))
+					if (IsMethod(__Usual.ToObject(uRecord[(int)i - 1, 0]), (string)SymbolTable._recordrelease))
 					{
 						__InternalSend(uRecord[(int)i - 1, 0], "RecordRelease", new __Usual[] { uRecord[(int)i - 1, 1] });
 					}
@@ -314,7 +314,7 @@ namespace solreTor.bServer
 				{
 					if ((bool)IVarGet(__Usual.ToObject(uRecord[(int)i - 1, 0]), "Used"))
 					{
-						if (IsMethod(__Usual.ToObject(uRecord[(int)i - 1, 0]), (string)MethodNames._recordrestore))
+						if (IsMethod(__Usual.ToObject(uRecord[(int)i - 1, 0]), (string)SymbolTable._recordrestore))
 						{
 							__InternalSend(uRecord[(int)i - 1, 0], "RecordRestore", new __Usual[] { uRecord[(int)i - 1, 1] });
 						}
@@ -346,7 +346,7 @@ namespace solreTor.bServer
 			var count = ALen(children);
 			for (i = 1; i <= count; i++)
 			{
-				if (IsMethod(__Usual.ToObject(children[(int)i - 1]), (string)MethodNames._recordsave))
+				if (IsMethod(__Usual.ToObject(children[(int)i - 1]), (string)SymbolTable._recordsave))
 				{
 					AAdd(uRecord, new __Array(new __Usual[] { children[(int)i - 1], __InternalSend(children[(int)i - 1], "RecordSave", new __Usual[0]) }));
 				}
