@@ -124,6 +124,13 @@ namespace VO
         [ClipperCallingConvention(new string[] { "uField" })]
         public virtual __Usual FieldHyperLabel(params __Usual[] o) => FieldAt(o.Length > 0 ? o[0] : __Usual._NIL)?.HyperLabel ?? __Usual._NIL;
 
+        /// <summary>Field access by name (late-bound oServer:NAME).</summary>
+        [ClipperCallingConvention(new string[] { "symField" })]
+        public virtual __Usual NoIVarGet(params __Usual[] o) => FIELDGET(o.Length > 0 ? o[0] : __Usual._NIL);
+
+        [ClipperCallingConvention(new string[] { "symField", "uValue" })]
+        public virtual __Usual NoIVarPut(params __Usual[] o) => FIELDPUT(o.Length > 0 ? o[0] : __Usual._NIL, o.Length > 1 ? o[1] : __Usual._NIL);
+
         [ClipperCallingConvention(new string[] { "uField" })]
         public virtual __Usual FieldGetFormatted(params __Usual[] o)
         {
@@ -146,7 +153,7 @@ namespace VO
             foreach (__Usual u in aStruct)
             {
                 __Array f = u;
-                var oHL = new VO.HyperLabel(new __Symbol(((string)f[0]).Trim()), ((string)f[0]).Trim());
+                var oHL = new VO.HyperLabel(new __Symbol(((string)f[0]).Trim()), f.Length > 4 && IsString(f[4]) ? f[4] : (__Usual)((string)f[0]).Trim());
                 var oFS = new VO.FieldSpec(oHL, f[1], f.Length > 2 ? f[2] : 10, f.Length > 3 ? f[3] : 0);
                 aDataFields.Add(new VO.DataField(oHL, oFS));
             }

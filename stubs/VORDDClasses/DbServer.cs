@@ -141,10 +141,10 @@ namespace VO
 
         /// <summary>Field access by name (late-bound oServer:NAME).</summary>
         [ClipperCallingConvention(new string[] { "symField" })]
-        public virtual __Usual NoIVarGet(params __Usual[] o) => FIELDGET(o.Length > 0 ? o[0] : __Usual._NIL);
+        public override __Usual NoIVarGet(params __Usual[] o) => FIELDGET(o.Length > 0 ? o[0] : __Usual._NIL);
 
         [ClipperCallingConvention(new string[] { "symField", "uValue" })]
-        public virtual __Usual NoIVarPut(params __Usual[] o) => FIELDPUT(o.Length > 0 ? o[0] : __Usual._NIL, o.Length > 1 ? o[1] : __Usual._NIL);
+        public override __Usual NoIVarPut(params __Usual[] o) => FIELDPUT(o.Length > 0 ? o[0] : __Usual._NIL, o.Length > 1 ? o[1] : __Usual._NIL);
 
         /// <summary>FieldInfo(DBS_NAME/TYPE/LEN/DEC, uField).</summary>
         [ClipperCallingConvention(new string[] { "kFieldInfoType", "uField", "uValue" })]

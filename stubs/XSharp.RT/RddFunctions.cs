@@ -12,7 +12,7 @@ namespace XSharp.RT
     public static partial class Functions
     {
         public const int DBS_NAME = 1, DBS_TYPE = 2, DBS_LEN = 3, DBS_DEC = 4;
-        public const int DBOI_POSITION = 3, DBOI_NUMBER = 6;
+        public const int DBOI_EXPRESSION = 2, DBOI_POSITION = 3, DBOI_NUMBER = 6;
 
         private static readonly Dictionary<int, __Usual> _rddInfo = new Dictionary<int, __Usual>();
 
@@ -67,6 +67,20 @@ namespace XSharp.RT
         }
 
         public static string Alias() => Used?.Alias ?? "";
+
+        /// <summary>Select(alias): the work area number of ALIAS (0 if none), the current one without it; nothing is selected.</summary>
+        public static uint Select(__Usual alias)
+        {
+            if (alias.IsNil) return (uint)_currentArea;
+            var a = RddAreaByAlias(AsString(alias));
+            return a == null ? 0u : (uint)a.Number;
+        }
+
+        // ---- calls whose arguments are plain objects (servers passed as USUAL) ----
+        public static __Usual Eval(__Usual block, object arg) => Eval(block, new[] { __Usual.FromObject(arg) });
+        public static __Usual __InternalSend(object o, string method, params __Usual[] args) => Send(o, method, args);
+        public static uint AScan(__Array a, object what) => AScan(a, __Usual.FromObject(what));
+        public static string Logic2Bin(bool l) => l ? "\x01" : "\x00";
 
         /// <summary>Opens FILE in the current work area (or, with lNew, in the lowest free one) under ALIAS.</summary>
         public static bool VoDbUseArea(bool lNew, string driver, string file, string alias, bool lShared, bool lReadOnly)
@@ -632,5 +646,17 @@ namespace XSharp.RT
             return value;
         }
         public static uint IndexOrd() => (uint)(Used?.OrderNo ?? 0);
+    }
+}
+
+namespace XSharp.Core
+{
+    public static partial class Functions
+    {
+        /// <summary>The text of a runtime error code (GenCode).</summary>
+        public static string ErrString(uint code) => "Runtime error " + code;
+
+        /// <summary>The text of an operating system error code.</summary>
+        public static string MiritraErrString(uint code) => new System.ComponentModel.Win32Exception((int)code).Message;
     }
 }

@@ -268,6 +268,8 @@ namespace XSharp
         public static bool __ExactEquals(__Usual a, __Usual b) => Same(a, b, true);
         public static bool operator ==(__Usual a, __Usual b) => Same(a, b, true);
         public static bool operator !=(__Usual a, __Usual b) => !Same(a, b, false);
+        public static bool operator ==(__Usual a, string b) => Same(a, b, true);
+        public static bool operator !=(__Usual a, string b) => !Same(a, b, false);
         public static bool operator ==(__Usual a, __Symbol b) => Same(a, b, true);
         public static bool operator !=(__Usual a, __Symbol b) => !Same(a, b, false);
 

@@ -296,7 +296,7 @@ public partial class bArrayServer : VO.DataServer
 																												} else {
 																													if (iInfoType == 27) {
 																														if (!Functions.Between(iOrderNo, 1, checked((long)this.iOrderCount))) {
-																															retval = (object)null;
+																															retval = new __Usual((object)null);
 																														} else {
 																															retval = auOrder[(int)iOrderNo - 1, 2 - 1];
 																														}
