@@ -6,7 +6,7 @@ namespace ZipCodes
     /// Static holder for lookup data used by the ZipCodes address code. It has no state, so calls
     /// need no locking and give the same result every time.
     /// </summary>
-    public static class Functions
+    public static partial class Functions
     {
         /// <summary>
         /// Tilde-delimited list of girl names

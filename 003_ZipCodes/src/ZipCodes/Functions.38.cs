@@ -4,16 +4,11 @@ using static XSharp.RT.Functions;
 
 namespace ZipCodes
 {
-	public static class Functions
+	public static partial class Functions
 	{
-		public static bool GLOlCANDIDATE;
 
-        public static byte BranchRecordNumber;
 
-        public static XUseFile GLOoIVBRANCH;
-		public const string FED_COMM_CODES = "FUMG" ;
 
-		internal static uint LastErrorNumber;
 
 		public static __Array XFillShares()
 		{

@@ -13,7 +13,6 @@ namespace ZipCodes
 {
     static public partial class Functions
     {
-	    public const int PROGRAM_SETUP = 20;
 
         /* This v7.0 version of XMACVANO(), buggy as it was,*/
         /* preserved for other programs with occasional McXX input */

@@ -6,16 +6,6 @@ namespace ZipCodes
     public static partial class Functions
     {
 
-        internal static __Array AddressParts;
-        internal static __Array InputAddresses;
-        internal static __Array FormattedParts;
-        internal static uint ScanPosition;
-        internal static uint OutputLength;
-        internal static uint RemainingLength;
-        internal static uint ScratchUintH;
-        internal static uint ScratchUintI;
-        internal static __Array ScratchArrayJ;
-        internal static bool SwappedUnits;
         internal static string Text;
         internal static string LeadingText;
         internal static string TrailingText;

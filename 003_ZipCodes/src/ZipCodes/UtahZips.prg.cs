@@ -13,7 +13,7 @@ namespace ZipCodes
     /// <summary>
     /// Holds only the hard-coded table. No state is kept between calls.
     /// </summary>
-    static class ZipCodeTable
+    static partial class ZipCodeTable
     {
         /// <summary>
         /// Builds and returns the whole table as a single string of records, each written as

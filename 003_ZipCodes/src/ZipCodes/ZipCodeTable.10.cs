@@ -4,7 +4,7 @@ namespace ZipCodes
 	/// Static holder for the built-in postal code table. It has no state, so any number of callers
 	/// can read it at once.
 	/// </summary>
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		// Zip -> City, County, Area Code Table for IL
 		internal static string ILZIPS()

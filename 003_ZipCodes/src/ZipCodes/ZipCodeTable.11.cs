@@ -6,7 +6,7 @@ namespace ZipCodes
     /// Static lookup table with no state. Every call returns the same constant text, so callers can
     /// share it without copying or locking.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the whole table as one string of records. Each record is

@@ -12,7 +12,7 @@ namespace ZipCodes
     /// Static holder for the built-in postal code table. It has no state and no fields, so it can
     /// be called from any thread, and each call builds and returns its own string.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns every record as one pipe-delimited string. Each record has four fields joined by

@@ -4,7 +4,7 @@ namespace ZipCodes {
     /// Static lookup table of postal codes, held as one delimited string rather than a collection,
     /// so callers search or split it themselves.
     /// </summary>
-    internal static class ZipCodeTable {
+    internal static partial class ZipCodeTable {
         /// <summary>
         /// Returns every entry in one string. Each entry is "|zip~town~code~areacode". For example,
         /// "|70086~St James~47~225" gives zip 70086, town St James, two-digit code 47 and area code

@@ -5,7 +5,7 @@ namespace ZipCodes
     /// a field. Each call therefore builds its own new string, and this class keeps no cache or
     /// lookup state.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns every entry in one string. Entries are separated by '|' and the fields within an

@@ -7,7 +7,7 @@ namespace ZipCodes
     /// and checked without any outside data source. The class holds no state, so it can be called
     /// from any thread.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns every record as one delimited text and never returns null. A caller that looks

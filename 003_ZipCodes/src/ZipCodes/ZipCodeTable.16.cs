@@ -7,7 +7,7 @@ namespace ZipCodes
     /// separated by '|', and each record has four fields separated by '~': postal code, town,
     /// county code and telephone area code.
     /// </summary>
-    static class ZipCodeTable
+    static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the table whose area code field is 207 on every record. The string both starts

@@ -6,7 +6,7 @@ namespace ZipCodes
     /// Static holder for a built-in table of Michigan postal codes. It keeps no state and only
     /// returns one literal string, so nothing here needs to be created, cached or disposed.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the whole table as a single pipe-delimited string. Each record has the form

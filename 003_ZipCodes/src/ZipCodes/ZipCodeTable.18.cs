@@ -6,7 +6,7 @@ namespace ZipCodes
     /// ZIP code lookup table: pipe-delimited records of ZIP code, city name,
     /// county number and telephone area code, separated by '~'.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Builds the whole table on every call, so a caller that looks up codes often should keep

@@ -5,7 +5,7 @@ namespace ZipCodes
     /// ends with a closing "|". Splitting on '|' therefore gives an empty first and last element.
     /// Splitting each non-empty element on '~' gives exactly four fields.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         // Nebraska ZIP codes with city and area code
         // Format: ZIP~City~Code~AreaCode|

@@ -7,7 +7,7 @@ namespace ZipCodes
     /// "~". The leading bar stops a five-digit code from matching the tail of a longer run of
     /// digits, and the trailing tilde stops a match on a prefix.
     /// </summary>
-    static class ZipCodeTable
+    static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the whole table as one string. The string is built again by concatenation on

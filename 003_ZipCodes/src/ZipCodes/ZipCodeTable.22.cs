@@ -6,7 +6,7 @@ namespace ZipCodes
     /// form "|code~town~county~areacode", for example "|87002~Belen~31~505". So "87002" maps to
     /// town Belen, county 31 and area code 505.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the New Mexico table as one string. It starts with "|" and ends with "|", and

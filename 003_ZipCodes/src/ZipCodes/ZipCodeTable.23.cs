@@ -6,7 +6,7 @@ namespace ZipCodes
     /// below, so a caller that looks up codes often should keep the returned value rather than call
     /// again for each lookup.
     /// </summary>
-    static class ZipCodeTable
+    static partial class ZipCodeTable
     {
             /// <summary>
             /// Returns every record in one string. Records are separated by '|' and the fields

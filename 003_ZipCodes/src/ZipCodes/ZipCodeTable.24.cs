@@ -4,7 +4,7 @@ namespace ZipCodes
 	/// Holds a single fixed postal-code table as text. The class keeps no state, so every caller
 	/// gets its own copy of the table.
 	/// </summary>
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		/// <summary>
 		/// Returns the whole table as one string. Each entry starts with '|' and holds seven

@@ -3,7 +3,7 @@ namespace ZipCodes {
 	/// Holds one state's postal-code table as a single delimited string; there are no instance
 	/// members, so callers only ever reach it through ORZIPS.
 	/// </summary>
-	internal static class ZipCodeTable {
+	internal static partial class ZipCodeTable {
         /// <summary>
         /// Builds and returns the whole table on every call, so a caller that searches it often
         /// should keep the result rather than call again each time.

@@ -6,7 +6,7 @@ namespace ZipCodes
     /// caller can find a code by searching for "|" plus the five digits plus "~" and read the three
     /// fields after it.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the Puerto Rico table, covering 00601 through 00988. Each call builds a new

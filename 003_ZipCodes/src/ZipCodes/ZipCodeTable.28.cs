@@ -5,7 +5,7 @@ namespace ZipCodes
     /// A static holder for fixed postal data. It keeps no state and allocates nothing until it is
     /// called.
     /// </summary>
-    internal static class ZipCodeTable { 
+    internal static partial class ZipCodeTable { 
         /// <summary>
         /// Returns one delimited string of South Dakota postal codes. Records are separated by '|',
         /// and fields within a record by '~', in the order code, town, county number, area code.

@@ -5,7 +5,7 @@ namespace ZipCodes
     /// as a single delimited string, rebuilt from a literal on every call, so callers that search
     /// repeatedly may want to keep the result.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Format for both tables: records are separated by '|' and the string both starts and ends

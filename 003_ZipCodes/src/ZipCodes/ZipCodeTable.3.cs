@@ -1,6 +1,6 @@
 namespace ZipCodes
 {
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the packed table for the state. Each record has the form

@@ -6,7 +6,7 @@ namespace ZipCodes
 	/// Static holder for the built-in Washington postal-code table; it keeps no state, so every
 	/// call to WAZIPS builds the same text again.
 	/// </summary>
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		/// <summary>
 		/// Returns one flat string. Records are separated by '|' and the fields inside a record by

@@ -4,7 +4,7 @@ namespace ZipCodes
 	/// Static holder for the West Virginia postal code list. It has no state and no fields, so
 	/// every call rebuilds the same string from the literals below.
 	/// </summary>
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		/// <summary>
 		/// Returns every entry in one string. Entries are separated by "|" and fields within an

@@ -3,7 +3,7 @@ using static XSharp.XSharpDialect;
 using static XSharp.RT.Functions;
 namespace ZipCodes
 {
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the whole table as one delimited string, built again on every call. Entries run

@@ -3,7 +3,7 @@ namespace ZipCodes
     /// <summary>
     /// Holds only static data and keeps no state, so any number of callers can use it at once.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Builds and returns the full Arizona zip table as one string on every call; nothing is

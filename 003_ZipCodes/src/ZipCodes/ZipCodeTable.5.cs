@@ -4,7 +4,7 @@ namespace ZipCodes;
 /// Static holder for one postal-code table; it keeps no state, so every call to COZIPS builds the
 /// same text from scratch.
 /// </summary>
-internal static class ZipCodeTable
+internal static partial class ZipCodeTable
 {
     /// <summary>
     /// Returns every entry as one string in the form

@@ -5,7 +5,7 @@ namespace ZipCodes
     /// Nothing here parses them; every method returns a single delimited string and leaves
     /// splitting and lookup to its callers.
     /// </summary>
-    internal static class ZipCodeTable
+    internal static partial class ZipCodeTable
     {
         /// <summary>
         /// Returns the table whose entries run from 06001 to 06928. Each entry has the form

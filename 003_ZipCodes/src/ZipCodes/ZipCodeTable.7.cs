@@ -7,7 +7,7 @@ namespace ZipCodes
 /// Holds the Florida postal code table as one packed string rather than a collection, so lookups
 /// are plain text searches on the value FLZIPS returns.
 /// </summary>
-static class ZipCodeTable
+static partial class ZipCodeTable
 {
     /// <summary>
     /// Returns the whole table in one string. Every record has the form "|zip~city~county~area",

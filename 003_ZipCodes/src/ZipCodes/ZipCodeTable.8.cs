@@ -4,7 +4,7 @@ namespace ZipCodes
 	/// <summary>
 	/// Every record carries area code 808, and the group codes used are 1, 2, 4 and 5.
 	/// </summary>
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		/// <summary>
 		/// Returns the whole table as one delimited string, so callers parse it themselves. It

@@ -4,7 +4,7 @@ namespace ZipCodes {
     /// setup, so callers can read it from any thread. All searching and splitting happens in the
     /// caller; this class only supplies the raw text.
     /// </summary>
-    static class ZipCodeTable {
+    static partial class ZipCodeTable {
         /// <summary>
         /// Returns the whole table as one delimited string. Records are separated by '|' and fields
         /// within a record by '~'. The string starts with a '|', so splitting on '|' gives an empty

@@ -3,7 +3,7 @@ using XSharp;
 
 namespace ZipCodes
 {
-	internal static class ZipCodeTable
+	internal static partial class ZipCodeTable
 	{
 		internal static string IDZIPS()
 		{

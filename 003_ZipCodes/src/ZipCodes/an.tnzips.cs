@@ -6,7 +6,7 @@ namespace ZipCodes {
     /// run time. It is internal and static, so only code in this assembly can reach it, and there
     /// is no instance state.
     /// </summary>
-    internal static class ZipCodeTable {
+    internal static partial class ZipCodeTable {
         /// <summary>
         /// Returns the whole Tennessee table as a single delimited string. The method takes no
         /// input and has no failure path. The result is never null and never empty, because it is

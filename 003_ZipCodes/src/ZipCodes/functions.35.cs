@@ -6,9 +6,6 @@ namespace ZipCodes
 {
 	public static partial class Functions
 	{
-		public static bool GLOlPRESCAND;
-		public const string FED_COMM_CODES = "FUMG";
-		internal static uint LastErrorNumber;
 		public static string GLOcBRNSTATE;
 		public static string GLOcCMTETYPE;
 
