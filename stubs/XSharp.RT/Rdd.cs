@@ -584,41 +584,36 @@ namespace XSharp.RT
         /// <summary>Maps one of the program's Windows paths (drive letter, backslashes) onto this machine.</summary>
         internal static string RddMapPath(string path)
         {
-            path = (path ?? "").Trim();
-            if (Path.DirectorySeparatorChar == '/')
-            {
-                path = path.Replace('\\', '/');
-                if (path.Length >= 2 && path[1] == ':' && char.IsLetter(path[0])) path = path.Substring(2);
-            }
+            path = XSharp.Internal.PathMap.ToLocal((path ?? "").Trim());
             return Path.GetFullPath(path.Length == 0 ? "." : path);
         }
 
         /// <summary>The existing file for PATH, its name matched without regard to case; null if there is none.</summary>
         internal static string RddFindFile(string path)
         {
-            if (File.Exists(path)) return path;
+            if (System.IO.File.Exists(path)) return path;
             string dir = Path.GetDirectoryName(path);
             if (string.IsNullOrEmpty(dir)) return null;
-            if (!Directory.Exists(dir))
+            if (!System.IO.Directory.Exists(dir))
             {
                 dir = RddFindDir(dir);
                 if (dir == null) return null;
             }
             string name = Path.GetFileName(path);
-            foreach (string f in Directory.GetFiles(dir))
+            foreach (string f in System.IO.Directory.GetFiles(dir))
                 if (string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase)) return f;
             return null;
         }
 
         private static string RddFindDir(string dir)
         {
-            if (Directory.Exists(dir)) return dir;
+            if (System.IO.Directory.Exists(dir)) return dir;
             string parent = Path.GetDirectoryName(dir);
             if (string.IsNullOrEmpty(parent)) return null;
             parent = RddFindDir(parent);
             if (parent == null) return null;
             string name = Path.GetFileName(dir);
-            foreach (string d in Directory.GetDirectories(parent))
+            foreach (string d in System.IO.Directory.GetDirectories(parent))
                 if (string.Equals(Path.GetFileName(d), name, StringComparison.OrdinalIgnoreCase)) return d;
             return null;
         }

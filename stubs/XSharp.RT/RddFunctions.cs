@@ -459,7 +459,7 @@ namespace XSharp.RT
                 bagObj = a.Table.Bags.Find(b => string.Equals(b.FullPath, path, StringComparison.OrdinalIgnoreCase));
                 if (bagObj == null)
                 {
-                    bool keepTags = File.Exists(path) && a.Driver.EndsWith("CDX") && IsOwnBag(path);
+                    bool keepTags = System.IO.File.Exists(path) && a.Driver.EndsWith("CDX") && IsOwnBag(path);
                     bagObj = keepTags ? DbfOrderBag.Load(path) : new DbfOrderBag(path);
                     foreach (var o in bagObj.Orders) o.Build(a);
                     a.Table.Bags.Add(bagObj);
@@ -490,7 +490,7 @@ namespace XSharp.RT
             var a = Used;
             if (a == null) return false;
             string path = BagPath(a, bag);
-            if (!File.Exists(path)) return false;
+            if (!System.IO.File.Exists(path)) return false;
             if (!a.Bags.Exists(b => string.Equals(b.FullPath, path, StringComparison.OrdinalIgnoreCase)))
             {
                 a.Bags.Add(a.Table.OpenBag(path, a));
@@ -646,17 +646,5 @@ namespace XSharp.RT
             return value;
         }
         public static uint IndexOrd() => (uint)(Used?.OrderNo ?? 0);
-    }
-}
-
-namespace XSharp.Core
-{
-    public static partial class Functions
-    {
-        /// <summary>The text of a runtime error code (GenCode).</summary>
-        public static string ErrString(uint code) => "Runtime error " + code;
-
-        /// <summary>The text of an operating system error code.</summary>
-        public static string MiritraErrString(uint code) => new System.ComponentModel.Win32Exception((int)code).Message;
     }
 }
