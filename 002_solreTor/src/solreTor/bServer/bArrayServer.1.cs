@@ -225,7 +225,7 @@ namespace solreTor.bServer
         {
             if (!Between(iOrder, 1, iOrderCount)) return false;
             int k = (int)iOrder - 1;
-            if (!Empty(auOrder[k, 3]) && !(bool)Eval(auOrder[k, 3], this)) return false;
+            if (!Empty(auOrder[k, 3]) && !(bool)XSharp.RT.Functions.Eval(auOrder[k, 3], this)) return false;
             __Array aKeys = (__Array)auOrder[k, 7];
             bool lDescend = (bool)auOrder[k, 4];
             int i = 0;
@@ -269,7 +269,7 @@ namespace solreTor.bServer
             if (!Empty(uFilter))
             {
                 __UpdateRelations(SymbolTable._synchronize);
-                return (bool)Eval(uFilter, this, auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]);
+                return (bool)XSharp.RT.Functions.Eval(uFilter, this, auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]);
             }
             return true;
         }
@@ -351,7 +351,7 @@ namespace solreTor.bServer
                 __Usual oChild = auRelation[(int)i - 1, 0];
                 if (Empty(oChild)) continue;
                 if (symMethod == SymbolTable._synchronize)
-                    Send(oChild, "Seek", Eval(auRelation[(int)i - 1, 2], this));
+                    Send(oChild, "Seek", XSharp.RT.Functions.Eval(auRelation[(int)i - 1, 2], this));
                 else if (symMethod == SymbolTable._notifyrelationchange)
                     Send(oChild, "Notify", 20);
             }
@@ -368,11 +368,11 @@ namespace solreTor.bServer
             int iCount = 0;
             while (!AtEof)
             {
-                if (!IsNil(uWhile) && !(bool)Eval(uWhile, this)) break;
-                if (IsNil(uFor) || (bool)Eval(uFor, this))
+                if (!IsNil(uWhile) && !(bool)XSharp.RT.Functions.Eval(uWhile, this)) break;
+                if (IsNil(uFor) || (bool)XSharp.RT.Functions.Eval(uFor, this))
                 {
                     if (lFind) return true;
-                    Eval(uBlock, this);
+                    XSharp.RT.Functions.Eval(uBlock, this);
                 }
                 if (iNext > 0 && ++iCount >= iNext) break;
                 __Skip(1);

@@ -183,7 +183,7 @@ namespace solreTor.bServer
 								// The while condition is tested before the for condition, so the
 								// first record that fails it ends the scan rather than being
 								// skipped.
-								if (lWhileCondition && !(bool)Eval(bWhileCondition, this))
+								if (lWhileCondition && !(bool)XSharp.RT.Functions.Eval(bWhileCondition, this))
 								{
 									break;
 								}
@@ -193,14 +193,14 @@ namespace solreTor.bServer
 								// keys gathered so far.
 								if (iInterval > 0 && (XSharp.__Usual)iRecord % iInterval == 0)
 								{
-									if (!(bool)Eval(cbEval))
+									if (!(bool)XSharp.RT.Functions.Eval(cbEval))
 									{
 										break;
 									}
 								}
-								if (!lForCondition || (bool)Eval(bForCondition, this))
+								if (!lForCondition || (bool)XSharp.RT.Functions.Eval(bForCondition, this))
 								{
-									uResult = Eval(bCondition, this);
+									uResult = XSharp.RT.Functions.Eval(bCondition, this);
 									// A NIL key cannot be sorted, so it aborts the whole order
 									// through the error path.
 									if (IsNil(uResult))

@@ -37,7 +37,7 @@ namespace solreTor.bServer
                         // Relations are synchronised before the filter is evaluated so the filter
                         // sees related servers positioned on this record.
                         __UpdateRelations(SymbolTable._synchronize);
-                        if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
+                        if (!(bool)XSharp.RT.Functions.Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(-1);
                         }
@@ -74,7 +74,7 @@ namespace solreTor.bServer
                     else if (!Empty(uFilter))
                     {
                         __UpdateRelations(SymbolTable._synchronize);
-                        if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
+                        if (!(bool)XSharp.RT.Functions.Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(-1);
                         }
@@ -159,7 +159,7 @@ namespace solreTor.bServer
                     else if (!Empty(uFilter))
                     {
                         __UpdateRelations(SymbolTable._synchronize);
-                        if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
+                        if (!(bool)XSharp.RT.Functions.Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(1);
                         }
@@ -192,7 +192,7 @@ namespace solreTor.bServer
                     else if (!Empty(uFilter))
                     {
                         __UpdateRelations(SymbolTable._synchronize);
-                        if (!(bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
+                        if (!(bool)XSharp.RT.Functions.Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4]))
                         {
                             __Skip(1);
                         }
@@ -366,7 +366,7 @@ namespace solreTor.bServer
                                 __UpdateRelations(SymbolTable._synchronize);
                             }
                             if (!Empty(uFilter)
-                                ? (bool)Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4])
+                                ? (bool)XSharp.RT.Functions.Eval(uFilter, new __Usual((object)this), auFilterArg[0], auFilterArg[1], auFilterArg[2], auFilterArg[3], auFilterArg[4])
                                 : true)
                             {
                                 if (__Usual.__InexactEquals(uValue, uSeekValue))

@@ -45,7 +45,7 @@ namespace solreTor.bServer
 						// ResetNotification reports the final position.
 						this.SuspendNotification();
 						VoDbSelect(this.wWorkArea,out oldwa);
-						__Usual eResult=Eval(this.uSBGoBottom,this);
+						__Usual eResult=XSharp.RT.Functions.Eval(this.uSBGoBottom,this);
 						// A block result that is not logical counts as success.
 						if(IsLogic(eResult))
 						{
@@ -182,7 +182,7 @@ namespace solreTor.bServer
 						this.BoFAfterSkip=false;
 						this.SuspendNotification();
 						VoDbSelect(this.wWorkArea,out oldwa);
-						uResult=Eval(this.uSBGoTop,this);
+						uResult=XSharp.RT.Functions.Eval(this.uSBGoTop,this);
 						if(IsLogic(uResult))
 						{
 							u=(bool)uResult;
@@ -389,7 +389,7 @@ namespace solreTor.bServer
 						if ((bool)IVarGet(oChild,"Used"))
 						{
 							__InternalSend(oChild,"SuspendNotification");
-							__InternalSend(oChild,"Seek",Eval(auRelation[(int)i-1,2],this));
+							__InternalSend(oChild,"Seek",XSharp.RT.Functions.Eval(auRelation[(int)i-1,2],this));
 							__InternalSend(oChild,"ResetNotification");
 						}
 					}

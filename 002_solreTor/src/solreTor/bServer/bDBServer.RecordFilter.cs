@@ -137,8 +137,8 @@ namespace solreTor.bServer
                 for (int i = Math.Max(iStart, 1); i <= aRows.Length; i++)
                 {
                     VoDbGoto(aRows[i - 1]);
-                    if (!IsNil(uWhile) && !(bool)Eval(uWhile)) break;
-                    if (IsNil(uFor) || (bool)Eval(uFor)) return true;
+                    if (!IsNil(uWhile) && !(bool)XSharp.RT.Functions.Eval(uWhile)) break;
+                    if (IsNil(uFor) || (bool)XSharp.RT.Functions.Eval(uFor)) return true;
                 }
                 VoDbGoBottom();
                 VoDbSkip(1);
