@@ -24,6 +24,9 @@ namespace VO
         protected __Usual cbStoredWhileBlock, cbStoredForBlock;
         protected bool lStoredRestOfFile;
         protected __Usual oErrorInfo;
+        protected string cOrderFor = "";
+        protected __Usual cbOrderFor;
+        protected bool lOrderDescend;
 
         /// <summary>DbServer(oFile, lShareMode, lReadOnlyMode, xDriver): opens the table in a new work area.</summary>
         [ClipperCallingConvention(new string[] { "oFile", "lShareMode", "lReadOnlyMode", "xDriver", "aRDD" })]
@@ -97,7 +100,7 @@ namespace VO
         public virtual __Usual WorkArea => wWorkArea;
         public virtual __Usual Driver => cRDDName;
         public virtual __Usual RddName => cRDDName;
-        public virtual __Usual FileSpec => cFileName;
+        public virtual __Usual FileSpec => new VO.FileSpec(cFileName);
         public virtual __Usual ReadOnly => lReadOnly;
         public virtual __Usual Shared => lShared;
         public virtual __Usual ErrInfo => oErrorInfo;
@@ -432,7 +435,18 @@ namespace VO
             return ok;
         }
 
-        /// <summary>CreateOrder(cOrderName, cIndexFile, cExpr, cbExpr, lUnique).</summary>
+        /// <summary>SetOrderCondition(cFor, cbFor, lAll, cbWhile, cbEval, nInterval, nStart, nNext, nRecord, lRest, lDescend, ...):
+        /// the FOR condition and direction of the next CreateOrder.</summary>
+        [ClipperCallingConvention(new string[] { "cFor", "cbForBlock", "lAll", "cbWhileBlock", "cbEvalBlock", "nStep", "nStart", "nNext", "nRecord", "lRest", "lDescend", "lAdditive", "lCurrent", "lCustom", "lNoOptimize" })]
+        public virtual __Usual SetOrderCondition(params __Usual[] o)
+        {
+            cOrderFor = o.Length > 0 && IsString(o[0]) ? ((string)o[0]).Trim() : "";
+            cbOrderFor = o.Length > 1 && IsCodeBlock(o[1]) ? o[1] : __Usual._NIL;
+            lOrderDescend = o.Length > 10 && IsLogic(o[10]) && (bool)o[10];
+            return true;
+        }
+
+        /// <summary>CreateOrder(cOrderName, cIndexFile, cExpr, cbExpr, lUnique), with the condition of SetOrderCondition.</summary>
         [ClipperCallingConvention(new string[] { "uOrder", "oFSIndexFile", "cExpr", "cbExpr", "lUnique" })]
         public virtual __Usual CreateOrder(params __Usual[] o)
         {
@@ -442,7 +456,10 @@ namespace VO
             __Usual cbExpr = o.Length > 3 ? o[3] : __Usual._NIL;
             bool lUnique = o.Length > 4 && IsLogic(o[4]) && (bool)o[4];
             if (!(bool)Notify(2)) return false;
-            bool ok = InArea(() => VoDbOrdCreate(bag, uOrder, cExpr, cbExpr, lUnique, "", __Usual._NIL, false));
+            bool ok = InArea(() => VoDbOrdCreate(bag, uOrder, cExpr, cbExpr, lUnique, cOrderFor, cbOrderFor, lOrderDescend));
+            cOrderFor = "";
+            cbOrderFor = __Usual._NIL;
+            lOrderDescend = false;
             Notify(10);
             return ok;
         }

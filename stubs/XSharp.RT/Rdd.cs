@@ -50,7 +50,7 @@ namespace XSharp.RDD
             return null;
         }
 
-        internal static DbfTable Open(string path, bool readOnly)
+        internal static DbfTable Open(string path)
         {
             if (OpenTables.TryGetValue(path, out DbfTable t))
             {
@@ -356,7 +356,6 @@ namespace XSharp.RDD
         internal int Number;
         internal string Alias;
         internal string Driver;
-        internal string GivenPath;
         internal DbfTable Table;
         internal bool Shared, ReadOnly;
         internal int RecNo;

@@ -100,10 +100,9 @@ namespace XSharp.RT
                 Number = _currentArea,
                 Alias = alias,
                 Driver = string.IsNullOrEmpty(driver) ? _rddDefault : driver.Trim().ToUpperInvariant(),
-                GivenPath = given,
                 Shared = lShared,
                 ReadOnly = lReadOnly,
-                Table = DbfTable.Open(found, lReadOnly),
+                Table = DbfTable.Open(found),
             };
             a.Buffer = a.Table.BlankRecord();
             _areas[a.Number] = a;
@@ -337,7 +336,7 @@ namespace XSharp.RT
             switch ((XSharp.RDD.Enums.DbInfo)kind)
             {
                 case XSharp.RDD.Enums.DbInfo.DBI_ISFLOCK: value = a.FileLocked; return true;
-                case XSharp.RDD.Enums.DbInfo.DBI_FULLPATH: value = a.GivenPath; return true;
+                case XSharp.RDD.Enums.DbInfo.DBI_FULLPATH: value = XSharp.Internal.PathMap.ToProgram(a.Table.FullPath); return true;
             }
             return false;
         }
