@@ -119,7 +119,7 @@ namespace ZipCodes
             for (int i = 1; i <= (int)ALen(aFiles); i++)
             {
                 cThis = DToS((__Date)aFiles[i - 1, 2]) + (string)aFiles[i - 1, 3];
-                if (Empty(cNewest) || cThis > cStamp)
+                if (Empty(cNewest) || string.CompareOrdinal(cThis, cStamp) > 0)
                 {
                     cStamp = cThis;
                     cNewest = (string)aFiles[i - 1, 0];
@@ -193,8 +193,9 @@ namespace ZipCodes
         }
 
         /// <summary>Browse work file: with nParAct 1 the name order BrwOrd01 is built and set.</summary>
-        public static void XCdxBrwxxx(XUseFile oIvServer, byte nParAct)
+        public static void XCdxBrwxxx(object oServer, byte nParAct)
         {
+            XUseFile oIvServer = XUnwrap(oServer) as XUseFile;
             XCdxBegin(oIvServer);
             if (nParAct == 1)
             {
@@ -207,8 +208,9 @@ namespace ZipCodes
         /// Declaration work file (IVDCLxxx): nParAct 1 to 5 builds the order set of that number;
         /// the caller picks the order.
         /// </summary>
-        public static void XCdxDclxxx(XUseFile oIvServer, byte nParAct)
+        public static void XCdxDclxxx(object oServer, byte nParAct)
         {
+            XUseFile oIvServer = XUnwrap(oServer) as XUseFile;
             string cCdx;
             XCdxBegin(oIvServer);
             cCdx = (string)oIvServer.CdxFileName;
@@ -262,11 +264,11 @@ namespace ZipCodes
         #region FTP setup in the user INI file
 
         // Keys of the [FTP] section, in the order of the setup array.
-        private static readonly string[] FtpKeys = { "Site", "User", "Password", "Folder", "Passive" };
+        private static readonly string[] FtpKeys = { "User", "Password", "Folder", "Server", "Proxy", "Passive" };
 
         /// <summary>
-        /// Reads the FTP setup from the [FTP] section of the INI file into { site, user, password,
-        /// folder, passive }; missing keys give empty strings.
+        /// Reads the FTP setup from the [FTP] section of the INI file into { user, password,
+        /// folder, server, proxy, passive ("1" or "0") }; missing keys give empty strings.
         /// </summary>
         public static __Array GetFTPSetup(string cIni)
         {
@@ -488,8 +490,9 @@ namespace ZipCodes
         /// width. The first line holds the field names except in the fixed format. lAsk asks
         /// before replacing an existing file.
         /// </summary>
-        public static bool XMergeOut(string cType, string cFormat, XUseFile oServer, string cFileName, bool lAsk, XProgressBar oPrintBar)
+        public static bool XMergeOut(string cType, string cFormat, object oFile, string cFileName, bool lAsk, XProgressBar oPrintBar)
         {
+            XUseFile oServer = XUnwrap(oFile) as XUseFile;
             IntPtr hFile;
             __Array aStruct;
             string cLine, cSep, cName;

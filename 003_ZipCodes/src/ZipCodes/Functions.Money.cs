@@ -95,8 +95,9 @@ namespace ZipCodes
         /// result is { activity, share as a fraction }, the share of the activity in aShares when
         /// the code has none, and { "", 0 } for an unknown code.
         /// </summary>
-        public static __Array FedShare(__Array aShares, string cCode, XUseFile oComKsh)
+        public static __Array FedShare(__Array aShares, string cCode, object oCodes)
         {
+            XUseFile oComKsh = XUnwrap(oCodes) as XUseFile;
             string cOrder;
             uint nRecNo;
             string cActivity = "";
@@ -138,8 +139,9 @@ namespace ZipCodes
         /// the record's code (program code for receipts, expense code otherwise); an unknown code
         /// takes the first share of aFedShare. cIndKind is kept for the callers' kinds.
         /// </summary>
-        public static __Array XStateFed(__Float nAmount, __Date dDate, __Array aFedShare, XUseFile oXopn, XUseFile oComKsh, string cIndKind)
+        public static __Array XStateFed(__Float nAmount, __Date dDate, __Array aFedShare, object oFile, object oComKsh, string cIndKind)
         {
+            XUseFile oXopn = XUnwrap(oFile) as XUseFile;
             __Array aShare;
             string cCode;
             double nFraction;
@@ -167,8 +169,10 @@ namespace ZipCodes
         /// categories of aCategories (all categories when empty), less its expenses coded
         /// cRefundExp (refunds) in the same period. Both files keep their order and record.
         /// </summary>
-        public static __Float XPTD(uint nAccNo, __Date dStart, __Date dEnd, __Array aCategories, string cRefundExp, XUseFile oRopn, XUseFile oEopn)
+        public static __Float XPTD(uint nAccNo, __Date dStart, __Date dEnd, __Array aCategories, string cRefundExp, object oReceipts, object oExpenses)
         {
+            XUseFile oRopn = XUnwrap(oReceipts) as XUseFile;
+            XUseFile oEopn = XUnwrap(oExpenses) as XUseFile;
             __Float nTotal = 0;
             nTotal = XFileTotal(oRopn, nAccNo, dStart, dEnd, aCategories, "");
             if (!Empty(cRefundExp) && oEopn != null)
@@ -210,8 +214,9 @@ namespace ZipCodes
         /// counts only parent and single entries, not the split children. The record and order
         /// are kept.
         /// </summary>
-        public static __Float XDCAggr(__Date dStart, __Date dDate, string cCode, string cKind, XUseFile oServer)
+        public static __Float XDCAggr(__Date dStart, __Date dDate, string cCode, string cKind, object oFile)
         {
+            XUseFile oServer = XUnwrap(oFile) as XUseFile;
             uint nAccNo = (uint)oServer.FIELDGET("OANO");
             string cOrder = (string)oServer.OrderInfo(5);
             uint nRecNo = (uint)oServer.RecNo;
@@ -241,8 +246,9 @@ namespace ZipCodes
         /// The date an expense paid by a person was reimbursed: the first entry of that file
         /// number on or after the expense date with the same amount; an empty date when none.
         /// </summary>
-        public static __Date XReimburseDate(int nFile, __Date dItem, __Float nAmount, XUseFile oXopn)
+        public static __Date XReimburseDate(int nFile, __Date dItem, __Float nAmount, object oFile)
         {
+            XUseFile oXopn = XUnwrap(oFile) as XUseFile;
             string cOrder = (string)oXopn.OrderInfo(5);
             uint nRecNo = (uint)oXopn.RecNo;
             __Date dRet = __Date.NullDate;
@@ -270,8 +276,9 @@ namespace ZipCodes
         /// interest (the interest account) "15  ", transfers "12  ", and by the contributor's key
         /// "11AI" for a person or "11C " for a committee.
         /// </summary>
-        public static string XCCatFigure(string cPlg, XUseFile oXopn, string cDefault, __Array aTypeArr, string cLoanAcct, string cIntAcct)
+        public static string XCCatFigure(string cPlg, object oFile, string cDefault, __Array aTypeArr, string cLoanAcct, string cIntAcct)
         {
+            XUseFile oXopn = XUnwrap(oFile) as XUseFile;
             string cType = Left((string)oXopn.FIELDGET("OTYPE"), 2);
             string cCat = XTypeCategory(cType, aTypeArr);
             string cAccounts = (string)oXopn.FIELDGET("ODR") + (string)oXopn.FIELDGET("OCR");
@@ -303,8 +310,9 @@ namespace ZipCodes
         /// else loan repayments "19A ", refunds of contributions "20A ", transfers "22  ", and
         /// operating expenditures "17  ".
         /// </summary>
-        public static string XECatFigure(string cPlg, XUseFile oXopn, string cDefault, __Array aTypeArr, string cLoanAcct, string cIntAcct)
+        public static string XECatFigure(string cPlg, object oFile, string cDefault, __Array aTypeArr, string cLoanAcct, string cIntAcct)
         {
+            XUseFile oXopn = XUnwrap(oFile) as XUseFile;
             string cType = Left((string)oXopn.FIELDGET("OTYPE"), 2);
             string cCat = XTypeCategory(cType, aTypeArr);
             string cAccounts = (string)oXopn.FIELDGET("ODR") + (string)oXopn.FIELDGET("OCR");

@@ -107,8 +107,9 @@ namespace ZipCodes
         /// title of a person), 3 and 4 address lines, 5 blank, 6 city, 7 state, 8 zip, 9 e-mail,
         /// 10 to 12 the three phones. lWork takes the work address of a person.
         /// </summary>
-        public static void XFillAddr(__Array aAddr, uint nClient, XUseFile oMaster, bool lWork)
+        public static void XFillAddr(__Array aAddr, uint nClient, object oFile, bool lWork)
         {
+            XUseFile oMaster = XUnwrap(oFile) as XUseFile;
             __Array aFirst = new __Array(new __Usual[] { "", "", "", "", "", "" });
             __Array aFill;
             bool lPerson;
