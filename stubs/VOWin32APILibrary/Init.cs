@@ -1,0 +1,17 @@
+// Stand-in for VOWin32APILibrary: its init routine and the native text constants that 011_part sets.
+using XSharp;
+
+namespace VOWin32APILibrary
+{
+    public static partial class Functions
+    {
+        /// <summary>Init routine called by 011_part's Module.RunInitProcs; nothing to set up here.</summary>
+        public static void ks() { }
+    }
+}
+
+static partial class PszConstants
+{
+    internal static __Psz kq;
+    internal static __Psz kr;
+}
