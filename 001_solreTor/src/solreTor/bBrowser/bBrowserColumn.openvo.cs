@@ -560,11 +560,13 @@ namespace solreTor.bBrowser
         public virtual uint WidthMax
         {
             get { return 0u; }
+            set { }
         }
 
         public virtual uint WidthMin
         {
             get { return 0u; }
+            set { }
         }
 
         /// <summary>

@@ -222,19 +222,6 @@ namespace solreTor.bBrowser
 			}
 		}
 
-		public virtual bViewStyle DataView
-		{
-			get
-			{
-				return oDataView;
-			}
-			set
-			{
-				bViewStyle oValue = value;
-				oDataView = oValue;
-			}
-		}
-
 		public virtual bViewStyle InfoView
 		{
 			get
