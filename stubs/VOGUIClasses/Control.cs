@@ -9,10 +9,12 @@ using WF = System.Windows.Forms;
 
 namespace VO
 {
-    public partial class Control
+    public unsafe partial class Control : GuiObject
     {
         protected WF.Control oWFControl;
         protected object oParent;
+        /// <summary>The data server the control is linked to.</summary>
+        protected DataServer oServer;
         protected __Usual uValue;
         protected object oHlStatus;
         protected object oFieldSpec;
@@ -24,14 +26,20 @@ namespace VO
 
         public Control() { }
 
-        /// <summary>oOwner, xID, oPoint, oDimension: the control is made on its owner at that place and size.</summary>
-        [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+        /// <summary>
+        /// oOwner, xID, oPoint, oDimension, cRegClass, kStyle: the control is made on its owner at
+        /// that place and size (cRegClass "static" makes a plain panel).
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "cRegClass", "kStyle" })]
         public Control(params __Usual[] args)
         {
             int n = args == null ? 0 : args.Length;
             oParent = n >= 1 ? __Usual.ToObject(args[0]) : null;
             if (n >= 2 && XSharp.RT.Functions.IsNumeric(args[1])) nControlID = (int)args[1];
+            if (n >= 5 && XSharp.RT.Functions.IsString(args[4]) && string.Equals((string)args[4], "static", StringComparison.OrdinalIgnoreCase))
+                oWFControl = new WF.Panel { Tag = this };
             WF.Control c = WinFormsControl;
+            if (n >= 6 && XSharp.RT.Functions.IsNumeric(args[5])) c.Visible = ((uint)args[5] & 0x10000000u) != 0;  // WS_VISIBLE
             if (n >= 3 && __Usual.ToObject(args[2]) is Point p) c.Location = new System.Drawing.Point(p.X, p.Y);
             if (n >= 4 && __Usual.ToObject(args[3]) is Dimension d) c.Size = new System.Drawing.Size(d.Width, d.Height);
             if (oParent is Control pc) pc.WinFormsControl.Controls.Add(c);
@@ -67,6 +75,22 @@ namespace VO
         }
 
         public virtual bool Modified { get; set; }
+
+        /// <summary>The text shown in the control.</summary>
+        public virtual string TextValue
+        {
+            get => WinFormsControl.Text;
+            set => WinFormsControl.Text = value ?? "";
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual IsVisible(params __Usual[] args) => oWFControl != null && oWFControl.Visible;
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual SetFocus(params __Usual[] args) { WinFormsControl.Focus(); return __Usual._NIL; }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual __Update(params __Usual[] args) { oWFControl?.Update(); return __Usual._NIL; }
 
         public virtual __Usual Server => __Usual._NIL;
 
@@ -140,6 +164,29 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
         public Edit(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new WF.TextBox();
+
+        public virtual bool ReadOnly
+        {
+            get => WinFormsControl is WF.TextBoxBase t && t.ReadOnly;
+            set { if (WinFormsControl is WF.TextBoxBase t) t.ReadOnly = value; }
+        }
+
+        /// <summary>The selected text as start and finish; a finish of -1 runs to the end.</summary>
+        public virtual Selection Selection
+        {
+            get
+            {
+                if (!(WinFormsControl is WF.TextBoxBase t)) return new Selection(0, 0);
+                return new Selection(t.SelectionStart, t.SelectionStart + t.SelectionLength);
+            }
+            set
+            {
+                if (!(WinFormsControl is WF.TextBoxBase t) || value == null) return;
+                int start = Math.Min(Math.Max(0, value.Start), t.TextLength);
+                int finish = value.Finish < 0 ? t.TextLength : Math.Min(value.Finish, t.TextLength);
+                t.Select(start, Math.Max(0, finish - start));
+            }
+        }
     }
 
     public partial class SingleLineEdit : Edit

@@ -5,7 +5,7 @@ using XSharp.Internal;
 
 namespace VO
 {
-    public partial class Event
+    public partial class Event : GuiObject
     {
         public __Usual hWnd;
         public uint uMsg;

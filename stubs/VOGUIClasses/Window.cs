@@ -6,7 +6,7 @@ using WF = System.Windows.Forms;
 
 namespace VO
 {
-    public partial class Window
+    public unsafe partial class Window : GuiObject
     {
         protected WF.Control oWFControl;
         protected object oParent;
@@ -76,7 +76,22 @@ namespace VO
         }
     }
 
-    public partial class App
+    /// <summary>The application: Exec runs the message loop.</summary>
+    public partial class App : GuiObject
     {
+        public static App Current { get; private set; }
+
+        public App() { Current = this; }
+
+        /// <summary>kExecType 1 (EXECWHILEEVENT) handles the pending messages and returns; otherwise it runs until the last window closes.</summary>
+        [ClipperCallingConvention(new string[] { "kExecType", "uObject" })]
+        public virtual __Usual Exec(params __Usual[] args)
+        {
+            if (args != null && args.Length >= 1 && XSharp.RT.Functions.IsNumeric(args[0]) && (int)args[0] == 1)
+                WF.Application.DoEvents();
+            else
+                WF.Application.Run();
+            return __Usual._NIL;
+        }
     }
 }

@@ -212,7 +212,7 @@ namespace XSharp
     }
 
     /// <summary>CODEBLOCK: a compiled block; Eval runs it with its arguments.</summary>
-    public abstract class Codeblock
+    public abstract class Codeblock : ICodeblock
     {
         private readonly int _pcount;
         protected Codeblock(int pCount) { _pcount = pCount; }

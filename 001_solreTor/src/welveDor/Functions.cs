@@ -29,69 +29,69 @@ namespace welveDor
 			List<IntPtr> __psz_list = new List<IntPtr>();
 			try
 			{
-				if ((IntPtr)Bitmaps.__bhFabPaint != IntPtr.Zero)
+				if ((IntPtr)DibGlobals.__bhFabPaint != IntPtr.Zero)
 					return true;
-				Bitmaps.__bhFabPaint = LoadLibrary(String2Psz("FabPaint.DLL",__psz_list));
-				if ((IntPtr)Bitmaps.__bhFabPaint != IntPtr.Zero)
+				DibGlobals.__bhFabPaint = LoadLibrary(String2Psz("FabPaint.DLL",__psz_list));
+				if ((IntPtr)DibGlobals.__bhFabPaint != IntPtr.Zero)
 				{
-					Bitmaps.__bpfDIBAcquireMemStream = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBAcquireMemStream",__psz_list));
-					Bitmaps.__bpfDIBComposite = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBComposite",__psz_list));
-					Bitmaps.__bpfDIBContrast = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBContrast",__psz_list));
-					Bitmaps.__bpfDIBCreate = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreate",__psz_list));
-					Bitmaps.__bpfDIBCreateCopy = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateCopy",__psz_list));
-					Bitmaps.__bpfDIBCreateFromFile = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateFromFile",__psz_list));
-					Bitmaps.__bpfDIBCreateFromFileEx = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateFromFileEx",__psz_list));
-					Bitmaps.__bpfDIBCreateFromHBitmap = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateFromHBitmap",__psz_list));
-					Bitmaps.__bpfDIBCreateFromHDib = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateFromHDib",__psz_list));
-					Bitmaps.__bpfDIBCreateFromPTR = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateFromPTR",__psz_list));
-					Bitmaps.__bpfDIBCreateMemStream = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCreateMemStream",__psz_list));
-					Bitmaps.__bpfDIBCrop = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBCrop",__psz_list));
-					Bitmaps.__bpfDIBDelete = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBDelete",__psz_list));
-					Bitmaps.__bpfDIBDeleteMemStream = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBDeleteMemStream",__psz_list));
-					Bitmaps.__bpfDIBFromClipboard = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBFromClipboard",__psz_list));
-					Bitmaps.__bpfDIBGetBackgroundColor = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBGetBackgroundColor",__psz_list));
-					Bitmaps.__bpfDIBGetBits = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBGetBits",__psz_list));
-					Bitmaps.__bpfDIBGetHandle = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBGetHandle",__psz_list));
-					Bitmaps.__bpfDIBGetInfo = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBGetInfo",__psz_list));
-					Bitmaps.__bpfDIBGetUseGDI = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBGetUseGDI",__psz_list));
-					Bitmaps.__bpfDIBHasBackgroundColor = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBHasBackgroundColor",__psz_list));
-					Bitmaps.__bpfDIBIntensity = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBIntensity",__psz_list));
-					Bitmaps.__bpfDIBInvert = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBInvert",__psz_list));
-					Bitmaps.__bpfDIBIsTransparent = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBIsTransparent",__psz_list));
-					Bitmaps.__bpfDIBLastError = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBLastError",__psz_list));
-					Bitmaps.__bpfDIBLastErrorMsg = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBLastErrorMsg",__psz_list));
-					Bitmaps.__bpfDIBLightness = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBLightness",__psz_list));
-					Bitmaps.__bpfDIBMakeGrayscale = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBMakeGrayscale",__psz_list));
-					Bitmaps.__bpfDIBPasteSub = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBPasteSub",__psz_list));
-					Bitmaps.__bpfDIBResizeBilinear = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBResizeBilinear",__psz_list));
-					Bitmaps.__bpfDIBResizeBox = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBResizeBox",__psz_list));
-					Bitmaps.__bpfDIBResizeGaussian = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBResizeGaussian",__psz_list));
-					Bitmaps.__bpfDIBResizeHamming = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBResizeHamming",__psz_list));
-					Bitmaps.__bpfDIBRotate = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBRotate",__psz_list));
-					Bitmaps.__bpfDIBRotateDeg = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBRotateDeg",__psz_list));
-					Bitmaps.__bpfDIBSaveAs = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveAs",__psz_list));
-					Bitmaps.__bpfDIBSaveAsJPEG = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveAsJPEG",__psz_list));
-					Bitmaps.__bpfDIBSaveAsJPEGEx2 = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveAsJPEGEx2",__psz_list));
-					Bitmaps.__bpfDIBSaveAsPNG = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveAsPNG",__psz_list));
-					Bitmaps.__bpfDIBSaveAsTIFF = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveAsTIFF",__psz_list));
-					Bitmaps.__bpfDIBSaveToMemStream = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSaveToMemStream",__psz_list));
-					Bitmaps.__bpfDIBSetBackgroundColor = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSetBackgroundColor",__psz_list));
-					Bitmaps.__bpfDIBSetProgressControl = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSetProgressControl",__psz_list));
-					Bitmaps.__bpfDIBSetTransparent = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSetTransparent",__psz_list));
-					Bitmaps.__bpfDIBSetUseGDI = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBSetUseGDI",__psz_list));
-					Bitmaps.__bpfDIBShow = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBShow",__psz_list));
-					Bitmaps.__bpfDIBShowDC = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBShowDC",__psz_list));
-					Bitmaps.__bpfDIBShowErrors = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBShowErrors",__psz_list));
-					Bitmaps.__bpfDIBShowEx = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBShowEx",__psz_list));
-					Bitmaps.__bpfDIBShowExDC = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBShowExDC",__psz_list));
-					Bitmaps.__bpfDIBStretch = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretch",__psz_list));
-					Bitmaps.__bpfDIBStretchDC = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchDC",__psz_list));
-					Bitmaps.__bpfDIBStretchDraw = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchDraw",__psz_list));
-					Bitmaps.__bpfDIBStretchDrawDC = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchDrawDC",__psz_list));
-					Bitmaps.__bpfDIBStretchEx = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchEx",__psz_list));
-					Bitmaps.__bpfDIBStretchExDC = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchExDC",__psz_list));
-					Bitmaps.__bpfDIBStretchExDrawDCBackground = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBStretchExDrawDCBackground",__psz_list));
-					Bitmaps.__bpfDIBToClipboard = GetProcAddress(Bitmaps.__bhFabPaint,String2Psz("FabDIBToClipboard",__psz_list));
+					DibGlobals.__bpfDIBAcquireMemStream = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBAcquireMemStream",__psz_list));
+					DibGlobals.__bpfDIBComposite = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBComposite",__psz_list));
+					DibGlobals.__bpfDIBContrast = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBContrast",__psz_list));
+					DibGlobals.__bpfDIBCreate = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreate",__psz_list));
+					DibGlobals.__bpfDIBCreateCopy = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateCopy",__psz_list));
+					DibGlobals.__bpfDIBCreateFromFile = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateFromFile",__psz_list));
+					DibGlobals.__bpfDIBCreateFromFileEx = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateFromFileEx",__psz_list));
+					DibGlobals.__bpfDIBCreateFromHBitmap = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateFromHBitmap",__psz_list));
+					DibGlobals.__bpfDIBCreateFromHDib = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateFromHDib",__psz_list));
+					DibGlobals.__bpfDIBCreateFromPTR = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateFromPTR",__psz_list));
+					DibGlobals.__bpfDIBCreateMemStream = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCreateMemStream",__psz_list));
+					DibGlobals.__bpfDIBCrop = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBCrop",__psz_list));
+					DibGlobals.__bpfDIBDelete = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBDelete",__psz_list));
+					DibGlobals.__bpfDIBDeleteMemStream = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBDeleteMemStream",__psz_list));
+					DibGlobals.__bpfDIBFromClipboard = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBFromClipboard",__psz_list));
+					DibGlobals.__bpfDIBGetBackgroundColor = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBGetBackgroundColor",__psz_list));
+					DibGlobals.__bpfDIBGetBits = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBGetBits",__psz_list));
+					DibGlobals.__bpfDIBGetHandle = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBGetHandle",__psz_list));
+					DibGlobals.__bpfDIBGetInfo = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBGetInfo",__psz_list));
+					DibGlobals.__bpfDIBGetUseGDI = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBGetUseGDI",__psz_list));
+					DibGlobals.__bpfDIBHasBackgroundColor = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBHasBackgroundColor",__psz_list));
+					DibGlobals.__bpfDIBIntensity = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBIntensity",__psz_list));
+					DibGlobals.__bpfDIBInvert = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBInvert",__psz_list));
+					DibGlobals.__bpfDIBIsTransparent = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBIsTransparent",__psz_list));
+					DibGlobals.__bpfDIBLastError = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBLastError",__psz_list));
+					DibGlobals.__bpfDIBLastErrorMsg = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBLastErrorMsg",__psz_list));
+					DibGlobals.__bpfDIBLightness = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBLightness",__psz_list));
+					DibGlobals.__bpfDIBMakeGrayscale = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBMakeGrayscale",__psz_list));
+					DibGlobals.__bpfDIBPasteSub = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBPasteSub",__psz_list));
+					DibGlobals.__bpfDIBResizeBilinear = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBResizeBilinear",__psz_list));
+					DibGlobals.__bpfDIBResizeBox = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBResizeBox",__psz_list));
+					DibGlobals.__bpfDIBResizeGaussian = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBResizeGaussian",__psz_list));
+					DibGlobals.__bpfDIBResizeHamming = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBResizeHamming",__psz_list));
+					DibGlobals.__bpfDIBRotate = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBRotate",__psz_list));
+					DibGlobals.__bpfDIBRotateDeg = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBRotateDeg",__psz_list));
+					DibGlobals.__bpfDIBSaveAs = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveAs",__psz_list));
+					DibGlobals.__bpfDIBSaveAsJPEG = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveAsJPEG",__psz_list));
+					DibGlobals.__bpfDIBSaveAsJPEGEx2 = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveAsJPEGEx2",__psz_list));
+					DibGlobals.__bpfDIBSaveAsPNG = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveAsPNG",__psz_list));
+					DibGlobals.__bpfDIBSaveAsTIFF = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveAsTIFF",__psz_list));
+					DibGlobals.__bpfDIBSaveToMemStream = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSaveToMemStream",__psz_list));
+					DibGlobals.__bpfDIBSetBackgroundColor = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSetBackgroundColor",__psz_list));
+					DibGlobals.__bpfDIBSetProgressControl = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSetProgressControl",__psz_list));
+					DibGlobals.__bpfDIBSetTransparent = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSetTransparent",__psz_list));
+					DibGlobals.__bpfDIBSetUseGDI = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBSetUseGDI",__psz_list));
+					DibGlobals.__bpfDIBShow = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBShow",__psz_list));
+					DibGlobals.__bpfDIBShowDC = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBShowDC",__psz_list));
+					DibGlobals.__bpfDIBShowErrors = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBShowErrors",__psz_list));
+					DibGlobals.__bpfDIBShowEx = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBShowEx",__psz_list));
+					DibGlobals.__bpfDIBShowExDC = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBShowExDC",__psz_list));
+					DibGlobals.__bpfDIBStretch = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretch",__psz_list));
+					DibGlobals.__bpfDIBStretchDC = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchDC",__psz_list));
+					DibGlobals.__bpfDIBStretchDraw = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchDraw",__psz_list));
+					DibGlobals.__bpfDIBStretchDrawDC = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchDrawDC",__psz_list));
+					DibGlobals.__bpfDIBStretchEx = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchEx",__psz_list));
+					DibGlobals.__bpfDIBStretchExDC = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchExDC",__psz_list));
+					DibGlobals.__bpfDIBStretchExDrawDCBackground = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBStretchExDrawDCBackground",__psz_list));
+					DibGlobals.__bpfDIBToClipboard = GetProcAddress(DibGlobals.__bhFabPaint,String2Psz("FabDIBToClipboard",__psz_list));
 					return true;
 				}
 				return false;
@@ -111,17 +111,17 @@ namespace welveDor
 		[ClipperCallingConvention(new string[] { })]
 		public static __Usual bEventHandlerInit(params __Usual[] args)
 		{
-			if (EventPanels.__biEventHandlerInit < 1)
+			if (EventHandlerGlobals.__biEventHandlerInit < 1)
 			{
-				EventPanels.__batomEventHandlerList = GlobalAddAtom(EventPanels.__cPropName);
-				EventPanels.__biEventHandlerInit = 1;
+				EventHandlerGlobals.__batomEventHandlerList = GlobalAddAtom(EventHandlerGlobals.__cPropName);
+				EventHandlerGlobals.__biEventHandlerInit = 1;
 			}
 			return true;
 		}
 
 		public static Boolean bIsEventHandlerInit()
 		{
-			return EventPanels.__biEventHandlerInit >= 1;
+			return EventHandlerGlobals.__biEventHandlerInit >= 1;
 		}
 
 		/// <summary>

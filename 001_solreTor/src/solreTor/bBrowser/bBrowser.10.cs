@@ -14,7 +14,7 @@ namespace solreTor.bBrowser {
     using global::System.Threading.Tasks;
     
     
-    public partial class bBrowser : VO.CustomControl {
+    public unsafe partial class bBrowser : VO.CustomControl {
         
         /// <summary>
         /// Expands (bit 1) or collapses (bit 2) a group item. Bit 1 takes precedence if both are

@@ -5,7 +5,7 @@ using VO;
 
 namespace solreTor.bBrowser
 {
-    public partial class bBrowser : CustomControl
+    public unsafe partial class bBrowser : CustomControl
     {
         /// <summary>
         /// Notifies the command owner of a row height change only when bit 128 of iCallbackMethods

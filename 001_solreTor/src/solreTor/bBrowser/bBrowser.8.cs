@@ -9,7 +9,7 @@ namespace solreTor.bBrowser
 	/// <summary>
 	/// This class is the main class for the browser object.
 	/// </summary>
-    public partial class bBrowser : CustomControl
+    public unsafe partial class bBrowser : CustomControl
     { 
 
         #region Methods

@@ -5,7 +5,7 @@ using static XSharp.RT.Functions;
 
 namespace solreTor.bBrowser
 {
-	public partial class bBrowser{
+	public unsafe partial class bBrowser{
 		/// <summary>
 		/// Computes uFirstRecNo and uFirstRow so the current record ends up near the wanted row.
 		/// Bit 1 of iOptions keeps its present visible position; bit 2 fits it in half the data

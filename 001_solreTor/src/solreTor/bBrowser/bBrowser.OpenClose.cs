@@ -47,7 +47,7 @@ namespace solreTor.bBrowser
     /// <description>The method is coded</description>
     /// </history>
     /// <returns>Returns TRUE when OK, otherwise FALSE</returns>
-    public partial class bBrowser
+    public unsafe partial class bBrowser
     {
 
         /// <summary>

@@ -4,7 +4,7 @@ using VOWin32APILibrary;
 
 namespace solreTor.bBrowser
 {
-	public partial class bBrowser : VO.CustomControl
+	public unsafe partial class bBrowser : VO.CustomControl
 	{
 		#region Properties
 
@@ -41,8 +41,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcTitleArea.left, srcTitleArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcTitleArea.left, srcTitleArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcTitleArea.right - srcTitleArea.left,
 				srcTitleArea.bottom - srcTitleArea.top)));
 				return oRet;
@@ -254,7 +254,7 @@ namespace solreTor.bBrowser
 				if (oDataView != null)
 					oDataView.Grid = gValue;
 				else if (gValue != null)
-					oDataView = new bViewStyle(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual.op_Implicit(gValue));
+					oDataView = new bViewStyle(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual.FromObject(gValue));
 			}
 		}
 
@@ -299,8 +299,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcFooterArea.left, srcFooterArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcFooterArea.left, srcFooterArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcFooterArea.right - srcFooterArea.left,
 				srcFooterArea.bottom - srcFooterArea.top)));
 				return oRet;
@@ -343,8 +343,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcSelectorArea.left, srcSelectorArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcSelectorArea.left, srcSelectorArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcSelectorArea.right - srcSelectorArea.left,
 				srcSelectorArea.bottom - srcSelectorArea.top)));
 				return oRet;
@@ -666,7 +666,7 @@ namespace solreTor.bBrowser
 						{
 							bRecordGroupItem oGroup;
 							oGroup = (bRecordGroupItem)XSharp.__Usual.ToObject(auRecord[0, 6]);
-							if (!XSharp.RT.Functions.Empty(XSharp.__Usual.op_Implicit(oGroup)) && oGroup.IsOpen())
+							if (!XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oGroup)) && oGroup.IsOpen())
 							{
 								int i;
 								for (i = 1; i <= oRecordGroup.LevelList.Count; i++)
@@ -777,7 +777,7 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				if (XSharp.RT.Functions.Empty(XSharp.__Usual.op_Implicit(oImageCache)))
+				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oImageCache)))
 				{
 					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g._imagecacheclass, g._bimagecache);
 					oImageCache = (bImageCache)(object)XSharp.RT.Functions.CreateInstance(symClass);
@@ -1074,7 +1074,7 @@ namespace solreTor.bBrowser
 					// column is open.
 					if (oCollection != null)
 					{
-						oCollection.Synchronize(0x00080000U, XSharp.__Usual.op_Implicit(this), iFreeze);
+						oCollection.Synchronize(0x00080000U, XSharp.__Usual.FromObject(this), iFreeze);
 					}
 				}
 				lInProcess = lInProcessOld;

@@ -7,7 +7,7 @@ using static XSharp.RT.Functions;
 
 namespace solreTor.bBrowser
 {
-    public partial class bBrowser : VO.CustomControl
+    public unsafe partial class bBrowser : VO.CustomControl
     {
         /// <summary>
         /// Attaches a data source, or detaches the current one when the server argument is empty.

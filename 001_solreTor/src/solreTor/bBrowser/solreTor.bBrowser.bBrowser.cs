@@ -6,7 +6,7 @@ using VO;
 
 namespace solreTor.bBrowser
 {
-    public partial class bBrowser : CustomControl
+    public unsafe partial class bBrowser : CustomControl
     {
         /// <summary>
         /// Checks selected sources for grid conditions: bit 0x1 is the browser's own list, 0x2 the

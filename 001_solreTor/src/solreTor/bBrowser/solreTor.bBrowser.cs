@@ -904,6 +904,10 @@ namespace welveDor
 		/// The __batomEventHandlerList global.
 		/// </summary>
 		internal static uint __batomEventHandlerList;
+		/// <summary>
+		/// The name of the global atom registered for the event handler list.
+		/// </summary>
+		internal const string __cPropName = "__bEventHandlerList";
 	}
 
 	/// <summary>
