@@ -17,7 +17,7 @@ namespace VO
         protected DataServer oServer;
         protected __Usual uValue;
         protected object oHlStatus;
-        protected object oFieldSpec;
+        protected __Usual oFieldSpec;
         protected bool lChanged;
         protected int nControlID;
 
@@ -96,8 +96,8 @@ namespace VO
 
         public virtual __Usual FieldSpec
         {
-            get => new __Usual(oFieldSpec);
-            set => oFieldSpec = __Usual.ToObject(value);
+            get => oFieldSpec;
+            set => oFieldSpec = value;
         }
 
         [ClipperCallingConvention(new string[] { "oEvent" })]

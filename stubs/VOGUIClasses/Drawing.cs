@@ -163,7 +163,7 @@ namespace VO
         public int Start { get; set; }
         public int Finish { get; set; }
         public Selection() { }
-        public Selection(int start, int finish) { Start = start; Finish = finish; }
+        public Selection(long start, long finish) { Start = (int)start; Finish = (int)finish; }
     }
 
     public partial class Range : GuiObject

@@ -40,7 +40,7 @@ namespace VO
         public ControlEvent(params __Usual[] args) : base(args) { }
 
         /// <summary>The control the event is for: the owner window's control with the ID in the low word of wParam.</summary>
-        public virtual object Control => oWindow;
+        public virtual Control Control => oWindow as Control;
         public virtual __Usual ControlID => (int)(wParam & 0xFFFF);
     }
 }

@@ -102,6 +102,7 @@ namespace VOWin32APILibrary
             if ((flags & 0x80) != 0) c.Visible = false;                   // SWP_HIDEWINDOW
             return true;
         }
+        public static bool SetWindowPos(void* hWnd, int hAfter, int x, int y, int cx, int cy, uint flags) => SetWindowPos(hWnd, (void*)hAfter, x, y, cx, cy, flags);
         public static bool ShowWindow(void* hWnd, int nCmdShow)
         {
             WF.Control c = Win(hWnd);
@@ -147,7 +148,9 @@ namespace VOWin32APILibrary
 
         // ---- messages and timers ----
         public static int SendMessage(void* hWnd, uint msg, uint wParam, int lParam) => 0;
+        public static int SendMessage(void* hWnd, uint msg, uint wParam, void* lParam) => 0;
         public static bool PostMessage(void* hWnd, uint msg, uint wParam, int lParam) => IsWindow(hWnd);
+        public static bool PeekMessage(_winMSG* msg, int hWnd, uint min, uint max, uint remove) => false;
         public static bool PeekMessage(_winMSG* msg, void* hWnd, uint min, uint max, uint remove) => false;
         public static int DispatchMessage(_winMSG* msg) => 0;
         public static uint SetTimer(void* hWnd, uint id, uint elapse, void* proc) => id;
@@ -445,6 +448,8 @@ namespace VOWin32APILibrary
             Marshal.Copy(b, 0, (IntPtr)buffer, b.Length);
             return (uint)full.Length;
         }
+
+        public static int MultiByteToWideChar(uint codePage, uint flags, IntPtr src, int srcLen, __Psz dst, int dstLen) => MultiByteToWideChar(codePage, flags, new __Psz(src), srcLen, dst, dstLen);
 
         /// <summary>Converts ANSI text to UTF-16 in the buffer; returns the characters written.</summary>
         public static int MultiByteToWideChar(uint codePage, uint flags, __Psz src, int srcLen, __Psz dst, int dstLen)

@@ -203,6 +203,7 @@ namespace XSharp
         public unsafe __Psz(void* p) : this(new IntPtr(p)) { }
         public static implicit operator string(__Psz p) => p._s ?? "";
         public static implicit operator __Psz(string s) => new __Psz(s);
+        public static explicit operator __Psz(IntPtr p) => new __Psz(p);
         public static implicit operator IntPtr(__Psz p) => p._p;
         public unsafe static implicit operator void*(__Psz p) => (void*)p._p;
         public unsafe static implicit operator byte*(__Psz p) => (byte*)p._p;

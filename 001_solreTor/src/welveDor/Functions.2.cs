@@ -19,17 +19,17 @@ public static partial class Functions
     {
         // The delegate is kept in a static field, so the function pointer handed to native code
         // stays valid and is not garbage collected.
-        if (fj == null)
+        if (bmpDrawStateProc == null)
         {
-            fj = bbmpDrawState;
+            bmpDrawStateProc = bbmpDrawState;
         }
-        return (void*)Marshal.GetFunctionPointerForDelegate(fj);
+        return (void*)Marshal.GetFunctionPointerForDelegate(bmpDrawStateProc);
 
     } 
     public static unsafe bool bbmpDrawState(void* hDC, int iLData, uint iWParam, int iWidth, int iHeight)
     {
 
-        bbmpDraw(hDC, iLData, 0, 0, iWidth, iHeight, iWParam);
+        bbmpDraw(hDC, (void*)iLData, 0, 0, iWidth, iHeight, iWParam);
         return true;
 
     }

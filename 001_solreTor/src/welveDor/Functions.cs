@@ -131,8 +131,8 @@ namespace welveDor
 		[ClipperCallingConvention(new string[] { })]
 		public static void* bEventHandlerProcPtr(params __Usual[] args)
 		{
-			if (fg == null) { fg = new __bEventHandlerProcDelegate(bEventHandler); }
-			return Marshal.GetFunctionPointerForDelegate(fg).ToPointer();
+			if (eventHandlerProc == null) { eventHandlerProc = new __bEventHandlerProcDelegate(bEventHandler); }
+			return Marshal.GetFunctionPointerForDelegate(eventHandlerProc).ToPointer();
 		}
 
 		/// <summary>
@@ -228,7 +228,7 @@ namespace welveDor
 					// The ASCII table defines the character order. The last character moves to the
 					// entry before it, or is dropped when it is already the first entry, so "AB"
 					// can become "A".
-					aASCIITable = _bGetASCIITable();
+					aASCIITable = AsciiTable._bGetASCIITable();
 					uResult = uValue;
 					iAsc =(byte) (Asc(CharPos((String)uResult,iLen)) & (UInt32)byte.MaxValue);
 					iPos = (Int32)AScan(aASCIITable, iAsc);
@@ -289,12 +289,12 @@ namespace welveDor
 				iLen=SLen((String)uValue);
 				if (iLen == 0)
 				{
-					aASCIITable = _bGetASCIITable();
+					aASCIITable = AsciiTable._bGetASCIITable();
 					uResult = Chr((UInt32)aASCIITable[1 - 1]);
 				}
 				else
 				{
-					aASCIITable = _bGetASCIITable();
+					aASCIITable = AsciiTable._bGetASCIITable();
 					uResult = uValue;
 					for(iFor = iLen ; iFor >= 1; iFor--)
 					{

@@ -216,9 +216,9 @@ namespace solreTor.bBrowser
                 aResult[1] = "";
                 aResult[2] = false;
                 aResult[3] = (__Array)null;
-                aResult[4] = (object)null;
+                aResult[4] = XSharp.__Usual.FromObject(null);
                 aResult[5] = false;
-                aResult[6] = (object)null;
+                aResult[6] = XSharp.__Usual.FromObject(null);
             }
             else if ((iOptions & 2u) != 0) {
                 // Row Position Record
@@ -227,13 +227,13 @@ namespace solreTor.bBrowser
                 aResult[0] = 0;
                 aResult[4] = 0;
                 aResult[1] = (__Array)null;
-                aResult[3] = (object)null;
+                aResult[3] = XSharp.__Usual.FromObject(null);
                 aResult[2] = 0;
                 aResult[5] = (__Array)null;
-                aResult[6] = (object)null;
+                aResult[6] = XSharp.__Usual.FromObject(null);
                 aResult[7] = __Usual._NIL;
                 aResult[8] = __Usual._NIL;
-                aResult[9] = (object)null;
+                aResult[9] = XSharp.__Usual.FromObject(null);
                 aResult[10] = 0;
             }
             return aResult;

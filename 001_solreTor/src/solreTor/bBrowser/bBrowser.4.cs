@@ -119,7 +119,7 @@ namespace solreTor.bBrowser
                     return null;
                 }
                 __Array aCellData = RT.ArrayCreate(6u);
-                RT.AFill(aCellData, (object)null, __Usual._NIL, __Usual._NIL);
+                RT.AFill(aCellData, XSharp.__Usual.FromObject(null), __Usual._NIL, __Usual._NIL);
                 aCellData[1] = GetColumnBackground(symData, __Usual.ToObject(aoColumnOpen[iCol - 1]));
                 return aCellData;
             }
@@ -133,14 +133,14 @@ namespace solreTor.bBrowser
                 {
                     for (iCol = iColumnFreezeFrom; iCol <= iColumnFreezeTo; iCol++)
                     {
-                        StoreCell(auFreeze, iCol - 1, __Usual._NIL, "", false, CellUserData(lColumnBackground), (object)null, false, (object)null);
+                        StoreCell(auFreeze, iCol - 1, __Usual._NIL, "", false, CellUserData(lColumnBackground), XSharp.__Usual.FromObject(null), false, XSharp.__Usual.FromObject(null));
                     }
                 }
                 if (iColumnTo > 0)
                 {
                     for (iCol = (int)iColumnFrom; iCol <= iColumnTo; iCol++)
                     {
-                        StoreCell(auData, iCol - iFirstColumn, __Usual._NIL, "", false, CellUserData(lColumnBackground), (object)null, false, (object)null);
+                        StoreCell(auData, iCol - iFirstColumn, __Usual._NIL, "", false, CellUserData(lColumnBackground), XSharp.__Usual.FromObject(null), false, XSharp.__Usual.FromObject(null));
                     }
                 }
             }
@@ -629,7 +629,7 @@ namespace solreTor.bBrowser
                         else
                         {
                             aUserData = RT.ArrayCreate(6u);
-                            RT.AFill(aUserData, (object)null, __Usual._NIL, __Usual._NIL);
+                            RT.AFill(aUserData, XSharp.__Usual.FromObject(null), __Usual._NIL, __Usual._NIL);
                             aUserData[1] = oDataView.Background;
                         }
 
@@ -637,13 +637,13 @@ namespace solreTor.bBrowser
                         auRecord[(int)uRow - 1, BRI_RECNO] = uEoFRecNo;
                         auRecord[(int)uRow - 1, BRI_ROW] = uRowNo;
                         auRecord[(int)uRow - 1, BRI_COLORSPEC] = aUserData;
-                        auRecord[(int)uRow - 1, BRI_FONTSPEC] = (object)null;
+                        auRecord[(int)uRow - 1, BRI_FONTSPEC] = XSharp.__Usual.FromObject(null);
                         auRecord[(int)uRow - 1, BRI_ROWHEIGHT] = iRowHeight;
                         auRecord[(int)uRow - 1, BRI_SELECTORSPEC] = (__Array)null;
-                        auRecord[(int)uRow - 1, BRI_RECORDGROUPITEM] = (object)null;
+                        auRecord[(int)uRow - 1, BRI_RECORDGROUPITEM] = XSharp.__Usual.FromObject(null);
                         auRecord[(int)uRow - 1, BRI_GROUPHEADER] = __Usual._NIL;
                         auRecord[(int)uRow - 1, BRI_SUBGROUPHEADERS] = __Usual._NIL;
-                        auRecord[(int)uRow - 1, BRI_GRIDSPEC] = (object)null;
+                        auRecord[(int)uRow - 1, BRI_GRIDSPEC] = XSharp.__Usual.FromObject(null);
                         auRecord[(int)uRow - 1, BRI_RECORDSTATE] = RS_EOF;
                         iDataAreaY = (int)(iDataAreaY + auRecord[(int)uRow - 1, BRI_ROWHEIGHT]);
 

@@ -8,6 +8,10 @@ namespace solreTor.bBrowser
 {
     public class bBrowserColumn
     {
+    	// Stored in and cast back from USUAL by the code.
+    	public static implicit operator XSharp.__Usual(bBrowserColumn o) => XSharp.__Usual.FromObject(o);
+    	public static explicit operator bBrowserColumn(XSharp.__Usual u) => (bBrowserColumn)XSharp.__Usual.ToObject(u);
+
         private static readonly XSharp.__Symbol symCaption = new XSharp.__Symbol("CAPTION");
         private static readonly XSharp.__Symbol symData = new XSharp.__Symbol("DATA");
         private static readonly XSharp.__Symbol symFooter = new XSharp.__Symbol("FOOTER");

@@ -288,7 +288,7 @@ namespace solreTor.bBrowser
                     if (lIsColumnHeightVariable)
                     {
                         iColumnVariableHeightCount++;
-                        AAdd(aoColumnVariableHeight, (object)vAoColumnObject);
+                        AAdd(aoColumnVariableHeight, __Usual.FromObject(vAoColumnObject));
                     }
                 }
             }

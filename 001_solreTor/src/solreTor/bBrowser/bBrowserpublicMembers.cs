@@ -24,10 +24,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symRowMode = symValue;
-				if (symRowMode == g._absolute)
-					symRowCountMode = g._reccount;
+				if (symRowMode == g.ABSOLUTE)
+					symRowCountMode = g.RECCOUNT;
 				else
-					symRowCountMode = g._auto;
+					symRowCountMode = g.AUTO;
 				UpdateVerticalScrollValues(true, true);
 			}
 		}
@@ -72,7 +72,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oTitleView = oValue;
-				Redraw(g._title);
+				Redraw(g.TITLE);
 			}
 		}
 
@@ -330,7 +330,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oFooterView = oValue;
-				Redraw(g._footer);
+				Redraw(g.FOOTER);
 			}
 		}
 
@@ -384,7 +384,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oSelectorView = oValue;
-				Redraw(g._selector);
+				Redraw(g.SELECTOR);
 			}
 		}
 
@@ -418,10 +418,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symServerType = symValue;
-				if (symServerType == g._sql)
-					symRowCountMode = g._lastrec;
+				if (symServerType == g.SQL)
+					symRowCountMode = g.LASTREC;
 				else
-					symRowCountMode = g._auto;
+					symRowCountMode = g.AUTO;
 			}
 		}
 
@@ -509,10 +509,10 @@ namespace solreTor.bBrowser
 			get
 			{
 				XSharp.__Symbol symRet;
-				if (symSelectMode == g._simple || symRowMode == g._absolute)    // nicht im VFP-Stil 'absolute' markierbar!
-					symRet = g._single;
+				if (symSelectMode == g.SIMPLE || symRowMode == g.ABSOLUTE)    // nicht im VFP-Stil 'absolute' markierbar!
+					symRet = g.SINGLE;
 				else
-					symRet = g._block;
+					symRet = g.BLOCK;
 				return symRet;
 			}
 		}
@@ -545,7 +545,7 @@ namespace solreTor.bBrowser
 				if (iSelectCount > 0)
 				{
 					int iSel;
-					if (SelectionBlockMode == g._single)
+					if (SelectionBlockMode == g.SINGLE)
 					{
 						uRet = iSelectCount;
 					}
@@ -779,7 +779,7 @@ namespace solreTor.bBrowser
 			{
 				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oImageCache)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g._imagecacheclass, g._bimagecache);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.IMAGECACHECLASS, g.BIMAGECACHE);
 					oImageCache = (bImageCache)(object)XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				bImageCache oRet = oImageCache;
@@ -815,7 +815,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oRecordGroupView = oValue;
-				Redraw(g._recordgroups);
+				Redraw(g.RECORDGROUPS);
 			}
 		}
 
@@ -829,7 +829,7 @@ namespace solreTor.bBrowser
 			{
 				bCellGroupItemStyle oValue = value;
 				oSelectedCellGroupStyle = oValue;
-				Redraw(g._cellgroups);
+				Redraw(g.CELLGROUPS);
 			}
 		}
 
@@ -893,9 +893,9 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				if (XSharp.RT.Functions.Empty(oRTFInterface))
+				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oRTFInterface)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g._rtfinterfaceclass, g._brtfdocument);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.RTFINTERFACECLASS, g.BRTFDOCUMENT);
 					oRTFInterface = XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				return oRTFInterface;
@@ -1000,7 +1000,7 @@ namespace solreTor.bBrowser
 							if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 								iNewCur = iCurrentColumn;
 							else
-								iNewCur = (int)GetNewSelectableColumn(g._auto, iFirstColumn);
+								iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
 							if (iNewCur != iCurrentColumn)
 							{
 								SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
@@ -1019,7 +1019,7 @@ namespace solreTor.bBrowser
 								if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 									iNewCur = iCurrentColumn;
 								else
-									iNewCur = (int)GetNewSelectableColumn(g._auto, iFirstColumn);
+									iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
 								if (iNewCur != iCurrentColumn)
 								{
 									SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);

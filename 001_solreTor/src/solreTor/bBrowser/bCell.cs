@@ -9,6 +9,10 @@ namespace solreTor.bBrowser
 	/// </summary>
 	public class bCell
 	{
+		// Stored in and cast back from USUAL by the code.
+		public static implicit operator XSharp.__Usual(bCell o) => XSharp.__Usual.FromObject(o);
+		public static explicit operator bCell(XSharp.__Usual u) => (bCell)XSharp.__Usual.ToObject(u);
+
 		/// <summary>
 		/// -999 marks a percentage as unset; it lies outside the -100..100 range the setters clamp
 		/// to, so it can never be produced by clamping a real value.

@@ -21,5 +21,18 @@ namespace solreTor.bBrowser
         public bCellEditSpec(params __Usual[] args)
         {
         }
+
+        /// <summary>Forgets the edit: no edit controls, no cell, no flags.</summary>
+        public virtual void Clear()
+        {
+            Edit = null;
+            EditBox = null;
+            EditCell = null;
+            EditStartFlags = 0u;
+            EditCloseFlags = 0u;
+            EditMode = 0;
+            EditFlags = 0u;
+            EditArea = default(_winRECT);
+        }
     }
 }

@@ -5,6 +5,10 @@ namespace solreTor.bBrowser
 {
 	public class bCellGroupItem
 	{
+		// Stored in and cast back from USUAL by the code.
+		public static implicit operator XSharp.__Usual(bCellGroupItem o) => XSharp.__Usual.FromObject(o);
+		public static explicit operator bCellGroupItem(XSharp.__Usual u) => (bCellGroupItem)XSharp.__Usual.ToObject(u);
+
 		private const uint ABSOLUTE = 1u;
 		private const uint RELATIVE = 2u;
 		private const uint COMPARESTART = 1u;

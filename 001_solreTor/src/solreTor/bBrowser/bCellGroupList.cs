@@ -12,6 +12,13 @@ namespace solreTor.bBrowser
 		protected uint iOptions;
 		protected __Array aoAddList;
 
+		// Made for the cell group item that owns the list.
+		[ClipperCallingConvention(new string[] { "oOwner" })]
+		public bCellGroupList(params __Usual[] args)
+		{
+			if (args != null && args.Length >= 1) oOwner = __Usual.ToObject(args[0]) as bCellGroupItem;
+		}
+
 		public virtual uint Options
 		{
 			get { return iOptions; }

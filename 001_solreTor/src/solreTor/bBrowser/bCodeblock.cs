@@ -175,7 +175,7 @@ public virtual XSharp.__Usual __Eval([System.Runtime.CompilerServices.CompilerGe
             if (this.auArgumentValue == null)
             {
             // Without argument values, the server is passed as the single argument.
-            __retval = ((XSharp.Codeblock) this.ocbExpression).Eval(this.oServer);}
+            __retval = ((XSharp.Codeblock) this.ocbExpression).Eval(XSharp.__Usual.FromObject(this.oServer));}
             else
             {
                 __retval = XSharp.RT.Functions._SendClassParams((object) this.ocbExpression, "EVAL", this.auArgumentValue);

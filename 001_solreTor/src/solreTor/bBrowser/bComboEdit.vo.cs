@@ -56,7 +56,7 @@ namespace solreTor.bBrowser
 
         public virtual __Usual Choice
         {
-            get { return oChoice; }
+            get { return __Usual.FromObject(oChoice); }
             set { oChoice = __Usual.ToObject(value); }
         }
 
@@ -322,7 +322,7 @@ namespace solreTor.bBrowser
 
         public override __Usual Owner
         {
-            get { return oOwner; }
+            get { return __Usual.FromObject(oOwner); }
         }
 
         public virtual __Usual Value

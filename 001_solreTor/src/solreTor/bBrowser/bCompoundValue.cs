@@ -5,6 +5,10 @@ namespace solreTor.bBrowser
 {
 	public class bCompoundValue
 	{
+		// Stored in and cast back from USUAL by the code.
+		public static implicit operator XSharp.__Usual(bCompoundValue o) => XSharp.__Usual.FromObject(o);
+		public static explicit operator bCompoundValue(XSharp.__Usual u) => (bCompoundValue)XSharp.__Usual.ToObject(u);
+
 		/// <summary>
 		/// Only the top bit is set; it is the ValueOptions default whenever the constructor is
 		/// given no numeric option.

@@ -221,7 +221,7 @@ namespace solreTor.bBrowser
 		if (i > 0)
 		{
 			// A client without a window skips the window calls but is still removed from the list.
-			if (!RT.Empty( oClient.Window ))
+			if (!RT.Empty( __Usual.FromObject(oClient.Window) ))
 			{
 				welveDor.Functions.bUnregisterByEventHandler( oClient.Window, (__Usual)(object)this );
 				GUI.DragAcceptFiles( (void*)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
@@ -234,6 +234,15 @@ namespace solreTor.bBrowser
 
 }
 public partial class bCellDragEvent : ControlEvent {
+
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public unsafe bCellDragEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 8) return;
+		this.iDragMode = (uint)args[5];
+		this.hDragOwner = (void*)args[6];
+		this.hDragData = (void*)args[7];
+	}
 
     protected uint iDragMode ;
     protected unsafe void* hDragOwner ;
@@ -494,6 +503,13 @@ public class bCellToolTipEvent : ControlEvent {
 }
 public class bColumnEvent : ControlEvent {
 
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bColumnEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 6) return;
+		this.oColumn = __Usual.ToObject(args[5]);
+	}
+
     protected object oColumn ;
 
 	public virtual __Usual Column {	get
@@ -503,6 +519,14 @@ public class bColumnEvent : ControlEvent {
 	}}
 }
 public class bColumnMoveEvent : bColumnEvent {
+
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bColumnMoveEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 8) return;
+		this.iPositionOld = (int)args[6];
+		this.iPositionNew = (int)args[7];
+	}
 
     protected int iPositionOld ;
     protected int iPositionNew ;
@@ -517,6 +541,14 @@ public class bColumnMoveEvent : bColumnEvent {
 	}}
 }
 public class bColumnResizeEvent : bColumnEvent {
+
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bColumnResizeEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 8) return;
+		this.iWidthOld = (int)args[6];
+		this.iWidthNew = (int)args[7];
+	}
 
     protected int iWidthOld ;
     protected int iWidthNew ;
@@ -627,6 +659,13 @@ public class bRecordAppendEvent : ControlEvent {
 }
 public class bRecordGroupEvent : ControlEvent {
 
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bRecordGroupEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 6) return;
+		this.uRecNo = args[5];
+	}
+
     protected __Usual uRecNo ;
 
 	public virtual __Usual RecNo {	get
@@ -635,6 +674,14 @@ public class bRecordGroupEvent : ControlEvent {
 	}}
 }
 public class bRowEvent : ControlEvent {
+
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bRowEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 7) return;
+		this.uRowNo = args[5];
+		this.uRecNo = args[6];
+	}
 
     protected __Usual uRowNo ;
     protected __Usual uRecNo ;
@@ -649,6 +696,14 @@ public class bRowEvent : ControlEvent {
 	}}
 }
 public class bRowResizeEvent : bRowEvent {
+
+	// Made with the message (hWnd, uMsg, wParam, lParam, oWindow) and the event's own values after it.
+	[ClipperCallingConvention(new string[] { })]
+	public bRowResizeEvent(params __Usual[] args) : base(args) {
+		if (args == null || args.Length < 9) return;
+		this.iHeightOld = (int)args[7];
+		this.iHeightNew = (int)args[8];
+	}
 
     protected int iHeightOld ;
     protected int iHeightNew ;

@@ -11,6 +11,10 @@ namespace solreTor.bBrowser
 	/// </summary>
 	public class bItemList  
 	{
+		// Stored in and cast back from USUAL by the code.
+		public static implicit operator XSharp.__Usual(bItemList o) => XSharp.__Usual.FromObject(o);
+		public static explicit operator bItemList(XSharp.__Usual u) => (bItemList)XSharp.__Usual.ToObject(u);
+
 		protected __Array aoItem;
 		protected int iItemCount;
 		protected int iItemCountMax;

@@ -159,10 +159,10 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 				VOWin32APILibrary.Functions.GetClientRect( hRTF1, &oRect);
 				// Sets the formatting rectangle explicitly so that later EM_SETRECT calls decide
 				// the layout width.
-				VOWin32APILibrary.Functions.SendMessage( hRTF1, 179, 0, (Int32) &oRect);  // EM_SETRECT
+				VOWin32APILibrary.Functions.SendMessage( hRTF1, 179, 0, (int)&oRect);  // EM_SETRECT
 
 				VOWin32APILibrary.Functions.GetClientRect( hRTF2, &oRect);
-				VOWin32APILibrary.Functions.SendMessage( hRTF2, 179, 0, (Int32) &oRect);  // EM_SETRECT
+				VOWin32APILibrary.Functions.SendMessage( hRTF2, 179, 0, (int)&oRect);  // EM_SETRECT
 
 				this.ofntDefault = new VO.Font(XSharp.__Usual._NIL, 8, "MS Sans Serif");              
 
@@ -224,7 +224,7 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 				XSharp.RT.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
 			}
 			
-			if (VOWin32APILibrary.Functions.SendMessage( hRTF, 1092, iRange, (Int32) &oFmt) == 0)  // EM_SETCHARFORMAT
+			if (VOWin32APILibrary.Functions.SendMessage( hRTF, 1092, iRange, (int)&oFmt) == 0)  // EM_SETCHARFORMAT
 			{
 				__retval = (Boolean) false;			
 			}
@@ -281,11 +281,11 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 				pStream = lpBuffer;
 				if ( lIsRTF == true )
 				{
-					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 2, (Int32) &oStm);  // EM_STREAMIN, SF_RTF
+					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 2, (int)&oStm);  // EM_STREAMIN, SF_RTF
 				}
 				else
 				{
-					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 1, (Int32) &oStm);  // EM_STREAMIN, SF_TEXT
+					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 1, (int)&oStm);  // EM_STREAMIN, SF_TEXT
 				}
 				pStream = (byte*)IntPtr.Zero;
 
@@ -380,18 +380,18 @@ else
 // Flags 22 move nothing and leave Z-order and activation unchanged, so only the size changes.
 VOWin32APILibrary.Functions.SetWindowPos( hRTF, 0, 0, 0, oRect.right, oRect.bottom, 22);  // SWP_NOMOVE+SWP_NOZORDER+SWP_NOACTIVATE
 
-VOWin32APILibrary.Functions.SendMessage( hRTF, 179, 0, (Int32) &oRect);  // EM_SETRECT
+VOWin32APILibrary.Functions.SendMessage( hRTF, 179, 0, (int)&oRect);  // EM_SETRECT
 
 // Selecting all text and then collapsing the selection to the start forces a layout pass and
 // scrolls back to the top before the scroll ranges are read.
 _WINcharrange oChr;
 oChr.cpMin = 0;
 oChr.cpMax = -1;
-VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (Int32) &oChr);  // EM_EXSETSEL
+VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (int)&oChr);  // EM_EXSETSEL
 
 oChr.cpMin = 0;
 oChr.cpMax = 0;
-VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (Int32) &oChr);  // EM_EXSETSEL
+VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (int)&oChr);  // EM_EXSETSEL
 
 oDim = new Dimension(0, 0);
 

@@ -154,7 +154,7 @@ namespace solreTor.bBrowser
                 }
                 else
                 {
-                    oServer = __Usual.ToObject(uServer);
+                    oServer = (VO.DataServer)__Usual.ToObject(uServer);
                     // For a bSQLCache the SQLSelect test is made on its DataSource. This is why
                     // bit 134217728 is set in either branch.
                     if (IsInstanceOf(oServer, "bSQLCache"))

@@ -698,6 +698,18 @@ namespace solreTor.bBrowser
 
 	public class bViewStyle : bTextStyle
 	{
+		// Made with the values it holds, in this order; NIL leaves one unset.
+		[XSharp.Internal.ClipperCallingConvention(new string[] { "oForeground", "oBackground", "iAlignment", "oFont", "oGrid", "iOptions" })]
+		public bViewStyle(params XSharp.__Usual[] args)
+		{
+			int iCount = args != null ? args.Length : 0;
+			if (iCount > 0 && !XSharp.RT.Functions.IsNil(args[0])) oForeground = (VO.Color)XSharp.__Usual.ToObject(args[0]);
+			if (iCount > 1 && !XSharp.RT.Functions.IsNil(args[1])) oBackground = (VO.Brush)XSharp.__Usual.ToObject(args[1]);
+			if (iCount > 2 && XSharp.RT.Functions.IsNumeric(args[2])) iAlignment = (int)args[2];
+			if (iCount > 3 && !XSharp.RT.Functions.IsNil(args[3])) oFont = (VO.Font)XSharp.__Usual.ToObject(args[3]);
+			if (iCount > 4 && !XSharp.RT.Functions.IsNil(args[4])) oGrid = (bGrid)XSharp.__Usual.ToObject(args[4]);
+			if (iCount > 5 && XSharp.RT.Functions.IsNumeric(args[5])) iOptions = (uint)args[5];
+		}
 
 		#region Default Implementations
 		protected bGrid oGrid;
