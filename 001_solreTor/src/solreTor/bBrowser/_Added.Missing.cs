@@ -51,6 +51,9 @@ namespace solreTor.bBrowser
         public virtual int Height => Width;
         public virtual int GetWidthOfStyle(int iPart) => Style == 9999 ? 1 : Width;
         public virtual int GetHeightOfStyle(int iPart) => GetWidthOfStyle(iPart);
+
+        public static implicit operator __Usual(bGrid o) => __Usual.FromObject(o);
+        public static explicit operator bGrid(__Usual u) => (bGrid)__Usual.ToObject(u);
     }
 
     /// <summary>The look of a highlighted column.</summary>

@@ -306,7 +306,7 @@ namespace solreTor.bBrowser
                     __Array auRow = (__Array)auRecord[iRecord - 1];
                     // BRI_ROWHEIGHT is a 1-based slot number, hence the minus one for the 0-based
                     // __Array indexer.
-                    auRow[(int)BRI_ROWHEIGHT - 1] = iHeight;
+                    auRow[(int)welveDor.Functions.BRI_ROWHEIGHT - 1] = iHeight;
                 }
 
                 // Variable heights allways consist of more columns depending on page height

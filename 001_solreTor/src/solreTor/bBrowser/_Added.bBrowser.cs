@@ -1,0 +1,634 @@
+// Added to mend compile gaps: members of bBrowser that this part calls but does not hold, written
+// from their callers in this part in their plainest working form. Record positions, rows and
+// columns are worked out from the server and the open columns; drawing is left to the WinForms
+// control behind the browser (Redraw invalidates it), so the drawing members draw nothing.
+using System;
+using XSharp;
+using XSharp.Internal;
+using RT = XSharp.RT.Functions;
+
+namespace solreTor.bBrowser
+{
+    /// <summary>The option bits of bBrowser.iFlags (the values its Enable methods clear by hand).</summary>
+    public enum BrowserFlags : uint
+    {
+        BRW_FLAG_SELECTOR = 0x1u,
+        BRW_FLAG_SHOWINACTIVE = 0x4u,
+        BRW_FLAG_COLUMNHEIGHTVAR = 0x40u,
+        BRW_FLAG_COLUMNMOVE = 0x80u,
+        BRW_FLAG_COLUMNRESIZE = 0x100u,
+        BRW_FLAG_CAPTIONCLICK = 0x200u,
+        BRW_FLAG_ROWRESIZE = 0x400u,
+        BRW_FLAG_SKIPEOF = 0x1000u,
+        BRW_FLAG_DRAGSELECTION = 0x100000u,
+        BRW_FLAG_CELLGROUPMOVE = 0x400000u,
+        BRW_FLAG_CELLGROUPRESIZE = 0x800000u,
+        BRW_FLAG_CAPTIONSORT = 0x2000000u,
+        BRW_FLAG_CELLGROUPSELECT = 0x10000000u,
+    }
+
+    public unsafe partial class bBrowser
+    {
+        private static __Usual Arg(__Usual[] args, int i) => args != null && args.Length > i ? args[i] : __Usual._NIL;
+        private static bool SymIs(__Usual u, string name) => (RT.IsSymbol(u) || RT.IsString(u)) && string.Equals((string)u, name, StringComparison.OrdinalIgnoreCase);
+        private bool HasServer => oServer != null && RT.IsAccess(oServer, "RecNo");
+
+        // ---- records and rows ----
+
+        /// <summary>The number of the last record of the server (its row count for SQL sources).</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetLastRec(params __Usual[] args)
+        {
+            if (!HasServer) return 0;
+            if (symServerType != new __Symbol("SQL") && RT.IsAccess(oServer, "LastRec")) return RT.IVarGet(oServer, "LastRec");
+            return RT.IVarGet(oServer, "RecCount");
+        }
+
+        /// <summary>The number of rows the browser shows: records (or the last record number) plus group headers.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetRowCount(params __Usual[] args)
+        {
+            if (!HasServer) return 0;
+            __Usual n = symRowCountMode == new __Symbol("LASTREC") || !RT.IsAccess(oServer, "RecCount") ? GetLastRec() : RT.IVarGet(oServer, "RecCount");
+            if (ExistRecordGroups()) n += (__Usual)oRecordGroup.GroupHeaderCount;
+            return n;
+        }
+
+        /// <summary>The row of the server's current record: its position in the order, else its record number.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetRowNo(params __Usual[] args)
+        {
+            if (!HasServer) return 0;
+            if (symRowMode != new __Symbol("ABSOLUTE") && RT.IsMethod(oServer, "OrderKeyNo"))
+            {
+                __Usual n = RT.Send(oServer, "OrderKeyNo");
+                if (RT.IsNumeric(n) && (int)n > 0) return n;
+            }
+            return RT.IVarGet(oServer, "RecNo");
+        }
+
+        /// <summary>Moves the server iCount records; true when it moved without leaving the file.</summary>
+        [ClipperCallingConvention(new string[] { "iCount" })]
+        public virtual __Usual __Skip(params __Usual[] args)
+        {
+            if (!HasServer) return false;
+            __Usual n = Arg(args, 0);
+            bool lOk = (bool)RT.Send(oServer, "Skip", RT.IsNumeric(n) ? n : (__Usual)1);
+            return lOk && !(bool)RT.IVarGet(oServer, "EoF") && !(bool)RT.IVarGet(oServer, "BoF");
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual __GoBottom(params __Usual[] args) => HasServer ? RT.Send(oServer, "GoBottom") : (__Usual)false;
+
+        /// <summary>Moves the current record iCount records and shows it.</summary>
+        [ClipperCallingConvention(new string[] { "iCount" })]
+        public virtual __Usual Skip(params __Usual[] args)
+        {
+            if (!HasServer || !EditClose()) return false;
+            bool lOk = (bool)__Skip(args);
+            if ((bool)RT.IVarGet(oServer, "EoF")) RT.Send(oServer, "GoBottom");
+            if ((bool)RT.IVarGet(oServer, "BoF")) RT.Send(oServer, "GoTop");
+            SetCurrentRow(GetRowNo(), RT.IVarGet(oServer, "RecNo"));
+            Redraw();
+            return lOk;
+        }
+
+        /// <summary>The height of a data row: the set height, else the data font's height with a line of grid.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetRowHeight(params __Usual[] args)
+        {
+            if (iRowHeight > 0) return iRowHeight;
+            VO._WINTEXTMETRIC tm;
+            object oFont = oDataView?.Font;
+            welveDor.Functions.bfntGetTextMetric(oFont == null ? __Usual._NIL : __Usual.FromObject(oFont), &tm, null);
+            int iGrid = oDataView?.Grid?.Height ?? 0;
+            return tm.tmHeight + tm.tmExternalLeading + iGrid + 2;
+        }
+
+        /// <summary>How many rows fit in the data area.</summary>
+        [ClipperCallingConvention(new string[] { "uRecNo" })]
+        public virtual __Usual GetCountOfVisibleRows(params __Usual[] args)
+        {
+            int h = srcDataArea.bottom - srcDataArea.top, r = (int)GetRowHeight();
+            return r <= 0 ? 0 : Math.Max(0, h / r);
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetFirstVisibleRow(params __Usual[] args) => RT.IsNumeric(uTopRowNo) && (int)uTopRowNo > 0 ? uTopRowNo : (__Usual)1;
+
+        [ClipperCallingConvention(new string[] { "uFirstRow" })]
+        public virtual __Usual GetLastVisibleRow(params __Usual[] args)
+        {
+            __Usual uFirst = RT.IsNumeric(Arg(args, 0)) ? Arg(args, 0) : GetFirstVisibleRow();
+            int n = Math.Max(1, (int)GetCountOfVisibleRows());
+            __Usual uLast = uFirst + (__Usual)(n - 1);
+            __Usual uCount = GetRowCount();
+            return RT.IsNumeric(uCount) && (int)uCount > 0 && uLast > uCount ? uCount : uLast;
+        }
+
+        [ClipperCallingConvention(new string[] { "uRow", "uRecNo" })]
+        public virtual __Usual SetCurrentRow(params __Usual[] args)
+        {
+            uCurrentRow = Arg(args, 0);
+            uCurrentRecNo = Arg(args, 1);
+            return true;
+        }
+
+        // ---- showing ----
+
+        /// <summary>Shows the browser again (all of it: areas are not told apart here).</summary>
+        [ClipperCallingConvention(new string[] { "symArea", "uColumn", "uRow", "uRecNo" })]
+        public virtual __Usual Redraw(params __Usual[] args)
+        {
+            if (oWFControl != null && !oWFControl.IsDisposed) oWFControl.Invalidate();
+            return true;
+        }
+
+        /// <summary>Reads the current position from the server again and shows the browser.</summary>
+        [ClipperCallingConvention(new string[] { "uMode" })]
+        public virtual __Usual Refresh(params __Usual[] args)
+        {
+            if (HasServer)
+            {
+                InitRecordScope(7u);
+                SetCurrentRow(GetRowNo(), RT.IVarGet(oServer, "RecNo"));
+                uRowCount = GetRowCount();
+                uRecCount = GetLastRec();
+            }
+            return Redraw();
+        }
+
+        /// <summary>Lays out the areas of the browser in its client rectangle: caption, data and footer.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Recalculate(params __Usual[] args)
+        {
+            VO._winRECT rc;
+            VOWin32APILibrary.Functions.GetClientRect(Handle(), &rc);
+            srcCaptionArea = rc;
+            srcCaptionArea.bottom = rc.top + Math.Max(0, iCaptionHeight);
+            srcFooterArea = rc;
+            srcFooterArea.top = rc.bottom - Math.Max(0, iFooterHeight);
+            srcDataArea = rc;
+            srcDataArea.top = srcCaptionArea.bottom;
+            srcDataArea.bottom = srcFooterArea.top;
+            uLastRow = GetLastVisibleRow(uFirstRow);
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "lRedraw" })]
+        public virtual __Usual Clear(params __Usual[] args)
+        {
+            auRecord = new __Array();
+            iRowVisible = 0;
+            if (!RT.IsLogic(Arg(args, 0)) || (bool)Arg(args, 0)) Redraw();
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "lUpdate", "lRedraw" })]
+        public virtual __Usual UpdateVerticalScrollValues(params __Usual[] args) => true;
+
+        [ClipperCallingConvention(new string[] { "lUpdate", "lRedraw" })]
+        public virtual __Usual UpdateHorizontalScrollValues(params __Usual[] args) => true;
+
+        /// <summary>The heights of caption and footer follow their fonts (no change is made here).</summary>
+        [ClipperCallingConvention(new string[] { "lRedraw" })]
+        public virtual __Usual AdjustCaptionHeight(params __Usual[] args) => false;
+
+        [ClipperCallingConvention(new string[] { "lRedraw" })]
+        public virtual __Usual AdjustFooterHeight(params __Usual[] args) => false;
+
+        [ClipperCallingConvention(new string[] { "lReopen", "lRedraw" })]
+        public virtual __Usual AdjustColumnBands(params __Usual[] args) => false;
+
+        [ClipperCallingConvention(new string[] { "lRedraw", "lForce" })]
+        public virtual __Usual AdjustAutoWidthColumn(params __Usual[] args) => false;
+
+        [ClipperCallingConvention(new string[] { "auFormat" })]
+        public virtual __Usual FormatColumns(params __Usual[] args) => true;
+
+        /// <summary>Draws one value of a cell: no GDI here, so nothing is drawn.</summary>
+        public virtual bool DrawValue(void* hDC, __Symbol symViewValueAs, __Usual uValue, VO._winRECT* srcArea, bGrid oGrid, VO.Font oFont, __Usual uAlignment, uint dwOptions, VO.Color oForeground, VO.Brush oBackground, uint dwAlphaBlend, bool lSelected, bool lValueNotEmpty, bool lEnabled, bool lFocus, bCell oCell) => true;
+
+        [ClipperCallingConvention(new string[] { "hDC", "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual DrawFocus(params __Usual[] args) => true;
+
+        /// <summary>The width of the switch that opens and closes a record group.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetRecordGroupSwitchSize(params __Usual[] args) => VOWin32APILibrary.Functions.GetSystemMetrics(49) / 2 + 3;
+
+        // ---- views ----
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetTitleFont(params __Usual[] args) => __Usual.FromObject(oTitleView?.Font ?? oDataView?.Font);
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetTitleGrid(params __Usual[] args) => __Usual.FromObject(oTitleView?.Grid);
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetTitleOptions(params __Usual[] args) => oTitleView?.Options ?? 0u;
+
+        /// <summary>Foreground, background and the selected/inactive colours of a row (6 entries).</summary>
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo", "oForeground", "oBackground", "iFlags" })]
+        public virtual __Usual GetColorSpec(params __Usual[] args)
+        {
+            __Array a = RT.ArrayCreate(6u);
+            a[0] = RT.IsNil(Arg(args, 3)) ? __Usual.FromObject(oDataView?.Foreground) : Arg(args, 3);
+            a[1] = RT.IsNil(Arg(args, 4)) ? __Usual.FromObject(oDataView?.Background) : Arg(args, 4);
+            a[2] = __Usual.FromObject(oSelectedForeground);
+            a[3] = __Usual.FromObject(oSelectedBackground);
+            a[4] = __Usual.FromObject(oInactiveSelectedForeground);
+            a[5] = __Usual.FromObject(oInactiveSelectedBackground);
+            return a;
+        }
+
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo", "oFont" })]
+        public virtual __Usual GetFontSpec(params __Usual[] args) => RT.IsNil(Arg(args, 3)) ? __Usual.FromObject(oDataView?.Font) : Arg(args, 3);
+
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo", "oGrid" })]
+        public virtual __Usual GetGridSpec(params __Usual[] args) => RT.IsNil(Arg(args, 3)) ? __Usual.FromObject(oDataView?.Grid) : Arg(args, 3);
+
+        [ClipperCallingConvention(new string[] { "uRowNo", "uRecNo" })]
+        public virtual __Usual GetSelectorColorSpec(params __Usual[] args)
+            => new __Array(new __Usual[] { __Usual.FromObject(oSelectorView?.Foreground), __Usual.FromObject(oSelectorView?.Background) });
+
+        /// <summary>The background of a value: the one of its colour spec (entry 2), else the data view's.</summary>
+        [ClipperCallingConvention(new string[] { "iRow", "aColorSpec" })]
+        public virtual __Usual GetValueBackground(params __Usual[] args)
+        {
+            __Usual spec = Arg(args, 1);
+            if (RT.IsArray(spec) && ((__Array)spec).Length >= 2 && !RT.IsNil(((__Array)spec)[1])) return ((__Array)spec)[1];
+            return __Usual.FromObject(oDataView?.Background);
+        }
+
+        [ClipperCallingConvention(new string[] { "nInfo" })]
+        public virtual __Usual GetInfo(params __Usual[] args)
+        {
+            int n = RT.IsNumeric(Arg(args, 0)) ? (int)Arg(args, 0) : 0;
+            return auInfo != null && n >= 1 && n <= auInfo.Length ? auInfo[n - 1] : __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { "nInfo" })]
+        public virtual __Usual GetInfoData(params __Usual[] args)
+        {
+            __Usual u = GetInfo(args);
+            return RT.IsCodeBlock(u) ? RT.Eval(u, __Usual.FromObject(this)) : u;
+        }
+
+        // ---- columns ----
+
+        private bBrowserColumn OpenColumn(int i) => i >= 1 && aoColumnOpen != null && i <= iColumnOpenCount ? __Usual.ToObject(aoColumnOpen[i - 1]) as bBrowserColumn : null;
+        private static bViewStyle ColumnView(object oColumn) => (oColumn as bBrowserColumn)?.DataView;
+
+        /// <summary>A column by number, name or itself; null when there is none.</summary>
+        public virtual object GetColumn(__Usual uColumn)
+        {
+            object o = __Usual.ToObject(uColumn);
+            if (o is bBrowserColumn) return o;
+            for (int i = 1; aoColumn != null && i <= iColumnCount; i++)
+            {
+                var c = __Usual.ToObject(aoColumn[i - 1]) as bBrowserColumn;
+                if (RT.IsNumeric(uColumn) ? i == (int)uColumn : c != null && SymIs(uColumn, (string)c.NameSym)) return c;
+            }
+            return null;
+        }
+
+        /// <summary>The position of a column among the open columns (0 when it is not open).</summary>
+        [ClipperCallingConvention(new string[] { "uColumn" })]
+        public virtual __Usual GetOpenColumnNo(params __Usual[] args)
+        {
+            object o = GetColumn(Arg(args, 0));
+            for (int i = 1; o != null && i <= iColumnOpenCount; i++)
+                if (__Usual.ToObject(aoColumnOpen[i - 1]) == o) return i;
+            return 0;
+        }
+
+        /// <summary>Is the open column shown: frozen, or between the first and last column shown?</summary>
+        [ClipperCallingConvention(new string[] { "iColumn", "lFractal" })]
+        public virtual __Usual IsColumnVisible(params __Usual[] args)
+        {
+            int i = RT.IsNumeric(Arg(args, 0)) ? (int)Arg(args, 0) : 0;
+            if (i < 1 || i > iColumnOpenCount) return false;
+            if (OpenColumn(i) != null && !OpenColumn(i).Visible) return false;
+            return i <= iFreeze || (i >= iFirstColumn && (iLastColumn <= 0 || i <= iLastColumn));
+        }
+
+        [ClipperCallingConvention(new string[] { "iColumn", "lRedraw" })]
+        public virtual __Usual SetCurrentColumn(params __Usual[] args)
+        {
+            if (RT.IsNumeric(Arg(args, 0))) iCurrentColumn = (int)Arg(args, 0);
+            if (!RT.IsLogic(Arg(args, 1)) || (bool)Arg(args, 1)) Redraw();
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "iColumn" })]
+        public virtual __Usual SetFirstColumn(params __Usual[] args)
+        {
+            if (RT.IsNumeric(Arg(args, 0))) iFirstColumn = Math.Max(1, (int)Arg(args, 0));
+            iFirstColumnOffset = 0;
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "iColumn" })]
+        public virtual __Usual SetLastColumn(params __Usual[] args)
+        {
+            if (RT.IsNumeric(Arg(args, 0))) iLastColumn = (int)Arg(args, 0);
+            return true;
+        }
+
+        /// <summary>The width of the open columns iFrom to iTo.</summary>
+        [ClipperCallingConvention(new string[] { "iFrom", "iTo" })]
+        public virtual __Usual CalculateWidthOfColumnArea(params __Usual[] args)
+        {
+            int w = 0;
+            for (int i = Math.Max(1, (int)Arg(args, 0)); i <= (int)Arg(args, 1); i++)
+                if (OpenColumn(i) != null && OpenColumn(i).Visible) w += (int)OpenColumn(i).Width;
+            return w;
+        }
+
+        /// <summary>The last open column that fits in the data area from iFirstColumn on.</summary>
+        [ClipperCallingConvention(new string[] { "iFirstColumn", "iFirstColumnOffset" })]
+        public virtual __Usual GetLastVisibleColumn(params __Usual[] args)
+        {
+            int iFirst = RT.IsNumeric(Arg(args, 0)) ? (int)Arg(args, 0) : 1;
+            int space = srcDataArea.right - srcDataArea.left - (int)CalculateWidthOfColumnArea(1, Math.Min(iFreeze, iColumnOpenCount));
+            int iLast = Math.Min(iFirst, iColumnOpenCount);
+            for (int i = Math.Max(1, iFirst); i <= iColumnOpenCount; i++)
+            {
+                iLast = i;
+                if (OpenColumn(i) != null && OpenColumn(i).Visible) space -= (int)OpenColumn(i).Width;
+                if (space <= 0) break;
+            }
+            return iLast;
+        }
+
+        /// <summary>The first column (and offset) from which the columns up to iLastColumn fill the data area.</summary>
+        public virtual void GetFirstVisibleColumn(int iLast, ref int iFirst, ref int iFirstOffset)
+        {
+            int space = srcDataArea.right - srcDataArea.left - (int)CalculateWidthOfColumnArea(1, Math.Min(iFreeze, iColumnOpenCount));
+            iFirst = Math.Max(iFreeze + 1, Math.Min(iLast, iColumnOpenCount));
+            for (int i = iFirst; i > iFreeze && i >= 1; i--)
+            {
+                int w = OpenColumn(i) != null && OpenColumn(i).Visible ? (int)OpenColumn(i).Width : 0;
+                if (w > space && i < iLast) break;
+                space -= w;
+                iFirst = i;
+            }
+            iFirstOffset = 0;
+        }
+
+        /// <summary>The column ranges drawn: the frozen columns, then those from the first column shown to the last.</summary>
+        public virtual int GetColumnLoops(ref __Array aLoops)
+        {
+            aLoops = new __Array();
+            if (iFreeze > 0) aLoops.Add(new __Array(new __Usual[] { 1, Math.Min(iFreeze, iColumnOpenCount) }));
+            int iFrom = Math.Max(iFreeze + 1, iFirstColumn), iTo = iLastColumn > 0 ? Math.Min(iLastColumn, iColumnOpenCount) : iColumnOpenCount;
+            if (iFrom <= iTo) aLoops.Add(new __Array(new __Usual[] { iFrom, iTo }));
+            return aLoops.Length;
+        }
+
+        /// <summary>The open column #FIRST, #LAST, #NEXT, #PREVIOUS or #AUTO (the current one) that can be selected; 0 for none.</summary>
+        [ClipperCallingConvention(new string[] { "symMode", "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual GetNewSelectableColumn(params __Usual[] args) => NewColumn(args, false);
+
+        [ClipperCallingConvention(new string[] { "symMode", "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual GetNewEditableColumn(params __Usual[] args) => NewColumn(args, true);
+
+        private int NewColumn(__Usual[] args, bool lEditable)
+        {
+            __Usual sym = Arg(args, 0);
+            int iFrom = RT.IsNumeric(Arg(args, 1)) && (int)Arg(args, 1) > 0 ? (int)Arg(args, 1) : iCurrentColumn;
+            Func<int, bool> ok = i => OpenColumn(i) != null && OpenColumn(i).Visible && (!lEditable || !RT.IsAccess(OpenColumn(i), "Editable") || (bool)RT.IVarGet(OpenColumn(i), "Editable"));
+            if (SymIs(sym, "FIRST")) { for (int i = 1; i <= iColumnOpenCount; i++) if (ok(i)) return i; }
+            else if (SymIs(sym, "LAST")) { for (int i = iColumnOpenCount; i >= 1; i--) if (ok(i)) return i; }
+            else if (SymIs(sym, "NEXT")) { for (int i = iFrom + 1; i <= iColumnOpenCount; i++) if (ok(i)) return i; }
+            else if (SymIs(sym, "PREVIOUS")) { for (int i = iFrom - 1; i >= 1; i--) if (ok(i)) return i; }
+            else
+            {
+                if (ok(iFrom)) return iFrom;
+                for (int i = 1; i <= iColumnOpenCount; i++) if (ok(i)) return i;
+            }
+            return 0;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual GetAutoWidthColumn(params __Usual[] args) => uAutoWidthColumn;
+
+        [ClipperCallingConvention(new string[] { "symArea", "oColumn" })]
+        public virtual __Usual GetColumnOptions(params __Usual[] args) => ColumnView(__Usual.ToObject(Arg(args, 1)))?.Options ?? oDataView?.Options ?? 0u;
+
+        [ClipperCallingConvention(new string[] { "symArea", "oColumn" })]
+        public virtual __Usual GetColumnAlphaBlendRatio(params __Usual[] args) => ColumnView(__Usual.ToObject(Arg(args, 1)))?.AlphaBlendRatio ?? oDataView?.AlphaBlendRatio ?? 0u;
+
+        [ClipperCallingConvention(new string[] { "symArea", "oColumn" })]
+        public virtual __Usual GetColumnFont(params __Usual[] args) => __Usual.FromObject(ColumnView(__Usual.ToObject(Arg(args, 1)))?.Font ?? oDataView?.Font);
+
+        [ClipperCallingConvention(new string[] { "symArea", "oColumn" })]
+        public virtual __Usual GetColumnGrid(params __Usual[] args) => __Usual.FromObject(ColumnView(__Usual.ToObject(Arg(args, 1)))?.Grid ?? oDataView?.Grid);
+
+        [ClipperCallingConvention(new string[] { "symArea", "oColumn" })]
+        public virtual __Usual GetColumnAlignment(params __Usual[] args)
+        {
+            var c = __Usual.ToObject(Arg(args, 1)) as bBrowserColumn;
+            return c != null ? c.Alignment : (oDataView?.Alignment ?? 0);
+        }
+
+        public virtual __Usual GetColumnBackground(__Symbol symArea, object oColumn) => __Usual.FromObject(ColumnView(oColumn)?.Background ?? oDataView?.Background);
+
+        /// <summary>How the column shows its values (#TEXT unless it says otherwise).</summary>
+        public virtual __Symbol GetColumnViewValueAs(object oColumn)
+        {
+            if (oColumn is bDataColumn dc && dc.ViewValueAs != default(__Symbol) && !string.IsNullOrEmpty((string)dc.ViewValueAs)) return dc.ViewValueAs;
+            return new __Symbol("TEXT");
+        }
+
+        /// <summary>The rectangle of a cell in the data area; false when the cell is not shown.</summary>
+        public virtual bool GetCellRect(int iColumn, __Usual uRowNo, __Usual uRecNo, VO._winRECT* srcArea)
+        {
+            if (!(bool)IsColumnVisible(iColumn, true)) return false;
+            int x = srcDataArea.left;
+            __Array aLoops = null;
+            GetColumnLoops(ref aLoops);
+            foreach (__Usual loop in aLoops)
+                for (int i = (int)((__Array)loop)[0]; i <= (int)((__Array)loop)[1] && i != iColumn; i++)
+                    if (OpenColumn(i) != null && OpenColumn(i).Visible) x += (int)OpenColumn(i).Width;
+            int h = (int)GetRowHeight();
+            int row = RT.IsNumeric(uRowNo) ? (int)uRowNo - (int)GetFirstVisibleRow() : 0;
+            if (row < 0) return false;
+            srcArea->left = x;
+            srcArea->right = x + (OpenColumn(iColumn) != null ? (int)OpenColumn(iColumn).Width : 0);
+            srcArea->top = srcDataArea.top + row * h;
+            srcArea->bottom = srcArea->top + h;
+            return srcArea->top < srcDataArea.bottom;
+        }
+
+        // ---- editing ----
+
+        /// <summary>Tells the owner about a step of editing (iMode); true unless it answers false.</summary>
+        [ClipperCallingConvention(new string[] { "iMode" })]
+        public virtual __Usual CellEdit(params __Usual[] args)
+        {
+            if (oCommandOwner == null || !RT.IsMethod(oCommandOwner, "CellEdit")) return true;
+            __Usual u = RT.Send(oCommandOwner, "CellEdit", __Usual.FromObject(this), Arg(args, 0));
+            return !RT.IsLogic(u) || (bool)u;
+        }
+
+        /// <summary>Makes the edit control for a cell: a single line edit on the browser.</summary>
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo", "symViewValueAs" })]
+        public virtual __Usual EditCreate(params __Usual[] args)
+        {
+            return new VO.SingleLineEdit(__Usual.FromObject(this), 8001, new VO.Point(0, 0), new VO.Dimension(0, 0));
+        }
+
+        /// <summary>Places the edit control over its cell again (it keeps its place here).</summary>
+        public virtual bool EditRecalculate(object oEdit = null, int iColumn = 0, __Usual uRowNo = default(__Usual), __Usual uRecNo = default(__Usual)) => true;
+
+        /// <summary>Ends editing: the edit value goes to the column's field, and the edit controls go.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual EditClose(params __Usual[] args)
+        {
+            if (!lInEdit) return true;
+            if (oEditSpec != null && oEditSpec.Edit != null && oEditSpec.EditCell != null && HasServer && RT.IsAccess(oEditSpec.Edit, "Value"))
+            {
+                var oColumn = OpenColumn(oEditSpec.EditCell.Column) as bDataColumn;
+                if (oColumn != null && RT.IsAssign(oColumn, "Value")) RT.IVarPut(oColumn, "Value", RT.IVarGet(oEditSpec.Edit, "Value"));
+            }
+            return EditCancel();
+        }
+
+        /// <summary>Ends editing without keeping the edit value.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual EditCancel(params __Usual[] args)
+        {
+            if (oEditSpec != null)
+            {
+                if (oEditSpec.Edit != null && RT.IsMethod(oEditSpec.Edit, "Destroy")) RT.Send(oEditSpec.Edit, "Destroy");
+                if (oEditSpec.EditBox != null && RT.IsMethod(oEditSpec.EditBox, "Destroy")) RT.Send(oEditSpec.EditBox, "Destroy");
+                oEditSpec.Clear();
+            }
+            lInEdit = false;
+            Redraw();
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual GetEditSpec(params __Usual[] args) => __Usual._NIL;
+
+        // ---- selection: the selected cells are kept as {row, recno, column} entries in aiSelect ----
+
+        [ClipperCallingConvention(new string[] { "lKeepSelection", "lSelectCurrent", "lBlock" })]
+        public virtual __Usual SelectionFlags(params __Usual[] args)
+        {
+            uint f = 0;
+            for (int i = 0; i < 3; i++) if (RT.IsLogic(Arg(args, i)) && (bool)Arg(args, i)) f |= 1u << i;
+            return f;
+        }
+
+        /// <summary>Selects the cell (row, record, column), in addition to the selection or (#SINGLE) alone.</summary>
+        [ClipperCallingConvention(new string[] { "symMode", "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual SelectionSet(params __Usual[] args)
+        {
+            if (aiSelect == null || SymIs(Arg(args, 0), "SINGLE")) { aiSelect = new __Array(); iSelectCount = 0; }
+            if (!(bool)__IsCellSelected(Arg(args, 1), Arg(args, 2), Arg(args, 3), SelectionBlockMode, aiSelect, iSelectCount))
+            {
+                aiSelect.Add(new __Array(new __Usual[] { Arg(args, 2), Arg(args, 3), Arg(args, 1) }));
+                iSelectCount = aiSelect.Length;
+            }
+            Redraw();
+            return true;
+        }
+
+        /// <summary>Selects a block (#BLOCK) from one cell to another: the rows of both cells.</summary>
+        public virtual bool SelectionSet(__Symbol symMode, bCell oFrom, bCell oTo, object oPreviousTo) => SelectionSet(symMode, oFrom, oTo, oPreviousTo as bCell);
+
+        public virtual bool SelectionSet(__Symbol symMode, bCell oFrom, bCell oTo, bCell oPreviousTo)
+        {
+            if (aiSelect == null) { aiSelect = new __Array(); iSelectCount = 0; }
+            foreach (bCell c in new[] { oFrom, oTo })
+                if (c != null && !(bool)__IsRowSelected(c.Row, c.RecNo, SelectionBlockMode, aiSelect, iSelectCount))
+                    aiSelect.Add(new __Array(new __Usual[] { c.Row, c.RecNo, 0 }));
+            iSelectCount = aiSelect.Length;
+            Redraw();
+            return true;
+        }
+
+        /// <summary>Removes the selection (#ALL), all of it but the given cell (#ALLWITHOUT), or the given cell.</summary>
+        [ClipperCallingConvention(new string[] { "symMode", "iColumn", "uRowNo", "uRecNo" })]
+        public virtual __Usual SelectionRemove(params __Usual[] args)
+        {
+            if (aiSelect == null) { aiSelect = new __Array(); iSelectCount = 0; return true; }
+            for (int i = aiSelect.Length - 1; i >= 0; i--)
+            {
+                var e = (__Array)aiSelect[i];
+                bool same = __Usual.__InexactEquals(e[1], Arg(args, 3)) && (RT.IsNil(Arg(args, 1)) || (int)Arg(args, 1) == 0 || __Usual.__InexactEquals(e[2], Arg(args, 1)));
+                if (SymIs(Arg(args, 0), "ALL") || (SymIs(Arg(args, 0), "ALLWITHOUT") ? !same : same)) aiSelect.RemoveAt(i);
+            }
+            iSelectCount = aiSelect.Length;
+            Redraw();
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "iFrom", "uRowFrom", "iTo", "uRowTo", "iCount" })]
+        public virtual __Usual SelectionMove(params __Usual[] args) => true;
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual SelectionNextColumn(params __Usual[] args) => 0;
+
+        [ClipperCallingConvention(new string[] { "iOptions" })]
+        public virtual __Usual SelectionNextRow(params __Usual[] args) => 0;
+
+        [ClipperCallingConvention(new string[] { "iColumn", "uRowNo", "uRecNo", "symBlockMode", "aiSelect", "iSelectCount" })]
+        public virtual __Usual __IsCellSelected(params __Usual[] args)
+        {
+            __Usual a = Arg(args, 4);
+            if (!RT.IsArray(a)) return false;
+            foreach (__Usual u in (__Array)a)
+            {
+                var e = (__Array)u;
+                if (__Usual.__InexactEquals(e[1], Arg(args, 2)) && (e.Length < 3 || RT.IsNil(e[2]) || (int)e[2] == 0 || __Usual.__InexactEquals(e[2], Arg(args, 0)))) return true;
+            }
+            return false;
+        }
+
+        [ClipperCallingConvention(new string[] { "uRowNo", "uRecNo", "symBlockMode", "aiSelect", "iSelectCount" })]
+        public virtual __Usual __IsRowSelected(params __Usual[] args)
+        {
+            __Usual a = Arg(args, 3);
+            if (!RT.IsArray(a)) return false;
+            foreach (__Usual u in (__Array)a)
+                if (__Usual.__InexactEquals(((__Array)u)[1], Arg(args, 1))) return true;
+            return false;
+        }
+
+        /// <summary>Tells the owner that the current cell changed; true unless it answers false.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual CellSelect(params __Usual[] args)
+        {
+            if (oCommandOwner == null || !RT.IsMethod(oCommandOwner, "CellSelect")) return true;
+            __Usual u = RT.Send(oCommandOwner, "CellSelect", __Usual.FromObject(this));
+            return !RT.IsLogic(u) || (bool)u;
+        }
+
+        // ---- server notifications ----
+
+        /// <summary>iMode 1 appends a record to the server; the other steps need nothing here.</summary>
+        [ClipperCallingConvention(new string[] { "iMode" })]
+        public virtual __Usual RecordAppend(params __Usual[] args)
+        {
+            if ((int)Arg(args, 0) == 1) return HasServer && (bool)RT.Send(oServer, "Append");
+            if ((int)Arg(args, 0) == 3) Refresh();
+            return true;
+        }
+
+        [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
+        public virtual __Usual NotifyRecordChange(params __Usual[] args) => Refresh();
+
+        [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
+        public virtual __Usual NotifyGoTop(params __Usual[] args) => Refresh();
+
+        [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
+        public virtual __Usual NotifyGoBottom(params __Usual[] args) => Refresh();
+
+        [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
+        public virtual __Usual NotifyDelete(params __Usual[] args) => Refresh();
+    }
+}
