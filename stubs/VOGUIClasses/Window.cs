@@ -81,7 +81,11 @@ namespace VO
     {
         public static App Current { get; private set; }
 
-        public App() { Current = this; }
+        public App()
+        {
+            Current = this;
+            XSharp.RT.Functions.DoEventsHandler = WF.Application.DoEvents;
+        }
 
         /// <summary>kExecType 1 (EXECWHILEEVENT) handles the pending messages and returns; otherwise it runs until the last window closes.</summary>
         [ClipperCallingConvention(new string[] { "kExecType", "uObject" })]

@@ -326,13 +326,8 @@ namespace XSharp.RT
         // ---- errors and events ----
         private static Codeblock _errorBlock;
         public static Codeblock ErrorBlock() => _errorBlock;
-        public static Codeblock ErrorBlock(__Usual cb)
-        {
-            if (cb.IsNil) return _errorBlock;
-            var old = _errorBlock;
-            _errorBlock = (Codeblock)cb;
-            return old;
-        }
+        public static Codeblock ErrorBlock(Codeblock cb) { var old = _errorBlock; _errorBlock = cb; return old; }
+        public static Codeblock ErrorBlock(__Usual cb) => cb.IsNil ? _errorBlock : ErrorBlock((Codeblock)cb);
 
         /// <summary>The GUI stand-in sets this so DoEvents pumps its message queue.</summary>
         public static Action DoEventsHandler;
