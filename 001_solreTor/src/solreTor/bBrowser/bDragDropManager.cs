@@ -275,7 +275,7 @@ public partial class bCellDragEvent : ControlEvent {
 		{
 			// GlobalSize can report more than was written, so the copy may have trailing bytes.
 			// Parsing stops once the counts are used up.
-			cData = RT.Mem2String( (IntPtr)hMemory,
+			cData = Core.Mem2String( (IntPtr)hMemory,
 								 Win32.GlobalSize( this.hDragData ) );
 			iGridCount = Core.Bin2DW( Core.SubStr3( cData,
 										   iStart,

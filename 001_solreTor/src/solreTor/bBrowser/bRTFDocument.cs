@@ -217,11 +217,11 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
             // The face name is encoded in the ANSI code page for the "A" control. It is cut to 31
             // bytes so the zeroed 32-byte field keeps its terminator.
             byte[] aFaceName = System.Text.Encoding.Default.GetBytes(cFontFaceName);
-            XSharp.RT.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
+            XSharp.Core.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
             Marshal.Copy( aFaceName, 0, (IntPtr)  (&oFmt.szFaceName[0]), Math.Min(aFaceName.Length, 31)); }
 			else
 			{
-				XSharp.RT.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
+				XSharp.Core.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
 			}
 			
 			if (VOWin32APILibrary.Functions.SendMessage( hRTF, 1092, iRange, (int)&oFmt) == 0)  // EM_SETCHARFORMAT
@@ -252,7 +252,7 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 			
 			lIsRTF=welveDor.Functions.bIsRTFText(cValue);
 			if ( lIsRTF == true ) { lIsText = (Boolean) false; } else { lIsText = (Boolean) true; }
-			lpBuffer = (byte*) (void*) XSharp.RT.Functions.StringAlloc(cValue);
+			lpBuffer = (byte*) (void*) XSharp.Core.Functions.StringAlloc(cValue);
 			if ((IntPtr) (lpBuffer) != IntPtr.Zero)
 		
 			{
@@ -291,7 +291,7 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 
                 o_gch.Free();
                 
-				XSharp.RT.Functions.MemFree( (IntPtr) (lpBuffer));
+				XSharp.Core.Functions.MemFree( (IntPtr) (lpBuffer));
 			
 				// Plain text has no formatting of its own, so the font is applied to all of it.
 				// Range 4 is SCF_ALL. The value font is used first, then the default font.
