@@ -4,7 +4,7 @@ using VOWin32APILibrary;
 
 namespace solreTor.bBrowser
 {
-	public partial class bBrowser : VO.CustomControl
+	public unsafe partial class bBrowser : VO.CustomControl
 	{
 		#region Properties
 
@@ -24,10 +24,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symRowMode = symValue;
-				if (symRowMode == g._absolute)
-					symRowCountMode = g._reccount;
+				if (symRowMode == g.ABSOLUTE)
+					symRowCountMode = g.RECCOUNT;
 				else
-					symRowCountMode = g._auto;
+					symRowCountMode = g.AUTO;
 				UpdateVerticalScrollValues(true, true);
 			}
 		}
@@ -41,8 +41,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcTitleArea.left, srcTitleArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcTitleArea.left, srcTitleArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcTitleArea.right - srcTitleArea.left,
 				srcTitleArea.bottom - srcTitleArea.top)));
 				return oRet;
@@ -72,7 +72,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oTitleView = oValue;
-				Redraw(g._title);
+				Redraw(g.TITLE);
 			}
 		}
 
@@ -222,19 +222,6 @@ namespace solreTor.bBrowser
 			}
 		}
 
-		public virtual bViewStyle DataView
-		{
-			get
-			{
-				return oDataView;
-			}
-			set
-			{
-				bViewStyle oValue = value;
-				oDataView = oValue;
-			}
-		}
-
 		public virtual bViewStyle InfoView
 		{
 			get
@@ -267,7 +254,7 @@ namespace solreTor.bBrowser
 				if (oDataView != null)
 					oDataView.Grid = gValue;
 				else if (gValue != null)
-					oDataView = new bViewStyle(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual.op_Implicit(gValue));
+					oDataView = new bViewStyle(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual.FromObject(gValue));
 			}
 		}
 
@@ -312,8 +299,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcFooterArea.left, srcFooterArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcFooterArea.left, srcFooterArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcFooterArea.right - srcFooterArea.left,
 				srcFooterArea.bottom - srcFooterArea.top)));
 				return oRet;
@@ -343,7 +330,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oFooterView = oValue;
-				Redraw(g._footer);
+				Redraw(g.FOOTER);
 			}
 		}
 
@@ -356,8 +343,8 @@ namespace solreTor.bBrowser
 			get
 			{
 				BoundingBox oRet = new BoundingBox(
-				XSharp.__Usual.op_Implicit(new Point(srcSelectorArea.left, srcSelectorArea.top)),
-				XSharp.__Usual.op_Implicit(new Dimension(
+				XSharp.__Usual.FromObject(new Point(srcSelectorArea.left, srcSelectorArea.top)),
+				XSharp.__Usual.FromObject(new Dimension(
 				srcSelectorArea.right - srcSelectorArea.left,
 				srcSelectorArea.bottom - srcSelectorArea.top)));
 				return oRet;
@@ -397,7 +384,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oSelectorView = oValue;
-				Redraw(g._selector);
+				Redraw(g.SELECTOR);
 			}
 		}
 
@@ -431,10 +418,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symServerType = symValue;
-				if (symServerType == g._sql)
-					symRowCountMode = g._lastrec;
+				if (symServerType == g.SQL)
+					symRowCountMode = g.LASTREC;
 				else
-					symRowCountMode = g._auto;
+					symRowCountMode = g.AUTO;
 			}
 		}
 
@@ -522,10 +509,10 @@ namespace solreTor.bBrowser
 			get
 			{
 				XSharp.__Symbol symRet;
-				if (symSelectMode == g._simple || symRowMode == g._absolute)    // nicht im VFP-Stil 'absolute' markierbar!
-					symRet = g._single;
+				if (symSelectMode == g.SIMPLE || symRowMode == g.ABSOLUTE)    // nicht im VFP-Stil 'absolute' markierbar!
+					symRet = g.SINGLE;
 				else
-					symRet = g._block;
+					symRet = g.BLOCK;
 				return symRet;
 			}
 		}
@@ -558,7 +545,7 @@ namespace solreTor.bBrowser
 				if (iSelectCount > 0)
 				{
 					int iSel;
-					if (SelectionBlockMode == g._single)
+					if (SelectionBlockMode == g.SINGLE)
 					{
 						uRet = iSelectCount;
 					}
@@ -679,7 +666,7 @@ namespace solreTor.bBrowser
 						{
 							bRecordGroupItem oGroup;
 							oGroup = (bRecordGroupItem)XSharp.__Usual.ToObject(auRecord[0, 6]);
-							if (!XSharp.RT.Functions.Empty(XSharp.__Usual.op_Implicit(oGroup)) && oGroup.IsOpen())
+							if (!XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oGroup)) && oGroup.IsOpen())
 							{
 								int i;
 								for (i = 1; i <= oRecordGroup.LevelList.Count; i++)
@@ -790,9 +777,9 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				if (XSharp.RT.Functions.Empty(XSharp.__Usual.op_Implicit(oImageCache)))
+				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oImageCache)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g._imagecacheclass, g._bimagecache);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.IMAGECACHECLASS, g.BIMAGECACHE);
 					oImageCache = (bImageCache)(object)XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				bImageCache oRet = oImageCache;
@@ -828,7 +815,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oRecordGroupView = oValue;
-				Redraw(g._recordgroups);
+				Redraw(g.RECORDGROUPS);
 			}
 		}
 
@@ -842,7 +829,7 @@ namespace solreTor.bBrowser
 			{
 				bCellGroupItemStyle oValue = value;
 				oSelectedCellGroupStyle = oValue;
-				Redraw(g._cellgroups);
+				Redraw(g.CELLGROUPS);
 			}
 		}
 
@@ -906,9 +893,9 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				if (XSharp.RT.Functions.Empty(oRTFInterface))
+				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oRTFInterface)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g._rtfinterfaceclass, g._brtfdocument);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.RTFINTERFACECLASS, g.BRTFDOCUMENT);
 					oRTFInterface = XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				return oRTFInterface;
@@ -1013,7 +1000,7 @@ namespace solreTor.bBrowser
 							if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 								iNewCur = iCurrentColumn;
 							else
-								iNewCur = (int)GetNewSelectableColumn(g._auto, iFirstColumn);
+								iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
 							if (iNewCur != iCurrentColumn)
 							{
 								SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
@@ -1032,7 +1019,7 @@ namespace solreTor.bBrowser
 								if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 									iNewCur = iCurrentColumn;
 								else
-									iNewCur = (int)GetNewSelectableColumn(g._auto, iFirstColumn);
+									iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
 								if (iNewCur != iCurrentColumn)
 								{
 									SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
@@ -1087,7 +1074,7 @@ namespace solreTor.bBrowser
 					// column is open.
 					if (oCollection != null)
 					{
-						oCollection.Synchronize(0x00080000U, XSharp.__Usual.op_Implicit(this), iFreeze);
+						oCollection.Synchronize(0x00080000U, XSharp.__Usual.FromObject(this), iFreeze);
 					}
 				}
 				lInProcess = lInProcessOld;

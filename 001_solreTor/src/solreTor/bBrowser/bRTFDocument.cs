@@ -159,10 +159,10 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 				VOWin32APILibrary.Functions.GetClientRect( hRTF1, &oRect);
 				// Sets the formatting rectangle explicitly so that later EM_SETRECT calls decide
 				// the layout width.
-				VOWin32APILibrary.Functions.SendMessage( hRTF1, 179, 0, (Int32) &oRect);  // EM_SETRECT
+				VOWin32APILibrary.Functions.SendMessage( hRTF1, 179, 0, (int)&oRect);  // EM_SETRECT
 
 				VOWin32APILibrary.Functions.GetClientRect( hRTF2, &oRect);
-				VOWin32APILibrary.Functions.SendMessage( hRTF2, 179, 0, (Int32) &oRect);  // EM_SETRECT
+				VOWin32APILibrary.Functions.SendMessage( hRTF2, 179, 0, (int)&oRect);  // EM_SETRECT
 
 				this.ofntDefault = new VO.Font(XSharp.__Usual._NIL, 8, "MS Sans Serif");              
 
@@ -217,14 +217,14 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
             // The face name is encoded in the ANSI code page for the "A" control. It is cut to 31
             // bytes so the zeroed 32-byte field keeps its terminator.
             byte[] aFaceName = System.Text.Encoding.Default.GetBytes(cFontFaceName);
-            XSharp.RT.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
+            XSharp.Core.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
             Marshal.Copy( aFaceName, 0, (IntPtr)  (&oFmt.szFaceName[0]), Math.Min(aFaceName.Length, 31)); }
 			else
 			{
-				XSharp.RT.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
+				XSharp.Core.Functions.MemClear( (IntPtr)  (&oFmt.szFaceName[0]), (UInt32) 32);
 			}
 			
-			if (VOWin32APILibrary.Functions.SendMessage( hRTF, 1092, iRange, (Int32) &oFmt) == 0)  // EM_SETCHARFORMAT
+			if (VOWin32APILibrary.Functions.SendMessage( hRTF, 1092, iRange, (int)&oFmt) == 0)  // EM_SETCHARFORMAT
 			{
 				__retval = (Boolean) false;			
 			}
@@ -252,7 +252,7 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 			
 			lIsRTF=welveDor.Functions.bIsRTFText(cValue);
 			if ( lIsRTF == true ) { lIsText = (Boolean) false; } else { lIsText = (Boolean) true; }
-			lpBuffer = (byte*) (void*) XSharp.RT.Functions.StringAlloc(cValue);
+			lpBuffer = (byte*) (void*) XSharp.Core.Functions.StringAlloc(cValue);
 			if ((IntPtr) (lpBuffer) != IntPtr.Zero)
 		
 			{
@@ -281,17 +281,17 @@ public unsafe bRTFDocument([System.Runtime.CompilerServices.CompilerGenerated] p
 				pStream = lpBuffer;
 				if ( lIsRTF == true )
 				{
-					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 2, (Int32) &oStm);  // EM_STREAMIN, SF_RTF
+					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 2, (int)&oStm);  // EM_STREAMIN, SF_RTF
 				}
 				else
 				{
-					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 1, (Int32) &oStm);  // EM_STREAMIN, SF_TEXT
+					VOWin32APILibrary.Functions.SendMessage( hRTF, 1097, 1, (int)&oStm);  // EM_STREAMIN, SF_TEXT
 				}
 				pStream = (byte*)IntPtr.Zero;
 
                 o_gch.Free();
                 
-				XSharp.RT.Functions.MemFree( (IntPtr) (lpBuffer));
+				XSharp.Core.Functions.MemFree( (IntPtr) (lpBuffer));
 			
 				// Plain text has no formatting of its own, so the font is applied to all of it.
 				// Range 4 is SCF_ALL. The value font is used first, then the default font.
@@ -380,18 +380,18 @@ else
 // Flags 22 move nothing and leave Z-order and activation unchanged, so only the size changes.
 VOWin32APILibrary.Functions.SetWindowPos( hRTF, 0, 0, 0, oRect.right, oRect.bottom, 22);  // SWP_NOMOVE+SWP_NOZORDER+SWP_NOACTIVATE
 
-VOWin32APILibrary.Functions.SendMessage( hRTF, 179, 0, (Int32) &oRect);  // EM_SETRECT
+VOWin32APILibrary.Functions.SendMessage( hRTF, 179, 0, (int)&oRect);  // EM_SETRECT
 
 // Selecting all text and then collapsing the selection to the start forces a layout pass and
 // scrolls back to the top before the scroll ranges are read.
 _WINcharrange oChr;
 oChr.cpMin = 0;
 oChr.cpMax = -1;
-VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (Int32) &oChr);  // EM_EXSETSEL
+VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (int)&oChr);  // EM_EXSETSEL
 
 oChr.cpMin = 0;
 oChr.cpMax = 0;
-VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (Int32) &oChr);  // EM_EXSETSEL
+VOWin32APILibrary.Functions.SendMessage( hRTF, 1079, 0, (int)&oChr);  // EM_EXSETSEL
 
 oDim = new Dimension(0, 0);
 
