@@ -34,7 +34,7 @@ namespace VO
         public virtual __Usual ValType => cType;
         public virtual __Usual UsualType => cType == "N" ? 3u : cType == "D" ? 2u : cType == "L" ? 8u : 7u;
         public virtual __Usual Length => nLength;
-        public virtual __Usual Decimals => nDecimals;
+        public virtual __Usual Decimals { get => nDecimals; set => nDecimals = (int)value; }
         public virtual __Usual Picture { get { return uPicture; } set { uPicture = value; } }
         public virtual __Usual Minimum { get { return uMinimum; } set { uMinimum = value; } }
         public virtual __Usual Maximum { get { return uMaximum; } set { uMaximum = value; } }

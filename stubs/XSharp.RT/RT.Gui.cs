@@ -21,7 +21,6 @@ namespace XSharp.RT
 {
     public static partial class Functions
     {
-        public static __Usual __InternalSend(object o, string method, params __Usual[] args) => Send(o, method, args);
 
         /// <summary>CreateInstance(className, args...) with all the arguments in one array.</summary>
         public static object CreateInstance(params __Usual[] args) => CreateInstance(args[0], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(args, 1)));
