@@ -56,6 +56,7 @@ namespace VO
         public virtual int Red => (int)(dwColorRef & 0xFF);
         public virtual int Green => (int)((dwColorRef >> 8) & 0xFF);
         public virtual int Blue => (int)((dwColorRef >> 16) & 0xFF);
+        public System.Drawing.Color WinFormsColor => System.Drawing.Color.FromArgb(Red, Green, Blue);
     }
 
     public unsafe partial class Brush : GuiObject
@@ -65,6 +66,11 @@ namespace VO
         public Brush() { }
         /// <summary>A solid brush of the colour.</summary>
         public Brush(Color color) { oColor = color; }
+        /// <summary>xColor: a Color (other kinds of brush are drawn white).</summary>
+        public Brush(__Usual xColor) { oColor = __Usual.ToObject(xColor) as Color; }
+
+        /// <summary>The colour for the WinForms control behind a VO window or control.</summary>
+        public System.Drawing.Color WinFormsColor => oColor?.WinFormsColor ?? System.Drawing.SystemColors.Control;
 
         [ClipperCallingConvention(new string[] { })]
         public virtual void* Handle(params __Usual[] args)
@@ -128,6 +134,17 @@ namespace VO
         public virtual bool Strikethru { get => lfStrikeOut; set { lfStrikeOut = value; bFontChanged = true; } }
         public virtual __Usual Escapement { get => lfEscapement; set { lfEscapement = (int)value; bFontChanged = true; } }
         public virtual __Usual Orientation { get => lfOrientation; set { lfOrientation = (int)value; bFontChanged = true; } }
+
+        /// <summary>The font for the WinForms control behind a VO window or control.</summary>
+        public System.Drawing.Font WinFormsFont
+        {
+            get
+            {
+                var style = (Bold ? System.Drawing.FontStyle.Bold : 0) | (Italic ? System.Drawing.FontStyle.Italic : 0) | (Underline ? System.Drawing.FontStyle.Underline : 0);
+                float size = __PointSize > 0 ? __PointSize : 8.25f;
+                return new System.Drawing.Font(lfFaceName.Length > 0 ? lfFaceName : "Microsoft Sans Serif", size, style);
+            }
+        }
 
         [ClipperCallingConvention(new string[] { })]
         public virtual void* Handle(params __Usual[] args)

@@ -1,7 +1,14 @@
-// Stand-in for VOGUIClasses: Window and DialogWindow, each on a WinForms Form, and App.
+// Stand-in for VOGUIClasses: Window, the base of the VO windows, each on a WinForms Form. The
+// form's messages go to the window's Dispatch (see GuiHost), its events to the VO event methods
+// (Activate, QueryClose, Close, Resize, Expose ...). Controls made on a window register with it, so
+// that a control's event reaches the window method the program expects (see GuiDispatch).
+// Coordinates are the WinForms ones: Origin is the top-left corner in the owner's client area.
 using System;
+using System.Collections.Generic;
 using XSharp;
 using XSharp.Internal;
+using static XSharp.RT.Functions;
+using SD = System.Drawing;
 using WF = System.Windows.Forms;
 
 namespace VO
@@ -10,6 +17,22 @@ namespace VO
     {
         protected WF.Control oWFControl;
         protected object oParent;
+        protected readonly List<Control> aControls = new List<Control>();
+        protected __Usual oMenu;
+        protected __Usual oToolBar;
+        protected __Usual oStatusBar;
+        protected __Usual oPointer;
+        protected __Usual oIcon;
+        protected __Usual oFont;
+        protected __Usual oBackground;
+        protected __Usual oHyperLabel;
+        protected __Usual oHelpDisplay;
+        protected __Usual uCargo;
+        /// <summary>True while the window lives inside its owner (a sub-window or a tab page).</summary>
+        protected bool lEmbedded;
+        protected bool lPlaced;
+        protected bool lClosing;
+        protected bool lDestroyed;
 
         /// <summary>The value Dispatch leaves for the window procedure when it handles a message.</summary>
         public __Usual EventReturnValue;
@@ -31,18 +54,332 @@ namespace VO
                 {
                     oWFControl = CreateWinFormsControl();
                     oWFControl.Tag = this;
+                    if (oWFControl is WF.Form f) WireForm(f);
                 }
                 return oWFControl;
             }
         }
 
-        protected virtual WF.Control CreateWinFormsControl() => new WF.Form();
+        protected WF.Form Form => WinFormsControl as WF.Form;
+
+        protected virtual WF.Control CreateWinFormsControl() => new GuiHostForm { StartPosition = WF.FormStartPosition.Manual, KeyPreview = true, Size = new SD.Size(640, 480) };
+
+        private void WireForm(WF.Form f)
+        {
+            f.Activated += (s, e) => Activate(GuiDispatch.MakeEvent(this, 0x0006, 1, 0));
+            f.Deactivate += (s, e) => DeActivate(GuiDispatch.MakeEvent(this, 0x0006, 0, 0));
+            f.FormClosing += (s, e) =>
+            {
+                if (lDestroyed || e.CloseReason == WF.CloseReason.ApplicationExitCall) return;
+                if (!(bool)QueryClose(GuiDispatch.MakeEvent(this, 0x0010, 0, 0))) e.Cancel = true;
+            };
+            f.FormClosed += (s, e) =>
+            {
+                lClosing = true;
+                Close(GuiDispatch.MakeEvent(this, 0x0010, 0, 0));
+                // a modal dialog is destroyed by ShowModal once ShowDialog has returned
+                if (!lDestroyed && !f.Modal) Destroy();
+            };
+            f.Resize += (s, e) => Resize(new ResizeEvent(this));
+            f.Move += (s, e) => Move(GuiDispatch.MakeEvent(this, 0x0003, 0, 0));
+            f.Paint += (s, e) => Expose(GuiDispatch.MakeEvent(this, 0x000F, 0, 0));
+            f.MouseDown += (s, e) => MouseButtonDown(new MouseEvent(this, f, e));
+            f.MouseUp += (s, e) => MouseButtonUp(new MouseEvent(this, f, e));
+            f.MouseDoubleClick += (s, e) => MouseButtonDoubleClick(new MouseEvent(this, f, e));
+        }
 
         [ClipperCallingConvention(new string[] { "nHandleType" })]
-        public virtual unsafe void* Handle(params __Usual[] args) => (void*)WinFormsControl.Handle;
+        public virtual void* Handle(params __Usual[] args) => (void*)WinFormsControl.Handle;
 
         public virtual __Usual Owner => new __Usual(oParent);
 
+        /// <summary>The controls made on this window, in the order they were made.</summary>
+        public IList<Control> Controls => aControls;
+
+        internal void __AddControl(Control c) { if (!aControls.Contains(c)) aControls.Add(c); }
+        internal void __RemoveControl(Control c) => aControls.Remove(c);
+
+        /// <summary>The container the window's controls are put in.</summary>
+        public virtual WF.Control ClientContainer => WinFormsControl;
+
+        // ---- appearance ----
+        public virtual __Usual Caption
+        {
+            get => WinFormsControl.Text;
+            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
+        }
+
+        public virtual __Usual HyperLabel
+        {
+            get => oHyperLabel;
+            set
+            {
+                oHyperLabel = value;
+                if (__Usual.ToObject(value) is HyperLabel h && !string.IsNullOrEmpty((string)h.Caption)) Caption = h.Caption;
+            }
+        }
+        public virtual __Usual NameSym => __Usual.ToObject(oHyperLabel) is HyperLabel h ? h.NameSym : (__Usual)new __Symbol(GetType().Name.ToUpperInvariant());
+
+        /// <summary>The size as a Dimension.</summary>
+        public virtual __Usual Size
+        {
+            get { var s = WinFormsControl.Size; return new Dimension(s.Width, s.Height); }
+            set { if (__Usual.ToObject(value) is Dimension d) WinFormsControl.Size = new SD.Size(d.Width, d.Height); }
+        }
+
+        /// <summary>The top-left corner as a Point, in the owner's client area (the screen for a top window).</summary>
+        public virtual __Usual Origin
+        {
+            get { var p = WinFormsControl.Location; return new Point(p.X, p.Y); }
+            set { if (__Usual.ToObject(value) is Point p) WinFormsControl.Location = new SD.Point(p.X, p.Y); }
+        }
+
+        /// <summary>The client area as a BoundingBox from (0, 0).</summary>
+        public virtual __Usual CanvasArea
+        {
+            get { var s = WinFormsControl.ClientSize; return new BoundingBox(new Point(0, 0), new Dimension(s.Width, s.Height)); }
+        }
+
+        public virtual __Usual Pointer
+        {
+            get => oPointer;
+            set { oPointer = value; if (__Usual.ToObject(value) is Pointer p) WinFormsControl.Cursor = p.Cursor; }
+        }
+
+        public virtual __Usual Icon
+        {
+            get => oIcon;
+            set => oIcon = value;
+        }
+        public virtual __Usual IconSm
+        {
+            get => oIcon;
+            set => oIcon = value;
+        }
+
+        public virtual __Usual Font
+        {
+            get => oFont;
+            set { oFont = value; if (__Usual.ToObject(value) is Font f) WinFormsControl.Font = f.WinFormsFont; }
+        }
+
+        public virtual __Usual Background
+        {
+            get => oBackground;
+            set { oBackground = value; if (__Usual.ToObject(value) is Brush b) WinFormsControl.BackColor = b.WinFormsColor; }
+        }
+
+        public virtual __Usual HelpDisplay
+        {
+            get => oHelpDisplay;
+            set => oHelpDisplay = value;
+        }
+
+        public virtual __Usual Cargo
+        {
+            get => uCargo;
+            set => uCargo = value;
+        }
+
+        // ---- menu, tool bar, status bar ----
+        public virtual __Usual Menu
+        {
+            get => oMenu;
+            set
+            {
+                oMenu = value;
+                if (__Usual.ToObject(value) is Menu m)
+                {
+                    m.__Attach(this);
+                    if (!IsNil(m.ToolBar)) ToolBar = m.ToolBar;
+                }
+            }
+        }
+
+        public virtual __Usual ToolBar
+        {
+            get => oToolBar;
+            set
+            {
+                oToolBar = value;
+                if (__Usual.ToObject(value) is ToolBar t) t.__Attach(this);
+            }
+        }
+
+        public virtual __Usual StatusBar
+        {
+            get => oStatusBar;
+            set
+            {
+                oStatusBar = value;
+                if (__Usual.ToObject(value) is StatusBar s) s.__Attach(this);
+            }
+        }
+
+        [ClipperCallingConvention(new string[] { "lEnable" })]
+        public virtual __Usual EnableStatusBar(params __Usual[] args)
+        {
+            bool on = args == null || args.Length == 0 || IsNil(args[0]) || (bool)args[0];
+            if (on && IsNil(oStatusBar)) StatusBar = new StatusBar(this);
+            if (__Usual.ToObject(oStatusBar) is StatusBar s) s.WinFormsControl.Visible = on;
+            return oStatusBar;
+        }
+
+        [ClipperCallingConvention(new string[] { "uText", "nType" })]
+        public virtual __Usual StatusMessage(params __Usual[] args)
+        {
+            if (__Usual.ToObject(oStatusBar) is StatusBar s && args != null && args.Length >= 1)
+                s.SetText(args[0]);
+            return __Usual._NIL;
+        }
+
+        // ---- showing and closing ----
+        /// <summary>Decides, on the first Show, where the form lives: in a shell (MDI child), owned by its owner's form, or on its own.</summary>
+        protected virtual void Place()
+        {
+            if (lPlaced || lEmbedded) return;
+            lPlaced = true;
+            WF.Form f = Form;
+            if (f == null) return;
+            ShellWindow shell = null;
+            for (object o = oParent; o is Window w; o = w.oParent)
+                if (w is ShellWindow s) { shell = s; break; }
+            if (this is ChildAppWindow && shell != null && !(oParent is DialogWindow))
+            {
+                f.MdiParent = shell.Form;
+                return;
+            }
+            if (oParent is Window ow && ow.Form != null && !ow.Form.IsMdiContainer && ow.Form.TopLevel) f.Owner = ow.Form;
+            else if (oParent is Window ow2 && ow2.Form != null && ow2.Form.MdiParent != null) f.Owner = ow2.Form.MdiParent;
+            else if (shell != null) f.Owner = shell.Form;
+        }
+
+        /// <summary>Makes the form a child control of the given WinForms control (a sub-window or a tab page).</summary>
+        public virtual void __Embed(WF.Control host)
+        {
+            WF.Form f = Form;
+            lEmbedded = true;
+            if (f != null)
+            {
+                f.MdiParent = null;
+                f.TopLevel = false;
+                f.FormBorderStyle = WF.FormBorderStyle.None;
+            }
+            WinFormsControl.Parent = host;
+        }
+
+        /// <summary>kShowState: 0 normal, 1 maximised, 2 minimised, 3 centred.</summary>
+        [ClipperCallingConvention(new string[] { "kShowState" })]
+        public virtual __Usual Show(params __Usual[] args)
+        {
+            int k = args != null && args.Length >= 1 && IsNumeric(args[0]) ? (int)args[0] : 0;
+            Place();
+            WF.Control c = WinFormsControl;
+            if (k == 3) Center();
+            c.Visible = true;
+            if (c is WF.Form f)
+            {
+                if (k == 1) f.WindowState = WF.FormWindowState.Maximized;
+                else if (k == 2) f.WindowState = WF.FormWindowState.Minimized;
+                else if (f.WindowState == WF.FormWindowState.Minimized) f.WindowState = WF.FormWindowState.Normal;
+                if (!lEmbedded) f.Activate();
+            }
+            App.__NoteShown(this);
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Hide(params __Usual[] args)
+        {
+            if (oWFControl != null) oWFControl.Visible = false;
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Center(params __Usual[] args)
+        {
+            WF.Control c = WinFormsControl;
+            SD.Size area = c.Parent != null ? c.Parent.ClientSize
+                : (c is WF.Form f && f.MdiParent != null ? f.MdiParent.ClientSize : WF.Screen.PrimaryScreen.WorkingArea.Size);
+            c.Location = new SD.Point(Math.Max(0, (area.Width - c.Width) / 2), Math.Max(0, (area.Height - c.Height) / 2));
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual IsVisible(params __Usual[] args) => oWFControl != null && !oWFControl.IsDisposed && oWFControl.Visible;
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual bool IsIconic(params __Usual[] args) => oWFControl is WF.Form f && f.WindowState == WF.FormWindowState.Minimized;
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual bool IsZoomed(params __Usual[] args) => oWFControl is WF.Form f && f.WindowState == WF.FormWindowState.Maximized;
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual SetFocus(params __Usual[] args)
+        {
+            if (oWFControl is WF.Form f && f.TopLevel) f.Activate();
+            else if (oWFControl is WF.Form mf && mf.MdiParent != null) mf.Activate();
+            else oWFControl?.Focus();
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Enable(params __Usual[] args) { WinFormsControl.Enabled = true; return __Usual._NIL; }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Disable(params __Usual[] args) { WinFormsControl.Enabled = false; return __Usual._NIL; }
+
+        [ClipperCallingConvention(new string[] { "lEnable" })]
+        public virtual __Usual EnableMinBox(params __Usual[] args)
+        {
+            if (Form != null) Form.MinimizeBox = args == null || args.Length == 0 || IsNil(args[0]) || (bool)args[0];
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { "lEnable" })]
+        public virtual __Usual EnableMaxBox(params __Usual[] args)
+        {
+            if (Form != null) Form.MaximizeBox = args == null || args.Length == 0 || IsNil(args[0]) || (bool)args[0];
+            return __Usual._NIL;
+        }
+
+        /// <summary>Closes the window: QueryClose is asked first.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual EndWindow(params __Usual[] args)
+        {
+            if (oWFControl is WF.Form f && !f.IsDisposed) f.Close();
+            else Destroy();
+            return __Usual._NIL;
+        }
+
+        /// <summary>The window is closing (oEvent given); called by the program itself, it closes the window.</summary>
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual Close(params __Usual[] args)
+        {
+            if (!lClosing && !lDestroyed && oWFControl is WF.Form f && !f.IsDisposed) f.Close();
+            return __Usual._NIL;
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Destroy(params __Usual[] args)
+        {
+            if (lDestroyed) return __Usual._NIL;
+            lDestroyed = true;
+            foreach (Control c in aControls.ToArray()) c.__OwnerDestroyed();
+            // a form that is closing is disposed by WinForms itself
+            if (oWFControl != null && !oWFControl.IsDisposed && !lClosing) oWFControl.Dispose();
+            App.__NoteClosed(this);
+            return __Usual._NIL;
+        }
+
+        // ---- init hooks ----
+        [ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
+        public virtual __Usual PreInit(params __Usual[] args) => __Usual._NIL;
+
+        [ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
+        public virtual __Usual PostInit(params __Usual[] args) => __Usual._NIL;
+
+        // ---- events the program answers ----
         [ClipperCallingConvention(new string[] { "oEvent" })]
         public virtual __Usual Dispatch(params __Usual[] args)
         {
@@ -51,51 +388,94 @@ namespace VO
         }
 
         [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual Activate(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oEvent" })]
         public virtual __Usual DeActivate(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual QueryClose(params __Usual[] args) => true;
+        [ClipperCallingConvention(new string[] { "oResizeEvent" })]
+        public virtual __Usual Resize(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oMoveEvent" })]
+        public virtual __Usual Move(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oExposeEvent" })]
+        public virtual __Usual Expose(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oMouseEvent" })]
+        public virtual __Usual MouseButtonDown(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oMouseEvent" })]
+        public virtual __Usual MouseButtonUp(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oMouseEvent" })]
+        public virtual __Usual MouseButtonDoubleClick(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oKeyEvent" })]
+        public virtual __Usual KeyDown(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oKeyEvent" })]
+        public virtual __Usual KeyUp(params __Usual[] args) => __Usual._NIL;
 
-        [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Destroy(params __Usual[] args)
+        /// <summary>A push button, check box or radio button was clicked.</summary>
+        [ClipperCallingConvention(new string[] { "oControlEvent" })]
+        public virtual __Usual ButtonClick(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oControlEvent" })]
+        public virtual __Usual ButtonDoubleClick(params __Usual[] args) => __Usual._NIL;
+        /// <summary>The text of an edit or combo box changed.</summary>
+        [ClipperCallingConvention(new string[] { "oControlEvent" })]
+        public virtual __Usual EditChange(params __Usual[] args) => __Usual._NIL;
+        /// <summary>An edit got or lost the focus.</summary>
+        [ClipperCallingConvention(new string[] { "oEditFocusChangeEvent" })]
+        public virtual __Usual EditFocusChange(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oControlFocusChangeEvent" })]
+        public virtual __Usual ControlFocusChange(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oControlEvent" })]
+        public virtual __Usual ListBoxSelect(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oControlEvent" })]
+        public virtual __Usual ListBoxClick(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oListViewColumnClickEvent" })]
+        public virtual __Usual ListViewColumnClick(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oListViewMouseEvent" })]
+        public virtual __Usual ListViewMouseButtonDoubleClick(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oListViewMouseEvent" })]
+        public virtual __Usual ListViewMouseButtonDown(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oListViewItemEvent" })]
+        public virtual __Usual ListViewItemChanged(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oListViewKeyEvent" })]
+        public virtual __Usual ListViewKeyDown(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oControlNotifyEvent" })]
+        public virtual __Usual TabSelect(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oDateTimeSelectionEvent" })]
+        public virtual __Usual DateTimeSelectionChanged(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oScrollEvent" })]
+        public virtual __Usual VerticalScroll(params __Usual[] args) => __Usual._NIL;
+        [ClipperCallingConvention(new string[] { "oScrollEvent" })]
+        public virtual __Usual HorizontalScroll(params __Usual[] args) => __Usual._NIL;
+
+        /// <summary>
+        /// A menu item or tool bar button was chosen: the method named after the item's name symbol
+        /// is called when the window has it (else the active child window of a shell, if it has it).
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oMenuCommandEvent" })]
+        public virtual __Usual MenuCommand(params __Usual[] args)
         {
-            if (oWFControl != null && !oWFControl.IsDisposed) oWFControl.Dispose();
-            oWFControl = null;
+            var e = args != null && args.Length >= 1 ? __Usual.ToObject(args[0]) as MenuCommandEvent : null;
+            if (e == null) return __Usual._NIL;
+            string name = e.__Name;
+            if (string.IsNullOrEmpty(name)) return __Usual._NIL;
+            if (IsMethod(this, name)) return Send(this, name);
+            if (this is ShellWindow sw && __Usual.ToObject(sw.GetActiveChild()) is Window child && IsMethod(child, name)) return Send(child, name);
             return __Usual._NIL;
+        }
+
+        /// <summary>The form was asked to handle a menu item id (menu click or tool bar button).</summary>
+        internal void __MenuSelect(int id)
+        {
+            Menu m = __Usual.ToObject(oMenu) as Menu;
+            MenuCommand(new MenuCommandEvent(this, m, id));
         }
     }
 
-    public partial class DialogWindow : Window
+    /// <summary>The WinForms form behind a VO window: its messages go to the VO window's Dispatch.</summary>
+    public class GuiHostForm : WF.Form
     {
-        public DialogWindow() { }
-        [ClipperCallingConvention(new string[] { "oOwner", "xResourceID", "lModal" })]
-        public DialogWindow(params __Usual[] args) : base(args) { }
-
-        [ClipperCallingConvention(new string[] { "iResult" })]
-        public virtual __Usual EndDialog(params __Usual[] args)
+        protected override void WndProc(ref WF.Message m)
         {
-            if (oWFControl is WF.Form f) f.Close();
-            return __Usual._NIL;
-        }
-    }
-
-    /// <summary>The application: Exec runs the message loop.</summary>
-    public partial class App : GuiObject
-    {
-        public static App Current { get; private set; }
-
-        public App()
-        {
-            Current = this;
-            XSharp.RT.Functions.DoEventsHandler = WF.Application.DoEvents;
-        }
-
-        /// <summary>kExecType 1 (EXECWHILEEVENT) handles the pending messages and returns; otherwise it runs until the last window closes.</summary>
-        [ClipperCallingConvention(new string[] { "kExecType", "uObject" })]
-        public virtual __Usual Exec(params __Usual[] args)
-        {
-            if (args != null && args.Length >= 1 && XSharp.RT.Functions.IsNumeric(args[0]) && (int)args[0] == 1)
-                WF.Application.DoEvents();
-            else
-                WF.Application.Run();
-            return __Usual._NIL;
+            if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m);
         }
     }
 }
