@@ -1,6 +1,6 @@
 using XSharp;
 
-internal static class FieldNames
+internal static partial class FieldNames
 {
         // constants
         internal static readonly __Symbol datawindow = new __Symbol("DATAWINDOW");

@@ -1,4 +1,5 @@
 using XSharp;
+using ZipCodes;
 using VO;
 using static XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
@@ -9,6 +10,9 @@ using RT = XSharp.RT.Functions;
 /// </summary>
 public class XStreetCodeACC : XCodeBASE
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XStreetCodeACC(params XSharp.__Usual[] args) : base(args) { }
+
 
 private const int WM_KEYDOWN = 256;
 private const int WM_CHAR = 258;

@@ -2,6 +2,9 @@ using XSharp;
 
 public class XClientNameSLE : XSCodeSLE
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XClientNameSLE(params XSharp.__Usual[] args) : base(args) { }
+
     /// <summary>
     /// Only a setter is overridden.
     /// </summary>

@@ -8,6 +8,9 @@ using RT = XSharp.RT.Functions;
 
 public class XDBServer : DbServer
 {
+    [ClipperCallingConvention(new string[] { "oFile", "lShareMode", "lReadOnlyMode", "xDriver" })]
+    public XDBServer(params __Usual[] args) : base(args) { }
+
     protected string cDatFileName;
     protected string cCdxFileName;
     protected bool lClosedOk;

@@ -1,12 +1,16 @@
 using System;
 using System.Linq;
 using XSharp;
+using ZipCodes;
 using XSharp.RDD;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
 public class XDCodeSLE : XDCodeBASE
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XDCodeSLE(params XSharp.__Usual[] args) : base(args) { }
+
     protected XDCodeBASE      oDescCtrl;
     protected string          cCodOrder, cDesOrder;
     protected __Symbol        sCodField, sDesField;

@@ -1,11 +1,15 @@
 using VO;
 using XSharp;
+using ZipCodes;
 using XSharp.Internal;
 using CoreFunc = XSharp.Core.Functions;
 using RtFunc = XSharp.RT.Functions;
 
 public class XMasterACC : XCodeBASE
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XMasterACC(params XSharp.__Usual[] args) : base(args) { }
+
 	/// <summary>
 	/// Windows message and virtual-key codes handled in Dispatch.
 	/// </summary>

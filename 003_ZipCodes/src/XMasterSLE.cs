@@ -1,4 +1,5 @@
 using XSharp;
+using ZipCodes;
 using XSharp.Internal;
 
 /// <summary>
@@ -7,6 +8,9 @@ using XSharp.Internal;
 /// </summary>
 public class XMasterSLE : XMasterACC
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XMasterSLE(params XSharp.__Usual[] args) : base(args) { }
+
     protected XPacDesc oLookupCtrl;
     protected string TipText;
 

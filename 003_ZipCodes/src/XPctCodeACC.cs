@@ -1,11 +1,15 @@
 using VO;
 using XSharp;
+using ZipCodes;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
 public partial class XPctCodeACC : XCodeBASE
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XPctCodeACC(params XSharp.__Usual[] args) : base(args) { }
+
     private const int WM_KEYDOWN = 256;
     private const int WM_CHAR = 258;
     private const int VK_BACK = 8;

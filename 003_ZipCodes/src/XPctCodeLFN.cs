@@ -1,4 +1,5 @@
 using XSharp;
+using ZipCodes;
 using VO;
 using CoreFn = XSharp.Core.Functions;
 using RtFn = XSharp.RT.Functions;
@@ -9,6 +10,9 @@ using RtFn = XSharp.RT.Functions;
 /// </summary>
 public class XPctCodeLFN : XCodeBASE
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XPctCodeLFN(params XSharp.__Usual[] args) : base(args) { }
+
 	private const int WM_CHAR = 258;
 	private const int WM_KEYDOWN = 256;
 	private const int VK_BACK = 8;

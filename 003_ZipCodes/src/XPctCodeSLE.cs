@@ -5,6 +5,9 @@ using VO;
 
 public class XPctCodeSLE : XPctCodeACC
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XPctCodeSLE(params XSharp.__Usual[] args) : base(args) { }
+
 	protected XUseFile IvClientFile;
 
 	protected XPctCodeLFN FirstNameEdit;

@@ -13,6 +13,9 @@ using static XSharp.RT.Functions;
 
 public class XPhoneSLE : XTextSLE
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XPhoneSLE(params XSharp.__Usual[] args) : base(args) { }
+
     private const int WM_CHAR = 0x0102;
 
     private const int WM_KEYDOWN = 0x0100;

@@ -14,6 +14,9 @@ using global::System.Reflection;
 /// </summary>
 public class XPictureControl : ControlWindow
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XPictureControl(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 protected object oParentWD;
 protected object oControl;
 protected string cPictFile;

@@ -4,6 +4,9 @@ using VO;
 
 public class XProgressBar : ProgressBar
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XProgressBar(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
     private const uint PBM_SETRANGE32 = 0x0406;
 
     protected object oParentWD;

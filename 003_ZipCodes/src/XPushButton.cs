@@ -4,6 +4,9 @@ using VO;
 
 public class XPushButton : PushButton
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XPushButton(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
     private const int WM_KEYDOWN = 0x0100;
     private const int VK_F11 = 0x7A;
     private const uint DM_SETDEFID = 0x0401;

@@ -1,4 +1,5 @@
 using XSharp;
+using ZipCodes;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
@@ -7,6 +8,9 @@ using Core = XSharp.Core.Functions;
 // sorgt auch fuer das Fuehren der Datenbank-Dateien
 public class XSCodeSLE : XCodeBASE
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XSCodeSLE(params XSharp.__Usual[] args) : base(args) { }
+
     private const int DBOI_NAME = 5;
     private const int EVT_KEYDOWN = 256;
     private const int EVT_CHAR = 258;

@@ -10,6 +10,9 @@ using CoreFunctions = XSharp.Core.Functions;
 /// </summary>
 public class XSingleLineEdit : SingleLineEdit
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XSingleLineEdit(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	private const int WM_GETDLGCODE = 0x0087;
 	private const int WM_KEYDOWN = 0x0100;
 	private const int WM_KEYUP = 0x0101;

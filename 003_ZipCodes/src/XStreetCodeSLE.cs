@@ -6,6 +6,9 @@ using static XSharp.RT.Functions;
 
 public class XStreetCodeSLE : XStreetCodeACC
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XStreetCodeSLE(params XSharp.__Usual[] args) : base(args) { }
+
 	protected XStrTypeControl oStrTypeCtrl;
 	protected XPreDirControl oPreDirCtrl;
 	protected XPostDirControl oPostDirCtrl;

@@ -7,6 +7,9 @@ using RT = XSharp.RT;
 /// </summary>
 public class XTabControl : TabControl
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XTabControl(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	protected object		oParentWD;
 
 	public virtual __Usual ParentWD

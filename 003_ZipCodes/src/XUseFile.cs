@@ -5,6 +5,91 @@ using System.Runtime.InteropServices;
 
 public class XUseFile : XDBServer
 {
+    /// <summary>
+    /// cParDbf names the table: a bare name is a .KSH file in the data folder (XGetDatFileName), a
+    /// name with an extension is taken as it is. A missing work table that CreateFile knows is made
+    /// first; any other missing table is not opened (Used is false). cParCdx names the index opened
+    /// with it (blank or NIL: none; an index file not yet built is left out). lZap empties the
+    /// table. A window may come first, before the names.
+    /// </summary>
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "cParDbf", "cParCdx", "lShareMode", "lReadMode", "nWait", "lZap" })]
+    public XUseFile(params XSharp.__Usual[] args) : base(OpenArgs(args))
+    {
+        XSharp.__Usual[] a = UseArgs(args);
+        XSharp.__Usual cParDbf = a[0];
+        XSharp.__Usual cParCdx = a[1];
+        this.cDatFileName = XUseFileName((string)cParDbf);
+        this.cFileNameAbbrv = (string)this.XFileNameAbbrv(cParDbf);
+        this.cCdxFileName = "";
+        if (!(bool)this.Used)
+        {
+            return;
+        }
+        if (XSharp.RT.Functions.IsString(cParCdx) && !XSharp.RT.Functions.Empty(cParCdx))
+        {
+            string cCdx = ZipCodes.Functions.XGetCdxFileName((string)cParCdx);
+            if (XSharp.Core.Functions.File(cCdx))
+            {
+                this.cCdxFileName = cCdx;
+                base.SetIndex(cCdx);
+            }
+        }
+        if (XSharp.__Usual.__InexactEquals(a[5], true))
+        {
+            base.Zap();
+        }
+    }
+
+    /// <summary>The arguments without a leading window, padded to six.</summary>
+    private static XSharp.__Usual[] UseArgs(XSharp.__Usual[] args)
+    {
+        int nFirst = args != null && args.Length >= 1 && !args[0].IsNil && !XSharp.RT.Functions.IsString(args[0]) ? 1 : 0;
+        XSharp.__Usual[] a = new XSharp.__Usual[6];
+        for (int i = 0; i < 6; i++)
+        {
+            a[i] = args != null && nFirst + i < args.Length ? args[nFirst + i] : XSharp.__Usual._NIL;
+        }
+        return a;
+    }
+
+    private static string XUseFileName(string cParDbf)
+    {
+        string cFile = XSharp.Core.Functions.AllTrim(cParDbf ?? "");
+        if (XSharp.Core.Functions.RAt(".", cFile) > XSharp.Core.Functions.RAt("\\", cFile))
+        {
+            return XSharp.Core.Functions.Instr("\\", cFile) || XSharp.Core.Functions.Instr(":", cFile) ? cFile : ZipCodes.Functions.GLOcDATAPATH + cFile;
+        }
+        return ZipCodes.Functions.XGetDatFileName(cFile);
+    }
+
+    /// <summary>The DbServer arguments: the file (NIL when it is missing), shared, read-only, DBFCDX.</summary>
+    private static XSharp.__Usual[] OpenArgs(XSharp.__Usual[] args)
+    {
+        XSharp.__Usual[] a = UseArgs(args);
+        if (!XSharp.RT.Functions.IsString(a[0]))
+        {
+            return new XSharp.__Usual[0];
+        }
+        string cFile = XUseFileName((string)a[0]);
+        if (!XSharp.Core.Functions.File(cFile))
+        {
+            string cName = XSharp.Core.Functions.Upper(XSharp.Core.Functions.AllTrim((string)a[0]));
+            if (XSharp.Core.Functions.RAt("\\", cName) == 0 && XSharp.Core.Functions.RAt(".", cName) == 0)
+            {
+                new XUseFile().CreateFile(cName, cFile);
+            }
+        }
+        if (!XSharp.Core.Functions.File(cFile))
+        {
+            return new XSharp.__Usual[0];
+        }
+        bool lShare = a[2].IsNil || (bool)a[2];
+        bool lRead = !a[3].IsNil && (bool)a[3];
+        return new XSharp.__Usual[] { cFile, lShare, lRead, "DBFCDX" };
+    }
+
+    private XUseFile() : base() { }
+
     private const int OrderInfoName = 5;
     private const int OrderInfoNumber = 6;
     private const int OrderInfoCount = 44;

@@ -7,6 +7,9 @@ using static XSharp.RT.Functions;
 /// </summary>
 public class XVerticalScrollBar : VerticalScrollBar
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XVerticalScrollBar(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	private const int WM_KEYDOWN = 0x0100;
 	private const int VK_F11 = 0x7A;
 

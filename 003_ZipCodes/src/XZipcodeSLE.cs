@@ -12,6 +12,9 @@ using global::System.Reflection;
 /// </summary>
 public class XZipcodeSLE : XSingleLineEdit
 {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XZipcodeSLE(params XSharp.__Usual[] args) : base(args) { }
+
 protected string cZip;
 protected string cCity;
 protected string cState;

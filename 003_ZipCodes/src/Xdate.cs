@@ -9,6 +9,9 @@ using RT = XSharp.RT.Functions;
 
 public class XDateSLE : XSingleLineEdit
 {
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XDateSLE(params XSharp.__Usual[] args) : base(args) { }
+
     private const int WM_KEYDOWN = 256;
     private const int WM_CHAR = 258;
     private const int WM_LBUTTONDBLCLK = 515;

@@ -86,6 +86,9 @@ public class XSDialogWindow : VO.DialogWindow {
 #endregion
 }
 public class XCheckBox : VO.CheckBox {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XCheckBox(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	protected object oParentWD;
 	protected string cParentMs;
 	protected object oParentFx;
@@ -172,6 +175,9 @@ public class XCheckBox : VO.CheckBox {
 #endregion
 }
 public class XComboBox : VO.ComboBox {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XComboBox(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	protected object oParentWD;
 	protected string cParentMs;
 	protected object oParentFx;
@@ -209,6 +215,9 @@ public class XComboBox : VO.ComboBox {
 #endregion
 }
 public class XDateTimePicker : VO.DateTimePicker {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XDateTimePicker(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	protected object oParentWD;
 	protected string cParentMs;
 	protected object oParentFx;
@@ -281,6 +290,9 @@ public class XDateTimePicker : VO.DateTimePicker {
 #endregion
 }
 public class XFixedText : VO.FixedText {
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public XFixedText(params XSharp.__Usual[] args) : base(args) { oParentWD = args != null && args.Length >= 1 ? XSharp.__Usual.ToObject(args[0]) : null; }
+
 	protected object oParentWD;
 #region Properties
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using XSharp;
 using VO;
-using bServerCls;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 

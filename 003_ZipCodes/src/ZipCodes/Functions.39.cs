@@ -1,6 +1,4 @@
 using solreTor;
-using VOSystem;
-using VOWin32API;
 using XSharp.VO;
 using System.Runtime.CompilerServices;
 

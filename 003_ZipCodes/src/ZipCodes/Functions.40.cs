@@ -1,7 +1,6 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using VOSDK;
 
 
 #pragma warning disable 1591

@@ -1,9 +1,7 @@
 using System.Linq;
 using XSharp;
-using XSharp.Data;
 using XSharp.Internal;
 using XSharp.VO;
-using XSharp.VO.SQL;
 using System.Windows.Forms;
 
 using static XSharp.Core.Functions;

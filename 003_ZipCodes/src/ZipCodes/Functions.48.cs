@@ -2,7 +2,6 @@ using XSharp;
 using XSharp.RDD.Enums;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static XSharp.XSharpDefines;
 #pragma warning disable RT0010
 
 namespace ZipCodes

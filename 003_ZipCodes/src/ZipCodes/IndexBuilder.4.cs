@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XSharp;
-using vk.Classes;
 using solreTor.bServer;
 using solreTor.bBrowser;
 

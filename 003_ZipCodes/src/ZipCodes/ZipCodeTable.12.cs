@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using XSharp.RT;
 using XSharp.VO;
-using XSharp.VO.SQL;
 using static XSharp.VO.Functions;
 namespace ZipCodes
 {

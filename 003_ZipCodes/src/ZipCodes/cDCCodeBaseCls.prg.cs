@@ -7,6 +7,9 @@ namespace ZipCodes
 {
 	public class XDCodeBASE : XCodeBASE
 	{
+		[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+		public XDCodeBASE(params XSharp.__Usual[] args) : base(args) { }
+
 		private const int WM_KEYDOWN = 256;
 		private const int WM_CHAR = 258;
 

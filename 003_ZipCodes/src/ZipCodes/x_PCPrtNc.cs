@@ -302,6 +302,9 @@ namespace ZipCodes
 	/// </summary>
 	public class XCodeBASE : XSingleLineEdit 
 	{
+		[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+		public XCodeBASE(params XSharp.__Usual[] args) : base(args) { }
+
 		private const int WM_KEYDOWN = 256;
 		private const int WM_LBUTTONDBLCLK = 515;
 		private const int VK_F3 = 114;
