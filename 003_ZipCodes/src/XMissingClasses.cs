@@ -12,7 +12,7 @@ using RT = XSharp.RT.Functions;
 internal class CodeBlockExpression : CodeBlock
 {
     public CodeBlockExpression(NoArgDelegate<__Usual> body, string source) : base(body, source) { }
-    public CodeBlockExpression(CodeBlockCache<__Usual> body, string source) : base(body, source) { }
+    public CodeBlockExpression(System.Delegate body, string source) : base(body, source) { }
 }
 
 /// <summary>Base of the program's plain classes (print, font and data helpers).</summary>
