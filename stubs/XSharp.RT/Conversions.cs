@@ -107,6 +107,8 @@ namespace XSharp.RT
         public static __Float Pow(__Usual x, __Usual y) => new __Float(Math.Pow((double)x, (double)y), -1, _decimals);
         public static __Float Sqrt(__Usual x) => new __Float(Math.Sqrt((double)x), -1, _decimals);
         public static __Usual Mod(__Usual a, __Usual b) => a % b;
+        public static __Usual Mod(__Usual a, int b) => a % b;
+        public static __Usual Mod(int a, __Usual b) => (__Usual)a % b;
         private static Random _rand = new Random();
         public static __Float Rand(__Usual seed)
         {
@@ -218,6 +220,9 @@ namespace XSharp.RT
         }
         public static string SubStr(__Usual s, __Usual start, __Usual len) => len.IsNil ? CoreFn.SubStr2((string)s, (uint)Math.Max(1, (int)start)) : CoreFn.SubStr3((string)s, (int)start, (uint)Math.Max(0, (int)len));
         public static string SubStr(__Usual s, __Usual start) => SubStr(s, start, __Usual._NIL);
+        public static string SubStr(__Usual s, int start, int len) => SubStr(s, (__Usual)start, (__Usual)len);
+        public static string SubStr(__Usual s, int start, uint len) => SubStr(s, (__Usual)start, (__Usual)len);
+        public static string SubStr(__Usual s, uint start, uint len) => SubStr(s, (__Usual)start, (__Usual)len);
         public static string StrTran(__Usual s, __Usual search, __Usual repl = default, __Usual start = default, __Usual count = default)
         {
             string str = (string)s, find = (string)search, rep = repl.IsNil ? "" : (string)repl;

@@ -18,6 +18,7 @@ namespace XSharp.Core
         public static uint Len(string s) => SLen(s);
 
         public static string SubStr(string s, int start, uint len) => SubStr3(s, start, len);
+        public static string SubStr(string s, int start, int len) => SubStr3(s, start, (uint)Math.Max(0, len));
         public static string SubStr(string s, int start) => SubStr2(s, (uint)Math.Max(0, start));
         public static string SubStr3(string s, int start, uint len)
         {

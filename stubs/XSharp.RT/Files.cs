@@ -239,6 +239,7 @@ namespace XSharp.Core
             try { Directory.SetCurrentDirectory(XSharp.Internal.PathMap.ToLocal(path)); return 0; }
             catch (Exception e) { Fail(e); return _ferror; }
         }
+        public static int DirChange(__Psz path) => DirChange(path.ToString());
         public static int DirMake(string path)
         {
             try { Directory.CreateDirectory(XSharp.Internal.PathMap.ToLocal(path)); return 0; }
