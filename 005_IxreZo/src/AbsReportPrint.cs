@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Rpt = ReportFunctions.Functions;
+using Rpt = ZipCodes.Functions;
 using Win32 = VOWin32APILibrary.Functions;
 
 public class AbsReportPrint : XPrintBase

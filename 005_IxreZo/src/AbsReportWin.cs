@@ -1,6 +1,6 @@
 using XSharp;
 
-public class AbsReportWin : XDataWindow
+public partial class AbsReportWin : XDataWindow
 {
     private const int ExclusiveRetryMode = 7;
 
@@ -74,7 +74,7 @@ public class AbsReportWin : XDataWindow
             {
                 if (XSharp.RT.Functions.Empty(oDCFileNameSLE.CurrentText))
                 {
-                    oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "absentee_report.csv";
+                    oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "absentee_report.csv";
                 }
                 oDCFileNameSLE.Enable();
                 oCCPBSelect.Enable();
@@ -228,7 +228,7 @@ public class AbsReportWin : XDataWindow
         // the temp path. An empty file name after closing means the dialog was cancelled, and the
         // box keeps its old value.
         dlg = new VO.SaveAsDialog(this, !XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText)
-            ? (__Usual)(ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV")
+            ? (__Usual)(ZipCodes.Functions.GLOcTEMPPATH + "*.CSV")
             : oDCFileNameSLE.CurrentText);
         dlg.Show();
         if (!XSharp.RT.Functions.Empty(dlg.FileName))
@@ -330,7 +330,7 @@ public class AbsReportWin : XDataWindow
             }
             else
             {
-                ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+                ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
             }
             // The reset and re-enable run whether or not the printer object was valid, so the
             // window is usable again after a failed start.
@@ -362,7 +362,7 @@ public class AbsReportWin : XDataWindow
         MunyTwp1Edit.Buffer = "MAPLETON";
         // cCodeStr is the 40 characters starting at position 21 of the system record field; it is
         // used both to find the start date below and as a parameter of the report.
-        cCodeStr = XSharp.Core.Functions.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 21, 40);
+        cCodeStr = XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 21, 40);
 
         // Seeking the key built from the current year plus "0101" positions the date-ordered file
         // at the first record on or after January 1 of this year, using a soft seek.

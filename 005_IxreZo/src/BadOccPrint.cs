@@ -3,10 +3,10 @@ using System.IO;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class BadOccPrint : XPrintBase
 {

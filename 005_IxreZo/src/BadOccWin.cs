@@ -1,16 +1,16 @@
 using System;
 using XSharp;
-using ReportFunctions;
+using ZipCodes;
 using FP2DFM;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// The BadOccWin class.
 /// </summary>
-public class BadOccWin : XDataWindow
+public partial class BadOccWin : XDataWindow
 {
 
     /// <summary>

@@ -1,9 +1,9 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 
-public class CheckParamDiag : XDialogWindow
+public partial class CheckParamDiag : XDialogWindow
 {
     protected CheckBox oDCFieldCBX;
     protected CheckBox oDCCheckNoCBX;
@@ -143,20 +143,20 @@ public class CheckParamDiag : XDialogWindow
 
         // The initial values come from the parent window's settings. The empty checks below then
         // decide which fields still need defaults.
-        oDCCheckRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "CheckRow"));
-        oDCCheckColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "CheckCol"));
-        oDCDateRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "DateRow"));
-        oDCDateColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "DateCol"));
-        oDCPayeeRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "PayeeRow"));
-        oDCPayeeColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "PayeeCol"));
-        oDCAmtRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "AmtRow"));
-        oDCAmtColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "AmtCol"));
-        oDCSpellRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SpellRow"));
-        oDCSpellColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SpellCol"));
-        oDCSignRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SignRow"));
-        oDCSignColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SignCol"));
-        oDCMemRowSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "MemRow"));
-        oDCMemColSLE.Buffer = ReportFunctions.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "MemCol"));
+        oDCCheckRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "CheckRow"));
+        oDCCheckColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "CheckCol"));
+        oDCDateRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "DateRow"));
+        oDCDateColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "DateCol"));
+        oDCPayeeRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "PayeeRow"));
+        oDCPayeeColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "PayeeCol"));
+        oDCAmtRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "AmtRow"));
+        oDCAmtColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "AmtCol"));
+        oDCSpellRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SpellRow"));
+        oDCSpellColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SpellCol"));
+        oDCSignRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SignRow"));
+        oDCSignColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "SignCol"));
+        oDCMemRowSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "MemRow"));
+        oDCMemColSLE.Buffer = ZipCodes.Functions.XNoTrailZero((__Float)XSharp.RT.Functions.IVarGet(oParentWD, "MemCol"));
 
         oDCFieldCBX.Checked = XSharp.RT.Functions.IVarGet(oParentWD, "FieldLblPrint");
         oDCCheckNoCBX.Checked = XSharp.RT.Functions.IVarGet(oParentWD, "CheckNumPrint");
@@ -211,7 +211,7 @@ public class CheckParamDiag : XDialogWindow
         // layout was stored. The other fields are defaulted silently, one by one.
         if (XSharp.RT.Functions.Empty(oDCDateRowSLE.Buffer))
         {
-            ReportFunctions.Functions.MsgBox("Using Default parameters");
+            ZipCodes.Functions.MsgBox("Using Default parameters");
             oDCDateRowSLE.Buffer = "6";
         }
         if (XSharp.RT.Functions.Empty(oDCDateColSLE.Buffer))
@@ -316,8 +316,8 @@ public class CheckParamDiag : XDialogWindow
         // The four flag characters follow the pairs in the order check number, field label,
         // three-part, address, which is not the order the checkboxes are read in PostInit; keep
         // this order stable for anything that parses the stored string.
-        cParam += XSharp.Core.Functions.Space(1) + ReportFunctions.Functions.XLtoC((bool)oDCCheckNoCBX.Checked) + ReportFunctions.Functions.XLtoC((bool)oDCFieldCBX.Checked);
-        cParam += ReportFunctions.Functions.XLtoC((bool)oDCThreePartCBX.Checked) + ReportFunctions.Functions.XLtoC((bool)oDCAddressCBX.Checked);
+        cParam += XSharp.Core.Functions.Space(1) + ZipCodes.Functions.XLtoC((bool)oDCCheckNoCBX.Checked) + ZipCodes.Functions.XLtoC((bool)oDCFieldCBX.Checked);
+        cParam += ZipCodes.Functions.XLtoC((bool)oDCThreePartCBX.Checked) + ZipCodes.Functions.XLtoC((bool)oDCAddressCBX.Checked);
 
         // The record is locked around the write so the settings field is not changed while another
         // user holds the record.

@@ -5,7 +5,7 @@ using XSharp;
 using CoreFunctions = XSharp.Core.Functions;
 using RtFunctions = XSharp.RT.Functions;
 
-public class CheckPrintWindow : XDataWindow
+public partial class CheckPrintWindow : XDataWindow
 {
     protected GroupBox oDCPeriodGB;
     protected XDateSLE oDCDate1SLE;
@@ -320,7 +320,7 @@ public class CheckPrintWindow : XDataWindow
         {
             oDisplayReportWindow = new DisplayReportWindow(Owner);
             RtFunctions.IVarPut(oDisplayReportWindow, "Orientation", nPrintOrientation);
-            RtFunctions.IVarPut(oDisplayReportWindow, "RepFileName", ReportFunctions.Functions.XGetReportPtfFile(nReportNo));
+            RtFunctions.IVarPut(oDisplayReportWindow, "RepFileName", ZipCodes.Functions.XGetReportPtfFile(nReportNo));
             RtFunctions.IVarPut(oDisplayReportWindow, "LastPage", nLastPage);
             RtFunctions.Send(oDisplayReportWindow, "Show");
         }
@@ -338,7 +338,7 @@ public class CheckPrintWindow : XDataWindow
         {
             oDisplayReportWindow = new DisplayReportWindow(Owner);
             RtFunctions.IVarPut(oDisplayReportWindow, "Orientation", nPrintOrientation);
-            RtFunctions.IVarPut(oDisplayReportWindow, "RepFileName", ReportFunctions.Functions.XGetReportPtfFile(nReportNo));
+            RtFunctions.IVarPut(oDisplayReportWindow, "RepFileName", ZipCodes.Functions.XGetReportPtfFile(nReportNo));
             RtFunctions.IVarPut(oDisplayReportWindow, "LastPage", nLastPage);
             RtFunctions.Send(oDisplayReportWindow, "Show");
         }
@@ -372,7 +372,7 @@ public class CheckPrintWindow : XDataWindow
 
         if (!(bool)Openfiles())
         {
-            ReportFunctions.Functions.MsgBox("The system could not open the necessary files.  This could be because someone else is in your system and has locked the files for exclusive use.  Please exit the program and close any other copies of the program that might be open.  If this doesn't work and you're on a network, check all workstations and then reboot the server.", "File Problem");
+            ZipCodes.Functions.MsgBox("The system could not open the necessary files.  This could be because someone else is in your system and has locked the files for exclusive use.  Please exit the program and close any other copies of the program that might be open.  If this doesn't work and you're on a network, check all workstations and then reboot the server.", "File Problem");
             return false;
         }
 
@@ -383,7 +383,7 @@ public class CheckPrintWindow : XDataWindow
             nAmtRow == 0 || nAmtCol == 0 || nSpellRow == 0 || nSpellCol == 0 ||
             nMemRow == 0 || nMemCol == 0)
         {
-            ReportFunctions.Functions.MsgBox("You need to set up your check-printing parameters", "Missing information");
+            ZipCodes.Functions.MsgBox("You need to set up your check-printing parameters", "Missing information");
             PBSetup();
             return false;
         }
@@ -409,7 +409,7 @@ public class CheckPrintWindow : XDataWindow
         }
         else
         {
-            ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
         }
         lStartPrn = false;
         EnableDisableControls(1);
@@ -507,11 +507,11 @@ public class CheckPrintWindow : XDataWindow
         }
 
         oIvGlaKsh.SetOrder("CheckCode");
-        ReportFunctions.Functions.GLOoIVBRANCH.GoTo(ReportFunctions.Functions.GLOnBRNRECNO);
+        ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
         // The default account is read from the current branch record. If none is stored, the first
         // GLA account with both the cash and check flags set to Y is written back to the branch
         // record, so later opens can skip this scan.
-        cBank = CoreFunctions.RTrim((string)ReportFunctions.Functions.GLOoIVBRANCH.FIELDGET(FormFieldSymbols._f20chk));
+        cBank = CoreFunctions.RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormFieldSymbols._f20chk));
         if (RtFunctions.Empty(cBank))
         {
             oIvGlaKsh.GoTop();
@@ -523,16 +523,16 @@ public class CheckPrintWindow : XDataWindow
                 if (cFlags.StartsWith("YY", StringComparison.Ordinal))
                 {
                     cBank = CoreFunctions.RTrim((string)oIvGlaKsh.FIELDGET(FormFieldSymbols._fcode));
-                    ReportFunctions.Functions.GLOoIVBRANCH.RecLock();
-                    ReportFunctions.Functions.GLOoIVBRANCH.FIELDPUT(FormFieldSymbols._f20chk, cBank);
-                    ReportFunctions.Functions.GLOoIVBRANCH.RecUnLockCommit();
+                    ZipCodes.Functions.GLOoIVBRANCH.RecLock();
+                    ZipCodes.Functions.GLOoIVBRANCH.FIELDPUT(FormFieldSymbols._f20chk, cBank);
+                    ZipCodes.Functions.GLOoIVBRANCH.RecUnLockCommit();
                     break;
                 }
                 oIvGlaKsh.Skip(1);
             }
             if (RtFunctions.Empty(cBank))
             {
-                ReportFunctions.Functions.MsgBox("You need to set up a checking account.", "No checking account established");
+                ZipCodes.Functions.MsgBox("You need to set up a checking account.", "No checking account established");
                 // Returning false here stops the window from showing, because with no checking
                 // account there is nothing to print.
                 return false;
@@ -554,14 +554,14 @@ public class CheckPrintWindow : XDataWindow
     {
         if (RtFunctions.Empty(oDCACodeSLE.CurrentText))
         {
-            ReportFunctions.Functions.MsgBox("You must designate the account before printing checks.", "Missing Account");
+            ZipCodes.Functions.MsgBox("You must designate the account before printing checks.", "Missing Account");
             oDCACodeSLE.SetFocus();
             return false;
         }
         else if (RtFunctions.Empty(oDCDate1SLE.Buffer) && RtFunctions.Empty(oDCDate2SLE.Buffer) &&
                  oDCFromSLE.Buffer == (__Usual)0 && oDCToSLE.Buffer == (__Usual)0)
         {
-            ReportFunctions.Functions.MsgBox("You must choose either a transaction period or range of check numbers.", "Enter dates or check numbers");
+            ZipCodes.Functions.MsgBox("You must choose either a transaction period or range of check numbers.", "Enter dates or check numbers");
             oDCFromSLE.SetFocus();
             return false;
         }
@@ -579,7 +579,7 @@ public class CheckPrintWindow : XDataWindow
             }
             if (oDCDate1SLE.Buffer > oDCDate2SLE.Buffer)
             {
-                ReportFunctions.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
+                ZipCodes.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
                 oDCDate1SLE.SetFocus();
                 return false;
             }
@@ -599,7 +599,7 @@ public class CheckPrintWindow : XDataWindow
             if (oDCFromSLE.Buffer > oDCToSLE.Buffer)
             {
                 // Equal numbers pass; only a start above the end is rejected.
-                ReportFunctions.Functions.MsgBox("The starting check number must be less than the ending check number", "Invalid check number range");
+                ZipCodes.Functions.MsgBox("The starting check number must be less than the ending check number", "Invalid check number range");
                 oDCFromSLE.SetFocus();
                 return false;
             }

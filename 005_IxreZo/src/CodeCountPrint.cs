@@ -155,7 +155,7 @@ public class CodeCountPrint : XPrintBase
                 cCode = cSrchCode;
             }
 
-            cDesc = ReportFunctions.Functions.XSayDesc(cTip, cCode, oComKsh);
+            cDesc = ZipCodes.Functions.XSayDesc(cTip, cCode, oComKsh);
 
             cGroup = CoreFunctions.Space(0);
             // Groups are looked up only for the tip letters listed here. For any other tip, the
@@ -186,7 +186,7 @@ public class CodeCountPrint : XPrintBase
             {
                 // Only records for the current branch are counted. Records from other branches are
                 // still skipped over and still advance the bar.
-                lTransChk = __Usual.__InexactEquals(oXopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO);
+                lTransChk = __Usual.__InexactEquals(oXopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO);
                 if (!lDate)
                 {
                     if (!RtFunctions.Empty(dDate1))
@@ -368,7 +368,7 @@ public class CodeCountPrint : XPrintBase
             }
             cCurType = (string)oGroups.FIELDGET(FormFieldSymbols._ftype);
             cCode = (string)oGroups.FIELDGET(FormFieldSymbols._fcode);
-            cDesc = ReportFunctions.Functions.XSayDesc(cCurType, cCode, oComKsh);
+            cDesc = ZipCodes.Functions.XSayDesc(cCurType, cCode, oComKsh);
 
             if (cCurType == "C")
             {
@@ -395,7 +395,7 @@ public class CodeCountPrint : XPrintBase
             oXopnKsh.Seek(cCode, false, false);
             while (__Usual.__InexactEquals(oXopnKsh.FIELDGET(FormFieldSymbols._ocode), cCode) && !(bool)oXopnKsh.EoF)
             {
-                if (__Usual.__InexactEquals(oXopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(oXopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     lTransChk = true;
                     if (!RtFunctions.Empty(dDate1))
@@ -487,7 +487,7 @@ public class CodeCountPrint : XPrintBase
         cFileName = CoreFunctions.AllTrim((string)uFileName);
         oPrintBar = (XProgressBar)__Usual.ToObject(uPrintBar);
         oFxHelp = (XFixedText)__Usual.ToObject(uFxHelp);
-        cTitle = ReportFunctions.Functions.XSayType((string)uTip) + " Code Counts";
+        cTitle = ZipCodes.Functions.XSayType((string)uTip) + " Code Counts";
         return __Usual._NIL;
     }
 
@@ -672,16 +672,16 @@ public class CodeCountPrint : XPrintBase
             {
                 // The description goes through CommaStr so commas inside it do not split the CSV
                 // field.
-                CoreFunctions.FWrite((IntPtr)pHandle, (string)(aRptArr[(int)uiCnt - 1, 0] + "," + ReportFunctions.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 1]) + "," + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 2], 12, 0))));
+                CoreFunctions.FWrite((IntPtr)pHandle, (string)(aRptArr[(int)uiCnt - 1, 0] + "," + ZipCodes.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 1]) + "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 2], 12, 0))));
                 if (cTip == "C")
                 {
-                    CoreFunctions.FWrite((IntPtr)pHandle, "," + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 3], 12, 2)));
+                    CoreFunctions.FWrite((IntPtr)pHandle, "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 3], 12, 2)));
                 }
                 else
                 {
                     if (cTip == "F")
                     {
-                        CoreFunctions.FWrite((IntPtr)pHandle, "," + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 6], 9, 0)));
+                        CoreFunctions.FWrite((IntPtr)pHandle, "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 6], 9, 0)));
                     }
                 }
                 CoreFunctions.FWrite((IntPtr)pHandle, (string)("," + aRptArr[(int)uiCnt - 1, 4]));
@@ -770,7 +770,7 @@ public class CodeCountPrint : XPrintBase
             if (lExcel)
             {
                 CoreFunctions.FClose((IntPtr)pHandle);
-                lAns = ReportFunctions.Functions.YesNoBox(cFileName + " has been created.  Would you like to open it?", "Open Excel File");
+                lAns = ZipCodes.Functions.YesNoBox(cFileName + " has been created.  Would you like to open it?", "Open Excel File");
                 if (lAns)
                 {
                     VOWin32APILibrary.Functions.ShellExecute((void*)IntPtr.Zero, OpenLiterals.OpenTextOne, new __Psz(CompilerServices.String2Psz(cFileName, pszList)), default(__Psz), default(__Psz), 1);
@@ -837,7 +837,7 @@ public class CodeCountPrint : XPrintBase
                 fTotalAmt = (__Float)((__Usual)fTotalAmt + aRptArr[(int)uiCnt2 - 1, 3]);
                 fSubTotAmt = (__Float)((__Usual)fSubTotAmt + aRptArr[(int)uiCnt2 - 1, 4]);
             }
-            cDesc = ReportFunctions.Functions.XSayDesc("T", cCurGrp, oComKsh);
+            cDesc = ZipCodes.Functions.XSayDesc("T", cCurGrp, oComKsh);
 
             FcSay(nLineNo, nBegCol, cCurGrp, __Usual._NIL, 1, true, false, 34);
             FcSay(nLineNo, 12, cDesc, __Usual._NIL, 1, true, false, 34);
@@ -851,7 +851,7 @@ public class CodeCountPrint : XPrintBase
             {
                 // The three empty fields place the group totals under the Count and Amount columns
                 // of the detail lines.
-                CoreFunctions.FWrite((IntPtr)pHandle, cCurGrp + "," + ReportFunctions.Functions.CommaStr(cDesc) + ",,," + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC(fTotalAmt, 12, 0)) + "," + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC(fSubTotAmt, 12, 2)) + "\r\n");
+                CoreFunctions.FWrite((IntPtr)pHandle, cCurGrp + "," + ZipCodes.Functions.CommaStr(cDesc) + ",,," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fTotalAmt, 12, 0)) + "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fSubTotAmt, 12, 2)) + "\r\n");
             }
 
             nPageCnt++;
@@ -871,9 +871,9 @@ public class CodeCountPrint : XPrintBase
                     AddLine(1);
                 }
 
-                FcSay(nLineNo, 20, ReportFunctions.Functions.XSayType((string)aRptArr[(int)uiCnt - 1, 5]), __Usual._NIL, 2, false, false, 32);
+                FcSay(nLineNo, 20, ZipCodes.Functions.XSayType((string)aRptArr[(int)uiCnt - 1, 5]), __Usual._NIL, 2, false, false, 32);
                 FcSay(nLineNo, 22, aRptArr[(int)uiCnt - 1, 1], __Usual._NIL, 1, false, false, 34);
-                FcSay(nLineNo, 32, ReportFunctions.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 2]), __Usual._NIL, 1, false, false, 34);
+                FcSay(nLineNo, 32, ZipCodes.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 2]), __Usual._NIL, 1, false, false, 34);
                 FnSay(nLineNo, 68, aRptArr[(int)uiCnt - 1, 3], "999,999", 2, false, false, 34);
 
                 // A zero amount is left blank in print but is still written to the file.
@@ -884,11 +884,11 @@ public class CodeCountPrint : XPrintBase
 
                 if (lExcel)
                 {
-                    CoreFunctions.FWrite((IntPtr)pHandle, (string)(ReportFunctions.Functions.XSayType((string)aRptArr[(int)uiCnt - 1, 5]) + ","
+                    CoreFunctions.FWrite((IntPtr)pHandle, (string)(ZipCodes.Functions.XSayType((string)aRptArr[(int)uiCnt - 1, 5]) + ","
                         + aRptArr[(int)uiCnt - 1, 1] + ","
                         + aRptArr[(int)uiCnt - 1, 2] + ","
-                        + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 3], 12, 0)) + ","
-                        + CoreFunctions.LTrim(ReportFunctions.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 4], 12, 2)) + "\r\n"));
+                        + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 3], 12, 0)) + ","
+                        + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 4], 12, 2)) + "\r\n"));
                 }
                 uiCnt++;
                 nPageCnt++;

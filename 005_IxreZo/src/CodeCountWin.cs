@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
-using XAccess = global::ReportFunctions.Functions;
+using XAccess = global::ZipCodes.Functions;
 
 public partial class CodeCountWin : global::XDataWindow
 {

@@ -6,7 +6,7 @@ using XArray = XSharp.__Array;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class CodeSelectDiag : XDialogWindow
+public partial class CodeSelectDiag : XDialogWindow
 {
 	private const int OrderInfoExpression = 2;
 	private const int OrderInfoDirection = 22;
@@ -146,20 +146,20 @@ public class CodeSelectDiag : XDialogWindow
 
 	public virtual Usual FillCodes(string cType)
 	{
-		((VO.DbServer)ReportFunctions.Functions.GLOoIVCODES0).SetOrder((Usual)"DESC");
-		((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).Seek((Usual)cType, (Usual)false, (Usual)false);
+		((VO.DbServer)ZipCodes.Functions.GLOoIVCODES0).SetOrder((Usual)"DESC");
+		((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).Seek((Usual)cType, (Usual)false, (Usual)false);
 		// The field is tested before EoF, and the loop stops at the first record of another type.
 		// It relies on the DESC order keeping all records of one type together.
-		while (Usual.__InexactEquals(((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._ftype), cType) && !(bool)((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).EoF)
+		while (Usual.__InexactEquals(((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._ftype), cType) && !(bool)((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).EoF)
 		{
 			// Each row holds type, type description, code and description, in the same order as
 			// the aBHeader columns.
 			RT.AAdd(aBData, (Usual)new XArray(new Usual[] {
 				(Usual)cType,
-				(Usual)ReportFunctions.Functions.XSayType(cType),
-				(Usual)Core.RTrim((string)((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._fcode)),
-				(Usual)Core.RTrim((string)((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._fdesc)) }));
-			((VO.DataServer)ReportFunctions.Functions.GLOoIVCODES0).Skip((Usual)1);
+				(Usual)ZipCodes.Functions.XSayType(cType),
+				(Usual)Core.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._fcode)),
+				(Usual)Core.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET((Usual)FormFieldSymbols._fdesc)) }));
+			((VO.DataServer)ZipCodes.Functions.GLOoIVCODES0).Skip((Usual)1);
 		}
 		return Usual._NIL;
 	}
@@ -190,7 +190,7 @@ public class CodeSelectDiag : XDialogWindow
 		this.FillCodes("V");
 		this.FillCodes("W");
 		this.FillCodes("G");
-		ReportFunctions.Functions.XBuildGrid(oDCbCodeGrid, aBHeader, aBData);
+		ZipCodes.Functions.XBuildGrid(oDCbCodeGrid, aBHeader, aBData);
 		oDCbCodeGrid.DragDropMode = 5u;
 		((VO.Control)oDCbCodeGrid).OwnerAlignment = (Usual)12672;
 		oDCbCodeGrid.Title = (Usual)"Codes to Select -->>";
@@ -216,7 +216,7 @@ public class CodeSelectDiag : XDialogWindow
 		// identical field layout.
 		aIHeader = RT.AClone(aBHeader);
 		aIData = new XArray(new Usual[0]);
-		ReportFunctions.Functions.XBuildGrid(oDCbSelected, aIHeader, aIData);
+		ZipCodes.Functions.XBuildGrid(oDCbSelected, aIHeader, aIData);
 		oDCbSelected.Title = (Usual)" -->> Selected Codes";
 		oDCbSelected.TitleView.Foreground = new VO.Color((Usual)4);
 		oDCbSelected.TitleView.Background = new solreTor.bBrowser.bBrush(new Usual((object)new VO.Color((Usual)7)));
@@ -230,12 +230,12 @@ public class CodeSelectDiag : XDialogWindow
 		((solreTor.bBrowser.bItemList)oDCbSelected.KeyCommand).Add(new Usual((object)oXCMD));
 		oDCbSelected.ToolTipMode = FormFieldSymbols._control;
 		((VO.Control)oDCbSelected).ToolTipText = (Usual)"Hit <Ctrl><Del> to DELETE a record.";
-		ReportFunctions.Functions.XMaxFitLen(oDCbCodeGrid, "BTYPEDESC,BCODE,BDESC");
-		ReportFunctions.Functions.XMaxFitLen(oDCbSelected, "BTYPEDESC,BCODE,BDESC");
-		if (!ReportFunctions.Functions.GLOlISXSHARP)
+		ZipCodes.Functions.XMaxFitLen(oDCbCodeGrid, "BTYPEDESC,BCODE,BDESC");
+		ZipCodes.Functions.XMaxFitLen(oDCbSelected, "BTYPEDESC,BCODE,BDESC");
+		if (!ZipCodes.Functions.GLOlISXSHARP)
 		{
-			ReportFunctions.Functions.XSetCompoundValue(oDCbCodeGrid);
-			ReportFunctions.Functions.XSetCompoundValue(oDCbSelected);
+			ZipCodes.Functions.XSetCompoundValue(oDCbCodeGrid);
+			ZipCodes.Functions.XSetCompoundValue(oDCbSelected);
 		}
 		return Usual._NIL;
 	}
@@ -247,7 +247,7 @@ public class CodeSelectDiag : XDialogWindow
 		// list does nothing.
 		if (RT.IVarGet(Usual.ToObject(((VO.Control)oDCbSelected).Server), "RecCount") > (Usual)0 && (bool)RT.IVarGet(Usual.ToObject(((VO.Control)oDCbSelected).Server), "Used"))
 		{
-			if (ReportFunctions.Functions.YesNoBox((Usual)"Are you sure you wish to delete this record?", (Usual)"Confirm Deletion"))
+			if (ZipCodes.Functions.YesNoBox((Usual)"Are you sure you wish to delete this record?", (Usual)"Confirm Deletion"))
 			{
 				RT.Send(((VO.Control)oDCbSelected).Server, "DELETE");
 				// nRowCount is kept in step by hand so that the title count matches the list.
@@ -288,7 +288,7 @@ public class CodeSelectDiag : XDialogWindow
 					// The help text lists each matching row number with the result of its
 					// selection, for example "3 .T., 17 .T.".
 					cAddString += RT.Empty((Usual)cAddString) ? Core.LTrim(RT.Str2((XSharp.__Float)nRow, 5u)) : ", " + Core.LTrim(RT.Str2((XSharp.__Float)nRow, 5u));
-					cAddString = cAddString + Core.Space(1) + ReportFunctions.Functions.XLtoC((bool)oDCbCodeGrid.SelectionSet((Usual)FormFieldSymbols._single, (Usual)1, Usual._NIL, (Usual)nRow));
+					cAddString = cAddString + Core.Space(1) + ZipCodes.Functions.XLtoC((bool)oDCbCodeGrid.SelectionSet((Usual)FormFieldSymbols._single, (Usual)1, Usual._NIL, (Usual)nRow));
 					RT.AAdd(aTempL, (Usual)nRow);
 				}
 			}

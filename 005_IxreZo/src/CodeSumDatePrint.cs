@@ -4,10 +4,10 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 using solreTor;
-using ReportFunctions;
+using ZipCodes;
 using CoreFunc = XSharp.Core.Functions;
 using RtFunc = XSharp.RT.Functions;
-using RptFunc = ReportFunctions.Functions;
+using RptFunc = ZipCodes.Functions;
 using WinApi = VOWin32APILibrary.Functions;
 
 #pragma warning disable 1591

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 using solreTor;
-using ReportFunctions;
+using ZipCodes;
 using System;
 using VO;
 using XSharp;

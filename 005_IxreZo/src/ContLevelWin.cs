@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using XSharp.Internal;
 
-public class ContLevelWin : XDataWindow
+public partial class ContLevelWin : XDataWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;
@@ -54,7 +54,7 @@ public class ContLevelWin : XDataWindow
                 // A default name is filled in only when the field is empty, so a name the user
                 // chose is kept when the box is toggled.
                 if (XSharp.RT.Functions.Empty(oDCFileNameSLE.CurrentText))
-                    oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + @"REP" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+                    oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + @"REP" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
                 oDCFileNameSLE.Enable();
                 oCCPBSelect.Enable();
             }
@@ -119,7 +119,7 @@ public class ContLevelWin : XDataWindow
     {
         // The dialog opens on the current name only if that file exists. Otherwise it opens on a
         // *.CSV pattern in the temp path.
-        VO.SaveAsDialog saveAsDialog = new VO.SaveAsDialog(this, XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText) ? oDCFileNameSLE.CurrentText : (XSharp.__Usual)(ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV"));
+        VO.SaveAsDialog saveAsDialog = new VO.SaveAsDialog(this, XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText) ? oDCFileNameSLE.CurrentText : (XSharp.__Usual)(ZipCodes.Functions.GLOcTEMPPATH + "*.CSV"));
         saveAsDialog.Show();
 
         // An empty FileName means the dialog was cancelled, and the current name is kept.
@@ -178,7 +178,7 @@ public class ContLevelWin : XDataWindow
             XSharp.RT.Functions.Send(oPrintWindow, "Destroy");
         }
         else
-            ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 
         // The flag is cleared and the controls come back whether or not the print object was
         // valid, so the dialog can be used again after a failed start.
@@ -212,7 +212,7 @@ public class ContLevelWin : XDataWindow
                                  XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year((XSharp.__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate)), 4u)));
         // "C" is the default grouping and matches the code radio button.
         oDCSummaryRBG.Value = "C";
-        oCCLocationRB.Caption = ReportFunctions.Functions.GLOcLOCLABEL;
+        oCCLocationRB.Caption = ZipCodes.Functions.GLOcLOCLABEL;
         EnableDisableControls(1);
         // These are disabled after EnableDisableControls(1), which does not disable them itself
         // when the checkbox is off.

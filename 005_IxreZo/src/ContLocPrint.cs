@@ -55,7 +55,7 @@ public class ContLocPrint : XPrintBase
     uint nPos;
     string cUDef = "";
     XSharp.RT.Functions.AFill((XSharp.__Array)aGoals, (__Usual)0, __Usual._NIL, __Usual._NIL);
-    if (XSharp.RT.Functions.__StringEquals(ReportFunctions.Functions.GLOcLOCIDXYN, "Y"))
+    if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcLOCIDXYN, "Y"))
     {
       if ((bool)((DataServer)oFopnKsh).Seek(new __Usual[] { cCode, false, false }))
       {
@@ -147,11 +147,11 @@ public class ContLocPrint : XPrintBase
     __Usual aYears = y >= 2 ? x[1] : __Usual._NIL;
     base.PageHeader();
     FcSay((__Usual)nLineNo, (__Usual)nBegCol, (__Usual)"Dates:", __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
-    FcSay((__Usual)nLineNo, (__Usual)20, (__Usual)(ReportFunctions.Functions.XDateSpell(dDate1, false, false) + " to " + ReportFunctions.Functions.XDateSpell(dDate2, false, false)), __Usual._NIL, (__Usual)1, (__Usual)false, (__Usual)false, (__Usual)32);
+    FcSay((__Usual)nLineNo, (__Usual)20, (__Usual)(ZipCodes.Functions.XDateSpell(dDate1, false, false) + " to " + ZipCodes.Functions.XDateSpell(dDate2, false, false)), __Usual._NIL, (__Usual)1, (__Usual)false, (__Usual)false, (__Usual)32);
     AddLine((__Usual)1);
     if (!XSharp.RT.Functions.Empty(cLocation))
     {
-      FcSay((__Usual)nLineNo, (__Usual)nBegCol, (__Usual)ReportFunctions.Functions.GLOcLOCLABEL, __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
+      FcSay((__Usual)nLineNo, (__Usual)nBegCol, (__Usual)ZipCodes.Functions.GLOcLOCLABEL, __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
       ((DataServer)oLocKsh).Seek(new __Usual[] {(__Usual)cLocation, false, false});
       FcSay((__Usual)nLineNo, (__Usual)20, (__Usual)(XSharp.Core.Functions.AllTrim((string)((DataServer)oLocKsh).FIELDGET((__Usual)FormFieldSymbols._fdesc)) + "  (" + XSharp.Core.Functions.AllTrim(cLocation) + ")"), __Usual._NIL, (__Usual)1, (__Usual)false, (__Usual)false, (__Usual)32);
       AddLine((__Usual)1);
@@ -173,7 +173,7 @@ public class ContLocPrint : XPrintBase
       AddLine((__Usual)1);
     }
     FcSay((__Usual)nLineNo, (__Usual)nBegCol, (__Usual)"Code", __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
-    FcSay((__Usual)nLineNo, (__Usual)15, (__Usual)ReportFunctions.Functions.GLOcLOCLABEL, __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
+    FcSay((__Usual)nLineNo, (__Usual)15, (__Usual)ZipCodes.Functions.GLOcLOCLABEL, __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
     FcSay((__Usual)nLineNo, (__Usual)55, (__Usual)"City", __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
     FcSay((__Usual)nLineNo, (__Usual)69, (__Usual)"State", __Usual._NIL, (__Usual)1, (__Usual)true, (__Usual)false, (__Usual)32);
     FcSay((__Usual)nLineNo, (__Usual)82, (__Usual)"Items", __Usual._NIL, (__Usual)2, (__Usual)true, (__Usual)false, (__Usual)32);
@@ -304,7 +304,7 @@ public class ContLocPrint : XPrintBase
         {
           // A contribution counts only if it is from the current branch (or all committees are
           // wanted) and it either has a non-empty _occi value or is of type IK.
-          if ((lAllCmtes || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._fbranch), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO))
+          if ((lAllCmtes || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
             && (!XSharp.RT.Functions.Empty(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._occi)) || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._otype), "IK")))
           {
             nBranch = (int)((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._fbranch);
@@ -392,7 +392,7 @@ public class ContLocPrint : XPrintBase
         {
           break;
         }
-        if ((lAllCmtes || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._fbranch), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO))
+        if ((lAllCmtes || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
           && (!XSharp.RT.Functions.Empty(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._occi)) || __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._otype), "IK")))
         {
           key.NClient = (uint)((DataServer)oRopnKsh).FIELDGET((__Usual)FormFieldSymbols._oano);
@@ -544,7 +544,7 @@ public class ContLocPrint : XPrintBase
       }
       key.cLocCode = (string)aTotals[nRow, 0];
       FcSay((__Usual)nLineNo, (__Usual)nBegCol, (__Usual)key.cLocCode, __Usual._NIL, (__Usual)1, (__Usual)lDetail, (__Usual)false, (__Usual)32);
-      FcSay((__Usual)nLineNo, (__Usual)15, (__Usual)ReportFunctions.Functions.XTheName((string)aTotals[nRow, 1]), __Usual._NIL, (__Usual)1, (__Usual)lDetail, (__Usual)false, (__Usual)32);
+      FcSay((__Usual)nLineNo, (__Usual)15, (__Usual)ZipCodes.Functions.XTheName((string)aTotals[nRow, 1]), __Usual._NIL, (__Usual)1, (__Usual)lDetail, (__Usual)false, (__Usual)32);
       FcSay((__Usual)nLineNo, (__Usual)55, aTotals[nRow, 2], __Usual._NIL, (__Usual)1, (__Usual)lDetail, (__Usual)false, (__Usual)32);
       FcSay((__Usual)nLineNo, (__Usual)69, aTotals[nRow, 3], __Usual._NIL, (__Usual)1, (__Usual)lDetail, (__Usual)false, (__Usual)32);
       FnSay((__Usual)nLineNo, (__Usual)81, aTotals[nRow, 4], (__Usual)"999,999,999", (__Usual)2, (__Usual)lDetail, (__Usual)false, (__Usual)32);
@@ -720,12 +720,12 @@ public class ContLocPrint : XPrintBase
         if (lDetail)
         {
           aExport = new XSharp.__Array(new __Usual[] {
-            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ReportFunctions.Functions.GLOcLOCLABEL, "File #", "Name", ReportFunctions.Functions.GLOcBRNSTATE, "Amount", "Fed", "Amount" }) });
+            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ZipCodes.Functions.GLOcLOCLABEL, "File #", "Name", ZipCodes.Functions.GLOcBRNSTATE, "Amount", "Fed", "Amount" }) });
         }
         else
         {
           aExport = new XSharp.__Array(new __Usual[] {
-            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ReportFunctions.Functions.GLOcLOCLABEL, "City", "State", ReportFunctions.Functions.GLOcBRNSTATE, "Amount", "Fed", "Amount" }) });
+            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ZipCodes.Functions.GLOcLOCLABEL, "City", "State", ZipCodes.Functions.GLOcBRNSTATE, "Amount", "Fed", "Amount" }) });
         }
       }
       else
@@ -733,12 +733,12 @@ public class ContLocPrint : XPrintBase
         if (lDetail)
         {
           aExport = new XSharp.__Array(new __Usual[] {
-            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ReportFunctions.Functions.GLOcLOCLABEL, "File #", "Name", "Count", "Amount" }) });
+            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ZipCodes.Functions.GLOcLOCLABEL, "File #", "Name", "Count", "Amount" }) });
         }
         else
         {
           aExport = new XSharp.__Array(new __Usual[] {
-            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ReportFunctions.Functions.GLOcLOCLABEL, "City", "State", "Count", "Amount" }) });
+            (__Usual)new XSharp.__Array(new __Usual[] { "Code", ZipCodes.Functions.GLOcLOCLABEL, "City", "State", "Count", "Amount" }) });
         }
       }
       if (lYearTotal || lGoals)
@@ -776,7 +776,7 @@ public class ContLocPrint : XPrintBase
           {
             if (nLine == 2u)
             {
-              XSharp.RT.Functions.AAdd(aRow, (__Usual)ReportFunctions.Functions.XTheName((string)aTotals[checked((int)ddd) - 1, checked((int)nLine) - 1]));
+              XSharp.RT.Functions.AAdd(aRow, (__Usual)ZipCodes.Functions.XTheName((string)aTotals[checked((int)ddd) - 1, checked((int)nLine) - 1]));
             }
             else
             {

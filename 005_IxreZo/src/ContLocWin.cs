@@ -101,7 +101,7 @@ public partial class ContLocWin : XDataWindow
 				// already typed or selected is kept.
 				if (XSharp.RT.Functions.Empty(oDCFileNameSLE.CurrentText))
 				{
-					oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "REP" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+					oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "REP" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
 				}
 				oDCFileNameSLE.Enable();
 				oCCPBSelect.Enable();
@@ -139,7 +139,7 @@ public partial class ContLocWin : XDataWindow
 			// aReceipts is rebuilt from the typed location on every edit of that field, and the
 			// statistic labels are refreshed from it. PBReceipts then shows whatever list this
 			// last produced.
-			aReceipts = ReportFunctions.Functions.XLocationTotals((string)oDCLocationSLE.CurrentText, oDCFxReceipts, oDCFxSum, oDCFxLast, oDCFxLastYr, oCCPBReceipts);
+			aReceipts = ZipCodes.Functions.XLocationTotals((string)oDCLocationSLE.CurrentText, oDCFxReceipts, oDCFxSum, oDCFxLast, oDCFxLastYr, oCCPBReceipts);
 		}
 		return __Usual._NIL;
 	}
@@ -216,7 +216,7 @@ public partial class ContLocWin : XDataWindow
 		// temp path instead.
 		if (!XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText))
 		{
-			defaultName = ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV";
+			defaultName = ZipCodes.Functions.GLOcTEMPPATH + "*.CSV";
 		}
 		else
 		{
@@ -237,8 +237,8 @@ public partial class ContLocWin : XDataWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public override __Usual PostInit(params __Usual[] args)
 	{
-		this.Caption = "Receipts by " + ReportFunctions.Functions.GLOcLOCLABEL;
-		oDCLocationFx.TextValue = ReportFunctions.Functions.GLOcLOCLABEL;
+		this.Caption = "Receipts by " + ZipCodes.Functions.GLOcLOCLABEL;
+		oDCLocationFx.TextValue = ZipCodes.Functions.GLOcLOCLABEL;
 		// The list starts empty so that PBReceipts has an array to sort even before any location
 		// has been entered.
 		aReceipts = new __Array(new __Usual[0]);
@@ -273,7 +273,7 @@ public partial class ContLocWin : XDataWindow
 		this.oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 
 		this.oIvLocKsh = new XUseFile("LOC", "LOC", true, false, 7);
-		if (XSharp.RT.Functions.__StringEquals(ReportFunctions.Functions.GLOcLOCIDXYN, "Y"))
+		if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcLOCIDXYN, "Y"))
 		{
 			this.oIvFopnKsh = new XUseFile("FOPN", "FOPN", true, false, 7);
 		}
@@ -287,16 +287,16 @@ public partial class ContLocWin : XDataWindow
 		aBranches = new __Array(new __Usual[0]);
 		if (oDCAllCmteCBX.Checked == true)
 		{
-			ReportFunctions.Functions.GLOoIVBRANCH.GoTop();
-			while (!(bool)ReportFunctions.Functions.GLOoIVBRANCH.EoF)
+			ZipCodes.Functions.GLOoIVBRANCH.GoTop();
+			while (!(bool)ZipCodes.Functions.GLOoIVBRANCH.EoF)
 			{
-				if (XSharp.Core.Functions.Instr((string)ReportFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymF20Fed), "FUMG"))
+				if (XSharp.Core.Functions.Instr((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymF20Fed), "FUMG"))
 				{
 					// The stored value is F20NUMBER minus one, so a branch numbered 1 is recorded
 					// as 0. Only branches whose F20FED contains "FUMG" are collected.
-					XSharp.RT.Functions.AAdd(aBranches, ReportFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymF20Number) - 1);
+					XSharp.RT.Functions.AAdd(aBranches, ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymF20Number) - 1);
 				}
-				ReportFunctions.Functions.GLOoIVBRANCH.Skip(1);
+				ZipCodes.Functions.GLOoIVBRANCH.Skip(1);
 			}
 		}
 		if ((bool)oDCYearTotalCBX.Checked || oDCGoalsCBX.Checked == true)
@@ -363,7 +363,7 @@ public partial class ContLocWin : XDataWindow
 		}
 		else
 		{
-			ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		lStartPrn = false;
 		oDCFxHelp.Buffer = "FINISHED PRINTING";
@@ -382,19 +382,19 @@ public partial class ContLocWin : XDataWindow
 		}
 		// The start date defaults to 1 January of the current year, built as an MM/DD/YYYY string;
 		// how CToD reads it depends on the date format setting.
-		oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((__Float)XSharp.RT.Functions.Year(ReportFunctions.Functions.XDateToday()), 4));
-		oDCDate2SLE.Buffer = ReportFunctions.Functions.XDateToday();
+		oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((__Float)XSharp.RT.Functions.Year(ZipCodes.Functions.XDateToday()), 4));
+		oDCDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 		oDCDate1SLE.ParentFx = new __Usual(oDCFxHelp);
 		oDCDate2SLE.ParentFx = new __Usual(oDCFxHelp);
 		oDCLocationSLE.DescControl = new __Usual(oDCLocationDSLE);
 		oDCLocationSLE.ParentFx = new __Usual(oDCFxHelp);
 		oDCLocationDSLE.ParentFx = new __Usual(oDCFxHelp);
-		if (!ReportFunctions.Functions.GLOlMULTIBRN)
+		if (!ZipCodes.Functions.GLOlMULTIBRN)
 		{
 			oDCAllCmteCBX.Hide();
 		}
 		oDCSummaryCBX.Checked = true;
-		if (XSharp.RT.Functions.__StringEquals(ReportFunctions.Functions.GLOcLOCIDXYN, "N"))
+		if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcLOCIDXYN, "N"))
 		{
 			oDCReceiptsFx.Hide();
 			oDCFxReceipts.Hide();
@@ -417,19 +417,19 @@ public partial class ContLocWin : XDataWindow
 	{
 		if (XSharp.RT.Functions.Empty(oDCDate1SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox(new __Usual[] { "Enter a Beginning Date", "Missing Date" });
+			ZipCodes.Functions.MsgBox(new __Usual[] { "Enter a Beginning Date", "Missing Date" });
 			oDCDate1SLE.SetFocus();
 			return false;
 		}
 		else if (XSharp.RT.Functions.Empty(oDCDate2SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox(new __Usual[] { "Enter an Ending Date" });
+			ZipCodes.Functions.MsgBox(new __Usual[] { "Enter an Ending Date" });
 			oDCDate2SLE.SetFocus();
 			return false;
 		}
 		else if (oDCDate2SLE.Buffer < oDCDate1SLE.Buffer)
 		{
-			ReportFunctions.Functions.MsgBox(new __Usual[] { "The ending date must be greater than the beginning date.", "Dates transposed" });
+			ZipCodes.Functions.MsgBox(new __Usual[] { "The ending date must be greater than the beginning date.", "Dates transposed" });
 			oDCDate2SLE.SetFocus();
 			return false;
 		}

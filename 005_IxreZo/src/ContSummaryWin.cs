@@ -9,7 +9,7 @@ using RtFn = XSharp.RT.Functions;
 /// <summary>
 /// The ContSummaryWin WINDOW/DIALOG.
 /// </summary>
-public class ContSummaryWin : XDataWindow
+public partial class ContSummaryWin : XDataWindow
 {
 	protected XDateSLE oDCDate1ASLE;
 	protected XDateSLE oDCDate2ASLE;
@@ -162,7 +162,7 @@ public class ContSummaryWin : XDataWindow
 				oDCHighestCBX.Enable();
 				oDCLastCBX.Enable();
 				// The export controls are shown only to users who have access right 30.
-				if (ReportFunctions.Functions.XUserAccess(30u, false))
+				if (ZipCodes.Functions.XUserAccess(30u, false))
 				{
 					oDCOutputCBX.Enable();
 					oCCPBSelect.Enable();
@@ -584,7 +584,7 @@ public class ContSummaryWin : XDataWindow
 			{
 				oDCFileNameSLE.Enable();
 				oCCPBSelect.Enable();
-				if (ReportFunctions.Functions.XUserAccess(30u, false))
+				if (ZipCodes.Functions.XUserAccess(30u, false))
 				{
 					oDCOutputCBX.Enable();
 					oDCFileNameSLE.Enable();
@@ -643,16 +643,16 @@ public class ContSummaryWin : XDataWindow
 		// The shared address globals are reset first, so values from the previous contributor do
 		// not carry over.
 		string cBlank = Occupation = CoreFn.Space(0u);
-		ReportFunctions.Functions.C_EMPL = cBlank;
-		ReportFunctions.Functions.C_ZIP = cBlank;
-		ReportFunctions.Functions.C_STATE = cBlank;
-		ReportFunctions.Functions.C_CITY = cBlank;
-		ReportFunctions.Functions.C_ADDR2 = cBlank;
-		ReportFunctions.Functions.C_ADDR1 = cBlank;
-		ReportFunctions.Functions.C_COMPANY = cBlank;
-		ReportFunctions.Functions.C_TITLE = cBlank;
-		ReportFunctions.Functions.C_POS = "1";
-		ReportFunctions.Functions.C_HWM = CoreFn.Space(1u);
+		ZipCodes.Functions.C_EMPL = cBlank;
+		ZipCodes.Functions.C_ZIP = cBlank;
+		ZipCodes.Functions.C_STATE = cBlank;
+		ZipCodes.Functions.C_CITY = cBlank;
+		ZipCodes.Functions.C_ADDR2 = cBlank;
+		ZipCodes.Functions.C_ADDR1 = cBlank;
+		ZipCodes.Functions.C_COMPANY = cBlank;
+		ZipCodes.Functions.C_TITLE = cBlank;
+		ZipCodes.Functions.C_POS = "1";
+		ZipCodes.Functions.C_HWM = CoreFn.Space(1u);
 		string cEmpty = CoreFn.Space(0u);
 		cSuffix = cEmpty;
 		cLastName = cEmpty;
@@ -667,16 +667,16 @@ public class ContSummaryWin : XDataWindow
 		cMName = CoreFn.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle));
 		cLastName = CoreFn.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._flast));
 		cSuffix = CoreFn.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff));
-		FullName = ReportFunctions.Functions.XMakeName(cPrefix, cFirstName, cMName, cLastName, cSuffix, 0, 4);
-		MailName = ReportFunctions.Functions.XMakeName(cPrefix, cFirstName, cMName, cLastName, cSuffix, 0, 1);
-		Greeting = ReportFunctions.Functions.MakeGreeting(cPrefix, cFirstName, cMName, cLastName, cSuffix,
+		FullName = ZipCodes.Functions.XMakeName(cPrefix, cFirstName, cMName, cLastName, cSuffix, 0, 4);
+		MailName = ZipCodes.Functions.XMakeName(cPrefix, cFirstName, cMName, cLastName, cSuffix, 0, 1);
+		Greeting = ZipCodes.Functions.MakeGreeting(cPrefix, cFirstName, cMName, cLastName, cSuffix,
 			(string)oIvMaster.FIELDGET(FormFieldSymbols._fsex), (string)oIvMaster.FIELDGET(FormFieldSymbols._fgreeting), false);
-		ReportFunctions.Functions.XCAddr(oIvMaster, " ");
+		ZipCodes.Functions.XCAddr(oIvMaster, " ");
 		Occupation = CoreFn.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._foccu));
 		// When a key-type "2" record has no address, the contact details come from the MASTR2
 		// record, but only if that record has an address.
-		if (RtFn.__StringEquals(KeyType, "2") && RtFn.Empty(ReportFunctions.Functions.C_ADDR1 + ReportFunctions.Functions.C_ADDR2 +
-			ReportFunctions.Functions.C_CITY + ReportFunctions.Functions.C_STATE + ReportFunctions.Functions.C_ZIP))
+		if (RtFn.__StringEquals(KeyType, "2") && RtFn.Empty(ZipCodes.Functions.C_ADDR1 + ZipCodes.Functions.C_ADDR2 +
+			ZipCodes.Functions.C_CITY + ZipCodes.Functions.C_STATE + ZipCodes.Functions.C_ZIP))
 		{
 			if ((bool)oIvMastr2.Seek(nClient, false, false)
 				&& !RtFn.Empty(oIvMastr2.FIELDGET(FormFieldSymbols._faddr1) + oIvMastr2.FIELDGET(FormFieldSymbols._faddr2) +
@@ -686,36 +686,36 @@ public class ContSummaryWin : XDataWindow
 				cFirstName = CoreFn.RTrim((string)oIvMastr2.FIELDGET(FormFieldSymbols._ffirst));
 				cLastName = CoreFn.RTrim((string)oIvMastr2.FIELDGET(FormFieldSymbols._flast));
 				cSuffix = CoreFn.RTrim((string)oIvMastr2.FIELDGET(FormFieldSymbols._ftitle));
-				FullName = ReportFunctions.Functions.XMakeName(cPrefix, cFirstName, "", cLastName, cSuffix, 0, 4);
-				MailName = ReportFunctions.Functions.XMakeName(cPrefix, cFirstName, "", cLastName, cSuffix, 0, 1);
-				Greeting = ReportFunctions.Functions.MakeGreeting(cPrefix, cFirstName, cMName, cLastName, cSuffix, "",
+				FullName = ZipCodes.Functions.XMakeName(cPrefix, cFirstName, "", cLastName, cSuffix, 0, 4);
+				MailName = ZipCodes.Functions.XMakeName(cPrefix, cFirstName, "", cLastName, cSuffix, 0, 1);
+				Greeting = ZipCodes.Functions.MakeGreeting(cPrefix, cFirstName, cMName, cLastName, cSuffix, "",
 					(string)oIvMastr2.FIELDGET(FormFieldSymbols._fgreeting), false);
-				ReportFunctions.Functions.C_ADDR1 = (string)oIvMastr2.FIELDGET(FormFieldSymbols._faddr1);
-				ReportFunctions.Functions.C_ADDR2 = (string)oIvMastr2.FIELDGET(FormFieldSymbols._faddr2);
-				ReportFunctions.Functions.C_CITY = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fcity);
-				ReportFunctions.Functions.C_STATE = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fstate);
-				ReportFunctions.Functions.C_ZIP = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fzip);
+				ZipCodes.Functions.C_ADDR1 = (string)oIvMastr2.FIELDGET(FormFieldSymbols._faddr1);
+				ZipCodes.Functions.C_ADDR2 = (string)oIvMastr2.FIELDGET(FormFieldSymbols._faddr2);
+				ZipCodes.Functions.C_CITY = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fcity);
+				ZipCodes.Functions.C_STATE = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fstate);
+				ZipCodes.Functions.C_ZIP = (string)oIvMastr2.FIELDGET(FormFieldSymbols._fzip);
 			}
 		}
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._key, ReportFunctions.Functions.XSayKeyAbbrv(KeyType));
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._key, ZipCodes.Functions.XSayKeyAbbrv(KeyType));
 		// The file number is padded to width 7 to fit the 7-character FileNum column.
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._filenum, RtFn.Str2((__Float)nClient, 7u));
 
 		// Key types other than 1 and 5 are listed under the company name. Types 1 and 5 are listed
 		// under the full person name.
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._name, !CoreFn.Instr(KeyType, "15") ? CoreFn.RTrim(ReportFunctions.Functions.C_COMPANY) : FullName);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._name, !CoreFn.Instr(KeyType, "15") ? CoreFn.RTrim(ZipCodes.Functions.C_COMPANY) : FullName);
 		if (!CoreFn.Instr(KeyType, "15"))
 		{
-			oIvBrwxxx.FIELDPUT(FormFieldSymbols._company, ReportFunctions.Functions.C_COMPANY);
+			oIvBrwxxx.FIELDPUT(FormFieldSymbols._company, ZipCodes.Functions.C_COMPANY);
 		}
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._mail_name, MailName);
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._greeting, Greeting);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._address1, ReportFunctions.Functions.C_ADDR1);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._address2, ReportFunctions.Functions.C_ADDR2);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._city, ReportFunctions.Functions.C_CITY);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._state, ReportFunctions.Functions.C_STATE);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._zip, ReportFunctions.Functions.C_ZIP);
-		oIvBrwxxx.FIELDPUT(FormFieldSymbols._employer, ReportFunctions.Functions.C_EMPL);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._address1, ZipCodes.Functions.C_ADDR1);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._address2, ZipCodes.Functions.C_ADDR2);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._city, ZipCodes.Functions.C_CITY);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._state, ZipCodes.Functions.C_STATE);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._zip, ZipCodes.Functions.C_ZIP);
+		oIvBrwxxx.FIELDPUT(FormFieldSymbols._employer, ZipCodes.Functions.C_EMPL);
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._occupation, Occupation);
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._prefix, cPrefix);
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._firstname, cFirstName);
@@ -723,7 +723,7 @@ public class ContSummaryWin : XDataWindow
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._lastname, cLastName);
 		oIvBrwxxx.FIELDPUT(FormFieldSymbols._suffix, cSuffix);
 		__Array aPhones = (__Array)aPhoneArr;
-		ReportFunctions.Functions.XPhoneArray(aPhones, (uint)nClient, oIvMaster, oIvMastr2, aTPHone, aPPhone);
+		ZipCodes.Functions.XPhoneArray(aPhones, (uint)nClient, oIvMaster, oIvMastr2, aTPHone, aPPhone);
 
 		// PhoneIndex and the type code are static fields, so the instances of this dialog share
 		// them.
@@ -848,7 +848,7 @@ public class ContSummaryWin : XDataWindow
 		// The column order defines the CSV column order.
 		oIvBrwxxx = new XBrowserFile(aStructure);
 
-		ReportFunctions.Functions.XCdxBrwxxx(oIvBrwxxx, 1);
+		ZipCodes.Functions.XCdxBrwxxx(oIvBrwxxx, 1);
 
 		return true;
 	}
@@ -949,20 +949,20 @@ public class ContSummaryWin : XDataWindow
 		aTPHone = new __Array();
 		// The system phone descriptions are stored as fixed 15-character slots in one field. Four
 		// slots are read: positions 1, 16, 31 and 46.
-		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 1u, 15u)));
-		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 16u, 15u)));
-		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 31u, 15u)));
-		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 46u, 15u)));
+		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 1u, 15u)));
+		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 16u, 15u)));
+		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 31u, 15u)));
+		RtFn.AAdd(aTPHone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._ftphones), 46u, 15u)));
 		aPPhone = new __Array();
-		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 1u, 15u)));
-		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 16u, 15u)));
-		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 31u, 15u)));
-		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 46u, 15u)));
-		ReportFunctions.Functions.C_ADDR1 = CoreFn.Space(0u);
-		ReportFunctions.Functions.C_ADDR2 = CoreFn.Space(0u);
-		ReportFunctions.Functions.C_CITY = CoreFn.Space(0u);
-		ReportFunctions.Functions.C_STATE = CoreFn.Space(0u);
-		ReportFunctions.Functions.C_ZIP = CoreFn.Space(0u);
+		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 1u, 15u)));
+		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 16u, 15u)));
+		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 31u, 15u)));
+		RtFn.AAdd(aPPhone, CoreFn.RTrim(CoreFn.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpphones), 46u, 15u)));
+		ZipCodes.Functions.C_ADDR1 = CoreFn.Space(0u);
+		ZipCodes.Functions.C_ADDR2 = CoreFn.Space(0u);
+		ZipCodes.Functions.C_CITY = CoreFn.Space(0u);
+		ZipCodes.Functions.C_STATE = CoreFn.Space(0u);
+		ZipCodes.Functions.C_ZIP = CoreFn.Space(0u);
 		if (__Usual.__InexactEquals(oDCOutputCBX.Checked, true))
 		{
 			// The output file is created before the scan and closed only after the CSV export.
@@ -1016,7 +1016,7 @@ public class ContSummaryWin : XDataWindow
 				}
 				// Only receipts from the current branch are considered. All other receipts are
 				// skipped.
-				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					lGood = true;
 					nInRangeA = 0;
@@ -1031,7 +1031,7 @@ public class ContSummaryWin : XDataWindow
 						// being padded to exactly 5 characters.
 						nGrp = nMaxOrg > 0u ? (nMaxOrg + 4u) / 5u : 0u;
 					}
-					if (!RtFn.Empty(cKeyStr) && ReportFunctions.Functions.XGetKey(nIndIndex, oIvMaster) != cKeyStr)
+					if (!RtFn.Empty(cKeyStr) && ZipCodes.Functions.XGetKey(nIndIndex, oIvMaster) != cKeyStr)
 					{
 						lGood = false;
 					}
@@ -1220,7 +1220,7 @@ public class ContSummaryWin : XDataWindow
 			oDCPrintBar.InitShow(nRecords);
 			// The CSV is written only after all rows exist. pHand was opened before the scan and
 			// is closed here.
-			ReportFunctions.Functions.DBF2CSV(oIvBrwxxx, pHand, false, "XX", true, oDCPrintBar);
+			ZipCodes.Functions.DBF2CSV(oIvBrwxxx, pHand, false, "XX", true, oDCPrintBar);
 			oDCFxHelp.Buffer = "Closing File";
 			CoreFn.FClose((IntPtr)pHand);
 			RtFn.CollectForced();
@@ -1285,7 +1285,7 @@ public class ContSummaryWin : XDataWindow
 		// DATA folder.
 		if (!CoreFn.Instr("\\DATA\\", CoreFn.Upper((string)oDCFileNameSLE.Buffer)))
 		{
-			cInitial = ReportFunctions.Functions.GLOcTEMPPATH + "*." + cType;
+			cInitial = ZipCodes.Functions.GLOcTEMPPATH + "*." + cType;
 		}
 		else
 		{
@@ -1337,7 +1337,7 @@ public class ContSummaryWin : XDataWindow
 		oDCDate1BSLE.ParentMs = "Enter the BEGINNING DATE of the second period to evaluate.  Leave blank to disregard.";
 		oDCDate2BSLE.ParentMs = "Enter the ENDING DATE of the second period to evaluate.  Leave blank to disregard.";
 		oDCFileNameSLE.ParentFx = oDCFxHelp;
-		oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "summary.csv";
+		oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "summary.csv";
 
 		oDCCountySLE.DescControl = oDCCountyDSLE;
 		oDCCountySLE.ParentFx = oDCFxHelp;
@@ -1464,7 +1464,7 @@ public class ContSummaryWin : XDataWindow
 				{
 					cMessage = "The following file has been created: " + CoreFn.RTrim(cExcelFileName) +
 						"  This file can be viewed in Excel or Open Office, or emailed.  Would you like to open it?";
-					if (ReportFunctions.Functions.YesNoBox(cMessage, "Open Excel File"))
+					if (ZipCodes.Functions.YesNoBox(cMessage, "Open Excel File"))
 					{
 						__Psz pszFile = new __Psz(CompilerServices.String2Psz(CoreFn.RTrim(cExcelFileName), aPszList));
 						VOWin32APILibrary.Functions.ShellExecute(null, OpenLiterals.OpenTextTwo, pszFile, default(__Psz), default(__Psz), 1);
@@ -1489,7 +1489,7 @@ public class ContSummaryWin : XDataWindow
 					}
 					else
 					{
-						ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+						ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 					}
 					lStartPrn = false;
 				}
@@ -1510,9 +1510,9 @@ public class ContSummaryWin : XDataWindow
 	public override __Usual XPreShow(params __Usual[] x)
 	{
 		// The branch table is positioned on the current branch record before the dialog is shown.
-		ReportFunctions.Functions.GLOoIVBRANCH.GoTo(ReportFunctions.Functions.GLOnBRNRECNO);
+		ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
 		oDCElectionRBG.Value = "ANY";
-		if (!ReportFunctions.Functions.GLOlMULTIBRN)
+		if (!ZipCodes.Functions.GLOlMULTIBRN)
 		{
 			oDCAllCmteCBX.Hide();
 		}
@@ -1527,15 +1527,15 @@ public class ContSummaryWin : XDataWindow
 		// the filled date on the correct side.
 		if (RtFn.Empty(oDCDate1ASLE.Buffer) && !RtFn.Empty(oDCDate2ASLE.Buffer))
 		{
-			oDCDate1ASLE.Buffer = RtFn.Min(ReportFunctions.Functions.XOpnDate(1, ReportFunctions.Functions.GLOoIVROPNKSH), oDCDate2ASLE.Buffer);
+			oDCDate1ASLE.Buffer = RtFn.Min(ZipCodes.Functions.XOpnDate(1, ZipCodes.Functions.GLOoIVROPNKSH), oDCDate2ASLE.Buffer);
 		}
 		if (RtFn.Empty(oDCDate2ASLE.Buffer) && !RtFn.Empty(oDCDate1ASLE.Buffer))
 		{
-			oDCDate2ASLE.Buffer = RtFn.Max(ReportFunctions.Functions.XOpnDate(2, ReportFunctions.Functions.GLOoIVROPNKSH), oDCDate1ASLE.Buffer);
+			oDCDate2ASLE.Buffer = RtFn.Max(ZipCodes.Functions.XOpnDate(2, ZipCodes.Functions.GLOoIVROPNKSH), oDCDate1ASLE.Buffer);
 		}
 		if (oDCDate2ASLE.Buffer < oDCDate1ASLE.Buffer)
 		{
-			ReportFunctions.Functions.MsgBox("The ending date must be later than the beginning date", "Invalid Dates");
+			ZipCodes.Functions.MsgBox("The ending date must be later than the beginning date", "Invalid Dates");
 			oDCDate2ASLE.SetFocus();
 			return false;
 		}
@@ -1544,13 +1544,13 @@ public class ContSummaryWin : XDataWindow
 		{
 			if (__Usual.__InexactEquals(oDCIndMaxSLE.Buffer, 0))
 			{
-				ReportFunctions.Functions.MsgBox("The report needs a maximum amount for individuals.", "Need Max Amount");
+				ZipCodes.Functions.MsgBox("The report needs a maximum amount for individuals.", "Need Max Amount");
 				oDCIndMaxSLE.SetFocus();
 				return false;
 			}
 			if (__Usual.__InexactEquals(oDCPACMaxSLE.Buffer, 0))
 			{
-				ReportFunctions.Functions.MsgBox("The report needs a maximum amount for PACs", "Need Max Amount");
+				ZipCodes.Functions.MsgBox("The report needs a maximum amount for PACs", "Need Max Amount");
 				oDCPACMaxSLE.SetFocus();
 				return false;
 			}

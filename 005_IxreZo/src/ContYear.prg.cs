@@ -89,7 +89,7 @@ public partial class ContYearWin : XDataWindow
 					{
 						// A default file name is filled in only when the box is empty, so a name
 						// the user typed or chose earlier is kept when the box is checked again.
-						oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "REP" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+						oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "REP" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
 					}
 					oDCFileNameSLE.Enable();
 					oCCPBSelect.Enable();
@@ -162,7 +162,7 @@ public partial class ContYearWin : XDataWindow
 		// path with a CSV filter instead.
 		if (!XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText))
 		{
-			uPath = ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV";
+			uPath = ZipCodes.Functions.GLOcTEMPPATH + "*.CSV";
 		}
 		else
 		{
@@ -230,7 +230,7 @@ public partial class ContYearWin : XDataWindow
 		}
 		else
 		{
-			ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		// This is cleared on both the valid and the invalid printer path. Without it, later clicks
 		// on Display would be refused as a second entry.
@@ -287,7 +287,7 @@ public partial class ContYearWin : XDataWindow
 		this.oCCPBSelect.Disable();
 		// The default grouping is the election cycle ("C") for candidates and the year ("Y")
 		// otherwise.
-		if (ReportFunctions.Functions.GLOlCANDIDATE)
+		if (ZipCodes.Functions.GLOlCANDIDATE)
 		{
 			oDCTipRBG.Value = "C";
 		}
@@ -303,13 +303,13 @@ public partial class ContYearWin : XDataWindow
 	{
 		if (XSharp.RT.Functions.Empty(oDCDate1SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox("Enter a Beginning Date", "Missing Date");
+			ZipCodes.Functions.MsgBox("Enter a Beginning Date", "Missing Date");
 			oDCDate1SLE.SetFocus();
 			return false;
 		}
 		if (XSharp.RT.Functions.Empty(oDCDate2SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox("Enter an Ending Date");
+			ZipCodes.Functions.MsgBox("Enter an Ending Date");
 			oDCDate2SLE.SetFocus();
 			return false;
 		}
@@ -317,7 +317,7 @@ public partial class ContYearWin : XDataWindow
 		// allowed.
 		if (oDCDate2SLE.Buffer < oDCDate1SLE.Buffer)
 		{
-			ReportFunctions.Functions.MsgBox("The ending date must be greater than the beginning date.", "Dates transposed");
+			ZipCodes.Functions.MsgBox("The ending date must be greater than the beginning date.", "Dates transposed");
 			oDCDate2SLE.SetFocus();
 			return false;
 		}
@@ -325,7 +325,7 @@ public partial class ContYearWin : XDataWindow
 		// all-committees box are not part of this check.
 		if (__Usual.__InexactEquals(oDCIndCBX.Checked, false) && __Usual.__InexactEquals(oDCPACCBX.Checked, false) && __Usual.__InexactEquals(oDCVendorCBX.Checked, false))
 		{
-			ReportFunctions.Functions.MsgBox("Please select either Individuals, PACs or Vendors", "Missing Selection");
+			ZipCodes.Functions.MsgBox("Please select either Individuals, PACs or Vendors", "Missing Selection");
 			return false;
 		}
 		return true;

@@ -3,7 +3,7 @@ using System.IO;
 using Microsoft.Win32;
 using XSharp;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 
 public class ContYearPrint : XPrintBase
 {
@@ -96,7 +96,7 @@ public class ContYearPrint : XPrintBase
             while (!(bool)oUseFile.BoF)
             {
                 if (__Usual.__InexactEquals(oUseFile.FIELDGET("FTYPE"), "P")
-                    && (lAll || __Usual.__InexactEquals(oUseFile.FIELDGET("FBranch"), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO)))
+                    && (lAll || __Usual.__InexactEquals(oUseFile.FIELDGET("FBranch"), (__Usual)ZipCodes.Functions.GLOnBRANCHNO)))
                 {
                     cNam = (string)oUseFile.FIELDGET("FCode");
                     if (XSharp.RT.Functions.AScan(aReturn, cNam) == 0)
@@ -123,15 +123,15 @@ public class ContYearPrint : XPrintBase
             // Each cycle entry is {label year, start, end}. Five consecutive cycles run backwards
             // from the one containing today, and each starts the day after the previous one's
             // start. "prior" and "Total" carry empty dates, so no date falls in them by range.
-            dThisUntil = ReportFunctions.Functions.XCycleEnd(ReportFunctions.Functions.XDateToday());
-            dThisFrom = ReportFunctions.Functions.XCycleStart(dThisUntil);
+            dThisUntil = ZipCodes.Functions.XCycleEnd(ZipCodes.Functions.XDateToday());
+            dThisFrom = ZipCodes.Functions.XCycleStart(dThisUntil);
             XSharp.RT.Functions.AAdd(aReturn, new __Array(new __Usual[] { XSharp.RT.Functions.Year(dThisUntil), dThisFrom, dThisUntil }));
 
             for (i = 1; i <= 4; i++)
             {
                 // The earlier cycle ends the day before the later cycle starts.
                 dThisUntil = dThisFrom - 1;
-                dThisFrom = ReportFunctions.Functions.XCycleStart(dThisUntil);
+                dThisFrom = ZipCodes.Functions.XCycleStart(dThisUntil);
                 XSharp.RT.Functions.AAdd(aReturn, new __Array(new __Usual[] { XSharp.RT.Functions.Year(dThisUntil), dThisFrom, dThisUntil }));
             }
 
@@ -142,7 +142,7 @@ public class ContYearPrint : XPrintBase
         {
             // There are nine year columns (this year back to eight years ago) plus "prior" and
             // "Total", 11 in all. The year branch in PrinterExpose scans only positions 1 to 9.
-            i = XSharp.RT.Functions.Year(ReportFunctions.Functions.XDateToday());
+            i = XSharp.RT.Functions.Year(ZipCodes.Functions.XDateToday());
             XSharp.RT.Functions.AAdd(aReturn, i);
             XSharp.RT.Functions.AAdd(aReturn, i - 1);
             XSharp.RT.Functions.AAdd(aReturn, i - 2);
@@ -172,7 +172,7 @@ public class ContYearPrint : XPrintBase
         {
             cHeading += " by ANY COMMITTEE";
         }
-        cHeading += " between " + ReportFunctions.Functions.XDateSpell(dDate1, false, false) + " and " + ReportFunctions.Functions.XDateSpell(dDate2, false, false);
+        cHeading += " between " + ZipCodes.Functions.XDateSpell(dDate1, false, false) + " and " + ZipCodes.Functions.XDateSpell(dDate2, false, false);
 
         string sKind = "Donors";
 
@@ -337,7 +337,7 @@ public class ContYearPrint : XPrintBase
                 {
                     lUse = false;
                 }
-                else if (!lSkip1 && !__Usual.__InexactEquals(oRopnKsh.FIELDGET("fbranch"), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO))
+                else if (!lSkip1 && !__Usual.__InexactEquals(oRopnKsh.FIELDGET("fbranch"), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     lUse = false;
                 }
@@ -370,7 +370,7 @@ public class ContYearPrint : XPrintBase
                 // rows again.
                 oRopnKsh.GoTo(nimax);
 
-                aTemp = new __Array(new __Usual[] { ReportFunctions.Functions.XSayKeyAbbrv((string)oMaster.FIELDGET("fkey")), nx, XSharp.Core.Functions.AllTrim((string)oMaster.FIELDGET("flookup")) });
+                aTemp = new __Array(new __Usual[] { ZipCodes.Functions.XSayKeyAbbrv((string)oMaster.FIELDGET("fkey")), nx, XSharp.Core.Functions.AllTrim((string)oMaster.FIELDGET("flookup")) });
                 for (k = 1; k <= nlen; k++)
                 {
                     XSharp.RT.Functions.AAdd(aTemp, 0);
@@ -385,7 +385,7 @@ public class ContYearPrint : XPrintBase
                     // gate whether the donor is listed. Also, the empty-occi rule here ignores
                     // lSkip2: in-kind rows are counted even when in-kind is unchecked. Rows
                     // outside dDate1..dDate2 still go into the year or cycle columns.
-                    if (!lSkip1 && !__Usual.__InexactEquals(oRopnKsh.FIELDGET("fbranch"), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO))
+                    if (!lSkip1 && !__Usual.__InexactEquals(oRopnKsh.FIELDGET("fbranch"), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
                     {
                         lUse = false;
                     }

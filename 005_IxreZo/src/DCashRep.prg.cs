@@ -1,6 +1,6 @@
 using VO;
 using XSharp;
-using ReportFunctions;
+using ZipCodes;
 using FP2DFM;
 
 public partial class DCashRepWin : XDataWindow
@@ -108,7 +108,7 @@ public partial class DCashRepWin : XDataWindow
             oDCPayPalCBX.Enable();
 
             // Location filtering is offered only when locations are turned on.
-            if (ReportFunctions.Functions.GLOlLOCATION)                // Enable Location
+            if (ZipCodes.Functions.GLOlLOCATION)                // Enable Location
             {
                 oELLELIACodeSLE.Enable();
                 oELLELIACodeDSLE.Enable();
@@ -117,7 +117,7 @@ public partial class DCashRepWin : XDataWindow
 
             // The batch controls are re-enabled only with batch processing on and both dates
             // blank.
-            if (ReportFunctions.Functions.GLOlBATCHPROC && XSharp.RT.Functions.Empty(oDCDate1SLE.Buffer) && XSharp.RT.Functions.Empty(oDCDate2SLE.Buffer))
+            if (ZipCodes.Functions.GLOlBATCHPROC && XSharp.RT.Functions.Empty(oDCDate1SLE.Buffer) && XSharp.RT.Functions.Empty(oDCDate2SLE.Buffer))
             {
                 oDCBatchGB.Enable();
                 oDCBatchSLE.Enable();
@@ -279,7 +279,7 @@ public partial class DCashRepWin : XDataWindow
         oELLELIACodeDSLE.ParentFx = oDCFxHelp;
 
         // The hints about clearing dates or the batch only apply when batch entry exists.
-        if (ReportFunctions.Functions.GLOlBATCHPROC)
+        if (ZipCodes.Functions.GLOlBATCHPROC)
         {
             oDCBatchSLE.ParentMs += XSharp.Core.Functions.Space(2) + "To enter the dates, the batch field must be cleared.";
             oDCBatchDSLE.ParentMs += XSharp.Core.Functions.Space(2) + "To enter the dates, this field must be cleared.";
@@ -289,8 +289,8 @@ public partial class DCashRepWin : XDataWindow
 
         // The location label comes from a global setting, so the group box and subtotal button use
         // the same term.
-        oDCLocationGB.Caption = ReportFunctions.Functions.GLOcLOCLABEL;
-        oCCLocationRB.Caption = ReportFunctions.Functions.GLOcLOCLABEL;
+        oDCLocationGB.Caption = ZipCodes.Functions.GLOcLOCLABEL;
+        oCCLocationRB.Caption = ZipCodes.Functions.GLOcLOCLABEL;
 
         return __Usual._NIL;
     }
@@ -343,18 +343,18 @@ public partial class DCashRepWin : XDataWindow
         // so the order of the printed lines.
         if (oDCAlphaCBX.Checked == true)
         {
-            ReportFunctions.Functions.XCdxTemxxx(oIvTemxxx, "DCRA");
+            ZipCodes.Functions.XCdxTemxxx(oIvTemxxx, "DCRA");
         }
         else
         {
-            ReportFunctions.Functions.XCdxTemxxx(oIvTemxxx, "DCRN");
+            ZipCodes.Functions.XCdxTemxxx(oIvTemxxx, "DCRN");
         }
 
         oDCFxHelp.Buffer = "Opening Second Temporary File";                // Temporary DB File Open
         oIvMemxxx = new XUseFile("IVMEM000", "IVMEM000", false, false, 0);
         oDCFxHelp.Buffer = "Setting Temporary File Index";                // Set Index
 
-        ReportFunctions.Functions.XCdxMemxxx(oIvMemxxx, "DCR");
+        ZipCodes.Functions.XCdxMemxxx(oIvMemxxx, "DCR");
 
         // The option string starts with one space, and each checked payment type appends its code.
         // Debit/credit adds two characters. For example, check and cash only give " C$", and
@@ -411,7 +411,7 @@ public partial class DCashRepWin : XDataWindow
         }
         else
         {
-            ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         // The window closes whether or not the printer object was valid. XWindowAxit then closes
         // the data files.
@@ -434,7 +434,7 @@ public partial class DCashRepWin : XDataWindow
         oDCPrintBar.Hide();
 
         // Without batch processing, the batch group stays disabled for the whole session.
-        if (!ReportFunctions.Functions.GLOlBATCHPROC)
+        if (!ZipCodes.Functions.GLOlBATCHPROC)
         {
             oDCBatchGB.Disable();
             oDCBatchSLE.Disable();
@@ -457,7 +457,7 @@ public partial class DCashRepWin : XDataWindow
 
         // With batch processing, the dates are deposit dates kept in the batch file, and receipts
         // are read in batch order. Without it, the receipt date itself drives the range.
-        if (ReportFunctions.Functions.GLOlBATCHPROC)
+        if (ZipCodes.Functions.GLOlBATCHPROC)
         {
             oDCRptDateGB.Caption = "Deposit Dates";
             oIvRopnKsh.SetOrder("BATCH");
@@ -476,7 +476,7 @@ public partial class DCashRepWin : XDataWindow
         // Default both dates to today, then walk back from the newest record in DATE order. The
         // first record for this branch gives the latest date, and it fills both dates. If no
         // record matches, today's date stays.
-        if (!ReportFunctions.Functions.GLOlBATCHPROC)            // So if blank batch, display latest batch
+        if (!ZipCodes.Functions.GLOlBATCHPROC)            // So if blank batch, display latest batch
         {
             oDCDate1SLE.Buffer = XSharp.RT.Functions.Today();
             oDCDate2SLE.Buffer = XSharp.RT.Functions.Today();
@@ -487,7 +487,7 @@ public partial class DCashRepWin : XDataWindow
                 oIvServer.GoBottom();
                 while (!(bool)oIvServer.BoF)
                 {
-                    if (__Usual.__InexactEquals(oIvServer.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+                    if (__Usual.__InexactEquals(oIvServer.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                     {
                         oDCDate1SLE.Buffer = oIvServer.FIELDGET(fField);
                         oDCDate2SLE.Buffer = oIvServer.FIELDGET(fField);

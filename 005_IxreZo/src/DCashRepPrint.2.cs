@@ -29,7 +29,7 @@ public partial class DCashRepPrint : XPrintBase
 
         uint i;
         // Process Batch Totals
-        if (ReportFunctions.Functions.GLOlBATCHPROC)
+        if (ZipCodes.Functions.GLOlBATCHPROC)
         {
             __Float nBTot=0;
             int nItem=0;
@@ -55,7 +55,7 @@ public partial class DCashRepPrint : XPrintBase
                     AddLine(1);
                     // Element 0 is the batch number, padded to six digits, and element 1 its
                     // description, e.g. "    12  MORNING".
-                    FcSay(nLineNo, 21, ReportFunctions.Functions.NtoC((__Float)aBatchArr[(int)i - 1, 0], 6, 0) + "  " + AllTrim((string)aBatchArr[(int)i - 1, 1]));
+                    FcSay(nLineNo, 21, ZipCodes.Functions.NtoC((__Float)aBatchArr[(int)i - 1, 0], 6, 0) + "  " + AllTrim((string)aBatchArr[(int)i - 1, 1]));
                     FnSay(nLineNo, 49, aBatchArr[(int)i - 1, 3], "99,999,999.99", 2);
                     FnSay(nLineNo, 59, aBatchArr[(int)i - 1, 2], "999999", 2);
                     nItem += (int)aBatchArr[(int)i - 1, 2];
@@ -207,7 +207,7 @@ public partial class DCashRepPrint : XPrintBase
         // The receipt's client number is read once and used both for the name lookup and as the
         // key in the work table.
         nAno = (uint) oRopnKsh.FIELDGET(FormFieldSymbols._oano);
-        clName = ReportFunctions.Functions.XClientName(nAno, oMaster, 5);
+        clName = ZipCodes.Functions.XClientName(nAno, oMaster, 5);
         // A new row is appended without a lock; every FIELDPUT below writes to that row.
         TempFile.NoLockAppend();
         TempFile.FIELDPUT(FormFieldSymbols._tano, nAno);
@@ -232,7 +232,7 @@ public partial class DCashRepPrint : XPrintBase
         TempFile.FIELDPUT(FormFieldSymbols._tcrd, oRopnKsh.FIELDGET(FormFieldSymbols._fdt));
         // Find Client Location
 
-        if (ReportFunctions.Functions.GLOlLOCATION)
+        if (ZipCodes.Functions.GLOlLOCATION)
         {
             // Seeks the master record only when it is not already on this client, which saves a
             // seek on consecutive receipts for the same client.
@@ -253,7 +253,7 @@ public partial class DCashRepPrint : XPrintBase
             }
 
             TempFile.FIELDPUT(FormFieldSymbols._tlcode, cLoc);
-            TempFile.FIELDPUT(FormFieldSymbols._tldesc, ReportFunctions.Functions.XSayDesc("H", cLoc, LocationFile));
+            TempFile.FIELDPUT(FormFieldSymbols._tldesc, ZipCodes.Functions.XSayDesc("H", cLoc, LocationFile));
         }
 #pragma warning restore 219, 414
         return __Usual._NIL;

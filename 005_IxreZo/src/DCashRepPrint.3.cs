@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public partial class DCashRepPrint : XPrintBase
 {

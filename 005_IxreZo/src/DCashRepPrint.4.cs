@@ -41,11 +41,11 @@ public partial class DCashRepPrint : XPrintBase
             // set. A true range prints both dates with that flag cleared.
             if (ParentValue("Date1SLE", "Buffer") == ParentValue("Date2SLE", "Buffer"))
             {
-                FcSay(nLineNo, nBegCol, ReportFunctions.Functions.XDateSpell((__Date)ParentValue("Date1SLE", "Buffer"), true, false));
+                FcSay(nLineNo, nBegCol, ZipCodes.Functions.XDateSpell((__Date)ParentValue("Date1SLE", "Buffer"), true, false));
             }
             else
             {
-                FcSay(nLineNo, nBegCol, ReportFunctions.Functions.XDateSpell((__Date)ParentValue("Date1SLE", "Buffer"), false, false) + " to " + ReportFunctions.Functions.XDateSpell((__Date)ParentValue("Date2SLE", "Buffer"), false, false));
+                FcSay(nLineNo, nBegCol, ZipCodes.Functions.XDateSpell((__Date)ParentValue("Date1SLE", "Buffer"), false, false) + " to " + ZipCodes.Functions.XDateSpell((__Date)ParentValue("Date2SLE", "Buffer"), false, false));
             }
         }
         else
@@ -153,20 +153,20 @@ public partial class DCashRepPrint : XPrintBase
             {
                 // In batch processing, "Date" goes on a line of its own above the "Received"
                 // column at 31, which gives a two-line heading.
-                if (ReportFunctions.Functions.GLOlBATCHPROC)
+                if (ZipCodes.Functions.GLOlBATCHPROC)
                 {
                     FcSay(nLineNo, 31, "Date", __Usual._NIL, 1, true, false, 32);
                     AddLine(1);
                 }
                 FcSay(nLineNo, nBegCol, "File #", __Usual._NIL, 1, true, false, 32);
                 FcSay(nLineNo, 11, "Received From", __Usual._NIL, 1, true, false, 32);
-                if (ReportFunctions.Functions.GLOlBATCHPROC)
+                if (ZipCodes.Functions.GLOlBATCHPROC)
                 {
                     FcSay(nLineNo, 31, "Received", __Usual._NIL, 1, true, false, 32);
                 }
                 FcSay(nLineNo, 45, "Amount", __Usual._NIL, 2, true, false, 32);
                 FcSay(nLineNo, 47, "Type", __Usual._NIL, 1, true, false, 32);
-                if (ReportFunctions.Functions.GLOlBATCHPROC)
+                if (ZipCodes.Functions.GLOlBATCHPROC)
                 {
                     FcSay(nLineNo, 64, "Batch", __Usual._NIL, 2, true, false, 32);
                 }
@@ -182,9 +182,9 @@ public partial class DCashRepPrint : XPrintBase
                 }
                 // The Form/Line column is printed only when the branch record's association flag
                 // is not "Y". The fed flag "N" chooses "Form" over "Line".
-                if (__Usual.__InexactNotEquals(((DataServer)ReportFunctions.Functions.GLOoIVBRANCH).FIELDGET(FormFieldSymbols._f20assoc), "Y"))
+                if (__Usual.__InexactNotEquals(((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormFieldSymbols._f20assoc), "Y"))
                 {
-                    FcSay(nLineNo, 80, __Usual.__InexactEquals(((DataServer)ReportFunctions.Functions.GLOoIVBRANCH).FIELDGET(FormFieldSymbols._f20fed), "N") ? "Form" : "Line", __Usual._NIL, 2, true, false, 32);
+                    FcSay(nLineNo, 80, __Usual.__InexactEquals(((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormFieldSymbols._f20fed), "N") ? "Form" : "Line", __Usual._NIL, 2, true, false, 32);
                 }
                 // User and last-updated columns appear only when time printing is on. They are
                 // aligned to the right end column.

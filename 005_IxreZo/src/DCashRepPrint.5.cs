@@ -23,7 +23,7 @@ public partial class DCashRepPrint : XPrintBase
 
         // Inexact comparisons. The category test value carries a trailing space, so it must stay
         // padded to match the stored field.
-        if (__Usual.__InexactNotEquals(cash.FIELDGET(FieldNames._fbranch), (__Usual)ReportFunctions.Functions.GLOnBRANCHNO)
+        if (__Usual.__InexactNotEquals(cash.FIELDGET(FieldNames._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO)
             || __Usual.__InexactEquals(cash.FIELDGET(FieldNames._ocat), "OTH ")
             || __Usual.__InexactEquals(cash.FIELDGET(FieldNames._otype), "OT"))
         {
@@ -45,7 +45,7 @@ public partial class DCashRepPrint : XPrintBase
         }
 
         // During batch processing the date range from the window is ignored.
-        if (!ReportFunctions.Functions.GLOlBATCHPROC
+        if (!ZipCodes.Functions.GLOlBATCHPROC
             && (cash.FIELDGET(FieldNames._odate) < GetControlBuffer("Date1SLE")
                 || cash.FIELDGET(FieldNames._odate) > GetControlBuffer("Date2SLE")))
         {

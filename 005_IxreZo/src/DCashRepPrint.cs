@@ -1,4 +1,4 @@
-using ReportFunctions;
+using ZipCodes;
 using XSharp;
 
 public partial class DCashRepPrint : XPrintBase
@@ -239,7 +239,7 @@ public partial class DCashRepPrint : XPrintBase
                             ((VO.DataServer)this.MemoFile).Skip((__Usual)1);
                         }
                         this.FnSay((__Usual)this.nLineNo, (__Usual)45, (__Usual)this.nCodeAmt, (__Usual)"99,999,999.99", (__Usual)2);
-                        this.FcSay((__Usual)this.nLineNo, (__Usual)58, (__Usual)(ReportFunctions.Functions.NtoC((__Float)this.nCodeCount, (byte)5, (byte)0) + (this.nCodeCount == 1u ? " item" : " items")));
+                        this.FcSay((__Usual)this.nLineNo, (__Usual)58, (__Usual)(ZipCodes.Functions.NtoC((__Float)this.nCodeCount, (byte)5, (byte)0) + (this.nCodeCount == 1u ? " item" : " items")));
                         this.AddLine((__Usual)1);
                     }
                 }

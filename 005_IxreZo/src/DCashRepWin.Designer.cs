@@ -1,6 +1,6 @@
 using VO;
 using XSharp;
-using ReportFunctions;
+using ZipCodes;
 using FP2DFM;
 
 public partial class DCashRepWin : XDataWindow

@@ -1,7 +1,7 @@
 using System;
 using VO;
 using XSharp;
-using ReportFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
@@ -107,7 +107,7 @@ public class DisbOfficePrint : XPrintBase
 		cOffice = (string)ParentIVar("OfficeSLE", "Buffer");
 		base.PageHeader();
 		FcSay(nLineNo, nBegCol, "Dates:", __Usual._NIL, 1, true, false, 34);
-		FcSay(nLineNo, 20, ReportFunctions.Functions.XDateSpell(dDate1, false, false) + " to " + ReportFunctions.Functions.XDateSpell(dDate2, false, false), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, 20, ZipCodes.Functions.XDateSpell(dDate1, false, false) + " to " + ZipCodes.Functions.XDateSpell(dDate2, false, false), __Usual._NIL, 1, false, false, 34);
 		AddLine(1);
 		if (!RT.Empty(cOffice))
 		{
@@ -127,19 +127,19 @@ public class DisbOfficePrint : XPrintBase
 			}
 			if (!RT.Empty(ParentIVar("ExpCode1SLE", "Buffer")))
 			{
-				FcSay(nLineNo, 22, ReportFunctions.Functions.XSayDesc("E", (string)ParentIVar("ExpCode1SLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
+				FcSay(nLineNo, 22, ZipCodes.Functions.XSayDesc("E", (string)ParentIVar("ExpCode1SLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
 				AddLine(1);
 			}
 			if (!RT.Empty(ParentIVar("ExpCode2SLE", "Buffer")))
 			{
-				FcSay(nLineNo, 22, ReportFunctions.Functions.XSayDesc("E", (string)ParentIVar("ExpCode2SLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
+				FcSay(nLineNo, 22, ZipCodes.Functions.XSayDesc("E", (string)ParentIVar("ExpCode2SLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
 				AddLine(1);
 			}
 		}
 		if (!RT.Empty(ParentIVar("PartySLE", "Buffer")))
 		{
 			FcSay(nLineNo, nBegCol, "Political Affiliation:", __Usual._NIL, 1, true, false, 34);
-			FcSay(nLineNo, 22, ReportFunctions.Functions.XSayDesc("Y", (string)ParentIVar("PartySLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
+			FcSay(nLineNo, 22, ZipCodes.Functions.XSayDesc("Y", (string)ParentIVar("PartySLE", "Buffer"), oComKsh), __Usual._NIL, 1, false, false, 34);
 			AddLine(1);
 		}
 		Midline(0.5);
@@ -254,7 +254,7 @@ public class DisbOfficePrint : XPrintBase
 			}
 			// Only records for the current branch count, and only if they have a value in this
 			// field or are of type "IK".
-			if (__Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO)
+			if (__Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)
 				&& (!RT.Empty(oEopnKsh.FIELDGET(FormFieldSymbols._occi)) || __Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._otype), "IK")))
 			{
 				nClient = (uint)oEopnKsh.FIELDGET(FormFieldSymbols._oano);
@@ -284,7 +284,7 @@ public class DisbOfficePrint : XPrintBase
 					cState = Core.SubStr3(cCandInfo, 13, 2);
 					cCandOfc = Core.SubStr3(cCandInfo, 15, 3);
 					cDist = Core.AllTrim(Core.SubStr3(cCandInfo, 18, 3));
-					cName = ReportFunctions.Functions.XFEC2StrName(Core.SubStr2(cCandInfo, 26), 0, 4);
+					cName = ZipCodes.Functions.XFEC2StrName(Core.SubStr2(cCandInfo, 26), 0, 4);
 					if (!RT.Empty(cOffice))
 					{
 						// When an office filter is set, a record with no candidate entry is
@@ -323,7 +323,7 @@ public class DisbOfficePrint : XPrintBase
 					nNo = (int)RT.AScan(anCntl, new CodeBlock(new Projector<__Usual, __Usual>(x => ((__Array)x)[0] == cCandOfc), " { |x|, x[1] == cCandOfc }"));
 					if (nNo == 0)
 					{
-						RT.AAdd(anCntl, new __Array(new __Usual[] { cCandOfc, ReportFunctions.Functions.XSayOffice(cCandOfc, cState), 0, "", "", "", "", 0, 0, 0, 0, 0, 0, 0, 0 }));
+						RT.AAdd(anCntl, new __Array(new __Usual[] { cCandOfc, ZipCodes.Functions.XSayOffice(cCandOfc, cState), 0, "", "", "", "", 0, 0, 0, 0, 0, 0, 0, 0 }));
 						nNo = (int)RT.ALen(anCntl);
 					}
 					// The zero-based indexer matches the 1-based AScan result shifted by one.
@@ -351,7 +351,7 @@ public class DisbOfficePrint : XPrintBase
 						nII = (int)RT.AScan(anPrty, new CodeBlock(new Projector<__Usual, __Usual>(x => ((__Array)x)[2] == nClient), " { |x|, x[3] == NClient }"));
 						if (nII == 0)
 						{
-							RT.AAdd(anPrty, new __Array(new __Usual[] { cCandOfc, ReportFunctions.Functions.XSayOffice(cCandOfc, cState), nClient, cName, cParty, cState, cDist, 0, 0 }));
+							RT.AAdd(anPrty, new __Array(new __Usual[] { cCandOfc, ZipCodes.Functions.XSayOffice(cCandOfc, cState), nClient, cName, cParty, cState, cDist, 0, 0 }));
 							nII = (int)RT.ALen(anPrty);
 						}
 						anPrty[nII - 1, 7] = anPrty[nII - 1, 7] + 1;

@@ -11,7 +11,7 @@ using XSharp;
 #pragma warning disable 169
 #pragma warning disable 628
 
-public class DisbOfficeWin : XDataWindow
+public partial class DisbOfficeWin : XDataWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;
@@ -94,7 +94,7 @@ public class DisbOfficeWin : XDataWindow
 				{
 					// A blank file name is filled with a default CSV path in the temp folder built
 					// from the user number, so each user gets a separate default file.
-					this.oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "REP" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+					this.oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "REP" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
 				}
 				this.oDCFileNameSLE.Enable();
 				this.oCCPBSelect.Enable();
@@ -195,7 +195,7 @@ public class DisbOfficeWin : XDataWindow
 	{
 		// The dialog starts at the current file name when that file already exists, otherwise at
 		// the temp folder filtered to CSV files.
-		VO.SaveAsDialog oDlg = new VO.SaveAsDialog(new __Usual[] { this, XSharp.Core.Functions.File((string)this.oDCFileNameSLE.CurrentText) ? (__Usual)this.oDCFileNameSLE.CurrentText : (__Usual)(ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV") });
+		VO.SaveAsDialog oDlg = new VO.SaveAsDialog(new __Usual[] { this, XSharp.Core.Functions.File((string)this.oDCFileNameSLE.CurrentText) ? (__Usual)this.oDCFileNameSLE.CurrentText : (__Usual)(ZipCodes.Functions.GLOcTEMPPATH + "*.CSV") });
 		oDlg.Show();
 		// Cancelling the dialog yields an empty name, which leaves the current file name
 		// unchanged.
@@ -270,7 +270,7 @@ public class DisbOfficeWin : XDataWindow
 		}
 		else
 		{
-			ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 
 		lStartPrn = false;
@@ -294,14 +294,14 @@ public class DisbOfficeWin : XDataWindow
 
 		// Defaults the range to the start of the current year, e.g. if today falls in 2024 the
 		// first date becomes 01/01/2024 and the second is today.
-		this.oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((__Float)XSharp.RT.Functions.Year(ReportFunctions.Functions.XDateToday()), 4u));
-		this.oDCDate2SLE.Buffer = ReportFunctions.Functions.XDateToday();
+		this.oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((__Float)XSharp.RT.Functions.Year(ZipCodes.Functions.XDateToday()), 4u));
+		this.oDCDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 		this.oDCDate1SLE.ParentFx = this.oDCFxHelp;
 		this.oDCDate2SLE.ParentFx = this.oDCFxHelp;
 		this.oDCDetailCBX.Checked = true;
 		this.oDCPartyCBX.Checked = true;
 
-		ReportFunctions.Functions.XSetOffice(ReportFunctions.Functions.GLOcBRNSTATE, ReportFunctions.Functions.GLOcCMTETYPE, this.oDCOfficeSLE);
+		ZipCodes.Functions.XSetOffice(ZipCodes.Functions.GLOcBRNSTATE, ZipCodes.Functions.GLOcCMTETYPE, this.oDCOfficeSLE);
 
 		this.EnableDisableControls(1);
 		// EnableDisableControls(1) leaves the file name and Select button as they are, so they are
@@ -316,14 +316,14 @@ public class DisbOfficeWin : XDataWindow
 		// Validate the required fields are not blank
 		if (XSharp.RT.Functions.Empty(this.oDCDate1SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox("Enter a Beginning Date", "Missing Date");
+			ZipCodes.Functions.MsgBox("Enter a Beginning Date", "Missing Date");
 			this.oDCDate1SLE.SetFocus();
 			return false;
 		}
 
 		if (XSharp.RT.Functions.Empty(this.oDCDate2SLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox("Enter an Ending Date");
+			ZipCodes.Functions.MsgBox("Enter an Ending Date");
 			this.oDCDate2SLE.SetFocus();
 			return false;
 		}
@@ -332,7 +332,7 @@ public class DisbOfficeWin : XDataWindow
 		// before the beginning date is rejected.
 		if (this.oDCDate2SLE.Buffer < this.oDCDate1SLE.Buffer)
 		{
-			ReportFunctions.Functions.MsgBox("The ending date must be greater than the beginning date.", "Dates transposed");
+			ZipCodes.Functions.MsgBox("The ending date must be greater than the beginning date.", "Dates transposed");
 			this.oDCDate2SLE.SetFocus();
 			return false;
 		}

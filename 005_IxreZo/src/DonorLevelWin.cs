@@ -2,12 +2,12 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
 
-public class DonorLevelWin : XDataWindow
+public partial class DonorLevelWin : XDataWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

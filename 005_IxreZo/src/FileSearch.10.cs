@@ -4,7 +4,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public partial class FileSearch : XDataWindow
 {

@@ -1,6 +1,6 @@
 using VO;
-using ReportFunctions;
-using static ReportFunctions.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 public partial class FileSearch : XDataWindow
 {
@@ -199,47 +199,47 @@ public partial class FileSearch : XDataWindow
 		// Every row starts with the file number and the abbreviated key. The order of the column
 		// appends below must match the order in which cList was built, or values land under the
 		// wrong headings.
-		cFields = ("" +XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("FileNum").ToString())+"")+","+ReportFunctions.Functions.XSayKeyAbbrv(((DataServer)GLOoIVLETWRK).FIELDGET("Key").ToString());
+		cFields = ("" +XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("FileNum").ToString())+"")+","+ZipCodes.Functions.XSayKeyAbbrv(((DataServer)GLOoIVLETWRK).FIELDGET("Key").ToString());
 		if (lNamePos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("NAME").ToString()));}
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("NAME").ToString()));}
 		if (nParAct==2)
 		{
 			if (lPrefPos)
-			{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Prefix").ToString()));
+			{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Prefix").ToString()));
 			}
 			if (lFirstPos)
-			{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("FirstName").ToString()));
+			{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("FirstName").ToString()));
 			}
 			if (lMPos)
-			{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("MName").ToString()));
+			{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("MName").ToString()));
 			}
 			if (lLastPos)
-			{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("LastName").ToString()));
+			{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("LastName").ToString()));
 			}
 			if (lSuffPos)
-			{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Suffix").ToString()));
+			{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Suffix").ToString()));
 			}
 		}
 		if (lEnvPos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("EnvName").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("EnvName").ToString()));
 		}
 		if (lTitlePos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Title").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Title").ToString()));
 		}
 		if (lGrtPos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Greeting").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Greeting").ToString()));
 		}
 		if (lCompPos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Company").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Company").ToString()));
 		}
 		if (lAd1Pos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Address1").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Address1").ToString()));
 		}
 		if (lAd2Pos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Address2").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("Address2").ToString()));
 		}
 		if (lCityPos)
-		{cFields += "," + ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("City").ToString()));
+		{cFields += "," + ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("City").ToString()));
 		}
 		if (lStatePos)
 		{cFields += "," + XSharp.Core.Functions.AllTrim(((DataServer)GLOoIVLETWRK).FIELDGET("State").ToString());
@@ -295,10 +295,10 @@ public partial class FileSearch : XDataWindow
 		{cFields = cFields + ",";cFields += XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("Fax").ToString());
 		}
 		if (lEmlPos)
-		{cFields = cFields + ",";cFields += ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("Email1").ToString()));
+		{cFields = cFields + ",";cFields += ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("Email1").ToString()));
 		}
 		if (lEml2Pos)
-		{cFields = cFields + ",";cFields += ReportFunctions.Functions.CommaStr(XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("Email2").ToString()));
+		{cFields = cFields + ",";cFields += ZipCodes.Functions.CommaStr(XSharp.Core.Functions.AllTrim( ((DataServer)GLOoIVLETWRK).FIELDGET("Email2").ToString()));
 		}
 		// The receipt file is ordered by FILE, so all receipts for a client sit together after the
 		// seek. The scan stops at the first record with a different OANO or at end of file.
@@ -390,9 +390,9 @@ public partial class FileSearch : XDataWindow
 		// The count is formatted at width 4, and the amounts at width 12 with 2 decimals, with the
 		// leading padding trimmed. For example, 1234.5 is written as "1234.50". Each block writes
 		// count, total, latest amount, latest date, high amount and high date.
-		cFields += "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC((XSharp.__Float)nCnt, (byte)4, (byte)0)) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nLastAmt, (byte)12, (byte)2)) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nXAmt, (byte)12, (byte)2)) + "," +ReportFunctions.Functions.XDtoC(dLast) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nHighAmt, (byte)12, (byte)2)) + "," +ReportFunctions.Functions.XDtoC(dHigh);
+		cFields += "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC((XSharp.__Float)nCnt, (byte)4, (byte)0)) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nLastAmt, (byte)12, (byte)2)) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nXAmt, (byte)12, (byte)2)) + "," +ZipCodes.Functions.XDtoC(dLast) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nHighAmt, (byte)12, (byte)2)) + "," +ZipCodes.Functions.XDtoC(dHigh);
 		// The list codes go last, matching the final List_Codes heading.
-		cFields += "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC((XSharp.__Float)nLCnt, (byte)4, (byte)0)) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nLAmt, (byte)12, (byte)2)) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nLXAmt, (byte)12, (byte)2)) + "," +ReportFunctions.Functions.XDtoC(dLLast) + "," +XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nLHighAmt, (byte)12, (byte)2)) + "," +ReportFunctions.Functions.XDtoC(dLHigh) + "," +cDesc;
+		cFields += "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC((XSharp.__Float)nLCnt, (byte)4, (byte)0)) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nLAmt, (byte)12, (byte)2)) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nLXAmt, (byte)12, (byte)2)) + "," +ZipCodes.Functions.XDtoC(dLLast) + "," +XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nLHighAmt, (byte)12, (byte)2)) + "," +ZipCodes.Functions.XDtoC(dLHigh) + "," +cDesc;
 		XSharp.Core.Functions.FWrite((System.IntPtr)pHandle,cFields+"\r\n");
 		// The count goes up once per client, not once per letter item.
 		++nCount;

@@ -45,51 +45,51 @@ public partial class FileSearch : XDataWindow {
         // same flags then decide which values each row gets. Header and row code must stay in the
         // same order, or the columns will shift.
         cField = "FileNum,Dist";
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("NAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("NAME") > 0) {
             bName = true;
             cField = cField + ",Name";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ADDRESS1") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ADDRESS1") > 0) {
             bAdd1 = true;
             cField = cField + ",Address1";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ADDRESS2") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ADDRESS2") > 0) {
             bAdd2 = true;
             cField = cField + ",Address2";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("CITY") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("CITY") > 0) {
             bCity = true;
             cField = cField + ",City";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("STATE") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("STATE") > 0) {
             bState = true;
             cField = cField + ",State";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ZIP") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ZIP") > 0) {
             bZip = true;
             cField = cField + ",Zip";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("PHONE1") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("PHONE1") > 0) {
             bPhone1 = true;
             cField = cField + ",Home";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("PHONE2") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("PHONE2") > 0) {
             bPhone2 = true;
             cField = cField + ",Work";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("PHONE3") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("PHONE3") > 0) {
             bPhone3 = true;
             cField = cField + ",Other";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("CELL") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("CELL") > 0) {
             bCell = true;
             cField = cField + ",Cell";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("FAX") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("FAX") > 0) {
             bFax = true;
             cField = cField + ",Fax";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("EMAIL1") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("EMAIL1") > 0) {
             bEmail1 = true;
             cField = cField + ",Email";
         }
@@ -97,52 +97,52 @@ public partial class FileSearch : XDataWindow {
         cField = cField + ",Receipts,Total,Last,Last_Date,High,High_Date";
         // The header ends with CR LF, the same as every data line.
         FWrite((IntPtr)hIn, cField + (char)13 + (char)10);
-        ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
-        while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF) {
-            cClient = ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
+        ZipCodes.Functions.GLOoIVLETWRK.GoTop();
+        while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF) {
+            cClient = ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
             nClient = (uint)Val((string)cClient);
             oIvMaster.Seek(nClient, false, false);
             // The second column, Dist, holds the master record's _fhouse value as a whole number,
             // at most 3 digits wide.
-            cLine = ReportFunctions.Functions.NtoC((__Float)oIvMaster.FIELDGET(FormFieldSymbols._fhouse), 3, 0);
-            cEnv = AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum)) + "," + cLine;
+            cLine = ZipCodes.Functions.NtoC((__Float)oIvMaster.FIELDGET(FormFieldSymbols._fhouse), 3, 0);
+            cEnv = AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum)) + "," + cLine;
             if (bName) {
                 // CommaStr is applied to free text fields that may contain commas. State, zip and
                 // phone values are added without it.
-                cEnv = cEnv + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._name)));
+                cEnv = cEnv + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._name)));
             }
             if (bAdd1) {
-                cEnv = cEnv + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address1)));
+                cEnv = cEnv + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address1)));
             }
             if (bAdd2) {
-                cEnv = cEnv + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address2)));
+                cEnv = cEnv + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address2)));
             }
             if (bCity) {
-                cEnv = cEnv + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._city)));
+                cEnv = cEnv + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._city)));
             }
             if (bState) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._state));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._state));
             }
             if (bZip) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._zip));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._zip));
             }
             if (bPhone1) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone1));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone1));
             }
             if (bPhone2) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone2));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone2));
             }
             if (bPhone3) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone3));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._phone3));
             }
             if (bCell) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._cell));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._cell));
             }
             if (bFax) {
-                cEnv = cEnv + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._fax));
+                cEnv = cEnv + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._fax));
             }
             if (bEmail1) {
-                cEnv = cEnv + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email1)));
+                cEnv = cEnv + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email1)));
             }
             // The first receipt found starts off every running value. Total, largest and latest
             // all begin from it, with a count of 1.
@@ -182,10 +182,10 @@ public partial class FileSearch : XDataWindow {
             }
             // The count is formatted 4 digits wide and the amounts 12 wide with 2 decimals. LTrim
             // removes the padding, so 1234.5 is written as "1234.50".
-            cEnv = cEnv + "," + LTrim(ReportFunctions.Functions.NtoC((__Float)nCount, 4, 0)) + "," + LTrim(ReportFunctions.Functions.NtoC(nAmt, 12, 2)) + "," + LTrim(ReportFunctions.Functions.NtoC(nMaxAmtLast, 12, 2)) + "," + ReportFunctions.Functions.XDtoC(dDateLast) + "," + LTrim(ReportFunctions.Functions.NtoC(nMaxAmt, 12, 2)) + "," + ReportFunctions.Functions.XDtoC(dDate);
+            cEnv = cEnv + "," + LTrim(ZipCodes.Functions.NtoC((__Float)nCount, 4, 0)) + "," + LTrim(ZipCodes.Functions.NtoC(nAmt, 12, 2)) + "," + LTrim(ZipCodes.Functions.NtoC(nMaxAmtLast, 12, 2)) + "," + ZipCodes.Functions.XDtoC(dDateLast) + "," + LTrim(ZipCodes.Functions.NtoC(nMaxAmt, 12, 2)) + "," + ZipCodes.Functions.XDtoC(dDate);
             FWrite((IntPtr)hIn, cEnv + (char)13 + (char)10);
             Cnt = Cnt + 1;
-            ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+            ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
         }
         return Cnt;
     }
@@ -227,71 +227,71 @@ public partial class FileSearch : XDataWindow {
         bool bEmail2 = false;
         // As in Special3, a column is added only when the work file has that field, and the row
         // code below repeats the same order.
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("NAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("NAME") > 0) {
             bName = true;
             cLine = cLine + ",Name";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("PREFIX") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("PREFIX") > 0) {
             bPrefix = true;
             cLine = cLine + ",Prefix";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("FIRSTNAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("FIRSTNAME") > 0) {
             bFirst = true;
             cLine = cLine + ",First";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("MNAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("MNAME") > 0) {
             bMName = true;
             cLine = cLine + ",Middle";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("LASTNAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("LASTNAME") > 0) {
             bLast = true;
             cLine = cLine + ",Last";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("SUFFIX") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("SUFFIX") > 0) {
             bSuffix = true;
             cLine = cLine + ",Suffix";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ENVNAME") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ENVNAME") > 0) {
             bEnv = true;
             cLine = cLine + ",EnvName";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("TITLE") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("TITLE") > 0) {
             bTitle = true;
             cLine = cLine + ",Title";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("GREETING") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("GREETING") > 0) {
             bGreet = true;
             cLine = cLine + ",Greeting";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("COMPANY") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("COMPANY") > 0) {
             bComp = true;
             cLine = cLine + ",Company";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ADDRESS1") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ADDRESS1") > 0) {
             bAdd1 = true;
             cLine = cLine + ",Address1";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ADDRESS2") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ADDRESS2") > 0) {
             bAdd2 = true;
             cLine = cLine + ",Address2";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("CITY") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("CITY") > 0) {
             bCity = true;
             cLine = cLine + ",City";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("STATE") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("STATE") > 0) {
             bState = true;
             cLine = cLine + ",State";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("ZIP") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("ZIP") > 0) {
             bZip = true;
             cLine = cLine + ",Zip";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("EMAIL1") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("EMAIL1") > 0) {
             bEmail1 = true;
             cLine = cLine + ",Email";
         }
-        if ((int)ReportFunctions.Functions.GLOoIVLETWRK.FieldPos("EMAIL2") > 0) {
+        if ((int)ZipCodes.Functions.GLOoIVLETWRK.FieldPos("EMAIL2") > 0) {
             bEmail2 = true;
             cLine = cLine + ",Email2";
         }
@@ -301,15 +301,15 @@ public partial class FileSearch : XDataWindow {
         // This first pass counts the largest number of consecutive rows that share a _filenum. The
         // result sets how many gift column groups the header gets. It relies on all of a donor's
         // rows sitting next to each other.
-        ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
-        while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF) {
-            cNum = (string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
+        ZipCodes.Functions.GLOoIVLETWRK.GoTop();
+        while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF) {
+            cNum = (string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
             nCnt = 0;
             // The inner loop moves the cursor past every row of the current donor. The outer loop
             // has no Skip of its own, so this inner loop is what moves it forward.
-            while (__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum), cNum) && !(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF) {
+            while (__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum), cNum) && !(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF) {
                 nCnt = nCnt + 1;
-                ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+                ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
             }
             if (nCnt > nGifts) {
                 nGifts = nCnt;
@@ -329,65 +329,65 @@ public partial class FileSearch : XDataWindow {
         FWrite((IntPtr)hIn, cLine + (char)13 + (char)10);
         // This second pass starts again from the top. It writes one line per donor and takes in
         // all of that donor's rows.
-        ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
-        while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF) {
-            cClient = ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
+        ZipCodes.Functions.GLOoIVLETWRK.GoTop();
+        while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF) {
+            cClient = ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
             nClient = (uint)Val((string)cClient);
             // The Key column is the abbreviated form of _key as given by XSayKeyAbbrv.
-            cLine = AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum)) + "," + ReportFunctions.Functions.XSayKeyAbbrv((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._key));
+            cLine = AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum)) + "," + ZipCodes.Functions.XSayKeyAbbrv((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._key));
             if (bName) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._name)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._name)));
             }
             if (bPrefix) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._prefix)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._prefix)));
             }
             if (bFirst) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._firstname)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._firstname)));
             }
             if (bMName) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._mname)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._mname)));
             }
             if (bLast) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._lastname)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._lastname)));
             }
             if (bSuffix) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._suffix)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._suffix)));
             }
             if (bEnv) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._envname)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._envname)));
             }
             if (bTitle) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._title)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._title)));
             }
             if (bGreet) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._greeting)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._greeting)));
             }
             if (bComp) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._company)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._company)));
             }
             if (bAdd1) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address1)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address1)));
             }
             if (bAdd2) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address2)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._address2)));
             }
             if (bCity) {
-                cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._city)));
+                cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._city)));
             }
             if (bState) {
-                cLine = cLine + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._state));
+                cLine = cLine + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._state));
             }
             if (bZip) {
-                cLine = cLine + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._zip));
+                cLine = cLine + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._zip));
             }
             // The email columns are written only when the donor's number is found in the master
             // file by Seek. The values themselves are still read from the work file.
             if ((bEmail1 || bEmail2) && (bool)oIvMaster.Seek(nClient, false, false)) {
                 if (bEmail1) {
-                    cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email1)));
+                    cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email1)));
                 }
                 if (bEmail2) {
-                    cLine = cLine + "," + ReportFunctions.Functions.CommaStr(AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email2)));
+                    cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email2)));
                 }
             }
             nCnt = 0;
@@ -395,38 +395,38 @@ public partial class FileSearch : XDataWindow {
             cGifts = Space(0);
             // All of the donor's rows are skipped past, but only the first nGifts rows are written
             // out and counted.
-            while (__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum), cClient) && !(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF) {
+            while (__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum), cClient) && !(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF) {
                 if (nCnt < nGifts) {
                     nCnt = nCnt + 1;
                     // The total adds up only the gifts that are written out, so it matches the
                     // gift columns and not every row of the donor. _amount is stored as text, and
                     // Val turns it into a number.
-                    nAmt4 = nAmt4 + (__Float)Val((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._amount));
-                    cDesp = ReportFunctions.Functions.CommaStr((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._desc));
-                    if (ReportFunctions.Functions.GLOnPROFILE == 3) {
+                    nAmt4 = nAmt4 + (__Float)Val((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._amount));
+                    cDesp = ZipCodes.Functions.CommaStr((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._desc));
+                    if (ZipCodes.Functions.GLOnPROFILE == 3) {
                         // In profile 3, the part of _util from its second character onward is a
                         // record number in oIvRopnKsh.
-                        nRecNo = (int)Val(SubStr2((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), 2));
+                        nRecNo = (int)Val(SubStr2((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), 2));
                         // AUC Export Descriptions
-                        if (__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), "AUCWINBID") && __Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), "C")) {
+                        if (__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), "AUCWINBID") && __Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), "C")) {
                             // GoTo moves the receipt cursor to the record that is tied to this
                             // gift. Its _ocommnt then replaces the description.
                             oIvRopnKsh.GoTo(nRecNo);
-                            cDesp = ReportFunctions.Functions.CommaStr("Auction winning bidder: " + (string)oIvRopnKsh.FIELDGET(FormFieldSymbols._ocommnt));
-                        } else if ((__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), "AUCITEMDON") || __StringEquals(SubStr3((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), 1, 6), "AUCDON")) && __Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), "C")) {
+                            cDesp = ZipCodes.Functions.CommaStr("Auction winning bidder: " + (string)oIvRopnKsh.FIELDGET(FormFieldSymbols._ocommnt));
+                        } else if ((__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), "AUCITEMDON") || __StringEquals(SubStr3((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode), 1, 6), "AUCDON")) && __Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._util), "C")) {
                             oIvRopnKsh.GoTo(nRecNo);
-                            cDesp = ReportFunctions.Functions.CommaStr("Auction item donor: " + (string)oIvRopnKsh.FIELDGET(FormFieldSymbols._ocommnt));
+                            cDesp = ZipCodes.Functions.CommaStr("Auction item donor: " + (string)oIvRopnKsh.FIELDGET(FormFieldSymbols._ocommnt));
                         }
                     }
                     // Each gift adds five columns: code, description, date, a literal "$", and the
                     // amount. The "$" fills the D column named in the header.
-                    cGifts = cGifts + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode)) + "," + cDesp + "," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate)) + ",$," + AllTrim((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._amount));
+                    cGifts = cGifts + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemcode)) + "," + cDesp + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate)) + ",$," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._amount));
                 }
-                ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+                ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
             }
             // In_File is formatted with a width of 2, which is enough because the count never goes
             // above 20. The total uses a width of 10 with 2 decimals.
-            FWrite((IntPtr)hIn, cLine + "," + LTrim(ReportFunctions.Functions.NtoC((__Float)nCnt, 2, 0)) + "," + LTrim(ReportFunctions.Functions.NtoC(nAmt4, 10, 2)) + cGifts + (char)13 + (char)10);
+            FWrite((IntPtr)hIn, cLine + "," + LTrim(ZipCodes.Functions.NtoC((__Float)nCnt, 2, 0)) + "," + LTrim(ZipCodes.Functions.NtoC(nAmt4, 10, 2)) + cGifts + (char)13 + (char)10);
             Cnt = Cnt + 1;
         }
         return Cnt;

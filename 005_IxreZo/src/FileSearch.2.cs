@@ -11,7 +11,7 @@ public partial class FileSearch : XDataWindow
 		BranchFilter2 filter = new BranchFilter2();
 		
 		ref uint count = ref FileSearch.CurrentCount;
-		if (!ReportFunctions.Functions.GLOlMULTIBRN)
+		if (!ZipCodes.Functions.GLOlMULTIBRN)
 		{
 			return true;
 		}
@@ -34,14 +34,14 @@ public partial class FileSearch : XDataWindow
 			}
 			// A branch missing from the selection list still passes when it is the current branch
 			// number.
-			if ((!lAllCmtes)&& (filter.nBranch != ReportFunctions.Functions.GLOnBRANCHNO))
+			if ((!lAllCmtes)&& (filter.nBranch != ZipCodes.Functions.GLOnBRANCHNO))
 			{
 				return false;
 			}
 			return true;
 		}
 		// With no branch list, only records of the current branch pass.
-		if (oServer.FIELDGET(FormFieldSymbols._fbranch) == ReportFunctions.Functions.GLOnBRANCHNO)
+		if (oServer.FIELDGET(FormFieldSymbols._fbranch) == ZipCodes.Functions.GLOnBRANCHNO)
 		{
 			return true;
 		}

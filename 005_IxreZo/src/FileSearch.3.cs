@@ -112,7 +112,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 	// Assumes the cursor sits on the first record of the account under an order that groups
 	// records by account; the loop stops at the first record of another account or at end of file.
 	while (oServer.FIELDGET(FormFieldSymbols._oano) == nClient && !oServer.EoF) {
-		if (lAllCmtes || oServer.FIELDGET(FormFieldSymbols._fbranch) == ReportFunctions.Functions.GLOnBRANCHNO) {
+		if (lAllCmtes || oServer.FIELDGET(FormFieldSymbols._fbranch) == ZipCodes.Functions.GLOnBRANCHNO) {
 			// amt15 is the total, amt21 the count, and amt17 the highest amount. Because amt17
 			// starts at 0, an account with only negative amounts reports a highest of 0.
 			amt15 = (XSharp.__Float) (amt15 + oServer.FIELDGET(FormFieldSymbols._oamt));
@@ -267,7 +267,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 	if (y && lRelated && nRelated > 0) {
 		if (oServer.Seek(new XSharp.__Usual[]{Functions.Str2(nRelated, 7), false, false})) {
 			while (oServer.FIELDGET(FormFieldSymbols._oano) == nRelated && !oServer.EoF) {
-				if (lAllCmtes || oServer.FIELDGET(FormFieldSymbols._fbranch) == ReportFunctions.Functions.GLOnBRANCHNO) {
+				if (lAllCmtes || oServer.FIELDGET(FormFieldSymbols._fbranch) == ZipCodes.Functions.GLOnBRANCHNO) {
 					amt15 = (XSharp.__Float) (amt15 + oServer.FIELDGET(FormFieldSymbols._oamt));
 					amt21 += (XSharp.__Float) 1;
 					if (Functions.__StringEquals(YSel, "MEDIAN")) {
@@ -364,7 +364,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 				else if (Functions.__StringEquals(YSel, "MEDIAN")) {
 					// The median is computed over the chart list, which holds the amounts of both
 					// the main account and the related account.
-					y = VGLER((string) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMNGLER), "CurrentText"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN1SLE), "Buffer"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN2SLE), "Buffer"), ReportFunctions.Functions.XMedian(chart));
+					y = VGLER((string) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMNGLER), "CurrentText"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN1SLE), "Buffer"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN2SLE), "Buffer"), ZipCodes.Functions.XMedian(chart));
 				}
 				else if (Functions.__StringEquals(YSel, "NUMBER")) {
 					y = VGLER((string) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMNGLER), "CurrentText"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN1SLE), "Buffer"), (XSharp.__Float) Functions.IVarGet(XSharp.__Usual.ToObject(oTPTABCONT2.AvgMN2SLE), "Buffer"), amt21);

@@ -33,7 +33,7 @@ public partial class FileSearch : XDataWindow
 
             __Array items = (__Array)aParams;
             // With no entered values the filter arguments are left unchanged.
-            if (ReportFunctions.Functions.ACount(items) == 0)
+            if (ZipCodes.Functions.ACount(items) == 0)
             {
                 return (__Usual)Core.Space(0);
             }
@@ -53,7 +53,7 @@ public partial class FileSearch : XDataWindow
                 if (__Usual.__InexactEquals(cRange, "R"))
                 {
                     // Search for one value or between two entered values
-                    bool single = ReportFunctions.Functions.ACount(items) == 1;
+                    bool single = ZipCodes.Functions.ACount(items) == 1;
                     if (RT.__StringEquals(xType, "D"))
                     {
                         cFilter = single
@@ -143,7 +143,7 @@ public partial class FileSearch : XDataWindow
                         cFilter = cFilter + (exclude ? " .OR. (!\"" : " .OR. \"") + Core.AllTrim((string)items[(int)i - 1]) + "\"$" + fieldName + (exclude ? ")" : "");
                     }
                 }
-                else if (ReportFunctions.Functions.ACount(items) == 1)
+                else if (ZipCodes.Functions.ACount(items) == 1)
                 {
                     // The first filled value, padded to the field length
                     for (uint i = 1; i <= RT.ALen(items); i++)
@@ -162,7 +162,7 @@ public partial class FileSearch : XDataWindow
                 {
                     // Several text values are joined into one list string and matched with $, so
                     // one test covers all of them.
-                    cValue = ReportFunctions.Functions.XArray2Comma(items, (uint)nLength, xType);
+                    cValue = ZipCodes.Functions.XArray2Comma(items, (uint)nLength, xType);
                     cFilter = fieldName + "$" + TextLiteral(cValue);
                     if (exclude)
                     {

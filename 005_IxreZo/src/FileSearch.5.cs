@@ -1,7 +1,8 @@
 using System;
 using XSharp;
+using XSharp.Internal;
 using VO;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
@@ -100,7 +101,7 @@ public partial class FileSearch : XDataWindow
             {
                 return true;
             }
-            if (!ReportFunctions.Functions.YesNoBox("No parameters have been entered.  Does this mean that you wish to search your entire file?", "No Search Parameters"))
+            if (!ZipCodes.Functions.YesNoBox("No parameters have been entered.  Does this mean that you wish to search your entire file?", "No Search Parameters"))
             {
                 return false;
             }
@@ -117,9 +118,9 @@ public partial class FileSearch : XDataWindow
             // On a multi-branch setup, a search on master criteria alone asks whether to widen to
             // all committees. Declining sends focus to the committee entry and fails the search,
             // so the user can name one.
-            if (ReportFunctions.Functions.GLOlMULTIBRN && (IVarGet(__Usual.ToObject(oTPTABMAIN1.AllCmteCBX), "Checked") == false) && (nSMaster == 1) && ((nSGroup + nSExp + nSDonor + nSWorker + nSContact + nSList + nSItem) == 0))
+            if (ZipCodes.Functions.GLOlMULTIBRN && (IVarGet(__Usual.ToObject(oTPTABMAIN1.AllCmteCBX), "Checked") == false) && (nSMaster == 1) && ((nSGroup + nSExp + nSDonor + nSWorker + nSContact + nSList + nSItem) == 0))
             {
-                if ((ReportFunctions.Functions.YesNoBox("This is a master file search only.  Do you wish to include all committees?\r\n\r\n" +
+                if ((ZipCodes.Functions.YesNoBox("This is a master file search only.  Do you wish to include all committees?\r\n\r\n" +
 "(In other words: everything in the master file, regardless of origination.)", "All Committees?")))
                 {
                     IVarPut(__Usual.ToObject(oTPTABMAIN1.AllCmteCBX), "Checked", true);
@@ -683,23 +684,23 @@ public partial class FileSearch : XDataWindow
             // field, with FUDEF5 on or after the paired date. Codes are ORed onto the filter.
             if (!Empty(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode1SLE), "Buffer")))
             {
-                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode1SLE), "Buffer"), (int)ReportFunctions.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate1SLE), "Buffer")) + "\")");
+                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode1SLE), "Buffer"), (int)ZipCodes.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate1SLE), "Buffer")) + "\")");
 
             }
             if (!Empty(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode2SLE), "Buffer")))
             {
-                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode2SLE), "Buffer"), (int)ReportFunctions.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate2SLE), "Buffer")) + "\")");
+                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode2SLE), "Buffer"), (int)ZipCodes.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate2SLE), "Buffer")) + "\")");
             }
 
             if (!Empty(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode3SLE), "Buffer")))
             {
-                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode3SLE), "Buffer"), (int)ReportFunctions.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate3SLE), "Buffer")) + "\")");
+                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode3SLE), "Buffer"), (int)ZipCodes.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate3SLE), "Buffer")) + "\")");
 
             }
 
             if (!Empty(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode4SLE), "Buffer")))
             {
-                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode4SLE), "Buffer"), (int)ReportFunctions.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate4SLE), "Buffer")) + "\")");
+                cJunk = ApplyOrFilter(cJunk, "FUDEF1=\"" + PadR(IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberCode4SLE), "Buffer"), (int)ZipCodes.Functions.GLOaPUDEF[0, 3], " ") + "\" .AND. FUDEF5>=CTOD(\"" + DToC((__Date)IVarGet(__Usual.ToObject(oTPTABMAIN3.MemberDate4SLE), "Buffer")) + "\")");
 
             }
             // A user-field row set to 1 whose type is not "C" gets a range test from its two
@@ -708,28 +709,28 @@ public partial class FileSearch : XDataWindow
             {
                 if (__Usual.__InexactEquals(((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 1], 1) && __Usual.__InexactNotEquals(((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 0], "C"))
                 {
-                    cJunk = ApplySearchFilter(cJunk, new __Array(new __Usual[] { ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 2], ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 3] }), ReportFunctions.Functions.GLOaPUDEF[y - 1, 3], "FUDEF" + Str2((__Float)y, 1), false, ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 4]);
+                    cJunk = ApplySearchFilter(cJunk, new __Array(new __Usual[] { ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 2], ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 3] }), ZipCodes.Functions.GLOaPUDEF[y - 1, 3], "FUDEF" + Str2((__Float)y, 1), false, ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 4]);
                 }
             }
             if ((ACount(aUdef1) != 0))
             {
-                cJunk = ApplySearchFilter(cJunk, aUdef1, ReportFunctions.Functions.GLOaPUDEF[0, 3], "UPPER(SUBSTR(FUDEF1,1," + LTrim(Str2((__Float)ReportFunctions.Functions.GLOaPUDEF[0, 3], 3)) + ") )", false);
+                cJunk = ApplySearchFilter(cJunk, aUdef1, ZipCodes.Functions.GLOaPUDEF[0, 3], "UPPER(SUBSTR(FUDEF1,1," + LTrim(Str2((__Float)ZipCodes.Functions.GLOaPUDEF[0, 3], 3)) + ") )", false);
             }
             if ((ACount(aUdef2) != 0))
             {
-                cJunk = ApplySearchFilter(cJunk, aUdef2, ReportFunctions.Functions.GLOaPUDEF[1, 3], "UPPER(SUBSTR(FUDEF2,1," + LTrim(Str2((__Float)ReportFunctions.Functions.GLOaPUDEF[1, 3], 3)) + ") )", false);
+                cJunk = ApplySearchFilter(cJunk, aUdef2, ZipCodes.Functions.GLOaPUDEF[1, 3], "UPPER(SUBSTR(FUDEF2,1," + LTrim(Str2((__Float)ZipCodes.Functions.GLOaPUDEF[1, 3], 3)) + ") )", false);
             }
             if ((ACount(aUdef3) != 0))
             {
-                cJunk = ApplySearchFilter(cJunk, aUdef3, ReportFunctions.Functions.GLOaPUDEF[2, 3], "UPPER(SUBSTR(FUDEF3,1," + LTrim(Str2((__Float)ReportFunctions.Functions.GLOaPUDEF[2, 3], 3)) + ") )", false);
+                cJunk = ApplySearchFilter(cJunk, aUdef3, ZipCodes.Functions.GLOaPUDEF[2, 3], "UPPER(SUBSTR(FUDEF3,1," + LTrim(Str2((__Float)ZipCodes.Functions.GLOaPUDEF[2, 3], 3)) + ") )", false);
             }
             if ((ACount(aUdef4) != 0))
             {
-                cJunk = ApplySearchFilter(cJunk, aUdef4, ReportFunctions.Functions.GLOaPUDEF[3, 3], "UPPER(SUBSTR(FUDEF4,1," + LTrim(Str2((__Float)ReportFunctions.Functions.GLOaPUDEF[3, 3], 3)) + ") )", false);
+                cJunk = ApplySearchFilter(cJunk, aUdef4, ZipCodes.Functions.GLOaPUDEF[3, 3], "UPPER(SUBSTR(FUDEF4,1," + LTrim(Str2((__Float)ZipCodes.Functions.GLOaPUDEF[3, 3], 3)) + ") )", false);
             }
             if ((ACount(aUdef5) != 0))
             {
-                cJunk = ApplySearchFilter(cJunk, aUdef5, ReportFunctions.Functions.GLOaPUDEF[4, 3], "UPPER(SUBSTR(FUDEF5,1," + LTrim(Str2((__Float)ReportFunctions.Functions.GLOaPUDEF[4, 3], 3)) + ") )", false);
+                cJunk = ApplySearchFilter(cJunk, aUdef5, ZipCodes.Functions.GLOaPUDEF[4, 3], "UPPER(SUBSTR(FUDEF5,1," + LTrim(Str2((__Float)ZipCodes.Functions.GLOaPUDEF[4, 3], 3)) + ") )", false);
             }
             if (!Empty(aElect))
             {
@@ -741,9 +742,9 @@ public partial class FileSearch : XDataWindow
                 cJunk = ApplyElecPollFilter(cJunk, "Q", aPollQ, nPMatches);
             }
             // The finished filter text is shown only to the DEV.OPERATOR operator.
-            if ((__StringEquals(ReportFunctions.Functions.GLOcOPERATOR, "DEV.OPERATOR")))
+            if ((__StringEquals(ZipCodes.Functions.GLOcOPERATOR, "DEV.OPERATOR")))
             {
-                ReportFunctions.Functions.MsgBox(cJunk, "cfilter -- pops up on DEV.OPERATOR only");
+                ZipCodes.Functions.MsgBox(cJunk, "cfilter -- pops up on DEV.OPERATOR only");
             }
 
             // The existing filter is cleared before the new one is set. On success the master file
@@ -758,7 +759,7 @@ public partial class FileSearch : XDataWindow
                 }
                 else
                 {
-                    ReportFunctions.Functions.MsgBox(cJunk, "FILTERING FAILED");
+                    ZipCodes.Functions.MsgBox(cJunk, "FILTERING FAILED");
                 }
             }
         }

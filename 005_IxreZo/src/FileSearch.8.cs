@@ -1,8 +1,8 @@
-using ReportFunctions;
+using ZipCodes;
 using System;
 using System.Linq;
 using VO;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 using XSharp;
 using XSharp.Internal;

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using XSharp.RT;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 
     public partial class FileSearch : XDataWindow {
@@ -25,7 +25,7 @@ public virtual __Usual BuildDbGrid(params __Usual[] x) {
 // The array is cloned so that changes here do not reach the array returned by XBrowseFields. Each
 // entry holds the column name in element 1 and, in element 6, an optional symbol of a field in the
 // search file.
-aTmpFlds = AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, include_poll_fields, include_vote_fields, (! (Empty(aElect) && Empty(aPollQ))) || (! Empty(IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty1SLE), "Buffer") + IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty2SLE), "Buffer") + IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty3SLE), "Buffer"))), include_empl));
+aTmpFlds = AClone(ZipCodes.Functions.XBrowseFields(cKeyStr, include_poll_fields, include_vote_fields, (! (Empty(aElect) && Empty(aPollQ))) || (! Empty(IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty1SLE), "Buffer") + IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty2SLE), "Buffer") + IVarGet(__Usual.ToObject(oTPTABMAIN2.PctCounty3SLE), "Buffer"))), include_empl));
   aFldDef = new __Array(new __Usual[0]); 
   {
     i1 = 1;
@@ -93,7 +93,7 @@ aTmpFlds = AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, include_poll_
         {
           // This block writes the address from GLOoIVMASTR2 first. Unless sps is "2", the else
           // branch below overwrites it with the master address, so that order has to stay.
-          if ((bool)ReportFunctions.Functions.GLOoIVMASTR2.Seek(nSano, false, false))
+          if ((bool)ZipCodes.Functions.GLOoIVMASTR2.Seek(nSano, false, false))
             {
               if (nBEMPL != 0U)
                 {
@@ -103,8 +103,8 @@ aTmpFlds = AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, include_poll_
                 {
                   browseFile.FIELDPUT(FormFieldSymbols._btitle, oIvMaster.FIELDGET(FormFieldSymbols._ftitle));
                 }
-              browseFile.FIELDPUT(FormFieldSymbols._baddr1, ReportFunctions.Functions.GLOoIVMASTR2.FIELDGET(FormFieldSymbols._faddr1));
-              browseFile.FIELDPUT(FormFieldSymbols._baddr2, ReportFunctions.Functions.GLOoIVMASTR2.FIELDGET(FormFieldSymbols._faddr2));
+              browseFile.FIELDPUT(FormFieldSymbols._baddr1, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(FormFieldSymbols._faddr1));
+              browseFile.FIELDPUT(FormFieldSymbols._baddr2, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(FormFieldSymbols._faddr2));
             }
           if (__Usual.__InexactEquals(oIvSeaxxx.FIELDGET(FormFieldSymbols._sps), "2"))
             {
@@ -137,8 +137,8 @@ aTmpFlds = AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, include_poll_
             {
               browseFile.FIELDPUT(FormFieldSymbols._bdob, oIvMaster.FIELDGET(FormFieldSymbols._fdob));
               browseFile.FIELDPUT(FormFieldSymbols._byear, XSharp.Core.Functions.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 1, 4));
-              browseFile.FIELDPUT(FormFieldSymbols._bmonth, ReportFunctions.Functions.XNum2Month(XSharp.Core.Functions.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 5, 2), false));
-              browseFile.FIELDPUT(FormFieldSymbols._bday, ReportFunctions.Functions.NtoC((__Float)Val(XSharp.Core.Functions.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 7, 2)), 2, 0));
+              browseFile.FIELDPUT(FormFieldSymbols._bmonth, ZipCodes.Functions.XNum2Month(XSharp.Core.Functions.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 5, 2), false));
+              browseFile.FIELDPUT(FormFieldSymbols._bday, ZipCodes.Functions.NtoC((__Float)Val(XSharp.Core.Functions.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 7, 2)), 2, 0));
             }
         }
       if (nBFE != 0U)
@@ -219,7 +219,7 @@ aTmpFlds = AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, include_poll_
                 {
                   if (__Usual.__InexactEquals(oIvSeaxxx.FIELDGET(FormFieldSymbols._stype), "G"))
                     {
-                      browseFile.FIELDPUT(FormFieldSymbols._bdesc, ReportFunctions.Functions.XSayDesc("G", (string)oIvSeaxxx.FIELDGET(FormFieldSymbols._scode), oIvComKsh));
+                      browseFile.FIELDPUT(FormFieldSymbols._bdesc, ZipCodes.Functions.XSayDesc("G", (string)oIvSeaxxx.FIELDGET(FormFieldSymbols._scode), oIvComKsh));
                     }
                   else
                     {

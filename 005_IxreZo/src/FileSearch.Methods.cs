@@ -118,7 +118,7 @@ public partial class FileSearch : XDataWindow
 				"In that case you" + "'" + "d need to select only a few group codes rather than dozens of individual codes." + "\r\n" + "\r\n" +
 				"Nevertheless, if you don" + "'" + "t feel that assigning these codes to a group will work for you, " +
 				"call tech support and see if there" + "'" + "s a solution.  When you call, give them the following number: " + XSharp.RT.Functions.Str2(XSharp.Core.Functions.SLen(cGroup), 4);
-				ReportFunctions.Functions.MsgBox(cBuffer, "Unusually large search");
+				ZipCodes.Functions.MsgBox(cBuffer, "Unusually large search");
 			}
 			cBuffer = cGroup;
 
@@ -172,9 +172,9 @@ public partial class FileSearch : XDataWindow
 
 		// The fpreclnt field holds fixed 10-character slots: characters 41-50 are the absentee
 		// value, 51-60 the early-vote value, and 61-70 the election date in yyyymmdd form.
-		cAbsReturn = XSharp.Core.Functions.SubStr3(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 41, 10);
-		cEarlyVote = XSharp.Core.Functions.SubStr3(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 51, 10);
-		ReportFunctions.Functions.GLOdELECTDATE = XSharp.RT.Functions.SToD(XSharp.Core.Functions.SubStr3(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 61, 10));
+		cAbsReturn = XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 41, 10);
+		cEarlyVote = XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 51, 10);
+		ZipCodes.Functions.GLOdELECTDATE = XSharp.RT.Functions.SToD(XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 61, 10));
 
 		// With neither absentee nor early-vote data, the checkbox is cleared and disabled so it
 		// cannot be chosen.
@@ -187,9 +187,9 @@ public partial class FileSearch : XDataWindow
 		//If any absentee data exists, and today's date is less than or equal to the 
 		//election date...
 
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 1, 5))
-			&& XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.SubStr3(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 1, 5), ReportFunctions.Functions.GLOcELECTCODE)
-			&& ReportFunctions.Functions.XDateToday() <= ReportFunctions.Functions.GLOdELECTDATE)
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 1, 5))
+			&& XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 1, 5), ZipCodes.Functions.GLOcELECTCODE)
+			&& ZipCodes.Functions.XDateToday() <= ZipCodes.Functions.GLOdELECTDATE)
 		{
 			XSharp.RT.Functions.IVarPut(__Usual.ToObject(oTPTABSEARCH.AbsEarlyCBX), "Checked", true);
 		}
@@ -270,7 +270,7 @@ public partial class FileSearch : XDataWindow
 		if (XSharp.Core.Functions.Instr(cOutPut, "MS"))
 		{
 
-			nSCounter = ReportFunctions.Functions.GLOoIVLETWRK.LastRec;
+			nSCounter = ZipCodes.Functions.GLOoIVLETWRK.LastRec;
 
 		}
 		else if (XSharp.RT.Functions.__StringEquals(cOutPut, "Z"))
@@ -293,7 +293,7 @@ public partial class FileSearch : XDataWindow
 					// Lets the window repaint and the progress bar move during a long scan.
 					XSharp.RT.Functions.DoEvents();
 					cGLOtgltm = XSharp.Core.Functions.SubStr3(oIvSeaxxx.FIELDGET(FormFieldSymbols._stype), 1, 1);
-					cTransVar = ReportFunctions.Functions.XGetKey(oIvSeaxxx.FIELDGET(FormFieldSymbols._sano), oIvMaster);
+					cTransVar = ZipCodes.Functions.XGetKey(oIvSeaxxx.FIELDGET(FormFieldSymbols._sano), oIvMaster);
 					if (XSharp.RT.Functions.__StringEquals(cTransVar, "1"))
 					{
 						nIFound += 1;
@@ -341,15 +341,15 @@ public partial class FileSearch : XDataWindow
 
 		}
 
-		oDCFxSFound.CurrentText = ReportFunctions.Functions.NtoC(nSCounter, 7, 0);
-		oDCFxIFound.CurrentText = ReportFunctions.Functions.NtoC(nIFound, 7, 0);
-		oDCFxMFound.CurrentText = ReportFunctions.Functions.NtoC(nMFound, 7, 0);
-		oDCFxPFound.CurrentText = ReportFunctions.Functions.NtoC(nPFound, 7, 0);
-		oDCFxCFound.CurrentText = ReportFunctions.Functions.NtoC(nCFound, 7, 0);
-		oDCFxEFound.CurrentText = ReportFunctions.Functions.NtoC(nEFound, 7, 0);
-		oDCFxWFound.CurrentText = ReportFunctions.Functions.NtoC(nWFound, 7, 0);
-		oDCFxVFound.CurrentText = ReportFunctions.Functions.NtoC(nVFound, 7, 0);
-		oDCFxGFound.CurrentText = ReportFunctions.Functions.NtoC(nGFound, 7, 0);
+		oDCFxSFound.CurrentText = ZipCodes.Functions.NtoC(nSCounter, 7, 0);
+		oDCFxIFound.CurrentText = ZipCodes.Functions.NtoC(nIFound, 7, 0);
+		oDCFxMFound.CurrentText = ZipCodes.Functions.NtoC(nMFound, 7, 0);
+		oDCFxPFound.CurrentText = ZipCodes.Functions.NtoC(nPFound, 7, 0);
+		oDCFxCFound.CurrentText = ZipCodes.Functions.NtoC(nCFound, 7, 0);
+		oDCFxEFound.CurrentText = ZipCodes.Functions.NtoC(nEFound, 7, 0);
+		oDCFxWFound.CurrentText = ZipCodes.Functions.NtoC(nWFound, 7, 0);
+		oDCFxVFound.CurrentText = ZipCodes.Functions.NtoC(nVFound, 7, 0);
+		oDCFxGFound.CurrentText = ZipCodes.Functions.NtoC(nGFound, 7, 0);
 		// Check counts are blanked rather than shown as zero until the first Check call fills them
 		// in.
 		oDCFxICheck.CurrentText = XSharp.Core.Functions.Space(0);

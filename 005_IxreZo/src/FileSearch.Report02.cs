@@ -86,7 +86,7 @@ public partial class FileSearch : XDataWindow
 		}
 
 		// The definitions are cloned so that the edits made here stay on a local copy.
-		aGridFields = Rt.AClone(ReportFunctions.Functions.XBrowseFields(cKeyStr, lRepWrk, lAm, lAdd, lRepMin));
+		aGridFields = Rt.AClone(ZipCodes.Functions.XBrowseFields(cKeyStr, lRepWrk, lAm, lAdd, lRepMin));
 		nI = Rt.ALen(aGridFields);
 
 		aDataArray = new __Array(new __Usual[0]);
@@ -354,8 +354,8 @@ public partial class FileSearch : XDataWindow
 					// "19650407" gives year "1965", the month name for "04" and day "7", because
 					// the number is formatted two wide and then left-trimmed.
 					FilterList[(int)nBYEAR - 1] = Core.RTrim(Core.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 1, 4));
-					FilterList[(int)nBMONTH - 1] = Core.RTrim(ReportFunctions.Functions.XNum2Month(Core.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 5, 2), false));
-					FilterList[(int)nBDAY - 1] = Core.LTrim(ReportFunctions.Functions.NtoC((__Float)Rt.Val(Core.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 7, 2)), 2, 0));
+					FilterList[(int)nBMONTH - 1] = Core.RTrim(ZipCodes.Functions.XNum2Month(Core.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 5, 2), false));
+					FilterList[(int)nBDAY - 1] = Core.LTrim(ZipCodes.Functions.NtoC((__Float)Rt.Val(Core.SubStr3((string)oIvMaster.FIELDGET(FormFieldSymbols._fdob), 7, 2)), 2, 0));
 				}
 			}
 
@@ -431,7 +431,7 @@ public partial class FileSearch : XDataWindow
 				}
 				else if (__Usual.__InexactEquals(FilterList[(int)nBTYPE - 1], "G"))
 				{
-					FilterList[(int)nBDESC - 1] = ReportFunctions.Functions.XSayDesc("G", (string)FilterList[(int)nBCODE - 1], oIvComKsh);
+					FilterList[(int)nBDESC - 1] = ZipCodes.Functions.XSayDesc("G", (string)FilterList[(int)nBCODE - 1], oIvComKsh);
 				}
 				else if (__Usual.__InexactEquals(FilterList[(int)nBTYPE - 1], "V"))
 				{

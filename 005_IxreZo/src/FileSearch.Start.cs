@@ -2,7 +2,7 @@
 
 using System;
 using XSharp;
-using ReportFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
@@ -159,7 +159,7 @@ public partial class FileSearch : XDataWindow
 		RT.Default(ref cBrowserType, "STANDARD");
 		// The file name includes the user number, so concurrent users do not share one browse
 		// file.
-		cMyFile = ReportFunctions.Functions.GLOcTEMPPATH + "Browse" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+		cMyFile = ZipCodes.Functions.GLOcTEMPPATH + "Browse" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
 		oDataBrowseWindow = new XDataBrowseEdit(Owner, __Usual._NIL, cMyFile);
 		RT.IVarPut(oDataBrowseWindow, "BStruct", aStructure);
 		RT.IVarPut(oDataBrowseWindow, "BData", aDataArray);

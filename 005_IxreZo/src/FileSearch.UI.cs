@@ -225,7 +225,7 @@ this.EnableMaxBox(true);
 
 // Instr tests whether the committee type occurs within the given letter list; any other type loses
 // the fourth tab.
-if	(!XSharp.Core.Functions.Instr(ReportFunctions.Functions.GLOcCMTETYPE, "NFOYS"))
+if	(!XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "NFOYS"))
 	oDCTabControl.DeleteTab( FormFieldSymbols._tabmain4 );
 
 return __Usual._NIL;

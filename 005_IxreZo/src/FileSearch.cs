@@ -134,7 +134,7 @@ public partial class FileSearch : XDataWindow
         // with an address and 3 without gives 3 > 2.0.
         if(missingStreetCount>streetCount*.1)
         {
-            ReportFunctions.Functions.MsgBox("If this report doesn't seem to be adding household members, go to Tools->File Maintenance and run Street File Fix.");
+            ZipCodes.Functions.MsgBox("If this report doesn't seem to be adding household members, go to Tools->File Maintenance and run Street File Fix.");
         }
         return XSharp.__Usual._NIL;
     }
@@ -467,7 +467,7 @@ public partial class FileSearch : XDataWindow
         string cFilterBranch="";
         cFilterBranch=branchList=Functions.Space(0);
         bool lDO=default(bool);
-        if(!ReportFunctions.Functions.GLOlMULTIBRN)
+        if(!ZipCodes.Functions.GLOlMULTIBRN)
         {
             lDO=true;
         }
@@ -479,7 +479,7 @@ public partial class FileSearch : XDataWindow
         {
             // The current branch is always included alongside the selected branches, each shown as
             // a 3-wide number joined by commas.
-            branchList=Str2((float)ReportFunctions.Functions.GLOnBRANCHNO,3);
+            branchList=Str2((float)ZipCodes.Functions.GLOnBRANCHNO,3);
             for(index=1; index<=ALen(aBrnSelect); index=checked(index+1))
             {
                 branchList=branchList + "," + Str2((float)aBrnSelect[checked((int)index)-1],3);
@@ -489,9 +489,9 @@ public partial class FileSearch : XDataWindow
             cFilterBranch="Str2(FBRANCH,3)$\""+branchList+"\"";
             lDO=(bool)oXopn.SetFilter(XSharp.__Usual._NIL,cFilterBranch);
         }
-        else if(ReportFunctions.Functions.GLOlMULTIBRN)
+        else if(ZipCodes.Functions.GLOlMULTIBRN)
         {
-            cFilterBranch="FBRANCH="+Functions.LTrim(Str2((float)ReportFunctions.Functions.GLOnBRANCHNO,3));
+            cFilterBranch="FBRANCH="+Functions.LTrim(Str2((float)ZipCodes.Functions.GLOnBRANCHNO,3));
             lDO=(bool)oXopn.SetFilter(XSharp.__Usual._NIL,cFilterBranch);
         }
 

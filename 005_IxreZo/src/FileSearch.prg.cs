@@ -22,8 +22,8 @@ public partial class FileSearch : XDataWindow
         protected TabWork oTPTABWORK;
         protected TabVoter oTPTABVOTER;
         protected TabList oTPTABLIST;
-        protected TabItem oTPTABITEM;
-        protected TabSearch oTPTABSEARCH;
+        protected IxreZo.TabItem oTPTABITEM;
+        protected IxreZo.TabSearch oTPTABSEARCH;
         protected TabOutput oTPTABOUTPUT;
         protected XFixedText oDCCheckedFx;
         protected XFixedText oDCFoundFx;
@@ -1045,7 +1045,7 @@ public partial class FileSearch : XDataWindow
             {
                 // The message shows cSeek with its trailing blanks removed but not upper-cased, so
                 // the user sees the key as it was typed.
-                ReportFunctions.Functions.MsgBox("Cannot Find " + XSharp.Core.Functions.RTrim(cSeek), "Missing Record"); return false;
+                ZipCodes.Functions.MsgBox("Cannot Find " + XSharp.Core.Functions.RTrim(cSeek), "Missing Record"); return false;
             }
 
             // Each tab reads its own field from the current report record, in the order shown. The

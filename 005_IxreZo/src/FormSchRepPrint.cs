@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Report = ReportFunctions.Functions;
+using Report = ZipCodes.Functions;
 
 /// <summary>
 /// Prints a schedule from the grouped work file, either itemized (FormSchPrn) or summarized

@@ -3,9 +3,9 @@ using XSharp;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Rpt = ReportFunctions.Functions;
+using Rpt = ZipCodes.Functions;
 
-public class FormSchRepWin : XDataWindow
+public partial class FormSchRepWin : XDataWindow
 {
     protected XFixedText oDCFxHelp;
 

@@ -16,7 +16,7 @@ using XSharp.Internal;
 /// <summary>
 /// The ElectCountWin party of the IXREZO application.
 /// </summary>
-public class ElectCountWin : XDataWindow
+public partial class ElectCountWin : XDataWindow
 {
 	protected VO.CheckBox oDCCountyCBX;
 	protected XCountySLE oDCCountySLE;
@@ -138,9 +138,9 @@ public class ElectCountWin : XDataWindow
 			// entries.
 			cStr = (!XSharp.RT.Functions.__StringEquals(cTip, "E") ? "DPQ" : "DFE") + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nI, 2));
 			symField = XSharp.RT.Functions.String2Symbol(cStr);
-			if (!XSharp.RT.Functions.Empty(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(symField)))
+			if (!XSharp.RT.Functions.Empty(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(symField)))
 			{
-				cValue = (string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(symField);
+				cValue = (string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(symField);
 				// Each entry is {slot number, first 5 characters trimmed as the column code, the
 				// rest from position 6 trimmed as its label}. For a value "REP  Republican" this
 				// gives {n, "REP", "Republican"}.
@@ -163,7 +163,7 @@ public class ElectCountWin : XDataWindow
 		if (XSharp.RT.Functions.ALen(aPrint) == 0)
 		{
 			// Write a report when no fields reporting is in effect
-			ReportFunctions.Functions.MsgBox(
+			ZipCodes.Functions.MsgBox(
 				"There are no election fields to report." +
 				"  If you believe this is incorrect, go to the setup section and fill in the " +
 				(!XSharp.RT.Functions.__StringEquals(cTip, "E") ? "Polling Question" : "Election") +
@@ -208,7 +208,7 @@ public class ElectCountWin : XDataWindow
 		}
 		else
 		{
-			ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		lStartPrn = false;
 		this.EnableDisableControls(1);

@@ -16,7 +16,7 @@ using XSharp.Internal;
 /// <summary>
 /// The TempCountWin party of the IXREZO application.
 /// </summary>
-public class TempCountWin : XDataWindow
+public partial class TempCountWin : XDataWindow
 {
 	protected XTextSLE oDCFileNameSLE;
 	protected XPushButton oCCPBSelect;
@@ -37,7 +37,7 @@ public class TempCountWin : XDataWindow
 		string cExtensions = "CSV";
 		// With an empty box the dialog opens on the temp path filtered to CSV files; otherwise it
 		// starts from the current name.
-		VO.SaveAsDialog oSaveAs = new VO.SaveAsDialog(this, XSharp.RT.Functions.Empty(oDCExcelSLE.Buffer) ? ReportFunctions.Functions.GLOcTEMPPATH + "*." + cExtensions : XSharp.Core.Functions.Trim((string)oDCExcelSLE.Buffer));
+		VO.SaveAsDialog oSaveAs = new VO.SaveAsDialog(this, XSharp.RT.Functions.Empty(oDCExcelSLE.Buffer) ? ZipCodes.Functions.GLOcTEMPPATH + "*." + cExtensions : XSharp.Core.Functions.Trim((string)oDCExcelSLE.Buffer));
 		oSaveAs.Caption = "Output File Name";
 		oSaveAs.Show();
 
@@ -61,7 +61,7 @@ public class TempCountWin : XDataWindow
 		// With an empty box the dialog offers DBF, KSH and WRK patterns in the temp path;
 		// otherwise it starts from the current name.
 		oSaveAs = new VO.SaveAsDialog(this, XSharp.RT.Functions.Empty(oDCFileNameSLE.Buffer)
-			? (__Usual)new __Array(new __Usual[] { ReportFunctions.Functions.GLOcTEMPPATH + "*.DBF", ReportFunctions.Functions.GLOcTEMPPATH + "*.KSH", ReportFunctions.Functions.GLOcTEMPPATH + "*.WRK" })
+			? (__Usual)new __Array(new __Usual[] { ZipCodes.Functions.GLOcTEMPPATH + "*.DBF", ZipCodes.Functions.GLOcTEMPPATH + "*.KSH", ZipCodes.Functions.GLOcTEMPPATH + "*.WRK" })
 			: (__Usual)XSharp.Core.Functions.Trim((string)oDCFileNameSLE.Buffer));
 
 		oSaveAs.Show();

@@ -69,7 +69,7 @@ public class MissingOccPrint : XPrintBase
                (__Date)oRopnKsh.FIELDGET(FormFieldSymbols._odate) <= dADate2 && !(bool)oRopnKsh.EoF)
         {
             if ((__Date)oRopnKsh.FIELDGET(FormFieldSymbols._odate) >= dADate1 &&
-                __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO) &&
+                __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO) &&
                 !XCore.Instr((string)oRopnKsh.FIELDGET(FormFieldSymbols._otype), "PL/LO/DB/EA"))
             {
                 lProceed = true;
@@ -193,7 +193,7 @@ public class MissingOccPrint : XPrintBase
                 break;
             }
 
-            if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+            if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 lProceed = true;
                 nAmt = 0.00;
@@ -220,7 +220,7 @@ public class MissingOccPrint : XPrintBase
                     }
 
                     // A contribution with no cash total is skipped.
-                    if (ReportFunctions.Functions.XCashTot(oRopnKsh, false) == 0)
+                    if (ZipCodes.Functions.XCashTot(oRopnKsh, false) == 0)
                     {
                         lProceed = false;
                     }
@@ -296,7 +296,7 @@ public class MissingOccPrint : XPrintBase
                             nScan = XRT.AScan(aSelects, new CodeBlock(new Projector<__Usual, __Usual>(x => ((IIndexer)x)[0] == nEmployee), " { |x| x[1] == nClient }"));
                             if (nScan == 0)
                             {
-                                cName = ReportFunctions.Functions.XClientName(nEmployee, oMaster, 5);
+                                cName = ZipCodes.Functions.XClientName(nEmployee, oMaster, 5);
                                 if (lInvalidName)
                                 {
                                     cName = cName + " (invalid name)";

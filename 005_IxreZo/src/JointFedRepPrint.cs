@@ -9,7 +9,7 @@ using static XSharp.RT.Functions;
 
 using VO;
 
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class JointFedRepPrint : XPrintBase {
     private bool lExcel; // Are we also pushing to Excel file?
@@ -451,7 +451,7 @@ public class JointFedRepPrint : XPrintBase {
         // With no matching record the report is not printed and false is returned, so the caller
         // can tell nothing was produced.
         if (n==0) {
-            ReportFunctions.Functions.MsgBox(new __Usual[] {"Nothing found for the period "+XSharp.RT.Functions.DToC((__Date)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "Date1SLE")), "Buffer")) + " to " + XSharp.RT.Functions.DToC((__Date)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "Date2SLE")), "Buffer")),"Nothing Found"});
+            ZipCodes.Functions.MsgBox(new __Usual[] {"Nothing found for the period "+XSharp.RT.Functions.DToC((__Date)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "Date1SLE")), "Buffer")) + " to " + XSharp.RT.Functions.DToC((__Date)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "Date2SLE")), "Buffer")),"Nothing Found"});
             return false;
         } else {
             JointFedPrn();

@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 
-public class JointFedRepWin : XDataWindow
+public partial class JointFedRepWin : XDataWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;
@@ -103,7 +103,7 @@ public class JointFedRepWin : XDataWindow
 				// chose earlier survives unchecking and rechecking.
 				if (XSharp.RT.Functions.Empty(oDCFileNameSLE.CurrentText))
 				{
-					oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "JointFed.csv";
+					oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "JointFed.csv";
 				}
 				oDCFileNameSLE.Enable();
 				oCCPBSelect.Enable();
@@ -156,7 +156,7 @@ public class JointFedRepWin : XDataWindow
 
 		// The dialog opens on the current file when it exists, and otherwise on a CSV pattern in
 		// the temp folder.
-		oDlg = new SaveAsDialog(new __Usual(this), XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText) ? oDCFileNameSLE.CurrentText : (__Usual)(ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV"));
+		oDlg = new SaveAsDialog(new __Usual(this), XSharp.Core.Functions.File((string)oDCFileNameSLE.CurrentText) ? oDCFileNameSLE.CurrentText : (__Usual)(ZipCodes.Functions.GLOcTEMPPATH + "*.CSV"));
 		oDlg.Show();
 		// An empty name means the dialog was cancelled, so the previous file name is kept.
 		if (!XSharp.RT.Functions.Empty(oDlg.FileName))
@@ -244,7 +244,7 @@ public class JointFedRepWin : XDataWindow
 			// The work file is opened exclusively and indexed only on the first run. Later runs
 			// zap it instead, so each report starts from an empty work file without reopening it.
 			oIvTemxxx = new XUseFile("IVTEM000", "IVTEM000", false, false, 0);	// Exclusive
-			ReportFunctions.Functions.XCdxTemxxx(oIvTemxxx, "DCRA");
+			ZipCodes.Functions.XCdxTemxxx(oIvTemxxx, "DCRA");
 		}
 		else
 		{
@@ -268,7 +268,7 @@ public class JointFedRepWin : XDataWindow
 		}
 		else
 		{
-			ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 		}
 
 		// The flag is cleared before the controls are enabled again, so a new run can start as

@@ -1,6 +1,6 @@
 using CoreFn = XSharp.Core.Functions;
 using RtFn = XSharp.RT.Functions;
-using Rpt = ReportFunctions.Functions;
+using Rpt = ZipCodes.Functions;
 
 public class LabelPrint : XPrintLabel
 {

@@ -1,8 +1,8 @@
 using VO;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 
-public class MaxLimitWin : XDataWindow
+public partial class MaxLimitWin : XDataWindow
 {
     #region Dialog Data
     protected XDateSLE
@@ -159,13 +159,13 @@ public class MaxLimitWin : XDataWindow
         var oArraySource = new solreTor.bServer.bArrayServer(new XSharp.__Usual[]{
 			((XSharp.__Usual)this.aStructure),
 			((XSharp.__Usual)this.aDataArray)});
-        ReportFunctions.Functions.XInitBrowser(this.oDCbReimbExp, oArraySource, ((XSharp.__Usual)("MENU")), ((XSharp.__Usual)(10)), ((XSharp.__Usual)(false)));
+        ZipCodes.Functions.XInitBrowser(this.oDCbReimbExp, oArraySource, ((XSharp.__Usual)("MENU")), ((XSharp.__Usual)(10)), ((XSharp.__Usual)(false)));
         // BCHANGED stays in the array server but is taken out of the browser, so the user only
         // sees code and description.
         this.oDCbReimbExp.RemoveColumn((XSharp.__Usual)"BCHANGED",false);
         // Columns are sized to fit their data only after BCHANGED is gone, so the remaining two
         // columns share the width.
-        ReportFunctions.Functions.XMaxFitLen(this.oDCbReimbExp, "BCODE/BNAME");
+        ZipCodes.Functions.XMaxFitLen(this.oDCbReimbExp, "BCODE/BNAME");
         return XSharp.__Usual._NIL;
     }
 
@@ -213,7 +213,7 @@ public class MaxLimitWin : XDataWindow
                         // TURN INDIVIDUAL MAX ON IF CHECKED
                         this.oDCIndMaxSLE.Enable();
                         // LOAD THE INDIVIDUAL MAX FOR THE REPORT DATE
-                        this.oDCIndMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("I")), ReportFunctions.Functions.XDateToday());
+                        this.oDCIndMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("I")), ZipCodes.Functions.XDateToday());
                         // The aggregate fields only apply to the max-out report, and for any other
                         // tip they are hidden in XPreShow.
                         if (XSharp.RT.Functions.__StringEquals(this.cTip, "M"))
@@ -244,7 +244,7 @@ public class MaxLimitWin : XDataWindow
                         {
                             // TURN PAC MAX ON IF CHECKED
                             this.oDCPACMaxSLE.Enable();
-                            this.oDCPACMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("P")), ReportFunctions.Functions.XDateToday());
+                            this.oDCPACMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("P")), ZipCodes.Functions.XDateToday());
                             if (XSharp.RT.Functions.__StringEquals(this.cTip, "M"))
                             {
                                 this.PacLabel.Enable();
@@ -343,7 +343,7 @@ public class MaxLimitWin : XDataWindow
         // If the current name points to an existing file, the dialog opens on it. Otherwise it
         // opens in the temp path filtered to CSV files.
         var oSaveAsDialog = new VO.SaveAsDialog(new[] { (XSharp.__Usual)this,
-			XSharp.Core.Functions.File((string)this.oDCFileNameSLE.CurrentText) ? this.oDCFileNameSLE.CurrentText: (XSharp.__Usual)(ReportFunctions.Functions.GLOcTEMPPATH + "*.CSV") });
+			XSharp.Core.Functions.File((string)this.oDCFileNameSLE.CurrentText) ? this.oDCFileNameSLE.CurrentText: (XSharp.__Usual)(ZipCodes.Functions.GLOcTEMPPATH + "*.CSV") });
         oSaveAsDialog.Show();
         // Cancelling the dialog leaves an empty FileName, and then the current name is kept.
         if (!XSharp.RT.Functions.Empty(oSaveAsDialog.FileName))
@@ -460,7 +460,7 @@ public class MaxLimitWin : XDataWindow
                 }
                 else
                 {
-                    ReportFunctions.Functions.XNotValidPrinterObject((string)(this.Caption));
+                    ZipCodes.Functions.XNotValidPrinterObject((string)(this.Caption));
                 }
                 // The flag is cleared and the controls are unlocked on both paths, so even an
                 // invalid printer object does not leave the dialog locked.
@@ -484,8 +484,8 @@ public class MaxLimitWin : XDataWindow
         this.oDCFileNameSLE.Disable();
         this.oCCPBSelect.Disable();
         // INIT INDIVIDUAL/PAC AMOUNTS
-        this.oDCIndMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("I")), ReportFunctions.Functions.XDateToday());
-        this.oDCPACMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("P")), ReportFunctions.Functions.XDateToday());
+        this.oDCIndMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("I")), ZipCodes.Functions.XDateToday());
+        this.oDCPACMaxSLE.Buffer = this.oMaxAmounts.GetMax(((XSharp.__Usual)("P")), ZipCodes.Functions.XDateToday());
         // ENABLE OTHER CONTROLS NOW DISABLED IN DC EDITOR
         this.oDCIndMaxSLE.Enable();
         this.oDCPACMaxSLE.Enable();
@@ -525,7 +525,7 @@ public class MaxLimitWin : XDataWindow
             if (!XSharp.RT.Functions.Empty(cTipCode))
             {
                 XSharp.RT.Functions.AAdd(aArray, new XSharp.__Array(new XSharp.__Usual[]{ ((XSharp.__Usual)cTipCode),
-				((XSharp.__Usual)ReportFunctions.Functions.XSayDesc("E", cTipCode, GLOoIVCODES0)),
+				((XSharp.__Usual)ZipCodes.Functions.XSayDesc("E", cTipCode, GLOoIVCODES0)),
 				((XSharp.__Usual)(XSharp.Core.Functions.Space(1))) }));
             }
             iStart = iStart+10;
@@ -542,8 +542,8 @@ public class MaxLimitWin : XDataWindow
         }
         else
         {
-            this.oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + (XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(ReportFunctions.Functions.XDateToday()), 4).ToString()));
-            this.oDCDate2SLE.Buffer = ReportFunctions.Functions.XDateToday();
+            this.oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + (XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(ZipCodes.Functions.XDateToday()), 4).ToString()));
+            this.oDCDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
         }
         if (XSharp.RT.Functions.__StringEquals(this.cTip, "M"))
         {
@@ -573,7 +573,7 @@ public class MaxLimitWin : XDataWindow
         // still passes this check.
         if (!XSharp.RT.Functions.Empty(this.PgyrSle.Buffer) && ((!XSharp.RT.Functions.Empty(this.oDCDate1SLE.Buffer)) || (!XSharp.RT.Functions.Empty(this.oDCDate2SLE.Buffer))))
         {
-            ReportFunctions.Functions.MsgBox((XSharp.__Usual)("You must enter EITHER a date range or an election period, but not both."), (XSharp.__Usual)("Please try again"));
+            ZipCodes.Functions.MsgBox((XSharp.__Usual)("You must enter EITHER a date range or an election period, but not both."), (XSharp.__Usual)("Please try again"));
             this.PgyrSle.SetFocus();
             return false;
         }

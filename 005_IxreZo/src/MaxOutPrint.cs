@@ -21,14 +21,14 @@ public class MaxOutPrint : MaxLimitPrint
 		if (!RT.Empty(dDate1) || !RT.Empty(dDate2))
 		{
 			FcSay(nLineNo, nBegCol, "Dates:", __Usual._NIL, 1, true, false, 32);
-			FcSay(nLineNo, nBegCol + 14, ReportFunctions.Functions.XDateSpell(dDate1, true, false) + " to " + ReportFunctions.Functions.XDateSpell(dDate2, true, false), __Usual._NIL, 1, false, false, 32);
+			FcSay(nLineNo, nBegCol + 14, ZipCodes.Functions.XDateSpell(dDate1, true, false) + " to " + ZipCodes.Functions.XDateSpell(dDate2, true, false), __Usual._NIL, 1, false, false, 32);
 			AddLine(1);
 		}
 
 		if (!RT.Empty(cPGYR))
 		{
 			FcSay(nLineNo, nBegCol, "Election:", __Usual._NIL, 1, true, false, 32);
-			FcSay(nLineNo, nBegCol + 14, cPGYR + "  (" + ReportFunctions.Functions.XSayPGYR(cPGYR) + ")", __Usual._NIL, 1, false, false, 32);
+			FcSay(nLineNo, nBegCol + 14, cPGYR + "  (" + ZipCodes.Functions.XSayPGYR(cPGYR) + ")", __Usual._NIL, 1, false, false, 32);
 			AddLine(1);
 		}
 
@@ -107,7 +107,7 @@ public class MaxOutPrint : MaxLimitPrint
 				return lSomethingPrinted;
 			}
 			oAOg = (uint)oRopnKsh.FIELDGET(FormFieldSymbols._oano);
-			y = ReportFunctions.Functions.XGetKey(oAOg, oMaster);
+			y = ZipCodes.Functions.XGetKey(oAOg, oMaster);
 
 			if ((RT.__StringEquals(y, "1") && lPersons) || (RT.__StringEquals(y, "2") && lPac))    // individual recipient or PAC
 			{
@@ -219,7 +219,7 @@ public class MaxOutPrint : MaxLimitPrint
 
 			// Cleared so a previous donor's entries cannot show if XFillAddr leaves one unset.
 			RT.AFill(aaa, Core.Space(0), __Usual._NIL, __Usual._NIL);
-			ReportFunctions.Functions.XFillAddr(aaa, (uint)aReport[(int)nRow - 1, 1], oMaster, false);
+			ZipCodes.Functions.XFillAddr(aaa, (uint)aReport[(int)nRow - 1, 1], oMaster, false);
 			if (nPageCnt > 0)
 			{
 				Midline(1);
@@ -256,7 +256,7 @@ public class MaxOutPrint : MaxLimitPrint
 				}
 				else
 				{
-					FcSay(nLineNo, nBegCol2, ReportFunctions.Functions.XClientName(nAddr, oMaster, 5), __Usual._NIL, 1, false, false, 32);
+					FcSay(nLineNo, nBegCol2, ZipCodes.Functions.XClientName(nAddr, oMaster, 5), __Usual._NIL, 1, false, false, 32);
 				}
 
 				FnSay(nLineNo, nEndCol - 48, aReport[(int)nRow - 1, 3], "999,999,999.99", 2, false, false, 32);
@@ -418,11 +418,11 @@ public class MaxOutPrint : MaxLimitPrint
 				Core.FWrite(pfv, (string)(aReport[(int)nRow - 1, 0] + (__Usual)","));
 				Core.FWrite(pfv, Core.AllTrim(RT.Str2((__Float)aReport[(int)nRow - 1, 1], 7)) + ",");
 				Core.FWrite(pfv, "\"" + Core.RTrim((string)aReport[(int)nRow - 1, 2]) + "\",");
-				Core.FWrite(pfv, Core.LTrim(ReportFunctions.Functions.NtoC((__Float)aReport[(int)nRow - 1, 3], 10, 2)) + ",");
-				Core.FWrite(pfv, Core.LTrim(ReportFunctions.Functions.NtoC((__Float)aReport[(int)nRow - 1, 4], 10, 2)) + ",");
-				Core.FWrite(pfv, Core.LTrim(ReportFunctions.Functions.NtoC((__Float)aReport[(int)nRow - 1, 5], 10, 2)) + ",");
-				Core.FWrite(pfv, Core.LTrim(ReportFunctions.Functions.NtoC((__Float)aReport[(int)nRow - 1, 6], 10, 2)) + ",");
-				Core.FWrite(pfv, Core.LTrim(ReportFunctions.Functions.NtoC((__Float)aReport[(int)nRow - 1, 7], 10, 2)) + ",");
+				Core.FWrite(pfv, Core.LTrim(ZipCodes.Functions.NtoC((__Float)aReport[(int)nRow - 1, 3], 10, 2)) + ",");
+				Core.FWrite(pfv, Core.LTrim(ZipCodes.Functions.NtoC((__Float)aReport[(int)nRow - 1, 4], 10, 2)) + ",");
+				Core.FWrite(pfv, Core.LTrim(ZipCodes.Functions.NtoC((__Float)aReport[(int)nRow - 1, 5], 10, 2)) + ",");
+				Core.FWrite(pfv, Core.LTrim(ZipCodes.Functions.NtoC((__Float)aReport[(int)nRow - 1, 6], 10, 2)) + ",");
+				Core.FWrite(pfv, Core.LTrim(ZipCodes.Functions.NtoC((__Float)aReport[(int)nRow - 1, 7], 10, 2)) + ",");
 				Core.FWrite(pfv, Core.AllTrim((string)aReport[(int)nRow - 1, 10]) + ",");
 				Core.FWrite(pfv, Core.AllTrim((string)aReport[(int)nRow - 1, 11]) + ",");
 				Core.FWrite(pfv, Core.AllTrim((string)aReport[(int)nRow - 1, 12]) + ",");
@@ -433,7 +433,7 @@ public class MaxOutPrint : MaxLimitPrint
 				Core.FWrite(pfv, Core.AllTrim((string)aReport[(int)nRow - 1, 17]) + "\r\n");
 			}
 			Core.FClose(pfv);
-			ReportFunctions.Functions.MsgBox(Core.RTrim(cFileName) + " created.", "FINISHED");
+			ZipCodes.Functions.MsgBox(Core.RTrim(cFileName) + " created.", "FINISHED");
 		}
 
 		return lSomethingPrinted;
@@ -490,7 +490,7 @@ public class MaxOutPrint : MaxLimitPrint
 			while (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._oano), nClient) && (bool)!oRopnKsh.EoF)
 			{
 				lSearch = false;
-				if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					// With an election set, rows match on it. Otherwise they must fall within the
 					// date range, ends included.
@@ -519,7 +519,7 @@ public class MaxOutPrint : MaxLimitPrint
 							{
 								lSearch = true;
 							}
-							else if (Core.Instr(ReportFunctions.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._ocat), "12 ") && __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._ochtype), "TI"))
+							else if (Core.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._ocat), "12 ") && __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormFieldSymbols._ochtype), "TI"))
 							{
 								lSearch = true;
 							}
@@ -562,7 +562,7 @@ public class MaxOutPrint : MaxLimitPrint
 						{
 							if (Core.Instr((string)oEopnKsh.FIELDGET(FormFieldSymbols._ocode), cRefund))
 							{
-								if (__Usual.__InexactNotEquals(oEopnKsh.FIELDGET(FormFieldSymbols._otype), "OT") && __Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+								if (__Usual.__InexactNotEquals(oEopnKsh.FIELDGET(FormFieldSymbols._otype), "OT") && __Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 								{
 									if ((lPeriod && __Usual.__InexactEquals(oEopnKsh.FIELDGET(FormFieldSymbols._opgyr), cPGYR)) || (!lPeriod && (__Date)oEopnKsh.FIELDGET(FormFieldSymbols._odate) >= dDate1 && (__Date)oEopnKsh.FIELDGET(FormFieldSymbols._odate) <= dDate2))
 									{
@@ -586,7 +586,7 @@ public class MaxOutPrint : MaxLimitPrint
 					}
 
 					lReturn = true;
-					cName = ReportFunctions.Functions.XClientName((uint)nClient, oMaster, 5);
+					cName = ZipCodes.Functions.XClientName((uint)nClient, oMaster, 5);
 
 					// Row layout, 0-based: key, file number, name, max, contributed, refunds,
 					// reattributions, max out, printed flag, 5-digit household sequence. Max out

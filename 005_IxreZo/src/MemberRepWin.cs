@@ -2,9 +2,9 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class MemberRepWin : XDataWindow
+public partial class MemberRepWin : XDataWindow
 {
     protected XDateSLE oDCDateSLE;
     protected VO.GroupBox oDCRptDateGB;
@@ -257,7 +257,7 @@ public class MemberRepWin : XDataWindow
         // Only warns; the window still opens when the fourth setting is not "D".
         if (__Usual.__InexactNotEquals(GLOaPUDEF[4, 2], "D"))
         {
-            ReportFunctions.Functions.MsgBox(new __Usual[] { "This system is not set up for membership reporting.", "Membership Report" });
+            ZipCodes.Functions.MsgBox(new __Usual[] { "This system is not set up for membership reporting.", "Membership Report" });
         }
         oDCDateSLE.Buffer = Today();
         EnableDisableControls(1);

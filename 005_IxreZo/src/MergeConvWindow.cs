@@ -6,7 +6,7 @@ using XSharp.RT;
 using XSharp.VO;
 using VO;
 
-public class MergeConvWindow : XDataWindow
+public partial class MergeConvWindow : XDataWindow
 {
     // Fields
     protected RadioButtonGroup oDCFormatRBG;
@@ -125,7 +125,7 @@ public class MergeConvWindow : XDataWindow
         // handling below.
         if (__Usual.__InexactEquals(cValue, "S"))
         {
-            oDCFileNameSLE.CurrentText = ReportFunctions.Functions.GLOcTEMPPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO + ".WRK";
+            oDCFileNameSLE.CurrentText = ZipCodes.Functions.GLOcTEMPPATH + "LET" + ZipCodes.Functions.GLOcUSERNO + ".WRK";
             return __Usual._NIL;
         }
         if (__Usual.__InexactEquals(cValue, "W"))
@@ -158,7 +158,7 @@ public class MergeConvWindow : XDataWindow
         cPath = XSharp.Core.Functions.AllTrim((string)oDCFileNameSLE.CurrentText);
         if (XSharp.RT.Functions.Empty(cPath))
         {
-            oDCFileNameSLE.CurrentText = ReportFunctions.Functions.GLOcTEMPPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO + cExt;
+            oDCFileNameSLE.CurrentText = ZipCodes.Functions.GLOcTEMPPATH + "LET" + ZipCodes.Functions.GLOcUSERNO + cExt;
         }
         else
         {
@@ -247,7 +247,7 @@ public class MergeConvWindow : XDataWindow
         // The dialog opens on the current file name only when it already lies under a \DATA\
         // folder, compared in upper case; otherwise it opens on the temp path with a wildcard for
         // the selected format's extension.
-        SaveAsDialog oFileDlg = new SaveAsDialog(new __Usual[2] { this, (!XSharp.Core.Functions.Instr("\\DATA\\", XSharp.Core.Functions.Upper((string)((XSingleLineEdit)oDCFileNameSLE).Buffer))) ? (ReportFunctions.Functions.GLOcTEMPPATH + "*." + cExtension) : XSharp.Core.Functions.Trim((string)((XSingleLineEdit)oDCFileNameSLE).Buffer) });
+        SaveAsDialog oFileDlg = new SaveAsDialog(new __Usual[2] { this, (!XSharp.Core.Functions.Instr("\\DATA\\", XSharp.Core.Functions.Upper((string)((XSingleLineEdit)oDCFileNameSLE).Buffer))) ? (ZipCodes.Functions.GLOcTEMPPATH + "*." + cExtension) : XSharp.Core.Functions.Trim((string)((XSingleLineEdit)oDCFileNameSLE).Buffer) });
         ((StandardFileDialog)oFileDlg).Show();
         if (!XSharp.RT.Functions.Empty(((StandardFileDialog)oFileDlg).FileName))
         {
@@ -262,7 +262,7 @@ public class MergeConvWindow : XDataWindow
     {
         if (XSharp.RT.Functions.Empty(((Control)oDCFormatRBG).Value))
         {
-            ReportFunctions.Functions.MsgBox(new __Usual[2] { "Please choose a FORMAT TYPE", "Missing value" });
+            ZipCodes.Functions.MsgBox(new __Usual[2] { "Please choose a FORMAT TYPE", "Missing value" });
             return __Usual._NIL;
         }
         // The form is locked before the file name is validated, so the empty-name branch has to
@@ -271,14 +271,14 @@ public class MergeConvWindow : XDataWindow
         string cPath = XSharp.Core.Functions.RTrim((string)((XSingleLineEdit)oDCFileNameSLE).Buffer);
         if (XSharp.RT.Functions.Empty(cPath))
         {
-            ReportFunctions.Functions.MsgBox(new __Usual[2] { "You need to enter a file name.", "Missing File Name" });
+            ZipCodes.Functions.MsgBox(new __Usual[2] { "You need to enter a file name.", "Missing File Name" });
             EnableDisableControls(new __Usual[1] { 0 });
             ((Control)oDCFileNameSLE).SetFocus();
             return __Usual._NIL;
         }
         string cType = (string)((Control)oDCFormatRBG).Value;
         // The work file is sorted for every format, including sort only, before any export begins.
-        ReportFunctions.Functions.XMergeFileSort((string)((Control)oDCSortCMB).Value, oDCFxHelp, oFileSpec);
+        ZipCodes.Functions.XMergeFileSort((string)((Control)oDCSortCMB).Value, oDCFxHelp, oFileSpec);
         ((ProgressBar)oDCPrintBar).UnitSize = 1;
         XProgressBar xProgressBar = oDCPrintBar;
         __Usual[] obj = new __Usual[2]
@@ -286,7 +286,7 @@ public class MergeConvWindow : XDataWindow
             1,
             __Usual._NIL
         };
-        DataServer oIVLETWRK = (DataServer)ReportFunctions.Functions.GLOoIVLETWRK;
+        DataServer oIVLETWRK = (DataServer)ZipCodes.Functions.GLOoIVLETWRK;
         // The progress range runs from 1 to the work file's record count, taken after sorting.
         obj[1] = oIVLETWRK.RecCount;
         xProgressBar.Range32 = new Range(obj);
@@ -299,19 +299,19 @@ public class MergeConvWindow : XDataWindow
             string cExt2 = cPath + " is a \"Comma Delimited\" or \"Comma-Separated Values\" (CSV) file.  When your Excel or Word program asks for the name of your data file, enter " + XSharp.Core.Functions.RTrim((string)oDCFileNameSLE.CurrentText) + " .";
             oDCFxHelp.Buffer = "... CONVERTING ...\r\n" + cExt2;
             // With the notes box ticked, "CN" is passed instead of "C".
-            ReportFunctions.Functions.XMergeOut("M", __Usual.__InexactEquals(oDCAppendNotesCBX.Checked, true) ? "CN" : "C", ReportFunctions.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
+            ZipCodes.Functions.XMergeOut("M", __Usual.__InexactEquals(oDCAppendNotesCBX.Checked, true) ? "CN" : "C", ZipCodes.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
         }
         else if (XSharp.RT.Functions.__StringEquals(cType, "3"))
         {
             string cExt2 = cPath + " is an ASCII \"Fixed-Field\" file.  When your third-party program asks for the name of your secondary file, enter " + XSharp.Core.Functions.RTrim((string)oDCFileNameSLE.CurrentText) + " .";
             oDCFxHelp.Buffer = "... CONVERTING ...\r\n" + cExt2;
-            ReportFunctions.Functions.XMergeOut("M", "F", ReportFunctions.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
+            ZipCodes.Functions.XMergeOut("M", "F", ZipCodes.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
         }
         else if (XSharp.RT.Functions.__StringEquals(cType, "4"))
         {
             string cExt2 = cPath + " is a FoxPro 2.6 file.  When your Excel or Word program asks for the name of your data file, enter or browse to " + XSharp.Core.Functions.RTrim((string)oDCFileNameSLE.CurrentText) + " .";
             oDCFxHelp.Buffer = "... CONVERTING ...\r\n" + cExt2;
-            ReportFunctions.Functions.XMergeOut("M", "D", ReportFunctions.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
+            ZipCodes.Functions.XMergeOut("M", "D", ZipCodes.Functions.GLOoIVLETWRK, cPath, true, oDCPrintBar);
         }
         EnableDisableControls(new __Usual[1] { 0 });
         ((Control)oCCPBDisplay).Enable();
@@ -346,7 +346,7 @@ public class MergeConvWindow : XDataWindow
         }
         else
         {
-            ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
         }
         // The flag and help text are reset whether or not the printer object was valid.
         lStartPrn = false;
@@ -357,21 +357,21 @@ public class MergeConvWindow : XDataWindow
     [ClipperCallingConvention(new string[] { })]
     public override __Usual XPreShow([CompilerGenerated] params __Usual[] x)
     {
-        if (ReportFunctions.Functions.GLOoIVLETWRK == null)
+        if (ZipCodes.Functions.GLOoIVLETWRK == null)
         {
             // The work file is opened on demand when no other window has opened it yet; it is
             // shared through the global reference.
-            ReportFunctions.Functions.GLOoIVLETWRK = new XUseFile(new __Usual[6] { "IVLET000", "", false, false, 0, false });
+            ZipCodes.Functions.GLOoIVLETWRK = new XUseFile(new __Usual[6] { "IVLET000", "", false, false, 0, false });
         }
         ((Control)oDCFormatRBG).Value = "5";
         ((Control)oDCSortCMB).Value = "A";
-        oFileSpec = (FileSpec)__Usual.ToObject(((DbServer)ReportFunctions.Functions.GLOoIVLETWRK).FileSpec);
+        oFileSpec = (FileSpec)__Usual.ToObject(((DbServer)ZipCodes.Functions.GLOoIVLETWRK).FileSpec);
         oDCFxCurrent.Buffer = oFileSpec.FullPath;
         // The created field shows the work file's last-changed date and time.
         oDCFxCreated.Buffer = (__Usual)(XSharp.RT.Functions.DToC((__Date)oFileSpec.DateChanged) + " at ") + oFileSpec.TimeChanged;
         // Str2 right-aligns the record count in a width of 7 characters.
-        oDCFxRecords.Buffer = XSharp.RT.Functions.Str2((__Float)((DataServer)ReportFunctions.Functions.GLOoIVLETWRK).RecCount, 7u);
-        oDCFxSort.Buffer = ReportFunctions.Functions.GLOcLETORDER;
+        oDCFxRecords.Buffer = XSharp.RT.Functions.Str2((__Float)((DataServer)ZipCodes.Functions.GLOoIVLETWRK).RecCount, 7u);
+        oDCFxSort.Buffer = ZipCodes.Functions.GLOcLETORDER;
         ((XSingleLineEdit)oDCFileNameSLE).Buffer = oFileSpec.FullPath;
         // An integer 0 is passed directly here instead of a __Usual array, relying on the runtime
         // to wrap it as the single argument.

@@ -2,18 +2,18 @@ using System;
 using System.Linq;
 using XSharp;
 using XSharp.Internal;
-using ReportFunctions;
+using ZipCodes;
 using VO;
 using FP2DFM;
 using solreTor.bBrowser;
 using solreTor.bServer;
 using RT = XSharp.RT.Functions;
-using Report = ReportFunctions.Functions;
+using Report = ZipCodes.Functions;
 
 /// <summary>
 /// Dragdrop inquiry form.
 /// </summary>
-public class MergeDragDrop : XDataWindow
+public partial class MergeDragDrop : XDataWindow
 {
 
 	protected XMergeStructSLE oDCMergeFormatSLE;

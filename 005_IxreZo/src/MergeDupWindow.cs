@@ -47,7 +47,7 @@ public class MergeDupWindow : MergeUtilWindow
     [ClipperCallingConvention(new string[] { })]
     public override __Usual XWindowAxit(params __Usual[] x)
     {
-        ((VO.DbServer)ReportFunctions.Functions.GLOoIVLETWRK).ClearIndex();
+        ((VO.DbServer)ZipCodes.Functions.GLOoIVLETWRK).ClearIndex();
         return __Usual._NIL;
     }
 

@@ -1,7 +1,7 @@
 using XSharp;
 using VO;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class MergeEmailDupWin : MergeUtilWindow
 {
@@ -177,7 +177,7 @@ public class MergeRelWindow : MergeDupWindow
 	}
 }
 
-public class MergeCombWindow : XDialogWindow
+public partial class MergeCombWindow : XDialogWindow
 {
 	protected XPushButton oCCPBStart;
 	protected XPushButton oCCPBCancelAbort;

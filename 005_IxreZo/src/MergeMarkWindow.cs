@@ -2,9 +2,9 @@ using System;
 using XSharp;
 using RT = XSharp.RT;
 using Core = XSharp.Core;
-using Functions = ReportFunctions.Functions;
+using Functions = ZipCodes.Functions;
 
-public class MergeMarkWindow : XDataWindow {
+public partial class MergeMarkWindow : XDataWindow {
 
 	protected VO.RadioButtonGroup oDCMergeTypeRBG;
 

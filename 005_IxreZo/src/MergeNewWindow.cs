@@ -7,7 +7,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class MergeNewWindow : XDataWindow
+public partial class MergeNewWindow : XDataWindow
 {
 	protected XMergeTypeSLE oDCMergeTypeSLE;
 	protected XComboBox oDCSortCMB;
@@ -97,7 +97,7 @@ public class MergeNewWindow : XDataWindow
 
 		// The e-mail, phone and fax filter is checked before anything is written. A rejected row
 		// returns 0 and also skips the affiliate and household steps.
-		if (!ReportFunctions.Functions.XCheckEMailTelFax(nAdd, (string)cEMailInclude, (string)cPhoneInclude, (string)cFaxInclude, oIvMaster))
+		if (!ZipCodes.Functions.XCheckEMailTelFax(nAdd, (string)cEMailInclude, (string)cPhoneInclude, (string)cFaxInclude, oIvMaster))
 		{
 			return nX;
 		}
@@ -119,7 +119,7 @@ public class MergeNewWindow : XDataWindow
 		if (Instr(cType, "CVWG"))
 		{
 			__Usual nAmount = __StringEquals(cType, "C") ? oIvSeaxxx.FIELDGET(FormFieldSymbols._samt) : (__Usual)0;
-			if (ReportFunctions.Functions.XDupOrNot(Str2(nAdd, 7), (__Date)oIvSeaxxx.FIELDGET(FormFieldSymbols._sdate), (__Float)nAmount, (bool)oDCNoDupCBX.Checked))
+			if (ZipCodes.Functions.XDupOrNot(Str2(nAdd, 7), (__Date)oIvSeaxxx.FIELDGET(FormFieldSymbols._sdate), (__Float)nAmount, (bool)oDCNoDupCBX.Checked))
 			{
 				nX = 1;
 				oMerge.MakeNewRec();
@@ -128,7 +128,7 @@ public class MergeNewWindow : XDataWindow
 		else if (__StringEquals(cType, "M"))
 		{
 			// Type M has no date or amount, so the duplicate test gets an empty date and zero.
-			if (ReportFunctions.Functions.XDupOrNot(Str2(nAdd, 7), CToD(Space(10)), 0, (bool)oDCNoDupCBX.Checked))
+			if (ZipCodes.Functions.XDupOrNot(Str2(nAdd, 7), CToD(Space(10)), 0, (bool)oDCNoDupCBX.Checked))
 			{
 				nX = 1;
 				oMerge.MakeNewRec();
@@ -136,7 +136,7 @@ public class MergeNewWindow : XDataWindow
 		}
 		else if (__StringEquals(cType, "E"))
 		{
-			if (ReportFunctions.Functions.XDupOrNot(Str2(nAdd, 7), (__Date)oIvSeaxxx.FIELDGET(FormFieldSymbols._sdate), (__Float)oIvSeaxxx.FIELDGET(FormFieldSymbols._samt), (bool)oDCNoDupCBX.Checked))
+			if (ZipCodes.Functions.XDupOrNot(Str2(nAdd, 7), (__Date)oIvSeaxxx.FIELDGET(FormFieldSymbols._sdate), (__Float)oIvSeaxxx.FIELDGET(FormFieldSymbols._samt), (bool)oDCNoDupCBX.Checked))
 			{
 				nX = 1;
 				oMerge.MakeNewRec();
@@ -158,7 +158,7 @@ public class MergeNewWindow : XDataWindow
 				{
 					oMerge.InitValues(__Usual._NIL,
 						"A",
-						ReportFunctions.Functions.XOldKey(cFile),
+						ZipCodes.Functions.XOldKey(cFile),
 						oIvLinkKsh.FIELDGET(__StringEquals(cFile, "1") ? FormFieldSymbols._lano1 : FormFieldSymbols._lano2));
 					oMerge.MakeNewRec();
 					oIvLinkKsh.Skip(1);
@@ -208,7 +208,7 @@ public class MergeNewWindow : XDataWindow
 						cFile = (string)oIvMaster.FIELDGET(FormFieldSymbols._fkey);
 						// A household member whose 7-character file number is already in the work
 						// file is not added again.
-						if (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.Seek(cFileNo, false, false))
+						if (!(bool)ZipCodes.Functions.GLOoIVLETWRK.Seek(cFileNo, false, false))
 						{
 							// The merge record builder works on oIvMaster, so the master is
 							// switched to FILE order while it runs. The STREET order and the saved
@@ -358,7 +358,7 @@ public class MergeNewWindow : XDataWindow
 		{
 			// The standard file always goes to the temp path under a per-user name with .WRK,
 			// whatever was typed.
-			oDCFileNameSLE.CurrentText = ReportFunctions.Functions.GLOcTEMPPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO + ".WRK";
+			oDCFileNameSLE.CurrentText = ZipCodes.Functions.GLOcTEMPPATH + "LET" + ZipCodes.Functions.GLOcUSERNO + ".WRK";
 			return __Usual._NIL;
 		}
 
@@ -379,7 +379,7 @@ public class MergeNewWindow : XDataWindow
 
 		if (Empty(cCurrent))
 		{
-			oDCFileNameSLE.CurrentText = ReportFunctions.Functions.GLOcDATAPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO + cExt;
+			oDCFileNameSLE.CurrentText = ZipCodes.Functions.GLOcDATAPATH + "LET" + ZipCodes.Functions.GLOcUSERNO + cExt;
 		}
 		else
 		{
@@ -561,7 +561,7 @@ public class MergeNewWindow : XDataWindow
 
 			oDCFxHelp.Buffer = "... CONVERTING ...\r\n" + cPrompt;
 
-			ReportFunctions.Functions.XMergeOut("M", (string)cMrgType, ReportFunctions.Functions.GLOoIVLETWRK, (string)cFileName, false, oDCPrintBar);
+			ZipCodes.Functions.XMergeOut("M", (string)cMrgType, ZipCodes.Functions.GLOoIVLETWRK, (string)cFileName, false, oDCPrintBar);
 
 			return __Usual._NIL;
 		}
@@ -662,7 +662,7 @@ public class MergeNewWindow : XDataWindow
 		}
 		else
 		{
-			cStartFile = ReportFunctions.Functions.GLOcTEMPPATH + "*." + cExt;
+			cStartFile = ZipCodes.Functions.GLOcTEMPPATH + "*." + cExt;
 		}
 
 		oSaveAsDialog = new SaveAsDialog(new __Usual((object)this), cStartFile);
@@ -732,7 +732,7 @@ public class MergeNewWindow : XDataWindow
 
 		if (Empty(oDCMergeTypeSLE.Value))
 		{
-			ReportFunctions.Functions.MsgBox("Please choose a FORMAT TYPE", "Missing value");
+			ZipCodes.Functions.MsgBox("Please choose a FORMAT TYPE", "Missing value");
 			lStartUtl = false;
 			return __Usual._NIL;
 		}
@@ -741,9 +741,9 @@ public class MergeNewWindow : XDataWindow
 
 		// The work file must be emptied before the run. If it cannot be, the controls are unlocked
 		// again and nothing is generated.
-		if (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.Zap())
+		if (!(bool)ZipCodes.Functions.GLOoIVLETWRK.Zap())
 		{
-			ReportFunctions.Functions.MsgBox("The system cannot clear out " + IVarGet(__Usual.ToObject(ReportFunctions.Functions.GLOoIVLETWRK.FileSpec), "FullPath") + ".  " +
+			ZipCodes.Functions.MsgBox("The system cannot clear out " + IVarGet(__Usual.ToObject(ZipCodes.Functions.GLOoIVLETWRK.FileSpec), "FullPath") + ".  " +
 				"Try exiting the Filpac program and starting over.  " +
 				"If the problem persists, call tech support.", "File Error");
 			EnableDisableControls(1);
@@ -755,14 +755,14 @@ public class MergeNewWindow : XDataWindow
 
 		// The index is rebuilt for the chosen sort, and then FILENUM order is set, because AddTem
 		// seeks the work file by file number to skip household members already added.
-		ReportFunctions.Functions.GLOoIVLETWRK.ClearIndex();
+		ZipCodes.Functions.GLOoIVLETWRK.ClearIndex();
 		oDCFxHelp.Buffer = "... INDEXING ...";
-		ReportFunctions.Functions.GLOcLETORDER = (string)ReportFunctions.Functions.XLetOrdName(oDCSortCMB.Value);
-		ReportFunctions.Functions.XCdxLetxxx(ReportFunctions.Functions.GLOoIVLETWRK, (string)oDCSortCMB.Value);
-		ReportFunctions.Functions.GLOoIVLETWRK.SetOrder("FILENUM");
+		ZipCodes.Functions.GLOcLETORDER = (string)ZipCodes.Functions.XLetOrdName(oDCSortCMB.Value);
+		ZipCodes.Functions.XCdxLetxxx(ZipCodes.Functions.GLOoIVLETWRK, (string)oDCSortCMB.Value);
+		ZipCodes.Functions.GLOoIVLETWRK.SetOrder("FILENUM");
 
 		oMerge = new XMergeFileRec("1",
-			new __Usual((object)ReportFunctions.Functions.GLOoIVLETWRK),
+			new __Usual((object)ZipCodes.Functions.GLOoIVLETWRK),
 			"SEA",
 			new __Usual((object)oIvMaster),
 			new __Usual((object)oIvMastr2),
@@ -776,7 +776,7 @@ public class MergeNewWindow : XDataWindow
 		oMerge.AllEmail = oDCEMailIncludeCBX.Checked;
 		oMerge.HomeWork = oDCAddressRBG.Value;
 
-		oFileSpec = (FileSpec)__Usual.ToObject(ReportFunctions.Functions.GLOoIVLETWRK.FileSpec);
+		oFileSpec = (FileSpec)__Usual.ToObject(ZipCodes.Functions.GLOoIVLETWRK.FileSpec);
 		cFileNam = (string)oFileSpec.FileName;
 		cLabelTyp = (string)oDCMergeTypeSLE.Value;
 
@@ -813,7 +813,7 @@ public class MergeNewWindow : XDataWindow
 		{
 			oDCFxHelp.Buffer = cPrompt;
 			oDCPrintBar.UnitSize = 1;
-			oDCPrintBar.Range32 = new __Usual((object)new VO.Range(1, ReportFunctions.Functions.GLOoIVLETWRK.RecCount));
+			oDCPrintBar.Range32 = new __Usual((object)new VO.Range(1, ZipCodes.Functions.GLOoIVLETWRK.RecCount));
 			oDCPrintBar.Position = 1;
 			oDCPrintBar.Show();
 
@@ -849,7 +849,7 @@ public class MergeNewWindow : XDataWindow
 
 			// The work file is sorted after all the passes, so the export follows the chosen
 			// order.
-			ReportFunctions.Functions.XMergeFileSort((string)oDCSortCMB.Value, oDCFxHelp, oFileSpec);
+			ZipCodes.Functions.XMergeFileSort((string)oDCSortCMB.Value, oDCFxHelp, oFileSpec);
 
 			cFileNam = RTrim((string)oDCFileNameSLE.Buffer);
 			// Only C, D and F are converted to another file. The standard format stays as the work
@@ -864,9 +864,9 @@ public class MergeNewWindow : XDataWindow
 			oDCFxHelp.Buffer = Space(0);
 			if (__StringEquals(cLabelTyp, "C"))
 			{
-				if (ReportFunctions.Functions.YesNoBox(
+				if (ZipCodes.Functions.YesNoBox(
 						"Merge file " + cFileNam + " created with " +
-						LTrim(Str2((__Float)ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 7)) + " records.  " +
+						LTrim(Str2((__Float)ZipCodes.Functions.GLOoIVLETWRK.RecCount, 7)) + " records.  " +
 						"Would you like to open it?", "Open Excel File"))
 				{
 					// The unmanaged string is freed in finally, even if ShellExecute throws.
@@ -883,9 +883,9 @@ public class MergeNewWindow : XDataWindow
 			}
 			else
 			{
-				ReportFunctions.Functions.MsgBox(
+				ZipCodes.Functions.MsgBox(
 					"Merge file " + cFileNam + " created with " +
-					LTrim(Str2((__Float)ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 7)) + " records.  " +
+					LTrim(Str2((__Float)ZipCodes.Functions.GLOoIVLETWRK.RecCount, 7)) + " records.  " +
 					cPrompt, "FINISHED");
 			}
 		}
@@ -913,9 +913,9 @@ public class MergeNewWindow : XDataWindow
 			oIvSeaxxx.SetOrderNumeric(1);
 		}
 
-		if (ReportFunctions.Functions.GLOoIVLETWRK == null)
+		if (ZipCodes.Functions.GLOoIVLETWRK == null)
 		{
-			ReportFunctions.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+			ZipCodes.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
 		}
 
 		FileSpec oSeaFileSpec = (FileSpec)__Usual.ToObject(oIvSeaxxx.FileSpec);
@@ -925,15 +925,15 @@ public class MergeNewWindow : XDataWindow
 		oDCFxSort.Buffer = oIvSeaxxx.OrderInfo((int)XSharp.RDD.Enums.DbOrder_Info.DBOI_NAME);
 		oDCSortCMB.Value = "0";
 		oDCMergeTypeSLE.Value = "S";
-		oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO + ".WRK";
+		oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "LET" + ZipCodes.Functions.GLOcUSERNO + ".WRK";
 		oDCAddressRBG.Value = "P";
 
-		ReportFunctions.Functions.GLOoIVOPERID.GoTo(ReportFunctions.Functions.GLOnUSERRECN);
+		ZipCodes.Functions.GLOoIVOPERID.GoTo(ZipCodes.Functions.GLOnUSERRECN);
 		// Characters 1 to 3 of the operator's parameter field preset the three post-processing
 		// options; "Y" or "X" turns an option on.
-		oDCElimDupsCBX.Checked = Instr(SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 1, 1), "YX");
-		oDCAddRelatedCBX.Checked = Instr(SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 2, 1), "YX");
-		oDCCombHouseholdCBX.Checked = Instr(SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 3, 1), "YX");
+		oDCElimDupsCBX.Checked = Instr(SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 1, 1), "YX");
+		oDCAddRelatedCBX.Checked = Instr(SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 2, 1), "YX");
+		oDCCombHouseholdCBX.Checked = Instr(SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 3, 1), "YX");
 		this.EnableDisableControls(1);
 
 		return true;

@@ -5,7 +5,7 @@ using XSharp;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
-public class MergeStatDiag : XDialogWindow
+public partial class MergeStatDiag : XDialogWindow
 {
     protected XFixedText oDCMergeNameFx;
     protected XFixedText oDCRecordsFx;
@@ -38,15 +38,15 @@ public class MergeStatDiag : XDialogWindow
         int nLeft, nTop;
         // The work file is opened here only if nothing has opened it yet, so FileSpec, RecCount
         // and OrderInfo below always have a server to read.
-        if ((object)ReportFunctions.Functions.GLOoIVLETWRK == null)
+        if ((object)ZipCodes.Functions.GLOoIVLETWRK == null)
         {
-            ReportFunctions.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+            ZipCodes.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
         }
-        yFileSpec = (VO.FileSpec)__Usual.ToObject(ReportFunctions.Functions.GLOoIVLETWRK.FileSpec);
+        yFileSpec = (VO.FileSpec)__Usual.ToObject(ZipCodes.Functions.GLOoIVLETWRK.FileSpec);
         oDCFxMergeName.Buffer = yFileSpec.FullPath;
         oDCFxCreated.Buffer = XSharp.RT.Functions.DToC((__Date)yFileSpec.DateChanged) + " at " + yFileSpec.TimeChanged;
-        oDCFxRecords.Buffer = XSharp.RT.Functions.Str2((__Float)ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 7);
-        oDCFxMergeSort.Buffer = ReportFunctions.Functions.GLOoIVLETWRK.OrderInfo(5);
+        oDCFxRecords.Buffer = XSharp.RT.Functions.Str2((__Float)ZipCodes.Functions.GLOoIVLETWRK.RecCount, 7);
+        oDCFxMergeSort.Buffer = ZipCodes.Functions.GLOoIVLETWRK.OrderInfo(5);
         // The status fields below are cleared on every showing, so text from an earlier use of the
         // dialog never lingers.
         oDCFxMergeDup.Buffer = "";
@@ -59,14 +59,14 @@ public class MergeStatDiag : XDialogWindow
         // The dialog is placed 20 pixels in from the right edge and 20 from the top of the shell
         // canvas. For example, a 1000-wide canvas and a 300-wide dialog give 1000 - 300 - 20 =
         // 680.
-        nLeft = (int)(XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Window)ReportFunctions.Functions.GLOoSHELLWIN).CanvasArea), "width") - XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Size), "width") - 20);
+        nLeft = (int)(XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Window)ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "width") - XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Size), "width") - 20);
         nTop = 20;
         this.Origin = __Usual.op_Implicit((object)new VO.Point(nLeft, nTop));
         return true;
     }
 }
 
-public class BrowseMergeWindow : CallingWindow
+public partial class BrowseMergeWindow : CallingWindow
 {
     protected XFixedText oDCFxHelp;
     protected XPushButton oCCPBCancelAbort;
@@ -136,7 +136,7 @@ public class BrowseMergeWindow : CallingWindow
         // Delete runs only when a browser exists, it has a server in use, and the user confirms.
         if (!XSharp.RT.Functions.Empty(__Usual.op_Implicit((object)this.oDCbBrowser)) && this.oDCbBrowser.Used)
         {
-            if (ReportFunctions.Functions.YesNoBox("Are you sure you wish to delete this record?", "Confirm Deletion"))
+            if (ZipCodes.Functions.YesNoBox("Are you sure you wish to delete this record?", "Confirm Deletion"))
             {
                 this.oDCbBrowser.Delete();
             }
@@ -225,7 +225,7 @@ public class BrowseMergeWindow : CallingWindow
             }
             // The info line is four spaces, the record type text, the file number with leading
             // blanks trimmed, a dash, then the built name and address.
-            this.oDCFxInfo.Buffer = XSharp.Core.Functions.Space(4) + ReportFunctions.Functions.XSayType(this.cKey) + " " + XSharp.Core.Functions.LTrim((string)this.cClient) + " - " + cClient;
+            this.oDCFxInfo.Buffer = XSharp.Core.Functions.Space(4) + ZipCodes.Functions.XSayType(this.cKey) + " " + XSharp.Core.Functions.LTrim((string)this.cClient) + " - " + cClient;
             this.oDCFxHelp.Buffer = cKey + "  <Ctrl><Del> to DELETE this record.";
         }
         return __Usual._NIL;
@@ -235,15 +235,15 @@ public class BrowseMergeWindow : CallingWindow
     public override __Usual XPreShow(params __Usual[] x)
     {
         this.oDCFxHelp.Buffer = "Hit <Ctrl-Delete> to delete a record, <Cancel> to exit.";
-        ReportFunctions.Functions.XOpenLetWrk();
+        ZipCodes.Functions.XOpenLetWrk();
         // An empty file only produces a warning. The browser is still bound below, so the window
         // opens on an empty grid.
-        if (__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 0))
+        if (__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVLETWRK.RecCount, 0))
         {
-            ReportFunctions.Functions.MsgBox("No Records in Mail Merge File.  Go to Reports->File Search and generate a new file.", "Empty Merge File");
+            ZipCodes.Functions.MsgBox("No Records in Mail Merge File.  Go to Reports->File Search and generate a new file.", "Empty Merge File");
         }
         this.oDCbBrowser.ServerType = FormFieldSymbols._dbase;
-        this.oDCbBrowser.Use(__Usual.op_Implicit((object)ReportFunctions.Functions.GLOoIVLETWRK));
+        this.oDCbBrowser.Use(__Usual.op_Implicit((object)ZipCodes.Functions.GLOoIVLETWRK));
         this.oDCbBrowser.Editable = true;
         this.oDCbBrowser.AutoEdit = FormFieldSymbols._excel;
         // The title row is given the same height as a data row.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using XSharp;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class MergeStruPrint : XPrintBase
 {

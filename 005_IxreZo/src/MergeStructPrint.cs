@@ -1,9 +1,9 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
-using Report = ReportFunctions.Functions;
+using Report = ZipCodes.Functions;
 
 public class MergeStructPrint : XPrintBase
 {

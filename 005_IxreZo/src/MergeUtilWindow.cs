@@ -4,7 +4,7 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class MergeUtilWindow : XDialogWindow
+public partial class MergeUtilWindow : XDialogWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;
@@ -60,10 +60,10 @@ public class MergeUtilWindow : XDialogWindow
 		__Date dLastDate;
 		ushort nReceiptCount;
 		bool lAll = (bool)oDCAllCmteCBX.Checked;
-		ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
+		ZipCodes.Functions.GLOoIVLETWRK.GoTop();
 		nRecCount = 0;
 		nLen = 0;
-		while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF)
+		while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF)
 		{
 			// Lets the window process messages so the Cancel/Abort button can set lAbortWindow
 			// during the long scan.
@@ -72,7 +72,7 @@ public class MergeUtilWindow : XDialogWindow
 			{
 				return false;
 			}
-			nFileNum = (uint)Val((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum));
+			nFileNum = (uint)Val((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum));
 			cHoldCode = Space(0);
 			nAmount = 0;
 			nReceiptCount = 0;
@@ -90,7 +90,7 @@ public class MergeUtilWindow : XDialogWindow
 					// A receipt counts only if it is in the current branch (unless the
 					// all-branches box is ticked), its date lies inclusively between the two
 					// dates, its _otype occurs within "PS/PC/MR", and _occi is not empty.
-					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 						&& (__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate) >= dFrom
 						&& (__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate) <= dTo
 						&& Instr((string)oIvRopnKsh.FIELDGET(FormFieldSymbols._otype), "PS/PC/MR")
@@ -109,18 +109,18 @@ public class MergeUtilWindow : XDialogWindow
 				// They then get "0 receipts ...", a blank date and 0.00, so "records updated"
 				// counts people found, not people with gifts.
 				oDCFxFound.Buffer = Str2(++nRecCount, 7);
-				ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cHoldCode);
+				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cHoldCode);
 				// Gives text such as "3 receipts 01/01/2020 to 12/31/2020", and the singular form
 				// only when the count is exactly 1.
-				ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, LTrim(Str2(nReceiptCount, 4)) + (nReceiptCount != 1 ? " receipts " : " receipt ") + DToC(dFrom) + " to " + DToC(dTo));
-				ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, DToC(dLastDate));
-				ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nAmount, 12, 2));
+				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, LTrim(Str2(nReceiptCount, 4)) + (nReceiptCount != 1 ? " receipts " : " receipt ") + DToC(dFrom) + " to " + DToC(dTo));
+				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, DToC(dLastDate));
+				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nAmount, 12, 2));
 			}
-			ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+			ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
 			oDCPrintBar.Advance(1);
 			oDCFxChecked.Buffer = Str2(++nLen, 7);
 		}
-		ReportFunctions.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Accumulative Contributions");
+		ZipCodes.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Accumulative Contributions");
 		return true;
 	}
 
@@ -135,7 +135,7 @@ public class MergeUtilWindow : XDialogWindow
 			oDCCheckedFx.Show();
 			oDCFoundFx.Show();
 			oDCFxRecords.Show();
-			oDCFxInFile.Buffer = Str2((__Float)ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 7);
+			oDCFxInFile.Buffer = Str2((__Float)ZipCodes.Functions.GLOoIVLETWRK.RecCount, 7);
 			oDCFxInFile.Show();
 			oDCFxChecked.Show();
 			oDCFxFound.Show();
@@ -190,29 +190,29 @@ public class MergeUtilWindow : XDialogWindow
 		string cDateOption = "";
 		bool lAll = (bool)oDCAllCmteCBX.Checked;
 		cDateOption = (string)oDCDateRBG.Value;
-		ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
+		ZipCodes.Functions.GLOoIVLETWRK.GoTop();
 		nRecCount = 0;
 		nLen = 0;
-		while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF)
+		while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF)
 		{
 			DoEvents();
 			if (lAbortWindow)
 			{
 				return false;
 			}
-			cLenName = (string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
+			cLenName = (string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
 			nFileNum = (uint)Val(cLenName);
 			nAmount = 0;
 			nMaxAmount = nAmount;
 			// Starts from the date already in the merge record. If the seek succeeds, this is
 			// replaced at once by the first receipt's date.
-			dLastDate = CToD((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate));
+			dLastDate = CToD((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate));
 			if ((bool)oIvRopnKsh.Seek(cLenName, false, false))
 			{
 				dLastDate = (__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate);
 				while (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._oano), nFileNum) && !(bool)oIvRopnKsh.EoF)
 				{
-					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO)) && !Empty(oIvRopnKsh.FIELDGET(FormFieldSymbols._occi)))
+					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)) && !Empty(oIvRopnKsh.FIELDGET(FormFieldSymbols._occi)))
 					{
 						// cAcct follows the last qualifying receipt in the run, not the one with
 						// the highest amount.
@@ -238,20 +238,20 @@ public class MergeUtilWindow : XDialogWindow
 				if (nMaxAmount > nAmount)
 				{
 					oDCFxFound.Buffer = Str2(++nRecCount, 7);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cAcct);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, cDesc);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nMaxAmount, 12, 2));
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cAcct);
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, cDesc);
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nMaxAmount, 12, 2));
 				}
 				// This is written whenever the person is found. With option "R" it holds the
 				// latest qualifying date; otherwise it holds the date of the highest gift, which
 				// stays empty if no gift qualified.
-				ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, cDateOption == "R" ? DToC(dLastDate) : cDate);
+				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, cDateOption == "R" ? DToC(dLastDate) : cDate);
 			}
-			ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+			ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
 			oDCPrintBar.Advance(1);
 			oDCFxChecked.Buffer = Str2(++nLen, 7);
 		}
-		ReportFunctions.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Highest Contribution");
+		ZipCodes.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Highest Contribution");
 		return true;
 	}
 
@@ -262,21 +262,21 @@ public class MergeUtilWindow : XDialogWindow
 		uint nFileNum;
 		string cAcct = "";
 		string cDesc = "";
-		ReportFunctions.Functions.GLOoIVLETWRK.GoTop();
+		ZipCodes.Functions.GLOoIVLETWRK.GoTop();
 		__Float nAmount = default;
 		__Date dBlank, dLastDate;
 		bool lAll = (bool)oDCAllCmteCBX.Checked;
 		nRecCount = 0;
 		nLen = 0;
-		while (!(bool)ReportFunctions.Functions.GLOoIVLETWRK.EoF)
+		while (!(bool)ZipCodes.Functions.GLOoIVLETWRK.EoF)
 		{
 			VOGUIClasses.Functions.ApplicationExec(1);
 			if (lAbortWindow)
 			{
 				return false;
 			}
-			cLenName = (string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
-			nFileNum = (uint)Val((string)ReportFunctions.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum));
+			cLenName = (string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum);
+			nFileNum = (uint)Val((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._filenum));
 			dBlank = CToD(Space(10));
 			dLastDate = dBlank;
 			if ((bool)oIvRopnKsh.Seek(cLenName, false, false))
@@ -285,7 +285,7 @@ public class MergeUtilWindow : XDialogWindow
 				{
 					// Comparing against the running dLastDate keeps the first receipt seen for the
 					// latest date, so later receipts on the same day do not replace it.
-					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ReportFunctions.Functions.GLOnBRANCHNO))
+					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 						&& (__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate) > dLastDate
 						&& !Empty(oIvRopnKsh.FIELDGET(FormFieldSymbols._occi)))
 					{
@@ -301,17 +301,17 @@ public class MergeUtilWindow : XDialogWindow
 				if (dLastDate > dBlank)
 				{
 					oDCFxFound.Buffer = Str2(++nRecCount, 7);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cAcct);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, cDesc);
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, DToC(dLastDate));
-					ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nAmount, 12, 2));
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemcode, cAcct);
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._desc, cDesc);
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, DToC(dLastDate));
+					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nAmount, 12, 2));
 				}
 			}
-			ReportFunctions.Functions.GLOoIVLETWRK.Skip(1);
+			ZipCodes.Functions.GLOoIVLETWRK.Skip(1);
 			oDCPrintBar.Advance(1);
 			oDCFxChecked.Buffer = Str2(++nLen, 7);
 		}
-		ReportFunctions.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Last Contribution");
+		ZipCodes.Functions.MsgBox("FINISHED.  " + LTrim(Str2(nRecCount, 7)) + " records updated.", "Checking for Last Contribution");
 		return true;
 	}
 
@@ -323,7 +323,7 @@ public class MergeUtilWindow : XDialogWindow
 		// The bar runs from 1 to the record count and advances one step for each merge record
 		// visited.
 		oDCPrintBar.UnitSize = 1;
-		oDCPrintBar.Range32 = new __Usual((object)new Range(1, ReportFunctions.Functions.GLOoIVLETWRK.RecCount));
+		oDCPrintBar.Range32 = new __Usual((object)new Range(1, ZipCodes.Functions.GLOoIVLETWRK.RecCount));
 		oDCPrintBar.Position = 1;
 		if (cTip == "H")
 		{
@@ -344,12 +344,12 @@ public class MergeUtilWindow : XDialogWindow
 	public override __Usual XPreShow(params __Usual[] args)
 	{
 		string cInfoMessage = "";
-		ReportFunctions.Functions.XOpenLetWrk();
-		oFileSpec = (FileSpec)__Usual.ToObject(ReportFunctions.Functions.GLOoIVLETWRK.FileSpec);
+		ZipCodes.Functions.XOpenLetWrk();
+		oFileSpec = (FileSpec)__Usual.ToObject(ZipCodes.Functions.GLOoIVLETWRK.FileSpec);
 		oDCFxCurrent.Buffer = oFileSpec.FullPath;
 		oDCFxCreated.Buffer = (__Usual)(DToC((__Date)oFileSpec.DateChanged) + " at ") + oFileSpec.TimeChanged;
-		oDCFxRecords.Buffer = Str2((__Float)ReportFunctions.Functions.GLOoIVLETWRK.RecCount, 7);
-		oDCFxSort.Buffer = ReportFunctions.Functions.GLOcLETORDER;
+		oDCFxRecords.Buffer = Str2((__Float)ZipCodes.Functions.GLOoIVLETWRK.RecCount, 7);
+		oDCFxSort.Buffer = ZipCodes.Functions.GLOcLETORDER;
 		// Instr tests whether cTip occurs in "HLC", so ROPN is opened only for the three known
 		// modes. Any other value leaves oIvRopnKsh null.
 		if (Instr(cTip, "HLC"))
@@ -395,7 +395,7 @@ public class MergeUtilWindow : XDialogWindow
 			oDCDate2SLE.Buffer = oIvRopnKsh.FIELDGET(FormFieldSymbols._odate);
 			oIvRopnKsh.SetOrder("FILE");
 		}
-		if (!ReportFunctions.Functions.GLOlMULTIBRN)
+		if (!ZipCodes.Functions.GLOlMULTIBRN)
 		{
 			// With a single branch the all-branches box stays hidden, and its checked state still
 			// feeds lAll.
@@ -417,7 +417,7 @@ public class MergeUtilWindow : XDialogWindow
 		}
 		// Removes the index from the shared mail-merge work file, which stays open after this
 		// window closes.
-		ReportFunctions.Functions.GLOoIVLETWRK.ClearIndex();
+		ZipCodes.Functions.GLOoIVLETWRK.ClearIndex();
 		return __Usual._NIL;
 	}
 }

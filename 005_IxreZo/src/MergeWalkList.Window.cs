@@ -1,12 +1,12 @@
 using XSharp;
 using XSharp.Internal;
-using ReportFunctions;
+using ZipCodes;
 using FP2DFM;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 using RtFunctions = XSharp.RT.Functions;
 
-public class MergeWalkListWin : XDataWindow
+public partial class MergeWalkListWin : XDataWindow
 {
     protected XTextSLE oDCCaptionSLE;
     protected XCheckBox oDCVoteWHistCBX;

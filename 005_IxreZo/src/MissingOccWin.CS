@@ -6,7 +6,7 @@ using CoreFunctions = XSharp.Core.Functions;
 
 
 
-public class MissingOccWin : XDataWindow
+public partial class MissingOccWin : XDataWindow
 {
     protected XDateSLE oDCADate1SLE      ;
 
@@ -231,18 +231,18 @@ public class MissingOccWin : XDataWindow
         }
 
         oDCFxHelp.Buffer = "Finished printing, now generating merge file.";
-        if (ReportFunctions.Functions.GLOoIVLETWRK==null)
+        if (ZipCodes.Functions.GLOoIVLETWRK==null)
         {
-            ReportFunctions.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+            ZipCodes.Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
         }
 
         /* zap the temporary letter-merge file */
-        ReportFunctions.Functions.GLOoIVLETWRK.Zap();
+        ZipCodes.Functions.GLOoIVLETWRK.Zap();
 
         /* zap the old index tags */
-        ReportFunctions.Functions.GLOoIVLETWRK.ClearIndex();
+        ZipCodes.Functions.GLOoIVLETWRK.ClearIndex();
 
-        ReportFunctions.Functions.XCdxLetxxx(ReportFunctions.Functions.GLOoIVLETWRK, "A");
+        ZipCodes.Functions.XCdxLetxxx(ZipCodes.Functions.GLOoIVLETWRK, "A");
         for (nCntr=1;nCntr <= nNumSelected; ++nCntr)
         {
             Functions.DoEvents();
@@ -265,19 +265,19 @@ public class MissingOccWin : XDataWindow
             Functions.AAdd(aRtnNames, oIvMaster.FIELDGET(FormFieldSymbols._fudef4));
             Functions.AAdd(aRtnNames, oIvMaster.FIELDGET(FormFieldSymbols._fudef5));
             cCounty       = (string)oIvMaster.FIELDGET(FormFieldSymbols._fcounty);
-            ReportFunctions.Functions.XCAddr(oIvMaster, "H");
-            if (! Functions.Empty(ReportFunctions.Functions.C_ADDR1))
+            ZipCodes.Functions.XCAddr(oIvMaster, "H");
+            if (! Functions.Empty(ZipCodes.Functions.C_ADDR1))
             {
-                cAddr1 = ReportFunctions.Functions.C_ADDR1;
-                cAddr2 = ReportFunctions.Functions.C_ADDR2;
+                cAddr1 = ZipCodes.Functions.C_ADDR1;
+                cAddr2 = ZipCodes.Functions.C_ADDR2;
             }
             else
             {
-                cAddr1 = ReportFunctions.Functions.C_ADDR2;
+                cAddr1 = ZipCodes.Functions.C_ADDR2;
                 cAddr2 = CoreFunctions.Space(1);
             }
 
-            cCompany = (Functions.Empty(ReportFunctions.Functions.C_COMPANY) ? CoreFunctions.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._flookup)) : ReportFunctions.Functions.C_COMPANY);
+            cCompany = (Functions.Empty(ZipCodes.Functions.C_COMPANY) ? CoreFunctions.RTrim((string)oIvMaster.FIELDGET(FormFieldSymbols._flookup)) : ZipCodes.Functions.C_COMPANY);
             cOccu = (string)oIvMaster.FIELDGET(FormFieldSymbols._foccu);
             cTract = (string)oIvMaster.FIELDGET(FormFieldSymbols._ftract);
             if (! Functions.Empty(oIvMaster.FIELDGET(FormFieldSymbols._fblock)))
@@ -285,66 +285,66 @@ public class MissingOccWin : XDataWindow
                 cTract = (string)(cTract + "." + oIvMaster.FIELDGET(FormFieldSymbols._fblock));
             }
 
-            cGreeting = ReportFunctions.Functions.MakeGreeting((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsex),(string)oIvMaster.FIELDGET(FormFieldSymbols._fgreeting),false);
-            cName = ReportFunctions.Functions.XMakeName((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),55,5);
-            cEnvName = ReportFunctions.Functions.XMakeName((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),55,1);
+            cGreeting = ZipCodes.Functions.MakeGreeting((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsex),(string)oIvMaster.FIELDGET(FormFieldSymbols._fgreeting),false);
+            cName = ZipCodes.Functions.XMakeName((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),55,5);
+            cEnvName = ZipCodes.Functions.XMakeName((string)oIvMaster.FIELDGET(FormFieldSymbols._fpref),(string)oIvMaster.FIELDGET(FormFieldSymbols._ffirst),(string)oIvMaster.FIELDGET(FormFieldSymbols._fmiddle),(string)oIvMaster.FIELDGET(FormFieldSymbols._flast),(string)oIvMaster.FIELDGET(FormFieldSymbols._fsuff),55,1);
             if (Functions.__StringEquals(cName, ", "))
             {
                 cName = CoreFunctions.LTrim(CoreFunctions.SubStr2(cName, 2));
             }
 
-            ReportFunctions.Functions.GLOoIVLETWRK.NoLockAppend();
+            ZipCodes.Functions.GLOoIVLETWRK.NoLockAppend();
             if ((Functions.Empty(cAddr1) && ! Functions.Empty(cAddr2)))
             {
-                ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address1, cAddr2);
+                ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address1, cAddr2);
             }
             else
             {
-                ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address1, cAddr1);
-                ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address2, cAddr2);
+                ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address1, cAddr1);
+                ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._address2, cAddr2);
             }
 
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._filenum, cFilenum);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._key, ReportFunctions.Functions.XOldKey((string)oIvMaster.FIELDGET(FormFieldSymbols._fkey)));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._name, cName);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._lastname, oIvMaster.FIELDGET(FormFieldSymbols._flast));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._firstname, oIvMaster.FIELDGET(FormFieldSymbols._ffirst));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._mname, oIvMaster.FIELDGET(FormFieldSymbols._fmiddle));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._prefix, oIvMaster.FIELDGET(FormFieldSymbols._fpref));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._suffix, oIvMaster.FIELDGET(FormFieldSymbols._fsuff));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._city, ReportFunctions.Functions.C_CITY);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._util, "M" + Functions.Str(nRecCount,7));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._state, ReportFunctions.Functions.C_STATE);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._zip, ReportFunctions.Functions.C_ZIP);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone1, cPhoneNo1);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone2, cPhoneNo2);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone3, cPhoneNo3);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._fax, cFaxNo);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._greeting, cGreeting);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._company, cCompany);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._email1, cEmail1);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._envname, cEnvName);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._type, "M");
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._county, cCounty);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef1, aRtnNames[0]);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef2, aRtnNames[1]);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef3, aRtnNames[2]);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef4, aRtnNames[3]);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef5, aRtnNames[4]);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._dp, cDemPty);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._chkdigit, cCheckDigit);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._crrt, cCRRT);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._nixie, cNixie);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._occ, cOccu);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._pos, ReportFunctions.Functions.C_POS);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo1, oIvMaster.FIELDGET(FormFieldSymbols._fmuntwp));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo2, oIvMaster.FIELDGET(FormFieldSymbols._fward));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo3, oIvMaster.FIELDGET(FormFieldSymbols._fpct));
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._tract, cTract);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._title, ReportFunctions.Functions.C_TITLE);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._employer, ReportFunctions.Functions.C_EMPL);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._hwm, ReportFunctions.Functions.C_HWM);
-            ReportFunctions.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._util, "R" + Functions.Str(oIvMaster.FIELDGET(FormFieldSymbols._fhano),7));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._filenum, cFilenum);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._key, ZipCodes.Functions.XOldKey((string)oIvMaster.FIELDGET(FormFieldSymbols._fkey)));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._name, cName);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._lastname, oIvMaster.FIELDGET(FormFieldSymbols._flast));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._firstname, oIvMaster.FIELDGET(FormFieldSymbols._ffirst));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._mname, oIvMaster.FIELDGET(FormFieldSymbols._fmiddle));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._prefix, oIvMaster.FIELDGET(FormFieldSymbols._fpref));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._suffix, oIvMaster.FIELDGET(FormFieldSymbols._fsuff));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._city, ZipCodes.Functions.C_CITY);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._util, "M" + Functions.Str(nRecCount,7));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._state, ZipCodes.Functions.C_STATE);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._zip, ZipCodes.Functions.C_ZIP);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone1, cPhoneNo1);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone2, cPhoneNo2);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._phone3, cPhoneNo3);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._fax, cFaxNo);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._greeting, cGreeting);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._company, cCompany);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._email1, cEmail1);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._envname, cEnvName);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._type, "M");
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._county, cCounty);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef1, aRtnNames[0]);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef2, aRtnNames[1]);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef3, aRtnNames[2]);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef4, aRtnNames[3]);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._udef5, aRtnNames[4]);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._dp, cDemPty);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._chkdigit, cCheckDigit);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._crrt, cCRRT);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._nixie, cNixie);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._occ, cOccu);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._pos, ZipCodes.Functions.C_POS);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo1, oIvMaster.FIELDGET(FormFieldSymbols._fmuntwp));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo2, oIvMaster.FIELDGET(FormFieldSymbols._fward));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._geo3, oIvMaster.FIELDGET(FormFieldSymbols._fpct));
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._tract, cTract);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._title, ZipCodes.Functions.C_TITLE);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._employer, ZipCodes.Functions.C_EMPL);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._hwm, ZipCodes.Functions.C_HWM);
+            ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._util, "R" + Functions.Str(oIvMaster.FIELDGET(FormFieldSymbols._fhano),7));
         }
 
         oDCFxHelp.Buffer = "Merge File generated with " + CoreFunctions.LTrim(Functions.Str2((__Float)nNumSelected,6)) + " records.";
@@ -402,7 +402,7 @@ public class MissingOccWin : XDataWindow
             return false;
         }
 
-        aElections = ReportFunctions.Functions.XComma2Array((string)oDCElectionsSLE.Buffer, false, 5);
+        aElections = ZipCodes.Functions.XComma2Array((string)oDCElectionsSLE.Buffer, false, 5);
 
         lStartPrn = true;
         EnableDisableControls(0);
@@ -435,7 +435,7 @@ public class MissingOccWin : XDataWindow
 
         else
         {
-            ReportFunctions.Functions.XNotValidPrinterObject((string)Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
         }
 
         lStartPrn = false;
@@ -453,14 +453,14 @@ public class MissingOccWin : XDataWindow
     public override __Usual XPreShow(params __Usual[] x) 
     {
         EnableDisableControls(1);
-        if (CoreFunctions.Instr(ReportFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+        if (CoreFunctions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
         {
             oDCAmountSLE.Buffer = 200.01;
-            ReportFunctions.Functions.GLOoIVBRANCH.GoTo(ReportFunctions.Functions.GLOnBRNRECNO);
-            oDCElectionsSLE.Buffer = CoreFunctions.RTrim(CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVBRANCH.FIELDGET(FormFieldSymbols._f20setup), 18, 5));
-            oDCADate1SLE.Buffer = ReportFunctions.Functions.XCycleStart(Functions.Today());
+            ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+            oDCElectionsSLE.Buffer = CoreFunctions.RTrim(CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormFieldSymbols._f20setup), 18, 5));
+            oDCADate1SLE.Buffer = ZipCodes.Functions.XCycleStart(Functions.Today());
             oDCADate2SLE.Buffer = Functions.Today();
-            oDCDate1SLE.Buffer = ReportFunctions.Functions.XCycleStart(Functions.Today());
+            oDCDate1SLE.Buffer = ZipCodes.Functions.XCycleStart(Functions.Today());
             oDCDate2SLE.Buffer = Functions.Today();
         }
 
@@ -486,7 +486,7 @@ public class MissingOccWin : XDataWindow
 
         if (oDCADate1SLE.Buffer > oDCADate2SLE.Buffer)
         {
-            ReportFunctions.Functions.MsgBox("Your beginning date must be later than your ending date.", "Invalid Date");
+            ZipCodes.Functions.MsgBox("Your beginning date must be later than your ending date.", "Invalid Date");
             oDCADate1SLE.SetFocus();
             return false;
         }
@@ -503,7 +503,7 @@ public class MissingOccWin : XDataWindow
 
         if (oDCDate1SLE.Buffer > oDCDate2SLE.Buffer)
         {
-            ReportFunctions.Functions.MsgBox("Your beginning date must be later than your ending date.", "Invalid Date");
+            ZipCodes.Functions.MsgBox("Your beginning date must be later than your ending date.", "Invalid Date");
             oDCDate1SLE.SetFocus();
             return false;
         }

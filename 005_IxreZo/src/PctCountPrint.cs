@@ -1,12 +1,12 @@
 using System;
 
-using ReportFunctions;
+using ZipCodes;
 using VO;
 using XSharp;
 using XSharp.RT;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using Globals = ReportFunctions.Functions;
+using Globals = ZipCodes.Functions;
 
 public class PctCountPrint : XPrintBase
 {

@@ -1,7 +1,7 @@
 using XSharp;
 using VO;
 
-public class PctCountWin : XDataWindow
+public partial class PctCountWin : XDataWindow
 {
 	protected XCountySLE oDCCountySLE;
 	protected XDescControl oDCCountyDSLE;
@@ -42,76 +42,76 @@ public class PctCountWin : XDataWindow
 	{
 		var aHead = new __Array(new __Usual[0]);   // Array to store headings
 		if ((__Usual)oDCVH1CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3), 1 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3), 1 }));
 		}
 		if ((__Usual)oDCVH2CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3), 2 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3), 2 }));
 		}
 		if ((__Usual)oDCVH3CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3), 3 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3), 3 }));
 		}
 		if ((__Usual)oDCVH4CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3), 4 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3), 4 }));
 		}
 		if ((__Usual)oDCVH5CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3), 5 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3), 5 }));
 		}
 		if ((__Usual)oDCVH6CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3), 6 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3), 6 }));
 		}
 		if ((__Usual)oDCVH7CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3), 7 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3), 7 }));
 		}
 		if ((__Usual)oDCVH8CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3), 8 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3), 8 }));
 		}
 		if ((__Usual)oDCVH9CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3), 9 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3), 9 }));
 		}
 		if ((__Usual)oDCVH10CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3), 10 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3), 10 }));
 		}
 		if ((__Usual)oDCVH11CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3), 11 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3), 11 }));
 		}
 		if ((__Usual)oDCVH12CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3), 12 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3), 12 }));
 		}
 		if ((__Usual)oDCVH13CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3), 13 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3), 13 }));
 		}
 		if ((__Usual)oDCVH14CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3), 14 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3), 14 }));
 		}
 		if ((__Usual)oDCVH15CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3), 15 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3), 15 }));
 		}
 		if ((__Usual)oDCVH16CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3), 16 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3), 16 }));
 		}
 		if ((__Usual)oDCVH17CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3), 17 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3), 17 }));
 		}
 		if ((__Usual)oDCVH18CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3), 18 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3), 18 }));
 		}
 		if ((__Usual)oDCVH19CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3), 19 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3), 19 }));
 		}
 		if ((__Usual)oDCVH20CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3), 20 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3), 20 }));
 		}
 		if ((__Usual)oDCVH21CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3), 21 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3), 21 }));
 		}
 		if ((__Usual)oDCVH22CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3), 22 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3), 22 }));
 		}
 		if ((__Usual)oDCVH23CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3), 23 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3), 23 }));
 		}
 		if ((__Usual)oDCVH24CBX.@Checked == true) {
-			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3), 24 }));
+			XSharp.RT.Functions.AAdd(aHead, new __Array(new __Usual[] { XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3), 24 }));
 		}
 		return aHead;
 	
@@ -198,124 +198,124 @@ public class PctCountWin : XDataWindow
 		var oWindow = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
 		var iCtlID = args != null && args.Length >= 2 ? args[1] : __Usual._NIL;
 		var uExtra = args != null && args.Length >= 3 ? args[2] : __Usual._NIL;
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3))) {
-			oDCVH1CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3);
-			oDCVH1CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3))) {
+			oDCVH1CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),1,3);
+			oDCVH1CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe1),6));
 			oDCVH1CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3))) {
-			oDCVH2CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3);
-			oDCVH2CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3))) {
+			oDCVH2CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),1,3);
+			oDCVH2CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe2),6));
 			oDCVH2CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3))) {
-			oDCVH3CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3);
-			oDCVH3CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3))) {
+			oDCVH3CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),1,3);
+			oDCVH3CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe3),6));
 			oDCVH3CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3))) {
-			oDCVH4CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3);
-			oDCVH4CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3))) {
+			oDCVH4CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),1,3);
+			oDCVH4CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe4),6));
 			oDCVH4CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3))) {
-			oDCVH5CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3);
-			oDCVH5CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3))) {
+			oDCVH5CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),1,3);
+			oDCVH5CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe5),6));
 			oDCVH5CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3))) {
-			oDCVH6CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3);
-			oDCVH6CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3))) {
+			oDCVH6CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),1,3);
+			oDCVH6CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe6),6));
 			oDCVH6CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3))) {
-			oDCVH7CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3);
-			oDCVH7CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3))) {
+			oDCVH7CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),1,3);
+			oDCVH7CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe7),6));
 			oDCVH7CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3))) {
-			oDCVH8CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3);
-			oDCVH8CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3))) {
+			oDCVH8CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),1,3);
+			oDCVH8CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe8),6));
 			oDCVH8CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3))) {
-			oDCVH9CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3);
-			oDCVH9CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3))) {
+			oDCVH9CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),1,3);
+			oDCVH9CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe9),6));
 			oDCVH9CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3))) {
-			oDCVH10CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3);
-			oDCVH10CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3))) {
+			oDCVH10CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),1,3);
+			oDCVH10CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe10),6));
 			oDCVH10CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3))) {
-			oDCVH11CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3);
-			oDCVH11CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3))) {
+			oDCVH11CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),1,3);
+			oDCVH11CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe11),6));
 			oDCVH11CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3))) {
-			oDCVH12CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3);
-			oDCVH12CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3))) {
+			oDCVH12CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),1,3);
+			oDCVH12CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe12),6));
 			oDCVH12CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3))) {
-			oDCVH13CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3);
-			oDCVH13CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3))) {
+			oDCVH13CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),1,3);
+			oDCVH13CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe13),6));
 			oDCVH13CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3))) {
-			oDCVH14CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3);
-			oDCVH14CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3))) {
+			oDCVH14CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),1,3);
+			oDCVH14CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe14),6));
 			oDCVH14CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3))) {
-			oDCVH15CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3);
-			oDCVH15CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3))) {
+			oDCVH15CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),1,3);
+			oDCVH15CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe15),6));
 			oDCVH15CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3))) {
-			oDCVH16CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3);
-			oDCVH16CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3))) {
+			oDCVH16CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),1,3);
+			oDCVH16CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe16),6));
 			oDCVH16CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3))) {
-			oDCVH17CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3);
-			oDCVH17CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3))) {
+			oDCVH17CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),1,3);
+			oDCVH17CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe17),6));
 			oDCVH17CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3))) {
-			oDCVH18CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3);
-			oDCVH18CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3))) {
+			oDCVH18CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),1,3);
+			oDCVH18CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe18),6));
 			oDCVH18CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3))) {
-			oDCVH19CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3);
-			oDCVH19CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3))) {
+			oDCVH19CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),1,3);
+			oDCVH19CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe19),6));
 			oDCVH19CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3))) {
-			oDCVH20CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3);
-			oDCVH20CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3))) {
+			oDCVH20CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),1,3);
+			oDCVH20CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe20),6));
 			oDCVH20CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3))) {
-			oDCVH21CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3);
-			oDCVH21CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3))) {
+			oDCVH21CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),1,3);
+			oDCVH21CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe21),6));
 			oDCVH21CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3))) {
-			oDCVH22CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3);
-			oDCVH22CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3))) {
+			oDCVH22CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),1,3);
+			oDCVH22CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe22),6));
 			oDCVH22CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3))) {
-			oDCVH23CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3);
-			oDCVH23CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3))) {
+			oDCVH23CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),1,3);
+			oDCVH23CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe23),6));
 			oDCVH23CBX.@Show();
 		}
-		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3))) {
-			oDCVH24CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3);
-			oDCVH24CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),6));
+		if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3))) {
+			oDCVH24CBX.@Caption = XSharp.Core.Functions.SubStr3(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),1,3);
+			oDCVH24CBX.@ToolTipText = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET((__Usual)FormFieldSymbols._dfe24),6));
 			oDCVH24CBX.@Show();
 		}
 		return __Usual._NIL;
@@ -346,7 +346,7 @@ public class PctCountWin : XDataWindow
 				XSharp.RT.Functions.Send(oPrintWindow, "Destroy");
 			}
 			else {
-				ReportFunctions.Functions.XNotValidPrinterObject((string) this.@Caption );
+				ZipCodes.Functions.XNotValidPrinterObject((string) this.@Caption );
 			}
 			lStartPrn = false;
 			this.@EnableDisableControls(1);

@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 
 public partial class SearchPrint : XPrintBase
 {
@@ -45,19 +45,19 @@ public partial class SearchPrint : XPrintBase
 
 		if (__StringEquals(cKey, "1"))
 		{
-			if (!Empty(ReportFunctions.Functions.C_ADDR1))
+			if (!Empty(ZipCodes.Functions.C_ADDR1))
 			{
-				FcSay(nBaseLine + nCntOB, nCOL_N, ReportFunctions.Functions.C_ADDR1, __Usual._NIL, 1, false, false, 2);
+				FcSay(nBaseLine + nCntOB, nCOL_N, ZipCodes.Functions.C_ADDR1, __Usual._NIL, 1, false, false, 2);
 				++nCntOB;
 			}
-			if (!Empty(ReportFunctions.Functions.C_ADDR2))
+			if (!Empty(ZipCodes.Functions.C_ADDR2))
 			{
-				FcSay(nBaseLine + nCntOB, nCOL_N, ReportFunctions.Functions.C_ADDR2, __Usual._NIL, 1, false, false, 2);
+				FcSay(nBaseLine + nCntOB, nCOL_N, ZipCodes.Functions.C_ADDR2, __Usual._NIL, 1, false, false, 2);
 				++nCntOB;
 			}
-			if (!Empty(ReportFunctions.Functions.C_CITY + ReportFunctions.Functions.C_STATE + ReportFunctions.Functions.C_ZIP))
+			if (!Empty(ZipCodes.Functions.C_CITY + ZipCodes.Functions.C_STATE + ZipCodes.Functions.C_ZIP))
 			{
-				FcSay(nBaseLine + nCntOB, nCOL_N, Trim(ReportFunctions.Functions.C_CITY) + " " + ReportFunctions.Functions.C_STATE + " " + ReportFunctions.Functions.C_ZIP, __Usual._NIL, 1, false, false, 2);
+				FcSay(nBaseLine + nCntOB, nCOL_N, Trim(ZipCodes.Functions.C_CITY) + " " + ZipCodes.Functions.C_STATE + " " + ZipCodes.Functions.C_ZIP, __Usual._NIL, 1, false, false, 2);
 				++nCntOB;
 			}
 
@@ -71,7 +71,7 @@ public partial class SearchPrint : XPrintBase
 			//'FName',' MName',' LName',            Suffix,   Title,              Width,  Height as BYTE
 			if (!Empty(F_ADI + F_SOY))
 			{
-				FcSay(nBaseLine + nCntOB, nCOL_N, ReportFunctions.Functions.XMakeName(F_PREF, F_ADI, "", F_SOY, F_TITLE, (byte)(nCOL_I - nCOL_N), 2), __Usual._NIL, 1, false, false, 2);
+				FcSay(nBaseLine + nCntOB, nCOL_N, ZipCodes.Functions.XMakeName(F_PREF, F_ADI, "", F_SOY, F_TITLE, (byte)(nCOL_I - nCOL_N), 2), __Usual._NIL, 1, false, false, 2);
 				++nCntOB;
 			}
 			// The address block is also printed when there are at least two phones or e-mails, so
@@ -100,7 +100,7 @@ public partial class SearchPrint : XPrintBase
 			{
 				if (!Empty(T_ADI + T_SOY))
 				{
-					FcSay(nBaseLine + nCntOB, nCOL_N, ReportFunctions.Functions.XMakeName(T_PREF, T_ADI, "", T_SOY, T_TITLE, (byte)(nCOL_I - nCOL_N), 2), __Usual._NIL, 1, false, false, 2);
+					FcSay(nBaseLine + nCntOB, nCOL_N, ZipCodes.Functions.XMakeName(T_PREF, T_ADI, "", T_SOY, T_TITLE, (byte)(nCOL_I - nCOL_N), 2), __Usual._NIL, 1, false, false, 2);
 					++nCntOB;
 				}
 				// The T_ set needs more than three phones or e-mails before it forces an empty
@@ -147,7 +147,7 @@ public partial class SearchPrint : XPrintBase
 		}
 		// The key label goes on row 2 at least, or on the last address row if the address runs
 		// longer.
-		FcSay(nBaseLine + Max(2, nCntOB - 1), 9, ReportFunctions.Functions.XSayKeyAbbrv(cKey) + "-" + LTrim(Str2(nClient, 7)), __Usual._NIL, 1, false, false, 2);
+		FcSay(nBaseLine + Max(2, nCntOB - 1), 9, ZipCodes.Functions.XSayKeyAbbrv(cKey) + "-" + LTrim(Str2(nClient, 7)), __Usual._NIL, 1, false, false, 2);
 		// Reserves room so the greeting and occupation rows fall below the phone and e-mail
 		// column.
 		nCntOB = (int)Max(nCntOB, m2);
@@ -208,15 +208,15 @@ public partial class SearchPrint : XPrintBase
 		{
 			if (nFormat != 7)
 			{
-				if (!Empty(ReportFunctions.Functions.C_ADDR1))
+				if (!Empty(ZipCodes.Functions.C_ADDR1))
 				{
 					nAdrLines = nAdrLines + 1;
 				}
-				if (!Empty(ReportFunctions.Functions.C_ADDR2))
+				if (!Empty(ZipCodes.Functions.C_ADDR2))
 				{
 					nAdrLines = nAdrLines + 1;
 				}
-				if (!Empty(ReportFunctions.Functions.C_CITY + ReportFunctions.Functions.C_STATE + ReportFunctions.Functions.C_ZIP))
+				if (!Empty(ZipCodes.Functions.C_CITY + ZipCodes.Functions.C_STATE + ZipCodes.Functions.C_ZIP))
 				{
 					nAdrLines = nAdrLines + 1;
 				}

@@ -1,7 +1,7 @@
 using System.Linq;
 using XSharp;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using XSharp.RDD;
 using XSharp.RDD.Enums;
 using solreTor.Server;
@@ -69,7 +69,7 @@ public partial class SearchPrint : XPrintBase
 			}
 			else if (XSharp.Core.Functions.SubStr3(cC1, 1u, 1u) != "X")
 			{
-				FcSay(nLineNo, 5, ReportFunctions.Functions.XSayType(XSharp.Core.Functions.SubStr3(cC1, 1u, 1u)), __Usual._NIL, 1, true, false, 34);
+				FcSay(nLineNo, 5, ZipCodes.Functions.XSayType(XSharp.Core.Functions.SubStr3(cC1, 1u, 1u)), __Usual._NIL, 1, true, false, 34);
 			}
 			// The inner loops also stop at end of file, so the outer loop ends without a further
 			// check.

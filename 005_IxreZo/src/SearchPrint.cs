@@ -100,7 +100,7 @@ public partial class SearchPrint : XPrintBase
           {
             (__Usual) startLine,
             (__Usual) (int) 55,
-            (__Usual) ReportFunctions.Functions.XSayKeyAbbrv(this.cKey),
+            (__Usual) ZipCodes.Functions.XSayKeyAbbrv(this.cKey),
             __Usual._NIL,
             (__Usual) (int) 1,
             (__Usual) false,
@@ -124,7 +124,7 @@ public partial class SearchPrint : XPrintBase
           {
             (__Usual) startLine,
             (__Usual) this.nMaxUnt,
-            (__Usual) (ReportFunctions.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
+            (__Usual) (ZipCodes.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
             __Usual._NIL,
             (__Usual) (int) 2,
             (__Usual) false,
@@ -177,7 +177,7 @@ public partial class SearchPrint : XPrintBase
           {
             (__Usual) startLine,
             (__Usual) (int) 55,
-            (__Usual) ReportFunctions.Functions.XSayKeyAbbrv(this.cKey),
+            (__Usual) ZipCodes.Functions.XSayKeyAbbrv(this.cKey),
             __Usual._NIL,
             (__Usual) (int) 1,
             (__Usual) false,
@@ -201,7 +201,7 @@ public partial class SearchPrint : XPrintBase
           {
             (__Usual) startLine,
             (__Usual) this.nMaxUnt,
-            (__Usual) (ReportFunctions.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
+            (__Usual) (ZipCodes.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
             __Usual._NIL,
             (__Usual) (int) 2,
             (__Usual) false,
@@ -210,7 +210,7 @@ public partial class SearchPrint : XPrintBase
           });
         // This closes the header line before the unemphasised detail lines.
         this.BoldOff();
-        // For keys within "15", the address comes from the ReportFunctions C_ globals rather than
+        // For keys within "15", the address comes from the ZipCodes C_ globals rather than
         // from this entry's own F_ fields.
         if (Instr(this.cKey, "15"))
         {
@@ -231,46 +231,46 @@ public partial class SearchPrint : XPrintBase
               (__Usual) (int) 1
             });
           }
-          if (!Empty((__Usual) ReportFunctions.Functions.C_COMPANY))
+          if (!Empty((__Usual) ZipCodes.Functions.C_COMPANY))
           {
             ++leftLines;
             this.BaseCSay(new __Usual[3]
             {
               (__Usual) checked (startLine + leftLines),
               (__Usual) (int) 9,
-              ReportFunctions.Functions.C_COMPANY
+              ZipCodes.Functions.C_COMPANY
             });
           }
-          if (!Empty((__Usual) ReportFunctions.Functions.C_ADDR1))
+          if (!Empty((__Usual) ZipCodes.Functions.C_ADDR1))
           {
             ++leftLines;
             this.BaseCSay(new __Usual[3]
             {
               (__Usual) checked (startLine + leftLines),
               (__Usual) (int) 9,
-              ReportFunctions.Functions.C_ADDR1
+              ZipCodes.Functions.C_ADDR1
             });
           }
-          if (!Empty((__Usual) ReportFunctions.Functions.C_ADDR2))
+          if (!Empty((__Usual) ZipCodes.Functions.C_ADDR2))
           {
             ++leftLines;
             this.BaseCSay(new __Usual[3]
             {
               (__Usual) checked (startLine + leftLines),
               (__Usual) (int) 9,
-              ReportFunctions.Functions.C_ADDR2
+              ZipCodes.Functions.C_ADDR2
             });
           }
           // City, state and zip are tested together, so a line is printed if any one of them is
           // non-empty. City is right-trimmed and the parts are joined with two spaces.
-          if (!Empty((__Usual) (ReportFunctions.Functions.C_CITY + ReportFunctions.Functions.C_STATE + ReportFunctions.Functions.C_ZIP)))
+          if (!Empty((__Usual) (ZipCodes.Functions.C_CITY + ZipCodes.Functions.C_STATE + ZipCodes.Functions.C_ZIP)))
           {
             ++leftLines;
             this.BaseCSay(new __Usual[3]
             {
               (__Usual) checked (startLine + leftLines),
               (__Usual) (int) 9,
-              (__Usual) (RTrim(ReportFunctions.Functions.C_CITY) + Space(2U) + ReportFunctions.Functions.C_STATE + Space(2U) + ReportFunctions.Functions.C_ZIP)
+              (__Usual) (RTrim(ZipCodes.Functions.C_CITY) + Space(2U) + ZipCodes.Functions.C_STATE + Space(2U) + ZipCodes.Functions.C_ZIP)
             });
           }
           // The greeting goes in the right column at 38 and counts in rightLines, so it sits on
@@ -354,7 +354,7 @@ public partial class SearchPrint : XPrintBase
               {
                 (__Usual) checked (startLine + leftLines),
                 (__Usual) (int) 9,
-                (__Usual) ReportFunctions.Functions.XMakeName(this.T_PREF, this.T_ADI, "", this.T_SOY, this.T_TITLE, (byte) 0, this.nStyle),
+                (__Usual) ZipCodes.Functions.XMakeName(this.T_PREF, this.T_ADI, "", this.T_SOY, this.T_TITLE, (byte) 0, this.nStyle),
                 __Usual._NIL,
                 (__Usual) (int) 1,
                 (__Usual) false,
@@ -494,7 +494,7 @@ public partial class SearchPrint : XPrintBase
         {
           (__Usual) startLine,
           (__Usual) this.nMaxUnt,
-          (__Usual) (warnText + ReportFunctions.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
+          (__Usual) (warnText + ZipCodes.Functions.XSayKeyAbbrv(this.cKey) + "-" + LTrim(Str2((__Float) this.nClient, 7U))),
           __Usual._NIL,
           (__Usual) (int) 2,
           (__Usual) false,
@@ -608,7 +608,7 @@ public partial class SearchPrint : XPrintBase
             {
               (__Usual) checked (startLine + 1),
               (__Usual) (int) 3,
-              (__Usual) ReportFunctions.Functions.XSayHomeWork(this.F_AHW),
+              (__Usual) ZipCodes.Functions.XSayHomeWork(this.F_AHW),
               __Usual._NIL,
               (__Usual) (int) 1,
               (__Usual) false,
@@ -663,7 +663,7 @@ public partial class SearchPrint : XPrintBase
             {
               (__Usual) checked (startLine + 1),
               (__Usual) checked (rightColumn - 6),
-              (__Usual) ReportFunctions.Functions.XSayHomeWork(this.F_EHW),
+              (__Usual) ZipCodes.Functions.XSayHomeWork(this.F_EHW),
               __Usual._NIL,
               (__Usual) (int) 1,
               (__Usual) false,
@@ -783,7 +783,7 @@ public partial class SearchPrint : XPrintBase
                 {
                   (__Usual) infoLine,
                   (__Usual) rightColumn,
-                  (__Usual) LTrim(ReportFunctions.Functions.XNum2Month(SubStr3(this.F_DOB, 5U, 2U), true) + " " + LTrim(Trim(SubStr3(this.F_DOB, 7U, 2U)) + " " + SubStr3(this.F_DOB, 1U, 4U))),
+                  (__Usual) LTrim(ZipCodes.Functions.XNum2Month(SubStr3(this.F_DOB, 5U, 2U), true) + " " + LTrim(Trim(SubStr3(this.F_DOB, 7U, 2U)) + " " + SubStr3(this.F_DOB, 1U, 4U))),
                   __Usual._NIL,
                   (__Usual) (int) 1,
                   (__Usual) false,
@@ -948,7 +948,7 @@ public partial class SearchPrint : XPrintBase
               {
                 (__Usual) checked (startLine + rightLines),
                 (__Usual) rightColumn,
-                (__Usual) ReportFunctions.Functions.XMakeName(this.T_PREF, this.T_ADI, "", this.T_SOY, this.T_TITLE, (byte) 0, this.nStyle),
+                (__Usual) ZipCodes.Functions.XMakeName(this.T_PREF, this.T_ADI, "", this.T_SOY, this.T_TITLE, (byte) 0, this.nStyle),
                 __Usual._NIL,
                 (__Usual) (int) 1,
                 (__Usual) false,

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Rpt = ReportFunctions.Functions;
+using Rpt = ZipCodes.Functions;
 
 public class SnapshotPrint : XPrintBase
 {

@@ -11,7 +11,7 @@ using XSharp.RDD.Enums;
 /// Options window for the accounts snapshot report; collects the date range, opening balance,
 /// summary flag and optional CSV file, then hands them and the open ledger files to SnapshotPrint.
 /// </summary>
-public class SnapshotWin : XDataWindow
+public partial class SnapshotWin : XDataWindow
 {
 	#region Controls
 	protected XDateSLE oDCDate1SLE;
@@ -60,7 +60,7 @@ public class SnapshotWin : XDataWindow
 					{
 						// A default name is filled in only when the field is empty, so a name the
 						// user typed survives toggling the checkbox.
-						oDCFileNameSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "SnapShot" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+						oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "SnapShot" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
 					}
 					oDCFileNameSLE.Enable();
 					oCCPBSelect.Enable();
@@ -201,18 +201,18 @@ public class SnapshotWin : XDataWindow
 		// The account list is a "~"-terminated string of codes, e.g. two cash accounts 1000 and
 		// 1010 give "1000~1010~"; an empty string means no account is flagged "Y".
 		cAccts   		= XSharp.Core.Functions.Space(0u);
-		ReportFunctions.Functions.GLOoIVGLACCT.GoTop();
-		while (!ReportFunctions.Functions.GLOoIVGLACCT.EoF)
+		ZipCodes.Functions.GLOoIVGLACCT.GoTop();
+		while (!ZipCodes.Functions.GLOoIVGLACCT.EoF)
 		{
-			if (XSharp.__Usual.__InexactEquals(ReportFunctions.Functions.GLOoIVGLACCT.FIELDGET(FormFieldSymbols._fcash), "Y"))
+			if (XSharp.__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVGLACCT.FIELDGET(FormFieldSymbols._fcash), "Y"))
 			{
-				cAccts = (string)((XSharp.__Usual)cAccts + ReportFunctions.Functions.GLOoIVGLACCT.FIELDGET(FormFieldSymbols._fcode) + "~");
+				cAccts = (string)((XSharp.__Usual)cAccts + ZipCodes.Functions.GLOoIVGLACCT.FIELDGET(FormFieldSymbols._fcode) + "~");
 			}
-			ReportFunctions.Functions.GLOoIVGLACCT.Skip(1);
+			ZipCodes.Functions.GLOoIVGLACCT.Skip(1);
 		}
 		// The opening balance is taken as of the start date, so changing Date1 afterwards needs
 		// another recalculation.
-		oDCBegBalSLE.Buffer = (XSharp.__Usual)ReportFunctions.Functions.XBalanceCalc(cAccts, (XSharp.__Date)oDCDate1SLE.Buffer);
+		oDCBegBalSLE.Buffer = (XSharp.__Usual)ZipCodes.Functions.XBalanceCalc(cAccts, (XSharp.__Date)oDCDate1SLE.Buffer);
 		EnableDisableControls(1);
 		return XSharp.__Usual._NIL;
 	}
@@ -225,7 +225,7 @@ public class SnapshotWin : XDataWindow
 
 		// The dialog starts at the temp folder with a CSV wildcard unless the current name
 		// contains "\DATA\", in which case it starts at that name.
-		oDlg = new VO.SaveAsDialog(new XSharp.__Usual(this), !XSharp.Core.Functions.Instr("\\DATA\\", XSharp.Core.Functions.Upper((string)oDCFileNameSLE.Buffer)) ? ReportFunctions.Functions.GLOcTEMPPATH + "*." + cWildSave : XSharp.Core.Functions.Trim((string)oDCFileNameSLE.Buffer));
+		oDlg = new VO.SaveAsDialog(new XSharp.__Usual(this), !XSharp.Core.Functions.Instr("\\DATA\\", XSharp.Core.Functions.Upper((string)oDCFileNameSLE.Buffer)) ? ZipCodes.Functions.GLOcTEMPPATH + "*." + cWildSave : XSharp.Core.Functions.Trim((string)oDCFileNameSLE.Buffer));
 		oDlg.Caption = "Output File Name";
 		oDlg.Show();
 		// A cancelled dialog leaves the previous file name unchanged.
@@ -250,7 +250,7 @@ public class SnapshotWin : XDataWindow
 			}
 			if (!(bool)Openfiles())
 			{
-				ReportFunctions.Functions.MsgBox("The system could not open the necessary files.  " +
+				ZipCodes.Functions.MsgBox("The system could not open the necessary files.  " +
 								"This could be because someone else is in your system and has locked the " +
 								"files for exclusive use.  Please exit the program and close any other copies " +
 								"of the program that might be open.  If this doesn't work and you're on a " +
@@ -307,7 +307,7 @@ public class SnapshotWin : XDataWindow
 			}
 			else
 			{
-				ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+				ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 			}
 			lStartPrn         = false;
 
@@ -325,7 +325,7 @@ public class SnapshotWin : XDataWindow
 		oCCPBSelect.Disable();
 
 		// The default range runs from January 1 of the current year to today.
-		oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(ReportFunctions.Functions.XDateToday()), 4u));
+		oDCDate1SLE.Buffer = XSharp.RT.Functions.CToD("01/01/" + XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(ZipCodes.Functions.XDateToday()), 4u));
 		oDCDate2SLE.Buffer = XSharp.RT.Functions.Today();
 		oDCDate1SLE.ParentFx = new XSharp.__Usual(oDCFxHelp);
 		oDCDate2SLE.ParentFx = new XSharp.__Usual(oDCFxHelp);
@@ -339,7 +339,7 @@ public class SnapshotWin : XDataWindow
 		// A file name is required only when output to file is checked.
 		if (XSharp.__Usual.__InexactEquals(oDCOutputCBX.Checked, true) && XSharp.RT.Functions.Empty(oDCFileNameSLE.Buffer))
 		{
-			ReportFunctions.Functions.MsgBox("You need to enter the output file name.", "Missing File Name");
+			ZipCodes.Functions.MsgBox("You need to enter the output file name.", "Missing File Name");
 			return false;
 		}
 		return true;

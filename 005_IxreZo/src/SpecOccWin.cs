@@ -40,7 +40,7 @@ public class SpecOccWin : MissingOccWin
 		if (!lStartPrn && (bool)XValidFields())
 		{
 			// comma list
-			aArray = ReportFunctions.Functions.XComma2Array(oDCElectionsSLE.Buffer, false, 5);
+			aArray = ZipCodes.Functions.XComma2Array(oDCElectionsSLE.Buffer, false, 5);
 			lStartPrn = true;
 			this.EnableDisableControls(0);
 			if ((bool)this.OpenFiles())
@@ -73,7 +73,7 @@ public class SpecOccWin : MissingOccWin
 				}
 				else
 				{
-					ReportFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+					ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 				}
 				lStartPrn = false;
 				oDCFxHelp.Buffer = "FINISHED PRINTING";

@@ -3,7 +3,7 @@ using System.IO;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using ReportFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
@@ -12,7 +12,7 @@ using static XSharp.Core.Functions;
 /// counties and two parties, and ticks one or more "N of M" thresholds. PrintDisplay passes those
 /// choices to SupervoterPrint.
 /// </summary>
-public class SupervoterWin : XDataWindow {
+public partial class SupervoterWin : XDataWindow {
 	protected XTextSLE oDCVoteHist1SLE;
 
 	protected XTextSLE oDCVoteHist2SLE;
@@ -283,7 +283,7 @@ public class SupervoterWin : XDataWindow {
 				if (Empty(oDCExcelSLE.CurrentText)) {
 					// A file name the user already typed is kept. The temp-path default is only
 					// filled in when the field is empty.
-					oDCExcelSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH+"supervoter.csv";
+					oDCExcelSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH+"supervoter.csv";
 				}
 				oDCExcelSLE.Enable();
 				oCCPBSelectCSV.Enable();
@@ -671,7 +671,7 @@ public class SupervoterWin : XDataWindow {
 		string cFileSpec = "CSV";
 		__Usual[] aFileSpec = default;
 
-		aFileSpec = new __Usual[2] { this, Empty(oDCExcelSLE.Buffer) ? ReportFunctions.Functions.GLOcTEMPPATH+"*."+cFileSpec : Trim((string) oDCExcelSLE.Buffer) };
+		aFileSpec = new __Usual[2] { this, Empty(oDCExcelSLE.Buffer) ? ZipCodes.Functions.GLOcTEMPPATH+"*."+cFileSpec : Trim((string) oDCExcelSLE.Buffer) };
 
 		oDlg = new SaveAsDialog(aFileSpec);
 		oDlg.Caption = "Output File Name";
@@ -751,38 +751,38 @@ public class SupervoterWin : XDataWindow {
 
 		// The 24 settings fields are joined so that one Empty test tells whether any election is
 		// defined at all. When none is defined, every election field and label is hidden.
-		if (!Empty(ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe2)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe3)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe4)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe5)+
-				 ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe6)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe7)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe8)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe9)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe10)+
-				 ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe11)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe12)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe13)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe14)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe15)+
-				 ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe16)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe17)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe18)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe19)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe20)+
-				 ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe21)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe22)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe23)+ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe24))) {
+		if (!Empty(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe2)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe3)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe4)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe5)+
+				 ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe6)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe7)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe8)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe9)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe10)+
+				 ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe11)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe12)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe13)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe14)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe15)+
+				 ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe16)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe17)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe18)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe19)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe20)+
+				 ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe21)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe22)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe23)+ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe24))) {
 
 			// The label text is the settings value from the sixth character on, with trailing
 			// blanks trimmed.
-			oDCFxVoteHist1.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 6));
-			oDCFxVoteHist2.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe2), 6));
-			oDCFxVoteHist3.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe3), 6));
-			oDCFxVoteHist4.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe4), 6));
-			oDCFxVoteHist5.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe5), 6));
-			oDCFxVoteHist6.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe6), 6));
-			oDCFxVoteHist7.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe7), 6));
-			oDCFxVoteHist8.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe8), 6));
-			oDCFxVoteHist9.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe9), 6));
-			oDCFxVoteHist10.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe10), 6));
-			oDCFxVoteHist11.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe11), 6));
-			oDCFxVoteHist12.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe12), 6));
-			oDCFxVoteHist13.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe13), 6));
-			oDCFxVoteHist14.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe14), 6));
-			oDCFxVoteHist15.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe15), 6));
-			oDCFxVoteHist16.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe16), 6));
-			oDCFxVoteHist17.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe17), 6));
-			oDCFxVoteHist18.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe18), 6));
-			oDCFxVoteHist19.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe19), 6));
-			oDCFxVoteHist20.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe20), 6));
-			oDCFxVoteHist21.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe21), 6));
-			oDCFxVoteHist22.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe22), 6));
-			oDCFxVoteHist23.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe23), 6));
-			oDCFxVoteHist24.CurrentText = RTrim(SubStr2((string) ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe24), 6));
+			oDCFxVoteHist1.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe1), 6));
+			oDCFxVoteHist2.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe2), 6));
+			oDCFxVoteHist3.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe3), 6));
+			oDCFxVoteHist4.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe4), 6));
+			oDCFxVoteHist5.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe5), 6));
+			oDCFxVoteHist6.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe6), 6));
+			oDCFxVoteHist7.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe7), 6));
+			oDCFxVoteHist8.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe8), 6));
+			oDCFxVoteHist9.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe9), 6));
+			oDCFxVoteHist10.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe10), 6));
+			oDCFxVoteHist11.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe11), 6));
+			oDCFxVoteHist12.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe12), 6));
+			oDCFxVoteHist13.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe13), 6));
+			oDCFxVoteHist14.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe14), 6));
+			oDCFxVoteHist15.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe15), 6));
+			oDCFxVoteHist16.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe16), 6));
+			oDCFxVoteHist17.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe17), 6));
+			oDCFxVoteHist18.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe18), 6));
+			oDCFxVoteHist19.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe19), 6));
+			oDCFxVoteHist20.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe20), 6));
+			oDCFxVoteHist21.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe21), 6));
+			oDCFxVoteHist22.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe22), 6));
+			oDCFxVoteHist23.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe23), 6));
+			oDCFxVoteHist24.CurrentText = RTrim(SubStr2((string) ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._dfe24), 6));
 
 			// An election slot whose label is empty is hidden along with its input field, so the
 			// user cannot mark it.
@@ -1016,7 +1016,7 @@ public class SupervoterWin : XDataWindow {
 			Send(oPrintWindow, "StartPrinting", true);
 			Send(oPrintWindow, "Destroy");
 		} else {
-			ReportFunctions.Functions.XNotValidPrinterObject((string) this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string) this.Caption);
 		}
 
 		// The flag is cleared before the controls are re-enabled, so a new run can start as soon
@@ -1035,13 +1035,13 @@ public class SupervoterWin : XDataWindow {
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual XValidFields(params __Usual[] x) {
 		if (nElections == 0) {
-			ReportFunctions.Functions.MsgBox("Choose an Election", "Missing Information");
+			ZipCodes.Functions.MsgBox("Choose an Election", "Missing Information");
 			return false;
 		} else if (oDCCheckBox1.Checked == false && oDCCheckBox2.Checked == false &&
 				   oDCCheckBox3.Checked == false && oDCCheckBox4.Checked == false &&
 				   oDCCheckBox5.Checked == false && oDCCheckBox6.Checked == false &&
 				   oDCCheckBox7.Checked == false && oDCCheckBox8.Checked == false) {
-			ReportFunctions.Functions.MsgBox("Choose an option to define a Supervoter, i.e. 1 of 2, 2 of 2, etc", "Missing information");
+			ZipCodes.Functions.MsgBox("Choose an option to define a Supervoter, i.e. 1 of 2, 2 of 2, etc", "Missing information");
 			return false;
 		}
 

@@ -8,7 +8,7 @@ using static XSharp.Core.Functions;
 /// <summary>
 /// The TabCont1 class.
 /// </summary>
-public class TabCont1 : XSearchTab
+public partial class TabCont1 : XSearchTab
 {
     protected XCheckBox10 oDCMatchAllCBX;
     protected XDonorSLE oDCCode1SLE;
@@ -167,7 +167,7 @@ public class TabCont1 : XSearchTab
                 // The value is a comma list with one entry per donor-code field. Entries go to
                 // fields 1 to 7 by position, so the order must match the array built in
                 // SaveParams.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCCode1SLE.Buffer = aTmp[0];
                 oDCCode2SLE.Buffer = aTmp[1];
                 oDCCode3SLE.Buffer = aTmp[2];
@@ -180,7 +180,7 @@ public class TabCont1 : XSearchTab
             {
                 // Skip flags arrive in the same positional order as the CODE entries. The flag at
                 // index 2 belongs to the third code field.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCSkip1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCSkip2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCSkip3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -192,7 +192,7 @@ public class TabCont1 : XSearchTab
             else if (__StringEquals(fld, "CODX"))
             {
                 // Exclude flags use the same positional order as the CODE and CODS lists.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCExclude1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCExclude2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCExclude3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -217,10 +217,10 @@ public class TabCont1 : XSearchTab
             {
                 // AMT holds three entries: the comparison operator, the first amount and the
                 // second amount. This is the layout SaveGLER writes.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 // The stored operator code is turned back into its display form before it goes
                 // into the operator field.
-                oDCAmtGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aTmp[0]);
+                oDCAmtGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aTmp[0]);
                 // Amounts are stored as text and converted to numbers with Val. Text that is not
                 // numeric therefore becomes 0.
                 oDCAmount1SLE.Buffer = Val((string)aTmp[1]);
@@ -229,28 +229,28 @@ public class TabCont1 : XSearchTab
             else if (__StringEquals(fld, "ACOD"))
             {
                 // Account codes fill three fields, so only the first three entries are used.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCACode1SLE.Buffer = aTmp[0];
                 oDCACode2SLE.Buffer = aTmp[1];
                 oDCACode3SLE.Buffer = aTmp[2];
             }
             else if (__StringEquals(fld, "ACOS"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCASkip1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCASkip2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCASkip3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
             }
             else if (__StringEquals(fld, "ACOX"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCAExclude1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCAExclude2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCAExclude3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
             }
             else if (__StringEquals(fld, "DATE"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 // Dates are stored as yyyymmdd strings, which SToD converts. An empty entry gives
                 // an empty date.
                 oDCDate1SLE.Buffer = SToD((string)aTmp[0]);
@@ -263,7 +263,7 @@ public class TabCont1 : XSearchTab
             else if (__StringEquals(fld, "MDAT"))
             {
                 // The mail-date range uses the same four-entry layout as DATE.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCMailDate1SLE.Buffer = SToD((string)aTmp[0]);
                 oDCMailDate2SLE.Buffer = SToD((string)aTmp[1]);
                 oDCMailDateSkipCBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -272,7 +272,7 @@ public class TabCont1 : XSearchTab
             else if (__StringEquals(fld, "PGYR"))
             {
                 // Program-year codes fill four fields by position.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCPGYR1SLE.Buffer = aTmp[0];
                 oDCPGYR2SLE.Buffer = aTmp[1];
                 oDCPGYR3SLE.Buffer = aTmp[2];
@@ -280,7 +280,7 @@ public class TabCont1 : XSearchTab
             }
             else if (__StringEquals(fld, "PGYS"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCPgSkip1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCPgSkip2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCPgSkip3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -288,7 +288,7 @@ public class TabCont1 : XSearchTab
             }
             else if (__StringEquals(fld, "PGYX"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCPgExclude1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCPgExclude2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCPgExclude3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -297,7 +297,7 @@ public class TabCont1 : XSearchTab
             else if (__StringEquals(fld, "CAT"))
             {
                 // Category codes fill four fields by position.
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCCat1SLE.Buffer = aTmp[0];
                 oDCCat2SLE.Buffer = aTmp[1];
                 oDCCat3SLE.Buffer = aTmp[2];
@@ -305,7 +305,7 @@ public class TabCont1 : XSearchTab
             }
             else if (__StringEquals(fld, "CATS"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCCatSkip1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCCatSkip2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCCatSkip3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
@@ -313,7 +313,7 @@ public class TabCont1 : XSearchTab
             }
             else if (__StringEquals(fld, "CATX"))
             {
-                aTmp = ReportFunctions.Functions.XComma2Array(val, false, 0u);
+                aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
                 oDCCatExclude1CBX.Checked = __Usual.__InexactEquals(aTmp[0], "Y");
                 oDCCatExclude2CBX.Checked = __Usual.__InexactEquals(aTmp[1], "Y");
                 oDCCatExclude3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");

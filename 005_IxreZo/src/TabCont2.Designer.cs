@@ -26,18 +26,18 @@ public partial class TabCont2 : XSearchTab {
 			cSetVal = RTrim(SubStr2((string)aParam[(int)n - 1], 7));
 
 			if (cVar == "LAST") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCLastGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCLastGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCLast1SLE.Buffer = Val((string)(vRet[1]));
 				oDCLast2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "HIGH") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCHighGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCHighGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCHigh1SLE.Buffer = Val((string)(vRet[1]));
 				oDCHigh2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (Instr(cVar, "AVRG/MEDN/NMBR")) {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCAvgMNGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCAvgMNGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCAvgMN1SLE.Buffer = Val((string)(vRet[1]));
 				oDCAvgMN2SLE.Buffer = Val((string)(vRet[2]));
 				if (cVar == "AVRG") {
@@ -56,28 +56,28 @@ public partial class TabCont2 : XSearchTab {
 			} else if (cVar == "FDT2") {
 				oDCFDateBeforeSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "PERD") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCPeriodGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCPeriodGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCPeriod1SLE.Buffer = Val((string)(vRet[1]));
 				oDCPeriod2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "SRCH") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCSearchGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCSearchGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCSearch1SLE.Buffer = Val((string)(vRet[1]));
 				oDCSearch2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "SYST") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCSystemGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCSystemGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCSystem1SLE.Buffer = Val((string)(vRet[1]));
 				oDCSystem2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "YEAR") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCYearGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCYearGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCYear1SLE.Buffer = Val((string)(vRet[1]));
 				oDCYear2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "ELEC") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCElectionGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCElectionGLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCElection1SLE.Buffer = Val((string)(vRet[1]));
 				oDCElection2SLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "DT1A") {
@@ -85,8 +85,8 @@ public partial class TabCont2 : XSearchTab {
 			} else if (cVar == "DT1B") {
 				oDCDate1BSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "AMT1") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCAmt1GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCAmt1GLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCAmt1ASLE.Buffer = Val((string)(vRet[1]));
 				oDCAmt1BSLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "DT2A") {
@@ -94,8 +94,8 @@ public partial class TabCont2 : XSearchTab {
 			} else if (cVar == "DT2B") {
 				oDCDate2BSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "AMT2") {
-				XSharp.__Array vRet = ReportFunctions.Functions.XComma2Array(cSetVal, false, 0);
-				oDCAmt2GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)(vRet[0]));
+				XSharp.__Array vRet = ZipCodes.Functions.XComma2Array(cSetVal, false, 0);
+				oDCAmt2GLER.Buffer = ZipCodes.Functions.XSayGLER((string)(vRet[0]));
 				oDCAmt2ASLE.Buffer = Val((string)(vRet[1]));
 				oDCAmt2BSLE.Buffer = Val((string)(vRet[2]));
 			} else if (cVar == "RELA") {

@@ -8,7 +8,7 @@ using _Array = XSharp.__Array;
 /// checked. Criteria round-trip through parameter lines whose four-letter tags are shared by
 /// FillParams and SaveParams.
 /// </summary>
-public class TabExp1 : XSearchTab
+public partial class TabExp1 : XSearchTab
 {
     protected XExpenseSLE oDCCode1SLE;
 
@@ -235,7 +235,7 @@ public class TabExp1 : XSearchTab
                 // The value is split on commas into positional slots, and slot n fills row n. The
                 // array is indexed directly, so the saved value must carry at least as many slots
                 // as this group has rows: six for codes, three for the others.
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCCode1SLE.Buffer = aArr[1 - 1];
                 oDCCode2SLE.Buffer = aArr[2 - 1];
                 oDCCode3SLE.Buffer = aArr[3 - 1];
@@ -245,7 +245,7 @@ public class TabExp1 : XSearchTab
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "CODS"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 // Flags are stored as "Y" per row. Any other value, including an empty slot,
                 // leaves the box unchecked.
                 oDCSkip1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
@@ -257,7 +257,7 @@ public class TabExp1 : XSearchTab
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "CODX"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCExclude1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
@@ -267,59 +267,59 @@ public class TabExp1 : XSearchTab
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "AMT"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 // The slots hold the GLER choice, then the first and second amounts. XSayGLER
                 // turns the stored choice back into its display form, and Val reads the amounts as
                 // numbers.
-                oDCAmtGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aArr[1 - 1]);
+                oDCAmtGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aArr[1 - 1]);
                 oDCAmount1SLE.Buffer = XSharp.RT.Functions.Val((string)aArr[2 - 1]);
                 oDCAmount2SLE.Buffer = XSharp.RT.Functions.Val((string)aArr[3 - 1]);
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "EVNC"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCEvent1SLE.Buffer = aArr[1 - 1];
                 oDCEvent2SLE.Buffer = aArr[2 - 1];
                 oDCEvent3SLE.Buffer = aArr[3 - 1];
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "EVNS"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCEventSkip1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCEventSkip2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCEventSkip3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "EVNX"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCEventExclude1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCEventExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCEventExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "ACOD"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCACode1SLE.Buffer = aArr[1 - 1];
                 oDCACode2SLE.Buffer = aArr[2 - 1];
                 oDCACode3SLE.Buffer = aArr[3 - 1];
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "ACOS"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCASkip1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCASkip2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCASkip3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "ACOX"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCAExclude1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCAExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCAExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "DATE"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 // The dates are stored in SToD form, followed by the skip and exclude flags. An
                 // empty date string gives an empty date.
                 oDCDate1SLE.Buffer = XSharp.RT.Functions.SToD((string)aArr[1 - 1]);
@@ -329,42 +329,42 @@ public class TabExp1 : XSearchTab
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "PGYR"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCPGYR1SLE.Buffer = aArr[1 - 1];
                 oDCPGYR2SLE.Buffer = aArr[2 - 1];
                 oDCPGYR3SLE.Buffer = aArr[3 - 1];
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "PGYS"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCPgSkip1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCPgSkip2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCPgSkip3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "PGYX"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCPgExclude1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCPgExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCPgExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "CAT"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCCat1SLE.Buffer = aArr[1 - 1];
                 oDCCat2SLE.Buffer = aArr[2 - 1];
                 oDCCat3SLE.Buffer = aArr[3 - 1];
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "CATS"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCCatSkip1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCCatSkip2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCCatSkip3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
             else if (XSharp.RT.Functions.__StringEquals(cData, "CATX"))
             {
-                _Array aArr = ReportFunctions.Functions.XComma2Array(cParm, false, 0);
+                _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCCatExclude1CBX.Checked = _Usual.__InexactEquals(aArr[1 - 1], "Y");
                 oDCCatExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCCatExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using VO;
 
-public class TabExp2 : XSearchTab
+public partial class TabExp2 : XSearchTab
 {
     protected XDateSLE oELLELIADateSLE;
     protected XDateSLE oDCFDateSLE;
@@ -98,36 +98,36 @@ public class TabExp2 : XSearchTab
                 // Range entries are comma lists in the order code, from, to, which is the same
                 // order SaveGLERRef passes them. The code goes through XSayGLER before it reaches
                 // the GLER control. Elements 1 and 2 go straight into the number buffers.
-                aWork = ReportFunctions.Functions.XComma2Array(xWork1, false, 0);
-                oDCLastGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aWork[0]);
+                aWork = ZipCodes.Functions.XComma2Array(xWork1, false, 0);
+                oDCLastGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aWork[0]);
                 oDCLast1SLE.Buffer = aWork[1];
                 oDCLast2SLE.Buffer = aWork[2];
             }
             else if (xWork2 == "HIGH")
             {
-                aWork = ReportFunctions.Functions.XComma2Array(xWork1, false, 0);
-                oDCHighGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aWork[0]);
+                aWork = ZipCodes.Functions.XComma2Array(xWork1, false, 0);
+                oDCHighGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aWork[0]);
                 oDCHigh1SLE.Buffer = aWork[1];
                 oDCHigh2SLE.Buffer = aWork[2];
             }
             else if (xWork2 == "PERD")
             {
-                aWork = ReportFunctions.Functions.XComma2Array(xWork1, false, 0);
-                oDCPeriodGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aWork[0]);
+                aWork = ZipCodes.Functions.XComma2Array(xWork1, false, 0);
+                oDCPeriodGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aWork[0]);
                 oDCPeriod1SLE.Buffer = aWork[1];
                 oDCPeriod2SLE.Buffer = aWork[2];
             }
             else if (xWork2 == "SRCH")
             {
-                aWork = ReportFunctions.Functions.XComma2Array(xWork1, false, 0);
-                oDCSearchGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aWork[0]);
+                aWork = ZipCodes.Functions.XComma2Array(xWork1, false, 0);
+                oDCSearchGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aWork[0]);
                 oDCSearch1SLE.Buffer = aWork[1];
                 oDCSearch2SLE.Buffer = aWork[2];
             }
             else if (xWork2 == "SYST")
             {
-                aWork = ReportFunctions.Functions.XComma2Array(xWork1, false, 0);
-                oDCSystemGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aWork[0]);
+                aWork = ZipCodes.Functions.XComma2Array(xWork1, false, 0);
+                oDCSystemGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aWork[0]);
                 oDCSystem1SLE.Buffer = aWork[1];
                 oDCSystem2SLE.Buffer = aWork[2];
             }

@@ -3,7 +3,7 @@ using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class TabMain1 : XSearchTab {
+public partial class TabMain1 : XSearchTab {
 	
 	#region Controls
 	
@@ -646,13 +646,13 @@ public class TabMain1 : XSearchTab {
 					if (!Empty(cDOB)) {
 						// Put it into the display buffers
 						this.oDCYear1SLE.Buffer = SubStr3(cDOB, 1, 4);
-						this.oDCMonth1SLE.Buffer = ReportFunctions.Functions.XNum2Month(SubStr3(cDOB, 5, 2), true);
+						this.oDCMonth1SLE.Buffer = ZipCodes.Functions.XNum2Month(SubStr3(cDOB, 5, 2), true);
 						this.oDCDay1SLE.Buffer = SubStr3(cDOB, 7, 2);
 					}
 					if (!Empty(cNDOB)) {
 						// Put it into the display buffers
 						this.oDCYear2SLE.Buffer = SubStr3(cNDOB, 1, 4);
-						this.oDCMonth2SLE.Buffer = ReportFunctions.Functions.XNum2Month(SubStr3(cNDOB, 5, 2), true);
+						this.oDCMonth2SLE.Buffer = ZipCodes.Functions.XNum2Month(SubStr3(cNDOB, 5, 2), true);
 						this.oDCDay2SLE.Buffer = SubStr3(cNDOB, 7, 2);
 					}
 				}
@@ -665,7 +665,7 @@ public class TabMain1 : XSearchTab {
 					cDOB = Str2((__Float)checked(Year(dDate) - 1u - sAge2), 4) + SubStr3(DToS(dDate), 5, 4);
 					// Put it into the display buffers
 					this.oDCYear1SLE.Buffer = SubStr3(cDOB, 1, 4);
-					this.oDCMonth1SLE.Buffer = ReportFunctions.Functions.XNum2Month(SubStr3(cDOB, 5, 2), true);
+					this.oDCMonth1SLE.Buffer = ZipCodes.Functions.XNum2Month(SubStr3(cDOB, 5, 2), true);
 					this.oDCDay1SLE.Buffer = SubStr3(cDOB, 7, 2);
 				}
 			}
@@ -803,7 +803,7 @@ public class TabMain1 : XSearchTab {
 			this.oDCSexExcludeCBX.Enable();
 			this.oDCSexSLE.Enable();
 			this.oDCCandidateCBX.Enable();
-			if (ReportFunctions.Functions.GLOlMULTIBRN) {
+			if (ZipCodes.Functions.GLOlMULTIBRN) {
 				this.oDCAllCmteCBX.Enable();
 			}
 			this.oDCDonorIncludeCBX.Enable();
@@ -834,7 +834,7 @@ public class TabMain1 : XSearchTab {
 		this.oDCOccu3SLE.DescControl = this.oDCOccu3DSLE;
 		this.oDCOccu4SLE.DescControl = this.oDCOccu4DSLE;
 		this.oDCLocationSLE.DescControl = this.oDCLocationDSLE;
-		this.oDCLocationGB.TextValue = ReportFunctions.Functions.GLOcLOCLABEL;
+		this.oDCLocationGB.TextValue = ZipCodes.Functions.GLOcLOCLABEL;
 		this.oDCParty1SLE.DescControl = this.oDCParty1DSLE;
 		this.oDCParty2SLE.DescControl = this.oDCParty2DSLE;
 		this.oDCAge1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
@@ -877,12 +877,12 @@ public class TabMain1 : XSearchTab {
 		this.oDCStatesMLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		this.oDCActiveDate1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		this.oDCActiveDate2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
-		if (!ReportFunctions.Functions.GLOlMULTIBRN) {
+		if (!ZipCodes.Functions.GLOlMULTIBRN) {
 			this.oDCCommitteeGB.Disable();
 			this.oDCAllCmteCBX.Disable();
 		}
 		else {
-			this.oDCAllCmteCBX.Checked = ReportFunctions.Functions.GLOlDEMO;
+			this.oDCAllCmteCBX.Checked = ZipCodes.Functions.GLOlDEMO;
 		}
 		return __Usual._NIL;
 	}
@@ -936,7 +936,7 @@ public class TabMain1 : XSearchTab {
 				this.oDCActiveDate1SLE.Buffer = this.oDCActiveDate2SLE.Buffer;
 			}
 			if (Empty(this.oDCActiveDate2SLE.Buffer) && !Empty(this.oDCActiveDate1SLE.Buffer)) {
-				this.oDCActiveDate2SLE.Buffer = Max(ReportFunctions.Functions.XDateToday(), this.oDCActiveDate1SLE.Buffer);
+				this.oDCActiveDate2SLE.Buffer = Max(ZipCodes.Functions.XDateToday(), this.oDCActiveDate1SLE.Buffer);
 			}
 			IVarPut(oParentWD, "sMaster", 1);
 		}
@@ -957,7 +957,7 @@ public class TabMain1 : XSearchTab {
 				this.oDCEmployerSLE.Buffer = cFieldList;
 			}
 			else if (__StringEquals(cFieldName, "OCCU")) {
-				aOccu = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aOccu = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCOccu1SLE.Buffer = aOccu[0];
 				this.oDCOccu2SLE.Buffer = aOccu[1];
 				this.oDCOccu3SLE.Buffer = aOccu[2];
@@ -968,7 +968,7 @@ public class TabMain1 : XSearchTab {
 				this.oDCOccMissingCodeCBX.Checked = __StringEquals(cFieldList, "Y");
 			}
 			else if (__StringEquals(cFieldName, "PRTY")) {
-				aParty = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aParty = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCParty1SLE.Buffer = aParty[0];
 				this.oDCParty2SLE.Buffer = aParty[1];
 				this.oDCPartyExcludeCBX.Checked = __Usual.__InexactEquals(aParty[2], "Y");
@@ -977,14 +977,14 @@ public class TabMain1 : XSearchTab {
 				this.oDCCandidateCBX.Checked = __StringEquals(cFieldList, "Y");
 			}
 			else if (__StringEquals(cFieldName, "DOB1")) {
-				aDOB = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
-				this.oDCDOBGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aDOB[0]);
+				aDOB = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
+				this.oDCDOBGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aDOB[0]);
 				this.oDCYear1SLE.Buffer = aDOB[1];
 				this.oDCMonth1SLE.Buffer = aDOB[2];
 				this.oDCDay1SLE.Buffer = aDOB[3];
 			}
 			else if (__StringEquals(cFieldName, "DOB2")) {
-				aDOB = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aDOB = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCYear2SLE.Buffer = aDOB[0];
 				this.oDCMonth2SLE.Buffer = aDOB[1];
 				this.oDCDay2SLE.Buffer = aDOB[2];
@@ -993,29 +993,29 @@ public class TabMain1 : XSearchTab {
 				this.oDCLocationSLE.Buffer = cFieldList;
 			}
 			else if (__StringEquals(cFieldName, "ZIP")) {
-				aZip = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
-				this.oDCZipGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aZip[0]);
+				aZip = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
+				this.oDCZipGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aZip[0]);
 				this.oDCZip1SLE.Buffer = aZip[1];
 				this.oDCZip2SLE.Buffer = aZip[2];
 			}
 			else if (__StringEquals(cFieldName, "AGE")) {
-				aAge = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
-				this.oDCAgeGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aAge[0]);
+				aAge = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
+				this.oDCAgeGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aAge[0]);
 				this.oDCAge1SLE.Buffer = aAge[1];
 				this.oDCAge2SLE.Buffer = aAge[2];
 			}
 			else if (__StringEquals(cFieldName, "SEX ")) {
-				aSex = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aSex = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCSexSLE.Buffer = aSex[0];
 				this.oDCSexExcludeCBX.Checked = __Usual.__InexactEquals(aSex[1], "Y");
 			}
 			else if (__StringEquals(cFieldName, "ACTV")) {
-				aActivity = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aActivity = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCActiveCodesCBX.Checked = __Usual.__InexactEquals(aActivity[0], "Y");
 				this.oDCTimeStampCBX.Checked = __Usual.__InexactEquals(aActivity[1], "Y");
 			}
 			else if (__StringEquals(cFieldName, "ACTD")) {
-				aActivity = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aActivity = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCActiveDate1SLE.Buffer = SToD((string)aActivity[0]);
 				this.oDCActiveDate2SLE.Buffer = SToD((string)aActivity[1]);
 			}
@@ -1047,12 +1047,12 @@ public class TabMain1 : XSearchTab {
 				this.oDCContactExcludeCBX.Checked = __StringEquals(cFieldList, "Y");
 			}
 			else if (__StringEquals(cFieldName, "CITY")) {
-				aCity = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aCity = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCCityMLE.Buffer = aCity[0];
 				this.oDCCityExcludeCBX.Checked = __Usual.__InexactEquals(aCity[1], "Y");
 			}
 			else if (__StringEquals(cFieldName, "STAT")) {
-				aState = ReportFunctions.Functions.XComma2Array(cFieldList, false, 0u);
+				aState = ZipCodes.Functions.XComma2Array(cFieldList, false, 0u);
 				this.oDCStatesMLE.Buffer = aState[0];
 				this.oDCStateExcludeCBX.Checked = __Usual.__InexactEquals(aState[1], "Y");
 			}

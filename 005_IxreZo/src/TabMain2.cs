@@ -1,6 +1,6 @@
 using static XSharp.RT.Functions;
 
-public class TabMain2 : XSearchTab
+public partial class TabMain2 : XSearchTab
 {
 	protected XCountySLE oDCCounty1SLE;
 	protected XDescControl oDCCounty1DSLE;
@@ -640,7 +640,7 @@ public class TabMain2 : XSearchTab
 
 		// The demo hint is added only for an OH branch in demo mode. It is appended to the
 		// right-trimmed tooltip so there is no double spacing.
-		if (ReportFunctions.Functions.GLOlDEMO && ReportFunctions.Functions.GLOcBRNSTATE == "OH")
+		if (ZipCodes.Functions.GLOlDEMO && ZipCodes.Functions.GLOcBRNSTATE == "OH")
 		{
 			cHint = "  HINT: Try '25'  (Franklin County).";
 			oDCPctCounty1SLE.ParentMs = XSharp.Core.Functions.RTrim((string)oDCPctCounty1SLE.ToolTipText) + cHint;
@@ -715,16 +715,16 @@ public class TabMain2 : XSearchTab
 
 		// These are computed once, when the tab is set up. Orders added later are not seen until
 		// the tab is built again.
-		nRank = (byte)(ReportFunctions.Functions.GLOoIVPCTKSH.OrderKeyCount("RANK") > 0 ? 1 : 0);
-		nARP = (byte)(ReportFunctions.Functions.GLOoIVPCTKSH.OrderKeyCount("ARP") > 0 ? 1 : 0);
-		nARP_Rank = (byte)(ReportFunctions.Functions.GLOoIVPCTKSH.OrderKeyCount("ARPRANK") > 0 ? 1 : 0);
+		nRank = (byte)(ZipCodes.Functions.GLOoIVPCTKSH.OrderKeyCount("RANK") > 0 ? 1 : 0);
+		nARP = (byte)(ZipCodes.Functions.GLOoIVPCTKSH.OrderKeyCount("ARP") > 0 ? 1 : 0);
+		nARP_Rank = (byte)(ZipCodes.Functions.GLOoIVPCTKSH.OrderKeyCount("ARPRANK") > 0 ? 1 : 0);
 
 		// Character 24 of the _fudfclnt system setting turns on the category search when it is
 		// "Y".
-		lCatSearch = XSharp.Core.Functions.SubStr3((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fudfclnt), 24, 1) == "Y";
+		lCatSearch = XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fudfclnt), 24, 1) == "Y";
 		// The targeting group is hidden unless the committee type appears in "NFOYS". Instr here
 		// checks whether the first string occurs within the second.
-		if (!XSharp.Core.Functions.Instr(ReportFunctions.Functions.GLOcCMTETYPE, "NFOYS"))
+		if (!XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "NFOYS"))
 		{
 			oDCTargetingGB.Hide();
 			oDCRankGLER.Hide();
@@ -829,7 +829,7 @@ public class TabMain2 : XSearchTab
 
 			if (cType == "CNTY")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 
 				// The CNTY value is read as nine comma-separated items: eight county codes and
 				// then the exclude flag. This matches the eight fields plus the checkbox written
@@ -847,31 +847,31 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "CGRP")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCCntyGrpSLE.Buffer = aArr[0];
 				oDCCntyGrpExcludeCBX.Checked = (aArr[1] == "Y");
 			}
 			else if (cType == "RANK")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				// The stored GLER text is converted by XSayGLER before it goes into the buffer.
 				// SaveParams stores CurrentText, so this conversion must stay in step with
 				// SaveGLER.
-				oDCRankGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aArr[0]);
+				oDCRankGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aArr[0]);
 				oDCRank1SLE.Buffer = aArr[1];
 				oDCRank2SLE.Buffer = aArr[2];
 			}
 			else if (cType == "ARPC")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
-				oDCARPGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aArr[0]);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
+				oDCARPGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aArr[0]);
 				oDCARP1SLE.Buffer = aArr[1];
 				oDCARP2SLE.Buffer = aArr[2];
 			}
 			else if (cType == "ARPR")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
-				oDCARPRankGLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aArr[0]);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
+				oDCARPRankGLER.Buffer = ZipCodes.Functions.XSayGLER((string)aArr[0]);
 				oDCARPRank1SLE.Buffer = aArr[1];
 				oDCARPRank2SLE.Buffer = aArr[2];
 			}
@@ -881,14 +881,14 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "CENS")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCTractSLE.Buffer = aArr[0];
 				oDCBlockMLE.Buffer = aArr[1];
 				oDCCensusExcludeCBX.Checked = (aArr[2] == "Y");
 			}
 			else if (cType == "PCT1")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCPctCounty1SLE.Buffer = aArr[0];
 				oDCMunTwp1SLE.Buffer = aArr[1];
 				oDCWard1SLE.Buffer = aArr[2];
@@ -896,7 +896,7 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "PCT2")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCPctCounty2SLE.Buffer = aArr[0];
 				oDCMunTwp2SLE.Buffer = aArr[1];
 				oDCWard2SLE.Buffer = aArr[2];
@@ -904,7 +904,7 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "PCT3")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCPctCounty3SLE.Buffer = aArr[0];
 				oDCMunTwp3SLE.Buffer = aArr[1];
 				oDCWard3SLE.Buffer = aArr[2];
@@ -912,7 +912,7 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "ADDR")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCHousenumSLE.Buffer = aArr[0];
 				oDCPreDirSLE.Buffer = aArr[1];
 				oDCStreetSLE.Buffer = aArr[2];
@@ -921,25 +921,25 @@ public class TabMain2 : XSearchTab
 			}
 			else if (cType == "CONG")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCCongSLE.Buffer = aArr[0];
 				oDCCongExcludeCBX.Checked = (aArr[1] == "Y");
 			}
 			else if (cType == "SENA")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCSenateSLE.Buffer = aArr[0];
 				oDCSenateExcludeCBX.Checked = (aArr[1] == "Y");
 			}
 			else if (cType == "HOUS")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCHouseSLE.Buffer = aArr[0];
 				oDCHouseExcludeCBX.Checked = (aArr[1] == "Y");
 			}
 			else if (cType == "STRT")
 			{
-				aArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0);
+				aArr = ZipCodes.Functions.XComma2Array(cValue, false, 0);
 				oDCStreetListMLE.Buffer = aArr[0];
 				oDCStreetExcludeCBX.Checked = (aArr[1] == "Y");
 			}

@@ -9,7 +9,7 @@ using Core = XSharp.Core.Functions;
 /// committee, custom-field, notepad and warning criteria; it reacts to edits and saves or restores
 /// the criteria as tagged text lines.
 /// </summary>
-public class TabMain3 : XSearchTab
+public partial class TabMain3 : XSearchTab
 {
 	protected XClientNameSLE oDCClient1SLE;
 	protected XClientNameSLE oDCClient2SLE;
@@ -459,7 +459,7 @@ public class TabMain3 : XSearchTab
 					// Qualifying codes get a default date of January 1 of the previous year; if
 					// the current year is Y, the text passed to CToD is "01/01/" followed by Y-1
 					// in four digits, and CToD reads it in the session's date format.
-					oDCMemberDate1SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ReportFunctions.Functions.XDateToday()) - 1u), 4u));
+					oDCMemberDate1SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ZipCodes.Functions.XDateToday()) - 1u), 4u));
 				}
 			}
 			else
@@ -485,7 +485,7 @@ public class TabMain3 : XSearchTab
 				oDCUdef1CSLE.Disable();
 				if (Core.Instr(Core.SubStr3((string)oDCMemberCode2SLE.CurrentText, 1u, 2u), "M H A "))
 				{
-					oDCMemberDate2SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ReportFunctions.Functions.XDateToday()) - 1u), 4u));
+					oDCMemberDate2SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ZipCodes.Functions.XDateToday()) - 1u), 4u));
 				}
 			}
 			else
@@ -507,7 +507,7 @@ public class TabMain3 : XSearchTab
 				oDCUdef1CSLE.Disable();
 				if (Core.Instr(Core.SubStr3((string)oDCMemberCode3SLE.CurrentText, 1u, 2u), "M H A "))
 				{
-					oDCMemberDate3SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ReportFunctions.Functions.XDateToday()) - 1u), 4u));
+					oDCMemberDate3SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ZipCodes.Functions.XDateToday()) - 1u), 4u));
 				}
 			}
 			else
@@ -529,7 +529,7 @@ public class TabMain3 : XSearchTab
 				oDCUdef1CSLE.Disable();
 				if (Core.Instr(Core.SubStr3((string)oDCMemberCode4SLE.CurrentText, 1u, 2u), "M H A "))
 				{
-					oDCMemberDate4SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ReportFunctions.Functions.XDateToday()) - 1u), 4u));
+					oDCMemberDate4SLE.Buffer = Rt.CToD("01/01/" + Rt.Str2((__Float)(Rt.Year(ZipCodes.Functions.XDateToday()) - 1u), 4u));
 				}
 			}
 			else
@@ -899,7 +899,7 @@ public class TabMain3 : XSearchTab
 
 			// The committee controls are only touched when GLOlMULTIBRN is set; otherwise their
 			// state is left alone.
-			if (ReportFunctions.Functions.GLOlMULTIBRN)
+			if (ZipCodes.Functions.GLOlMULTIBRN)
 			{
 				Rt.Send(Rt.IVarGet(__Usual.ToObject(Rt.IVarGet(oParentWD, "TabMain3")), "Cmte1SLE"), "Disable");
 				Rt.Send(Rt.IVarGet(__Usual.ToObject(Rt.IVarGet(oParentWD, "TabMain3")), "Cmte2SLE"), "Disable");
@@ -949,7 +949,7 @@ public class TabMain3 : XSearchTab
 			// ButtonClick and EditChange rules restore that state on the next edit.
 			Rt.Send(NoMailORNixieCBX, "Enable");
 
-			if (ReportFunctions.Functions.GLOlMULTIBRN)
+			if (ZipCodes.Functions.GLOlMULTIBRN)
 			{
 				Rt.Send(Rt.IVarGet(__Usual.ToObject(Rt.IVarGet(oParentWD, "TabMain3")), "Cmte1SLE"), "Enable");
 				Rt.Send(Rt.IVarGet(__Usual.ToObject(Rt.IVarGet(oParentWD, "TabMain3")), "Cmte2SLE"), "Enable");
@@ -1005,7 +1005,7 @@ public class TabMain3 : XSearchTab
 		string cPicture = "";
 		// A blank label or the label "USER-DEFINED" in any case marks the field as unused: every
 		// control is hidden and the type is a space, which Rt.Empty treats as empty in XValid1.
-		if (Rt.Empty(ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) || Rt.__StringEquals(Core.Upper((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]), "USER-DEFINED"))
+		if (Rt.Empty(ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) || Rt.__StringEquals(Core.Upper((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]), "USER-DEFINED"))
 		{
 			Rt.Send(oFxLabel, "Hide");
 			Rt.Send(oCharSLE, "Hide");
@@ -1019,10 +1019,10 @@ public class TabMain3 : XSearchTab
 		}
 		else
 		{
-			Rt.IVarPut(__Usual.ToObject(oFxLabel), "Buffer", ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]);		// Label for the user-defined field
-			cType = (string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 2];		// field type
-			nMember = (byte)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 3];		// length
-			nDecimal = (byte)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 4];		// decimals
+			Rt.IVarPut(__Usual.ToObject(oFxLabel), "Buffer", ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]);		// Label for the user-defined field
+			cType = (string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 2];		// field type
+			nMember = (byte)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 3];		// length
+			nDecimal = (byte)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 4];		// decimals
 
 			Rt.Send(oFxLabel, "Show");
 
@@ -1035,7 +1035,7 @@ public class TabMain3 : XSearchTab
 				// The text box takes over the comparison box's Origin, so it shows in that place.
 				Rt.IVarPut(__Usual.ToObject(oCharSLE), "Origin", Rt.IVarGet(__Usual.ToObject(oGLERSLE), "Origin"));
 				Rt.IVarPut(__Usual.ToObject(oCharSLE), "ParentFx", Rt.IVarGet(oParentWD, "FxHelp"));
-				Rt.IVarPut(__Usual.ToObject(oCharSLE), "ToolTipText", "Enter the " + Core.RTrim((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Separate multiple codes with commas.");
+				Rt.IVarPut(__Usual.ToObject(oCharSLE), "ToolTipText", "Enter the " + Core.RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Separate multiple codes with commas.");
 				// The tooltip is copied into ParentMs, so the same hint is used for this control's
 				// message.
 				Rt.IVarPut(__Usual.ToObject(oCharSLE), "ParentMs", Rt.IVarGet(__Usual.ToObject(oCharSLE), "ToolTipText"));
@@ -1054,11 +1054,11 @@ public class TabMain3 : XSearchTab
 				Rt.Send(oGLERSLE, "Show");
 				Rt.IVarPut(__Usual.ToObject(oDate1SLE), "ParentFx", Rt.IVarGet(oParentWD, "FxHelp"));
 				Rt.IVarPut(__Usual.ToObject(oDate1SLE), "Size", new __Usual((object)new VO.Dimension(80, 20)));
-				Rt.IVarPut(__Usual.ToObject(oDate1SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Hit <F3> for a calendar.");
+				Rt.IVarPut(__Usual.ToObject(oDate1SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Hit <F3> for a calendar.");
 				Rt.Send(oDate1SLE, "Show");
 				Rt.IVarPut(__Usual.ToObject(oDate2SLE), "ParentFx", Rt.IVarGet(oParentWD, "FxHelp"));
 				Rt.IVarPut(__Usual.ToObject(oDate2SLE), "Size", new __Usual((object)new VO.Dimension(80, 20)));
-				Rt.IVarPut(__Usual.ToObject(oDate2SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Hit <F3> for a calendar.");
+				Rt.IVarPut(__Usual.ToObject(oDate2SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".  Hit <F3> for a calendar.");
 				Rt.Send(oDate2SLE, "Show");
 				Rt.Send(oCharSLE, "Hide");
 				Rt.Send(oNum1SLE, "Hide");
@@ -1077,7 +1077,7 @@ public class TabMain3 : XSearchTab
 				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "Picture", cPicture);
 				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "ParentFx", Rt.IVarGet(oParentWD, "FxHelp"));
 				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "Size", new __Usual((object)new VO.Dimension((nMember + 1) * 8, 20)));
-				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".");
+				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".");
 				// The number boxes take the date boxes' positions, so both layouts share the same
 				// screen space.
 				Rt.IVarPut(__Usual.ToObject(oNum1SLE), "Origin", Rt.IVarGet(__Usual.ToObject(oDate1SLE), "Origin"));
@@ -1085,7 +1085,7 @@ public class TabMain3 : XSearchTab
 				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "Picture", cPicture);
 				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "ParentFx", Rt.IVarGet(oParentWD, "FxHelp"));
 				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "Size", new __Usual((object)new VO.Dimension((nMember + 1) * 8, 20)));
-				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ReportFunctions.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".");
+				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "ToolTipText", "Enter the " + Core.RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)nElement - 1, 0]) + ".");
 				Rt.IVarPut(__Usual.ToObject(oNum2SLE), "Origin", Rt.IVarGet(__Usual.ToObject(oDate2SLE), "Origin"));
 				Rt.Send(oNum2SLE, "Show");
 				Rt.Send(oCharSLE, "Hide");
@@ -1226,7 +1226,7 @@ public class TabMain3 : XSearchTab
 			"" });
 		// Instr reports whether GLOcCMTETYPE occurs inside "NFOYS"; when it does, the membership
 		// group is hidden, and membership criteria cannot be entered.
-		if (Core.Instr(ReportFunctions.Functions.GLOcCMTETYPE, "NFOYS"))
+		if (Core.Instr(ZipCodes.Functions.GLOcCMTETYPE, "NFOYS"))
 		{
 			oDCMemberCode1SLE.Hide();
 			oDCMemberDate1SLE.Hide();
@@ -1378,7 +1378,7 @@ public class TabMain3 : XSearchTab
 				&& !(bool)oDCSele1CBX.Checked
 				&& !(bool)oDCSkip1CBX.Checked)
 			{
-				ReportFunctions.Functions.MsgBox(cMsg, "Incomplete info");
+				ZipCodes.Functions.MsgBox(cMsg, "Incomplete info");
 				oDCCmte1SLE.SetFocus();
 				return false;
 			}
@@ -1386,7 +1386,7 @@ public class TabMain3 : XSearchTab
 				&& !(bool)oDCSele2CBX.Checked
 				&& !(bool)oDCSkip2CBX.Checked)
 			{
-				ReportFunctions.Functions.MsgBox(cMsg, "Incomplete info");
+				ZipCodes.Functions.MsgBox(cMsg, "Incomplete info");
 				oDCCmte2SLE.SetFocus();
 				return false;
 			}
@@ -1394,7 +1394,7 @@ public class TabMain3 : XSearchTab
 				&& !(bool)oDCSele3CBX.Checked
 				&& !(bool)oDCSkip3CBX.Checked)
 			{
-				ReportFunctions.Functions.MsgBox(cMsg, "Incomplete info");
+				ZipCodes.Functions.MsgBox(cMsg, "Incomplete info");
 				oDCCmte3SLE.SetFocus();
 				return false;
 			}
@@ -1483,13 +1483,13 @@ public class TabMain3 : XSearchTab
 			{
 				// Each list is split on commas and placed into the controls by position, so the
 				// saved order must match the numbering of the controls.
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCClient1SLE.Buffer = aValArr[0];
 				oDCClient2SLE.Buffer = aValArr[1];
 			}
 			else if (Rt.__StringEquals(cTag, "ENTD"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				// Dates are stored as DToS text and read back with SToD.
 				oDCEntryDate1SLE.Buffer = Rt.SToD((string)aValArr[0]);
 				oDCEntryDate2SLE.Buffer = Rt.SToD((string)aValArr[1]);
@@ -1499,7 +1499,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "FILE"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				// File numbers are stored as text and converted with Val.
 				oDCFileNum1SLE.Buffer = Rt.Val((string)aValArr[0]);
 				oDCFileNum2SLE.Buffer = Rt.Val((string)aValArr[1]);
@@ -1515,7 +1515,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "NIX "))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCNixie1SLE.Buffer = aValArr[0];
 				oDCNixie2SLE.Buffer = aValArr[1];
 				oDCNixie3SLE.Buffer = aValArr[2];
@@ -1532,7 +1532,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "NML "))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCNoMail1SLE.Buffer = aValArr[0];
 				oDCNoMail2SLE.Buffer = aValArr[1];
 				oDCNoMail3SLE.Buffer = aValArr[2];
@@ -1553,39 +1553,39 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "CMTE"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCCmte1SLE.Buffer = aValArr[0];
 				oDCCmte2SLE.Buffer = aValArr[1];
 				oDCCmte3SLE.Buffer = aValArr[2];
 			}
 			else if (Rt.__StringEquals(cTag, "MSEL"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCSele1CBX.Checked = __Usual.__InexactEquals(aValArr[0], "Y");
 				oDCSele2CBX.Checked = __Usual.__InexactEquals(aValArr[1], "Y");
 				oDCSele3CBX.Checked = __Usual.__InexactEquals(aValArr[2], "Y");
 			}
 			else if (Rt.__StringEquals(cTag, "MEXC"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCSkip1CBX.Checked = __Usual.__InexactEquals(aValArr[0], "Y");
 				oDCSkip2CBX.Checked = __Usual.__InexactEquals(aValArr[1], "Y");
 				oDCSkip3CBX.Checked = __Usual.__InexactEquals(aValArr[2], "Y");
 			}
 			else if (Rt.__StringEquals(cTag, "UDFG"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				// Stored comparison codes pass through XSayGLER before being shown in the
 				// comparison boxes.
-				oDCUdef1GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aValArr[0]);
-				oDCUdef2GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aValArr[1]);
-				oDCUdef3GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aValArr[2]);
-				oDCUdef4GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aValArr[3]);
-				oDCUdef5GLER.Buffer = ReportFunctions.Functions.XSayGLER((string)aValArr[4]);
+				oDCUdef1GLER.Buffer = ZipCodes.Functions.XSayGLER((string)aValArr[0]);
+				oDCUdef2GLER.Buffer = ZipCodes.Functions.XSayGLER((string)aValArr[1]);
+				oDCUdef3GLER.Buffer = ZipCodes.Functions.XSayGLER((string)aValArr[2]);
+				oDCUdef4GLER.Buffer = ZipCodes.Functions.XSayGLER((string)aValArr[3]);
+				oDCUdef5GLER.Buffer = ZipCodes.Functions.XSayGLER((string)aValArr[4]);
 			}
 			else if (Rt.__StringEquals(cTag, "UDFC"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCUdef1CSLE.Buffer = aValArr[0];
 				oDCUdef2CSLE.Buffer = aValArr[1];
 				oDCUdef3CSLE.Buffer = aValArr[2];
@@ -1594,7 +1594,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "UDD1"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCUdef1D1SLE.Buffer = Rt.SToD((string)aValArr[0]);
 				oDCUdef2D1SLE.Buffer = Rt.SToD((string)aValArr[1]);
 				oDCUdef3D1SLE.Buffer = Rt.SToD((string)aValArr[2]);
@@ -1603,7 +1603,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "UDD2"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, false, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, false, 0u);
 				oDCUdef1D2SLE.Buffer = Rt.SToD((string)aValArr[0]);
 				oDCUdef2D2SLE.Buffer = Rt.SToD((string)aValArr[1]);
 				oDCUdef3D2SLE.Buffer = Rt.SToD((string)aValArr[2]);
@@ -1614,7 +1614,7 @@ public class TabMain3 : XSearchTab
 			{
 				// The true argument is passed for the numeric lists only, unlike every other list
 				// here.
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, true, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, true, 0u);
 				oDCUdef1N1SLE.Buffer = aValArr[0];
 				oDCUdef2N1SLE.Buffer = aValArr[1];
 				oDCUdef3N1SLE.Buffer = aValArr[2];
@@ -1623,7 +1623,7 @@ public class TabMain3 : XSearchTab
 			}
 			else if (Rt.__StringEquals(cTag, "UDN2"))
 			{
-				aValArr = ReportFunctions.Functions.XComma2Array(cValue, true, 0u);
+				aValArr = ZipCodes.Functions.XComma2Array(cValue, true, 0u);
 				oDCUdef1N2SLE.Buffer = aValArr[0];
 				oDCUdef2N2SLE.Buffer = aValArr[1];
 				oDCUdef3N2SLE.Buffer = aValArr[2];

@@ -4,7 +4,7 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class TabMain4 : XSearchTab
+public partial class TabMain4 : XSearchTab
 {
 	protected XTextSLE oDCVoteHist1SLE;
 	protected XTextSLE oDCVoteHist2SLE;
@@ -128,7 +128,7 @@ public class TabMain4 : XSearchTab
 	/// </summary>
 	private static __Usual SysField(string cName)
 	{
-		return ((DataServer)ReportFunctions.Functions.GLOoIVSETSYS).FIELDGET(new __Symbol(cName));
+		return ((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(new __Symbol(cName));
 	}
 
 	/// <summary>
@@ -956,7 +956,7 @@ public class TabMain4 : XSearchTab
 				// The list is read by fixed index 0 to 23, one entry per box. It must hold all 24
 				// entries, empty ones included, which SaveParams produces by always writing every
 				// box.
-				aP = ReportFunctions.Functions.XComma2Array(cPart, false, 0);
+				aP = ZipCodes.Functions.XComma2Array(cPart, false, 0);
 				oDCVoteHist1SLE.Buffer = aP[0];
 				oDCVoteHist2SLE.Buffer = aP[1];
 				oDCVoteHist3SLE.Buffer = aP[2];
@@ -986,7 +986,7 @@ public class TabMain4 : XSearchTab
 				oDCAnyVSLE.Buffer = cPart;
 				break;
 			case "POLQ":
-				aP = ReportFunctions.Functions.XComma2Array(cPart, false, 0);
+				aP = ZipCodes.Functions.XComma2Array(cPart, false, 0);
 				oDCPollQ1SLE.Buffer = aP[0];
 				oDCPollQ2SLE.Buffer = aP[1];
 				oDCPollQ3SLE.Buffer = aP[2];
@@ -1018,7 +1018,7 @@ public class TabMain4 : XSearchTab
 			case "REGD":
 				// The two dates are stored as date strings and converted back with SToD. Entry 0
 				// is the start of the range and entry 1 is the end.
-				aP = ReportFunctions.Functions.XComma2Array(cPart, false, 0);
+				aP = ZipCodes.Functions.XComma2Array(cPart, false, 0);
 				oDCRegDate1SLE.Buffer = SToD((string)aP[0]);
 				oDCRegDate2SLE.Buffer = SToD((string)aP[1]);
 				oDCRegDateExclCBX.Checked = __StringEquals(cPart, "Y");

@@ -8,7 +8,7 @@ using RuntimeFunctions = XSharp.RT.Functions;
 /// most one mode stays active. The settings round-trip as keyed parameter text through SaveParams
 /// and FillParams.
 /// </summary>
-public class TabOutput : XSearchTab
+public partial class TabOutput : XSearchTab
 {
     protected XCheckBoxBold browseCheckBox;
     protected XFixedText10 oDCBrowseFx;
@@ -535,8 +535,8 @@ public class TabOutput : XSearchTab
         string cExt = "";
         string cCurrent;
         uint nPos;
-        string cMergeFile = ReportFunctions.Functions.GLOcTEMPPATH + "LET" + ReportFunctions.Functions.GLOcUSERNO;  // Ext .wrk
-        string cPostalFile = ReportFunctions.Functions.GLOcTEMPPATH + "PSF" + ReportFunctions.Functions.GLOcUSERNO;  // Ext .ksh
+        string cMergeFile = ZipCodes.Functions.GLOcTEMPPATH + "LET" + ZipCodes.Functions.GLOcUSERNO;  // Ext .wrk
+        string cPostalFile = ZipCodes.Functions.GLOcTEMPPATH + "PSF" + ZipCodes.Functions.GLOcUSERNO;  // Ext .ksh
         if (__Usual.__InexactEquals(cValue, "S"))  // Standard
         {
             if (IsTrue(oDCMergeCBX.Checked))
@@ -562,7 +562,7 @@ public class TabOutput : XSearchTab
         }
         // Under profile 3, any code equal to "AUC" on the contact or group tab forces the comment
         // column on. This happens on every file type change, whatever the user had set before.
-        if (ReportFunctions.Functions.GLOnPROFILE == 3)
+        if (ZipCodes.Functions.GLOnPROFILE == 3)
         {
             if (HasAucCode("TabCont1", 7))
             {
@@ -932,7 +932,7 @@ public class TabOutput : XSearchTab
         {
             // Access right 30 controls whether the report list can be changed. The list is still
             // reset to entry "1", so a user without that right always gets the first report.
-            if (ReportFunctions.Functions.XUserAccess(30, false))
+            if (ZipCodes.Functions.XUserAccess(30, false))
             {
                 oDCSpecialOutputCMB.Enable();
             }
@@ -953,7 +953,7 @@ public class TabOutput : XSearchTab
             // Each mode-10 call resets the map path to a per-user default in the temp folder. For
             // example, with temp path C:\T\ and user number 07 the path is C:\T\Map07.CSV. Leaving
             // the mode blanks the path.
-            oDCMapFileSLE.Buffer = ReportFunctions.Functions.GLOcTEMPPATH + "Map" + ReportFunctions.Functions.GLOcUSERNO + ".CSV";
+            oDCMapFileSLE.Buffer = ZipCodes.Functions.GLOcTEMPPATH + "Map" + ZipCodes.Functions.GLOcUSERNO + ".CSV";
             oDCMapFileSLE.Enable();
             oCCPBMapSelect.Enable();
         }
@@ -974,7 +974,7 @@ public class TabOutput : XSearchTab
         if (__Usual.__InexactEquals(nParAct, 2) || __Usual.__InexactEquals(nParAct, 4))
         {
             oDCFileTypeSLE.Enable();
-            if (!ReportFunctions.Functions.XUserAccess(30, false))
+            if (!ZipCodes.Functions.XUserAccess(30, false))
             {
                 oDCFileNameFx.Disable();
                 oDCFileNameSLE.Disable();
@@ -1058,7 +1058,7 @@ public class TabOutput : XSearchTab
         // open on the temp folder with a wildcard for the current type.
         oDlg = new VO.SaveAsDialog(new __Usual((object)this),
             !CoreFunctions.Instr("\\DATA\\", CoreFunctions.Upper((string)oDCFileNameSLE.Buffer))
-                ? ReportFunctions.Functions.GLOcTEMPPATH + "*." + cExt
+                ? ZipCodes.Functions.GLOcTEMPPATH + "*." + cExt
                 : CoreFunctions.Trim((string)oDCFileNameSLE.Buffer));
         oDlg.Show();
         if (!RuntimeFunctions.Empty(oDlg.FileName))
@@ -1075,7 +1075,7 @@ public class TabOutput : XSearchTab
     /// </summary>
     public override __Usual PostInit(params __Usual[] args)
     {
-        if (!ReportFunctions.Functions.XUserAccess(30, false))
+        if (!ZipCodes.Functions.XUserAccess(30, false))
         {
             oDCSpecialOutputCBX.Disable();
             oDCSpecialOutputCMB.Disable();
@@ -1092,21 +1092,21 @@ public class TabOutput : XSearchTab
         oDCSortCMB.Value = "A";
         // The operator record has to be positioned on the current user before its f43params field
         // is read.
-        ReportFunctions.Functions.GLOoIVOPERID.GoTo(ReportFunctions.Functions.GLOnUSERRECN);
+        ZipCodes.Functions.GLOoIVOPERID.GoTo(ZipCodes.Functions.GLOnUSERRECN);
         // Characters 1 to 3 of f43params preset eliminate duplicates, add related and combine
         // household. A box is checked when its character is Y or X.
-        oDCElimDupsCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 1, 1), "YX");
-        oDCAddRelatedCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 2, 1), "YX");
-        oDCCombHouseholdCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 3, 1), "YX");
+        oDCElimDupsCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 1, 1), "YX");
+        oDCAddRelatedCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 2, 1), "YX");
+        oDCCombHouseholdCBX.Checked = CoreFunctions.Instr(CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 3, 1), "YX");
         // Character 4 holds the walk list font. A blank character falls back to "A".
-        oDCFontCMB.Value = CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 4, 1);
+        oDCFontCMB.Value = CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 4, 1);
         if (RuntimeFunctions.Empty(oDCFontCMB.Value))
         {
             oDCFontCMB.Value = "A";
         }
         // Characters 5 and 6 hold the election count. Blank or 0 gives 24, because Val of blank
         // text is 0.
-        oDCMaxElectSLE.Buffer = RuntimeFunctions.Val(CoreFunctions.SubStr3((string)ReportFunctions.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 5, 2));
+        oDCMaxElectSLE.Buffer = RuntimeFunctions.Val(CoreFunctions.SubStr3((string)ZipCodes.Functions.GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 5, 2));
         if (__Usual.__InexactEquals(oDCMaxElectSLE.Buffer, 0))
         {
             oDCMaxElectSLE.Buffer = 24;
@@ -1156,7 +1156,7 @@ public class TabOutput : XSearchTab
     {
         string cValue;
         string cCase;
-        if (!ReportFunctions.Functions.XUserAccess(30, false))
+        if (!ZipCodes.Functions.XUserAccess(30, false))
         {
             oDCSpecialOutputCBX.Disable();
             oDCSpecialOutputCMB.Disable();

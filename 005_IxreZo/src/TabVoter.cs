@@ -8,7 +8,7 @@ using XSharp;
 /// date-time range. FillParams and SaveParams must use the same field tags and the same slot order,
 /// or saved criteria will come back in the wrong controls.
 /// </summary>
-public class TabVoter : XSearchTab
+public partial class TabVoter : XSearchTab
 {
     protected XFixedText10 oDCDateFromFx;
     protected XContactSLE oDCCode1SLE;
@@ -125,7 +125,7 @@ public class TabVoter : XSearchTab
                 // This reads aCode[0] through aCode[11] by position, so the comma list must
                 // contain twelve entries in slot order. SaveParams writes twelve CurrentText
                 // values in the same order.
-                aCode = ReportFunctions.Functions.XComma2Array(cFieldItem, false, 0u);
+                aCode = ZipCodes.Functions.XComma2Array(cFieldItem, false, 0u);
                 oDCCode1SLE.Buffer  = aCode[0];
                 oDCCode2SLE.Buffer  = aCode[1];
                 oDCCode3SLE.Buffer  = aCode[2];
@@ -143,7 +143,7 @@ public class TabVoter : XSearchTab
             {
                 // The skip flags are read by position, so the first entry belongs to slot 1. Any
                 // entry other than "Y" leaves that box unchecked.
-                aCode = ReportFunctions.Functions.XComma2Array(cFieldItem, false, 0u);
+                aCode = ZipCodes.Functions.XComma2Array(cFieldItem, false, 0u);
                 Skip1Box.Checked  = __Usual.__InexactEquals(aCode[0], "Y");
                 Skip2Box.Checked  = __Usual.__InexactEquals(aCode[1], "Y");
                 Skip3Box.Checked  = __Usual.__InexactEquals(aCode[2], "Y");
@@ -161,7 +161,7 @@ public class TabVoter : XSearchTab
             {
                 // Exclude flags use the same twelve-position layout as the skip flags, with "Y"
                 // meaning checked.
-                aCode = ReportFunctions.Functions.XComma2Array(cFieldItem, false, 0u);
+                aCode = ZipCodes.Functions.XComma2Array(cFieldItem, false, 0u);
                 oDCExclude1CBX.Checked  = __Usual.__InexactEquals(aCode[0], "Y");
                 oDCExclude2CBX.Checked  = __Usual.__InexactEquals(aCode[1], "Y");
                 oDCExclude3CBX.Checked  = __Usual.__InexactEquals(aCode[2], "Y");
@@ -179,7 +179,7 @@ public class TabVoter : XSearchTab
             {
                 // The layout here is from date, to date, skip, exclude, which matches the order
                 // SaveDates receives in SaveParams. The two dates are in SToD form.
-                aCode = ReportFunctions.Functions.XComma2Array(cFieldItem, false, 0u);
+                aCode = ZipCodes.Functions.XComma2Array(cFieldItem, false, 0u);
                 oDCDate1SLE.Buffer        = XSharp.RT.Functions.SToD((string)aCode[0]);
                 oDCDate2SLE.Buffer        = XSharp.RT.Functions.SToD((string)aCode[1]);
                 oDCDateSkipCBX.Checked    = __Usual.__InexactEquals(aCode[2], "Y");
@@ -188,7 +188,7 @@ public class TabVoter : XSearchTab
             else if (XSharp.RT.Functions.__StringEquals(cTheField, "MDAT"))
             {
                 // Mail dates use the same four-part layout as "DATE".
-                aCode = ReportFunctions.Functions.XComma2Array(cFieldItem, false, 0u);
+                aCode = ZipCodes.Functions.XComma2Array(cFieldItem, false, 0u);
                 oDCMailDate1SLE.Buffer        = XSharp.RT.Functions.SToD((string)aCode[0]);
                 oDCMailDate2SLE.Buffer        = XSharp.RT.Functions.SToD((string)aCode[1]);
                 oDCMailDateSkipCBX.Checked    = __Usual.__InexactEquals(aCode[2], "Y");

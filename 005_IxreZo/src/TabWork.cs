@@ -7,7 +7,7 @@ using Core = XSharp.Core.Functions;
 /// writes the criteria into a coded text and FillParams reads that text back. The tags must stay
 /// the same in both methods.
 /// </summary>
-public class TabWork : XSearchTab
+public partial class TabWork : XSearchTab
 {
 	protected XFixedText10 oDCDateFromFx;
 	protected XWorkerSLE oDCCode1SLE;
@@ -129,7 +129,7 @@ public class TabWork : XSearchTab
 			{
 				// The comma list maps by position onto slots 1 to 12, so the list must keep all
 				// twelve positions, including the empty ones.
-				aValues = ReportFunctions.Functions.XComma2Array(cCode, false, 0u);
+				aValues = ZipCodes.Functions.XComma2Array(cCode, false, 0u);
 
 				oDCCode1SLE.Buffer = aValues[0];
 				oDCCode2SLE.Buffer = aValues[1];
@@ -146,7 +146,7 @@ public class TabWork : XSearchTab
 			}
 			else if (cTest == "CODS")
 			{
-				aValues = ReportFunctions.Functions.XComma2Array(cCode, false, 0u);
+				aValues = ZipCodes.Functions.XComma2Array(cCode, false, 0u);
 
 				// A row's skip box is ticked only when its position holds "Y", compared with the
 				// runtime's inexact string rules. The positions line up with the CODE slots.
@@ -165,7 +165,7 @@ public class TabWork : XSearchTab
 			}
 			else if (cTest == "CODX")
 			{
-				aValues = ReportFunctions.Functions.XComma2Array(cCode, false, 0u);
+				aValues = ZipCodes.Functions.XComma2Array(cCode, false, 0u);
 
 				// Exclude flags use the same twelve-position layout as the skip flags.
 				oDCExclude1CBX.Checked = XSharp.__Usual.__InexactEquals(aValues[0], "Y");
@@ -185,7 +185,7 @@ public class TabWork : XSearchTab
 			{
 				// There are four entries: from and to as date strings read by SToD, then the skip
 				// flag and the exclude flag. A blank date string gives an empty date.
-				aValues = ReportFunctions.Functions.XComma2Array(cCode, false, 0u);
+				aValues = ZipCodes.Functions.XComma2Array(cCode, false, 0u);
 
 				oDCDate1SLE.Buffer = RT.SToD((string)aValues[0]);
 				oDCDate2SLE.Buffer = RT.SToD((string)aValues[1]);
@@ -195,7 +195,7 @@ public class TabWork : XSearchTab
 			else if (cTest == "MDAT")
 			{
 				// Mail dates use the same four-entry layout as DATE.
-				aValues = ReportFunctions.Functions.XComma2Array(cCode, false, 0u);
+				aValues = ZipCodes.Functions.XComma2Array(cCode, false, 0u);
 
 				oDCMailDate1SLE.Buffer = RT.SToD((string)aValues[0]);
 				oDCMailDate2SLE.Buffer = RT.SToD((string)aValues[1]);

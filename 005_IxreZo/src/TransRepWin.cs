@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using XSharp;
 using XSharp.Internal;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class TransRepWin : XDataWindow {
+public partial class TransRepWin : XDataWindow {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;
 	

@@ -4,12 +4,12 @@ using XSharp.Internal;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static ReportFunctions.Functions;
+using static ZipCodes.Functions;
 using static FP2DFM.Functions;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
-public class BudgetRepWin : XDataWindow {
+public partial class BudgetRepWin : XDataWindow {
 	protected XDateSLE oDCDate1SLE;
 
 	protected XDateSLE oDCDate2SLE;

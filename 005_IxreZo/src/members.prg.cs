@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Report = ReportFunctions.Functions;
+using Report = ZipCodes.Functions;
 
 public class MemberRepPrint : XPrintBase
 {

@@ -194,11 +194,11 @@ public class SupervoterPrint : XPrintBase
         string cElection = "";
         if (XSharp.RT.Functions.ALen(this.aParty) != 0)
         {
-            ReportFunctions.Functions.GLOoIVCODES0.SetOrder("CODE");
+            ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
             FcSay(nLineNo, nBegCol, "Party", XSharp.__Usual._NIL, 1, true, false, nFont);
             for (i = 1; i <= XSharp.RT.Functions.ALen(this.aParty); i += 1)
             {
-                FcSay(nLineNo, 22, ReportFunctions.Functions.XSayDesc("Y", (string)this.aParty[i-1], ReportFunctions.Functions.GLOoIVCODES0), XSharp.__Usual._NIL, 1, false, false, nFont);
+                FcSay(nLineNo, 22, ZipCodes.Functions.XSayDesc("Y", (string)this.aParty[i-1], ZipCodes.Functions.GLOoIVCODES0), XSharp.__Usual._NIL, 1, false, false, nFont);
                 AddLine(1);
             }
             AddLine(1);
@@ -212,7 +212,7 @@ public class SupervoterPrint : XPrintBase
             // The election number is padded to two characters to form the DFE field name in the
             // settings file. For example, slot 3 gives "DFE 3" before LTrim and "DFE3" after it.
             symDd = XSharp.RT.Functions.String2Symbol("DFE"+XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((XSharp.__Float)this.aElect[i-1,0],2)));
-            FcSay(nLineNo, 22, XSharp.Core.Functions.SubStr2((string)ReportFunctions.Functions.GLOoIVSETSYS.FIELDGET(symDd), 6), XSharp.__Usual._NIL, 1, false, false, nFont);
+            FcSay(nLineNo, 22, XSharp.Core.Functions.SubStr2((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(symDd), 6), XSharp.__Usual._NIL, 1, false, false, nFont);
             FcSay(nLineNo, 40, cElection, XSharp.__Usual._NIL, 1, false, false, nFont);
             AddLine(1);
         }
@@ -458,7 +458,7 @@ public class SupervoterPrint : XPrintBase
                     PageHeader();
                     PostPageHeader(nEnd, nNumColm, nStart);
                 }
-                FcSay(this.nLineNo, this.nBegCol, ReportFunctions.Functions.SayCounty(this.aDetail[i-1,0], ReportFunctions.Functions.GLOcBRNSTATE, 0), XSharp.__Usual._NIL, 1, false, false, nStart);
+                FcSay(this.nLineNo, this.nBegCol, ZipCodes.Functions.SayCounty(this.aDetail[i-1,0], ZipCodes.Functions.GLOcBRNSTATE, 0), XSharp.__Usual._NIL, 1, false, false, nStart);
                 if (this.lPrecinct)
                 {
                     FcSay(this.nLineNo, 22, this.aDetail[i-1,1], XSharp.__Usual._NIL, 1, false, false, 32);
@@ -498,7 +498,7 @@ public class SupervoterPrint : XPrintBase
                 XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, "\r\n");
                 for (i = 1; i <= XSharp.RT.Functions.ALen(this.aDetail); i += 1)
                 {
-                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ReportFunctions.Functions.SayCounty(this.aDetail[i-1,0], ReportFunctions.Functions.GLOcBRNSTATE, 0));
+                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ZipCodes.Functions.SayCounty(this.aDetail[i-1,0], ZipCodes.Functions.GLOcBRNSTATE, 0));
                     if (this.lPrecinct)
                     {
                         XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.AllTrim((string)this.aDetail[i-1,1])+","+XSharp.Core.Functions.AllTrim((string)this.aDetail[i-1,2])+","+XSharp.Core.Functions.AllTrim((string)this.aDetail[i-1,3]));
@@ -507,7 +507,7 @@ public class SupervoterPrint : XPrintBase
                     // one value per threshold. That gives ALen(aOccurs)+1 numeric fields per row.
                     for (lbVoted = 0; lbVoted <= XSharp.RT.Functions.ALen(this.aOccurs); lbVoted += 1)
                     {
-                        XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC((XSharp.__Float)this.aDetail[i-1,lbVoted + nDetailCol - 1], 10, 0)));
+                        XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC((XSharp.__Float)this.aDetail[i-1,lbVoted + nDetailCol - 1], 10, 0)));
                     }
                     XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, "\r\n");
                 }
@@ -518,10 +518,10 @@ public class SupervoterPrint : XPrintBase
                     // municipality, ward and precinct columns blank.
                     XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ",,,");
                 }
-                XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC(nLastPrintLine, 10, 0)));
+                XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC(nLastPrintLine, 10, 0)));
                 for (i = 1; i <= XSharp.RT.Functions.ALen(this.aOccurs); i += 1)
                 {
-                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ReportFunctions.Functions.NtoC((XSharp.__Float)this.aOccurs[i-1,1], 10, 0)));
+                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC((XSharp.__Float)this.aOccurs[i-1,1], 10, 0)));
                 }
                 XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, "\r\n");
             }

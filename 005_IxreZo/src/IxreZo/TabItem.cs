@@ -18,7 +18,7 @@ namespace IxreZo
 	/// description and Skip/Exclude boxes, plus date ranges and an entry date/time window. It
 	/// reports whether it is active through the parent window's sItem.
 	/// </summary>
-	public class TabItem : XTabPage
+	public partial class TabItem : XTabPage
 	{
 
 		protected XItemSLE oDCCode1SLE; 

@@ -26,7 +26,7 @@ namespace IxreZo
 
 
 
-    using ReportFunctions;
+    using ZipCodes;
 
 
 
@@ -45,7 +45,7 @@ namespace IxreZo
     /// rules, and saved searches. Many handlers also drive controls on the parent's other tabs by
     /// name, so those names must exist on the parent.
     /// </summary>
-    public class TabSearch : XSearchTab
+    public partial class TabSearch : XSearchTab
 
     { 
 
@@ -1214,7 +1214,7 @@ namespace IxreZo
             if (XSharp.RT.Functions.Empty(this.oDCSavedReportSLE.CurrentText))
             { 
 
-                ReportFunctions.Functions.MsgBox("Please enter a name for your search", "Missing Search Name");
+                ZipCodes.Functions.MsgBox("Please enter a name for your search", "Missing Search Name");
 
                 this.oDCSavedReportSLE.SetFocus();
 
@@ -1243,7 +1243,7 @@ namespace IxreZo
             if (XSharp.RT.Functions.Empty(this.oDCReportNameSLE.Buffer))
             { 
 
-                ReportFunctions.Functions.MsgBox("Please enter a name for your search", "Missing Search Name");
+                ZipCodes.Functions.MsgBox("Please enter a name for your search", "Missing Search Name");
 
                 this.oDCReportNameSLE.SetFocus();
 
@@ -1258,7 +1258,7 @@ namespace IxreZo
             if (XSharp.RT.Functions.__StringEquals(XSharp.RT.Functions.PadR(XSharp.Core.Functions.Upper((string) this.oDCReportNameSLE.CurrentText), 60, " "), XSharp.RT.Functions.PadR(XSharp.Core.Functions.Upper((string) this.oDCSavedReportSLE.CurrentText), 60, " ")))
             { 
 
-                if (!ReportFunctions.Functions.YesNoBox("This file already exists.  Do you wish to overwrite?", "Overwrite report?"))
+                if (!ZipCodes.Functions.YesNoBox("This file already exists.  Do you wish to overwrite?", "Overwrite report?"))
                 { 
 
                     this.oDCReportNameSLE.SetFocus();
@@ -1291,9 +1291,9 @@ namespace IxreZo
 
                 XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(this.oParentWD, "IvRptKsh"), "FIELDPUT", FormFieldSymbols._fdesc, (Usual)this.oDCSavedReportSLE.CurrentText);
 
-                XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(this.oParentWD, "IvRptKsh"), "FIELDPUT", FormFieldSymbols._fuser, XSharp.RT.Functions.Val(ReportFunctions.Functions.GLOcUSERNO));
+                XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(this.oParentWD, "IvRptKsh"), "FIELDPUT", FormFieldSymbols._fuser, XSharp.RT.Functions.Val(ZipCodes.Functions.GLOcUSERNO));
 
-                XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(this.oParentWD, "IvRptKsh"), "FIELDPUT", FormFieldSymbols._fbranch, ReportFunctions.Functions.GLOnBRANCHNO);
+                XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(this.oParentWD, "IvRptKsh"), "FIELDPUT", FormFieldSymbols._fbranch, ZipCodes.Functions.GLOnBRANCHNO);
 
             }
             else

@@ -3,7 +3,7 @@ using System.Linq;
 using XSharp;
 using VO;
 using solreTor.bServer;
-using ReportFunctions;
+using ZipCodes;
 using RT = XSharp.RT;
 using Core = XSharp.Core;
 namespace ReportFunctions2
@@ -54,18 +54,18 @@ namespace ReportFunctions2
             __Usual uValue;
             string cType = "";
 
-            ((IIndexer)aUdef)[1-1] = ((DataServer)(ReportFunctions.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef1);
-            ((IIndexer)aUdef)[2-1] = ((DataServer)(ReportFunctions.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef2);
-            ((IIndexer)aUdef)[3-1] = ((DataServer)(ReportFunctions.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef3);
-            ((IIndexer)aUdef)[4-1] = ((DataServer)(ReportFunctions.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef4);
-            ((IIndexer)aUdef)[5-1] = ((DataServer)(ReportFunctions.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef5);
+            ((IIndexer)aUdef)[1-1] = ((DataServer)(ZipCodes.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef1);
+            ((IIndexer)aUdef)[2-1] = ((DataServer)(ZipCodes.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef2);
+            ((IIndexer)aUdef)[3-1] = ((DataServer)(ZipCodes.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef3);
+            ((IIndexer)aUdef)[4-1] = ((DataServer)(ZipCodes.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef4);
+            ((IIndexer)aUdef)[5-1] = ((DataServer)(ZipCodes.Functions.GLOoIVMASTER)).FIELDGET(FormFieldSymbols._fudef5);
             
             nIndex = 1;
             while (!(nIndex > (uint)(5)))
             {
                 // Each row of GLOaPUDEF describes one custom field: column 3 is the type letter,
                 // column 4 the width and column 5 the decimal count. It must have at least 5 rows.
-                cType = (string)((__Array)ReportFunctions.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 3-1];
+                cType = (string)((__Array)ZipCodes.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 3-1];
 
                 uValue = ((IIndexer)aUdef)[(int)(nIndex) - 1];
                 // Logical values become text through LTOC; a field whose type is "C" or any other
@@ -80,7 +80,7 @@ namespace ReportFunctions2
                     // otherwise with both; a width of 8 and 2 decimals turns 12.5 into "   12.50".
                     if (RT.Functions.__StringEquals( cType , "N" ))
                     {
-                        ((IIndexer)aUdef)[(int)(nIndex) - 1] = (bool)__Usual.__InexactEquals( ((__Array)ReportFunctions.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 5-1] , 0 ) ? RT.Functions.Str2( ((__Float)(uValue)) , (uint)(((__Array)ReportFunctions.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 4-1]) ) : RT.Functions.Str3( ((__Float)(uValue)) , (uint)(((__Array)ReportFunctions.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 4-1]) , (uint)(((__Array)ReportFunctions.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 5-1]) );
+                        ((IIndexer)aUdef)[(int)(nIndex) - 1] = (bool)__Usual.__InexactEquals( ((__Array)ZipCodes.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 5-1] , 0 ) ? RT.Functions.Str2( ((__Float)(uValue)) , (uint)(((__Array)ZipCodes.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 4-1]) ) : RT.Functions.Str3( ((__Float)(uValue)) , (uint)(((__Array)ZipCodes.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 4-1]) , (uint)(((__Array)ZipCodes.Functions.GLOaPUDEF)[(int)(nIndex) - 1, 5-1]) );
                     }
                     else
                     {
@@ -128,7 +128,7 @@ namespace ReportFunctions2
             {
                 if (!(bool)((DataServer)oMaster).Seek( nAno, false, false))
                 {
-                    ReportFunctions.Functions.MsgBox((__Usual)(@"Couldn't find the Master record.  Call Tech Support."), (__Usual)(@"Seek Error"));
+                    ZipCodes.Functions.MsgBox((__Usual)(@"Couldn't find the Master record.  Call Tech Support."), (__Usual)(@"Seek Error"));
                     return false;
                 }
 
@@ -160,7 +160,7 @@ namespace ReportFunctions2
             // aTemArr starts as five empty strings, so any custom value left untouched by
             // XUdefCharFill is written as an empty string.
             Functions.XUdefCharFill( "I" + cSeek , aTemArr );
-            cClient = (string)ReportFunctions.Functions.XPersonName( nAno, oMaster, 5);
+            cClient = (string)ZipCodes.Functions.XPersonName( nAno, oMaster, 5);
             cPhone1 = (string)((DataServer)oMaster).FIELDGET(FormFieldSymbols._ft1desc);
             cPhone2 = (string)((DataServer)oMaster).FIELDGET(FormFieldSymbols._ft2desc);
             cPhone = (string)((DataServer)oMaster).FIELDGET(FormFieldSymbols._ft3desc);
@@ -204,7 +204,7 @@ namespace ReportFunctions2
 
             if (((DataServer)oServer).FieldPos( "TITLE" ) > 0)
             {
-                ((DataServer)oServer).FIELDPUT(FormFieldSymbols._title, ((DataServer)ReportFunctions.Functions.GLOoIVMASTR2).FIELDGET(FormFieldSymbols._ftitle));
+                ((DataServer)oServer).FIELDPUT(FormFieldSymbols._title, ((DataServer)ZipCodes.Functions.GLOoIVMASTR2).FIELDGET(FormFieldSymbols._ftitle));
             }
 
             if (((DataServer)oServer).FieldPos( "GREETING" ) > 0)
@@ -460,21 +460,21 @@ namespace ReportFunctions2
         {
             // The key is the client number right-justified in 7 characters, so 42 seeks "     42";
             // an index keyed differently never finds the client and the method returns true.
-            if ((bool)((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).Seek( RT.Functions.Str2( (__Float)nClient , (uint)(7)), false, false))
+            if ((bool)((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).Seek( RT.Functions.Str2( (__Float)nClient , (uint)(7)), false, false))
             {
                 // The index is expected to keep a client's records together, so the walk stops at
                 // the first record for another client or at end of file.
-                while (__Usual.__InexactEquals( ((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._oano) , nClient ) && !(bool)(((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).EoF))
+                while (__Usual.__InexactEquals( ((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._oano) , nClient ) && !(bool)(((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).EoF))
                 {
                     // Instr looks for the code field inside the joined cAbsentee + cEarly text, so
                     // a code that happens to span the join of the two strings also matches.
-                    if (Core.Functions.Instr( (String)(((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._ocode)), cAbsentee + cEarly ))
+                    if (Core.Functions.Instr( (String)(((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._ocode)), cAbsentee + cEarly ))
                     {
                         // The election date minus the record date is a day count; Abs makes a vote
                         // up to 40 days after the election match as well as one up to 40 days
                         // before. An election date of the 1st and a vote on the 25th of the month
                         // before differ by about 36 and match.
-                        if (RT.Functions.Abs( (__Usual)ReportFunctions.Functions.GLOdELECTDATE - ((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._odate) ) <= 40 )
+                        if (RT.Functions.Abs( (__Usual)ZipCodes.Functions.GLOdELECTDATE - ((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).FIELDGET(FormFieldSymbols._odate) ) <= 40 )
                         {
                             // False means a qualifying absentee or early vote was found; true
                             // means none was found, including when the client has no records at
@@ -484,7 +484,7 @@ namespace ReportFunctions2
 
                     }
 
-                    ((DataServer)ReportFunctions.Functions.GLOoIVGOPNKSH).Skip(1);
+                    ((DataServer)ZipCodes.Functions.GLOoIVGOPNKSH).Skip(1);
                 }
 
             }
@@ -505,7 +505,7 @@ namespace ReportFunctions2
             {
                 if (!(bool)((DataServer)oVendor).Seek( cSeek, false, false))
                 {
-                    ReportFunctions.Functions.MsgBox((__Usual)(@"Couldn't find the Vendor record.  Call Tech Support."), (__Usual)(@"Seek Error"));
+                    ZipCodes.Functions.MsgBox((__Usual)(@"Couldn't find the Vendor record.  Call Tech Support."), (__Usual)(@"Seek Error"));
                     return false;
                 }
 

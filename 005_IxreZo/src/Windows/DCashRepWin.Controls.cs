@@ -1,0 +1,118 @@
+// Constructor of DCashRepWin: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class DCashRepWin
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public DCashRepWin(params __Usual[] args) : base(args)
+	{
+		oDCDate1SLE = new XDateSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
+		oDCDate1SLE.HyperLabel = new HyperLabel(new __Symbol("Date1SLE"), "Date 1", null, null);
+		oDCDate2SLE = new XDateSLE(this, 101, new Point(12, 40), new Dimension(200, 22));
+		oDCDate2SLE.HyperLabel = new HyperLabel(new __Symbol("Date2SLE"), "Date 2", null, null);
+		oDCRptDateGB = new XGroupBox(this, 102, new Point(12, 68), new Dimension(240, 20), "Rpt Date");
+		oDCRptDateGB.HyperLabel = new HyperLabel(new __Symbol("RptDateGB"), "Rpt Date", null, null);
+		oDCFromFx = new XFixedText(this, 103, new Point(12, 94), new Dimension(200, 20), "From");
+		oDCFromFx.HyperLabel = new HyperLabel(new __Symbol("FromFx"), "From", null, null);
+		oDCToFx = new XFixedText(this, 104, new Point(12, 120), new Dimension(200, 20), "To");
+		oDCToFx.HyperLabel = new HyperLabel(new __Symbol("ToFx"), "To", null, null);
+		oDCFormatRBG = new VO.RadioButtonGroup(this, 105, new Point(12, 146), new Dimension(240, 20), "Format");
+		oDCFormatRBG.HyperLabel = new HyperLabel(new __Symbol("FormatRBG"), "Format", null, null);
+		oCCDetailRB = new XRadioButton(this, 106, new Point(12, 172), new Dimension(200, 20), "Detail");
+		oCCDetailRB.HyperLabel = new HyperLabel(new __Symbol("DetailRB"), "Detail", null, null);
+		oCCSummaryRB = new XRadioButton(this, 107, new Point(12, 198), new Dimension(200, 20), "Summary");
+		oCCSummaryRB.HyperLabel = new HyperLabel(new __Symbol("SummaryRB"), "Summary", null, null);
+		oDCAlphaCBX = new XCheckBox10Bold(this, 108, new Point(12, 224), new Dimension(200, 20), "Alpha");
+		oDCAlphaCBX.HyperLabel = new HyperLabel(new __Symbol("AlphaCBX"), "Alpha", null, null);
+		oDCTotalsCBX = new XCheckBox10Bold(this, 109, new Point(12, 250), new Dimension(200, 20), "Totals");
+		oDCTotalsCBX.HyperLabel = new HyperLabel(new __Symbol("TotalsCBX"), "Totals", null, null);
+		oDCAmtGLER = new XGLERSLE(this, 110, new Point(12, 276), new Dimension(200, 22));
+		oDCAmtGLER.HyperLabel = new HyperLabel(new __Symbol("AmtGLER"), "Amt", null, null);
+		oDCAmount1SLE = new XNumberSLE(this, 111, new Point(12, 304), new Dimension(200, 22));
+		oDCAmount1SLE.HyperLabel = new HyperLabel(new __Symbol("Amount1SLE"), "Amount 1", null, null);
+		oDCAmount2SLE = new XNumberSLE(this, 112, new Point(12, 332), new Dimension(200, 22));
+		oDCAmount2SLE.HyperLabel = new HyperLabel(new __Symbol("Amount2SLE"), "Amount 2", null, null);
+		oDCAmountGB = new XGroupBox(this, 113, new Point(12, 360), new Dimension(240, 20), "Amount");
+		oDCAmountGB.HyperLabel = new HyperLabel(new __Symbol("AmountGB"), "Amount", null, null);
+		oDCAmtToFx = new XFixedText(this, 114, new Point(12, 386), new Dimension(200, 20), "Amt To");
+		oDCAmtToFx.HyperLabel = new HyperLabel(new __Symbol("AmtToFx"), "Amt To", null, null);
+		oDCTimeCBX = new XCheckBox10Bold(this, 115, new Point(12, 412), new Dimension(200, 20), "Time");
+		oDCTimeCBX.HyperLabel = new HyperLabel(new __Symbol("TimeCBX"), "Time", null, null);
+		oDCAccountSLE = new XGLAcctSLE(this, 116, new Point(12, 438), new Dimension(200, 22));
+		oDCAccountSLE.HyperLabel = new HyperLabel(new __Symbol("AccountSLE"), "Account", null, null);
+		oDCAccountDSLE = new XDescControl(this, 117, new Point(12, 466), new Dimension(200, 22));
+		oDCAccountDSLE.HyperLabel = new HyperLabel(new __Symbol("AccountDSLE"), "Account", null, null);
+		oDCAccountGB = new XGroupBox(this, 118, new Point(12, 494), new Dimension(240, 20), "Account");
+		oDCAccountGB.HyperLabel = new HyperLabel(new __Symbol("AccountGB"), "Account", null, null);
+		oDCItemCSLE = new XDonorSLE(this, 119, new Point(12, 520), new Dimension(200, 22));
+		oDCItemCSLE.HyperLabel = new HyperLabel(new __Symbol("ItemCSLE"), "Item C", null, null);
+		oDCItemDSLE = new XDescControl(this, 120, new Point(292, 12), new Dimension(200, 22));
+		oDCItemDSLE.HyperLabel = new HyperLabel(new __Symbol("ItemDSLE"), "Item", null, null);
+		oDCItemCodeGB = new XGroupBox(this, 121, new Point(292, 40), new Dimension(240, 20), "Item Code");
+		oDCItemCodeGB.HyperLabel = new HyperLabel(new __Symbol("ItemCodeGB"), "Item Code", null, null);
+		oDCCheckCBX = new XCheckBox10(this, 122, new Point(292, 66), new Dimension(200, 20), "Check");
+		oDCCheckCBX.HyperLabel = new HyperLabel(new __Symbol("CheckCBX"), "Check", null, null);
+		oDCCashCBX = new XCheckBox10(this, 123, new Point(292, 92), new Dimension(200, 20), "Cash");
+		oDCCashCBX.HyperLabel = new HyperLabel(new __Symbol("CashCBX"), "Cash", null, null);
+		oDCCardCBX = new XCheckBox10(this, 124, new Point(292, 118), new Dimension(200, 20), "Card");
+		oDCCardCBX.HyperLabel = new HyperLabel(new __Symbol("CardCBX"), "Card", null, null);
+		oDCDRCRCBX = new XCheckBox10(this, 125, new Point(292, 144), new Dimension(200, 20), "DRCR");
+		oDCDRCRCBX.HyperLabel = new HyperLabel(new __Symbol("DRCRCBX"), "DRCR", null, null);
+		oDCWireCBX = new XCheckBox10(this, 126, new Point(292, 170), new Dimension(200, 20), "Wire");
+		oDCWireCBX.HyperLabel = new HyperLabel(new __Symbol("WireCBX"), "Wire", null, null);
+		oDCWebCBX = new XCheckBox10(this, 127, new Point(292, 196), new Dimension(200, 20), "Web");
+		oDCWebCBX.HyperLabel = new HyperLabel(new __Symbol("WebCBX"), "Web", null, null);
+		oDCPayPalCBX = new XCheckBox10(this, 128, new Point(292, 222), new Dimension(200, 20), "Pay Pal");
+		oDCPayPalCBX.HyperLabel = new HyperLabel(new __Symbol("PayPalCBX"), "Pay Pal", null, null);
+		oDCTypeGB = new XGroupBox(this, 129, new Point(292, 248), new Dimension(240, 20), "Type");
+		oDCTypeGB.HyperLabel = new HyperLabel(new __Symbol("TypeGB"), "Type", null, null);
+		oELLELIACodeSLE = new XLocationSLE(this, 130, new Point(292, 274), new Dimension(200, 22));
+		oELLELIACodeSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeSLE"), "o ELLELIACode", null, null);
+		oELLELIACodeDSLE = new XDescControl(this, 131, new Point(292, 302), new Dimension(200, 22));
+		oELLELIACodeDSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeDSLE"), "o ELLELIACode", null, null);
+		oDCLocationGB = new XGroupBox(this, 132, new Point(292, 330), new Dimension(240, 20), "Location");
+		oDCLocationGB.HyperLabel = new HyperLabel(new __Symbol("LocationGB"), "Location", null, null);
+		oDCSubtotalRBG = new XRadioButtonGroup(this, 133, new Point(292, 356), new Dimension(240, 20), "Subtotal");
+		oDCSubtotalRBG.HyperLabel = new HyperLabel(new __Symbol("SubtotalRBG"), "Subtotal", null, null);
+		oCCNoneRB = new XRadioButton(this, 134, new Point(292, 382), new Dimension(200, 20), "None");
+		oCCNoneRB.HyperLabel = new HyperLabel(new __Symbol("NoneRB"), "None", null, null);
+		oCCLocationRB = new XRadioButton(this, 135, new Point(292, 408), new Dimension(200, 20), "Location");
+		oCCLocationRB.HyperLabel = new HyperLabel(new __Symbol("LocationRB"), "Location", null, null);
+		oCCCashAcctRB = new XRadioButton(this, 136, new Point(292, 434), new Dimension(200, 20), "Cash Acct");
+		oCCCashAcctRB.HyperLabel = new HyperLabel(new __Symbol("CashAcctRB"), "Cash Acct", null, null);
+		oCCItemRB = new XRadioButton(this, 137, new Point(292, 460), new Dimension(200, 20), "Item");
+		oCCItemRB.HyperLabel = new HyperLabel(new __Symbol("ItemRB"), "Item", null, null);
+		oDCBatchSLE = new XBatchSLE(this, 138, new Point(292, 486), new Dimension(200, 22));
+		oDCBatchSLE.HyperLabel = new HyperLabel(new __Symbol("BatchSLE"), "Batch", null, null);
+		oDCBatchDSLE = new XDescControl(this, 139, new Point(292, 514), new Dimension(200, 22));
+		oDCBatchDSLE.HyperLabel = new HyperLabel(new __Symbol("BatchDSLE"), "Batch", null, null);
+		oDCBatchGB = new XGroupBox(this, 140, new Point(572, 12), new Dimension(240, 20), "Batch");
+		oDCBatchGB.HyperLabel = new HyperLabel(new __Symbol("BatchGB"), "Batch", null, null);
+		oDCFxHelp = new XHelpText(this, 143, new Point(572, 38), new Dimension(200, 20), "Help");
+		oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "Help", null, null);
+		oDCPrintBar = new XProgressBar(this, 144, new Point(572, 64), new Dimension(240, 16));
+		oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar", null, null);
+		oDCFxRecords = new XFixedText(this, 145, new Point(572, 86), new Dimension(200, 20), "Records");
+		oDCFxRecords.HyperLabel = new HyperLabel(new __Symbol("FxRecords"), "Records", null, null);
+		oDCFxTotal = new XFixedText(this, 146, new Point(572, 112), new Dimension(200, 20), "Total");
+		oDCFxTotal.HyperLabel = new HyperLabel(new __Symbol("FxTotal"), "Total", null, null);
+		oCCPBDisplay = new XPushButton(this, 147, new Point(862, 12), new Dimension(110, 26), "Display");
+		oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display", null, null);
+		oCCPBCancelAbort = new XPushButtonBold(this, 148, new Point(862, 44), new Dimension(110, 26), "Close");
+		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close", null, null);
+		oDCFormatRBG.FillUsing(new __Array(new __Usual[] {
+			new __Array(new __Usual[] { oCCDetailRB, "D" }),
+			new __Array(new __Usual[] { oCCSummaryRB, "S" })
+		}));
+		oDCSubtotalRBG.FillUsing(new __Array(new __Usual[] {
+			new __Array(new __Usual[] { oCCNoneRB, "N" }),
+			new __Array(new __Usual[] { oCCLocationRB, "L" }),
+			new __Array(new __Usual[] { oCCCashAcctRB, "A" }),
+			new __Array(new __Usual[] { oCCItemRB, "C" })
+		}));
+		Caption = "Daily Cash Report";
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+	}
+}
