@@ -34,7 +34,6 @@ namespace IxreZo
 
 
 
-    using Functions = XSharp.RT.Functions;
 
     using Usual = XSharp.__Usual;
 

@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabCont1
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabCont1(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -247,6 +247,6 @@ public partial class TabCont1
 		oDCMailDateFromFx.HyperLabel = new HyperLabel(new __Symbol("MailDateFromFx"), "Mail Date From", null, null);
 		oDCToFX = new FixedText(this, 218, new Point(1412, 492), new Dimension(200, 20), "To");
 		oDCToFX.HyperLabel = new HyperLabel(new __Symbol("ToFX"), "To", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

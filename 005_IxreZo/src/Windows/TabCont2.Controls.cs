@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabCont2
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabCont2(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -229,6 +229,6 @@ public partial class TabCont2
 		oDCLastDescFx.HyperLabel = new HyperLabel(new __Symbol("LastDescFx"), "Last Desc", null, null);
 		oDCLastCodeFx = new VO.FixedText(this, 209, new Point(1412, 246), new Dimension(200, 20), "Last Code");
 		oDCLastCodeFx.HyperLabel = new HyperLabel(new __Symbol("LastCodeFx"), "Last Code", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabExp1
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabExp1(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -209,6 +209,6 @@ public partial class TabExp1
 		oDCAExcludeFx.HyperLabel = new HyperLabel(new __Symbol("AExcludeFx"), "AExclude", null, null);
 		oDCAcctGB = new XGroupBox(this, 199, new Point(1132, 518), new Dimension(240, 20), "Acct");
 		oDCAcctGB.HyperLabel = new HyperLabel(new __Symbol("AcctGB"), "Acct", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabExp2
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabExp2(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -129,6 +129,6 @@ public partial class TabExp2
 		oDCFixedText5.HyperLabel = new HyperLabel(new __Symbol("FixedText5"), "Fixed Text 5", null, null);
 		oDCFixedText6 = new XFixedTextBold(this, 159, new Point(572, 480), new Dimension(200, 20), "Fixed Text 6");
 		oDCFixedText6.HyperLabel = new HyperLabel(new __Symbol("FixedText6"), "Fixed Text 6", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -7,7 +7,7 @@ namespace IxreZo
 {
 	public partial class TabItem
 	{
-		[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+		[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 		public TabItem(params __Usual[] args) : base(args)
 		{
 			if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -171,7 +171,7 @@ namespace IxreZo
 			oDCMailDateExcludeCBX.HyperLabel = new HyperLabel(new __Symbol("MailDateExcludeCBX"), "Mail Date Exclude", null, null);
 			oDCQuantityGB = new XGroupBox(this, 179, new Point(852, 520), new Dimension(240, 20), "Quantity");
 			oDCQuantityGB.HyperLabel = new HyperLabel(new __Symbol("QuantityGB"), "Quantity", null, null);
-			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabMain1
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabMain1(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -157,6 +157,6 @@ public partial class TabMain1
 		oDCMonth2Fx.HyperLabel = new HyperLabel(new __Symbol("Month2Fx"), "Month 2", null, null);
 		oDCDOBGB = new XGroupBox(this, 173, new Point(852, 444), new Dimension(240, 20), "DOB");
 		oDCDOBGB.HyperLabel = new HyperLabel(new __Symbol("DOBGB"), "DOB", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

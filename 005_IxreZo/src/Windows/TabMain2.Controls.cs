@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabMain2
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabMain2(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -189,6 +189,6 @@ public partial class TabMain2
 		oDCPostDirFx.HyperLabel = new HyperLabel(new __Symbol("PostDirFx"), "Post Dir", null, null);
 		oDCStreetListFx = new XFixedText10(this, 189, new Point(1132, 324), new Dimension(200, 20), "Street List");
 		oDCStreetListFx.HyperLabel = new HyperLabel(new __Symbol("StreetListFx"), "Street List", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

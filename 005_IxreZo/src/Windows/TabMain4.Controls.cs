@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabMain4
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabMain4(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -241,6 +241,6 @@ public partial class TabMain4
 		oDCPMatchedFx.HyperLabel = new HyperLabel(new __Symbol("PMatchedFx"), "PMatched", null, null);
 		oDCPollQGB = new XGroupBox(this, 215, new Point(1412, 404), new Dimension(240, 20), "Poll Q");
 		oDCPollQGB.HyperLabel = new HyperLabel(new __Symbol("PollQGB"), "Poll Q", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

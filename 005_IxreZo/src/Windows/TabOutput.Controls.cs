@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabOutput
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabOutput(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -193,6 +193,6 @@ public partial class TabOutput
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select", null, null);
 		oCCPBMapSelect = new XPushButton(this, 194, new Point(1422, 76), new Dimension(110, 26), "Map Select");
 		oCCPBMapSelect.HyperLabel = new HyperLabel(new __Symbol("PBMapSelect"), "Map Select", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

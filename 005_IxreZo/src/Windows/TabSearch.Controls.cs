@@ -7,7 +7,7 @@ namespace IxreZo
 {
 	public partial class TabSearch
 	{
-		[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+		[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 		public TabSearch(params __Usual[] args) : base(args)
 		{
 			if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -143,7 +143,7 @@ namespace IxreZo
 			oCCPBOK.HyperLabel = new HyperLabel(new __Symbol("PBOK"), "OK", null, null);
 			oCCPBCancelSave = new VO.PushButton(this, 170, new Point(1142, 140), new Dimension(110, 26), "Cancel Save");
 			oCCPBCancelSave.HyperLabel = new HyperLabel(new __Symbol("PBCancelSave"), "Cancel Save", null, null);
-			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using VO;
 
 public partial class TabVoter
 {
-	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	[ClipperCallingConvention(new string[] { "oOwner", "iCtlID", "oServer", "uExtra" })]
 	public TabVoter(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
@@ -177,6 +177,6 @@ public partial class TabVoter
 		oDCMailDateToFx.HyperLabel = new HyperLabel(new __Symbol("MailDateToFx"), "Mail Date To", null, null);
 		oDCMailDateGB = new XGroupBox(this, 183, new Point(1132, 90), new Dimension(240, 20), "Mail Date");
 		oDCMailDateGB.HyperLabel = new HyperLabel(new __Symbol("MailDateGB"), "Mail Date", null, null);
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }
