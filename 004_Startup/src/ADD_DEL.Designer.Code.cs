@@ -1,9 +1,9 @@
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// This is a tab page on the parent window (oParentWD) for one contact package. It has two name and

@@ -1,4 +1,4 @@
-using AppFunctions;
+using ZipCodes;
 
 partial class AccountCodeWindow
 {

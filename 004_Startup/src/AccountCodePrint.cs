@@ -168,7 +168,7 @@ public class AccountCodePrint : XPrintBase
             }
             // Only accounts of the current branch print. Records from other branches still advance
             // the progress bar, which was sized to the full record count.
-            if (__Usual.__InexactEquals(oServer.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+            if (__Usual.__InexactEquals(oServer.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 // A new page starts when fewer than four lines remain, so a row is not split from
                 // its separator.
@@ -189,7 +189,7 @@ public class AccountCodePrint : XPrintBase
                 this.FcSay(nLineNo, nBegCol, oServer.FIELDGET(SymbolTable._fdep), __Usual._NIL, 1, false, false, 34);
                 this.FcSay(nLineNo, 10, oServer.FIELDGET(SymbolTable._fcode), __Usual._NIL, 1, false, false, 34);
                 this.FcSay(nLineNo, 18, oServer.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, false, false, 34);
-                this.FcSay(nLineNo, 40, AppFunctions.Functions.XSayAccType((string)oServer.FIELDGET(SymbolTable._fatype)), __Usual._NIL, 1, false, false, 32);
+                this.FcSay(nLineNo, 40, ZipCodes.Functions.XSayAccType((string)oServer.FIELDGET(SymbolTable._fatype)), __Usual._NIL, 1, false, false, 32);
                 // Instr tests whether the field's value appears inside "YX", so either letter
                 // marks the account as cash.
                 if (XSharp.Core.Functions.Instr((string)oServer.FIELDGET(SymbolTable._fcash), "YX"))

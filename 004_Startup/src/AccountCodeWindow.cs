@@ -1,7 +1,7 @@
 using System;
 
 using XSharp.VO;
-using AppFunctions;
+using ZipCodes;
 
 public partial class AccountCodeWindow : CodeCodeWindow
 {
@@ -470,7 +470,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
             // duplicate code
             if (nEditMode == 0)
             {
-                AppFunctions.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
+                ZipCodes.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
                 return 0;
             }
             // Kept before the description seek moves the record pointer, so the code's own record
@@ -485,7 +485,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
                 if (XSharp.__Usual.__InexactNotEquals(oIvServer.FIELDGET(SymbolTable._fcode), cCode))
                 {
                     // with different code
-                    if (!AppFunctions.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) + ".  The code is " + XSharp.Core.Functions.RTrim((string)oIvServer.FIELDGET(SymbolTable._fcode)) + ".  Do you wish to continue?", "Duplicate Codes"))
+                    if (!ZipCodes.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) + ".  The code is " + XSharp.Core.Functions.RTrim((string)oIvServer.FIELDGET(SymbolTable._fcode)) + ".  Do you wish to continue?", "Duplicate Codes"))
                     {
                         // if don't wish to continue
                         return 0;
@@ -500,7 +500,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
         {
             if (nEditMode == 1)
             {
-                AppFunctions.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
+                ZipCodes.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
                 return 0;
             }
             // The record is appended locked and the code stored at once, so a second user adding
@@ -553,7 +553,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
         oIvServer.SetOrder("CODE");
         if ((bool)!oIvServer.Seek(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
+            ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
         }
         else
         {
@@ -822,7 +822,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
             }
             else
             {
-                AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+                ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
             }
             lStartPrn = false;
 
@@ -1037,7 +1037,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
     public override XSharp.__Usual XPreShow(params XSharp.__Usual[] x)
     {
         // Without permission 22 the window is not shown and no files are opened.
-        if (!AppFunctions.Functions.XPassWord(this, 22u))
+        if (!ZipCodes.Functions.XPassWord(this, 22u))
         {
             return false;
         }
@@ -1070,7 +1070,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
         /// validate any data entered
         if (XSharp.RT.Functions.Empty(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+            ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
             oDCCodeSLE.SetFocus();
             return false;
         }
@@ -1078,7 +1078,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
         {
             if (XSharp.RT.Functions.Empty(oDCDescSLE.Buffer))
             {
-                AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+                ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
                 oDCDescSLE.SetFocus();
                 return false;
             }
@@ -1086,7 +1086,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
             {
                 if (XSharp.RT.Functions.Empty(oDCAccTypeSLE.Buffer))
                 {
-                    AppFunctions.Functions.MsgBox("You must enter an Account Type.", "Missing Account Type");
+                    ZipCodes.Functions.MsgBox("You must enter an Account Type.", "Missing Account Type");
                     oDCAccTypeSLE.SetFocus();
                     return false;
                 }

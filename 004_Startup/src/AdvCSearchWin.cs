@@ -1,7 +1,7 @@
 using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public partial class AdvCSearchWin : AdvSearchWin
 {

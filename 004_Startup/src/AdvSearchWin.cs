@@ -420,7 +420,7 @@ public class AdvSearchWin : XDataWindow
         {
             // Builds the plural caption from the key text for the tip, for example "Advanced
             // Search ... " plus that text plus "s".
-            this.Caption = (XSharp.__Usual)("Advanced Search ... " + AppFunctions.Functions.XSayKey(this.Tip) + "s");
+            this.Caption = (XSharp.__Usual)("Advanced Search ... " + ZipCodes.Functions.XSayKey(this.Tip) + "s");
         }
         else
         {

@@ -1,4 +1,4 @@
-using AppFunctions;
+using ZipCodes;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -129,7 +129,7 @@ public class BatchCodeWindow : CodeCodeWindow
         // and Display disabled.
         if (!(bool)oIvServer.Seek(XSharp.RT.Functions.Val((string)oDCCodeSLE.Buffer)))
         {
-            AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
+            ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
             return __Usual._NIL;
         }
 
@@ -223,7 +223,7 @@ public class BatchCodeWindow : CodeCodeWindow
             {
                 XSharp.RT.Functions.Send(new __Usual((object)oPrintWindow), "InitValues",
                     new __Usual((object)oIvServer), __Usual._NIL,
-                    cRunModeSaveVar, AppFunctions.Functions.GLOcSCHFORM, " ", sCaseLine,
+                    cRunModeSaveVar, ZipCodes.Functions.GLOcSCHFORM, " ", sCaseLine,
                     new __Usual((object)oDCFxHelp), new __Usual((object)oDCPrintBar));
                 XSharp.RT.Functions.Send(new __Usual((object)oPrintWindow), "StartPrinting", true);
 
@@ -231,7 +231,7 @@ public class BatchCodeWindow : CodeCodeWindow
             }
             else
             {
-                AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+                ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
             }
 
             // The flag is cleared and the window closed whether or not the printer object was
@@ -304,7 +304,7 @@ public class BatchCodeWindow : CodeCodeWindow
     {
         // If the password check fails, false is returned before the data file is opened, and
         // oIvServer is left unset.
-        if (!AppFunctions.Functions.XPassWord(this, 22))
+        if (!ZipCodes.Functions.XPassWord(this, 22))
             return false;
 
         lCanSave = false;
@@ -334,19 +334,19 @@ public class BatchCodeWindow : CodeCodeWindow
         // description, deposit date.
         if (XSharp.RT.Functions.Empty(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+            ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
             oDCCodeSLE.SetFocus();
             return false;
         }
         if (XSharp.RT.Functions.Empty(oDCDescSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+            ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
             oDCDescSLE.SetFocus();
             return false;
         }
         if (XSharp.RT.Functions.Empty(oDCDateSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a deposit date.", "Missing Date");
+            ZipCodes.Functions.MsgBox("You must enter a deposit date.", "Missing Date");
             oDCDateSLE.SetFocus();
             return false;
         }

@@ -149,7 +149,7 @@ public class BatchDiag : XDialogWindow
 		ivBatch.SetOrder("BATCH");
 		if (!(bool)ivBatch.Seek(Val((string)oDCCodeSLE.Buffer)))
 		{
-			AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
+			ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
 			return __Usual._NIL;
 		}
 		oDCDateSLE.Buffer = ivBatch.FIELDGET(SymbolTable._fbdate);
@@ -251,7 +251,7 @@ public class BatchDiag : XDialogWindow
 		{
 			if (nEditMode == 0)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
+				ZipCodes.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
 			}
 			else
 			{
@@ -263,7 +263,7 @@ public class BatchDiag : XDialogWindow
 		{
 			if (nEditMode == 1)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
+				ZipCodes.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  This could be an indexing problem.  Please run File Reorganization and try again.  If you get this same message again, call for technical support.", "File Problem");
 			}
 			else
 			{
@@ -289,7 +289,7 @@ public class BatchDiag : XDialogWindow
 	public override __Usual XPreShow(params __Usual[] args)
 	{
 		bool lSecurity;
-		lSecurity = AppFunctions.Functions.XPassWord(this, 22);
+		lSecurity = ZipCodes.Functions.XPassWord(this, 22);
 		if (!lSecurity)
 		{
 			return false;
@@ -314,19 +314,19 @@ public class BatchDiag : XDialogWindow
 	{
 		if (Empty(oDCCodeSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+			ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
 			oDCCodeSLE.SetFocus();
 			return false;
 		}
 		if (Empty(oDCDescSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+			ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
 			oDCDescSLE.SetFocus();
 			return false;
 		}
 		if (Empty(oDCDateSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a deposit date.", "Missing Deposit Date");
+			ZipCodes.Functions.MsgBox("You must enter a deposit date.", "Missing Deposit Date");
 			oDCDateSLE.SetFocus();
 			return false;
 		}

@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 
 #pragma warning disable 1591
 
@@ -59,7 +59,7 @@ public class CAMNotepad : XDataWindow
                 }
                 else
                 {
-                    AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+                    ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
                 }
                 oCCPBPrintAbort.Caption = "Print";
                 lStartPrn = false;
@@ -85,7 +85,7 @@ public class CAMNotepad : XDataWindow
     {
         if (oIvMaster != null && !oIvMaster.Closed)
         {
-            this.Caption = "NotePad ... " + AppFunctions.Functions.XClientName(nClientNo, oIvMaster, 5);
+            this.Caption = "NotePad ... " + ZipCodes.Functions.XClientName(nClientNo, oIvMaster, 5);
         }
         return __Usual._NIL;
     }

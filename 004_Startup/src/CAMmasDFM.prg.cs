@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
@@ -26,11 +26,11 @@ public partial class CamMasRecord : CamRecordMain
         // aPudef is recreated on each call, so the five user-defined field sets never carry over
         // from the previous record. Each entry ties slot 1-5 to its label, text, date, number,
         // code and description controls.
-        AAdd(aPudef, AppFunctions.Functions.XInitUdef(1, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef1), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef1CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef1DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef1NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code1SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc1SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
-        AAdd(aPudef, AppFunctions.Functions.XInitUdef(2, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef2), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef2CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef2DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef2NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code2SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc2SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
-        AAdd(aPudef, AppFunctions.Functions.XInitUdef(3, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef3), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef3CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef3DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef3NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code3SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc3SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
-        AAdd(aPudef, AppFunctions.Functions.XInitUdef(4, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef4), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef4CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef4DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef4NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code4SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc4SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
-        AAdd(aPudef, AppFunctions.Functions.XInitUdef(5, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef5), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef5CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef5DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef5NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code5SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc5SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
+        AAdd(aPudef, ZipCodes.Functions.XInitUdef(1, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef1), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef1CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef1DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef1NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code1SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc1SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
+        AAdd(aPudef, ZipCodes.Functions.XInitUdef(2, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef2), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef2CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef2DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef2NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code2SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc2SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
+        AAdd(aPudef, ZipCodes.Functions.XInitUdef(3, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef3), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef3CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef3DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef3NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code3SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc3SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
+        AAdd(aPudef, ZipCodes.Functions.XInitUdef(4, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef4), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef4CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef4DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef4NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code4SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc4SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
+        AAdd(aPudef, ZipCodes.Functions.XInitUdef(5, (XFixedText)__Usual.ToObject(oTPTABMAS2.FxUDef5), (XTextSLE)__Usual.ToObject(oTPTABMAS2.UDef5CSLE), (XDateSLE)__Usual.ToObject(oTPTABMAS2.UDef5DSLE), (XNumberSLE)__Usual.ToObject(oTPTABMAS2.UDef5NSLE), (XListSLE)__Usual.ToObject(oTPTABMAS2.Code5SLE), (XDescControl)__Usual.ToObject(oTPTABMAS2.Desc5SLE), (XFixedText)HelpText, (ushort)oTPTABMAS2.UdefRight));
         // The vote and poll counts decide below whether their code-sheet controls are touched at
         // all.
         hasVotes = (bool)FillVotes();
@@ -127,9 +127,9 @@ public partial class CamMasRecord : CamRecordMain
             IVarPut(__Usual.ToObject(oTPTABMAS2.HouseSLE), "Buffer", Space(0));
             // A new record takes the program's default branch and the default greeting and spouse
             // choices.
-            IVarPut(__Usual.ToObject(oTPTABMAS2.BranchSLE), "BranchNo", AppFunctions.Functions.GLOnBRANCHNO);
-            IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", AppFunctions.Functions.GLOlENVGREET);
-            IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", AppFunctions.Functions.GLOlENVSPOUSE);
+            IVarPut(__Usual.ToObject(oTPTABMAS2.BranchSLE), "BranchNo", ZipCodes.Functions.GLOnBRANCHNO);
+            IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", ZipCodes.Functions.GLOlENVGREET);
+            IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", ZipCodes.Functions.GLOlENVSPOUSE);
             IVarPut(__Usual.ToObject(oTPTABMAS3.MunTwpSLE), "Buffer", Space(0));
             IVarPut(__Usual.ToObject(oTPTABMAS3.WardSLE), "Buffer", Space(0));
             IVarPut(__Usual.ToObject(oTPTABMAS3.PrecinctSLE), "Buffer", Space(0));
@@ -139,8 +139,8 @@ public partial class CamMasRecord : CamRecordMain
             IVarPut(__Usual.ToObject(oTPTABMAS3.OfficeSLE), "Buffer", Space(0));
             IVarPut(__Usual.ToObject(oTPTABMAS3.DistrictSLE), "Buffer", Space(0));
             IVarPut(__Usual.ToObject(oTPTABMAS3.FxRegDate), "Buffer", Space(0));
-            IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", AppFunctions.Functions.GLOlENVSPOUSE);
-            IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", AppFunctions.Functions.GLOlENVGREET);
+            IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", ZipCodes.Functions.GLOlENVSPOUSE);
+            IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", ZipCodes.Functions.GLOlENVGREET);
             //TextBoxes for individual codesheets
             //Votes
             if (hasVotes)
@@ -236,9 +236,9 @@ public partial class CamMasRecord : CamRecordMain
             IVarPut(__Usual.ToObject(oTPTABMAS2.PartySLE), "Buffer", RTrim((string)oIvMaster.FIELDGET(SymbolTable._fparty)));
             // The district numbers are printed without decimals at widths 2, 2 and 3 and then
             // trimmed, so 7 shows as "7" rather than " 7".
-            IVarPut(__Usual.ToObject(oTPTABMAS2.CongSLE), "Buffer", AllTrim(AppFunctions.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fcong), 2, 0)));
-            IVarPut(__Usual.ToObject(oTPTABMAS2.SenateSLE), "Buffer", AllTrim(AppFunctions.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fsenate), 2, 0)));
-            IVarPut(__Usual.ToObject(oTPTABMAS2.HouseSLE), "Buffer", AllTrim(AppFunctions.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fhouse), 3, 0)));
+            IVarPut(__Usual.ToObject(oTPTABMAS2.CongSLE), "Buffer", AllTrim(ZipCodes.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fcong), 2, 0)));
+            IVarPut(__Usual.ToObject(oTPTABMAS2.SenateSLE), "Buffer", AllTrim(ZipCodes.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fsenate), 2, 0)));
+            IVarPut(__Usual.ToObject(oTPTABMAS2.HouseSLE), "Buffer", AllTrim(ZipCodes.Functions.NtoC((__Float)oIvMaster.FIELDGET(SymbolTable._fhouse), 3, 0)));
             IVarPut(__Usual.ToObject(oTPTABMAS2.BranchSLE), "BranchNo", oIvMaster.FIELDGET(SymbolTable._fbranch));
             IVarPut(__Usual.ToObject(oTPTABMAS2.PBDetails), "ToolTipText", DetailsTip());
             IVarPut(__Usual.ToObject(oTPTABMAS2.SSNSLE), "Buffer", RTrim((string)oIvMaster.FIELDGET(SymbolTable._fssn)));
@@ -299,7 +299,7 @@ public partial class CamMasRecord : CamRecordMain
             // words ("Home") and not the codes ("H").
             oTPTABMAS1.RAHW = IVarGet(__Usual.ToObject(oTPTABMAS1.PrimaryHWSLE), "Buffer");
             oTPTABMAS1.REHW = IVarGet(__Usual.ToObject(oTPTABMAS1.SecondaryHWSLE), "Buffer");
-            IVarPut(__Usual.ToObject(oTPTABMAS3.FxRegDate), "Buffer", AppFunctions.Functions.XDtoC((__Date)oIvMaster.FIELDGET(SymbolTable._fregdate)));
+            IVarPut(__Usual.ToObject(oTPTABMAS3.FxRegDate), "Buffer", ZipCodes.Functions.XDtoC((__Date)oIvMaster.FIELDGET(SymbolTable._fregdate)));
             //TextBoxes for individual codesheets
             //Votes
             if (hasVotes)
@@ -426,14 +426,14 @@ public partial class CamMasRecord : CamRecordMain
             // lines 374 and 376. OfficeSLE's Value and JurisSLE's RefArray are looked up against
             // these lists, so moving this later would match codes against the previous record's
             // lists.
-            AppFunctions.Functions.XSetJuris(candState, candLevel, (XArraySLE)__Usual.ToObject(oTPTABMAS3.JurisSLE));
-            AppFunctions.Functions.XSetOffice(candState, candLevel, (XArraySLE)__Usual.ToObject(oTPTABMAS3.OfficeSLE));
+            ZipCodes.Functions.XSetJuris(candState, candLevel, (XArraySLE)__Usual.ToObject(oTPTABMAS3.JurisSLE));
+            ZipCodes.Functions.XSetOffice(candState, candLevel, (XArraySLE)__Usual.ToObject(oTPTABMAS3.OfficeSLE));
             IVarPut(__Usual.ToObject(oTPTABMAS3.CandIDSLE), "Buffer", RTrim(SubStr3(candInfo, 1, 12)));
             IVarPut(__Usual.ToObject(oTPTABMAS3.OfficeSLE), "Value", SubStr3(candInfo, 15, 3));
             IVarPut(__Usual.ToObject(oTPTABMAS3.DistrictSLE), "Buffer", RTrim(SubStr3(candInfo, 18, 3)));
             // XSayADesc turns the 3-character jurisdiction code (positions 21-23) into its text
             // using column 2 of the RefArray built by XSetJuris above.
-            IVarPut(__Usual.ToObject(oTPTABMAS3.JurisSLE), "Buffer", RTrim(AppFunctions.Functions.XSayADesc(SubStr3(candInfo, 21, 3), (__Array)IVarGet(__Usual.ToObject(oTPTABMAS3.JurisSLE), "RefArray"), 2)));
+            IVarPut(__Usual.ToObject(oTPTABMAS3.JurisSLE), "Buffer", RTrim(ZipCodes.Functions.XSayADesc(SubStr3(candInfo, 21, 3), (__Array)IVarGet(__Usual.ToObject(oTPTABMAS3.JurisSLE), "RefArray"), 2)));
             // Only an "O" at position 25 ticks the oppose box; any other character, including a
             // blank, leaves it unchecked.
             IVarPut(__Usual.ToObject(oTPTABMAS3.OpposeCBX), "Checked", SubStr3(candInfo, 25, 1) == "O");
@@ -459,9 +459,9 @@ public partial class CamMasRecord : CamRecordMain
             // The date of birth is read as YYYYMMDD. For "19640315", day = "15" (positions 7-8),
             // month = positions 5-6 turned into a month name, and year = "1964" (positions 1-4).
             IVarPut(__Usual.ToObject(oTPTABMAS2.DaySLE), "Buffer", RTrim(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fdob), 7, 2)));
-            IVarPut(__Usual.ToObject(oTPTABMAS2.MonthSLE), "Buffer", RTrim(AppFunctions.Functions.XNum2Month(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fdob), 5, 2), true)));
+            IVarPut(__Usual.ToObject(oTPTABMAS2.MonthSLE), "Buffer", RTrim(ZipCodes.Functions.XNum2Month(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fdob), 5, 2), true)));
             IVarPut(__Usual.ToObject(oTPTABMAS2.YearSLE), "Buffer", RTrim(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fdob), 1, 4)));
-            IVarPut(__Usual.ToObject(oTPTABMAS2.FxAge), "Buffer", AppFunctions.Functions.XAgeCalc((string)oIvMaster.FIELDGET(SymbolTable._fdob)));
+            IVarPut(__Usual.ToObject(oTPTABMAS2.FxAge), "Buffer", ZipCodes.Functions.XAgeCalc((string)oIvMaster.FIELDGET(SymbolTable._fdob)));
             // The options field is positional. Character 1 is the personalized greeting, 2 is
             // include-spouse, 3 is no-email, 4 is no-calls, 5 is no-mail with its code in 6-10.
             optionFlag = SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 1, 1);
@@ -478,7 +478,7 @@ public partial class CamMasRecord : CamRecordMain
             }
             else
             {
-                IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", AppFunctions.Functions.GLOlENVGREET);
+                IVarPut(__Usual.ToObject(oTPTABMAS2.GreetingCBX), "Checked", ZipCodes.Functions.GLOlENVGREET);
             }
             optionFlag = SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 2, 1);
             // Same rule as the greeting: "Y" needs a non-empty spouse name, "N" forces off,
@@ -494,7 +494,7 @@ public partial class CamMasRecord : CamRecordMain
             }
             else
             {
-                IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", AppFunctions.Functions.GLOlENVSPOUSE);
+                IVarPut(__Usual.ToObject(oTPTABMAS2.SpouseCBX), "Checked", ZipCodes.Functions.GLOlENVSPOUSE);
             }
             IVarPut(__Usual.ToObject(oTPTABMAS1.EmployerSLE), "Buffer", RTrim((string)oIvMaster.FIELDGET(SymbolTable._fcompany)));
             IVarPut(__Usual.ToObject(oTPTABMAS1.PositionSLE), "Buffer", RTrim((string)oIvMaster.FIELDGET(SymbolTable._ftitle)));
@@ -529,10 +529,10 @@ public partial class CamMasRecord : CamRecordMain
                 {
                     // Each vacation field holds MMDD. For "0715", the month is "07" and becomes a
                     // name, and the day is Val("15") = 15, which shows as "15".
-                    IVarPut(__Usual.ToObject(oTPTABMAS2.Month1SLE), "Buffer", RTrim(AppFunctions.Functions.XNum2Month(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday1), 1, 2), true)));
-                    IVarPut(__Usual.ToObject(oTPTABMAS2.Day1SLE), "Buffer", AllTrim(AppFunctions.Functions.NtoC((__Float)Val(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday1), 3, 2)), 2, 0)));
-                    IVarPut(__Usual.ToObject(oTPTABMAS2.Month2SLE), "Buffer", RTrim(AppFunctions.Functions.XNum2Month(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday2), 1, 2), true)));
-                    IVarPut(__Usual.ToObject(oTPTABMAS2.Day2SLE), "Buffer", AllTrim(AppFunctions.Functions.NtoC((__Float)Val(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday2), 3, 2)), 2, 0)));
+                    IVarPut(__Usual.ToObject(oTPTABMAS2.Month1SLE), "Buffer", RTrim(ZipCodes.Functions.XNum2Month(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday1), 1, 2), true)));
+                    IVarPut(__Usual.ToObject(oTPTABMAS2.Day1SLE), "Buffer", AllTrim(ZipCodes.Functions.NtoC((__Float)Val(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday1), 3, 2)), 2, 0)));
+                    IVarPut(__Usual.ToObject(oTPTABMAS2.Month2SLE), "Buffer", RTrim(ZipCodes.Functions.XNum2Month(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday2), 1, 2), true)));
+                    IVarPut(__Usual.ToObject(oTPTABMAS2.Day2SLE), "Buffer", AllTrim(ZipCodes.Functions.NtoC((__Float)Val(SubStr3((string)oIvMastr2.FIELDGET(SymbolTable._fday2), 3, 2)), 2, 0)));
                 }
             }
             IVarPut(__Usual.ToObject(oTPTABMAS1.Phone1SLE), "Buffer", RTrim((string)oIvMaster.FIELDGET(SymbolTable._ft1)));
@@ -639,7 +639,7 @@ public partial class CamMasRecord : CamRecordMain
         // With locations in use, only one of the two location boxes stays visible. A primary
         // location hides the secondary box, and only when the primary is blank does a secondary
         // location hide the primary box.
-        if (AppFunctions.Functions.GLOlLOCATION)
+        if (ZipCodes.Functions.GLOlLOCATION)
         {
             if (!Empty(oTPTABMAS1.PrimaryLoc))
             {
@@ -652,7 +652,7 @@ public partial class CamMasRecord : CamRecordMain
         }
         // The notes are keyed by the account number formatted to width 7 with no decimals. The
         // loaded text is then trimmed and kept in cRNotePad.
-        Startup.Functions.XLoadNotepad(AppFunctions.Functions.NtoC((__Float)nTemAccNo, 7, 0), (XMultiLineEdit)__Usual.ToObject(oTPTABMASNOTE.NoteMLE), oIvNotePad);
+        Startup.Functions.XLoadNotepad(ZipCodes.Functions.NtoC((__Float)nTemAccNo, 7, 0), (XMultiLineEdit)__Usual.ToObject(oTPTABMASNOTE.NoteMLE), oIvNotePad);
         cRNotePad = AllTrim((string)IVarGet(__Usual.ToObject(oTPTABMASNOTE.NoteMLE), "Buffer"));
         // The county code is padded to 3 characters, so "5" is stored as "5  ".
         cCountyCode = PadR(IVarGet(__Usual.ToObject(oTPTABMAS2.CountySLE), "CurrentText"), 3, " ");

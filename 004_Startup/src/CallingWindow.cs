@@ -304,7 +304,7 @@ public class CallingWindow : XDataWindow
 
         string cLine = "";
 
-        cLine = (string)((DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._ftphones);
+        cLine = (string)((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._ftphones);
 
         aLinkHeader = new __Array(new __Usual[] {
             new __Array(new __Usual[] {  (__Usual)"NAME",	  (__Usual)"C", 35, 0, "Name"}),

@@ -1,4 +1,4 @@
-using AppFunctions;
+using ZipCodes;
 using usual = XSharp.__Usual;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
@@ -208,7 +208,7 @@ public class CamLinkWindow : CallingWindow
     {
         if (oDCLinkBrowser != null && oDCLinkBrowser.Used)
         {
-            if (AppFunctions.Functions.YesNoBox(new usual[] { "Are you sure you wish to delete this record?", "Confirm Deletion" }))
+            if (ZipCodes.Functions.YesNoBox(new usual[] { "Are you sure you wish to delete this record?", "Confirm Deletion" }))
                 oDCLinkBrowser.Delete();
         }
 
@@ -225,10 +225,10 @@ public class CamLinkWindow : CallingWindow
 
         // The letter work file is shared through a global and is opened and indexed only on first
         // use; later merges reuse the open file.
-        if (AppFunctions.Functions.GLOoIVLETWRK == null)
+        if (ZipCodes.Functions.GLOoIVLETWRK == null)
         {
-            AppFunctions.Functions.GLOoIVLETWRK = new XUseFile(new usual[] { "IVLET000", "", false, false, 0, false });
-            AppFunctions.Functions.XCdxLetxxx((object)AppFunctions.Functions.GLOoIVLETWRK, "A");
+            ZipCodes.Functions.GLOoIVLETWRK = new XUseFile(new usual[] { "IVLET000", "", false, false, 0, false });
+            ZipCodes.Functions.XCdxLetxxx((object)ZipCodes.Functions.GLOoIVLETWRK, "A");
         }
 
         // Walks every row of the browser's server from the top; Skip runs on both branches so a
@@ -243,14 +243,14 @@ public class CamLinkWindow : CallingWindow
 
             // Uses an indexed Seek when the FILENUM order can be set, and otherwise a sequential
             // Locate on the same string.
-            if ((bool)((VO.DbServer)AppFunctions.Functions.GLOoIVLETWRK).SetOrder(new usual[] { "FILENUM" }))
-                lFound = (bool)((VO.DataServer)AppFunctions.Functions.GLOoIVLETWRK).Seek(new usual[] { cFileNo, false, false });
+            if ((bool)((VO.DbServer)ZipCodes.Functions.GLOoIVLETWRK).SetOrder(new usual[] { "FILENUM" }))
+                lFound = (bool)((VO.DataServer)ZipCodes.Functions.GLOoIVLETWRK).Seek(new usual[] { cFileNo, false, false });
             else
-                lFound = (bool)((VO.DbServer)AppFunctions.Functions.GLOoIVLETWRK).Locate(new usual[] { "FILENUM=\"" + cFileNo + "\"" });
+                lFound = (bool)((VO.DbServer)ZipCodes.Functions.GLOoIVLETWRK).Locate(new usual[] { "FILENUM=\"" + cFileNo + "\"" });
 
             if (lFound)
             {
-                AppFunctions.Functions.MsgBox(new usual[] {
+                ZipCodes.Functions.MsgBox(new usual[] {
                     Core.RTrim((string)((VO.DataServer)oIvMaster).FIELDGET(new usual[] { SymbolTable._flookup })) + " is already in the merge file.",
                     "Duplicate Merge Entry" });
             }
@@ -258,7 +258,7 @@ public class CamLinkWindow : CallingWindow
             {
                 oMergeRec = new XMergeFileRec(new usual[] {
                     "",
-                    new usual((object)AppFunctions.Functions.GLOoIVLETWRK),
+                    new usual((object)ZipCodes.Functions.GLOoIVLETWRK),
                     "MASTER",
                     new usual((object)oIvMaster),
                     new usual((object)oIvMastr2),
@@ -322,7 +322,7 @@ public class CamLinkWindow : CallingWindow
             // The same cKey test as CellDoubleClick picks between the person name, split at its
             // comma, and the company name.
             if (Core.Instr(cKey, "24"))
-                cName = AppFunctions.Functions.XSepCommaName(Core.RTrim((string)RT.__InternalSend(((VO.Control)oDCLinkBrowser).Server, "FIELDGET", new usual[] { "NAME" })));
+                cName = ZipCodes.Functions.XSepCommaName(Core.RTrim((string)RT.__InternalSend(((VO.Control)oDCLinkBrowser).Server, "FIELDGET", new usual[] { "NAME" })));
             else
                 cName = Core.RTrim((string)RT.__InternalSend(((VO.Control)oDCLinkBrowser).Server, "FIELDGET", new usual[] { "COMPANY" }));
 
@@ -368,12 +368,12 @@ public class CamLinkWindow : CallingWindow
         // The system setup holds each set of phone labels as one string of three 15-character
         // slots, at positions 1, 16 and 31. A 45-character value gives three labels, each
         // right-trimmed.
-        cPhones = (string)((VO.DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(new usual[] { SymbolTable._fpphones });
+        cPhones = (string)((VO.DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(new usual[] { SymbolTable._fpphones });
         // These labels stay in place for any phone slot that is empty on the contact record.
         cDesc1 = Core.RTrim(Core.SubStr3(cPhones, 1u, 15u));
         cDesc2 = Core.RTrim(Core.SubStr3(cPhones, 16u, 15u));
         cDesc3 = Core.RTrim(Core.SubStr3(cPhones, 31u, 15u));
-        cPhones = (string)((VO.DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(new usual[] { SymbolTable._ftphones });
+        cPhones = (string)((VO.DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(new usual[] { SymbolTable._ftphones });
         cTDesc1 = Core.RTrim(Core.SubStr3(cPhones, 1u, 15u));
         cTDesc2 = Core.RTrim(Core.SubStr3(cPhones, 16u, 15u));
         cTDesc3 = Core.RTrim(Core.SubStr3(cPhones, 31u, 15u));
@@ -385,16 +385,16 @@ public class CamLinkWindow : CallingWindow
         // The shared contact globals are cleared before the seek, so a file number that is not
         // found fills the tab with blanks rather than values left from an earlier contact.
         string cEmpty = Core.Space(0u);
-        AppFunctions.Functions.C_HWM = cEmpty;
-        AppFunctions.Functions.C_POS = cEmpty;
-        AppFunctions.Functions.C_EMPL = cEmpty;
-        AppFunctions.Functions.C_ZIP = cEmpty;
-        AppFunctions.Functions.C_STATE = cEmpty;
-        AppFunctions.Functions.C_CITY = cEmpty;
-        AppFunctions.Functions.C_ADDR2 = cEmpty;
-        AppFunctions.Functions.C_ADDR1 = cEmpty;
-        AppFunctions.Functions.C_COMPANY = cEmpty;
-        AppFunctions.Functions.C_TITLE = cEmpty;
+        ZipCodes.Functions.C_HWM = cEmpty;
+        ZipCodes.Functions.C_POS = cEmpty;
+        ZipCodes.Functions.C_EMPL = cEmpty;
+        ZipCodes.Functions.C_ZIP = cEmpty;
+        ZipCodes.Functions.C_STATE = cEmpty;
+        ZipCodes.Functions.C_CITY = cEmpty;
+        ZipCodes.Functions.C_ADDR2 = cEmpty;
+        ZipCodes.Functions.C_ADDR1 = cEmpty;
+        ZipCodes.Functions.C_COMPANY = cEmpty;
+        ZipCodes.Functions.C_TITLE = cEmpty;
 
         VO.DataServer oMaster = (VO.DataServer)oIvMaster;
         if ((bool)oMaster.Seek(new usual[] { nFileNo, false, false }))
@@ -420,7 +420,7 @@ public class CamLinkWindow : CallingWindow
 
             // Title, company and address are read from the shared globals after this call, so it
             // must run after the seek and before the tab fields are filled.
-            AppFunctions.Functions.XCAddr(oIvMaster, "W");
+            ZipCodes.Functions.XCAddr(oIvMaster, "W");
             cPhone1 = (string)oMaster.FIELDGET(new usual[] { SymbolTable._ft1 });
             cPhone2 = (string)oMaster.FIELDGET(new usual[] { SymbolTable._ft2 });
             cPhone3 = (string)oMaster.FIELDGET(new usual[] { SymbolTable._ft3 });
@@ -450,15 +450,15 @@ public class CamLinkWindow : CallingWindow
         if (usual.__InexactEquals(nParAct, 1))
         {
             RT.IVarPut(usual.ToObject(oPacTab.Prefix1SLE), "Buffer", cPrefix);
-            RT.IVarPut(usual.ToObject(oPacTab.Title1SLE), "Buffer", AppFunctions.Functions.C_TITLE);
+            RT.IVarPut(usual.ToObject(oPacTab.Title1SLE), "Buffer", ZipCodes.Functions.C_TITLE);
             RT.IVarPut(usual.ToObject(oPacTab.FName1SLE), "Buffer", cFirst);
             RT.IVarPut(usual.ToObject(oPacTab.LName1SLE), "Buffer", cLast);
             RT.IVarPut(usual.ToObject(oPacTab.Greeting1SLE), "Buffer", cGreeting);
-            RT.IVarPut(usual.ToObject(oPacTab.Addr11SLE), "Buffer", AppFunctions.Functions.C_ADDR1);
-            RT.IVarPut(usual.ToObject(oPacTab.Addr21SLE), "Buffer", AppFunctions.Functions.C_ADDR2);
-            RT.IVarPut(usual.ToObject(oPacTab.City1SLE), "Buffer", AppFunctions.Functions.C_CITY);
-            RT.IVarPut(usual.ToObject(oPacTab.State1SLE), "Buffer", AppFunctions.Functions.C_STATE);
-            RT.IVarPut(usual.ToObject(oPacTab.Zip1SLE), "Buffer", AppFunctions.Functions.C_ZIP);
+            RT.IVarPut(usual.ToObject(oPacTab.Addr11SLE), "Buffer", ZipCodes.Functions.C_ADDR1);
+            RT.IVarPut(usual.ToObject(oPacTab.Addr21SLE), "Buffer", ZipCodes.Functions.C_ADDR2);
+            RT.IVarPut(usual.ToObject(oPacTab.City1SLE), "Buffer", ZipCodes.Functions.C_CITY);
+            RT.IVarPut(usual.ToObject(oPacTab.State1SLE), "Buffer", ZipCodes.Functions.C_STATE);
+            RT.IVarPut(usual.ToObject(oPacTab.Zip1SLE), "Buffer", ZipCodes.Functions.C_ZIP);
             RT.IVarPut(usual.ToObject(oPacTab.EMail1SLE), "Buffer", cEmail);
             RT.IVarPut(usual.ToObject(oPacTab.Ph1DescSLE), "Buffer", cDesc1);
             RT.IVarPut(usual.ToObject(oPacTab.Phone1SLE), "Buffer", cPhone1);
@@ -474,15 +474,15 @@ public class CamLinkWindow : CallingWindow
         else
         {
             RT.IVarPut(usual.ToObject(oPacTab.Prefix2SLE), "Buffer", cPrefix);
-            RT.IVarPut(usual.ToObject(oPacTab.Title2SLE), "Buffer", AppFunctions.Functions.C_TITLE);
+            RT.IVarPut(usual.ToObject(oPacTab.Title2SLE), "Buffer", ZipCodes.Functions.C_TITLE);
             RT.IVarPut(usual.ToObject(oPacTab.FName2SLE), "Buffer", cFirst);
             RT.IVarPut(usual.ToObject(oPacTab.LName2SLE), "Buffer", cLast);
             RT.IVarPut(usual.ToObject(oPacTab.Greeting2SLE), "Buffer", cGreeting);
-            RT.IVarPut(usual.ToObject(oPacTab.Addr12SLE), "Buffer", AppFunctions.Functions.C_ADDR1);
-            RT.IVarPut(usual.ToObject(oPacTab.Addr22SLE), "Buffer", AppFunctions.Functions.C_ADDR2);
-            RT.IVarPut(usual.ToObject(oPacTab.City2SLE), "Buffer", AppFunctions.Functions.C_CITY);
-            RT.IVarPut(usual.ToObject(oPacTab.State2SLE), "Buffer", AppFunctions.Functions.C_STATE);
-            RT.IVarPut(usual.ToObject(oPacTab.Zip2SLE), "Buffer", AppFunctions.Functions.C_ZIP);
+            RT.IVarPut(usual.ToObject(oPacTab.Addr12SLE), "Buffer", ZipCodes.Functions.C_ADDR1);
+            RT.IVarPut(usual.ToObject(oPacTab.Addr22SLE), "Buffer", ZipCodes.Functions.C_ADDR2);
+            RT.IVarPut(usual.ToObject(oPacTab.City2SLE), "Buffer", ZipCodes.Functions.C_CITY);
+            RT.IVarPut(usual.ToObject(oPacTab.State2SLE), "Buffer", ZipCodes.Functions.C_STATE);
+            RT.IVarPut(usual.ToObject(oPacTab.Zip2SLE), "Buffer", ZipCodes.Functions.C_ZIP);
             RT.IVarPut(usual.ToObject(oPacTab.EMail2SLE), "Buffer", cEmail);
             RT.IVarPut(usual.ToObject(oPacTab.Ph5DescSLE), "Buffer", cDesc1);
             RT.IVarPut(usual.ToObject(oPacTab.Phone5SLE), "Buffer", cPhone1);
@@ -514,7 +514,7 @@ public class CamLinkWindow : CallingWindow
 
         oLinkInfo = new LinkInfoDisplay(new usual[] { new usual((object)this), new usual((object)oDCFxInfo) });
         oLinkInfo.InitValues(new usual[] { new usual((object)oIvMaster), new usual((object)oIvMastr2) });
-        AppFunctions.Functions.XBuildLinkGrid(oDCLinkBrowser, aLinkHeader, aLinkData);
+        ZipCodes.Functions.XBuildLinkGrid(oDCLinkBrowser, aLinkHeader, aLinkData);
 
         ((XSCodeSLE)oDCClientSLE).Tip = RT.__StringEquals(cKey, "1") ? "2" : "1";
         ((XCodeBASE)oDCClientSLE).CdxOrder = RT.__StringEquals(cKey, "1") ? "ORGNAME" : "INDNAME";

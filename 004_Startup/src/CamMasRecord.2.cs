@@ -21,7 +21,7 @@ public partial class CamMasRecord : CamRecordMain
                 // Instr checks whether the slot's first GLOaPUDEF column is contained in "YX", so
                 // "Y" or "X" matches. Those slots get a code box with a description box beside it;
                 // other text slots get a single plain box.
-                if (Core.Instr((string)AppFunctions.Functions.GLOaPUDEF[i - 1, 1], "YX"))
+                if (Core.Instr((string)ZipCodes.Functions.GLOaPUDEF[i - 1, 1], "YX"))
                 {
                     uint dwCodeLeft;
                     uint dwDescWidth;
@@ -34,7 +34,7 @@ public partial class CamMasRecord : CamRecordMain
                     {
                         // The width is 12 pixels per configured character, e.g. a length of 8
                         // gives 96. The height is fixed at 20.
-                        SetSize(oTPTABMAS2.Code1SLE, AppFunctions.Functions.GLOaPUDEF[0, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.Code1SLE, ZipCodes.Functions.GLOaPUDEF[0, 3] * 12, 20);
                         // The code box must be sized before the description width is computed,
                         // because that width is read back from the code box's current origin and
                         // size.
@@ -52,7 +52,7 @@ public partial class CamMasRecord : CamRecordMain
                     }
                     else if (i == 2)
                     {
-                        SetSize(oTPTABMAS2.Code2SLE, AppFunctions.Functions.GLOaPUDEF[1, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.Code2SLE, ZipCodes.Functions.GLOaPUDEF[1, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.Code2SLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef2)));
 
                         dwDescWidth = (uint)(dwCodeLeft - (ControlPart(oTPTABMAS2.Code2SLE, "Origin", "X") + ControlPart(oTPTABMAS2.Code2SLE, "Size", "Width") + 4));
@@ -62,7 +62,7 @@ public partial class CamMasRecord : CamRecordMain
                     }
                     else if (i == 3)
                     {
-                        SetSize(oTPTABMAS2.Code3SLE, AppFunctions.Functions.GLOaPUDEF[2, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.Code3SLE, ZipCodes.Functions.GLOaPUDEF[2, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.Code3SLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef3)));
 
                         dwDescWidth = (uint)(dwCodeLeft - (ControlPart(oTPTABMAS2.Code3SLE, "Origin", "X") + ControlPart(oTPTABMAS2.Code3SLE, "Size", "Width") + 4));
@@ -72,7 +72,7 @@ public partial class CamMasRecord : CamRecordMain
                     }
                     else if (i == 4)
                     {
-                        SetSize(oTPTABMAS2.Code4SLE, AppFunctions.Functions.GLOaPUDEF[3, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.Code4SLE, ZipCodes.Functions.GLOaPUDEF[3, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.Code4SLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef4)));
 
                         dwDescWidth = (uint)(dwCodeLeft - (ControlPart(oTPTABMAS2.Code4SLE, "Origin", "X") + ControlPart(oTPTABMAS2.Code4SLE, "Size", "Width") + 4));
@@ -82,7 +82,7 @@ public partial class CamMasRecord : CamRecordMain
                     }
                     else if (i == 5)
                     {
-                        SetSize(oTPTABMAS2.Code5SLE, AppFunctions.Functions.GLOaPUDEF[4, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.Code5SLE, ZipCodes.Functions.GLOaPUDEF[4, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.Code5SLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef5)));
 
                         dwDescWidth = (uint)(dwCodeLeft - (ControlPart(oTPTABMAS2.Code5SLE, "Origin", "X") + ControlPart(oTPTABMAS2.Code5SLE, "Size", "Width") + 4));
@@ -97,29 +97,29 @@ public partial class CamMasRecord : CamRecordMain
                     // box, with no description box.
                     if (i == 1)
                     {
-                        SetSize(oTPTABMAS2.UDef1CSLE, AppFunctions.Functions.GLOaPUDEF[0, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.UDef1CSLE, ZipCodes.Functions.GLOaPUDEF[0, 3] * 12, 20);
                         // Text values are trimmed before display, so padding stored in the field
                         // does not show in the box.
                         SetBuffer(oTPTABMAS2.UDef1CSLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef1)));
                     }
                     else if (i == 2)
                     {
-                        SetSize(oTPTABMAS2.UDef2CSLE, AppFunctions.Functions.GLOaPUDEF[1, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.UDef2CSLE, ZipCodes.Functions.GLOaPUDEF[1, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.UDef2CSLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef2)));
                     }
                     else if (i == 3)
                     {
-                        SetSize(oTPTABMAS2.UDef3CSLE, AppFunctions.Functions.GLOaPUDEF[2, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.UDef3CSLE, ZipCodes.Functions.GLOaPUDEF[2, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.UDef3CSLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef3)));
                     }
                     else if (i == 4)
                     {
-                        SetSize(oTPTABMAS2.UDef4CSLE, AppFunctions.Functions.GLOaPUDEF[3, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.UDef4CSLE, ZipCodes.Functions.GLOaPUDEF[3, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.UDef4CSLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef4)));
                     }
                     else if (i == 5)
                     {
-                        SetSize(oTPTABMAS2.UDef5CSLE, AppFunctions.Functions.GLOaPUDEF[4, 3] * 12, 20);
+                        SetSize(oTPTABMAS2.UDef5CSLE, ZipCodes.Functions.GLOaPUDEF[4, 3] * 12, 20);
                         SetBuffer(oTPTABMAS2.UDef5CSLE, Core.AllTrim((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef5)));
                     }
                 }
@@ -156,28 +156,28 @@ public partial class CamMasRecord : CamRecordMain
                 // Numeric slots use 10 pixels per configured digit, e.g. a length of 6 gives 60.
                 if (i == 1)
                 {
-                    SetSize(oTPTABMAS2.UDef1CSLE, AppFunctions.Functions.GLOaPUDEF[0, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef1CSLE, ZipCodes.Functions.GLOaPUDEF[0, 3] * 10, 20);
                     // The numeric value is passed to the box untrimmed and unconverted.
                     SetBuffer(oTPTABMAS2.UDef1NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef1));
                 }
                 else if (i == 2)
                 {
-                    SetSize(oTPTABMAS2.UDef2CSLE, AppFunctions.Functions.GLOaPUDEF[1, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef2CSLE, ZipCodes.Functions.GLOaPUDEF[1, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef2NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef2));
                 }
                 else if (i == 3)
                 {
-                    SetSize(oTPTABMAS2.UDef3CSLE, AppFunctions.Functions.GLOaPUDEF[2, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef3CSLE, ZipCodes.Functions.GLOaPUDEF[2, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef3NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef3));
                 }
                 else if (i == 4)
                 {
-                    SetSize(oTPTABMAS2.UDef4CSLE, AppFunctions.Functions.GLOaPUDEF[3, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef4CSLE, ZipCodes.Functions.GLOaPUDEF[3, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef4NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef4));
                 }
                 else if (i == 5)
                 {
-                    SetSize(oTPTABMAS2.UDef5CSLE, AppFunctions.Functions.GLOaPUDEF[4, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef5CSLE, ZipCodes.Functions.GLOaPUDEF[4, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef5NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef5));
                 }
             }

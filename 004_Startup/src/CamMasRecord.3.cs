@@ -56,7 +56,7 @@ public partial class CamMasRecord : CamRecordMain
                 PlaceholderText4 = Core.Space(0);
             }
         }
-        RT.IVarPut(oTPTABMAS2.NameFx, "Buffer", AppFunctions.Functions.XMakeName(PlaceholderText3, ComposedName, "", LastName, PlaceholderText4, 0, 1));
+        RT.IVarPut(oTPTABMAS2.NameFx, "Buffer", ZipCodes.Functions.XMakeName(PlaceholderText3, ComposedName, "", LastName, PlaceholderText4, 0, 1));
         return __Usual._NIL;
     }
 
@@ -79,22 +79,22 @@ public partial class CamMasRecord : CamRecordMain
         // The phone setting holds three fixed-width slots of 15 characters each, starting at
         // positions 1, 16 and 31. Each slot is trimmed on the right, so an unused slot becomes an
         // empty string.
-        cSalutation = (string)((DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._ftphones);
+        cSalutation = (string)((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._ftphones);
         cPhone1 = Core.RTrim(Core.SubStr3(cSalutation, 1, 15));
         cPhone2 = Core.RTrim(Core.SubStr3(cSalutation, 16, 15));
         cPhone3 = Core.RTrim(Core.SubStr3(cSalutation, 31, 15));
-        this.ClipperKeys = AppFunctions.Functions.GLOlCLIPPERKEYS;
+        this.ClipperKeys = ZipCodes.Functions.GLOlCLIPPERKEYS;
         // Character 26 of the client user-defined settings field turns on the county warning when
         // it is "Y" or "X". Instr yields true when that character appears in "YX", so an empty or
         // short field leaves the warning off.
-        lCountyWarn = Core.Instr(Core.SubStr3((string)((DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._fudfclnt), 26, 1), "YX");
+        lCountyWarn = Core.Instr(Core.SubStr3((string)((DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(SymbolTable._fudfclnt), 26, 1), "YX");
         return __Usual._NIL;
     }
 
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual ReNewWindow(params __Usual[] x)
     {
-        ((DbServer)AppFunctions.Functions.GLOoIVCODES0).SetOrder("CODE");
+        ((DbServer)ZipCodes.Functions.GLOoIVCODES0).SetOrder("CODE");
         if (oIvMaster != null && !(bool)((XDBServer)oIvMaster).Closed)
         {
             // A new client has no record-based name yet, so the caption shows nTemAccNo, and the
@@ -114,7 +114,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 cCapFixed = "Client Edit .. ";
-                this.Caption = (__Usual)cCapFixed + AppFunctions.Functions.XPersonAccName(nClientNo, oIvMaster, 1);
+                this.Caption = (__Usual)cCapFixed + ZipCodes.Functions.XPersonAccName(nClientNo, oIvMaster, 1);
             }
         }
         return __Usual._NIL;

@@ -5,7 +5,7 @@ using VO;
 
 using static XSharp.RT.Functions;
 
-using AppFunctions;
+using ZipCodes;
 
 /// <summary>
 /// Partial Class CamMasRecord
@@ -52,11 +52,11 @@ public partial class CamMasRecord : CamRecordMain
 		}
 		else
 		{
-			oIvMaster.FIELDPUT(SymbolTable._ft1, AppFunctions.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone1SLE, "Buffer")));
-			oIvMaster.FIELDPUT(SymbolTable._ft2, AppFunctions.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone2SLE, "Buffer")));
-			oIvMaster.FIELDPUT(SymbolTable._ft3, AppFunctions.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone3SLE, "Buffer")));
-			oIvMaster.FIELDPUT(SymbolTable._fcell, AppFunctions.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.CellSLE, "Buffer")));
-			oIvMaster.FIELDPUT(SymbolTable._ffax, AppFunctions.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.FaxSLE, "Buffer")));
+			oIvMaster.FIELDPUT(SymbolTable._ft1, ZipCodes.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone1SLE, "Buffer")));
+			oIvMaster.FIELDPUT(SymbolTable._ft2, ZipCodes.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone2SLE, "Buffer")));
+			oIvMaster.FIELDPUT(SymbolTable._ft3, ZipCodes.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.Phone3SLE, "Buffer")));
+			oIvMaster.FIELDPUT(SymbolTable._fcell, ZipCodes.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.CellSLE, "Buffer")));
+			oIvMaster.FIELDPUT(SymbolTable._ffax, ZipCodes.Functions.XFixPhone((string)IVarGet(oTPTABMAS1.FaxSLE, "Buffer")));
 			oIvMaster.FIELDPUT(SymbolTable._fcarrier, IVarGet(oTPTABMAS2.CarrierSLE, "Buffer"));
 			// The emptiness test reads the raw buffer, not the XFixPhone result. A blank number
 			// also clears its description and extension so they do not outlive it.
@@ -92,7 +92,7 @@ public partial class CamMasRecord : CamRecordMain
 			}
 		}
 		// E-mail is saved whatever the no-calls setting is.
-		oIvMaster.FIELDPUT(SymbolTable._femail, AppFunctions.Functions.XFixEmail((string)IVarGet(oTPTABMAS1.EMail1SLE, "Buffer")));
+		oIvMaster.FIELDPUT(SymbolTable._femail, ZipCodes.Functions.XFixEmail((string)IVarGet(oTPTABMAS1.EMail1SLE, "Buffer")));
 
 		return true;
 	}
@@ -254,7 +254,7 @@ public partial class CamMasRecord : CamRecordMain
 			}
 			cDist = PadR(IVarGet(oTPTABMAS3.DistrictSLE, "Buffer"), 3, " ");
 
-			cFECName = AppFunctions.Functions.XFECName((string)IVarGet(oTPTABMAS1.PrefixSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.FNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.MNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.LNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.SuffixSLE, "Buffer"), 25);
+			cFECName = ZipCodes.Functions.XFECName((string)IVarGet(oTPTABMAS1.PrefixSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.FNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.MNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.LNameSLE, "Buffer"), (string)IVarGet(oTPTABMAS1.SuffixSLE, "Buffer"), 25);
 			cLName = cLName + cChapter + cDist + cDue + cFedState + cOpp + cFECName;
 		}
 
@@ -316,7 +316,7 @@ public partial class CamMasRecord : CamRecordMain
 			{
 				// Character fields flagged Y or X in GLOaPUDEF take their value from the code
 				// controls, not the plain text controls.
-				if (XSharp.Core.Functions.Instr((string)AppFunctions.Functions.GLOaPUDEF[i - 1, 1], "YX"))
+				if (XSharp.Core.Functions.Instr((string)ZipCodes.Functions.GLOaPUDEF[i - 1, 1], "YX"))
 				{
 					if (i == 1)
 					{

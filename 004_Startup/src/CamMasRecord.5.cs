@@ -198,7 +198,7 @@ public partial class CamMasRecord : CamRecordMain
     {
         // Position 27 of the client settings field is a one-character flag; either "Y" or "X"
         // there shows the county field.
-        lCountyShow = Instr(SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fudfclnt), 27u, 1u), "YX");
+        lCountyShow = Instr(SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fudfclnt), 27u, 1u), "YX");
         if (!OpenFiles())
         {
             return false;
@@ -226,12 +226,12 @@ public partial class CamMasRecord : CamRecordMain
                 __InternalSend(oTPTABMAS1.AccSLE, "Disable");
             }
             __InternalSend(oTPTABMAS1.PrefixSLE, "SetFocus");
-            if (AppFunctions.Functions.XBranchSingle())
+            if (ZipCodes.Functions.XBranchSingle())
             {
                 __InternalSend(oTPTABMAS2.BranchSLE, "Hide");
             }
             // The third tab is removed unless the committee type is one of the letters in "NFOYS".
-            if (Instr(AppFunctions.Functions.GLOcCMTETYPE, "NFOYS") == false)
+            if (Instr(ZipCodes.Functions.GLOcCMTETYPE, "NFOYS") == false)
             {
                 oDCTABCONTROL.DeleteTab(SymbolTable._tabmas3);
             }
@@ -294,7 +294,7 @@ public partial class CamMasRecord : CamRecordMain
         string cHoldEmail = "";
         if (XCheckDOB() == false)
         {
-            AppFunctions.Functions.MsgBox("Invalid Date", "Invalid");
+            ZipCodes.Functions.MsgBox("Invalid Date", "Invalid");
             return false;
         }
         else
@@ -303,13 +303,13 @@ public partial class CamMasRecord : CamRecordMain
             // field is "Y". With that flag set, a first name is required instead.
             if (Empty(IVarGet(oTPTABMAS1.LNameSLE, "Buffer")))
             {
-                if (SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fudfclnt), 18u, 1u) != "Y")
+                if (SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fudfclnt), 18u, 1u) != "Y")
                 {
                     if ((oDCTABCONTROL.SelectedTab != SymbolTable._tabmas1))
                     {
                         oDCTABCONTROL.SelectTab(SymbolTable._tabmas1);
                     }
-                    AppFunctions.Functions.MsgBox("To save a record, you must at least enter the last name.", "Missing Last Name");
+                    ZipCodes.Functions.MsgBox("To save a record, you must at least enter the last name.", "Missing Last Name");
                     __InternalSend(oTPTABMAS1.LNameSLE, "SetFocus");
                     return false;
                 }
@@ -319,7 +319,7 @@ public partial class CamMasRecord : CamRecordMain
                     {
                         oDCTABCONTROL.SelectTab(SymbolTable._tabmas1);
                     }
-                    AppFunctions.Functions.MsgBox("To save a record, you must at least enter the first name.", "Missing First Name");
+                    ZipCodes.Functions.MsgBox("To save a record, you must at least enter the first name.", "Missing First Name");
                     __InternalSend(oTPTABMAS1.FNameSLE, "SetFocus");
                     return false;
                 }
@@ -345,7 +345,7 @@ public partial class CamMasRecord : CamRecordMain
                 }
                 cHoldEmail += "\r\n\r\nARE YOU SURE this is what you want to do? ";
                 // Answering no re-ticks the box, restores the email controls and blocks the save.
-                if (AppFunctions.Functions.YesNoBox(cHoldEmail, "Previously Marked for Email opt-out") == false)
+                if (ZipCodes.Functions.YesNoBox(cHoldEmail, "Previously Marked for Email opt-out") == false)
                 {
                     IVarPut(oTPTABMAS1.NoEmailCBX, "Checked", true);
                     oTPTABMAS1.EnableDisableEmails(0);
@@ -364,13 +364,13 @@ public partial class CamMasRecord : CamRecordMain
             {
                 if (Empty(IVarGet(oTPTABMAS2.Month1SLE, "Buffer")) && !Empty(IVarGet(oTPTABMAS2.Month2SLE, "Buffer")))
                 {
-                    AppFunctions.Functions.MsgBox("Both seasonal dates must be completed if you wish to use this feature.", "Incomplete Seasonal Date");
+                    ZipCodes.Functions.MsgBox("Both seasonal dates must be completed if you wish to use this feature.", "Incomplete Seasonal Date");
                     __InternalSend(oTPTABMAS2.Month1SLE, "SetFocus");
                     return false;
                 }
                 else if (Empty(IVarGet(oTPTABMAS2.Month2SLE, "Buffer")) && !Empty(IVarGet(oTPTABMAS2.Month1SLE, "Buffer")))
                 {
-                    AppFunctions.Functions.MsgBox("Both seasonal dates must be completed if you wish to use this feature.", "Incomplete Seasonal Date");
+                    ZipCodes.Functions.MsgBox("Both seasonal dates must be completed if you wish to use this feature.", "Incomplete Seasonal Date");
                     return false;
                 }
             }

@@ -16,7 +16,7 @@ public partial class CamMasRecord : CamRecordMain
         bool lRetVal;
         // The questions are read from whatever record this settings server is on when the method
         // runs. It is read once, and all twenty-four fields come from that same record.
-        VO.DataServer oFile = AppFunctions.Functions.GLOoIVSETSYS;
+        VO.DataServer oFile = ZipCodes.Functions.GLOoIVSETSYS;
 
         //  Set up each question/response
         if (!RT.Empty(oFile.FIELDGET(SymbolTable._dpq1) + oFile.FIELDGET(SymbolTable._dpq2) + oFile.FIELDGET(SymbolTable._dpq3) + oFile.FIELDGET(SymbolTable._dpq4) +

@@ -16,7 +16,7 @@ public partial class CamMasRecord : CamRecordMain
 
 		// Every vote field is read through this one accessor from the global settings server, so
 		// all 24 reads use the same current record.
-		Func<XSharp.__Usual, XSharp.__Usual> setSys = name => ((VO.DataServer)AppFunctions.Functions.GLOoIVSETSYS).FIELDGET(name);
+		Func<XSharp.__Usual, XSharp.__Usual> setSys = name => ((VO.DataServer)ZipCodes.Functions.GLOoIVSETSYS).FIELDGET(name);
 
 		// The 24 field values are joined and tested once. The result is empty only when every
 		// field is blank, so a single configured option is enough to take the first branch. The

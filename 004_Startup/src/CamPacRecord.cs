@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 using Usual = XSharp.__Usual;
 
 public class CamPacRecord : CamRecordMain

@@ -251,7 +251,7 @@ public class CamRecordMain : XDataWindow
 			{
 				// Contributions of type "RD" are not counted; the other tables only filter on
 				// branch.
-				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO)
+				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO)
 					&& __Usual.__InexactNotEquals(oIvRopnKsh.FIELDGET(SymbolTable._otype), "RD"))
 				{
 					i++;
@@ -267,7 +267,7 @@ public class CamRecordMain : XDataWindow
 		{
 			while (oIvEopnKsh.FIELDGET(SymbolTable._oano) == (__Usual)nClientNo && !(bool)oIvEopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					i++;
 				}
@@ -282,7 +282,7 @@ public class CamRecordMain : XDataWindow
 		{
 			while (oIvGopnKsh.FIELDGET(SymbolTable._oano) == (__Usual)nClientNo && !(bool)oIvGopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oIvGopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oIvGopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					i++;
 				}
@@ -297,7 +297,7 @@ public class CamRecordMain : XDataWindow
 		{
 			while (oIvVopnKsh.FIELDGET(SymbolTable._oano) == (__Usual)nClientNo && !(bool)oIvVopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oIvVopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oIvVopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					i++;
 				}
@@ -312,7 +312,7 @@ public class CamRecordMain : XDataWindow
 		{
 			while (oIvIopnKsh.FIELDGET(SymbolTable._oano) == (__Usual)nClientNo && !(bool)oIvIopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oIvIopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oIvIopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					i++;
 				}
@@ -331,7 +331,7 @@ public class CamRecordMain : XDataWindow
 			{
 				while (oIvWopnKsh.FIELDGET(SymbolTable._oano) == (__Usual)nClientNo && !(bool)oIvWopnKsh.EoF)
 				{
-					if (__Usual.__InexactEquals(oIvWopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+					if (__Usual.__InexactEquals(oIvWopnKsh.FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 					{
 						i++;
 					}

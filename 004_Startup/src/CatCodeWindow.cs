@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 
 /// <summary>
 /// The CatCodeWindow WorkSpace-Class.<br/>
@@ -148,7 +148,7 @@ public class CatCodeWindow : CodeCodeWindow
         // true, so the Save button still acts on the unchanged fields.
         if (!(bool)oIvServer.Seek(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
+            ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
             return __Usual._NIL;
         }
         // The linked account is read from the record just found, because the picker only carries
@@ -241,7 +241,7 @@ public class CatCodeWindow : CodeCodeWindow
         oCCPBPrint.Disable();
         oPrintWindow = new SimpleCodePrintBase(
                                        this,
-                                       AppFunctions.Functions.GLOcSCHFORM + " List",
+                                       ZipCodes.Functions.GLOcSCHFORM + " List",
                                        sOutDevice,
                                        nReportNo);
         if ((bool)XSharp.RT.Functions.Send(oPrintWindow, "IsValid"))
@@ -250,7 +250,7 @@ public class CatCodeWindow : CodeCodeWindow
                                      oIvServer,
                                      __Usual._NIL,
                                      cFileName,
-                                     AppFunctions.Functions.GLOcSCHFORM,
+                                     ZipCodes.Functions.GLOcSCHFORM,
                                      "C",
                                      sCaseLine,
                                      oDCFxHelp,
@@ -261,7 +261,7 @@ public class CatCodeWindow : CodeCodeWindow
         }
         else
         {
-            AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         lStartPrn = false;
         // The window closes after every print attempt, whether or not the printer was valid.
@@ -313,7 +313,7 @@ public class CatCodeWindow : CodeCodeWindow
         nRec = (uint)CpgSeekAppend("C",
                                    oDCCodeSLE.Buffer,
                                    oDCDescSLE.Buffer,
-                                   AppFunctions.Functions.GLOcSCHFORM);
+                                   ZipCodes.Functions.GLOcSCHFORM);
 
         if (nRec == 0)
         {
@@ -339,7 +339,7 @@ public class CatCodeWindow : CodeCodeWindow
     {
         // If the password check for level 22 fails, false is returned before the data file is
         // opened, so oIvServer is not set up.
-        if (!AppFunctions.Functions.XPassWord(this, 22))
+        if (!ZipCodes.Functions.XPassWord(this, 22))
         {
             return false;
         }
@@ -352,7 +352,7 @@ public class CatCodeWindow : CodeCodeWindow
         this.EnableDisableControls(0);
         oCCPBEdit.Disable();
 
-        this.Caption = AppFunctions.Functions.GLOcSCHFORM + " Codes";
+        this.Caption = ZipCodes.Functions.GLOcSCHFORM + " Codes";
 
         // The CPG file is opened here rather than in PostInit, so it is opened only after the
         // password check has passed.
@@ -371,13 +371,13 @@ public class CatCodeWindow : CodeCodeWindow
         // Empty code is checked first, so focus goes to the first missing field.
         if (XSharp.RT.Functions.Empty(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+            ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
             oDCCodeSLE.SetFocus();
             return false;
         }
         if (XSharp.RT.Functions.Empty(oDCDescSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+            ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
             oDCDescSLE.SetFocus();
             return false;
         }

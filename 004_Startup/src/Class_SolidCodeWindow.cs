@@ -137,7 +137,7 @@ public class UserCodeCodeWindow : SimpleCodeWindow
 
 		// uExtra is a one-based index into GLOaPUDEF, so row uExtra - 1 supplies the caption and
 		// code type; for example, uExtra 3 reads row 2. A NIL or zero uExtra cannot address a row.
-		this.Caption = RTrim((string)AppFunctions.Functions.GLOaPUDEF[(int)uExtra - 1, 0]) + " Code Setup";
+		this.Caption = RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)uExtra - 1, 0]) + " Code Setup";
 
 		((XDCodeSLE)oDCItemCSLE).DesLimit = 60;
 		((XDCodeSLE)oDCItemCSLE).CodOrder = "UDEF" + cCodesTip + "CODE";
@@ -150,7 +150,7 @@ public class UserCodeCodeWindow : SimpleCodeWindow
 		cCodeName = Space(0u);
 		cCodOrder = "UDEF" + cCodesTip + "CODE";
 		cDesOrder = "UDEF" + cCodesTip + "DESC";
-		cCodeType = RTrim((string)AppFunctions.Functions.GLOaPUDEF[(int)uExtra - 1, 0]);
+		cCodeType = RTrim((string)ZipCodes.Functions.GLOaPUDEF[(int)uExtra - 1, 0]);
 		// User-defined lists allow descriptions of up to 60 characters, compared with 38 for the
 		// fixed code tables.
 		nDesLimit = 60;

@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public class ClientAccountMain : AccountMain
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 using static Startup.Functions;
 
 public class ClientEmail

@@ -56,7 +56,7 @@ public virtual __Usual DisburseInfo(params __Usual[] par)
 			{
 				// Only records for the current branch are totalled or listed. Other branches'
 				// records are still skipped over.
-				if (__Usual.__InexactEquals(Send(oEopnKsh, "FIELDGET", SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(Send(oEopnKsh, "FIELDGET", SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nAmount = (__Float)Send(oEopnKsh, "FIELDGET", SymbolTable._oamt);
 					nItems += 1;
@@ -106,7 +106,7 @@ public virtual __Usual DisburseInfo(params __Usual[] par)
 			FcSay(nTemLine, nMid + 1, "Last:", __Usual._NIL, 1, nBrown, __Usual._NIL, false, false);
 			FnSay(nTemLine, nEndCol - 2, nLastAmt, "9999999.99", 2, nBrown, __Usual._NIL, false, false);
 			nTemLine += 1;
-			FcSay(nTemLine, nEndCol - 2, AppFunctions.Functions.XDtoC(dOrdDate), __Usual._NIL, 2, nBrown, __Usual._NIL, false, false);
+			FcSay(nTemLine, nEndCol - 2, ZipCodes.Functions.XDtoC(dOrdDate), __Usual._NIL, 2, nBrown, __Usual._NIL, false, false);
 			nTemLine += 1;
 			FcSay(nTemLine, nMid + 1, "High:", __Usual._NIL, 1, nBrown, __Usual._NIL, false, false);
 			FnSay(nTemLine, nEndCol - 2, nHighAmt, "9999999.99", 2, nBrown, __Usual._NIL, false, false);
@@ -115,7 +115,7 @@ public virtual __Usual DisburseInfo(params __Usual[] par)
 			FnSay(nTemLine, nEndCol - 2, nDispTot, "9999999.99", 2, nBrown, __Usual._NIL, false, false);
 			if (nItems > 5)
 			{
-				AppFunctions.Functions.XTrimLines(cStr, 5);
+				ZipCodes.Functions.XTrimLines(cStr, 5);
 			}
 		}
 
@@ -159,13 +159,13 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		}
 		else
 		{
-			cClient = AppFunctions.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2);
+			cClient = ZipCodes.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2);
 		}
 
 		// Entry one of aEMail is this record's address, display name and greeting. PhoneInfo
 		// expects a second entry for the related record to be added later.
-		aEMail = new __Array(new __Usual[] { new __Array(new __Usual[] { AllTrim((string)oIvMaster.FIELDGET(SymbolTable._femail)), cClient, AppFunctions.Functions.MakeGreeting((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), (string)oIvMaster.FIELDGET(SymbolTable._fsex), (string)oIvMaster.FIELDGET(SymbolTable._fgreeting), false) }) });
-		FcSay(1, nBegCol + 2, AppFunctions.Functions.XMakeName((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), 0, 1), __Usual._NIL, 1, nGreen, __Usual._NIL, true, false);
+		aEMail = new __Array(new __Usual[] { new __Array(new __Usual[] { AllTrim((string)oIvMaster.FIELDGET(SymbolTable._femail)), cClient, ZipCodes.Functions.MakeGreeting((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), (string)oIvMaster.FIELDGET(SymbolTable._fsex), (string)oIvMaster.FIELDGET(SymbolTable._fgreeting), false) }) });
+		FcSay(1, nBegCol + 2, ZipCodes.Functions.XMakeName((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), 0, 1), __Usual._NIL, 1, nGreen, __Usual._NIL, true, false);
 		// Characters 5 to 10 of the options field hold a no-mail flag followed by a five-character
 		// reason code. The checks below run in priority order, so only one red flag appears on row
 		// 2.
@@ -173,7 +173,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		{
 			if (!Empty(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5)))
 			{
-				cTitleEmail = "*" + AppFunctions.Functions.XSayDesc("N", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5), AppFunctions.Functions.GLOoIVCODES0) + "*";
+				cTitleEmail = "*" + ZipCodes.Functions.XSayDesc("N", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5), ZipCodes.Functions.GLOoIVCODES0) + "*";
 			}
 			else
 			{
@@ -191,7 +191,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 			// into display text.
 			if (!Empty(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5)))
 			{
-				FcSay(2, nBegCol + 10, "*" + AppFunctions.Functions.XSayNixie(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5)) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
+				FcSay(2, nBegCol + 10, "*" + ZipCodes.Functions.XSayNixie(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5)) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
 				nRow = 3;
 			}
 			else
@@ -220,7 +220,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 			}
 		}
 
-		FcSay(nRow, nBegCol, AppFunctions.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fahw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
+		FcSay(nRow, nBegCol, ZipCodes.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fahw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
 		FcSay(nRow, nBegCol + 10, oIvMaster.FIELDGET(SymbolTable._faddr1), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 		nRow += 1;
 		// A second address line adds one row before city, state and zip. Either way, the row after
@@ -246,67 +246,67 @@ public virtual __Usual IndInfo(params __Usual[] par)
 
 		// This reads the company from the global master table, not from oIvMaster. The two only
 		// agree when both are on the same record.
-		if (!Empty(AppFunctions.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany)))
+		if (!Empty(ZipCodes.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany)))
 		{
 			nRow += 1;
 			FcSay(nRow, nBegCol, "Empl", __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
-			FcSay(nRow, nBegCol + 10, AppFunctions.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+			FcSay(nRow, nBegCol + 10, ZipCodes.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 		}
 
 		// The second table is looked up by the numeric client ID. On a hit its e-mail becomes
 		// entry two of aEMail. On a miss a blank entry takes its place, so the array always has
 		// two entries.
-		if ((bool)AppFunctions.Functions.GLOoIVMASTR2.Seek(nClientID, false, false))
+		if ((bool)ZipCodes.Functions.GLOoIVMASTR2.Seek(nClientID, false, false))
 		{
-			AAdd(aEMail, new __Array(new __Usual[] { AllTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._femail)), AppFunctions.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2), AppFunctions.Functions.MakeGreeting((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), "", (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fgreeting), false) }));
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)))
+			AAdd(aEMail, new __Array(new __Usual[] { AllTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._femail)), ZipCodes.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2), ZipCodes.Functions.MakeGreeting((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), "", (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fgreeting), false) }));
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)))
 			{
 				nRow += 1;
-				if (!Empty(AppFunctions.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany)))
+				if (!Empty(ZipCodes.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany)))
 				{
-					FcSay(nRow, nBegCol + 10, RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)) + ", " + (string)AppFunctions.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+					FcSay(nRow, nBegCol + 10, RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)) + ", " + (string)ZipCodes.Functions.GLOoIVMASTER.FIELDGET(SymbolTable._fcompany), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 				}
 				else
 				{
-					FcSay(nRow, nBegCol + 10, AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+					FcSay(nRow, nBegCol + 10, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 				}
 			}
 
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
 			{
 				nRow += 1;
 				// The home/work label comes from the fehw field of oIvMaster, while the address
 				// beside it comes from the second table.
-				FcSay(nRow, nBegCol, AppFunctions.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fehw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
-				FcSay(nRow, nBegCol + 10, AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+				FcSay(nRow, nBegCol, ZipCodes.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fehw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nRow, nBegCol + 10, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
 			{
 				// When there is no first address line, the home/work label moves onto the second
 				// address line so the label is not lost.
-				if (Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
+				if (Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
 				{
 					nRow += 1;
-					FcSay(nRow, nBegCol, AppFunctions.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fehw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
+					FcSay(nRow, nBegCol, ZipCodes.Functions.XSayHomeWork((string)oIvMaster.FIELDGET(SymbolTable._fehw)), __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
 				}
 
 				nRow += 1;
-				FcSay(nRow, nBegCol + 10, AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+				FcSay(nRow, nBegCol + 10, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 
 			// The two joining double spaces are never blank, but Empty treats a string of spaces
 			// as empty, so all-blank city, state and zip print nothing.
-			if (!Empty(RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip)))
+			if (!Empty(RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip)))
 			{
 				nRow += 1;
-				FcSay(nRow, nBegCol + 10, RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+				FcSay(nRow, nBegCol + 10, RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 
-			if (!Empty(SubStr3((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmail), 1, 5)))
+			if (!Empty(SubStr3((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmail), 1, 5)))
 			{
 				nRow += 1;
-				FcSay(nRow, nBegCol + 10, "*" + AppFunctions.Functions.XSayNixie(SubStr3((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmail), 1, 5)) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
+				FcSay(nRow, nBegCol + 10, "*" + ZipCodes.Functions.XSayNixie(SubStr3((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmail), 1, 5)) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
 			}
 		}
 		else
@@ -320,7 +320,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		if (oIvMaster.FIELDGET(SymbolTable._fhano) > 0 && nRow < nDetBtm)
 		{
 			FcSay(nRow, nBegCol, "Related to: ", __Usual._NIL, 1, nCadetBlue, __Usual._NIL, false, false);
-			FcSay(nRow, nBegCol + 15, AppFunctions.Functions.XPersonAccName((uint)oIvMaster.FIELDGET(SymbolTable._fhano), oIvMaster, 4), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+			FcSay(nRow, nBegCol + 15, ZipCodes.Functions.XPersonAccName((uint)oIvMaster.FIELDGET(SymbolTable._fhano), oIvMaster, 4), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 		}
 
 		nRow += 1;
@@ -334,7 +334,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		{
 			while (oGopnKsh.FIELDGET(SymbolTable._oano) == nClientID && !(bool)oGopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oGopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oGopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nCount += 1;
 				}
@@ -358,7 +358,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		{
 			while (oVopnKsh.FIELDGET(SymbolTable._oano) == nClientID && !(bool)oVopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oVopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oVopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nCount += 1;
 				}
@@ -380,7 +380,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		{
 			while (oWopnKsh.FIELDGET(SymbolTable._oano) == nClientID && !(bool)oWopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oWopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oWopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nCount += 1;
 				}
@@ -406,24 +406,24 @@ public virtual __Usual IndInfo(params __Usual[] par)
 		cStatus = Space(0);
 		// The county is looked up when the own-county setting is on, or when the client's state
 		// matches the branch state. cStatus stays empty when the county code is not found.
-		if ((AppFunctions.Functions.GLOlOWNCNTY || __Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fstate), AppFunctions.Functions.GLOcBRNSTATE)) && !Empty(oIvMaster.FIELDGET(SymbolTable._fcounty)))
+		if ((ZipCodes.Functions.GLOlOWNCNTY || __Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fstate), ZipCodes.Functions.GLOcBRNSTATE)) && !Empty(oIvMaster.FIELDGET(SymbolTable._fcounty)))
 		{
 			cCounty = (string)oIvMaster.FIELDGET(SymbolTable._fcounty);
-			if ((bool)AppFunctions.Functions.GLOoIVCOUNTY.Seek(cCounty, false, false))
+			if ((bool)ZipCodes.Functions.GLOoIVCOUNTY.Seek(cCounty, false, false))
 			{
-				cStatus = RTrim((string)AppFunctions.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc));
+				cStatus = RTrim((string)ZipCodes.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc));
 			}
 		}
 
 		// Profile 2 shows county and membership status. Every other profile shows districts and
 		// municipality.
-		if (AppFunctions.Functions.GLOnPROFILE == 2)
+		if (ZipCodes.Functions.GLOnPROFILE == 2)
 		{
 			if (!Empty(cStatus))
 			{
 				// With own-county on, the county goes on the row below the phones. Otherwise it
 				// goes on the second-last row.
-				FcSay(AppFunctions.Functions.GLOlOWNCNTY ? nRow : nMaxRows - 1, nEndCol, cStatus + " County", __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
+				FcSay(ZipCodes.Functions.GLOlOWNCNTY ? nRow : nMaxRows - 1, nEndCol, cStatus + " County", __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
 			}
 
 			if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fudef1), "L"))
@@ -437,7 +437,7 @@ public virtual __Usual IndInfo(params __Usual[] par)
 					// The status code is shown with parts of the udef5 date: characters 1 to 3 and
 					// 7 to 10 of its DToC text. With a two-digit-month, two-digit-day,
 					// four-digit-year format, this gives the month, a slash and the year.
-					FcSay(nMaxRows, nEndCol, RTrim(AppFunctions.Functions.XSayDesc("1", (string)oIvMaster.FIELDGET(SymbolTable._fudef1), AppFunctions.Functions.GLOoIVCODES0)) + Space(2) + SubStr3(DToC((__Date)oIvMaster.FIELDGET(SymbolTable._fudef5)), 1, 3) + SubStr3(DToC((__Date)oIvMaster.FIELDGET(SymbolTable._fudef5)), 7, 4), __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
+					FcSay(nMaxRows, nEndCol, RTrim(ZipCodes.Functions.XSayDesc("1", (string)oIvMaster.FIELDGET(SymbolTable._fudef1), ZipCodes.Functions.GLOoIVCODES0)) + Space(2) + SubStr3(DToC((__Date)oIvMaster.FIELDGET(SymbolTable._fudef5)), 1, 3) + SubStr3(DToC((__Date)oIvMaster.FIELDGET(SymbolTable._fudef5)), 7, 4), __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
 				}
 			}
 		}
@@ -538,9 +538,9 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		nClientID = (uint)oIvMaster.FIELDGET(SymbolTable._fano);
 		// cStatus holds the sponsor name. It is used as the fallback display name when first and
 		// last names are both blank.
-		if ((bool)AppFunctions.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(AppFunctions.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)) && nRow == 2)
+		if ((bool)ZipCodes.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)) && nRow == 2)
 		{
-			cStatus = RTrim((string)AppFunctions.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor));
+			cStatus = RTrim((string)ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor));
 		}
 		else
 		{
@@ -551,7 +551,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		// name, then the lookup field.
 		if (!Empty(oIvMaster.FIELDGET(SymbolTable._ffirst) + oIvMaster.FIELDGET(SymbolTable._flast)))
 		{
-			cClient = AllTrim(AppFunctions.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2));
+			cClient = AllTrim(ZipCodes.Functions.XMakeName("", (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), "", 0, 2));
 		}
 		else if (!Empty(cStatus))
 		{
@@ -562,7 +562,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 			cClient = AllTrim((string)oIvMaster.FIELDGET(SymbolTable._flookup));
 		}
 
-		aEMail = new __Array(new __Usual[] { new __Array(new __Usual[] { AllTrim((string)oIvMaster.FIELDGET(SymbolTable._femail)), cClient, AppFunctions.Functions.MakeGreeting((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), (string)oIvMaster.FIELDGET(SymbolTable._fsex), (string)oIvMaster.FIELDGET(SymbolTable._fgreeting), false) }) });
+		aEMail = new __Array(new __Usual[] { new __Array(new __Usual[] { AllTrim((string)oIvMaster.FIELDGET(SymbolTable._femail)), cClient, ZipCodes.Functions.MakeGreeting((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), (string)oIvMaster.FIELDGET(SymbolTable._fsex), (string)oIvMaster.FIELDGET(SymbolTable._fgreeting), false) }) });
 		// FMleSay returns a row number. When it returns 2, the mail flag follows on the left at
 		// nBegCol + 9; otherwise the flag is right-aligned at nEndCol - 1 so it clears the company
 		// text.
@@ -572,7 +572,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		{
 			if (!Empty(SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5)))
 			{
-				cTitleEmail = "*" + AppFunctions.Functions.XSayDesc("N", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5), AppFunctions.Functions.GLOoIVCODES0) + "*";
+				cTitleEmail = "*" + ZipCodes.Functions.XSayDesc("N", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._foptions), 6, 5), ZipCodes.Functions.GLOoIVCODES0) + "*";
 			}
 			else
 			{
@@ -596,23 +596,23 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 				{
 					// Organisations look up the mail code through XSayDesc with type "X".
 					// Individuals use XSayNixie.
-					FcSay(2, nBegCol + 9, "*" + AppFunctions.Functions.XSayDesc("X", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5), AppFunctions.Functions.GLOoIVCODES0) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
+					FcSay(2, nBegCol + 9, "*" + ZipCodes.Functions.XSayDesc("X", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5), ZipCodes.Functions.GLOoIVCODES0) + "*", __Usual._NIL, 1, nRed, __Usual._NIL, true, false);
 				}
 				else
 				{
-					FcSay(2, nEndCol - 1, "*" + AppFunctions.Functions.XSayDesc("X", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5), AppFunctions.Functions.GLOoIVCODES0) + "*", __Usual._NIL, 2, nRed, __Usual._NIL, true, false);
+					FcSay(2, nEndCol - 1, "*" + ZipCodes.Functions.XSayDesc("X", SubStr3((string)oIvMaster.FIELDGET(SymbolTable._fmail), 1, 5), ZipCodes.Functions.GLOoIVCODES0) + "*", __Usual._NIL, 2, nRed, __Usual._NIL, true, false);
 				}
 			}
 			else
 			{
-				if ((bool)AppFunctions.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(AppFunctions.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)) && nRow == 2)
+				if ((bool)ZipCodes.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)) && nRow == 2)
 				{
 					FcSay(2, nBegCol, "(" + cStatus + ")", __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 				}
 			}
 		}
 
-		cName = AllTrim(AppFunctions.Functions.XMakeName((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), 0, 1));
+		cName = AllTrim(ZipCodes.Functions.XMakeName((string)oIvMaster.FIELDGET(SymbolTable._fpref), (string)oIvMaster.FIELDGET(SymbolTable._ffirst), (string)oIvMaster.FIELDGET(SymbolTable._fmiddle), (string)oIvMaster.FIELDGET(SymbolTable._flast), (string)oIvMaster.FIELDGET(SymbolTable._fsuff), 0, 1));
 		if (!Empty(oIvMaster.FIELDGET(SymbolTable._ftitle)))
 		{
 			cName = cName + ", " + AllTrim((string)oIvMaster.FIELDGET(SymbolTable._ftitle));
@@ -637,11 +637,11 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 			FcSay(nRow, nBegCol + 2, RTrim((string)oIvMaster.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)oIvMaster.FIELDGET(SymbolTable._fstate) + Space(2) + (string)oIvMaster.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 		}
 
-		if ((bool)AppFunctions.Functions.GLOoIVMASTR2.Seek(nClientID, false, false))
+		if ((bool)ZipCodes.Functions.GLOoIVMASTR2.Seek(nClientID, false, false))
 		{
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst) + AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast)))
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst) + ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast)))
 			{
-				cClient = AllTrim(AppFunctions.Functions.XMakeName("", (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), "", 0, 2));
+				cClient = AllTrim(ZipCodes.Functions.XMakeName("", (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), "", 0, 2));
 			}
 			else if (!Empty(cStatus))
 			{
@@ -652,11 +652,11 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 				cClient = AllTrim((string)oIvMaster.FIELDGET(SymbolTable._flookup));
 			}
 
-			AAdd(aEMail, new __Array(new __Usual[] { AllTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._femail)), cClient, AppFunctions.Functions.MakeGreeting((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), "", (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fgreeting), false) }));
-			cName = AllTrim(AppFunctions.Functions.XMakeName((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), 0, 1));
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)))
+			AAdd(aEMail, new __Array(new __Usual[] { AllTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._femail)), cClient, ZipCodes.Functions.MakeGreeting((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), "", (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fgreeting), false) }));
+			cName = AllTrim(ZipCodes.Functions.XMakeName((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fpref), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ffirst), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fmiddle), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._flast), (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fsuff), 0, 1));
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle)))
 			{
-				cName = cName + ", " + AllTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle));
+				cName = cName + ", " + AllTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle));
 			}
 
 			if (!Empty(cName))
@@ -667,29 +667,29 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 
 			// Both address lines of the second record are joined onto one line, first line first,
 			// comma separated.
-			if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1) + AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
+			if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1) + ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
 			{
-				if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
+				if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2)))
 				{
-					cAddress = RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2));
-					if (!Empty(AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
+					cAddress = RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr2));
+					if (!Empty(ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)))
 					{
-						cAddress = RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)) + ", " + cAddress;
+						cAddress = RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1)) + ", " + cAddress;
 					}
 				}
 				else
 				{
-					cAddress = RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1));
+					cAddress = RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1));
 				}
 
 				nRow += 1;
 				FcSay(nRow, nBegCol + 2, cAddress, __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 
-			if (!Empty(RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip)))
+			if (!Empty(RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip)))
 			{
 				nRow += 1;
-				FcSay(nRow, nBegCol + 2, RTrim((string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+				FcSay(nRow, nBegCol + 2, RTrim((string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) + Space(2) + (string)ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 		}
 		else
@@ -705,7 +705,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		{
 			while (oGopnKsh.FIELDGET(SymbolTable._oano) == nClientID && !(bool)oGopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oGopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oGopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nCount += 1;
 				}
@@ -730,7 +730,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		{
 			while (oVopnKsh.FIELDGET(SymbolTable._oano) == nClientID && !(bool)oVopnKsh.EoF)
 			{
-				if (__Usual.__InexactEquals(oVopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+				if (__Usual.__InexactEquals(oVopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					nCount += 1;
 				}
@@ -752,12 +752,12 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		ReceiptInfo(nClientID, oRopnKsh, nDetBtm + 1);
 		DisburseInfo(nClientID, oEopnKsh, nDetBtm + 1);
 		nRow = nDetBtm + 7;
-		if (AppFunctions.Functions.GLOlOWNCNTY && !Empty(oIvMaster.FIELDGET(SymbolTable._fcounty)))
+		if (ZipCodes.Functions.GLOlOWNCNTY && !Empty(oIvMaster.FIELDGET(SymbolTable._fcounty)))
 		{
 			cCounty = (string)oIvMaster.FIELDGET(SymbolTable._fcounty);
-			if ((bool)AppFunctions.Functions.GLOoIVCOUNTY.Seek(cCounty, false, false))
+			if ((bool)ZipCodes.Functions.GLOoIVCOUNTY.Seek(cCounty, false, false))
 			{
-				FcSay(nRow, nDetWth, AppFunctions.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
+				FcSay(nRow, nDetWth, ZipCodes.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, nBlack, __Usual._NIL, false, false);
 			}
 		}
 
@@ -782,7 +782,7 @@ public virtual __Usual PaintInfoWindow(params __Usual[] par)
 		// afterwards to show what they wrote.
 		this.RefreshArray();
 		// The record type alone chooses the layout. Nothing else is checked before painting.
-		if (AppFunctions.Functions.IsIndividual(oIvMaster))
+		if (ZipCodes.Functions.IsIndividual(oIvMaster))
 			this.IndInfo();
 		else
 			this.OrgInfo();
@@ -806,7 +806,7 @@ public virtual __Usual PhoneInfo(params __Usual[] par)
 		nPhoneLines = 0;
 		// The entry for the main record and the entry for the related record join into one "a; b"
 		// line. A second address alone is shown by itself.
-		if (AppFunctions.Functions.ACount((__Array)aEMail) != 0)
+		if (ZipCodes.Functions.ACount((__Array)aEMail) != 0)
 		{
 			cEMail = AllTrim((string)((IIndexer)aEMail)[0, 0]);
 			if (ALen((__Array)aEMail) == 2 && !Empty(((IIndexer)aEMail)[1, 0]))
@@ -846,11 +846,11 @@ public virtual __Usual PhoneInfo(params __Usual[] par)
 				// field holds 15-character slots: characters 1, 16 and 31 start phones 1 to 3.
 				// Individual and organisation settings use different fields, and the word "PHONE"
 				// is stripped from each label.
-				FcSay(nThisLine, nPhoneCol, AppFunctions.Functions.XRemoveString(SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 1, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, ZipCodes.Functions.XRemoveString(SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 1, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 			else
 			{
-				FcSay(nThisLine, nPhoneCol, AppFunctions.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft1desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, ZipCodes.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft1desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 
 			FcSay(nThisLine, nEndCol, Send(oMainDB, "FIELDGET", SymbolTable._ft1), __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
@@ -863,11 +863,11 @@ public virtual __Usual PhoneInfo(params __Usual[] par)
 			if (Empty(Send(oMainDB, "FIELDGET", SymbolTable._ft2desc)))
 			{
 				// For records whose key is "4", the second phone's default label is just "Phone".
-				FcSay(nThisLine, nPhoneCol, __Usual.__InexactEquals(Send(oMainDB, "FIELDGET", SymbolTable._fkey), "4") ? "Phone" : AppFunctions.Functions.XRemoveString(SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 16, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, __Usual.__InexactEquals(Send(oMainDB, "FIELDGET", SymbolTable._fkey), "4") ? "Phone" : ZipCodes.Functions.XRemoveString(SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 16, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 			else
 			{
-				FcSay(nThisLine, nPhoneCol, AppFunctions.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft2desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, ZipCodes.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft2desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 
 			FcSay(nThisLine, nEndCol, Send(oMainDB, "FIELDGET", SymbolTable._ft2), __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
@@ -879,11 +879,11 @@ public virtual __Usual PhoneInfo(params __Usual[] par)
 			nPhoneLines += 1;
 			if (Empty(Send(oMainDB, "FIELDGET", SymbolTable._ft3desc)))
 			{
-				FcSay(nThisLine, nPhoneCol, AppFunctions.Functions.XRemoveString(SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 31, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, ZipCodes.Functions.XRemoveString(SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET((bool)lIndividual ? SymbolTable._ftphones : SymbolTable._fpphones), 31, 15), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 			else
 			{
-				FcSay(nThisLine, nPhoneCol, AppFunctions.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft3desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
+				FcSay(nThisLine, nPhoneCol, ZipCodes.Functions.XRemoveString((string)Send(oMainDB, "FIELDGET", SymbolTable._ft3desc), "PHONE"), __Usual._NIL, 2, nCadetBlue, __Usual._NIL, false, false);
 			}
 
 			FcSay(nThisLine, nEndCol, Send(oMainDB, "FIELDGET", SymbolTable._ft3), __Usual._NIL, 2, nBlack, __Usual._NIL, false, false);
@@ -939,7 +939,7 @@ public virtual __Usual ReceiptInfo(params __Usual[] par)
 			while (Send(oRopnKsh, "FIELDGET", SymbolTable._oano) == nClient && !(bool)IVarGet(__Usual.ToObject(oRopnKsh), "Eof"))
 			{
 				// Records of type "RD" are left out of the receipt count, totals and tooltip.
-				if (__Usual.__InexactEquals(Send(oRopnKsh, "FIELDGET", SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO) && __Usual.__InexactNotEquals(Send(oRopnKsh, "FIELDGET", SymbolTable._otype), "RD"))
+				if (__Usual.__InexactEquals(Send(oRopnKsh, "FIELDGET", SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO) && __Usual.__InexactNotEquals(Send(oRopnKsh, "FIELDGET", SymbolTable._otype), "RD"))
 				{
 					nAmount = (__Float)Send(oRopnKsh, "FIELDGET", SymbolTable._oamt);
 					nItems += 1;
@@ -979,7 +979,7 @@ public virtual __Usual ReceiptInfo(params __Usual[] par)
 			FcSay(nTemLine, nBegCol + 2, "Last:", __Usual._NIL, 1, nBlue, __Usual._NIL, false, false);
 			FnSay(nTemLine, nMid - 1, nLastAmt, "9999999.99", 2, nBlue, __Usual._NIL, false, false);
 			nTemLine += 1;
-			FcSay(nTemLine, nMid - 1, AppFunctions.Functions.XDtoC(dOrdDate), __Usual._NIL, 2, nBlue, __Usual._NIL, false, false);
+			FcSay(nTemLine, nMid - 1, ZipCodes.Functions.XDtoC(dOrdDate), __Usual._NIL, 2, nBlue, __Usual._NIL, false, false);
 			nTemLine += 1;
 			if (nTemLine < nBottomBox)
 			{

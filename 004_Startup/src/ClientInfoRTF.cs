@@ -1,6 +1,6 @@
 using XSharp;
 using XSharp.RDD.Enums;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 

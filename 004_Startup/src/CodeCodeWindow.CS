@@ -89,7 +89,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == ADD_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
+				ZipCodes.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 
@@ -103,7 +103,7 @@ public class CodeCodeWindow : XDataWindow
 				if (XSharp.__Usual.__InexactNotEquals(oIvServer.FIELDGET(SymbolTable._fbatch), nBatch) &&
 					XSharp.__Usual.__InexactNotEquals(oIvServer.RecNo, nRecObj))
 				{
-					if (!AppFunctions.Functions.YesNoBox("There's already a batch number with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
+					if (!ZipCodes.Functions.YesNoBox("There's already a batch number with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
 						".  The batch number is " + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((XSharp.__Float)oIvServer.FIELDGET(SymbolTable._fbatch), 6u)) + ".  Do you wish to continue?", "Duplicate Codes"))
 					{
 						return 0;
@@ -118,7 +118,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == EDIT_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
+				ZipCodes.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 
@@ -147,7 +147,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == ADD_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
+				ZipCodes.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 
@@ -161,7 +161,7 @@ public class CodeCodeWindow : XDataWindow
 			{
 				if (XSharp.__Usual.__InexactNotEquals(oIvServer.FIELDGET(SymbolTable._fcode), cCode))
 				{
-					if (!AppFunctions.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
+					if (!ZipCodes.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
 						".  The code is " + XSharp.Core.Functions.RTrim((string)oIvServer.FIELDGET(SymbolTable._fcode)) + ".  Do you wish to continue?", "Duplicate Codes"))
 					{
 						return 0;
@@ -176,7 +176,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == EDIT_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
+				ZipCodes.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 
@@ -209,7 +209,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == ADD_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
+				ZipCodes.Functions.MsgBox("You're trying to add a code that, according to the system, already exists.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 
@@ -223,7 +223,7 @@ public class CodeCodeWindow : XDataWindow
 				if (XSharp.__Usual.__InexactNotEquals(oIvServer.FIELDGET(SymbolTable._fcode), cCode) &&
 					XSharp.__Usual.__InexactNotEquals(oIvServer.RecNo, nRecObj))
 				{
-					if (!AppFunctions.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
+					if (!ZipCodes.Functions.YesNoBox((XSharp.__Usual)"There's already a " + cDescription + " code with the description " + XSharp.Core.Functions.RTrim((string)cDesc) +
 						".  The code is " + XSharp.Core.Functions.RTrim((string)oIvServer.FIELDGET(SymbolTable._fcode)) + ".  Do you wish to continue?", "Duplicate Codes"))
 					{
 						return 0;
@@ -238,7 +238,7 @@ public class CodeCodeWindow : XDataWindow
 		{
 			if (nEditMode == EDIT_STATE)
 			{
-				AppFunctions.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
+				ZipCodes.Functions.MsgBox("You're trying to edit an existing code that, according to the system, doesn't exist.  " +
 					"This could be an indexing problem.  Please run File Reorganization and try again.  " +
 					"If you get this same message again, call for technical support.", "File Problem");
 

@@ -22,7 +22,7 @@ public virtual XSharp.__Usual PBEarmark(params XSharp.__Usual[] uPar)
 		oDCFxEarmark.Buffer = "Loading . . . Please Wait";
 		oDCFxEarmark.Show();
 		((XFixedText)FxHelpText).Buffer = "Select the earmarked donation.  Use the arrow keys to scroll up or down.  Hit <Esc> to cancel.";
-		AppFunctions.Functions.MsgBox("Earmarked Donation");
+		ZipCodes.Functions.MsgBox("Earmarked Donation");
 		((XFixedText)FxHelpText).Buffer = Space(0);
 		oDCFxEarmark.Hide();
 	}
@@ -33,24 +33,24 @@ public virtual XSharp.__Usual PBEarmark(params XSharp.__Usual[] uPar)
 public virtual XSharp.__Usual PBLineDELETE(params XSharp.__Usual[] uPar)
 {
 	var x = (uint)IVarGet(XSharp.__Usual.ToObject(oDCbGrid.Server), "RecNo");
-	if (!(AppFunctions.Functions.XPassWord((object)this, (uint)(14))))
+	if (!(ZipCodes.Functions.XPassWord((object)this, (uint)(14))))
 		return false;
 	if (XSharp.__Usual.__InexactEquals(IVarGet(XSharp.__Usual.ToObject(oDCbGrid.Server), "RecCount"), 0))
 		return false;
-	if ((XSharp.__Date)__InternalSend(oDCbGrid.Server, "FIELDGET", (XSharp.__Usual)SymbolTable._bdate) < AppFunctions.Functions.GLOdCLOSDATE) {
-		AppFunctions.Functions.MsgBox("Cannot delete records with dates prior to the closing date of "
-			+ AppFunctions.Functions.XDateSpell(AppFunctions.Functions.GLOdCLOSDATE, false, false) + "."
-			, "Closing date is " + DToC(AppFunctions.Functions.GLOdCLOSDATE));
+	if ((XSharp.__Date)__InternalSend(oDCbGrid.Server, "FIELDGET", (XSharp.__Usual)SymbolTable._bdate) < ZipCodes.Functions.GLOdCLOSDATE) {
+		ZipCodes.Functions.MsgBox("Cannot delete records with dates prior to the closing date of "
+			+ ZipCodes.Functions.XDateSpell(ZipCodes.Functions.GLOdCLOSDATE, false, false) + "."
+			, "Closing date is " + DToC(ZipCodes.Functions.GLOdCLOSDATE));
 		return false;
 	}
 	if (!(Empty(cLogCount)))
-		if (!(AppFunctions.Functions.YesNoBox("A Log is attached to this line .. Do you wish to delete the Log too ?"
+		if (!(ZipCodes.Functions.YesNoBox("A Log is attached to this line .. Do you wish to delete the Log too ?"
 			, RTrim((string)this.Caption) + ": Confirm Log Deletion")))
 			return false;
 	var lx = ALen((XSharp.__Array)aGridArr[checked((int)x) - 1, 0]);
 	if (lx != (0)) {
 		string boxText = "If you delete this record, you'll also delete " + LTrim(Str2((XSharp.__Float)lx, 4u)) + " supporting records.\r\n\r\nARE YOU SURE this is what you want to do?";
-		if (!(AppFunctions.Functions.YesNoBox(boxText, "Confirm Deletion of Supporting Records")))
+		if (!(ZipCodes.Functions.YesNoBox(boxText, "Confirm Deletion of Supporting Records")))
 			return false;
 	}
 	oDCbGrid.Disable();
@@ -168,24 +168,24 @@ public virtual XSharp.__Usual PBLineDONE(params XSharp.__Usual[] uPar)
 			lUpdateLoans = true;
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bbackref, oDCBackRefSLE.BackRefTrans);
 		}
-		if (!(AppFunctions.Functions.ACompare(aMemoArr, (XSharp.__Array)aEle[0]))) {
+		if (!(ZipCodes.Functions.ACompare(aMemoArr, (XSharp.__Array)aEle[0]))) {
 			aEle[0] = AClone(aMemoArr);
 			aEle[1] = 1;
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bchild, cRChild);
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bchtype, cRChType);
 			changed = true;
 		}
-		AppFunctions.Functions.GLOcENTRYTYPE = cTip;
-		AppFunctions.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.Buffer;
-		AppFunctions.Functions.GLOcENTRYDESC = (string)oDCDescSLE.Buffer;
-		AppFunctions.Functions.GLOdENTRYDATE = (XSharp.__Date)oDCDateSLE.Buffer;
-		AppFunctions.Functions.GLOnBATCHNO = (int)(oDCBatchSLE.Buffer);
+		ZipCodes.Functions.GLOcENTRYTYPE = cTip;
+		ZipCodes.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.Buffer;
+		ZipCodes.Functions.GLOcENTRYDESC = (string)oDCDescSLE.Buffer;
+		ZipCodes.Functions.GLOdENTRYDATE = (XSharp.__Date)oDCDateSLE.Buffer;
+		ZipCodes.Functions.GLOnBATCHNO = (int)(oDCBatchSLE.Buffer);
 		if (changed) {
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bchanged, "X");
-			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bbranch, AppFunctions.Functions.GLOnBRANCHNO);
+			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._bbranch, ZipCodes.Functions.GLOnBRANCHNO);
 		}
 		if (nNewOrEdit == 0) {
-			nTrans = AppFunctions.Functions.XGiveMeANumber(SymbolTable._tno);
+			nTrans = ZipCodes.Functions.XGiveMeANumber(SymbolTable._tno);
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._btrans, nTrans);
 			AAdd(aGridArr, aEle);
 		}

@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class ContCodeWindow : CodeCodeWindow
 {

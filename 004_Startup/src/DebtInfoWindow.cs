@@ -2,12 +2,12 @@ using System.ComponentModel;
 using System.Runtime;
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Modal list of every debit and credit tied to one transaction, with a running balance and a

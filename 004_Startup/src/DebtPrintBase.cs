@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bServer;
 
 using static XSharp.RT.Functions;

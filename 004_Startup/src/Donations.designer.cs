@@ -1,10 +1,10 @@
 using global::System;
 using global::XSharp;
 using global::VO;
-using global::AppFunctions;
+using global::ZipCodes;
 using RT = global::XSharp.RT.Functions;
 using Core = global::XSharp.Core.Functions;
-using App = global::AppFunctions.Functions;
+using App = global::ZipCodes.Functions;
 
 public partial class ReattribDiag : XDialogWindow
 {

@@ -17,13 +17,13 @@ public partial class EditCont : EditHistory
 		context.PgyrValueKey = "";
 		this.Pointer = new __Usual(new VO.Pointer(5));
 
-		XUseFile oAcctCodes = AppFunctions.Functions.GLOoIVCODES0;
+		XUseFile oAcctCodes = ZipCodes.Functions.GLOoIVCODES0;
 		oAcctCodes.SetOrder("CODE");
 		// A blank item code skips the lookup; the fields below then read whatever record the code
 		// file is on.
 		if (!XSharp.RT.Functions.Empty(oDCItemCSLE.CurrentText) && (bool)!oAcctCodes.Seek("C" + oDCItemCSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("Cannot find  C" + oDCItemCSLE.Buffer);
+			ZipCodes.Functions.MsgBox("Cannot find  C" + oDCItemCSLE.Buffer);
 			this.Pointer = new __Usual(new VO.Pointer(6));
 			return __Usual._NIL;
 		}
@@ -37,8 +37,8 @@ public partial class EditCont : EditHistory
 		CategoryEdit.Buffer = XSharp.Core.Functions.RTrim(cCodeCat);
 		if (XSharp.RT.Functions.Empty(oDCDateSLE.Buffer))
 		{
-			oDCDateSLE.Buffer = AppFunctions.Functions.GLOdENTRYDATE;
-			dRDate = AppFunctions.Functions.GLOdENTRYDATE;
+			oDCDateSLE.Buffer = ZipCodes.Functions.GLOdENTRYDATE;
+			dRDate = ZipCodes.Functions.GLOdENTRYDATE;
 		}
 
 		if (XSharp.RT.Functions.Empty(oDCCCISLE.Buffer))

@@ -150,7 +150,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
         if (XSharp.RT.Functions.Empty(cCat))
         {
             cCat = this.cDefCat;
-            if (Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+            if (Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
             {
                 if (Instr(oDCTypeSLE.Buffer, "PC/IK/RD/CT"))
                 {
@@ -160,56 +160,56 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                         {
                             // Each rule in this block pairs two codes. GLOlPRESCAND picks the
                             // second one, for example "11AI" or "17AI".
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11AI" : "17AI";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11AI" : "17AI";
                         }
                         else
                         {
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11C" : "17C";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11C" : "17C";
                         }
                     }
                     else if (XSharp.RT.Functions.__StringEquals(cKey, "1"))
                     {
-                        cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11A" : "17A";
+                        cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11A" : "17A";
                         // When the candidate flag is on and the client is the candidate, the "D"
                         // code wins over any amount test.
-                        if ((bool)(!AppFunctions.Functions.GLOlCANDIDATE) ? false : nClientNo == nCandAno)
+                        if ((bool)(!ZipCodes.Functions.GLOlCANDIDATE) ? false : nClientNo == nCandAno)
                         {
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11D" : "17D";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11D" : "17D";
                         }
                         else if ((bool)(oDCAmountSLE.Buffer > 200) ? true : (bool)Instr(oDCTypeSLE.Buffer, "RA/RD"))
                         {
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11AI" : "17AI";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11AI" : "17AI";
                         }
                         else if ((pgyrElement > 0) ? !XSharp.RT.Functions.Empty(PgyrArray[(int)pgyrElement - 1, 0]) : false)
                         {
                             if (PgyrArray[(int)pgyrElement - 1, 1] > 200)
                             {
-                                cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11AI" : "17AI";
+                                cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11AI" : "17AI";
                             }
                         }
                         else if (CalculateYtd() > 200)
                         {
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11AI" : "17AI";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11AI" : "17AI";
                         }
                         else
                         {
-                            cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11A" : "17A";
+                            cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11A" : "17A";
                         }
                     }
                 }
                 else if (Instr(oDCTypeSLE.Buffer, "RA/EA"))
                 {
-                    cCat = !AppFunctions.Functions.GLOlPRESCAND ? "11AI" : "17AI";
+                    cCat = !ZipCodes.Functions.GLOlPRESCAND ? "11AI" : "17AI";
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
                 {
-                    if ((bool)(AppFunctions.Functions.GLOlCANDIDATE) ? nClientNo == nCandAno : false)
+                    if ((bool)(ZipCodes.Functions.GLOlCANDIDATE) ? nClientNo == nCandAno : false)
                     {
-                        cCat = !AppFunctions.Functions.GLOlPRESCAND ? "13A" : "19A";
+                        cCat = !ZipCodes.Functions.GLOlPRESCAND ? "13A" : "19A";
                     }
                     else
                     {
-                        cCat = !AppFunctions.Functions.GLOlCANDIDATE ? "13" : !AppFunctions.Functions.GLOlPRESCAND ? "13B" : "19B";
+                        cCat = !ZipCodes.Functions.GLOlCANDIDATE ? "13" : !ZipCodes.Functions.GLOlPRESCAND ? "13B" : "19B";
                     }
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "DB"))
@@ -218,29 +218,29 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "TI"))
                 {
-                    cCat = !AppFunctions.Functions.GLOlPRESCAND ? "12" : "18";
+                    cCat = !ZipCodes.Functions.GLOlPRESCAND ? "12" : "18";
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "RF"))
                 {
-                    cCat = !AppFunctions.Functions.GLOlCANDIDATE ? "15" : !AppFunctions.Functions.GLOlPRESCAND ? "14" : "20A";
+                    cCat = !ZipCodes.Functions.GLOlCANDIDATE ? "15" : !ZipCodes.Functions.GLOlPRESCAND ? "14" : "20A";
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IN"))
                 {
-                    cCat = !AppFunctions.Functions.GLOlCANDIDATE ? "18" : !AppFunctions.Functions.GLOlPRESCAND ? "15" : "21";
+                    cCat = !ZipCodes.Functions.GLOlCANDIDATE ? "18" : !ZipCodes.Functions.GLOlPRESCAND ? "15" : "21";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "AK"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "AK"))
             {
                 cCat = "INC";
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "CA"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "CA"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IK"))
                 {
                     cCat = "C";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "FL"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "FL"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
                 {
@@ -255,7 +255,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "6A";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "IN"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "IN"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
                 {
@@ -289,7 +289,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "A5";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "ID"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "ID"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IK"))
                 {
@@ -300,7 +300,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "A";
                 }
             }
-            else if (Instr(AppFunctions.Functions.GLOcBRNSTATE, "MD/DE"))
+            else if (Instr(ZipCodes.Functions.GLOcBRNSTATE, "MD/DE"))
             {
                 if ((bool)(__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IK")) ? true : __Usual.__InexactEquals(oDCTypeSLE.Buffer, "RF"))
                 {
@@ -311,11 +311,11 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "1";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "MS"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "MS"))
             {
                 cCat = "05";
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "NE"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "NE"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "PC"))
                 {
@@ -348,7 +348,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     }
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "NJ"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "NJ"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IK"))
                 {
@@ -375,7 +375,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "UN  ";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "NY"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "NY"))
             {
                 cCat = "C";
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
@@ -415,7 +415,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "C";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "OH"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "OH"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
                 {
@@ -426,7 +426,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "31A";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "OK"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "OK"))
             {
                 // The default comes first, then LO and IK override it.
                 cCat = !XSharp.RT.Functions.__StringEquals(cKey, "2") ? "A" : "A1";
@@ -439,7 +439,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "D";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "PA"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "PA"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IK"))
                 {
@@ -484,13 +484,13 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "1E";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "TN"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "TN"))
             {
                 // The absolute value is used, so a refund of -150 is treated like 150 and gets
                 // "A".
                 cCat = XSharp.RT.Functions.Abs(oDCAmountSLE.Buffer) > 100 ? "A" : "A1";
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "TX"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "TX"))
             {
                 if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "LO"))
                 {
@@ -505,7 +505,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                     cCat = "A";
                 }
             }
-            else if (XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcBRNSTATE, "VA"))
+            else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "VA"))
             {
                 // Instr is used here, so a type that merely occurs within the listed text also
                 // matches.
@@ -543,9 +543,9 @@ public virtual __Usual UpdateTotal(params __Usual[] args)
     // 100 and a new amount of 250 give 1150. With refunds of 50, the total becomes 1100.
     nSubtot = (__Float)(nSubtot - nRAmount + nNewAmount);
     // Shown 12 wide with 2 decimals.
-    oDCFxSubtot.Buffer = AppFunctions.Functions.NtoC(nSubtot, 12, 2);
+    oDCFxSubtot.Buffer = ZipCodes.Functions.NtoC(nSubtot, 12, 2);
     nTotal = nSubtot - nRefunds;
-    oDCFxTotal.Buffer = AppFunctions.Functions.NtoC(nTotal, 12, 2);
+    oDCFxTotal.Buffer = ZipCodes.Functions.NtoC(nTotal, 12, 2);
     return __Usual._NIL;
 }
 

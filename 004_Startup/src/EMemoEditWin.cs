@@ -4,7 +4,7 @@ using VO;
 using solreTor.bServer;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class EMemoEditWin : EditMemo
 {

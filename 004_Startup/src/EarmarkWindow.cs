@@ -45,7 +45,7 @@ public class EarmarkWindow : EditMemo
         bool lOk;
         InitStruct("C");
         oServer = new solreTor.bServer.bArrayServer(aStructure, aDataArray);
-        lOk = AppFunctions.Functions.XInitBrowser(oDCbGridBrowser, oServer, "STANDARD", 12, false);
+        lOk = ZipCodes.Functions.XInitBrowser(oDCbGridBrowser, oServer, "STANDARD", 12, false);
 
         // Hides the bookkeeping columns; XMaxFitLen then sizes only the four visible ones.
         oDCbGridBrowser.RemoveColumn(SymbolTable._bcode, false);
@@ -58,7 +58,7 @@ public class EarmarkWindow : EditMemo
         oDCbGridBrowser.RemoveColumn(SymbolTable._bcommnt, false);
         oDCbGridBrowser.RemoveColumn(SymbolTable._bplg, false);
 
-        AppFunctions.Functions.XMaxFitLen(oDCbGridBrowser, "BANO/BCLIENT/BDATE/BAMT");
+        ZipCodes.Functions.XMaxFitLen(oDCbGridBrowser, "BANO/BCLIENT/BDATE/BAMT");
 
         // Moves to the last row so the newest line is current when the window opens.
         oDCbGridBrowser.GoBottom();
@@ -106,7 +106,7 @@ public class EarmarkWindow : EditMemo
             // control in XPreShow.
             if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0) && RT.__StringEquals(cParentCode, "DUES "))
             {
-                if (AppFunctions.Functions.GLOnPROFILE == 2)
+                if (ZipCodes.Functions.GLOnPROFILE == 2)
                 {
                     oDCAmountSLE.Buffer = 30;
                     PostAmount(__Usual.op_Implicit((object)oDCAmountSLE), __Usual.op_Implicit((object)oDCFxTotal));
@@ -123,18 +123,18 @@ public class EarmarkWindow : EditMemo
                 + (string)RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fzip);
             // County is looked up only when own-county mode is on or the person's state matches
             // the branch state, and only if a county code is set.
-            if ((AppFunctions.Functions.GLOlOWNCNTY
-                    || __Usual.__InexactEquals(RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fstate), AppFunctions.Functions.GLOcBRNSTATE))
+            if ((ZipCodes.Functions.GLOlOWNCNTY
+                    || __Usual.__InexactEquals(RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fstate), ZipCodes.Functions.GLOcBRNSTATE))
                 && !RT.Empty(RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fcounty)))
             {
                 cCountyCode = (string)RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fcounty);
-                if ((bool)AppFunctions.Functions.GLOoIVCOUNTY.Seek(cCountyCode, false, false))
+                if ((bool)ZipCodes.Functions.GLOoIVCOUNTY.Seek(cCountyCode, false, false))
                 {
-                    cCounty = Core.RTrim((string)AppFunctions.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc));
+                    cCounty = Core.RTrim((string)ZipCodes.Functions.GLOoIVCOUNTY.FIELDGET(SymbolTable._fdesc));
                 }
             }
 
-            if (AppFunctions.Functions.GLOnPROFILE == 2)
+            if (ZipCodes.Functions.GLOnPROFILE == 2)
             {
                 cLine1 += "\r\n";
                 if (!RT.Empty(cCounty))
@@ -151,7 +151,7 @@ public class EarmarkWindow : EditMemo
                 {
                     if (!RT.Empty(RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fudef1)))
                     {
-                        cLine1 += Core.Space(2) + Core.RTrim(AppFunctions.Functions.XSayDesc("1", (string)RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fudef1), oComKsh));
+                        cLine1 += Core.Space(2) + Core.RTrim(ZipCodes.Functions.XSayDesc("1", (string)RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fudef1), oComKsh));
                     }
                     if (!RT.Empty(RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._fudef5)))
                     {
@@ -209,7 +209,7 @@ public class EarmarkWindow : EditMemo
         nParAmt = (__Float)xParAmt;
         oLogHis = (XUseFile)__Usual.ToObject(xLogHis);
         lExpense = false;
-        AppFunctions.Functions.GLOdENTRYDATE = (__Date)xParDate;
+        ZipCodes.Functions.GLOdENTRYDATE = (__Date)xParDate;
 
         aStructure = new __Array(new __Usual[0]);
         // The incoming array is cloned, so edits affect the caller's data only when saved through
@@ -244,7 +244,7 @@ public class EarmarkWindow : EditMemo
             }
         }
 
-        oDCFxTotal.Buffer = Core.LTrim(AppFunctions.Functions.NtoC(nTotal, 10, 2));
+        oDCFxTotal.Buffer = Core.LTrim(ZipCodes.Functions.NtoC(nTotal, 10, 2));
         BuildGrid();
         return __Usual._NIL;
     }
@@ -302,7 +302,7 @@ public class EarmarkWindow : EditMemo
     {
         int nReturn = 0;
         byte nDeleteLog = 0;
-        if (!AppFunctions.Functions.XPassWord(this, 14))
+        if (!ZipCodes.Functions.XPassWord(this, 14))
         {
             return __Usual._NIL;
         }
@@ -312,7 +312,7 @@ public class EarmarkWindow : EditMemo
         }
         if (!RT.Empty(cLogCount))
         {
-            nReturn = AppFunctions.Functions.MsgBox(
+            nReturn = ZipCodes.Functions.MsgBox(
                 "A Log is attached to this line .. Do you wish to delete the Log too ?", this.Caption, 35u);
             // MsgBox style 35 gives Yes/No/Cancel; 2 is Cancel and aborts the delete, 6 is Yes. No
             // deletes the line but keeps the log.
@@ -339,8 +339,8 @@ public class EarmarkWindow : EditMemo
         // The row's amount is subtracted before Delete, because after Delete the server no longer
         // points at that row. The result is rounded to 2 decimals, e.g. 125.50 - 30.25 gives
         // 95.25.
-        nTotal = AppFunctions.Functions.XFixFloat((__Float)((__Usual)nTotal - RT.Send(oDCbGridBrowser.Server, "FIELDGET", SymbolTable._bamt)), 2);
-        oDCFxTotal.Buffer = AppFunctions.Functions.NtoC(nTotal, 10, 2);
+        nTotal = ZipCodes.Functions.XFixFloat((__Float)((__Usual)nTotal - RT.Send(oDCbGridBrowser.Server, "FIELDGET", SymbolTable._bamt)), 2);
+        oDCFxTotal.Buffer = ZipCodes.Functions.NtoC(nTotal, 10, 2);
 
         oDCbGridBrowser.Delete();
         oDCbGridBrowser.Enable();
@@ -369,26 +369,26 @@ public class EarmarkWindow : EditMemo
 
         if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0))
         {
-            AppFunctions.Functions.MsgBox("You must enter an amount.", "Missing Amount");
+            ZipCodes.Functions.MsgBox("You must enter an amount.", "Missing Amount");
             return false;
         }
 
         if (RT.Empty(oDCLookupSLE.CurrentText))
         {
-            AppFunctions.Functions.MsgBox("You must enter a name.", "Missing Name");
+            ZipCodes.Functions.MsgBox("You must enter a name.", "Missing Name");
             return false;
         }
 
         if (RT.Empty(oDCDateSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a DATE.", "Missing Date");
+            ZipCodes.Functions.MsgBox("You must enter a DATE.", "Missing Date");
             return false;
         }
 
         // A line's date may equal the main entry's date but never be later.
         if ((__Date)oDCDateSLE.Buffer > dParDate)
         {
-            AppFunctions.Functions.MsgBox("The date cannot be later than " + RT.DToC(dParDate) + ".", "Invalid Date");
+            ZipCodes.Functions.MsgBox("The date cannot be later than " + RT.DToC(dParDate) + ".", "Invalid Date");
             return false;
         }
 
@@ -445,12 +445,12 @@ public class EarmarkWindow : EditMemo
         // Totals are compared after rounding to 2 decimals, so float drift below a cent never
         // triggers the prompt. Only a total above the main amount asks; a total below it saves
         // without a prompt.
-        if (AppFunctions.Functions.XFixFloat(nTotal, 2) > AppFunctions.Functions.XFixFloat(nParAmt, 2))
+        if (ZipCodes.Functions.XFixFloat(nTotal, 2) > ZipCodes.Functions.XFixFloat(nParAmt, 2))
         {
-            if (!AppFunctions.Functions.YesNoBox(
-                    "The total entered thus far is $" + Core.LTrim(AppFunctions.Functions.NtoC(nTotal, 10, 2)) +
-                    " and the number entered in the main record is $" + Core.LTrim(AppFunctions.Functions.NtoC(nParAmt, 10, 2)) +
-                    ".  Do you wish to update the main record's amount with $" + Core.LTrim(AppFunctions.Functions.NtoC(nTotal, 10, 2)) + "?",
+            if (!ZipCodes.Functions.YesNoBox(
+                    "The total entered thus far is $" + Core.LTrim(ZipCodes.Functions.NtoC(nTotal, 10, 2)) +
+                    " and the number entered in the main record is $" + Core.LTrim(ZipCodes.Functions.NtoC(nParAmt, 10, 2)) +
+                    ".  Do you wish to update the main record's amount with $" + Core.LTrim(ZipCodes.Functions.NtoC(nTotal, 10, 2)) + "?",
                     "Unbalanced entries"))
             {
                 return false;

@@ -57,14 +57,14 @@ public partial class EditCont : EditHistory
 			{
 				// When lAllCmtes is set, rows from other branches are shown for editing, but only
 				// rows of branch GLOnBRANCHNO reach the totals below.
-				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(new __Symbol("FBRANCH")), AppFunctions.Functions.GLOnBRANCHNO) || lAllCmtes)
+				if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(new __Symbol("FBRANCH")), ZipCodes.Functions.GLOnBRANCHNO) || lAllCmtes)
 				{
 					Send(oAServer, "Append");
 					Send(oAServer, "FIELDPUT", new __Symbol("BCODE"), oIvRopnKsh.FIELDGET(new __Symbol("OCODE")));
 					Send(oAServer, "FIELDPUT", new __Symbol("BDESC"), oIvRopnKsh.FIELDGET(new __Symbol("ODESC")));
 					Send(oAServer, "FIELDPUT", new __Symbol("BDATE"), oIvRopnKsh.FIELDGET(new __Symbol("ODATE")));
 					Send(oAServer, "FIELDPUT", new __Symbol("BAMT"), oIvRopnKsh.FIELDGET(new __Symbol("OAMT")));
-					Send(oAServer, "FIELDPUT", new __Symbol("BCCI"), AppFunctions.Functions.XSayCCI((string)oIvRopnKsh.FIELDGET(new __Symbol("OCCI")), false, 8));
+					Send(oAServer, "FIELDPUT", new __Symbol("BCCI"), ZipCodes.Functions.XSayCCI((string)oIvRopnKsh.FIELDGET(new __Symbol("OCCI")), false, 8));
 					Send(oAServer, "FIELDPUT", new __Symbol("BTYPE"), oIvRopnKsh.FIELDGET(new __Symbol("OTYPE")));
 					Send(oAServer, "FIELDPUT", new __Symbol("BLTR"), oIvRopnKsh.FIELDGET(new __Symbol("OLTR")));
 					if (Empty(Send(oAServer, "FIELDGET", new __Symbol("BLTR"))) && !Empty(oIvRopnKsh.FIELDGET(new __Symbol("OMAIL"))))
@@ -101,9 +101,9 @@ public partial class EditCont : EditHistory
 					AAdd((__Array)aGridArr[(int)nERow - 1], 0);
 
 					// Cash Total for all transactions
-					if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(new __Symbol("FBRANCH")), AppFunctions.Functions.GLOnBRANCHNO))
+					if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(new __Symbol("FBRANCH")), ZipCodes.Functions.GLOnBRANCHNO))
 					{
-						nTemp = AppFunctions.Functions.XCashTot(oIvRopnKsh, false);
+						nTemp = ZipCodes.Functions.XCashTot(oIvRopnKsh, false);
 						nSubtot = nSubtot + nTemp;
 						// A row dated in the current calendar year goes to ytdTotal and any other
 						// date goes to nPastTot, so a future-year date also counts as past.
@@ -162,13 +162,13 @@ public partial class EditCont : EditHistory
 
 		// Display
 		FxHelpText.Buffer = Space(0);
-		oDCFxSubtot.Buffer = AppFunctions.Functions.NtoC(nSubtot, 11, 2);
-		oDCFxRefunds.Buffer = AppFunctions.Functions.NtoC(nRefunds, 11, 2);
+		oDCFxSubtot.Buffer = ZipCodes.Functions.NtoC(nSubtot, 11, 2);
+		oDCFxRefunds.Buffer = ZipCodes.Functions.NtoC(nRefunds, 11, 2);
 		// e.g. subtotal 500.00 less refunds 120.00 shows 380.00.
 		nTotal = nSubtot - nRefunds;
-		oDCFxTotal.Buffer = AppFunctions.Functions.NtoC(nTotal, 11, 2);
-		YtdControl.Buffer = AppFunctions.Functions.NtoC(ytdTotal, 11, 2);
-		oDCFxPast.Buffer = AppFunctions.Functions.NtoC(nPastTot, 11, 2);
+		oDCFxTotal.Buffer = ZipCodes.Functions.NtoC(nTotal, 11, 2);
+		YtdControl.Buffer = ZipCodes.Functions.NtoC(ytdTotal, 11, 2);
+		oDCFxPast.Buffer = ZipCodes.Functions.NtoC(nPastTot, 11, 2);
 
 		// Find default PGYR balance
 		ctemPGYR = cDefPGYR;
@@ -178,7 +178,7 @@ public partial class EditCont : EditHistory
 		if (nPos != 0)
 		{
 			// When no entry matches cDefPGYR, the current balance field is left as it was.
-			oDCFxCurrent.Buffer = AppFunctions.Functions.NtoC((__Float)PgyrArray[(int)nPos - 1, 1], 12, 2);
+			oDCFxCurrent.Buffer = ZipCodes.Functions.NtoC((__Float)PgyrArray[(int)nPos - 1, 1], 12, 2);
 		}
 
 		// Finally allow closing

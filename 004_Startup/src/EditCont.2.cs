@@ -111,7 +111,7 @@ public partial class EditCont : EditHistory
 
         uint trans = (uint)ropn.FIELDGET((XSharp.__Usual)SymbolTable._otrans);
         if (XSharp.__Usual.__InexactEquals(ropn.FIELDGET((XSharp.__Usual)SymbolTable._otype), "IK")
-            && (!XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG") || nClientNo == nCandAno))
+            && (!XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") || nClientNo == nCandAno))
         {
             memArray = XSharp.RT.Functions.AClone((XSharp.__Array)FillEopnMemArray((XSharp.__Usual)trans));
         }
@@ -138,7 +138,7 @@ public partial class EditCont : EditHistory
         }
 
         aMemberCode = new XSharp.__Array(new XSharp.__Usual[0]);
-        VO.DataServer branch = (VO.DataServer)AppFunctions.Functions.GLOoIVBRANCH;
+        VO.DataServer branch = (VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH;
         if (!XSharp.RT.Functions.Empty(branch.FIELDGET((XSharp.__Usual)SymbolTable._f20member)))
         {
             string members = (string)branch.FIELDGET((XSharp.__Usual)SymbolTable._f20member);

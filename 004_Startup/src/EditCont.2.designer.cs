@@ -43,7 +43,7 @@ public partial class EditCont : EditHistory
 		y = false;
 		limit = 0;
 
-		amount = AppFunctions.Functions.XFixFloat((XSharp.__Float)((XSingleLineEdit)oDCAmountSLE).Buffer, (byte)2);
+		amount = ZipCodes.Functions.XFixFloat((XSharp.__Float)((XSingleLineEdit)oDCAmountSLE).Buffer, (byte)2);
 		colName = (string)((XSingleLineEdit)PgyrEdit).Buffer;
 		XSharp.__Date lcDate = (XSharp.__Date)((XSingleLineEdit)oDCDateSLE).Buffer;
 		error = XSharp.Core.Functions.Space(0u);
@@ -67,8 +67,8 @@ public partial class EditCont : EditHistory
 
 		SetPointer(5);
 
-		string state = AppFunctions.Functions.GLOcBRNSTATE;
-		string ownType = AppFunctions.Functions.GLOcCMTETYPE;
+		string state = ZipCodes.Functions.GLOcBRNSTATE;
+		string ownType = ZipCodes.Functions.GLOcCMTETYPE;
 
 		if (XSharp.Core.Functions.Instr(ownType, "FUMG"))
 		{
@@ -76,7 +76,7 @@ public partial class EditCont : EditHistory
 			lRes = false;
 			lYear = true;
 
-			if (AppFunctions.Functions.GLOlCANDIDATE)
+			if (ZipCodes.Functions.GLOlCANDIDATE)
 			{
 				if (cKey == "1")
 				{
@@ -222,7 +222,7 @@ public partial class EditCont : EditHistory
 					}
 					else if (Matches(cCmteType, "R"))
 					{
-						if (!AppFunctions.Functions.YesNoBox("A Legislative Campaign Fund cannot contribute to another Legislative Campaign Fund.  Are you sure you want to save this?", "CONTRIBUTION PROHIBITED"))
+						if (!ZipCodes.Functions.YesNoBox("A Legislative Campaign Fund cannot contribute to another Legislative Campaign Fund.  Are you sure you want to save this?", "CONTRIBUTION PROHIBITED"))
 						{
 							SetPointer(6);
 							return true;
@@ -254,7 +254,7 @@ public partial class EditCont : EditHistory
 					}
 					else if (Matches(cCmteType, "R"))
 					{
-						if (!AppFunctions.Functions.YesNoBox("A Legislative Campaign Fund cannot contribute to a PAC.  Are you sure you want to save this?", "CONTRIBUTION PROHIBITED"))
+						if (!ZipCodes.Functions.YesNoBox("A Legislative Campaign Fund cannot contribute to a PAC.  Are you sure you want to save this?", "CONTRIBUTION PROHIBITED"))
 						{
 							SetPointer(6);
 							return true;
@@ -280,7 +280,7 @@ public partial class EditCont : EditHistory
 		while (!(bool)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(((VO.Control)oDCbGrid).Server), "Eof"))
 		{
 			if (XSharp.__Usual.__InexactNotEquals(FieldGet(SymbolTable._brecn), (XSharp.__Usual)currRec)
-				&& XSharp.__Usual.__InexactEquals(FieldGet(SymbolTable._bbranch), (XSharp.__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+				&& XSharp.__Usual.__InexactEquals(FieldGet(SymbolTable._bbranch), (XSharp.__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 			{
 				if (lYear)
 				{
@@ -323,7 +323,7 @@ public partial class EditCont : EditHistory
 		if (lcAmt > limit)
 		{
 			y = true;
-			mecomm = AppFunctions.Functions.XSayCommType(cCmteType);
+			mecomm = ZipCodes.Functions.XSayCommType(cCmteType);
 			if (XSharp.Core.Functions.Instr(XSharp.Core.Functions.Upper(XSharp.RT.Functions.SubStr(mecomm, 1, 1)), "AEIO"))
 			{
 				mecomm = "an " + mecomm;
@@ -347,7 +347,7 @@ public partial class EditCont : EditHistory
 					XSharp.Core.Functions.RTrim((string)((XSingleLineEdit)ElectionDescriptionField).Buffer) + " election.";
 			}
 			error = error + "  ENTER ANYWAY?";
-			if (AppFunctions.Functions.YesNoBox(error, "Over the Limit"))
+			if (ZipCodes.Functions.YesNoBox(error, "Over the Limit"))
 			{
 				y = false;
 			}

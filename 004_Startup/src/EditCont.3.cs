@@ -6,7 +6,7 @@ using XSharp.VO;
 using XSharp.Core;
 using XSharp.RT;
 using solreTor.bBrowser;
-using AppFunctions;
+using ZipCodes;
 using VO;
 
 public partial class EditCont : EditHistory
@@ -48,12 +48,12 @@ public partial class EditCont : EditHistory
             this.oCCPBLineLOG.Disable();
             this.oCCPBLINEDONE.Caption = "Add";
             BlankAll();
-            if (nLineType == -1 && XSharp.RT.Functions.__StringEquals(AppFunctions.Functions.GLOcENTRYTYPE, this.cTip))
+            if (nLineType == -1 && XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcENTRYTYPE, this.cTip))
             {
-                this.oDCItemCSLE.Buffer = AppFunctions.Functions.GLOcENTRYCODE;
-                this.oDCDescSLE.Buffer = AppFunctions.Functions.GLOcENTRYDESC;
-                this.oDCDateSLE.Buffer = AppFunctions.Functions.GLOdENTRYDATE;
-                this.oDCBatchSLE.Buffer = AppFunctions.Functions.GLOnBATCHNO;
+                this.oDCItemCSLE.Buffer = ZipCodes.Functions.GLOcENTRYCODE;
+                this.oDCDescSLE.Buffer = ZipCodes.Functions.GLOcENTRYDESC;
+                this.oDCDateSLE.Buffer = ZipCodes.Functions.GLOdENTRYDATE;
+                this.oDCBatchSLE.Buffer = ZipCodes.Functions.GLOnBATCHNO;
             }
             else
             {
@@ -136,7 +136,7 @@ public partial class EditCont : EditHistory
         this.MemoCaption();
         // Instr is true when GLOcCMTETYPE occurs within "FUMG", so an empty type also takes this
         // branch.
-        if (XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+        if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
         {
             if (XSharp.RT.Functions.__StringEquals(cKey, "1"))
             {
@@ -149,7 +149,7 @@ public partial class EditCont : EditHistory
                 {
                     this.oCCPBMemo.Disable();
                 }
-                else if (__Usual.__InexactEquals(this.CategoryEdit.Buffer, AppFunctions.Functions.GLOlPRESCAND ? "17A" : "11A"))
+                else if (__Usual.__InexactEquals(this.CategoryEdit.Buffer, ZipCodes.Functions.GLOlPRESCAND ? "17A" : "11A"))
                 {
                     this.oCCPBMemo.Enable();
                 }
@@ -160,7 +160,7 @@ public partial class EditCont : EditHistory
             }
             else if (XSharp.RT.Functions.__StringEquals(cKey, "2") && XSharp.RT.Functions.__StringEquals(cCmteType, "L"))
             {
-                if (__Usual.__InexactEquals(this.CategoryEdit.Buffer, AppFunctions.Functions.GLOlPRESCAND ? "17AI" : "11AI"))
+                if (__Usual.__InexactEquals(this.CategoryEdit.Buffer, ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI"))
                 {
                     this.oCCPBMemo.Enable();
                 }

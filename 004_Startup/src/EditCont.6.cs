@@ -61,14 +61,14 @@ public partial class EditCont : EditHistory
             }
             else
             {
-                cDesc = AppFunctions.Functions.XSayTransType((string)aMemoArr[0, 7], false, 0);
+                cDesc = ZipCodes.Functions.XSayTransType((string)aMemoArr[0, 7], false, 0);
             }
             oDCFxInfo.Buffer = "New " + cDesc + (ALen(aMemoArr) > 1 ? " records" : " record");
             oDCFxInfo.Show();
         }
-        else if (__Usual.__InexactNotEquals(GridField(SymbolTable._bbranch), AppFunctions.Functions.GLOnBRANCHNO))
+        else if (__Usual.__InexactNotEquals(GridField(SymbolTable._bbranch), ZipCodes.Functions.GLOnBRANCHNO))
         {
-            oDCFxInfo.Buffer = AppFunctions.Functions.XGetAnyBranchName((byte)GridField(SymbolTable._bbranch)) + " receipt.  Cannot edit.";
+            oDCFxInfo.Buffer = ZipCodes.Functions.XGetAnyBranchName((byte)GridField(SymbolTable._bbranch)) + " receipt.  Cannot edit.";
             oDCFxInfo.Show();
         }
         else if (!Empty(aGridArr[(int)nTemEle - 1, 0]))
@@ -85,7 +85,7 @@ public partial class EditCont : EditHistory
             }
             else if (__Usual.__InexactEquals(aSelframe[0, 7], "RA"))
             {
-                oDCFxInfo.Buffer = "$" + LTrim(AppFunctions.Functions.NtoC((__Float)aSelframe[0, 5], 12, 2)) + " reattributed to " + AppFunctions.Functions.XPersonName((uint)aSelframe[0, 0], oIvMainDB, 2) + " on " + DToC((__Date)aSelframe[0, 4]) + ".";
+                oDCFxInfo.Buffer = "$" + LTrim(ZipCodes.Functions.NtoC((__Float)aSelframe[0, 5], 12, 2)) + " reattributed to " + ZipCodes.Functions.XPersonName((uint)aSelframe[0, 0], oIvMainDB, 2) + " on " + DToC((__Date)aSelframe[0, 4]) + ".";
             }
             else if (Instr((string)aSelframe[0, 7], "PS/M /IK"))
             {
@@ -126,7 +126,7 @@ public partial class EditCont : EditHistory
                 }
                 else if (__Usual.__InexactEquals(GridField(SymbolTable._btype), "RA"))
                 {
-                    oDCFxInfo.Buffer = "Reattribution from " + AppFunctions.Functions.XPersonName((uint)oIvRopnKsh.FIELDGET(SymbolTable._oano), oIvMainDB, 2) + " on " + DToC((__Date)oIvRopnKsh.FIELDGET(SymbolTable._odate)) + ".";
+                    oDCFxInfo.Buffer = "Reattribution from " + ZipCodes.Functions.XPersonName((uint)oIvRopnKsh.FIELDGET(SymbolTable._oano), oIvMainDB, 2) + " on " + DToC((__Date)oIvRopnKsh.FIELDGET(SymbolTable._odate)) + ".";
                 }
                 else
                 {
@@ -208,7 +208,7 @@ public partial class EditCont : EditHistory
     public override __Usual XPreShow(params __Usual[] args)
     {
         // Check level passwords
-        if (nClientNo == 0 || !AppFunctions.Functions.XPassWord(oParentWD, 6))
+        if (nClientNo == 0 || !ZipCodes.Functions.XPassWord(oParentWD, 6))
         {
             return false;
         }
@@ -242,7 +242,7 @@ public partial class EditCont : EditHistory
         if (!(bool)oIvBatch.Used) { return false; }
         oIvBatch.SetOrder("BATCH");
 
-        if (!AppFunctions.Functions.GLOlBATCHPROC) // Hide STuff
+        if (!ZipCodes.Functions.GLOlBATCHPROC) // Hide STuff
         {
             oDCBatchFx.Hide();
             oDCBatchSLE.Hide();

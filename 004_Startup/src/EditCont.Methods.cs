@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using XSharp.RT;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bServer;
 using static XSharp.RT.Functions;
 
@@ -25,7 +25,7 @@ public partial class EditCont : EditHistory
 	/// </summary>
 	public virtual __Usual BlankAll(params __Usual[] args)
 	{
-		nBranchNo = AppFunctions.Functions.GLOnBRANCHNO;
+		nBranchNo = ZipCodes.Functions.GLOnBRANCHNO;
 		oDCItemCSLE.Buffer = XSharp.Core.Functions.Space(0);
 		oDCDescSLE.Buffer = XSharp.Core.Functions.Space(0);
 		oDCDateSLE.Buffer = CToD(XSharp.Core.Functions.Space(10));
@@ -63,7 +63,7 @@ public partial class EditCont : EditHistory
 
 		FillArray(oTempArray);
 
-		lSuccess = AppFunctions.Functions.XInitBrowser(oDCbGrid, oTempArray, "STANDARD", 12, false);
+		lSuccess = ZipCodes.Functions.XInitBrowser(oDCbGrid, oTempArray, "STANDARD", 12, false);
 
 		//Remove not needed columns
 		oDCbGrid.RemoveColumn(SymbolTable._bltr, false);
@@ -79,16 +79,16 @@ public partial class EditCont : EditHistory
 		oDCbGrid.RemoveColumn(SymbolTable._bmemos, false);
 
 		//Add new columns
-		AppFunctions.Functions.XAddCheckColumn(oDCbGrid, "Log", SymbolTable._logcheck, SymbolTable._bplg, 8);
-		AppFunctions.Functions.XAddCheckColumn(oDCbGrid, "Mail", SymbolTable._mailcheck, SymbolTable._bltr, 9);
+		ZipCodes.Functions.XAddCheckColumn(oDCbGrid, "Log", SymbolTable._logcheck, SymbolTable._bplg, 8);
+		ZipCodes.Functions.XAddCheckColumn(oDCbGrid, "Mail", SymbolTable._mailcheck, SymbolTable._bltr, 9);
 
 		if (lFedCmte)
 		{
-			AppFunctions.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BAMT/BCCI/BCAT/BPGYR/BTYPE/LOGCHECK/MAILCHECK");
+			ZipCodes.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BAMT/BCCI/BCAT/BPGYR/BTYPE/LOGCHECK/MAILCHECK");
 		}
 		else
 		{
-			AppFunctions.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BAMT/BCCI/BCAT/BTYPE/LOGCHECK/MAILCHECK");
+			ZipCodes.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BAMT/BCCI/BCAT/BTYPE/LOGCHECK/MAILCHECK");
 		}
 		// The grid starts on its last row.
 		oDCbGrid.GoBottom();
@@ -105,11 +105,11 @@ public partial class EditCont : EditHistory
 		// Rows on or before the closing date, rows from another branch, and rows of type PS, RA or
 		// "M " are opened through LineSECTION1(2). So are child rows marked X, unless their child
 		// type is EA. All other rows use LineSECTION1(1).
-		if ((__Date)Send(oDCbGrid.Server, "FieldGet", SymbolTable._bdate) <= AppFunctions.Functions.GLOdCLOSDATE)
+		if ((__Date)Send(oDCbGrid.Server, "FieldGet", SymbolTable._bdate) <= ZipCodes.Functions.GLOdCLOSDATE)
 		{
 			LineSECTION1(2);
 		}
-		else if (!(nBranchNo == AppFunctions.Functions.GLOnBRANCHNO))
+		else if (!(nBranchNo == ZipCodes.Functions.GLOnBRANCHNO))
 		{
 			LineSECTION1(2);
 		}
@@ -138,7 +138,7 @@ public partial class EditCont : EditHistory
 
 		// Field rules apply only while editing is not suppressed and the line belongs to this
 		// branch. Otherwise the buttons keep their current state.
-		if (!lSkipEdit && nBranchNo == AppFunctions.Functions.GLOnBRANCHNO)
+		if (!lSkipEdit && nBranchNo == ZipCodes.Functions.GLOnBRANCHNO)
 		{
 			if ((__Symbol)IVarGet(CurrentControl, "NameSym") == SymbolTable._backrefsle)
 			{
@@ -164,7 +164,7 @@ public partial class EditCont : EditHistory
 				// which avoids repeating work on every keystroke.
 				if (__Usual.__InexactNotEquals(CategoryEdit.CurrentText, lastCategory))
 				{
-					if (__Usual.__InexactEquals(CategoryEdit.CurrentText, "18") && !AppFunctions.Functions.GLOlCANDIDATE)
+					if (__Usual.__InexactEquals(CategoryEdit.CurrentText, "18") && !ZipCodes.Functions.GLOlCANDIDATE)
 					{
 						oCCPBLineLOG.Caption = "Sched. H3";
 					}
@@ -182,7 +182,7 @@ public partial class EditCont : EditHistory
 				{
 					oCCPBLineLOG.Caption = "Loan Info";
 				}
-				else if (!__Usual.__InexactEquals(CategoryEdit.Buffer, "18 ") || AppFunctions.Functions.GLOlCANDIDATE)
+				else if (!__Usual.__InexactEquals(CategoryEdit.Buffer, "18 ") || ZipCodes.Functions.GLOlCANDIDATE)
 				{
 					oCCPBLineLOG.Caption = "Log / Memo Text";
 				}
@@ -335,12 +335,12 @@ public partial class EditCont : EditHistory
 			// one, so re-saving the same amount leaves the total unchanged. Example: total 1000,
 			// old 200, new 250 gives 1050.
 			ytdTotal = (__Float)((__Usual)(ytdTotal - nRAmount) + nNewAmount);
-			YtdControl.Buffer = AppFunctions.Functions.NtoC(ytdTotal, 12, 2);
+			YtdControl.Buffer = ZipCodes.Functions.NtoC(ytdTotal, 12, 2);
 		}
 		else
 		{
 			nPastTot = (__Float)((__Usual)(nPastTot - nRAmount) + nNewAmount);
-			oDCFxPast.Buffer = AppFunctions.Functions.NtoC(nPastTot, 12, 2);
+			oDCFxPast.Buffer = ZipCodes.Functions.NtoC(nPastTot, 12, 2);
 		}
 
 		return __Usual._NIL;
@@ -356,7 +356,7 @@ public partial class EditCont : EditHistory
 	{
 		if (Empty(oDCItemCSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a code ..", Caption, 16u);
+			ZipCodes.Functions.MsgBox("You must enter a code ..", Caption, 16u);
 			oDCItemCSLE.SetFocus();
 			return false;
 		}
@@ -368,12 +368,12 @@ public partial class EditCont : EditHistory
 			oDCDescSLE.Buffer = oDCItemDSLE.Buffer;
 		}
 
-		if (!AppFunctions.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
+		if (!ZipCodes.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
 		{
 			oDCDateSLE.SetFocus();
 			return false;
 		}
-		else if (!AppFunctions.Functions.XCheckClosing((__Date)oDCDateSLE.Buffer, 1))
+		else if (!ZipCodes.Functions.XCheckClosing((__Date)oDCDateSLE.Buffer, 1))
 		{
 			oDCDateSLE.SetFocus();
 			return false;
@@ -381,7 +381,7 @@ public partial class EditCont : EditHistory
 
 		if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0))
 		{
-			if (!AppFunctions.Functions.YesNoBox("Are you sure you want to record a zero amount ?", "Missing Amount"))
+			if (!ZipCodes.Functions.YesNoBox("Are you sure you want to record a zero amount ?", "Missing Amount"))
 			{
 				oDCAmountSLE.SetFocus();
 				return false;
@@ -390,22 +390,22 @@ public partial class EditCont : EditHistory
 
 		if (Empty(oDCTypeSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("The TYPE of receipt cannot be left blank.", "Missing Receipt Type");
+			ZipCodes.Functions.MsgBox("The TYPE of receipt cannot be left blank.", "Missing Receipt Type");
 			oDCTypeSLE.SetFocus();
 			return false;
 		}
 
 		if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "PC") && Empty(CategoryEdit.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("If you're entering a political receipt, then you must also enter the appropriate " + AppFunctions.Functions.GLOcSCHFORM + ".", "Missing " + AppFunctions.Functions.GLOcSCHFORM);
+			ZipCodes.Functions.MsgBox("If you're entering a political receipt, then you must also enter the appropriate " + ZipCodes.Functions.GLOcSCHFORM + ".", "Missing " + ZipCodes.Functions.GLOcSCHFORM);
 			CategoryEdit.SetFocus();
 			return false;
 		}
 
 		// Dates up to six days past today pass without a prompt. Later dates need confirmation.
-		if ((__Date)oDCDateSLE.Buffer > AppFunctions.Functions.XDateToday() + 6)
+		if ((__Date)oDCDateSLE.Buffer > ZipCodes.Functions.XDateToday() + 6)
 		{
-			if (!AppFunctions.Functions.YesNoBox("You've entered a future date.  Is this correct?"))
+			if (!ZipCodes.Functions.YesNoBox("You've entered a future date.  Is this correct?"))
 			{
 				oDCDateSLE.SetFocus();
 				return false;
@@ -422,7 +422,7 @@ public partial class EditCont : EditHistory
 		// and it has been changed. Setting a back-reference for the first time is not questioned.
 		if (__Usual.__InexactNotEquals(oDCBackRefSLE.BackRefTrans, nRBackRef) && nRBackRef != 0)
 		{
-			if (!AppFunctions.Functions.YesNoBox("This transaction has been applied to a different loan.  Are you sure you want to do this?", "Back-Reference Change"))
+			if (!ZipCodes.Functions.YesNoBox("This transaction has been applied to a different loan.  Are you sure you want to do this?", "Back-Reference Change"))
 			{
 				oDCBackRefSLE.SetFocus();
 				return false;
@@ -435,7 +435,7 @@ public partial class EditCont : EditHistory
 			// deposit date is accepted.
 			if (oDCBatchSLE.DepositDate < oDCDateSLE.Buffer)
 			{
-				AppFunctions.Functions.MsgBox("You cannot add a receipt to a batch with an earlier deposit date.  The deposit date of batch " +
+				ZipCodes.Functions.MsgBox("You cannot add a receipt to a batch with an earlier deposit date.  The deposit date of batch " +
 					XSharp.Core.Functions.LTrim(Str2((__Float)oDCBatchSLE.Buffer, 6)) + " is " + DToC((__Date)oDCBatchSLE.DepositDate) + " while the date entered is " +
 					DToC((__Date)oDCDateSLE.Buffer) + ".", "Invalid Deposit Date");
 				oDCBatchSLE.SetFocus();
@@ -448,7 +448,7 @@ public partial class EditCont : EditHistory
 
 			if (!(bool)oIvBatch.Seek(Val((string)oDCBatchSLE.CurrentText), false, false))
 			{
-				AppFunctions.Functions.MsgBox("This batch number does not exist.  If you wish to add it, click on the Batch button.", "Invalid Batch Number");
+				ZipCodes.Functions.MsgBox("This batch number does not exist.  If you wish to add it, click on the Batch button.", "Invalid Batch Number");
 				oDCBatchSLE.SetFocus();
 				return false;
 			}

@@ -2,7 +2,7 @@ using XSharp;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 
 public partial class EditCont : EditHistory
@@ -29,7 +29,7 @@ public partial class EditCont : EditHistory
             aLog2ToDelete = new __Array(new __Usual[0]);
 
             // The save needs password level 7. Nothing has been changed at this point.
-            if (! (AppFunctions.Functions.XPassWord(oParentWD, 7)))
+            if (! (ZipCodes.Functions.XPassWord(oParentWD, 7)))
                 {
                 return false;
             }
@@ -40,7 +40,7 @@ public partial class EditCont : EditHistory
             // client number is zero.
             if ((Empty(cClient) || (XSharp.Core.Functions.Instr(cKey, "12") && (nClientNo == 0))))
                 {
-                AppFunctions.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
+                ZipCodes.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
                 return false;
             }
 
@@ -124,7 +124,7 @@ public partial class EditCont : EditHistory
                 
                 // If the user answers No, controls and the deleted filter are restored and the
                 // method returns before anything is written.
-                if (! (AppFunctions.Functions.YesNoBox(cDeleteMessage, "Confirm Deletion")))
+                if (! (ZipCodes.Functions.YesNoBox(cDeleteMessage, "Confirm Deletion")))
                     {
                     this.EnableDisableControls(1);
                     this.CanCloseWindow();
@@ -192,7 +192,7 @@ public partial class EditCont : EditHistory
                     {
                     nRecordsChanged += 1;
                     // Ensure the edit fields are reset correctly ... yep, it's a hack ... but anyway ...
-                    if ((__Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brecn), 0) || __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bchanged), "X")) && ! XSharp.Core.Functions.Instr((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btype), "PS/RA/M ") && __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), AppFunctions.Functions.GLOnBRANCHNO))
+                    if ((__Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brecn), 0) || __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bchanged), "X")) && ! XSharp.Core.Functions.Instr((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btype), "PS/RA/M ") && __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), ZipCodes.Functions.GLOnBRANCHNO))
                         {
                         lRecordsChanged = true;
                         // This is true only while the current row is the last non-deleted one, and
@@ -217,7 +217,7 @@ public partial class EditCont : EditHistory
                         oIvRopnKsh.FIELDPUT(SymbolTable._odesc, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bdesc));
                         oIvRopnKsh.FIELDPUT(SymbolTable._odate, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bdate));
                         oIvRopnKsh.FIELDPUT(SymbolTable._oamt, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bamt));
-                        oIvRopnKsh.FIELDPUT(SymbolTable._occi, AppFunctions.Functions.XDesc2CCI((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcci)));
+                        oIvRopnKsh.FIELDPUT(SymbolTable._occi, ZipCodes.Functions.XDesc2CCI((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcci)));
                         oIvRopnKsh.FIELDPUT(SymbolTable._otype, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btype));
                         oIvRopnKsh.FIELDPUT(SymbolTable._oltr, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bltr));
                         oIvRopnKsh.FIELDPUT(SymbolTable._omail, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bmail));

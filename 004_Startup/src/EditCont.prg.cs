@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using XSharp;
 using XSharp.RT;
-using FP2DFMDef;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 public partial class EditCont : EditHistory
@@ -172,7 +171,7 @@ public partial class EditCont : EditHistory
 				// not OT, and it is on the current branch.
 				if (Instr((string)((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._ocode), cRefundExp) && !Empty(((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._occi))
 					&& __Usual.__InexactNotEquals(((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._otype), "OT")
-					&& __Usual.__InexactEquals(((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._fbranch), (__Usual)AppFunctions.Functions.GLOnBRANCHNO))
+					&& __Usual.__InexactEquals(((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					//update the refund total
 					this.nRefunds = (__Float)((__Usual)this.nRefunds + ((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._oamt));
@@ -207,7 +206,7 @@ public partial class EditCont : EditHistory
                 nLenAPGYR = AScan((__Array)aPGYR, new __Usual((object)new CodeBlock(new ConvertValue<__Usual, __Usual>(row => row[0] == (__Usual)PgyrKey), " { |x| x[1] == cTemPGYR }")));
 				if (nLenAPGYR != 0)
 				{
-					oDCFxCurrent.Buffer = (__Usual)AppFunctions.Functions.NtoC((__Float)((IIndexer)aPGYR)[(int)nLenAPGYR - 1, 1], (byte)12, (byte)2);
+					oDCFxCurrent.Buffer = (__Usual)ZipCodes.Functions.NtoC((__Float)((IIndexer)aPGYR)[(int)nLenAPGYR - 1, 1], (byte)12, (byte)2);
 				}
 			}
 		}
@@ -241,7 +240,7 @@ public partial class EditCont : EditHistory
 
         // FUMG committees always show the memo button with a caption that depends on the key.
         // Other committees show it only for key 2 with type L.
-        if (Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+        if (Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
 		{
 			if (cKey == "1")
 			{
@@ -278,9 +277,9 @@ public partial class EditCont : EditHistory
 
         // The expiry year starts at the later of last year and the year of the existing expiry
         // date.
-        uint nTemYear = (uint)Max((__Usual)(Year(AppFunctions.Functions.XDateToday()) - 1), (__Usual)Year((__Date)dExpDate));
+        uint nTemYear = (uint)Max((__Usual)(Year(ZipCodes.Functions.XDateToday()) - 1), (__Usual)Year((__Date)dExpDate));
 		//add an extra year when the date falls in July or later
-		if (__StringCompare(DToC((__Date)dTemDate), "07") >= 0 && nTemYear < Year(AppFunctions.Functions.XDateToday()))
+		if (__StringCompare(DToC((__Date)dTemDate), "07") >= 0 && nTemYear < Year(ZipCodes.Functions.XDateToday()))
 		{
 			nTemYear = nTemYear + 1;
 		}
@@ -296,7 +295,7 @@ public partial class EditCont : EditHistory
 			// Each full 30 of the amount adds a year, so 95 adds 3. The amount is cut to a whole
 			// number before dividing.
 			nExpYear += (int)nTemAmt / 30;
-			this.dExpDate = AppFunctions.Functions.XAddYear((__Date)dTemDate, 1);
+			this.dExpDate = ZipCodes.Functions.XAddYear((__Date)dTemDate, 1);
 		}
 		else if (__Usual.__InexactEquals(cTemCode, "H    "))
 		{
@@ -386,7 +385,7 @@ public partial class EditCont : EditHistory
 			//if the old element uses the default pg/yr code
 			if (__Usual.__InexactEquals(PgyrArray[(int)mets - 1, 0], cDefPGYR))
 			{
-				oDCFxCurrent.Buffer = (__Usual)AppFunctions.Functions.NtoC((__Float)PgyrArray[(int)mets - 1, 1], (byte)12, (byte)2);
+				oDCFxCurrent.Buffer = (__Usual)ZipCodes.Functions.NtoC((__Float)PgyrArray[(int)mets - 1, 1], (byte)12, (byte)2);
 			}
 		}
 		//if the new element has been changed
@@ -395,7 +394,7 @@ public partial class EditCont : EditHistory
 			//if the new element uses the default pg/yr code
 			if (__Usual.__InexactEquals(PgyrArray[(int)metn - 1, 0], cDefPGYR))
 			{
-				oDCFxCurrent.Buffer = (__Usual)AppFunctions.Functions.NtoC((__Float)PgyrArray[(int)metn - 1, 1], (byte)12, (byte)2);
+				oDCFxCurrent.Buffer = (__Usual)ZipCodes.Functions.NtoC((__Float)PgyrArray[(int)metn - 1, 1], (byte)12, (byte)2);
 			}
 		}
 		//remember the current array position
@@ -430,32 +429,32 @@ public partial class EditCont : EditHistory
 				// the record is forced to 11AI, or 17AI for a presidential candidate.
 				if (((XSingleLineEdit)this.oDCAmountSLE).Buffer >= (nItemize != (__Float)0 ? (__Usual)nItemize : (__Usual)200.01))
 				{
-					((XSingleLineEdit)this.CategoryEdit).Buffer = AppFunctions.Functions.GLOlPRESCAND ? "17AI" : "11AI";
+					((XSingleLineEdit)this.CategoryEdit).Buffer = ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI";
 				}
 				else
 				{
 					string cTemData = "";
-					if (AppFunctions.Functions.GLOlCANDIDATE)
+					if (ZipCodes.Functions.GLOlCANDIDATE)
 					{
-						cTemData = AppFunctions.Functions.GLOlPRESCAND ? "17A" : "11A";
+						cTemData = ZipCodes.Functions.GLOlPRESCAND ? "17A" : "11A";
 						//if this election code's total is over the itemize threshold,
 						//set it as an itemized record
 						if (pgyrElement > 0 && !Empty(PgyrArray[(int)pgyrElement - 1, 0]))
 							if (PgyrArray[(int)pgyrElement - 1, 1] >= (nItemize != (__Float)0 ? (__Usual)nItemize : (__Usual)200.01))
 							{
-								cTemData = AppFunctions.Functions.GLOlPRESCAND ? "17AI" : "11AI";
+								cTemData = ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI";
 								lTemPGYRChange = true;
 							}
 						if (!lTemPGYRChange)
 						{
 							// If not, the record is itemized when the year-to-date total is over
 							// 200.
-							cTemData = this.CalculateYtd() > (__Usual)200 ? (AppFunctions.Functions.GLOlPRESCAND ? "17AI" : "11AI") : (AppFunctions.Functions.GLOlPRESCAND ? "17A" : "11A");
+							cTemData = this.CalculateYtd() > (__Usual)200 ? (ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI") : (ZipCodes.Functions.GLOlPRESCAND ? "17A" : "11A");
 						}
 					}
 					else
 					{
-						cTemData = this.CalculateYtd() > (__Usual)200 ? (AppFunctions.Functions.GLOlPRESCAND ? "17AI" : "11AI") : (AppFunctions.Functions.GLOlPRESCAND ? "17A" : "11A");
+						cTemData = this.CalculateYtd() > (__Usual)200 ? (ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI") : (ZipCodes.Functions.GLOlPRESCAND ? "17A" : "11A");
 					}
 					((XSingleLineEdit)this.CategoryEdit).Buffer = cTemData;
 				}
@@ -498,10 +497,10 @@ public partial class EditCont : EditHistory
 
         // A date on or before the books' closing date blocks saving and leaves the totals
         // untouched. An empty date is let through.
-        if (!Empty(((XSingleLineEdit)oDCDateSLE).Buffer) && (__Date)((XSingleLineEdit)this.oDCDateSLE).Buffer <= AppFunctions.Functions.GLOdCLOSDATE)
+        if (!Empty(((XSingleLineEdit)oDCDateSLE).Buffer) && (__Date)((XSingleLineEdit)this.oDCDateSLE).Buffer <= ZipCodes.Functions.GLOdCLOSDATE)
 		{
 			DisableSave(new __Usual[] {"Cannot enter data before the closing date of " + DToC(
-				AppFunctions.Functions.GLOdCLOSDATE), "Period Closed"});
+				ZipCodes.Functions.GLOdCLOSDATE), "Period Closed"});
 			return __Usual._NIL;
 		}
 		// Save is turned back on every time a valid date is posted.
@@ -531,8 +530,8 @@ public partial class EditCont : EditHistory
 				{
 					this.nPastTot -= nTemdiff;
 				}
-				this.YtdControl.Buffer = (__Usual)AppFunctions.Functions.NtoC(this.ytdTotal, (byte)12, (byte)2);
-				this.oDCFxPast.Buffer = (__Usual)AppFunctions.Functions.NtoC(this.nPastTot, (byte)12, (byte)2);
+				this.YtdControl.Buffer = (__Usual)ZipCodes.Functions.NtoC(this.ytdTotal, (byte)12, (byte)2);
+				this.oDCFxPast.Buffer = (__Usual)ZipCodes.Functions.NtoC(this.nPastTot, (byte)12, (byte)2);
 			}
 			// The date is remembered after the year check, so that the next change compares
 			// against it.

@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 #pragma warning disable 1591
 

@@ -142,7 +142,7 @@ public partial class EditExp : EditHistory
 		// The stored memo copy in avRem[0] is replaced only when the form's memo array differs
 		// from it. avRem[1] is then set to 1 and the child fields are rewritten, so an unchanged
 		// memo leaves the row's child data alone.
-		if (!AppFunctions.Functions.ACompare(aMemoArr, (__Array)avRem[0]))
+		if (!ZipCodes.Functions.ACompare(aMemoArr, (__Array)avRem[0]))
 		{
 			avRem[0] = RT.AClone(aMemoArr);
 			avRem[1] = 1;
@@ -155,7 +155,7 @@ public partial class EditExp : EditHistory
 		{
 			// Any written field flags the record as changed and stamps the current branch number.
 			RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bchanged, "X");
-			RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bbranch, AppFunctions.Functions.GLOnBRANCHNO);
+			RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bbranch, ZipCodes.Functions.GLOnBRANCHNO);
 			// Any positive back reference on the saved row marks the loans for update, even when
 			// the back reference itself was not edited.
 			if (RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbackref) > 0)
@@ -175,7 +175,7 @@ public partial class EditExp : EditHistory
 		// not reach it.
 		if (nNewOrEdit == 0)
 		{
-			nTrans = AppFunctions.Functions.XGiveMeANumber(SymbolTable._tno);
+			nTrans = ZipCodes.Functions.XGiveMeANumber(SymbolTable._tno);
 			RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._btrans, nTrans);
 		}
 		else

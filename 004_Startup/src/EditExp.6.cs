@@ -14,9 +14,9 @@ public partial class EditExp : EditHistory
 	{
 		// For multi-branch setups, the "all committees" choice comes from character 8 of the
 		// system user vars. The box is hidden in both branches, so the user never changes it here.
-		if (AppFunctions.Functions.GLOlMULTIBRN)
+		if (ZipCodes.Functions.GLOlMULTIBRN)
 		{
-			this.AllCommitteeCheckBox.Checked = SubStr3(AppFunctions.Functions.GLOoIVSYSTEM.FIELDGET(SymbolTable._fuservars), 8, 1) == "Y" ? true : false;
+			this.AllCommitteeCheckBox.Checked = SubStr3(ZipCodes.Functions.GLOoIVSYSTEM.FIELDGET(SymbolTable._fuservars), 8, 1) == "Y" ? true : false;
 			this.AllCommitteeCheckBox.Hide();
 		}
 		else
@@ -30,7 +30,7 @@ public partial class EditExp : EditHistory
 
 		// Instr returns true when the committee type is one of F, U, M or G (or a substring of
 		// "FUMG"). That same test picks the category label below.
-		lFedCmte = Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG");
+		lFedCmte = Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG");
 
 		nCandidate = 0;
 		cCandStr = Space(0);
@@ -48,16 +48,16 @@ public partial class EditExp : EditHistory
 		this.oCCPBSAVE.Disable();
 		this.oCCPBDesc.Disable();
 
-		if (Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+		if (Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
 		{
 			this.CategoryLabel.CurrentText = "FEC Line";
 		}
 		else
 		{
-			this.CategoryLabel.CurrentText = AppFunctions.Functions.GLOcSCHFORM;
+			this.CategoryLabel.CurrentText = ZipCodes.Functions.GLOcSCHFORM;
 		}
 
-		nBranchNo = AppFunctions.Functions.GLOnBRANCHNO;
+		nBranchNo = ZipCodes.Functions.GLOnBRANCHNO;
 
 		nNewOrEdit = 0;
 		cTip = "E";
@@ -65,32 +65,32 @@ public partial class EditExp : EditHistory
 		oDCAmountSLE.Picture = "9999999.99";
 
 		// The branch record must be current, because every FIELDGET that follows reads from it.
-		AppFunctions.Functions.GLOoIVBRANCH.GoTo(AppFunctions.Functions.GLOnBRNRECNO);
+		ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
 
 		// The default disbursement type is characters 3-4 of the misc defaults field, with "PD"
 		// used when that slice is blank.
-		this.cDefType = SubStr3(AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20mscdef), 3, 2);
+		this.cDefType = SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20mscdef), 3, 2);
 		if (Empty(cDefType))
 		{
 			cDefType = "PD";
 		}
-		this.cDefCR = AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20chk);
-		this.cDefDR = AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20exp);
-		this.cDefLoan = AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20loan);
-		this.defaultInterest = AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20int);
+		this.cDefCR = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20chk);
+		this.cDefDR = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20exp);
+		this.cDefLoan = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20loan);
+		this.defaultInterest = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20int);
 		// Fixed positions in the setup field: 13-17 hold the category, 18-22 the election period,
 		// and 60 the form code, which falls back to "C" when blank.
-		this.cDefCat = SubStr3(AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 13, 5);
-		this.cDefPGYR = SubStr3(AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 18, 5);
-		this.cDefCCI = SubStr3(AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 60, 1);
+		this.cDefCat = SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 13, 5);
+		this.cDefPGYR = SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 18, 5);
+		this.cDefCCI = SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20setup), 60, 1);
 
 		if (Empty(cDefCCI))
 		{
 			cDefCCI = "C";
 		}
-		this.nCandAno = AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._fcandano);
+		this.nCandAno = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._fcandano);
 
-		aTypeArr = AppFunctions.Functions.XBuildTypeArr("E");
+		aTypeArr = ZipCodes.Functions.XBuildTypeArr("E");
 
 		int n;
 		string cMess = "Your choices are: ";
@@ -173,11 +173,11 @@ public partial class EditExp : EditHistory
 						"Code.  " +
 						"Hit <F3> to SEARCH.";
 
-		CategoryEdit.ParentMs = "Enter the " + AppFunctions.Functions.GLOcSCHFORM + " Code.  " +
+		CategoryEdit.ParentMs = "Enter the " + ZipCodes.Functions.GLOcSCHFORM + " Code.  " +
 						"Hit <F3> to SEARCH or hit the <Tab> key to Search " +
 						"by Description.";
 
-		oDCCatDSLE.ParentMs = "Enter the Description of the " + AppFunctions.Functions.GLOcSCHFORM +
+		oDCCatDSLE.ParentMs = "Enter the Description of the " + ZipCodes.Functions.GLOcSCHFORM +
 						" Code.  " +
 						"Hit <F3> to SEARCH.";
 
@@ -217,7 +217,7 @@ public partial class EditExp : EditHistory
 		AAdd(aStructure, new __Array(new __Usual[] { "BCCI", "C", 6, 0, "Form" }));
 		// This column's heading follows the committee's schedule form name, so it matches
 		// CategoryLabel.
-		AAdd(aStructure, new __Array(new __Usual[] { "BCAT", "C", 5, 0, AppFunctions.Functions.GLOcSCHFORM }));
+		AAdd(aStructure, new __Array(new __Usual[] { "BCAT", "C", 5, 0, ZipCodes.Functions.GLOcSCHFORM }));
 		AAdd(aStructure, new __Array(new __Usual[] { "BTYPE", "C", 2, 0, "Type" }));
 		// BRECN and BTRANS link each grid row back to its stored record. BCHANGED flags rows that
 		// still need saving.
@@ -251,7 +251,7 @@ public partial class EditExp : EditHistory
 		// Set the Parent window caption
 		if (Instr(cKey, "15"))
 		{
-			cVendor = AppFunctions.Functions.XMakeName("",
+			cVendor = ZipCodes.Functions.XMakeName("",
 					oIvMainDB.FIELDGET(SymbolTable._ffirst),
 					oIvMainDB.FIELDGET(SymbolTable._fmiddle),
 					oIvMainDB.FIELDGET(SymbolTable._flast),

@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using AppFunctions;
+using ZipCodes;
 
 #pragma warning disable 162
 #pragma warning disable 219

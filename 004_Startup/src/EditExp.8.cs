@@ -21,14 +21,14 @@ public partial class EditExp : EditHistory
         __Array aEopnTrans = new __Array(new __Usual[0]);
         uint j;
 
-        if (!AppFunctions.Functions.XPassWord(oParentWD, 10))
+        if (!ZipCodes.Functions.XPassWord(oParentWD, 10))
         {
             return false;
         }
 
         if (nClientNo == 0)
         {
-            AppFunctions.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
+            ZipCodes.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
             return false;
         }
 
@@ -106,7 +106,7 @@ public partial class EditExp : EditHistory
                 // in k but never written.
                 if ((!__Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brecn), 0)
                      || __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bchanged), "X"))
-                    && __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), AppFunctions.Functions.GLOnBRANCHNO))
+                    && __Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     lLogErb = true;
 
@@ -141,7 +141,7 @@ public partial class EditExp : EditHistory
                     {
                         oIvEopnKsh.FIELDPUT(SymbolTable._ocr, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcr));
                         oIvEopnKsh.FIELDPUT(SymbolTable._oamt, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bamt));
-                        oIvEopnKsh.FIELDPUT(SymbolTable._occi, AppFunctions.Functions.XDesc2CCI((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcci)));
+                        oIvEopnKsh.FIELDPUT(SymbolTable._occi, ZipCodes.Functions.XDesc2CCI((string)Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcci)));
                         oIvEopnKsh.FIELDPUT(SymbolTable._otype, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btype));
                         oIvEopnKsh.FIELDPUT(SymbolTable._ocheck, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bcheck));
                         oIvEopnKsh.FIELDPUT(SymbolTable._otrans, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btrans));
@@ -252,7 +252,7 @@ public partial class EditExp : EditHistory
                     // EDIT or ADD with NEW PAYTO
                     oIvCregKsh.FIELDPUT(SymbolTable._chkdate, aChecks[(int)loops1 - 1, 3]);
                     oIvCregKsh.FIELDPUT(SymbolTable._amount, aChecks[(int)loops1 - 1, 4]);
-                    oIvCregKsh.FIELDPUT(SymbolTable._english, AppFunctions.Functions.XSayNum((__Float)aChecks[(int)loops1 - 1, 4], true));
+                    oIvCregKsh.FIELDPUT(SymbolTable._english, ZipCodes.Functions.XSayNum((__Float)aChecks[(int)loops1 - 1, 4], true));
                     oIvCregKsh.FIELDPUT(SymbolTable._filenum, cClient);
                     oIvCregKsh.FIELDPUT(SymbolTable._vendor, cVendor);
                     oIvCregKsh.FIELDPUT(SymbolTable._checkno, aChecks[(int)loops1 - 1, 0]);
@@ -263,7 +263,7 @@ public partial class EditExp : EditHistory
                     oIvCregKsh.FIELDPUT(SymbolTable._state, cVState);
                     oIvCregKsh.FIELDPUT(SymbolTable._zip, vendorZip);
                     // ADDED FOR BRANCH NAME ON CHECK PROBLEM
-                    oIvCregKsh.FIELDPUT(SymbolTable._fbranch, AppFunctions.Functions.GLOnBRANCHNO);
+                    oIvCregKsh.FIELDPUT(SymbolTable._fbranch, ZipCodes.Functions.GLOnBRANCHNO);
                 }
                 else if (__Usual.__InexactEquals(aChecks[(int)loops1 - 1, 8], "D"))
                 {

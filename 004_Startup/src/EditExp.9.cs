@@ -1,10 +1,10 @@
 using System;
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public partial class EditExp : EditHistory
 {

@@ -4,12 +4,12 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 using CoreFunc = XSharp.Core.Functions;
 using RTFunc = XSharp.RT.Functions;
-using AppFunc = AppFunctions.Functions;
+using AppFunc = ZipCodes.Functions;
 
 public partial class EditExp : EditHistory
 {

@@ -29,7 +29,7 @@ public partial class EditExp : EditHistory
             // branch; stopping at BoF keeps the loop from running past the top of the file.
             while (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "CR"), cAccount) && !(bool) oIvEopnKsh.BoF)
             {
-                if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "BRANCH"), (__Usual) AppFunctions.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "BRANCH"), (__Usual) ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     nNextCheck = (uint) (oIvEopnKsh.FIELDGET((__Usual) "CHECK") + (__Usual) 1);
                     break;
@@ -74,9 +74,9 @@ public partial class EditExp : EditHistory
     {
         // Dates on the closing date itself are refused too, because the comparison is <=; an empty
         // date skips this check.
-        if (!XSharp.RT.Functions.Empty(oDCDateSLE.Buffer) && (__Date) oDCDateSLE.Buffer <= AppFunctions.Functions.GLOdCLOSDATE)
+        if (!XSharp.RT.Functions.Empty(oDCDateSLE.Buffer) && (__Date) oDCDateSLE.Buffer <= ZipCodes.Functions.GLOdCLOSDATE)
         {
-            DisableSave((__Usual) ("Cannot enter data before the closing date of " + XSharp.RT.Functions.DToC(AppFunctions.Functions.GLOdCLOSDATE)), (__Usual) "Period Closed");
+            DisableSave((__Usual) ("Cannot enter data before the closing date of " + XSharp.RT.Functions.DToC(ZipCodes.Functions.GLOdCLOSDATE)), (__Usual) "Period Closed");
             // Returns before the entry date or the running total are touched, so a refused date
             // leaves both as they were.
             return __Usual._NIL;
@@ -87,7 +87,7 @@ public partial class EditExp : EditHistory
         }
         if (!XSharp.RT.Functions.Empty(oDCDateSLE.Buffer))
         {
-            AppFunctions.Functions.GLOdENTRYDATE = (__Date) oDCDateSLE.Buffer;
+            ZipCodes.Functions.GLOdENTRYDATE = (__Date) oDCDateSLE.Buffer;
         }
         if (__Usual.__InexactNotEquals(oDCDateSLE.Buffer, (__Usual) dRDate))
         {
@@ -108,7 +108,7 @@ public partial class EditExp : EditHistory
                 {
                     ytdTotal = ytdTotal - nAmount;
                 }
-                YtdTotalText.Buffer = (__Usual) AppFunctions.Functions.NtoC(ytdTotal, (byte) 12, (byte) 2);
+                YtdTotalText.Buffer = (__Usual) ZipCodes.Functions.NtoC(ytdTotal, (byte) 12, (byte) 2);
             }
             dRDate = (__Date) oDCDateSLE.Buffer;
         }

@@ -3,7 +3,7 @@
 #pragma warning disable 109
 using XSharp;
 using XSharp.Internal;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
@@ -286,7 +286,7 @@ public class EditHistory : XDataWindow
 
                 AAdd(aSubMemo, oIvRopnKsh.FIELDGET(SymbolTable._oano));
 
-                AAdd(aSubMemo, AppFunctions.Functions.XClientName((uint)oIvRopnKsh.FIELDGET(SymbolTable._oano), oIvMainDB, (byte)5));
+                AAdd(aSubMemo, ZipCodes.Functions.XClientName((uint)oIvRopnKsh.FIELDGET(SymbolTable._oano), oIvMainDB, (byte)5));
 
                 AAdd(aSubMemo, oIvRopnKsh.FIELDGET(SymbolTable._ocode));
 
@@ -436,7 +436,7 @@ public class EditHistory : XDataWindow
 
             nNewYear = (int)Year((__Date)dTemDate);
 
-            if (AppFunctions.Functions.GLOnPROFILE == 2)
+            if (ZipCodes.Functions.GLOnPROFILE == 2)
             {
                 // Rounding to cents before the division keeps tiny float errors from changing the
                 // years; for example 60.00 with code "A" or "M" adds 2 years, 59.99 adds 1.
@@ -479,10 +479,10 @@ public class EditHistory : XDataWindow
                     cMbrCode = Space(0);
                 }
             }
-            else if (AppFunctions.Functions.GLOnPROFILE == 1)
+            else if (ZipCodes.Functions.GLOnPROFILE == 1)
             {
                 // In this profile the year comes from today's date, not the payment date.
-                nNewYear = (int)Year(AppFunctions.Functions.XDateToday());
+                nNewYear = (int)Year(ZipCodes.Functions.XDateToday());
 
                 if (__Usual.__InexactEquals(cMember, "SUPP ") && __StringEquals(cTip, "C"))
                 {
@@ -840,7 +840,7 @@ public class EditHistory : XDataWindow
 
         __Date dTemDate;
 
-        bool lGpType = AppFunctions.Functions.GLOnPROFILE == 2;
+        bool lGpType = ZipCodes.Functions.GLOnPROFILE == 2;
 
         // Under profile 2 the main file is switched to FILE order for the member seeks and
         // switched back at the end.
@@ -892,7 +892,7 @@ public class EditHistory : XDataWindow
                 // dues under profile 2 the sub-entry keeps its own code and description.
                 if (Instr(cType18, "RA/PS/M "))
                 {
-                    if (AppFunctions.Functions.GLOnPROFILE == 2 && __Usual.__InexactEquals(Send(IVarGet(__Usual.ToObject(oGrid), "Server"), "FIELDGET", SymbolTable._bcode), "DUES"))
+                    if (ZipCodes.Functions.GLOnPROFILE == 2 && __Usual.__InexactEquals(Send(IVarGet(__Usual.ToObject(oGrid), "Server"), "FIELDGET", SymbolTable._bcode), "DUES"))
                     {
                         oIvRopnKsh.FIELDPUT(SymbolTable._ocode, aSubMemo[i - 1, 2]);
 
@@ -1037,7 +1037,7 @@ public class EditHistory : XDataWindow
                     }
                     else
                     {
-                        AppFunctions.Functions.MsgBox((__Usual)("couldn't find " + Str2((__Float)aSubMemo[i - 1, 0], 7) + " order ") + oIvMainDB.OrderInfo(5));
+                        ZipCodes.Functions.MsgBox((__Usual)("couldn't find " + Str2((__Float)aSubMemo[i - 1, 0], 7) + " order ") + oIvMainDB.OrderInfo(5));
                     }
                 }
             }
@@ -1183,7 +1183,7 @@ public class EditHistory : XDataWindow
 
         // The memo array is replaced by a copy only when its contents differ, so the caller's
         // array is never shared with the window.
-        if (!AppFunctions.Functions.ACompare(aMemoArr, (__Array)aArray))
+        if (!ZipCodes.Functions.ACompare(aMemoArr, (__Array)aArray))
         {
             aMemoArr = AClone((__Array)aArray);
         }

@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using solreTor.bServer;
 using solreTor.bBrowser;
-using AppFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
@@ -82,7 +82,7 @@ public class EditWVG : EditHistory
 		lOK = false;
 		FillArray(oAServer);
 
-		lOK = AppFunctions.Functions.XInitBrowser(oDCbGrid, oAServer, "STANDARD", 12, false);
+		lOK = ZipCodes.Functions.XInitBrowser(oDCbGrid, oAServer, "STANDARD", 12, false);
 
 		if (cTip != "V")
 		{
@@ -105,14 +105,14 @@ public class EditWVG : EditHistory
 		if (cTip != "F")
 		{
 			// do not show mail column for item
-			AppFunctions.Functions.XAddCheckColumn(oDCbGrid, "Mailed", SymbolTable._mailcheck, SymbolTable._bmail, 4);
+			ZipCodes.Functions.XAddCheckColumn(oDCbGrid, "Mailed", SymbolTable._mailcheck, SymbolTable._bmail, 4);
 		}
-		AppFunctions.Functions.XAddCheckColumn(oDCbGrid, "Log", SymbolTable._logcheck, SymbolTable._bplg, 5);
+		ZipCodes.Functions.XAddCheckColumn(oDCbGrid, "Log", SymbolTable._logcheck, SymbolTable._bplg, 5);
 
 		if (cTip == "V")
 		{
-			AppFunctions.Functions.XAddCheckColumn(oDCbGrid, "Cleared", SymbolTable._remindchk, SymbolTable._bclr, 7);
-			AppFunctions.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BREMIND/REMINDCHK");
+			ZipCodes.Functions.XAddCheckColumn(oDCbGrid, "Cleared", SymbolTable._remindchk, SymbolTable._bclr, 7);
+			ZipCodes.Functions.XMaxFitLen(oDCbGrid, "BCODE/BDESC/BDATE/BREMIND/REMINDCHK");
 		}
 		else
 		{
@@ -151,7 +151,7 @@ public class EditWVG : EditHistory
 		nCurrEle = (ushort)RT.IVarGet(__Usual.ToObject(oDCbGrid.Server), "RECNO");
 
 		// Lines from another branch open in read-only mode 2, which keeps Done disabled.
-		if (nBranchNo == AppFunctions.Functions.GLOnBRANCHNO)
+		if (nBranchNo == ZipCodes.Functions.GLOnBRANCHNO)
 		{
 			LineSECTION1(1);
 		}
@@ -174,7 +174,7 @@ public class EditWVG : EditHistory
 		base.EditChange(oControlEvent);
 
 		// Edits are ignored while the current line belongs to another branch.
-		if (!lSkipEdit && nBranchNo == AppFunctions.Functions.GLOnBRANCHNO)
+		if (!lSkipEdit && nBranchNo == ZipCodes.Functions.GLOnBRANCHNO)
 		{
 			if ((__Symbol)RT.IVarGet(oControl, "NameSym") == SymbolTable._itemcsle ||
 				(__Symbol)RT.IVarGet(oControl, "NameSym") == SymbolTable._itemdsle)
@@ -192,11 +192,11 @@ public class EditWVG : EditHistory
 					}
 
 					if (cTip == "V" &&
-						AppFunctions.Functions.GLOoIVCODES0.FIELDGET(SymbolTable._fnumber) > 0)
+						ZipCodes.Functions.GLOoIVCODES0.FIELDGET(SymbolTable._fnumber) > 0)
 					{
 						// The reminder date is the entry date plus the code's day count; an entry
 						// dated the 1st with a count of 30 gets a reminder on the 31st.
-						oDCReminderSLE.Buffer = oDCDateSLE.Buffer + AppFunctions.Functions.GLOoIVCODES0.FIELDGET(SymbolTable._fnumber);
+						oDCReminderSLE.Buffer = oDCDateSLE.Buffer + ZipCodes.Functions.GLOoIVCODES0.FIELDGET(SymbolTable._fnumber);
 					}
 
 					oCCPBLINEDONE.Enable();
@@ -204,8 +204,8 @@ public class EditWVG : EditHistory
 
 					// These globals carry the last entry over to the next window of the same type,
 					// which reads them in LineSECTION1(-1).
-					AppFunctions.Functions.GLOcENTRYDESC = Core.RTrim((string)oDCItemDSLE.CurrentText);
-					AppFunctions.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.CurrentText;
+					ZipCodes.Functions.GLOcENTRYDESC = Core.RTrim((string)oDCItemDSLE.CurrentText);
+					ZipCodes.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.CurrentText;
 				}		// if Empty(oDCItemCSLE:TextValue)
 
 				cRCode = Core.RTrim((string)oDCItemCSLE.CurrentText);
@@ -504,15 +504,15 @@ public class EditWVG : EditHistory
 			oCCPBLINEDONE.Caption = "Add";
 			oDCDescSLE.Hide();
 
-			if (__Usual.__InexactEquals(nLineType, -1) && AppFunctions.Functions.GLOcENTRYTYPE == cTip)
+			if (__Usual.__InexactEquals(nLineType, -1) && ZipCodes.Functions.GLOcENTRYTYPE == cTip)
 			{
-				oDCItemCSLE.Buffer = AppFunctions.Functions.GLOcENTRYCODE;
+				oDCItemCSLE.Buffer = ZipCodes.Functions.GLOcENTRYCODE;
 				if (cTip != "G")
 				{
-					oDCDescSLE.Buffer = AppFunctions.Functions.GLOcENTRYDESC;
+					oDCDescSLE.Buffer = ZipCodes.Functions.GLOcENTRYDESC;
 				}
-				oDCDateSLE.Buffer = AppFunctions.Functions.GLOdENTRYDATE;
-				if (!RT.Empty(AppFunctions.Functions.GLOcENTRYCODE))
+				oDCDateSLE.Buffer = ZipCodes.Functions.GLOdENTRYDATE;
+				if (!RT.Empty(ZipCodes.Functions.GLOcENTRYCODE))
 				{
 					oCCPBLINEDONE.Enable();
 				}
@@ -566,7 +566,7 @@ public class EditWVG : EditHistory
 		// Loading goes on while records belong to this client and either come from the user's
 		// branch or all branches were chosen.
 		return __Usual.__InexactEquals(oIvXopnKsh.FIELDGET(SymbolTable._oano), nClientNo)
-			&& (__Usual.__InexactEquals(oIvXopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO)
+			&& (__Usual.__InexactEquals(oIvXopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO)
 				|| lAllCmtes);
 	}
 
@@ -598,7 +598,7 @@ public class EditWVG : EditHistory
 		// Deleting a line with a log also drops the log when saving, so the user must confirm.
 		if (!RT.Empty(cLogCount))
 		{
-			if (!(bool)AppFunctions.Functions.YesNoBox("A Log is attached to this line .. Do you wish to delete the Log too ?",
+			if (!(bool)ZipCodes.Functions.YesNoBox("A Log is attached to this line .. Do you wish to delete the Log too ?",
 				"Confirm Log Deletion"))
 			{
 				return false;
@@ -696,16 +696,16 @@ public class EditWVG : EditHistory
 					lChanged = true;
 				}
 
-				AppFunctions.Functions.GLOcENTRYTYPE = cTip;
-				AppFunctions.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.Buffer;
-				AppFunctions.Functions.GLOcENTRYDESC = (string)oDCDescSLE.Buffer;
-				AppFunctions.Functions.GLOdENTRYDATE = (__Date)oDCDateSLE.Buffer;
+				ZipCodes.Functions.GLOcENTRYTYPE = cTip;
+				ZipCodes.Functions.GLOcENTRYCODE = (string)oDCItemCSLE.Buffer;
+				ZipCodes.Functions.GLOcENTRYDESC = (string)oDCDescSLE.Buffer;
+				ZipCodes.Functions.GLOdENTRYDATE = (__Date)oDCDateSLE.Buffer;
 
 				if (lChanged)
 				{
 					// A changed line is claimed by the user's branch, so the save filter picks it
 					// up.
-					RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bbranch, AppFunctions.Functions.GLOnBRANCHNO);
+					RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bbranch, ZipCodes.Functions.GLOnBRANCHNO);
 					RT.Send(oDCbGrid.Server, "FIELDPUT", SymbolTable._bchanged, "X");
 				}
 			}		// if (nNewOrEdit == 1 .OR. nNewOrEdit == 0)
@@ -772,11 +772,11 @@ public class EditWVG : EditHistory
 	{
 		oDCbGrid.OwnerAlignment = 65408;
 
-		if (AppFunctions.Functions.GLOlMULTIBRN)
+		if (ZipCodes.Functions.GLOlMULTIBRN)
 		{
 			// In multi-branch setups, position 8 of the system user settings decides whether all
 			// branches are loaded; the box stays hidden either way.
-			oDCAllCmteCBX.Checked = Core.SubStr3((string)AppFunctions.Functions.GLOoIVSYSTEM.FIELDGET(SymbolTable._fuservars), 8, 1) == "Y";
+			oDCAllCmteCBX.Checked = Core.SubStr3((string)ZipCodes.Functions.GLOoIVSYSTEM.FIELDGET(SymbolTable._fuservars), 8, 1) == "Y";
 			oDCAllCmteCBX.Hide();
 		}
 		else
@@ -789,17 +789,17 @@ public class EditWVG : EditHistory
 		oCCPBLineCLEAR.Disable();
 		oCCPBSAVE.Disable();
 		oCCPBDesc.Disable();
-		nBranchNo = AppFunctions.Functions.GLOnBRANCHNO;
+		nBranchNo = ZipCodes.Functions.GLOnBRANCHNO;
 		nNewOrEdit = 0;
 		oDCItemCSLE.ParentFx = oDCFxHelp;
 		oDCItemDSLE.ParentFx = oDCFxHelp;
 		oDCDescSLE.ParentFx = oDCFxHelp;
 		oDCDateSLE.ParentFx = oDCFxHelp;
 
-		oDCItemCSLE.ParentMs = "Enter the " + AppFunctions.Functions.XSayType(cTip) +
+		oDCItemCSLE.ParentMs = "Enter the " + ZipCodes.Functions.XSayType(cTip) +
 			"Code.  Hit <F3> to Search or <Tab> to search by the description.";
 
-		oDCItemDSLE.ParentMs = "Enter the " + AppFunctions.Functions.XSayType(cTip) +
+		oDCItemDSLE.ParentMs = "Enter the " + ZipCodes.Functions.XSayType(cTip) +
 			"Description.  Hit <F3> to Search or <Shift><Tab> to search by the code.";
 
 		oDCDescSLE.ParentMs = "Enter the Description.";
@@ -854,7 +854,7 @@ public class EditWVG : EditHistory
 		// Client number zero stands for a blank file number; nothing is written.
 		if (nClientNo == 0)
 		{
-			AppFunctions.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
+			ZipCodes.Functions.MsgBox("Cannot save a record with blank file number.", "Save Failed");
 			return false;
 		}
 
@@ -922,7 +922,7 @@ public class EditWVG : EditHistory
 				// untouched even when shown.
 				if ((__Usual.__InexactEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brec), 0)
 					|| __Usual.__InexactEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bchanged), "X"))
-					&& __Usual.__InexactEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), AppFunctions.Functions.GLOnBRANCHNO))
+					&& __Usual.__InexactEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch), ZipCodes.Functions.GLOnBRANCHNO))
 				{
 					// This flag is set for every row written, not only for deletions; when it is
 					// true the parent window is renewed after the save.
@@ -1051,9 +1051,9 @@ public class EditWVG : EditHistory
 	{
 		__Usual nTemEle = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
 
-		if (nBranchNo != AppFunctions.Functions.GLOnBRANCHNO && nTemEle > 0)
+		if (nBranchNo != ZipCodes.Functions.GLOnBRANCHNO && nTemEle > 0)
 		{
-			oDCFxInfo.Buffer = AppFunctions.Functions.XGetAnyBranchName((byte)RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch)) +
+			oDCFxInfo.Buffer = ZipCodes.Functions.XGetAnyBranchName((byte)RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bbranch)) +
 				" entry.  Cannot edit.";
 			oDCFxInfo.Show();
 		}
@@ -1181,7 +1181,7 @@ public class EditWVG : EditHistory
 	{
 		if (RT.Empty(oDCItemCSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a code ..", Caption, 16u);
+			ZipCodes.Functions.MsgBox("You must enter a code ..", Caption, 16u);
 			oDCItemCSLE.SetFocus();
 			return false;
 		}
@@ -1193,7 +1193,7 @@ public class EditWVG : EditHistory
 
 		// The date must pass validation before the line is accepted; an empty description falls
 		// back to the looked-up one above.
-		if (!AppFunctions.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
+		if (!ZipCodes.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
 		{
 			oDCDateSLE.SetFocus();
 			return false;

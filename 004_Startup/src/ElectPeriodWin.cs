@@ -92,7 +92,7 @@ public class ElectPeriodWin : CodeCodeWindow
         if (!(bool)oIvServer.Seek(oDCCodeSLE.Buffer))
         {
             // ** If seek is false ie doesn't exist **
-            AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
+            ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", "File Problem");
             return __Usual._NIL;
         }
 
@@ -202,7 +202,7 @@ public class ElectPeriodWin : CodeCodeWindow
         }
         else
         {
-            AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         // Cleared before closing so a later <F12> can print again.
         lStartPrn = false;  // Reset the stop print flag so that if you press <F12> again, it will start printing the report
@@ -269,7 +269,7 @@ public class ElectPeriodWin : CodeCodeWindow
     public override __Usual XPreShow(params __Usual[] x)
     {
         // Stops the window from showing unless the password check for level 22 passes.
-        if (!AppFunctions.Functions.XPassWord(this, 22))
+        if (!ZipCodes.Functions.XPassWord(this, 22))
             return false;
         lCanSave = false;
         cRCode = Space(5); // Initializes the code var
@@ -302,7 +302,7 @@ public class ElectPeriodWin : CodeCodeWindow
         if (!Instr(SubStr3((string)oDCCodeSLE.Buffer, 1, 1), "CPGROSE"))
         {
             cSumApp = "An election period must begin with [C]alendar, [P]rimary, [G]eneral, [R]unoff, [O]ther, [S]pecial or [E], followed by the four-digit election year.";
-            AppFunctions.Functions.MsgBox(cSumApp, "Invalid Code");
+            ZipCodes.Functions.MsgBox(cSumApp, "Invalid Code");
             return false;
         }
 
@@ -311,7 +311,7 @@ public class ElectPeriodWin : CodeCodeWindow
         if (Empty(oDCElDateSLE.Buffer))
         {
             cSumApp = "You've left the election date blank.  Save anyway?";
-            if (!AppFunctions.Functions.YesNoBox(cSumApp, "Incomplete Entry"))
+            if (!ZipCodes.Functions.YesNoBox(cSumApp, "Incomplete Entry"))
             {
                 oDCElDateSLE.SetFocus();
                 return false;
@@ -320,13 +320,13 @@ public class ElectPeriodWin : CodeCodeWindow
 
         if (Empty(oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+            ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
             oDCCodeSLE.SetFocus();
             return false;
         }
         else if (Empty(oDCDescSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+            ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
             oDCDescSLE.SetFocus();
             return false;
         }

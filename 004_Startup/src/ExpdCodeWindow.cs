@@ -90,7 +90,7 @@ public class ExpdCodeWindow : CodeCodeWindow
                     {
                         // Outside federal types, only branch states IN, ID, NY, OR and TX carry a
                         // disbursement category; for any other state the field is left as it was.
-                        if (XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcBRNSTATE, "IN/ID/NY/OR/TX"))
+                        if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcBRNSTATE, "IN/ID/NY/OR/TX"))
                         {
                             oDCDisbCatSLE.Ref2Buffer(XSharp.Core.Functions.SubStr3((string)XSharp.RT.Functions.Send(oDCItemCSLE.IvServer, "FIELDGET", SymbolTable._fprog), 1, 1), 1);
                         }
@@ -181,7 +181,7 @@ public class ExpdCodeWindow : CodeCodeWindow
             oDCRevDSLE.Enable();
             // Same state list as in EditChange, written in a different order; Instr matches either
             // way, so both lists must be kept in step when states change.
-            if (lFederal || XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcBRNSTATE, "ID/IN/NY/OR/TX"))
+            if (lFederal || XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcBRNSTATE, "ID/IN/NY/OR/TX"))
             {
                 oDCDisbCatSLE.Enable();
             }
@@ -213,7 +213,7 @@ public class ExpdCodeWindow : CodeCodeWindow
         // example, code "TRAVEL" is sought as "ETRAVEL" under the CODE order.
         if (!(bool)oIvServer.Seek("E" + oDCCodeSLE.Buffer))
         {
-            AppFunctions.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  " +
+            ZipCodes.Functions.MsgBox("You're trying to edit an existing code that the system can't find.  " +
                     "This might be an indexing problem.  Run File Reorganization.  " +
                     "If the problem persists, call technical support.", "File Problem");
             // Returning here leaves the buttons disabled above while the edit boxes stay hidden,
@@ -324,12 +324,12 @@ public class ExpdCodeWindow : CodeCodeWindow
 
         oDCDescSLE.Buffer = XSharp.Core.Functions.Space(0);
 
-        CategoryLabel.CurrentText = AppFunctions.Functions.GLOcSCHFORM;
+        CategoryLabel.CurrentText = ZipCodes.Functions.GLOcSCHFORM;
 
         CategoryEdit.DescControl = new __Usual(oDCCatDSLE);    // Assign slave edit box
         CategoryEdit.Buffer = XSharp.Core.Functions.Space(0);
         CategoryEdit.ParentFx = new __Usual(FxHelpText);
-        CategoryEdit.ParentMs = "Enter the default " + XSharp.Core.Functions.Upper(AppFunctions.Functions.GLOcSCHFORM) + " for this activity.  Hit <F3> to SEARCH.";
+        CategoryEdit.ParentMs = "Enter the default " + XSharp.Core.Functions.Upper(ZipCodes.Functions.GLOcSCHFORM) + " for this activity.  Hit <F3> to SEARCH.";
 
         RevenueEdit.DescControl = new __Usual(oDCRevDSLE);    // Assign slave edit box
         RevenueEdit.Buffer = XSharp.Core.Functions.Space(0);
@@ -337,14 +337,14 @@ public class ExpdCodeWindow : CodeCodeWindow
         // The default revenue code is read from the branch record once, when the window opens, so
         // the help text does not follow later changes to the branch.
         RevenueEdit.ParentMs = "Enter the default revenue code for this activity.  Hit <F3> to SEARCH.  If you leave it blank, " +
-            "it will default to " + AppFunctions.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20rev) + ", which has " +
+            "it will default to " + ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(SymbolTable._f20rev) + ", which has " +
             "been set up as your default revenue code.";
 
         oDCDisbCatSLE.ParentFx = new __Usual(FxHelpText);
 
         // Any entity type letter found in "FUMG" counts as federal. Instr matches substrings, so a
         // multi-letter type such as "FU" also matches.
-        lFederal = XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG");
+        lFederal = XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG");
         return __Usual._NIL;
     }
 
@@ -379,7 +379,7 @@ public class ExpdCodeWindow : CodeCodeWindow
         }
         else
         {
-            AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
 
         lStartPrn = false;
@@ -467,7 +467,7 @@ public class ExpdCodeWindow : CodeCodeWindow
     public override __Usual XPreShow(params __Usual[] args)
     {
         // Password check 22 gates the window; returning false keeps it from showing.
-        if (!AppFunctions.Functions.XPassWord(this, 22))
+        if (!ZipCodes.Functions.XPassWord(this, 22))
         {
             return false;
         }
@@ -503,7 +503,7 @@ public class ExpdCodeWindow : CodeCodeWindow
         {
             if (XSharp.RT.Functions.Empty(oDCItemCSLE.Buffer))
             {
-                AppFunctions.Functions.MsgBox("You must enter a code.", "Missing Code");
+                ZipCodes.Functions.MsgBox("You must enter a code.", "Missing Code");
                 oDCCodeSLE.SetFocus();
                 return false;
             }
@@ -513,7 +513,7 @@ public class ExpdCodeWindow : CodeCodeWindow
         {
             if (XSharp.RT.Functions.Empty(oDCItemDSLE.Buffer))
             {
-                AppFunctions.Functions.MsgBox("You must enter a description.", "Missing Description");
+                ZipCodes.Functions.MsgBox("You must enter a description.", "Missing Description");
                 oDCDescSLE.SetFocus();
                 return false;
             }

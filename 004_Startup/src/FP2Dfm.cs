@@ -1,12 +1,7 @@
 using XSharp;
 using XSharp.RDD;
 using System.Windows.Forms;
-using Vulcan;
-using Vulcan.Builders;
-using Vulcan.Controls;
-using Vulcan.Data;
-using Vulcan.Constants;
-using VO = Vulcan;
+using VO;
 
 /// <summary>
 /// The TabPage_Political class.

@@ -4,7 +4,7 @@ using XSharp;
 using VO;
 using RtFn = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
-using AppFn = AppFunctions.Functions;
+using AppFn = ZipCodes.Functions;
 using Win32Fn = VOWin32APILibrary.Functions;
 
 #pragma warning disable CS1591

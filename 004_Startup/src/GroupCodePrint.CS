@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using XSharp;
 using VO;
-using XTools;
-using FlagCls;
-using AppFunctions;
+using ZipCodes;
 
 using static XSharp.RT.Functions;
 public class GroupCodePrint : XPrintBase
@@ -97,7 +95,7 @@ public class GroupCodePrint : XPrintBase
 					// For printing, let's name the Type Code:
 					oComKsh.Seek(cType + zz, false, false);
 
-					FcSay(  nLineNo,	66,		AppFunctions.Functions.XSayType(cType),
+					FcSay(  nLineNo,	66,		ZipCodes.Functions.XSayType(cType),
 								__Usual._NIL,1,false,false,(int)enAT.Center);
 
 					FcSay(  nLineNo,	74,		zz,

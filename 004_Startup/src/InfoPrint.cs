@@ -1,6 +1,6 @@
 using XSharp;
 using XSharp.Internal;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 

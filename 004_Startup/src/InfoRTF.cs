@@ -1,6 +1,6 @@
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 
 /// <summary>
 /// Builds the panel text in cText as raw RTF and counts the paragraph breaks appended in nLineNo.

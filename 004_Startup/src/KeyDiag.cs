@@ -2,12 +2,12 @@ using System;
 using System.Runtime;
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Dialog for choosing a record type; the chosen one-character key is written back to the parent's

@@ -1,10 +1,10 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public class LinkInfoDisplay : XInfoDisplayControl
 {

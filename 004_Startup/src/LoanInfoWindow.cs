@@ -91,7 +91,7 @@ public class LoanInfoWindow : XDataWindowModal
             if (!(bool)oLogHis.Seek(RT.Str2((__Float)nClientNo, 7) + cLogCount, false, false))
             {
                 // Show Error Dialog
-                AppFunctions.Functions.MsgBox(RT.Str2((__Float)nClientNo, 7) + cLogCount + " not found.", "FillControls");
+                ZipCodes.Functions.MsgBox(RT.Str2((__Float)nClientNo, 7) + cLogCount + " not found.", "FillControls");
             }
             else
             {
@@ -132,7 +132,7 @@ public class LoanInfoWindow : XDataWindowModal
             {
                 SetIVar(oTPTABLOANINFO.BankCBX, "Checked", true);
                 SetIVar(oTPTABBANKINFO.VendorSLE, "ClientNo", RT.Val(Core.SubStr3(cCntBuf, 201, 7)));    // F17LOG  C(667)  Starts on or after pos 201
-                aTMPArray = AppFunctions.Functions.XFEC2AName(Core.SubStr3(cCntBuf, 208, 38));          // F17LOG  C(667)  Starts on or after pos 208
+                aTMPArray = ZipCodes.Functions.XFEC2AName(Core.SubStr3(cCntBuf, 208, 38));          // F17LOG  C(667)  Starts on or after pos 208
                 SetIVar(oTPTABBANKINFO.RepPrefixSLE, "Buffer", Core.AllTrim((string)aTMPArray[0]));     // F17LOG  C(667)  Starts on or after pos 208
                 SetIVar(oTPTABBANKINFO.RepFNameSLE, "Buffer", Core.AllTrim((string)aTMPArray[1]));      // F17LOG  C(667)  Starts on or after pos 208
                 SetIVar(oTPTABBANKINFO.RepMNameSLE, "Buffer", Core.AllTrim((string)aTMPArray[2]));      // F17LOG  C(667)  Starts on or after pos 208
@@ -147,7 +147,7 @@ public class LoanInfoWindow : XDataWindowModal
                 SetIVar(oTPTABBANKINFO.DateSLE, "Buffer", RT.SToD(Core.SubStr3(cCntBuf, 315, 8)));          // F17LOG  C(667)  Starts on or after pos 315
                 SetIVar(oTPTABBANKINFO.DrawSLE, "Buffer", RT.Val(Core.SubStr3(cCntBuf, 323, 10)));          // F17LOG  C(667)  Starts on or after pos 323
                 SetIVar(oTPTABBANKINFO.BalanceSLE, "Buffer", RT.Val(Core.SubStr3(cCntBuf, 333, 10)));       // F17LOG  C(667)  Starts on or after pos 333
-                aTMPArray = AppFunctions.Functions.XFEC2AName(Core.SubStr3(cCntBuf, 343, 38));             // F17LOG  C(667)  Starts on or after pos 343
+                aTMPArray = ZipCodes.Functions.XFEC2AName(Core.SubStr3(cCntBuf, 343, 38));             // F17LOG  C(667)  Starts on or after pos 343
                 SetIVar(oTPTABBANKINFO.TPrefixSLE, "Buffer", Core.AllTrim((string)aTMPArray[0]));          // F17LOG  C(667)  Starts on or after pos 343
                 SetIVar(oTPTABBANKINFO.TFNameSLE, "Buffer", Core.AllTrim((string)aTMPArray[1]));           // F17LOG  C(667)  Starts on or after pos 343
                 SetIVar(oTPTABBANKINFO.TMNameSLE, "Buffer", Core.AllTrim((string)aTMPArray[2]));           // F17LOG  C(667)  Starts on or after pos 343
@@ -265,7 +265,7 @@ public class LoanInfoWindow : XDataWindowModal
         {
             // A new loan gets a fresh number, right-aligned in 8 characters. The seek key in
             // FillControls depends on this exact width.
-            cLogCount = RT.PadL(Core.AllTrim(RT.Str(AppFunctions.Functions.XGiveMeANumber(SymbolTable._plg))), 8, " ");
+            cLogCount = RT.PadL(Core.AllTrim(RT.Str(ZipCodes.Functions.XGiveMeANumber(SymbolTable._plg))), 8, " ");
             oLogHis.LockAppend();
             oLogHis.FIELDPUT(SymbolTable._f17ano, nClientNo);
             oLogHis.FIELDPUT(SymbolTable._f17plg, cLogCount);
@@ -277,7 +277,7 @@ public class LoanInfoWindow : XDataWindowModal
         {
             if (!(bool)oLogHis.Seek(RT.Str2((__Float)nClientNo, 7) + cLogCount, false, false))
             {
-                AppFunctions.Functions.MsgBox("The system could not find the stored Loan record.  Contact technical support.", "Record Not Found: " + RT.Str2((__Float)nClientNo, 7) + cLogCount);
+                ZipCodes.Functions.MsgBox("The system could not find the stored Loan record.  Contact technical support.", "Record Not Found: " + RT.Str2((__Float)nClientNo, 7) + cLogCount);
                 CanCloseWindow();
                 return false;
             }
@@ -296,8 +296,8 @@ public class LoanInfoWindow : XDataWindowModal
         {
             cCntBuf = RT.PadR("LOANS BY", 30, " ");
         }
-        cCntBuf += AppFunctions.Functions.NtoC((__Float)GetIVar(oTPTABLOANINFO.PaymentSLE, "Buffer"), 10, 2);
-        cCntBuf += AppFunctions.Functions.NtoC((__Float)GetIVar(oTPTABLOANINFO.BalanceSLE, "Buffer"), 10, 2);
+        cCntBuf += ZipCodes.Functions.NtoC((__Float)GetIVar(oTPTABLOANINFO.PaymentSLE, "Buffer"), 10, 2);
+        cCntBuf += ZipCodes.Functions.NtoC((__Float)GetIVar(oTPTABLOANINFO.BalanceSLE, "Buffer"), 10, 2);
         cCntBuf += RT.PadR(GetIVar(oTPTABLOANINFO.DueDateSLE, "Buffer"), 15, " ");
         cCntBuf += RT.PadR(GetIVar(oTPTABLOANINFO.PercentSLE, "Buffer"), 15, " ");
         cCntBuf += Same(GetIVar(oTPTABLOANINFO.SecuredCBX, "Checked"), true) ? "Y" : "N";
@@ -323,7 +323,7 @@ public class LoanInfoWindow : XDataWindowModal
             // 333-342, second name 343-380, collateral 381-491, lender 492, future 493-603 and
             // basis 604-703.
             cCntBuf += RT.Str2((__Float)GetIVar(oTPTABBANKINFO.VendorSLE, "Buffer"), 7);
-            cCntBuf += RT.PadR(AppFunctions.Functions.XFECName((string)GetIVar(oTPTABBANKINFO.RepPrefixSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepFNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepMNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepLNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepSuffixSLE, "Buffer"), 38), 38, " ");
+            cCntBuf += RT.PadR(ZipCodes.Functions.XFECName((string)GetIVar(oTPTABBANKINFO.RepPrefixSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepFNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepMNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepLNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.RepSuffixSLE, "Buffer"), 38), 38, " ");
             cCntBuf += RT.PadR(GetIVar(oTPTABBANKINFO.TitleSLE, "Buffer"), 20, " ");
             cCntBuf += RT.DToS((__Date)GetIVar(oTPTABBANKINFO.DateSignedSLE, "Buffer"));
             cCntBuf += RT.PadR(GetIVar(oTPTABBANKINFO.PercentSLE, "Buffer"), 15, " ");
@@ -333,7 +333,7 @@ public class LoanInfoWindow : XDataWindowModal
             cCntBuf += RT.DToS((__Date)GetIVar(oTPTABBANKINFO.DateSLE, "Buffer"));
             cCntBuf += RT.Str3((__Float)GetIVar(oTPTABBANKINFO.DrawSLE, "Buffer"), 10, 2);
             cCntBuf += RT.Str3((__Float)GetIVar(oTPTABBANKINFO.BalanceSLE, "Buffer"), 10, 2);
-            cCntBuf += RT.PadR(AppFunctions.Functions.XFECName((string)GetIVar(oTPTABBANKINFO.TPrefixSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TFNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TMNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TLNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TSuffixSLE, "Buffer"), 38), 38, " ");
+            cCntBuf += RT.PadR(ZipCodes.Functions.XFECName((string)GetIVar(oTPTABBANKINFO.TPrefixSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TFNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TMNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TLNameSLE, "Buffer"), (string)GetIVar(oTPTABBANKINFO.TSuffixSLE, "Buffer"), 38), 38, " ");
             cCntBuf += Same(GetIVar(oTPTABCOLLATERAL.CollateralCBX, "Checked"), true) ? "Y" : "N";
             cCntBuf += RT.PadR(GetIVar(oTPTABCOLLATERAL.CollateralMLE, "Buffer"), 100, " ");
             cCntBuf += RT.Str3((__Float)GetIVar(oTPTABCOLLATERAL.CollateralSLE, "Buffer"), 10, 2);
@@ -456,7 +456,7 @@ public class LoanInfoWindow : XDataWindowModal
 
         // The personal box is shown only in this combination. Otherwise it is unchecked, so it is
         // stored as "N".
-        if (AppFunctions.Functions.GLOlCANDIDATE && Core.Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG") && SameText(category, "13A"))
+        if (ZipCodes.Functions.GLOlCANDIDATE && Core.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && SameText(category, "13A"))
         {
             RT.Send(oTPTABLOANINFO.PersonalCBX, "Show");
         }
@@ -483,7 +483,7 @@ public class LoanInfoWindow : XDataWindowModal
         // was typed in the balance field.
         if (GetIVar(oTPTABLOANINFO.GAmt1SLE, "Buffer") + GetIVar(oTPTABLOANINFO.GAmt2SLE, "Buffer") + GetIVar(oTPTABLOANINFO.GAmt3SLE, "Buffer") + GetIVar(oTPTABLOANINFO.GAmt4SLE, "Buffer") > GetIVar(oTPTABLOANINFO.BalanceSLE, "Buffer"))
         {
-            AppFunctions.Functions.MsgBox("The amounts guaranteed cannot exceed the outstanding Loan Amount.", "Try Again");
+            ZipCodes.Functions.MsgBox("The amounts guaranteed cannot exceed the outstanding Loan Amount.", "Try Again");
             RT.Send(oTPTABLOANINFO.GAmt1SLE, "SetFocus");
             return false;
         }

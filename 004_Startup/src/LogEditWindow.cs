@@ -215,7 +215,7 @@ public class LogEditWindow : XDataWindowModal
 	{
 		if (nEditMode == 1)
 		{
-			if (AppFunctions.Functions.YesNoBox("Are you sure you wish to delete this Log ?", "Confirm Deletion") == false)
+			if (ZipCodes.Functions.YesNoBox("Are you sure you wish to delete this Log ?", "Confirm Deletion") == false)
 			{
 				RT.Send(this.PreviousControl, "SetFocus");
 				return __Usual._NIL;
@@ -262,7 +262,7 @@ public class LogEditWindow : XDataWindowModal
 			}
 			else
 			{
-				AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+				ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 			}
 			oCCPBPrintAbort.Caption = "Print";
 			lStartPrn = false;
@@ -297,14 +297,14 @@ public class LogEditWindow : XDataWindowModal
 		string cLogText, cStr;
 		__Date dDate;
 
-		if (!AppFunctions.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
+		if (!ZipCodes.Functions.XValidDate((string)oDCDateSLE.CharBuffer, 1))
 		{
 			oDCDateSLE.SetFocus();
 			return false;
 		}
 		if (RT.Empty(oDCDescSLE.Buffer))
 		{
-			AppFunctions.Functions.MsgBox("You must enter a Description ..", "Missing Data ..", 16u);
+			ZipCodes.Functions.MsgBox("You must enter a Description ..", "Missing Data ..", 16u);
 			oDCDescSLE.SetFocus();
 			return false;
 		}
@@ -352,7 +352,7 @@ public class LogEditWindow : XDataWindowModal
 		{
 			// A new note gets its number from the "plg" counter. The number is also added to the
 			// parent's LogNew list.
-			cLogCount = RT.PadL(Core.AllTrim(RT.Str(AppFunctions.Functions.XGiveMeANumber(SymbolTable._plg))), 8, " ");
+			cLogCount = RT.PadL(Core.AllTrim(RT.Str(ZipCodes.Functions.XGiveMeANumber(SymbolTable._plg))), 8, " ");
 			RT.AAdd((__Array)RT.IVarGet(oParentWD, "LogNew"), cLogCount);
 		}
 		else
@@ -439,7 +439,7 @@ public class LogEditWindow : XDataWindowModal
 			cDistrict = Core.SubStr3(cCandStr, 18, 3);
 			cOffice = Core.SubStr3(cCandStr, 15, 3);
 			cFecName = Core.SubStr2(cCandStr, 26);
-			cFecName = AppFunctions.Functions.XFEC2StrName(Core.RTrim(cFecName), 0, 2);
+			cFecName = ZipCodes.Functions.XFEC2StrName(Core.RTrim(cFecName), 0, 2);
 			// The description buffer is given a "CANDINFO:" value here. When the candidate is
 			// later cleared, that prefix shows the buffer must be reset to cRDesc.
 			oDCDescSLE.Buffer = "CANDINFO:" + RT.Str2(nCandidate, 7) + cCandStr;
@@ -450,11 +450,11 @@ public class LogEditWindow : XDataWindowModal
 			{
 				if (RT.__StringEquals(cOffice, "H "))
 				{
-					oDCFxCandidate.Buffer += "Congress in " + AppFunctions.Functions.XStateCode(cState) + " " + Core.RTrim(cDistrict) + ".";
+					oDCFxCandidate.Buffer += "Congress in " + ZipCodes.Functions.XStateCode(cState) + " " + Core.RTrim(cDistrict) + ".";
 				}
 				else if (RT.__StringEquals(cOffice, "S "))
 				{
-					oDCFxCandidate.Buffer += "US Senate in " + AppFunctions.Functions.XStateCode(cState) + ".";
+					oDCFxCandidate.Buffer += "US Senate in " + ZipCodes.Functions.XStateCode(cState) + ".";
 				}
 				else if (RT.__StringEquals(cOffice, "P "))
 				{
@@ -463,7 +463,7 @@ public class LogEditWindow : XDataWindowModal
 			}
 			else
 			{
-				oDCFxCandidate.Buffer += "state office in " + AppFunctions.Functions.XStateCode(cState) + ".";
+				oDCFxCandidate.Buffer += "state office in " + ZipCodes.Functions.XStateCode(cState) + ".";
 			}
 			oDCFxCandidate.Show();
 		}
@@ -488,7 +488,7 @@ public class LogEditWindow : XDataWindowModal
 		{
 			// Opening an existing note first needs password check 17. If that fails, the window is
 			// not shown.
-			if (!AppFunctions.Functions.XPassWord(this, 17u))
+			if (!ZipCodes.Functions.XPassWord(this, 17u))
 			{
 				return false;
 			}

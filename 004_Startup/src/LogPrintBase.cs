@@ -46,11 +46,11 @@ public class LogPrintBase : XPrintBase
 		{
 			FcSay(nLineNo, nBegCol, cLogDes, 40, 1, true, false, 2);
 		}
-		FcSay(nLineNo, nEndCol, AppFunctions.Functions.XDtoC(dLogTar), __Usual._NIL, 2, true, false, 2);
+		FcSay(nLineNo, nEndCol, ZipCodes.Functions.XDtoC(dLogTar), __Usual._NIL, 2, true, false, 2);
 		AddLine(1);
 		DrawLine(nLineNo, nBegCol, nLineNo, nEndCol, 1);
 		AddLine(1);
-		__Array aMLE = AppFunctions.Functions.XMleWordWrap(XSharp.Core.Functions.AllTrim((string)oLogMLE.Buffer), 480, false, false, null);
+		__Array aMLE = ZipCodes.Functions.XMleWordWrap(XSharp.Core.Functions.AllTrim((string)oLogMLE.Buffer), 480, false, false, null);
 		uint nCount = XSharp.RT.Functions.ALen(aMLE);
 		for (uint nLoop = 1; nLoop <= nCount; nLoop++)
 		{

@@ -1,6 +1,6 @@
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 
 
 public class MasterInfoRTF : InfoRTF
@@ -20,7 +20,7 @@ public class MasterInfoRTF : InfoRTF
             // closes.
             cText = this.cRTFHeader;
             cText = XSharp.Core.Functions.RTrim(cText) + "\\cf3 Entry Date:\\cf0\\tab ";
-            cText += AppFunctions.Functions.XDtoC((__Date)((DataServer)this.oIvMaster).FIELDGET((__Usual)SymbolTable._fedate));
+            cText += ZipCodes.Functions.XDtoC((__Date)((DataServer)this.oIvMaster).FIELDGET((__Usual)SymbolTable._fedate));
             this.Addline(1);
 
             cText += "\\cf3  Last Update:\\cf0\\tab ";
@@ -33,7 +33,7 @@ public class MasterInfoRTF : InfoRTF
 
             // The _fdt field holds a date stamp in its first eight characters and the time from
             // the ninth onward.
-            cText = cText + XSharp.Core.Functions.Space(1) + AppFunctions.Functions.XDtoC(XSharp.RT.Functions.SToD(XSharp.Core.Functions.SubStr3((string)((DataServer)this.oIvMaster).FIELDGET((__Usual)SymbolTable._fdt), 1, 8)))
+            cText = cText + XSharp.Core.Functions.Space(1) + ZipCodes.Functions.XDtoC(XSharp.RT.Functions.SToD(XSharp.Core.Functions.SubStr3((string)((DataServer)this.oIvMaster).FIELDGET((__Usual)SymbolTable._fdt), 1, 8)))
                 + " at " + XSharp.Core.Functions.SubStr2((string)((DataServer)this.oIvMaster).FIELDGET((__Usual)SymbolTable._fdt), 9);
 
             this.Addline(1);

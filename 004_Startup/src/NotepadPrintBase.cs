@@ -54,7 +54,7 @@ public class NotepadPrintBase : XPrintBase
         // and the date aligned right at nEndCol.
         FcSay(nLineNo, nBegCol, oIvMaster.FIELDGET(SymbolTable._flookup), __Usual._NIL, 1, true, false, 2);
         FcSay(nLineNo, 46, "File: " + LTrim(RTrim(cClientNo)), __Usual._NIL, 1, true, false, 2);
-        FcSay(nLineNo, nEndCol, "As of: " + AppFunctions.Functions.XDtoC(Today()), __Usual._NIL, 2, true, false, 2);
+        FcSay(nLineNo, nEndCol, "As of: " + ZipCodes.Functions.XDtoC(Today()), __Usual._NIL, 2, true, false, 2);
         AddLine(1);
         DrawLine(nLineNo, nBegCol, nLineNo, nEndCol, 1);
         AddLine(1);
@@ -72,7 +72,7 @@ public class NotepadPrintBase : XPrintBase
         // empty.
         NotepadHeader();
         // The note is trimmed and wrapped to width 480 before printing.
-        aNote = AppFunctions.Functions.XMleWordWrap(AllTrim((string)oNoteMLE.Buffer), 480, false, false, null);
+        aNote = ZipCodes.Functions.XMleWordWrap(AllTrim((string)oNoteMLE.Buffer), 480, false, false, null);
         nNoteLen = ALen(aNote);
         for (n = 1; n <= nNoteLen; n++)
         {

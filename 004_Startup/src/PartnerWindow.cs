@@ -1,9 +1,9 @@
 using XSharp;
 using XSharp.Internal;
-using AppFunctions;
+using ZipCodes;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public class PartnerWindow : EditMemo
 {

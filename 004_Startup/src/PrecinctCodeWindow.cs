@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class PrecinctCodeWindow : CodeCodeWindow
 {

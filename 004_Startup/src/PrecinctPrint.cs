@@ -1,5 +1,5 @@
 using System;
-using AppFunctions;
+using ZipCodes;
 using XSharp;
 
 #pragma warning disable IDE1006
@@ -268,7 +268,7 @@ public class PrecinctPrint : SimpleCodePrintBase
             cCounty = (string)oServer.FIELDGET(SymbolTable._fcounty);
             // Per-county party totals, reset for each county.
             aColumns = XSharp.RT.Functions.AClone(aParty);
-            ddCty = AppFunctions.Functions.SayCounty(cCounty, AppFunctions.Functions.GLOcBRNSTATE, 0);
+            ddCty = ZipCodes.Functions.SayCounty(cCounty, ZipCodes.Functions.GLOcBRNSTATE, 0);
             nTemot = 0;
             nTremot = 0;
             nTenixot = 0;
@@ -303,7 +303,7 @@ public class PrecinctPrint : SimpleCodePrintBase
                 cncPrec_code = (string)oServer.FIELDGET(SymbolTable._prec_code);
                 // Location text is passed through CommaStr before it goes into the comma-separated
                 // row.
-                cnLocation = AppFunctions.Functions.CommaStr((string)oServer.FIELDGET(SymbolTable._flocation));
+                cnLocation = ZipCodes.Functions.CommaStr((string)oServer.FIELDGET(SymbolTable._flocation));
                 // Per-precinct party counts, reset for each precinct.
                 aTempCol = XSharp.RT.Functions.AClone(aParty);
                 nMunTot = 0;

@@ -229,10 +229,10 @@ public class SchH3Window : XDataWindowModal
             // gives a total of 450.00 and a difference of -50.00.
             if (lGotFocus)
             {
-                oDCFxFTotal.Buffer = AppFunctions.Functions.NtoC((__Float)(oDCFAmount1SLE.Buffer + oDCFAmount2SLE.Buffer + oDCFAmount3SLE.Buffer + oDCFAmount4SLE.Buffer), 10, 2);
-                oDCFxETotal.Buffer = AppFunctions.Functions.NtoC((__Float)(oDCEAmount1SLE.Buffer + oDCEAmount2SLE.Buffer + oDCEAmount3SLE.Buffer + oDCEAmount4SLE.Buffer), 10, 2);
-                oDCFxTotal.Buffer = AppFunctions.Functions.NtoC((__Float)(Val((string)oDCFxFTotal.Buffer) + Val((string)oDCFxETotal.Buffer) + oDCAdminSLE.Buffer), 10, 2);
-                oDCFxDifference.Buffer = AppFunctions.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
+                oDCFxFTotal.Buffer = ZipCodes.Functions.NtoC((__Float)(oDCFAmount1SLE.Buffer + oDCFAmount2SLE.Buffer + oDCFAmount3SLE.Buffer + oDCFAmount4SLE.Buffer), 10, 2);
+                oDCFxETotal.Buffer = ZipCodes.Functions.NtoC((__Float)(oDCEAmount1SLE.Buffer + oDCEAmount2SLE.Buffer + oDCEAmount3SLE.Buffer + oDCEAmount4SLE.Buffer), 10, 2);
+                oDCFxTotal.Buffer = ZipCodes.Functions.NtoC((__Float)(Val((string)oDCFxFTotal.Buffer) + Val((string)oDCFxETotal.Buffer) + oDCAdminSLE.Buffer), 10, 2);
+                oDCFxDifference.Buffer = ZipCodes.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
             }
         }
 
@@ -276,7 +276,7 @@ public class SchH3Window : XDataWindowModal
         oDCEAmount4SLE.Buffer = 0;
 
         // Code lookups below use the "CODE" order with keys of the form "C" + code.
-        AppFunctions.Functions.GLOoIVCODES0.SetOrder("CODE");
+        ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
 
         // A non-empty PLG number means an existing breakdown is being edited. Without one,
         // nEditMode stays 0 and SaveEdits appends a new record.
@@ -287,7 +287,7 @@ public class SchH3Window : XDataWindowModal
 
             if (!(bool)oLogHis.Seek(cClientNo + cLogCount, false, false))
             {
-                AppFunctions.Functions.MsgBox(cClientNo + cLogCount + " not found.", "FillControls");
+                ZipCodes.Functions.MsgBox(cClientNo + cLogCount + " not found.", "FillControls");
             }
         }
 
@@ -315,74 +315,74 @@ public class SchH3Window : XDataWindowModal
             // A slot fills only when its code is found in the code file under the "C" prefix. An
             // unknown code leaves the slot blank and also drops its stored amount, so the totals
             // below then exclude that amount.
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCFCode1SLE.Buffer = RTrim(cCode);
-                oDCFCode1DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCFCode1DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCFAmount1SLE.Buffer = Val(SubStr3(cBuffer, 62, 10));
             }
 
             cCode = SubStr3(cBuffer, 72, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCFCode2SLE.Buffer = RTrim(cCode);
-                oDCFCode2DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCFCode2DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCFAmount2SLE.Buffer = Val(SubStr3(cBuffer, 77, 10));
             }
 
             cCode = SubStr3(cBuffer, 87, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCFCode3SLE.Buffer = RTrim(cCode);
-                oDCFCode3DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCFCode3DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCFAmount3SLE.Buffer = Val(SubStr3(cBuffer, 92, 10));
             }
 
             cCode = SubStr3(cBuffer, 102, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCFCode4SLE.Buffer = RTrim(cCode);
-                oDCFCode4DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCFCode4DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCFAmount4SLE.Buffer = Val(SubStr3(cBuffer, 107, 10));
             }
 
             cCode = SubStr3(cBuffer, 117, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCECode1SLE.Buffer = RTrim(cCode);
-                oDCECode1DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCECode1DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCEAmount1SLE.Buffer = Val(SubStr3(cBuffer, 122, 10));
             }
 
             cCode = SubStr3(cBuffer, 132, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCECode2SLE.Buffer = RTrim(cCode);
-                oDCECode2DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCECode2DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCEAmount2SLE.Buffer = Val(SubStr3(cBuffer, 137, 10));
             }
 
             cCode = SubStr3(cBuffer, 147, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCECode3SLE.Buffer = RTrim(cCode);
-                oDCECode3DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCECode3DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCEAmount3SLE.Buffer = Val(SubStr3(cBuffer, 152, 10));
             }
 
             cCode = SubStr3(cBuffer, 162, 5);
-            if (!Empty(cCode) && (bool)AppFunctions.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+            if (!Empty(cCode) && (bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
             {
                 oDCECode4SLE.Buffer = RTrim(cCode);
-                oDCECode4DSLE.Buffer = RTrim((string)AppFunctions.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
+                oDCECode4DSLE.Buffer = RTrim((string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET("FDESC"));
                 oDCEAmount4SLE.Buffer = Val(SubStr3(cBuffer, 167, 10));
             }
         }
 
-        oDCFxFTotal.Buffer = AppFunctions.Functions.NtoC((__Float)(oDCFAmount1SLE.Buffer + oDCFAmount2SLE.Buffer + oDCFAmount3SLE.Buffer + oDCFAmount4SLE.Buffer), 10, 2);
-        oDCFxETotal.Buffer = AppFunctions.Functions.NtoC((__Float)(oDCEAmount1SLE.Buffer + oDCEAmount2SLE.Buffer + oDCEAmount3SLE.Buffer + oDCEAmount4SLE.Buffer), 10, 2);
-        oDCFxTotal.Buffer = AppFunctions.Functions.NtoC((__Float)(Val((string)oDCFxFTotal.Buffer) + Val((string)oDCFxETotal.Buffer) + oDCAdminSLE.Buffer), 10, 2);
-        oDCFxDifference.Buffer = AppFunctions.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
+        oDCFxFTotal.Buffer = ZipCodes.Functions.NtoC((__Float)(oDCFAmount1SLE.Buffer + oDCFAmount2SLE.Buffer + oDCFAmount3SLE.Buffer + oDCFAmount4SLE.Buffer), 10, 2);
+        oDCFxETotal.Buffer = ZipCodes.Functions.NtoC((__Float)(oDCEAmount1SLE.Buffer + oDCEAmount2SLE.Buffer + oDCEAmount3SLE.Buffer + oDCEAmount4SLE.Buffer), 10, 2);
+        oDCFxTotal.Buffer = ZipCodes.Functions.NtoC((__Float)(Val((string)oDCFxFTotal.Buffer) + Val((string)oDCFxETotal.Buffer) + oDCAdminSLE.Buffer), 10, 2);
+        oDCFxDifference.Buffer = ZipCodes.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
 
         if (!Empty(oDCDate1SLE.Buffer) && !Empty(oDCDate2SLE.Buffer))
         {
@@ -446,8 +446,8 @@ public class SchH3Window : XDataWindowModal
 
         aFedShare = new __Array();
         aTotals = new __Array();
-        aJFCodes = AppFunctions.Functions.XJointFedArray(false);
-        aShares = AppFunctions.Functions.XFillShares();
+        aJFCodes = ZipCodes.Functions.XJointFedArray(false);
+        aShares = ZipCodes.Functions.XFillShares();
 
         cOldHelp = (string)oDCFxHelp.Buffer;
         oDCFxHelp.Buffer = "Calculating ... Please Wait";
@@ -462,12 +462,12 @@ public class SchH3Window : XDataWindowModal
         {
             // H4Select acts only as a filter here: a nonzero result means the transaction counts.
             // Its return value is then replaced by the transaction's own OAMT.
-            nAmount = AppFunctions.Functions.H4Select((__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer, oEopnKsh, oComKsh, aJFCodes, aShares);
+            nAmount = ZipCodes.Functions.H4Select((__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer, oEopnKsh, oComKsh, aJFCodes, aShares);
             if (nAmount != 0)
             {
                 cPopCode = (string)("C" + oEopnKsh.FIELDGET("OPROG"));
                 nAmount = (__Float)oEopnKsh.FIELDGET("OAMT");
-                aFedShare = AppFunctions.Functions.FedShare(aShares, cPopCode, oComKsh);
+                aFedShare = ZipCodes.Functions.FedShare(aShares, cPopCode, oComKsh);
                 cDescription = (string)aFedShare[0];
                 // The share is applied, then formatted to 2 decimals and rounded. For example,
                 // 100.00 × 0.3333 gives 33.33 for each transaction. Because each transaction is
@@ -573,12 +573,12 @@ public class SchH3Window : XDataWindowModal
         oEopnKsh.SetOrder(cCommStatus);
 
         oDCAdminSLE.Buffer = nPop;
-        oDCFxFTotal.Buffer = AppFunctions.Functions.NtoC(nDirect, 10, 2);
-        oDCFxETotal.Buffer = AppFunctions.Functions.NtoC(nExempt, 10, 2);
+        oDCFxFTotal.Buffer = ZipCodes.Functions.NtoC(nDirect, 10, 2);
+        oDCFxETotal.Buffer = ZipCodes.Functions.NtoC(nExempt, 10, 2);
         // These totals come from the raw sums rather than from the slot buffers, so they match the
         // rule above even when some groups have no slot.
-        oDCFxTotal.Buffer = AppFunctions.Functions.NtoC(nPop + nDirect + nExempt, 10, 2);
-        oDCFxDifference.Buffer = AppFunctions.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
+        oDCFxTotal.Buffer = ZipCodes.Functions.NtoC(nPop + nDirect + nExempt, 10, 2);
+        oDCFxDifference.Buffer = ZipCodes.Functions.NtoC((__Float)(Val((string)oDCFxTotal.Buffer) - Val((string)oDCFxAmount.Buffer)), 10, 2);
 
         oDCFxHelp.Buffer = cOldHelp;
         this.Pointer = new __Usual(new Pointer(6));
@@ -619,7 +619,7 @@ public class SchH3Window : XDataWindowModal
         if (nEditMode == 0)     // Append
         {
             // Get the next PLG number
-            cLogCount = PadL(AllTrim(Str(AppFunctions.Functions.XGiveMeANumber(String2Symbol("PLG")))), 8, " ");
+            cLogCount = PadL(AllTrim(Str(ZipCodes.Functions.XGiveMeANumber(String2Symbol("PLG")))), 8, " ");
 
             // A new log entry is appended and its key fields are set first. The F17LOG text and
             // the date are filled in after the branch, shared with the edit path.
@@ -635,7 +635,7 @@ public class SchH3Window : XDataWindowModal
             // is not found, saving stops and the window stays open.
             if (!(bool)oLogHis.Seek(cClientNo + cLogCount, false, false))
             {
-                AppFunctions.Functions.MsgBox("The system could not find the stored H3 record.  Contact technical support.", "Record Not Found");
+                ZipCodes.Functions.MsgBox("The system could not find the stored H3 record.  Contact technical support.", "Record Not Found");
                 return false;
             }
             oLogHis.RecLock();
@@ -651,15 +651,15 @@ public class SchH3Window : XDataWindowModal
 
         cBuffer = cBuffer + DToS((__Date)oDCDate1SLE.Buffer);
         cBuffer = cBuffer + DToS((__Date)oDCDate2SLE.Buffer);
-        cBuffer = cBuffer + AppFunctions.Functions.NtoC((__Float)oDCAdminSLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCFCode1SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCFAmount1SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCFCode2SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCFAmount2SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCFCode3SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCFAmount3SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCFCode4SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCFAmount4SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCECode1SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCEAmount1SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCECode2SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCEAmount2SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCECode3SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCEAmount3SLE.Buffer, 10, 2);
-        cBuffer = cBuffer + PadR(oDCECode4SLE.Buffer, 5, " ") + AppFunctions.Functions.NtoC((__Float)oDCEAmount4SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + ZipCodes.Functions.NtoC((__Float)oDCAdminSLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCFCode1SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCFAmount1SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCFCode2SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCFAmount2SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCFCode3SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCFAmount3SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCFCode4SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCFAmount4SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCECode1SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCEAmount1SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCECode2SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCEAmount2SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCECode3SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCEAmount3SLE.Buffer, 10, 2);
+        cBuffer = cBuffer + PadR(oDCECode4SLE.Buffer, 5, " ") + ZipCodes.Functions.NtoC((__Float)oDCEAmount4SLE.Buffer, 10, 2);
 
         nCounter = 1;
 
@@ -831,13 +831,13 @@ public class SchH3Window : XDataWindowModal
         // raw sums.
         if (Val((string)oDCFxTotal.Buffer) == 0)
         {
-            AppFunctions.Functions.MsgBox("You must enter either an Administrative, Direct or Exempt amount.", "Nothing Entered");
+            ZipCodes.Functions.MsgBox("You must enter either an Administrative, Direct or Exempt amount.", "Nothing Entered");
             oDCAdminSLE.SetFocus();
             return false;
         }
         else if (Val((string)oDCFxAmount.Buffer) != Val((string)oDCFxTotal.Buffer))
         {
-            if (AppFunctions.Functions.YesNoBox("The amount entered is $" + AllTrim((string)oDCFxAmount.Buffer) +
+            if (ZipCodes.Functions.YesNoBox("The amount entered is $" + AllTrim((string)oDCFxAmount.Buffer) +
                     ".  The amounts entered here add up to " +
                     AllTrim((string)oDCFxTotal.Buffer) +
                     ".  Do you wish to replace the originally-entered amount with " +

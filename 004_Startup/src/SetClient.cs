@@ -1,6 +1,6 @@
 using XSharp;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Password-protected settings dialog for the four phone-type labels, the four second-group labels,

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using Rt = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public class SetCompany : XDataWindow
 {

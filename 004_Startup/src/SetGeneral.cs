@@ -1,7 +1,7 @@
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
 public class SetGeneral : XDataWindow
 {

@@ -56,9 +56,9 @@ public class SetPassDefault : SetPassWin
         oOp = new solreTor.bServer.bArrayServer(aGrid, aDat);
         // The grid columns above must stay in the order of the data rows: number, description,
         // then four level flags.
-        AppFunctions.Functions.XInitBrowser(oDCbGridBrowser, oOp, "MENU", 12, false);
-        AppFunctions.Functions.XCheckColumns(oDCbGridBrowser, new __Array { "BUSER0", "BUSER1", "BUSER2", "BUSER3" });
-        AppFunctions.Functions.XMaxFitLen(oDCbGridBrowser, "BNUMBER/BDESC/BUSER0/BUSER1/BUSER2/BUSER3");
+        ZipCodes.Functions.XInitBrowser(oDCbGridBrowser, oOp, "MENU", 12, false);
+        ZipCodes.Functions.XCheckColumns(oDCbGridBrowser, new __Array { "BUSER0", "BUSER1", "BUSER2", "BUSER3" });
+        ZipCodes.Functions.XMaxFitLen(oDCbGridBrowser, "BNUMBER/BDESC/BUSER0/BUSER1/BUSER2/BUSER3");
         XSharp.RT.Functions.IVarPut((object)oDCbGridBrowser.GetColumn("BNUMBER"), "Alignment", 3);
         int nRecord = default;
         oDCbGridBrowser.GoTo(nRecord);
@@ -139,9 +139,9 @@ public class SetPassDefault : SetPassWin
         // The window is kept open while the settings record is locked and written, and released
         // again after the commit.
         this.CannotCloseWindow();
-        AppFunctions.Functions.GLOoIVSETSYS.RecLock();
-        AppFunctions.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fpaccess, cPswStr);
-        AppFunctions.Functions.GLOoIVSETSYS.RecUnLockCommit();
+        ZipCodes.Functions.GLOoIVSETSYS.RecLock();
+        ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fpaccess, cPswStr);
+        ZipCodes.Functions.GLOoIVSETSYS.RecUnLockCommit();
         this.CanCloseWindow();
         return true;
     }
@@ -152,12 +152,12 @@ public class SetPassDefault : SetPassWin
     )
     {
         // Level 0 access is checked before anything is loaded; on failure the window is not shown.
-        if (!AppFunctions.Functions.XPassWord(this, 0U))
+        if (!ZipCodes.Functions.XPassWord(this, 0U))
         {
             return false;
         }
 
-        cPswStr = (string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fpaccess);
+        cPswStr = (string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fpaccess);
         // Fixed string length used by PBUpdate to size the tail kept after the edited block.
         nPasLen = 220U;
         nPassNo = 0U;

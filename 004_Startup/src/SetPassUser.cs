@@ -4,8 +4,8 @@ using XSharp.Internal;
 using VO;
 using solreTor.bBrowser;
 using solreTor.bServer;
-using AppFunctions;
-using static AppFunctions.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 

@@ -54,11 +54,11 @@ public class SetTransaction : XDataWindow
 
         // The window is held open until the record is unlocked and committed.
         CannotCloseWindow();
-        AppFunctions.Functions.GLOoIVSETSYS.RecLock();
-        AppFunctions.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fdebcode, cBuffer);
-        AppFunctions.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fcrecode, cBuffer1);
+        ZipCodes.Functions.GLOoIVSETSYS.RecLock();
+        ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fdebcode, cBuffer);
+        ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT(SymbolTable._fcrecode, cBuffer1);
 
-        AppFunctions.Functions.GLOoIVSETSYS.RecUnLockCommit();
+        ZipCodes.Functions.GLOoIVSETSYS.RecUnLockCommit();
         CanCloseWindow();
         return true;
     }
@@ -68,26 +68,26 @@ public class SetTransaction : XDataWindow
     {
         // Nothing is loaded and the window is not shown unless the password check at level 20
         // passes.
-        if (!AppFunctions.Functions.XPassWord(this, 20))
+        if (!ZipCodes.Functions.XPassWord(this, 20))
         {
             return false;
         }
         HelpText.Buffer = "Once you start using the debit and credit types;  Avoid changing the defined description.";
 
         // Slot n is read from position 20*(n-1)+1, for example slot 3 from position 41.
-        DebitCodePart1Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 1, 20);
-        DebitCodePart2Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 21, 20);
-        DebitCodePart3Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 41, 20);
-        DebitCodePart4Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 61, 20);
-        DebitCodePart5Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 81, 20);
-        DebitCodePart6Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 101, 20);
+        DebitCodePart1Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 1, 20);
+        DebitCodePart2Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 21, 20);
+        DebitCodePart3Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 41, 20);
+        DebitCodePart4Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 61, 20);
+        DebitCodePart5Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 81, 20);
+        DebitCodePart6Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fdebcode), 101, 20);
 
-        CreditCodePart1Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 1, 20);
-        CreditCodePart2Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 21, 20);
-        CreditCodePart3Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 41, 20);
-        CreditCodePart4Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 61, 20);
-        CreditCodePart5Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 81, 20);
-        CreditCodePart6Edit.Buffer = SubStr3(AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 101, 20);
+        CreditCodePart1Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 1, 20);
+        CreditCodePart2Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 21, 20);
+        CreditCodePart3Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 41, 20);
+        CreditCodePart4Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 61, 20);
+        CreditCodePart5Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 81, 20);
+        CreditCodePart6Edit.Buffer = SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fcrecode), 101, 20);
 
         return true;
     }

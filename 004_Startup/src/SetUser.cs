@@ -56,7 +56,7 @@ public class SetUser : XDataWindow
     {
         // In demo mode the e-mail fields are blanked and the e-mail tab is removed, so no stored
         // e-mail settings are shown.
-        if (AppFunctions.Functions.GLOlDEMO)
+        if (ZipCodes.Functions.GLOlDEMO)
         {
             IVarPut(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer", Space(0));
             IVarPut(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer", Space(0));
@@ -69,31 +69,31 @@ public class SetUser : XDataWindow
             oDCTabControl.DeleteTab(SymbolTable._tabemail);
         }
         // A user record number of zero or less leaves every user control at its default.
-        if (AppFunctions.Functions.GLOnUSERRECN > 0)
+        if (ZipCodes.Functions.GLOnUSERRECN > 0)
         {
-            AppFunctions.Functions.GLOoIVOPERID.GoTo(AppFunctions.Functions.GLOnUSERRECN);
+            ZipCodes.Functions.GLOoIVOPERID.GoTo(ZipCodes.Functions.GLOnUSERRECN);
             // Params positions 1-3 and 7-10 are flags, checked when the character is "Y" or "X".
-            IVarPut(__Usual.ToObject(oTPTABUSER.ElimDupsCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 1, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.RelatedCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 2, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.CombineCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 3, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.ClipperKeysCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 7, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.GreetingCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 8, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.BirthdateCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 9, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.DeceasedCBX), "Checked", Instr(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 10, 1), "YX"));
-            IVarPut(__Usual.ToObject(oTPTABUSER.FileNameSLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43help)));
+            IVarPut(__Usual.ToObject(oTPTABUSER.ElimDupsCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 1, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.RelatedCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 2, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.CombineCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 3, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.ClipperKeysCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 7, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.GreetingCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 8, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.BirthdateCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 9, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.DeceasedCBX), "Checked", Instr(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 10, 1), "YX"));
+            IVarPut(__Usual.ToObject(oTPTABUSER.FileNameSLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43help)));
 
-            if (!AppFunctions.Functions.GLOlDEMO)
+            if (!ZipCodes.Functions.GLOlDEMO)
             {
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fename)));
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fefrom)));
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fereply)));
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fesmtp)));
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer", RTrim(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fesign)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fename)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fefrom)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fereply)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fesmtp)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer", RTrim(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._fesign)));
                 // E-mail params layout: position 1 is the secure flag, 2-6 the port, 11-50 the
                 // account name.
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.PortSLE), "Buffer", Val(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 2, 5)));
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.SecureCBX), "Checked", SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 1, 1) == "Y");
-                IVarPut(__Usual.ToObject(oTPTABEMAIL.AccountSLE), "Buffer", RTrim(SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 11, 40)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.PortSLE), "Buffer", Val(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 2, 5)));
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.SecureCBX), "Checked", SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 1, 1) == "Y");
+                IVarPut(__Usual.ToObject(oTPTABEMAIL.AccountSLE), "Buffer", RTrim(SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._feparams), 11, 40)));
             }
         }
         return __Usual._NIL;
@@ -109,9 +109,9 @@ public class SetUser : XDataWindow
         {
             return false;
         }
-        if (AppFunctions.Functions.GLOnUSERRECN > 0)
+        if (ZipCodes.Functions.GLOnUSERRECN > 0)
         {
-            AppFunctions.Functions.GLOoIVOPERID.GoTo(AppFunctions.Functions.GLOnUSERRECN);
+            ZipCodes.Functions.GLOoIVOPERID.GoTo(ZipCodes.Functions.GLOnUSERRECN);
             // Rebuilds the params string position by position; every piece must keep its width or
             // later flags shift.
             cBuffer = IVarGet(__Usual.ToObject(oTPTABUSER.ElimDupsCBX), "Checked") ? "X" : Space(1);
@@ -119,7 +119,7 @@ public class SetUser : XDataWindow
             cBuffer += IVarGet(__Usual.ToObject(oTPTABUSER.CombineCBX), "Checked") ? "X" : Space(1);
             // Positions 4-6 are copied unchanged from the stored value, as this window has no
             // controls for them.
-            cBuffer += SubStr3(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 4, 3);
+            cBuffer += SubStr3(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 4, 3);
             // Position 7 is written as "Y" or "N", unlike the other flags which use "X" or a
             // blank.
             cBuffer += IVarGet(__Usual.ToObject(oTPTABUSER.ClipperKeysCBX), "Checked") ? "Y" : "N";
@@ -127,29 +127,29 @@ public class SetUser : XDataWindow
             cBuffer += IVarGet(__Usual.ToObject(oTPTABUSER.BirthdateCBX), "Checked") ? "X" : Space(1);
             cBuffer += IVarGet(__Usual.ToObject(oTPTABUSER.DeceasedCBX), "Checked") ? "X" : Space(1);
             // Everything from position 11 onwards is kept as stored.
-            cBuffer += SubStr2(AppFunctions.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 11);
+            cBuffer += SubStr2(ZipCodes.Functions.GLOoIVOPERID.FIELDGET(SymbolTable._f43params), 11);
             // The greeting flag is pushed to the global setting right away so it takes effect
             // without rereading the record.
-            AppFunctions.Functions.GLOlGREETINGFIX = IVarGet(__Usual.ToObject(oTPTABUSER.GreetingCBX), "Checked");
+            ZipCodes.Functions.GLOlGREETINGFIX = IVarGet(__Usual.ToObject(oTPTABUSER.GreetingCBX), "Checked");
 
-            AppFunctions.Functions.GLOoIVOPERID.RecLock();
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43help, LTrim(IVarGet(__Usual.ToObject(oTPTABUSER.FileNameSLE), "Buffer")));
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43params, cBuffer);
+            ZipCodes.Functions.GLOoIVOPERID.RecLock();
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43help, LTrim(IVarGet(__Usual.ToObject(oTPTABUSER.FileNameSLE), "Buffer")));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43params, cBuffer);
 
             HelpText.Buffer = "Saving Email Info";
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fename, IVarGet(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer"));
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fefrom, IVarGet(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer"));
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fereply, IVarGet(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer"));
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesmtp, IVarGet(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer"));
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesign, IVarGet(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer"));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fename, IVarGet(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer"));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fefrom, IVarGet(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer"));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fereply, IVarGet(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer"));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesmtp, IVarGet(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer"));
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesign, IVarGet(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer"));
             cBuffer = IVarGet(__Usual.ToObject(oTPTABEMAIL.SecureCBX), "Checked") == true ? "Y" : "N";
             // The port takes five characters at positions 2-6, for example 25 becomes "   25".
             cBuffer += Str2((__Float)IVarGet(__Usual.ToObject(oTPTABEMAIL.PortSLE), "Buffer"), 5);
             // Four blanks fill positions 7-10 so the account name starts at position 11, where it
             // is read back.
             cBuffer += Space(4) + IVarGet(__Usual.ToObject(oTPTABEMAIL.AccountSLE), "Buffer");
-            AppFunctions.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._feparams, cBuffer);
-            AppFunctions.Functions.GLOoIVOPERID.RecUnLockCommit();
+            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._feparams, cBuffer);
+            ZipCodes.Functions.GLOoIVOPERID.RecUnLockCommit();
         }
         return true;
     }
@@ -187,16 +187,16 @@ public class SetUser : XDataWindow
         {
             if (!File(cBuffer))
             {
-                AppFunctions.Functions.MsgBox(cBuffer + " doesn't exist.  Enter the correct file name or leave blank to accept the default.", "File Not Found");
+                ZipCodes.Functions.MsgBox(cBuffer + " doesn't exist.  Enter the correct file name or leave blank to accept the default.", "File Not Found");
                 Send(oTPTABUSER.FileNameSLE, "SetFocus");
                 // Focus returns to the file name field so it can be corrected.
                 return false;
             }
-            AppFunctions.Functions.GLOcHELPFILE = cBuffer;
+            ZipCodes.Functions.GLOcHELPFILE = cBuffer;
         }
         else
         {
-            AppFunctions.Functions.GLOcHELPFILE = AppFunctions.Functions.GLOcPROGPATH + "filpac.chm";
+            ZipCodes.Functions.GLOcHELPFILE = ZipCodes.Functions.GLOcPROGPATH + "filpac.chm";
         }
         return true;
     }

@@ -177,7 +177,7 @@ public class SimpleCodePrintBase : XPrintBase
             this.FcSay(this.nLineNo, this.nBegCol + 12, "Description", __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 50, "Items", __Usual._NIL, 2, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 62, "Total", __Usual._NIL, 2, true, false, LEFT);
-            this.FcSay(this.nLineNo, this.nBegCol + 66, AppFunctions.Functions.GLOcSCHFORM == "Line" ? "Line #" : AppFunctions.Functions.GLOcSCHFORM, __Usual._NIL, 1, true, false, LEFT);
+            this.FcSay(this.nLineNo, this.nBegCol + 66, ZipCodes.Functions.GLOcSCHFORM == "Line" ? "Line #" : ZipCodes.Functions.GLOcSCHFORM, __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 78, "Date", __Usual._NIL, 3, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 84, "Account", __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 94, "Code", __Usual._NIL, 1, true, false, LEFT);
@@ -191,7 +191,7 @@ public class SimpleCodePrintBase : XPrintBase
             this.FcSay(this.nLineNo, this.nBegCol + 12, "Description", __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 54, "Items", __Usual._NIL, 2, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 66, "Total", __Usual._NIL, 2, true, false, LEFT);
-            this.FcSay(this.nLineNo, this.nBegCol + 70, AppFunctions.Functions.GLOcSCHFORM == "Line" ? "Line #" : AppFunctions.Functions.GLOcSCHFORM, __Usual._NIL, 1, true, false, LEFT);
+            this.FcSay(this.nLineNo, this.nBegCol + 70, ZipCodes.Functions.GLOcSCHFORM == "Line" ? "Line #" : ZipCodes.Functions.GLOcSCHFORM, __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 78, "Account", __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nBegCol + 88, "Disb. Cat", __Usual._NIL, 1, true, false, LEFT);
             this.FcSay(this.nLineNo, this.nEndCol, "Groups", __Usual._NIL, 2, true, false, LEFT);
@@ -442,8 +442,8 @@ public class SimpleCodePrintBase : XPrintBase
                 // are added only when location goal indexing is switched on ("Y"), so that each
                 // data row has the same number of fields.
                 fHandle = FCreate(cFileName, 0);
-                FWrite(fHandle, "Code," + AppFunctions.Functions.GLOcLOCLABEL + ",Address1,Address2,City,State,Zip,Phone");
-                if (AppFunctions.Functions.GLOcLOCIDXYN == "Y")
+                FWrite(fHandle, "Code," + ZipCodes.Functions.GLOcLOCLABEL + ",Address1,Address2,City,State,Zip,Phone");
+                if (ZipCodes.Functions.GLOcLOCIDXYN == "Y")
                 {
                     for (int i = 1; i <= 5; i++)
                     {
@@ -509,13 +509,13 @@ public class SimpleCodePrintBase : XPrintBase
                 }
                 // Only records belonging to the current branch are printed. The progress bar still
                 // advances for every record that is skipped.
-                if (__Usual.__InexactEquals(this.oServer.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(this.oServer.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     this.Midline(1);
 
                     this.FnSay(this.nLineNo, this.nBegCol, this.oServer.FIELDGET(SymbolTable._fbatch), "999999", 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 10, this.oServer.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, false, false, LEFT);
-                    this.FcSay(this.nLineNo, this.nBegCol + 52, AppFunctions.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fbdate)), __Usual._NIL, 1, false, false, LEFT);
+                    this.FcSay(this.nLineNo, this.nBegCol + 52, ZipCodes.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fbdate)), __Usual._NIL, 1, false, false, LEFT);
                     this.AddLine(1);
                 }
                 Send(this.oPrintBar, "Advance", 1);
@@ -536,7 +536,7 @@ public class SimpleCodePrintBase : XPrintBase
                     this.PageHeader(cCodeType + " Code List");
                     this.PostPageHeader();
                 }
-                if (__Usual.__InexactEquals(this.oServer.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(this.oServer.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     this.Midline(1);
 
@@ -544,7 +544,7 @@ public class SimpleCodePrintBase : XPrintBase
                     this.FcSay(this.nLineNo, this.nBegCol + 10, this.oServer.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, false, false, LEFT);
                     if (sCaseLine == SymbolTable._electperiod)
                     {
-                        this.FcSay(this.nLineNo, this.nBegCol + 52, AppFunctions.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fdate)), __Usual._NIL, 1, false, false, LEFT);
+                        this.FcSay(this.nLineNo, this.nBegCol + 52, ZipCodes.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fdate)), __Usual._NIL, 1, false, false, LEFT);
                     }
                     else
                     {
@@ -558,7 +558,7 @@ public class SimpleCodePrintBase : XPrintBase
         }
         else /* EXPENDITURE OR CONTRIBUTIONS OR LOCATIONS OR ITEMS OR LIST OR WORKER */
         {
-            aGrp = AppFunctions.Functions.XDisbCatArray(false);
+            aGrp = ZipCodes.Functions.XDisbCatArray(false);
             // nFill is the code width in the disbursement category table. The expenditure program
             // field is cut to this width before lookup.
             nFill = SLen((string)aGrp[0, 0]);
@@ -600,18 +600,18 @@ public class SimpleCodePrintBase : XPrintBase
                     // The count and the sum are limited to the current branch and this code's
                     // OCODE. Seeking again before Sum puts the file back at the start of the code,
                     // because Count moves it.
-                    nCount = (int)oGroupFopn.Count("FBRANCH=" + LTrim(Str2((__Float)AppFunctions.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\"");
+                    nCount = (int)oGroupFopn.Count("FBRANCH=" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\"");
                     oGroupFopn.Seek(cGroup, false, false);
                     // Sum returns an array holding one total for each listed field, so element 0
                     // is the OAMT total.
-                    nAmt = (__Float)((__Array)oGroupFopn.Sum(new __Array(new __Usual[] { SymbolTable._oamt }), "FBRANCH=" + LTrim(Str2((__Float)AppFunctions.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\""))[0];
+                    nAmt = (__Float)((__Array)oGroupFopn.Sum(new __Array(new __Usual[] { SymbolTable._oamt }), "FBRANCH=" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\""))[0];
 
                     this.FcSay(this.nLineNo, this.nBegCol, this.oServer.FIELDGET(SymbolTable._fcode), __Usual._NIL, 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 12, this.oServer.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, false, false, LEFT);
                     this.FnSay(this.nLineNo, this.nBegCol + 50, nCount, "999,999", 2, false, false, LEFT);
                     this.FnSay(this.nLineNo, this.nBegCol + 62, nAmt, "99,999,999.99", 2, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 66, this.oServer.FIELDGET(SymbolTable._fcat), __Usual._NIL, 1, false, false, LEFT);
-                    this.FcSay(this.nLineNo, this.nBegCol + 74, AppFunctions.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fdate)), __Usual._NIL, 1, false, false, LEFT);
+                    this.FcSay(this.nLineNo, this.nBegCol + 74, ZipCodes.Functions.XDtoC((__Date)this.oServer.FIELDGET(SymbolTable._fdate)), __Usual._NIL, 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 84, this.oServer.FIELDGET(SymbolTable._facct), __Usual._NIL, 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 94, this.oServer.FIELDGET(SymbolTable._fstype), __Usual._NIL, 1, false, false, LEFT);
                     this.FnSay(this.nLineNo, this.nBegCol + 104, this.oServer.FIELDGET(SymbolTable._fshare), "999.99", 2, false, false, LEFT);
@@ -624,10 +624,10 @@ public class SimpleCodePrintBase : XPrintBase
                     cGroup = (string)this.oServer.FIELDGET(SymbolTable._fcode);
                     /* GET THE NBR OF ITEMS CONTRIBUTED TO AND THE AMT*/
                     oGroupFopn.Seek(cGroup, false, false);
-                    nCount = (int)oGroupFopn.Count("FBRANCH=" + LTrim(Str2((__Float)AppFunctions.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\"");
+                    nCount = (int)oGroupFopn.Count("FBRANCH=" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\"");
                     oGroupFopn.Seek(cGroup, false, false);
                     nAmt = (__Float)((__Array)oGroupFopn.Sum(new __Array(new __Usual[] { SymbolTable._oamt }),
-                        "FBRANCH=" + LTrim(Str2((__Float)AppFunctions.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\""))[0];
+                        "FBRANCH=" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), "OCODE=\"" + cGroup + "\""))[0];
                     cDisbCat = (string)this.oServer.FIELDGET(SymbolTable._fprog);
                     cDisbCat = SubStr3(cDisbCat, 1, nFill);
                     // An unknown category is printed with a "* not found *" marker. A blank
@@ -674,7 +674,7 @@ public class SimpleCodePrintBase : XPrintBase
                     this.FcSay(this.nLineNo, 114, this.oServer.FIELDGET(SymbolTable._fstate), __Usual._NIL, 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, 118, this.oServer.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, false, false, LEFT);
 
-                    if (AppFunctions.Functions.GLOcLOCIDXYN == "Y")
+                    if (ZipCodes.Functions.GLOcLOCIDXYN == "Y")
                     {
                         // The goal amounts are cleared for each location so values from the
                         // previous location are never carried over.
@@ -710,20 +710,20 @@ public class SimpleCodePrintBase : XPrintBase
                         FWrite(fHandle, AllTrim((string)this.oServer.FIELDGET(SymbolTable._fcode)) + ",");
                         // Free-text fields go through CommaStr, so that commas inside them do not
                         // break the CSV columns.
-                        FWrite(fHandle, AppFunctions.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._fdesc)) + ",");
-                        FWrite(fHandle, AppFunctions.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._faddr1)) + ",");
-                        FWrite(fHandle, AppFunctions.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._faddr2)) + ",");
+                        FWrite(fHandle, ZipCodes.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._fdesc)) + ",");
+                        FWrite(fHandle, ZipCodes.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._faddr1)) + ",");
+                        FWrite(fHandle, ZipCodes.Functions.CommaStr((string)this.oServer.FIELDGET(SymbolTable._faddr2)) + ",");
                         FWrite(fHandle, AllTrim((string)this.oServer.FIELDGET(SymbolTable._fcity)) + ",");
                         FWrite(fHandle, AllTrim((string)this.oServer.FIELDGET(SymbolTable._fstate)) + ",");
                         FWrite(fHandle, AllTrim((string)this.oServer.FIELDGET(SymbolTable._fzip)) + ",");
                         FWrite(fHandle, AllTrim((string)this.oServer.FIELDGET(SymbolTable._ftel)));
-                        if (AppFunctions.Functions.GLOcLOCIDXYN == "Y")
+                        if (ZipCodes.Functions.GLOcLOCIDXYN == "Y")
                         {
                             for (int i = 1; i <= 5; i++)
                             {
                                 // NtoC gives ten characters with two decimals, and LTrim strips
                                 // the padding. For example, 1500 is written as "1500.00".
-                                FWrite(fHandle, "," + LTrim(AppFunctions.Functions.NtoC((__Float)aGoalAmt[i - 1], 10, 2)));
+                                FWrite(fHandle, "," + LTrim(ZipCodes.Functions.NtoC((__Float)aGoalAmt[i - 1], 10, 2)));
                             }
                         }
                         FWrite(fHandle, Chr(13) + Chr(10));
@@ -737,7 +737,7 @@ public class SimpleCodePrintBase : XPrintBase
                     oGroupFopn.Seek(cGroup, false, false);
                     // For these code types the branch test is part of the while condition, so
                     // counting ends at the first record from another branch.
-                    nCount = (int)oGroupFopn.Count(__Usual._NIL, "OCODE=\"" + cGroup + "\" .AND. FBRANCH=" + LTrim(Str2((__Float)AppFunctions.Functions.GLOnBRANCHNO, 3)));
+                    nCount = (int)oGroupFopn.Count(__Usual._NIL, "OCODE=\"" + cGroup + "\" .AND. FBRANCH=" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)));
                     this.FcSay(this.nLineNo, this.nBegCol, this.oServer.FIELDGET(SymbolTable._fcode), __Usual._NIL, 1, false, false, LEFT);
                     this.FcSay(this.nLineNo, this.nBegCol + 12, this.oServer.FIELDGET(SymbolTable._fdesc), __Usual._NIL, 1, false, false, LEFT);
                     this.FnSay(this.nLineNo, this.nBegCol + 54, nCount, "999,999", 2, false, false, LEFT);

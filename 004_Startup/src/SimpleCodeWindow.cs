@@ -45,7 +45,7 @@ public class SimpleCodeWindow : CodeCodeWindow
                 // For kind "A" the district comes from the county server's current record, which
                 // the lookup is expected to have positioned.
                 if (XSharp.RT.Functions.__StringEquals(this.cCodesTip, "A"))
-                    ((TextControl)this.oDCDistrictSLE).CurrentText = ((DataServer)AppFunctions.Functions.GLOoIVCOUNTY).FIELDGET((__Usual)SymbolTable._fgroup);
+                    ((TextControl)this.oDCDistrictSLE).CurrentText = ((DataServer)ZipCodes.Functions.GLOoIVCOUNTY).FIELDGET((__Usual)SymbolTable._fgroup);
                 if (this.lGroups)
                 {
                     // Group state is reloaded for the code just looked up before the Groups button
@@ -158,7 +158,7 @@ public class SimpleCodeWindow : CodeCodeWindow
         // leaves the window in lookup mode.
         if (!(bool)(__Usual)((DataServer) this.oIvServer).Seek(((XSingleLineEdit)this.oDCCodeSLE).Buffer))
         {
-            AppFunctions.Functions.MsgBox((__Usual)"You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", (__Usual)"File Problem");
+            ZipCodes.Functions.MsgBox((__Usual)"You're trying to edit an existing code that the system can't find.  This might be an indexing problem.  Run File Reorganization.  If the problem persists, call technical support.", (__Usual)"File Problem");
             return __Usual._NIL;
         }
 
@@ -238,7 +238,7 @@ public class SimpleCodeWindow : CodeCodeWindow
     {
         if (!(bool)(__Usual)this.xValidFields(new __Usual[]{}))
         {
-            AppFunctions.Functions.MsgBox((__Usual)"xvalidfields failed");
+            ZipCodes.Functions.MsgBox((__Usual)"xvalidfields failed");
             return (__Usual)false;
         }
 
@@ -358,7 +358,7 @@ public class SimpleCodeWindow : CodeCodeWindow
             XSharp.RT.Functions.Send(new __Usual((object)this.oPrintWindow), "Destroy");
         }
         else
-            AppFunctions.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         this.lStartPrn = false;
         this.EnableDisableControls((__Usual) 1);
         return (__Usual)true;
@@ -391,7 +391,7 @@ public class SimpleCodeWindow : CodeCodeWindow
     public override __Usual XPreShow(params __Usual[] x)
     {
         // Opening is refused unless the password check for level 22 passes.
-        if (!AppFunctions.Functions.XPassWord((object)this, 22U))
+        if (!ZipCodes.Functions.XPassWord((object)this, 22U))
             return (__Usual)false;
         this.Caption = (__Usual)(this.cCodeType + " Code Setup");
         ((XDCodeSLE) this.oDCItemCSLE).CodOrder = (__Usual) this.cCodOrder;
@@ -448,7 +448,7 @@ public class SimpleCodeWindow : CodeCodeWindow
         if (XSharp.RT.Functions.__StringEquals(this.cCodesTip, "X") && !XSharp.Core.Functions.Instr(XSharp.Core.Functions.SubStr3((string)((XSingleLineEdit)this.oDCCodeSLE).Buffer, 1U, 2U), "NX/NO"))
         {
             cErrorMsg = "The nixie code must begin with [NX] or [NO].";
-            AppFunctions.Functions.MsgBox(new __Usual[]{(__Usual) cErrorMsg, (__Usual) "Invalid Code"});
+            ZipCodes.Functions.MsgBox(new __Usual[]{(__Usual) cErrorMsg, (__Usual) "Invalid Code"});
             return (__Usual)false;
         }
 
@@ -458,7 +458,7 @@ public class SimpleCodeWindow : CodeCodeWindow
         {
             if (XSharp.RT.Functions.Empty(((XSingleLineEdit)this.oDCItemCSLE).Buffer))
             {
-                AppFunctions.Functions.MsgBox((__Usual)"You must enter a code.", (__Usual)"Missing Code");
+                ZipCodes.Functions.MsgBox((__Usual)"You must enter a code.", (__Usual)"Missing Code");
                 ((VOControl)this.oDCCodeSLE).SetFocus();
                 return (__Usual)false;
             }
@@ -466,7 +466,7 @@ public class SimpleCodeWindow : CodeCodeWindow
         // A description must be present in either the new field or the lookup field.
         if (XSharp.RT.Functions.Empty(((XSingleLineEdit)this.oDCDescSLE).Buffer) && XSharp.RT.Functions.Empty(((XSingleLineEdit)this.oDCItemDSLE).Buffer))
         {
-            AppFunctions.Functions.MsgBox((__Usual)"You must enter a description.", (__Usual)"Missing Description");
+            ZipCodes.Functions.MsgBox((__Usual)"You must enter a description.", (__Usual)"Missing Description");
             ((VOControl)this.oDCDescSLE).SetFocus();
             return (__Usual)false;
         }

@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using AppFunctions;
+using ZipCodes;
 
 public class CodeGroupWindow : XDialogWindow
 {
@@ -64,16 +64,16 @@ public class CodeGroupWindow : XDialogWindow
             {
                 if (Empty(aDataArray[i - 1,1]))
                 {
-                    aDataArray[i - 1,1] = AppFunctions.Functions.XSayDesc("T", (string)aDataArray[i - 1,0], oComKsh);
+                    aDataArray[i - 1,1] = ZipCodes.Functions.XSayDesc("T", (string)aDataArray[i - 1,0], oComKsh);
                 }
             }
             solreTor.bServer.bArrayServer dbf = new solreTor.bServer.bArrayServer(new __Usual[] {aStructure, aDataArray});
-            AppFunctions.Functions.XInitBrowser(oDCbCodeGrid, dbf, "MENU", 10, false);
+            ZipCodes.Functions.XInitBrowser(oDCbCodeGrid, dbf, "MENU", 10, false);
             // BCHANGED and BREC remain fields of the server for SaveEdits but are hidden from the
             // user.
             oDCbCodeGrid.RemoveColumn("BCHANGED", false);
             oDCbCodeGrid.RemoveColumn("BREC", false);
-            AppFunctions.Functions.XMaxFitLen(oDCbCodeGrid, "BCODE/BDESC");
+            ZipCodes.Functions.XMaxFitLen(oDCbCodeGrid, "BCODE/BDESC");
 
             return __Usual._NIL;
         }
@@ -290,7 +290,7 @@ public class CodeGroupWindow : XDialogWindow
                     {
                         if (Empty(oDCCodeSLE.Buffer))
                         {
-                            AppFunctions.Functions.MsgBox("Enter a Code", "No Code, Cannot Save");
+                            ZipCodes.Functions.MsgBox("Enter a Code", "No Code, Cannot Save");
 
                             // Returns false with nothing written, so a caller passing lSaving can
                             // tell the line was not stored.

@@ -129,7 +129,7 @@ public class TabMember : XTabPage
 					RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "Seek", "C" + RtFunctions.PadR(oDCCode1SLE.CurrentText, 10, " "), false, false);
 					// The charge is read from wherever IvComKsh points after the seek; the seek's
 					// result is not checked here. NtoC formats it with width 10 and 2 decimals.
-					oDCFxCharge1.Buffer    = AppFunctions.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
+					oDCFxCharge1.Buffer    = ZipCodes.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
 				}
 				// The snapshot is updated after either branch, so clearing and then retyping the
 				// same code counts as a change again.
@@ -153,7 +153,7 @@ public class TabMember : XTabPage
 					oCCSameDate2RB.Value   = false;
 					oCCLife2RB.Value       = false;
 					RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "Seek", "C" + RtFunctions.PadR(oDCCode2SLE.CurrentText, 10, " "), false, false);
-					oDCFxCharge2.Buffer    = AppFunctions.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
+					oDCFxCharge2.Buffer    = ZipCodes.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
 				}
 				cRCode2 = (string)oDCCode2SLE.CurrentText;
 			}
@@ -175,7 +175,7 @@ public class TabMember : XTabPage
 					oCCSameDate3RB.Value   = false;
 					oCCLife3RB.Value       = false;
 					RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "Seek", "C" + RtFunctions.PadR(oDCCode3SLE.CurrentText, 10, " "), false, false);
-					oDCFxCharge3.Buffer    = AppFunctions.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
+					oDCFxCharge3.Buffer    = ZipCodes.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
 				}
 				cRCode3 = (string)oDCCode3SLE.CurrentText;
 			}
@@ -197,7 +197,7 @@ public class TabMember : XTabPage
 					oCCSameDate4RB.Value   = false;
 					oCCLife4RB.Value       = false;
 					RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "Seek", "C" + RtFunctions.PadR(oDCCode4SLE.CurrentText, 10, " "), false, false);
-					oDCFxCharge4.Buffer    = AppFunctions.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
+					oDCFxCharge4.Buffer    = ZipCodes.Functions.NtoC((__Float)RtFunctions.Send(RtFunctions.IVarGet(oParentWD, "IvComKsh"), "FieldGet", SymbolTable._fchrg), 10, 2);
 				}
 				cRCode4 = (string)oDCCode4SLE.CurrentText;
 			}

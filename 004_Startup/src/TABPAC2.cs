@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using AppFunctions;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 

@@ -34,7 +34,7 @@ public class TabUser : XTabPage
 		// current entry seeds it.
 		if (Empty(cFilter))
 		{
-			cFilter    = AppFunctions.Functions.GLOcPROGPATH + "filpac.chm";
+			cFilter    = ZipCodes.Functions.GLOcPROGPATH + "filpac.chm";
 		}
 		oFileSpec  = new VO.OpenDialog(new usual[] { this, cFilter });
 		// Filter 1, compiled help, is preselected; the older help format stays selectable.

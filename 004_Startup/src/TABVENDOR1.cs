@@ -165,7 +165,7 @@ public class TABVENDOR1 : XTabPage
         oDCPayeeSLE.ParentMs = "Enter the Payee Name, if it is different from the company name.";
         // When locations are turned off, the location value is blanked and both the box and its
         // label are hidden, so no stale location is kept with the vendor.
-        if (!AppFunctions.Functions.GLOlLOCATION)
+        if (!ZipCodes.Functions.GLOlLOCATION)
         {
             LocationBox.Buffer = XSharp.Core.Functions.Space(0);
             LocationBox.Hide();
@@ -175,9 +175,9 @@ public class TABVENDOR1 : XTabPage
         {
             // The label and tooltips use the configured location label, so the on-screen wording
             // follows the global setting.
-            oDCLocationFx.Buffer = AppFunctions.Functions.GLOcLOCLABEL;
-            LocationBox.ToolTipText = "Enter the " + AppFunctions.Functions.GLOcLOCLABEL + " code.  Hit <F3> to SEARCH or <Tab> to enter the description.";
-            oDCLocDSLE.ToolTipText = "Enter the " + AppFunctions.Functions.GLOcLOCLABEL + " description.  Hit <F3> to SEARCH or <Shift><Tab> to enter the code.";
+            oDCLocationFx.Buffer = ZipCodes.Functions.GLOcLOCLABEL;
+            LocationBox.ToolTipText = "Enter the " + ZipCodes.Functions.GLOcLOCLABEL + " code.  Hit <F3> to SEARCH or <Tab> to enter the description.";
+            oDCLocDSLE.ToolTipText = "Enter the " + ZipCodes.Functions.GLOcLOCLABEL + " description.  Hit <F3> to SEARCH or <Shift><Tab> to enter the code.";
         }
 
         return __Usual._NIL;

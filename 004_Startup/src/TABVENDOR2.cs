@@ -99,8 +99,8 @@ public class TABVENDOR2 : XTabPage
 				{
 					// "F" is passed for the federal box and "N" for the state box. Both calls use
 					// the state currently typed in the candidate state field.
-					AppFunctions.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "F", oDCJurisSLE);
-					AppFunctions.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "F", oDCOfficeSLE);
+					ZipCodes.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "F", oDCJurisSLE);
+					ZipCodes.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "F", oDCOfficeSLE);
 				}
 				lFedCand = true;
 				lStateCand = false;
@@ -113,8 +113,8 @@ public class TABVENDOR2 : XTabPage
 				oDCFedCBX.Checked = false;
 				if (!lStateCand)
 				{
-					AppFunctions.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
-					AppFunctions.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
+					ZipCodes.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
+					ZipCodes.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
 				}
 				lFedCand = false;
 				lStateCand = true;
@@ -172,8 +172,8 @@ public class TABVENDOR2 : XTabPage
 					cRCandSt = (string)oDCCandStSLE.Buffer;
 					if (lStateCand)
 					{
-						AppFunctions.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
-						AppFunctions.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
+						ZipCodes.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
+						ZipCodes.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
 					}
 				}
 			}

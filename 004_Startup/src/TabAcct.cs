@@ -81,11 +81,11 @@ public class TabAcct : XTabPage
 		RT.AAdd(aStructure, (__Usual)new __Array(new __Usual[] { "BNAME", "C", 60, 0, "Description" }));
 		RT.AAdd(aStructure, (__Usual)new __Array(new __Usual[] { "BCHANGED", "C", 1, 0, "Changed" }));
 		bArrayServer oServer = new bArrayServer(new __Usual[] { (__Usual)aStructure, (__Usual)aDataArray });
-		AppFunctions.Functions.XInitBrowser(oDCbReimbExp, oServer, "STANDARD", 12, false);
+		ZipCodes.Functions.XInitBrowser(oDCbReimbExp, oServer, "STANDARD", 12, false);
 		// The BCHANGED column has to be in the structure so the array server can store the flag,
 		// even though the user never sees it.
 		oDCbReimbExp.RemoveColumn("BCHANGED", false);
-		AppFunctions.Functions.XMaxFitLen(oDCbReimbExp, "BCODE/BNAME");
+		ZipCodes.Functions.XMaxFitLen(oDCbReimbExp, "BCODE/BNAME");
 		return __Usual._NIL;
 	}
 
@@ -249,9 +249,9 @@ public class TabAcct : XTabPage
 			if ((__Symbol)oControl.NameSym == SymbolTable._closingdatesle)
 			{
 				// Data preservation for companies
-				AppFunctions.Functions.GLOdCLOSDATE = (__Date)oDCClosingDateSLE.Buffer;
+				ZipCodes.Functions.GLOdCLOSDATE = (__Date)oDCClosingDateSLE.Buffer;
 				// Duplicate on title
-				RT.IVarPut(__Usual.ToObject(RT.IVarGet(__Usual.ToObject(RT.IVarGet(oParentWD, "TabMisc")), "FxClosing")), "Buffer", RT.DToC(AppFunctions.Functions.GLOdCLOSDATE));
+				RT.IVarPut(__Usual.ToObject(RT.IVarGet(__Usual.ToObject(RT.IVarGet(oParentWD, "TabMisc")), "FxClosing")), "Buffer", RT.DToC(ZipCodes.Functions.GLOdCLOSDATE));
 			}
 			else if ((__Symbol)oControl.NameSym == SymbolTable._expcodesle || (__Symbol)oControl.NameSym == SymbolTable._expdescsle)
 			{
@@ -309,7 +309,7 @@ public class TabAcct : XTabPage
 		{
 			if (RT.Empty(oDCExpCodeSLE.Buffer))
 			{
-				AppFunctions.Functions.MsgBox("Enter a Vendor Code", "No Vendor Code, Cannot Save");
+				ZipCodes.Functions.MsgBox("Enter a Vendor Code", "No Vendor Code, Cannot Save");
 				return false;
 			}
 			if (nNewOrEdit == 0)
@@ -317,7 +317,7 @@ public class TabAcct : XTabPage
 				// New item to the list...
 				if (RT.IVarGet(__Usual.ToObject(((Control)oDCbReimbExp).Server), "Reccount") >= 10)
 				{
-					AppFunctions.Functions.MsgBox("The maximum is ten disbursement codes.  " +
+					ZipCodes.Functions.MsgBox("The maximum is ten disbursement codes.  " +
 						"Call tech support if you require more.", "Over the max");
 					return false;
 				}
@@ -335,7 +335,7 @@ public class TabAcct : XTabPage
 						if (RT.__InternalSend(((Control)oDCbReimbExp).Server, "FIELDGET", new __Usual[] { SymbolTable._bcode }) == oDCExpCodeSLE.Buffer)
 						{
 							// This is a duplicate CODE
-							AppFunctions.Functions.MsgBox((__Usual)"You cannot add a duplicate expenditure code (" +
+							ZipCodes.Functions.MsgBox((__Usual)"You cannot add a duplicate expenditure code (" +
 								RT.__InternalSend(((Control)oDCbReimbExp).Server, "FIELDGET", new __Usual[] { SymbolTable._bcode }) + (__Usual)").",
 								"Invalid Duplicate CODE");
 							// After a duplicate is found the pointer returns to the saved row, so

@@ -269,7 +269,7 @@ public class TabLoanInfo : XTabPage
         oDCGuar4SLE.ClientNo = 0;
         // Committee types that match "FUMG" get an added hint that this box must be checked for
         // Schedule C1 to be generated. The hint is appended to any tooltip text already there.
-        if (XSharp.Core.Functions.Instr(AppFunctions.Functions.GLOcCMTETYPE, "FUMG"))
+        if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
         {
             oDCBankCBX.ToolTipText += "  You MUST check this box to generate Schedule C1.";
         }

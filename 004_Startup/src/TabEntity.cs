@@ -113,8 +113,8 @@ public class TabEntity : XTabPage
             {
                 // XSetJuris and XSetOffice are given the group's Value rather than cRBfx. The two
                 // values are expected to be the same code.
-                AppFunctions.Functions.XSetJuris((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "JurisSLE")));
-                AppFunctions.Functions.XSetOffice((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "OfficeSLE")));
+                ZipCodes.Functions.XSetJuris((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "JurisSLE")));
+                ZipCodes.Functions.XSetOffice((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "OfficeSLE")));
                 // cRType is updated before SetThresholds, and that call is passed the new code.
                 cRType = cRBfx;
                 XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(oParentWD, "TabAcct"), "SetThresholds", new __Usual[] { cRType });
@@ -170,14 +170,14 @@ public class TabEntity : XTabPage
             {
                 // The label beside the state field shows the text XStateCode returns for the
                 // entered code, and it is refreshed even when the state has not changed.
-                XSharp.RT.Functions.IVarPut(__Usual.ToObject(FxState), "CurrentText", AppFunctions.Functions.XStateCode((string)oDCStateSLE.Buffer));
+                XSharp.RT.Functions.IVarPut(__Usual.ToObject(FxState), "CurrentText", ZipCodes.Functions.XStateCode((string)oDCStateSLE.Buffer));
                 // This is an inexact comparison in the usual XSharp sense, so a buffer that only
                 // extends the stored value by trailing characters can count as equal and skip the
                 // refresh.
                 if (__Usual.__InexactNotEquals(oDCStateSLE.Buffer, cRState))
                 {
-                    AppFunctions.Functions.XSetJuris((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "JurisSLE")));
-                    AppFunctions.Functions.XSetOffice((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "OfficeSLE")));
+                    ZipCodes.Functions.XSetJuris((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "JurisSLE")));
+                    ZipCodes.Functions.XSetOffice((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "OfficeSLE")));
                     cRState = (string)oDCStateSLE.Buffer;
                 }
             }

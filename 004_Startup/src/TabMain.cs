@@ -35,7 +35,7 @@ public class TabMain  : XTabPage
 	{
 		// The name field is enabled only when XProtectNumber returns exactly 1; any other value
 		// leaves the button active and the field unchanged, so a click can be retried.
-		if (AppFunctions.Functions.XProtectNumber(this) == 1)
+		if (ZipCodes.Functions.XProtectNumber(this) == 1)
 		{
 			// The button is disabled before the field is enabled, so the unlock takes effect only
 			// once per page instance.

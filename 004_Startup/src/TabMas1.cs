@@ -3,7 +3,7 @@ using XSharp.Internal;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using AppFns = AppFunctions.Functions;
+using AppFns = ZipCodes.Functions;
 
 /// <summary>
 /// Main tab of the contact record. It keeps copies of the address, employer, location and flag

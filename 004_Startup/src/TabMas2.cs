@@ -217,7 +217,7 @@ public class TabMas2 : XTabPage {
 				// empty day gives "198003" plus two spaces.
 				cBirthdayEFC = PadR(this.oDCYearSLE.Buffer, 4, " ") + cMonthEFC + cDayEFC;
 
-				this.oDCFxAge.Buffer = AppFunctions.Functions.XAgeCalc(cBirthdayEFC);
+				this.oDCFxAge.Buffer = ZipCodes.Functions.XAgeCalc(cBirthdayEFC);
 				// Writes the padded day back only when it differs, so "7" is shown as "07" after
 				// leaving the field without a needless rewrite.
 				if (__Usual.__InexactNotEquals(cDayEFC, this.oDCDaySLE.CurrentText)) {
@@ -254,10 +254,10 @@ public class TabMas2 : XTabPage {
 		this.oDCSSNSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		// The SSN length and label come from application globals, so the limit and the prompt
 		// always agree.
-		this.oDCSSNSLE.TextLimit = AppFunctions.Functions.GLOnSSNLEN;
+		this.oDCSSNSLE.TextLimit = ZipCodes.Functions.GLOnSSNLEN;
 		// For example, a length of 9 gives "Enter the (max) 9- character " followed by the label
 		// and a period.
-		this.oDCSSNSLE.ToolTipText = "Enter the (max) " + LTrim(Str2((__Float)AppFunctions.Functions.GLOnSSNLEN, 2)) + "- character " + AppFunctions.Functions.GLOcSSNLABEL + ".";
+		this.oDCSSNSLE.ToolTipText = "Enter the (max) " + LTrim(Str2((__Float)ZipCodes.Functions.GLOnSSNLEN, 2)) + "- character " + ZipCodes.Functions.GLOcSSNLABEL + ".";
 		// The same text serves as the tooltip and the help-line message.
 		this.oDCSSNSLE.ParentMs = this.oDCSSNSLE.ToolTipText;
 		this.oDCMonth1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");

@@ -148,8 +148,8 @@ public class TabMas3 : XTabPage
                 oDCStateCBX.Checked = false;
                 if (!(lFedCand))
                 {
-                    AppFunctions.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "F", oDCJurisSLE);
-                    AppFunctions.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "F", oDCOfficeSLE);
+                    ZipCodes.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "F", oDCJurisSLE);
+                    ZipCodes.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "F", oDCOfficeSLE);
                 }
                 lFedCand = true;
                 lStateCand = false;
@@ -164,8 +164,8 @@ public class TabMas3 : XTabPage
                     FedCbxCtl.Checked = false;
                     if (!(lStateCand))
                     {
-                        AppFunctions.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "N", oDCJurisSLE);
-                        AppFunctions.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "N", oDCOfficeSLE);
+                        ZipCodes.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "N", oDCJurisSLE);
+                        ZipCodes.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "N", oDCOfficeSLE);
                     }
                     lFedCand = false;
                     lStateCand = true;
@@ -210,8 +210,8 @@ public class TabMas3 : XTabPage
                 cRCandSt = (String) (oDCCandStSLE.Buffer);
                 if (lStateCand)
                 {
-                    AppFunctions.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "N", oDCJurisSLE);
-                    AppFunctions.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "N", oDCOfficeSLE);
+                    ZipCodes.Functions.XSetJuris((String) (oDCCandStSLE.Buffer), "N", oDCJurisSLE);
+                    ZipCodes.Functions.XSetOffice((String) (oDCCandStSLE.Buffer), "N", oDCOfficeSLE);
                 }
             }
         }

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using XSharp;
 using XSharp.RDD;
-using Vulcan;
-using Vulcan.Windows;
-using Vulcan.XSharp;
+using VO;
 using XSharp.RDD.Enums;
-using VO = Vulcan;
-using Vulcan.Internet;
 using VOInternetClasses;
-using Vulcan.IO;
 
 using solreTor.bServer;
 using solreTor.bBrowser;
@@ -86,7 +81,7 @@ public class TabMasDocs : XTabPage
 			// disables it.
 			if (XSharp.RT.Functions.Empty((XSharp.__Usual)cMasterFolderPath))
 			{
-				AppFunctions.Functions.MsgBox((XSharp.__Usual)"Please select a folder name.", (XSharp.__Usual)"Missing Folder");
+				ZipCodes.Functions.MsgBox((XSharp.__Usual)"Please select a folder name.", (XSharp.__Usual)"Missing Folder");
 				return XSharp.__Usual._NIL;
 			}
 			// A trailing backslash is needed because the dialog filter below is built by appending

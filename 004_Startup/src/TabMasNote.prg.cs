@@ -1,11 +1,7 @@
 using XSharp;
 using XSharp.RDD;
-using Vulcan;
-using Vulcan.Windows;
-using Vulcan.XSharp;
+using VO;
 using XSharp.RDD.Enums;
-using VO = Vulcan;
-using Vulcan.Internet;
 using VOInternetClasses;
 
 #pragma warning disable 1591

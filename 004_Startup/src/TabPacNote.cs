@@ -1,6 +1,6 @@
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 
 /// <summary>
 /// Tab page counterpart of the notepad window; its note editor takes its help text from the parent

@@ -2,7 +2,6 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 using solreTor.bServer;
-using FP1Cls;
 using Startup;
 
 public class XDataBrowseEdit : XDataBrowseWindow

@@ -30,17 +30,17 @@ public class XDateDialogWindow : XDialogWindow
         // today, e.g. a start date a week ago gives today's date.
         if ((bool)XSharp.RT.Functions.Empty(((XSingleLineEdit)this.oDCDate2SLE).Buffer) && !(bool)XSharp.RT.Functions.Empty(((XSingleLineEdit)this.oDCDate1SLE).Buffer))
         {
-            ((XSingleLineEdit)this.oDCDate2SLE).Buffer = XSharp.RT.Functions.Max(((XSingleLineEdit)this.oDCDate1SLE).Buffer, AppFunctions.Functions.XDateToday());
+            ((XSingleLineEdit)this.oDCDate2SLE).Buffer = XSharp.RT.Functions.Max(((XSingleLineEdit)this.oDCDate1SLE).Buffer, ZipCodes.Functions.XDateToday());
         }
         // Invalid order keeps the dialog open and moves focus to the field named in the message.
         if ((bool)(((XSingleLineEdit)this.oDCDate2SLE).Buffer < ((XSingleLineEdit)this.oDCDate1SLE).Buffer))
         {
-            AppFunctions.Functions.MsgBox("The ending date is earlier than the beginning date.", "Date Entry Error");
+            ZipCodes.Functions.MsgBox("The ending date is earlier than the beginning date.", "Date Entry Error");
             ((XSingleLineEdit)this.oDCDate2SLE).SetFocus();
         }
         else if ((bool)(((XSingleLineEdit)this.oDCDate1SLE).Buffer > ((XSingleLineEdit)this.oDCDate2SLE).Buffer))
         {
-            AppFunctions.Functions.MsgBox("The beginning date is later than the ending date.", "Date Entry Error");
+            ZipCodes.Functions.MsgBox("The beginning date is later than the ending date.", "Date Entry Error");
             ((XSingleLineEdit)this.oDCDate1SLE).SetFocus();
         }
         else

@@ -2,7 +2,7 @@ using System.IO;
 using System.Runtime;
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;

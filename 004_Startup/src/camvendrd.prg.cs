@@ -3,7 +3,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class CamVendorRecord : CamRecordMain
 {
@@ -343,7 +343,7 @@ public class CamVendorRecord : CamRecordMain
         // captions and messages.
         if (nTemAccNo <= 0 || nTemAccNo > 9999999)
         {
-            AppFunctions.Functions.MsgBox("Account number is out of limits ...",
+            ZipCodes.Functions.MsgBox("Account number is out of limits ...",
                 this.Caption,
                 0x10);
             __InternalSend(oTPTABVENDOR1.AccSLE, "SetFocus");
@@ -357,7 +357,7 @@ public class CamVendorRecord : CamRecordMain
             // user may still save.
             if ((bool)oIvMaster.Seek(nTemAccNo, false, false))
             {
-                AppFunctions.Functions.MsgBox("There's already a vendor saved under this number\r\n\r\nAcc No:  " + AllTrim(Str2((__Float)oIvMaster.FIELDGET(SymbolTable._fano), 7)) + "\r\n" +
+                ZipCodes.Functions.MsgBox("There's already a vendor saved under this number\r\n\r\nAcc No:  " + AllTrim(Str2((__Float)oIvMaster.FIELDGET(SymbolTable._fano), 7)) + "\r\n" +
                     "Description:  " + oIvMaster.FIELDGET(SymbolTable._fcompany) + "\r\n" +
                     "Payee:  " + oIvMaster.FIELDGET(SymbolTable._flookup) + "\r\n" +
                     "Phone:  " + oIvMaster.FIELDGET(SymbolTable._ft2) + "\r\n" +
@@ -755,7 +755,7 @@ public class CamVendorRecord : CamRecordMain
             {
                 oDCTABCONTROL.SelectTab(SymbolTable._tabvendor1);
             }
-            AppFunctions.Functions.MsgBox("To save a record, you must at least enter the vendor's name.",
+            ZipCodes.Functions.MsgBox("To save a record, you must at least enter the vendor's name.",
                 "Missing Vendor Name");
             __InternalSend(oTPTABVENDOR1.DescSLE, "SetFocus");
             return false;
@@ -766,7 +766,7 @@ public class CamVendorRecord : CamRecordMain
             {
                 oDCTABCONTROL.SelectTab(SymbolTable._tabvendor1);
             }
-            AppFunctions.Functions.MsgBox("You cannot save a record without entering a file number.",
+            ZipCodes.Functions.MsgBox("You cannot save a record without entering a file number.",
                 "Missing File Number");
             __InternalSend(oTPTABVENDOR1.AccSLE, "SetFocus");
             return false;
@@ -777,14 +777,14 @@ public class CamVendorRecord : CamRecordMain
         {
             if (Empty(GetIVar(oTPTABVENDOR2.CandLNameSLE, "Buffer")))
             {
-                AppFunctions.Functions.MsgBox("Enter the candidate's LAST name.",
+                ZipCodes.Functions.MsgBox("Enter the candidate's LAST name.",
                     "Missing Candidate's Last Name");
                 __InternalSend(oTPTABVENDOR2.CandLNameSLE, "SetFocus");
                 return false;
             }
             else if (Empty(GetIVar(oTPTABVENDOR2.CandFNameSLE, "Buffer")))
             {
-                AppFunctions.Functions.MsgBox("Enter the candidate's FIRST name.",
+                ZipCodes.Functions.MsgBox("Enter the candidate's FIRST name.",
                     "Missing Candidate's First Name");
                 __InternalSend(oTPTABVENDOR2.CandFNameSLE, "SetFocus");
                 return false;

@@ -72,8 +72,8 @@ public class CandInfoWindow : XDataWindowModal
                 {
                     oDCJurisSLE.Enable();
                     oDCJurisFx.Enable();
-                    AppFunctions.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
-                    AppFunctions.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
+                    ZipCodes.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
+                    ZipCodes.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
                 }
                 lStateCand = true;
             }
@@ -104,7 +104,7 @@ public class CandInfoWindow : XDataWindowModal
         {
             // The client lookup is expected to have positioned the global master file on the
             // chosen record, so its file number becomes the candidate number.
-            this.nCandidate = (uint)AppFunctions.Functions.GLOoIVMASTER.FIELDGET((XSharp.__Usual)SymbolTable._fano);
+            this.nCandidate = (uint)ZipCodes.Functions.GLOoIVMASTER.FIELDGET((XSharp.__Usual)SymbolTable._fano);
             oDCCCandidateFx.CurrentText = XSharp.RT.Functions.Str2(nCandidate, 7);
             this.SetCandInfo(true);
             if (!XSharp.RT.Functions.Empty(oDCClientSLE.TextValue))
@@ -155,8 +155,8 @@ public class CandInfoWindow : XDataWindowModal
                     cRCandSt = (string)oDCCandStSLE.Buffer;
                     if (lStateCand)
                     {
-                        AppFunctions.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
-                        AppFunctions.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
+                        ZipCodes.Functions.XSetJuris((string)oDCCandStSLE.Buffer, "N", oDCJurisSLE);
+                        ZipCodes.Functions.XSetOffice((string)oDCCandStSLE.Buffer, "N", oDCOfficeSLE);
                     }
                 }
             }
@@ -295,7 +295,7 @@ public class CandInfoWindow : XDataWindowModal
         {
             if (XSharp.RT.Functions.Empty(oDCCandLNameSLE.Buffer))
             {
-                AppFunctions.Functions.MsgBox("Enter the candidate's LAST name.", "Missing Candidate's Last Name");
+                ZipCodes.Functions.MsgBox("Enter the candidate's LAST name.", "Missing Candidate's Last Name");
                 oDCCandLNameSLE.SetFocus();
                 // Returning false stops SaveEdits, so the window stays open with focus on the
                 // missing field.
@@ -303,7 +303,7 @@ public class CandInfoWindow : XDataWindowModal
             }
             if (XSharp.RT.Functions.Empty(oDCCandFNameSLE.Buffer))
             {
-                AppFunctions.Functions.MsgBox("Enter the candidate's FIRST name.", "Missing Candidate's First Name");
+                ZipCodes.Functions.MsgBox("Enter the candidate's FIRST name.", "Missing Candidate's First Name");
                 oDCCandFNameSLE.SetFocus();
                 return false;
             }
@@ -324,7 +324,7 @@ public class CandInfoWindow : XDataWindowModal
         // change together.
         cCandStr = XSharp.RT.Functions.PadR(oDCCandIDSLE.Buffer, 12, " ") + XSharp.RT.Functions.PadR(oDCCandStSLE.Buffer, 2, " ");
         // The name part is limited to 25 characters by the last argument.
-        cName = AppFunctions.Functions.XFECName("", (string)oDCCandFNameSLE.Buffer, (string)oDCCandMNameSLE.Buffer, (string)oDCCandLNameSLE.Buffer, (string)oDCCandSuffixSLE.Buffer, 25);
+        cName = ZipCodes.Functions.XFECName("", (string)oDCCandFNameSLE.Buffer, (string)oDCCandMNameSLE.Buffer, (string)oDCCandLNameSLE.Buffer, (string)oDCCandSuffixSLE.Buffer, 25);
         nArray = (ushort)oDCOfficeSLE.ArrayIdx;
         if (nArray > 0)
         {
@@ -396,9 +396,9 @@ public class CandInfoWindow : XDataWindowModal
             // spaces, so every field comes out blank.
             if (XSharp.__Usual.__InexactEquals(lFocusChange, true))
             {
-                if (AppFunctions.Functions.GLOoIVMASSUP.Seek(nCandidate, false, false))
+                if (ZipCodes.Functions.GLOoIVMASSUP.Seek(nCandidate, false, false))
                 {
-                    cCandStr = (string)AppFunctions.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fcandinfo);
+                    cCandStr = (string)ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fcandinfo);
                 }
                 else
                 {
@@ -408,7 +408,7 @@ public class CandInfoWindow : XDataWindowModal
             // The name portion is everything from position 26 on. It is split into first, middle,
             // last and suffix before cStateOff is reused below for the two-character state.
             cStateOff = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(cCandStr, 26));
-            aName = (XSharp.__Array)AppFunctions.Functions.XFEC2AName(cStateOff);
+            aName = (XSharp.__Array)ZipCodes.Functions.XFEC2AName(cStateOff);
             cOppose = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr3(cCandStr, 25, 1));
             cType = XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr3(cCandStr, 24, 1));
             // cStateOff is reused here. From this line on it holds the state code at positions
@@ -430,8 +430,8 @@ public class CandInfoWindow : XDataWindowModal
             // types are both federal, or when the state is the same but the type changed.
             if ((cRCandSt != cStateOff && !(XSharp.RT.Functions.__StringEquals(cRCandType, "F") && XSharp.RT.Functions.__StringEquals(cType, "F"))) || (XSharp.RT.Functions.__StringEquals(cRCandSt, cStateOff) && cRCandType != cType))
             {
-                AppFunctions.Functions.XSetOffice(cStateOff, cType, oDCOfficeSLE);
-                AppFunctions.Functions.XSetJuris(cStateOff, cType, oDCJurisSLE);
+                ZipCodes.Functions.XSetOffice(cStateOff, cType, oDCOfficeSLE);
+                ZipCodes.Functions.XSetJuris(cStateOff, cType, oDCJurisSLE);
             }
             oDCCandIDSLE.CurrentText = (XSharp.__Usual)XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr3(cCandStr, 1, 12));
             // AScan returns 0 when the office code is not in the list, which leaves no selection.

@@ -3,7 +3,7 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static VOWin32APILibrary.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 public class ColorSetupWin : XDataWindow
 {

@@ -37,7 +37,7 @@ public partial class EditExp : EditHistory
 					// cRCode is refreshed only after ResetInfo runs, so ResetInfo still sees the
 					// previous code.
 					cRCode = oDCItemCSLE.Buffer;
-					AppFunctions.Functions.GLOcENTRYCODE = cRCode;
+					ZipCodes.Functions.GLOcENTRYCODE = cRCode;
 				}
 			}
 			else if (nameSym == SymbolTable._itemdsle)
@@ -47,7 +47,7 @@ public partial class EditExp : EditHistory
 				if (__Usual.__InexactNotEquals(cRCode, oDCItemCSLE.Buffer))
 				{
 					oDCDescSLE.Buffer = CoreFunctions.RTrim(oDCItemDSLE.CurrentText);
-					AppFunctions.Functions.GLOcENTRYDESC = CoreFunctions.RTrim(oDCItemDSLE.CurrentText);
+					ZipCodes.Functions.GLOcENTRYDESC = CoreFunctions.RTrim(oDCItemDSLE.CurrentText);
 					ResetInfo();
 					cRCode = oDCItemCSLE.Buffer;
 				}
@@ -145,14 +145,14 @@ public partial class EditExp : EditHistory
 			{
 				// With lAllCmtes set, other branches' rows also go into the grid, but the totals
 				// and log list below count only this branch.
-				if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO) || lAllCmtes)
+				if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO) || lAllCmtes)
 				{
 					RtFunctions.Send(oAServer, "Append");
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bcode, oIvEopnKsh.FIELDGET(SymbolTable._ocode));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bdesc, oIvEopnKsh.FIELDGET(SymbolTable._odesc));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bdate, oIvEopnKsh.FIELDGET(SymbolTable._odate));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bamt, oIvEopnKsh.FIELDGET(SymbolTable._oamt));
-					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bcci, AppFunctions.Functions.XSayCCI((string)oIvEopnKsh.FIELDGET(SymbolTable._occi), false, 8));
+					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bcci, ZipCodes.Functions.XSayCCI((string)oIvEopnKsh.FIELDGET(SymbolTable._occi), false, 8));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._btype, oIvEopnKsh.FIELDGET(SymbolTable._otype));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._brecn, oIvEopnKsh.RecNo);
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bchanged, CoreFunctions.Space(1));
@@ -178,14 +178,14 @@ public partial class EditExp : EditHistory
 					// Each grid row holds the memo array for the appended record followed by a 0.
 					RtFunctions.AAdd((__Array)aGridArr[(int)li - 1], FillMemArray());
 					RtFunctions.AAdd((__Array)aGridArr[(int)li - 1], 0);
-					if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), AppFunctions.Functions.GLOnBRANCHNO))
+					if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET(SymbolTable._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
 					{
-						nTotal += AppFunctions.Functions.XCashTot(oIvEopnKsh, false);
+						nTotal += ZipCodes.Functions.XCashTot(oIvEopnKsh, false);
 						// The year-to-date total counts only expenses dated in the current
 						// calendar year.
 						if (RtFunctions.Year((__Date)oIvEopnKsh.FIELDGET(SymbolTable._odate)) == RtFunctions.Year(RtFunctions.Today()))
 						{
-							ytdTotal += AppFunctions.Functions.XCashTot(oIvEopnKsh, false);
+							ytdTotal += ZipCodes.Functions.XCashTot(oIvEopnKsh, false);
 						}
 						if (!RtFunctions.Empty(oIvEopnKsh.FIELDGET(SymbolTable._oplg)))
 						{
@@ -207,8 +207,8 @@ public partial class EditExp : EditHistory
 		HelpText.Buffer = "Get Next Check Number";
 		GetNextCheck(cDefCR);
 		HelpText.Buffer = CoreFunctions.Space(0);
-		oDCFxTotal.Buffer = AppFunctions.Functions.NtoC(nTotal, 11, 2);
-		YtdTotalText.Buffer = AppFunctions.Functions.NtoC(ytdTotal, 11, 2);
+		oDCFxTotal.Buffer = ZipCodes.Functions.NtoC(nTotal, 11, 2);
+		YtdTotalText.Buffer = ZipCodes.Functions.NtoC(ytdTotal, 11, 2);
 		// Closing the window is blocked from the start of loading until this point.
 		CanCloseWindow();
 		return __Usual._NIL;

@@ -2,10 +2,8 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-namespace Startup
-{
     #region Classes
     public partial class CamMasRecord : CamRecordMain
     {
@@ -49,7 +47,7 @@ namespace Startup
             // when it fails. Note that the test rejects 9999999 as well as 0.
             if (nTemAccNo <= 0 || nTemAccNo >= 9999999)
             {
-                AppFunctions.Functions.MsgBox(
+                ZipCodes.Functions.MsgBox(
                     "Invalid account number.  Must be a number from 1 to 9999999.",
                     Caption,
                     16u
@@ -99,7 +97,7 @@ namespace Startup
                                            RTrim((string)oIvMaster.FIELDGET(SymbolTable._fzip)) + "\r\n" + "\r\n" +
                                            "Do You Still Wish to Save This Entry?";
                                 aTemp[1] = Caption;
-                                if (!AppFunctions.Functions.YesNoBox(aTemp))
+                                if (!ZipCodes.Functions.YesNoBox(aTemp))
                                 {
                                     return false;
                                 }
@@ -148,7 +146,7 @@ namespace Startup
                             "\r\n\r\n" + "Do you wish to go ahead and save this record with File Number " +
                             AllTrim(Str2(nTemAccNo, 7)) + "?";
                         aTemp[1] = Caption;
-                        if (!AppFunctions.Functions.YesNoBox(aTemp))
+                        if (!ZipCodes.Functions.YesNoBox(aTemp))
                         {
                             SetCtl(oTPTABMAS1.AccSLE, "Buffer", nTemAccNo);
                             Send(oTPTABMAS1.AccSLE, "SetFocus");
@@ -182,7 +180,7 @@ namespace Startup
             {
                 if (GLOlDEMO && oIvMaster.RecCount >= 100)
                 {
-                    AppFunctions.Functions.MsgBox(
+                    ZipCodes.Functions.MsgBox(
                         "This is a demonstration program that does not allow the addition of any more records.",
                         "Cannot Add Records"
                     );
@@ -279,7 +277,7 @@ namespace Startup
                 // The result is true when the user answers No. The county, district, precinct and
                 // census fields then keep their stored values, and lCountyChanged is reset so
                 // ChangeCounties does not run later.
-                amdTemp1 = !AppFunctions.Functions.YesNoBox(amcTemp1, "Asking again");
+                amdTemp1 = !ZipCodes.Functions.YesNoBox(amcTemp1, "Asking again");
             }
             else
             {
@@ -385,7 +383,7 @@ namespace Startup
             // * Save new notes or deletion of existing notes for this client
             if (AllTrim((string)Ctl(oTPTABMASNOTE.NoteMLE, "Buffer")) != cRNotePad)
             {
-                Functions.XSaveNotepad(Str2(nTemAccNo, 7), (XMultiLineEdit)__Usual.ToObject(oTPTABMASNOTE.NoteMLE), oIvNotePad, oIvMaster);
+                Startup.Functions.XSaveNotepad(Str2(nTemAccNo, 7), (XMultiLineEdit)__Usual.ToObject(oTPTABMASNOTE.NoteMLE), oIvNotePad, oIvMaster);
             }
 
             // * AAAA here we changethe Employer Notes File
@@ -553,4 +551,3 @@ namespace Startup
     }
 
     #endregion
-}

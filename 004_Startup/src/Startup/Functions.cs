@@ -42,8 +42,8 @@ namespace Startup
 				// XCAddr fills the shared C_ globals that XMakeAddrLine and the returned array
 				// read. On a miss they are blanked below so values from an earlier contact do not
 				// carry into this row.
-				AppFunctions.Functions.XCAddr(oMaster, "W");
-				CAddress = AppFunctions.Functions.XMakeAddrLine(AppFunctions.Functions.C_ADDR1, AppFunctions.Functions.C_ADDR2, AppFunctions.Functions.C_CITY, AppFunctions.Functions.C_STATE, AppFunctions.Functions.C_ZIP, AppFunctions.Functions.C_HWM);
+				ZipCodes.Functions.XCAddr(oMaster, "W");
+				CAddress = ZipCodes.Functions.XMakeAddrLine(ZipCodes.Functions.C_ADDR1, ZipCodes.Functions.C_ADDR2, ZipCodes.Functions.C_CITY, ZipCodes.Functions.C_STATE, ZipCodes.Functions.C_ZIP, ZipCodes.Functions.C_HWM);
 				Cwphone = (string)oMaster.FIELDGET(SymbolTable._ft1);
 				Chphone = (string)oMaster.FIELDGET(SymbolTable._ft2);
 				CPhone3 = (string)oMaster.FIELDGET(SymbolTable._ft3);
@@ -58,11 +58,11 @@ namespace Startup
 				CfullName = XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((XSharp.__Float)nTemClnt, 7)) + " * Not Found *";
 				CEmail = Cwphone = CPhone3 = Chphone = CGreeting = CCell = CFax = XSharp.Core.Functions.Space(0);
 				// Clear the creepy, creepy globals (c_n)
-				AppFunctions.Functions.C_HWM = AppFunctions.Functions.C_POS = AppFunctions.Functions.C_EMPL = AppFunctions.Functions.C_ZIP = AppFunctions.Functions.C_STATE = AppFunctions.Functions.C_CITY = AppFunctions.Functions.C_ADDR2 = AppFunctions.Functions.C_ADDR1 = AppFunctions.Functions.C_COMPANY = AppFunctions.Functions.C_TITLE = XSharp.Core.Functions.Space(0);
+				ZipCodes.Functions.C_HWM = ZipCodes.Functions.C_POS = ZipCodes.Functions.C_EMPL = ZipCodes.Functions.C_ZIP = ZipCodes.Functions.C_STATE = ZipCodes.Functions.C_CITY = ZipCodes.Functions.C_ADDR2 = ZipCodes.Functions.C_ADDR1 = ZipCodes.Functions.C_COMPANY = ZipCodes.Functions.C_TITLE = XSharp.Core.Functions.Space(0);
 			}
 			// Element order is name, client number, greeting, title, three phones, cell, fax,
 			// e-mail, company, address. Callers index by position.
-			return new XSharp.__Array(new __Usual[] { CfullName, nTemClnt, CGreeting, AppFunctions.Functions.C_TITLE, Cwphone, Chphone, CPhone3, CCell, CFax, CEmail, AppFunctions.Functions.C_COMPANY, CAddress });
+			return new XSharp.__Array(new __Usual[] { CfullName, nTemClnt, CGreeting, ZipCodes.Functions.C_TITLE, Cwphone, Chphone, CPhone3, CCell, CFax, CEmail, ZipCodes.Functions.C_COMPANY, CAddress });
 		}
 
         public static bool XUpdateLink(solreTor.bServer.bArrayServer oServer, uint nTemClnt, XUseFile oMaster)
@@ -82,10 +82,10 @@ namespace Startup
 	        {
 		        // Unlike XAddLink, the name comes from XPersonName in every case, and a miss gives
 		        // only the bare not-found marker without the number.
-		        cFullName = AppFunctions.Functions.XPersonName(nTemClnt, oMaster, 5);
+		        cFullName = ZipCodes.Functions.XPersonName(nTemClnt, oMaster, 5);
 		        CGreeting = (string)oMaster.FIELDGET(SymbolTable._fgreeting);
-		        AppFunctions.Functions.XCAddr(oMaster, "W");
-		        CAddress = AppFunctions.Functions.XMakeAddrLine(AppFunctions.Functions.C_ADDR1, AppFunctions.Functions.C_ADDR2, AppFunctions.Functions.C_CITY, AppFunctions.Functions.C_STATE, AppFunctions.Functions.C_ZIP, AppFunctions.Functions.C_HWM);
+		        ZipCodes.Functions.XCAddr(oMaster, "W");
+		        CAddress = ZipCodes.Functions.XMakeAddrLine(ZipCodes.Functions.C_ADDR1, ZipCodes.Functions.C_ADDR2, ZipCodes.Functions.C_CITY, ZipCodes.Functions.C_STATE, ZipCodes.Functions.C_ZIP, ZipCodes.Functions.C_HWM);
 		        Cwphone = (string)oMaster.FIELDGET(SymbolTable._ft1);
 		        Chphone = (string)oMaster.FIELDGET(SymbolTable._ft2);
 		        CPhone3 = (string)oMaster.FIELDGET(SymbolTable._ft3);
@@ -98,7 +98,7 @@ namespace Startup
 		        cFullName = "* Not Found *";
                 CEmail = Cwphone = CPhone3 = Chphone = CGreeting = CCell = CFax = XSharp.Core.Functions.Space(0);
 		        // Clear the creepy, creepy globals (c_n)
-		        AppFunctions.Functions.C_HWM = AppFunctions.Functions.C_POS = AppFunctions.Functions.C_EMPL = AppFunctions.Functions.C_ZIP = AppFunctions.Functions.C_STATE = AppFunctions.Functions.C_CITY = AppFunctions.Functions.C_ADDR2 = AppFunctions.Functions.C_ADDR1 = AppFunctions.Functions.C_COMPANY = AppFunctions.Functions.C_TITLE = XSharp.Core.Functions.Space(0);
+		        ZipCodes.Functions.C_HWM = ZipCodes.Functions.C_POS = ZipCodes.Functions.C_EMPL = ZipCodes.Functions.C_ZIP = ZipCodes.Functions.C_STATE = ZipCodes.Functions.C_CITY = ZipCodes.Functions.C_ADDR2 = ZipCodes.Functions.C_ADDR1 = ZipCodes.Functions.C_COMPANY = ZipCodes.Functions.C_TITLE = XSharp.Core.Functions.Space(0);
             }
 
 	        // Every link column is written on both paths, so a missing client blanks a row that
@@ -106,14 +106,14 @@ namespace Startup
 	        oServer.FIELDPUT(SymbolTable._name, cFullName);
 	        oServer.FIELDPUT(SymbolTable._file, nTemClnt);
 	        oServer.FIELDPUT(SymbolTable._greeting, CGreeting);
-	        oServer.FIELDPUT(SymbolTable._title, AppFunctions.Functions.C_TITLE);
+	        oServer.FIELDPUT(SymbolTable._title, ZipCodes.Functions.C_TITLE);
 	        oServer.FIELDPUT(SymbolTable._phone1, Cwphone);
 	        oServer.FIELDPUT(SymbolTable._phone2, Chphone);
 	        oServer.FIELDPUT(SymbolTable._phone3, CPhone3);
 	        oServer.FIELDPUT(SymbolTable._cell, CCell);
 	        oServer.FIELDPUT(SymbolTable._fax, CFax);
 	        oServer.FIELDPUT(SymbolTable._email, CEmail);
-	        oServer.FIELDPUT(SymbolTable._company, AppFunctions.Functions.C_COMPANY);
+	        oServer.FIELDPUT(SymbolTable._company, ZipCodes.Functions.C_COMPANY);
 	        oServer.FIELDPUT(SymbolTable._address, CAddress);
 	
 	        return true;
@@ -131,7 +131,7 @@ namespace Startup
 	        {
 		        if (!(bool)oMaster.Seek(new __Usual[] { bano, false, false }))
 		        {
-			        AppFunctions.Functions.MsgBox("Couldn't find the Master record.  Call Tech Support.", "Seek Error");
+			        ZipCodes.Functions.MsgBox("Couldn't find the Master record.  Call Tech Support.", "Seek Error");
 			        return false;
 		        }
 	        }
@@ -178,7 +178,7 @@ namespace Startup
 	        {
                 // Title is read from the global master server, not oMaster, so it is taken from
                 // whatever record that server is on.
-                oServer.FIELDPUT(SymbolTable._btitle, AppFunctions.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle));
+                oServer.FIELDPUT(SymbolTable._btitle, ZipCodes.Functions.GLOoIVMASTR2.FIELDGET(SymbolTable._ftitle));
 	        }
 	        if (oServer.FieldPos("BGREETING") > 0)
 	        {
@@ -670,7 +670,7 @@ namespace Startup
 				        // returns to nMaster.
 				        if ((bool)oMaster.Seek(new __Usual[] {nRANO, false, false}))
 				        {
-                            cRetClientName = AppFunctions.Functions.XReduce((string)oMaster.FIELDGET(SymbolTable._fcompany),40,false,false);
+                            cRetClientName = ZipCodes.Functions.XReduce((string)oMaster.FIELDGET(SymbolTable._fcompany),40,false,false);
                             cRetAddress1 = (string)oMaster.FIELDGET(SymbolTable._faddr1);
                             cRetAddress2 = (string)oMaster.FIELDGET(SymbolTable._faddr2);
                             cRetCity = (string)oMaster.FIELDGET(SymbolTable._fcity);
@@ -714,8 +714,8 @@ namespace Startup
 							        // 1–15 of the phone description setting are fixed-width slots.
 							        // They are trimmed before being compared with the linked
 							        // client's work phone description.
-							        cPhoneType = XSharp.Core.Functions.AllTrim(XSharp.Core.Functions.SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._ftphones), 16, 15));
-							        cPhoneDesc = XSharp.Core.Functions.AllTrim(XSharp.Core.Functions.SubStr3((string)AppFunctions.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fpphones), 1, 15));
+							        cPhoneType = XSharp.Core.Functions.AllTrim(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._ftphones), 16, 15));
+							        cPhoneDesc = XSharp.Core.Functions.AllTrim(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(SymbolTable._fpphones), 1, 15));
 							        // The phone is copied silently when the linked description is
 							        // empty or matches the configured one. Otherwise the user
 							        // confirms, and a non-default description is kept in the
@@ -728,7 +728,7 @@ namespace Startup
                                     else
 							        {
 								        cMsg = (!XSharp.RT.Functions.Empty(cDescWork) ? cDescWork : cPhoneType) + ": " + cPhoneWork;
-								        if (AppFunctions.Functions.YesNoBox("Do you wish to record the WORK phone as follows? \r\n" + cMsg + "\r\n", "Contact information addition")) //Yes, add this phone
+								        if (ZipCodes.Functions.YesNoBox("Do you wish to record the WORK phone as follows? \r\n" + cMsg + "\r\n", "Contact information addition")) //Yes, add this phone
 								        {
 									        oMaster.FIELDPUT(SymbolTable._ft2, cPhoneWork);
 									        if (XSharp.Core.Functions.AllTrim(cPhoneDesc) != cDescWork &&   // For others where customer defined
