@@ -4,7 +4,7 @@ using VO;
 using ZipCodes;
 using XSharp.RDD;
 using XSharp.RDD.Enums;
-using solreTor.Server;
+using solreTor.bServer;
 
 /// <summary>
 /// The SearchPrint class.
