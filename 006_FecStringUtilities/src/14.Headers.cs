@@ -121,7 +121,7 @@ public partial class FECPrintBase : XPrintBase
         {
             while (__Usual.__InexactEquals(nClient, ((DataServer)oRopnKsh).FIELDGET(FormSymbols._oano)) && !((DataServer)oRopnKsh).EoF)
             {
-                if (__Usual.__InexactNotEquals(((DataServer)oRopnKsh).FIELDGET(FormSymbols._otype), "OT") && __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactNotEquals(((DataServer)oRopnKsh).FIELDGET(FormSymbols._otype), "OT") && __Usual.__InexactEquals(((DataServer)oRopnKsh).FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     // && binds tighter than ||. A row counts either when it is in the same cycle
                     // and the period ends before the cutoff, or when the period starts on or after
@@ -160,7 +160,7 @@ public partial class FECPrintBase : XPrintBase
                         {
                             fLogic = false;
                         }
-                        else if (!FP1Helpers.Functions.GLOlPRESCAND && !Instr((string)((DataServer)oRopnKsh).FIELDGET(FormSymbols._ocat), "11A  11AI 11B  11C  11D  12   13   13A  13B  14   15   16   17   18   19A  19B  20A  20B  20C  21   ") || FP1Helpers.Functions.GLOlPRESCAND && !Instr((string)((DataServer)oRopnKsh).FIELDGET(FormSymbols._ocat), "16   17A  17AI 17B  17C  17D  18   19A  19B  20A  20B  20C  21   23   24   25   26   27A  27B  28A  28B  28C  29   "))
+                        else if (!ZipCodes.Functions.GLOlPRESCAND && !Instr((string)((DataServer)oRopnKsh).FIELDGET(FormSymbols._ocat), "11A  11AI 11B  11C  11D  12   13   13A  13B  14   15   16   17   18   19A  19B  20A  20B  20C  21   ") || ZipCodes.Functions.GLOlPRESCAND && !Instr((string)((DataServer)oRopnKsh).FIELDGET(FormSymbols._ocat), "16   17A  17AI 17B  17C  17D  18   19A  19B  20A  20B  20C  21   23   24   25   26   27A  27B  28A  28B  28C  29   "))
                         {
                             fLogic = false;
                         }
@@ -207,7 +207,7 @@ public partial class FECPrintBase : XPrintBase
                 {
                     if (Instr((string)((DataServer)refundsFile).FIELDGET(FormSymbols._ocode), cRefundExp))
                     {
-                        if (__Usual.__InexactNotEquals(((DataServer)refundsFile).FIELDGET(FormSymbols._otype), "OT") && __Usual.__InexactEquals(((DataServer)refundsFile).FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+                        if (__Usual.__InexactNotEquals(((DataServer)refundsFile).FIELDGET(FormSymbols._otype), "OT") && __Usual.__InexactEquals(((DataServer)refundsFile).FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                         {
                             if (__Usual.__InexactEquals(((DataServer)refundsFile).FIELDGET(FormSymbols._opgyr), cCycle) && dDate2 < CToD("11/08/2000") || dDate1 >= CToD("11/08/2000") && (__Date)((DataServer)refundsFile).FIELDGET(FormSymbols._odate) >= dTest)
                             {
@@ -245,27 +245,27 @@ public partial class FECPrintBase : XPrintBase
         {
             // Non-individual names go into one field. The six separators close it and leave the
             // five name-part fields empty.
-            FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._name)) + Replicate(Chr(28), 6));
+            FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._name)) + Replicate(Chr(28), 6));
         }
         else
         {
             __Array aNames;
-            aNames = FP1Helpers.Functions.XFEC2AName(RTrim((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._name)));
+            aNames = ZipCodes.Functions.XFEC2AName(RTrim((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._name)));
             // For individuals, the full-name field is left empty and the five parts follow in
             // element order 3, 1, 2, 0, 4. That gives six separators, the same as the other
             // branch.
-            FWrite((IntPtr)pHandle, Chr(28) + FecStringUtilities.Functions.FECStr((string)aNames[3]) + Chr(28));
-            FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)aNames[1]) + Chr(28));
-            FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)aNames[2]) + Chr(28));
-            FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)aNames[0]) + Chr(28));
-            FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)aNames[4]) + Chr(28));
+            FWrite((IntPtr)pHandle, Chr(28) + AlvaFen.Functions.FECStr((string)aNames[3]) + Chr(28));
+            FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)aNames[1]) + Chr(28));
+            FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)aNames[2]) + Chr(28));
+            FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)aNames[0]) + Chr(28));
+            FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)aNames[4]) + Chr(28));
         }
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._address1)) + Chr(28));
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._address2)) + Chr(28));
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._address1)) + Chr(28));
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._address2)) + Chr(28));
         // City is cut to 18 characters before it is written.
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr(SubStr3((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._city), 1, 18)) + Chr(28));
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr(SubStr3((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._city), 1, 18)) + Chr(28));
         FWrite((IntPtr)pHandle, (string)(((DataServer)DeclarationFile).FIELDGET(FormSymbols._state) + (__Usual)Chr(28)));
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._zip)) + Chr(28));
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._zip)) + Chr(28));
         FWrite((IntPtr)pHandle, RTrim((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._regnum)) + Chr(28));
         // The second item date takes priority. The first is written only when the second is empty.
         if (!Empty(((DataServer)DeclarationFile).FIELDGET(FormSymbols._itemdate2)))
@@ -279,8 +279,8 @@ public partial class FECPrintBase : XPrintBase
         // The amount is formatted with width 10 and 2 decimals, then left-trimmed. For example, 25
         // becomes "25.00".
         FWrite((IntPtr)pHandle, LTrim(Str(((DataServer)DeclarationFile).FIELDGET(FormSymbols._amount), 10, 2)) + Chr(28));
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._employer)) + Chr(28));
-        FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._occupation)) + "\r\n");
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._employer)) + Chr(28));
+        FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)((DataServer)DeclarationFile).FIELDGET(FormSymbols._occupation)) + "\r\n");
         return __Usual._NIL;
     }
 }

@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Produces one filer's campaign disclosure report for one period. It scans receipts and

@@ -1,7 +1,6 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using VO = XSharp.VO;
 using RTFunctions = XSharp.RT.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 #pragma warning disable 108

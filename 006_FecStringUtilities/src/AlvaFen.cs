@@ -38,12 +38,12 @@ public class Tab2Affil : XTabPage
         XSharp.RT.Functions.AAdd(aStructure, new __Array(new __Usual[] {"BCHANGED","C",1,0,"Changed"} ));
         bArrayServer bGridServer;
         bGridServer = new bArrayServer(new __Usual[] {aStructure, aDataArray} );
-        FP1Helpers.Functions.XInitBrowser(oDCbGridBrowser, bGridServer, "MENU", 10, false);
+        ZipCodes.Functions.XInitBrowser(oDCbGridBrowser, bGridServer, "MENU", 10, false);
         // BCHANGED is only a marker for PBLineDONE, so it is removed from view after the browser
         // is set up. The field itself stays in the server.
         oDCbGridBrowser.RemoveColumn("BCHANGED", false);
         // Only the visible columns are size-fitted. BCHANGED was removed just above.
-        FP1Helpers.Functions.XMaxFitLen(oDCbGridBrowser, "BANO/BNAME");
+        ZipCodes.Functions.XMaxFitLen(oDCbGridBrowser, "BANO/BNAME");
         return __Usual._NIL;
     }
 
@@ -177,7 +177,7 @@ public class Tab2Affil : XTabPage
             {
                 if (XSharp.RT.Functions.Empty(oDCAccSLE.Buffer))
                 {
-                    FP1Helpers.Functions.MsgBox("Enter a PAC File number", "No File, Cannot Save");
+                    ZipCodes.Functions.MsgBox("Enter a PAC File number", "No File, Cannot Save");
                     return (__Usual) false;
                 }
             }

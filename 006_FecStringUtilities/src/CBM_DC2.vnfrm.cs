@@ -155,7 +155,7 @@ public class MDRepWindow : StateRepWindow
 		}
 		if (sOutDevice == FormSymbols._print)
 		{
-			if (!FP1Helpers.Functions.YesNoBox(new XSharp.__Usual[] {
+			if (!ZipCodes.Functions.YesNoBox(new XSharp.__Usual[] {
 						"You're about to PRINT this report without first displaying it." +
 						"  (It is recommended that you DISPLAY first to avoid starting a long printout.)" +
 						"\r\n\r\nAre you sure this is what you want to do?",
@@ -179,7 +179,7 @@ public class MDRepWindow : StateRepWindow
 		oDCFxHelp.Buffer = Core.Space(0u);
 		// The report number is passed to the print object along with the output device.
 		nReportNo = 322;
-		oPrintWindow = new MDRepPrint(this, FP1Helpers.Functions.XStateCode(cState) + " Report", sOutDevice, nReportNo);
+		oPrintWindow = new MDRepPrint(this, ZipCodes.Functions.XStateCode(cState) + " Report", sOutDevice, nReportNo);
 		if (RT.__InternalSend(oPrintWindow, "IsValid", new XSharp.__Usual[0]))
 		{
 			// Initialisation calls run in this order before StartPrinting; the print object gets
@@ -197,7 +197,7 @@ public class MDRepWindow : StateRepWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		// The flag is cleared and the window closed whether or not the printer object was valid.
 		lStartPrn = false;
@@ -213,7 +213,7 @@ public class MDRepWindow : StateRepWindow
 		// The note key is the state code plus the branch number padded to three digits, e.g.
 		// branch 7 gives "MD007"; XPreShow seeks the same key with the "F" prefix, so both must
 		// stay in step.
-		cTemp = cState + RT.PadL(Core.LTrim(RT.Str2((XSharp.__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3u)), 3, "0");
+		cTemp = cState + RT.PadL(Core.LTrim(RT.Str2((XSharp.__Float)ZipCodes.Functions.GLOnBRANCHNO, 3u)), 3, "0");
 		cData = RT.DToS((XSharp.__Date)oDCDate1SLE.Buffer) + RT.DToS((XSharp.__Date)oDCDate2SLE.Buffer);
 		cData += RT.PadR(oDCEntitySLE.Buffer, 12, " ");
 		cData += RT.PadR(oDCRptYearSLE.Buffer, 4, " ");
@@ -231,7 +231,7 @@ public class MDRepWindow : StateRepWindow
 		cData += RT.Str3((XSharp.__Float)oDCPriorSLE.Buffer, 12u, 2u);
 		// Trim drops trailing blanks, so an empty committee number or year still leaves the later
 		// fields at fixed offsets only because of the PadR calls above.
-		FP1Helpers.Functions.XSaveNote("F", cTemp, Core.Trim(cData), oIvNoteKsh);
+		ZipCodes.Functions.XSaveNote("F", cTemp, Core.Trim(cData), oIvNoteKsh);
 		return XSharp.__Usual._NIL;
 	}
 
@@ -285,7 +285,7 @@ public class MDRepWindow : StateRepWindow
 			return false;
 		}
 		oIvNoteKsh.SetOrder("FILE");
-		cNote = "F" + cState + RT.PadL(Core.LTrim(RT.Str2((XSharp.__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3u)), 3, "0");
+		cNote = "F" + cState + RT.PadL(Core.LTrim(RT.Str2((XSharp.__Float)ZipCodes.Functions.GLOnBRANCHNO, 3u)), 3, "0");
 		if (oIvNoteKsh.Seek(cNote, false, false))
 		{
 			// The saved note is a fixed-width record read back by position: dates 1-8 and 9-16,
@@ -333,8 +333,8 @@ public class MDRepWindow : StateRepWindow
 		// note was found.
 		if (RT.Empty(oDCEntitySLE.Buffer))
 		{
-			FP1Helpers.Functions.GLOoIVBRANCH.GoTo(FP1Helpers.Functions.GLOnBRNRECNO);
-			oDCEntitySLE.Buffer = Core.Trim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid));
+			ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+			oDCEntitySLE.Buffer = Core.Trim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid));
 		}
 		// Sequence stays disabled unless Amended is checked, matching the behaviour in
 		// ButtonClick.
@@ -345,7 +345,7 @@ public class MDRepWindow : StateRepWindow
 		}
 		// Progress controls stay hidden until a report starts; ShowEm reveals them.
 		this.HideEm();
-		this.Caption = FP1Helpers.Functions.XStateCode(cState) + " Campaign Finance Report";
+		this.Caption = ZipCodes.Functions.XStateCode(cState) + " Campaign Finance Report";
 		return true;
 	}
 
@@ -355,13 +355,13 @@ public class MDRepWindow : StateRepWindow
 		// Validate report dates for missing data
 		if (RT.Empty(oDCDate1SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox(new XSharp.__Usual[] { "Enter the beginning date of the transaction period.", "Missing Date" });
+			ZipCodes.Functions.MsgBox(new XSharp.__Usual[] { "Enter the beginning date of the transaction period.", "Missing Date" });
 			oDCDate1SLE.SetFocus();
 			return false;
 		}
 		else if (RT.Empty(oDCDate2SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox(new XSharp.__Usual[] { "Enter the ending date of the transaction period.", "Missing Date" });
+			ZipCodes.Functions.MsgBox(new XSharp.__Usual[] { "Enter the ending date of the transaction period.", "Missing Date" });
 			oDCDate2SLE.SetFocus();
 			return false;
 		}

@@ -43,7 +43,7 @@ public class CalF460Print : CalPrintBase
         __Float miscIncreasesItemized = 0.0, miscIncreasesUnitemized = 0.0, miscIncreasesLine3 = 0.0, miscIncreasesTotal = 0.0;
         __Float outstandingDebts = 0.0;
 
-        cFedCmte = XSharp.Core.Functions.SubStr3((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20setup), 1, 7);
+        cFedCmte = XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20setup), 1, 7);
 
         OpenCalFiles();
 
@@ -81,7 +81,7 @@ public class CalF460Print : CalPrintBase
             }
             // Only entries for the current branch are counted. Entries for other branches are
             // still skipped over and still advance the bar.
-            if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+            if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 nCumulative = 0.0;
                 nAmount = (__Float)oRopnKsh.FIELDGET(FormSymbols._oamt);
@@ -283,7 +283,7 @@ public class CalF460Print : CalPrintBase
             {
                 return false;
             }
-            if (__Usual.__InexactEquals(oEopnKsh.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+            if (__Usual.__InexactEquals(oEopnKsh.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 nCumulative = 0.0;
                 nAmount = (__Float)oEopnKsh.FIELDGET(FormSymbols._oamt);
@@ -471,7 +471,7 @@ public class CalF460Print : CalPrintBase
                                 // array that FedShare returns for the entry's code. For example,
                                 // 500 at a share of 0.6 gives a federal part of 300.00 and a
                                 // remainder of 200.00, which is itemized.
-                                aShare = FP1Helpers.Functions.FedShare(aFedShare, (string)oEopnKsh.FIELDGET(FormSymbols._ocode), oComKsh);
+                                aShare = ZipCodes.Functions.FedShare(aFedShare, (string)oEopnKsh.FIELDGET(FormSymbols._ocode), oComKsh);
                                 nFedShare = (__Float)XSharp.RT.Functions.Round(nAmount * (__Float)aShare[1], 2);
                                 nCumulative = nAmount - nFedShare;
                                 if (nCumulative >= 100)
@@ -534,7 +534,7 @@ public class CalF460Print : CalPrintBase
         // loan entry has been seen.
         CalLoan();
 
-        FP1Helpers.Functions.MsgBox("filling in the totals");
+        ZipCodes.Functions.MsgBox("filling in the totals");
         // Column A is the period and column B is year-to-date. Lines 3, 5, 8 and 11 are sums of
         // the earlier lines and must stay in step with the printed page further down.
         CaSumry("SMRY", "F460 ", "1   ", monetaryTotal, monetaryYtd);
@@ -615,12 +615,12 @@ public class CalF460Print : CalPrintBase
 
         // Export order is fixed: summary first, then receipts, expenses, loans, payments and split
         // rows, all into the same open handle.
-        FP1Helpers.Functions.DBF2CSV(CalTotalsFile, pHandle, true, "CA", false, oPrintBar);
-        FP1Helpers.Functions.DBF2CSV(oCalRecpt, pHandle, true, "CA", false, oPrintBar);
-        FP1Helpers.Functions.DBF2CSV(oCalExp, pHandle, true, "CA", false, oPrintBar);
-        FP1Helpers.Functions.DBF2CSV(oCalLoan, pHandle, true, "CA", false, oPrintBar);
-        FP1Helpers.Functions.DBF2CSV(oCalPay, pHandle, true, "CA", false, oPrintBar);
-        FP1Helpers.Functions.DBF2CSV(oCalSplit, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(CalTotalsFile, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(oCalRecpt, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(oCalExp, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(oCalLoan, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(oCalPay, pHandle, true, "CA", false, oPrintBar);
+        ZipCodes.Functions.DBF2CSV(oCalSplit, pHandle, true, "CA", false, oPrintBar);
         // The files are closed only after every export. Closing them earlier would leave DBF2CSV
         // with nothing to read.
         CloseCalFiles();
@@ -754,8 +754,8 @@ public class CalF460Print : CalPrintBase
         oPrintBar = (XProgressBar)__Usual.ToObject(uPrintBar);
         // The election and federal-share tables are loaded here once. F460Print reads aFedShare
         // for every 21A entry.
-        aElection = FP1Helpers.Functions.FillElects();
-        aFedShare = FP1Helpers.Functions.XFillShares();
+        aElection = ZipCodes.Functions.FillElects();
+        aFedShare = ZipCodes.Functions.XFillShares();
         return __Usual._NIL;
     }
 

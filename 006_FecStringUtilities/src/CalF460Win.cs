@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public class CalF460Win : XDataWindow
 {

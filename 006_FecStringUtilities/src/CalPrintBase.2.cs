@@ -42,9 +42,9 @@ public partial class CalPrintBase : StateRepPrint
 			// ending in CRLF, to the GLOpHANDLE file.
 			for (j = 1; j <= ALen(aBuffer); j++)
 			{
-				FWrite((IntPtr)FP1Helpers.Functions.GLOpHANDLE, ValType(aBuffer[(int)j - 1]) + ",");
+				FWrite((IntPtr)ZipCodes.Functions.GLOpHANDLE, ValType(aBuffer[(int)j - 1]) + ",");
 			}
-			FWrite((IntPtr)FP1Helpers.Functions.GLOpHANDLE, "\r\n");
+			FWrite((IntPtr)ZipCodes.Functions.GLOpHANDLE, "\r\n");
 			// Every per-row value is reset for each loan so that nothing from the previous lender
 			// carries into this row.
 			cDrctType = Space(0);
@@ -124,12 +124,12 @@ public partial class CalPrintBase : StateRepPrint
 				cLendFirst = Trim(oMaster.FIELDGET(FormSymbols._ffirst)) + " " + LTrim(oMaster.FIELDGET(FormSymbols._fmiddle));
 				cLendPref = oMaster.FIELDGET(FormSymbols._fpref);
 				cLendSuf = oMaster.FIELDGET(FormSymbols._fsuff);
-				FP1Helpers.Functions.XCAddr(oMaster, "H");
-				cLendAddr1 = FP1Helpers.Functions.C_ADDR1;
-				cLendAddr2 = FP1Helpers.Functions.C_ADDR2;
-				cLendCity = FP1Helpers.Functions.C_CITY;
-				cLendState = FP1Helpers.Functions.C_STATE;
-				cLendZip = FP1Helpers.Functions.C_ZIP;
+				ZipCodes.Functions.XCAddr(oMaster, "H");
+				cLendAddr1 = ZipCodes.Functions.C_ADDR1;
+				cLendAddr2 = ZipCodes.Functions.C_ADDR2;
+				cLendCity = ZipCodes.Functions.C_CITY;
+				cLendState = ZipCodes.Functions.C_STATE;
+				cLendZip = ZipCodes.Functions.C_ZIP;
 				cOccu = oMaster.FIELDGET(FormSymbols._foccu);
 				if (Empty(cOccu))
 				{
@@ -155,15 +155,15 @@ public partial class CalPrintBase : StateRepPrint
 				cLendCity = oMaster.FIELDGET(FormSymbols._fcity);
 				cLendState = oMaster.FIELDGET(FormSymbols._fstate);
 				cLendZip = oMaster.FIELDGET(FormSymbols._fzip);
-				cCmteID = FP1Helpers.Functions.XGetStateID(oMaster);
+				cCmteID = ZipCodes.Functions.XGetStateID(oMaster);
 				// A committee is either a type letter found in this list or any record that has a
 				// state ID.
-				if (Instr(oMaster.FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+				if (Instr(oMaster.FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !Empty(ZipCodes.Functions.XGetStateID(oMaster)))
 				{
 					cEntity = "COM";
 					// Treasurer details are filled only when the committee has no state ID.
 					// Otherwise the treasurer fields stay empty.
-					if (Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+					if (Empty(ZipCodes.Functions.XGetStateID(oMaster)))
 					{
 						// oMastr2 is used only when its title occurs within "TREAS". Otherwise the
 						// lender record's own name and address stand in for the treasurer.
@@ -272,7 +272,7 @@ public partial class CalPrintBase : StateRepPrint
 	{
 		// With no argument, cID is NIL, and that NIL goes into the file name.
 		__Usual cID = (x == null || x.Length < 1) ? __Usual._NIL : x[0];
-		string cDBF = FP1Helpers.Functions.GLOcDATAPATH + "CAL\\" + cID + ".DBF";
+		string cDBF = ZipCodes.Functions.GLOcDATAPATH + "CAL\\" + cID + ".DBF";
 		__Array aStruct = new __Array();
 		if (!File(cDBF))
 		{

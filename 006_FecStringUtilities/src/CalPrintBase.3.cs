@@ -93,12 +93,12 @@ public partial class CalPrintBase
 			cPref     = (string)oMaster.FIELDGET(FormSymbols._fpref);
 			cSuff     = (string)oMaster.FIELDGET(FormSymbols._fsuff);
 
-			FP1Helpers.Functions.XCAddr(oMaster, "H");
-			cAddr1  = FP1Helpers.Functions.C_ADDR1;
-			cAddr2  = FP1Helpers.Functions.C_ADDR2;
-			cCity   = FP1Helpers.Functions.C_CITY;
-			cState  = FP1Helpers.Functions.C_STATE;
-			cZip    = FP1Helpers.Functions.C_ZIP;
+			ZipCodes.Functions.XCAddr(oMaster, "H");
+			cAddr1  = ZipCodes.Functions.C_ADDR1;
+			cAddr2  = ZipCodes.Functions.C_ADDR2;
+			cCity   = ZipCodes.Functions.C_CITY;
+			cState  = ZipCodes.Functions.C_STATE;
+			cZip    = ZipCodes.Functions.C_ZIP;
 		}
 		else
 		{
@@ -116,13 +116,13 @@ public partial class CalPrintBase
 				// A payee becomes a committee if its type letter is one of these codes or a state
 				// ID is present; any other key-2 payee is "OTH" but keeps the name, address and
 				// cmte_id read above.
-				if (CoreFn.Instr((string)oMaster.FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RtFn.Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+				if (CoreFn.Instr((string)oMaster.FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RtFn.Empty(ZipCodes.Functions.XGetStateID(oMaster)))
 				{
 					// Committee
 					cEntityType = "COM";
 					// Treasurer details are filled only for committees with no state ID; with a
 					// state ID the treasurer fields stay empty.
-					if (RtFn.Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+					if (RtFn.Empty(ZipCodes.Functions.XGetStateID(oMaster)))
 					{
 						// The treasurer comes from oMastr2 only when the same client is found
 						// there and its title contains "TREAS" in any case; otherwise the

@@ -150,12 +150,12 @@ public partial class CalPrintBase : StateRepPrint
                 suffix = (string)((DataServer)oMaster).FIELDGET(FormSymbols._fsuff);
                 // XCAddr returns its result through the shared C_ fields. They must be read
                 // immediately, before any other call can overwrite them.
-                FP1Helpers.Functions.XCAddr(oMaster, "H");
-                addr1 = FP1Helpers.Functions.C_ADDR1;
-                addr2 = FP1Helpers.Functions.C_ADDR2;
-                city = FP1Helpers.Functions.C_CITY;
-                state = FP1Helpers.Functions.C_STATE;
-                zip = FP1Helpers.Functions.C_ZIP;
+                ZipCodes.Functions.XCAddr(oMaster, "H");
+                addr1 = ZipCodes.Functions.C_ADDR1;
+                addr2 = ZipCodes.Functions.C_ADDR2;
+                city = ZipCodes.Functions.C_CITY;
+                state = ZipCodes.Functions.C_STATE;
+                zip = ZipCodes.Functions.C_ZIP;
                 occupation = (string)((DataServer)oMaster).FIELDGET(FormSymbols._foccu);
                 // A blank occupation is reported as "none" rather than left empty.
                 if (RT.Empty(occupation))
@@ -186,17 +186,17 @@ public partial class CalPrintBase : StateRepPrint
                 city = (string)((DataServer)oMaster).FIELDGET(FormSymbols._fcity);
                 state = (string)((DataServer)oMaster).FIELDGET(FormSymbols._fstate);
                 zip = (string)((DataServer)oMaster).FIELDGET(FormSymbols._fzip);
-                stateId = FP1Helpers.Functions.XGetStateID(oMaster);
+                stateId = ZipCodes.Functions.XGetStateID(oMaster);
                 // The entity is a committee if its type letter is in this list or it has a state
                 // ID. The state ID is looked up again here rather than reusing stateId.
-                if (Core.Instr((string)((DataServer)oMaster).FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RT.Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+                if (Core.Instr((string)((DataServer)oMaster).FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RT.Empty(ZipCodes.Functions.XGetStateID(oMaster)))
                 {
                     areq = "COM";
                     // Treasurer fields are filled only for committees without a state ID. An
                     // oMastr2 record for the same client whose title contains "TREAS" is
                     // preferred. Otherwise the committee's own master record is used as treasurer,
                     // so b_ fields are never left blank on this path.
-                    if (RT.Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+                    if (RT.Empty(ZipCodes.Functions.XGetStateID(oMaster)))
                     {
                         if ((bool)((DataServer)oMastr2).Seek(nClient, false, false) && Core.Instr("TREAS", Core.Upper((string)((DataServer)oMastr2).FIELDGET(FormSymbols._ftitle))))
                         {
@@ -278,10 +278,10 @@ public partial class CalPrintBase : StateRepPrint
                     {
                         // An EA source is classed as committee or other by the same type-letter
                         // rule, and only a committee gets a stateId.
-                        if (Core.Instr((string)((DataServer)oMaster).FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RT.Empty(FP1Helpers.Functions.XGetStateID(oMaster)))
+                        if (Core.Instr((string)((DataServer)oMaster).FIELDGET(FormSymbols._ftype), "BFGKMNOPRSUY") || !RT.Empty(ZipCodes.Functions.XGetStateID(oMaster)))
                         {
                             areq = "COM";
-                            stateId = FP1Helpers.Functions.XGetStateID(oMaster);
+                            stateId = ZipCodes.Functions.XGetStateID(oMaster);
                         }
                         else
                         {
@@ -297,7 +297,7 @@ public partial class CalPrintBase : StateRepPrint
                 }
                 else
                 {
-                    if (!FP1Helpers.Functions.IsIndividual(oMaster))
+                    if (!ZipCodes.Functions.IsIndividual(oMaster))
                     {
                         areq = "OTH";
                         if ((bool)((DataServer)oMaster).Seek(nId, false, false))

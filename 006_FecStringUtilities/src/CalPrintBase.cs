@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class CalPrintBase : StateRepPrint
 {

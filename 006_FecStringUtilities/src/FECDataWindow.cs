@@ -4,12 +4,12 @@ using System.Runtime.InteropServices;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using FP = FP1Helpers.Functions;
+using FP = ZipCodes.Functions;
 using Win = VOWin32APILibrary.Functions;
 
 #pragma warning disable 1591

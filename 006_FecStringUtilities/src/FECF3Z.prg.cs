@@ -4,12 +4,12 @@ using System;
 using System.Linq;
 using XSharp.RDD;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using Core = XSharp.Core;
 using RT = XSharp.RT;
 using Functions = XSharp.Core.Functions;
 
-public class FECForm3Print : FECPrintBase
+public partial class FECForm3Print : FECPrintBase
 {
 	[ClipperCallingConvention(new string[] { "nElement" })] public virtual __Usual FECF3Z(params __Usual[] args) { unchecked {
 		int argCount = args == null ? 0 : args.Length ;
@@ -25,7 +25,7 @@ public class FECForm3Print : FECPrintBase
 
 		Functions.FWrite(pHandle, Functions.AllTrim((string) aF3ZArray[(int) nElement-1,1-1])+"\u001c");
 		Functions.FWrite(pHandle, Functions.AllTrim((string) aF3ZArray[(int) nElement-1,2-1])+"\u001c");
-		Functions.FWrite(pHandle, FecStringUtilities.Functions.FECStr((string) aF3ZArray[(int) nElement-1,3-1])+"\u001c");
+		Functions.FWrite(pHandle, AlvaFen.Functions.FECStr((string) aF3ZArray[(int) nElement-1,3-1])+"\u001c");
 		Functions.FWrite(pHandle, Functions.AllTrim((string) aF3ZArray[(int) nElement-1,4-1])+"\u001c");
 		Functions.FWrite(pHandle, Functions.AllTrim((string) aF3ZArray[(int) nElement-1,5-1])+"\u001c");
 
@@ -34,7 +34,7 @@ public class FECForm3Print : FECPrintBase
 		if (RT.Functions.__StringEquals(fFElementTypNum, "F3Z1"))
 		{
 			Functions.FWrite(pHandle, Functions.AllTrim((string) aF3ZArray[(int) nElement-1,6-1])+"\u001c");
-			Functions.FWrite(pHandle, FecStringUtilities.Functions.FECStr((string) aF3ZArray[(int) nElement-1,7-1])+"\u001c");
+			Functions.FWrite(pHandle, AlvaFen.Functions.FECStr((string) aF3ZArray[(int) nElement-1,7-1])+"\u001c");
 		}
 
 		// Columns 8 to 36 are amounts, written 12 wide with 2 decimals and then left-trimmed. For
@@ -132,7 +132,7 @@ public class FECForm3Print : FECPrintBase
 
 				// Counts only records of the current branch whose primary/general code occurs in
 				// cPrimary+cGeneral.
-				if (Convert.ToBoolean(__Usual.__InexactEquals(dataFile.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO) && Core.Functions.Instr((string) dataFile.FIELDGET(FormSymbols._opgyr), cPrimary+cGeneral)))
+				if (Convert.ToBoolean(__Usual.__InexactEquals(dataFile.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO) && Core.Functions.Instr((string) dataFile.FIELDGET(FormSymbols._opgyr), cPrimary+cGeneral)))
 				{
 					// Records whose type occurs in this list are left out of every total.
 					if (Convert.ToBoolean(Core.Functions.Instr((string) dataFile.FIELDGET(FormSymbols._otype), "M /PL/PS/DB/RA")==false))

@@ -3,8 +3,8 @@ using XSharp;
 using XSharp.Internal;
 using CoreFunctions = XSharp.Core.Functions;
 using RuntimeFunctions = XSharp.RT.Functions;
-using Helpers = FP1Helpers.Functions;
-using StringUtilities = FecStringUtilities.Functions;
+using Helpers = ZipCodes.Functions;
+using StringUtilities = AlvaFen.Functions;
 
 public class FECForm1MPrint : FECPrintBase
 {

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using Functions = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using static FecStringUtilities.Functions;
+using static AlvaFen.Functions;
 
 
 public unsafe class FECForm1Print : FECPrintBase
@@ -67,7 +67,7 @@ public unsafe class FECForm1Print : FECPrintBase
         Functions.FWrite((IntPtr)pHandle, FECStr((string)TabGet("TabForm1", "WebsiteSLE", "Buffer")) + FS);
         Functions.FWrite((IntPtr)pHandle, RT.DToS((__Date)TabGet("TabForm1", "DateSLE", "Buffer")) + FS);
 
-        __Array aTreas = FP1Helpers.Functions.XFEC2AName((string)TabGet("TabForm6", "TreasFECName"));
+        __Array aTreas = ZipCodes.Functions.XFEC2AName((string)TabGet("TabForm6", "TreasFECName"));
         Functions.FWrite((IntPtr)pHandle, (string)(aTreas[3] + FS));
         Functions.FWrite((IntPtr)pHandle, (string)(aTreas[1] + FS));
         Functions.FWrite((IntPtr)pHandle, (string)(aTreas[2] + FS));
@@ -183,7 +183,7 @@ public unsafe class FECForm1Print : FECPrintBase
         Functions.FWrite((IntPtr)pHandle, FECStr((string)TabGet("TabForm5", "CustTitleSLE", "Buffer")) + FS);
         Functions.FWrite((IntPtr)pHandle, Functions.SubStr3((string)TabGet("TabForm5", "CustPhoneSLE", "Buffer"), 2, 3) + Functions.SubStr3((string)TabGet("TabForm5", "CustPhoneSLE", "Buffer"), 6, 3) + Functions.SubStr3((string)TabGet("TabForm5", "CustPhoneSLE", "Buffer"), 10, 4) + FS);
 
-        __Array aTreas2 = FP1Helpers.Functions.XFEC2AName((string)TabGet("TabForm6", "TreasFECName"));
+        __Array aTreas2 = ZipCodes.Functions.XFEC2AName((string)TabGet("TabForm6", "TreasFECName"));
         Functions.FWrite((IntPtr)pHandle, (string)(aTreas2[3] + FS));
 
         Functions.FWrite((IntPtr)pHandle, (string)(aTreas2[1] + FS));
@@ -217,7 +217,7 @@ public unsafe class FECForm1Print : FECPrintBase
         }
         else
         {
-            __Array aTreasFec = FP1Helpers.Functions.XFEC2AName((string)TabGet("TabForm6", "ATreasFECName"));
+            __Array aTreasFec = ZipCodes.Functions.XFEC2AName((string)TabGet("TabForm6", "ATreasFECName"));
             string cAddress1 = (string)TabGet("TabForm6", "AAddressSLE", "Buffer");
             string cCity = (string)TabGet("TabForm6", "ACitySLE", "Buffer");
             string cState = (string)TabGet("TabForm6", "AStateSLE", "Buffer");
@@ -243,7 +243,7 @@ public unsafe class FECForm1Print : FECPrintBase
         {
             oMaster.SetOrder("FILE");
             nRecID = (uint)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bano);
-            Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.XReduce((string)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bname), 38, true, false)) + FS);
+            Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.XReduce((string)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bname), 38, true, false)) + FS);
 
             if ((bool)oMaster.Seek(nRecID, false, false))
             {
@@ -298,11 +298,11 @@ public unsafe class FECForm1Print : FECPrintBase
                         Functions.FWrite((IntPtr)pHandle, (string)(aDetail[3] + FS));
                         Functions.FWrite((IntPtr)pHandle, FECStr((string)RT.Send(BrowserServer("TabForm4", "bForm4"), "FIELDGET", FormSymbols._bname)) + FS);
                         Functions.FWrite((IntPtr)pHandle, Functions.Replicate(FS, 6));
-                        Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.C_ADDR1) + FS);
-                        Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.C_ADDR2) + FS);
-                        Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.C_CITY) + FS);
-                        Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.C_STATE) + FS);
-                        Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.C_ZIP) + FS);
+                        Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.C_ADDR1) + FS);
+                        Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.C_ADDR2) + FS);
+                        Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.C_CITY) + FS);
+                        Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.C_STATE) + FS);
+                        Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.C_ZIP) + FS);
                         Functions.FWrite((IntPtr)pHandle, (string)(RT.Send(BrowserServer("TabForm4", "bForm4"), "FIELDGET", FormSymbols._brelcode) + FS));  // Re-Disb Relation
                     }
                     RT.Send(BrowserServer("TabForm4", "bForm4"), "Skip", 1);
@@ -318,7 +318,7 @@ public unsafe class FECForm1Print : FECPrintBase
                 if (nLoop <= nMaxDet)
                 {
                     nRecID = (uint)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bano);
-                    Functions.FWrite((IntPtr)pHandle, FECStr(FP1Helpers.Functions.XReduce((string)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bname), 38, true, false)) + FS);
+                    Functions.FWrite((IntPtr)pHandle, FECStr(ZipCodes.Functions.XReduce((string)RT.Send(BrowserServer("TabForm7", "bForm7"), "FIELDGET", FormSymbols._bname), 38, true, false)) + FS);
 
                     if ((bool)oMaster.Seek(nRecID, false, false))
                     {
@@ -382,7 +382,7 @@ public unsafe class FECForm1Print : FECPrintBase
         AddLine(2);
 
         FcSay(nLineNo, nBegCol, "2. Date Submitted: ", __Usual._NIL, 1, true, false, 2);
-        FcSay(nLineNo, 20, FP1Helpers.Functions.XDateSpell((__Date)TabGet("TabForm1", "DateSLE", "Buffer"), false, true), __Usual._NIL, 1, false, false, 2);
+        FcSay(nLineNo, 20, ZipCodes.Functions.XDateSpell((__Date)TabGet("TabForm1", "DateSLE", "Buffer"), false, true), __Usual._NIL, 1, false, false, 2);
         FcSay(nLineNo, nMaxUnt - 15, "3. FEC Identification Number:", __Usual._NIL, 2, true, false);
         FcSay(nLineNo, nMaxUnt - 13, TabGet("TabForm1", "FECIDSLE", "Buffer"), __Usual._NIL, 1, false, false);
         AddLine(2);
@@ -449,7 +449,7 @@ public unsafe class FECForm1Print : FECPrintBase
         {
             AddLine(1);
             FcSay(nLineNo, 46, "Name of Candidate:", __Usual._NIL, 2, true, false, 2);
-            FcSay(nLineNo, 48, FP1Helpers.Functions.XMakeName((string)TabGet("TabForm2", "PrefixSLE", "Buffer"), (string)TabGet("TabForm2", "FNameSLE", "Buffer"), "", (string)TabGet("TabForm2", "LNameSLE", "Buffer"), (string)TabGet("TabForm2", "SuffixSLE", "Buffer"), 0, 2), __Usual._NIL, 1, false, false, 2);
+            FcSay(nLineNo, 48, ZipCodes.Functions.XMakeName((string)TabGet("TabForm2", "PrefixSLE", "Buffer"), (string)TabGet("TabForm2", "FNameSLE", "Buffer"), "", (string)TabGet("TabForm2", "LNameSLE", "Buffer"), (string)TabGet("TabForm2", "SuffixSLE", "Buffer"), 0, 2), __Usual._NIL, 1, false, false, 2);
 
             if (Functions.Instr(cName2, "AB"))
             {
@@ -600,20 +600,20 @@ public unsafe class FECForm1Print : FECPrintBase
         string cFECFileName = "";
         if (TabGet("TabForm1", "AmendedCBX", "Checked") == true)
         {
-            cFECFileName = FP1Helpers.Functions.GLOcDCLPPATH + "F1A" + Functions.SubStr3(RT.DToS((__Date)TabGet("TabForm1", "DateSLE", "Buffer")), 5, 4) + ".FEC";
+            cFECFileName = ZipCodes.Functions.GLOcDCLPPATH + "F1A" + Functions.SubStr3(RT.DToS((__Date)TabGet("TabForm1", "DateSLE", "Buffer")), 5, 4) + ".FEC";
         }
         else
         {
-            cFECFileName = FP1Helpers.Functions.GLOcDCLPPATH + "F1N" + Functions.SubStr3(RT.DToS((__Date)TabGet("TabForm1", "DateSLE", "Buffer")), 5, 4) + ".FEC";
+            cFECFileName = ZipCodes.Functions.GLOcDCLPPATH + "F1N" + Functions.SubStr3(RT.DToS((__Date)TabGet("TabForm1", "DateSLE", "Buffer")), 5, 4) + ".FEC";
         }
 
         Functions.FErase(cFECFileName);
         pHandle = (void*)Functions.FCreate(cFECFileName, 0);
 
-        Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.GLOcPROGNAME + FS + FP1Helpers.Functions.GLOcVERSION + " R" + Functions.LTrim(RT.Str2((__Float)FP1Helpers.Functions.GLOnBUILDNUM, 4)) + FS); // Header
+        Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.GLOcPROGNAME + FS + ZipCodes.Functions.GLOcVERSION + " R" + Functions.LTrim(RT.Str2((__Float)ZipCodes.Functions.GLOnBUILDNUM, 4)) + FS); // Header
 
         Functions.FWrite((IntPtr)pHandle, Functions.Trim((string)TabGet("TabForm1", "OriginalSLE", "Buffer")) + FS);
-        Functions.FWrite((IntPtr)pHandle, Functions.LTrim(FP1Helpers.Functions.NtoC((__Float)TabGet("TabForm1", "AmendSeqSLE", "Buffer"), 3, 0)) + FS);
+        Functions.FWrite((IntPtr)pHandle, Functions.LTrim(ZipCodes.Functions.NtoC((__Float)TabGet("TabForm1", "AmendSeqSLE", "Buffer"), 3, 0)) + FS);
         Functions.FWrite((IntPtr)pHandle, "\r\n");
         RT.IVarPut(oParentWD, "FECFileName", cFECFileName);
 

@@ -1,6 +1,6 @@
 using XSharp;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 using RT = XSharp.RT.Functions;
 
 /// <summary>

@@ -3,8 +3,8 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
-using static FecStringUtilities.Functions;
+using static ZipCodes.Functions;
+using static AlvaFen.Functions;
 
 public partial class FECForm3Print : FECPrintBase
 {

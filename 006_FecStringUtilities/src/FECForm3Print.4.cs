@@ -10,10 +10,10 @@ public partial class FECForm3Print : FECPrintBase
 		__Usual cFECFileName = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
 		int nCB, nDo, nIf;
 		// Committee name, followed by its abbreviation in parentheses when one is present.
-		string cGetCommittee = CoreFn.AllTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn));
-		if (!RtFn.Empty(((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20abbrv)))
+		string cGetCommittee = CoreFn.AllTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn));
+		if (!RtFn.Empty(((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20abbrv)))
 		{
-			cGetCommittee += " (" + CoreFn.AllTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20abbrv)) + ")";
+			cGetCommittee += " (" + CoreFn.AllTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20abbrv)) + ")";
 		}
 		// Post-election split layout. It is checked before the form type, so these sums are used
 		// even when cForm is not "F3". It is the only branch that also sets the third-column
@@ -74,7 +74,7 @@ public partial class FECForm3Print : FECPrintBase
 			FcSay(nLineNo, 4, "Name of Committee (in full)", __Usual._NIL, 1, false, false, 42);
 			FcSay(nLineNo, 103, "Report Covering the Period", __Usual._NIL, 3, false, false, 42);
 			AddLine(1);
-			FcSay(nLineNo, 7, cGetCommittee + CoreFn.Space(2) + ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid), __Usual._NIL, 1, false, false, 44);
+			FcSay(nLineNo, 7, cGetCommittee + CoreFn.Space(2) + ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid), __Usual._NIL, 1, false, false, 44);
 			FcSay(nLineNo, 103, "From " + RtFn.DToC(dDate1) + " to " + RtFn.DToC(dDate2), __Usual._NIL, 3, false, false, 44);
 
 			AddLine(2);
@@ -103,7 +103,7 @@ public partial class FECForm3Print : FECPrintBase
 			FcSay(nLineNo, 48, "of Receipts and Disbursements", __Usual._NIL, 3, false, false, 44);
 
 			AddLine(1);
-			FcSay(nLineNo, 4, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid), __Usual._NIL, 1, false, false, 44);
+			FcSay(nLineNo, 4, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid), __Usual._NIL, 1, false, false, 44);
 			// SubStr2(cForm, 2) drops the leading character of the form code. For example, "F3X"
 			// prints as "(Page 2, FEC FORM 3X)".
 			FcSay(nLineNo, 48, "(Page 2, FEC FORM " + CoreFn.SubStr2(cForm, 2) + ")", __Usual._NIL, 3, false, false, 44);

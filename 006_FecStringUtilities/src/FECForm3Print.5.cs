@@ -3,7 +3,7 @@ using VO;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 #pragma warning disable RS0016
 public partial class FECForm3Print : FECPrintBase

@@ -5,7 +5,7 @@ using VO;
 using XSharp.RDD;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 #pragma warning disable 1591
 
 public partial class FECForm3Print : FECPrintBase
@@ -167,7 +167,7 @@ if (nTBal2 != (__Float)0)
                         };
                         // Rounded to two decimals so float residue such as 0.0000001 does not
                         // count as an amount still due.
-                        nDue = FP1Helpers.Functions.XFixFloat(nBal - nTBal, 2);
+                        nDue = ZipCodes.Functions.XFixFloat(nBal - nTBal, 2);
                         // A loan is skipped only when it has no movement, no period refunds and
                         // nothing due.
                         if ((nLBal != (__Float)0) || (nTBal2 != (__Float)0) || (nDue != (__Float)0))
@@ -355,7 +355,7 @@ nClient = (uint)Send(oServer, "FIELDGET", FormSymbols._oano);
                         // before the period. For example, nBal 500, nLBal 200, nTBal 150, nTBal2
                         // 50 gives 500-200-100 = 200.
                         nPrevBal = nBal - nLBal - (nTBal - nTBal2);
-                        nDue = FP1Helpers.Functions.XFixFloat(nBal - nTBal, 2);
+                        nDue = ZipCodes.Functions.XFixFloat(nBal - nTBal, 2);
                         // nDue must be positive here, so an overpaid debt without movement does
                         // not appear.
                         if ((nLBal != (__Float)0) || (nTBal2 != (__Float)0) ||

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class FECForm3Print : FECPrintBase
 {

@@ -5,8 +5,8 @@ using XSharp.Internal;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
-using static FecStringUtilities.Functions;
+using static ZipCodes.Functions;
+using static AlvaFen.Functions;
 
 public partial class FECForm3Print : FECPrintBase
 {
@@ -292,11 +292,11 @@ public partial class FECForm3Print : FECPrintBase
         // Uses the _ftreas name when it is not empty and otherwise falls back to _fatreas.
         if (!Empty(((DataServer) GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas)))
         {
-            aModeAbb = (__Array) FP1Helpers.Functions.XFEC2AName((String) ((DataServer) GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas));
+            aModeAbb = (__Array) ZipCodes.Functions.XFEC2AName((String) ((DataServer) GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas));
         }
         else
         {
-            aModeAbb = (__Array) FP1Helpers.Functions.XFEC2AName((String) ((DataServer) GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas));
+            aModeAbb = (__Array) ZipCodes.Functions.XFEC2AName((String) ((DataServer) GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas));
         }
         // The name parts from XFEC2AName are written in the order index 3, 1, 2, 0, 4, not in
         // array order, to fit the record layout. The array must have at least five elements.

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using Core = XSharp.Core.Functions;
 using Rt = XSharp.RT.Functions;
-using Fp1 = FP1Helpers.Functions;
+using Fp1 = ZipCodes.Functions;
 
 public class FECForm6Print : FECPrintBase
 {

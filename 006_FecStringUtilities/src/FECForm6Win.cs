@@ -89,7 +89,7 @@ public class FECForm6Win : FECDataWindow
 		{
 			// The sequence is formatted three wide with no decimals and then left-trimmed, so 5
 			// becomes "5" rather than "  5".
-			return LTrim(FP1Helpers.Functions.NtoC((__Float)oDCSequenceSLE.Buffer, 3, 0));
+			return LTrim(ZipCodes.Functions.NtoC((__Float)oDCSequenceSLE.Buffer, 3, 0));
 		}
 	}
 
@@ -325,7 +325,7 @@ public class FECForm6Win : FECDataWindow
 		}
 		oIvLogHis.SetOrder("LOG");
 		this.oIvDclxxx = new XUseFile("IVDCL000", "IVDCL000", false, false, 0);
-		FP1Helpers.Functions.XCdxDclxxx(oIvDclxxx, 1);
+		ZipCodes.Functions.XCdxDclxxx(oIvDclxxx, 1);
 		oIvDclxxx.SetOrder("ElleliaOrd01");
 		// lStartPrn is set only after every file has opened; an early return above leaves it false
 		// but also leaves the controls in state 2, locked until EnableDisableControls(1) runs
@@ -347,7 +347,7 @@ public class FECForm6Win : FECDataWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		// The flag and control state are restored whether or not the print object was valid, so a
 		// failed printer setup still returns the window to its editable state.
@@ -383,13 +383,13 @@ public class FECForm6Win : FECDataWindow
 	{
 		if (Empty(oDCDate1SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter a beginning date", "Missing Info");
+			ZipCodes.Functions.MsgBox("You must enter a beginning date", "Missing Info");
 			oDCDate1SLE.SetFocus();
 			return false;
 		}
 		if (Empty(oDCDate2SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter an ending date", "Missing Info");
+			ZipCodes.Functions.MsgBox("You must enter an ending date", "Missing Info");
 			oDCDate2SLE.SetFocus();
 			return false;
 		}
@@ -397,7 +397,7 @@ public class FECForm6Win : FECDataWindow
 		// long as the upper bound is non-zero.
 		if (Empty(oDCAmtGLER.Buffer) || __Usual.__InexactEquals(oDCAmount1SLE.Buffer + oDCAmount2SLE.Buffer, 0))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter an amount", "Missing Info");
+			ZipCodes.Functions.MsgBox("You must enter an amount", "Missing Info");
 			oDCAmtGLER.SetFocus();
 			return false;
 		}

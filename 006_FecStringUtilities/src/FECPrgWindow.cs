@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 using Win32 = VOWin32APILibrary.Functions;
 
 public class FECPrgWindow : FECDataWindow

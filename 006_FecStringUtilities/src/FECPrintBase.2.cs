@@ -3,8 +3,8 @@ using XSharp.Internal;
 using VO;
 using CoreFunctions = XSharp.Core.Functions;
 using RuntimeFunctions = XSharp.RT.Functions;
-using Fp1Functions = FP1Helpers.Functions;
-using FecStrings = FecStringUtilities.Functions;
+using Fp1Functions = ZipCodes.Functions;
+using FecStrings = AlvaFen.Functions;
 
 public partial class FECPrintBase : XPrintBase
 {

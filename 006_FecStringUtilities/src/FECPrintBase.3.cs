@@ -38,7 +38,7 @@ public partial class FECPrintBase : XPrintBase
         // the "O" prefix.
         if (!XSharp.Core.Functions.Instr(XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 1u, 1u), "PG"))
         {
-            DescriptionBuffer = XSharp.Core.Functions.AllTrim(FP1Helpers.Functions.XSayDesc("XP", (string)DeclarationFile.FIELDGET(FormSymbols._election), FP1Helpers.Functions.GLOoIVPGYR));
+            DescriptionBuffer = XSharp.Core.Functions.AllTrim(ZipCodes.Functions.XSayDesc("XP", (string)DeclarationFile.FIELDGET(FormSymbols._election), ZipCodes.Functions.GLOoIVPGYR));
             if (XSharp.Core.Functions.SLen(DescriptionBuffer) > 20u)
             {
                 // This strips every "20" from the description to shorten it. XReduce runs only if
@@ -46,7 +46,7 @@ public partial class FECPrintBase : XPrintBase
                 DescriptionBuffer = XSharp.RT.Functions.StrTran(DescriptionBuffer, "20");
                 if (XSharp.Core.Functions.SLen(DescriptionBuffer) > 20u)
                 {
-                    DescriptionBuffer = FP1Helpers.Functions.XReduce(DescriptionBuffer, 20u, true, false);
+                    DescriptionBuffer = ZipCodes.Functions.XReduce(DescriptionBuffer, 20u, true, false);
                 }
             }
             ResultBuffer = "O" + XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(ElectionCodeBuffer, 2u)) + "\u001C" + DescriptionBuffer + "\u001C";

@@ -137,7 +137,7 @@ public partial class FECPrintBase : XPrintBase
             // 15 always carry the description. Other receipts carry it only when the source amount
             // is the exact negative of nAmount.
             if (!__Usual.__InexactEquals(cLoop, "D") && !Instr((string)XopnField(FormSymbols._occi), "+-")
-                && (!__Usual.__InexactEquals(cLoop, "C") || !__StringEquals(cRptForm, "15 ") || !FP1Helpers.Functions.GLOlCANDIDATE))
+                && (!__Usual.__InexactEquals(cLoop, "C") || !__StringEquals(cRptForm, "15 ") || !ZipCodes.Functions.GLOlCANDIDATE))
                 lUseDesc = __Usual.__InexactEquals(cLoop, "C") && __Usual.__InexactEquals(XopnField(FormSymbols._oamt), -nAmount);
             else
                 lUseDesc = true;
@@ -250,18 +250,18 @@ public partial class FECPrintBase : XPrintBase
                 nPos = AScan(aH2Array, new CodeBlock(new ValueConverter<__Usual, __Usual>(oTemCod.MatchTemCod), " { |x| x[1] == cTemCod }"));
                 if (nPos == 0u)
                 {
-                    if ((bool)((DataServer)FP1Helpers.Functions.GLOoIVCODES0).Seek("C" + oTemCod.TemCod))
+                    if ((bool)((DataServer)ZipCodes.Functions.GLOoIVCODES0).Seek("C" + oTemCod.TemCod))
                     {
-                        if (__Usual.__InexactNotEquals(((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fshare), 0)
-                            || !Empty(((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fstype)))
+                        if (__Usual.__InexactNotEquals(((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fshare), 0)
+                            || !Empty(((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fstype)))
                         {
                             AAdd(aH2Array, new __Array(new __Usual[] {
-                                ((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fcode),
-                                RTrim(FP1Helpers.Functions.XReduce((string)((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fdesc), 38u, true, false)),
-                                ((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fstype),
-                                ((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fshare),
-                                ((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fratiocd),
-                                RTrim((string)((DataServer)FP1Helpers.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fq)),
+                                ((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fcode),
+                                RTrim(ZipCodes.Functions.XReduce((string)((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fdesc), 38u, true, false)),
+                                ((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fstype),
+                                ((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fshare),
+                                ((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fratiocd),
+                                RTrim((string)((DataServer)ZipCodes.Functions.GLOoIVCODES0).FIELDGET(FormSymbols._fq)),
                                 0 }));
                             nPos = ALen(aH2Array);
                         }
@@ -280,9 +280,9 @@ public partial class FECPrintBase : XPrintBase
             if ((Instr("RETIRED", Upper(cOccupation)) || Instr("HOMEMAKER", Upper(cOccupation)) || Instr("HOUSEWIFE", Upper(cOccupation))
                 || Instr("HOME MAKER", Upper(cOccupation)) || Instr("HOUSE WIFE", Upper(cOccupation)) || Instr("STUDENT", Upper(cOccupation))
                 || Instr("DISABLED", Upper(cOccupation)) || Instr("UNEMPLOYED", Upper(cOccupation)) || __StringEquals(Upper(cOccupation), "NONE"))
-                && (Empty(FP1Helpers.Functions.C_EMPL) || __StringEquals(Upper(FP1Helpers.Functions.C_EMPL), "REQUESTED")))
+                && (Empty(ZipCodes.Functions.C_EMPL) || __StringEquals(Upper(ZipCodes.Functions.C_EMPL), "REQUESTED")))
             {
-                FP1Helpers.Functions.C_EMPL = "None";
+                ZipCodes.Functions.C_EMPL = "None";
             }
 
             ((XDBServer)DeclarationFile).NoLockAppend();
@@ -293,17 +293,17 @@ public partial class FECPrintBase : XPrintBase
             Put(FormSymbols._filenum, Str2((__Float)nFileNum, 7u));
             Put(FormSymbols._regnum, cRegNum);
             Put(FormSymbols._name, cName);
-            Put(FormSymbols._address1, FP1Helpers.Functions.XReduce(FP1Helpers.Functions.C_ADDR1, 34u, true, false));
-            Put(FormSymbols._address2, FP1Helpers.Functions.C_ADDR2);
-            Put(FormSymbols._city, FP1Helpers.Functions.C_CITY);
-            Put(FormSymbols._state, FP1Helpers.Functions.C_STATE);
+            Put(FormSymbols._address1, ZipCodes.Functions.XReduce(ZipCodes.Functions.C_ADDR1, 34u, true, false));
+            Put(FormSymbols._address2, ZipCodes.Functions.C_ADDR2);
+            Put(FormSymbols._city, ZipCodes.Functions.C_CITY);
+            Put(FormSymbols._state, ZipCodes.Functions.C_STATE);
             // The ZIP is cut to 9 characters in the global itself, so later records get the cut
             // value as well.
-            if (SLen(FP1Helpers.Functions.C_ZIP) > 9u)
-                FP1Helpers.Functions.C_ZIP = SubStr3(FP1Helpers.Functions.C_ZIP, 1u, 9u);
-            Put(FormSymbols._zip, FP1Helpers.Functions.C_ZIP);
+            if (SLen(ZipCodes.Functions.C_ZIP) > 9u)
+                ZipCodes.Functions.C_ZIP = SubStr3(ZipCodes.Functions.C_ZIP, 1u, 9u);
+            Put(FormSymbols._zip, ZipCodes.Functions.C_ZIP);
             Put(FormSymbols._occupation, cOccupation);
-            Put(FormSymbols._employer, FP1Helpers.Functions.C_EMPL);
+            Put(FormSymbols._employer, ZipCodes.Functions.C_EMPL);
             Put(FormSymbols._type, cRectype);
             // A parent date replaces the item date and the own date moves to itemdate2, except on
             // line 24.
@@ -344,13 +344,13 @@ public partial class FECPrintBase : XPrintBase
                 Put(FormSymbols._filenum, Str2((__Float)nFileNum, 7u));
                 Put(FormSymbols._regnum, cRegNum);
                 Put(FormSymbols._name, Trim(cName));
-                Put(FormSymbols._address1, FP1Helpers.Functions.XReduce(FP1Helpers.Functions.C_ADDR1, 34u, true, false));
-                Put(FormSymbols._address2, FP1Helpers.Functions.C_ADDR2);
-                Put(FormSymbols._city, FP1Helpers.Functions.C_CITY);
-                Put(FormSymbols._state, FP1Helpers.Functions.C_STATE);
-                Put(FormSymbols._zip, FP1Helpers.Functions.C_ZIP);
+                Put(FormSymbols._address1, ZipCodes.Functions.XReduce(ZipCodes.Functions.C_ADDR1, 34u, true, false));
+                Put(FormSymbols._address2, ZipCodes.Functions.C_ADDR2);
+                Put(FormSymbols._city, ZipCodes.Functions.C_CITY);
+                Put(FormSymbols._state, ZipCodes.Functions.C_STATE);
+                Put(FormSymbols._zip, ZipCodes.Functions.C_ZIP);
                 Put(FormSymbols._occupation, cOccupation);
-                Put(FormSymbols._employer, FP1Helpers.Functions.C_EMPL);
+                Put(FormSymbols._employer, ZipCodes.Functions.C_EMPL);
                 Put(FormSymbols._type, cRectype);
                 Put(FormSymbols._itemdate, dItemDate);
                 Put(FormSymbols._amount, nAmount);
@@ -358,7 +358,7 @@ public partial class FECPrintBase : XPrintBase
                 if (__StringEquals(cForm, "F3X"))
                     Put(FormSymbols._rptform, !__StringEquals(cRptForm, "17") ? "21B" : "29");
                 else
-                    Put(FormSymbols._rptform, !FP1Helpers.Functions.GLOlPRESCAND ? "17 " : "23 ");
+                    Put(FormSymbols._rptform, !ZipCodes.Functions.GLOlPRESCAND ? "17 " : "23 ");
                 Put(FormSymbols._election, cElection);
                 Put(FormSymbols._event, cEvent);
                 Put(FormSymbols._itemcode, cCode);
@@ -379,7 +379,7 @@ public partial class FECPrintBase : XPrintBase
             // line breaks removed.
             if (!Empty(cLogKey))
             {
-                if ((__StringEquals(cRptForm, "24 ") && Instr(cForm, "F3X/F24")) || (__StringEquals(cRptForm, "25 ") && Instr(FP1Helpers.Functions.GLOcCMTETYPE, "OYSG")))
+                if ((__StringEquals(cRptForm, "24 ") && Instr(cForm, "F3X/F24")) || (__StringEquals(cRptForm, "25 ") && Instr(ZipCodes.Functions.GLOcCMTETYPE, "OYSG")))
                 {
                     ((DbServer)oLogHis).SetOrder("LOG");
                     if ((bool)((DataServer)oLogHis).Seek(Str2((__Float)nFileNum, 7u) + cLogKey, false, false))
@@ -409,20 +409,20 @@ public partial class FECPrintBase : XPrintBase
                                 // on the paired line.
                                 if (cForm != "F24")
                                 {
-                                    if (Instr(cRptForm, "23   18   ") || (FP1Helpers.Functions.GLOlPRESCAND && __StringEquals(cRptForm, "24")))
+                                    if (Instr(cRptForm, "23   18   ") || (ZipCodes.Functions.GLOlPRESCAND && __StringEquals(cRptForm, "24")))
                                     {
                                         Put(FormSymbols._memotext, "In-Kind");
                                     }
                                     else
                                     {
                                         Put(FormSymbols._trans, cTrans + "-IK");
-                                        Put(FormSymbols._memotext, "In-Kind: See Schedule B, Line " + (__StringEquals(cForm, "F3X") ? "23" : (FP1Helpers.Functions.GLOlPRESCAND ? "24" : "18")));
+                                        Put(FormSymbols._memotext, "In-Kind: See Schedule B, Line " + (__StringEquals(cForm, "F3X") ? "23" : (ZipCodes.Functions.GLOlPRESCAND ? "24" : "18")));
                                         Put(FormSymbols._memox, "X");
                                     }
                                     ((XDBServer)DeclarationFile).NoLockAppend();
-                                    if (Instr(cRptForm, "21B  17   ") || (FP1Helpers.Functions.GLOlPRESCAND && __StringEquals(cRptForm, "23")))
+                                    if (Instr(cRptForm, "21B  17   ") || (ZipCodes.Functions.GLOlPRESCAND && __StringEquals(cRptForm, "23")))
                                     {
-                                        Put(FormSymbols._rptform, __StringEquals(cForm, "F3X") ? "23" : (FP1Helpers.Functions.GLOlPRESCAND ? "24 " : "18"));
+                                        Put(FormSymbols._rptform, __StringEquals(cForm, "F3X") ? "23" : (ZipCodes.Functions.GLOlPRESCAND ? "24 " : "18"));
                                         Put(FormSymbols._memotext, "In-Kind");
                                         cMemox2 = Space(1u);
                                         // Moving the amount from one line to its pair keeps the
@@ -453,8 +453,8 @@ public partial class FECPrintBase : XPrintBase
                                     }
                                     else
                                     {
-                                        Put(FormSymbols._rptform, __StringEquals(cForm, "F3X") ? "21B" : (FP1Helpers.Functions.GLOlPRESCAND ? "23 " : "17"));
-                                        Put(FormSymbols._memotext, "In-Kind: See Schedule B, Line " + (__StringEquals(cForm, "F3X") ? "23" : (FP1Helpers.Functions.GLOlPRESCAND ? "24" : "18")));
+                                        Put(FormSymbols._rptform, __StringEquals(cForm, "F3X") ? "21B" : (ZipCodes.Functions.GLOlPRESCAND ? "23 " : "17"));
+                                        Put(FormSymbols._memotext, "In-Kind: See Schedule B, Line " + (__StringEquals(cForm, "F3X") ? "23" : (ZipCodes.Functions.GLOlPRESCAND ? "24" : "18")));
                                         cMemox2 = "X";
                                         cTrans = cTrans + "-IK";
                                     }
@@ -462,13 +462,13 @@ public partial class FECPrintBase : XPrintBase
                                     Put(FormSymbols._filenum, Str2((__Float)nFileNum, 7u));
                                     Put(FormSymbols._regnum, cRegNum);
                                     Put(FormSymbols._name, Trim(cName));
-                                    Put(FormSymbols._address1, FP1Helpers.Functions.XReduce(FP1Helpers.Functions.C_ADDR1, 34u, true, false));
-                                    Put(FormSymbols._address2, FP1Helpers.Functions.C_ADDR2);
-                                    Put(FormSymbols._city, FP1Helpers.Functions.C_CITY);
-                                    Put(FormSymbols._state, FP1Helpers.Functions.C_STATE);
-                                    Put(FormSymbols._zip, FP1Helpers.Functions.C_ZIP);
+                                    Put(FormSymbols._address1, ZipCodes.Functions.XReduce(ZipCodes.Functions.C_ADDR1, 34u, true, false));
+                                    Put(FormSymbols._address2, ZipCodes.Functions.C_ADDR2);
+                                    Put(FormSymbols._city, ZipCodes.Functions.C_CITY);
+                                    Put(FormSymbols._state, ZipCodes.Functions.C_STATE);
+                                    Put(FormSymbols._zip, ZipCodes.Functions.C_ZIP);
                                     Put(FormSymbols._occupation, cOccupation);
-                                    Put(FormSymbols._employer, FP1Helpers.Functions.C_EMPL);
+                                    Put(FormSymbols._employer, ZipCodes.Functions.C_EMPL);
                                     Put(FormSymbols._type, cRectype);
                                     if (!Empty(dParentDate))
                                     {

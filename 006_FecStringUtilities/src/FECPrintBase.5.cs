@@ -1,7 +1,7 @@
 using System;
 using XSharp;
-using static FecStringUtilities.Functions;
-using static FP1Helpers.Functions;
+using static AlvaFen.Functions;
+using static ZipCodes.Functions;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
@@ -142,7 +142,7 @@ public partial class FECPrintBase : XPrintBase
         // name as the committee name.
         if (!RT.Empty(Decl(FormSymbols._regnum)) || Core.Instr(cCategory, "CCM/PAC/PTY"))
         {
-            Core.FWrite(handle, FP1Helpers.Functions.XStrip2PlainText((string)Decl(FormSymbols._regnum)) + fs);
+            Core.FWrite(handle, ZipCodes.Functions.XStrip2PlainText((string)Decl(FormSymbols._regnum)) + fs);
             Core.FWrite(handle, FECStr((string)Decl(FormSymbols._name)) + fs);
         }
         else
@@ -177,7 +177,7 @@ public partial class FECPrintBase : XPrintBase
 
         if (lOK)
         {
-            aCandInfo = FP1Helpers.Functions.XCandInfoArr(COAT);
+            aCandInfo = ZipCodes.Functions.XCandInfoArr(COAT);
             Core.FWrite(handle, Core.AllTrim((string)aCandInfo[0]) + fs);
             // The candidate name is read from characters 26 through 55 of the candidate info
             // string.

@@ -1,11 +1,11 @@
 using System;
 using XSharp;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FecStringUtilities.Functions;
-using static FP1Helpers.Functions;
+using static AlvaFen.Functions;
+using static ZipCodes.Functions;
 
 public partial class FECPrintBase : XPrintBase
 {

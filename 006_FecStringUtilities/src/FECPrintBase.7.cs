@@ -18,7 +18,7 @@ public partial class FECPrintBase
 		__Array lines;
 		string lineType;
 		string logText;
-		DbServer codeFile = (DbServer)FP1Helpers.Functions.GLOoIVCODES0;
+		DbServer codeFile = (DbServer)ZipCodes.Functions.GLOoIVCODES0;
 
 		lines = new __Array();
 		logKey = (string)(DeclarationFile.FIELDGET(FormSymbols._key) + DeclarationFile.FIELDGET(FormSymbols._filenum));
@@ -200,7 +200,7 @@ public partial class FECPrintBase
 			}
 			if (SLen(reference) > 38)
 			{
-				reference = FP1Helpers.Functions.XReduce(reference, 38, true, false);
+				reference = ZipCodes.Functions.XReduce(reference, 38, true, false);
 			}
 		}
 		FWrite((IntPtr)pHandle, "H4" + Chr(28));
@@ -208,31 +208,31 @@ public partial class FECPrintBase
 		FWrite((IntPtr)pHandle, Trim((string)DeclarationFile.FIELDGET(FormSymbols._trans)) + Chr(28));  // control
 		FWrite((IntPtr)pHandle, Chr(28));  // HOST control
 		FWrite((IntPtr)pHandle, Chr(28));  // RECORD control
-		FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._category)) + Chr(28));     // CATEGORY
+		FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._category)) + Chr(28));     // CATEGORY
 		// Only the first three characters of the category are tested. If they fall within
 		// "IND/CAN", the name is split into parts. Both branches write six fields: either the
 		// whole name followed by five empty fields, or an empty field followed by title, first,
 		// middle, last and suffix.
 		if (!Instr(PadR(DeclarationFile.FIELDGET(FormSymbols._category), 3, " "), "IND/CAN"))
 		{
-			FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._name)) + Replicate(Chr(28), 6));     // Name
+			FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._name)) + Replicate(Chr(28), 6));     // Name
 		}
 		else
 		{
-			nameParts = FP1Helpers.Functions.XFEC2AName(RTrim((string)DeclarationFile.FIELDGET(FormSymbols._name)));
-			FWrite((IntPtr)pHandle, Chr(28) + FecStringUtilities.Functions.FECStr((string)nameParts[3]) + Chr(28));        // Title
-			FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)nameParts[1]) + Chr(28));      // First Name
-			FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)nameParts[2]) + Chr(28));      // Middle Name
-			FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)nameParts[0]) + Chr(28));      // Last Name
-			FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)nameParts[4]) + Chr(28));      // Suffix
+			nameParts = ZipCodes.Functions.XFEC2AName(RTrim((string)DeclarationFile.FIELDGET(FormSymbols._name)));
+			FWrite((IntPtr)pHandle, Chr(28) + AlvaFen.Functions.FECStr((string)nameParts[3]) + Chr(28));        // Title
+			FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)nameParts[1]) + Chr(28));      // First Name
+			FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)nameParts[2]) + Chr(28));      // Middle Name
+			FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)nameParts[0]) + Chr(28));      // Last Name
+			FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)nameParts[4]) + Chr(28));      // Suffix
 		}
-		FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._address1)) + Chr(28));     // Address1
-		FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._address2)) + Chr(28));     // Address2
+		FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._address1)) + Chr(28));     // Address1
+		FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr((string)DeclarationFile.FIELDGET(FormSymbols._address2)) + Chr(28));     // Address2
 		// City is cut to its first 18 characters.
-		FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr(SubStr3((string)DeclarationFile.FIELDGET(FormSymbols._city), 1, 18)) + Chr(28)); // City
+		FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr(SubStr3((string)DeclarationFile.FIELDGET(FormSymbols._city), 1, 18)) + Chr(28)); // City
 		FWrite((IntPtr)pHandle, (string)(DeclarationFile.FIELDGET(FormSymbols._state) + Chr(28)));     // State
 		FWrite((IntPtr)pHandle, RTrim((string)DeclarationFile.FIELDGET(FormSymbols._zip)) + Chr(28));           // Zip
-		FWrite((IntPtr)pHandle, FecStringUtilities.Functions.FECStr(reference) + Chr(28));                              // Reference
+		FWrite((IntPtr)pHandle, AlvaFen.Functions.FECStr(reference) + Chr(28));                              // Reference
 		FWrite((IntPtr)pHandle, DToS((__Date)DeclarationFile.FIELDGET(FormSymbols._itemdate)) + Chr(28));       // Date
 		FWrite((IntPtr)pHandle, LTrim(Str3(totalAmount, 10, 2)) + Chr(28));                 // Amount
 		FWrite((IntPtr)pHandle, LTrim(Str3(amount1, 10, 2)) + Chr(28));                 // Amount 1

@@ -22,9 +22,9 @@ public partial class FECPrintBase : XPrintBase
 		cSched = Space(2);
 		// Filer type "F" uses a different line numbering than other filers, so the lists below are
 		// not interchangeable.
-		if (__Usual.__InexactEquals(((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20fed), "F"))
+		if (__Usual.__InexactEquals(((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20fed), "F"))
 		{
-			if (!FP1Helpers.Functions.GLOlPRESCAND)
+			if (!ZipCodes.Functions.GLOlPRESCAND)
 			{
 				// Instr is a substring test, so every code in these lists is padded to five
 				// characters. This keeps "11A  " from matching inside "11AI " and "18   " from
@@ -82,7 +82,7 @@ public partial class FECPrintBase : XPrintBase
 			{
 				// Line 25 maps to SF only for committee types found in "OYSG"; for any other type
 				// it stays blank.
-				if (Instr(FP1Helpers.Functions.GLOcCMTETYPE, "OYSG"))
+				if (Instr(ZipCodes.Functions.GLOcCMTETYPE, "OYSG"))
 				{
 					cSched = "SF";
 				}

@@ -1,10 +1,10 @@
 using XSharp;
 using System;
 using XSharp.Internal;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using FP1 = FP1Helpers.Functions;
+using FP1 = ZipCodes.Functions;
 
 public partial class FECPrintBase : XPrintBase
 {

@@ -107,9 +107,9 @@ public class FECRepWindow : FECDataWindow
 	{
 		FillControls();
 		EnableDisableControls(1);
-		if (FP1Helpers.Functions.GLOlCANDIDATE)
+		if (ZipCodes.Functions.GLOlCANDIDATE)
 		{
-			if (!FP1Helpers.Functions.GLOlPRESCAND)
+			if (!ZipCodes.Functions.GLOlPRESCAND)
 			{
 				Caption = "Form 3: Receipts and Disbursements";
 			}
@@ -135,7 +135,7 @@ public class FECRepWindow : FECDataWindow
 
 		// Tab 4 is removed when the branch record has no related committee name or ID, the two
 		// fields being checked together.
-		if (RT.Empty(FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._frelcmte) + FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._frelcid)))
+		if (RT.Empty(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._frelcmte) + ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._frelcid)))
 		{
 			oDCTabControl.DeleteTab(FormSymbols._fectab4);
 		}
@@ -211,12 +211,12 @@ public class FECRepWindow : FECDataWindow
 		}
 
 		// The audit control is shown only to operators whose name begins with "TEST.OPERATOR".
-		if (BeginsWith(FP1Helpers.Functions.GLOcOPERATOR, "TEST.OPERATOR"))
+		if (BeginsWith(ZipCodes.Functions.GLOcOPERATOR, "TEST.OPERATOR"))
 		{
 			Call(oTPFECTAB1.Audit, "Show");
 		}
 
-		lDataExecPrevent = FP1Helpers.Functions.GLOlTERMSERV || Core.SubStr3((string)FP1Helpers.Functions.GLOoIVSETSYS.FIELDGET(FormSymbols._fsetboard), 9, 1) == "Y";
+		lDataExecPrevent = ZipCodes.Functions.GLOlTERMSERV || Core.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormSymbols._fsetboard), 9, 1) == "Y";
 
 		// The note is keyed "F" with sub-key "FECF3 " and may span several NOTE records. The loop
 		// joins consecutive records while they keep the same key, so the fixed fields can cross
@@ -508,7 +508,7 @@ public class FECRepWindow : FECDataWindow
 		if (OpenEndFile.XOrderNo("TYPE") == 0)
 		{
 			OpenEndFile.Close();
-			FP1Helpers.Functions.XCdxfile("EOPN", 0);
+			ZipCodes.Functions.XCdxfile("EOPN", 0);
 			OpenEndFile = new XUseFile("EOPN", "EOPN", true, false, 7);
 		}
 		OpenEndFile.SetOrder("DATE");
@@ -538,7 +538,7 @@ public class FECRepWindow : FECDataWindow
 		// Used. It is closed right after printing, while the other files stay open until
 		// XWindowAxit.
 		DeclarationFile = new XUseFile("IVDCL000", "IVDCL000", false, false, 0);
-		FP1Helpers.Functions.XCdxDclxxx(DeclarationFile, 1);
+		ZipCodes.Functions.XCdxDclxxx(DeclarationFile, 1);
 		DeclarationFile.SetOrder("ElleliaOrd01");
 		nReportNo = 300;
 
@@ -579,7 +579,7 @@ public class FECRepWindow : FECDataWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 		}
 		DeclarationFile.Close();
 
@@ -599,7 +599,7 @@ public class FECRepWindow : FECDataWindow
 		if (!RT.Empty(Get(oTPFECTAB5.MiscTextMLE, "Buffer")))
 		{
 			Call(oTPFECTAB5.MiscTextMLE, "SetFocus");
-			FP1Helpers.Functions.MsgBox(
+			ZipCodes.Functions.MsgBox(
 				"THE FOLLOWING TEXT will display on the FEC report after the cover pages and will be included in the upload file.  If you change it, you must regenerate the report." + "\r\n\r\n" + Core.RTrim((string)Get(oTPFECTAB5.MiscTextMLE, "Buffer")),
 				"PLEASE REVIEW the text.");
 		}
@@ -681,7 +681,7 @@ public class FECRepWindow : FECDataWindow
 		// tail fields as empty.
 		cString += Core.AllTrim((string)Get(oTPFECTAB5.MiscTextMLE, "Buffer"));
 
-		FP1Helpers.Functions.XSaveNote("F", "FECF3 ", Core.Trim(cString), oIvNotePad);
+		ZipCodes.Functions.XSaveNote("F", "FECF3 ", Core.Trim(cString), oIvNotePad);
 
 		CanCloseWindow();
 		// Returns false after a successful save. CannotCloseWindow and CanCloseWindow bracket the
@@ -717,7 +717,7 @@ public class FECRepWindow : FECDataWindow
 	public override __Usual PBUpload(params __Usual[] args)
 	{
 		// The close date is updated from the report end date before the base upload runs.
-		FP1Helpers.Functions.XUpdateCloseDate((__Date)Get(oTPFECTAB1.Date2SLE, "Buffer"));
+		ZipCodes.Functions.XUpdateCloseDate((__Date)Get(oTPFECTAB1.Date2SLE, "Buffer"));
 
 		base.PBUpload();
 
@@ -778,7 +778,7 @@ public class FECRepWindow : FECDataWindow
 			Call(oTPFECTAB1.StateSLE, "Enable");
 			Call(oTPFECTAB1.OnHandSLE, "Enable");
 			Call(oTPFECTAB1.OnHandPB, "Enable");
-			if (!FP1Helpers.Functions.GLOlCANDIDATE)
+			if (!ZipCodes.Functions.GLOlCANDIDATE)
 			{
 				Call(oTPFECTAB1.YrBeginCashSLE, "Enable");
 				Call(oTPFECTAB1.YrBeginCashPB, "Enable");
@@ -865,12 +865,12 @@ public class FECRepWindow : FECDataWindow
 		string cError = "";
 
 		lGood = true;
-		aFiles = RT.Directory(FP1Helpers.Functions.GLOcDCLPPATH + "*." + (string)cExtension, __Usual._NIL);
+		aFiles = RT.Directory(ZipCodes.Functions.GLOcDCLPPATH + "*." + (string)cExtension, __Usual._NIL);
 		// Directory returns a 1-based array count, and the element is read at index i-1 with
 		// column 0, which holds the file name.
 		for (uint i = 1; i <= RT.ALen(aFiles); i++)
 		{
-			cPath = FP1Helpers.Functions.GLOcDCLPPATH + (string)aFiles[(int)i - 1, 0];
+			cPath = ZipCodes.Functions.GLOcDCLPPATH + (string)aFiles[(int)i - 1, 0];
 			if (!Core.FErase(cPath))
 			{
 				cError = Core.MiritraErrString(Core.FError());
@@ -878,7 +878,7 @@ public class FECRepWindow : FECDataWindow
 				// continue stops further erasing, yet lGood stays true.
 				if (!RT.Empty(cError))
 				{
-					if (!FP1Helpers.Functions.YesNoBox("Couldn't remove the previous report's " +
+					if (!ZipCodes.Functions.YesNoBox("Couldn't remove the previous report's " +
 						"temporary file:" + cPath + ".  " + cError + ".  The most likely solution is to " +
 						"exit the Filpac program and try again.  Do you wish to continue?", "File Problem"))
 					{

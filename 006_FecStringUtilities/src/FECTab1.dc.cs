@@ -108,7 +108,7 @@ public class FECTab1 : XTabPage
 	{
 		// The sequence number is formatted three wide with no decimals, then left-trimmed. 2
 		// becomes "2".
-		get { return LTrim(FP1Helpers.Functions.NtoC(oDCSequenceSLE.Buffer, 3, 0)); }
+		get { return LTrim(ZipCodes.Functions.NtoC(oDCSequenceSLE.Buffer, 3, 0)); }
 	}
 
 	public virtual __Usual Audit
@@ -221,16 +221,16 @@ public class FECTab1 : XTabPage
 		// With no cash accounts it stays empty.
 		cEntityList = Space(0);
 		// This walks the whole account table from the top and leaves the record pointer at EOF.
-		FP1Helpers.Functions.GLOoIVGLACCT.GoTop();
-		while (!(bool)FP1Helpers.Functions.GLOoIVGLACCT.EoF)
+		ZipCodes.Functions.GLOoIVGLACCT.GoTop();
+		while (!(bool)ZipCodes.Functions.GLOoIVGLACCT.EoF)
 		{
-			if (__Usual.__InexactEquals(FP1Helpers.Functions.GLOoIVGLACCT.FIELDGET(FormSymbols._fcash), "Y"))
+			if (__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVGLACCT.FIELDGET(FormSymbols._fcash), "Y"))
 			{
-				cEntityList += (string)FP1Helpers.Functions.GLOoIVGLACCT.FIELDGET(FormSymbols._fcode) + "~";
+				cEntityList += (string)ZipCodes.Functions.GLOoIVGLACCT.FIELDGET(FormSymbols._fcode) + "~";
 			}
-			FP1Helpers.Functions.GLOoIVGLACCT.Skip(1);
+			ZipCodes.Functions.GLOoIVGLACCT.Skip(1);
 		}
-		nBalance = FP1Helpers.Functions.XBalanceCalc(cEntityList, dStartDate);
+		nBalance = ZipCodes.Functions.XBalanceCalc(cEntityList, dStartDate);
 		Send(new __Usual((object)oParentWD), "EnableDisableControls", 1);
 		return nBalance;
 	}
@@ -288,7 +288,7 @@ public class FECTab1 : XTabPage
 					oDCStateSLE.Enable();
 					if (Empty(oDCStateSLE.CurrentText))
 					{
-						oDCStateSLE.Buffer = FP1Helpers.Functions.GLOcBRNSTATE;
+						oDCStateSLE.Buffer = ZipCodes.Functions.GLOcBRNSTATE;
 					}
 				}
 			}
@@ -348,7 +348,7 @@ public class FECTab1 : XTabPage
 						oDCDate1SLE.Buffer = CToD("02/01/" + Str2(Year(Today()), 4));
 						// February's end depends on the leap year. 2024 gives 02/29 and 2023 gives
 						// 02/28.
-						if (FP1Helpers.Functions.XIsLeapYear(Year(Today())))
+						if (ZipCodes.Functions.XIsLeapYear(Year(Today())))
 						{
 							oDCDate2SLE.Buffer = CToD("02/29/" + Str2(Year(Today()), 4));
 						}
@@ -418,12 +418,12 @@ public class FECTab1 : XTabPage
 					oDCStateSLE.Enable();
 					if (Empty(oDCStateSLE.CurrentText))
 					{
-						oDCStateSLE.Buffer = FP1Helpers.Functions.GLOcBRNSTATE;
+						oDCStateSLE.Buffer = ZipCodes.Functions.GLOcBRNSTATE;
 					}
 					// For candidates, choosing post-general or post-runoff ticks the post-election
 					// box and any other election report clears it. For non-candidates the box is
 					// left as the user set it.
-					if (FP1Helpers.Functions.GLOlCANDIDATE)
+					if (ZipCodes.Functions.GLOlCANDIDATE)
 					{
 						if (nameSym == FormSymbols._postgeneralrb || nameSym == FormSymbols._postrunoffrb)
 						{
@@ -553,7 +553,7 @@ public class FECTab1 : XTabPage
 		string cDte2 = "";
 		if (Empty(oDCDate1SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox(cBeginMessage, "Missing Info");
+			ZipCodes.Functions.MsgBox(cBeginMessage, "Missing Info");
 			oDCDate1SLE.SetFocus();
 			// Each check returns false at the first failure, after focusing the offending control,
 			// so the user fixes one problem at a time in this order.
@@ -561,24 +561,24 @@ public class FECTab1 : XTabPage
 		}
 		if (Empty(oDCDate2SLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox(cEndMessage, "Missing Info");
+			ZipCodes.Functions.MsgBox(cEndMessage, "Missing Info");
 			oDCDate2SLE.SetFocus();
 			return false;
 		}
 		// A zero beginning balance is allowed after confirmation, since a new committee can truly
 		// start at zero.
-		if (oDCOnHandSLE.Buffer == 0 && !FP1Helpers.Functions.YesNoBox(cBeginBalance, "Beginning Balance = Zero"))
+		if (oDCOnHandSLE.Buffer == 0 && !ZipCodes.Functions.YesNoBox(cBeginBalance, "Beginning Balance = Zero"))
 		{
 			oDCOnHandSLE.SetFocus();
 			return false;
 		}
 		// The cycle start must not follow the report end. The check runs only when the branch's
 		// _f20fed field is "F" or "N".
-		if ((__Usual.__InexactEquals(FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20fed), "F") ||
-			__Usual.__InexactEquals(FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20fed), "N")) &&
+		if ((__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20fed), "F") ||
+			__Usual.__InexactEquals(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20fed), "N")) &&
 			oDCCycleStartSLE.Buffer > oDCDate2SLE.Buffer)
 		{
-			FP1Helpers.Functions.MsgBox(cCycleDates, "Invalid Cycle Start");
+			ZipCodes.Functions.MsgBox(cCycleDates, "Invalid Cycle Start");
 			oDCCycleStartSLE.SetFocus();
 			return false;
 		}
@@ -589,7 +589,7 @@ public class FECTab1 : XTabPage
 			oDCOriginalSLE.Buffer = Upper(LTrim((string)oDCOriginalSLE.Buffer));
 			if (Empty(oDCOriginalSLE.Buffer))
 			{
-				FP1Helpers.Functions.MsgBox(cAmendment, "Missing Info");
+				ZipCodes.Functions.MsgBox(cAmendment, "Missing Info");
 				oDCOriginalSLE.SetFocus();
 				return false;
 			}
@@ -600,7 +600,7 @@ public class FECTab1 : XTabPage
 			}
 			if (Empty(oDCSequenceSLE.Buffer))
 			{
-				FP1Helpers.Functions.MsgBox(cSeqNb, "Missing Info");
+				ZipCodes.Functions.MsgBox(cSeqNb, "Missing Info");
 				oDCSequenceSLE.SetFocus();
 				return false;
 			}
@@ -612,7 +612,7 @@ public class FECTab1 : XTabPage
 		{
 			if (Empty(oDCElDateSLE.Buffer))
 			{
-				FP1Helpers.Functions.MsgBox(cElecDate, "Missing Info");
+				ZipCodes.Functions.MsgBox(cElecDate, "Missing Info");
 				oDCElDateSLE.SetFocus();
 				return false;
 			}
@@ -621,7 +621,7 @@ public class FECTab1 : XTabPage
 				// An empty state is allowed after confirmation; every other missing election item
 				// blocks the save.
 				cMsg1 = "You can leave the state blank but the FEC validator will show a warning.  Do you wish to continue?";
-				if (!FP1Helpers.Functions.YesNoBox(cMsg1, "Missing Info"))
+				if (!ZipCodes.Functions.YesNoBox(cMsg1, "Missing Info"))
 				{
 					oDCStateSLE.SetFocus();
 					return false;
@@ -633,17 +633,17 @@ public class FECTab1 : XTabPage
 			// election.
 			if (oDCElDateSLE.Buffer > oDCDate2SLE.Buffer && __Usual.__InexactEquals(oDCTypeRBG.Value, "30"))
 			{
-				FP1Helpers.Functions.MsgBox("The election date must be BEFORE or DURING the period of your report.", "Invalid Election Date");
+				ZipCodes.Functions.MsgBox("The election date must be BEFORE or DURING the period of your report.", "Invalid Election Date");
 				oDCElDateSLE.SetFocus();
 				return false;
 			}
 		}
-		if ((SubStr3((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._fofccode), 1, 1) == "H" ||
-			SubStr3((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._fcandid), 1, 1) == "H") &&
+		if ((SubStr3((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._fofccode), 1, 1) == "H" ||
+			SubStr3((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._fcandid), 1, 1) == "H") &&
 			oDCDate1SLE.Buffer - oDCCycleStartSLE.Buffer > 730)
 		{
-			cMsg1 = "The cycle-start date is " + FP1Helpers.Functions.XDateSpell(oDCCycleStartSLE.Buffer, false, false) + " while the report starts on " + FP1Helpers.Functions.XDateSpell(oDCDate1SLE.Buffer, false, false) + ". Is this correct?";
-			if (!FP1Helpers.Functions.YesNoBox(cMsg1, "Possibly incorrect dates"))
+			cMsg1 = "The cycle-start date is " + ZipCodes.Functions.XDateSpell(oDCCycleStartSLE.Buffer, false, false) + " while the report starts on " + ZipCodes.Functions.XDateSpell(oDCDate1SLE.Buffer, false, false) + ". Is this correct?";
+			if (!ZipCodes.Functions.YesNoBox(cMsg1, "Possibly incorrect dates"))
 			{
 				oDCCycleStartSLE.SetFocus();
 				return false;
@@ -683,7 +683,7 @@ public class FECTab1 : XTabPage
 		{
 			// The leap year is taken from the end date's year, matching how ButtonClick used
 			// today's year when it filled the February range.
-			if (FP1Helpers.Functions.XIsLeapYear(Year(oDCDate2SLE.Buffer)))
+			if (ZipCodes.Functions.XIsLeapYear(Year(oDCDate2SLE.Buffer)))
 			{
 				if (cDte1 != "02/01" || cDte2 != "02/29")
 				{
@@ -737,7 +737,7 @@ public class FECTab1 : XTabPage
 		}
 		// Nonstandard spans only warn. The user may confirm to keep them, and declining returns
 		// focus to the start date.
-		if (!Empty(cResults) && !FP1Helpers.Functions.YesNoBox(cReportDates + cResults + ".  ARE YOU SURE you want to keep " + cDte1 + " to " + cDte2 + "?"))
+		if (!Empty(cResults) && !ZipCodes.Functions.YesNoBox(cReportDates + cResults + ".  ARE YOU SURE you want to keep " + cDte1 + " to " + cDte2 + "?"))
 		{
 			oDCDate1SLE.SetFocus();
 			return false;

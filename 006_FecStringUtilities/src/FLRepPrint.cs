@@ -63,7 +63,7 @@ public class FLRepPrint : StateRepPrint
 
         DataServer oSource = (DataServer)__Usual.ToObject(oXopn);
         uint nFile = (uint)oSource.FIELDGET(FormSymbols._oano);
-        string cMaster = FP1Helpers.Functions.XGetOldKey(nFile, oMaster);
+        string cMaster = ZipCodes.Functions.XGetOldKey(nFile, oMaster);
         string cCategory = Core.Space(0);
         string cRegNum = Core.Space(0);
         string cName = Core.Space(0);
@@ -74,12 +74,12 @@ public class FLRepPrint : StateRepPrint
         string cDesc = "";
         // The shared contact fields are reset here because the lookups below fill only some of
         // them and earlier rows would otherwise leak into this one.
-        FP1Helpers.Functions.C_EMPL = Core.Space(34);
-        FP1Helpers.Functions.C_ADDR1 = Core.Space(34);
-        FP1Helpers.Functions.C_ADDR2 = Core.Space(34);
-        FP1Helpers.Functions.C_CITY = Core.Space(20);
-        FP1Helpers.Functions.C_STATE = Core.Space(2);
-        FP1Helpers.Functions.C_ZIP = Core.Space(10);
+        ZipCodes.Functions.C_EMPL = Core.Space(34);
+        ZipCodes.Functions.C_ADDR1 = Core.Space(34);
+        ZipCodes.Functions.C_ADDR2 = Core.Space(34);
+        ZipCodes.Functions.C_CITY = Core.Space(20);
+        ZipCodes.Functions.C_STATE = Core.Space(2);
+        ZipCodes.Functions.C_ZIP = Core.Space(10);
 
         if ((bool)oMasSup.Seek(nFile, false, false))
         {
@@ -97,7 +97,7 @@ public class FLRepPrint : StateRepPrint
             }
             else
             {
-                cName = FP1Helpers.Functions.XMakeName((string)oMaster.FIELDGET(FormSymbols._fpref), (string)oMaster.FIELDGET(FormSymbols._ffirst), (string)oMaster.FIELDGET(FormSymbols._fmiddle), (string)oMaster.FIELDGET(FormSymbols._flast), (string)oMaster.FIELDGET(FormSymbols._fsuff), 0, nStyle);
+                cName = ZipCodes.Functions.XMakeName((string)oMaster.FIELDGET(FormSymbols._fpref), (string)oMaster.FIELDGET(FormSymbols._ffirst), (string)oMaster.FIELDGET(FormSymbols._fmiddle), (string)oMaster.FIELDGET(FormSymbols._flast), (string)oMaster.FIELDGET(FormSymbols._fsuff), 0, nStyle);
             }
             // Character 24 of the candidate info marks individuals and vendors that are reported
             // as committees.
@@ -106,7 +106,7 @@ public class FLRepPrint : StateRepPrint
             {
                 cCategory = "C";
             }
-            FP1Helpers.Functions.XCAddr(oMaster, "H");
+            ZipCodes.Functions.XCAddr(oMaster, "H");
 
             cOccu = (string)oMaster.FIELDGET(FormSymbols._foccu);
         }
@@ -124,23 +124,23 @@ public class FLRepPrint : StateRepPrint
                     Core.Instr("TREAS", Core.Upper((string)oMastr2.FIELDGET(FormSymbols._ftitle))) &&
                     !Rt.Empty(oMastr2.FIELDGET(FormSymbols._faddr1) + oMastr2.FIELDGET(FormSymbols._faddr2) + oMastr2.FIELDGET(FormSymbols._fcity) + oMastr2.FIELDGET(FormSymbols._fstate) + oMastr2.FIELDGET(FormSymbols._fzip)))
                 {
-                    FP1Helpers.Functions.C_ADDR1 = (string)oMastr2.FIELDGET(FormSymbols._faddr1);
-                    FP1Helpers.Functions.C_ADDR2 = (string)oMastr2.FIELDGET(FormSymbols._faddr2);
-                    FP1Helpers.Functions.C_CITY = (string)oMastr2.FIELDGET(FormSymbols._fcity);
-                    FP1Helpers.Functions.C_STATE = (string)oMastr2.FIELDGET(FormSymbols._fstate);
-                    FP1Helpers.Functions.C_ZIP = (string)oMastr2.FIELDGET(FormSymbols._fzip);
+                    ZipCodes.Functions.C_ADDR1 = (string)oMastr2.FIELDGET(FormSymbols._faddr1);
+                    ZipCodes.Functions.C_ADDR2 = (string)oMastr2.FIELDGET(FormSymbols._faddr2);
+                    ZipCodes.Functions.C_CITY = (string)oMastr2.FIELDGET(FormSymbols._fcity);
+                    ZipCodes.Functions.C_STATE = (string)oMastr2.FIELDGET(FormSymbols._fstate);
+                    ZipCodes.Functions.C_ZIP = (string)oMastr2.FIELDGET(FormSymbols._fzip);
                 }
                 else
                 {
-                    FP1Helpers.Functions.C_ADDR1 = (string)oMaster.FIELDGET(FormSymbols._faddr1);
-                    FP1Helpers.Functions.C_ADDR2 = (string)oMaster.FIELDGET(FormSymbols._faddr2);
-                    FP1Helpers.Functions.C_CITY = (string)oMaster.FIELDGET(FormSymbols._fcity);
-                    FP1Helpers.Functions.C_STATE = (string)oMaster.FIELDGET(FormSymbols._fstate);
-                    FP1Helpers.Functions.C_ZIP = (string)oMaster.FIELDGET(FormSymbols._fzip);
+                    ZipCodes.Functions.C_ADDR1 = (string)oMaster.FIELDGET(FormSymbols._faddr1);
+                    ZipCodes.Functions.C_ADDR2 = (string)oMaster.FIELDGET(FormSymbols._faddr2);
+                    ZipCodes.Functions.C_CITY = (string)oMaster.FIELDGET(FormSymbols._fcity);
+                    ZipCodes.Functions.C_STATE = (string)oMaster.FIELDGET(FormSymbols._fstate);
+                    ZipCodes.Functions.C_ZIP = (string)oMaster.FIELDGET(FormSymbols._fzip);
                 }
             }
 
-            cRegNum = FP1Helpers.Functions.XGetStateID(oMaster);
+            cRegNum = ZipCodes.Functions.XGetStateID(oMaster);
 
             cDesc = (string)oMaster.FIELDGET(FormSymbols._ftype);
 
@@ -191,16 +191,16 @@ public class FLRepPrint : StateRepPrint
                     cCategory = "C";
                 }
                 cName = (string)oMaster.FIELDGET(FormSymbols._fcompany);
-                FP1Helpers.Functions.C_ADDR1 = (string)oMaster.FIELDGET(FormSymbols._faddr1);
-                FP1Helpers.Functions.C_CITY = (string)oMaster.FIELDGET(FormSymbols._fcity);
-                FP1Helpers.Functions.C_STATE = (string)oMaster.FIELDGET(FormSymbols._fstate);
-                FP1Helpers.Functions.C_ZIP = (string)oMaster.FIELDGET(FormSymbols._fzip);
+                ZipCodes.Functions.C_ADDR1 = (string)oMaster.FIELDGET(FormSymbols._faddr1);
+                ZipCodes.Functions.C_CITY = (string)oMaster.FIELDGET(FormSymbols._fcity);
+                ZipCodes.Functions.C_STATE = (string)oMaster.FIELDGET(FormSymbols._fstate);
+                ZipCodes.Functions.C_ZIP = (string)oMaster.FIELDGET(FormSymbols._fzip);
             }
             cOccu = "Vendor";
         }
         // Hyphens are taken out of the ZIP so a ZIP+4 value fits the nine-character slot in the
         // file.
-        FP1Helpers.Functions.C_ZIP = (string)FP1Helpers.Functions.XStrTran(FP1Helpers.Functions.C_ZIP, "-", Core.Space(0));
+        ZipCodes.Functions.C_ZIP = (string)ZipCodes.Functions.XStrTran(ZipCodes.Functions.C_ZIP, "-", Core.Space(0));
 
         string cType = (string)oSource.FIELDGET(FormSymbols._otype);
         __Date dFormDate = (__Date)oSource.FIELDGET(FormSymbols._odate);
@@ -345,10 +345,10 @@ public class FLRepPrint : StateRepPrint
 
         // An empty first address line is filled from the second so the printout and file never
         // start with a blank line when a second line exists.
-        if (Rt.Empty(FP1Helpers.Functions.C_ADDR1) && !Rt.Empty(FP1Helpers.Functions.C_ADDR2))
+        if (Rt.Empty(ZipCodes.Functions.C_ADDR1) && !Rt.Empty(ZipCodes.Functions.C_ADDR2))
         {
-            FP1Helpers.Functions.C_ADDR1 = FP1Helpers.Functions.C_ADDR2;
-            FP1Helpers.Functions.C_ADDR2 = Core.Space(0);
+            ZipCodes.Functions.C_ADDR1 = ZipCodes.Functions.C_ADDR2;
+            ZipCodes.Functions.C_ADDR2 = Core.Space(0);
         }
 
         oDclxxx.NoLockAppend();
@@ -356,13 +356,13 @@ public class FLRepPrint : StateRepPrint
         oDclxxx.FIELDPUT(FormSymbols._filenum, Rt.Str2(nFile, 7));
         oDclxxx.FIELDPUT(FormSymbols._regnum, cRegNum);
         oDclxxx.FIELDPUT(FormSymbols._name, cName);
-        oDclxxx.FIELDPUT(FormSymbols._address1, FP1Helpers.Functions.C_ADDR1);
-        oDclxxx.FIELDPUT(FormSymbols._address2, FP1Helpers.Functions.C_ADDR2);
-        oDclxxx.FIELDPUT(FormSymbols._city, FP1Helpers.Functions.C_CITY);
-        oDclxxx.FIELDPUT(FormSymbols._state, FP1Helpers.Functions.C_STATE);
-        oDclxxx.FIELDPUT(FormSymbols._zip, FP1Helpers.Functions.C_ZIP);
+        oDclxxx.FIELDPUT(FormSymbols._address1, ZipCodes.Functions.C_ADDR1);
+        oDclxxx.FIELDPUT(FormSymbols._address2, ZipCodes.Functions.C_ADDR2);
+        oDclxxx.FIELDPUT(FormSymbols._city, ZipCodes.Functions.C_CITY);
+        oDclxxx.FIELDPUT(FormSymbols._state, ZipCodes.Functions.C_STATE);
+        oDclxxx.FIELDPUT(FormSymbols._zip, ZipCodes.Functions.C_ZIP);
         oDclxxx.FIELDPUT(FormSymbols._occupation, cOccu);
-        oDclxxx.FIELDPUT(FormSymbols._employer, FP1Helpers.Functions.C_EMPL);
+        oDclxxx.FIELDPUT(FormSymbols._employer, ZipCodes.Functions.C_EMPL);
         oDclxxx.FIELDPUT(FormSymbols._type, cType);
         oDclxxx.FIELDPUT(FormSymbols._form, cFormCode);
         oDclxxx.FIELDPUT(FormSymbols._itemdate, dFormDate);
@@ -398,13 +398,13 @@ public class FLRepPrint : StateRepPrint
                 oDclxxx.FIELDPUT(FormSymbols._filenum, Rt.Str2(nFile, 7));
                 oDclxxx.FIELDPUT(FormSymbols._regnum, cRegNum);
                 oDclxxx.FIELDPUT(FormSymbols._name, cName);
-                oDclxxx.FIELDPUT(FormSymbols._address1, FP1Helpers.Functions.C_ADDR1);
-                oDclxxx.FIELDPUT(FormSymbols._address2, FP1Helpers.Functions.C_ADDR2);
-                oDclxxx.FIELDPUT(FormSymbols._city, FP1Helpers.Functions.C_CITY);
-                oDclxxx.FIELDPUT(FormSymbols._state, FP1Helpers.Functions.C_STATE);
-                oDclxxx.FIELDPUT(FormSymbols._zip, FP1Helpers.Functions.C_ZIP);
+                oDclxxx.FIELDPUT(FormSymbols._address1, ZipCodes.Functions.C_ADDR1);
+                oDclxxx.FIELDPUT(FormSymbols._address2, ZipCodes.Functions.C_ADDR2);
+                oDclxxx.FIELDPUT(FormSymbols._city, ZipCodes.Functions.C_CITY);
+                oDclxxx.FIELDPUT(FormSymbols._state, ZipCodes.Functions.C_STATE);
+                oDclxxx.FIELDPUT(FormSymbols._zip, ZipCodes.Functions.C_ZIP);
                 oDclxxx.FIELDPUT(FormSymbols._occupation, cOccu);
-                oDclxxx.FIELDPUT(FormSymbols._employer, FP1Helpers.Functions.C_EMPL);
+                oDclxxx.FIELDPUT(FormSymbols._employer, ZipCodes.Functions.C_EMPL);
                 oDclxxx.FIELDPUT(FormSymbols._type, cType);
                 oDclxxx.FIELDPUT(FormSymbols._form, cFormCode);
                 oDclxxx.FIELDPUT(FormSymbols._itemdate, dFormDate);
@@ -454,9 +454,9 @@ public class FLRepPrint : StateRepPrint
     {
         dDate1 = (__Date)ArgAt(args, 0);
         dDate2 = (__Date)ArgAt(args, 1);
-        cAmendment = FP1Helpers.Functions.XLtoC((bool)ArgAt(args, 2));
-        cSpecial = FP1Helpers.Functions.XLtoC((bool)ArgAt(args, 3));
-        cIndependent = FP1Helpers.Functions.XLtoC((bool)ArgAt(args, 4));
+        cAmendment = ZipCodes.Functions.XLtoC((bool)ArgAt(args, 2));
+        cSpecial = ZipCodes.Functions.XLtoC((bool)ArgAt(args, 3));
+        cIndependent = ZipCodes.Functions.XLtoC((bool)ArgAt(args, 4));
         cRptType = (string)ArgAt(args, 5);
         cFilename = (string)ArgAt(args, 6);
         oPrintBar = (XProgressBar)__Usual.ToObject(ArgAt(args, 7));
@@ -586,7 +586,7 @@ public class FLRepPrint : StateRepPrint
         if (nPageNo == 1)
         {
             FcSay(2, nBegCol, "Florida Treasurers Report", __Usual._NIL, 1, true, false, 3);
-            FcSay(2, nEndCol, Core.Upper(Core.RTrim(FP1Helpers.Functions.XBranchName())), __Usual._NIL, 2, false, false, 2);
+            FcSay(2, nEndCol, Core.Upper(Core.RTrim(ZipCodes.Functions.XBranchName())), __Usual._NIL, 2, false, false, 2);
             nLineNo = 3;
             Midline(0.5);
         }
@@ -613,7 +613,7 @@ public class FLRepPrint : StateRepPrint
                 cTitle = "Summary Page";
             }
             FcSay(2, nBegCol, cTitle, __Usual._NIL, 1, true, false, 3);
-            FcSay(2, nEndCol, FP1Helpers.Functions.XBranchName(), __Usual._NIL, 2, false, false, 2);
+            FcSay(2, nEndCol, ZipCodes.Functions.XBranchName(), __Usual._NIL, 2, false, false, 2);
             nLineNo = 3;
             Midline(0.5);
             if (!Matches(cCat, "S"))
@@ -688,11 +688,11 @@ public class FLRepPrint : StateRepPrint
 
         if (Matches(oDclxxx.RecCount, 0))
         {
-            FP1Helpers.Functions.MsgBox("Nothing Found between " + Rt.DToC(dDate1) + " and " + Rt.DToC(dDate2));
+            ZipCodes.Functions.MsgBox("Nothing Found between " + Rt.DToC(dDate1) + " and " + Rt.DToC(dDate2));
             return false;
         }
 
-        var oBranch = FP1Helpers.Functions.GLOoIVBRANCH;
+        var oBranch = ZipCodes.Functions.GLOoIVBRANCH;
 
         // The summary page prints before the detail pages because all totals were already gathered
         // by the search.
@@ -700,7 +700,7 @@ public class FLRepPrint : StateRepPrint
         {
             PageHeader();
 
-            oBranch.GoTo(FP1Helpers.Functions.GLOnBRNRECNO);
+            oBranch.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
             FcSay(nLineNo, nLeftCol, "Committee Name:", __Usual._NIL, 1, true, false, 1);
             FcSay(nLineNo, 20, oBranch.FIELDGET(FormSymbols._f20brn), __Usual._NIL, 1, false, false, 2);
             AddLine(2);
@@ -708,7 +708,7 @@ public class FLRepPrint : StateRepPrint
             FcSay(nLineNo, nLeftCol, "Committee ID:", __Usual._NIL, 1, true, false, 1);
             FcSay(nLineNo, 20, oBranch.FIELDGET(FormSymbols._f20cid), __Usual._NIL, 1, false, false, 2);
 
-            if (FP1Helpers.Functions.GLOlCANDIDATE)
+            if (ZipCodes.Functions.GLOlCANDIDATE)
             {
                 FcSay(nLineNo, 40, "Office Sought:", __Usual._NIL, 1, true, false, 1);
                 FcSay(nLineNo, 60, Core.RTrim((string)oBranch.FIELDGET(FormSymbols._fofcdesc)) + " " + Core.RTrim((string)oBranch.FIELDGET(FormSymbols._fjurdesc)) + " " + Core.LTrim((string)oBranch.FIELDGET(FormSymbols._fdistrict)), __Usual._NIL, 1, true, false, 1);
@@ -793,7 +793,7 @@ public class FLRepPrint : StateRepPrint
             FnSay(nLineNo, 60, nDisbTotal, "9,999,999.99", 2, true, false, 2);
             AddLine(2);
 
-            if (FP1Helpers.Functions.GLOlDEMO)
+            if (ZipCodes.Functions.GLOlDEMO)
             {
                 nTransTotal = 5000;
                 nTransRecs = 1;
@@ -817,7 +817,7 @@ public class FLRepPrint : StateRepPrint
         RptPrn2("2E");
         RptPrn2("3D");
 
-        if (FP1Helpers.Functions.GLOlDEMO)
+        if (ZipCodes.Functions.GLOlDEMO)
         {
             cDate = Rt.DToS(dDate1);
             cLine = "F000001"
@@ -846,8 +846,8 @@ public class FLRepPrint : StateRepPrint
         cLine = cLine + Rt.PadL(Core.LTrim(Rt.StrTran(Rt.Str3(nOtherTotal, 10, 2), ".")), 10, "0");
         cLine = cLine + Rt.PadL(Core.LTrim(Rt.Str2(nOtherRecs, 6)), 6, "0");
 
-        cLine = cLine + (!FP1Helpers.Functions.GLOlDEMO ? "Tordanix" : "Tordanix Demo");
-        cLine = cLine + " Version " + Core.LTrim(FP1Helpers.Functions.GLOcVERSION) + ", " + Rt.DToC(FP1Helpers.Functions.GLOdPROGDATE);
+        cLine = cLine + (!ZipCodes.Functions.GLOlDEMO ? "Tordanix" : "Tordanix Demo");
+        cLine = cLine + " Version " + Core.LTrim(ZipCodes.Functions.GLOcVERSION) + ", " + Rt.DToC(ZipCodes.Functions.GLOdPROGDATE);
 
         Core.FWrite((IntPtr)pHandle, Rt.PadR(cLine, 245, " ") + "\r\n");
 
@@ -1005,7 +1005,7 @@ public class FLRepPrint : StateRepPrint
             {
                 return false;
             }
-            if (Matches(oRopnKsh.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+            if (Matches(oRopnKsh.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 // A row is left out when its type is in the slash-separated list "MD/OT/  " (a
                 // blank type matches the last slot) or when its check field is empty, unless it is
@@ -1058,7 +1058,7 @@ public class FLRepPrint : StateRepPrint
             {
                 return false;
             }
-            if (Matches(oEopnKsh.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+            if (Matches(oEopnKsh.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
             {
                 lInclude = !(Core.Instr((string)oEopnKsh.FIELDGET(FormSymbols._otype), "MD/OT/  ") ||
                     (Rt.Empty(oEopnKsh.FIELDGET(FormSymbols._occi)) &&

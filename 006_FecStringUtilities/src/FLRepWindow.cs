@@ -1,10 +1,10 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public class FLRepWindow : StateRepWindow
 {

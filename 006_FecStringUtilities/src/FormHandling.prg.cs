@@ -1,6 +1,6 @@
 using solreTor.bBrowser;
 using solreTor.bServer;
-using FP1Helpers;
+using ZipCodes;
 using VO;
 using VORDDClasses;
 using XSharp;
@@ -10,7 +10,7 @@ using XSharp.VO;
 /// Shared state for the disclosure print forms: the date range, the election settings, the open
 /// data files, and the period, year-to-date and total figures for each report line.
 /// </summary>
-public class FECPrintBase : XPrintBase {
+public partial class FECPrintBase : XPrintBase {
     protected __Date dDate1;
 
 
@@ -768,7 +768,7 @@ public class FECPrintBase : XPrintBase {
                 while ((__Usual.__InexactEquals(XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._obackref), nBackRef)) && !(bool)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Eof")) {
                     // The range runs from dStart through the dDate2 field, and only rows in the
                     // current GLOnBRANCHNO branch count.
-                    if ((XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._odate) >= dStart) && ((__Date)XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._odate) <= dDate2) && __Usual.__InexactEquals(XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._fbranch), (__Usual)FP1Helpers.Functions.GLOnBRANCHNO)) {
+                    if ((XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._odate) >= dStart) && ((__Date)XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._odate) <= dDate2) && __Usual.__InexactEquals(XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO)) {
                         // A row counts when its type equals cType, or when cType is empty and the
                         // row has a non-empty cci.
                         if (__Usual.__InexactEquals(XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._otype), cType) || XSharp.RT.Functions.Empty(cType) && !XSharp.RT.Functions.Empty(XSharp.RT.Functions.Send(oServer, "FIELDGET", (__Usual)FormSymbols._occi))) {
@@ -782,7 +782,7 @@ public class FECPrintBase : XPrintBase {
             XSharp.RT.Functions.Send(oServer, "Goto", (__Usual)nSavRecno);
             // The sum is passed through XFixFloat with 2 so accumulated float error does not show
             // in the printed amount.
-            return FP1Helpers.Functions.XFixFloat(xAmount, 2);
+            return ZipCodes.Functions.XFixFloat(xAmount, 2);
         }
         finally {
             // Write cType back into the argument array so a by-reference caller sees the defaulted
@@ -847,7 +847,7 @@ public class FECPrintBase : XPrintBase {
                 else {
                     // A missing log number is reported and skipped rather than stopping the loop,
                     // so the total still covers every other matching history entry.
-                    FP1Helpers.Functions.MsgBox((__Usual)((XSharp.RT.Functions.Str2(nLannoIn,7) + "not found")));
+                    ZipCodes.Functions.MsgBox((__Usual)((XSharp.RT.Functions.Str2(nLannoIn,7) + "not found")));
                 }
             }
             oLogHis.Skip((__Usual)1);

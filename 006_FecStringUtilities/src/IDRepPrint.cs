@@ -191,10 +191,10 @@ public class IDRepPrint : StateRepPrint
         AddLine(2);
 
         FcSay(nLineNo, 34, "Number: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 46, FP1Helpers.Functions.NtoC(nUnCCount, 7, 0), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 46, ZipCodes.Functions.NtoC(nUnCCount, 7, 0), USUAL._NIL, 2, true, false, 34);
 
         FcSay(nLineNo, 50, "Total: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 62, FP1Helpers.Functions.NtoC(nUnCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 62, ZipCodes.Functions.NtoC(nUnCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
 
         AddLine(3);
 
@@ -206,15 +206,15 @@ public class IDRepPrint : StateRepPrint
         AddLine(2);
 
         FcSay(nLineNo, 34, "Number: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 46, FP1Helpers.Functions.NtoC(nUnDCount, 7, 0), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 46, ZipCodes.Functions.NtoC(nUnDCount, 7, 0), USUAL._NIL, 2, true, false, 34);
 
         FcSay(nLineNo, 50, "Total: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 62, FP1Helpers.Functions.NtoC(nUnDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 62, ZipCodes.Functions.NtoC(nUnDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(3);
 
         DrawBox(nLineNo - 1, 13, nLineNo + 9, 82, 1);
         FcSay(nLineNo, 15, "Number of Schedule A pages attached: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 46, FP1Helpers.Functions.NtoC((FLOAT)nAPages, 6, 0), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 46, ZipCodes.Functions.NtoC((FLOAT)nAPages, 6, 0), USUAL._NIL, 2, true, false, 34);
         FcSay(nLineNo, 80, "Total this Period", USUAL._NIL, 2, true, false, 32);
 
         AddLine(2);
@@ -223,41 +223,41 @@ public class IDRepPrint : StateRepPrint
         AddLine(2);
 
         FcSay(nLineNo, 15, "Unitemized Contributions ($" + LTrim(Str3(nCThreshold, 7, 2)) + " and less) from top of page ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nUnCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nUnCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
         FcSay(nLineNo, 15, "Itemized Contributions (total of all Schedule A sheets)", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nItemCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nItemCTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
         FcSay(nLineNo, 15, "In-Kind Contributions (total of all Schedule C sheets)", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nCKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nCKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
         FcSay(nLineNo, 15, "Total Contributions ", USUAL._NIL, 1, true, false, 34);
         // The total contributions line is the sum of the three figures printed just above it. It
         // is recomputed here rather than stored.
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nUnCTotal + nItemCTotal + nCKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nUnCTotal + nItemCTotal + nCKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(3);
 
         DrawBox(nLineNo - 1, 13, nLineNo + 9, 82, 1);
         FcSay(nLineNo, 15, "Number of Schedule B pages attached: ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 46, FP1Helpers.Functions.NtoC((FLOAT)nBPages, 6, 0), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 46, ZipCodes.Functions.NtoC((FLOAT)nBPages, 6, 0), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
 
         FcSay(nLineNo, 15, "Expenditures", USUAL._NIL, 1, true, false, 34);
         AddLine(2);
         FcSay(nLineNo, 15, "Unitemized Expenditures (less than $" + LTrim(Str3(nEThreshold, 7, 2)) + ") from top of page ", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nUnDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nUnDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
 
         FcSay(nLineNo, 15, "Itemized Expenditures (total of all Schedule B sheets)", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nItemDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nItemDTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
 
         FcSay(nLineNo, 15, "In-Kind Expenditures (total of all Schedule C sheets)", USUAL._NIL, 1, false, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nDKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nDKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
         AddLine(2);
 
         FcSay(nLineNo, 15, "Total Expenditures ", USUAL._NIL, 1, true, false, 34);
-        FcSay(nLineNo, 80, FP1Helpers.Functions.NtoC(nUnDTotal + nItemDTotal + nDKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
+        FcSay(nLineNo, 80, ZipCodes.Functions.NtoC(nUnDTotal + nItemDTotal + nDKTotal, 10, 2), USUAL._NIL, 2, true, false, 34);
 
         PageFooter("End of Report");
 
@@ -357,26 +357,26 @@ public class IDRepPrint : StateRepPrint
                 {
                     if ((bool)oMaster.Seek(nMCT, false, false))
                     {
-                        FWrite((IntPtr)pHandle, "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
-                            FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
+                        FWrite((IntPtr)pHandle, "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
+                            ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
                     }
                     else
                     {
                         // A missing master record is still written as one row, flagged in the
                         // company column, so the CSV keeps a line for every printed entry.
-                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                     }
                 }
                 else
                 {
-                    FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                    FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                 }
 
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
                 FWrite((IntPtr)pHandle, DToC((DATE)oDclxxx.FIELDGET(FormSymbols._itemdate)) + ",");
                 FWrite((IntPtr)pHandle, LTrim(Str3((FLOAT)oDclxxx.FIELDGET(FormSymbols._amount), 12, 2)) + ",");
                 FWrite((IntPtr)pHandle, LTrim(Str3((FLOAT)oDclxxx.FIELDGET(FormSymbols._amount2), 12, 2)) + ",");
@@ -471,24 +471,24 @@ public class IDRepPrint : StateRepPrint
                 {
                     if ((bool)oMaster.Seek(nMCT, false, false))
                     {
-                        FWrite((IntPtr)pHandle, "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
-                            FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
+                        FWrite((IntPtr)pHandle, "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
+                            ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
                     }
                     else
                     {
-                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                     }
                 }
                 else
                 {
-                    FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                    FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                 }
 
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
                 FWrite((IntPtr)pHandle, DToC((DATE)oDclxxx.FIELDGET(FormSymbols._itemdate)) + ",");
                 FWrite((IntPtr)pHandle, LTrim(Str3((FLOAT)oDclxxx.FIELDGET(FormSymbols._amount), 12, 2)) + ",");     // Amount
                 // Only the first purpose code column is filled, and two empty ones follow it. The
@@ -578,24 +578,24 @@ public class IDRepPrint : StateRepPrint
                 {
                     if ((bool)oMaster.Seek(nCNM, false, false))
                     {
-                        FWrite((IntPtr)pHandle, "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
-                            FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + FP1Helpers.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
+                        FWrite((IntPtr)pHandle, "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._flast)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._ffirst)) + "," +
+                            ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fmiddle)) + "," + ZipCodes.Functions.NoPunct((string)oMaster.FIELDGET(FormSymbols._fsuff)) + ",");
                     }
                     else
                     {
-                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                        FWrite((IntPtr)pHandle, "*NOT FOUND* " + ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                     }
                 }
                 else
                 {
-                    FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+                    FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
                 }
 
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
                 // The C CSV row carries only the contributor columns. The recipient, amount and
                 // purpose columns in the header are not written.
                 FWrite((IntPtr)pHandle, "\r\n");
@@ -658,7 +658,7 @@ public class IDRepPrint : StateRepPrint
                 {
                     FcSay(nLineNo, nCAD, RTrim((string)oDclxxx.FIELDGET(FormSymbols._name)), USUAL._NIL, 1, false, false, 22);
                     AddLine(1);
-                    FcSay(nLineNo, nEndCol - 6, FP1Helpers.Functions.IDPurpose((string)oDclxxx.FIELDGET(FormSymbols._purpose)), USUAL._NIL, 1, false, false, 22);
+                    FcSay(nLineNo, nEndCol - 6, ZipCodes.Functions.IDPurpose((string)oDclxxx.FIELDGET(FormSymbols._purpose)), USUAL._NIL, 1, false, false, 22);
 
                     mStr = AllTrim((string)oDclxxx.FIELDGET(FormSymbols._address1));
                     if (!Empty(oDclxxx.FIELDGET(FormSymbols._address2)))
@@ -709,7 +709,7 @@ public class IDRepPrint : StateRepPrint
         // Records from another branch are rejected outright. Otherwise a record with an empty occi
         // field is rejected unless it is a memo entry ("M ") or an in-kind item ("IK") on the
         // contribution pass.
-        if (USUAL.__InexactNotEquals(Send(oServer, "FIELDGET", FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+        if (USUAL.__InexactNotEquals(Send(oServer, "FIELDGET", FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
         {
             lRetu = false;
         }
@@ -835,7 +835,7 @@ public class IDRepPrint : StateRepPrint
                 USUAL.__InexactNotEquals(oRopnKsh.RecNo, nMRec) && !(bool)oRopnKsh.EoF)
             {
                 if (Year((DATE)oRopnKsh.FIELDGET(FormSymbols._odate)) == Year(mDate) &&
-                    USUAL.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO))
+                    USUAL.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     // Loans ("LO") are summed only against other loans, so a loan's year-to-date
                     // figure excludes ordinary contributions.
@@ -938,9 +938,9 @@ public class IDRepPrint : StateRepPrint
         this.nCThreshold = (FLOAT)IVarGet(USUAL.ToObject(IVarGet(oParentWD, "CThresholdSLE")), "Buffer");
         this.nEThreshold = (FLOAT)IVarGet(USUAL.ToObject(IVarGet(oParentWD, "EThresholdSLE")), "Buffer");
 
-        cFileA = FP1Helpers.Functions.GLOcDCLPPATH + "a_cont.csv";
-        cFileB = FP1Helpers.Functions.GLOcDCLPPATH + "b_expd.csv";
-        cFileC = FP1Helpers.Functions.GLOcDCLPPATH + "c_inkind.csv";
+        cFileA = ZipCodes.Functions.GLOcDCLPPATH + "a_cont.csv";
+        cFileB = ZipCodes.Functions.GLOcDCLPPATH + "b_expd.csv";
+        cFileC = ZipCodes.Functions.GLOcDCLPPATH + "c_inkind.csv";
 
         return USUAL._NIL;
     }
@@ -967,7 +967,7 @@ public class IDRepPrint : StateRepPrint
             }
             if (Empty(cS_Purpo))
             {
-                cS_Purpo = FP1Helpers.Functions.IDPurpose((string)oDclxxx.FIELDGET(FormSymbols._purpose));
+                cS_Purpo = ZipCodes.Functions.IDPurpose((string)oDclxxx.FIELDGET(FormSymbols._purpose));
             }
 
             // put schedule B code here
@@ -1048,7 +1048,7 @@ public class IDRepPrint : StateRepPrint
 
             nLineNo = 6;
             FcSay(nLineNo, nBegCol + 1, "Name of Candidate or Committee:", USUAL._NIL, 1, false, false, 44);
-            FcSay(nLineNo, 33, FP1Helpers.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 33, ZipCodes.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
 
             AddLine(3);
 
@@ -1100,7 +1100,7 @@ public class IDRepPrint : StateRepPrint
 
             nLineNo = 6;
             FcSay(nLineNo, nBegCol + 1, "Name of Candidate or Committee:", USUAL._NIL, 1, false, false, 44);
-            FcSay(nLineNo, 33, FP1Helpers.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 33, ZipCodes.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
 
             SayPurposeCodes();
 
@@ -1147,7 +1147,7 @@ public class IDRepPrint : StateRepPrint
 
             nLineNo = 6;
             FcSay(nLineNo, nBegCol + 1, "Name of Candidate or Committee:", USUAL._NIL, 1, false, false, 44);
-            FcSay(nLineNo, 33, FP1Helpers.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 33, ZipCodes.Functions.XBranchName(), USUAL._NIL, 1, false, false, 22);
 
             SayPurposeCodes();
 
@@ -1217,7 +1217,7 @@ public class IDRepPrint : StateRepPrint
             nPageCnt = 0;
 
             FcSay(2, nBegCol, cSchedule, USUAL._NIL, 1, true, false, 35);
-            FcSay(2, nEndCol, Upper(RTrim(FP1Helpers.Functions.XBranchName())), USUAL._NIL, 2, false, false, 34);
+            FcSay(2, nEndCol, Upper(RTrim(ZipCodes.Functions.XBranchName())), USUAL._NIL, 2, false, false, 34);
             DrawLine(3, nBegCol, 3, nEndCol, 1);
             nLineNo = 4;
         }

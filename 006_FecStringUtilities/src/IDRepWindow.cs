@@ -1,10 +1,10 @@
 using System;
 using XSharp;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 #pragma warning disable RCS1036 // Remove empty lines as they are written in the original VO file
 

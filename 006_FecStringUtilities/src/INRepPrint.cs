@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using System.Linq;
 using XSharp;
 using XSharp.Internal;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 using static VOGUIClasses.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;

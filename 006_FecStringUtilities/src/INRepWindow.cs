@@ -5,7 +5,7 @@ using XSharp.RDD.Enums;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public class INRepWindow : StateRepWindow
 {

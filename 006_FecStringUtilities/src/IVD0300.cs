@@ -56,7 +56,7 @@ public class FECForm24Win : FECDataWindow
 	{
 		// The sequence is formatted as a number up to three digits wide, with leading blanks
 		// removed, so 2 becomes "2".
-		get { return XSharp.Core.Functions.LTrim(FP1Helpers.Functions.NtoC((__Float)oDCSequenceSLE.Buffer, 3, 0)); }
+		get { return XSharp.Core.Functions.LTrim(ZipCodes.Functions.NtoC((__Float)oDCSequenceSLE.Buffer, 3, 0)); }
 	}
 
 	public virtual __Usual OriginalDateSLE
@@ -244,7 +244,7 @@ public class FECForm24Win : FECDataWindow
 		// Unlike the other tables, this one is opened without a Used check, and its index is built
 		// by XCdxDclxxx before its order is set.
 		ElleliaFile = new XUseFile("IVDCL000", "IVDCL000", false, false, 0);
-		FP1Helpers.Functions.XCdxDclxxx(ElleliaFile, 1);
+		ZipCodes.Functions.XCdxDclxxx(ElleliaFile, 1);
 		ElleliaFile.SetOrder("ElleliaOrd01");
 
 		lStartPrn = true;
@@ -263,7 +263,7 @@ public class FECForm24Win : FECDataWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		// Clearing the flag only after the print window is destroyed keeps a second click from
 		// starting another run, since PrintDisplay returns false while lStartPrn is set.
@@ -280,15 +280,15 @@ public class FECForm24Win : FECDataWindow
 		if (XSharp.RT.Functions.Empty(oDCDate1SLE.Buffer))
 		{
 			// An empty range defaults to yesterday through today, so a new window covers two days.
-			oDCDate1SLE.Buffer = FP1Helpers.Functions.XDateToday() - 1;
+			oDCDate1SLE.Buffer = ZipCodes.Functions.XDateToday() - 1;
 		}
 		if (XSharp.RT.Functions.Empty(oDCDate2SLE.Buffer))
 		{
-			oDCDate2SLE.Buffer = FP1Helpers.Functions.XDateToday();
+			oDCDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 		}
 		if (XSharp.RT.Functions.Empty(oDCOriginalDateSLE.Buffer))
 		{
-			oDCOriginalDateSLE.Buffer = FP1Helpers.Functions.XDateToday();
+			oDCOriginalDateSLE.Buffer = ZipCodes.Functions.XDateToday();
 		}
 		return true;
 	}
@@ -297,7 +297,7 @@ public class FECForm24Win : FECDataWindow
 	{
 		if (XSharp.RT.Functions.Empty(oDCOriginalDateSLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter a date", "Missing Info");
+			ZipCodes.Functions.MsgBox("You must enter a date", "Missing Info");
 			oDCOriginalDateSLE.SetFocus();
 			return false;
 		}

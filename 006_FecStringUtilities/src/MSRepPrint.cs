@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 using GUI = VOGUIClasses.Functions;
 
 public class MSRepPrint : StateRepPrint

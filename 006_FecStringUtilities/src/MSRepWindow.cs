@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 
 public class MSRepWindow : StateRepWindow
 {
@@ -105,7 +105,7 @@ public class MSRepWindow : StateRepWindow
 	[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 	public virtual __Usual PBSelect(params __Usual[] x)
 	{
-		OpenDialog oDlg = new OpenDialog(this, FP1Helpers.Functions.GLOcDCLPPATH + "*.CSV");
+		OpenDialog oDlg = new OpenDialog(this, ZipCodes.Functions.GLOcDCLPPATH + "*.CSV");
 		oDlg.Show();
 
 		// Prefix the default path when the chosen name has no directory.
@@ -115,7 +115,7 @@ public class MSRepWindow : StateRepWindow
 			// the default path.
 			if (!XSharp.Core.Functions.Instr("\\", (string)oDlg.FileName))
 			{
-				oDCFileNameSLE.Buffer = (__Usual)FP1Helpers.Functions.GLOcDCLPPATH + oDlg.FileName;
+				oDCFileNameSLE.Buffer = (__Usual)ZipCodes.Functions.GLOcDCLPPATH + oDlg.FileName;
 			}
 			else
 			{
@@ -200,7 +200,7 @@ public class MSRepWindow : StateRepWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 		}
 
 		// The flag is cleared on both the valid and the invalid printer path before the window
@@ -251,7 +251,7 @@ public class MSRepWindow : StateRepWindow
 		}
 
 		// Obtain valid users number
-		MultiFile.GoTo(XSharp.RT.Functions.Val(FP1Helpers.Functions.GLOcUSERNO) + (__Usual)1);
+		MultiFile.GoTo(XSharp.RT.Functions.Val(ZipCodes.Functions.GLOcUSERNO) + (__Usual)1);
 
 		// These offsets must match the layout written in PrintDisplay: 21 for the start date and
 		// 29 for the end date, 8 characters each. An empty or blank slice gives an empty date.
@@ -269,7 +269,7 @@ public class MSRepWindow : StateRepWindow
 								"  Use the up and down arrows, or the PgUp and PgDn keys.  Hit <F3> for a calendar.";
 
 		// to PC directory
-		oDCFileNameSLE.Buffer = FP1Helpers.Functions.GLOcDCLPPATH + "export_" + XSharp.RT.Functions.DToS(FP1Helpers.Functions.XDateToday()) + ".csv";
+		oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcDCLPPATH + "export_" + XSharp.RT.Functions.DToS(ZipCodes.Functions.XDateToday()) + ".csv";
 
 		return true;
 	}

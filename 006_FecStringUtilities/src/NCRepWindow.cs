@@ -92,7 +92,7 @@ public class NCRepWindow : StateRepWindow
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual PBSelect(params __Usual[] x)
     {
-        OpenDialog oDlg = new OpenDialog(this, FP1Helpers.Functions.GLOcDCLPPATH + "*.CSV");
+        OpenDialog oDlg = new OpenDialog(this, ZipCodes.Functions.GLOcDCLPPATH + "*.CSV");
         oDlg.Show();
         if (!Empty(oDlg.FileName))
         {
@@ -101,7 +101,7 @@ public class NCRepWindow : StateRepWindow
             // with a backslash is kept as it stands.
             if (!Instr("\\", (string)oDlg.FileName))
             {
-                oDCFileNameSLE.Buffer = (__Usual)FP1Helpers.Functions.GLOcDCLPPATH + oDlg.FileName;
+                oDCFileNameSLE.Buffer = (__Usual)ZipCodes.Functions.GLOcDCLPPATH + oDlg.FileName;
             }
             else
                 oDCFileNameSLE.Buffer = oDlg.FileName;
@@ -179,7 +179,7 @@ public class NCRepWindow : StateRepWindow
         }
         else
         {
-            FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
         }
 
         lStartPrn = false;
@@ -225,7 +225,7 @@ public class NCRepWindow : StateRepWindow
 
         // The MLT file holds one record per user, at user number plus one; the saved report dates
         // live in this record.
-        MultiFile.GoTo(Val(FP1Helpers.Functions.GLOcUSERNO) + 1);
+        MultiFile.GoTo(Val(ZipCodes.Functions.GLOcUSERNO) + 1);
 
         // _fdcvar1 keeps the begin date as DToS text (yyyymmdd) at positions 21 to 28 and the end
         // date at 29 to 36, so a field reading "...20240101" at position 21 gives a begin date of
@@ -242,8 +242,8 @@ public class NCRepWindow : StateRepWindow
 
         // The default export name carries today's date, such as export_20240101.csv, so each day
         // gets a new file.
-        oDCFileNameSLE.Buffer = FP1Helpers.Functions.GLOcDCLPPATH + "export_" +
-                                DToS(FP1Helpers.Functions.XDateToday()) + ".csv";
+        oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcDCLPPATH + "export_" +
+                                DToS(ZipCodes.Functions.XDateToday()) + ".csv";
         
         return true;
     }

@@ -204,7 +204,7 @@ public class NDRepWindow : StateRepWindow
         }
         else
         {
-            FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
         }
         // The window closes after the report is done or the printer is not valid, so each start
         // produces at most one report.
@@ -254,7 +254,7 @@ public class NDRepWindow : StateRepWindow
         }
         // Each user has one record in MLT, at record number user number plus one; for example user
         // "3" reads and writes record 4.
-        MultiFile.GoTo(RtFn.Val(FP1Helpers.Functions.GLOcUSERNO) + 1);
+        MultiFile.GoTo(RtFn.Val(ZipCodes.Functions.GLOcUSERNO) + 1);
         cHlp = MultiFile.FIELDGET(FormSymbols._fdcvar1);
         // The saved record is a fixed layout: chars 1-20 belong to something else, 21-28 start
         // date, 29-36 end date (DToS yyyymmdd), then five 5-char code slots at 37, 42, 47, 52 and

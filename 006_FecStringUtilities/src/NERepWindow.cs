@@ -139,7 +139,7 @@ public class NERepWindow : StateRepWindow
                 // value the user already typed is never overwritten.
                 if (RT.Empty(oDCPDate1SLE.Buffer) && !RT.Empty(oDCDate1SLE.Buffer))
                 {
-                    oDCPDate1SLE.Buffer = FP1Helpers.Functions.XCycleStart((__Date)oDCDate1SLE.Buffer);
+                    oDCPDate1SLE.Buffer = ZipCodes.Functions.XCycleStart((__Date)oDCDate1SLE.Buffer);
                 }
             }
             else if (oControl.NameSym == FormSymbols._date2sle)
@@ -292,7 +292,7 @@ public class NERepWindow : StateRepWindow
         }
         else
         {
-            FP1Helpers.Functions.XNotValidPrinterObject(Caption);
+            ZipCodes.Functions.XNotValidPrinterObject(Caption);
         }
 
         // The flag is cleared and editing restored on both the valid and the invalid printer
@@ -310,7 +310,7 @@ public class NERepWindow : StateRepWindow
 
         // The branch number is right-aligned to 3 characters with underscores. For example, branch
         // 7 gives Str2 "  7", LTrim "7" and PadL "__7", so the key is "NEBR__7".
-        cKeyValue = "NEBR" + RT.PadL(Core.LTrim(RT.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+        cKeyValue = "NEBR" + RT.PadL(Core.LTrim(RT.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
         // Fixed-width layout that XPreShow reads back by position: four DToS dates of 8 characters
         // each at positions 1, 9, 17 and 25. Five amounts follow, each 10 wide with 2 decimals, at
         // 33, 43, 53, 63 and 73.
@@ -325,7 +325,7 @@ public class NERepWindow : StateRepWindow
         cNote = cNote + RT.Str3((__Float)oDCExpendSLE.Buffer, 10, 2);
         // Trim drops only trailing spaces. Leading padding inside the fields is kept, so the
         // positions stay fixed.
-        FP1Helpers.Functions.XSaveNote("F", cKeyValue, Core.Trim(cNote), oIvNoteKsh);
+        ZipCodes.Functions.XSaveNote("F", cKeyValue, Core.Trim(cNote), oIvNoteKsh);
 
         return __Usual._NIL;
     }
@@ -352,7 +352,7 @@ public class NERepWindow : StateRepWindow
 
         // The lookup key is "F" followed by the same branch key that SaveEdits builds, matching
         // the "F" that SaveEdits passes to XSaveNote.
-        cKeyValue = "FNEBR" + RT.PadL(Core.LTrim(RT.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+        cKeyValue = "FNEBR" + RT.PadL(Core.LTrim(RT.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
 
         if ((bool)oIvNoteKsh.Seek(cKeyValue, false, false))
         {

@@ -4,7 +4,7 @@ using VO;
 
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class NYRepPrint : StateRepPrint
 {

@@ -29,7 +29,7 @@ __Usual oServer = (argCount < 2 ? __Usual._NIL : args[1]);
 
 string cSchedule = "";
 var lUseIt = true;
-if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", FormSymbols._fbranch), (__Usual)FP1Helpers.Functions.GLOnBRANCHNO))
+if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", FormSymbols._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
 {
 lUseIt = false;
 }
@@ -55,7 +55,7 @@ else
 {
 nDisbTotal = nDisbTotal + nAmt;
 }
-var nDays = FP1Helpers.Functions.XDCAggr(dCycle1, (__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", FormSymbols._odate), "", "P", (XUseFile)__Usual.ToObject(oServer));
+var nDays = ZipCodes.Functions.XDCAggr(dCycle1, (__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", FormSymbols._odate), "", "P", (XUseFile)__Usual.ToObject(oServer));
 // Combining depends on the value XDCAggr returns: schedule A below 99.01, schedule F below 50.
 if ((XSharp.RT.Functions.__StringEquals(cSchedule, "A") && nDays < (__Float)99.01) || (XSharp.RT.Functions.__StringEquals(cSchedule, "F") && nDays < (__Float)50))
 {

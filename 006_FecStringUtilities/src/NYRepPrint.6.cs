@@ -1,5 +1,5 @@
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 partial class NYRepPrint : StateRepPrint
 {

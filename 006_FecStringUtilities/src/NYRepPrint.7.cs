@@ -4,7 +4,7 @@ using XSharp.RDD;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
-using FP1Helpers;
+using ZipCodes;
 
 //
 // SchFHeader()
@@ -32,7 +32,7 @@ public partial class NYRepPrint : StateRepPrint
         FcSay(nLineNo, 50, XSharp.RT.Functions.DToC(dDate1) + " to " + XSharp.RT.Functions.DToC(dDate2), __Usual._NIL, 1, false, false, 22);
         // Page count is the number of F entries divided by the eight entry blocks per page,
         // rounded up. For example, 17 entries print as 3 pages and 0 entries as 0.
-        FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nFCount / (__Float)8), "999", 2, false, false, 22);
+        FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nFCount / (__Float)8), "999", 2, false, false, 22);
         AddLine(1);
         // Each pass draws one entry block six lines tall. Eight blocks fill the body of a page,
         // and the page count above relies on that same eight.
@@ -90,7 +90,7 @@ public partial class NYRepPrint : StateRepPrint
         AddLine(1);
         FcSay(nLineNo, 50, XSharp.RT.Functions.DToC(dDate1) + " to " + XSharp.RT.Functions.DToC(dDate2), __Usual._NIL, 1, false, false, 22);
         // Same page count as in SchFHeader, but taken from nLCount.
-        FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nLCount / (__Float)8), "999", 2, false, false, 22);
+        FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nLCount / (__Float)8), "999", 2, false, false, 22);
         AddLine(1);
         for (uint y = 1; y <= 8; y++)
         {
@@ -136,7 +136,7 @@ public partial class NYRepPrint : StateRepPrint
         AddLine(1);
         FcSay(nLineNo, 50, XSharp.RT.Functions.DToC(dDate1) + " to " + XSharp.RT.Functions.DToC(dDate2), __Usual._NIL, 1, false, false, 22);
         // Same page count as in SchFHeader, but taken from nMCount.
-        FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nMCount / (__Float)8), "999", 2, false, false, 22);
+        FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nMCount / (__Float)8), "999", 2, false, false, 22);
         AddLine(1);
         for (uint y = 1; y <= 8; y++)
         {

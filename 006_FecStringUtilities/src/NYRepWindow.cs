@@ -4,7 +4,7 @@ using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Fp1 = FP1Helpers.Functions;
+using Fp1 = ZipCodes.Functions;
 
 public partial class NYRepWindow : StateRepWindow
 {

@@ -24,9 +24,9 @@ public partial class OHRepPrint : StateRepPrint
 		// Each upload file name is the path, a type letter, the trimmed entity buffer, "_" and
 		// today's date with the slashes removed, so runs on the same day for the same entity
 		// produce the same names.
-		cFileC = FP1Helpers.Functions.GLOcDCLPPATH + "C" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
-		cFileE = FP1Helpers.Functions.GLOcDCLPPATH + "E" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
-		cFileL = FP1Helpers.Functions.GLOcDCLPPATH + "L" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
+		cFileC = ZipCodes.Functions.GLOcDCLPPATH + "C" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
+		cFileE = ZipCodes.Functions.GLOcDCLPPATH + "E" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
+		cFileL = ZipCodes.Functions.GLOcDCLPPATH + "L" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "_" + XSharp.RT.Functions.StrTran(XSharp.RT.Functions.DToC(XSharp.RT.Functions.Today()), "/") + ".csv";
 
 		cLoanCat = "31C  ";
 

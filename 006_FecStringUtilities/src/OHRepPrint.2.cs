@@ -26,15 +26,15 @@ public partial class OHRepPrint : StateRepPrint
 		AddLine(1);
 		BoxMidline(0.50);
 
-		FcSay(nLineNo, nLeftCol, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20street), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, nLeftCol, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20street), __Usual._NIL, 1, false, false, 34);
 		FcSay(nLineNo, 56, cCandOffice, __Usual._NIL, 1, false, false, 32);
-		FcSay(nLineNo, 82, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fdistrict), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, 82, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fdistrict), __Usual._NIL, 1, false, false, 34);
 		AddLine(1);
 		BoxMidline(0.50);
 
-		FcSay(nLineNo, nLeftCol, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20city), __Usual._NIL, 1, false, false, 34);
-		FcSay(nLineNo, 67, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20state), __Usual._NIL, 1, false, false, 34);
-		FcSay(nLineNo, 77, ((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20zip), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, nLeftCol, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20city), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, 67, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20state), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, 77, ((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20zip), __Usual._NIL, 1, false, false, 34);
 		// Row 14 is fixed rather than taken from nLineNo, so it stays inside the type-of-report
 		// boxes at rows 13–16.
 		FcSay(14, nLeftCol, "Type of Report", __Usual._NIL, 1, false, false, 32);
@@ -155,7 +155,7 @@ public partial class OHRepPrint : StateRepPrint
 		FcSay(nLineNo, nLeftCol, RTrim(cTreasurer) + ", " + cTreasTitle, __Usual._NIL, 1, false, false, 34);
 		DrawLineUnder(nLineNo, nLeftCol, nLineNo, 33, 0.5);
 		DrawLineUnder(nLineNo, 39, nLineNo, 69, 0.5);
-		FcSay(nLineNo, 73, FP1Helpers.Functions.XDateSpell(FP1Helpers.Functions.XDateToday(), false, true), __Usual._NIL, 1, false, false, 34);
+		FcSay(nLineNo, 73, ZipCodes.Functions.XDateSpell(ZipCodes.Functions.XDateToday(), false, true), __Usual._NIL, 1, false, false, 34);
 		DrawLineUnder(nLineNo, 72, nLineNo, 88, 0.5);
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Print Name and Title", __Usual._NIL, 1, false, false, 32);

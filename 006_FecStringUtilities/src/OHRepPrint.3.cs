@@ -21,12 +21,12 @@ public partial class OHRepPrint : StateRepPrint
         }
 
         // Now Handle Designated Accounts
-        cOrder = (string)FP1Helpers.Functions.GLOoIVCODES0.OrderInfo(5);
+        cOrder = (string)ZipCodes.Functions.GLOoIVCODES0.OrderInfo(5);
         // The event lookup needs the "CODE" order. The previous order is saved so it can be
         // restored at the end.
         if (cOrder != "CODE")
         {
-            FP1Helpers.Functions.GLOoIVCODES0.SetOrder("CODE");
+            ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
         }
 
         aForm31 = new __Array();
@@ -60,10 +60,10 @@ public partial class OHRepPrint : StateRepPrint
                     // Only the first row for a code looks up the event, so the description and
                     // event date come from the first match. The lookup key is "C" plus the event
                     // code.
-                    if ((bool)FP1Helpers.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+                    if ((bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
                     {
-                        cFdesc = (string)FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc);
-                        dFdate = (__Date)FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
+                        cFdesc = (string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc);
+                        dFdate = (__Date)ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
                     }
                     else
                     {
@@ -189,7 +189,7 @@ public partial class OHRepPrint : StateRepPrint
         // The saved order is put back unless it was "FILE".
         if (cOrder != "FILE")
         {
-            FP1Helpers.Functions.GLOoIVCODES0.SetOrder(cOrder);
+            ZipCodes.Functions.GLOoIVCODES0.SetOrder(cOrder);
         }
 
         return true;
@@ -276,10 +276,10 @@ public partial class OHRepPrint : StateRepPrint
                 }
                 else
                 {
-                    if ((bool)FP1Helpers.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
+                    if ((bool)ZipCodes.Functions.GLOoIVCODES0.Seek("C" + cCode, false, false))
                     {
-                        cFdesc = (string)FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc);
-                        dFdate = (__Date)FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
+                        cFdesc = (string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc);
+                        dFdate = (__Date)ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
                     }
                     else
                     {

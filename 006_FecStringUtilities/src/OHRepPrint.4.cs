@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public partial class OHRepPrint : StateRepPrint
 {

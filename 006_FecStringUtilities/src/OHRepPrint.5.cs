@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 using Usual = XSharp.__Usual;
 using Date = XSharp.__Date;
 
@@ -24,7 +24,7 @@ public partial class OHRepPrint : StateRepPrint
             lOpenC = true;
         }
 
-        FP1Helpers.Functions.GLOoIVCODES0.SetOrder("CODE");
+        ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
 
         // The Event order must keep records sorted by report form and then by event. Both loops
         // below depend on that: each stops at the first record whose form or event differs.
@@ -46,10 +46,10 @@ public partial class OHRepPrint : StateRepPrint
             Date m_dEventDate;
             // Event codes are looked up under a "C" prefix. When no code is found, the event still
             // prints, with a placeholder description and an empty date.
-            if (FP1Helpers.Functions.GLOoIVCODES0.Seek("C" + m_cEvent, false, false))
+            if (ZipCodes.Functions.GLOoIVCODES0.Seek("C" + m_cEvent, false, false))
             {
-                m_cEventDsc = RTrim((string) FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc));
-                m_dEventDate = (Date) FP1Helpers.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
+                m_cEventDsc = RTrim((string) ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdesc));
+                m_dEventDate = (Date) ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FormSymbols._fdate);
             }
             else
             {

@@ -10,7 +10,7 @@ using VO;
 
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class OHRepPrint : StateRepPrint {
 	[ClipperCallingConvention(new string[] { })]
@@ -94,12 +94,12 @@ public partial class OHRepPrint : StateRepPrint {
 					cLender = (string)aLoanArray[i - 1, 1]; //Lender Code
 					nMasterKey = (int)aLoanArray[i - 1, 2];
 
-					FP1Helpers.Functions.C_EMPL = ""; //Blank Employer
-					FP1Helpers.Functions.C_ADDR1 = ""; //Blank Address
-					FP1Helpers.Functions.C_ADDR2 = ""; //Blank Address2
-					FP1Helpers.Functions.C_CITY = ""; //Blank City
-					FP1Helpers.Functions.C_STATE = ""; //Blank State
-					FP1Helpers.Functions.C_ZIP = ""; //Blank Zip
+					ZipCodes.Functions.C_EMPL = ""; //Blank Employer
+					ZipCodes.Functions.C_ADDR1 = ""; //Blank Address
+					ZipCodes.Functions.C_ADDR2 = ""; //Blank Address2
+					ZipCodes.Functions.C_CITY = ""; //Blank City
+					ZipCodes.Functions.C_STATE = ""; //Blank State
+					ZipCodes.Functions.C_ZIP = ""; //Blank Zip
 
 					// If the master record is missing, the name shows the key plus "Not Found",
 					// and the other name and ID fields stay blank.
@@ -154,18 +154,18 @@ public partial class OHRepPrint : StateRepPrint {
 					ww = nLineNo + 6;
 					FcSay(nLineNo, nBegCol + 2, cName, __Usual._NIL, 1, false, false, 22);
 					AddLine(2);
-					if (!Empty(FP1Helpers.Functions.C_ADDR2)) {
+					if (!Empty(ZipCodes.Functions.C_ADDR2)) {
 						// Address line 2 is joined onto line 1 only if the joined text is at most
 						// 50 characters. Otherwise it stays separate, and the CSV later writes
 						// only line 1.
-						if (!(SLen(FP1Helpers.Functions.C_ADDR1 + ", " + FP1Helpers.Functions.C_ADDR2) > 50)) {
-							FP1Helpers.Functions.C_ADDR1 = FP1Helpers.Functions.C_ADDR1 + ", " + FP1Helpers.Functions.C_ADDR2;
-							FP1Helpers.Functions.C_ADDR2 = "";
+						if (!(SLen(ZipCodes.Functions.C_ADDR1 + ", " + ZipCodes.Functions.C_ADDR2) > 50)) {
+							ZipCodes.Functions.C_ADDR1 = ZipCodes.Functions.C_ADDR1 + ", " + ZipCodes.Functions.C_ADDR2;
+							ZipCodes.Functions.C_ADDR2 = "";
 						}
 					}
-					FcSay(nLineNo, nBegCol + 2, FP1Helpers.Functions.C_ADDR1, __Usual._NIL, 1, false, false, 22); //Member Address
+					FcSay(nLineNo, nBegCol + 2, ZipCodes.Functions.C_ADDR1, __Usual._NIL, 1, false, false, 22); //Member Address
 					AddLine(2);
-					FcSay(nLineNo, nBegCol + 2, RTrim(FP1Helpers.Functions.C_CITY) + "  " + FP1Helpers.Functions.C_STATE + "  " + FP1Helpers.Functions.C_ZIP, __Usual._NIL, 1, false, false, 22);
+					FcSay(nLineNo, nBegCol + 2, RTrim(ZipCodes.Functions.C_CITY) + "  " + ZipCodes.Functions.C_STATE + "  " + ZipCodes.Functions.C_ZIP, __Usual._NIL, 1, false, false, 22);
 					AddLine(4);
 					FcSay(wv, 29, OHDateSay(dDateLnn), __Usual._NIL, 3, false, false, 22); //Date
 					FcSay(nLineNo, nBegCol + 2, cStateID, __Usual._NIL, 1, false, false, 22);
@@ -248,7 +248,7 @@ public partial class OHRepPrint : StateRepPrint {
 						lOpenL = true;
 					}
 					FWrite((IntPtr)pLoans, Upper("\"" + cFirstNm + "\",\"" + cMiddleNm + "\",\"" + cLastNm + "\",\"" + cSuffix + "\",\"" + cName + "\",\"" + cStateID + "\",\""));
-					FWrite((IntPtr)pLoans, Upper(AllTrim(FP1Helpers.Functions.C_ADDR1) + "\",\"" + AllTrim(FP1Helpers.Functions.C_CITY) + "\",\"" + FP1Helpers.Functions.C_STATE + "\",\"" + AllTrim(FP1Helpers.Functions.C_ZIP) + "\",\"" + AllTrim(cCompNm) + "\","));
+					FWrite((IntPtr)pLoans, Upper(AllTrim(ZipCodes.Functions.C_ADDR1) + "\",\"" + AllTrim(ZipCodes.Functions.C_CITY) + "\",\"" + ZipCodes.Functions.C_STATE + "\",\"" + AllTrim(ZipCodes.Functions.C_ZIP) + "\",\"" + AllTrim(cCompNm) + "\","));
 					FWrite((IntPtr)pLoans, (string)(OHDateFormat(dDateLnn) + ","));
 					FWrite((IntPtr)pLoans, LTrim(NtoC(nAmtLnn, 10, 2)) + ",");
 					FWrite((IntPtr)pLoans, LTrim(NtoC(nAmtLnn + nLoansMade - nPayTot, 10, 2)) + ",");

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class OHRepPrint : StateRepPrint
 {
@@ -230,15 +230,15 @@ public partial class OHRepPrint : StateRepPrint
 					FWrite((IntPtr)pLoans, "\"" + cFirst + "\",\"" + cMiddle + "\",\"" + cLast + "\",\"" + cSuffix + "\",\"" + cName + "\",\"" + cStateId + "\",\"");
 					FWrite((IntPtr)pLoans, AllTrim(C_ADDR1) + "\",\"" + C_CITY + "\",\"" + C_STATE + "\",\"" + C_ZIP + "\",\"" + C_EMPL + "\",");
 					FWrite((IntPtr)pLoans, (string)(OHDateFormat(dIncurred) + ","));
-					FWrite((IntPtr)pLoans, LTrim(FP1Helpers.Functions.NtoC(nPrior, 10, 2)) + ",");
-					FWrite((IntPtr)pLoans, LTrim(FP1Helpers.Functions.NtoC(nPrior + nNewDebts - nPayments, 10, 2)) + ",");
+					FWrite((IntPtr)pLoans, LTrim(ZipCodes.Functions.NtoC(nPrior, 10, 2)) + ",");
+					FWrite((IntPtr)pLoans, LTrim(ZipCodes.Functions.NtoC(nPrior + nNewDebts - nPayments, 10, 2)) + ",");
 					FWrite((IntPtr)pLoans, "\"" + cPurpose + "\",");
 					// This writes an empty field between the purpose and the new-debt amount,
 					// which keeps the column positions fixed.
 					FWrite((IntPtr)pLoans, ",");
-					FWrite((IntPtr)pLoans, LTrim(FP1Helpers.Functions.NtoC(nNewDebts, 10, 2)) + ",");
+					FWrite((IntPtr)pLoans, LTrim(ZipCodes.Functions.NtoC(nNewDebts, 10, 2)) + ",");
 					FWrite((IntPtr)pLoans, (string)(OHDateFormat(dLastPayment) + ","));
-					FWrite((IntPtr)pLoans, LTrim(FP1Helpers.Functions.NtoC(nPayments, 10, 2)) + ",");
+					FWrite((IntPtr)pLoans, LTrim(ZipCodes.Functions.NtoC(nPayments, 10, 2)) + ",");
 					FWrite((IntPtr)pLoans, ",\"31N\"\r\n");
 					DrawBox(new __Usual[] { nBoxTop - 1, nBegCol, nBoxTop + 11, nEndCol, 1 });
 					DrawBox(new __Usual[] { nBoxTop + 1, nBegCol, nBoxTop + 9, nEndCol, 0.50 });

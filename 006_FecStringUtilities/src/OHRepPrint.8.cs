@@ -70,7 +70,7 @@ public partial class OHRepPrint : StateRepPrint
 			{
 				AddLine(1);
 				FcSay(nLineNo, 55, "Total this Page:", __Usual._NIL, 1, true, false, 34);
-				FcSay(nLineNo, nRightCol, FP1Helpers.Functions.NtoC(pContribs, 10, 2), __Usual._NIL, 2, true, false, 34);
+				FcSay(nLineNo, nRightCol, ZipCodes.Functions.NtoC(pContribs, 10, 2), __Usual._NIL, 2, true, false, 34);
 				// Only the page total is reset here. pCand keeps running for the whole schedule.
 				pContribs = 0;
 				PageHeader(cCategory);
@@ -96,7 +96,7 @@ public partial class OHRepPrint : StateRepPrint
 				// Other records show the registration number.
 				FcSay(nLineNo, 73,
 					__Usual.__InexactEquals(((DataServer)oDclxxx).FIELDGET(FormSymbols._type), "IK")
-					? FP1Helpers.Functions.XReduce((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._purpose), 17, true, false) : ((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._regnum)), __Usual._NIL, 1, false, false, 34);
+					? ZipCodes.Functions.XReduce((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._purpose), 17, true, false) : ((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._regnum)), __Usual._NIL, 1, false, false, 34);
 			}
 			AddLine(1);
 			BoxMidline(0.5);
@@ -128,11 +128,11 @@ public partial class OHRepPrint : StateRepPrint
 					FcSay(nLineNo, 43, AllTrim((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._employer)+ (string)((DataServer)oDclxxx).FIELDGET(FormSymbols._occupation)), __Usual._NIL, 1, false, false, 34);
 				if (!Empty((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form)))
 				{
-					FcSay(nLineNo, 85, FP1Helpers.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 85, ZipCodes.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
 				}
 				else
 				{
-					FcSay(nLineNo, 85, FP1Helpers.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 85, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
 				}
 			}
 			AddLine(1);
@@ -149,11 +149,11 @@ public partial class OHRepPrint : StateRepPrint
 			{
 				if (!Empty((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form)))
 				{
-					FcSay(nLineNo, 73, FP1Helpers.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 73, ZipCodes.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
 				}
 				else
 				{
-					FcSay(nLineNo, 73, FP1Helpers.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 73, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
 				}
 			}
 			else if (Instr((string)cCategory, "31B  31M  "))
@@ -165,11 +165,11 @@ public partial class OHRepPrint : StateRepPrint
 						// get check number from eopnksh
 						uint nNewRec = (uint)((DataServer)oDclxxx).FIELDGET(FormSymbols._record);
 						((DataServer)oEopnKsh).GoTo(nNewRec);
-						FcSay(nLineNo, 73, "Check " + LTrim(FP1Helpers.Functions.NtoC((__Float)((DataServer)oEopnKsh).FIELDGET(FormSymbols._ocheck), 7, 0)), __Usual._NIL, 1, false, false, 34);
+						FcSay(nLineNo, 73, "Check " + LTrim(ZipCodes.Functions.NtoC((__Float)((DataServer)oEopnKsh).FIELDGET(FormSymbols._ocheck), 7, 0)), __Usual._NIL, 1, false, false, 34);
 					}
 					else
 					{
-						FcSay(nLineNo, 73, FP1Helpers.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
+						FcSay(nLineNo, 73, ZipCodes.Functions.XSayCCI((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._form), true), __Usual._NIL, 1, false, false, 34);
 					}
 				}
 			}

@@ -1,7 +1,7 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
@@ -71,7 +71,7 @@ public partial class OHRepPrint : StateRepPrint
 
         nFile = (uint)RT.Send(oXopn, "FIELDGET", FormSymbols._oano);
 
-        idField = FP1Helpers.Functions.XGetOldKey(nFile, oMaster);
+        idField = ZipCodes.Functions.XGetOldKey(nFile, oMaster);
 
         temName = Core.Space(0);
         cWork = Core.Space(0);
@@ -102,7 +102,7 @@ public partial class OHRepPrint : StateRepPrint
             }
             else
             {
-                temName = FP1Helpers.Functions.XMakeName((string)((DataServer)oMaster).FIELDGET(FormSymbols._fpref), (string)((DataServer)oMaster).FIELDGET(FormSymbols._ffirst),
+                temName = ZipCodes.Functions.XMakeName((string)((DataServer)oMaster).FIELDGET(FormSymbols._fpref), (string)((DataServer)oMaster).FIELDGET(FormSymbols._ffirst),
                     (string)((DataServer)oMaster).FIELDGET(FormSymbols._fmiddle), (string)((DataServer)oMaster).FIELDGET(FormSymbols._flast), (string)((DataServer)oMaster).FIELDGET(FormSymbols._fsuff),
                     (byte)0, nStyle);
             }
@@ -113,7 +113,7 @@ public partial class OHRepPrint : StateRepPrint
             {
                 cCan = "CAN";
             }
-            FP1Helpers.Functions.XCAddr(oMaster, "H");
+            ZipCodes.Functions.XCAddr(oMaster, "H");
             // When the employer was copied into the first address line, the address moves up one
             // line so the employer is not repeated as an address.
             if (RT.__StringEquals(Core.Upper(C_EMPL), Core.Upper(C_ADDR1)))

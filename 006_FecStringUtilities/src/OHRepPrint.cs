@@ -2,10 +2,10 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using CoreFn = XSharp.Core.Functions;
 using RtFn = XSharp.RT.Functions;
-using HelperFn = FP1Helpers.Functions;
+using HelperFn = ZipCodes.Functions;
 
 /// <exclude />
 public partial class OHRepPrint : StateRepPrint

@@ -1,9 +1,9 @@
 using System;
 using XSharp;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public class OKRepWindow : StateRepWindow
 {

@@ -42,7 +42,7 @@ cRptState = "OR";
 this.oComKsh.SetOrder("CODE");
 // Emptied on each run so schedule totals do not carry over between reports.
 aTotals = new __Array(new __Usual[0]);
-cCmteID = Upper(Trim((string) FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid)));
+cCmteID = Upper(Trim((string) ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid)));
 cFilename = AllTrim((string) IVarGet(__Usual.ToObject(IVarGet(oParentWD, "FileNameSLE")), "Buffer"));
 return __Usual._NIL;
 }
@@ -163,7 +163,7 @@ oDclxxx.GoTop();
 
 // The output name is rebuilt from the declaration path and the end date, replacing the name taken
 // from the form.
-cFilename = FP1Helpers.Functions.GLOcDCLPPATH + "OR" + DToS(dDate2) + ".XML";
+cFilename = ZipCodes.Functions.GLOcDCLPPATH + "OR" + DToS(dDate2) + ".XML";
 pHandle = (void*) FCreate(cFilename);
 FWrite((IntPtr) pHandle, "<?xml version=\"1.0\"?>\n");
 FWrite((IntPtr) pHandle, "<campaign-finance-transactions filer-id=\"" + AllTrim(cCmteID) + "\" xsi:schemaLocation=\"http://www.sos.state.or.us/elections/pages/cand/campaign_finance/cf.xsd\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns=\"http://www.state.or.us/sos/ebs2/ce/dataobject\">\n");
@@ -188,7 +188,7 @@ while (!(bool) oDclxxx.EoF) {
 		FWrite((IntPtr) pHandle, "<id>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._regnum)) + "</id>\n");
 		FWrite((IntPtr) pHandle, "</committee>\n");
 	} else if (Instr(cType, "IF")) {
-		cRTPrefix = FP1Helpers.Functions.XFEC2AName((string) oDclxxx.FIELDGET(FormSymbols._name));
+		cRTPrefix = ZipCodes.Functions.XFEC2AName((string) oDclxxx.FIELDGET(FormSymbols._name));
 		if (!Empty(cRTPrefix[0])) {
 			FWrite((IntPtr) pHandle, "<prefix>" + (string) cRTPrefix[0] + "</prefix>\n");
 		}
@@ -239,7 +239,7 @@ while (!(bool) oDclxxx.EoF) {
 	// County is written only for Oregon addresses, using the county code stored on the master
 	// record.
 	if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._state), "OR") && !Empty(oMaster.FIELDGET(FormSymbols._fcounty))) {
-		FWrite((IntPtr) pHandle, "<county>" + FP1Helpers.Functions.SayCounty(oMaster.FIELDGET(FormSymbols._fcounty), "OR", 0) + "</county>\n");
+		FWrite((IntPtr) pHandle, "<county>" + ZipCodes.Functions.SayCounty(oMaster.FIELDGET(FormSymbols._fcounty), "OR", 0) + "</county>\n");
 	}
 
 	FWrite((IntPtr) pHandle, "</address>\n");
@@ -297,7 +297,7 @@ while (!(bool) oDclxxx.EoF) {
 		cCheckNo = AllTrim((string) oRopnKsh.FIELDGET(FormSymbols._ocheck));
 	} else {
 		oEopnKsh.GoTo(nLoop01);
-		cCheckNo = AllTrim(FP1Helpers.Functions.NtoC((__Float) oEopnKsh.FIELDGET(FormSymbols._ocheck), 7, 0));
+		cCheckNo = AllTrim(ZipCodes.Functions.NtoC((__Float) oEopnKsh.FIELDGET(FormSymbols._ocheck), 7, 0));
 	}
 
 	FWrite((IntPtr) pHandle, "<transaction id=\"" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._trans)) + "\">\n");
@@ -310,11 +310,11 @@ while (!(bool) oDclxxx.EoF) {
 		FWrite((IntPtr) pHandle, "<tran-purpose>M</tran-purpose>\n");
 	}
 	FWrite((IntPtr) pHandle, "<description>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._purpose)) + "</description>\n");
-	FWrite((IntPtr) pHandle, "<amount>" + FP1Helpers.Functions.XNoTrailZero((__Float) oDclxxx.FIELDGET(FormSymbols._amount)) + "</amount>\n");
+	FWrite((IntPtr) pHandle, "<amount>" + ZipCodes.Functions.XNoTrailZero((__Float) oDclxxx.FIELDGET(FormSymbols._amount)) + "</amount>\n");
 	if (__StringEquals(cLoop, "D") && !Empty(oDclxxx.FIELDGET(FormSymbols._form))) {
 		FWrite((IntPtr) pHandle, "<payment-method>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._form)) + "</payment-method>\n");
 	}
-	FWrite((IntPtr) pHandle, "<date>" + FP1Helpers.Functions.XDtoDT((__Date) oDclxxx.FIELDGET(FormSymbols._itemdate)) + "</date>\n");
+	FWrite((IntPtr) pHandle, "<date>" + ZipCodes.Functions.XDtoDT((__Date) oDclxxx.FIELDGET(FormSymbols._itemdate)) + "</date>\n");
 	if (!Empty(cCheckNo)) {
 		FWrite((IntPtr) pHandle, "<check-no>" + cCheckNo + "</check-no>\n");
 	}
@@ -417,7 +417,7 @@ bool lRunCheck = true;
 __Float nAmount;
 uint nAscan;
 
-if (__Usual.__InexactNotEquals(Send(oServer, "FIELDGET", FormSymbols._fbranch), FP1Helpers.Functions.GLOnBRANCHNO)) {
+if (__Usual.__InexactNotEquals(Send(oServer, "FIELDGET", FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)) {
 	lRunCheck = false;
 } else if (Empty(Send(oServer, "FIELDGET", FormSymbols._occi))) {
 	if (!__Usual.__InexactEquals(cLoop, "C") || !__Usual.__InexactEquals(Send(oServer, "FIELDGET", FormSymbols._otype), "IK")) {
@@ -451,7 +451,7 @@ if (lRunCheck) {
 	}
 
 	// Date range with calendar year
-	nAmount = FP1Helpers.Functions.XDCAggr(dCycle1, (__Date) Send(oServer, "FIELDGET", FormSymbols._odate), "", "P", (XUseFile) __Usual.ToObject(oServer));
+	nAmount = ZipCodes.Functions.XDCAggr(dCycle1, (__Date) Send(oServer, "FIELDGET", FormSymbols._odate), "", "P", (XUseFile) __Usual.ToObject(oServer));
 
 	// A record is itemized once the year-to-date aggregate reaches 100. For example, a contributor
 	// at 60 who then gives 50 has an aggregate of 110, so the record is itemized. Records below

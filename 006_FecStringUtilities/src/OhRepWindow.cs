@@ -3,7 +3,7 @@ using System.Linq;
 using XSharp;
 using VO;
 using XSharp.RDD;
-using FP1Helpers;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 using XSharp.RDD.Enums;
@@ -391,22 +391,22 @@ public class OHRepWindow : StateRepWindow
         }
         // Old export files for this entity are deleted first, so that output from an earlier run
         // is not mixed in. A failed csv removal stops the run.
-        this.RemoveTemps(FP1Helpers.Functions.GLOcDCLPPATH, "S" + AllTrim(oDCEntitySLE.Buffer) + "*.ZIP");
-        if (!this.RemoveTemps(FP1Helpers.Functions.GLOcDCLPPATH, "C" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
+        this.RemoveTemps(ZipCodes.Functions.GLOcDCLPPATH, "S" + AllTrim(oDCEntitySLE.Buffer) + "*.ZIP");
+        if (!this.RemoveTemps(ZipCodes.Functions.GLOcDCLPPATH, "C" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
         {
             return false;
         }
-        if (!this.RemoveTemps(FP1Helpers.Functions.GLOcDCLPPATH, "E" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
+        if (!this.RemoveTemps(ZipCodes.Functions.GLOcDCLPPATH, "E" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
         {
             return false;
         }
-        if (!this.RemoveTemps(FP1Helpers.Functions.GLOcDCLPPATH, "L" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
+        if (!this.RemoveTemps(ZipCodes.Functions.GLOcDCLPPATH, "L" + AllTrim(oDCEntitySLE.Buffer) + "*.csv"))
         {
             return false;
         }
         // Printing straight to the printer asks for confirmation, because a long printout cannot
         // easily be avoided once it has started.
-        if (this.sOutDevice == FormSymbols._print && !FP1Helpers.Functions.YesNoBox("You're about to PRINT this report without first displaying it.  (It is recommended that you DISPLAY first to avoid starting a long printout.)\r\n\r\n" + "Are you sure this is what you want to do?", "Print without displaying"))
+        if (this.sOutDevice == FormSymbols._print && !ZipCodes.Functions.YesNoBox("You're about to PRINT this report without first displaying it.  (It is recommended that you DISPLAY first to avoid starting a long printout.)\r\n\r\n" + "Are you sure this is what you want to do?", "Print without displaying"))
         {
             return false;
         }
@@ -435,7 +435,7 @@ public class OHRepWindow : StateRepWindow
         }
         else
         {
-            FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         this.lStartPrn = false;
         return true;
@@ -506,7 +506,7 @@ public class OHRepWindow : StateRepWindow
         __Usual cFile = "", cIDNum = "";
         // Branch number padded to three places with underscores, e.g. branch 7 gives "OHIO__7".
         // XPreShow seeks the same name with the "F" prefix that XSaveNote is given here.
-        cFile = "OHIO" + PadL(LTrim(Str2(FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+        cFile = "OHIO" + PadL(LTrim(Str2(ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
         cIDNum = DToS(oDCDate1SLE.Buffer) + DToS(oDCDate2SLE.Buffer);
         cIDNum += PadR(oDCEntitySLE.Buffer, 12, " ");
         // The year is not padded, so it must be exactly 4 characters or every later field shifts.
@@ -524,7 +524,7 @@ public class OHRepWindow : StateRepWindow
         cIDNum += (oDCPACNameEmplCBX.Checked == true ? "X" : Space(1));
         // Trailing blanks are trimmed before saving. XPreShow pads back to 73, so empty trailing
         // fields read as blank.
-        FP1Helpers.Functions.XSaveNote("F", cFile, Trim(cIDNum), oIvNoteKsh);
+        ZipCodes.Functions.XSaveNote("F", cFile, Trim(cIDNum), oIvNoteKsh);
         return __Usual._NIL;
     }
 
@@ -566,7 +566,7 @@ public class OHRepWindow : StateRepWindow
             return false;
         }
         oIvNoteKsh.SetOrder("FILE");
-        cFile = "FOHIO" + PadL(LTrim(Str2(FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+        cFile = "FOHIO" + PadL(LTrim(Str2(ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
         if (oIvNoteKsh.Seek(new __Usual[] { cFile, false, false }))
         {
             // Pads to the full 73-character layout written by SaveEdits, so that short or trimmed
@@ -607,8 +607,8 @@ public class OHRepWindow : StateRepWindow
         // saved value is blank.
         if (Empty(oDCEntitySLE.Buffer))
         {
-            FP1Helpers.Functions.GLOoIVBRANCH.GoTo(FP1Helpers.Functions.GLOnBRNRECNO);
-            oDCEntitySLE.Buffer = Trim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid));
+            ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+            oDCEntitySLE.Buffer = Trim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid));
         }
         this.HideEm();
         return true;
@@ -623,13 +623,13 @@ public class OHRepWindow : StateRepWindow
     {
         if (Empty(oDCDate1SLE.Buffer))
         {
-            FP1Helpers.Functions.MsgBox("You must enter a BEGINNING DATE", "Missing Date");
+            ZipCodes.Functions.MsgBox("You must enter a BEGINNING DATE", "Missing Date");
             oDCDate1SLE.SetFocus();
             return false;
         }
         if (Empty(oDCDate2SLE.Buffer))
         {
-            FP1Helpers.Functions.MsgBox("You must enter an ENDING DATE", "Missing Date");
+            ZipCodes.Functions.MsgBox("You must enter an ENDING DATE", "Missing Date");
             oDCDate2SLE.SetFocus();
             return false;
         }
@@ -637,13 +637,13 @@ public class OHRepWindow : StateRepWindow
         {
             if (Empty(oDCEDate1SLE.Buffer))
             {
-                FP1Helpers.Functions.MsgBox("You must enter a BEGINNING EXPENDITURE DATE", "Missing Expenditure Date");
+                ZipCodes.Functions.MsgBox("You must enter a BEGINNING EXPENDITURE DATE", "Missing Expenditure Date");
                 oDCEDate1SLE.SetFocus();
                 return false;
             }
             if (Empty(oDCEDate2SLE.Buffer))
             {
-                FP1Helpers.Functions.MsgBox("You must enter an ENDING EXPENDITURE DATE", "Missing Expenditure Date");
+                ZipCodes.Functions.MsgBox("You must enter an ENDING EXPENDITURE DATE", "Missing Expenditure Date");
                 oDCEDate2SLE.SetFocus();
                 return false;
             }

@@ -5,7 +5,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static VOGUIClasses.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 
 public class STRepPrint : StateRepPrint {

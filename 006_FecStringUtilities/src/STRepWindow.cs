@@ -1,8 +1,8 @@
 #pragma warning disable 1591
 
 using XSharp;
-using FP1Helpers;
-using static FP1Helpers.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
@@ -439,7 +439,7 @@ public class STRepWindow : StateRepWindow
 
 		// Trim drops trailing blanks, so the last fields can be stored shorter than their width;
 		// FillControls pads back to 176 before reading.
-		FP1Helpers.Functions.XSaveNote("F", "STATE ", Core.Trim(cBuffStr), oIvNoteKsh);
+		ZipCodes.Functions.XSaveNote("F", "STATE ", Core.Trim(cBuffStr), oIvNoteKsh);
 
 		this.CanCloseWindow();
 		return true;

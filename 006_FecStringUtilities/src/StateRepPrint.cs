@@ -2,10 +2,10 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using Rt = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
-using GL = FP1Helpers.Functions;
+using GL = ZipCodes.Functions;
 
 /// <summary>
 /// Collects the itemized receipt, expenditure, loan and debt rows for a state disclosure report

@@ -3,8 +3,8 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using System.Runtime.CompilerServices;
 using VO;
-using FP1Helpers;
-using static FP1Helpers.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// The state report window

@@ -125,7 +125,7 @@ public partial class TNRepWindow : StateRepWindow
                     // The default export name is the data path, then the branch abbreviation, an
                     // underscore, the report date as YYYYMMDD, and ".csv". It is filled in only
                     // when the box is empty, so a name the user chose is kept.
-                    oDCFileNameSLE.Buffer = (__Usual)(FP1Helpers.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
+                    oDCFileNameSLE.Buffer = (__Usual)(ZipCodes.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
                 }
             }
             else
@@ -168,7 +168,7 @@ public partial class TNRepWindow : StateRepWindow
                 {
                     // The default name follows the report date while export is ticked, even if the
                     // name was edited by hand.
-                    oDCFileNameSLE.Buffer = (__Usual)(FP1Helpers.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
+                    oDCFileNameSLE.Buffer = (__Usual)(ZipCodes.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
                 }
             }
         }
@@ -250,7 +250,7 @@ public partial class TNRepWindow : StateRepWindow
 
         // The dialog starts at the current name only when that file already exists. Otherwise it
         // opens on the CSV files in the data path.
-        oSaveAsFileDlg = new SaveAsDialog(new __Usual[] { new __Usual((object)this), !CoreFunctions.File((string)oDCFileNameSLE.CurrentText) ? (__Usual)(FP1Helpers.Functions.GLOcDCLPPATH + "*.CSV") : (__Usual)oDCFileNameSLE.CurrentText });
+        oSaveAsFileDlg = new SaveAsDialog(new __Usual[] { new __Usual((object)this), !CoreFunctions.File((string)oDCFileNameSLE.CurrentText) ? (__Usual)(ZipCodes.Functions.GLOcDCLPPATH + "*.CSV") : (__Usual)oDCFileNameSLE.CurrentText });
 
         oSaveAsFileDlg.Show();
 
@@ -293,7 +293,7 @@ public partial class TNRepWindow : StateRepWindow
         }
 
         // Only printing asks for confirmation. Display goes straight through.
-        if (sOutDevice == FormSymbols._print && !FP1Helpers.Functions.YesNoBox("You're about to PRINT this report without first displaying it.  (It is recommended that you DISPLAY first to avoid starting a long printout.)" + "\r\n" + "\r\n" + "Are you sure this is what you want to do?", "Print without displaying"))
+        if (sOutDevice == FormSymbols._print && !ZipCodes.Functions.YesNoBox("You're about to PRINT this report without first displaying it.  (It is recommended that you DISPLAY first to avoid starting a long printout.)" + "\r\n" + "\r\n" + "Are you sure this is what you want to do?", "Print without displaying"))
         {
             return (__Usual)false;
         }
@@ -329,7 +329,7 @@ public partial class TNRepWindow : StateRepWindow
         }
         else
         {
-            FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         lStartPrn = false;
         this.EnableDisableControls(1);
@@ -346,7 +346,7 @@ public partial class TNRepWindow : StateRepWindow
         // Settings are kept per branch. The branch number is right-aligned in 3 characters,
         // trimmed, then left-padded with underscores to exactly 3 characters. For example, branch
         // 42 becomes "TN___42".
-        cPrimKey = "TN__" + RtFunctions.PadL((__Usual)CoreFunctions.LTrim(RtFunctions.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3u)), 3, "_");
+        cPrimKey = "TN__" + RtFunctions.PadL((__Usual)CoreFunctions.LTrim(RtFunctions.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3u)), 3, "_");
 
         // Each date takes 8 characters from DToS. An empty date produces blanks, which keeps the
         // positions stable for the reader in XPreShow.
@@ -363,7 +363,7 @@ public partial class TNRepWindow : StateRepWindow
 
         // Trailing blanks are removed before saving, so a blank category or balance leaves a
         // shorter string. XPreShow pads it back to 46.
-        FP1Helpers.Functions.XSaveNote("F", cPrimKey, CoreFunctions.RTrim(cData), oIvNoteKsh);
+        ZipCodes.Functions.XSaveNote("F", cPrimKey, CoreFunctions.RTrim(cData), oIvNoteKsh);
 
         return __Usual._NIL;
     }
@@ -388,7 +388,7 @@ public partial class TNRepWindow : StateRepWindow
         // Same branch suffix as SaveEdits, with an "F" in front; SaveEdits passes "F" as a
         // separate argument to XSaveNote. Branch 7 gives "  7", trimmed to "7", padded to "__7",
         // so the key is "FTN____7".
-        cPrimKey = "FTN__" + RtFunctions.PadL((__Usual)CoreFunctions.LTrim(RtFunctions.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3u)), 3, "_");
+        cPrimKey = "FTN__" + RtFunctions.PadL((__Usual)CoreFunctions.LTrim(RtFunctions.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3u)), 3, "_");
         if ((bool)oIvNoteKsh.Seek(cPrimKey, false, false))
         {
             // The stored text is right-trimmed on save, so it is padded back to 46 characters here
@@ -409,11 +409,11 @@ public partial class TNRepWindow : StateRepWindow
         }
         else
         {
-            oDCRptDateSLE.Buffer = (__Usual)FP1Helpers.Functions.XDateToday();
+            oDCRptDateSLE.Buffer = (__Usual)ZipCodes.Functions.XDateToday();
             // A branch with no saved settings defaults to the current calendar year, support "S",
             // category "M", a blank treasurer date and a zero balance.
-            oDCDate1SLE.Buffer = (__Usual)RtFunctions.CToD("01/01/" + RtFunctions.Str2((__Float)RtFunctions.Year(FP1Helpers.Functions.XDateToday()), 4u));
-            oDCDate2SLE.Buffer = (__Usual)RtFunctions.CToD("12/31/" + RtFunctions.Str2((__Float)RtFunctions.Year(FP1Helpers.Functions.XDateToday()), 4u));
+            oDCDate1SLE.Buffer = (__Usual)RtFunctions.CToD("01/01/" + RtFunctions.Str2((__Float)RtFunctions.Year(ZipCodes.Functions.XDateToday()), 4u));
+            oDCDate2SLE.Buffer = (__Usual)RtFunctions.CToD("12/31/" + RtFunctions.Str2((__Float)RtFunctions.Year(ZipCodes.Functions.XDateToday()), 4u));
             oDCSupportRBG.Value = (__Usual)"S";
             oDCTreasDateSLE.Buffer = (__Usual)RtFunctions.CToD(CoreFunctions.Space(8u));
             oDCBeginBalSLE.Buffer = (__Usual)0;
@@ -422,7 +422,7 @@ public partial class TNRepWindow : StateRepWindow
 
         // All spaces are removed from the branch abbreviation so that the default file name
         // contains no blanks. If the result is empty, a fixed name is used instead.
-        cBranchAbbrv = CoreFunctions.AllTrim(RtFunctions.StrTran(FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20abbrv), CoreFunctions.Space(1u)));
+        cBranchAbbrv = CoreFunctions.AllTrim(RtFunctions.StrTran(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20abbrv), CoreFunctions.Space(1u)));
 
         if (RtFunctions.Empty(cBranchAbbrv))
         {
@@ -432,7 +432,7 @@ public partial class TNRepWindow : StateRepWindow
         // Export always starts ticked, and its name is derived from the report date that was just
         // restored.
         oDCExcelCBX.Checked = (__Usual)true;
-        oDCFileNameSLE.Buffer = (__Usual)(FP1Helpers.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
+        oDCFileNameSLE.Buffer = (__Usual)(ZipCodes.Functions.GLOcDCLPPATH + cBranchAbbrv + "_" + RtFunctions.DToS((__Date)oDCRptDateSLE.Buffer) + ".csv");
         return (__Usual)true;
     }
 
@@ -445,7 +445,7 @@ public partial class TNRepWindow : StateRepWindow
         // exported.
         if (RtFunctions.Empty(oDCTreasDateSLE.Buffer))
         {
-            FP1Helpers.Functions.MsgBox("Enter the date the Treasurer was appointed.", "Missing Date");
+            ZipCodes.Functions.MsgBox("Enter the date the Treasurer was appointed.", "Missing Date");
             oDCTreasDateSLE.SetFocus();
             return (__Usual)false;
         }
@@ -461,7 +461,7 @@ public partial class TNRepWindow : StateRepWindow
             // comparison ignores case.
             if (CoreFunctions.SLen(cFileNam) < 4u || CoreFunctions.Upper(CoreFunctions.SubStr3(cFileNam, CoreFunctions.SLen(cFileNam) - 3u, 4u)) != ".CSV")
             {
-                FP1Helpers.Functions.MsgBox("The output file must end in .CSV", ".CSV is Required");
+                ZipCodes.Functions.MsgBox("The output file must end in .CSV", ".CSV is Required");
                 oDCFileNameSLE.SetFocus();
                 return (__Usual)false;
             }

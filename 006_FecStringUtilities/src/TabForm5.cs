@@ -122,7 +122,7 @@ public class TabForm5 : XTabPage {
     /// the two must stay in step if name formatting changes.
     /// </summary>
     private XSharp.__Usual GetAgentName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XMakeName((string)((XSingleLineEdit)this.oDCAgentPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCAgentPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAgentSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
     }
     
     private XSharp.__Usual GetAgentPhoneSLE() {
@@ -163,7 +163,7 @@ public class TabForm5 : XTabPage {
     /// validated field value.
     /// </summary>
     private XSharp.__Usual GetCustName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XMakeName((string)((XSingleLineEdit)this.oDCPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCMNameSLE).Buffer, (string)((XSingleLineEdit)this.oELLELIANameSLE).Buffer, (string)((XSingleLineEdit)this.oDCSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCMNameSLE).Buffer, (string)((XSingleLineEdit)this.oELLELIANameSLE).Buffer, (string)((XSingleLineEdit)this.oDCSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
     }
     
     private XSharp.__Usual GetCustPhoneSLE() {

@@ -140,7 +140,7 @@ public class TabForm6 : XTabPage {
     /// XPrefixSLE prefix control is cast to XSingleLineEdit to read its Buffer.
     /// </summary>
     private XSharp.__Usual GetATreasFECName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XFECName((string)((XSingleLineEdit)this.oDCAPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCALNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCASuffixSLE).Buffer, ((byte)(38))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XFECName((string)((XSingleLineEdit)this.oDCAPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCALNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCASuffixSLE).Buffer, ((byte)(38))));
     }
     
     /// <summary>
@@ -149,7 +149,7 @@ public class TabForm6 : XTabPage {
     /// builders.
     /// </summary>
     private XSharp.__Usual GetATreasName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XMakeName((string)((XSingleLineEdit)this.oDCAPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCALNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCASuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCAPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCAFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCAMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCALNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCASuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
     }
     
     private XSharp.__Usual GetAZipSLE() {
@@ -189,14 +189,14 @@ public class TabForm6 : XTabPage {
     /// would silently file the wrong person's name.
     /// </summary>
     private XSharp.__Usual GetTreasFECName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XFECName((string)((XSingleLineEdit)this.oDCTPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCTFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTSuffixSLE).Buffer, ((byte)(38))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XFECName((string)((XSingleLineEdit)this.oDCTPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCTFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTSuffixSLE).Buffer, ((byte)(38))));
     }
     
     /// <summary>
     /// Display-style name for the treasurer, parallel to GetATreasName.
     /// </summary>
     private XSharp.__Usual GetTreasName() {
-        return (XSharp.__Usual)((XSharp.__Usual)FP1Helpers.Functions.XMakeName((string)((XSingleLineEdit)this.oDCTPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCTFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCTPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCTFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCTSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
     }
     
     private XSharp.__Usual GetTStateSLE() {

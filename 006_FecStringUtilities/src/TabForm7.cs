@@ -44,10 +44,10 @@ public class TabForm7 : XTabPage
 		AAdd(aStructure, new __Array(new __Usual[] { "BNAME", "C", 50, 0, "Bank Name" }));
 		AAdd(aStructure, new __Array(new __Usual[] { "BCHANGED", "C", 1, 0, "Changed" }));
 
-		FP1Helpers.Functions.XInitBrowser(oDCbForm7, new solreTor.bServer.bArrayServer(aStructure, aDataArray), "MENU", 10, false);
+		ZipCodes.Functions.XInitBrowser(oDCbForm7, new solreTor.bServer.bArrayServer(aStructure, aDataArray), "MENU", 10, false);
 
 		oDCbForm7.RemoveColumn("BCHANGED", false);
-		FP1Helpers.Functions.XMaxFitLen(oDCbForm7, "BANO/BNAME");
+		ZipCodes.Functions.XMaxFitLen(oDCbForm7, "BANO/BNAME");
 		return __Usual._NIL;
 	}
 
@@ -147,7 +147,7 @@ public class TabForm7 : XTabPage
 
 			if (Empty(oDCVendorSLE.Buffer))
 			{
-				FP1Helpers.Functions.MsgBox("Enter a Vendor Code", "No Vendor Code, Cannot Save");
+				ZipCodes.Functions.MsgBox("Enter a Vendor Code", "No Vendor Code, Cannot Save");
 				return false;
 			}
 

@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 
 #pragma warning disable 1591
 
@@ -119,9 +119,9 @@ public class TabForm4 : XTabPage
 
         solreTor.bServer.bArrayServer oArrayServer = new solreTor.bServer.bArrayServer(aStructure, aDataArray);
 
-        FP1Helpers.Functions.XInitBrowser(oDCbForm4, oArrayServer, "MENU", 10, false);
+        ZipCodes.Functions.XInitBrowser(oDCbForm4, oArrayServer, "MENU", 10, false);
         oDCbForm4.RemoveColumn("BCHANGED", false);
-        FP1Helpers.Functions.XMaxFitLen(oDCbForm4, "BANO/BNAME/BREL");
+        ZipCodes.Functions.XMaxFitLen(oDCbForm4, "BANO/BNAME/BREL");
 
         return __Usual._NIL;
     }
@@ -224,7 +224,7 @@ public class TabForm4 : XTabPage
         {
             if (XSharp.RT.Functions.Empty(oDCAccSLE.Buffer))
             {
-                FP1Helpers.Functions.MsgBox("Enter a PAC File number", "No File, Cannot Save");
+                ZipCodes.Functions.MsgBox("Enter a PAC File number", "No File, Cannot Save");
                 return false;
             }
 
@@ -253,7 +253,7 @@ public class TabForm4 : XTabPage
             }
             else
             {
-                FP1Helpers.Functions.MsgBox(XSharp.RT.Functions.Send(oDCbForm4.Server, "FIELDGET", FormSymbols._brel) + oDCRelationshipSLE.Buffer, "Not Changed");
+                ZipCodes.Functions.MsgBox(XSharp.RT.Functions.Send(oDCbForm4.Server, "FIELDGET", FormSymbols._brel) + oDCRelationshipSLE.Buffer, "Not Changed");
             }
 
             if (lDirty)

@@ -1,9 +1,9 @@
 using System;
 using XSharp;
-using FP1Helpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// The TxRepPrint class.
@@ -217,7 +217,7 @@ public unsafe class TxRepPrint : StateRepPrint
         FWrite((IntPtr)pHandle, "</xsd:ofcHeld>\n");
         FWrite((IntPtr)pHandle, "<xsd:ofcSought>\n");
         FWrite((IntPtr)pHandle, "<ofcCd>" + AllTrim(cOffice) + "</ofcCd>\n");
-        y = FP1Helpers.Functions.XOfficeArray("TX");
+        y = ZipCodes.Functions.XOfficeArray("TX");
         cTemStr = AllTrim(cOffice);
         z = 0;
         // A linear search for the exact trimmed office code in the first column; z stays 0 when
@@ -248,7 +248,7 @@ public unsafe class TxRepPrint : StateRepPrint
         FWrite((IntPtr)pHandle, "<entityCd>IND</entityCd>\n");
         // The treasurer name is split into five parts, used as title, first, middle, last and
         // suffix in that order.
-        y = FP1Helpers.Functions.XFEC2AName(AllTrim((string)GLOoIVBRANCH.FIELDGET("FTREAS")));
+        y = ZipCodes.Functions.XFEC2AName(AllTrim((string)GLOoIVBRANCH.FIELDGET("FTREAS")));
 
         FWrite((IntPtr)pHandle, "<lastName>" + (string)y[3] + "</lastName>\n");
         FWrite((IntPtr)pHandle, "<firstName>" + RTrim((string)(y[1] + (__Usual)" " + y[2])) + "</firstName>\n");
@@ -480,7 +480,7 @@ public unsafe class TxRepPrint : StateRepPrint
             }
             if (Empty(cMemo))
             {
-                cMemo = FP1Helpers.Functions.TXPurpose((string)oDclxxx.FIELDGET("PURPOSE"));
+                cMemo = ZipCodes.Functions.TXPurpose((string)oDclxxx.FIELDGET("PURPOSE"));
             }
             // ITEMCODE is overwritten on the row, so later output (catgCd in ExpdXML and the
             // Schedule F category lookup) sees the mapped code, not the original one.
@@ -961,7 +961,7 @@ public unsafe class TxRepPrint : StateRepPrint
         uint x;
 
         cCat = "";
-        a = FP1Helpers.Functions.XDisbCatArray(false);
+        a = ZipCodes.Functions.XDisbCatArray(false);
 
         cSchedule = (string)oDclxxx.FIELDGET("RPTFORM");
         PageHeader(cSchedule);

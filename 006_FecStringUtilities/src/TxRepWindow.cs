@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
@@ -417,7 +417,7 @@ public class TxRepWindow : StateRepWindow
 			return false;
 		}
 		if (sOutDevice == FormSymbols._print &&
-				!FP1Helpers.Functions.YesNoBox("You're about to PRINT this report without first " +
+				!ZipCodes.Functions.YesNoBox("You're about to PRINT this report without first " +
 				"displaying it.  (It is recommended that you DISPLAY first to avoid " +
 				"starting a long printout.)" +
 				"\r\n" +
@@ -477,7 +477,7 @@ public class TxRepWindow : StateRepWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 		}
 		// The flag is cleared and the controls re-enabled on both the valid and invalid printer
 		// paths.
@@ -495,7 +495,7 @@ public class TxRepWindow : StateRepWindow
 		// The note id is "TEX_" plus the branch number left-padded with "_" to three characters,
 		// e.g. branch 7 gives "TEX___7". XPreShow seeks "FTEX_..." because XSaveNote is called
 		// with "F" as its first argument, so the two prefixes must stay in step.
-		cId = "TEX_" + RT.PadL(Core.LTrim(RT.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+		cId = "TEX_" + RT.PadL(Core.LTrim(RT.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
 		// Create the string
 		cData = RT.DToS((__Date)oDCDate1SLE.Buffer) + RT.DToS((__Date)oDCDate2SLE.Buffer);
 		// Str2 with width 3 keeps this field at three characters for values up to 999, e.g. 5
@@ -515,7 +515,7 @@ public class TxRepWindow : StateRepWindow
 		cData += RT.Str2((__Float)oDCDistrictSLE.Buffer, 3);
 		// The trailing blanks are trimmed before saving; XPreShow pads the text back out to 107 so
 		// the SubStr offsets still work on a short record.
-		FP1Helpers.Functions.XSaveNote("F", cId, Core.Trim(cData), oIvNoteKsh);
+		ZipCodes.Functions.XSaveNote("F", cId, Core.Trim(cData), oIvNoteKsh);
 		return __Usual._NIL;
 	}
 
@@ -533,7 +533,7 @@ public class TxRepWindow : StateRepWindow
 			return false;
 		}
 		oIvNoteKsh.SetOrder("FILE");
-		cId = "FTEX_" + RT.PadL(Core.LTrim(RT.Str2((__Float)FP1Helpers.Functions.GLOnBRANCHNO, 3)), 3, "_");
+		cId = "FTEX_" + RT.PadL(Core.LTrim(RT.Str2((__Float)ZipCodes.Functions.GLOnBRANCHNO, 3)), 3, "_");
 		if ((bool)oIvNoteKsh.Seek(cId, false, false))
 		{
 			// Padding to 107 restores the full record length, so a record saved with trailing
@@ -557,14 +557,14 @@ public class TxRepWindow : StateRepWindow
 		{
 			// With no saved settings, the range defaults to the year to date, e.g. January 1 up to
 			// today, with a monthly report for the current month.
-			oDCDate1SLE.Buffer = RT.CToD("01/01/" + RT.Str2((__Float)RT.Year(FP1Helpers.Functions.XDateToday()), 4));
-			oDCDate2SLE.Buffer = FP1Helpers.Functions.XDateToday();
+			oDCDate1SLE.Buffer = RT.CToD("01/01/" + RT.Str2((__Float)RT.Year(ZipCodes.Functions.XDateToday()), 4));
+			oDCDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 			oDCRptNumSLE.Buffer = 1;
 			oDCCOACBX.Checked = false;
 			oDCFilingGroupCMB.Value = "COH";
 			oDCFormTypeCMB.Value = "COH";
 			oDCRptTypeRBG.Value = "MON";
-			oDCMonthSLE.Value = Core.Upper(Core.SubStr3(RT.CMonth(FP1Helpers.Functions.XDateToday()), 1, 3));
+			oDCMonthSLE.Value = Core.Upper(Core.SubStr3(RT.CMonth(ZipCodes.Functions.XDateToday()), 1, 3));
 			oDCElDateSLE.Buffer = RT.CToD(Core.Space(0));
 			oDCElTypeSLE.Value = Core.Space(0);
 			oDCElDescSLE.Buffer = Core.Space(0);

@@ -42,7 +42,7 @@ public partial class VARepPrint : StateRepPrint {
 		// Output name is the path, the trimmed registration number and the deadline date string;
 		// an amended filing then adds "A_" and the left-trimmed sequence, so a filing with
 		// sequence 2 ends in "A_2.TXT".
-		cOutFile = FP1Helpers.Functions.GLOcDCLPPATH + ((string)oParentWD.EntitySLE.Buffer).Trim() + DeadLineDateStr();
+		cOutFile = ZipCodes.Functions.GLOcDCLPPATH + ((string)oParentWD.EntitySLE.Buffer).Trim() + DeadLineDateStr();
 		if (oParentWD.AmendedCBX.Checked == true) cOutFile = cOutFile + "A_" + ((string)(Str2(oParentWD.SequenceSLE.Buffer, (uint)(3)))).TrimStart();
 		cOutFile = cOutFile + ".TXT";
 		pHandle = (void*)FCreate(cOutFile);
@@ -81,13 +81,13 @@ public partial class VARepPrint : StateRepPrint {
 		FcSay(nLineNo, 30, ((string)oParentWD.EntitySLE.Buffer).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Committee:");
-		FcSay(nLineNo, 25, ((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)).TrimEnd());
+		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Report Year:");
 		FcSay(nLineNo, 25, oParentWD.RptYearSLE.Buffer);
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Filing Date:");
-		FcSay(nLineNo, 25, DToC(FP1Helpers.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5));
+		FcSay(nLineNo, 25, DToC(ZipCodes.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Start Date:");
 		FcSay(nLineNo, 25, DToC(dDate1));
@@ -96,19 +96,19 @@ public partial class VARepPrint : StateRepPrint {
 		FcSay(nLineNo, 25, DToC(dDate2));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Address:");
-		FcSay(nLineNo, 25, ((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20street)).TrimEnd());
+		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20street)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "City:");
-		FcSay(nLineNo, 25, ((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20city)).TrimEnd());
+		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20city)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "State:");
-		FcSay(nLineNo, 25, ((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)).TrimEnd());
+		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Zip:");
-		FcSay(nLineNo, 25, ((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)).TrimEnd());
+		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Officer:");
-		FcSay(nLineNo, 25, FP1Helpers.Functions.XFEC2StrName(((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)).TrimEnd()));
+		FcSay(nLineNo, 25, ZipCodes.Functions.XFEC2StrName(((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)).TrimEnd()));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Security Code:");
 		FcSay(nLineNo, 25, Empty(oParentWD.PasswordSLE.Buffer) ? "* Missing *" : "* Entered *");
@@ -137,22 +137,22 @@ public partial class VARepPrint : StateRepPrint {
 		FWrite((IntPtr)pHandle, "/*Header Section\r\n");
 		FWrite((IntPtr)pHandle, "#FILINGCODE=C\r\n");
 		FWrite((IntPtr)pHandle, "#REGNMBR=" + RTrim((string)oParentWD.EntitySLE.Buffer) + "\r\n");
-		FWrite((IntPtr)pHandle, "#COMMITTEE=" + RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#COMMITTEE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#REPORTYEAR=" + oParentWD.RptYearSLE.Buffer + "\r\n");
-		FWrite((IntPtr)pHandle, "#FILINGDATE=" + DToC(FP1Helpers.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5) + "\r\n");
+		FWrite((IntPtr)pHandle, "#FILINGDATE=" + DToC(ZipCodes.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5) + "\r\n");
 		FWrite((IntPtr)pHandle, "#RPTSTARTDATE=" + DToC(dDate1) + "\r\n");
 		FWrite((IntPtr)pHandle, "#RPTENDDATE=" + DToC(dDate2) + "\r\n");
-		FWrite((IntPtr)pHandle, "#ADDRESS=" + RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20street)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#ADDRESS=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20street)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#ADDRESS2=\r\n");
 		FWrite((IntPtr)pHandle, "#ADDRESS3=\r\n");
-		FWrite((IntPtr)pHandle, "#CITY=" + RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20city)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#STATE=" + RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#ZIPCODE=" + RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#OFFICER=" + FP1Helpers.Functions.XFEC2StrName(RTrim((string)FP1Helpers.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas))) + "\r\n");
+		FWrite((IntPtr)pHandle, "#CITY=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20city)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#STATE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#ZIPCODE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#OFFICER=" + ZipCodes.Functions.XFEC2StrName(RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas))) + "\r\n");
 		FWrite((IntPtr)pHandle, "#SECURITY_CODE=" + RTrim((string)oParentWD.PasswordSLE.Buffer) + "\r\n");
 		// The version line is written inside comment markers and keeps only the text before the
 		// first dot of the version string.
-		FWrite((IntPtr)pHandle, "/*#VERSION=FILPAC - Version " + SubStr3(FP1Helpers.Functions.GLOcVERSION, 1, At(".", FP1Helpers.Functions.GLOcVERSION) - 1u) + "*/\r\n");
+		FWrite((IntPtr)pHandle, "/*#VERSION=FILPAC - Version " + SubStr3(ZipCodes.Functions.GLOcVERSION, 1, At(".", ZipCodes.Functions.GLOcVERSION) - 1u) + "*/\r\n");
 		FWrite((IntPtr)pHandle, "#FILINGTYPE=" + (oParentWD.AmendedCBX.Checked != true ?  "R" : "A" ) + "\r\n");
 		FWrite((IntPtr)pHandle, "#AmendedCount=" + LTrim(Str2(oParentWD.SequenceSLE.Buffer, 3u)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#FINAL=" + (oParentWD.FinalCBX.Checked != true?  "N" : "Y" ) + "\r\n");

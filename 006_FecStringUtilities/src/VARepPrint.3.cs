@@ -52,7 +52,7 @@ public partial class VARepPrint : StateRepPrint
                 // Aborting returns false before the disbursement pass, leaving totals partial.
                 return false;
             }
-            if ((__Usual)oRopnKsh.FIELDGET(FormSymbols._fbranch) == FP1Helpers.Functions.GLOnBRANCHNO)
+            if ((__Usual)oRopnKsh.FIELDGET(FormSymbols._fbranch) == ZipCodes.Functions.GLOnBRANCHNO)
             {
                 bool lItemize = true;
                 nTempokey = (uint)oRopnKsh.FIELDGET(FormSymbols._oano);
@@ -138,7 +138,7 @@ public partial class VARepPrint : StateRepPrint
             {
                 return false;
             }
-            if ((__Usual)oEopnKsh.FIELDGET(FormSymbols._fbranch) == FP1Helpers.Functions.GLOnBRANCHNO)
+            if ((__Usual)oEopnKsh.FIELDGET(FormSymbols._fbranch) == ZipCodes.Functions.GLOnBRANCHNO)
             {
                 bool lItemize = true;
                 if (Empty(oEopnKsh.FIELDGET(FormSymbols._occi)))
@@ -242,18 +242,18 @@ public partial class VARepPrint : StateRepPrint
                 FWrite((IntPtr)pHandle, cVersion + ",");
                 // NoCommaStr is applied to text fields so a comma in the data does not split a
                 // field in the comma-delimited row.
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr(cPartyAddress) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._occupation)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr(cPartyName) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr(cPartyAddress) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._occupation)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr(cPartyName) + ",");
                 FWrite((IntPtr)pHandle, "R,");
                 FWrite((IntPtr)pHandle, DToC((__Date)oDclxxx.FIELDGET(FormSymbols._itemdate)) + ",");
                 FWrite((IntPtr)pHandle, LTrim(Str3((__Float)oDclxxx.FIELDGET(FormSymbols._amount), 10, 2)) + ",");
                 FWrite((IntPtr)pHandle, LTrim(Str3((__Float)oDclxxx.FIELDGET(FormSymbols._amount2), 10, 2)) + ",");
-                FWrite((IntPtr)pHandle, FP1Helpers.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._employer)) + ",");
+                FWrite((IntPtr)pHandle, ZipCodes.Functions.NoCommaStr((string)oDclxxx.FIELDGET(FormSymbols._employer)) + ",");
                 FWrite((IntPtr)pHandle, Chr(13) + Chr(10));
                 oPrintBar.Advance(1);
                 oDclxxx.Skip(1);

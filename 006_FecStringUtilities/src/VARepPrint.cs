@@ -142,7 +142,7 @@ public partial class VARepPrint : StateRepPrint
 			cReturn = "01152008";
 
 		else // Use today
-			cReturn = RtFunctions.StrTran(new __Usual[] { RtFunctions.DToC(FP1Helpers.Functions.XDateToday()), "/" });
+			cReturn = RtFunctions.StrTran(new __Usual[] { RtFunctions.DToC(ZipCodes.Functions.XDateToday()), "/" });
 
 		// The caller always gets a non-empty string. An unknown code still yields today's date
 		// rather than an empty value.
@@ -276,7 +276,7 @@ public partial class VARepPrint : StateRepPrint
 			// the parent window with the branch field from the branch data server.
 			FcSay(new __Usual[] { nLineNo, nBegCol + 13,
 				CoreFunctions.RTrim((string)RtFunctions.IVarGet((object)__Usual.ToObject(RtFunctions.IVarGet((object)oParentWD, "EntitySLE")), "Buffer")) + " - " +
-				((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20brn }),
+				((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20brn }),
 				__Usual._NIL, 1, false, false, 1 });
 
 			// Label and value columns in this block are fixed numbers, not the per-schedule column
@@ -285,10 +285,10 @@ public partial class VARepPrint : StateRepPrint
 			// Street, city, state and zip are each right-trimmed and joined by single spaces. An
 			// empty field still leaves its separating space.
 			FcSay(new __Usual[] { nLineNo, 84,
-				CoreFunctions.RTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20street })) + " " +
-				CoreFunctions.RTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20city })) + " " +
-				CoreFunctions.RTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20st })) + " " +
-				CoreFunctions.RTrim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20zip })),
+				CoreFunctions.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20street })) + " " +
+				CoreFunctions.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20city })) + " " +
+				CoreFunctions.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20st })) + " " +
+				CoreFunctions.RTrim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(new __Usual[] { FormSymbols._f20zip })),
 				__Usual._NIL, 1, false, false, 1 });
 
 			AddLine(new __Usual[] { 1 });

@@ -2,8 +2,8 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
-using FP1Helpers;
+using static ZipCodes.Functions;
+using ZipCodes;
 
 
 
@@ -354,7 +354,7 @@ XSharp.RT.Functions.__InternalSend((__Usual)(object)oPrintWindow, "Destroy", new
 }
 else
 {
-FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption) ;
+ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption) ;
 }
 lStartPrn=false ;
 EnableDisableControls(1) ;
@@ -390,7 +390,7 @@ cStr+=__Usual.__InexactEquals(oDCFinalCBX.Checked, (__Usual)true) ? "X" : XSharp
 cStr+=XSharp.RT.Functions.PadR(oDCVendor1SLE.Buffer, 6, " ")+XSharp.RT.Functions.PadR(oDCVendor2SLE.Buffer, 6, " ")+XSharp.RT.Functions.PadR(oDCVendor3SLE.Buffer, 6, " ") ;
 // Trim drops trailing blanks, so a record whose vendors are empty is shorter than 119 characters;
 // the reader pads it back before slicing.
-FP1Helpers.Functions.XSaveNote("F" ,cKey ,XSharp.Core.Functions.Trim( cStr ) ,oIvNoteKsh ) ;
+ZipCodes.Functions.XSaveNote("F" ,cKey ,XSharp.Core.Functions.Trim( cStr ) ,oIvNoteKsh ) ;
 }
 return __Usual._NIL ;
 }
@@ -524,13 +524,13 @@ oProbe.dDate1=(__Date)oDCDate1SLE.Buffer;
 oProbe.dDate2=(__Date)oDCDate2SLE.Buffer;
 if (XSharp.RT.Functions.Empty(oProbe.dDate1))
 {
-FP1Helpers.Functions.MsgBox("You must enter a starting date.","Missing Date") ;
+ZipCodes.Functions.MsgBox("You must enter a starting date.","Missing Date") ;
 oDCDate1SLE.SetFocus() ;
 return false ;
 }
 if (XSharp.RT.Functions.Empty(oProbe.dDate2))
 {
-FP1Helpers.Functions.MsgBox("You must enter an ending date.","Missing Date") ;
+ZipCodes.Functions.MsgBox("You must enter an ending date.","Missing Date") ;
 oDCDate2SLE.SetFocus() ;
 return false ;
 }
@@ -546,7 +546,7 @@ for (uint n=1; n <= XSharp.RT.Functions.ALen(aDates); n++)
 cDateCode=(string)(cDateCode+XSharp.RT.Functions.DToC((__Date)aDates[(int)n - 1, 0])+" to "+XSharp.RT.Functions.DToC((__Date)aDates[(int)n - 1, 1])+XSharp.Core.Functions.Space(2)+aDates[(int)n - 1, 2]+"\r\n");
 }
 cDateCode+="\r\nDo you wish to continue?" ;
-if (!FP1Helpers.Functions.YesNoBox(cDateCode,"Potentially Invalid Dates"))
+if (!ZipCodes.Functions.YesNoBox(cDateCode,"Potentially Invalid Dates"))
 {
 oDCDate1SLE.SetFocus() ;
 return false ;

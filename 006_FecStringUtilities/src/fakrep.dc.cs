@@ -189,7 +189,7 @@ public override __Usual PrintDisplay(params __Usual[] args)
 			}
 		else
 			{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 			}
 		// Reset the flag and restore the controls on both paths, so a printer failure still leaves
 		// the window usable.

@@ -32,7 +32,7 @@ public class FECForm99Print : XPrintBase
 	public virtual __Usual PostPageHeader(params __Usual[] args)
 	{
 		FcSay(nLineNo, nBegCol, "Committee ID", __Usual._NIL, 1, true, false, 2);
-		FcSay(nLineNo, 15, Upper(Trim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid))), __Usual._NIL, 1, false, false, 2);
+		FcSay(nLineNo, 15, Upper(Trim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid))), __Usual._NIL, 1, false, false, 2);
 		FcSay(nLineNo, 40, "Output File:", __Usual._NIL, 1, true, false, 2);
 		FcSay(nLineNo, 52, cHandle, __Usual._NIL, 1, false, false, 2);
 		AddLine(1);
@@ -42,7 +42,7 @@ public class FECForm99Print : XPrintBase
 		AddLine(1);
 
 		FcSay(nLineNo, nBegCol, "Date", __Usual._NIL, 1, true, false, 2);
-		FcSay(nLineNo, 15, FP1Helpers.Functions.XDateSpell(dDate, false, true), __Usual._NIL, 1, false, false, 2);
+		FcSay(nLineNo, 15, ZipCodes.Functions.XDateSpell(dDate, false, true), __Usual._NIL, 1, false, false, 2);
 		AddLine(1);
 
 		Midline(1);
@@ -61,7 +61,7 @@ public class FECForm99Print : XPrintBase
 		PageHeader();
 		PostPageHeader();
 
-		aMessage = FP1Helpers.Functions.XMleWordWrap(cLetter, (int)ColToPix(nEndCol - 5 - (nBegCol + 5)), false, false, null);
+		aMessage = ZipCodes.Functions.XMleWordWrap(cLetter, (int)ColToPix(nEndCol - 5 - (nBegCol + 5)), false, false, null);
 		if (ALen(aMessage) > 0)
 		{
 			for (uint i = 1; i <= ALen(aMessage); i++)
@@ -190,7 +190,7 @@ public class FECForm99Win : FECDataWindow
 	{
 		VO.OpenDialog oGetFile;
 
-		oGetFile = new VO.OpenDialog(this, FP1Helpers.Functions.GLOcDCLPPATH + "F99*.FEC");
+		oGetFile = new VO.OpenDialog(this, ZipCodes.Functions.GLOcDCLPPATH + "F99*.FEC");
 		oGetFile.Show();
 		oDCFileNameSLE.Buffer = oGetFile.FileName;
 		ReadFECFile(oGetFile.FileName);
@@ -252,7 +252,7 @@ public class FECForm99Win : FECDataWindow
 		}
 		else
 		{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)Caption);
 		}
 
 		//	Unlock controls and report that printing window is finished
@@ -298,7 +298,7 @@ public class FECForm99Win : FECDataWindow
 			{
 				cMessageText = MemoLine(cDiskText, 200, 2, 4, true);
 			}
-			aFECFile = FP1Helpers.Functions.XFEC2Array(cMessageText, false, 0);
+			aFECFile = ZipCodes.Functions.XFEC2Array(cMessageText, false, 0);
 			if (ALen(aFECFile) > 13) // default date
 			{
 				oDCDateSLE.Buffer = SToD((string)aFECFile[13]);
@@ -318,7 +318,7 @@ public class FECForm99Win : FECDataWindow
 		cFileName = AllTrim((string)oDCFileNameSLE.Buffer);
 		if (File(cFileName))
 		{
-			if (!FP1Helpers.Functions.YesNoBox(cFileName + " already exists.  Do you wish to OVERWRITE it?", "Confirm Overwrite"))
+			if (!ZipCodes.Functions.YesNoBox(cFileName + " already exists.  Do you wish to OVERWRITE it?", "Confirm Overwrite"))
 			{
 				return false;
 			}
@@ -328,7 +328,7 @@ public class FECForm99Win : FECDataWindow
 		FErase(cFileName);
 		nHandle = FCreate(cFileName, 0);
 
-		sLine = FP1Helpers.Functions.GLOcPROGNAME + "\u001C" + FP1Helpers.Functions.GLOcVERSION + " R" + LTrim(Str2((__Float)FP1Helpers.Functions.GLOnBUILDNUM, 4)) + "\u001C";
+		sLine = ZipCodes.Functions.GLOcPROGNAME + "\u001C" + ZipCodes.Functions.GLOcVERSION + " R" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBUILDNUM, 4)) + "\u001C";
 		FWrite(nHandle, sLine);
 
 		sLine = Replicate("\u001C", 2) + "\r\n";
@@ -336,29 +336,29 @@ public class FECForm99Win : FECDataWindow
 
 		FWrite(nHandle, "F99\u001C");
 
-		FWrite(nHandle, Upper(Trim((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid))) + "\u001C");
+		FWrite(nHandle, Upper(Trim((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20cid))) + "\u001C");
 
-		FWrite(nHandle, FecStringUtilities.Functions.FECStr((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn)) + "\u001C");
+		FWrite(nHandle, AlvaFen.Functions.FECStr((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn)) + "\u001C");
 
-		FWrite(nHandle, FecStringUtilities.Functions.FECStr((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20street)) + "\u001C\u001C");
+		FWrite(nHandle, AlvaFen.Functions.FECStr((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20street)) + "\u001C\u001C");
 
-		FWrite(nHandle, FecStringUtilities.Functions.FECStr((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20city)) + "\u001C");
+		FWrite(nHandle, AlvaFen.Functions.FECStr((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20city)) + "\u001C");
 
-		FWrite(nHandle, (string)(((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20st) + "\u001C"));
+		FWrite(nHandle, (string)(((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20st) + "\u001C"));
 
-		FWrite(nHandle, AllTrim((string)FP1Helpers.Functions.XStrTran(((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20zip), "-", "")) + "\u001C");
+		FWrite(nHandle, AllTrim((string)ZipCodes.Functions.XStrTran(((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20zip), "-", "")) + "\u001C");
 
 		__Array aStuff;
 
-		if (!Empty(((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas)))
+		if (!Empty(((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas)))
 		{
-			aStuff = FP1Helpers.Functions.XFEC2AName((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas));
-			cSignature = FP1Helpers.Functions.XFEC2StrName((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas), 0, 2) + ", " + "Treasurer";
+			aStuff = ZipCodes.Functions.XFEC2AName((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas));
+			cSignature = ZipCodes.Functions.XFEC2StrName((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas), 0, 2) + ", " + "Treasurer";
 		}
 		else
 		{
-			aStuff = FP1Helpers.Functions.XFEC2AName((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas));
-			cSignature = FP1Helpers.Functions.XFEC2StrName((string)((VO.DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas), 0, 2) + ", " + "Assistant Treasurer";
+			aStuff = ZipCodes.Functions.XFEC2AName((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas));
+			cSignature = ZipCodes.Functions.XFEC2StrName((string)((VO.DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._fatreas), 0, 2) + ", " + "Assistant Treasurer";
 		}
 
 		FWrite(nHandle, (string)(aStuff[3] + "\u001C"));
@@ -391,8 +391,8 @@ public class FECForm99Win : FECDataWindow
 	{
 		string cHpath = "";
 
-		cHpath = FP1Helpers.Functions.GLOcDCLPPATH + "F99" + SubStr3(DToS(Today()), 5, 4) + ".FEC";
-		oDCFileNameSLE.Buffer = FP1Helpers.Functions.GLOcDCLPPATH + "F99" + SubStr3(DToS(Today()), 5, 4) + ".FEC";
+		cHpath = ZipCodes.Functions.GLOcDCLPPATH + "F99" + SubStr3(DToS(Today()), 5, 4) + ".FEC";
+		oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcDCLPPATH + "F99" + SubStr3(DToS(Today()), 5, 4) + ".FEC";
 		oDCDateSLE.Buffer = Today();
 
 		oDCFileNameSLE.ParentFx = oDCFxHelp;
@@ -415,21 +415,21 @@ public class FECForm99Win : FECDataWindow
 	{
 		if (Empty(oDCFileNameSLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter a file name.", "Missing File Name");
+			ZipCodes.Functions.MsgBox("You must enter a file name.", "Missing File Name");
 			oDCFileNameSLE.SetFocus();
 			return false;
 		}
 
 		if (Empty(oDCDateSLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("You must enter a date.", "Missing Date");
+			ZipCodes.Functions.MsgBox("You must enter a date.", "Missing Date");
 			oDCDateSLE.SetFocus();
 			return false;
 		}
 
 		if (Empty(oDCTextMLE.Buffer))
 		{
-			FP1Helpers.Functions.MsgBox("Can't send a blank letter.", "Missing Letter");
+			ZipCodes.Functions.MsgBox("Can't send a blank letter.", "Missing Letter");
 			oDCTextMLE.SetFocus();
 			return false;
 		}

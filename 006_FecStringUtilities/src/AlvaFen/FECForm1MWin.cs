@@ -1,8 +1,6 @@
 using XSharp;
 using Functions = XSharp.RT.Functions;
 using CoreFunctions = XSharp.Core.Functions;
-namespace AlvaFen
-{
 	/// <summary>
 	/// Form 1M entry window with three tabs: committee and treasurer, affiliated committee, and up
 	/// to five qualifying candidates with the key dates. Branch data lives in IVBRANCH and the form
@@ -254,9 +252,9 @@ namespace AlvaFen
 			__Array aSFLName;
 			// Reads the current branch record. The same record number is used again when saving,
 			// so load and save touch the same row.
-			oIvBranch.GoTo(FP1Helpers.Functions.GLOnBRNRECNO);
+			oIvBranch.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
 			Functions.IVarPut(__Usual.ToObject(oTPTAB1M.NameFx), "Buffer", CoreFunctions.RTrim((string) oIvBranch.FIELDGET(FormSymbols._f20brn)));
-			aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim((string) oIvBranch.FIELDGET(FormSymbols._ftreas)));
+			aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim((string) oIvBranch.FIELDGET(FormSymbols._ftreas)));
 			Functions.IVarPut(__Usual.ToObject(oTPTAB1M.PrefixSLE), "Buffer", aSFLName[0]);
 			Functions.IVarPut(__Usual.ToObject(oTPTAB1M.FirstSLE), "Buffer", aSFLName[1]);
 			Functions.IVarPut(__Usual.ToObject(oTPTAB1M.MiddleSLE), "Buffer", aSFLName[2]);
@@ -331,7 +329,7 @@ namespace AlvaFen
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 10, (int) 9)));
 				// Characters 19-56 hold the packed name. XFEC2AName splits it into prefix, first,
 				// middle, last and suffix, in that order.
-				aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 19, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 19, (int) 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix1SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First1SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle1SLE), "Buffer", aSFLName[2]);
@@ -340,59 +338,59 @@ namespace AlvaFen
 				// The list is set before the buffer so the office text returned by XSayOffice has
 				// matching entries to select from.
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "Buffer", FP1Helpers.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 57, (int) 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 57, (int) 1), "FED"));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 58, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 60, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date1SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 62, (int) 8)));
 
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 70, (int) 9)));
-				aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 79, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 79, (int) 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix2SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First2SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle2SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last2SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix2SLE), "Buffer", aSFLName[4]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "Buffer", FP1Helpers.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 117, (int) 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 117, (int) 1), "FED"));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 118, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 120, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date2SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 122, (int) 8)));
 
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 130, (int) 9)));
-				aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 139, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 139, (int) 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix3SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First3SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle3SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last3SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix3SLE), "Buffer", aSFLName[4]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "Buffer", FP1Helpers.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 177, (int) 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 177, (int) 1), "FED"));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 178, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 180, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date3SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 182, (int) 8)));
 
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 190, (int) 9)));
-				aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 199, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 199, (int) 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix4SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First4SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle4SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last4SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix4SLE), "Buffer", aSFLName[4]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "Buffer", FP1Helpers.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 237, (int) 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 237, (int) 1), "FED"));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 238, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 240, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date4SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 242, (int) 8)));
 
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 250, (int) 9)));
-				aSFLName = FP1Helpers.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 259, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 259, (int) 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix5SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First5SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle5SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last5SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix5SLE), "Buffer", aSFLName[4]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "Buffer", FP1Helpers.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 297, (int) 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 297, (int) 1), "FED"));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 298, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 300, (int) 2)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date5SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 302, (int) 8)));
@@ -530,7 +528,7 @@ namespace AlvaFen
 				Functions.Send(oPrintWindow, "Destroy");
 			}
 			else
-				FP1Helpers.Functions.XNotValidPrinterObject((string) Caption) ;
+				ZipCodes.Functions.XNotValidPrinterObject((string) Caption) ;
 			lStartPrn = false;
 			EnableDisableControls((__Usual) 1) ;
 			return true;
@@ -544,7 +542,7 @@ namespace AlvaFen
 			// The window cannot be closed until both the branch record and the note have been
 			// written. CanCloseWindow at the end releases that.
 			CannotCloseWindow();
-			oIvBranch.GoTo(FP1Helpers.Functions.GLOnBRNRECNO);
+			oIvBranch.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
 			// The branch record stays locked only for the field writes and is committed before the
 			// note is built.
 			oIvBranch.RecLock();
@@ -557,7 +555,7 @@ namespace AlvaFen
 			// note. The affiliation date is not written here.
 			oIvBranch.FIELDPUT(FormSymbols._frelcmte, Functions.IVarGet(__Usual.ToObject(oTPTABAFFIL.AffilNameSLE), "Buffer"));
 			oIvBranch.FIELDPUT(FormSymbols._frelcid, Functions.IVarGet(__Usual.ToObject(oTPTABAFFIL.AffilIDSLE), "Buffer"));
-			oIvBranch.RecUnLockCommit(FP1Helpers.Functions.GLOnBRNRECNO);
+			oIvBranch.RecUnLockCommit(ZipCodes.Functions.GLOnBRNRECNO);
 
 			// Fixed-width layout read back by FillControls: 8-character date, then 1 character of
 			// committee type, then five candidate blocks of 60 characters each (ID 9, name 38,
@@ -570,7 +568,7 @@ namespace AlvaFen
 			cFECString += Functions.PadR(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), 9, @" ");
 			// The name is packed into exactly 38 characters so the office field that follows lands
 			// at the offset FillControls expects (57 for the first block).
-			cFECString += Functions.PadR(FP1Helpers.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix1SLE), "Buffer"), 
+			cFECString += Functions.PadR(ZipCodes.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix1SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.First1SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Middle1SLE), "Buffer"),
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Last1SLE), "Buffer"),
@@ -584,7 +582,7 @@ namespace AlvaFen
 			cFECString += Functions.DToS((__Date) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Date1SLE), "Buffer"));
 
 			cFECString += Functions.PadR(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), 9, @" ");
-			cFECString += Functions.PadR(FP1Helpers.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix2SLE), "Buffer"), 
+			cFECString += Functions.PadR(ZipCodes.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix2SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.First2SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Middle2SLE), "Buffer"),
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Last2SLE), "Buffer"),
@@ -596,7 +594,7 @@ namespace AlvaFen
 			cFECString += Functions.DToS((__Date) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Date2SLE), "Buffer"));
 
 			cFECString += Functions.PadR(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), 9, @" ");
-			cFECString += Functions.PadR(FP1Helpers.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix3SLE), "Buffer"), 
+			cFECString += Functions.PadR(ZipCodes.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix3SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.First3SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Middle3SLE), "Buffer"),
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Last3SLE), "Buffer"),
@@ -608,7 +606,7 @@ namespace AlvaFen
 			cFECString += Functions.DToS((__Date) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Date3SLE), "Buffer"));
 
 			cFECString += Functions.PadR(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), 9, @" ");
-			cFECString += Functions.PadR(FP1Helpers.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix4SLE), "Buffer"), 
+			cFECString += Functions.PadR(ZipCodes.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix4SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.First4SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Middle4SLE), "Buffer"),
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Last4SLE), "Buffer"),
@@ -620,7 +618,7 @@ namespace AlvaFen
 			cFECString += Functions.DToS((__Date) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Date4SLE), "Buffer"));
 
 			cFECString += Functions.PadR(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), 9, @" ");
-			cFECString += Functions.PadR(FP1Helpers.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix5SLE), "Buffer"), 
+			cFECString += Functions.PadR(ZipCodes.Functions.XFECName((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Prefix5SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.First5SLE), "Buffer"), 
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Middle5SLE), "Buffer"),
 				                  (string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.Last5SLE), "Buffer"),
@@ -640,7 +638,7 @@ namespace AlvaFen
 
 			// The string is trimmed before saving. FillControls pads it back to 333 characters, so
 			// trailing empty fields still read as blanks at their offsets.
-			FP1Helpers.Functions.XSaveNote("F", "F1M ", CoreFunctions.Trim(cFECString), oIvNotpad);
+			ZipCodes.Functions.XSaveNote("F", "F1M ", CoreFunctions.Trim(cFECString), oIvNotpad);
 			CanCloseWindow();
 			return true;
 		}
@@ -692,7 +690,7 @@ namespace AlvaFen
 				// message before the general H/S check.
 				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), (int) 1, (int) 1)) == 67)
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is " + 
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is " + 
 						              @"NOT the candidate's Committee ID number.  The candidate ID "+
 						              @"begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC1SLE, "SetFocus");
@@ -700,7 +698,7 @@ namespace AlvaFen
 				}
 				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, "+
 						              @"which begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC1SLE, "SetFocus");
 					return false;
@@ -711,7 +709,7 @@ namespace AlvaFen
 			{
 				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), (int) 1, (int) 1)) == 67)
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
 						              @"the candidate's Committee ID number.  The candidate ID "+
 						              @"begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC2SLE, "SetFocus");
@@ -719,7 +717,7 @@ namespace AlvaFen
 				}
 				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC2SLE, "SetFocus");
 					return false;
@@ -730,7 +728,7 @@ namespace AlvaFen
 			{
 				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), (int) 1, (int) 1)) == 67)
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
 						              @"Committee ID number.  The candidate ID "+
 						              @"begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC3SLE, "SetFocus");
@@ -738,7 +736,7 @@ namespace AlvaFen
 				}
 				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC3SLE, "SetFocus");
 					return false;
@@ -749,7 +747,7 @@ namespace AlvaFen
 			{
 				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), (int) 1, (int) 1)) == 67)
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
 						              @"Committee ID number.  The candidate ID "+
 						              @"begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC4SLE, "SetFocus");
@@ -757,7 +755,7 @@ namespace AlvaFen
 				}
 				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC4SLE, "SetFocus");
 					return false;
@@ -768,7 +766,7 @@ namespace AlvaFen
 			{
 				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), (int) 1, (int) 1)) == 67)
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
 						              @"the candidate's Committee ID number.  The candidate ID "+
 						              @"begins with either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC5SLE, "SetFocus");
@@ -776,7 +774,7 @@ namespace AlvaFen
 				}
 				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
 				{
-					FP1Helpers.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
+					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
 					Functions.Send(oTPTABQUAL.FEC5SLE, "SetFocus");
 					return false;
@@ -801,4 +799,3 @@ namespace AlvaFen
 			return __Usual._NIL;
 		}
 	}
-}

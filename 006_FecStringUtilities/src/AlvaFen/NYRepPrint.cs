@@ -11,13 +11,11 @@ using VOSystemClasses;
 using VOWin32APILibrary;
 using VOGUIClasses;
 using VORDDClasses;
-namespace AlvaFen
-{
     /// <summary>
     /// Cover-page printer for the New York report. Each schedule row on the page shows a page count
     /// worked out from the matching record counter.
     /// </summary>
-    public class NYRepPrint : StateRepPrint
+    public partial class NYRepPrint : StateRepPrint
     {
         [XSharp.Internal.ClipperCallingConvention(new string[] { })]
         public virtual XSharp.__Usual NYCover(params XSharp.__Usual[] args)
@@ -58,23 +56,23 @@ namespace AlvaFen
             FcSay(nLineNo, 50, XSharp.RT.Functions.DToC(dDate1) + " to " + XSharp.RT.Functions.DToC(dDate2), XSharp.__Usual._NIL, 1, false, false, 21);
             AddLine(3);
             FcSay(nLineNo, 3, "CANDIDATE OR COMMITTEE NAME", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 35, ((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn), XSharp.__Usual._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 35, ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20brn), XSharp.__Usual._NIL, 1, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 8, "Committee Treasurer Name (If applicable)", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 40, FP1Helpers.Functions.XFEC2StrName((string)((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas), 0, 2), XSharp.__Usual._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 40, ZipCodes.Functions.XFEC2StrName((string)((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftreas), 0, 2), XSharp.__Usual._NIL, 1, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 8, "Residential Address (No PO Box)", XSharp.__Usual._NIL, 1, false, false, 32);
             AddLine(2);
             FcSay(nLineNo, 8, "Mailing Address (PO Box allowed)", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 40, XSharp.Core.Functions.RTrim((string)((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftaddr)) + ", " + XSharp.Core.Functions.RTrim((string)((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftcity)) + " " + ((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftstate) + "  " + ((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftzip), XSharp.__Usual._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 40, XSharp.Core.Functions.RTrim((string)((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftaddr)) + ", " + XSharp.Core.Functions.RTrim((string)((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftcity)) + " " + ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftstate) + "  " + ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftzip), XSharp.__Usual._NIL, 1, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 8, "Telephone: Home", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 40, "Business", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 47, ((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftphone), XSharp.__Usual._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 47, ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._ftphone), XSharp.__Usual._NIL, 1, false, false, 22);
             FcSay(nLineNo, 64, "Cell", XSharp.__Usual._NIL, 1, false, false, 32);
             AddLine(2);
             FcSay(nLineNo, 8, "Email Address", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 26, ((DataServer)FP1Helpers.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20email), XSharp.__Usual._NIL, 1, false, false, 22);
+            FcSay(nLineNo, 26, ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FormSymbols._f20email), XSharp.__Usual._NIL, 1, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 3, "TYPE OF REPORT", XSharp.__Usual._NIL, 1, true, false, 32);
             FcSay(nLineNo, 50, "REPORT SCHEDULES", XSharp.__Usual._NIL, 1, true, false, 32);
@@ -172,57 +170,57 @@ namespace AlvaFen
             FcSay(nLineNo, 81, "Sch. A", XSharp.__Usual._NIL, 1, false, false, 32);
             // The page count is the schedule's record counter divided by 8 and passed through
             // XRoundup2Int, which sizes each schedule page at 8 entries.
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nACount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nACount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Corporate Contributions", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. B", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nBCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nBCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "All Other Contributions", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. C", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nCCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nCCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "In-Kind Contributions / Other Receipts", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. D/E", XSharp.__Usual._NIL, 1, false, false, 32);
             // Combined schedules show two counts as "nn/nn", so they use FcSay with NtoC instead
             // of the numeric FnSay.
-            FcSay(nLineNo, 92, FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nDCount / 8), 2, 0) + "/" + FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nECount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
+            FcSay(nLineNo, 92, ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nDCount / 8), 2, 0) + "/" + ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nECount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Expenditure Payments", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. F", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nFCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nFCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Transfers In/Out", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. G/H", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 92, FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nGCount / 8), 2, 0) + "/" + FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nHCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
+            FcSay(nLineNo, 92, ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nGCount / 8), 2, 0) + "/" + ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nHCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Loans Received/Paid", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. I/J", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 92, FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nICount / 8), 2, 0) + "/" + FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nJCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
+            FcSay(nLineNo, 92, ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nICount / 8), 2, 0) + "/" + ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nJCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Liabilities/Loans Forgiven", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. K", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nKCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nKCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Expenditure/Contribution Refunds", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. L/M", XSharp.__Usual._NIL, 1, false, false, 32);
-            FcSay(nLineNo, 92, FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nLCount / 8), 2, 0) + "/" + FP1Helpers.Functions.NtoC(FP1Helpers.Functions.XRoundup2Int(nMCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
+            FcSay(nLineNo, 92, ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nLCount / 8), 2, 0) + "/" + ZipCodes.Functions.NtoC(ZipCodes.Functions.XRoundup2Int(nMCount / 8), 2, 0), XSharp.__Usual._NIL, 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Outstanding Liabilities", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. N", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nNCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nNCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Partners/Subcontractors", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. O", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nOCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nOCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Housekeeping Receipts", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. P", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nPCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nPCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             FcSay(nLineNo, 54, "Housekeeping Expenses", XSharp.__Usual._NIL, 1, false, false, 32);
             FcSay(nLineNo, 81, "Sch. Q", XSharp.__Usual._NIL, 1, false, false, 32);
-            FnSay(nLineNo, 92, FP1Helpers.Functions.XRoundup2Int(nQCount / 8), "999", 2, false, false, 22);
+            FnSay(nLineNo, 92, ZipCodes.Functions.XRoundup2Int(nQCount / 8), "999", 2, false, false, 22);
             AddLine(2);
             // The summary/status report is always counted as 2 pages, whatever the data.
             FcSay(nLineNo, 54, "Summary/Status Report", XSharp.__Usual._NIL, 1, false, false, 32);
@@ -232,4 +230,3 @@ namespace AlvaFen
             return true;
         }
     }
-}

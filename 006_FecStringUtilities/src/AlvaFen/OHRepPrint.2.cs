@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using XSharp.RT;
 
-namespace AlvaFen
-{
 	public partial class OHRepPrint
 	{
 		/// <summary>
@@ -39,7 +37,7 @@ namespace AlvaFen
 			        FcSay( nLineNo, nBegCol + 7, cEventDesc, XSharp.__Usual._NIL, 1, true, false, 34 ) ;
 			        AddLine( 1 ) ;
 			        FcSay( nLineNo, nBegCol, "Date:", XSharp.__Usual._NIL, 1, false, false, 32) ;
-			        FcSay( nLineNo, nBegCol + 7, FP1Helpers.Functions.XDateSpell( (XSharp.__Date) dEventDate, false, true ), XSharp.__Usual._NIL, 1, true, false, 34 ) ;
+			        FcSay( nLineNo, nBegCol + 7, ZipCodes.Functions.XDateSpell( (XSharp.__Date) dEventDate, false, true ), XSharp.__Usual._NIL, 1, true, false, 34 ) ;
 			        AddLine( 1 ) ;
 			        Midline( 1 ) ;
 			        FcSay( nLineNo, nBegCol, "Name, Address", XSharp.__Usual._NIL, 1, true, false, 34) ;
@@ -54,7 +52,7 @@ namespace AlvaFen
 			        FcSay( nLineNo, nBegCol + 7, cEventDesc, XSharp.__Usual._NIL, 1, true, false, 34 ) ;
 			        AddLine( 1 ) ;
 			        FcSay( nLineNo, nBegCol, "Date:", XSharp.__Usual._NIL, 1, false, false, 32) ;
-			        FcSay( nLineNo, nBegCol + 7, FP1Helpers.Functions.XDateSpell( (XSharp.__Date) dEventDate, false, true ), XSharp.__Usual._NIL, 1, true, false, 34 ) ;
+			        FcSay( nLineNo, nBegCol + 7, ZipCodes.Functions.XDateSpell( (XSharp.__Date) dEventDate, false, true ), XSharp.__Usual._NIL, 1, true, false, 34 ) ;
 			        AddLine( 1 ) ;
 			        Midline( 1 ) ;
 			        // "Check" and "Number" are printed on consecutive lines in column 65, so
@@ -144,5 +142,4 @@ namespace AlvaFen
 			}
 		}
 	}
-}
 }

@@ -6,10 +6,8 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static VOGUIClasses.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
-namespace AlvaFen
-{
     /// <summary>
     /// Overheads by Fund-Raiser; 31E form
     /// </summary>
@@ -223,4 +221,3 @@ namespace AlvaFen
             return true;
         }
     }
-}

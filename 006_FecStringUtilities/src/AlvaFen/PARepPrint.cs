@@ -1,13 +1,11 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using FP1Helpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
-namespace AlvaFen
-{
 	/// <summary>
 	/// Pennsylvania variant of the state report: buckets the period's receipts, in-kind gifts,
 	/// expenditures and debts into state categories, writes the comma-separated upload files under
@@ -792,4 +790,3 @@ namespace AlvaFen
 			}
 		}
 	}
-}

@@ -1,4 +1,4 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
     /// <summary>
     /// Numeric control ids for the Form 460 window and its tab pages. Each prefix group numbers its

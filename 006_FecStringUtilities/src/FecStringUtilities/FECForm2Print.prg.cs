@@ -3,13 +3,11 @@ using XSharp;
 using XSharp.Internal;
 using XSharp.RDD;
 using static XSharp.RT.Functions;
-using static FecStringUtilities.Functions;
+using static AlvaFen.Functions;
 using Core = XSharp.Core;
 
 #pragma warning disable IDE1006
 #pragma warning disable IDE0110
-namespace FecStringUtilities
-{
     #pragma warning disable IDE0040
     public class FECForm2Print : FECPrintBase
     {
@@ -98,11 +96,11 @@ namespace FecStringUtilities
                     __Array cnt = (__Array)FecDataArr(__InternalSend(AffilServer(),"FIELDGET",(__Usual)FormSymbols._bano));
                     Core.Functions.FWrite((IntPtr)pHandle, (string)(cnt[3] + (__Usual)"\u001C"));
                     Core.Functions.FWrite((IntPtr)pHandle, (string)(cnt[0] + (__Usual)"\u001C"));
-                    Core.Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.C_ADDR1 + "\u001C");
-                    Core.Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.C_ADDR2 + "\u001C");
-                    Core.Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.C_CITY + "\u001C");
-                    Core.Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.C_STATE + "\u001C");
-                    Core.Functions.FWrite((IntPtr)pHandle, FP1Helpers.Functions.C_ZIP + "\r\n");
+                    Core.Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.C_ADDR1 + "\u001C");
+                    Core.Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.C_ADDR2 + "\u001C");
+                    Core.Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.C_CITY + "\u001C");
+                    Core.Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.C_STATE + "\u001C");
+                    Core.Functions.FWrite((IntPtr)pHandle, ZipCodes.Functions.C_ZIP + "\r\n");
                 }
 
                 __InternalSend(AffilServer(),"Skip",1);
@@ -123,7 +121,7 @@ namespace FecStringUtilities
             FcSay(nLineNo,48,"(FEC FORM 2)",XSharp.__Usual._NIL,3,true,false,2);
             AddLine(2);
             FcSay(nLineNo,nBegCol,"1.  Name of Candidate:",XSharp.__Usual._NIL,1,true,false,2);
-            FcSay(nLineNo,25,FP1Helpers.Functions.XMakeName(ControlBuffer("Tab2Name","CandPrefixSLE"),ControlBuffer("Tab2Name","CandFNameSLE"),ControlBuffer("Tab2Name","CandMNameSLE"),ControlBuffer("Tab2Name","CandLNameSLE"),ControlBuffer("Tab2Name","CandSuffixSLE"),(byte)(0),(byte)(1)),XSharp.__Usual._NIL,1,false,false,2);
+            FcSay(nLineNo,25,ZipCodes.Functions.XMakeName(ControlBuffer("Tab2Name","CandPrefixSLE"),ControlBuffer("Tab2Name","CandFNameSLE"),ControlBuffer("Tab2Name","CandMNameSLE"),ControlBuffer("Tab2Name","CandLNameSLE"),ControlBuffer("Tab2Name","CandSuffixSLE"),(byte)(0),(byte)(1)),XSharp.__Usual._NIL,1,false,false,2);
             AddLine(1);
             FcSay(nLineNo,25,ControlBuffer("Tab2Name","CandAddr1SLE"),XSharp.__Usual._NIL,1,false,false,2);
             AddLine(1);
@@ -209,12 +207,12 @@ namespace FecStringUtilities
         public override unsafe __Usual PrinterExpose(params __Usual[] x)
         {
             string cFECFileName = "";
-            cFECFileName = FP1Helpers.Functions.GLOcDCLPPATH + "F2" + Core.Functions.SubStr3(DToS(Today()),(uint)(5),(uint)(4)) + ".FEC";
+            cFECFileName = ZipCodes.Functions.GLOcDCLPPATH + "F2" + Core.Functions.SubStr3(DToS(Today()),(uint)(5),(uint)(4)) + ".FEC";
             Core.Functions.FErase(cFECFileName);
             pHandle = (void*)Core.Functions.FCreate(cFECFileName,(uint)(0));
-            Core.Functions.FWrite((IntPtr)pHandle, "" + FP1Helpers.Functions.GLOcPROGNAME + "\u001C" + FP1Helpers.Functions.GLOcVERSION + " R" + Core.Functions.LTrim(Str2((__Float)FP1Helpers.Functions.GLOnBUILDNUM,4)) + "\u001C");
+            Core.Functions.FWrite((IntPtr)pHandle, "" + ZipCodes.Functions.GLOcPROGNAME + "\u001C" + ZipCodes.Functions.GLOcVERSION + " R" + Core.Functions.LTrim(Str2((__Float)ZipCodes.Functions.GLOnBUILDNUM,4)) + "\u001C");
             Core.Functions.FWrite((IntPtr)pHandle, Core.Functions.Trim(ControlBuffer("Tab2Name","OriginalSLE")) + "\u001C");
-            Core.Functions.FWrite((IntPtr)pHandle, Core.Functions.LTrim(FP1Helpers.Functions.NtoC((__Float)ControlVar("Tab2Name","AmendSeqSLE","Buffer"),(byte)(3),(byte)(0))) + "\u001C\r\n");
+            Core.Functions.FWrite((IntPtr)pHandle, Core.Functions.LTrim(ZipCodes.Functions.NtoC((__Float)ControlVar("Tab2Name","AmendSeqSLE","Buffer"),(byte)(3),(byte)(0))) + "\u001C\r\n");
             IVarPut(oParentWD,"FECFileName",cFECFileName);
             ReCalc(0x60);
 
@@ -232,6 +230,5 @@ namespace FecStringUtilities
         { }
     }
     #pragma warning restore IDE0040
-}
 #pragma warning restore IDE1006
 #pragma warning restore IDE0110

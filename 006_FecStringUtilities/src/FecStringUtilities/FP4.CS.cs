@@ -1,6 +1,6 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
-    public static class Functions
+    public static partial class Functions
     {
         /// <summary>
         /// Removes every double quote (Chr(34)) and every ASCII 28 file-separator character

@@ -1,4 +1,4 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
     /// <summary>
     /// Control ids for two windows, kept under separate prefixes. The FECFORM1WIN values here are

@@ -1,4 +1,4 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
     /// <summary>
     /// Control ids for the Form 1 window and its seven tab pages. The window and each tab page

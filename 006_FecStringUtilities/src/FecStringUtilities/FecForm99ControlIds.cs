@@ -1,4 +1,4 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
     /// <summary>
     /// Control ids for the Form 99 window. They run from 100 to 114 with no gaps, so a new control

@@ -1,4 +1,4 @@
-namespace FecStringUtilities
+namespace AlvaFen
 {
     /// <summary>
     /// Control ids for the progress window. Like the other windows, this one numbers its controls

@@ -1,6 +1,6 @@
 using System;
 
-namespace FecStringUtilities
+namespace AlvaFen
 {
 	internal static class FlRepWindowIds
 	{
