@@ -5,7 +5,7 @@ using RTFunctions = XSharp.RT.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 #pragma warning disable 108
 
-public class FECTab2 : XTabPage
+public partial class FECTab2 : XTabPage
 {
 
     // {{%UC%}} User code starts here (DO NOT remove this line)
@@ -325,7 +325,7 @@ public class FECTab2 : XTabPage
 
 }
 
-public class FECTab3 : XTabPage
+public partial class FECTab3 : XTabPage
 {
 
     // {{%UC%}} User code starts here (DO NOT remove this line)

@@ -10,7 +10,7 @@ using XSharp.Internal;
 /// Tab page holding a grid of affiliated committees keyed by file number. An entry line below the
 /// grid adds, updates or deletes one row at a time.
 /// </summary>
-public class Tab2Affil : XTabPage
+public partial class Tab2Affil : XTabPage
 {
     protected XOrgSLE oDCAccSLE;
     protected XLookupCtrl oDCDescSLE;
@@ -334,7 +334,7 @@ public class Tab2Affil : XTabPage
 /// <summary>
 /// Tab page for the filing year and the IDs, names and addresses of two committees.
 /// </summary>
-public class Tab2Comm : XTabPage
+public partial class Tab2Comm : XTabPage
 {
 
     protected XTextSLE oDCYearSLE;
@@ -631,7 +631,7 @@ public class Tab2Comm : XTabPage
 /// Tab page for the candidate's name, address, ID, party, office, district, amendment details and
 /// expenditures.
 /// </summary>
-public class Tab2Name : XTabPage
+public partial class Tab2Name : XTabPage
 {
 
     protected XTextSLE oDCCandPrefixSLE;

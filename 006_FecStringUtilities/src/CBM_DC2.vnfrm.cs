@@ -4,7 +4,7 @@ using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class MDRepWindow : StateRepWindow
+public partial class MDRepWindow : StateRepWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;

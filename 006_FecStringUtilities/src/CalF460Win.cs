@@ -5,7 +5,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static ZipCodes.Functions;
 
-public class CalF460Win : XDataWindow
+public partial class CalF460Win : XDataWindow
 {
     protected XTabControl oDCTabControl1;
     protected TabCal1 oTPTABCAL1;

@@ -7,7 +7,7 @@ using RT = XSharp.RT.Functions;
 /// Edit window for the candidate statement. The record lives in the shared branch file at
 /// GLOnBRNRECNO; the linked committees are kept in a note as 7-digit account numbers.
 /// </summary>
-public class FECForm2Win : FECDataWindow
+public partial class FECForm2Win : FECDataWindow
 {
     protected XTabControl oDCTabControl;
     protected Tab2Name oTPTAB2NAME;

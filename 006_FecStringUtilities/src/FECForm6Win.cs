@@ -4,7 +4,7 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class FECForm6Win : FECDataWindow
+public partial class FECForm6Win : FECDataWindow
 {
 	protected XGroupBox oDCRptDateGB;
 

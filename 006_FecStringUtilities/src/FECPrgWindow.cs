@@ -9,7 +9,7 @@ using Core = XSharp.Core.Functions;
 using Helpers = ZipCodes.Functions;
 using Win32 = VOWin32APILibrary.Functions;
 
-public class FECPrgWindow : FECDataWindow
+public partial class FECPrgWindow : FECDataWindow
 {
 	protected XPushButtonBold oCCPBCancel;
 	protected XPushButtonBold oCCPBRun;

@@ -13,7 +13,7 @@ using Core = XSharp.Core.Functions;
 #pragma warning disable RCS1018 // Add default access modifier.
 #pragma warning disable IDE0009 // Member access should be qualified.
 
-public class FECRepWindow : FECDataWindow
+public partial class FECRepWindow : FECDataWindow
 {
 	protected XPushButton oCCPBDisplay;
 	protected XPushButton oCCPBSave;

@@ -10,7 +10,7 @@ using static XSharp.RT.Functions;
 /// <summary>
 /// The FECTab1 WorkSpace.
 /// </summary>
-public class FECTab1 : XTabPage
+public partial class FECTab1 : XTabPage
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;

@@ -6,7 +6,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using Helpers = ZipCodes.Functions;
 
-public class FLRepWindow : StateRepWindow
+public partial class FLRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

@@ -7,7 +7,7 @@ using XSharp.RT;
 /// Receipts and disbursements tab. The edit fields hold line amounts, and the fixed texts named
 /// FxLine show the derived subtotals and totals.
 /// </summary>
-public class FECTab4 : XTabPage
+public partial class FECTab4 : XTabPage
 {
 	/// <summary>
 	/// Line 11ai, line 9 and line 10 are exposed below but never read by the recalculation, so
@@ -204,7 +204,7 @@ public class FECTab4 : XTabPage
 /// <summary>
 /// Free-text tab with a single multi-line edit linked to the help display.
 /// </summary>
-public class FECTab5 : XTabPage
+public partial class FECTab5 : XTabPage
 {
 	protected XMultiLineEdit oDCMiscTextMLE;
 

@@ -8,7 +8,7 @@ using static ZipCodes.Functions;
 
 #pragma warning disable RCS1036 // Remove empty lines as they are written in the original VO file
 
-public class IDRepWindow : StateRepWindow
+public partial class IDRepWindow : StateRepWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;

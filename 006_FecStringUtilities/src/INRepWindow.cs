@@ -7,7 +7,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static ZipCodes.Functions;
 
-public class INRepWindow : StateRepWindow
+public partial class INRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

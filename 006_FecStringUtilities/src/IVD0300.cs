@@ -7,7 +7,7 @@ using VO;
 #pragma warning disable 1591 
 
 
-public class FECForm24Win : FECDataWindow
+public partial class FECForm24Win : FECDataWindow
 {
 	protected XProgressBar oDCPrintBar;
 	protected XFixedText HelpLabel;
@@ -317,7 +317,7 @@ public class FECForm24Win : FECDataWindow
 	}
 }
 
-public class ProblemDiag : XDialogWindow
+public partial class ProblemDiag : XDialogWindow
 {
 	protected XCheckBox FixCheckBox;
 	protected XCheckBox oDCIgnoreCBX;

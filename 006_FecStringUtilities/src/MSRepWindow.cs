@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using ZipCodes;
 
-public class MSRepWindow : StateRepWindow
+public partial class MSRepWindow : StateRepWindow
 {
 
 	protected XDateSLE oDCDate1SLE;

@@ -5,7 +5,7 @@ using XSharp.Internal;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class NCRepWindow : StateRepWindow
+public partial class NCRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

@@ -3,7 +3,7 @@ using XSharp.Internal;
 using CoreFn = XSharp.Core.Functions;
 using RtFn = XSharp.RT.Functions;
 
-public class NDRepWindow : StateRepWindow
+public partial class NDRepWindow : StateRepWindow
 {
     // Controls
     protected XDateSLE oDCDate1SLE;

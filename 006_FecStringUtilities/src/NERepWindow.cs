@@ -9,7 +9,7 @@ using Core = XSharp.Core.Functions;
 /// Disclosure report window: report and cycle date ranges and amounts are saved per branch as one
 /// note string, then the report is printed with running counts and totals.
 /// </summary>
-public class NERepWindow : StateRepWindow
+public partial class NERepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

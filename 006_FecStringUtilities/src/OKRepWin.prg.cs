@@ -5,7 +5,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using Helpers = ZipCodes.Functions;
 
-public class OKRepWindow : StateRepWindow
+public partial class OKRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

@@ -14,7 +14,7 @@ using static XSharp.RT.Functions;
 /// Report settings window for the Ohio filing. It keeps its settings in a NOTE record and hands
 /// report building to OHRepPrint.
 /// </summary>
-public class OHRepWindow : StateRepWindow
+public partial class OHRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
 

@@ -6,7 +6,7 @@ using static ZipCodes.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class STRepWindow : StateRepWindow
+public partial class STRepWindow : StateRepWindow
 {
 	protected XDateSLE oDCDate1SLE;
 	protected XDateSLE oDCDate2SLE;

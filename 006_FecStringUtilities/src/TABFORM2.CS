@@ -3,7 +3,7 @@ using XSharp.Internal;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class TabForm2 : XTabPage
+public partial class TabForm2 : XTabPage
 {
 	protected XCheckBox10Bold oDCPrincipalCBX;
 	protected XCheckBox10Bold oDCSegregatedCBX;

@@ -4,7 +4,7 @@ using VO;
 using static XSharp.RT.Functions;
 
 // Tab1M - Statement - Type of Committee
-public class Tab1M : XTabPage
+public partial class Tab1M : XTabPage
 {
 	protected XTextSLE oDCStreetSLE;
 	protected XTextSLE oDCCitySLE;

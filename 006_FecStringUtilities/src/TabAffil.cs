@@ -4,7 +4,7 @@ using VO;
 /// <summary>
 /// Affiliated committee page, holding the affiliate's name, ID and date.
 /// </summary>
-public class TabAffil : DataWindow
+public partial class TabAffil : DataWindow
 {
 	/// <summary>
 	/// The date control is exposed below as DateSLE, the same name Tab1M uses for its own date

@@ -7,7 +7,7 @@ using VO;
 /// Reporting-period page: period dates, election date, beginning cash and a committee type chosen
 /// by four mutually exclusive checkboxes, each gating its own radio group.
 /// </summary>
-public class TabCal1 : XTabPage
+public partial class TabCal1 : XTabPage
 {
     protected XFixedText oDCFixedText1;
     protected XDateSLE oDCDate1SLE;

@@ -6,7 +6,7 @@ using VO;
 /// <summary>
 /// Statement-type page: the kind of statement and whether it amends an earlier filing.
 /// </summary>
-public class TabCal2 : XTabPage
+public partial class TabCal2 : XTabPage
 {
     protected RadioButtonGroup oDCStmtTypeRBG;
     protected XRadioButton oCCPreElectRB;

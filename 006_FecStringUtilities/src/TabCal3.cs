@@ -7,7 +7,7 @@ using VO;
 /// Read-only page showing the committee's setup data. Changes are made in Committee Setup, not
 /// here.
 /// </summary>
-public class TabCal3 : XTabPage
+public partial class TabCal3 : XTabPage
 {
     protected FixedText oDCNameFx;
     protected FixedText oDCStreetFx;

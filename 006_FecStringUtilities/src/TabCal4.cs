@@ -7,7 +7,7 @@ using VO;
 /// <summary>
 /// Verification page: the certification text plus four signer name and date pairs.
 /// </summary>
-public class TabCal4 : XTabPage
+public partial class TabCal4 : XTabPage
 {
     protected XFixedText oDCFxVerify;
     protected GroupBox oDCGroupBox1;

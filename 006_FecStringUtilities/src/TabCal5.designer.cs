@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 
-public class TabCal5 : XTabPage
+public partial class TabCal5 : XTabPage
 {
 	protected XFixedText oDCCandFx;
 	protected XFixedText oDCFxCandName;

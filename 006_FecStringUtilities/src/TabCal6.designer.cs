@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 
-public class TabCal6 : XTabPage
+public partial class TabCal6 : XTabPage
 {
     protected VO.FixedText oDCNameFx;
     protected XTextSLE oDCNameSLE;

@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 
-public class TabCal7 : XTabPage
+public partial class TabCal7 : XTabPage
 {
     protected VO.GroupBox oDCGroupBox1;
     protected XTextSLE oDCName1SLE;

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-public class TabForm1 : XTabPage
+public partial class TabForm1 : XTabPage
 {
 	protected XCheckBox10 oDCNameChangeCBX;
 

@@ -9,7 +9,7 @@ using VO;
 /// agent field starts with "Agent". Each block has its own zip and state pair, and PostInit links
 /// them.
 /// </summary>
-public class TabForm5 : XTabPage {
+public partial class TabForm5 : XTabPage {
     
     protected XTextSLE oDCPrefixSLE;
     

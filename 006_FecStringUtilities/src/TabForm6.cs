@@ -9,7 +9,7 @@ using VO;
 /// text edits. Each party exposes two name forms: a display name built by XMakeName and a
 /// filing-style name built by XFECName.
 /// </summary>
-public class TabForm6 : XTabPage {
+public partial class TabForm6 : XTabPage {
     
     protected XPrefixSLE oDCTPrefixSLE;
     

@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.RT.Functions;
 
-public class TabForm7 : XTabPage
+public partial class TabForm7 : XTabPage
 {
 	protected XVendorSLE oDCVendorSLE;
 	protected XLookupCtrl oDCVenDescSLE;

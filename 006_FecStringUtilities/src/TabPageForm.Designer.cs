@@ -5,7 +5,7 @@ using ZipCodes;
 
 #pragma warning disable 1591
 
-public class TabForm3 : XTabPage
+public partial class TabForm3 : XTabPage
 {
     protected XTextSLE oDCAffilNameSLE;
     protected XTextSLE oDCAffilAddrSLE;
@@ -89,7 +89,7 @@ public class TabForm3 : XTabPage
 }
 
 
-public class TabForm4 : XTabPage
+public partial class TabForm4 : XTabPage
 {
     protected XOrgSLE oDCAccSLE;
     protected XLookupCtrl oDCDescSLE;

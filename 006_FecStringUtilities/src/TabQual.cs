@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 
 //Tab 1 - Qualifying 
-public class TabQual : XTabPage
+public partial class TabQual : XTabPage
 {
 	/// <summary>
 	/// Qualifying page with five identical candidate rows, numbered 1 to 5, plus the contribution,

@@ -6,7 +6,7 @@ using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class TxRepWindow : StateRepWindow
+public partial class TxRepWindow : StateRepWindow
 {
 	protected GroupBox oDCDateGB;
 	protected XHelpText oDCFxHelp;

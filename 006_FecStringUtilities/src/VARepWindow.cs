@@ -8,7 +8,7 @@ using ZipCodes;
 
 
 
-public class VARepWindow : StateRepWindow
+public partial class VARepWindow : StateRepWindow
 {
 
 	protected XDateSLE oDCDate1SLE;

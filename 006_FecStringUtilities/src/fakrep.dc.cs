@@ -2,7 +2,7 @@ using System;
 using XSharp;
 
 #pragma warning disable CS0219
-public class AKRepWindow : StateRepWindow
+public partial class AKRepWindow : StateRepWindow
 	{
 	protected XDateSLE			oDCDate1SLE;
 	protected XDateSLE			oDCDate2SLE;

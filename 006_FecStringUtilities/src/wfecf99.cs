@@ -93,7 +93,7 @@ public class FECForm99Print : XPrintBase
 	}
 }
 
-public class FECForm99Win : FECDataWindow
+public partial class FECForm99Win : FECDataWindow
 {
 	protected XTextSLE oDCFileNameSLE;
 	protected XPushButton oCCPBSelect;

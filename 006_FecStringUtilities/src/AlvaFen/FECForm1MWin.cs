@@ -6,7 +6,7 @@ using CoreFunctions = XSharp.Core.Functions;
 	/// to five qualifying candidates with the key dates. Branch data lives in IVBRANCH and the form
 	/// data in NOTE.
 	/// </summary>
-	public class FECForm1MWin : FECDataWindow
+	public partial class FECForm1MWin : FECDataWindow
 	{
 		
 		protected XTabControl oDCTabControl1;

@@ -1,0 +1,89 @@
+// Constructor of AKRepWindow: builds the controls the class declares (fields oDC…/oCC…/oTP…), with the
+// ids of the part's ...Ids constants where they exist, in a plain layout, then calls PostInit.
+using XSharp;
+using XSharp.Internal;
+using VO;
+using ZipCodes;
+
+public partial class AKRepWindow
+{
+    [ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+    public AKRepWindow(params __Usual[] args) : base(args)
+    {
+        oDCDate1SLE = new XDateSLE(this, 500, new Point(10, 10), new Dimension(220, 22));
+        oDCDate1SLE.HyperLabel = new HyperLabel(new __Symbol("Date1SLE"), "Date1", null, null);
+        oDCDate2SLE = new XDateSLE(this, 501, new Point(10, 36), new Dimension(220, 22));
+        oDCDate2SLE.HyperLabel = new HyperLabel(new __Symbol("Date2SLE"), "Date2", null, null);
+        oDCElDateSLE = new XDateSLE(this, 502, new Point(10, 62), new Dimension(220, 22));
+        oDCElDateSLE.HyperLabel = new HyperLabel(new __Symbol("ElDateSLE"), "El Date", null, null);
+        oDCOnHandSLE = new XNumberSLE(this, 503, new Point(10, 88), new Dimension(220, 22));
+        oDCOnHandSLE.HyperLabel = new HyperLabel(new __Symbol("OnHandSLE"), "On Hand", null, null);
+        oDCLastIncomeSLE = new XNumberSLE(this, 504, new Point(10, 114), new Dimension(220, 22));
+        oDCLastIncomeSLE.HyperLabel = new HyperLabel(new __Symbol("LastIncomeSLE"), "Last Income", null, null);
+        oDCLastExpendSLE = new XNumberSLE(this, 505, new Point(10, 140), new Dimension(220, 22));
+        oDCLastExpendSLE.HyperLabel = new HyperLabel(new __Symbol("LastExpendSLE"), "Last Expend", null, null);
+        oDCElectionRBG = new VO.RadioButtonGroup(this, 506, new Point(10, 166), new Dimension(220, 20), "Election");
+        oDCElectionRBG.HyperLabel = new HyperLabel(new __Symbol("ElectionRBG"), "Election", null, null);
+        oDCElDateFx = new VO.FixedText(this, 507, new Point(10, 192), new Dimension(220, 20), "El Date");
+        oDCElDateFx.HyperLabel = new HyperLabel(new __Symbol("ElDateFx"), "El Date", null, null);
+        oCCMunicipalRB = new VO.RadioButton(this, 508, new Point(10, 218), new Dimension(220, 20), "Municipal");
+        oCCMunicipalRB.HyperLabel = new HyperLabel(new __Symbol("MunicipalRB"), "Municipal", null, null);
+        oCCPrimaryRB = new VO.RadioButton(this, 509, new Point(10, 244), new Dimension(220, 20), "Primary");
+        oCCPrimaryRB.HyperLabel = new HyperLabel(new __Symbol("PrimaryRB"), "Primary", null, null);
+        oCCGeneralRB = new VO.RadioButton(this, 510, new Point(10, 270), new Dimension(220, 20), "General");
+        oCCGeneralRB.HyperLabel = new HyperLabel(new __Symbol("GeneralRB"), "General", null, null);
+        oCCOtherRB = new VO.RadioButton(this, 511, new Point(10, 296), new Dimension(220, 20), "Other");
+        oCCOtherRB.HyperLabel = new HyperLabel(new __Symbol("OtherRB"), "Other", null, null);
+        oDCReportRBG = new VO.RadioButtonGroup(this, 512, new Point(10, 322), new Dimension(220, 20), "Report");
+        oDCReportRBG.HyperLabel = new HyperLabel(new __Symbol("ReportRBG"), "Report", null, null);
+        oCCYearStartRB = new VO.RadioButton(this, 513, new Point(10, 348), new Dimension(220, 20), "Year Start");
+        oCCYearStartRB.HyperLabel = new HyperLabel(new __Symbol("YearStartRB"), "Year Start", null, null);
+        oCCDay30RB = new VO.RadioButton(this, 514, new Point(10, 374), new Dimension(220, 20), "Day30");
+        oCCDay30RB.HyperLabel = new HyperLabel(new __Symbol("Day30RB"), "Day30", null, null);
+        oCCDay7RB = new VO.RadioButton(this, 515, new Point(10, 400), new Dimension(220, 20), "Day7");
+        oCCDay7RB.HyperLabel = new HyperLabel(new __Symbol("Day7RB"), "Day7", null, null);
+        oCCDay105RB = new VO.RadioButton(this, 516, new Point(10, 426), new Dimension(220, 20), "Day105");
+        oCCDay105RB.HyperLabel = new HyperLabel(new __Symbol("Day105RB"), "Day105", null, null);
+        oCCYearEndRB = new VO.RadioButton(this, 517, new Point(10, 452), new Dimension(220, 20), "Year End");
+        oCCYearEndRB.HyperLabel = new HyperLabel(new __Symbol("YearEndRB"), "Year End", null, null);
+        oDCPrintBar = new XProgressBar(this, 518, new Point(240, 10), new Dimension(220, 18));
+        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar", null, null);
+        oDCFxHelp = new XFixedText(this, 519, new Point(240, 36), new Dimension(220, 20), "");
+        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "", null, null);
+        oDCToFx = new VO.FixedText(this, 520, new Point(240, 62), new Dimension(220, 20), "To");
+        oDCToFx.HyperLabel = new HyperLabel(new __Symbol("ToFx"), "To", null, null);
+        oDCTotalFx = new XFixedText(this, 521, new Point(240, 88), new Dimension(220, 20), "Total");
+        oDCTotalFx.HyperLabel = new HyperLabel(new __Symbol("TotalFx"), "Total", null, null);
+        oDCFxCTotal = new XFixedText(this, 522, new Point(240, 114), new Dimension(220, 20), "");
+        oDCFxCTotal.HyperLabel = new HyperLabel(new __Symbol("FxCTotal"), "", null, null);
+        oDCFxDTotal = new XFixedText(this, 523, new Point(240, 140), new Dimension(220, 20), "");
+        oDCFxDTotal.HyperLabel = new HyperLabel(new __Symbol("FxDTotal"), "", null, null);
+        oDCOnHandFx = new XFixedText(this, 524, new Point(240, 166), new Dimension(220, 20), "On Hand");
+        oDCOnHandFx.HyperLabel = new HyperLabel(new __Symbol("OnHandFx"), "On Hand", null, null);
+        oDCIncomeFx = new XFixedText(this, 525, new Point(240, 192), new Dimension(220, 20), "Income");
+        oDCIncomeFx.HyperLabel = new HyperLabel(new __Symbol("IncomeFx"), "Income", null, null);
+        oDCExpendituresFx = new XFixedText(this, 526, new Point(240, 218), new Dimension(220, 20), "Expenditures");
+        oDCExpendituresFx.HyperLabel = new HyperLabel(new __Symbol("ExpendituresFx"), "Expenditures", null, null);
+        oDCPeriodGB = new VO.GroupBox(this, 527, new Point(240, 244), new Dimension(220, 20), "Period");
+        oDCPeriodGB.HyperLabel = new HyperLabel(new __Symbol("PeriodGB"), "Period", null, null);
+        oDCFxDCampTotal = new XFixedText(this, 528, new Point(240, 270), new Dimension(220, 20), "");
+        oDCFxDCampTotal.HyperLabel = new HyperLabel(new __Symbol("FxDCampTotal"), "", null, null);
+        oDCFxCCampTotal = new XFixedText(this, 529, new Point(240, 296), new Dimension(220, 20), "");
+        oDCFxCCampTotal.HyperLabel = new HyperLabel(new __Symbol("FxCCampTotal"), "", null, null);
+        oDCLastTotalFx = new XFixedText(this, 530, new Point(240, 322), new Dimension(220, 20), "Last Total");
+        oDCLastTotalFx.HyperLabel = new HyperLabel(new __Symbol("LastTotalFx"), "Last Total", null, null);
+        oDCCampTotalFx = new XFixedText(this, 531, new Point(240, 348), new Dimension(220, 20), "Camp Total");
+        oDCCampTotalFx.HyperLabel = new HyperLabel(new __Symbol("CampTotalFx"), "Camp Total", null, null);
+        oDCFxBalance = new XFixedText(this, 532, new Point(240, 374), new Dimension(220, 20), "");
+        oDCFxBalance.HyperLabel = new HyperLabel(new __Symbol("FxBalance"), "", null, null);
+        oDCBalanceFx = new XFixedText(this, 533, new Point(240, 400), new Dimension(220, 20), "Balance");
+        oDCBalanceFx.HyperLabel = new HyperLabel(new __Symbol("BalanceFx"), "Balance", null, null);
+        oCCPBDisplay = new XPushButton(this, 534, new Point(10, 488), new Dimension(100, 26), "Display");
+        oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display", null, null);
+        oCCPBCancelAbort = new XPushButton(this, 535, new Point(120, 488), new Dimension(100, 26), "Cancel Abort");
+        oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort", null, null);
+        Caption = "Alaska Disclosure Report";
+        Size = new Dimension(500, 610);
+        PostInit(args);
+    }
+}

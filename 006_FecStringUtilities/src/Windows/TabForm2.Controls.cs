@@ -1,0 +1,94 @@
+// Constructor of TabForm2: builds the controls the class declares (fields oDC…/oCC…/oTP…), with the
+// ids of the part's ...Ids constants where they exist, in a plain layout, then calls PostInit.
+using XSharp;
+using XSharp.Internal;
+using VO;
+using ZipCodes;
+
+public partial class TabForm2
+{
+    [ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+    public TabForm2(params __Usual[] args) : base(args)
+    {
+        ParentWD = args != null && args.Length > 0 ? args[0] : __Usual._NIL;
+        oDCPrincipalCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_PRINCIPALCBX, new Point(10, 10), new Dimension(220, 20), "Principal");
+        oDCPrincipalCBX.HyperLabel = new HyperLabel(new __Symbol("PrincipalCBX"), "Principal", null, null);
+        oDCSegregatedCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_SEGREGATEDCBX, new Point(10, 36), new Dimension(220, 20), "Segregated");
+        oDCSegregatedCBX.HyperLabel = new HyperLabel(new __Symbol("SegregatedCBX"), "Segregated", null, null);
+        oDCAuthCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_AUTHCBX, new Point(10, 62), new Dimension(220, 20), "Auth");
+        oDCAuthCBX.HyperLabel = new HyperLabel(new __Symbol("AuthCBX"), "Auth", null, null);
+        oDCNotAuthCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_NOTAUTHCBX, new Point(10, 88), new Dimension(220, 20), "Not Auth");
+        oDCNotAuthCBX.HyperLabel = new HyperLabel(new __Symbol("NotAuthCBX"), "Not Auth", null, null);
+        oDCOfficeSLE = new XArraySLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_OFFICESLE, new Point(10, 114), new Dimension(220, 22));
+        oDCOfficeSLE.HyperLabel = new HyperLabel(new __Symbol("OfficeSLE"), "Office", null, null);
+        oDCCandStateSLE = new XStateSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_CANDSTATESLE, new Point(10, 140), new Dimension(220, 22));
+        oDCCandStateSLE.HyperLabel = new HyperLabel(new __Symbol("CandStateSLE"), "Cand State", null, null);
+        oDCDistrictSLE = new XNumberSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_DISTRICTSLE, new Point(10, 166), new Dimension(220, 22));
+        oDCDistrictSLE.HyperLabel = new HyperLabel(new __Symbol("DistrictSLE"), "District", null, null);
+        oDCPrefixSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_PREFIXSLE, new Point(10, 192), new Dimension(220, 22));
+        oDCPrefixSLE.HyperLabel = new HyperLabel(new __Symbol("PrefixSLE"), "Prefix", null, null);
+        oDCFNameSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_FNAMESLE, new Point(10, 218), new Dimension(220, 22));
+        oDCFNameSLE.HyperLabel = new HyperLabel(new __Symbol("FNameSLE"), "FName", null, null);
+        oDCMNameSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_MNAMESLE, new Point(10, 244), new Dimension(220, 22));
+        oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "MName", null, null);
+        oELLELIANameSLE = new XTextSLE(this, 500, new Point(10, 270), new Dimension(220, 22));
+        oELLELIANameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIAName", null, null);
+        oDCSuffixSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUFFIXSLE, new Point(10, 296), new Dimension(220, 22));
+        oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix", null, null);
+        oDCCandIDSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_CANDIDSLE, new Point(10, 322), new Dimension(220, 22));
+        oDCCandIDSLE.HyperLabel = new HyperLabel(new __Symbol("CandIDSLE"), "Cand ID", null, null);
+        oDCPartyCommCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_PARTYCOMMCBX, new Point(10, 348), new Dimension(220, 20), "Party Comm");
+        oDCPartyCommCBX.HyperLabel = new HyperLabel(new __Symbol("PartyCommCBX"), "Party Comm", null, null);
+        oDCPartyCommRBG = new VO.RadioButtonGroup(this, AlvaFen.FecForm1ControlIds.TABFORM2_PARTYCOMMRBG, new Point(10, 374), new Dimension(220, 20), "Party Comm");
+        oDCPartyCommRBG.HyperLabel = new HyperLabel(new __Symbol("PartyCommRBG"), "Party Comm", null, null);
+        oCCNationalRB = new XRadioButton(this, AlvaFen.FecForm1ControlIds.TABFORM2_NATIONALRB, new Point(10, 400), new Dimension(220, 20), "National");
+        oCCNationalRB.HyperLabel = new HyperLabel(new __Symbol("NationalRB"), "National", null, null);
+        oCCStateRB = new XRadioButton(this, AlvaFen.FecForm1ControlIds.TABFORM2_STATERB, new Point(10, 426), new Dimension(220, 20), "State");
+        oCCStateRB.HyperLabel = new HyperLabel(new __Symbol("StateRB"), "State", null, null);
+        oCCSubordinateRB = new XRadioButton(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUBORDINATERB, new Point(10, 452), new Dimension(220, 20), "Subordinate");
+        oCCSubordinateRB.HyperLabel = new HyperLabel(new __Symbol("SubordinateRB"), "Subordinate", null, null);
+        oDCPartySLE = new XFedPartySLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_PARTYSLE, new Point(240, 10), new Dimension(220, 22));
+        oDCPartySLE.HyperLabel = new HyperLabel(new __Symbol("PartySLE"), "Party", null, null);
+        oDCPACCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_PACCBX, new Point(240, 36), new Dimension(220, 20), "PAC");
+        oDCPACCBX.HyperLabel = new HyperLabel(new __Symbol("PACCBX"), "PAC", null, null);
+        oDCSuperPACCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUPERPACCBX, new Point(240, 62), new Dimension(220, 20), "Super PAC");
+        oDCSuperPACCBX.HyperLabel = new HyperLabel(new __Symbol("SuperPACCBX"), "Super PAC", null, null);
+        oDCHybridPACCBX = new XCheckBox10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_HYBRIDPACCBX, new Point(240, 88), new Dimension(220, 20), "Hybrid PAC");
+        oDCHybridPACCBX.HyperLabel = new HyperLabel(new __Symbol("HybridPACCBX"), "Hybrid PAC", null, null);
+        oDCLeadershipCBX = new XCheckBox10(this, AlvaFen.FecForm1ControlIds.TABFORM2_LEADERSHIPCBX, new Point(240, 114), new Dimension(220, 20), "Leadership");
+        oDCLeadershipCBX.HyperLabel = new HyperLabel(new __Symbol("LeadershipCBX"), "Leadership", null, null);
+        oDCLobbyistCBX = new XCheckBox10(this, AlvaFen.FecForm1ControlIds.TABFORM2_LOBBYISTCBX, new Point(240, 140), new Dimension(220, 20), "Lobbyist");
+        oDCLobbyistCBX.HyperLabel = new HyperLabel(new __Symbol("LobbyistCBX"), "Lobbyist", null, null);
+        oDCJFRAuthCBX = new XCheckBox10(this, AlvaFen.FecForm1ControlIds.TABFORM2_JFRAUTHCBX, new Point(240, 166), new Dimension(220, 20), "JFRAuth");
+        oDCJFRAuthCBX.HyperLabel = new HyperLabel(new __Symbol("JFRAuthCBX"), "JFRAuth", null, null);
+        oDCJFRNotAuthCBX = new XCheckBox10(this, AlvaFen.FecForm1ControlIds.TABFORM2_JFRNOTAUTHCBX, new Point(240, 192), new Dimension(220, 20), "JFRNot Auth");
+        oDCJFRNotAuthCBX.HyperLabel = new HyperLabel(new __Symbol("JFRNotAuthCBX"), "JFRNot Auth", null, null);
+        oDCOfficeFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_OFFICEFX, new Point(240, 218), new Dimension(220, 20), "Office");
+        oDCOfficeFx.HyperLabel = new HyperLabel(new __Symbol("OfficeFx"), "Office", null, null);
+        oDCCandStateFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_CANDSTATEFX, new Point(240, 244), new Dimension(220, 20), "Cand State");
+        oDCCandStateFx.HyperLabel = new HyperLabel(new __Symbol("CandStateFx"), "Cand State", null, null);
+        oDCDistrictFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_DISTRICTFX, new Point(240, 270), new Dimension(220, 20), "District");
+        oDCDistrictFx.HyperLabel = new HyperLabel(new __Symbol("DistrictFx"), "District", null, null);
+        oDCCandIDFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_CANDIDFX, new Point(240, 296), new Dimension(220, 20), "Cand ID");
+        oDCCandIDFx.HyperLabel = new HyperLabel(new __Symbol("CandIDFx"), "Cand ID", null, null);
+        oDCJFRFx = new XFixedText10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM2_JFRFX, new Point(240, 322), new Dimension(220, 20), "JFR");
+        oDCJFRFx.HyperLabel = new HyperLabel(new __Symbol("JFRFx"), "JFR", null, null);
+        oDCOrgTypeCMB = new XComboBox(this, AlvaFen.FecForm1ControlIds.TABFORM2_ORGTYPECMB, new Point(240, 348), new Dimension(220, 22));
+        oDCOrgTypeCMB.HyperLabel = new HyperLabel(new __Symbol("OrgTypeCMB"), "Org Type", null, null);
+        oDCOrgTypeFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_ORGTYPEFX, new Point(240, 374), new Dimension(220, 20), "Org Type");
+        oDCOrgTypeFx.HyperLabel = new HyperLabel(new __Symbol("OrgTypeFx"), "Org Type", null, null);
+        oDCPartyFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_PARTYFX, new Point(240, 400), new Dimension(220, 20), "Party");
+        oDCPartyFx.HyperLabel = new HyperLabel(new __Symbol("PartyFx"), "Party", null, null);
+        oDCSuffixFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUFFIXFX, new Point(240, 426), new Dimension(220, 20), "Suffix");
+        oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix", null, null);
+        oELLELIANameFx = new XFixedText10(this, 501, new Point(240, 452), new Dimension(220, 20), "o ELLELIAName");
+        oELLELIANameFx.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameFx"), "o ELLELIAName", null, null);
+        oDCMNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_MNAMEFX, new Point(470, 10), new Dimension(220, 20), "MName");
+        oDCMNameFx.HyperLabel = new HyperLabel(new __Symbol("MNameFx"), "MName", null, null);
+        oDCFNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_FNAMEFX, new Point(470, 36), new Dimension(220, 20), "FName");
+        oDCFNameFx.HyperLabel = new HyperLabel(new __Symbol("FNameFx"), "FName", null, null);
+        oDCPrefixFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_PREFIXFX, new Point(470, 62), new Dimension(220, 20), "Prefix");
+        oDCPrefixFx.HyperLabel = new HyperLabel(new __Symbol("PrefixFx"), "Prefix", null, null);
+        PostInit(args);
+    }
+}
