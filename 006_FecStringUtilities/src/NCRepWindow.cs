@@ -149,7 +149,7 @@ public partial class NCRepWindow : StateRepWindow
         // 333 is passed on to NCRepPrint as the report number.
         nReportNo = 333;
 
-        oPrintWindow = new NCRepPrint(this, "Mississippi Disclosure Report", sOutDevice, nReportNo);
+        oPrintWindow = new MSRepPrint(this, "Mississippi Disclosure Report", sOutDevice, nReportNo);
 
         if ((bool)Send(oPrintWindow, "IsValid"))
         {
