@@ -84,6 +84,7 @@ public partial class OHRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort", null, null);
         Caption = "Ohio Report";
         Size = new Dimension(500, 610);
+        oDCRptTypeCMB.FillUsing(FillElects());
         PostInit(args);
     }
 }

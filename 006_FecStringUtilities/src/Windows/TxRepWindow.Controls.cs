@@ -96,6 +96,8 @@ public partial class TxRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort", null, null);
         Caption = "Texas Report";
         Size = new Dimension(730, 610);
+        oDCFilingGroupCMB.FillUsing(FillFilingGroups());
+        oDCFormTypeCMB.FillUsing(FillFormTypes());
         PostInit(args);
     }
 }
