@@ -50,11 +50,11 @@ public class FECForm1Win : FECDataWindow
     public FECForm1Win(params __Usual[] args) : base(args)
     {
         oDCPrintBar = new XProgressBar(this, Ids.FECFORM1WIN_PRINTBAR, new Point(10, 10), new Dimension(680, 18));
-        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar", null, null);
+        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
         oDCFxHelp = new XFixedText(this, Ids.FECFORM1WIN_FXHELP, new Point(10, 34), new Dimension(680, 20), "");
-        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "", null, null);
+        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "");
         oDCTabControl1 = new XTabControl(this, Ids.FECFORM1WIN_TABCONTROL1, new Point(10, 60), new Dimension(680, 420));
-        oDCTabControl1.HyperLabel = new HyperLabel(new __Symbol("TabControl1"), "Tab Control1", null, null);
+        oDCTabControl1.HyperLabel = new HyperLabel(new __Symbol("TabControl1"), "Tab Control1");
         oTPTABFORM1 = new TabForm1(this, 0);
         oDCTabControl1.AppendTab(new __Symbol("TABFORM1"), "Committee", oTPTABFORM1, 0);
         oTPTABFORM2 = new TabForm2(this, 0);
@@ -84,7 +84,7 @@ public class FECForm1Win : FECDataWindow
     private XPushButton MakeButton(int nID, string cName, string cCaption, int nPos)
     {
         XPushButton oButton = new XPushButton(this, nID, new Point(10 + nPos * 98, 490), new Dimension(94, 26), cCaption);
-        oButton.HyperLabel = new HyperLabel(new __Symbol(cName), cCaption, null, null);
+        oButton.HyperLabel = new HyperLabel(new __Symbol(cName), cCaption);
         return oButton;
     }
 

@@ -45,52 +45,52 @@ public class PARepWindow : StateRepWindow
     {
         int nRow = 0;
         oDCDate1SLE = new XDateSLE(this, 100, Field(nRow), FieldSize()); Label(101, "Date1Fx", "From", nRow++);
-        oDCDate1SLE.HyperLabel = new HyperLabel(new __Symbol("Date1SLE"), "From", null, null);
+        oDCDate1SLE.HyperLabel = new HyperLabel(new __Symbol("Date1SLE"), "From");
         oDCDate2SLE = new XDateSLE(this, 102, Field(nRow), FieldSize()); Label(103, "Date2Fx", "To", nRow++);
-        oDCDate2SLE.HyperLabel = new HyperLabel(new __Symbol("Date2SLE"), "To", null, null);
+        oDCDate2SLE.HyperLabel = new HyperLabel(new __Symbol("Date2SLE"), "To");
         oDCRptTypeCMB = new XComboBox(this, 104, Field(nRow), FieldSize()); Label(105, "RptTypeFx", "Report Type", nRow++);
-        oDCRptTypeCMB.HyperLabel = new HyperLabel(new __Symbol("RptTypeCMB"), "Report Type", null, null);
+        oDCRptTypeCMB.HyperLabel = new HyperLabel(new __Symbol("RptTypeCMB"), "Report Type");
         oDCYearSLE = new XTextSLE(this, 106, Field(nRow), FieldSize()); Label(107, "YearFx", "Year", nRow++);
-        oDCYearSLE.HyperLabel = new HyperLabel(new __Symbol("YearSLE"), "Year", null, null);
+        oDCYearSLE.HyperLabel = new HyperLabel(new __Symbol("YearSLE"), "Year");
         oDCElDateSLE = new XDateSLE(this, 108, Field(nRow), FieldSize()); Label(109, "ElDateFx", "Election Date", nRow++);
-        oDCElDateSLE.HyperLabel = new HyperLabel(new __Symbol("ElDateSLE"), "Election Date", null, null);
+        oDCElDateSLE.HyperLabel = new HyperLabel(new __Symbol("ElDateSLE"), "Election Date");
         oDCCountySLE = new XTextSLE(this, 110, Field(nRow), FieldSize()); Label(111, "CountyFx", "County", nRow++);
-        oDCCountySLE.HyperLabel = new HyperLabel(new __Symbol("CountySLE"), "County", null, null);
+        oDCCountySLE.HyperLabel = new HyperLabel(new __Symbol("CountySLE"), "County");
         oDCCmteIDSLE = new XTextSLE(this, 112, Field(nRow), FieldSize()); Label(113, "CmteIDFx", "Filer ID", nRow++);
-        oDCCmteIDSLE.HyperLabel = new HyperLabel(new __Symbol("CmteIDSLE"), "Filer ID", null, null);
+        oDCCmteIDSLE.HyperLabel = new HyperLabel(new __Symbol("CmteIDSLE"), "Filer ID");
         oDCOfficeSLE = new XTextSLE(this, 114, Field(nRow), FieldSize()); Label(115, "OfficeFx", "Office", nRow++);
-        oDCOfficeSLE.HyperLabel = new HyperLabel(new __Symbol("OfficeSLE"), "Office", null, null);
+        oDCOfficeSLE.HyperLabel = new HyperLabel(new __Symbol("OfficeSLE"), "Office");
         oDCDistrictSLE = new XTextSLE(this, 116, Field(nRow), FieldSize()); Label(117, "DistrictFx", "District", nRow++);
-        oDCDistrictSLE.HyperLabel = new HyperLabel(new __Symbol("DistrictSLE"), "District", null, null);
+        oDCDistrictSLE.HyperLabel = new HyperLabel(new __Symbol("DistrictSLE"), "District");
         oDCPartySLE = new XTextSLE(this, 118, Field(nRow), FieldSize()); Label(119, "PartyFx", "Party", nRow++);
-        oDCPartySLE.HyperLabel = new HyperLabel(new __Symbol("PartySLE"), "Party", null, null);
+        oDCPartySLE.HyperLabel = new HyperLabel(new __Symbol("PartySLE"), "Party");
         oDCFilerTypeCMB = new XComboBox(this, 120, Field(nRow), FieldSize()); Label(121, "FilerTypeFx", "Filed By", nRow++);
-        oDCFilerTypeCMB.HyperLabel = new HyperLabel(new __Symbol("FilerTypeCMB"), "Filed By", null, null);
+        oDCFilerTypeCMB.HyperLabel = new HyperLabel(new __Symbol("FilerTypeCMB"), "Filed By");
         oDCBegBalSLE = new XNumberSLE(this, 122, Field(nRow), FieldSize()); Label(123, "BegBalFx", "Amount Forward", nRow++);
-        oDCBegBalSLE.HyperLabel = new HyperLabel(new __Symbol("BegBalSLE"), "Amount Forward", null, null);
+        oDCBegBalSLE.HyperLabel = new HyperLabel(new __Symbol("BegBalSLE"), "Amount Forward");
         oDCAmendedCBX = new XCheckBox10(this, 124, Field(nRow++), FieldSize(), "Amendment");
-        oDCAmendedCBX.HyperLabel = new HyperLabel(new __Symbol("AmendedCBX"), "Amendment", null, null);
+        oDCAmendedCBX.HyperLabel = new HyperLabel(new __Symbol("AmendedCBX"), "Amendment");
         oDCTerminateCBX = new XCheckBox10(this, 125, Field(nRow++), FieldSize(), "Termination");
-        oDCTerminateCBX.HyperLabel = new HyperLabel(new __Symbol("TerminateCBX"), "Termination", null, null);
+        oDCTerminateCBX.HyperLabel = new HyperLabel(new __Symbol("TerminateCBX"), "Termination");
         oDCReceiptsFx = new XFixedText10(this, 126, new Point(10, 10 + nRow * 26), new Dimension(130, 20), "Receipts");
-        oDCReceiptsFx.HyperLabel = new HyperLabel(new __Symbol("ReceiptsFx"), "Receipts", null, null);
+        oDCReceiptsFx.HyperLabel = new HyperLabel(new __Symbol("ReceiptsFx"), "Receipts");
         oDCFxReceipts = new XFixedText10(this, 127, Field(nRow++), FieldSize(), "");
-        oDCFxReceipts.HyperLabel = new HyperLabel(new __Symbol("FxReceipts"), "", null, null);
+        oDCFxReceipts.HyperLabel = new HyperLabel(new __Symbol("FxReceipts"), "");
         oDCDisbFx = new XFixedText10(this, 128, new Point(10, 10 + nRow * 26), new Dimension(130, 20), "Expenditures");
-        oDCDisbFx.HyperLabel = new HyperLabel(new __Symbol("DisbFx"), "Expenditures", null, null);
+        oDCDisbFx.HyperLabel = new HyperLabel(new __Symbol("DisbFx"), "Expenditures");
         oDCFxDisb = new XFixedText10(this, 129, Field(nRow++), FieldSize(), "");
-        oDCFxDisb.HyperLabel = new HyperLabel(new __Symbol("FxDisb"), "", null, null);
+        oDCFxDisb.HyperLabel = new HyperLabel(new __Symbol("FxDisb"), "");
         oDCPrintBar = new XProgressBar(this, 130, new Point(10, 10 + nRow++ * 26), new Dimension(400, 18));
-        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar", null, null);
+        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
         oDCFxHelp = new XHelpText(this, 131, new Point(10, 10 + nRow * 26), new Dimension(400, 40), "");
-        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "", null, null);
+        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "");
         nRow += 2;
         oCCPBDisplay = new XPushButton(this, 132, new Point(10, 10 + nRow * 26), new Dimension(100, 26), "Display");
-        oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display", null, null);
+        oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
         oCCPBPrint = new XPushButton(this, 133, new Point(120, 10 + nRow * 26), new Dimension(100, 26), "Print");
-        oCCPBPrint.HyperLabel = new HyperLabel(new __Symbol("PBPrint"), "Print", null, null);
+        oCCPBPrint.HyperLabel = new HyperLabel(new __Symbol("PBPrint"), "Print");
         oCCPBCancelAbort = new XPushButton(this, 134, new Point(230, 10 + nRow * 26), new Dimension(100, 26), "Cancel");
-        oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel", null, null);
+        oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel");
         Caption = "Pennsylvania Report";
         Size = new Dimension(440, 10 + nRow * 26 + 80);
         PostInit(args);
@@ -103,7 +103,7 @@ public class PARepWindow : StateRepWindow
     private void Label(int nID, string cName, string cCaption, int nRow)
     {
         XFixedText10 oLabel = new XFixedText10(this, nID, new Point(10, 12 + nRow * 26), new Dimension(130, 20), cCaption);
-        oLabel.HyperLabel = new HyperLabel(new __Symbol(cName), cCaption, null, null);
+        oLabel.HyperLabel = new HyperLabel(new __Symbol(cName), cCaption);
     }
 
     [ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]

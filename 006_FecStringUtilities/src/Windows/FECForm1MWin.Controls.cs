@@ -11,11 +11,11 @@ public partial class FECForm1MWin
     public FECForm1MWin(params __Usual[] args) : base(args)
     {
         oDCPrintBar = new XProgressBar(this, 500, new Point(10, 10), new Dimension(220, 18));
-        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar", null, null);
+        oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
         oDCFxHelp = new XFixedText(this, 501, new Point(10, 36), new Dimension(220, 20), "");
-        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "", null, null);
+        oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "");
         oDCTabControl1 = new XTabControl(this, 502, new Point(10, 72), new Dimension(680, 420));
-        oDCTabControl1.HyperLabel = new HyperLabel(new __Symbol("TabControl1"), "Tab Control1", null, null);
+        oDCTabControl1.HyperLabel = new HyperLabel(new __Symbol("TabControl1"), "Tab Control1");
         oTPTAB1M = new Tab1M(this, 0);
         oDCTabControl1.AppendTab(new __Symbol("TAB1M"), "Tab1 M", oTPTAB1M, 0);
         oTPTABAFFIL = new TabAffil(this, 0);
@@ -23,19 +23,19 @@ public partial class FECForm1MWin
         oTPTABQUAL = new TabQual(this, 0);
         oDCTabControl1.AppendTab(new __Symbol("TABQUAL"), "Tab Qual", oTPTABQUAL, 0);
         oCCPBDisplay = new XPushButton(this, 503, new Point(10, 502), new Dimension(100, 26), "Display");
-        oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display", null, null);
+        oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
         oCCPBSave = new XPushButton(this, 504, new Point(120, 502), new Dimension(100, 26), "Save");
-        oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save", null, null);
+        oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
         oCCPBCancelAbort = new XPushButton(this, 505, new Point(230, 502), new Dimension(100, 26), "Cancel Abort");
-        oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort", null, null);
+        oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         oCCPBValidate = new XPushButton(this, 506, new Point(340, 502), new Dimension(100, 26), "Validate");
-        oCCPBValidate.HyperLabel = new HyperLabel(new __Symbol("PBValidate"), "Validate", null, null);
+        oCCPBValidate.HyperLabel = new HyperLabel(new __Symbol("PBValidate"), "Validate");
         oCCPBPrintValMsg = new XPushButton(this, 507, new Point(450, 502), new Dimension(100, 26), "Print Val Msg");
-        oCCPBPrintValMsg.HyperLabel = new HyperLabel(new __Symbol("PBPrintValMsg"), "Print Val Msg", null, null);
+        oCCPBPrintValMsg.HyperLabel = new HyperLabel(new __Symbol("PBPrintValMsg"), "Print Val Msg");
         oCCPBFECPrint = new XPushButton(this, 508, new Point(560, 502), new Dimension(100, 26), "FECPrint");
-        oCCPBFECPrint.HyperLabel = new HyperLabel(new __Symbol("PBFECPrint"), "FECPrint", null, null);
+        oCCPBFECPrint.HyperLabel = new HyperLabel(new __Symbol("PBFECPrint"), "FECPrint");
         oCCPBUpload = new XPushButton(this, 509, new Point(10, 534), new Dimension(100, 26), "Upload");
-        oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload", null, null);
+        oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload");
         Caption = "FEC Form 1M";
         Size = new Dimension(720, 656);
         PostInit(args);

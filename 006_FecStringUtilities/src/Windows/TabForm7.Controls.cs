@@ -12,19 +12,19 @@ public partial class TabForm7
     {
         ParentWD = args != null && args.Length > 0 ? args[0] : __Usual._NIL;
         oDCVendorSLE = new XVendorSLE(this, AlvaFen.FecForm1ControlIds.TABFORM7_VENDORSLE, new Point(10, 10), new Dimension(220, 22));
-        oDCVendorSLE.HyperLabel = new HyperLabel(new __Symbol("VendorSLE"), "Vendor", null, null);
+        oDCVendorSLE.HyperLabel = new HyperLabel(new __Symbol("VendorSLE"), "Vendor");
         oDCVenDescSLE = new XLookupCtrl(this, AlvaFen.FecForm1ControlIds.TABFORM7_VENDESCSLE, new Point(10, 36), new Dimension(220, 22));
-        oDCVenDescSLE.HyperLabel = new HyperLabel(new __Symbol("VenDescSLE"), "Ven Desc", null, null);
+        oDCVenDescSLE.HyperLabel = new HyperLabel(new __Symbol("VenDescSLE"), "Ven Desc");
         oDCInstructionsFx = new XFixedText10Bold(this, AlvaFen.FecForm1ControlIds.TABFORM7_INSTRUCTIONSFX, new Point(10, 62), new Dimension(220, 20), "Instructions");
-        oDCInstructionsFx.HyperLabel = new HyperLabel(new __Symbol("InstructionsFx"), "Instructions", null, null);
+        oDCInstructionsFx.HyperLabel = new HyperLabel(new __Symbol("InstructionsFx"), "Instructions");
         oDCbForm7 = new solreTor.bBrowser.bBrowser(this, 500, new Point(10, 88), new Dimension(220, 22));
-        oDCbForm7.HyperLabel = new HyperLabel(new __Symbol("oDCbForm7"), "o DCb Form7", null, null);
+        oDCbForm7.HyperLabel = new HyperLabel(new __Symbol("oDCbForm7"), "o DCb Form7");
         oDCBanksFx = new XFixedTextBold(this, AlvaFen.FecForm1ControlIds.TABFORM7_BANKSFX, new Point(10, 114), new Dimension(220, 20), "Banks");
-        oDCBanksFx.HyperLabel = new HyperLabel(new __Symbol("BanksFx"), "Banks", null, null);
+        oDCBanksFx.HyperLabel = new HyperLabel(new __Symbol("BanksFx"), "Banks");
         oCCPBLineDelete = new XPushButtonBold(this, AlvaFen.FecForm1ControlIds.TABFORM7_PBLINEDELETE, new Point(10, 150), new Dimension(100, 26), "Line Delete");
-        oCCPBLineDelete.HyperLabel = new HyperLabel(new __Symbol("PBLineDelete"), "Line Delete", null, null);
+        oCCPBLineDelete.HyperLabel = new HyperLabel(new __Symbol("PBLineDelete"), "Line Delete");
         oCCPBLINEDONE = new XPushButton(this, AlvaFen.FecForm1ControlIds.TABFORM7_PBLINEDONE, new Point(120, 150), new Dimension(100, 26), "LINEDONE");
-        oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "LINEDONE", null, null);
+        oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "LINEDONE");
         PostInit(args);
     }
 }
