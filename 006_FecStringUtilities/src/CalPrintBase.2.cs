@@ -5,7 +5,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public partial class CalPrintBase : StateRepPrint
+public unsafe partial class CalPrintBase : StateRepPrint
 {
 	/// <summary>
 	/// Writes one LOAN row into oCalLoan for each entry that LoanCheck collects in aLoanArray, and

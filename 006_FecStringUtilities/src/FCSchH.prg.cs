@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.RT.Functions;
 
-public partial class VARepPrint : StateRepPrint
+public unsafe partial class VARepPrint : StateRepPrint
 {
     /// <summary>
     /// Prints Schedule H (summary of receipts and disbursements) and writes its record to the export file.

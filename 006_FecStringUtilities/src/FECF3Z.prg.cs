@@ -9,7 +9,7 @@ using Core = XSharp.Core;
 using RT = XSharp.RT;
 using Functions = XSharp.Core.Functions;
 
-public partial class FECForm3Print : FECPrintBase
+public unsafe partial class FECForm3Print : FECPrintBase
 {
 	[ClipperCallingConvention(new string[] { "nElement" })] public virtual __Usual FECF3Z(params __Usual[] args) { unchecked {
 		int argCount = args == null ? 0 : args.Length ;

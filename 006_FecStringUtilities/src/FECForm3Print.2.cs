@@ -7,7 +7,7 @@ using global::System.IO;
 using global::System.Text;
 using global::XSharp;
 
-partial class FECForm3Print : FECPrintBase
+unsafe partial class FECForm3Print : FECPrintBase
 {
     /// <summary>
     /// Writes one F3S summary record to pHandle: a type code, cCommID, two dates, then the amount

@@ -6,7 +6,7 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static AlvaFen.Functions;
 
-public partial class FECForm3Print : FECPrintBase
+public unsafe partial class FECForm3Print : FECPrintBase
 {
 	[XSharp.Internal.ClipperCallingConvention(new string [] {"cFECFileName"})]
 	public virtual __Usual FECF3X(params __Usual[] x)

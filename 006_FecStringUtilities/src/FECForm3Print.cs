@@ -8,7 +8,7 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static AlvaFen.Functions;
 
-public partial class FECForm3Print : FECPrintBase
+public unsafe partial class FECForm3Print : FECPrintBase
 {
     /// <summary>
     /// Prints the receipts, disbursements and cash summary sections, then appends the matching

@@ -13,7 +13,7 @@ using GL = ZipCodes.Functions;
 /// files, the date range and the committee settings it stores. The work file ends up with one row
 /// per item, plus a second row for each in-kind receipt in most states.
 /// </summary>
-public class StateRepPrint : XPrintBase
+public partial class StateRepPrint : XPrintBase
 {
     /// <summary>
     /// Order-info code that asks a server for the name of its current order. It is used to save the

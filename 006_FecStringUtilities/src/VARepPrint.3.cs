@@ -8,7 +8,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static VOGUIClasses.Functions;
 
-public partial class VARepPrint : StateRepPrint
+public unsafe partial class VARepPrint : StateRepPrint
 {
     /// <summary>
     /// Two passes over the DATE order between dDate1 and dDate2 for the current branch: receipts

@@ -3,7 +3,7 @@ using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public partial class VARepPrint : StateRepPrint
+public unsafe partial class VARepPrint : StateRepPrint
 {
 	/// <summary>
 	/// Prints the summary page and then appends the same figures as one comma-separated record to
