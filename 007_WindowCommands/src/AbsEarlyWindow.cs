@@ -1,5 +1,5 @@
 using System;
-using VoterHelpers;
+using ZipCodes;
 using XSharp;
 using System.Runtime.CompilerServices;
 
@@ -269,7 +269,7 @@ public class AbsEarlyWindow : XDataWindow
 
 		}
 
-		VoterHelpers.Functions.MsgBox("Finished");
+		ZipCodes.Functions.MsgBox("Finished");
 		return __Usual._NIL;
 	}
 	/// <exclude />
@@ -329,26 +329,26 @@ public class AbsEarlyWindow : XDataWindow
 	{
 		// Characters 21 to 60 of this setup field must hold the list codes. If they are empty the
 		// window refuses to open.
-		if (XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 21, 40)))
+		if (XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 21, 40)))
 		{
-			VoterHelpers.Functions.MsgBox("You must first set up your system with the appropriate list codes for ballots requested, mailed and returned, and for early voting. Go to Setup->Program->Political.", "Setup Reminder");
+			ZipCodes.Functions.MsgBox("You must first set up your system with the appropriate list codes for ballots requested, mailed and returned, and for early voting. Go to Setup->Program->Political.", "Setup Reminder");
 			return false;
 		}
-		else if (VoterHelpers.Functions.GLOcELECTCODE != XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._dfe1), 1, 5))
+		else if (ZipCodes.Functions.GLOcELECTCODE != XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._dfe1), 1, 5))
 		{
-			VoterHelpers.Functions.MsgBox("The installed election code (" + XSharp.Core.Functions.LTrim(VoterHelpers.Functions.GLOcELECTCODE) + ") is different from the first election code in the master file (" + XSharp.Core.Functions.LTrim(XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._dfe1), 1, 5)) + ").  This needs to be set up before continuing.", "Setup Reminder");
+			ZipCodes.Functions.MsgBox("The installed election code (" + XSharp.Core.Functions.LTrim(ZipCodes.Functions.GLOcELECTCODE) + ") is different from the first election code in the master file (" + XSharp.Core.Functions.LTrim(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._dfe1), 1, 5)) + ").  This needs to be set up before continuing.", "Setup Reminder");
 			return false;
 		}
 		else
 		{
 			oIvGopnKsh = new XUseFile("GOPN", "GOPN", true, false, 7);
 			oIvGopnKsh.SetOrder("CODE");
-			oDCReturnValueFx.CurrentText=VoterHelpers.Functions.GLOcELECTCODE + " Value:";
-			oDCEarlyValueFx.CurrentText=VoterHelpers.Functions.GLOcELECTCODE + " Value:";
-			if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 41, 40)))
+			oDCReturnValueFx.CurrentText=ZipCodes.Functions.GLOcELECTCODE + " Value:";
+			oDCEarlyValueFx.CurrentText=ZipCodes.Functions.GLOcELECTCODE + " Value:";
+			if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 41, 40)))
 			{
 				oDCReturnCBX.Checked=true;
-				oDCReturnSLE.Buffer=XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 41, 40);
+				oDCReturnSLE.Buffer=XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 41, 40);
 				// Preset dates: the first is the earliest entry on or after 30 days ago, and the
 				// second is found by a soft seek on the code alone with the last-match flag. Both
 				// dates stay empty if there is no such entry.
@@ -361,10 +361,10 @@ public class AbsEarlyWindow : XDataWindow
 				}
 				oDCReturnValueSLE.Buffer = "A";
 			}
-			if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 51, 40)))
+			if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 51, 40)))
 			{
 				oDCEarlyCBX.Checked=true;
-				oDCEarlySLE.Buffer=XSharp.Core.Functions.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 51, 40);
+				oDCEarlySLE.Buffer=XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fpreclnt), 51, 40);
 				oIvGopnKsh.Seek(XSharp.RT.Functions.PadR(oDCEarlySLE.CurrentText, 10, " ") + XSharp.RT.Functions.DToS(XSharp.RT.Functions.Today() - 30),true, false);
 				if (!(bool)oIvGopnKsh.EoF)
 				{
@@ -392,25 +392,25 @@ public class AbsEarlyWindow : XDataWindow
 		{
 			if (XSharp.RT.Functions.Empty(oDCReturnSLE.Buffer))
 			{
-				VoterHelpers.Functions.MsgBox("Enter an absentee return code.", "Missing Absentee Return Code");
+				ZipCodes.Functions.MsgBox("Enter an absentee return code.", "Missing Absentee Return Code");
 				oDCReturnSLE.SetFocus();
 				return false;
 			}
 			if (XSharp.RT.Functions.Empty(oDCReturnValueSLE.Buffer))
 			{
-				VoterHelpers.Functions.MsgBox("Enter a value for whatever you want to display in the " + XSharp.Core.Functions.Trim(VoterHelpers.Functions.GLOcELECTCODE) + " field.  (Example: [A] for Voted (A)bsentee.)", "Need election value");
+				ZipCodes.Functions.MsgBox("Enter a value for whatever you want to display in the " + XSharp.Core.Functions.Trim(ZipCodes.Functions.GLOcELECTCODE) + " field.  (Example: [A] for Voted (A)bsentee.)", "Need election value");
 				oDCReturnValueSLE.SetFocus();
 				return false;
 			}
 			if (XSharp.RT.Functions.Empty(oDCReturnDate2SLE.Buffer))
 			{
-				oDCReturnDate2SLE.Buffer = VoterHelpers.Functions.XDateToday();
+				oDCReturnDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 			}
 			// An empty start date defaults to the earlier of the end date and 45 days before
 			// today, so the start never comes after the end.
 			if (XSharp.RT.Functions.Empty(oDCReturnDate1SLE.Buffer))
 			{
-				oDCReturnDate1SLE.Buffer = XSharp.RT.Functions.Min(oDCReturnDate2SLE.Buffer, VoterHelpers.Functions.XDateToday()-45);
+				oDCReturnDate1SLE.Buffer = XSharp.RT.Functions.Min(oDCReturnDate2SLE.Buffer, ZipCodes.Functions.XDateToday()-45);
 			}
 
 		}
@@ -418,23 +418,23 @@ public class AbsEarlyWindow : XDataWindow
 		{
 			if (XSharp.RT.Functions.Empty(oDCEarlySLE.Buffer))
 			{
-				VoterHelpers.Functions.MsgBox("Enter an absentee return code.", "Missing Absentee Return Code");
+				ZipCodes.Functions.MsgBox("Enter an absentee return code.", "Missing Absentee Return Code");
 				oDCEarlySLE.SetFocus();
 				return false;
 			}
 			if (XSharp.RT.Functions.Empty(oDCEarlyValueSLE.Buffer))
 			{
-				VoterHelpers.Functions.MsgBox("Enter a value for whatever you want to display in the " + XSharp.Core.Functions.Trim(VoterHelpers.Functions.GLOcELECTCODE) + " field.  (Example: [E] for Voted (E)arly.)", "Need election value");
+				ZipCodes.Functions.MsgBox("Enter a value for whatever you want to display in the " + XSharp.Core.Functions.Trim(ZipCodes.Functions.GLOcELECTCODE) + " field.  (Example: [E] for Voted (E)arly.)", "Need election value");
 				oDCEarlySLE.SetFocus();
 				return false;
 			}
 			if (XSharp.RT.Functions.Empty(oDCEarlyDate2SLE.Buffer))
 			{
-				oDCEarlyDate2SLE.Buffer = VoterHelpers.Functions.XDateToday();
+				oDCEarlyDate2SLE.Buffer = ZipCodes.Functions.XDateToday();
 			}
 			if (XSharp.RT.Functions.Empty(oDCEarlyDate1SLE.Buffer))
 			{
-				oDCEarlyDate1SLE.Buffer = XSharp.RT.Functions.Min(oDCEarlyDate2SLE.Buffer, (VoterHelpers.Functions.XDateToday()-45));
+				oDCEarlyDate1SLE.Buffer = XSharp.RT.Functions.Min(oDCEarlyDate2SLE.Buffer, (ZipCodes.Functions.XDateToday()-45));
 			}
 		}
 

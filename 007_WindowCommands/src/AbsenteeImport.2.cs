@@ -5,7 +5,7 @@ using VO;
 using static WindowCommands.Functions;
 using Functions = XSharp.Core.Functions;
 
-public partial class AbsenteeImport : WindowCommands.MergeImport
+public partial class AbsenteeImport : MergeImport
 {
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual CloseFiles(params __Usual[] x)
@@ -275,7 +275,7 @@ public partial class AbsenteeImport : WindowCommands.MergeImport
                 // This format has no single home-address column. The home line is built from house
                 // number, pre-direction, street name, street type and apartment, with empty
                 // strings for the two unused parts.
-                cAddr1     = VoterHelpers.Functions.XSep2Addr((string)aTem[A_HOUSENUMBER - 1], Functions.Space(0), (string)aTem[A_ST_PREDIR - 1], (string)aTem[A_ST_NAME - 1], (string)aTem[A_ST_TYPE - 1], Functions.Space(0), (string)aTem[A_APARTMENT - 1]);
+                cAddr1     = ZipCodes.Functions.XSep2Addr((string)aTem[A_HOUSENUMBER - 1], Functions.Space(0), (string)aTem[A_ST_PREDIR - 1], (string)aTem[A_ST_NAME - 1], (string)aTem[A_ST_TYPE - 1], Functions.Space(0), (string)aTem[A_APARTMENT - 1]);
                 cAddr2     = Functions.Space(0);
                 cCity      = aTem[A_RCITY - 1];
                 cState     = aTem[A_RSTATE - 1];

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
 public partial class AbsenteeImport : MergeImport

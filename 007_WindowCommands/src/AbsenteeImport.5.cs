@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using XSharp;
 using VO;
-using VoterHelpers;
-using static VoterHelpers.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 

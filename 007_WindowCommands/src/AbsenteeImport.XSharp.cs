@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using XSharp;
 using VO;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class AbsenteeImport : MergeImport
 {

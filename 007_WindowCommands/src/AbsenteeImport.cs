@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public partial class AbsenteeImport : MergeImport
 {

@@ -59,7 +59,7 @@ public class AccCheckWindow : XDialogWindow
         int xFixed;
         xCounter = xFixed = 0;
 
-        nCNum = (uint) ((DataServer) VoterHelpers.Functions.GLOoIVNUMBER).FIELDGET(FieldSymbols._f70tno);
+        nCNum = (uint) ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDGET(FieldSymbols._f70tno);
 
 
         _ = __InternalSend(oXopn, "GoTop");
@@ -123,11 +123,11 @@ public class AccCheckWindow : XDialogWindow
                         // than wrapping to a number already in use.
                         nCNum = checked(nCNum + 1);
 
-                        _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecLock();
+                        _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecLock();
 
-                        _ = ((DataServer) VoterHelpers.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, nCNum);
+                        _ = ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, nCNum);
 
-                        _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecUnLockCommit();
+                        _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecUnLockCommit();
 
                         _ = __InternalSend(oXopn, "FIELDPUT", FieldSymbols._otrans, nCNum);
 
@@ -206,7 +206,7 @@ public class AccCheckWindow : XDialogWindow
 
         HelpText.Buffer = "Checking for Duplicate Transactions";
 
-        cLocalOtrans = (uint) ((DataServer) VoterHelpers.Functions.GLOoIVNUMBER).FIELDGET(FieldSymbols._f70tno);
+        cLocalOtrans = (uint) ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDGET(FieldSymbols._f70tno);
 
         xCheked = xChanged = 0;
         _ = ((DataServer) oIvEopnKsh).GoTop();
@@ -230,9 +230,9 @@ public class AccCheckWindow : XDialogWindow
             {
 
                 cLocalOtrans = checked(cLocalOtrans + 1);
-                _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecLock();
-                _ = ((DataServer) VoterHelpers.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, cLocalOtrans);
-                _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecUnLockCommit();
+                _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecLock();
+                _ = ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, cLocalOtrans);
+                _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecUnLockCommit();
                 // A split expense must be renumbered as a whole group so parent and children stay
                 // together; the loop switches to the TRANS order and seeks the old number until
                 // none is left.
@@ -964,7 +964,7 @@ public class AccCheckWindow : XDialogWindow
         ((Control) oCCPBStart).Disable();
         // The shared files must be closed before this window reopens them exclusively; if that
         // fails the window closes without changing anything.
-        if (!VoterHelpers.Functions.XCloseTheGlobals(true, (byte) 1))
+        if (!ZipCodes.Functions.XCloseTheGlobals(true, (byte) 1))
         {
             CloseWindow();
             return __Usual._NIL;
@@ -977,16 +977,16 @@ public class AccCheckWindow : XDialogWindow
         // with the window.
         oIvTemxxx = new XUseFile("IVTEM000", "IVTEM000", false, false, 0);
 
-        VoterHelpers.Functions.XCdxfile("COM", (byte) 1);
+        ZipCodes.Functions.XCdxfile("COM", (byte) 1);
         oIvComKsh = new XUseFile("COM", "COM", false, false, 3);
 
-        VoterHelpers.Functions.XCdxfile("GLA", (byte) 1);
+        ZipCodes.Functions.XCdxfile("GLA", (byte) 1);
         oIvGlaKsh = new XUseFile("GLA", "GLA", false, false, 3);
 
-        VoterHelpers.Functions.XCdxfile("ROPN", (byte) 1);
+        ZipCodes.Functions.XCdxfile("ROPN", (byte) 1);
         oIvRopnKsh = new XUseFile("ROPN", "ROPN", false, false, 3);
 
-        VoterHelpers.Functions.XCdxfile("EOPN", (byte) 1);
+        ZipCodes.Functions.XCdxfile("EOPN", (byte) 1);
         oIvEopnKsh = new XUseFile("EOPN", "EOPN", false, false, 3);
 
 
@@ -1012,11 +1012,11 @@ public class AccCheckWindow : XDialogWindow
             xTemp = (uint) ((DataServer) oIvEopnKsh).FIELDGET(FieldSymbols._otrans);
         }
 
-        _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecLock();
+        _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecLock();
 
-        _ = ((DataServer) VoterHelpers.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, xTemp);
+        _ = ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDPUT(FieldSymbols._f70tno, xTemp);
 
-        _ = ((XDBServer) VoterHelpers.Functions.GLOoIVNUMBER).RecUnLockCommit();
+        _ = ((XDBServer) ZipCodes.Functions.GLOoIVNUMBER).RecUnLockCommit();
 
 
         // Order matters: each file is de-duplicated within itself first, and only when both runs
@@ -1062,7 +1062,7 @@ public class AccCheckWindow : XDialogWindow
 
         // The shared files are reopened even after an interrupt, so the rest of the program keeps
         // working.
-        _ = VoterHelpers.Functions.XOpenTheGlobals((byte) 1);
+        _ = ZipCodes.Functions.XOpenTheGlobals((byte) 1);
 
         lStartSea = false;
         if (lAbortWindow)

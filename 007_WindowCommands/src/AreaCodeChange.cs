@@ -39,7 +39,7 @@ public class AreaCodeChange : XDialogWindow
 		__Array cFieldInfo = new __Array(new __Usual[0]);
 
 		solreTor.bServer.bArrayServer thisServer = new solreTor.bServer.bArrayServer(cFieldSpecs, cFieldInfo);
-		VoterHelpers.Functions.XInitBrowser(oDCbGridBrowse, thisServer, "STANDARD", 10, false);
+		ZipCodes.Functions.XInitBrowser(oDCbGridBrowse, thisServer, "STANDARD", 10, false);
 		return __Usual._NIL;
 	}
 
@@ -507,19 +507,19 @@ public class AreaCodeChange : XDialogWindow
 		// a fixed three-character span.
 		if (SLen(AllTrim(cOldCode)) != 3)
 		{
-			VoterHelpers.Functions.MsgBox("You cannot add to the list without the [Change Area Code From] field.", this.Caption, 16u);
+			ZipCodes.Functions.MsgBox("You cannot add to the list without the [Change Area Code From] field.", this.Caption, 16u);
 			oDCOldCodeSLE.SetFocus();
 			return __Usual._NIL;
 		}
 		else if (SLen(AllTrim(cNewCode)) != 3)
 		{
-			VoterHelpers.Functions.MsgBox("You cannot add to the list without the [Change Area Code To] field.", this.Caption, 16u);
+			ZipCodes.Functions.MsgBox("You cannot add to the list without the [Change Area Code To] field.", this.Caption, 16u);
 			oDCNewCodeSLE.SetFocus();
 			return __Usual._NIL;
 		}
 		else if (SLen(AllTrim(cPrefix)) != 3)
 		{
-			VoterHelpers.Functions.MsgBox("You cannot add to the list without the [For Prefix] field.", this.Caption, 16u);
+			ZipCodes.Functions.MsgBox("You cannot add to the list without the [For Prefix] field.", this.Caption, 16u);
 			oDCPrefixSLE.SetFocus();
 			return __Usual._NIL;
 		}
@@ -535,7 +535,7 @@ public class AreaCodeChange : XDialogWindow
 				__Usual.__InexactEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_oldarea), cOldCode) &&
 				__Usual.__InexactNotEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_newarea), cNewCode))
 			{
-				VoterHelpers.Functions.MsgBox("You cannot assign two different area codes to the same prefix.", this.Caption, 16u);
+				ZipCodes.Functions.MsgBox("You cannot assign two different area codes to the same prefix.", this.Caption, 16u);
 				oDCPrefixSLE.SetFocus();
 				return __Usual._NIL;
 			}
@@ -571,7 +571,7 @@ public class AreaCodeChange : XDialogWindow
 		// is closed.
 		if (IVarGet(__Usual.ToObject(oDCbGridBrowse.Server), "RecCount") == 0)
 		{
-			VoterHelpers.Functions.MsgBox("No Codes have been entered yet.", this.Caption, 16u);
+			ZipCodes.Functions.MsgBox("No Codes have been entered yet.", this.Caption, 16u);
 			return __Usual._NIL;
 		}
 
@@ -589,7 +589,7 @@ public class AreaCodeChange : XDialogWindow
 		this.oDCbGridBrowse.Disable();
 
 		// If this check fails the window closes without touching any data.
-		if (!VoterHelpers.Functions.XCheckMultiIn(1))
+		if (!ZipCodes.Functions.XCheckMultiIn(1))
 		{
 			CloseWindow();
 			return __Usual._NIL;
@@ -619,7 +619,7 @@ public class AreaCodeChange : XDialogWindow
 		oXGlobals.OpenAllGlobalFiles();
 		if (oXGlobals.AllFilesOpen == false)
 		{
-			VoterHelpers.Functions.MsgBox("Program cannot open " + oXGlobals.UnOpenedFile + ". You cannot run the program.", "File Opening Error", this.Caption, 16u);
+			ZipCodes.Functions.MsgBox("Program cannot open " + oXGlobals.UnOpenedFile + ". You cannot run the program.", "File Opening Error", this.Caption, 16u);
 		}
 		oXGlobals.Destroy();
 		if (!InCollect())
@@ -627,7 +627,7 @@ public class AreaCodeChange : XDialogWindow
 			oXGlobals = null;
 		}
 
-		VoterHelpers.Functions.XCheckMultiOut();
+		ZipCodes.Functions.XCheckMultiOut();
 		this.CanCloseWindow();
 		this.CloseWindow();
 
@@ -667,7 +667,7 @@ public class AreaCodeChange : XDialogWindow
 	{
 		// The window opens only after the password check with level 75 and the open-window check
 		// both pass; returning false stops it from showing.
-		if (!VoterHelpers.Functions.XPassWord(this, 75u))
+		if (!ZipCodes.Functions.XPassWord(this, 75u))
 		{
 			return false;
 		}

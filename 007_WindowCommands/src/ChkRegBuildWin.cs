@@ -160,13 +160,13 @@ public class ChkRegBuildWin : XDialogWindow
                     cMsg = "The following account is NOT marked as a " + (lFound ? "checking" : "cash") +
                            " account, which means that any checks written under this account will be deleted.";
                     cMsg = cMsg + "\r\n\r\n" + CoreFunctions.RTrim(state.cAccount) + "  " +
-                           VoterHelpers.Functions.XSayDesc(CoreFunctions.Space(0), state.cAccount, oIvGlaKsh) + "\r\n\r\n";
+                           ZipCodes.Functions.XSayDesc(CoreFunctions.Space(0), state.cAccount, oIvGlaKsh) + "\r\n\r\n";
                     cMsg += "IS THIS WHAT YOU WANT TO DO ?  Changes cannot be undone unless you restore your most recent backup.\r\n\r\n";
                     cMsg += "If this is NOT what you want to do, click the NO button and go to Support Codes->Account Codes and mark this as a cash account.";
 
                     // Answering No returns false with controls still disabled, and the register
                     // entries already cleared stay cleared.
-                    if (!VoterHelpers.Functions.YesNoBox(cMsg, "Invalid Account Type"))
+                    if (!ZipCodes.Functions.YesNoBox(cMsg, "Invalid Account Type"))
                     {
                         return false;
                     }
@@ -243,7 +243,7 @@ public class ChkRegBuildWin : XDialogWindow
                             oIvCregKsh.FIELDPUT(FieldSymbols._account, state.cAccount);
                             oIvCregKsh.XReplQ();
                             oIvCregKsh.FIELDPUT(FieldSymbols._filenum, RtFunctions.Str2(nFileNo, 7));
-                            VoterHelpers.Functions.XMakeAddr(oIvMaster, nFileNo, aAddr);
+                            ZipCodes.Functions.XMakeAddr(oIvMaster, nFileNo, aAddr);
                             oIvCregKsh.FIELDPUT(FieldSymbols._vendor, aAddr[0]);
                             oIvCregKsh.FIELDPUT(FieldSymbols._address1, aAddr[1]);
                             oIvCregKsh.FIELDPUT(FieldSymbols._address2, aAddr[2]);
@@ -276,7 +276,7 @@ public class ChkRegBuildWin : XDialogWindow
                             // from the current line's amount only.
                             oIvCregKsh.FIELDPUT(FieldSymbols._amount, oIvCregKsh.FIELDGET(FieldSymbols._amount) + (__Usual)nAmt);
                             oIvCregKsh.XReplDT();
-                            oIvCregKsh.FIELDPUT(FieldSymbols._english, VoterHelpers.Functions.XSayNum(nAmt, true));
+                            oIvCregKsh.FIELDPUT(FieldSymbols._english, ZipCodes.Functions.XSayNum(nAmt, true));
                             if (lChecked)
                             {
                                 // The issue stamp is the date as yyyymmdd followed by "00:01",
@@ -302,7 +302,7 @@ public class ChkRegBuildWin : XDialogWindow
         // The transaction file is closed and reindexed before reopening, since this pass changed
         // credit accounts and check numbers it is keyed on.
         oIvEopnKsh.Close();
-        VoterHelpers.Functions.XCdxfile("EOPN", 1);
+        ZipCodes.Functions.XCdxfile("EOPN", 1);
         oIvEopnKsh = new XUseFile("EOPN", "EOPN", false, false, 7);
         if (!(bool)oIvEopnKsh.Used)
         {
@@ -333,7 +333,7 @@ public class ChkRegBuildWin : XDialogWindow
         oDCFxHelp.Buffer = "Clearing Check Register ... Please Wait";
         while (!(bool)oIvCregKsh.EoF)
         {
-            if (__Usual.__InexactEquals(oIvCregKsh.FIELDGET(FieldSymbols._fbranch), (__Usual)VoterHelpers.Functions.GLOnBRANCHNO) &&
+            if (__Usual.__InexactEquals(oIvCregKsh.FIELDGET(FieldSymbols._fbranch), (__Usual)ZipCodes.Functions.GLOnBRANCHNO) &&
                 (__Date)oIvCregKsh.FIELDGET(FieldSymbols._chkdate) >= dBegdate &&
                 (__Date)oIvCregKsh.FIELDGET(FieldSymbols._chkdate) <= dEndDate)
             {
@@ -352,7 +352,7 @@ public class ChkRegBuildWin : XDialogWindow
         CanCloseWindow();
         // The index is rebuilt after the pack, before the file is reopened with the CHECK order
         // that BuildRegister seeks on.
-        VoterHelpers.Functions.XCdxfile("CREG", 1);
+        ZipCodes.Functions.XCdxfile("CREG", 1);
         oIvCregKsh = new XUseFile("CREG", "CREG", false, false, 15);
         if (!(bool)oIvCregKsh.Used)
         {
@@ -445,7 +445,7 @@ public class ChkRegBuildWin : XDialogWindow
             EnableDisableControls(1);
             return false;
         }
-        VoterHelpers.Functions.MsgBox("Finished", "Rebuild Check Register");
+        ZipCodes.Functions.MsgBox("Finished", "Rebuild Check Register");
         EnableDisableControls(1);
         oDCDate1SLE.SetFocus();
         return true;
@@ -465,8 +465,8 @@ public class ChkRegBuildWin : XDialogWindow
 
     public override __Usual XPreShow(params __Usual[] args)
     {
-        VoterHelpers.Functions.GLOoIVBRANCH.GoTo(VoterHelpers.Functions.GLOnBRNRECNO);
-        oDCACodeSLE.Buffer = VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20chk);
+        ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+        oDCACodeSLE.Buffer = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20chk);
         oIvEopnKsh = new XUseFile("EOPN", "EOPN", false, false, 15, false, true);
         if (!(bool)oIvEopnKsh.Used)
         {
@@ -479,7 +479,7 @@ public class ChkRegBuildWin : XDialogWindow
             oIvEopnKsh.GoTop();
             // The start date defaults to the earliest transaction but never before the closing
             // date.
-            oDCDate1SLE.Buffer = RtFunctions.Max((__Usual)VoterHelpers.Functions.GLOdCLOSDATE, oIvEopnKsh.FIELDGET(FieldSymbols._odate));
+            oDCDate1SLE.Buffer = RtFunctions.Max((__Usual)ZipCodes.Functions.GLOdCLOSDATE, oIvEopnKsh.FIELDGET(FieldSymbols._odate));
             oIvEopnKsh.GoBottom();
             // The end date is never earlier than the start date, even when the last transaction
             // falls before the closing date.
@@ -506,15 +506,15 @@ public class ChkRegBuildWin : XDialogWindow
             }
             if (oDCDate1SLE.Buffer > oDCDate2SLE.Buffer)
             {
-                VoterHelpers.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
+                ZipCodes.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
                 oDCDate1SLE.SetFocus();
                 return false;
             }
             // The start must fall after the closing date, so closed periods are never rebuilt.
-            if ((__Date)oDCDate1SLE.Buffer <= VoterHelpers.Functions.GLOdCLOSDATE)
+            if ((__Date)oDCDate1SLE.Buffer <= ZipCodes.Functions.GLOdCLOSDATE)
             {
-                VoterHelpers.Functions.MsgBox("Cannot enter a beginning date greater than the closing date " +
-                                              "of " + RtFunctions.DToC(VoterHelpers.Functions.GLOdCLOSDATE) + ".", "Period Closed");
+                ZipCodes.Functions.MsgBox("Cannot enter a beginning date greater than the closing date " +
+                                              "of " + RtFunctions.DToC(ZipCodes.Functions.GLOdCLOSDATE) + ".", "Period Closed");
                 oDCDate1SLE.SetFocus();
                 return false;
             }

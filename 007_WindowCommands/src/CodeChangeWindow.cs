@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class CodeChangeWindow : XDataWindow
 {

@@ -175,7 +175,7 @@ public class CombineClients : DupWindow
         // quits here rather than go on.
         if (nAccno1 == 0 || nAccno2 == 0)
         {
-            VoterHelpers.Functions.MsgBox("File number is zero: " + cAccno1 + cAccno2);
+            ZipCodes.Functions.MsgBox("File number is zero: " + cAccno1 + cAccno2);
             XCore._Quit();
         }
         // The relinking calls run only after SaveEdits has rewritten record 1 and deleted record 2
@@ -386,7 +386,7 @@ public class CombineClients : DupWindow
         string cLookup = "";
         string cZip = "";
         uint nRetval = 0;
-        XUseFile oMaster = VoterHelpers.Functions.GLOoIVMASTER;
+        XUseFile oMaster = ZipCodes.Functions.GLOoIVMASTER;
 
         if (nAccno1 != 0)
         {
@@ -663,9 +663,9 @@ public class CombineClients : DupWindow
                 // The birth date is stored as text in the form YYYYMMDD. For example, "19700315"
                 // gives day "15", month from "03", and year "1970".
                 SetProp(oTPTABCOMB1.DaySLE, "Buffer", XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 7, 2));
-                SetProp(oTPTABCOMB1.MonthSLE, "Buffer", VoterHelpers.Functions.XNum2Month(XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 5, 2), true));
+                SetProp(oTPTABCOMB1.MonthSLE, "Buffer", ZipCodes.Functions.XNum2Month(XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 5, 2), true));
                 SetProp(oTPTABCOMB1.YearSLE, "Buffer", XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 1, 4));
-                SetProp(oTPTABCOMB2.FxRelName, "Buffer", oIvMaster.FIELDGET(FieldSymbols._fhano) > 0 ? VoterHelpers.Functions.XPersonName((uint)oIvMaster.FIELDGET(FieldSymbols._fhano), oIvMaster, (byte)1) : XCore.Space(0));
+                SetProp(oTPTABCOMB2.FxRelName, "Buffer", oIvMaster.FIELDGET(FieldSymbols._fhano) > 0 ? ZipCodes.Functions.XPersonName((uint)oIvMaster.FIELDGET(FieldSymbols._fhano), oIvMaster, (byte)1) : XCore.Space(0));
                 if (__Usual.__InexactEquals(nLoading, 0))
                 {
                     // Proposes a second record only on a normal load, not when the window is reset
@@ -870,10 +870,10 @@ public class CombineClients : DupWindow
                 SetProp(oTPTABCOMB1.FxLookup, "Buffer", XCore.RTrim((string)oIvMaster.FIELDGET(FieldSymbols._flookup)));
                 SetProp(oTPTABCOMB2.FxTitle, "Buffer", XCore.RTrim((string)oIvMaster.FIELDGET(FieldSymbols._ftitle)));
                 SetProp(oTPTABCOMB1.FxDay, "Buffer", XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 7, 2));
-                SetProp(oTPTABCOMB1.FxMonth, "Buffer", VoterHelpers.Functions.XNum2Month(XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 5, 2), true));
+                SetProp(oTPTABCOMB1.FxMonth, "Buffer", ZipCodes.Functions.XNum2Month(XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 5, 2), true));
                 SetProp(oTPTABCOMB1.FxYear, "Buffer", XCore.SubStr3((string)oIvMaster.FIELDGET(FieldSymbols._fdob), 1, 4));
                 // Unlike Load1, the related name is looked up even when the related field is 0.
-                SetProp(oTPTABCOMB2.FxRelName1, "Buffer", VoterHelpers.Functions.XPersonName((uint)oIvMaster.FIELDGET(FieldSymbols._fhano), oIvMaster, (byte)1));
+                SetProp(oTPTABCOMB2.FxRelName1, "Buffer", ZipCodes.Functions.XPersonName((uint)oIvMaster.FIELDGET(FieldSymbols._fhano), oIvMaster, (byte)1));
                 SetProp(oTPTABCOMB2.FxOccu, "Buffer", XCore.RTrim((string)oIvMaster.FIELDGET(FieldSymbols._focc)));
                 SetProp(oTPTABCOMB2.FxOccuD, "Buffer", XCore.RTrim((string)oIvMaster.FIELDGET(FieldSymbols._foccu)));
             }
@@ -1041,15 +1041,15 @@ public class CombineClients : DupWindow
         if (__Usual.__InexactEquals(oIvRopnKsh.XOrderNo("FILE2"), 0))
         {
             oIvRopnKsh.Close();
-            VoterHelpers.Functions.GLOoIVROPNKSH.Close();
-            VoterHelpers.Functions.XCdxfile("ROPN", (byte)3);
-            VoterHelpers.Functions.GLOoIVROPNKSH = new XUseFile("ROPN", "ROPN", true, false, 7);
+            ZipCodes.Functions.GLOoIVROPNKSH.Close();
+            ZipCodes.Functions.XCdxfile("ROPN", (byte)3);
+            ZipCodes.Functions.GLOoIVROPNKSH = new XUseFile("ROPN", "ROPN", true, false, 7);
             oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);
         }
         if (__Usual.__InexactEquals(oIvEopnKsh.XOrderNo("FILE2"), 0))
         {
             oIvEopnKsh.Close();
-            VoterHelpers.Functions.XCdxfile("EOPN", (byte)3);
+            ZipCodes.Functions.XCdxfile("EOPN", (byte)3);
             oIvEopnKsh = new XUseFile("EOPN", "EOPN", true, false, 7);
         }
         return true;
@@ -1075,14 +1075,14 @@ public class CombineClients : DupWindow
         EnableDisableControls(0);
         if (lItemization)
         {
-            __Float r1 = VoterHelpers.Functions.XPTD(nAccno1, dCycleStart, VoterHelpers.Functions.GLOdCLOSDATE, aCategories, cRefundExp, oIvRopnKsh, oIvEopnKsh);
-            __Float r2 = VoterHelpers.Functions.XPTD(nAccno2, dCycleStart, VoterHelpers.Functions.GLOdCLOSDATE, aCategories, cRefundExp, oIvRopnKsh, oIvEopnKsh);
+            __Float r1 = ZipCodes.Functions.XPTD(nAccno1, dCycleStart, ZipCodes.Functions.GLOdCLOSDATE, aCategories, cRefundExp, oIvRopnKsh, oIvEopnKsh);
+            __Float r2 = ZipCodes.Functions.XPTD(nAccno2, dCycleStart, ZipCodes.Functions.GLOdCLOSDATE, aCategories, cRefundExp, oIvRopnKsh, oIvEopnKsh);
             // A merge is refused when either total is above zero but below the itemization level,
             // and the two together reach it. For example, with a level of 200: 150 and 100 give
             // 250, so the merge is refused; 0 and 150 pass, and 250 and 100 pass.
             if (((r1 > (__Float)0 && r1 < nItemLevel) || (r2 > (__Float)0 && r2 < nItemLevel)) && r1 + r2 >= nItemLevel)
             {
-                VoterHelpers.Functions.MsgBox("MERGE DISALLOWED. Cannot change the itemization from before the closing date.\r\n" +
+                ZipCodes.Functions.MsgBox("MERGE DISALLOWED. Cannot change the itemization from before the closing date.\r\n" +
                     XCore.LTrim(XRT.Str2((__Float)nAccno1, 7)) + ":" + XRT.Str3(r1, 12, 2) + "\r\n" +
                     XCore.LTrim(XRT.Str2((__Float)nAccno2, 7)) + ":" + XRT.Str3(r2, 12, 2), "Itemization Change");
                 // The controls are restored because the merge never started.
@@ -1271,7 +1271,7 @@ public class CombineClients : DupWindow
         // to 40. For keys within "24" the lookup is taken from the screen as typed.
         if (XCore.Instr(cKey, "15"))
         {
-            oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName((string)GetProp(oTPTABCOMB1.PrefixSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.FNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.MNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.LNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.SuffixSLE, "Buffer"), (byte)40, (byte)5));
+            oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName((string)GetProp(oTPTABCOMB1.PrefixSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.FNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.MNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.LNameSLE, "Buffer"), (string)GetProp(oTPTABCOMB1.SuffixSLE, "Buffer"), (byte)40, (byte)5));
         }
         else if (XCore.Instr(cKey, "24"))
         {
@@ -1299,7 +1299,7 @@ public class CombineClients : DupWindow
         oIvMaster.FIELDPUT(FieldSymbols._fhano, GetProp(oTPTABCOMB2.RelatedSLE, "Buffer"));
         // The parts are joined back into YYYYMMDD. For example, "1970" + "03" + "15" gives
         // "19700315".
-        oIvMaster.FIELDPUT(FieldSymbols._fdob, GetProp(oTPTABCOMB1.YearSLE, "Buffer") + (__Usual)VoterHelpers.Functions.XMonth2Num((string)GetProp(oTPTABCOMB1.MonthSLE, "Buffer")) + GetProp(oTPTABCOMB1.DaySLE, "Buffer"));
+        oIvMaster.FIELDPUT(FieldSymbols._fdob, GetProp(oTPTABCOMB1.YearSLE, "Buffer") + (__Usual)ZipCodes.Functions.XMonth2Num((string)GetProp(oTPTABCOMB1.MonthSLE, "Buffer")) + GetProp(oTPTABCOMB1.DaySLE, "Buffer"));
 
         if (XRT.Empty(oIvMaster.FIELDGET(FieldSymbols._fsex)) && !XRT.Empty(cSex))
         {
@@ -1414,7 +1414,7 @@ public class CombineClients : DupWindow
         // leave the stored parts as they were.
         if (!XRT.Empty(GetProp(oTPTABCOMB1.Addr1SLE, "Buffer") + GetProp(oTPTABCOMB1.Addr2SLE, "Buffer")))
         {
-            caAddress = VoterHelpers.Functions.SepAddr((string)GetProp(oTPTABCOMB1.Addr1SLE, "Buffer"), (string)GetProp(oTPTABCOMB1.Addr2SLE, "Buffer"));
+            caAddress = ZipCodes.Functions.SepAddr((string)GetProp(oTPTABCOMB1.Addr1SLE, "Buffer"), (string)GetProp(oTPTABCOMB1.Addr2SLE, "Buffer"));
             oIvMaster.FIELDPUT(FieldSymbols._fhousenum, XCore.Upper((string)caAddress[0]));
             oIvMaster.FIELDPUT(FieldSymbols._fhsuffix, XCore.Upper((string)caAddress[1]));
             oIvMaster.FIELDPUT(FieldSymbols._fstrdir, XCore.Upper((string)caAddress[2]));
@@ -1581,23 +1581,23 @@ public class CombineClients : DupWindow
     {
         // The password check, the check for other open windows and the file opens must all pass
         // before the window shows.
-        if (!VoterHelpers.Functions.XPassWord(this, 74))
+        if (!ZipCodes.Functions.XPassWord(this, 74))
         {
-            VoterHelpers.Functions.MsgBox("Couldn't process password");
+            ZipCodes.Functions.MsgBox("Couldn't process password");
             return false;
         }
         if (CheckOpenWindows() == false)
         {
-            VoterHelpers.Functions.MsgBox("Open windows");
+            ZipCodes.Functions.MsgBox("Open windows");
             return false;
         }
         if (!(bool)OpenFiles())
         {
-            VoterHelpers.Functions.MsgBox("Couldn't open some of the files");
+            ZipCodes.Functions.MsgBox("Couldn't open some of the files");
             return false;
         }
         this.Pointer = new VO.Pointer(5);
-        this.Caption = "Combine " + VoterHelpers.Functions.XSayKey(cKey) + " Records";
+        this.Caption = "Combine " + ZipCodes.Functions.XSayKey(cKey) + " Records";
         oDCAcc1SLE.Tip = cKey;
         oDCAcc1SLE.DescCtrl = oDCName1SLE;
         oDCAcc1SLE.ClientNo = 0;
@@ -1617,10 +1617,10 @@ public class CombineClients : DupWindow
         oDCName2SLE.ParentFx = oDCFxHelp;
 
         // Itemization is on when character 154 of the branch setting is Y or N.
-        this.lItemization = XCore.Instr(XCore.SubStr3((string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20mscdef), 154, 1), "YN");
+        this.lItemization = XCore.Instr(XCore.SubStr3((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20mscdef), 154, 1), "YN");
         InitItemize();
         // The cycle start is worked out from today's date and passed to XPTD in the PBStart check.
-        dCycleStart = VoterHelpers.Functions.XCycleStart(VoterHelpers.Functions.XDateToday());
+        dCycleStart = ZipCodes.Functions.XCycleStart(ZipCodes.Functions.XDateToday());
         oIvRopnKsh.SetOrder("FILE");
         Load1(1);
         Load2(1);
@@ -1662,12 +1662,12 @@ public class CombineClients : DupWindow
         // invalid.
         if (nAccno2 == nAccno1)
         {
-            VoterHelpers.Functions.MsgBox("File numbers must be different ....", this.Caption, 16u);
+            ZipCodes.Functions.MsgBox("File numbers must be different ....", this.Caption, 16u);
             return false;
         }
         else if (nAccno1 == 0 || nAccno2 == 0)
         {
-            VoterHelpers.Functions.MsgBox("You can only combine TWO valid accounts ....", this.Caption, 16u);
+            ZipCodes.Functions.MsgBox("You can only combine TWO valid accounts ....", this.Caption, 16u);
             return false;
         }
         if (XRT.__StringEquals(cKey, "1"))
@@ -1676,7 +1676,7 @@ public class CombineClients : DupWindow
             // has to edit one first.
             if (XCore.Upper(XCore.RTrim((string)GetProp(oTPTABCOMB1.LNameSLE, "Currenttext"))) != XCore.Upper(XCore.RTrim((string)GetProp(oTPTABCOMB1.FxLName, "Currenttext"))))
             {
-                VoterHelpers.Functions.MsgBox("Cannot combine two records with different last names.  (" + XCore.RTrim(XCore.Upper((string)GetProp(oTPTABCOMB1.LNameSLE, "Currenttext"))) + "-" + XCore.RTrim(XCore.Upper((string)GetProp(oTPTABCOMB1.FxLName, "Currenttext"))) + ")  This could be a mistake.  Either make the last names match or try again.", "Possible error");
+                ZipCodes.Functions.MsgBox("Cannot combine two records with different last names.  (" + XCore.RTrim(XCore.Upper((string)GetProp(oTPTABCOMB1.LNameSLE, "Currenttext"))) + "-" + XCore.RTrim(XCore.Upper((string)GetProp(oTPTABCOMB1.FxLName, "Currenttext"))) + ")  This could be a mistake.  Either make the last names match or try again.", "Possible error");
                 return false;
             }
         }
@@ -1686,7 +1686,7 @@ public class CombineClients : DupWindow
         {
             cMessage = "KEEP: " + XCore.RTrim((string)oDCName1SLE.Buffer) + "\r\nREMOVE: " + XCore.RTrim((string)oDCName2SLE.Buffer);
             cMessage += "\r\n\r\nAre you sure you want to combine these two?";
-            if (!VoterHelpers.Functions.YesNoBox(cMessage))
+            if (!ZipCodes.Functions.YesNoBox(cMessage))
             {
                 return false;
             }

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 

@@ -159,20 +159,20 @@ public class DataFileFixWindow : XDataWindowModal
         oCCPBStart.Disable();
         // The branch account fields are read while the globals are still open. XCloseTheGlobals
         // then releases them, so that this window can open the files itself.
-        aCTypeArr = VoterHelpers.Functions.XBuildTypeArr("C");
-        aETypeArr = VoterHelpers.Functions.XBuildTypeArr("E");
+        aCTypeArr = ZipCodes.Functions.XBuildTypeArr("C");
+        aETypeArr = ZipCodes.Functions.XBuildTypeArr("E");
         // The branch record must be current before the loan and interest accounts are read from
         // it.
-        VoterHelpers.Functions.GLOoIVBRANCH.GoTo(VoterHelpers.Functions.GLOnBRNRECNO);
-        cLoanAcct = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20loan);     // Loan Account field in BRANCH
-        cIntAcct = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20int);       // Int Account  field in BRANCH
-        VoterHelpers.Functions.XCloseTheGlobals(true, 1);
-        VoterHelpers.Functions.XDelOldFiles();
-        VoterHelpers.Functions.XDelTemFiles();
+        ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+        cLoanAcct = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20loan);     // Loan Account field in BRANCH
+        cIntAcct = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20int);       // Int Account  field in BRANCH
+        ZipCodes.Functions.XCloseTheGlobals(true, 1);
+        ZipCodes.Functions.XDelOldFiles();
+        ZipCodes.Functions.XDelTemFiles();
 
         // The globals are reopened after the fix, even though the fix runs with them closed.
         DoDataFileFix();
-        VoterHelpers.Functions.XOpenTheGlobals(1);
+        ZipCodes.Functions.XOpenTheGlobals(1);
 
         // Enable Okay if it is still there
         oCCPBDisplay.Enable();
@@ -184,7 +184,7 @@ public class DataFileFixWindow : XDataWindowModal
     public override __Usual XPreShow(params __Usual[] x)
     {
         // Security Check
-        if (!VoterHelpers.Functions.XPassWord(this, 75))
+        if (!ZipCodes.Functions.XPassWord(this, 75))
         {
             return false;
         }
@@ -243,22 +243,22 @@ public class DataFileFixWindow : XDataWindowModal
 
         // com.ksh
         oDCFxInfo.Buffer = "Rebuilding indexes";
-        VoterHelpers.Functions.XCdxfile("COM", 1);
+        ZipCodes.Functions.XCdxfile("COM", 1);
         oIvComKsh = new XUseFile("COM", "COM", false, false, 3);
         oIvComKsh.SetOrder("CODE");
 
         // cpg.ksh
-        VoterHelpers.Functions.XCdxfile("CPG", 1);
+        ZipCodes.Functions.XCdxfile("CPG", 1);
         oIvCpgKsh = new XUseFile("CPG", "CPG", false, false, 3);
         oIvCpgKsh.SetOrder("Type");
 
         // loghis
-        VoterHelpers.Functions.XCdxfile("LOGHIS", 1);
+        ZipCodes.Functions.XCdxfile("LOGHIS", 1);
         oIvLogHis = new XUseFile("LOGHIS", "LOGHIS", false, false, 3);
         oIvLogHis.SetOrder("LOG");
 
         // master
-        VoterHelpers.Functions.XCdxfile("MASTER", 1);
+        ZipCodes.Functions.XCdxfile("MASTER", 1);
         oIvMaster = new XUseFile("MASTER", "MASTER", false, false, 3);
         oIvMaster.SetOrder("FILE");
 
@@ -266,7 +266,7 @@ public class DataFileFixWindow : XDataWindowModal
         // opens each OPN file itself.
         if (__Usual.__InexactEquals(oDCTransCBX.Checked, true))
         {
-            aArgs = new __Usual[] { nSource, nTarget, nFixed, "CPG", VoterHelpers.Functions.GLOcSCHFORM + "s and Election Periods" };
+            aArgs = new __Usual[] { nSource, nTarget, nFixed, "CPG", ZipCodes.Functions.GLOcSCHFORM + "s and Election Periods" };
             DataFixCpg(aArgs);
             nSource = (uint)aArgs[0];
             nTarget = (uint)aArgs[1];
@@ -304,36 +304,36 @@ public class DataFileFixWindow : XDataWindowModal
         }
 
         // ROPN
-        VoterHelpers.Functions.XCdxfile("ROPN", 1);
+        ZipCodes.Functions.XCdxfile("ROPN", 1);
         oIvRopnKsh = new XUseFile("ROPN", "ROPN", false, false, 3);
         oIvRopnKsh.SetOrder("FILE");
         // EOPN
-        VoterHelpers.Functions.XCdxfile("EOPN", 1);
+        ZipCodes.Functions.XCdxfile("EOPN", 1);
         oIvEopnKsh = new XUseFile("EOPN", "EOPN", false, false, 3);
         oIvEopnKsh.SetOrder("FILE");
 
         // WOPN
-        VoterHelpers.Functions.XCdxfile("WOPN", 1);
+        ZipCodes.Functions.XCdxfile("WOPN", 1);
         oIvWopnKsh = new XUseFile("WOPN", "WOPN", false, false, 3);
         oIvWopnKsh.SetOrder("FILE");
 
         // VOPN
-        VoterHelpers.Functions.XCdxfile("VOPN", 1);
+        ZipCodes.Functions.XCdxfile("VOPN", 1);
         oIvVopnKsh = new XUseFile("VOPN", "VOPN", false, false, 3);
         oIvVopnKsh.SetOrder("FILE");
 
         // GOPN
-        VoterHelpers.Functions.XCdxfile("GOPN", 1);
+        ZipCodes.Functions.XCdxfile("GOPN", 1);
         oIvGopnKsh = new XUseFile("GOPN", "GOPN", false, false, 3);
         oIvGopnKsh.SetOrder("FILE");
 
         // note.ksh
-        VoterHelpers.Functions.XCdxfile("NOTE", 1);
+        ZipCodes.Functions.XCdxfile("NOTE", 1);
         oIvNoteKsh = new XUseFile("NOTE", "NOTE", false, false, 3);
         oIvNoteKsh.SetOrder("FILE");
 
         // PCT
-        VoterHelpers.Functions.XCdxfile("PCT", 1);
+        ZipCodes.Functions.XCdxfile("PCT", 1);
         oIvPctKsh = new XUseFile("PCT", "PCT", false, false, 3);
         oIvPctKsh.SetOrder("COUNTY");
 
@@ -353,7 +353,7 @@ public class DataFileFixWindow : XDataWindowModal
                 // file reopened, because later passes still use oIvPctKsh.
                 oIvPctKsh.Pack();
                 oIvPctKsh.Close();
-                VoterHelpers.Functions.XCdxfile("PCT", 1);
+                ZipCodes.Functions.XCdxfile("PCT", 1);
                 oIvPctKsh = new XUseFile("PCT", "PCT", false, false, 3);
             }
         }
@@ -394,7 +394,7 @@ public class DataFileFixWindow : XDataWindowModal
                 oDCFxDesc.Buffer = "Permanently Removing Dups from File";
                 oIvGopnKsh.Pack();
                 oIvGopnKsh.Close();
-                VoterHelpers.Functions.XCdxfile("GOPN", 1);
+                ZipCodes.Functions.XCdxfile("GOPN", 1);
             }
 
             aArgs = new __Usual[] { "V", nSource, nTarget, nFixed, oIvVopnKsh, "Contacts" };
@@ -407,7 +407,7 @@ public class DataFileFixWindow : XDataWindowModal
                 oDCFxDesc.Buffer = "Permanently Removing Dups from File";
                 oIvVopnKsh.Pack();
                 oIvVopnKsh.Close();
-                VoterHelpers.Functions.XCdxfile("VOPN", 1);
+                ZipCodes.Functions.XCdxfile("VOPN", 1);
             }
 
             aArgs = new __Usual[] { "W", nSource, nTarget, nFixed, oIvWopnKsh, "Workers" };
@@ -420,7 +420,7 @@ public class DataFileFixWindow : XDataWindowModal
                 oDCFxDesc.Buffer = "Permanently Removing Dups from File";
                 oIvWopnKsh.Pack();
                 oIvWopnKsh.Close();
-                VoterHelpers.Functions.XCdxfile("WOPN", 1);
+                ZipCodes.Functions.XCdxfile("WOPN", 1);
             }
         }
         oIvComKsh.Close();
@@ -481,7 +481,7 @@ public class DataFileFixWindow : XDataWindowModal
         }
         else
         {
-            VoterHelpers.Functions.XNotValidPrinterObject((string)this.Caption);
+            ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
         }
         oCCPBCancel.Enable();
         lStartPrn = false;
@@ -684,7 +684,7 @@ public class DataFileFixWindow : XDataWindowModal
                         if (nYear >= 1980 && nYear <= 2010)
                         {
                             oIvCpgKsh.FIELDPUT(FieldSymbols._fdate,
-                                VoterHelpers.Functions.XElectionDate(CoreFn.SubStr3(cFile1, 1, 1) + RtFn.Str2(nYear, 4)));
+                                ZipCodes.Functions.XElectionDate(CoreFn.SubStr3(cFile1, 1, 1) + RtFn.Str2(nYear, 4)));
                             lFixed = true;
                         }
                     }
@@ -1035,7 +1035,7 @@ public class DataFileFixWindow : XDataWindowModal
                 cOcat = CoreFn.Space(5);
                 while (!(bool)oIvCpgKsh.EoF)
                 {
-                    if (__Usual.__InexactEquals(oIvCpgKsh.FIELDGET(FieldSymbols._fbranch), VoterHelpers.Functions.GLOnBRANCHNO))
+                    if (__Usual.__InexactEquals(oIvCpgKsh.FIELDGET(FieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                     {
                         cOcat = (string)(cOcat + oIvCpgKsh.FIELDGET(FieldSymbols._fcode));
                     }
@@ -1049,7 +1049,7 @@ public class DataFileFixWindow : XDataWindowModal
                 cOpgyr = CoreFn.Space(5);
                 while (!(bool)oIvCpgKsh.EoF)
                 {
-                    if (__Usual.__InexactEquals(oIvCpgKsh.FIELDGET(FieldSymbols._fbranch), VoterHelpers.Functions.GLOnBRANCHNO))
+                    if (__Usual.__InexactEquals(oIvCpgKsh.FIELDGET(FieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                     {
                         cOpgyr = (string)(cOpgyr + oIvCpgKsh.FIELDGET(FieldSymbols._fcode));
                         RtFn.AAdd(aArray, new __Array(new __Usual[] {
@@ -1108,7 +1108,7 @@ public class DataFileFixWindow : XDataWindowModal
                 // Check description
                 if (__Usual.__InexactNotEquals(cTip, "G") && RtFn.Empty(oIvOpnKsh.FIELDGET(FieldSymbols._odesc)))
                 {
-                    cOdesc = VoterHelpers.Functions.XSayDesc((string)cTip, (string)oIvOpnKsh.FIELDGET(FieldSymbols._ocode), oIvComKsh);
+                    cOdesc = ZipCodes.Functions.XSayDesc((string)cTip, (string)oIvOpnKsh.FIELDGET(FieldSymbols._ocode), oIvComKsh);
                     oIvOpnKsh.FIELDPUT(FieldSymbols._odesc, cOdesc);
                     lFixed = true;
                 }
@@ -1129,7 +1129,7 @@ public class DataFileFixWindow : XDataWindowModal
                 {
                     lDeleted = false;
                     // Category can not be checked if branch does not match
-                    if (__Usual.__InexactEquals(oIvOpnKsh.FIELDGET(FieldSymbols._fbranch), VoterHelpers.Functions.GLOnBRANCHNO))
+                    if (__Usual.__InexactEquals(oIvOpnKsh.FIELDGET(FieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                     {
                         if (CoreFn.Instr((string)cTip, "CE"))
                         {
@@ -1145,7 +1145,7 @@ public class DataFileFixWindow : XDataWindowModal
                             }
                             if (RtFn.Empty(oIvOpnKsh.FIELDGET(FieldSymbols._opgyr)))
                             {
-                                cValue = VoterHelpers.Functions.XPGYRFigure(CoreFn.Space(0), aArray, (__Date)oIvOpnKsh.FIELDGET(FieldSymbols._odate));
+                                cValue = ZipCodes.Functions.XPGYRFigure(CoreFn.Space(0), aArray, (__Date)oIvOpnKsh.FIELDGET(FieldSymbols._odate));
                                 if (!RtFn.Empty(cValue))
                                 {
                                     oIvOpnKsh.FIELDPUT(FieldSymbols._opgyr, cValue);
@@ -1156,12 +1156,12 @@ public class DataFileFixWindow : XDataWindowModal
                             {
                                 if (__Usual.__InexactEquals(cTip, "C"))
                                 {
-                                    cValue = VoterHelpers.Functions.XCCatFigure(cPlg, oIvOpnKsh, CoreFn.Space(0),
+                                    cValue = ZipCodes.Functions.XCCatFigure(cPlg, oIvOpnKsh, CoreFn.Space(0),
                                         aCTypeArr, cLoanAcct, cIntAcct);
                                 }
                                 else
                                 {
-                                    cValue = VoterHelpers.Functions.XECatFigure(cPlg, oIvOpnKsh, CoreFn.Space(0),
+                                    cValue = ZipCodes.Functions.XECatFigure(cPlg, oIvOpnKsh, CoreFn.Space(0),
                                         aETypeArr, cLoanAcct, cIntAcct);
                                 }
                                 if (!RtFn.Empty(cValue))
@@ -1272,7 +1272,7 @@ public class DataFileFixWindow : XDataWindowModal
             XUseFile oIvCounty = new XUseFile("COUNTY", "COUNTY", false, false, 7);
             oIvCounty.SetOrder("CODE");
             nCntyLen = CoreFn.SLen(CoreFn.AllTrim((string)oIvCounty.FIELDGET(FieldSymbols._fcode)));
-            __Array aStruct = VoterHelpers.Functions.XFileStructureArray("PCT.KSH");
+            __Array aStruct = ZipCodes.Functions.XFileStructureArray("PCT.KSH");
             uint nFields = RtFn.ALen(aStruct);
             nTotBar = (uint)RtFn.Send(oServer, "OrderKeyCount");
             oDCFxInFile.Buffer = RtFn.Str2(nTotBar, 7);
@@ -1558,10 +1558,10 @@ public class DataFileFixWindow : XDataWindowModal
                         cW = (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fcounty);
                         if (RtFn.Empty(cW))
                         {
-                            if (__Usual.__InexactEquals(RtFn.Send(oServer, "FIELDGET", FieldSymbols._fstate), VoterHelpers.Functions.GLOcBRNSTATE))
+                            if (__Usual.__InexactEquals(RtFn.Send(oServer, "FIELDGET", FieldSymbols._fstate), ZipCodes.Functions.GLOcBRNSTATE))
                             {
                                 cZip = (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fzip);
-                                cW = (string)VoterHelpers.Functions.AZipFind(VoterHelpers.Functions.XFixZip(cZip, VoterHelpers.Functions.GLOcBRNSTATE))[2];
+                                cW = (string)ZipCodes.Functions.AZipFind(ZipCodes.Functions.XFixZip(cZip, ZipCodes.Functions.GLOcBRNSTATE))[2];
                                 RtFn.Send(oServer, "FIELDPUT", FieldSymbols._fcounty, cW);
                                 lFixed = true;
                             }
@@ -1572,8 +1572,8 @@ public class DataFileFixWindow : XDataWindowModal
                             // 2. Otherwise the county is left-padded with zeros to the county code
                             // length. The precinct code is rewritten only when its number before
                             // "-" equals the county's number.
-                            if (__Usual.__InexactNotEquals(RtFn.Send(oServer, "FIELDGET", FieldSymbols._fstate), VoterHelpers.Functions.GLOcBRNSTATE) &&
-                                !(VoterHelpers.Functions.GLOnPROFILE == 2))
+                            if (__Usual.__InexactNotEquals(RtFn.Send(oServer, "FIELDGET", FieldSymbols._fstate), ZipCodes.Functions.GLOcBRNSTATE) &&
+                                !(ZipCodes.Functions.GLOnPROFILE == 2))
                             {
                                 cW = CoreFn.Space(3);
                                 RtFn.Send(oServer, "FIELDPUT", FieldSymbols._fcounty, cW);
@@ -1655,7 +1655,7 @@ public class DataFileFixWindow : XDataWindowModal
                             if (RtFn.Empty(RtFn.Send(oServer, "FIELDGET", FieldSymbols._flookup)))
                             {
                                 RtFn.Send(oServer, "FIELDPUT", FieldSymbols._flookup,
-                                    VoterHelpers.Functions.XMakeName(
+                                    ZipCodes.Functions.XMakeName(
                                         (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fpref),
                                         (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._ffirst),
                                         (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fmiddle),
@@ -1808,7 +1808,7 @@ public class DataFileFixWindow : XDataWindowModal
                                     // In VA, a precinct code whose county part is short, or ends
                                     // in " -", is rebuilt with the record's county when the two
                                     // are numerically equal.
-                                    if (RtFn.__StringEquals(VoterHelpers.Functions.GLOcBRNSTATE, "VA") && nAt > 0 &&
+                                    if (RtFn.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "VA") && nAt > 0 &&
                                         (nAt < nCntyLen + 1 || RtFn.__StringEquals(CoreFn.SubStr3(cPctCode, nCntyLen, 2), " -")) &&
                                         __Usual.__InexactEquals(RtFn.Val(CoreFn.SubStr3(cPctCode, 1, nAt - 1)), RtFn.Val(cW)))
                                     {

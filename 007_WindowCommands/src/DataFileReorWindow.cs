@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using global::System.Collections;

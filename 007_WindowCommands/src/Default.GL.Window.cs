@@ -176,7 +176,7 @@ public class DefaultGLWindow : XDialogWindow
                 RT.DoEvents();
                 // Only records for the current branch are examined or changed; records of other
                 // branches are still counted and skipped.
-                if (__Usual.__InexactEquals(RT.Send(oServer, "FIELDGET", FieldSymbols._fbranch), VoterHelpers.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(RT.Send(oServer, "FIELDGET", FieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO))
                 {
                     if (Core.Instr((string)cLoop, "CE") && !lAddDelCode && !RT.Empty(RT.Send(oServer, "FIELDGET", FieldSymbols._occi)))
                     {
@@ -191,14 +191,14 @@ public class DefaultGLWindow : XDialogWindow
                             else
                             {
                                 cMsg = "The following account is NOT marked as a CASH account, which means that anything marked as a " +
-                                    VoterHelpers.Functions.XSayCCI((string)RT.Send(oServer, "FIELDGET", FieldSymbols._occi), false, 0) + " will be moved to the default cash account.";
+                                    ZipCodes.Functions.XSayCCI((string)RT.Send(oServer, "FIELDGET", FieldSymbols._occi), false, 0) + " will be moved to the default cash account.";
                             }
 
-                            cMsg += "\r\n\r\n" + Core.RTrim(matcher.cTemAcct) + "  " + VoterHelpers.Functions.XSayDesc(Core.Space(0), matcher.cTemAcct, oIvGlaKsh) + "\r\n\r\n";
+                            cMsg += "\r\n\r\n" + Core.RTrim(matcher.cTemAcct) + "  " + ZipCodes.Functions.XSayDesc(Core.Space(0), matcher.cTemAcct, oIvGlaKsh) + "\r\n\r\n";
                             cMsg += "IS THIS WHAT YOU WANT TO DO ?  Changes cannot be undone unless you restore your most recent backup.\r\n\r\n";
                             cMsg += "If this is NOT what you want to do, click the NO button and go to Support Codes->Account Codes and mark this as a cash account.";
 
-                            if (!VoterHelpers.Functions.YesNoBox(cMsg, "Invalid Account Type"))
+                            if (!ZipCodes.Functions.YesNoBox(cMsg, "Invalid Account Type"))
                             {
                                 // Returning on NO leaves any records already changed in this run
                                 // as they are.
@@ -233,8 +233,8 @@ public class DefaultGLWindow : XDialogWindow
                     // Fdt holds DToS date text plus time, so a string compare against "1999"
                     // selects records stamped before that year.
                     if (cLoop == "E" && RT.Send(oServer, "FIELDGET", FieldSymbols.Fdt) < "1999" &&
-                        VoterHelpers.Functions.XAccType((string)RT.Send(oServer, "FIELDGET", FieldSymbols._odr), oIvGlaKsh) == "A" &&
-                        VoterHelpers.Functions.XAccType((string)RT.Send(oServer, "FIELDGET", FieldSymbols._ocr), oIvGlaKsh) == "E")
+                        ZipCodes.Functions.XAccType((string)RT.Send(oServer, "FIELDGET", FieldSymbols._odr), oIvGlaKsh) == "A" &&
+                        ZipCodes.Functions.XAccType((string)RT.Send(oServer, "FIELDGET", FieldSymbols._ocr), oIvGlaKsh) == "E")
                     {
                         cSwapAcct = (string)RT.Send(oServer, "FIELDGET", FieldSymbols._odr);
                         RT.Send(oServer, "FIELDPUT", FieldSymbols._odr, RT.Send(oServer, "FIELDGET", FieldSymbols._ocr));
@@ -257,7 +257,7 @@ public class DefaultGLWindow : XDialogWindow
                         {
                             // The revenue-side default is written only when XCashTot is non-zero,
                             // except for "R", which is always written.
-                            if (VoterHelpers.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) != 0 || cLoop == "R")
+                            if (ZipCodes.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) != 0 || cLoop == "R")
                             {
                                 RT.Send(oServer, "FIELDPUT", cOptType, cTemBranch);
                                 nChanged = 1;
@@ -281,7 +281,7 @@ public class DefaultGLWindow : XDialogWindow
                         {
                             // For disbursements the default is also applied to child entries
                             // marked "X" that are not of type IK, even with a zero cash total.
-                            if (VoterHelpers.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) != 0 ||
+                            if (ZipCodes.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) != 0 ||
                                 (__Usual.__InexactEquals(RT.Send(oServer, "FIELDGET", FieldSymbols._ochild), "X") && __Usual.__InexactNotEquals(RT.Send(oServer, "FIELDGET", FieldSymbols._otype), "IK")))
                             {
                                 RT.Send(oServer, "FIELDPUT", cOptType, cTemBranch);
@@ -457,7 +457,7 @@ public class DefaultGLWindow : XDialogWindow
         cInfoMsg = "This program updates your financial files to add or change records with the default account code for each transaction.  You should run this program if you've recently added new accounts." +
             "\r\n\r\n" + "Is this what you want to do?";
 
-        if (!VoterHelpers.Functions.YesNoBox(cInfoMsg, "What this program does"))
+        if (!ZipCodes.Functions.YesNoBox(cInfoMsg, "What this program does"))
         {
             CloseWindow();
         }
@@ -485,12 +485,12 @@ public class DefaultGLWindow : XDialogWindow
         if (__Usual.__InexactEquals(oDCReceiptsCBX.Checked, true))
         {
             // The combined record count of both files sizes the progress bar.
-            nRange = VoterHelpers.Functions.XSetOpnRange(oIvRopnKsh, (__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer); // just to make the progress bar smooth
+            nRange = ZipCodes.Functions.XSetOpnRange(oIvRopnKsh, (__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer); // just to make the progress bar smooth
         }
 
         if (__Usual.__InexactEquals(oDCDisbCBX.Checked, true))
         {
-            nRange += VoterHelpers.Functions.XSetOpnRange(oIvEopnKsh, (__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer);
+            nRange += ZipCodes.Functions.XSetOpnRange(oIvEopnKsh, (__Date)oDCDate1SLE.Buffer, (__Date)oDCDate2SLE.Buffer);
         }
 
         EnableDisableControls(0); // disable controls
@@ -511,7 +511,7 @@ public class DefaultGLWindow : XDialogWindow
             DefaultGL1("E", new __Usual((object)oIvEopnKsh), new __Usual((object)oDCFxECheck), new __Usual((object)oDCFxEChange));
         }
 
-        VoterHelpers.Functions.MsgBox("Finished");
+        ZipCodes.Functions.MsgBox("Finished");
 
         EnableDisableControls(1); // enable controls
         return __Usual._NIL;
@@ -523,15 +523,15 @@ public class DefaultGLWindow : XDialogWindow
     {
         // Branch defaults must be read before XCloseTheGlobals runs, since GLOoIVBRANCH is a
         // global work area.
-        VoterHelpers.Functions.GLOoIVBRANCH.GoTo(VoterHelpers.Functions.GLOnBRNRECNO);
+        ZipCodes.Functions.GLOoIVBRANCH.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
 
-        cChkDefault = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20chk);
-        cRevDefault = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20rev);
-        cExpDefault = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20exp);
+        cChkDefault = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20chk);
+        cRevDefault = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20rev);
+        cExpDefault = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20exp);
 
         // The files are reopened locally, and XWindowAxit calls XOpenTheGlobals to restore them;
         // failing here aborts showing the dialog.
-        if (!VoterHelpers.Functions.XCloseTheGlobals(true, 1))
+        if (!ZipCodes.Functions.XCloseTheGlobals(true, 1))
         {
             return false;
         }
@@ -547,7 +547,7 @@ public class DefaultGLWindow : XDialogWindow
             oIvRopnKsh.GoTop();
             // The start date is never earlier than the day after the closing date, so the default
             // range passes the closed-period check in XValidFields.
-            oDCDate1SLE.Buffer = RT.Max((__Usual)(VoterHelpers.Functions.GLOdCLOSDATE + 1), oIvRopnKsh.FIELDGET(FieldSymbols._odate));
+            oDCDate1SLE.Buffer = RT.Max((__Usual)(ZipCodes.Functions.GLOdCLOSDATE + 1), oIvRopnKsh.FIELDGET(FieldSymbols._odate));
             oIvRopnKsh.GoBottom();
             oDCDate2SLE.Buffer = oIvRopnKsh.FIELDGET(FieldSymbols._odate);
         }
@@ -557,7 +557,7 @@ public class DefaultGLWindow : XDialogWindow
             oIvEopnKsh.GoTop();
             if (oIvEopnKsh.FIELDGET(FieldSymbols._odate) < oDCDate1SLE.Buffer)
             {
-                oDCDate1SLE.Buffer = RT.Max((__Usual)(VoterHelpers.Functions.GLOdCLOSDATE + 1), oIvEopnKsh.FIELDGET(FieldSymbols._odate));
+                oDCDate1SLE.Buffer = RT.Max((__Usual)(ZipCodes.Functions.GLOdCLOSDATE + 1), oIvEopnKsh.FIELDGET(FieldSymbols._odate));
             }
             oIvEopnKsh.GoBottom();
             if (oIvEopnKsh.FIELDGET(FieldSymbols._odate) > oDCDate2SLE.Buffer)
@@ -589,7 +589,7 @@ public class DefaultGLWindow : XDialogWindow
         // Valid fields and display error message if required
         if (RT.Empty(oDCDate1SLE.Buffer) && RT.Empty(oDCDate2SLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You need to enter a date", "Missing Date");
+            ZipCodes.Functions.MsgBox("You need to enter a date", "Missing Date");
             oDCDate1SLE.SetFocus();
             return false;
         }
@@ -608,15 +608,15 @@ public class DefaultGLWindow : XDialogWindow
 
             if (oDCDate1SLE.Buffer > oDCDate2SLE.Buffer)
             {
-                VoterHelpers.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
+                ZipCodes.Functions.MsgBox("The beginning date can't be later than the ending date.", "Invalid date range");
                 oDCDate1SLE.SetFocus();
                 return false;
             }
 
             // The range must begin after the closing date; a start equal to it is also rejected.
-            if ((__Date)oDCDate1SLE.Buffer <= VoterHelpers.Functions.GLOdCLOSDATE)
+            if ((__Date)oDCDate1SLE.Buffer <= ZipCodes.Functions.GLOdCLOSDATE)
             {
-                VoterHelpers.Functions.MsgBox("Cannot enter a beginning date greater than the closing date of " + RT.DToC(VoterHelpers.Functions.GLOdCLOSDATE) + ".", "Period Closed");
+                ZipCodes.Functions.MsgBox("Cannot enter a beginning date greater than the closing date of " + RT.DToC(ZipCodes.Functions.GLOdCLOSDATE) + ".", "Period Closed");
                 oDCDate1SLE.SetFocus();
                 return false;
             }
@@ -626,7 +626,7 @@ public class DefaultGLWindow : XDialogWindow
         // The invoice box is included in this test although PBStart runs no invoice pass.
         if (__Usual.__InexactEquals(oDCReceiptsCBX.Checked, false) && __Usual.__InexactEquals(oDCDisbCBX.Checked, false) && __Usual.__InexactEquals(oDCInvoiceCBX.Checked, false))
         {
-            VoterHelpers.Functions.MsgBox("Check either RECEIPTS or DISBURSEMENTS or both.", "Nothing to do!");
+            ZipCodes.Functions.MsgBox("Check either RECEIPTS or DISBURSEMENTS or both.", "Nothing to do!");
             return false;
         }
 
@@ -657,7 +657,7 @@ public class DefaultGLWindow : XDialogWindow
             oIvEopnKsh.Close();
         }
 
-        VoterHelpers.Functions.XOpenTheGlobals(1);
+        ZipCodes.Functions.XOpenTheGlobals(1);
 
         return __Usual._NIL;
     }

@@ -1,9 +1,9 @@
-using VoterHelpers;
+using ZipCodes;
 using System;
 using System.Runtime.CompilerServices;
 using XSharp;
 using XSharp.Internal;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 
 /// <summary>
@@ -99,7 +99,7 @@ public class DefaultCatPrint : XPrintBase
         // This heading is the upper line over the Stored and Correct columns, with "Transaction"
         // over Type, and so sits on the same line as "File".
         this.FcSay(new __Usual[]
-            {this.nLineNo, 78, VoterHelpers.Functions.GLOcSCHFORM,
+            {this.nLineNo, 78, ZipCodes.Functions.GLOcSCHFORM,
                 __Usual._NIL, 3, true, false, 32});
         this.FcSay(new __Usual[]
             {this.nLineNo, 90, "Transaction", __Usual._NIL,

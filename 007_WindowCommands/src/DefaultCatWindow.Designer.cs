@@ -132,7 +132,7 @@ public class DefaultCatWindow : XDataWindow
 			{
 				cInclude = cInclude + (__Usual)XSharp.Core.Functions.Space(5);
 			}
-			cReport = VoterHelpers.Functions.GLOcTEMPPATH + "default_cat.csv";
+			cReport = ZipCodes.Functions.GLOcTEMPPATH + "default_cat.csv";
 			uint reccount = (uint)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Reccount");
 			uint n = 0U;
 			uint nRollAmt = 0U;
@@ -150,7 +150,7 @@ public class DefaultCatWindow : XDataWindow
 			proBar.Range32 = range32;
 			this.oDCPrintBar.Position = 1;
 			((Control)this.oDCPrintBar).Show();
-			VoterHelpers.Functions.GLOoIVBRANCH.GoTo(new __Usual[] { VoterHelpers.Functions.GLOnBRNRECNO });
+			ZipCodes.Functions.GLOoIVBRANCH.GoTo(new __Usual[] { ZipCodes.Functions.GLOnBRNRECNO });
 			this.oIvMaster.SetOrder("FILE");
 			XSharp.RT.Functions.__InternalSend(oServer, "SetOrder", new __Usual[] { "FILE" });
 			XSharp.RT.Functions.__InternalSend(oServer, "GoTop", new __Usual[0]);
@@ -161,7 +161,7 @@ public class DefaultCatWindow : XDataWindow
 				uint recno = (uint)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Recno");
 				if ((bool)this.oIvMaster.Seek(nCurrNo, false, false))
 				{
-					lIndividual = VoterHelpers.Functions.IsIndividual(this.oIvMaster);
+					lIndividual = ZipCodes.Functions.IsIndividual(this.oIvMaster);
 				}
 				while (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oano }), nCurrNo) && !(bool)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Eof"))
 				{
@@ -173,15 +173,15 @@ public class DefaultCatWindow : XDataWindow
 						if (__Usual.__InexactEquals(cMethod, "B"))
 						{
 							cItem = "flagged";
-							if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG") && lIndividual && (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "RA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "RA")))
+							if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && lIndividual && (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "RA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "RA")))
 							{
-								if (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), VoterHelpers.Functions.GLOlPRESCAND ? "17A " : "11A ") || ((bool)lBlank && XSharp.RT.Functions.Empty(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }))))
+								if (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), ZipCodes.Functions.GLOlPRESCAND ? "17A " : "11A ") || ((bool)lBlank && XSharp.RT.Functions.Empty(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }))))
 								{
 									cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
-									cNewCat = VoterHelpers.Functions.GLOlPRESCAND ? "17AI" : "11AI";
+									cNewCat = ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI";
 									if (!this.lFlag)
 									{
-										if (VoterHelpers.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
+										if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
 										{
 											XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
 											XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, cNewCat });
@@ -203,17 +203,17 @@ public class DefaultCatWindow : XDataWindow
 									XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
 									{
 										nCurrNo,
-										VoterHelpers.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
+										ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
 										XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
 										XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
 										cCat,
 										cNewCat,
-										VoterHelpers.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
+										ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
 										cItem
 									}));
 								}
 							}
-							else if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "EA"))
+							else if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "EA"))
 							{
 								uint nPlaced = (uint)this.FixEarmark(new __Usual[] { oServer, aLevels });
 								if (nPlaced != 0U)
@@ -222,15 +222,15 @@ public class DefaultCatWindow : XDataWindow
 									this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)nRollAmt, 7);
 								}
 							}
-							else if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "LO"))
+							else if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "LO"))
 							{
 								if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), "13") || ((bool)lBlank && XSharp.RT.Functions.Empty(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }))))
 								{
 									cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
-									cNewCat = VoterHelpers.Functions.GLOlPRESCAND ? "19B" : "13B";
+									cNewCat = ZipCodes.Functions.GLOlPRESCAND ? "19B" : "13B";
 									if (!this.lFlag)
 									{
-										if (VoterHelpers.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
+										if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
 										{
 											XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
 											XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, cNewCat });
@@ -252,12 +252,12 @@ public class DefaultCatWindow : XDataWindow
 									XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
 									{
 										nCurrNo,
-										VoterHelpers.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
+										ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
 										XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
 										XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
 										cCat,
 										cNewCat,
-										VoterHelpers.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
+										ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
 										cItem
 									}));
 								}
@@ -274,7 +274,7 @@ public class DefaultCatWindow : XDataWindow
 											cItem = "flagged";
 											if (!this.lFlag)
 											{
-												if (VoterHelpers.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
+												if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
 												{
 													cItem = "fixed";
 													XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
@@ -296,12 +296,12 @@ public class DefaultCatWindow : XDataWindow
 											XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
 											{
 												nCurrNo,
-												VoterHelpers.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
+												ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
 												XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
 												XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
 												cCat,
 												((__Array)aLevels)[(int)n2 - 1, 0],
-												VoterHelpers.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
+												ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
 												cItem
 											}));
 										}
@@ -330,10 +330,10 @@ public class DefaultCatWindow : XDataWindow
 			{
 				IntPtr hFile = XSharp.Core.Functions.FCreate(cReport, 0U);
 				XSharp.Core.Functions.FWrite(hFile, "File,,,,,Correct\r\n");
-				XSharp.Core.Functions.FWrite(hFile, "Number,Name,Date,Amount," + VoterHelpers.Functions.GLOcSCHFORM + "," + VoterHelpers.Functions.GLOcSCHFORM + ",Type,Note\r\n");
+				XSharp.Core.Functions.FWrite(hFile, "Number,Name,Date,Amount," + ZipCodes.Functions.GLOcSCHFORM + "," + ZipCodes.Functions.GLOcSCHFORM + ",Type,Note\r\n");
 				for (uint n3 = 1U; n3 <= XSharp.RT.Functions.ALen(this.aReport); n3++)
 				{
-					XSharp.Core.Functions.FWrite(hFile, (string)((__Usual)(XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((__Float)this.aReport[(int)n3 - 1, 0], 7)) + "," + VoterHelpers.Functions.CommaStr((string)this.aReport[(int)n3 - 1, 1]) + "," + XSharp.RT.Functions.DToC((__Date)this.aReport[(int)n3 - 1, 2]) + "," + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str3((__Float)this.aReport[(int)n3 - 1, 3], 10, 2)) + "," + XSharp.Core.Functions.RTrim((string)this.aReport[(int)n3 - 1, 4]) + "," + XSharp.Core.Functions.RTrim((string)this.aReport[(int)n3 - 1, 5]) + ",") + this.aReport[(int)n3 - 1, 6] + "," + this.aReport[(int)n3 - 1, 7] + "\r\n"));
+					XSharp.Core.Functions.FWrite(hFile, (string)((__Usual)(XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((__Float)this.aReport[(int)n3 - 1, 0], 7)) + "," + ZipCodes.Functions.CommaStr((string)this.aReport[(int)n3 - 1, 1]) + "," + XSharp.RT.Functions.DToC((__Date)this.aReport[(int)n3 - 1, 2]) + "," + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str3((__Float)this.aReport[(int)n3 - 1, 3], 10, 2)) + "," + XSharp.Core.Functions.RTrim((string)this.aReport[(int)n3 - 1, 4]) + "," + XSharp.Core.Functions.RTrim((string)this.aReport[(int)n3 - 1, 5]) + ",") + this.aReport[(int)n3 - 1, 6] + "," + this.aReport[(int)n3 - 1, 7] + "\r\n"));
 				}
 				XSharp.Core.Functions.FClose(hFile);
 			}
@@ -366,7 +366,7 @@ public class DefaultCatWindow : XDataWindow
 			}
 			if (checked(nClosed + nRollAmt + nReadOnly) == 0U)
 			{
-				VoterHelpers.Functions.MsgBox(new __Usual[]
+				ZipCodes.Functions.MsgBox(new __Usual[]
 				{
 					"No discrepancies found.",
 					"Everything looks OK"
@@ -374,7 +374,7 @@ public class DefaultCatWindow : XDataWindow
 			}
 			else
 			{
-				if (VoterHelpers.Functions.YesNoBox(new __Usual[]
+				if (ZipCodes.Functions.YesNoBox(new __Usual[]
 				{
 					cReport + ", which shows the results of this report, has been created.  Would you like to open it?",
 					"Open Excel File"
@@ -382,7 +382,7 @@ public class DefaultCatWindow : XDataWindow
 				{
 					VOWin32APILibrary.Functions.ShellExecute(null, OpenKeywords.OpenKeyword5, new __Psz(XSharp.Internal.CompilerServices.String2Psz(cReport, list)), default(__Psz), default(__Psz), 1);
 				}
-				if (VoterHelpers.Functions.YesNoBox(new __Usual[]
+				if (ZipCodes.Functions.YesNoBox(new __Usual[]
 				{
 					XSharp.Core.Functions.LTrim(cItem + " Would you like to print the results?"),
 					"Print Yes/No"
@@ -415,7 +415,7 @@ public class DefaultCatWindow : XDataWindow
 		__Usual cInclude = (i < 4) ? __Usual._NIL : x[3];
 		__Usual cPGYR = (i < 5) ? __Usual._NIL : x[4];
 		bool lSelect = true;
-		if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._fbranch }), VoterHelpers.Functions.GLOnBRANCHNO))
+		if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._fbranch }), ZipCodes.Functions.GLOnBRANCHNO))
 		{
 			lSelect = false;
 		}
@@ -423,7 +423,7 @@ public class DefaultCatWindow : XDataWindow
 		{
 			lSelect = false;
 		}
-		else if (VoterHelpers.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) == (__Float)0 && !XSharp.Core.Functions.Instr((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "IK/EA/RA/PS"))
+		else if (ZipCodes.Functions.XCashTot((XUseFile)__Usual.ToObject(oServer), true) == (__Float)0 && !XSharp.Core.Functions.Instr((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "IK/EA/RA/PS"))
 		{
 			lSelect = false;
 		}
@@ -536,11 +536,11 @@ public class DefaultCatWindow : XDataWindow
 		uint recno = (uint)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Recno");
 		uint result = 0U;
 		uint nTrans = (uint)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otrans });
-		if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "PC") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), VoterHelpers.Functions.GLOlPRESCAND ? "17A  " : "11A  "))
+		if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "PC") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), ZipCodes.Functions.GLOlPRESCAND ? "17A  " : "11A  "))
 		{
 			XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
 			XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ochtype, "PC" });
-			if (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), VoterHelpers.Functions.GLOlPRESCAND ? "17A  " : "11A  "))
+			if (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), ZipCodes.Functions.GLOlPRESCAND ? "17A  " : "11A  "))
 			{
 				XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[]
 				{
@@ -582,22 +582,22 @@ public class DefaultCatWindow : XDataWindow
 	public virtual __Usual PBInfo(params __Usual[] x)
 	{
 		string cText = "";
-		cText = "This program updates your contribution records so that the " + VoterHelpers.Functions.GLOcSCHFORM + " is updated according to the date and amount parameters entered here.  You should run this program to make sure that all contributions are marked with the proper " + VoterHelpers.Functions.GLOcSCHFORM + ".\r\n\r\nIs this what you want to do?";
-		bool lOk = VoterHelpers.Functions.YesNoBox(new __Usual[]
+		cText = "This program updates your contribution records so that the " + ZipCodes.Functions.GLOcSCHFORM + " is updated according to the date and amount parameters entered here.  You should run this program to make sure that all contributions are marked with the proper " + ZipCodes.Functions.GLOcSCHFORM + ".\r\n\r\nIs this what you want to do?";
+		bool lOk = ZipCodes.Functions.YesNoBox(new __Usual[]
 		{
 			cText,
 			"What this program does"
 		});
 		if (lOk)
 		{
-			lOk = VoterHelpers.Functions.YesNoBox(new __Usual[]
+			lOk = ZipCodes.Functions.YesNoBox(new __Usual[]
 			{
-				"This program makes permanent changes to your contribution records.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + VoterHelpers.Functions.GLOcDATAPATH + " folder with the extension *.KSH)",
+				"This program makes permanent changes to your contribution records.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + ZipCodes.Functions.GLOcDATAPATH + " folder with the extension *.KSH)",
 				"What about a Backup?"
 			});
 			if (!lOk)
 			{
-				VoterHelpers.Functions.MsgBox(new __Usual[]
+				ZipCodes.Functions.MsgBox(new __Usual[]
 				{
 					"THEN DO IT NOW !",
 					"Backup First"
@@ -617,14 +617,14 @@ public class DefaultCatWindow : XDataWindow
 		bool flag = this.oDCFlagCBX.Checked;
 		if (!flag)
 		{
-			flag = VoterHelpers.Functions.YesNoBox(new __Usual[]
+			flag = ZipCodes.Functions.YesNoBox(new __Usual[]
 			{
 				"This program makes permanent changes to your contribution records.\r\n\r\n  HAVE YOU BACKED UP YOUR FILPAC DATABASE?",
 				"What about a Backup?"
 			});
 			if (!flag)
 			{
-				VoterHelpers.Functions.MsgBox(new __Usual[]
+				ZipCodes.Functions.MsgBox(new __Usual[]
 				{
 					"THEN DO IT NOW !",
 					"Backup First"
@@ -648,16 +648,16 @@ public class DefaultCatWindow : XDataWindow
 				cConfirm = (string)(cConfirm + (!__Usual.__InexactEquals(this.oDCCalculationRBG.Value, "A") ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.oCCRadioButton2.HyperLabel), "Caption") : XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.oCCRadioButton1.HyperLabel), "Caption")) + "\r\n");
 				if (!XSharp.RT.Functions.Empty(this.oDCIncl1SLE.Buffer + this.oDCIncl2SLE.Buffer + this.oDCIncl3SLE.Buffer + this.oDCIncl4SLE.Buffer))
 				{
-					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update only those records with the following " + VoterHelpers.Functions.GLOcSCHFORM + "s: ";
+					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update only those records with the following " + ZipCodes.Functions.GLOcSCHFORM + "s: ";
 					cConfirm = (string)(cConfirm + this.oDCIncl1SLE.Buffer + XSharp.Core.Functions.Space(2) + this.oDCIncl2SLE.Buffer + XSharp.Core.Functions.Space(2) + this.oDCIncl3SLE.Buffer + XSharp.Core.Functions.Space(2) + this.oDCIncl4SLE.Buffer + "\r\n");
 				}
 				if (__Usual.__InexactEquals(this.oDCBlankCBX.Checked, true))
 				{
-					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update only those records with no " + VoterHelpers.Functions.GLOcSCHFORM + " assigned.\r\n";
+					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update only those records with no " + ZipCodes.Functions.GLOcSCHFORM + " assigned.\r\n";
 				}
 				else
 				{
-					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update ALL qualifying records, including those records with a " + VoterHelpers.Functions.GLOcSCHFORM + " already assigned.\r\n";
+					cConfirm = cConfirm + XSharp.RT.Functions.Str2((__Float)(++nLineNo), 1) + ".  Update ALL qualifying records, including those records with a " + ZipCodes.Functions.GLOcSCHFORM + " already assigned.\r\n";
 				}
 				if (!XSharp.RT.Functions.Empty(this.oDCCat1SLE.Buffer + this.oDCCat2SLE.Buffer + this.oDCCat3SLE.Buffer + this.oDCCat4SLE.Buffer))
 				{
@@ -680,7 +680,7 @@ public class DefaultCatWindow : XDataWindow
 					}
 				}
 				cConfirm = cConfirm + "\r\nDO YOU WISH TO CONTINUE?";
-				flag = VoterHelpers.Functions.YesNoBox(new __Usual[]
+				flag = ZipCodes.Functions.YesNoBox(new __Usual[]
 				{
 					cConfirm,
 					"Confirm Parameters"
@@ -785,7 +785,7 @@ public class DefaultCatWindow : XDataWindow
 			this.oPrintWindow = new DefaultCatPrint(new __Usual[]
 			{
 				this,
-				"Correct " + VoterHelpers.Functions.GLOcSCHFORM + " Report",
+				"Correct " + ZipCodes.Functions.GLOcSCHFORM + " Report",
 				this.sOutDevice,
 				this.nReportNo
 			});
@@ -811,7 +811,7 @@ public class DefaultCatWindow : XDataWindow
 			}
 			else
 			{
-				VoterHelpers.Functions.XNotValidPrinterObject((string)this.Caption);
+				ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 			}
 			this.lStartPrn = false;
 			this.oDCFxHelp.Buffer = "FINISHED PRINTING";
@@ -835,7 +835,7 @@ public class DefaultCatWindow : XDataWindow
 		__Usual result;
 		if (!this.oIvRopnKsh.Used)
 		{
-			VoterHelpers.Functions.MsgBox(new __Usual[]
+			ZipCodes.Functions.MsgBox(new __Usual[]
 			{
 				"The program couldn't open the receipts file.  Get all other users out of the program.  If the problem persists, reboot and try again.",
 				"File open failure"
@@ -854,7 +854,7 @@ public class DefaultCatWindow : XDataWindow
 			});
 			if (!this.oIvEopnKsh.Used)
 			{
-				VoterHelpers.Functions.MsgBox(new __Usual[]
+				ZipCodes.Functions.MsgBox(new __Usual[]
 				{
 					"The program couldn't open the disbursements file.  Get all other users out of the program.  If the problem persists, reboot and try again.",
 					"File open failure"
@@ -873,7 +873,7 @@ public class DefaultCatWindow : XDataWindow
 				});
 				if (!this.oIvMaster.Used)
 				{
-					VoterHelpers.Functions.MsgBox(new __Usual[]
+					ZipCodes.Functions.MsgBox(new __Usual[]
 					{
 						"The program couldn't open the master file.  Get all other users out of the program.  If the problem persists, reboot and try again.",
 						"File open failure"
@@ -882,28 +882,28 @@ public class DefaultCatWindow : XDataWindow
 				}
 				else
 				{
-					this.Caption = "Apply Default " + VoterHelpers.Functions.GLOcSCHFORM + "s to Contribution Records";
-					this.oDCFxInclude.Buffer += VoterHelpers.Functions.GLOcSCHFORM + "s:";
-					this.oDCFxLineNo.Buffer = VoterHelpers.Functions.GLOcSCHFORM + "(s)";
+					this.Caption = "Apply Default " + ZipCodes.Functions.GLOcSCHFORM + "s to Contribution Records";
+					this.oDCFxInclude.Buffer += ZipCodes.Functions.GLOcSCHFORM + "s:";
+					this.oDCFxLineNo.Buffer = ZipCodes.Functions.GLOcSCHFORM + "(s)";
 					this.oDCBlankCBX.Checked = true;
 					this.oDCFlagCBX.Checked = true;
-					VoterHelpers.Functions.GLOoIVBRANCH.GoTo(new __Usual[] { VoterHelpers.Functions.GLOnBRNRECNO });
+					ZipCodes.Functions.GLOoIVBRANCH.GoTo(new __Usual[] { ZipCodes.Functions.GLOnBRNRECNO });
 					this.oDCPGYRSLE.DescControl = this.oDCPGYRDSLE;
 					this.oDCCat1SLE.DescControl = this.oDCCat1DSLE;
 					this.oDCCat2SLE.DescControl = this.oDCCat2DSLE;
 					this.oDCCat3SLE.DescControl = this.oDCCat3DSLE;
 					this.oDCCat4SLE.DescControl = this.oDCCat4DSLE;
-					if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG"))
+					if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
 					{
-						this.oDCDate1SLE.Buffer = VoterHelpers.Functions.XCycleStart(VoterHelpers.Functions.XDateToday());
+						this.oDCDate1SLE.Buffer = ZipCodes.Functions.XCycleStart(ZipCodes.Functions.XDateToday());
 						this.oDCCalculationRBG.Value = "B";
-						this.oDCIncl1SLE.Buffer = VoterHelpers.Functions.GLOlPRESCAND ? "17A " : "11A ";
-						this.oDCIncl2SLE.Buffer = VoterHelpers.Functions.GLOlPRESCAND ? "17AI" : "11AI";
-						this.oDCCat1SLE.Buffer = VoterHelpers.Functions.GLOlPRESCAND ? "17A " : "11A ";
-						this.oDCCat2SLE.Buffer = VoterHelpers.Functions.GLOlPRESCAND ? "17AI" : "11AI";
+						this.oDCIncl1SLE.Buffer = ZipCodes.Functions.GLOlPRESCAND ? "17A " : "11A ";
+						this.oDCIncl2SLE.Buffer = ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI";
+						this.oDCCat1SLE.Buffer = ZipCodes.Functions.GLOlPRESCAND ? "17A " : "11A ";
+						this.oDCCat2SLE.Buffer = ZipCodes.Functions.GLOlPRESCAND ? "17AI" : "11AI";
 						this.oDCFrom1SLE.Buffer = 0.01;
 						XNumberSLE obj = this.oDCFrom2SLE;
-						string cString = (string)VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(new __Usual[] { FieldSymbols._f20setup });
+						string cString = (string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(new __Usual[] { FieldSymbols._f20setup });
 						obj.Buffer = XSharp.RT.Functions.Val(XSharp.Core.Functions.SubStr3(cString, 43U, 8U));
 						if (__Usual.__InexactEquals(this.oDCFrom2SLE.Buffer, 0))
 						{
@@ -941,48 +941,48 @@ public class DefaultCatWindow : XDataWindow
 					this.oDCFrom2SLE.ParentFx = this.oDCFxHelp;
 					this.oDCFrom3SLE.ParentFx = this.oDCFxHelp;
 					this.oDCFrom4SLE.ParentFx = this.oDCFxHelp;
-					this.oDCFxLineNo.Buffer = VoterHelpers.Functions.GLOcSCHFORM;
+					this.oDCFxLineNo.Buffer = ZipCodes.Functions.GLOcSCHFORM;
 					this.oDCDate1SLE.ParentMs = "Enter the BEGINNING DATE of the transaction period.";
 					this.oDCDate2SLE.ParentMs = "Enter the ENDING DATE of the transaction period.";
 					this.oDCPGYRSLE.ParentMs = "Enter the election period code or leave blank to search all elections.  Hit <F3> to SEARCH.";
 					this.oDCPGYRDSLE.ParentMs = "Enter the election period or leave blank to search all elections.  Hit <F3> to SEARCH.";
-					this.oDCIncl1SLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + " code to include in this search.";
-					this.oDCIncl2SLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + " code to include in this search.";
-					this.oDCIncl3SLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + " code to include in this search.";
-					this.oDCIncl4SLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + " code to include in this search.";
+					this.oDCIncl1SLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + " code to include in this search.";
+					this.oDCIncl2SLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + " code to include in this search.";
+					this.oDCIncl3SLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + " code to include in this search.";
+					this.oDCIncl4SLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + " code to include in this search.";
 					this.oDCCat1SLE.ParentMs = string.Concat(new string[]
 					{
 						"Enter a ",
-						VoterHelpers.Functions.GLOcSCHFORM,
+						ZipCodes.Functions.GLOcSCHFORM,
 						" code, and then enter the corresponding threshold amount.  Hit <F3> to SEARCH."
 					});
 					this.oDCCat2SLE.ParentMs = string.Concat(new string[]
 					{
 						"Enter a ",
-						VoterHelpers.Functions.GLOcSCHFORM,
+						ZipCodes.Functions.GLOcSCHFORM,
 						" code, and then enter the corresponding threshold amount.  Hit <F3> to SEARCH."
 					});
 					this.oDCCat3SLE.ParentMs = string.Concat(new string[]
 					{
 						"Enter a ",
-						VoterHelpers.Functions.GLOcSCHFORM,
+						ZipCodes.Functions.GLOcSCHFORM,
 						" code, and then enter the corresponding threshold amount.  Hit <F3> to SEARCH."
 					});
 					this.oDCCat4SLE.ParentMs = string.Concat(new string[]
 					{
 						"Enter a ",
-						VoterHelpers.Functions.GLOcSCHFORM,
+						ZipCodes.Functions.GLOcSCHFORM,
 						" code, and then enter the corresponding threshold amount.  Hit <F3> to SEARCH."
 					});
-					this.oDCCat1DSLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
-					this.oDCCat2DSLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
-					this.oDCCat3DSLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
-					this.oDCCat4DSLE.ParentMs = "Enter a " + VoterHelpers.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
+					this.oDCCat1DSLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
+					this.oDCCat2DSLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
+					this.oDCCat3DSLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
+					this.oDCCat4DSLE.ParentMs = "Enter a " + ZipCodes.Functions.GLOcSCHFORM + ", and then enter the corresponding threshold amount.  Hit <F3> to SEARCH.";
 					this.oDCFrom1SLE.ParentMs = "Enter the Threshold Amount for this period";
 					this.oDCFrom2SLE.ParentMs = "Enter the Threshold Amount for this period";
 					this.oDCFrom3SLE.ParentMs = "Enter the Threshold Amount for this period";
 					this.oDCFrom4SLE.ParentMs = "Enter the Threshold Amount for this period";
-					((Control)this.oDCBlankCBX).ToolTipText = "Click here if you wish to include records with blank " + VoterHelpers.Functions.GLOcSCHFORM + " entries.";
+					((Control)this.oDCBlankCBX).ToolTipText = "Click here if you wish to include records with blank " + ZipCodes.Functions.GLOcSCHFORM + " entries.";
 					((Control)this.oDCPGYRSLE).ToolTipText = this.oDCPGYRSLE.ParentMs;
 					((Control)this.oDCPGYRDSLE).ToolTipText = this.oDCPGYRDSLE.ParentMs;
 					((Control)this.oDCIncl1SLE).ToolTipText = this.oDCIncl1SLE.ParentMs;

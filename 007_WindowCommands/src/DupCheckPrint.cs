@@ -322,7 +322,7 @@ public class DupCheckPrint : XPrintBase
 	{
 		base.PageHeader();
 
-		if (VoterHelpers.Functions.GLOnPROFILE != 6)
+		if (ZipCodes.Functions.GLOnPROFILE != 6)
 		{
 			FcSay(nLineNo, nBegCol, "* = Donor", __Usual._NIL, 1, false, false, 32);
 		}
@@ -330,15 +330,15 @@ public class DupCheckPrint : XPrintBase
 		FcSay(nLineNo, nEndCol, "Last", __Usual._NIL, 2, true, false, 32);
 		AddLine(1);
 
-		FcSay(nLineNo, nBegCol, VoterHelpers.Functions.GLOnPROFILE != 6 ? "File #" : "PID", __Usual._NIL, 1, true, false, 32);
+		FcSay(nLineNo, nBegCol, ZipCodes.Functions.GLOnPROFILE != 6 ? "File #" : "PID", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 13, "Prefix", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 25, "First, Middle", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 42, "Last Name", __Usual._NIL, 1, true, false, 32);
-		FcSay(nLineNo, 55, VoterHelpers.Functions.GLOnPROFILE != 6 ? "Voter ID" : "Last 4", __Usual._NIL, 1, true, false, 32);
+		FcSay(nLineNo, 55, ZipCodes.Functions.GLOnPROFILE != 6 ? "Voter ID" : "Last 4", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 67, "Address", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 93, "City", __Usual._NIL, 1, true, false, 32);
 		FcSay(nLineNo, 109, "Zip", __Usual._NIL, 1, true, false, 32);
-		FcSay(nLineNo, nEndCol, VoterHelpers.Functions.GLOnPROFILE != 6 ? "Update" : "DOB", __Usual._NIL, 2, true, false, 32);
+		FcSay(nLineNo, nEndCol, ZipCodes.Functions.GLOnPROFILE != 6 ? "Update" : "DOB", __Usual._NIL, 2, true, false, 32);
 		AddLine(1);
 		return __Usual._NIL;
 	}
@@ -393,7 +393,7 @@ public class DupCheckPrint : XPrintBase
 			return false;
 		}
 
-		if (!RT.Empty(oMaster.FIELDGET(FieldSymbols._fssn)) && !RT.Empty(cSSN) && __Usual.__InexactNotEquals(oMaster.FIELDGET(FieldSymbols._fssn), cSSN) && !VoterHelpers.Functions.GLOlDISREGARD)
+		if (!RT.Empty(oMaster.FIELDGET(FieldSymbols._fssn)) && !RT.Empty(cSSN) && __Usual.__InexactNotEquals(oMaster.FIELDGET(FieldSymbols._fssn), cSSN) && !ZipCodes.Functions.GLOlDISREGARD)
 		{
 			return false;
 		}
@@ -514,14 +514,14 @@ public class DupCheckPrint : XPrintBase
 
 		if (!RT.Empty(cState))
 		{
-			AddTitle(VoterHelpers.Functions.XSayState(cState));
+			AddTitle(ZipCodes.Functions.XSayState(cState));
 			// Quotes are removed from the value so it cannot close the string literal inside the
 			// filter expression.
 			AddFilter("FSTATE=\"" + cState.Replace("\"", "") + "\"");
 		}
 		if (!RT.Empty(cCounty))
 		{
-			AddTitle(VoterHelpers.Functions.SayCounty(cCounty, cState, 0) + " County");
+			AddTitle(ZipCodes.Functions.SayCounty(cCounty, cState, 0) + " County");
 			AddFilter("FCOUNTY = \"" + cCounty.Replace("\"", "") + "\"");
 		}
 
@@ -646,7 +646,7 @@ public class DupCheckPrint : XPrintBase
 				{
 					FcSay(nLineNo, 120, cEmail, __Usual._NIL, 1, false, false, 32);
 				}
-				if (VoterHelpers.Functions.GLOnPROFILE == 6)
+				if (ZipCodes.Functions.GLOnPROFILE == 6)
 				{
 					FcSay(nLineNo, nEndCol, RT.DToC(RT.SToD(cDOB)), __Usual._NIL, 2, false, false, 32);
 				}
@@ -680,7 +680,7 @@ public class DupCheckPrint : XPrintBase
 				{
 					FcSay(nLineNo, 120, oMaster.FIELDGET(FieldSymbols._femail), __Usual._NIL, 1, false, false, 32);
 				}
-				if (VoterHelpers.Functions.GLOnPROFILE == 6)
+				if (ZipCodes.Functions.GLOnPROFILE == 6)
 				{
 					FcSay(nLineNo, nEndCol, RT.DToC(RT.SToD((string)oMaster.FIELDGET(FieldSymbols._fdob))), __Usual._NIL, 2, false, false, 32);
 				}
@@ -831,7 +831,7 @@ public class DupCheckPrint : XPrintBase
 				FcSay(nLineNo, 28, RT.DToC((__Date)oGopnKsh.FIELDGET(FieldSymbols._odate)));
 				FcSay(nLineNo, 39, oGopnKsh.FIELDGET(FieldSymbols._ocode));
 				cFDonor = (string)oGopnKsh.FIELDGET(FieldSymbols._ocode);
-				FcSay(nLineNo, 46, VoterHelpers.Functions.XSayDesc("G", cFDonor, oComKsh), __Usual._NIL, 1, false, false, 32);
+				FcSay(nLineNo, 46, ZipCodes.Functions.XSayDesc("G", cFDonor, oComKsh), __Usual._NIL, 1, false, false, 32);
 				AddLine(1);
 				oGopnKsh.Skip(1);
 			}

@@ -185,17 +185,17 @@ public partial class DupCheckWindow : DupWindow
 			oIvAllFiles = null;
 		}
 
-		VoterHelpers.Functions.GLOoIVBRANCH = new XUseFile("IVBRANCH", "IVBRANCH", true, false, 7);
+		ZipCodes.Functions.GLOoIVBRANCH = new XUseFile("IVBRANCH", "IVBRANCH", true, false, 7);
 		// Positions IVBRANCH on record GLOnBRANCHNO + 1; the checked addition throws on overflow
 		// instead of wrapping to a wrong record.
-		VoterHelpers.Functions.GLOoIVBRANCH.GoTo(checked(VoterHelpers.Functions.GLOnBRANCHNO + 1));
+		ZipCodes.Functions.GLOoIVBRANCH.GoTo(checked(ZipCodes.Functions.GLOnBRANCHNO + 1));
 		oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 		oIvMaster.SetOrder("NAME");
 		// XOrderNo returning 0 means MASTER has no DUP order, so the user is offered a reindex. If
 		// the user declines, the NAME order set above stays active.
 		if (__Usual.__InexactEquals(oIvMaster.XOrderNo("DUP"), 0))
 		{
-			lCheckPressed = VoterHelpers.Functions.YesNoBox("It is recommended that you REINDEX the master file.  Do you wish to do so?");
+			lCheckPressed = ZipCodes.Functions.YesNoBox("It is recommended that you REINDEX the master file.  Do you wish to do so?");
 		}
 
 		if (lCheckPressed)
@@ -204,7 +204,7 @@ public partial class DupCheckWindow : DupWindow
 			// third argument false where every other open passes true, before the DUP order is
 			// selected.
 			oIvMaster.Close();
-			VoterHelpers.Functions.XCdxfile("MASTER", 3);
+			ZipCodes.Functions.XCdxfile("MASTER", 3);
 			oIvMaster = new XUseFile("MASTER", "MASTER", false, false, 7);
 			oIvMaster.SetOrder("DUP");
 		}
@@ -250,13 +250,13 @@ public partial class DupCheckWindow : DupWindow
 		}
 		else
 		{
-			VoterHelpers.Functions.XNotValidPrinterObject(Caption);
+			ZipCodes.Functions.XNotValidPrinterObject(Caption);
 		}
 
 		lStartPrn = false;
 		// Only IVBRANCH and MASTER are closed here; MASSUP, MASTR2 and the optional files stay
 		// open until XWindowAxit.
-		VoterHelpers.Functions.GLOoIVBRANCH.Close();
+		ZipCodes.Functions.GLOoIVBRANCH.Close();
 		oIvMaster.Close();
 		oIvAllFiles = new XGlobalFiles();
 		oIvAllFiles.OpenAllGlobalFiles();
@@ -264,7 +264,7 @@ public partial class DupCheckWindow : DupWindow
 		// true.
 		if (oIvAllFiles.AllFilesOpen == false)
 		{
-			VoterHelpers.Functions.MsgBox("Program cannot open " + oIvAllFiles.UnOpenedFile + ". You cannot run the program.", Caption, 4112u);
+			ZipCodes.Functions.MsgBox("Program cannot open " + oIvAllFiles.UnOpenedFile + ". You cannot run the program.", Caption, 4112u);
 		}
 
 		oIvAllFiles.Destroy();
@@ -280,7 +280,7 @@ public partial class DupCheckWindow : DupWindow
 	public override __Usual XPreShow(params __Usual[] argx)
 	{
 		// Answering No returns false before any control is wired or filled.
-		if (!VoterHelpers.Functions.YesNoBox("This program requires exclusive access to the database.  All other users must be out of the Filpac program.  DO YOU WISH TO CONTINUE?", "Exclusive Access Required"))
+		if (!ZipCodes.Functions.YesNoBox("This program requires exclusive access to the database.  All other users must be out of the Filpac program.  DO YOU WISH TO CONTINUE?", "Exclusive Access Required"))
 		{
 			return false;
 		}
@@ -303,18 +303,18 @@ public partial class DupCheckWindow : DupWindow
 		oDCToSLE.ParentMs = "Enter the last name or initial to finish searching.  Leave blank to start and finish with the value in the FROM field.";
 		// The threshold defaults to the number in the first 8 characters of the board setting.
 		// Only records with a file number greater than this value are examined.
-		oDCThresholdSLE.Buffer = Functions.Val(XSharp.Core.Functions.SubStr3(VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fsetboard), 1, 8));
+		oDCThresholdSLE.Buffer = Functions.Val(XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fsetboard), 1, 8));
 		// Itemization is on when character 154 of the branch definition is "Y"; the item level is
 		// read from characters 43 to 50 of the branch setup.
-		lItemization = XSharp.Core.Functions.SubStr3(VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20mscdef), 154, 1) == "Y";
-		nItemLevel = Functions.Val(XSharp.Core.Functions.SubStr3(VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20setup), 43, 8));
-		oDCStateSLE.Buffer = VoterHelpers.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20state);
+		lItemization = XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20mscdef), 154, 1) == "Y";
+		nItemLevel = Functions.Val(XSharp.Core.Functions.SubStr3(ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20setup), 43, 8));
+		oDCStateSLE.Buffer = ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FieldSymbols._f20state);
 		if (lItemization)
 		{
 			// Appends the level with two decimals, for example 200 becomes "200.00".
 			oDCFxItemization.Buffer = XSharp.Core.Functions.RTrim(oDCFxItemization.Buffer) + XSharp.Core.Functions.LTrim(Functions.Str3(nItemLevel, 8, 2)) + " for the cycle before the closing date below.";
-			oDCFxClosing.Buffer = Functions.DToC(VoterHelpers.Functions.GLOdCLOSDATE);
-			oDCCycleStartSLE.Buffer = VoterHelpers.Functions.XCycleStart(VoterHelpers.Functions.XDateToday());
+			oDCFxClosing.Buffer = Functions.DToC(ZipCodes.Functions.GLOdCLOSDATE);
+			oDCCycleStartSLE.Buffer = ZipCodes.Functions.XCycleStart(ZipCodes.Functions.XDateToday());
 		}
 		else
 		{
@@ -325,7 +325,7 @@ public partial class DupCheckWindow : DupWindow
 			oDCClosingFx.Hide();
 		}
 
-		if (VoterHelpers.Functions.GLOlDISREGARD)
+		if (ZipCodes.Functions.GLOlDISREGARD)
 		{
 			oDCFxDisregard.Show();
 			oDCSetupChangeFx.Show();
@@ -346,14 +346,14 @@ public partial class DupCheckWindow : DupWindow
 		// date, so a start date in the future gives a one-day span.
 		if (Functions.Empty(oDCDate2SLE.Buffer) && !Functions.Empty(oDCDate1SLE.Buffer))
 		{
-			oDCDate2SLE.Buffer = Functions.Max(VoterHelpers.Functions.XDateToday(), oDCDate1SLE.Buffer);
+			oDCDate2SLE.Buffer = Functions.Max(ZipCodes.Functions.XDateToday(), oDCDate1SLE.Buffer);
 		}
 
 		// Both comparisons test the same condition; a reversed span is rejected and focus returns
 		// to the start date.
 		if (oDCDate2SLE.Buffer < oDCDate1SLE.Buffer || oDCDate1SLE.Buffer > oDCDate2SLE.Buffer)
 		{
-			VoterHelpers.Functions.MsgBox("Please fill in the correct span of dates.", "ERROR: Invalid Date Range");
+			ZipCodes.Functions.MsgBox("Please fill in the correct span of dates.", "ERROR: Invalid Date Range");
 			oDCDate1SLE.SetFocus();
 			return false;
 		}

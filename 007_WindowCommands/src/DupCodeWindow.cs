@@ -173,12 +173,12 @@ public class DupCodeWindow : XDataWindow
 		// Returning false also closes the window, so declining either question ends the session.
 		cMsg = "This program goes through the specified support file and removes all but one of the specified code, keeping the most recent.";
 		cMsg += "\r\n\r\nIs this what you want to do?";
-		lRet = VoterHelpers.Functions.YesNoBox(cMsg, "What this program does");
+		lRet = ZipCodes.Functions.YesNoBox(cMsg, "What this program does");
 		if (lRet)
 		{
-			lRet = VoterHelpers.Functions.YesNoBox("This program makes permanent additions and changes to your database.  The changes CANNOT be undone except by restoring your backup.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + VoterHelpers.Functions.GLOcDATAPATH + " folder with the extension *.KSH)", "What about a Backup?");
+			lRet = ZipCodes.Functions.YesNoBox("This program makes permanent additions and changes to your database.  The changes CANNOT be undone except by restoring your backup.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + ZipCodes.Functions.GLOcDATAPATH + " folder with the extension *.KSH)", "What about a Backup?");
 			if (!lRet)
-				VoterHelpers.Functions.MsgBox("THEN DO IT NOW !", "Backup First");
+				ZipCodes.Functions.MsgBox("THEN DO IT NOW !", "Backup First");
 		}
 		if (!lRet)
 			CloseWindow();
@@ -196,31 +196,31 @@ public class DupCodeWindow : XDataWindow
 		if (XSharp.RT.Functions.Empty(cType) || !(bool)this.PBInfo())
 			return __Usual._NIL;
 
-		if (VoterHelpers.Functions.YesNoBox("Do you wish to reindex?  (Eveyone must be out of the system)", "REINDEX Y/N"))
+		if (ZipCodes.Functions.YesNoBox("Do you wish to reindex?  (Eveyone must be out of the system)", "REINDEX Y/N"))
 		{
 			if (XSharp.RT.Functions.__StringEquals(cType, "G"))
-				VoterHelpers.Functions.GLOoIVGOPNKSH.Close();
+				ZipCodes.Functions.GLOoIVGOPNKSH.Close();
 			else if (XSharp.RT.Functions.__StringEquals(cType, "V"))
-				VoterHelpers.Functions.GLOoIVVOPNKSH.Close();
+				ZipCodes.Functions.GLOoIVVOPNKSH.Close();
 			else if (XSharp.RT.Functions.__StringEquals(cType, "W"))
-				VoterHelpers.Functions.GLOoIVWOPNKSH.Close();
+				ZipCodes.Functions.GLOoIVWOPNKSH.Close();
 
-			VoterHelpers.Functions.XCdxfile(cType + "OPN", 1); //Index
+			ZipCodes.Functions.XCdxfile(cType + "OPN", 1); //Index
 
 			if (XSharp.RT.Functions.__StringEquals(cType, "G"))
 			{
-				VoterHelpers.Functions.GLOoIVGOPNKSH = new XUseFile("GOPN", "GOPN", true, false, 7);
-				VoterHelpers.Functions.GLOoIVGOPNKSH.SetOrder("FILE");
+				ZipCodes.Functions.GLOoIVGOPNKSH = new XUseFile("GOPN", "GOPN", true, false, 7);
+				ZipCodes.Functions.GLOoIVGOPNKSH.SetOrder("FILE");
 			}
 			else if (XSharp.RT.Functions.__StringEquals(cType, "V"))
 			{
-				VoterHelpers.Functions.GLOoIVVOPNKSH = new XUseFile("VOPN", "VOPN", true, false, 7);
-				VoterHelpers.Functions.GLOoIVVOPNKSH.SetOrder("FILE");
+				ZipCodes.Functions.GLOoIVVOPNKSH = new XUseFile("VOPN", "VOPN", true, false, 7);
+				ZipCodes.Functions.GLOoIVVOPNKSH.SetOrder("FILE");
 			}
 			else if (XSharp.RT.Functions.__StringEquals(cType, "W"))
 			{
-				VoterHelpers.Functions.GLOoIVWOPNKSH = new XUseFile("WOPN", "WOPN", true, false, 7);
-				VoterHelpers.Functions.GLOoIVWOPNKSH.SetOrder("FILE");
+				ZipCodes.Functions.GLOoIVWOPNKSH = new XUseFile("WOPN", "WOPN", true, false, 7);
+				ZipCodes.Functions.GLOoIVWOPNKSH.SetOrder("FILE");
 			}
 		}
 
@@ -285,7 +285,7 @@ public class DupCodeWindow : XDataWindow
 
 		oUseFile.Close();
 
-		VoterHelpers.Functions.MsgBox("Finished");
+		ZipCodes.Functions.MsgBox("Finished");
 
 		this.EnableDisableControls(1);
 

@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 
 public class DupEMailWindow : DupWindow

@@ -217,7 +217,7 @@ public class DupEmailPrint : XPrintBase
 		aFile = new __Array(new __Usual[] { symFano, symFemail });
 		cTitle = "Email Duplicates in System";
 		oFxHelp.Buffer = "Copying Emails from Master File";
-		cDupFile = VoterHelpers.Functions.GLOcTEMPPATH + "DUPS.DBF";
+		cDupFile = ZipCodes.Functions.GLOcTEMPPATH + "DUPS.DBF";
 		((DbServer)oMaster).CopyDB(cDupFile, aFile, "(!EMPTY(FEMAIL)) .AND. !DELETED()");
 
 		oFxHelp.Buffer = "Opening Duplicate File";

@@ -3,7 +3,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class DupWindow : XDataWindow
 {

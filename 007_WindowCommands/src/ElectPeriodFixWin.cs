@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class ElectPeriodFixWin : XDialogWindow
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using XSharp;
 using XSharp.Internal;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using global::System.Collections;

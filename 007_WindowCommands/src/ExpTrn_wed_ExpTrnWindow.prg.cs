@@ -196,7 +196,7 @@ public class ExpTrnWindow : XDataWindow
 			}
 			else
 			{
-				VoterHelpers.Functions.MsgBox("Master file " + Core.SubStr3((string)aFileNum[(int)n - 1], 2, 7) +
+				ZipCodes.Functions.MsgBox("Master file " + Core.SubStr3((string)aFileNum[(int)n - 1], 2, 7) +
 					" cannot be found, even though there's a support code record for this file number.",
 					(XSharp.__Usual)"Missing from " + cFileName);
 			}
@@ -439,7 +439,7 @@ public class ExpTrnWindow : XDataWindow
 			RT.IVarPut(XSharp.__Usual.ToObject(oChecked), "Buffer", RT.Str2(++nChecked, 7));
 			// Unless All Committees is checked, files with an FBRANCH field only pass records of
 			// the current branch.
-			if (lFbranch && oFileBip.FIELDGET(FieldSymbols._fbranch) != (XSharp.__Usual)VoterHelpers.Functions.GLOnBRANCHNO)
+			if (lFbranch && oFileBip.FIELDGET(FieldSymbols._fbranch) != (XSharp.__Usual)ZipCodes.Functions.GLOnBRANCHNO)
 			{
 				lOpLK = false;
 			}
@@ -563,7 +563,7 @@ public class ExpTrnWindow : XDataWindow
 				break;
 			RT.IVarPut(XSharp.__Usual.ToObject(oChecked), "Buffer", RT.Str2(++nChecked, 7));
 
-			if (lFbranch && oFileBip.FIELDGET(FieldSymbols._fbranch) != (XSharp.__Usual)VoterHelpers.Functions.GLOnBRANCHNO)
+			if (lFbranch && oFileBip.FIELDGET(FieldSymbols._fbranch) != (XSharp.__Usual)ZipCodes.Functions.GLOnBRANCHNO)
 			{
 				lOpLK = false;
 			}
@@ -659,7 +659,7 @@ public class ExpTrnWindow : XDataWindow
 
 	public virtual XSharp.__Usual PBSelect(params XSharp.__Usual[] args)
 	{
-		oFileSaveDiag = new VO.SaveAsDialog(new XSharp.__Usual(this), !Core.Instr("\\DATA\\", Core.Upper((string)oDCFileNameSLE.Buffer)) ? VoterHelpers.Functions.GLOcTRANPATH + "*." + cTip : Core.Trim((string)oDCFileNameSLE.Buffer));
+		oFileSaveDiag = new VO.SaveAsDialog(new XSharp.__Usual(this), !Core.Instr("\\DATA\\", Core.Upper((string)oDCFileNameSLE.Buffer)) ? ZipCodes.Functions.GLOcTRANPATH + "*." + cTip : Core.Trim((string)oDCFileNameSLE.Buffer));
 		oFileSaveDiag.Show();
 		if (!RT.Empty(oFileSaveDiag.FileName))
 			oDCFileNameSLE.Buffer = oFileSaveDiag.FileName;
@@ -700,7 +700,7 @@ public class ExpTrnWindow : XDataWindow
 			// Work table name: the target path up to and including its last dot, plus "WRK", for
 			// example C:\X\EXPT0115.CSV becomes C:\X\EXPT0115.WRK.
 			cFileBip = Core.SubStr3(cFileNumbers, 1, Core.RAt(".", cFileNumbers)) + "WRK";
-			Ma = RT.AClone(VoterHelpers.Functions.XMergeFields());
+			Ma = RT.AClone(ZipCodes.Functions.XMergeFields());
 			cStruct = new XSharp.__Array();
 			for (wSalary = 1; wSalary <= RT.ALen(Ma); wSalary++)
 			{
@@ -789,14 +789,14 @@ public class ExpTrnWindow : XDataWindow
 		{
 			Core.FCommit((IntPtr)pHandle);
 			if (!Core.FClose((IntPtr)pHandle))
-				VoterHelpers.Functions.MsgBox(Core.MiritraErrString(Core.FError()), "Closing Error: " + cFileNumbers);
+				ZipCodes.Functions.MsgBox(Core.MiritraErrString(Core.FError()), "Closing Error: " + cFileNumbers);
 		}
 		CanCloseWindow();
 		lGenerate = false;
 		if (lAbortWindow)
 		{
 			Core.FErase(cFileNumbers);
-			VoterHelpers.Functions.MsgBox("Interrupted.", "Interrupted");
+			ZipCodes.Functions.MsgBox("Interrupted.", "Interrupted");
 			lAbortWindow = false;
 		}
 		else
@@ -817,13 +817,13 @@ public class ExpTrnWindow : XDataWindow
 			cFm = cFm + ((bool)oDCMainCBX.Checked ? "X" : Core.Space(1));
 			cFm = cFm + ((bool)oDCNotepadCBX.Checked ? "X" : Core.Space(1));
 			oDCFxHelp.Buffer = oDCFxHelp.Buffer + (XSharp.__Usual)" ... Finished";
-			VoterHelpers.Functions.GLOoIVSETSYS.RecLock();
-			VoterHelpers.Functions.GLOoIVSETSYS.FIELDPUT(FieldSymbols._flastexp, cFm);
-			VoterHelpers.Functions.GLOoIVSETSYS.RecUnLockCommit();
+			ZipCodes.Functions.GLOoIVSETSYS.RecLock();
+			ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT(FieldSymbols._flastexp, cFm);
+			ZipCodes.Functions.GLOoIVSETSYS.RecUnLockCommit();
 			if (cTip == "CSV")
-				VoterHelpers.Functions.XMergeOut("M", "C", oFileBip, cFileNumbers, true, oDCPrintBar);
+				ZipCodes.Functions.XMergeOut("M", "C", oFileBip, cFileNumbers, true, oDCPrintBar);
 			else if (cTip == "TRN")
-				VoterHelpers.Functions.MsgBox("Export file " + cFileNumbers + " created.", "Finished");
+				ZipCodes.Functions.MsgBox("Export file " + cFileNumbers + " created.", "Finished");
 		}
 		if (cTip == "CSV")
 		{
@@ -832,7 +832,7 @@ public class ExpTrnWindow : XDataWindow
 		}
 		if (cTip == "SUPER")
 		{
-			if (VoterHelpers.Functions.YesNoBox(Core.AllTrim(cFileNumbers) + " has been created.  Would you like to open it?",
+			if (ZipCodes.Functions.YesNoBox(Core.AllTrim(cFileNumbers) + " has been created.  Would you like to open it?",
 				"Open Excel File"))
 			{
 				VOWin32APILibrary.Functions.ShellExecute(null, OpenKeywords.OpenKeyword3, new XSharp.__Psz(Core.AllTrim(cFileNumbers)), default(XSharp.__Psz), default(XSharp.__Psz), 1);
@@ -875,13 +875,13 @@ public class ExpTrnWindow : XDataWindow
 
 	public override XSharp.__Usual XPreShow(params XSharp.__Usual[] args)
 	{
-		string str = (string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._flastexp);
+		string str = (string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._flastexp);
 		uint nLen;
 		if (cTip == "SUPER")
 			this.Caption = "EXPORT Data to SalesForce";
 		else if (cTip == "CSV")
 			this.Caption = "EXPORT Data to CSV File";
-		oDCDateSLE.Buffer = RT.SToD(Core.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._flastexp), 1, 8));
+		oDCDateSLE.Buffer = RT.SToD(Core.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._flastexp), 1, 8));
 		// Reads characters 9-13 of the saved stamp as HH:MM and falls back to midnight.
 		oDCTimeSLE.SelectedTime = RT.Empty(Core.SubStr3(str, 9, 5)) ? "00:00" : Core.SubStr3(str, 9, 5);
 		if (RT.Empty(oDCDateSLE.Buffer))
@@ -897,13 +897,13 @@ public class ExpTrnWindow : XDataWindow
 
 		if (cTip == "SUPER")
 		{
-			oDCFileNameSLE.Buffer = VoterHelpers.Functions.GLOcTRANPATH + "FP2SF_" +
-				Core.SubStr3(RT.DToS(VoterHelpers.Functions.XDateToday()), 5, 4) + "_" +
+			oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTRANPATH + "FP2SF_" +
+				Core.SubStr3(RT.DToS(ZipCodes.Functions.XDateToday()), 5, 4) + "_" +
 				Core.SubStr3(Core.Time24(), 1, 2) + Core.SubStr3(Core.Time24(), 4, 2) + Core.SubStr3(Core.Time24(), 7, 2) + ".CSV";
 		}
 		else
 		{
-			oDCFileNameSLE.Buffer = VoterHelpers.Functions.GLOcTRANPATH + "EXPT" + Core.SubStr3(RT.DToS(VoterHelpers.Functions.XDateToday()), 5, 4) +
+			oDCFileNameSLE.Buffer = ZipCodes.Functions.GLOcTRANPATH + "EXPT" + Core.SubStr3(RT.DToS(ZipCodes.Functions.XDateToday()), 5, 4) +
 				"." + cTip;
 		}
 		oDCDateSLE.ParentFx = new XSharp.__Usual(oDCFxHelp);
@@ -912,7 +912,7 @@ public class ExpTrnWindow : XDataWindow
 		oDCDateSLE.ParentMs = "Enter the starting date.  Use the up and down arrows or hit <F3> for a calendar.";
 		oDCFileNameSLE.ParentMs = "Enter the EXPORT file name.  It must have a " + cTip +
 			" extension with a name no more than 8 spaces.  It will be stored in the " +
-			VoterHelpers.Functions.GLOcTRANPATH + " folder.";
+			ZipCodes.Functions.GLOcTRANPATH + " folder.";
 		oDCAllCmteCBX.Checked = Core.SubStr3(str, 77, 1) == "X";
 		oDCAllDataCBX.Checked = Core.SubStr3(str, 78, 1) == "X";
 		oDCReceiptsCBX.Checked = Core.SubStr3(str, 79, 1) == "X";
@@ -951,9 +951,9 @@ public class ExpTrnWindow : XDataWindow
 		if (RT.Empty(oDCFileNameSLE.Buffer))
 		{
 			// The default offered here always ends in .TRN, whatever the current mode is.
-			cMessage = VoterHelpers.Functions.GLOcTRANPATH + "EXPT" + Core.SubStr3(RT.DToS(VoterHelpers.Functions.XDateToday()), 5, 4) +
+			cMessage = ZipCodes.Functions.GLOcTRANPATH + "EXPT" + Core.SubStr3(RT.DToS(ZipCodes.Functions.XDateToday()), 5, 4) +
 				".TRN";
-			if (VoterHelpers.Functions.YesNoBox("You must enter the name of the file into which you will save your export info.  The default is " + cMessage +
+			if (ZipCodes.Functions.YesNoBox("You must enter the name of the file into which you will save your export info.  The default is " + cMessage +
 				".  Do you wish to go ahead with this file name?", "Missing File Name"))
 				oDCFileNameSLE.Buffer = cMessage;
 			else
@@ -961,7 +961,7 @@ public class ExpTrnWindow : XDataWindow
 		}
 		if ((bool)oDCExportCBX.Checked && RT.Empty(oDCDateSLE.Buffer))
 		{
-			VoterHelpers.Functions.MsgBox("You must enter a date.", "Blank Date");
+			ZipCodes.Functions.MsgBox("You must enter a date.", "Blank Date");
 			oDCDateSLE.SetFocus();
 			return false;
 		}

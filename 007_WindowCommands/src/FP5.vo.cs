@@ -3,7 +3,7 @@ using XSharp.Internal;
 using VO;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 using Cols = WindowCommands.Functions;
 
 public partial class MergeFrom : MergeImport

@@ -216,7 +216,7 @@ public class FieldReplWindow : XDialogWindow
         cMessage += "Before proceeding, make sure you have a good backup.";
 
         // Declining here closes the whole dialog, not just the message box.
-        if (!VoterHelpers.Functions.YesNoBox(cMessage + "\r\n" + "\r\n" + "Do you wish to proceed?", "Global Field Replacement"))
+        if (!ZipCodes.Functions.YesNoBox(cMessage + "\r\n" + "\r\n" + "Do you wish to proceed?", "Global Field Replacement"))
         {
             CloseWindow();
         }
@@ -242,24 +242,24 @@ public class FieldReplWindow : XDialogWindow
         // Process
         aBranch = new __Array();
 
-        ((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).GoTop();      // Build an array of all the branches
-        while (!(bool)((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).EoF)
+        ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).GoTop();      // Build an array of all the branches
+        while (!(bool)((DataServer)ZipCodes.Functions.GLOoIVBRANCH).EoF)
         {
             // The branch number is stored minus one. ReplOffice compares these adjusted values
             // against EOPN branch entries, so any change to this offset must be matched there.
-            RTFuncs.AAdd(aBranch, new __Array(new __Usual[] { ((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).FIELDGET(FieldSymbols._f20number) - 1, ((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).FIELDGET(FieldSymbols._f20fed) }));
-            ((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).Skip(1);
+            RTFuncs.AAdd(aBranch, new __Array(new __Usual[] { ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FieldSymbols._f20number) - 1, ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).FIELDGET(FieldSymbols._f20fed) }));
+            ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).Skip(1);
         }
 
-        ((DataServer)VoterHelpers.Functions.GLOoIVBRANCH).GoTo(VoterHelpers.Functions.GLOnBRNRECNO); // Move back to the current branch
+        ((DataServer)ZipCodes.Functions.GLOoIVBRANCH).GoTo(ZipCodes.Functions.GLOnBRNRECNO); // Move back to the current branch
 
         oDCFxHelp.Buffer = "Checking other users";  // Notify the user if Multi-Access is open
         // The replacement requires exclusive use of the data. If another user is in, the dialog
         // closes and the multi-access claim is released before returning.
-        if (!VoterHelpers.Functions.XCheckMultiIn(1))
+        if (!ZipCodes.Functions.XCheckMultiIn(1))
         {
             CloseWindow();  // Abort if any other user is in the system that might affect us
-            VoterHelpers.Functions.XCheckMultiOut();
+            ZipCodes.Functions.XCheckMultiOut();
             return __Usual._NIL;
         }
 
@@ -267,7 +267,7 @@ public class FieldReplWindow : XDialogWindow
         // The global work areas are closed before the files are reopened locally, and they are
         // reopened only after the local copies are closed. Reversing this order would leave the
         // same tables open twice.
-        VoterHelpers.Functions.XCloseTheGlobals(false, 1);  // Call the global close
+        ZipCodes.Functions.XCloseTheGlobals(false, 1);  // Call the global close
 
         oIvMaster = new XUseFile("MASTER", "MASTER", false, false, 7);
         oIvMastr2 = new XUseFile("MASTR2", "MASTR2", false, false, 7);
@@ -291,7 +291,7 @@ public class FieldReplWindow : XDialogWindow
         oIvMasSup.Close();
         oIvEopnKsh.Close();
 
-        VoterHelpers.Functions.XOpenTheGlobals(1);
+        ZipCodes.Functions.XOpenTheGlobals(1);
 
         EnableDisableControls(1);
         lStartPrn = false;  // Finished
@@ -299,12 +299,12 @@ public class FieldReplWindow : XDialogWindow
         if (lReturn)
         {
             oDCFxHelp.Buffer = "Finished";
-            VoterHelpers.Functions.MsgBox("Finished", "Field Replacement");
+            ZipCodes.Functions.MsgBox("Finished", "Field Replacement");
         }
         else
         {
             oDCFxHelp.Buffer = "Interrupted";
-            VoterHelpers.Functions.MsgBox("Interrupted", "Field Replacement");
+            ZipCodes.Functions.MsgBox("Interrupted", "Field Replacement");
         }
 
         if ((bool)oDCCityCBX.Checked)
@@ -542,7 +542,7 @@ public class FieldReplWindow : XDialogWindow
     public override __Usual XPreShow(params __Usual[] args)
     {
         // Without the password the dialog is not shown. The value 75 is passed through unchanged.
-        if (!VoterHelpers.Functions.XPassWord(this, 75))
+        if (!ZipCodes.Functions.XPassWord(this, 75))
         {
             return false;
         }
@@ -562,19 +562,19 @@ public class FieldReplWindow : XDialogWindow
             // that there is nothing to do.
             if (RTFuncs.Empty(oDCCity1SLE.Buffer) && !RTFuncs.Empty(oDCCity2SLE.Buffer))
             {
-                VoterHelpers.Functions.MsgBox("You must enter something for a city", "Blank City");
+                ZipCodes.Functions.MsgBox("You must enter something for a city", "Blank City");
                 oDCCity1SLE.SetFocus();
                 return false;
             }
             else if (RTFuncs.Empty(oDCCity2SLE.Buffer) && !RTFuncs.Empty(oDCCity1SLE.Buffer))
             {
-                VoterHelpers.Functions.MsgBox("You must enter something for a city", "Blank City");
+                ZipCodes.Functions.MsgBox("You must enter something for a city", "Blank City");
                 oDCCity2SLE.SetFocus();
                 return false;
             }
             else if (RTFuncs.Empty(oDCCity1SLE.CurrentText + oDCCity2SLE.CurrentText))
             {
-                VoterHelpers.Functions.MsgBox("Nothing to do!", "Error");
+                ZipCodes.Functions.MsgBox("Nothing to do!", "Error");
                 oDCCity1SLE.SetFocus();
                 return false;
             }
@@ -583,19 +583,19 @@ public class FieldReplWindow : XDialogWindow
         {
             if (RTFuncs.Empty(oDCOffice1SLE.Buffer) && !RTFuncs.Empty(oDCOffice2SLE.Buffer))
             {
-                VoterHelpers.Functions.MsgBox("You must enter something for an Office code", "Blank Office code");
+                ZipCodes.Functions.MsgBox("You must enter something for an Office code", "Blank Office code");
                 oDCOffice1SLE.SetFocus();
                 return false;
             }
             else if (RTFuncs.Empty(oDCOffice2SLE.Buffer) && !RTFuncs.Empty(oDCOffice1SLE.Buffer))
             {
-                VoterHelpers.Functions.MsgBox("You must enter something for an Office code", "Blank Office code");
+                ZipCodes.Functions.MsgBox("You must enter something for an Office code", "Blank Office code");
                 oDCOffice2SLE.SetFocus();
                 return false;
             }
             else if (RTFuncs.Empty(oDCOffice1SLE.CurrentText + oDCOffice2SLE.CurrentText))
             {
-                VoterHelpers.Functions.MsgBox("Nothing to do!", "Error");
+                ZipCodes.Functions.MsgBox("Nothing to do!", "Error");
                 oDCOffice1SLE.SetFocus();
                 return false;
             }
@@ -603,7 +603,7 @@ public class FieldReplWindow : XDialogWindow
 
         // This warning is shown even when neither mode is checked. In that case PBStart runs
         // without replacing anything and reports the run as interrupted.
-        if (!VoterHelpers.Functions.YesNoBox("Take a second look.  This makes global changes to your database that cannot be undone except by restoring your backup.  Are you SURE you want to go ahead with this?  ", "Final Warning!"))
+        if (!ZipCodes.Functions.YesNoBox("Take a second look.  This makes global changes to your database that cannot be undone except by restoring your backup.  Are you SURE you want to go ahead with this?  ", "Final Warning!"))
         {
             return false;
         }

@@ -1,7 +1,7 @@
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 /// <summary>
 /// The AutoScrubWin WINDOW

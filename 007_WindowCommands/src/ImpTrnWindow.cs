@@ -4,7 +4,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
 public partial class ImpTrnWindow : XDataWindow

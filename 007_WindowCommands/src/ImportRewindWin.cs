@@ -3,7 +3,7 @@ using XSharp.Internal;
 using solreTor.bServer;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Screen for undoing a past import: lists IMPHIS entries, and on confirmation deletes the records

@@ -102,7 +102,7 @@ public class KSH2SQLWin : XDataWindow
                 _temp.Close();
                 // Built before the reopen below with the same index name, so that order 1 exists
                 // when it is used.
-                VoterHelpers.Functions.XCdxfile("NOTE",(byte)0);
+                ZipCodes.Functions.XCdxfile("NOTE",(byte)0);
                 _temp = new XUseFile("NOTE","NOTE",true,false,7);
                 _temp.SetOrder( 1);
                 _temp.GoTop();
@@ -146,7 +146,7 @@ public class KSH2SQLWin : XDataWindow
             else if (_temp.Name == "LOGHIS" && cSep == "|")
             {
                 _temp.Close();
-                VoterHelpers.Functions.XCdxfile("LOGHIS",(byte)0);
+                ZipCodes.Functions.XCdxfile("LOGHIS",(byte)0);
                 _temp = new XUseFile("LOGHIS","LOGHIS",true,false,7);
                 _temp.SetOrder( 1);
                 _temp.GoTop();
@@ -294,7 +294,7 @@ public class KSH2SQLWin : XDataWindow
         string _path = "";
         // The global files are closed before tables are opened one by one. They are reopened at
         // the end, after the optional reindex.
-        VoterHelpers.Functions.XCloseTheGlobals(false,(byte)2);
+        ZipCodes.Functions.XCloseTheGlobals(false,(byte)2);
         cSep = (__Usual)"|";
         _path = (__Usual)AllTrim(oDCFolderSLE.Buffer);
         // Makes sure the output folder ends in a backslash, because file names are added straight
@@ -303,25 +303,25 @@ public class KSH2SQLWin : XDataWindow
         {
             _path += "\\";
         }
-        _fnames = Directory((__Usual)VoterHelpers.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
+        _fnames = Directory((__Usual)ZipCodes.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
         if (Empty( _fnames))
         {
-            VoterHelpers.Functions.MsgBox((__Usual)("No KSH files in " + VoterHelpers.Functions.GLOcDATAPATH),(__Usual)"Invalid Folder");
+            ZipCodes.Functions.MsgBox((__Usual)("No KSH files in " + ZipCodes.Functions.GLOcDATAPATH),(__Usual)"Invalid Folder");
         }
         // When no KSH file exists the loop does not run, so i stays at 1 and the message below
         // reports 0 files.
         for (i = 1; i <= ALen( _fnames); i += 1)
         {
             FileOut = (__Usual)AllTrim(_fnames[(int)i-1,0]);
-            CSVOutput(_path + StrTran(Upper(FileOut),(__Usual)".KSH",(__Usual)".CSV"),VoterHelpers.Functions.GLOcDATAPATH + FileOut,cSep);
+            CSVOutput(_path + StrTran(Upper(FileOut),(__Usual)".KSH",(__Usual)".CSV"),ZipCodes.Functions.GLOcDATAPATH + FileOut,cSep);
         }
         // The loop leaves i one past the last file, so i - 1 is the count: 3 files leave i at 4.
-        oDCFxHelp.Buffer = (__Usual)("Finished.  " + LTrim(Str(i - 1, 3)) + " files processed in " + VoterHelpers.Functions.GLOcDATAPATH + ".");
-        if (VoterHelpers.Functions.YesNoBox((__Usual)"Do you wish to reindex? (recommended)",(__Usual)"Reindex all files?"))
+        oDCFxHelp.Buffer = (__Usual)("Finished.  " + LTrim(Str(i - 1, 3)) + " files processed in " + ZipCodes.Functions.GLOcDATAPATH + ".");
+        if (ZipCodes.Functions.YesNoBox((__Usual)"Do you wish to reindex? (recommended)",(__Usual)"Reindex all files?"))
         {
             Reorganize();
         }
-        VoterHelpers.Functions.XOpenTheGlobals((byte)2);
+        ZipCodes.Functions.XOpenTheGlobals((byte)2);
         return __Usual._NIL;
     }
 
@@ -335,10 +335,10 @@ public class KSH2SQLWin : XDataWindow
         oDCFxHelp.Buffer = (__Usual)"Checking other users";
         // Reindexing deletes and rebuilds shared index files. If the multi-user check fails, the
         // window closes and the check is released without any index being touched.
-        if (! VoterHelpers.Functions.XCheckMultiIn((byte)1))
+        if (! ZipCodes.Functions.XCheckMultiIn((byte)1))
         {
             this.CloseWindow();
-            VoterHelpers.Functions.XCheckMultiOut();
+            ZipCodes.Functions.XCheckMultiOut();
             return __Usual._NIL;
         }
         oDCFxHelp.Buffer = (__Usual)"XGlobalFiles{}";
@@ -357,7 +357,7 @@ public class KSH2SQLWin : XDataWindow
         this.CannotCloseWindow();
         oDCFxHelp.Buffer = (__Usual)"Running File Reorganization";
         uint i;
-        uint files = ALen( VoterHelpers.Functions.GLOaCDXLIST);
+        uint files = ALen( ZipCodes.Functions.GLOaCDXLIST);
         for (i = 1; i <= files; i += 1)
         {
             // Lets the window process messages between files, so an abort request can be seen.
@@ -367,32 +367,32 @@ public class KSH2SQLWin : XDataWindow
             {
                 break;
             }
-            filealias = (__Usual)VoterHelpers.Functions.GLOaCDXLIST[(int)i-1];
+            filealias = (__Usual)ZipCodes.Functions.GLOaCDXLIST[(int)i-1];
             // Blank aliases and tables with no data file are skipped, so no index is built for a
             // missing table.
-            if (! Empty( filealias) && File( VoterHelpers.Functions.XGetDatFileName((__Usual)filealias)))
+            if (! Empty( filealias) && File( ZipCodes.Functions.XGetDatFileName((__Usual)filealias)))
             {
-                cCDXFilename = (__Usual)VoterHelpers.Functions.XGetCdxFileName((__Usual)filealias);
+                cCDXFilename = (__Usual)ZipCodes.Functions.XGetCdxFileName((__Usual)filealias);
                 // A failed erase is reported, but the rebuild still runs for that alias.
                 if (! FErase((__Usual)cCDXFilename))
                 {
-                    VoterHelpers.Functions.MsgBox(MiritraErrString(FError()),(__Usual)("MIRITRA Error " + Str(FError(), 3)));
+                    ZipCodes.Functions.MsgBox(MiritraErrString(FError()),(__Usual)("MIRITRA Error " + Str(FError(), 3)));
                 }
-                VoterHelpers.Functions.XCdxfile((__Usual)filealias,(byte)1);
+                ZipCodes.Functions.XCdxfile((__Usual)filealias,(byte)1);
             }
         }
         XGlobal = new XGlobalFiles();
         XGlobal.OpenAllGlobalFiles();
         if (XGlobal.AllFilesOpen == false)
         {
-            VoterHelpers.Functions.MsgBox((__Usual)"Program cannot open " + XGlobal.UnOpenedFile + (__Usual)". You cannot run the program.",this.Caption,(__Usual)(uint)(VOWin32APILibrary.Functions.MB_ICONHAND|VOWin32APILibrary.Functions.MB_SYSTEMMODAL|VOWin32APILibrary.Functions.MB_APPLMODAL));
+            ZipCodes.Functions.MsgBox((__Usual)"Program cannot open " + XGlobal.UnOpenedFile + (__Usual)". You cannot run the program.",this.Caption,(__Usual)(uint)(VOWin32APILibrary.Functions.MB_ICONHAND|VOWin32APILibrary.Functions.MB_SYSTEMMODAL|VOWin32APILibrary.Functions.MB_APPLMODAL));
         }
         XGlobal.Destroy();
         if (!InCollect())
         {
             XGlobal = null;
         }
-        VoterHelpers.Functions.XCheckMultiOut();
+        ZipCodes.Functions.XCheckMultiOut();
         this.CanCloseWindow();
         this.CloseWindow();
         return __Usual._NIL;
@@ -410,11 +410,11 @@ public class KSH2SQLWin : XDataWindow
             cDirPath = (__Usual)CurDrive() + ":\\sqlprgs\\csv";
             if (DirChange(new __Psz(String2Psz(cDirPath,strHandles))) != 0)
             {
-                cDirPath = (__Usual)VoterHelpers.Functions.GLOcTRANPATH;
+                cDirPath = (__Usual)ZipCodes.Functions.GLOcTRANPATH;
             }
             // The current directory is moved back to the data path, since the call above may have
             // changed it.
-            DirChange(new __Psz(String2Psz(VoterHelpers.Functions.GLOcDATAPATH,strHandles)));
+            DirChange(new __Psz(String2Psz(ZipCodes.Functions.GLOcDATAPATH,strHandles)));
             oDCFolderSLE.Buffer = (__Usual)cDirPath;
             // The field is disabled, so the folder can only be changed through the select button.
             oDCFolderSLE.Disable();

@@ -93,7 +93,7 @@ public class KeyChangeWindow : XDataWindow
 		{
 			nClientNo = (uint)XSharp.RT.Functions.Val((string)oDCAccSLE.CurrentText);
 			cKey = (string)XSharp.RT.Functions.Send(XSharp.RT.Functions.IVarGet(oControl, "CtrlFile"), "FIELDGET", FieldSymbols._fkey);
-			oDCFxType.CurrentText = VoterHelpers.Functions.XSayKey(cKey);
+			oDCFxType.CurrentText = ZipCodes.Functions.XSayKey(cKey);
 			LoadAddr(oControl);
 			// The global run is offered only while no record is selected.
 			if (XSharp.RT.Functions.Empty(oDCAccSLE.CurrentText))
@@ -135,7 +135,7 @@ public class KeyChangeWindow : XDataWindow
 			// User Code Starts Here (DO NOT remove this line)
 			if (cKey == "1" && ((__Symbol)oControl.NameSym == FieldSymbols._fnamesle || (__Symbol)oControl.NameSym == FieldSymbols._lnamesle || (__Symbol)oControl.NameSym == FieldSymbols._prefixsle))
 			{
-				oDCNewLookupSLE.Buffer = VoterHelpers.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5);
+				oDCNewLookupSLE.Buffer = ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5);
 			}
 		}
 		return __Usual._NIL;
@@ -227,7 +227,7 @@ public class KeyChangeWindow : XDataWindow
 		cReportOut += "1. Blank FIRST NAME" + "\r\n" + "2. Blank LAST NAME" + "\r\n" + "3. Something in the COMPANY field." + "\r\n" + "\r\n";
 		cReportOut += "These changes cannot be undone, so make sure you have a backup before continuing." + "\r\n" + "\r\n";
 		cReportOut += "DO WISH TO CONTINUE?";
-		if (!VoterHelpers.Functions.YesNoBox(cReportOut, "** READ THIS FIRST **"))
+		if (!ZipCodes.Functions.YesNoBox(cReportOut, "** READ THIS FIRST **"))
 		{
 			return false;
 		}
@@ -280,7 +280,7 @@ public class KeyChangeWindow : XDataWindow
 		{
 			cReportOut += "\r\n" + "\r\n" + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nFound - nFixed, 7)) + " records weren't fixed because the Company field was blank.";
 		}
-		VoterHelpers.Functions.MsgBox(cReportOut, lContinue ? "FINISHED" : "INTERRUPTED");
+		ZipCodes.Functions.MsgBox(cReportOut, lContinue ? "FINISHED" : "INTERRUPTED");
 		// Re-enables the single-record controls whether the run finished or was interrupted.
 		EnableDisableControls(1);
 
@@ -331,7 +331,7 @@ public class KeyChangeWindow : XDataWindow
 
 		if (nClientNo == 0)
 		{
-			VoterHelpers.Functions.MsgBox("The client number is 0", "Invalid Record");
+			ZipCodes.Functions.MsgBox("The client number is 0", "Invalid Record");
 			return false;
 		}
 
@@ -346,7 +346,7 @@ public class KeyChangeWindow : XDataWindow
 			{
 				if (XSharp.RT.Functions.Empty(oELLELIANameSLE.Buffer))
 				{
-					VoterHelpers.Functions.MsgBox("In order to save a record as an Individual, there must be a last name.", "Missing Last Name");
+					ZipCodes.Functions.MsgBox("In order to save a record as an Individual, there must be a last name.", "Missing Last Name");
 					oELLELIANameSLE.SetFocus();
 					return false;
 				}
@@ -355,7 +355,7 @@ public class KeyChangeWindow : XDataWindow
 			{
 				if (XSharp.RT.Functions.Empty(oDCCompanySLE.Buffer))
 				{
-					VoterHelpers.Functions.MsgBox("In order to save a record as an Organization, there must be an Organization Name.", "Missing Organization Name");
+					ZipCodes.Functions.MsgBox("In order to save a record as an Organization, there must be an Organization Name.", "Missing Organization Name");
 					oDCCompanySLE.SetFocus();
 					return false;
 				}
@@ -364,7 +364,7 @@ public class KeyChangeWindow : XDataWindow
 			{
 				if (XSharp.RT.Functions.Empty(oDCCompanySLE.Buffer))
 				{
-					VoterHelpers.Functions.MsgBox("In order to save a record as a Vendor, there must be a Company Name.", "Missing Company Name");
+					ZipCodes.Functions.MsgBox("In order to save a record as a Vendor, there must be a Company Name.", "Missing Company Name");
 					oDCCompanySLE.SetFocus();
 					return false;
 				}
@@ -375,7 +375,7 @@ public class KeyChangeWindow : XDataWindow
 			{
 				cReportOut = "You need a lookup name that is separate from the company name.  Answer YES to accept " + XSharp.Core.Functions.AllTrim((string)oDCCompanySLE.Buffer) +
 					" as the lookup name, or answer NO to enter your own.";
-				if (VoterHelpers.Functions.YesNoBox(cReportOut))
+				if (ZipCodes.Functions.YesNoBox(cReportOut))
 				{
 					oDCNewLookupSLE.Buffer = oDCCompanySLE.Buffer;
 				}
@@ -388,7 +388,7 @@ public class KeyChangeWindow : XDataWindow
 		}
 		else
 		{
-			VoterHelpers.Functions.MsgBox("Nothing to do!");
+			ZipCodes.Functions.MsgBox("Nothing to do!");
 			return false;
 		}
 
@@ -404,9 +404,9 @@ public class KeyChangeWindow : XDataWindow
 				if (!XSharp.RT.Functions.Empty(oIvMastr2.FIELDGET(FieldSymbols._flast)))
 				{
 					cReportOut = "This record stores a second name:" + "\r\n" + "\r\n";
-					cReportOut += VoterHelpers.Functions.XMakeName((string)oIvMastr2.FIELDGET(FieldSymbols._fpref), (string)oIvMastr2.FIELDGET(FieldSymbols._ffirst), (string)oIvMastr2.FIELDGET(FieldSymbols._fmiddle), XSharp.Core.Functions.RTrim((string)oIvMastr2.FIELDGET(FieldSymbols._flast)) + " " + (string)oIvMastr2.FIELDGET(FieldSymbols._fsuff), (string)oIvMastr2.FIELDGET(FieldSymbols._ftitle), 0, 1);
+					cReportOut += ZipCodes.Functions.XMakeName((string)oIvMastr2.FIELDGET(FieldSymbols._fpref), (string)oIvMastr2.FIELDGET(FieldSymbols._ffirst), (string)oIvMastr2.FIELDGET(FieldSymbols._fmiddle), XSharp.Core.Functions.RTrim((string)oIvMastr2.FIELDGET(FieldSymbols._flast)) + " " + (string)oIvMastr2.FIELDGET(FieldSymbols._fsuff), (string)oIvMastr2.FIELDGET(FieldSymbols._ftitle), 0, 1);
 					cReportOut += "\r\n" + "\r\n" + "It will be lost if you make this an individual record.  DO YOU WISH TO CONTINUE?";
-					if (!VoterHelpers.Functions.YesNoBox(cReportOut, "Potentially Lost Information"))
+					if (!ZipCodes.Functions.YesNoBox(cReportOut, "Potentially Lost Information"))
 					{
 						return false;
 					}
@@ -426,7 +426,7 @@ public class KeyChangeWindow : XDataWindow
 			{
 				// An individual's lookup is rebuilt from the name fields rather than taken from
 				// the lookup box.
-				oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5));
+				oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5));
 				// The type field is blanked when the record becomes an individual.
 				oIvMaster.FIELDPUT(FieldSymbols._ftype, XSharp.Core.Functions.Space(0));
 				// Seeks again because oIvMastr2 may not be on this client if the warning step was
@@ -472,7 +472,7 @@ public class KeyChangeWindow : XDataWindow
 		{
 			// The client may be removed from MASTER after it was selected, so a failed seek is
 			// reported rather than assumed impossible.
-			VoterHelpers.Functions.MsgBox("Couldn't find Client Number " + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nClientNo, 7)), "File Number Not Found");
+			ZipCodes.Functions.MsgBox("Couldn't find Client Number " + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nClientNo, 7)), "File Number Not Found");
 			return false;
 		}
 		return true;

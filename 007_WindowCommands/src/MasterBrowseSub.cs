@@ -1,8 +1,8 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
-using static VoterHelpers.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Browse window whose data server is always the shared master file.

@@ -1,9 +1,9 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class MasterBrowseWin : XDataWindow
 {

@@ -88,7 +88,7 @@ public partial class MergeFrom : MergeImport
                 }
                 else
                 {
-                    VoterHelpers.Functions.__RaiseFTPError(oFile);
+                    ZipCodes.Functions.__RaiseFTPError(oFile);
                 }
             }
             else
@@ -105,7 +105,7 @@ public partial class MergeFrom : MergeImport
         // Runs on every path, whether the connect, the folder change or the upload succeeded or
         // not.
         oFile.CloseRemote();
-        VoterHelpers.Functions.MsgBox(cErrorMsg);
+        ZipCodes.Functions.MsgBox(cErrorMsg);
         return lRetval;
     }
 
@@ -129,7 +129,7 @@ public partial class MergeFrom : MergeImport
             {
                 // The caption reads "FTP Error <code> <message>". For example, code 550 with
                 // message "put" gives "FTP Error 550 put".
-                VoterHelpers.Functions.MsgBox(cMsg, ("FTP Error " + XSharp.RT.Functions.NTrim(nError) + XSharp.Core.Functions.Space(1u)) + cMessage);
+                ZipCodes.Functions.MsgBox(cMsg, ("FTP Error " + XSharp.RT.Functions.NTrim(nError) + XSharp.Core.Functions.Space(1u)) + cMessage);
             }
         }
         return nError;
@@ -154,7 +154,7 @@ public partial class MergeFrom : MergeImport
             string cFile, cCommand;
             int nX;
 
-            ((DataServer)VoterHelpers.Functions.GLOoIVNUMBER).Close();
+            ((DataServer)ZipCodes.Functions.GLOoIVNUMBER).Close();
             // Builds the archive path from both arguments. For example, cCmteState "TX" and
             // cRandom "a1" give c:\demo\states\TX\a1.zip.
             cFile = (string)("c:\\demo\\states\\" + cCmteState + "\\" + cRandom + ".zip");
@@ -167,19 +167,19 @@ public partial class MergeFrom : MergeImport
 
             // Directory returns one row per match, and column 0 holds the bare file name. The
             // loops below run from 1 to ALen, so the element index is nX - 1.
-            aFiles = XSharp.RT.Functions.Directory(VoterHelpers.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
-            aIndexes = XSharp.RT.Functions.Directory(VoterHelpers.Functions.GLOcDATAPATH + "*.CDX", __Usual._NIL);
+            aFiles = XSharp.RT.Functions.Directory(ZipCodes.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
+            aIndexes = XSharp.RT.Functions.Directory(ZipCodes.Functions.GLOcDATAPATH + "*.CDX", __Usual._NIL);
             // Copies the data files to the transfer path so 7z packs those copies, not the files
             // in the data path.
             for (nX = 1; nX <= XSharp.RT.Functions.ALen(aFiles); nX++)
             {
-                XSharp.Core.Functions.FCopy((string)(VoterHelpers.Functions.GLOcDATAPATH + aFiles[nX - 1, 0]), (string)(VoterHelpers.Functions.GLOcTRANPATH + aFiles[nX - 1, 0]));
+                XSharp.Core.Functions.FCopy((string)(ZipCodes.Functions.GLOcDATAPATH + aFiles[nX - 1, 0]), (string)(ZipCodes.Functions.GLOcTRANPATH + aFiles[nX - 1, 0]));
             }
             for (nX = 1; nX <= XSharp.RT.Functions.ALen(aIndexes); nX++)
             {
-                XSharp.Core.Functions.FCopy((string)(VoterHelpers.Functions.GLOcDATAPATH + aIndexes[nX - 1, 0]), (string)(VoterHelpers.Functions.GLOcTRANPATH + aIndexes[nX - 1, 0]));
+                XSharp.Core.Functions.FCopy((string)(ZipCodes.Functions.GLOcDATAPATH + aIndexes[nX - 1, 0]), (string)(ZipCodes.Functions.GLOcTRANPATH + aIndexes[nX - 1, 0]));
             }
-            if (XSharp.Core.Functions.File(VoterHelpers.Functions.GLOcPROGPATH + "7z.exe"))
+            if (XSharp.Core.Functions.File(ZipCodes.Functions.GLOcPROGPATH + "7z.exe"))
             {
                 oStartUpInfo.cb = (uint)sizeof(_WINSTARTUPINFO);
                 oStartUpInfo.dwFlags = 1u;      // use the show window setting
@@ -188,30 +188,30 @@ public partial class MergeFrom : MergeImport
                 // The program path is quoted inside the command line so paths with spaces still
                 // parse. -y answers yes to every prompt, and -tzip forces zip format whatever the
                 // extension.
-                cCommand = string.Concat(new string[] { "\"", VoterHelpers.Functions.GLOcPROGPATH, "7z\" a \"", cFile, "\" \"", VoterHelpers.Functions.GLOcTRANPATH, "*.ksh\" \"", VoterHelpers.Functions.GLOcTRANPATH, "*.cdx\"  -y -tzip" });
+                cCommand = string.Concat(new string[] { "\"", ZipCodes.Functions.GLOcPROGPATH, "7z\" a \"", cFile, "\" \"", ZipCodes.Functions.GLOcTRANPATH, "*.ksh\" \"", ZipCodes.Functions.GLOcTRANPATH, "*.cdx\"  -y -tzip" });
                 // With a zero application name, CreateProcess takes the program from the first
                 // quoted token of the command line. The string comes from String2Psz, which
                 // records it in pszList so it can be released later.
                 if (!VOWin32APILibrary.Functions.CreateProcess(IntPtr.Zero, new __Psz(XSharp.Internal.CompilerServices.String2Psz(cCommand, pszList)), null, null, false, 0u, null, IntPtr.Zero, &oStartUpInfo, &oProcessInformation))
                 {
-                    VoterHelpers.Functions.MsgBox("File Compression failed.", VoterHelpers.Functions.GLOcPROGNAME, MB_SYSTEMMODAL | MB_ICONINFORMATION);
+                    ZipCodes.Functions.MsgBox("File Compression failed.", ZipCodes.Functions.GLOcPROGNAME, MB_SYSTEMMODAL | MB_ICONINFORMATION);
                     return false;
                 }
             }
             else
             {
-                VoterHelpers.Functions.MsgBox("Couldn't find the extraction program.  (" + VoterHelpers.Functions.GLOcPROGPATH + "7z.exe) Call tech support.", "ERROR: Missing program");
+                ZipCodes.Functions.MsgBox("Couldn't find the extraction program.  (" + ZipCodes.Functions.GLOcPROGPATH + "7z.exe) Call tech support.", "ERROR: Missing program");
                 return false;
             }
             lUpload = true;
             // The question is asked only when lFolders is false. Otherwise lUpload stays true and
             // no upload is tried.
-            if (!lFolders && VoterHelpers.Functions.YesNoBox("Upload?", "Demo Files"))
+            if (!lFolders && ZipCodes.Functions.YesNoBox("Upload?", "Demo Files"))
             {
                 lUpload = (bool)FtpPutFile(cFile, cCmteState);
             }
             // Reopens IVNUMBER so later code finds the global server open again.
-            VoterHelpers.Functions.GLOoIVNUMBER = new XUseFile("IVNUMBER", " ", false, false, 7);
+            ZipCodes.Functions.GLOoIVNUMBER = new XUseFile("IVNUMBER", " ", false, false, 7);
             return lUpload;
         }
         finally

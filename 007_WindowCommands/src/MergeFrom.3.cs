@@ -26,7 +26,7 @@ public partial class MergeFrom : MergeImport
 			IsSortEnabled = true;
 			// This is set once per call from the global branch. The older-file path overwrites it
 			// per row with the branch stored on the source record.
-			BranchNo = VoterHelpers.Functions.GLOnBRANCHNO;
+			BranchNo = ZipCodes.Functions.GLOnBRANCHNO;
 			if (__StringEquals(cTip, "2"))
 			{
 				// The loop condition depends on the source. CSV and "2" test values that do not
@@ -218,7 +218,7 @@ public partial class MergeFrom : MergeImport
 						if (__StringEquals(SharedText32, "C"))
 						{
 							// Figure PGYR to Use
-							PgyrFigure = VoterHelpers.Functions.XPGYRFigure(cDefPGYR, aPGYR, LastPrintDate);
+							PgyrFigure = ZipCodes.Functions.XPGYRFigure(cDefPGYR, aPGYR, LastPrintDate);
 
 							// Force Preset Category, if Empty
 							if (Empty(Category))
@@ -234,7 +234,7 @@ public partial class MergeFrom : MergeImport
 							}
 							else
 							{
-								DisbursementTotal = VoterHelpers.Functions.XGiveMeANumber(FieldSymbols._tno);
+								DisbursementTotal = ZipCodes.Functions.XGiveMeANumber(FieldSymbols._tno);
 							}
 
 							oIvRopnKsh.NoLockAppend();
@@ -259,7 +259,7 @@ public partial class MergeFrom : MergeImport
 								oIvRopnKsh.FIELDPUT(FieldSymbols._odr, cDefChk);
 								oIvRopnKsh.FIELDPUT(FieldSymbols._ocr, cDefRev);
 							}
-							oIvRopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+							oIvRopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
 							// An imported queue flag is copied over. Only when there is none does
 							// XReplQ assign one.
 							if (Empty(QueueFlag))
@@ -274,12 +274,12 @@ public partial class MergeFrom : MergeImport
 							oIvRopnKsh.XReplDT();
 							// The count is rebuilt with XopnCount after each append rather than
 							// incremented. Expenses have no count of their own.
-							nDonor = VoterHelpers.Functions.XopnCount((int)nClientNo, oIvRopnKsh, false);
+							nDonor = ZipCodes.Functions.XopnCount((int)nClientNo, oIvRopnKsh, false);
 						}
 						else if (__StringEquals(SharedText32, "E"))
 						{
 							// Expenses
-							DisbursementTotal = VoterHelpers.Functions.XGiveMeANumber(FieldSymbols._tno);
+							DisbursementTotal = ZipCodes.Functions.XGiveMeANumber(FieldSymbols._tno);
 
 							oIvEopnKsh.NoLockAppend();
 							oIvEopnKsh.FIELDPUT(FieldSymbols._oano, nClientNo);
@@ -295,7 +295,7 @@ public partial class MergeFrom : MergeImport
 							oIvEopnKsh.FIELDPUT(FieldSymbols._ocat, Category);
 							oIvEopnKsh.FIELDPUT(FieldSymbols._oprog, ProgramCode);
 							oIvEopnKsh.FIELDPUT(FieldSymbols._otrans, DisbursementTotal);
-							oIvEopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+							oIvEopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
 							if (Empty(QueueFlag))
 							{
 								oIvEopnKsh.XReplQ(true, false);
@@ -317,7 +317,7 @@ public partial class MergeFrom : MergeImport
 							oIvGopnKsh.FIELDPUT(FieldSymbols._oano, nClientNo);
 							oIvGopnKsh.FIELDPUT(FieldSymbols._ocode, ItemCode);
 							oIvGopnKsh.FIELDPUT(FieldSymbols._odate, LastPrintDate);
-							oIvGopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+							oIvGopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
 							oIvGopnKsh.FIELDPUT(FieldSymbols._ocounty, cCounty);
 							if (Empty(QueueFlag))
 							{
@@ -329,7 +329,7 @@ public partial class MergeFrom : MergeImport
 							}
 							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvGopnKsh.XReplDT();
-							nList = VoterHelpers.Functions.XopnCount((int)nClientNo, oIvGopnKsh, false);
+							nList = ZipCodes.Functions.XopnCount((int)nClientNo, oIvGopnKsh, false);
 						}
 						else if (__StringEquals(SharedText32, "W"))
 						{
@@ -338,7 +338,7 @@ public partial class MergeFrom : MergeImport
 							oIvWopnKsh.FIELDPUT(FieldSymbols._ocode, ItemCode);
 							oIvWopnKsh.FIELDPUT(FieldSymbols._odesc, Description);
 							oIvWopnKsh.FIELDPUT(FieldSymbols._odate, LastPrintDate);
-							oIvWopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+							oIvWopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
 							oIvWopnKsh.FIELDPUT(FieldSymbols._ocounty, cCounty);
 							if (Empty(QueueFlag))
 							{
@@ -350,7 +350,7 @@ public partial class MergeFrom : MergeImport
 							}
 							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvWopnKsh.XReplDT();
-							nWorker = VoterHelpers.Functions.XopnCount((int)nClientNo, oIvWopnKsh, false);
+							nWorker = ZipCodes.Functions.XopnCount((int)nClientNo, oIvWopnKsh, false);
 						}
 						else if (__StringEquals(SharedText32, "V"))
 						{
@@ -359,7 +359,7 @@ public partial class MergeFrom : MergeImport
 							oIvVopnKsh.FIELDPUT(FieldSymbols._ocode, ItemCode);
 							oIvVopnKsh.FIELDPUT(FieldSymbols._odesc, Description);
 							oIvVopnKsh.FIELDPUT(FieldSymbols._odate, LastPrintDate);
-							oIvVopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+							oIvVopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
 							oIvVopnKsh.FIELDPUT(FieldSymbols._ocounty, cCounty);
 							if (Empty(QueueFlag))
 							{
@@ -371,7 +371,7 @@ public partial class MergeFrom : MergeImport
 							}
 							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvVopnKsh.XReplDT();
-							nContact = VoterHelpers.Functions.XopnCount((int)nClientNo, oIvVopnKsh, false);
+							nContact = ZipCodes.Functions.XopnCount((int)nClientNo, oIvVopnKsh, false);
 						}
 					}
 					// Only the "F" path advances oMerge and keeps looping. Every other source

@@ -2,10 +2,10 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
-public partial class MergeFrom : global::WindowCommands.MergeImport
+public partial class MergeFrom : MergeImport
 {
     public virtual __Usual CollectTheVars(__Array aTemArr, bool lCLLC)
     {

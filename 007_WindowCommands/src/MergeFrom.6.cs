@@ -36,12 +36,12 @@ public partial class MergeFrom : MergeImport
         if ((bool)RT.__InternalSend(oCandMaster, "Seek", cID, false, false))
         {
             oIvMaster.FIELDPUT(FieldSymbols._flookup,
-                    VoterHelpers.Functions.XMakeName(
+                    ZipCodes.Functions.XMakeName(
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._prefix),
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._firstname),
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._mname),
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._lastname),
-                    VoterHelpers.Functions.XFixSuffix(
+                    ZipCodes.Functions.XFixSuffix(
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._suffix)), 40, 5));
             EmphParty = (string)RT.__InternalSend(oCandMaster, "FIELDGET",
                     FieldSymbols._cmteid);
@@ -68,9 +68,9 @@ public partial class MergeFrom : MergeImport
             // yields state, "H  ", "  5", "CD ".
             CandInfo = RT.PadR(EmphCandID, 12, " ") + RT.PadR(EmphSt, 2, " ") +
                     RT.PadR(EmphOffice, 3, " ") +
-                    VoterHelpers.Functions.NtoC(iDistrict, 3, 0) +
+                    ZipCodes.Functions.NtoC(iDistrict, 3, 0) +
                     (RT.__StringEquals(EmphOffice, "H") ? "CD " : Core.Space(3u)) + "FS" +
-                    VoterHelpers.Functions.XFECName(
+                    ZipCodes.Functions.XFECName(
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._prefix),
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._firstname),
                     (string)RT.__InternalSend(oCandMaster, "FIELDGET", FieldSymbols._mname),
@@ -196,7 +196,7 @@ public partial class MergeFrom : MergeImport
             cRec += cTemp;
             // The trailing spaces are trimmed before saving. The 145-wide padding above makes up
             // for this when the note is read back.
-            VoterHelpers.Functions.XSaveNote("F", "FECF3 ", Core.Trim(cRec), oIvNotePad);
+            ZipCodes.Functions.XSaveNote("F", "FECF3 ", Core.Trim(cRec), oIvNotePad);
         }
         return i;
     }

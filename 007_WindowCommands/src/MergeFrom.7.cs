@@ -4,7 +4,7 @@ using XSharp;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 using Commands = WindowCommands.Functions;
 // _Merge_From parser
 

@@ -4,7 +4,7 @@ using VO;
 using static WindowCommands.Functions;
 using XCore = XSharp.Core.Functions;
 using XRT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public partial class MergeFrom
 {

@@ -2,7 +2,7 @@ using System;
 using Core = XSharp.Core.Functions;
 using Rt = XSharp.RT.Functions;
 using Globals = WindowCommands.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 #pragma warning disable 1591
 

@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public partial class MergeFrom : MergeImport
 {

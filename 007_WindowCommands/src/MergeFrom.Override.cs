@@ -147,7 +147,7 @@ public partial class MergeFrom
 
         if (!(bool)ReportFile.Seek(Core.Upper((string)cSeek), false, false))
         {
-            VoterHelpers.Functions.MsgBox("Cannot Find " + Core.RTrim((string)cSeek), "Missing Record");
+            ZipCodes.Functions.MsgBox("Cannot Find " + Core.RTrim((string)cSeek), "Missing Record");
             return false;
         }
         oTPTABPARAMS.FillParams(ReportFile.FIELDGET(FieldSymbols._fparams));

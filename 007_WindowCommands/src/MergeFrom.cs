@@ -3,8 +3,8 @@ using XSharp;
 using XSharp.RDD;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
-using VoterHelpers;
+using static ZipCodes.Functions;
+using ZipCodes;
 using static WindowCommands.Functions;
 
 public partial class MergeFrom : MergeImport
@@ -60,7 +60,7 @@ public partial class MergeFrom : MergeImport
                 // company name in the last-name slot.
                 if (Instr(cKey, "15"))
                 {
-                    nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster, cKey, (string)oIMPORT.FIELDGET(sFNAME),
+                    nChange = ZipCodes.Functions.ChangeAdd(oIvMaster, cKey, (string)oIMPORT.FIELDGET(sFNAME),
                         (string)oIMPORT.FIELDGET(sMNAME), (string)oIMPORT.FIELDGET(sLNAME),
                         (string)oIMPORT.FIELDGET(sSUFF), (string)oIMPORT.FIELDGET(sADDR1),
                         (string)oIMPORT.FIELDGET(sCITY), (string)oIMPORT.FIELDGET(sSTATE),
@@ -70,7 +70,7 @@ public partial class MergeFrom : MergeImport
                 else
                 {
                     // Company addressee processing:
-                    nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster,
+                    nChange = ZipCodes.Functions.ChangeAdd(oIvMaster,
                                                 cKey,
                                                 "",
                                                 "",
@@ -124,7 +124,7 @@ public partial class MergeFrom : MergeImport
                 // Each line is read up to 2048 bytes, and XComma2Array splits it into the A_*
                 // field array.
                 var cLine = FReadLine(hFile, 2048);
-                var aFields = VoterHelpers.Functions.XComma2Array(cLine, false, 0);
+                var aFields = ZipCodes.Functions.XComma2Array(cLine, false, 0);
                 ((XFixedText)oDCFxCurrent).Buffer = aFields[A_LASTNAME - 1];
                 // Short lines are padded with empty strings up to nCorrect fields. Without this,
                 // the A_* index lookups below would run past the end of the array on lines with
@@ -144,7 +144,7 @@ public partial class MergeFrom : MergeImport
                 // merged.
                 if (Instr(cKey, "15"))
                 {
-                    nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster, cKey, (string)aFields[A_FIRSTNAME - 1],
+                    nChange = ZipCodes.Functions.ChangeAdd(oIvMaster, cKey, (string)aFields[A_FIRSTNAME - 1],
                         (string)aFields[A_MNAME - 1], (string)aFields[A_LASTNAME - 1],
                         (string)aFields[A_SUFFIX - 1], (string)aFields[A_ADDRESS1 - 1],
                         (string)aFields[A_RCITY - 1], (string)aFields[A_RSTATE - 1],
@@ -154,7 +154,7 @@ public partial class MergeFrom : MergeImport
                 else if (Instr(cKey, "24"))
                 {
                     // Company addressee processing:
-                    nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster,
+                    nChange = ZipCodes.Functions.ChangeAdd(oIvMaster,
                                                 cKey,
                                                 "",
                                                 "",
@@ -246,7 +246,7 @@ public partial class MergeFrom : MergeImport
             if (Instr(cKey, "15"))
             {
                 // Personal Address processing:
-                nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster, cKey, (string)oIMPORT.FIELDGET(FieldSymbols._ffirst),
+                nChange = ZipCodes.Functions.ChangeAdd(oIvMaster, cKey, (string)oIMPORT.FIELDGET(FieldSymbols._ffirst),
                                             (string)oIMPORT.FIELDGET(FieldSymbols._fmiddle), (string)oIMPORT.FIELDGET(FieldSymbols._flast),
                                             (string)oIMPORT.FIELDGET(FieldSymbols._fsuff), (string)oIMPORT.FIELDGET(FieldSymbols._faddr1),
                                             (string)oIMPORT.FIELDGET(FieldSymbols._fcity), (string)oIMPORT.FIELDGET(FieldSymbols._fstate),
@@ -257,7 +257,7 @@ public partial class MergeFrom : MergeImport
             else
             {
                 // Company addressee processing:
-                nChange = VoterHelpers.Functions.ChangeAdd(oIvMaster,
+                nChange = ZipCodes.Functions.ChangeAdd(oIvMaster,
                                             cKey,
                                             "",
                                             "",

@@ -1,7 +1,7 @@
 using global::System;
 using global::VO;
 using global::XSharp;
-using global::VoterHelpers;
+using global::ZipCodes;
 
 public partial class MergeFrom : MergeImport
 {
@@ -14,7 +14,7 @@ public partial class MergeFrom : MergeImport
         llFind = XSharp.Core.Functions.Instr(cTip, "S4");
         if (llFind)
         {
-            oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcTRANPATH + "*.CSV");
+            oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcTRANPATH + "*.CSV");
             oFld.SetFilter(new __Array(new __Usual[] { "*.CSV", "*.TXT" }), new __Array(new __Usual[] { "Comma-Separated", "Text Files" }), 1);
         }
         else
@@ -23,7 +23,7 @@ public partial class MergeFrom : MergeImport
             llFind = XSharp.Core.Functions.Instr(cTip, "2U");
             if (llFind)
             {
-                oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcTRANPATH + "*.CSV");
+                oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcTRANPATH + "*.CSV");
                 oFld.SetFilter(new __Array(new __Usual[] { "*.CSV", "*.DBF" }), new __Array(new __Usual[] { "Comma-Separated", "DBF (FoxPro) Files" }), 1);
             }
             else
@@ -32,7 +32,7 @@ public partial class MergeFrom : MergeImport
                 llFind = XSharp.RT.Functions.__StringEquals(cTip, "M");
                 if (llFind)
                 {
-                    oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcTEMPPATH + "*.CSV");
+                    oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcTEMPPATH + "*.CSV");
                     oFld.SetFilter(new __Array(new __Usual[] { "*.CSV", "*.DBF", "*.TXT", "*.*", __Usual._NIL }), new __Array(new __Usual[] { "Comma-Separated", "FoxPro Files", "Text Files", "All Files" }), 1);
                 }
                 else
@@ -41,7 +41,7 @@ public partial class MergeFrom : MergeImport
                     // filter.
                     if (XSharp.RT.Functions.__StringEquals(cTip, "E") && __Usual.__InexactEquals(oDCFECTypeCMB.Value, "DCF"))
                     {
-                        oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcDATAPATH + "*.DCF");
+                        oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcDATAPATH + "*.DCF");
                         oFld.SetFilter(new __Array(new __Usual[] { "*.DCF" }), new __Array(new __Usual[] { "FEC File Exports" }), 1);
                     }
                     else
@@ -52,7 +52,7 @@ public partial class MergeFrom : MergeImport
                         {
                             // CAND and CMTE start on *.TXT and preselect filter 2 (FEC Bulk Data);
                             // the other codes start on *.CSV with filter 1.
-                            oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcDATAPATH + "FECWEB\\" + (!XSharp.Core.Functions.Instr((string)oDCFECTypeCMB.Value, "CAND/CMTE") ? "*.CSV" : "*.TXT"));
+                            oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcDATAPATH + "FECWEB\\" + (!XSharp.Core.Functions.Instr((string)oDCFECTypeCMB.Value, "CAND/CMTE") ? "*.CSV" : "*.TXT"));
                             oFld.SetFilter(new __Array(new __Usual[] { "*.CSV", "*.TXT" }), new __Array(new __Usual[] { "FEC Data Files", "FEC Bulk Data" }), !XSharp.Core.Functions.Instr((string)oDCFECTypeCMB.Value, "CAND/CMTE") ? 1 : 2);
                         }
                         else
@@ -63,11 +63,11 @@ public partial class MergeFrom : MergeImport
                                 // in the temp path.
                                 if (XSharp.RT.Functions.__StringEquals(cOperator, "OPERALPHA") || XSharp.RT.Functions.__StringEquals(cOperator, "OPERBETA") || XSharp.RT.Functions.__StringEquals(cOperator, "OPERGAMMA"))
                                 {
-                                    oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcDATAPATH + "*.FEC");
+                                    oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcDATAPATH + "*.FEC");
                                 }
                                 else
                                 {
-                                    oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcTEMPPATH + "*.FEC");
+                                    oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcTEMPPATH + "*.FEC");
                                 }
                                 oFld.SetFilter(new __Array(new __Usual[] { "*.FEC", "*.TXT" }), new __Array(new __Usual[] { "FEC Submission Files", "Text Files" }), 1);
                             }
@@ -75,7 +75,7 @@ public partial class MergeFrom : MergeImport
                             {
                                 // Fallback for any other import type: Filpac tables in the
                                 // transfer path.
-                                oFld = new OpenDialog(new __Usual(this), VoterHelpers.Functions.GLOcTRANPATH + "F*.DBF");
+                                oFld = new OpenDialog(new __Usual(this), ZipCodes.Functions.GLOcTRANPATH + "F*.DBF");
                                 oFld.SetFilter(new __Array(new __Usual[] { "F*.DBF", "*.KSH" }), new __Array(new __Usual[] { "Filpac Import Files", "Filpac Data Tables" }), 1);
                             }
                         }

@@ -88,11 +88,11 @@ public partial class MergeFrom : MergeImport
                 cZipCounty = XSharp.Core.Functions.Space(0);
                 // Districts are looked up by ZIP only when the record's state equals GLOcBRNSTATE.
                 // Otherwise the county and districts stay empty or zero.
-                if (XSharp.__Usual.__InexactEquals(((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_RSTATE - 1], VoterHelpers.Functions.GLOcBRNSTATE))
+                if (XSharp.__Usual.__InexactEquals(((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_RSTATE - 1], ZipCodes.Functions.GLOcBRNSTATE))
                 {
                     // Only the first five characters of the ZIP are used. The match array supplies
                     // the county at index 2 and the districts at indexes 4 to 6.
-                    aZipMatch = VoterHelpers.Functions.AZipFind(XSharp.Core.Functions.SubStr3((string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_ZIP5 - 1], 1, 5));
+                    aZipMatch = ZipCodes.Functions.AZipFind(XSharp.Core.Functions.SubStr3((string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_ZIP5 - 1], 1, 5));
                     if (!XSharp.RT.Functions.Empty(aZipMatch))
                     {
                         cZipCounty = (string)aZipMatch[2];
@@ -124,7 +124,7 @@ public partial class MergeFrom : MergeImport
             // followed by a formatted candidate name of up to 25 characters.
             cCandInfo = XSharp.RT.Functions.PadR(((XSharp.IIndexer)aTemArr)[0], 12, " ") + XSharp.RT.Functions.PadR(((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDST - 1], 2, " ") + XSharp.RT.Functions.PadR(((XSharp.IIndexer)aTemArr)[2], 3, " ") + XSharp.RT.Functions.PadL(((XSharp.IIndexer)aTemArr)[3], 3, " ") + XSharp.Core.Functions.Space(4);
 
-            cCandInfo = XSharp.Core.Functions.RTrim(cCandInfo + VoterHelpers.Functions.XFECName((string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDPREF - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDFNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDMNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDLNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDSUFF - 1], 25));
+            cCandInfo = XSharp.Core.Functions.RTrim(cCandInfo + ZipCodes.Functions.XFECName((string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDPREF - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDFNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDMNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDLNAME - 1], (string)((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_CANDSUFF - 1], 25));
 
             // Any value shorter than 30 characters is taken to have no usable candidate name and
             // is cleared, so no candidate info is stored.
@@ -163,7 +163,7 @@ public partial class MergeFrom : MergeImport
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fzip, ((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_ZIP5 - 1]);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fcounty, cZipCounty);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fupdate, cUpdate);
-                    XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fedate, VoterHelpers.Functions.XDateToday());
+                    XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fedate, ZipCodes.Functions.XDateToday());
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fhouse, nHouse);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fsenate, nSenate);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fcong, nCong);
@@ -180,7 +180,7 @@ public partial class MergeFrom : MergeImport
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fzip, ((XSharp.IIndexer)aTemArr)[WindowCommands.Functions.A_ZIP5 - 1]);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fupdate, cUpdate);
                     XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fcounty, cZipCounty);
-                    XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fedate, VoterHelpers.Functions.XDateToday());
+                    XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", FieldSymbols._fedate, ZipCodes.Functions.XDateToday());
 
                     // FEC entity codes map to local types: CCM becomes F, PAC becomes P, PTY
                     // becomes O, and anything else becomes M.
@@ -208,7 +208,7 @@ public partial class MergeFrom : MergeImport
             {
                 // The fields are captured before any change, so that afterwards it can tell
                 // whether anything changed and replication is needed.
-                aDbfOrg = VoterHelpers.Functions.dbFldArr((XUseFile)XSharp.__Usual.ToObject(oServer));
+                aDbfOrg = ZipCodes.Functions.dbFldArr((XUseFile)XSharp.__Usual.ToObject(oServer));
                 lUpdMast = false;
                 nOrd = (uint)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", FieldSymbols._fano);
                 // For people and key "2", a county already stored takes precedence, and cZipCounty
@@ -289,7 +289,7 @@ public partial class MergeFrom : MergeImport
             // both refer to the same master record.
             if (lUpdMast)
             {
-                ((VO.DataServer)oIvMaster).FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName((string)cPrefix, (string)cFName, (string)cMName, (string)cLName, (string)cSuffix, 50, 5));
+                ((VO.DataServer)oIvMaster).FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName((string)cPrefix, (string)cFName, (string)cMName, (string)cLName, (string)cSuffix, 50, 5));
             }
 
             if (XSharp.__Usual.__InexactEquals(cKey, "1") && !XSharp.RT.Functions.Empty(cCompany))
@@ -364,8 +364,8 @@ public partial class MergeFrom : MergeImport
             // differs. New records, and any nAdd value other than 0 or 1, are always marked.
             if (XSharp.__Usual.__InexactEquals(nAdd, 1))
             {
-                aDbFldArr = VoterHelpers.Functions.dbFldArr((XUseFile)XSharp.__Usual.ToObject(oServer));
-                if (!VoterHelpers.Functions.ACompare(aDbfOrg, aDbFldArr))
+                aDbFldArr = ZipCodes.Functions.dbFldArr((XUseFile)XSharp.__Usual.ToObject(oServer));
+                if (!ZipCodes.Functions.ACompare(aDbfOrg, aDbFldArr))
                 {
                     XSharp.RT.Functions.__InternalSend(oServer, "XReplDT");
                 }

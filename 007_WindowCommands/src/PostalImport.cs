@@ -135,7 +135,7 @@ public class PostalImport : MergeImport
     public virtual __Usual PBSelect(params __Usual[] x)
     {
         VO.OpenDialog oOpenD;
-        oOpenD = new VO.OpenDialog(this, VoterHelpers.Functions.GLOcTEMPPATH+"*.DBF");
+        oOpenD = new VO.OpenDialog(this, ZipCodes.Functions.GLOcTEMPPATH+"*.DBF");
         oOpenD.Show();
         ((XSingleLineEdit)this.oDCFileNameSLE).Buffer=oOpenD.FileName;
         oOpenD.Destroy();
@@ -150,7 +150,7 @@ public class PostalImport : MergeImport
     {
         if (Empty(((XSingleLineEdit)this.oDCFileNameSLE).Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You need to enter a FILE NAME before we can continue.","Earth Calling");
+            ZipCodes.Functions.MsgBox("You need to enter a FILE NAME before we can continue.","Earth Calling");
             ((VO.Control)this.oDCFileNameSLE).SetFocus();
             return __Usual._NIL;
         }
@@ -158,7 +158,7 @@ public class PostalImport : MergeImport
         // closed so this window can open them exclusively, and they are reopened afterwards
         // whatever the result.
         EnableDisableControls(0);
-        VoterHelpers.Functions.XCloseTheGlobals(false, 1);
+        ZipCodes.Functions.XCloseTheGlobals(false, 1);
         this.oIvMaster = new XUseFile("MASTER", "MASTER", false,false,5);
         ((VO.DbServer)this.oIvMaster).SetOrder("FILE");
         this.oIvMastr2 = new XUseFile("MASTR2", "MASTR2", false,false,5);
@@ -179,15 +179,15 @@ public class PostalImport : MergeImport
         ((VO.DataServer)this.oIvNotePad).Close();
         ((VO.DataServer)this.oIvChange).Close();
         ((VO.DataServer)this.oIvPostal).Close();
-        VoterHelpers.Functions.XOpenTheGlobals(1);
+        ZipCodes.Functions.XOpenTheGlobals(1);
         if (lRetVal)
         {
-            VoterHelpers.Functions.MsgBox("FINISHED");
+            ZipCodes.Functions.MsgBox("FINISHED");
             CloseWindow();
         }
         else
         {
-            VoterHelpers.Functions.MsgBox("INTERRUPTED");
+            ZipCodes.Functions.MsgBox("INTERRUPTED");
         }
         EnableDisableControls(1);
         return __Usual._NIL;
@@ -302,7 +302,7 @@ public class PostalImport : MergeImport
             cFileNum = (uint)Val((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._filenum));
             cFirst = Str2(cFileNum ,7);
             cEMail = RTrim((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._email));
-            cPhone = VoterHelpers.Functions.XFixPhone((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._phone)));
+            cPhone = ZipCodes.Functions.XFixPhone((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._phone)));
             // The incoming e-mail fills the master e-mail field only when that field is empty. A
             // different e-mail goes to MASTR2 instead, and a MASTR2 row is appended on demand if
             // none exists for this file number. The master field is compared padded to 60
@@ -334,8 +334,8 @@ public class PostalImport : MergeImport
             // swapped back further down when line 2 is not empty.
             if (cOld == Upper((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._address1)))
             {
-                cAdd1 = AllTrim(VoterHelpers.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._address2))));
-                cAdd2 = AllTrim(VoterHelpers.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._address1))));
+                cAdd1 = AllTrim(ZipCodes.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._address2))));
+                cAdd2 = AllTrim(ZipCodes.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._address1))));
             }
             else
             {
@@ -345,7 +345,7 @@ public class PostalImport : MergeImport
             cOld = (string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._city);
             if (cOld == Upper((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._city)))
             {
-                cCity= PadR(VoterHelpers.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._city))),20," ");
+                cCity= PadR(ZipCodes.Functions.LowFld((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._city))),20," ");
             }
             else
             {
@@ -368,7 +368,7 @@ public class PostalImport : MergeImport
             // The move date holds only year and month, so day 01 is appended to make a full date.
             // For example "202403" becomes 2024-03-01.
             dMoveDate = SToD((string)(((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._movedate)+"01"));
-            cMoveMonth= VoterHelpers.Functions.XNum2Month(SubStr3((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._movedate),5,2), true)+" "+SubStr3((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._movedate),1,4);
+            cMoveMonth= ZipCodes.Functions.XNum2Month(SubStr3((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._movedate),5,2), true)+" "+SubStr3((string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._movedate),1,4);
             // The result is ZIP+4 as "12345-6789". A 10-character ZIP4 is used as is, and a
             // 9-digit one gets its hyphen inserted after 5 digits. With no ZIP4 the ZIP is padded
             // to the 10-character field width.
@@ -409,7 +409,7 @@ public class PostalImport : MergeImport
             // order of priority.
             if (SLen(cAdd2)>34)
             {
-                cAdd2 = VoterHelpers.Functions.XReduce(cAdd2,34,false,false);
+                cAdd2 = ZipCodes.Functions.XReduce(cAdd2,34,false,false);
                 if (SLen(cAdd2)>34)
                 {
                     cNixie = Space(0);
@@ -522,7 +522,7 @@ public class PostalImport : MergeImport
                                 // a ZIP. This check must run before FZIP is overwritten below.
                                 if (SubStr3((string)((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fzip),1,5)!=SubStr3(cZip,1,5))
                                 {
-                                    AZip = VoterHelpers.Functions.AZipFind(SubStr3(cZip,1,5));
+                                    AZip = ZipCodes.Functions.AZipFind(SubStr3(cZip,1,5));
                                     ((VO.DataServer)this.oIvMaster).FIELDPUT(FieldSymbols._fcounty, AZip[2]);
                                     ((VO.DataServer)this.oIvMaster).FIELDPUT(FieldSymbols._fcong, AZip[4]);
                                     ((VO.DataServer)this.oIvMaster).FIELDPUT(FieldSymbols._fsenate, AZip[5]);
@@ -759,7 +759,7 @@ public class PostalImport : MergeImport
                 {
                     cMNote = cMNote+"\r\n";
                 }
-                cMNote = cMNote + DToC(VoterHelpers.Functions.XDateToday()) + " -";
+                cMNote = cMNote + DToC(ZipCodes.Functions.XDateToday()) + " -";
                 if (__StringEquals(cMail, "NXD"))
                 {
                     // When the deceased voter's old address was on MASTR2, the master mail flag is
@@ -775,7 +775,7 @@ public class PostalImport : MergeImport
                 {
                     cMNote = cMNote+" NCOA MOVE "+cMoveMonth+".  Old Address: "+cOldAddress;
                 }
-                VoterHelpers.Functions.XSaveNote("M", cFirst, cMNote, this.oIvNotePad);
+                ZipCodes.Functions.XSaveNote("M", cFirst, cMNote, this.oIvNotePad);
             }
             // Each record counts once in the totals, as changed if any field was written,
             // otherwise as skipped.
@@ -824,11 +824,11 @@ public class PostalImport : MergeImport
                 // conditions: the current file key is "1", the profile is 2, and the first
                 // user-defined field is not already "T ". That last check keeps the same voter
                 // from being terminated twice.
-                if (__StringEquals(cKey, "1") && VoterHelpers.Functions.GLOnPROFILE==2 && __Usual.__InexactNotEquals(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fudef1), "T "))
+                if (__StringEquals(cKey, "1") && ZipCodes.Functions.GLOnPROFILE==2 && __Usual.__InexactNotEquals(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fudef1), "T "))
                 {
                     this.oIvVopnKsh.NoLockAppend();
                     ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._oano, nClient);
-                    ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._odate, VoterHelpers.Functions.XDateToday());
+                    ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._odate, ZipCodes.Functions.XDateToday());
                     ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._ocode, "T");
                     ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._odesc, "Terminated");
                     ((VO.DataServer)this.oIvVopnKsh).FIELDPUT(FieldSymbols._ocounty, __InternalSend(oServer, "FIELDGET", FieldSymbols._fcounty));

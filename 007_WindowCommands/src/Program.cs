@@ -3,7 +3,7 @@ using XSharp;
 using Core = XSharp.Core.Functions;
 using Rt = XSharp.RT.Functions;
 using Commands = WindowCommands.Functions;
-using Voter = VoterHelpers.Functions;
+using Voter = ZipCodes.Functions;
 
 public partial class MergeFrom : MergeImport
 {

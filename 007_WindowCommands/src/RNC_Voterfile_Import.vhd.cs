@@ -5,7 +5,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
 public partial class VoterFileImport : XDataWindow
@@ -409,11 +409,11 @@ public partial class VoterFileImport : XDataWindow
 		// before the loop stopped.
 		if (lAbortPrint)
 		{
-			VoterHelpers.Functions.MsgBox("ABORTED.  " + Transform((__Float)nCnt, "9,999,999") + " records added.", "RNC Voter File Import");
+			ZipCodes.Functions.MsgBox("ABORTED.  " + Transform((__Float)nCnt, "9,999,999") + " records added.", "RNC Voter File Import");
 		}
 		else
 		{
-			VoterHelpers.Functions.MsgBox("FINISHED.  " + Transform((__Float)nCnt, "9,999,999") + " records added.", "RNC Voter File Import");
+			ZipCodes.Functions.MsgBox("FINISHED.  " + Transform((__Float)nCnt, "9,999,999") + " records added.", "RNC Voter File Import");
 		}
 		// The method returns true whether or not the import was aborted.
 		return true;

@@ -1,9 +1,9 @@
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using XSharp;
 using CoreFunc = XSharp.Core.Functions;
 using RtFunc = XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class RelatedWindow : XDialogWindow
 {

@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 // DELETE RECORDS WITH NO SUPPORTING DATA
 

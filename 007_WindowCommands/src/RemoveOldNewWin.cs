@@ -37,7 +37,7 @@ public class RemoveOldNewWin : XDialogWindow {
 
 	// When running as the X# build, the files to delete are the native build's runtime and data
 	// files; otherwise they are the .NET build's assemblies and symbol files.
-	if (VoterHelpers.Functions.GLOlISXSHARP) {
+	if (ZipCodes.Functions.GLOlISXSHARP) {
 		files = new string[] {
 			"BBRW40.DLL",
 			"BSERV40.DLL",
@@ -73,7 +73,7 @@ public class RemoveOldNewWin : XDialogWindow {
 	// an empty list skips the loop and reports zero of each.
 	for (nCount = 1; nCount <= nTotal; nCount++) {
 		// GLOcPROGPATH is joined with no separator, so it must already end with one.
-		cFile = VoterHelpers.Functions.GLOcPROGPATH + files[nCount - 1];
+		cFile = ZipCodes.Functions.GLOcPROGPATH + files[nCount - 1];
 		// Only files that exist count as found, so nErased never exceeds nFound.
 		if (XSharp.Core.Functions.File(cFile)) {
 			nFound++;
@@ -83,7 +83,7 @@ public class RemoveOldNewWin : XDialogWindow {
 		}
 	}
 
-	VoterHelpers.Functions.MsgBox(
+	ZipCodes.Functions.MsgBox(
 		XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((__Float)nTotal, 2u)) + " files expected.\r\n" +
 		XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((__Float)nFound, 2u)) + " files found.\r\n" +
 		XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((__Float)nErased, 2u)) + " files erased.",
@@ -98,7 +98,7 @@ public class RemoveOldNewWin : XDialogWindow {
 	string cInfo = "";
 
 	// Caption and help text name whichever edition is not currently running.
-	if (VoterHelpers.Functions.GLOlISXSHARP) {
+	if (ZipCodes.Functions.GLOlISXSHARP) {
 		this.Caption = "Remove Old Program Files";
 		oCCPBStart.Caption = "Remove Old Program Files";
 	} else {
@@ -106,11 +106,11 @@ public class RemoveOldNewWin : XDialogWindow {
 		oCCPBStart.Caption = "Remove New Program Files";
 	}
 	cInfo = "This program removes from your " +
-			VoterHelpers.Functions.GLOcPROGPATH + " folder " +
+			ZipCodes.Functions.GLOcPROGPATH + " folder " +
 			"all the program files associated with the " +
-			(VoterHelpers.Functions.GLOlISXSHARP ? "old Windows" : "new 'dot.net'");
+			(ZipCodes.Functions.GLOlISXSHARP ? "old Windows" : "new 'dot.net'");
 	cInfo = cInfo + " Filpac version. Reverting to the " +
-			(VoterHelpers.Functions.GLOlISXSHARP ? "older" : "newer") +
+			(ZipCodes.Functions.GLOlISXSHARP ? "older" : "newer") +
 			" version is easy so there's " +
 			"no problem with running this utility.";
 	HelpText.Buffer = cInfo;

@@ -2,10 +2,10 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 public class RemoveTempWin : XDialogWindow
 {

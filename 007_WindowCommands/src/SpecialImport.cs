@@ -4,7 +4,7 @@ using VO;
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 using Globals = WindowCommands.Functions;
 
 public class SpecialImport : MergeImport

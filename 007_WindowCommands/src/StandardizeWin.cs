@@ -4,7 +4,7 @@ using XSharp;
 using VO;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 public class StandardizeWin : XDialogWindow
 {

@@ -243,7 +243,7 @@ public class TabComb1 : XTabPage
                 + XSharp.Core.Functions.RTrim((string)GetWorkAddressBuffer("EmpZipSLE")) + "\r\n\r\n";
             // A "no" answer leaves y false, so nothing on TabComb2 is touched; y stays true when
             // the work address was already empty, so that case copies without asking.
-            y = VoterHelpers.Functions.YesNoBox("The retained record already has a work address:" + @as + "Are you sure you want to OVERWRITE it?", "Confirm Overwrite");
+            y = ZipCodes.Functions.YesNoBox("The retained record already has a work address:" + @as + "Are you sure you want to OVERWRITE it?", "Confirm Overwrite");
         }
         if (y)
         {

@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Globals = VoterHelpers.Functions;
+using Globals = ZipCodes.Functions;
 
 #pragma warning disable 1591
 #pragma warning disable 219

@@ -132,7 +132,7 @@ public class TabParams : XSearchTab
 			if ((bool)oDCSaveUnmatchedCBX.Checked)
 			{
 				cPath = (string)RT.IVarGet(__Usual.ToObject(RT.IVarGet((object)oParentWD, "FileNameSLE")), "Buffer");
-				cImportFileName = VoterHelpers.Functions.GLOcTRANPATH + "Unmatched_" + RT.DToS(RT.Today()) + ".csv";
+				cImportFileName = ZipCodes.Functions.GLOcTRANPATH + "Unmatched_" + RT.DToS(RT.Today()) + ".csv";
 				// The default unmatched-file name is built as TRANPATH + "Unmatched_" + the DToS
 				// date + ".csv", then gets the source file's extension appended and its folder
 				// prepended, so the source's folder and extension always win.
@@ -261,7 +261,7 @@ public class TabParams : XSearchTab
 		}
 		// Date and payment type are not part of a saved scheme; loading one always resets them to
 		// today and "+".
-		oDCDateSLE.Buffer = VoterHelpers.Functions.XDateToday();
+		oDCDateSLE.Buffer = ZipCodes.Functions.XDateToday();
 		oDCCCISLE.Value = "+";
 		return __Usual._NIL;
 	}
@@ -310,7 +310,7 @@ public class TabParams : XSearchTab
 	{
 		if (RT.Empty(oDCSavedImportSLE.CurrentText))
 		{
-			VoterHelpers.Functions.MsgBox("Please enter a name for your import", "Missing Import Name");
+			ZipCodes.Functions.MsgBox("Please enter a name for your import", "Missing Import Name");
 			oDCSavedImportSLE.SetFocus();
 			return __Usual._NIL;
 		}
@@ -329,7 +329,7 @@ public class TabParams : XSearchTab
 	{
 		if (RT.Empty(oDCImportNameSLE.Buffer))
 		{
-			VoterHelpers.Functions.MsgBox("Please enter a name for your Import", "Missing Import Name");
+			ZipCodes.Functions.MsgBox("Please enter a name for your Import", "Missing Import Name");
 			oDCImportNameSLE.SetFocus();
 			return __Usual._NIL;
 		}
@@ -338,7 +338,7 @@ public class TabParams : XSearchTab
 		// count as the same scheme and trigger the overwrite prompt.
 		if (RT.__StringEquals(RT.PadR(Core.Upper((string)oDCImportNameSLE.CurrentText), 60, " "), RT.PadR(Core.Upper((string)oDCSavedImportSLE.CurrentText), 60, " ")))
 		{
-			if (!VoterHelpers.Functions.YesNoBox("This file already exists.  Do you wish to overwrite?", "Overwrite report?"))
+			if (!ZipCodes.Functions.YesNoBox("This file already exists.  Do you wish to overwrite?", "Overwrite report?"))
 			{
 				oDCImportNameSLE.SetFocus();
 				return __Usual._NIL;
@@ -371,7 +371,7 @@ public class TabParams : XSearchTab
 	public virtual __Usual PBSelect(params __Usual[] args)
 	{
 		VO.OpenDialog oDlg;
-		oDlg = new VO.OpenDialog(__Usual.op_Implicit((object)this), VoterHelpers.Functions.GLOcTEMPPATH + "*.DBF");
+		oDlg = new VO.OpenDialog(__Usual.op_Implicit((object)this), ZipCodes.Functions.GLOcTEMPPATH + "*.DBF");
 		oDlg.SetFilter(new __Array(new __Usual[] { "*.DBF", "*.CSV" }), new __Array(new __Usual[] { "FoxPro Files", "Comma-Separated" }), 1);
 		oDlg.Show();
 		if (!RT.Empty(oDlg.FileName))
@@ -387,7 +387,7 @@ public class TabParams : XSearchTab
 		__Array aCCIHelp;
 
 		cImportName = Core.Space(60);
-		oDCDateSLE.Buffer = VoterHelpers.Functions.XDateToday();
+		oDCDateSLE.Buffer = ZipCodes.Functions.XDateToday();
 		oDCSavedImportSLE.ParentFx = RT.IVarGet((object)oParentWD, "FxHelp");
 		oDCImportNameSLE.ParentFx = RT.IVarGet((object)oParentWD, "FxHelp");
 

@@ -1,7 +1,7 @@
 using System;
 using XSharp;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
@@ -92,13 +92,13 @@ public class UniqueIDWindow : XDataWindow {
 		cStr = "";
 		cStr += "This program goes through your files and checks the unique IDs, which are used to synch your database with remote Filpac systems.  It will first fill in blank IDs, and then it will check for duplicate IDs.";
 		cStr += "\r\n\r\nIs this what you want to do?";
-		lConfirmed = VoterHelpers.Functions.YesNoBox(cStr, "What this program does");
+		lConfirmed = ZipCodes.Functions.YesNoBox(cStr, "What this program does");
 		if (lConfirmed)
 		{
-			lConfirmed = VoterHelpers.Functions.YesNoBox("This program makes permanent changes to your system.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + VoterHelpers.Functions.GLOcDATAPATH + " folder with the extension *.KSH)", "What about a Backup?");
+			lConfirmed = ZipCodes.Functions.YesNoBox("This program makes permanent changes to your system.  HAVE YOU BACKED UP YOUR FILPAC DATABASE?  (Those would be all the files in your " + ZipCodes.Functions.GLOcDATAPATH + " folder with the extension *.KSH)", "What about a Backup?");
 			if (!lConfirmed)
 			{
-				VoterHelpers.Functions.MsgBox("THEN DO IT NOW !", "Backup First");
+				ZipCodes.Functions.MsgBox("THEN DO IT NOW !", "Backup First");
 			}
 		}
 		// Declining either question closes the window without making any changes.
@@ -117,8 +117,8 @@ public class UniqueIDWindow : XDataWindow {
 		EnableDisableControls(0);
 		// The global files are closed so each data file can be opened for the rewrite, and they
 		// are reopened after the run, including after an interrupted one.
-		VoterHelpers.Functions.XCloseTheGlobals(true, 1);
-		aDir = Directory(VoterHelpers.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
+		ZipCodes.Functions.XCloseTheGlobals(true, 1);
+		aDir = Directory(ZipCodes.Functions.GLOcDATAPATH + "*.KSH", __Usual._NIL);
 		try
 		{
 			for (int cb = 1; cb <= ALen(aDir); cb++)
@@ -134,7 +134,7 @@ public class UniqueIDWindow : XDataWindow {
 		{
 			HelpText.Buffer = "** INTERRUPTED **";
 		}
-		VoterHelpers.Functions.XOpenTheGlobals(1);
+		ZipCodes.Functions.XOpenTheGlobals(1);
 		EnableDisableControls(1);
 
 		return __Usual._NIL;

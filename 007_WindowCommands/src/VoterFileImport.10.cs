@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
 public partial class VoterFileImport : XDataWindow
@@ -59,8 +59,8 @@ public partial class VoterFileImport : XDataWindow
 		string cType = "";
 		string cApt = "";
 
-		dToday = VoterHelpers.Functions.XDateToday();
-		WindowCommands.Functions.cDATETIME = DToS(VoterHelpers.Functions.XDateToday()) + Time24();
+		dToday = ZipCodes.Functions.XDateToday();
+		WindowCommands.Functions.cDATETIME = DToS(ZipCodes.Functions.XDateToday()) + Time24();
 		lCllC = (bool)oDCCapsCBX.Checked;
 
 		Loop = true;
@@ -70,7 +70,7 @@ public partial class VoterFileImport : XDataWindow
 			nCountyLen = 3;
 		else
 			nCountyLen = 2;
-		VoterHelpers.Functions.MsgBox(Str2(nCountyLen, 1), "county length");
+		ZipCodes.Functions.MsgBox(Str2(nCountyLen, 1), "county length");
 		this.AristotleInit();
 		if (!lIsCSV)
 		{
@@ -171,7 +171,7 @@ public partial class VoterFileImport : XDataWindow
 				dRegDate = SToD((string)aRec[A_REGIS_DATE - 1]);
 				cParty = (string)aRec[A_PARTY_CODE - 1];
 				cVoterID = AllTrim((string)aRec[A_VOTER_ID - 1]);
-				if (cVoterID == VoterHelpers.Functions.GLOcBRNSTATE)
+				if (cVoterID == ZipCodes.Functions.GLOcBRNSTATE)
 					cVoterID = SubStr2(cVoterID, 3);
 				cDob = (string)aRec[A_BIRTHDATE - 1];
 				nDistrict = (ushort)Val((string)aRec[A_CONG_DIST - 1]);
@@ -273,7 +273,7 @@ public partial class VoterFileImport : XDataWindow
 				dRegDate = SToD((string)oIMPORT.FIELDGET(FieldSymbols._regis_date));
 				cParty = (string)oIMPORT.FIELDGET(FieldSymbols._party_code);
 				cVoterID = AllTrim((string)oIMPORT.FIELDGET(FieldSymbols._voter_id));
-				if (cVoterID == VoterHelpers.Functions.GLOcBRNSTATE)
+				if (cVoterID == ZipCodes.Functions.GLOcBRNSTATE)
 					cVoterID = SubStr2(cVoterID, 3);
 				cDob = (string)oIMPORT.FIELDGET(FieldSymbols._birthdate);
 				nDistrict = (ushort)Val((string)oIMPORT.FIELDGET(FieldSymbols._cong_dist));
@@ -516,9 +516,9 @@ public partial class VoterFileImport : XDataWindow
 			FClose((IntPtr)pIMPORT);
 
 		if (lAbortPrint)
-			VoterHelpers.Functions.MsgBox("ABORTED.  " + Transform(nChecked, "9,999,999") + " records added.", "Aristotle Import");
+			ZipCodes.Functions.MsgBox("ABORTED.  " + Transform(nChecked, "9,999,999") + " records added.", "Aristotle Import");
 		else
-			VoterHelpers.Functions.MsgBox("FINISHED.  " + Transform(nChecked, "9,999,999") + " records added.", "Aristotle Import");
+			ZipCodes.Functions.MsgBox("FINISHED.  " + Transform(nChecked, "9,999,999") + " records added.", "Aristotle Import");
 
 		return true;
 	}

@@ -2,7 +2,7 @@ using System;
 using VO;
 using XSharp;
 using XSharp.Internal;
-using VoterHelpers;
+using ZipCodes;
 using static WindowCommands.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 using RTFunctions = XSharp.RT.Functions;
@@ -55,7 +55,7 @@ public partial class VoterFileImport : XDataWindow
 				{
 					cPrec_Ward = CoreFunctions.AllTrim(CoreFunctions.SubStr3(cPrec, checked(nMuntwpPos + 1), checked(nRMuntwpPos - nMuntwpPos - 2)));
 					cPrec_Ward = CoreFunctions.AllTrim(RTFunctions.StrTran(cPrec_Ward, "WARD"));
-					cPrec_Ward = VoterHelpers.Functions.XNumOnly(cPrec_Ward, true);
+					cPrec_Ward = ZipCodes.Functions.XNumOnly(cPrec_Ward, true);
 				}
 				else
 				{

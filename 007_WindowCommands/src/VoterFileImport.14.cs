@@ -40,20 +40,20 @@ public partial class VoterFileImport : XDataWindow
         string cSysTime = "";
         string cCVHistFile = "";
         string cCDone = "";
-        VoterHelpers.Functions.GLOaSTATES = VoterHelpers.Functions.StateArr();
+        ZipCodes.Functions.GLOaSTATES = ZipCodes.Functions.StateArr();
         __Date dRegDate, dUpdDate, dDate;
         int curSERIALNO, nCong, nSen, nHouse, curCLIENTNOAdded, curCLIENTNOChanged;
         bool lFastImport = (bool)oDCFastCBX.Checked;
-        dDate = VoterHelpers.Functions.XDateToday();
-        cSysTime = XRT.DToS(VoterHelpers.Functions.XDateToday()) + XCore.Time24();
+        dDate = ZipCodes.Functions.XDateToday();
+        cSysTime = XRT.DToS(ZipCodes.Functions.XDateToday()) + XCore.Time24();
 
         curCLIENTNOChanged = 0;
         curCLIENTNOAdded = 0;
 
         PctFile.SetOrder("COUNTY");
 
-        XRT.DbCreate(VoterHelpers.Functions.GLOcTRANPATH + "GAVOTER", GAStruct("VOTER"));
-        WindowCommands.Functions.oIMPORT = new XUseFile(VoterHelpers.Functions.GLOcTRANPATH + "GAVOTER.DBF",
+        XRT.DbCreate(ZipCodes.Functions.GLOcTRANPATH + "GAVOTER", GAStruct("VOTER"));
+        WindowCommands.Functions.oIMPORT = new XUseFile(ZipCodes.Functions.GLOcTRANPATH + "GAVOTER.DBF",
             __Usual._NIL, false, false, 5, true);
         // * First- Append from delimited.                               *
 
@@ -63,7 +63,7 @@ public partial class VoterFileImport : XDataWindow
 
         if (!(bool)IMPORT.AppendDelimited(XCore.AllTrim((string)oDCFileNameSLE.Buffer), "\""))
         {
-            VoterHelpers.Functions.MsgBox("Couldn't append from " +
+            ZipCodes.Functions.MsgBox("Couldn't append from " +
                 XCore.AllTrim((string)oDCFileNameSLE.Buffer),
                 "AppendDelimited() failed");
             return false;
@@ -107,12 +107,12 @@ public partial class VoterFileImport : XDataWindow
             // progress bar below.
             if (XCore.Upper((string)IMPORT.FIELDGET(FieldSymbols._status)) != "INACTIVE")
             {
-                WindowCommands.Functions.cPrefix = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fpref)));
-                cFirst = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._ffirst)));
-                cMiddle = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fmiddle)));
-                cLast = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._flast)));
-                WindowCommands.Functions.cSuffix = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fsuff)));
-                cAddress = VoterHelpers.Functions.XMakeName(WindowCommands.Functions.cPrefix, cFirst, cMiddle,
+                WindowCommands.Functions.cPrefix = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fpref)));
+                cFirst = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._ffirst)));
+                cMiddle = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fmiddle)));
+                cLast = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._flast)));
+                WindowCommands.Functions.cSuffix = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fsuff)));
+                cAddress = ZipCodes.Functions.XMakeName(WindowCommands.Functions.cPrefix, cFirst, cMiddle,
                     cLast, WindowCommands.Functions.cSuffix, 40, 5);
                 cSSN = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fssn));
                 // GAElects fills these by reference, so they are reset to blank defaults first; a
@@ -136,15 +136,15 @@ public partial class VoterFileImport : XDataWindow
                 }
 
                 WindowCommands.Functions.cHouseNum = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fhousenum));
-                WindowCommands.Functions.cApt = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fapt)));
+                WindowCommands.Functions.cApt = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fapt)));
 
                 WindowCommands.Functions.cStreet = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fstreet));
                 WindowCommands.Functions.cStrType = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._fstrtype));
-                VoterHelpers.Functions.XSepStreet(ref WindowCommands.Functions.cStreet, ref WindowCommands.Functions.cStrDir,
+                ZipCodes.Functions.XSepStreet(ref WindowCommands.Functions.cStreet, ref WindowCommands.Functions.cStrDir,
                     ref WindowCommands.Functions.cStrType, ref WindowCommands.Functions.cStrPost);
                 cAdd = XCore.LTrim(XCore.AllTrim(WindowCommands.Functions.cHouseNum) +
                     " " + XCore.RTrim(WindowCommands.Functions.cStrDir));
-                cAdd = cAdd + " " + VoterHelpers.Functions.LowFld(XCore.RTrim(WindowCommands.Functions.cStreet));
+                cAdd = cAdd + " " + ZipCodes.Functions.LowFld(XCore.RTrim(WindowCommands.Functions.cStreet));
                 if (!XRT.Empty(WindowCommands.Functions.cStrType))
                 {
                     // Street types longer than one letter become capitalised, for example "AVENUE"
@@ -180,13 +180,13 @@ public partial class VoterFileImport : XDataWindow
 
                 // Mail Address
                 cMHouseNum = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._mhousenum));
-                cMApt = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._mapt)));
+                cMApt = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._mapt)));
 
                 cMStreet = XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._mstreet));
-                VoterHelpers.Functions.XSepStreet(ref cMStreet, ref cMStrDir, ref cMStrType, ref cMStrPost);
+                ZipCodes.Functions.XSepStreet(ref cMStreet, ref cMStrDir, ref cMStrType, ref cMStrPost);
                 cMAdd = XCore.LTrim(XCore.AllTrim(cMHouseNum) +
                     " " + XCore.RTrim(cMStrDir));
-                cMAdd = cMAdd + " " + VoterHelpers.Functions.LowFld(XCore.RTrim(cMStreet));
+                cMAdd = cMAdd + " " + ZipCodes.Functions.LowFld(XCore.RTrim(cMStreet));
                 if (!XRT.Empty(cMStrType))
                 {
                     if (XCore.SLen(cMStrType) > 1)
@@ -201,7 +201,7 @@ public partial class VoterFileImport : XDataWindow
                     cMAdd = cMAdd + " " + XCore.RTrim(cMStrPost);
                 }
 
-                cMAddress2 = VoterHelpers.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._maddr2)));
+                cMAddress2 = ZipCodes.Functions.LowFld(XCore.AllTrim((string)IMPORT.FIELDGET(FieldSymbols._maddr2)));
                 cMCity = (string)IMPORT.FIELDGET(FieldSymbols._mcity);
                 cMState = (string)IMPORT.FIELDGET(FieldSymbols._mstate);
                 cMZip = (string)IMPORT.FIELDGET(FieldSymbols._mzip);
@@ -210,9 +210,9 @@ public partial class VoterFileImport : XDataWindow
                 cAge = XCore.Upper((string)IMPORT.FIELDGET(FieldSymbols._fudef1));
                 // The age code is looked up under key type "1"; an unknown value leaves the
                 // user-defined field blank rather than stored raw.
-                if ((bool)VoterHelpers.Functions.GLOoIVCODES0.Seek("1" + cAge, false, false))
+                if ((bool)ZipCodes.Functions.GLOoIVCODES0.Seek("1" + cAge, false, false))
                 {
-                    WindowCommands.Functions.cUdef1 = (string)VoterHelpers.Functions.GLOoIVCODES0.FIELDGET(FieldSymbols._fcode);
+                    WindowCommands.Functions.cUdef1 = (string)ZipCodes.Functions.GLOoIVCODES0.FIELDGET(FieldSymbols._fcode);
                 }
                 else
                 {
@@ -275,7 +275,7 @@ public partial class VoterFileImport : XDataWindow
                     else
                     {
                         curSERIALNO =
-                            VoterHelpers.Functions.ChangeAdd(oIvMaster, "1", cFirst,
+                            ZipCodes.Functions.ChangeAdd(oIvMaster, "1", cFirst,
                             cMiddle, cLast, WindowCommands.Functions.cSuffix,
                             cAdd, WindowCommands.Functions.cCity, WindowCommands.Functions.cState, WindowCommands.Functions.cZip,
                             cSSN, WindowCommands.Functions.cLocCode, false, "NAME");
@@ -316,7 +316,7 @@ public partial class VoterFileImport : XDataWindow
                 {
                     oIvMaster.FIELDPUT(FieldSymbols._fkey, "1");
                     oIvMaster.FIELDPUT(FieldSymbols._flookup,
-                        VoterHelpers.Functions.XMakeName(WindowCommands.Functions.cPrefix, cFirst, cMiddle,
+                        ZipCodes.Functions.XMakeName(WindowCommands.Functions.cPrefix, cFirst, cMiddle,
                         cLast, WindowCommands.Functions.cSuffix, 50, 5));
                     oIvMaster.FIELDPUT(FieldSymbols._ffirst, cFirst);
                     oIvMaster.FIELDPUT(FieldSymbols._fmiddle, cMiddle);

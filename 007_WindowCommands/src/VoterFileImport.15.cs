@@ -122,9 +122,9 @@ public partial class VoterFileImport : XDataWindow {
 
       // The settings record is locked before the write and committed after it. The label string is
       // stored exactly as given and replaces whatever the field held before.
-      VoterHelpers.Functions.GLOoIVSETSYS.RecLock();
-      VoterHelpers.Functions.GLOoIVSETSYS.FIELDPUT(FieldSymbols._fudef1,"Race           1C 50");
-      VoterHelpers.Functions.GLOoIVSETSYS.RecUnLockCommit();
+      ZipCodes.Functions.GLOoIVSETSYS.RecLock();
+      ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT(FieldSymbols._fudef1,"Race           1C 50");
+      ZipCodes.Functions.GLOoIVSETSYS.RecUnLockCommit();
 
       // Each row is {code, description}. Codes are padded to exactly five characters so that every
       // seek key has the same length.
@@ -141,24 +141,24 @@ public partial class VoterFileImport : XDataWindow {
       // The seek below depends on the "CODE" order being active. Only the type-plus-code key is
       // tested, so a category that already exists keeps its stored description even if the text in
       // aRace differs.
-      VoterHelpers.Functions.GLOoIVCODES0.SetOrder("CODE");
+      ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
       // The loop is 1-based to match ALen, while the two-dimensional indexer is zero-based. That
       // is why the code reads aRace[j-1,0] for the code and aRace[j-1,1] for the description.
       for (int j = 1; j <= XSharp.RT.Functions.ALen(aRace); j = checked(j + 1)) {
          // The seek key is the type "1" followed by the five-character code, so the trailing
          // spaces in "HISP " and "UNK  " are part of the key. Trimming them would make the seek
          // miss and append a duplicate on every run.
-         if (!(bool)(VoterHelpers.Functions.GLOoIVCODES0.Seek((XSharp.__Usual)"1"+aRace[j-1,0]))) {
-            VoterHelpers.Functions.GLOoIVCODES0.LockAppend();
+         if (!(bool)(ZipCodes.Functions.GLOoIVCODES0.Seek((XSharp.__Usual)"1"+aRace[j-1,0]))) {
+            ZipCodes.Functions.GLOoIVCODES0.LockAppend();
             // The type written here must match the "1" prefix used in the seek. Otherwise the new
             // row is never found again and a later run appends it a second time.
-            VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._ftype,"1");
-            VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fcode,aRace[j-1,0]);
-            VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fdesc,aRace[j-1,1]);
+            ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._ftype,"1");
+            ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fcode,aRace[j-1,0]);
+            ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fdesc,aRace[j-1,1]);
             // Each appended row is completed and unlocked before the next seek. That way every new
             // code is settled before the loop moves to the next entry.
-            VoterHelpers.Functions.GLOoIVCODES0.XReplQ();
-            VoterHelpers.Functions.GLOoIVCODES0.RecUnLock();
+            ZipCodes.Functions.GLOoIVCODES0.XReplQ();
+            ZipCodes.Functions.GLOoIVCODES0.RecUnLock();
          }
       }
 

@@ -60,7 +60,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
     if (oIvMaster.XOrderNo("SSN") == 0)
     {
         oIvMaster.Close();
-        VoterHelpers.Functions.XCdxfile("MASTER", 7);
+        ZipCodes.Functions.XCdxfile("MASTER", 7);
         oIvMaster = new XUseFile("MASTER", "MASTER", false, false, 7);
     }
 
@@ -71,8 +71,8 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
 
     oIvMaster.SetOrder("SSN");
     lfastknowvotersimport = (bool)oDCFastCBX.Checked;
-    vCurrentDate = VoterHelpers.Functions.XDateToday();
-    VODP.cDATETIME = DToS(VoterHelpers.Functions.XDateToday()) + Time24();
+    vCurrentDate = ZipCodes.Functions.XDateToday();
+    VODP.cDATETIME = DToS(ZipCodes.Functions.XDateToday()) + Time24();
     lCllC = (bool)oDCCapsCBX.Checked;
     OHSoSInit();
     // New voters get the next file number after the highest one stored. The FILE order is used so
@@ -142,7 +142,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
         if (lIsCSV)
         {
             cbuffer = FReadLine2((IntPtr)VODP.pIMPORT, nlinelen);
-            vx = VoterHelpers.Functions.XComma2Array(cbuffer, false, 0);
+            vx = ZipCodes.Functions.XComma2Array(cbuffer, false, 0);
             vLN = (string)vx[VODP.A_LASTN - 1];
             vFN = (string)vx[VODP.A_FIRSTN - 1];
             vMN = (string)vx[VODP.A_MIDDLEN - 1];
@@ -347,14 +347,14 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
         {
             vPn = AllTrim(vPn.Replace("PRECINCT", ""));
             AFill(apct, Space(0), __Usual._NIL, __Usual._NIL);
-            VoterHelpers.Functions.SepPct(vPn, apct, vCounty);
+            ZipCodes.Functions.SepPct(vPn, apct, vCounty);
             vFmuntwp = (string)apct[0];
             vFward = (string)apct[1];
             vFpct = (string)apct[2];
             PctFile.NoLockAppend();
             PctFile.FIELDPUT(FieldSymbols._prec_code, vPfx);
             PctFile.FIELDPUT(FieldSymbols._fcounty, vCounty);
-            PctFile.FIELDPUT(FieldSymbols._fcntyname, VoterHelpers.Functions.SayCounty(vCounty, "OH", 0));
+            PctFile.FIELDPUT(FieldSymbols._fcntyname, ZipCodes.Functions.SayCounty(vCounty, "OH", 0));
             PctFile.FIELDPUT(FieldSymbols._fmuntwp, vFmuntwp);
             PctFile.FIELDPUT(FieldSymbols._fward, vFward);
             PctFile.FIELDPUT(FieldSymbols._fpct, vFpct);
@@ -386,7 +386,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
             {
                 // ChangeAdd returns a record number, or 0 to add. It can change the active order,
                 // so SSN is restored before the next row's seek.
-                nrecno = VoterHelpers.Functions.ChangeAdd(oIvMaster, "1", vFN, vMN, vLN, vSN, vAddr1, vCity, vState, vZip, vSS, vPn, false, "NAME");
+                nrecno = ZipCodes.Functions.ChangeAdd(oIvMaster, "1", vFN, vMN, vLN, vSN, vAddr1, vCity, vState, vZip, vSS, vPn, false, "NAME");
                 oIvMaster.SetOrder("SSN");
             }
         }
@@ -419,7 +419,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
         if (nrecno == 0)
         {
             oIvMaster.FIELDPUT(FieldSymbols._fkey, "1");
-            oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName(Space(0), vFN, vMN, vLN, vSN, 50, 5));
+            oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName(Space(0), vFN, vMN, vLN, vSN, 50, 5));
             oIvMaster.FIELDPUT(FieldSymbols._ffirst, vFN);
             oIvMaster.FIELDPUT(FieldSymbols._fmiddle, vMN);
             oIvMaster.FIELDPUT(FieldSymbols._flast, vLN);
@@ -495,11 +495,11 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
 
     if (lAbortPrint)
     {
-        VoterHelpers.Functions.MsgBox("ABORTED.  " + Transform((__Float)ncount, "9,999,999") + " records processed.", "Ohio BoE Import");
+        ZipCodes.Functions.MsgBox("ABORTED.  " + Transform((__Float)ncount, "9,999,999") + " records processed.", "Ohio BoE Import");
     }
     else
     {
-        VoterHelpers.Functions.MsgBox("FINISHED.  " + Transform((__Float)ncount, "9,999,999") + " records processed.", "Ohio BoE Import");
+        ZipCodes.Functions.MsgBox("FINISHED.  " + Transform((__Float)ncount, "9,999,999") + " records processed.", "Ohio BoE Import");
     }
 
     return true;

@@ -2,7 +2,7 @@
 
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 using XSharp.RDD;
 
@@ -534,7 +534,7 @@ public partial class VoterFileImport : XDataWindow
             // A result of 0 means the voter was not found and a new record is appended. A positive
             // result counts as an update. After this call the master file is positioned on the
             // voter's record.
-            changeResult = VoterHelpers.Functions.ChangeAdd( oIvMaster, "1"  , 
+            changeResult = ZipCodes.Functions.ChangeAdd( oIvMaster, "1"  , 
                firstName , 
                middleName , 
                lastName , 

@@ -41,7 +41,7 @@ public partial class VoterFileImport : XDataWindow
 
         // Instr is a substring test against the slash-separated list, so any state value contained
         // in the text matches, not only whole two-letter codes.
-        if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcBRNSTATE, "NY/AL/WV/IL/HI/IN/ND/MA/OH/VA"))
+        if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcBRNSTATE, "NY/AL/WV/IL/HI/IN/ND/MA/OH/VA"))
         {
             // States in this list get a shorter layout than the else branch. It has no MAILLOO,
             // MAILLOT, MAILDSF, TELML, TELDI, PARTYNUM, SURVEYS, vote-history date columns,
@@ -90,7 +90,7 @@ public partial class VoterFileImport : XDataWindow
             // This list is the outer list without NY, so NY files never get COUNTYNAME. Because it
             // is added before CT and REGNUM, every column after this point is 20 characters
             // further along in the other states.
-            if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcBRNSTATE, "AL/WV/IL/HI/IN/ND/MA/OH/VA"))
+            if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcBRNSTATE, "AL/WV/IL/HI/IN/ND/MA/OH/VA"))
             {
                 AAdd(aStru, new __Array(new __Usual[] { "COUNTYNAME", "C", 20, 0 }));
             }
@@ -102,7 +102,7 @@ public partial class VoterFileImport : XDataWindow
             // This list drops both NY and AL, so only the remaining states get RNCID. That puts
             // three possible layouts inside this branch: NY without COUNTYNAME or RNCID, AL with
             // COUNTYNAME only, and the rest with both.
-            if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcBRNSTATE, "WV/IL/HI/IN/ND/MA/OH/VA"))
+            if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcBRNSTATE, "WV/IL/HI/IN/ND/MA/OH/VA"))
             {
                 AAdd(aStru, new __Array(new __Usual[] { "RNCID    ", "C", 10, 0 }));
             }

@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 #pragma warning disable 1591
 
@@ -213,7 +213,7 @@ public partial class VoterFileImport : XDataWindow
         // error in field 'FileName' : Value cannot be empty.
         if (Empty(oDCFileNameSLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You need to enter a FILE NAME before we can continue.", "Need File Name");
+            ZipCodes.Functions.MsgBox("You need to enter a FILE NAME before we can continue.", "Need File Name");
             oDCFileNameSLE.SetFocus();
             return false;
         }
@@ -223,7 +223,7 @@ public partial class VoterFileImport : XDataWindow
         if (Instr((string)oDCImportTypeCMB.Value, "OHB1/OHB2/OHB3") &&
                 Empty(oDCCountySLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You must enter the county.", "Missing County");
+            ZipCodes.Functions.MsgBox("You must enter the county.", "Missing County");
             oDCCountySLE.SetFocus();
             return false;
         }

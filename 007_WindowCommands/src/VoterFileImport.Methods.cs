@@ -4,7 +4,7 @@ using XSharp;
 using XSharp.RDD;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
 public partial class VoterFileImport : XDataWindow

@@ -18,7 +18,7 @@ public partial class VoterFileImport : XDataWindow
         if (oIvMaster.XOrderNo("SSN") == 0)
         {
             oIvMaster.Close();
-            VoterHelpers.Functions.XCdxfile("MASTER", (byte)7);
+            ZipCodes.Functions.XCdxfile("MASTER", (byte)7);
             oIvMaster = new XUseFile("MASTER", "MASTER", false, false, 7);
         }
         if (oIvMaster.Used)
@@ -71,7 +71,7 @@ public partial class VoterFileImport : XDataWindow
                 }
             }
 
-            VoterHelpers.Functions.MsgBox(((!lAbortPrint) ? "FINISHED.  " : "INTERRUPTED.  ") + XSharp.RT.Functions.Transform(checkedCount, "9,999,999") + " records processed.", "Oklahoma Voter History");
+            ZipCodes.Functions.MsgBox(((!lAbortPrint) ? "FINISHED.  " : "INTERRUPTED.  ") + XSharp.RT.Functions.Transform(checkedCount, "9,999,999") + " records processed.", "Oklahoma Voter History");
             return true;
         }
         return false;

@@ -2,7 +2,7 @@
 using System;
 using XSharp;
 using XSharp.Internal;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using FPFunctions = WindowCommands.Functions;
@@ -63,9 +63,9 @@ public class WebImport : MergeImport
         string addressLine1 = (string)aTemArr[FPFunctions.A_ADDRESS1 - 1];
         string addressLine2 = (string)aTemArr[FPFunctions.A_ADDRESS2 - 1];
         string cityName = (string)aTemArr[FPFunctions.A_RCITY - 1];
-        string zipCode = VoterHelpers.Functions.XFixZip((string)aTemArr[FPFunctions.A_ZIP5 - 1], (string)aTemArr[FPFunctions.A_RSTATE - 1]);
+        string zipCode = ZipCodes.Functions.XFixZip((string)aTemArr[FPFunctions.A_ZIP5 - 1], (string)aTemArr[FPFunctions.A_RSTATE - 1]);
         string emailAddress = LTrim((string)aTemArr[FPFunctions.A_EMAILADDR - 1]);
-        string phoneNumber = VoterHelpers.Functions.XFixPhone((string)((__Usual)("(" + PadR(aTemArr[FPFunctions.A_AREACODE - 1], 3, " ") + ")") + aTemArr[FPFunctions.A_PHONE1 - 1]));
+        string phoneNumber = ZipCodes.Functions.XFixPhone((string)((__Usual)("(" + PadR(aTemArr[FPFunctions.A_AREACODE - 1], 3, " ") + ")") + aTemArr[FPFunctions.A_PHONE1 - 1]));
         string countyCode;
         ushort CongressDistrict, SenateDistrict, HouseDistrict;
         bool anyFieldChanged = false;
@@ -98,7 +98,7 @@ public class WebImport : MergeImport
         countyCode = Space(0);
         CongressDistrict = 0; SenateDistrict = 0; HouseDistrict = 0;
 
-        zipLookupArray = VoterHelpers.Functions.AZipFind(SubStr3(zipCode, 1, 5));
+        zipLookupArray = ZipCodes.Functions.AZipFind(SubStr3(zipCode, 1, 5));
         if (!Empty(zipLookupArray))
         {
             countyCode = (string)zipLookupArray[2];
@@ -130,7 +130,7 @@ public class WebImport : MergeImport
                 if (Secs(transactionTimeText) > nGMTClose)
                 {
                     transactionDate = transactionDate + 1;
-                    VoterHelpers.Functions.MsgBox(DToC(transactionDate) + Str2((__Float)Secs(transactionTimeText), 7), transactionTimeText);
+                    ZipCodes.Functions.MsgBox(DToC(transactionDate) + Str2((__Float)Secs(transactionTimeText), 7), transactionTimeText);
                 }
                 else if (Secs(transactionTimeText) < nGMTStart)
                 {
@@ -143,7 +143,7 @@ public class WebImport : MergeImport
             transactionDate = CToD((string)aTemArr[FPFunctions.A_DT - 1]);
             if (Empty(transactionDate))
             {
-                transactionDate = VoterHelpers.Functions.XDateToday();
+                transactionDate = ZipCodes.Functions.XDateToday();
             }
             transactionDateText = DToS(transactionDate);
             transactionTimeText = (string)oDCBankTimeSLE.SelectedTime;
@@ -185,8 +185,8 @@ public class WebImport : MergeImport
             employerName = (string)caseFields[11];
         }
         // Occupation is cut to 30 characters and employer to 40 before storing.
-        occupationName = VoterHelpers.Functions.XReduce(occupationName, 30, true, false);
-        employerName = VoterHelpers.Functions.XReduce(employerName, 40, true, false);
+        occupationName = ZipCodes.Functions.XReduce(occupationName, 30, true, false);
+        employerName = ZipCodes.Functions.XReduce(employerName, 40, true, false);
 
         // ~~~~ CHECK & REUSE: ~~~~~~~~
         if (__Usual.__InexactEquals(nAdd, 0))
@@ -198,7 +198,7 @@ public class WebImport : MergeImport
             recordNumberText = Str2((__Float)(oIvMaster.FIELDGET(FieldSymbols._fano) + 1), 7);
             oIvMaster.NoLockAppend();
             oIvMaster.FIELDPUT(FieldSymbols._fkey, "1");
-            oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName(prefixName, firstName, middleName, lastName, nameSuffix, 50, 5));
+            oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName(prefixName, firstName, middleName, lastName, nameSuffix, 50, 5));
             oIvMaster.FIELDPUT(FieldSymbols._fano, Val(recordNumberText));
             oIvMaster.FIELDPUT(FieldSymbols._fpref, prefixName);
             oIvMaster.FIELDPUT(FieldSymbols._ffirst, firstName);
@@ -229,7 +229,7 @@ public class WebImport : MergeImport
         {
             // Field snapshot taken before any change so an existing donor is only rewritten when
             // something differs.
-            originalFieldArray = VoterHelpers.Functions.dbFldArr(oIvMaster);
+            originalFieldArray = ZipCodes.Functions.dbFldArr(oIvMaster);
             anyFieldChanged = false;
 
             // City, state, zip and address lines are always replaced with the imported values.
@@ -292,7 +292,7 @@ public class WebImport : MergeImport
             // The lookup name is rebuilt only when a name part changed.
             if (anyFieldChanged)
             {
-                oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName(prefixName, firstName, middleName, lastName, nameSuffix, 50, 5));
+                oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName(prefixName, firstName, middleName, lastName, nameSuffix, 50, 5));
             }
             if (Empty(oIvMaster.FIELDGET(FieldSymbols._ft1)))
             {
@@ -363,14 +363,14 @@ public class WebImport : MergeImport
             oIvRopnKsh.FIELDPUT(FieldSymbols._odr, cDefChk);
             oIvRopnKsh.FIELDPUT(FieldSymbols._ocr, spareText);
         }
-        oIvRopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+        oIvRopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
         oIvRopnKsh.XReplQ(true, true);
         // Fdt holds the date as yyyymmdd followed by the time text.
         oIvRopnKsh.FIELDPUT(FieldSymbols.Fdt, transactionDateText + transactionTimeText);
         if (!Empty(typeMarker))
         {
             // The receipt count is refreshed only for non-OT contributions.
-            oIvMaster.FIELDPUT(FieldSymbols._frecpt, VoterHelpers.Functions.XopnCount((int)Val(recordNumberText), oIvRopnKsh, false));
+            oIvMaster.FIELDPUT(FieldSymbols._frecpt, ZipCodes.Functions.XopnCount((int)Val(recordNumberText), oIvRopnKsh, false));
         }
         if (!Empty(emailAddress))
         {
@@ -415,8 +415,8 @@ public class WebImport : MergeImport
         // written.
         if (__Usual.__InexactEquals(nAdd, 1))
         {
-            currentFieldArray = VoterHelpers.Functions.dbFldArr(oIvMaster);
-            if (!VoterHelpers.Functions.ACompare(originalFieldArray, currentFieldArray))
+            currentFieldArray = ZipCodes.Functions.dbFldArr(oIvMaster);
+            if (!ZipCodes.Functions.ACompare(originalFieldArray, currentFieldArray))
             {
                 oIvMaster.XReplDT();
             }
@@ -454,7 +454,7 @@ public class WebImport : MergeImport
         string stateP = (string)aAddress[3];
         string zipRawP = (string)aAddress[4];
         string phoneP = LTrim((string)aTemArr[FPFunctions.A_EMAILADDR - 1]);
-        string phoneSearchP = VoterHelpers.Functions.XFixPhone((string)aOption2[3]);
+        string phoneSearchP = ZipCodes.Functions.XFixPhone((string)aOption2[3]);
         string countyCodeP;
         ushort CongressDistrictP, SenateDistrictP, HouseDistrictP;
         bool rowChanged;
@@ -485,7 +485,7 @@ public class WebImport : MergeImport
         countyCodeP = Space(0);
         CongressDistrictP = 0; SenateDistrictP = 0; HouseDistrictP = 0;
         // When the zip lookup succeeds, its state replaces the parsed state.
-        zipLookupArrayP = VoterHelpers.Functions.AZipFind(SubStr3(zipRawP, 1, 5));
+        zipLookupArrayP = ZipCodes.Functions.AZipFind(SubStr3(zipRawP, 1, 5));
         if (!Empty(zipLookupArrayP))
         {
             stateP = (string)zipLookupArrayP[0];
@@ -532,8 +532,8 @@ public class WebImport : MergeImport
             emailP = (string)caseFields[10];
             occupationP = (string)caseFields[11];
         }
-        emailP = VoterHelpers.Functions.XReduce(emailP, 30, true, false);
-        occupationP = VoterHelpers.Functions.XReduce(occupationP, 40, true, false);
+        emailP = ZipCodes.Functions.XReduce(emailP, 30, true, false);
+        occupationP = ZipCodes.Functions.XReduce(occupationP, 40, true, false);
 
         // Same add and merge rules as AddChange4; rowChanged starts true for a new donor so its
         // lookup name is always built.
@@ -568,7 +568,7 @@ public class WebImport : MergeImport
         }
         else
         {
-            originalArrayP = VoterHelpers.Functions.dbFldArr(oIvMaster);
+            originalArrayP = ZipCodes.Functions.dbFldArr(oIvMaster);
             rowChanged = false;
             oIvMaster.FIELDPUT(FieldSymbols._fcity, aAddress[2]);
             oIvMaster.FIELDPUT(FieldSymbols._fstate, stateP);
@@ -635,7 +635,7 @@ public class WebImport : MergeImport
         // above.
         if (rowChanged)
         {
-            oIvMaster.FIELDPUT(FieldSymbols._flookup, VoterHelpers.Functions.XMakeName(middleNameP, lastNameP, suffixP, greetingP, address1P, 50, 5));
+            oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName(middleNameP, lastNameP, suffixP, greetingP, address1P, 50, 5));
         }
         occupationCodeP = (bool)oIvComKsh.Seek("C" + PadR(oDCContCodeSLE.CurrentText, 10, " "), false, false) ? RTrim((string)oIvComKsh.FIELDGET(FieldSymbols._facct)) : Space(0);
         if (Empty(occupationCodeP)) { occupationCodeP = cDefRev; }
@@ -662,12 +662,12 @@ public class WebImport : MergeImport
             oIvRopnKsh.FIELDPUT(FieldSymbols._odr, cDefChk);
             oIvRopnKsh.FIELDPUT(FieldSymbols._ocr, occupationCodeP);
         }
-        oIvRopnKsh.FIELDPUT(FieldSymbols._olog, VoterHelpers.Functions.GLOcOPERATOR);
+        oIvRopnKsh.FIELDPUT(FieldSymbols._olog, ZipCodes.Functions.GLOcOPERATOR);
         oIvRopnKsh.XReplQ(true, true);
         oIvRopnKsh.FIELDPUT(FieldSymbols.Fdt, dateTextP + transactionDateTextP);
         if (!Empty(typeMarkerP))
         {
-            oIvMaster.FIELDPUT(FieldSymbols._frecpt, VoterHelpers.Functions.XopnCount((int)Val(firstNameP), oIvRopnKsh, false));
+            oIvMaster.FIELDPUT(FieldSymbols._frecpt, ZipCodes.Functions.XopnCount((int)Val(firstNameP), oIvRopnKsh, false));
         }
         // A non-empty aOption2[0] value is stored in _fempl of the oIvMastr2 record, creating that
         // record if needed, and written only when it differs.
@@ -738,8 +738,8 @@ public class WebImport : MergeImport
         }
         if (__Usual.__InexactEquals(nAdd, 1))
         {
-            fieldArrayP = VoterHelpers.Functions.dbFldArr(oIvMaster);
-            if (!VoterHelpers.Functions.ACompare(originalArrayP, fieldArrayP))
+            fieldArrayP = ZipCodes.Functions.dbFldArr(oIvMaster);
+            if (!ZipCodes.Functions.ACompare(originalArrayP, fieldArrayP))
             {
                 oIvMaster.XReplDT();
             }
@@ -761,7 +761,7 @@ public class WebImport : MergeImport
 
         // Text before the first colon is dropped; with no colon the whole string is kept.
         cAddress = LTrim(SubStr2((string)cAddress, At(":", (string)cAddress) + 1));
-        aTemArr = VoterHelpers.Functions.XComma2Array((string)cAddress, false, 0);
+        aTemArr = ZipCodes.Functions.XComma2Array((string)cAddress, false, 0);
         nIdx = ALen(aTemArr);
         // Padded to at least five entries so the fixed indexes below always exist.
         while (nIdx <= 4)
@@ -946,7 +946,7 @@ public class WebImport : MergeImport
         string lcTerm = "";
 
         // ~~~ ZERO THINGS: ~~~~~~~~
-        nTemTrans = VoterHelpers.Functions.XGiveMeANumber(FieldSymbols._tno);
+        nTemTrans = ZipCodes.Functions.XGiveMeANumber(FieldSymbols._tno);
         lPayPal = (bool)oDCPayPalCBX.Checked;
         nVendor = (uint)oDCVendorSLE.Buffer;
         cExpCode = (string)oDCExpCodeSLE.CurrentText;
@@ -1036,14 +1036,14 @@ public class WebImport : MergeImport
             else
             {
                 // Returning false here leaves the import file open.
-                VoterHelpers.Functions.MsgBox("The system cannot import a file of this type.  Call tech support to see if there's an upgrade available.  You may first need to send Tordanix a sample of this file.", "Unrecognized file type (3)");
+                ZipCodes.Functions.MsgBox("The system cannot import a file of this type.  Call tech support to see if there's an upgrade available.  You may first need to send Tordanix a sample of this file.", "Unrecognized file type (3)");
                 oDCFxInFile.Hide();
                 return false;
             }
         }
         else
         {
-            VoterHelpers.Functions.MsgBox("Couldn't open " + lcTemp, "File Open Error");
+            ZipCodes.Functions.MsgBox("Couldn't open " + lcTemp, "File Open Error");
             oDCFileNameSLE.SetFocus();
             return false;
         }
@@ -1071,7 +1071,7 @@ public class WebImport : MergeImport
             {
                 lcQ1 = FReadLine((IntPtr)FPFunctions.pIMPORT, 2048);
             }
-            aTemArr = VoterHelpers.Functions.XComma2Array(lcQ1, false, 0);
+            aTemArr = ZipCodes.Functions.XComma2Array(lcQ1, false, 0);
             if (!lPayPal)
             {
                 // Web rows need nMaxField columns; rows short by one or two are padded with empty
@@ -1096,7 +1096,7 @@ public class WebImport : MergeImport
                 svLLast = AllTrim((string)aTemArr[FPFunctions.A_LASTNAME - 1]); svMidd = AllTrim((string)aTemArr[FPFunctions.A_MNAME - 1]); svFFirst = AllTrim((string)aTemArr[FPFunctions.A_FIRSTNAME - 1]);
                 svPrefix = AllTrim((string)aTemArr[FPFunctions.A_PREFIX - 1]); svSuffix = AllTrim((string)aTemArr[FPFunctions.A_SUFFIX - 1]);
                 svAddress1 = AllTrim((string)aTemArr[FPFunctions.A_ADDRESS1 - 1]); svCity = AllTrim((string)aTemArr[FPFunctions.A_RCITY - 1]);
-                svPServer = VoterHelpers.Functions.XFixZip(AllTrim((string)aTemArr[FPFunctions.A_ZIP5 - 1]), (string)aTemArr[FPFunctions.A_RSTATE - 1]);
+                svPServer = ZipCodes.Functions.XFixZip(AllTrim((string)aTemArr[FPFunctions.A_ZIP5 - 1]), (string)aTemArr[FPFunctions.A_RSTATE - 1]);
 
                 // Abroad rows get state "ZZ" only after the zip was fixed with the original state.
                 if (__Usual.__InexactEquals(aTemArr[FPFunctions.A_ABROAD - 1], "1"))
@@ -1142,7 +1142,7 @@ public class WebImport : MergeImport
             {
                 // PayPal rows carry one full-name column, split by SepName into prefix, first,
                 // middle, last and suffix at elements 0 to 4.
-                aNames = VoterHelpers.Functions.SepName(AllTrim((string)aTemArr[FPFunctions.A_FULLNAME - 1]));
+                aNames = ZipCodes.Functions.SepName(AllTrim((string)aTemArr[FPFunctions.A_FULLNAME - 1]));
                 svPrefix = (string)aNames[0];
                 svFFirst = (string)aNames[1];
                 svMidd = (string)aNames[2];
@@ -1171,7 +1171,7 @@ public class WebImport : MergeImport
                 // A negative result means no donor was matched or added, so no contribution is
                 // recorded and no fee is collected, yet the row still goes to TEM.TXT and counts
                 // as processed.
-                add = VoterHelpers.Functions.ChangeAdd(oIvMaster, "1", svFFirst, svMidd, svLLast, svSuffix, svAddress1, svCity, FPFunctions.cState, svPServer, Space(0), Space(0), true, "NAME");
+                add = ZipCodes.Functions.ChangeAdd(oIvMaster, "1", svFFirst, svMidd, svLLast, svSuffix, svAddress1, svCity, FPFunctions.cState, svPServer, Space(0), Space(0), true, "NAME");
                 if (add >= 0)
                 {
                     if (lPayPal)
@@ -1258,9 +1258,9 @@ public class WebImport : MergeImport
         }
         // The last used transaction number is stored back under lock so the next import continues
         // after it; this runs even after an abort.
-        VoterHelpers.Functions.GLOoIVNUMBER.RecLock();
-        VoterHelpers.Functions.GLOoIVNUMBER.FIELDPUT(FieldSymbols._f70tno, nTemTrans);
-        VoterHelpers.Functions.GLOoIVNUMBER.RecUnLockCommit();
+        ZipCodes.Functions.GLOoIVNUMBER.RecLock();
+        ZipCodes.Functions.GLOoIVNUMBER.FIELDPUT(FieldSymbols._f70tno, nTemTrans);
+        ZipCodes.Functions.GLOoIVNUMBER.RecUnLockCommit();
         // true only when the run was not aborted; PBStart then closes the window.
         return !lAbortPrint;
     }
@@ -1273,7 +1273,7 @@ public class WebImport : MergeImport
         uint parsedFieldCount;
 
         // Option text is split on semicolons and padded to at least five entries.
-        aTemArr = VoterHelpers.Functions.XSemi2Array((string)cOption2);
+        aTemArr = ZipCodes.Functions.XSemi2Array((string)cOption2);
         parsedFieldCount = ALen(aTemArr);
         while (parsedFieldCount <= 4)
         {
@@ -1312,7 +1312,7 @@ public class WebImport : MergeImport
     public virtual __Usual PBSelect(params __Usual[] args)
     {
         string cFilter = "CSV";
-        VO.OpenDialog oDialog = new VO.OpenDialog(new __Usual((object)this), VoterHelpers.Functions.GLOcTRANPATH + "*." + cFilter);
+        VO.OpenDialog oDialog = new VO.OpenDialog(new __Usual((object)this), ZipCodes.Functions.GLOcTRANPATH + "*." + cFilter);
         oDialog.SetFilter(
             (__Usual)new __Array(new __Usual[] { "*.*", "*.CSV", "*.DAT", "*.TXT" }),
             (__Usual)new __Array(new __Usual[] { "All Files", "Comma-Separated", "Pay Pal (Delimited)", "Text Files" }),
@@ -1356,14 +1356,14 @@ public class WebImport : MergeImport
         oDCFxInFile.Buffer = Str2((__Float)nRecords, 7);
         lCllC = (bool)oDCCapsCBX.Checked;
 
-        dToday = VoterHelpers.Functions.XDateToday();
+        dToday = ZipCodes.Functions.XDateToday();
         SetDefaults();
 
         oDCFxHelp.Buffer = "Closing Global Files";
 
         // Global files are closed before OpenFiles and reopened after the import whatever the
         // result.
-        if (!VoterHelpers.Functions.XCloseTheGlobals(false, 1))
+        if (!ZipCodes.Functions.XCloseTheGlobals(false, 1))
         {
             return false;
         }
@@ -1377,17 +1377,17 @@ public class WebImport : MergeImport
         lStartPrn = false;
         if (lAbortPrint)
         {
-            VoterHelpers.Functions.MsgBox("ABORTED.  " + LTrim(Str2((__Float)nAdded, 7)) + " records added, " + LTrim(Str2((__Float)nChanged, 7)) + " records updated.", "Merge File Import");
+            ZipCodes.Functions.MsgBox("ABORTED.  " + LTrim(Str2((__Float)nAdded, 7)) + " records added, " + LTrim(Str2((__Float)nChanged, 7)) + " records updated.", "Merge File Import");
         }
         else
         {
-            VoterHelpers.Functions.MsgBox("FINISHED.  " + LTrim(Str2((__Float)nAdded, 7)) + " records added, " + LTrim(Str2((__Float)nChanged, 7)) + " records updated.", "Merge File Import");
+            ZipCodes.Functions.MsgBox("FINISHED.  " + LTrim(Str2((__Float)nAdded, 7)) + " records added, " + LTrim(Str2((__Float)nChanged, 7)) + " records updated.", "Merge File Import");
         }
         EnableDisableControls(1);
         oDCFxHelp.Buffer = "Opening Global Files";
 
         XWindowAxit();
-        VoterHelpers.Functions.XOpenTheGlobals(1);
+        ZipCodes.Functions.XOpenTheGlobals(1);
 
         // The window closes only after an import that was not aborted.
         if (replace)
@@ -1464,13 +1464,13 @@ public class WebImport : MergeImport
         }
         // The newest CSV in the transfer folder is preselected: sorting on date plus time
         // descending puts it first.
-        aCSVArr = Directory(VoterHelpers.Functions.GLOcTRANPATH + "*." + cFilter, __Usual._NIL);
+        aCSVArr = Directory(ZipCodes.Functions.GLOcTRANPATH + "*." + cFilter, __Usual._NIL);
         if (!Empty(aCSVArr))
         {
             ASort(aCSVArr, __Usual._NIL, __Usual._NIL, new __Usual((object)new CodeBlock2(
                 new ValueCombiner<__Usual, __Usual, __Usual>((x, y) => (__Usual)DToS((__Date)((__Array)x)[2]) + ((__Array)x)[3] > (__Usual)DToS((__Date)((__Array)y)[2]) + ((__Array)y)[3]),
                 " {|x,y|, DToS(x[3]) + x[4] > DToS(y[3]) + y[4] }")));
-            oDCFileNameSLE.Buffer = (__Usual)VoterHelpers.Functions.GLOcTRANPATH + aCSVArr[0, 0];
+            oDCFileNameSLE.Buffer = (__Usual)ZipCodes.Functions.GLOcTRANPATH + aCSVArr[0, 0];
         }
         else
         {
@@ -1494,20 +1494,20 @@ public class WebImport : MergeImport
     {
         if (Empty(oDCFileNameSLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You need to enter a FILE NAME before we can continue.", "Earth Calling");
+            ZipCodes.Functions.MsgBox("You need to enter a FILE NAME before we can continue.", "Earth Calling");
             oDCFileNameSLE.SetFocus();
             return false;
         }
         else if (Empty(oDCContCodeSLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("This program works only with a valid CONTRIBUTION code.");
+            ZipCodes.Functions.MsgBox("This program works only with a valid CONTRIBUTION code.");
             oDCContCodeSLE.SetFocus();
             return false;
         }
         // PayPal without a vendor is allowed after confirmation; fees are then not booked.
         if ((bool)oDCPayPalCBX.Checked && Empty(oDCVendorSLE.Buffer))
         {
-            if (!VoterHelpers.Functions.YesNoBox("No vendor code entered.  You will not be able to process Pay Pal transaction fees.  (These can be entered manually from your Pay Pal report.)" + "\r\n" + "\r\n" + "Are sure you wish to continue?", "Confirm Vendor Omission"))
+            if (!ZipCodes.Functions.YesNoBox("No vendor code entered.  You will not be able to process Pay Pal transaction fees.  (These can be entered manually from your Pay Pal report.)" + "\r\n" + "\r\n" + "Are sure you wish to continue?", "Confirm Vendor Omission"))
             {
                 oDCVendorSLE.SetFocus();
                 return false;
@@ -1516,7 +1516,7 @@ public class WebImport : MergeImport
         // A vendor needs an expense code before fees can be booked.
         if ((bool)oDCPayPalCBX.Checked && !Empty(oDCVendorSLE.Buffer) && Empty(oDCExpCodeSLE.Buffer))
         {
-            VoterHelpers.Functions.MsgBox("You need to enter an expense code to process PayPal transaction fees.", "Missing Expense Code");
+            ZipCodes.Functions.MsgBox("You need to enter an expense code to process PayPal transaction fees.", "Missing Expense Code");
             oDCExpCodeSLE.SetFocus();
             return false;
         }

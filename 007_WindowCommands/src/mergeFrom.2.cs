@@ -72,7 +72,7 @@ public partial class MergeFrom : MergeImport
 					while (!FEof((IntPtr)pIMPORT))
 					{
 						LineBuffer = FReadLine((IntPtr)pIMPORT, 2048u);
-						ImportRecord = VoterHelpers.Functions.XComma2Array(LineBuffer, false, 0u);
+						ImportRecord = ZipCodes.Functions.XComma2Array(LineBuffer, false, 0u);
 						AAdd(aRec, ImportRecord);
 						oDCFxInFile.Buffer = Str2((__Float)(++nRecords), 7u);
 					}
@@ -81,7 +81,7 @@ public partial class MergeFrom : MergeImport
 			}
 			else
 			{
-				VoterHelpers.Functions.MsgBox("Couldn't open " + FileName, "File Open Error");
+				ZipCodes.Functions.MsgBox("Couldn't open " + FileName, "File Open Error");
 			}
 		}
 		else
@@ -166,7 +166,7 @@ public partial class MergeFrom : MergeImport
 				ImportRecord[A_FIPS - 1] = RTrim((string)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._fips));
 			}
 			FullName = AllTrim((string)ImportRecord[A_FULLNAME - 1]);
-			aTemp = VoterHelpers.Functions.SepName((string)ImportRecord[A_FULLNAME - 1]);
+			aTemp = ZipCodes.Functions.SepName((string)ImportRecord[A_FULLNAME - 1]);
 			LastName = (string)aTemp[0];
 			FirstName = (string)aTemp[1];
 			MiddleName = (string)aTemp[2];
@@ -195,7 +195,7 @@ public partial class MergeFrom : MergeImport
 				SharedText31 = (string)ImportRecord[A_FOREIGN - 1];
 			}
 
-			AddedCount = VoterHelpers.Functions.ChangeAdd(oIvMaster, "1", FirstName, MiddleName, NameExtra, NameSuffix, Address1, City, SharedText30, SharedText31, Space(0u), Space(0u), false, "NAME");
+			AddedCount = ZipCodes.Functions.ChangeAdd(oIvMaster, "1", FirstName, MiddleName, NameExtra, NameSuffix, Address1, City, SharedText30, SharedText31, Space(0u), Space(0u), false, "NAME");
 			// A negative result is neither counted nor passed to AddChange2. Zero counts as an add
 			// and a positive value as an update.
 			if (AddedCount >= 0)

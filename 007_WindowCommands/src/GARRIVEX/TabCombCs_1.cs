@@ -4,8 +4,6 @@ using Xs = global::XSharp;
 
 using XSharp.VO;
 
-namespace GARRIVEX
-{
     /// <summary>
     /// The TabComb2 class.
     /// </summary>
@@ -374,4 +372,3 @@ namespace GARRIVEX
         virtual public __Usual Phone3SLE { get { return this.oDCPhone3SLE; } }
    }
 
-}

@@ -1,9 +1,8 @@
 using System;
 using XSharp;
+using Functions = WindowCommands.Functions;
 #pragma warning disable 1591
 
-namespace WindowCommands
-{
     public partial class MergeFrom : MergeImport
     {
         [XSharp.Internal.ClipperCallingConvention(new string[] { })]
@@ -59,7 +58,7 @@ namespace WindowCommands
             if (oIvMaster.XOrderNo("FEDID") == 0)
             { 
                 oIvMaster.Close();
-                VoterHelpers.Functions.XCdxfile("MASTER", 10);
+                ZipCodes.Functions.XCdxfile("MASTER", 10);
                 oIvMaster = new XUseFile("MASTER","MASTER",true,false,7);
             }
             oIvMasSup.SetOrder("FILE");
@@ -93,8 +92,8 @@ namespace WindowCommands
             }
             cHold = "MD~DDS~DVM~VMD~DO~OD~DC~PHD~PH.D~M.D.~D.D.S.~D.V.M.~V.M.D.~D.O.~O.D.~D.C.";
 
-            bNames = VoterHelpers.Functions.XBoyNames();
-            gNames = VoterHelpers.Functions.XGirlNames();
+            bNames = ZipCodes.Functions.XBoyNames();
+            gNames = ZipCodes.Functions.XGirlNames();
 
             EnableDisableControls(0);
             nRecords = XSharp.RT.Functions.ALen(aLines);
@@ -128,7 +127,7 @@ namespace WindowCommands
                 }
                 cImport = (string)aLines[(int)nRecNo - 1];
                 oDCImportNameFx.Buffer = cImport;
-                VoterHelpers.Functions.XUnix2MIRITRA(cImport);
+                ZipCodes.Functions.XUnix2MIRITRA(cImport);
                 HelpText.Buffer = cImport;
                 aMerge = new __Array(new __Usual[0]);
                 Functions.pIMPORT = (void*)XSharp.Core.Functions.FOpen2(cImport, 0u);
@@ -146,11 +145,11 @@ namespace WindowCommands
                             // line is treated as comma separated.
                             if (XSharp.Core.Functions.Instr("\u001C", cLine))
                             {
-                                aTemp = VoterHelpers.Functions.XDelim2Array(cLine, 28u);
+                                aTemp = ZipCodes.Functions.XDelim2Array(cLine, 28u);
                             }
                             else
                             {
-                                aTemp = VoterHelpers.Functions.XComma2Array(cLine, false, 0u);
+                                aTemp = ZipCodes.Functions.XComma2Array(cLine, false, 0u);
                             }
                             XSharp.RT.Functions.AAdd(aMerge, aTemp);
                         }
@@ -162,7 +161,7 @@ namespace WindowCommands
                 }
                 else
                 {
-                    VoterHelpers.Functions.MsgBox("Couldn't open " + cImport, "File Open Error");
+                    ZipCodes.Functions.MsgBox("Couldn't open " + cImport, "File Open Error");
                 }
                 XSharp.Core.Functions.FClose((IntPtr)Functions.pIMPORT);
                 if (lGoodDelim == false)
@@ -199,7 +198,7 @@ namespace WindowCommands
                     // is not counted.
                     if (!XSharp.Core.Functions.Instr(cType, "F3A/F3N/F3XA/F3XN/F3PA/F3PN/F3LA/F3LN"))
                     {
-                        VoterHelpers.Functions.MsgBox("Appears to be " + cType, cImport + " not Form 3 or Form 1 (" + cType + ")");
+                        ZipCodes.Functions.MsgBox("Appears to be " + cType, cImport + " not Form 3 or Form 1 (" + cType + ")");
                     }
                     else
                     {
@@ -311,7 +310,7 @@ namespace WindowCommands
                             oIvMaster.NoLockAppend();
                             oIvMaster.FIELDPUT(FieldSymbols._fano, nMNo);
                             oIvMaster.FIELDPUT(FieldSymbols._fkey, "2");
-                            oIvMaster.FIELDPUT(FieldSymbols._fedate, VoterHelpers.Functions.XDateToday());
+                            oIvMaster.FIELDPUT(FieldSymbols._fedate, ZipCodes.Functions.XDateToday());
                         }
                         else
                         {
@@ -323,7 +322,7 @@ namespace WindowCommands
                         // the first name into first and middle parts.
                         if (XSharp.RT.Functions.Empty(cMiddle) && XSharp.Core.Functions.Instr(" ", XSharp.Core.Functions.RTrim(cFirst)))
                         {
-                            aMerge = VoterHelpers.Functions.XMIDDLE(cFirst, cMiddle);
+                            aMerge = ZipCodes.Functions.XMIDDLE(cFirst, cMiddle);
                             cFirst = (string)aMerge[0];
                             cMiddle = (string)aMerge[1];
                         }
@@ -339,7 +338,7 @@ namespace WindowCommands
                             }
                             else
                             {
-                                cGuess = VoterHelpers.Functions.XGender(cFirst, bNames, gNames);
+                                cGuess = ZipCodes.Functions.XGender(cFirst, bNames, gNames);
                                 if (cGuess == "M")
                                 {
                                     cPref = "Mr.";
@@ -405,17 +404,17 @@ namespace WindowCommands
                                 // Only the G list passes a flag, and it is true when the global
                                 // code is "F3".
                                 AddGlobalCode(nMNo, Functions.cCounty, oIvGopnKsh, 1, XSharp.RT.Functions.__StringEquals(cGlobalCode, "F3"), dUpdate);
-                                oIvMaster.FIELDPUT(FieldSymbols._flist, VoterHelpers.Functions.XopnCount(nMNo, oIvGopnKsh, false));
+                                oIvMaster.FIELDPUT(FieldSymbols._flist, ZipCodes.Functions.XopnCount(nMNo, oIvGopnKsh, false));
                             }
                             else if (cGlobalType == "V")
                             {
                                 AddGlobalCode(nMNo, Functions.cCounty, oIvVopnKsh, 1, false, dUpdate);
-                                oIvMaster.FIELDPUT(FieldSymbols._fcontact, VoterHelpers.Functions.XopnCount(nMNo, oIvVopnKsh, false));
+                                oIvMaster.FIELDPUT(FieldSymbols._fcontact, ZipCodes.Functions.XopnCount(nMNo, oIvVopnKsh, false));
                             }
                             else if (cGlobalType == "W")
                             {
                                 AddGlobalCode(nMNo, Functions.cCounty, oIvWopnKsh, 1, false, dUpdate);
-                                oIvMaster.FIELDPUT(FieldSymbols._fworker, VoterHelpers.Functions.XopnCount(nMNo, oIvWopnKsh, false));
+                                oIvMaster.FIELDPUT(FieldSymbols._fworker, ZipCodes.Functions.XopnCount(nMNo, oIvWopnKsh, false));
                             }
                         }
 
@@ -460,4 +459,3 @@ namespace WindowCommands
             return (true);
         }
     }
-}

@@ -1,11 +1,10 @@
 using XSharp;
-using VoterHelpers;
+using Functions = WindowCommands.Functions;
+using ZipCodes;
 using RtFunctions = XSharp.RT.Functions;
 using CoreFunctions = XSharp.Core.Functions;
-using HelperFunctions = VoterHelpers.Functions;
+using HelperFunctions = ZipCodes.Functions;
 
-namespace WindowCommands
-{
     public partial class MergeFrom : MergeImport
     {
         [XSharp.Internal.ClipperCallingConvention(new string[] { "nAdd", "oServer", "cKey", "aTemArr" })]
@@ -479,4 +478,3 @@ namespace WindowCommands
             return __Usual._NIL;
         }
     }
-}

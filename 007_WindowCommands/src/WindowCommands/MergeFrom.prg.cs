@@ -3,10 +3,8 @@ using System.Runtime.CompilerServices;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 
-namespace WindowCommands
-{
 	// Data Window Class
 	public partial class MergeFrom : MergeImport
 	{
@@ -21,7 +19,7 @@ namespace WindowCommands
 			for (; nIndex <= XSharp.RT.Functions.ALen(aFees); nIndex = checked(nIndex + 1u))
 			{
 				// Each fee record takes a new transaction number before it is appended.
-				nFee = VoterHelpers.Functions.XGiveMeANumber(FieldSymbols._tno);
+				nFee = ZipCodes.Functions.XGiveMeANumber(FieldSymbols._tno);
 				oIvEopnKsh.NoLockAppend(Array.Empty<__Usual>());
 				oIvEopnKsh.FIELDPUT(new __Usual[]
 				{
@@ -66,13 +64,13 @@ namespace WindowCommands
 				oIvEopnKsh.FIELDPUT(new __Usual[]
 				{
 					FieldSymbols._olog,
-					VoterHelpers.Functions.GLOcOPERATOR
+					ZipCodes.Functions.GLOcOPERATOR
 				});
 				oIvEopnKsh.XReplQ(Array.Empty<__Usual>());
 				oIvRopnKsh.FIELDPUT(new __Usual[]
 				{
 					FieldSymbols._fbranch,
-					VoterHelpers.Functions.GLOnBRANCHNO
+					ZipCodes.Functions.GLOnBRANCHNO
 				});
 				oIvEopnKsh.XReplDT(Array.Empty<__Usual>());
 				if (flag)
@@ -178,10 +176,10 @@ namespace WindowCommands
 			// Any case not covered below returns the default category.
 			cRetVal = cDefCat;
 			__Float nRunTot = (__Float)nAmount;
-			__Date dBeg = VoterHelpers.Functions.XCycleStart((__Date)dDate);
+			__Date dBeg = ZipCodes.Functions.XCycleStart((__Date)dDate);
 			// Instr checks whether the committee type is found within "FUMG"; the categories apply
 			// only to those types and only when the contribution mode is PC.
-			if (XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "Value"), "PC"))
+			if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "Value"), "PC"))
 			{
 				cRetVal = "11A";
 				// A single amount over 200 settles the category without reading the history.
@@ -213,7 +211,7 @@ namespace WindowCommands
 						}), "OT") && __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(new __Usual[]
 						{
 							FieldSymbols._fbranch
-						}), VoterHelpers.Functions.GLOnBRANCHNO) && (__Date)oIvRopnKsh.FIELDGET(new __Usual[]
+						}), ZipCodes.Functions.GLOnBRANCHNO) && (__Date)oIvRopnKsh.FIELDGET(new __Usual[]
 						{
 							FieldSymbols._odate
 						}) >= dBeg && oIvRopnKsh.FIELDGET(new __Usual[]
@@ -294,9 +292,9 @@ namespace WindowCommands
 			cRetVal = XSharp.Core.Functions.Upper(XSharp.Core.Functions.SubStr2(cCat, 3u));
 			// This test is the reverse of CatFigure's: the branch runs only when the committee
 			// type is not found within "FUMG".
-			if (!XSharp.Core.Functions.Instr(VoterHelpers.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "Value"), "PC"))
+			if (!XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "Value"), "PC"))
 			{
-				if (XSharp.RT.Functions.__StringEquals(VoterHelpers.Functions.GLOcBRNSTATE, "VA"))
+				if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "VA"))
 				{
 					if (XSharp.RT.Functions.__StringEquals(cCat, "SB"))
 					{
@@ -320,4 +318,3 @@ namespace WindowCommands
 			return cRetVal;
 		}
 	}
-}

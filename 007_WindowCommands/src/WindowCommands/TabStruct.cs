@@ -3,13 +3,11 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 using solreTor.bBrowser;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-namespace WindowCommands
-{
 	public class TabStruct : XSearchTab
 	{
 		protected solreTor.bBrowser.bBrowser oDCbImportFields;
@@ -448,11 +446,11 @@ namespace WindowCommands
 			int i;
 			uint nCount;
 
-			aImpData = VoterHelpers.Functions.XDelim2Array((string)cStruct, Asc("~"));
+			aImpData = ZipCodes.Functions.XDelim2Array((string)cStruct, Asc("~"));
 			anAvailable = new __Array();
 			for (nCount = 1; nCount <= ALen(aImpData); nCount++)
 			{
-				AAdd(anAvailable, VoterHelpers.Functions.XComma2Array((string)aImpData[(int)nCount - 1], false, 0));
+				AAdd(anAvailable, ZipCodes.Functions.XComma2Array((string)aImpData[(int)nCount - 1], false, 0));
 			}
 			// The current record is saved so the user's position in the pairing grid is restored
 			// after the full pass.
@@ -485,13 +483,13 @@ namespace WindowCommands
 				Send(((VO.Control)oDCbFilpac).Server, "Skip", 1);
 			}
 			Send(((VO.Control)oDCbFilpac).Server, "GoTo", i);
-			aImpData = VoterHelpers.Functions.XDelim2Array((string)cImport, Asc("~"));
+			aImpData = ZipCodes.Functions.XDelim2Array((string)cImport, Asc("~"));
 			anAvailable = new __Array();
 			for (nCount = 1; nCount <= ALen(aImpData); nCount++)
 			{
-				AAdd(anAvailable, VoterHelpers.Functions.XComma2Array((string)aImpData[(int)nCount - 1], false, 0));
+				AAdd(anAvailable, ZipCodes.Functions.XComma2Array((string)aImpData[(int)nCount - 1], false, 0));
 			}
-			VoterHelpers.Functions.XBuildGrid(oDCbImportFields, aIHeader, anAvailable);
+			ZipCodes.Functions.XBuildGrid(oDCbImportFields, aIHeader, anAvailable);
 			// The import grid is shown only when the saved layout lists at least one heading.
 			if (ALen(anAvailable) != 0)
 			{
@@ -682,7 +680,7 @@ namespace WindowCommands
 			AAdd(aBHeader, new __Array(new __Usual[] { "B2ELEMENT", "N", 3, 0, "Import Element" }));
 			AAdd(aBHeader, new __Array(new __Usual[] { "BCOMMENT", "C", 80, 0, "Description" }));
 			FilpacFields();
-			VoterHelpers.Functions.XBuildGrid(oDCbFilpac, aBHeader, aBData);
+			ZipCodes.Functions.XBuildGrid(oDCbFilpac, aBHeader, aBData);
 			// The grid is built from aBHeader and aBData, so each aBData row must keep the same
 			// eight positions: include flag, field name, length, vote-history slot, symbol, import
 			// heading, import element, description.
@@ -717,7 +715,7 @@ namespace WindowCommands
 			aIData = new __Array();
 			AAdd(aIHeader, new __Array(new __Usual[] { "BFIELD", "C", 25, 0, "Import Field" }));
 			AAdd(aIHeader, new __Array(new __Usual[] { "BELEMENT", "N", 3, 0, "Element" }));
-			VoterHelpers.Functions.XBuildGrid(oDCbImportFields, aIHeader, aIData);
+			ZipCodes.Functions.XBuildGrid(oDCbImportFields, aIHeader, aIData);
 			oDCbImportFields.Title = " <-- Import Fields  <--";
 			oDCbImportFields.TitleView.Foreground = new Color(4);
 			oDCbImportFields.TitleView.Options = 4;
@@ -796,4 +794,3 @@ namespace WindowCommands
 			return cRecStr;
 		}
 	}
-}

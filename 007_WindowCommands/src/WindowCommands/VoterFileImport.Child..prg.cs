@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using static WindowCommands.Functions;
 
-namespace WindowCommands
-{
 	public partial class VoterFileImport : XDataWindow
 	{
 		/// <summary>
@@ -105,4 +103,3 @@ namespace WindowCommands
 			return XSharp.__Usual._NIL;
 		}
 	}
-}

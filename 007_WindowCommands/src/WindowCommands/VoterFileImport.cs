@@ -2,12 +2,10 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using XSharp.RDD.Enums;
-using VoterHelpers;
+using ZipCodes;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
-namespace WindowCommands
-{
     public partial class VoterFileImport : XDataWindow
     {
         [ClipperCallingConvention(new string[] { })]
@@ -17,14 +15,14 @@ namespace WindowCommands
             string cBackupPath;
             __Array aBackups;
             __Date dTODAY;
-            dTODAY = VoterHelpers.Functions.XDateToday();
+            dTODAY = ZipCodes.Functions.XDateToday();
             lBackup = false;
             cBackupPath = "";
             if (__Usual.__InexactEquals(oDCFastCBX.Checked, true))
             {
                 return true;
             }
-            cBackupPath = Core.RTrim(Core.SubStr3((string)VoterHelpers.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fbackup), 61, 60));
+            cBackupPath = Core.RTrim(Core.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FieldSymbols._fbackup), 61, 60));
             if (!RT.Empty(cBackupPath))
             {
                 if (Core.SubStr3(cBackupPath, Core.SLen(cBackupPath), 1) != "\\")
@@ -138,7 +136,7 @@ namespace WindowCommands
             }
             else
             {
-                VoterHelpers.Functions.MsgBox("The system cannot import a file of this type. Call tech support to see if there's an upgrade available.  You may first need to send Tordanix a sample of this file.", "Unrecognized file type (2)");
+                ZipCodes.Functions.MsgBox("The system cannot import a file of this type. Call tech support to see if there's an upgrade available.  You may first need to send Tordanix a sample of this file.", "Unrecognized file type (2)");
                 return false;
             }
 
@@ -159,7 +157,7 @@ namespace WindowCommands
                 cRecord = RT.StrTran(cRecord, Core.Chr(nDelimiter), ",");
             }
 
-            aInputFlds = VoterHelpers.Functions.XComma2Array(cRecord, false, 0);
+            aInputFlds = ZipCodes.Functions.XComma2Array(cRecord, false, 0);
             if (cImportType == "VV" || RT.ALen(aStruct) == RT.ALen(aInputFlds))
             {
                 HelpText.Buffer = "Counting records . . . Please wait.";
@@ -193,11 +191,11 @@ namespace WindowCommands
                 }
                 if (nDelimiter > 0)
                 {
-                    aInputFlds = VoterHelpers.Functions.XDelim2Array(cRecord, nDelimiter);
+                    aInputFlds = ZipCodes.Functions.XDelim2Array(cRecord, nDelimiter);
                 }
                 else
                 {
-                    aInputFlds = VoterHelpers.Functions.XComma2Array(cRecord, false, 0);
+                    aInputFlds = ZipCodes.Functions.XComma2Array(cRecord, false, 0);
                 }
                 if (Core.Instr(cImportType, "RPV /VABE/VABU/VABV"))
                 {
@@ -222,7 +220,7 @@ namespace WindowCommands
                 cMsg = "The import file has " +
                     Core.LTrim(RT.Str2((double)RT.ALen(aInputFlds), 3)) + " fields, while the system is looking for " + Core.LTrim(RT.Str2((double)RT.ALen(aStruct), 4)) + ".";
                 cMsg = cMsg + "Either you've chosen the wrong file (or an outdated file) or the Tordanix program needs to be updated to accomodate recent changes.  OR the file might be slightly unreadable.  Call the support line if you require assistance.  You may need to email the file to Tordanix support.";
-                VoterHelpers.Functions.MsgBox(cMsg, "Inconsistent Fields (" + Core.RTrim(cImportType) + ")");
+                ZipCodes.Functions.MsgBox(cMsg, "Inconsistent Fields (" + Core.RTrim(cImportType) + ")");
                 return false;
             }
 
@@ -267,8 +265,8 @@ namespace WindowCommands
                     }
                     if (__Usual.__InexactNotEquals(aImport[(int)i - 1, 1], Core.RTrim((string)aStruct[(int)i - 1, 1])))
                     {
-                        fieldmatch = fieldmatch + "FIELD #" + Core.LTrim(RT.Str2((double)i, 4)) + " in the import file (" + fieldtype + ") is " + VoterHelpers.Functions.XSayFieldType((string)aImport[(int)i - 1, 1]);
-                        fieldmatch = fieldmatch + "; Should be " + VoterHelpers.Functions.XSayFieldType((string)aStruct[(int)i - 1, 1]) + ".\r\n\r\n";
+                        fieldmatch = fieldmatch + "FIELD #" + Core.LTrim(RT.Str2((double)i, 4)) + " in the import file (" + fieldtype + ") is " + ZipCodes.Functions.XSayFieldType((string)aImport[(int)i - 1, 1]);
+                        fieldmatch = fieldmatch + "; Should be " + ZipCodes.Functions.XSayFieldType((string)aStruct[(int)i - 1, 1]) + ".\r\n\r\n";
                         if (++problemCount > 4)
                         {
                             break;
@@ -301,7 +299,7 @@ namespace WindowCommands
                     " reported: \r\n\r\n" + fieldmatch;
                 cMsg = fieldmatch + "Either you've chosen the wrong file (or an outdated ";
                 cMsg = cMsg + "file) or the Tordanix program needs to be updated to accomodate recent changes.  Call the support line if you require assistance.";
-                VoterHelpers.Functions.MsgBox(cMsg, "Inconsistent File Type (" + Core.RTrim(cImportType) + ")");
+                ZipCodes.Functions.MsgBox(cMsg, "Inconsistent File Type (" + Core.RTrim(cImportType) + ")");
                 return false;
             }
             return true;
@@ -320,7 +318,7 @@ namespace WindowCommands
                 Functions.oIMPORT = new XUseFile(Core.RTrim(Core.Upper((string)oDCFileNameSLE.Buffer)), "", false, false, 7);
                 if (!(bool)Functions.oIMPORT.Used)
                 {
-                    VoterHelpers.Functions.MsgBox("Couldn't open " + Core.RTrim((string)oDCFileNameSLE.Buffer) +
+                    ZipCodes.Functions.MsgBox("Couldn't open " + Core.RTrim((string)oDCFileNameSLE.Buffer) +
                         ".  Check to see if the file is correctly named, and " +
                         "that it is a standard FoxPro DBF file.", "File Open Error");
                     lResult = false;
@@ -336,7 +334,7 @@ namespace WindowCommands
                 Functions.pIMPORT = (void*)Core.FOpen2(Core.RTrim((string)oDCFileNameSLE.Buffer), 0);
                 if ((IntPtr)Functions.pIMPORT == Core.F_ERROR)
                 {
-                    VoterHelpers.Functions.MsgBox("Couldn't open " + Core.RTrim((string)oDCFileNameSLE.Buffer) +
+                    ZipCodes.Functions.MsgBox("Couldn't open " + Core.RTrim((string)oDCFileNameSLE.Buffer) +
                         ".  Check to see if the file is correctly named, and " +
                         "that it is a standard ASCII text file.", "File Open Error");
                     lResult = false;
@@ -390,24 +388,24 @@ namespace WindowCommands
             __Usual cCode = nArgs >= 2 ? args[1] : __Usual._NIL;
             __Usual cDesc = nArgs >= 3 ? args[2] : __Usual._NIL;
             string oldIndex;
-            oldIndex = (string)VoterHelpers.Functions.GLOoIVCODES0.OrderInfo((int)DbOrder_Info.DBOI_NAME);
+            oldIndex = (string)ZipCodes.Functions.GLOoIVCODES0.OrderInfo((int)DbOrder_Info.DBOI_NAME);
             if (oldIndex != "CODE")
             {
-                VoterHelpers.Functions.GLOoIVCODES0.SetOrder("CODE");
+                ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
             }
-            if (!(bool)VoterHelpers.Functions.GLOoIVCODES0.Seek(cType + cCode, false, false))
+            if (!(bool)ZipCodes.Functions.GLOoIVCODES0.Seek(cType + cCode, false, false))
             {
-                VoterHelpers.Functions.GLOoIVCODES0.LockAppend();
-                VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._ftype, cType);
-                VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fcode, cCode);
-                VoterHelpers.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fdesc, cDesc);
+                ZipCodes.Functions.GLOoIVCODES0.LockAppend();
+                ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._ftype, cType);
+                ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fcode, cCode);
+                ZipCodes.Functions.GLOoIVCODES0.FIELDPUT(FieldSymbols._fdesc, cDesc);
 
-                VoterHelpers.Functions.GLOoIVCODES0.XReplQ();
-                VoterHelpers.Functions.GLOoIVCODES0.XReplDT();
+                ZipCodes.Functions.GLOoIVCODES0.XReplQ();
+                ZipCodes.Functions.GLOoIVCODES0.XReplDT();
             }
             if (oldIndex != "CODE")
             {
-                VoterHelpers.Functions.GLOoIVCODES0.SetOrder(oldIndex);
+                ZipCodes.Functions.GLOoIVCODES0.SetOrder(oldIndex);
             }
             return __Usual._NIL;
         }
@@ -504,4 +502,3 @@ namespace WindowCommands
             return __Usual._NIL;
         }
     }
-}
