@@ -3,7 +3,7 @@ using ZipCodes;
 using XSharp;
 using System.Runtime.CompilerServices;
 
-public class AbsEarlyWindow : XDataWindow
+public partial class AbsEarlyWindow : XDataWindow
 {
 	#region Controls
 	protected XPushButton oCCPBInfo;

@@ -5,7 +5,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
 
-public class AccCheckWindow : XDialogWindow
+public partial class AccCheckWindow : XDialogWindow
 {
 
     // Fields

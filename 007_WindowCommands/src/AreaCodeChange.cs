@@ -5,7 +5,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
 ///<summary>Form AreaCodeChange<br/>Class to represent the VO Dialog Window AreaCodeChange</summary>
-public class AreaCodeChange : XDialogWindow
+public partial class AreaCodeChange : XDialogWindow
 {
 	protected XTextSLE oDCOldCodeSLE;
 	protected XTextSLE oDCNewCodeSLE;

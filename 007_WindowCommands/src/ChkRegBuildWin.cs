@@ -2,7 +2,7 @@ using XSharp;
 using RtFunctions = XSharp.RT.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 
-public class ChkRegBuildWin : XDialogWindow
+public partial class ChkRegBuildWin : XDialogWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

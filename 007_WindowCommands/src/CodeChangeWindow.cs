@@ -3,7 +3,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class CodeChangeWindow : XDataWindow
+public partial class CodeChangeWindow : XDataWindow
 {
 	protected XArraySLE oDCGlobalTypeSLE;
 	protected XCodesSLE oDCFromCodeSLE;

@@ -3,7 +3,7 @@ using XSharp.Internal;
 using XCore = XSharp.Core.Functions;
 using XRT = XSharp.RT.Functions;
 
-public class CombineClients : DupWindow
+public partial class CombineClients : DupWindow
 {
     protected XTabControl oDCTabControl1;
     protected TabComb1 oTPTABCOMB1;

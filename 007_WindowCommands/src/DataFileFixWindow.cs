@@ -6,7 +6,7 @@ using RtFn = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
 using ClipperCallingConvention = XSharp.Internal.ClipperCallingConventionAttribute;
 
-public class DataFileFixWindow : XDataWindowModal
+public partial class DataFileFixWindow : XDataWindowModal
 {
 	protected XPushButton oCCPBDisplay;
 

@@ -13,7 +13,7 @@ using global::System.Reflection;
 /// Dialog that rebuilds every index listed in GLOaCDXLIST, but only after XCheckMultiIn grants
 /// exclusive use.
 /// </summary>
-public class DataFileReorWindow : XDialogWindow
+public partial class DataFileReorWindow : XDialogWindow
 {
 
     protected XPushButton oCCPBStart;

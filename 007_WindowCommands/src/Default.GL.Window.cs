@@ -3,7 +3,7 @@ using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class DefaultGLWindow : XDialogWindow
+public partial class DefaultGLWindow : XDialogWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

@@ -4,7 +4,7 @@ using VO;
 using XSharp;
 using XSharp.Internal;
 
-public class DefaultCatWindow : XDataWindow
+public partial class DefaultCatWindow : XDataWindow
 {
 	// Fields
 	protected XDateSLE oDCDate1SLE;

@@ -5,7 +5,7 @@ using XSharp;
 /// Window that removes repeated entries of one code per record in the chosen support file, keeping
 /// the most recent.
 /// </summary>
-public class DupCodeWindow : XDataWindow
+public partial class DupCodeWindow : XDataWindow
 {
 	protected XArraySLE oDCTypeSLE;
 	protected XCodesSLE oDCCodeSLE;

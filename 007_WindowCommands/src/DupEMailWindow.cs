@@ -4,7 +4,7 @@ using VO;
 using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 
-public class DupEMailWindow : DupWindow
+public partial class DupEMailWindow : DupWindow
 {
 	private const int XDbfDriver = 7;
 	private const byte OpenReadWrite = 3;

@@ -6,7 +6,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static ZipCodes.Functions;
 
-public class ElectPeriodFixWin : XDialogWindow
+public partial class ElectPeriodFixWin : XDialogWindow
 {
     protected XPGYRSLE ElectionPeriodEdit;
     protected XDescControl ElectionPeriodDescEdit;

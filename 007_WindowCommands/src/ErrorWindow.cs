@@ -14,7 +14,7 @@ using global::System.Reflection;
 /// Steps through the VOERROR.LOG entries, each of which starts at the text "Visual Objects";
 /// nPoint1 and nPoint2 are the 1-based start and end of the shown entry.
 /// </summary>
-public class ErrorWindow : XDataWindow
+public partial class ErrorWindow : XDataWindow
 {
 
     protected XPushButton oCCPBDisplay;

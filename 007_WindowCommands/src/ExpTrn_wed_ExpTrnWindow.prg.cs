@@ -2,7 +2,7 @@ using System;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
-public class ExpTrnWindow : XDataWindow
+public partial class ExpTrnWindow : XDataWindow
 {
 	protected VO.CheckBox oDCExportCBX;
 	protected XDateSLE oDCDateSLE;

@@ -6,7 +6,7 @@ using RTFuncs = XSharp.RT.Functions;
 /// <summary>
 /// The FieldReplWindow class.
 /// </summary>
-public class FieldReplWindow : XDialogWindow
+public partial class FieldReplWindow : XDialogWindow
 {
     protected CheckBox oDCCityCBX;
     protected XTextSLE oDCCity1SLE;

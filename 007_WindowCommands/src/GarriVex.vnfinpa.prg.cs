@@ -6,7 +6,7 @@ using Helpers = ZipCodes.Functions;
 /// <summary>
 /// The AutoScrubWin WINDOW
 /// </summary>
-public class AutoScrubWin : DupWindow
+public partial class AutoScrubWin : DupWindow
 {
     protected XDateSLE oDCCycleStartSLE;
     protected XFixedText oDCCycleStartFx;

@@ -9,7 +9,7 @@ using static ZipCodes.Functions;
 /// Screen for undoing a past import: lists IMPHIS entries, and on confirmation deletes the records
 /// that the import's login added or updated between the chosen start and finish stamps.
 /// </summary>
-public class ImportRewindWin : XDataWindow
+public partial class ImportRewindWin : XDataWindow
 {
 	protected solreTor.bBrowser.bBrowser oDCbImportHist;
 	protected XPushButtonBold oCCPBClear;

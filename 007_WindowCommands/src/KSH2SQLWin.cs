@@ -14,7 +14,7 @@ using __Psz = XSharp.__Psz;
 using __Usual = XSharp.__Usual;
 using String = System.String;
 
-public class KSH2SQLWin : XDataWindow
+public partial class KSH2SQLWin : XDataWindow
 {
 #pragma warning disable 649
     protected XTextSLE oDCFolderSLE;

@@ -10,7 +10,7 @@ using VO;
 /// "4" vendor), or, with the global box checked, turns nameless individuals that have a company
 /// into organizations across the whole file.
 /// </summary>
-public class KeyChangeWindow : XDataWindow
+public partial class KeyChangeWindow : XDataWindow
 {
 	protected XFixedText oDCFxType;
 	protected XLookupCtrl oDCLookupSLE;

@@ -7,7 +7,7 @@ using static ZipCodes.Functions;
 /// <summary>
 /// Browse window whose data server is always the shared master file.
 /// </summary>
-public class MasterBrowseSub : DataWindow
+public partial class MasterBrowseSub : DataWindow
 {
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "oServer", "uExtra" })]
 	public override __Usual PostInit(params __Usual[] args)

@@ -5,7 +5,7 @@ using ZipCodes;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class MasterBrowseWin : XDataWindow
+public partial class MasterBrowseWin : XDataWindow
 {
 	
 	protected DataListView oDCMasterView;

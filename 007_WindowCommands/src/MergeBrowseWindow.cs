@@ -3,7 +3,7 @@
 using XSharp;
 using solreTor.bBrowser;
 
-public class MergeBrowseWindow : XDataWindow
+public partial class MergeBrowseWindow : XDataWindow
 {
     protected bBrowser oDCbImportBrowser;
 

@@ -10,7 +10,7 @@ using static XSharp.RT.Functions;
 using static WindowCommands.Functions;
 
 
-public class PostalImport : MergeImport
+public partial class PostalImport : MergeImport
 {
     protected XTextSLE oDCFileNameSLE;
     protected XPushButton oCCPBSelect;

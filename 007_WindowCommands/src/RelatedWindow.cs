@@ -5,7 +5,7 @@ using CoreFunc = XSharp.Core.Functions;
 using RtFunc = XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class RelatedWindow : XDialogWindow
+public partial class RelatedWindow : XDialogWindow
 {
     private const int DBOI_NAME = 5;
 

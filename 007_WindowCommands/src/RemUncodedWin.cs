@@ -6,7 +6,7 @@ using Helpers = ZipCodes.Functions;
 
 // DELETE RECORDS WITH NO SUPPORTING DATA
 
-public class RemUncodedWin : XDialogWindow
+public partial class RemUncodedWin : XDialogWindow
 {
     protected XCheckBox10 oDCKeepVotersCBX;
     protected XCheckBox10 oDCKeepPhoneSecCBX;

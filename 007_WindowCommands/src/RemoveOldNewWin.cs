@@ -5,7 +5,7 @@ using XSharp;
 /// Deletes the program files of the other installed edition from GLOcPROGPATH and reports expected,
 /// found and erased counts.
 /// </summary>
-public class RemoveOldNewWin : XDialogWindow {
+public partial class RemoveOldNewWin : XDialogWindow {
  protected XPushButton oCCPBCancel;
  protected XPushButton oCCPBStart;
  protected XFixedText oDCFxInfo;

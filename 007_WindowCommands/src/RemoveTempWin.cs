@@ -7,7 +7,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class RemoveTempWin : XDialogWindow
+public partial class RemoveTempWin : XDialogWindow
 {
 	
 	protected XPushButtonBold oCCPBCancel;

@@ -7,7 +7,7 @@ using RT = XSharp.RT.Functions;
 using Helpers = ZipCodes.Functions;
 using Globals = WindowCommands.Functions;
 
-public class SpecialImport : MergeImport
+public partial class SpecialImport : MergeImport
 {
     protected XComboBox oDCImportTypeCMB;
     protected VO.GroupBox oDCImportTypeGB;

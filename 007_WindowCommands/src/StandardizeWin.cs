@@ -6,7 +6,7 @@ using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 using Helpers = ZipCodes.Functions;
 
-public class StandardizeWin : XDialogWindow
+public partial class StandardizeWin : XDialogWindow
 {
 	protected PushButton oCCPBStart;
 	protected PushButton oCCPBCancelAbort;
@@ -317,7 +317,7 @@ public class StandardizeWin : XDialogWindow
 	}
 }
 
-public class AddrSepWindow : XDataWindow
+public partial class AddrSepWindow : XDataWindow
 {
 	protected FixedText oDCAddrFx;
 	protected XTextSLE oDCAddrSLE;

@@ -4,7 +4,7 @@ using XSharp;
 using XSharp.RDD;
 using XSharp.RDD.Enums;
 
-public class TabComb1 : XTabPage
+public partial class TabComb1 : XTabPage
 {
     protected XPrefixSLE oDCPrefixSLE;
     protected XTextSLE oDCFNameSLE;

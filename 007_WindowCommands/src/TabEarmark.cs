@@ -15,7 +15,7 @@ using Globals = ZipCodes.Functions;
 /// Tab that lists the earmarked contributions of the committee chosen in CmteSLE and shows details
 /// of the row the user double-clicks.
 /// </summary>
-public class TabEarmark : XSearchTab
+public partial class TabEarmark : XSearchTab
 {
 	protected XOrgSLE oDCCmteSLE;
 	protected XLookupCtrl oDCDescSLE;

@@ -14,7 +14,7 @@ using Globals = ZipCodes.Functions;
 /// Tab that collects the disbursement code, the vendor and the fee aggregation method used when
 /// FEE_AMT is matched on import.
 /// </summary>
-public class TabExpense : XSearchTab
+public partial class TabExpense : XSearchTab
 {
 	protected XCheckBoxBold oDCAggr1CBX;
 	protected XCheckBoxBold oDCAggr2CBX;

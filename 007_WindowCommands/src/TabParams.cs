@@ -3,7 +3,7 @@ using XSharp;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class TabParams : XSearchTab
+public partial class TabParams : XSearchTab
 {
 	// Generated fields:
 	protected XCheckBox10 oDCCapsCBX;

@@ -7,7 +7,7 @@ using static XSharp.RT.Functions;
 
 #pragma warning disable RK0436
 
-public class UniqueIDWindow : XDataWindow {
+public partial class UniqueIDWindow : XDataWindow {
 	protected XPushButton oCCPBInfo;
 	protected XPushButton oCCPBStart;
 	protected VO.PushButton oCCPBCancel;

@@ -7,7 +7,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using FPFunctions = WindowCommands.Functions;
 
-public class WebImport : MergeImport
+public partial class WebImport : MergeImport
 {
     protected XTextSLE oDCFileNameSLE;
     protected VO.FixedText oDCImportNameFx;

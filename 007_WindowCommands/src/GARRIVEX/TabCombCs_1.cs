@@ -7,7 +7,7 @@ using XSharp.VO;
     /// <summary>
     /// The TabComb2 class.
     /// </summary>
-    public class TabComb2 : XTabPage
+    public partial class TabComb2 : XTabPage
     {
         protected XHomeWorkMSLE oDCSecondaryHWSLE;
         protected XTextSLE oDCEmpAddr1SLE;
@@ -169,7 +169,7 @@ using XSharp.VO;
     /// <summary>
     /// The TabComb3 class.
     /// </summary>
-    public class TabComb3 : XTabPage
+    public partial class TabComb3 : XTabPage
     {
         protected XTextSLE oDCPh1DescSLE;
         protected XPhoneSLE oDCPhone1SLE;

@@ -8,7 +8,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-	public class TabStruct : XSearchTab
+	public partial class TabStruct : XSearchTab
 	{
 		protected solreTor.bBrowser.bBrowser oDCbImportFields;
 		protected solreTor.bBrowser.bBrowser oDCbFilpac;

@@ -1,0 +1,133 @@
+// The constructor that builds the window's controls, which the class lacked: each control field
+// the class declares, with its id from the window's control ids where they exist, in a plain
+// layout (fields top to bottom in columns, push buttons on the right), named after the field.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class ImpTrnWindow
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public ImpTrnWindow(params __Usual[] args) : base(args)
+	{
+		__Usual oWindow = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
+		__Usual iCtlID = args != null && args.Length >= 3 ? args[2] : __Usual._NIL;
+
+		oDCFileNameSLE = new XTextSLE(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FILENAMESLE, new Point(10, 10), new Dimension(250, 20));
+		oDCFileNameSLE.HyperLabel = new HyperLabel(new __Symbol("FileNameSLE"), "File Name");
+		oCCPBStart = new XPushButton(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_PBSTART, new Point(1640, 10), new Dimension(110, 24), "Start");
+		oCCPBStart.HyperLabel = new HyperLabel(new __Symbol("PBStart"), "Start");
+		oCCPBCancel = new PushButton(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_PBCANCEL, new Point(1640, 40), new Dimension(110, 24), "Cancel");
+		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
+		oDCPrintBar = new XProgressBar(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_PRINTBAR, new Point(10, 34), new Dimension(250, 20));
+		oDCFxHelp = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXHELP, new Point(10, 58), new Dimension(250, 20), "");
+		oDCImportFx = new FixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_IMPORTFX, new Point(10, 82), new Dimension(250, 20), "Import:");
+		oDCFileFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FILEFX, new Point(10, 106), new Dimension(250, 20), "File:");
+		oDCCheckedFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHECKEDFX, new Point(10, 130), new Dimension(250, 20), "Checked:");
+		oDCSkippedFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_SKIPPEDFX, new Point(10, 154), new Dimension(250, 20), "Skipped:");
+		oDCAddedFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_ADDEDFX, new Point(10, 178), new Dimension(250, 20), "Added:");
+		oDCChangedFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHANGEDFX, new Point(10, 202), new Dimension(250, 20), "Changed:");
+		oDCMasFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_MASFX, new Point(10, 226), new Dimension(250, 20), "Mas:");
+		oDCFxMasCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXMASCHECK, new Point(10, 250), new Dimension(250, 20), "");
+		oDCFxMasSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXMASSKIP, new Point(10, 274), new Dimension(250, 20), "");
+		oDCFxMasAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXMASADD, new Point(10, 298), new Dimension(250, 20), "");
+		oDCFxMasChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXMASCHANGE, new Point(10, 322), new Dimension(250, 20), "");
+		oDCBranchFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_BRANCHFX, new Point(10, 346), new Dimension(250, 20), "Branch:");
+		oDCFxBranchCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXBRANCHCHECK, new Point(10, 370), new Dimension(250, 20), "");
+		oDCFxBranchSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXBRANCHSKIP, new Point(10, 394), new Dimension(250, 20), "");
+		oDCFxBranchAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXBRANCHADD, new Point(10, 418), new Dimension(250, 20), "");
+		oDCFxBranchChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXBRANCHCHANGE, new Point(10, 442), new Dimension(250, 20), "");
+		oDCFileFx1 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FILEFX1, new Point(10, 466), new Dimension(250, 20), "File1");
+		oDCCheckedFx1 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHECKEDFX1, new Point(280, 10), new Dimension(250, 20), "Checked1");
+		oDCSkippedFx1 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_SKIPPEDFX1, new Point(280, 34), new Dimension(250, 20), "Skipped1");
+		oDCAddedFx1 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_ADDEDFX1, new Point(280, 58), new Dimension(250, 20), "Added1");
+		oDCChangedFx1 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHANGEDFX1, new Point(280, 82), new Dimension(250, 20), "Changed1");
+		oDCCodesFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CODESFX, new Point(280, 106), new Dimension(250, 20), "Codes:");
+		oDCFxComCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCOMCHECK, new Point(280, 130), new Dimension(250, 20), "");
+		oDCFxComSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCOMSKIP, new Point(280, 154), new Dimension(250, 20), "");
+		oDCFxComAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCOMADD, new Point(280, 178), new Dimension(250, 20), "");
+		oDCFxComChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCOMCHANGE, new Point(280, 202), new Dimension(250, 20), "");
+		oDCCpgFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CPGFX, new Point(280, 226), new Dimension(250, 20), "Cpg:");
+		oDCFxCpgCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCPGCHECK, new Point(280, 250), new Dimension(250, 20), "");
+		oDCFxCpgSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCPGSKIP, new Point(280, 274), new Dimension(250, 20), "");
+		oDCFxCpgAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCPGADD, new Point(280, 298), new Dimension(250, 20), "");
+		oDCFxCpgChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCPGCHANGE, new Point(280, 322), new Dimension(250, 20), "");
+		oDCGlaFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_GLAFX, new Point(280, 346), new Dimension(250, 20), "Gla:");
+		oDCFxGlaCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGLACHECK, new Point(280, 370), new Dimension(250, 20), "");
+		oDCFxGlaSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGLASKIP, new Point(280, 394), new Dimension(250, 20), "");
+		oDCFxGlaAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGLAADD, new Point(280, 418), new Dimension(250, 20), "");
+		oDCFxGlaChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGLACHANGE, new Point(280, 442), new Dimension(250, 20), "");
+		oDCLocFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_LOCFX, new Point(280, 466), new Dimension(250, 20), "Loc:");
+		oDCFxLocCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOCCHECK, new Point(550, 10), new Dimension(250, 20), "");
+		oDCFxLocSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOCSKIP, new Point(550, 34), new Dimension(250, 20), "");
+		oDCFxLocAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOCADD, new Point(550, 58), new Dimension(250, 20), "");
+		oDCFxLocChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOCCHANGE, new Point(550, 82), new Dimension(250, 20), "");
+		oDCPctFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_PCTFX, new Point(550, 106), new Dimension(250, 20), "Pct:");
+		oDCFxPctCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXPCTCHECK, new Point(550, 130), new Dimension(250, 20), "");
+		oDCFxPctSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXPCTSKIP, new Point(550, 154), new Dimension(250, 20), "");
+		oDCFxPctAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXPCTADD, new Point(550, 178), new Dimension(250, 20), "");
+		oDCFxPctChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXPCTCHANGE, new Point(550, 202), new Dimension(250, 20), "");
+		oDCFileFx2 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FILEFX2, new Point(550, 226), new Dimension(250, 20), "File2");
+		oDCCheckedFx2 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHECKEDFX2, new Point(550, 250), new Dimension(250, 20), "Checked2");
+		oDCSkippedFx2 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_SKIPPEDFX2, new Point(550, 274), new Dimension(250, 20), "Skipped2");
+		oDCAddedFx2 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_ADDEDFX2, new Point(550, 298), new Dimension(250, 20), "Added2");
+		oDCChangedFx2 = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CHANGEDFX2, new Point(550, 322), new Dimension(250, 20), "Changed2");
+		oDCCregFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CREGFX, new Point(550, 346), new Dimension(250, 20), "Creg:");
+		oDCFxCregCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCREGCHECK, new Point(550, 370), new Dimension(250, 20), "");
+		oDCFxCregSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCREGSKIP, new Point(550, 394), new Dimension(250, 20), "");
+		oDCFxCregAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCREGADD, new Point(550, 418), new Dimension(250, 20), "");
+		oDCFxCregChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCREGCHANGE, new Point(550, 442), new Dimension(250, 20), "");
+		oDCRopnFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_ROPNFX, new Point(550, 466), new Dimension(250, 20), "Ropn:");
+		oDCFxRopnCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXROPNCHECK, new Point(820, 10), new Dimension(250, 20), "");
+		oDCFxRopnSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXROPNSKIP, new Point(820, 34), new Dimension(250, 20), "");
+		oDCFxRopnAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXROPNADD, new Point(820, 58), new Dimension(250, 20), "");
+		oDCFxRopnChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXROPNCHANGE, new Point(820, 82), new Dimension(250, 20), "");
+		oDCEopnFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_EOPNFX, new Point(820, 106), new Dimension(250, 20), "Eopn:");
+		oDCFxEopnCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXEOPNCHECK, new Point(820, 130), new Dimension(250, 20), "");
+		oDCFxEopnSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXEOPNSKIP, new Point(820, 154), new Dimension(250, 20), "");
+		oDCFxEopnAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXEOPNADD, new Point(820, 178), new Dimension(250, 20), "");
+		oDCFxEopnChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXEOPNCHANGE, new Point(820, 202), new Dimension(250, 20), "");
+		oDCGopnFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_GOPNFX, new Point(820, 226), new Dimension(250, 20), "Gopn:");
+		oDCFxGopnCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGOPNCHECK, new Point(820, 250), new Dimension(250, 20), "");
+		oDCFxGopnSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGOPNSKIP, new Point(820, 274), new Dimension(250, 20), "");
+		oDCFxGopnAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGOPNADD, new Point(820, 298), new Dimension(250, 20), "");
+		oDCFxGopnChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXGOPNCHANGE, new Point(820, 322), new Dimension(250, 20), "");
+		oDCVopnFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_VOPNFX, new Point(820, 346), new Dimension(250, 20), "Vopn:");
+		oDCFxVopnCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXVOPNCHECK, new Point(820, 370), new Dimension(250, 20), "");
+		oDCFxVopnSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXVOPNSKIP, new Point(820, 394), new Dimension(250, 20), "");
+		oDCFxVopnAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXVOPNADD, new Point(820, 418), new Dimension(250, 20), "");
+		oDCFxVopnChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXVOPNCHANGE, new Point(820, 442), new Dimension(250, 20), "");
+		oDCWopnFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_WOPNFX, new Point(820, 466), new Dimension(250, 20), "Wopn:");
+		oDCFxWopnCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWOPNCHECK, new Point(1090, 10), new Dimension(250, 20), "");
+		oDCFxWopnSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWOPNSKIP, new Point(1090, 34), new Dimension(250, 20), "");
+		oDCFxWopnAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWOPNADD, new Point(1090, 58), new Dimension(250, 20), "");
+		oDCFxWopnChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWOPNCHANGE, new Point(1090, 82), new Dimension(250, 20), "");
+		oDCLogHisFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_LOGHISFX, new Point(1090, 106), new Dimension(250, 20), "Log His:");
+		oDCFxLogHisCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOGHISCHECK, new Point(1090, 130), new Dimension(250, 20), "");
+		oDCFxLogHisSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOGHISSKIP, new Point(1090, 154), new Dimension(250, 20), "");
+		oDCFxLogHisAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOGHISADD, new Point(1090, 178), new Dimension(250, 20), "");
+		oDCFxLogHisChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXLOGHISCHANGE, new Point(1090, 202), new Dimension(250, 20), "");
+		oDCNoteFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_NOTEFX, new Point(1090, 226), new Dimension(250, 20), "Note:");
+		oDCFxNoteCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXNOTECHECK, new Point(1090, 250), new Dimension(250, 20), "");
+		oDCFxNoteSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXNOTESKIP, new Point(1090, 274), new Dimension(250, 20), "");
+		oDCFxNoteAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXNOTEADD, new Point(1090, 298), new Dimension(250, 20), "");
+		oDCFxNoteChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXNOTECHANGE, new Point(1090, 322), new Dimension(250, 20), "");
+		oDCWdrFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_WDRFX, new Point(1090, 346), new Dimension(250, 20), "Wdr:");
+		oDCFxWdrCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWDRCHECK, new Point(1090, 370), new Dimension(250, 20), "");
+		oDCFxWdrSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWDRSKIP, new Point(1090, 394), new Dimension(250, 20), "");
+		oDCFxWdrAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWDRADD, new Point(1090, 418), new Dimension(250, 20), "");
+		oDCFxWdrChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXWDRCHANGE, new Point(1090, 442), new Dimension(250, 20), "");
+		oCCPBSelect = new XPushButton(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_PBSELECT, new Point(1640, 70), new Dimension(110, 24), "Select");
+		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
+		oDCFirstPassFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FIRSTPASSFX, new Point(1090, 466), new Dimension(250, 20), "First Pass:");
+		oDCFxFirstCounter = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXFIRSTCOUNTER, new Point(1360, 10), new Dimension(250, 20), "");
+		oDCFxClientChange = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCLIENTCHANGE, new Point(1360, 34), new Dimension(250, 20), "");
+		oDCFxClientAdd = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCLIENTADD, new Point(1360, 58), new Dimension(250, 20), "");
+		oDCFxClientSkip = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCLIENTSKIP, new Point(1360, 82), new Dimension(250, 20), "");
+		oDCFxClientCheck = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_FXCLIENTCHECK, new Point(1360, 106), new Dimension(250, 20), "");
+		oDCClientFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CLIENTFX, new Point(1360, 130), new Dimension(250, 20), "Client:");
+		Caption = "Imp Trn Window";
+		Size = new Dimension(1770, 536);
+		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
+	}
+}

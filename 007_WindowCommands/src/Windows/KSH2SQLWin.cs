@@ -1,0 +1,35 @@
+// The constructor that builds the window's controls, which the class lacked: each control field
+// the class declares, with its id from the window's control ids where they exist, in a plain
+// layout (fields top to bottom in columns, push buttons on the right), named after the field.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class KSH2SQLWin
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public KSH2SQLWin(params __Usual[] args) : base(args)
+	{
+		__Usual oWindow = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
+		__Usual iCtlID = args != null && args.Length >= 3 ? args[2] : __Usual._NIL;
+
+		oDCFolderSLE = new XTextSLE(this, 100, new Point(10, 10), new Dimension(250, 20));
+		oDCFolderSLE.HyperLabel = new HyperLabel(new __Symbol("FolderSLE"), "Folder");
+		oCCPBPathSelect = new XPushButton(this, 101, new Point(290, 10), new Dimension(110, 24), "Path Select");
+		oCCPBPathSelect.HyperLabel = new HyperLabel(new __Symbol("PBPathSelect"), "Path Select");
+		oCCPBStart = new PushButton(this, 102, new Point(290, 40), new Dimension(110, 24), "Start");
+		oCCPBStart.HyperLabel = new HyperLabel(new __Symbol("PBStart"), "Start");
+		oCCPBCancel = new PushButton(this, 103, new Point(290, 70), new Dimension(110, 24), "Cancel");
+		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
+		oDCProgressBar = new XProgressBar(this, 104, new Point(10, 34), new Dimension(250, 20));
+		oDCFxHelp = new XFixedText(this, 105, new Point(10, 58), new Dimension(250, 20), "");
+		oDCCheckedFx = new FixedText(this, 106, new Point(10, 82), new Dimension(250, 20), "Checked:");
+		oDCFxChecked = new FixedText(this, 107, new Point(10, 106), new Dimension(250, 20), "");
+		oDCFxProcessed = new FixedText(this, 108, new Point(10, 130), new Dimension(250, 20), "");
+		oDCProcessedFx = new FixedText(this, 109, new Point(10, 154), new Dimension(250, 20), "Processed:");
+		oDCFolderFx = new FixedText(this, 110, new Point(10, 178), new Dimension(250, 20), "Folder:");
+		Caption = "KSH2 SQL Win";
+		Size = new Dimension(420, 248);
+		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
+	}
+}
