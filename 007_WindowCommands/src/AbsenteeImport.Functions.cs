@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 using static XSharp.RT.Functions;
 using static WindowCommands.Functions;
-using static FP1Cls.Functions;
+using static ZipCodes.Functions;
 
 public partial class AbsenteeImport : MergeImport
 {

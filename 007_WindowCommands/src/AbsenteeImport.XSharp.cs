@@ -166,7 +166,7 @@ public partial class AbsenteeImport : MergeImport
         GLOoIVSETSYS.FIELDPUT(FieldSymbols._fpreclnt, cNewIssues);
         GLOoIVSETSYS.RecUnLockCommit();
 
-        CRequest = (string)oDCRequestSLE.Buffer;
+        cRequest = (string)oDCRequestSLE.Buffer;
         cMail = (string)oDCMailSLE.Buffer;
         cReturn = (string)oDCReturnSLE.Buffer;
         cEarly = (string)oDCEarlySLE.Buffer;

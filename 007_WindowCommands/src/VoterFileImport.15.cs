@@ -2,8 +2,6 @@ using VO;
 using XSharp;
 using System.Runtime.CompilerServices;
 using solreTor.bBrowser;
-using solreTor.bBrowser.Objects;
-using solreTor.bServer.Lib;
 
 
 public partial class VoterFileImport : XDataWindow {

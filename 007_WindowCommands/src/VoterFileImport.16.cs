@@ -1,12 +1,7 @@
 using XSharp;
 using VO = XSharp.VO;
 using Vulcan = XSharp.VO;
-using Vulcan.Internet;
-using Vulcan.Database;
-using Vulcan.Windows;
-using static XSharp.Internal.Functions;
 using System.Runtime.CompilerServices;
-using BallotDist2;
 
 
 public partial class VoterFileImport : XDataWindow
