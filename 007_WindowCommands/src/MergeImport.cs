@@ -115,7 +115,7 @@ public class MergeImport : XDataWindow
 		{
 			if (oServer != null)
 			{
-				((DataServer)oServer).Close();
+				oServer.Close();
 			}
 		}
 		oIvMaster = oIvMastr2 = oIvMasSup = oIvNotePad = oIvCounty = oIvComKsh = oIvGopnKsh = oIvVopnKsh = null;

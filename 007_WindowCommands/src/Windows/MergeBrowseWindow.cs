@@ -4,6 +4,7 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
+using solreTor.bBrowser;
 
 public partial class MergeBrowseWindow
 {
