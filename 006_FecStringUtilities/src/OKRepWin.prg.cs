@@ -1,11 +1,11 @@
 using System;
 using XSharp;
-using FP1Helpers;
+using ZipCodes;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 
-public class OKRepWindow : StateRepWindow
+public partial class OKRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

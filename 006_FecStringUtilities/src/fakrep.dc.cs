@@ -2,7 +2,7 @@ using System;
 using XSharp;
 
 #pragma warning disable CS0219
-public class AKRepWindow : StateRepWindow
+public partial class AKRepWindow : StateRepWindow
 	{
 	protected XDateSLE			oDCDate1SLE;
 	protected XDateSLE			oDCDate2SLE;
@@ -189,7 +189,7 @@ public override __Usual PrintDisplay(params __Usual[] args)
 			}
 		else
 			{
-			FP1Helpers.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 			}
 		// Reset the flag and restore the controls on both paths, so a printer failure still leaves
 		// the window usable.

@@ -1,13 +1,13 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
-using static VoterHelpers.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Browse window whose data server is always the shared master file.
 /// </summary>
-public class MasterBrowseSub : DataWindow
+public partial class MasterBrowseSub : DataWindow
 {
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "oServer", "uExtra" })]
 	public override __Usual PostInit(params __Usual[] args)

@@ -2,11 +2,11 @@ using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 // DELETE RECORDS WITH NO SUPPORTING DATA
 
-public class RemUncodedWin : XDialogWindow
+public partial class RemUncodedWin : XDialogWindow
 {
     protected XCheckBox10 oDCKeepVotersCBX;
     protected XCheckBox10 oDCKeepPhoneSecCBX;

@@ -2,12 +2,12 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-public class RemoveTempWin : XDialogWindow
+public partial class RemoveTempWin : XDialogWindow
 {
 	
 	protected XPushButtonBold oCCPBCancel;

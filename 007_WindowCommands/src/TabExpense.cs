@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Globals = VoterHelpers.Functions;
+using Globals = ZipCodes.Functions;
 
 #pragma warning disable 1591
 #pragma warning disable 219
@@ -14,7 +14,7 @@ using Globals = VoterHelpers.Functions;
 /// Tab that collects the disbursement code, the vendor and the fee aggregation method used when
 /// FEE_AMT is matched on import.
 /// </summary>
-public class TabExpense : XSearchTab
+public partial class TabExpense : XSearchTab
 {
 	protected XCheckBoxBold oDCAggr1CBX;
 	protected XCheckBoxBold oDCAggr2CBX;

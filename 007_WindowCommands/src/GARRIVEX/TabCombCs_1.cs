@@ -4,12 +4,10 @@ using Xs = global::XSharp;
 
 using XSharp.VO;
 
-namespace GARRIVEX
-{
     /// <summary>
     /// The TabComb2 class.
     /// </summary>
-    public class TabComb2 : XTabPage
+    public partial class TabComb2 : XTabPage
     {
         protected XHomeWorkMSLE oDCSecondaryHWSLE;
         protected XTextSLE oDCEmpAddr1SLE;
@@ -171,7 +169,7 @@ namespace GARRIVEX
     /// <summary>
     /// The TabComb3 class.
     /// </summary>
-    public class TabComb3 : XTabPage
+    public partial class TabComb3 : XTabPage
     {
         protected XTextSLE oDCPh1DescSLE;
         protected XPhoneSLE oDCPhone1SLE;
@@ -374,4 +372,3 @@ namespace GARRIVEX
         virtual public __Usual Phone3SLE { get { return this.oDCPhone3SLE; } }
    }
 
-}
