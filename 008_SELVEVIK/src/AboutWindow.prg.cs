@@ -37,15 +37,15 @@ public class AboutWindow : XDialogWindow
 		XSharp.__Usual oParent = nArgs >= 1 ? uArgs[0] : XSharp.__Usual._NIL;
 		XSharp.__Usual uExtra = nArgs >= 2 ? uArgs[1] : XSharp.__Usual._NIL;
 		// Profile is formatted to width 3, then left-trimmed, so 7 shows as "7" rather than "  7".
-		this.oDCFxContactInfo.Buffer = (XSharp.__Usual)(((((XSharp.__Usual)"vendor.example     555-010-0199\r\n\r\nProfile: " + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((XSharp.__Float)AppGlobals.Functions.GLOnPROFILE, (System.UInt32)3))) + XSharp.Core.Functions.Space(3)) + ((AppGlobals.Functions.GLOlISXSHARP ? (XSharp.__Usual)".NET" : (XSharp.__Usual)"Win32"))));
+		this.oDCFxContactInfo.Buffer = (XSharp.__Usual)(((((XSharp.__Usual)"vendor.example     555-010-0199\r\n\r\nProfile: " + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2((XSharp.__Float)ZipCodes.Functions.GLOnPROFILE, (System.UInt32)3))) + XSharp.Core.Functions.Space(3)) + ((ZipCodes.Functions.GLOlISXSHARP ? (XSharp.__Usual)".NET" : (XSharp.__Usual)"Win32"))));
 		// Only the year of the program date is shown, padded to width 4.
-		this.oDCFxCopyright.Buffer = (XSharp.__Usual)(((XSharp.__Usual)"Copyright (c) " + XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(AppGlobals.Functions.GLOdPROGDATE), (System.UInt32)4) + "    (all rights reserved)"));
+		this.oDCFxCopyright.Buffer = (XSharp.__Usual)(((XSharp.__Usual)"Copyright (c) " + XSharp.RT.Functions.Str2((XSharp.__Float)XSharp.RT.Functions.Year(ZipCodes.Functions.GLOdPROGDATE), (System.UInt32)4) + "    (all rights reserved)"));
 		// Demo builds show "DEMO" in place of the version string.
-		this.oDCFxVersion.Buffer = (XSharp.__Usual)((XSharp.__Usual)(AppGlobals.Functions.GLOlDEMO ? (XSharp.__Usual)"DEMO" : (XSharp.__Usual)AppGlobals.Functions.GLOcVERSION));
-		this.oDCFxPrgDate.Buffer = (XSharp.__Usual)AppGlobals.Functions.XDateSpell(AppGlobals.Functions.GLOdPROGDATE, false, false);
-		this.oDCFxBuild.Buffer = (XSharp.__Usual)XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str1((XSharp.__Usual)AppGlobals.Functions.GLOnBUILDNUM));
+		this.oDCFxVersion.Buffer = (XSharp.__Usual)((XSharp.__Usual)(ZipCodes.Functions.GLOlDEMO ? (XSharp.__Usual)"DEMO" : (XSharp.__Usual)ZipCodes.Functions.GLOcVERSION));
+		this.oDCFxPrgDate.Buffer = (XSharp.__Usual)ZipCodes.Functions.XDateSpell(ZipCodes.Functions.GLOdPROGDATE, false, false);
+		this.oDCFxBuild.Buffer = (XSharp.__Usual)XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str1((XSharp.__Usual)ZipCodes.Functions.GLOnBUILDNUM));
 		// The price-print button stays hidden unless running as demo or as this one operator name.
-		if (AppGlobals.Functions.GLOlDEMO || XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcOPERATOR, "SAMPLE.OPERATOR")) {
+		if (ZipCodes.Functions.GLOlDEMO || XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcOPERATOR, "SAMPLE.OPERATOR")) {
 			this.oCCPBDisplay.Show();
 		}
 		return XSharp.__Usual._NIL;
@@ -63,7 +63,7 @@ public class AboutWindow : XDialogWindow
 			XSharp.RT.Functions.__InternalSend((XSharp.__Usual)(object)this.oPrintWindow, "Destroy", new XSharp.__Usual[0]);
 		}
 		else {
-			AppGlobals.Functions.XNotValidPrinterObject((string)this.Caption);
+			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
 		}
 		// The start-print flag is cleared and the dialog closed on both paths.
 		this.lStartPrn = false;

@@ -4,7 +4,7 @@ using VO;
 
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppGlobals.Functions;
+using static ZipCodes.Functions;
 public class MainShellMenu : Menu
 {
     [ClipperCallingConvention(new string[] { })]

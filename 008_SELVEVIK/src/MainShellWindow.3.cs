@@ -6,7 +6,7 @@ using XSharp.Internal;
 
 using static XSharp.Core.Functions;
 using static VOWin32APILibrary.Functions;
-using static AppGlobals.Functions;
+using static ZipCodes.Functions;
 
 public partial class MainShellWindow : XShellWindow
 {

@@ -249,7 +249,7 @@ public partial class MainShellWindow : XShellWindow
             // The stored printer text is device, driver and port joined by commas, so readers must
             // split on commas in that order; it is only written when the setup dialog returns
             // true, so a cancelled dialog keeps the previous printer.
-            AppGlobals.Functions.GLOcPRINTER = (string)(oPrt.Device + "," + oPrt.Driver + "," + oPrt.Port);
+            ZipCodes.Functions.GLOcPRINTER = (string)(oPrt.Device + "," + oPrt.Driver + "," + oPrt.Port);
         }
 
         // The device is destroyed on every path, whether or not setup was accepted, so no printer

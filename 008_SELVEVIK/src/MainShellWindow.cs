@@ -49,14 +49,14 @@ public partial class MainShellWindow
 				// Only when the MASTER file lacks a RELATED order is it closed, given index job 4
 				// through XCdxfile and reopened into the same global, so that order exists before
 				// client merging starts. If it is already present the file is used as it stands.
-				if (AppGlobals.Functions.GLOoIVMASTER.XOrderNo("RELATED")==0)
+				if (ZipCodes.Functions.GLOoIVMASTER.XOrderNo("RELATED")==0)
 				{
-					AppGlobals.Functions.GLOoIVMASTER.Close();
-					AppGlobals.Functions.XCdxfile("MASTER", 4);
+					ZipCodes.Functions.GLOoIVMASTER.Close();
+					ZipCodes.Functions.XCdxfile("MASTER", 4);
 					// This replaces the shared GLOoIVMASTER handle, so any other code still
 					// holding the earlier object holds a closed file. The reopen must follow
 					// XCdxfile, or the rebuilt order would not be seen.
-					AppGlobals.Functions.GLOoIVMASTER=new XUseFile("MASTER","MASTER", true, false, 7);
+					ZipCodes.Functions.GLOoIVMASTER=new XUseFile("MASTER","MASTER", true, false, 7);
                 }
 				oCombineClients=new CombineClients(this);
 				// Key "1" puts the shared CombineClients window into client mode. LoadCombineOrgs

@@ -14,7 +14,7 @@ public partial class MainShellWindow : XShellWindow
         List<IntPtr> _nptrs = new List<IntPtr>();
         try
         {
-            VOWin32APILibrary.Functions.ShellExecute((void*)IntPtr.Zero, StringConstants.OpenText, new __Psz(CompilerServices.String2Psz("cmd", _nptrs)), default(__Psz), new __Psz(CompilerServices.String2Psz(AppGlobals.Functions.GLOcTEMPPATH, _nptrs)), 1);
+            VOWin32APILibrary.Functions.ShellExecute((void*)IntPtr.Zero, StringConstants.OpenText, new __Psz(CompilerServices.String2Psz("cmd", _nptrs)), default(__Psz), new __Psz(CompilerServices.String2Psz(ZipCodes.Functions.GLOcTEMPPATH, _nptrs)), 1);
         }
         finally
         {
@@ -59,10 +59,10 @@ public partial class MainShellWindow : XShellWindow
         try
         {
             _dlg = new VO.OpenDialog(this, "");
-            _dlg.InitialDirectory = AppGlobals.Functions.GLOcDCLPPATH;
-            _dlg.Caption = global::XSharp.Core.Functions.Instr(AppGlobals.Functions.GLOcCMTETYPE, "FUMG") ? "Select FEC upload file" : "Select upload file";
+            _dlg.InitialDirectory = ZipCodes.Functions.GLOcDCLPPATH;
+            _dlg.Caption = global::XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") ? "Select FEC upload file" : "Select upload file";
             _dlg.SetFilter(new __Usual[] {
-            new __Array(new __Usual[] { "*.*", "*.CSV", "*.TXT", "*.ZIP", "*.FEC" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "Text Files", "WinZip Files", "FEC Files" }), global::XSharp.Core.Functions.Instr(AppGlobals.Functions.GLOcCMTETYPE, "FUMG") ? (__Usual)5 : (__Usual)1});
+            new __Array(new __Usual[] { "*.*", "*.CSV", "*.TXT", "*.ZIP", "*.FEC" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "Text Files", "WinZip Files", "FEC Files" }), global::XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") ? (__Usual)5 : (__Usual)1});
             _dlg.Show();
             _isSelected = !global::XSharp.RT.Functions.Empty(_dlg.FileName);
             if (_isSelected)
@@ -86,7 +86,7 @@ public partial class MainShellWindow : XShellWindow
         try
         {
             _dlg = new VO.OpenDialog(this, "");
-            _dlg.InitialDirectory = AppGlobals.Functions.XGetMyDocuments();
+            _dlg.InitialDirectory = ZipCodes.Functions.XGetMyDocuments();
             _dlg.SetFilter(new __Usual[] {
             new __Array(new __Usual[] { "*.*", "*.CSV", "*.DBF", "*.TXT", "*.KSH", "*.ZIP", "*.PDF", "*.TRN" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "FoxPro Files", "Text Files", "Tordanix Data Files", "WinZip Files", "PDF Files", "Transfer Files" }), (__Usual)1});
             _dlg.Show();
@@ -112,7 +112,7 @@ public partial class MainShellWindow : XShellWindow
         try
         {
             _dlg = new VO.OpenDialog(this, "");
-            _dlg.InitialDirectory = AppGlobals.Functions.XDownLoadDir();
+            _dlg.InitialDirectory = ZipCodes.Functions.XDownLoadDir();
             _dlg.SetFilter(new __Usual[] {
             new __Array(new __Usual[] { "*.*", "*.EXE", "*.CSV", "*.DBF", "*.TXT", "*.KSH", "*.ZIP", "*.PDF", "*.TRN" }), new __Array(new __Usual[] { "All Files", "Applications", "Comma-Separated", "FoxPro Files", "Text Files", "Tordanix Data Files", "WinZip Files", "PDF Files", "Transfer Files" }), (__Usual)1});
             _dlg.Show();
@@ -138,7 +138,7 @@ public partial class MainShellWindow : XShellWindow
         try
         {
             _dlg = new VO.OpenDialog(this, "");
-            _dlg.InitialDirectory = AppGlobals.Functions.GLOcTEMPPATH;
+            _dlg.InitialDirectory = ZipCodes.Functions.GLOcTEMPPATH;
             _dlg.SetFilter(new __Usual[] {
             new __Array(new __Usual[] { "*.*", "*.CSV", "*.DBF", "*.TXT", "*.KSH", "*.ZIP", "*.PDF", "*.TRN" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "FoxPro Files", "Text Files", "Tordanix Data Files", "WinZip Files", "PDF Files", "Transfer Files" }), (__Usual)1});
             _dlg.Show();
@@ -164,7 +164,7 @@ public partial class MainShellWindow : XShellWindow
         try
         {
             _dlg = new VO.OpenDialog(this, "");
-            _dlg.InitialDirectory = AppGlobals.Functions.GLOcTRANPATH;
+            _dlg.InitialDirectory = ZipCodes.Functions.GLOcTRANPATH;
             _dlg.SetFilter(new __Usual[] {
             new __Array(new __Usual[] { "*.*", "*.CSV", "*.DBF", "*.TXT", "*.KSH", "*.ZIP", "*.PDF", "*.TRN" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "FoxPro Files", "Text Files", "Tordanix Data Files", "WinZip Files", "PDF Files", "Transfer Files" }), (__Usual)1});
             _dlg.Show();
@@ -238,17 +238,17 @@ public partial class MainShellWindow : XShellWindow
         string _cUserNo;
         _oParent_ = i == null ? global::XSharp.__Usual._NIL : 0 < i.Length ? i[0] : global::XSharp.__Usual._NIL;
         _cUserNo = "";
-        _cUserNo = "User " + AppGlobals.Functions.GLOcUSERNO;
+        _cUserNo = "User " + ZipCodes.Functions.GLOcUSERNO;
         Origin = (new VO.Point(0, 0));
         Size = (new VO.Dimension(VOWin32APILibrary.Functions.GetSystemMetrics(0), VOWin32APILibrary.Functions.GetSystemMetrics(1)));
-        Caption = AppGlobals.Functions.GLOcPROGNAME;
+        Caption = ZipCodes.Functions.GLOcPROGNAME;
         ToolBarOnOff = 0;
         DrawShellBitmap("SHELLBITMAP", 16777215);
         global::XSharp.RT.Functions.__InternalSend(Menu, "CheckItem", new __Usual[] { 13643 });
-        AppGlobals.Functions.XAddStatusBarItem(this, WindowSymbols._statuscontrol, (__Usual)612, (__Usual)global::XSharp.Core.Functions.Space(0u));
-        AppGlobals.Functions.XAddStatusBarItem(this, WindowSymbols._statuslogin, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(AppGlobals.Functions.GLOcOPERATOR)), "Width"), (__Usual)AppGlobals.Functions.GLOcOPERATOR);
-        AppGlobals.Functions.XAddStatusBarItem(this, WindowSymbols._statususer, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(_cUserNo)), "Width"), (__Usual)_cUserNo);
-        AppGlobals.Functions.XAddStatusBarItem(this, WindowSymbols._statusdate, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText("99/99/9999")), "Width"), (__Usual)AppGlobals.Functions.XDtoC(global::XSharp.RT.Functions.Today()));
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuscontrol, (__Usual)612, (__Usual)global::XSharp.Core.Functions.Space(0u));
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuslogin, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(ZipCodes.Functions.GLOcOPERATOR)), "Width"), (__Usual)ZipCodes.Functions.GLOcOPERATOR);
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statususer, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(_cUserNo)), "Width"), (__Usual)_cUserNo);
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statusdate, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText("99/99/9999")), "Width"), (__Usual)ZipCodes.Functions.XDtoC(global::XSharp.RT.Functions.Today()));
         global::XSharp.RT.Functions.__InternalSend(StatusBar, "DisplayTime", new __Usual[0]);
         global::XSharp.RT.Functions.__InternalSend(StatusBar, "Show", new __Usual[0]);
         return global::XSharp.__Usual._NIL;

@@ -369,7 +369,7 @@ public partial class MainShellWindow : XShellWindow
 	{
 		// Only multi-committee systems get the selector; a single-committee system shows a message
 		// and returns before the caption, globals or state check run.
-		if (!AppGlobals.Functions.XBranchSingle())
+		if (!ZipCodes.Functions.XBranchSingle())
 		{
 			SysBranWindow oDlg;
 			oDlg = new SysBranWindow(oParent); oDlg.Show();
@@ -383,25 +383,25 @@ public partial class MainShellWindow : XShellWindow
 		}
 		else
 		{
-			AppGlobals.Functions.MsgBox("This is a single-committee system.  No need to change.", "Single-Committee System");
+			ZipCodes.Functions.MsgBox("This is a single-committee system.  No need to change.", "Single-Committee System");
 			return __Usual._NIL;
 		}
 
 		// Runs after the selector dialog returns, so the caption shows whichever committee is
 		// current at that point, padded from the program name by six spaces.
-		string lv_CommName = XSharp.Core.Functions.RTrim(AppGlobals.Functions.XBranchName());
-		AppGlobals.Functions.GLOoSHELLWIN.Caption = AppGlobals.Functions.GLOcPROGNAME + XSharp.Core.Functions.Space(6) + lv_CommName;
+		string lv_CommName = XSharp.Core.Functions.RTrim(ZipCodes.Functions.XBranchName());
+		ZipCodes.Functions.GLOoSHELLWIN.Caption = ZipCodes.Functions.GLOcPROGNAME + XSharp.Core.Functions.Space(6) + lv_CommName;
 
 		// Committee globals are reloaded before GLOcBRNSTATE is tested below, so the state check
 		// reads the newly selected committee.
-		AppGlobals.Functions.XBranchGlobals();
-		AppGlobals.Functions.XInitGlobalArrays();
+		ZipCodes.Functions.XBranchGlobals();
+		ZipCodes.Functions.XInitGlobalArrays();
 		// An empty state sets GLOlDEMO and opens the state dialog so the committee gets a state
 		// before work continues.
-		if (XSharp.RT.Functions.Empty(AppGlobals.Functions.GLOcBRNSTATE))
+		if (XSharp.RT.Functions.Empty(ZipCodes.Functions.GLOcBRNSTATE))
 		{
 			// Check the state still
-			AppGlobals.Functions.GLOlDEMO = true;
+			ZipCodes.Functions.GLOlDEMO = true;
 			StateChangeDiag oDlg;
 			oDlg = new StateChangeDiag(oParent, true); oDlg.Show();
 			// Same cleanup as the selector dialog above.

@@ -16,7 +16,7 @@ static class Module1
             XSharp.RuntimeState.Dialect = XSharp.XSharpDialect.VO;
             // Order matters: application libraries first, then GUI, RDD, system, Win32 and runtime
             // libraries, then this executable's own slot.
-            AppGlobals.Functions.__n9f7b49565799606c48825301();
+            ZipCodes.Functions.__n9f7b49565799606c48825301();
             FP2DFM.Functions.__n9f7b49565799606c48825301();
             IxreZo.Functions.__n9f7b49565799606c48825301();
             AlvaFen.Functions.__n9f7b49565799606c48825301();
@@ -43,7 +43,7 @@ static class Module1
     /// </summary>
     static internal void RunExitProcedures()
     {
-        AppGlobals.Functions.__n8d3551ed425ab232d0c4330b();
+        ZipCodes.Functions.__n8d3551ed425ab232d0c4330b();
         FP2DFM.Functions.__n8d3551ed425ab232d0c4330b();
         IxreZo.Functions.__n8d3551ed425ab232d0c4330b();
         AlvaFen.Functions.__n8d3551ed425ab232d0c4330b();

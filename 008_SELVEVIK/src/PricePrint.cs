@@ -2,8 +2,8 @@ using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-using AppGlobals;
-using static AppGlobals.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 
 public class PricePrint : XPrintBase
@@ -25,7 +25,7 @@ public class PricePrint : XPrintBase
         nPageCnt = 0 ;
 
         this.FcSay(3, nBegCol, "Tordanix Pricing", __Usual._NIL, 1, true, false, 38) ;
-        this.FcSay( 3 , nEndCol , AppGlobals.Functions.XDateSpell(Today(), true, true) , __Usual._NIL, 2, false, false, 34) ;
+        this.FcSay( 3 , nEndCol , ZipCodes.Functions.XDateSpell(Today(), true, true) , __Usual._NIL, 2, false, false, 34) ;
 
         nLineNo = 6 ;
 
@@ -191,7 +191,7 @@ public class PricePrint : XPrintBase
             this.AddLine(2) ;
 
             // The offer ends 14 days from today, but never later than the 60-day validity window.
-            this.FcSay( ((XPrintClass)this).nMaxLin-4 , nEndCol , "* Prices effective until "+AppGlobals.Functions.XDateSpell((__Date)Min(Today()+14, AppGlobals.Functions.GLOdPROGDATE+60), true, true) +" *" , __Usual._NIL, 2, true, false, 35) ;
+            this.FcSay( ((XPrintClass)this).nMaxLin-4 , nEndCol , "* Prices effective until "+ZipCodes.Functions.XDateSpell((__Date)Min(Today()+14, ZipCodes.Functions.GLOdPROGDATE+60), true, true) +" *" , __Usual._NIL, 2, true, false, 35) ;
 
         }
         else

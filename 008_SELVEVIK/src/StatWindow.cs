@@ -2,8 +2,8 @@ using System;
 using XSharp;
 using static XSharp.RT.Functions;
 
-using AppGlobals;
-using static AppGlobals.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// This dialog shows record counts for each data file, read from index key counts.

@@ -4,8 +4,8 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.VO.Functions;
 
-using AppGlobals;
-using static AppGlobals.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// This dialog shows paths, memory, OS, user, address and master record counts.

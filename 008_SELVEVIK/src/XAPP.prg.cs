@@ -1,6 +1,6 @@
 using System;
 using XSharp;
-using static AppGlobals.Functions;
+using static ZipCodes.Functions;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 

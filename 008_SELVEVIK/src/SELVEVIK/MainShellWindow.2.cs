@@ -2,8 +2,6 @@ using XSharp;
 using XSharp.Internal;
 using System.Runtime.CompilerServices;
 
-namespace SELVEVIK
-{
     public partial class MainShellWindow : XShellWindow
     {
 		[ClipperCallingConvention(new string[] { })]
@@ -18,14 +16,14 @@ namespace SELVEVIK
 			cTip = XSharp.Core.Functions.Space(0);
 			// The branch name is upper-cased so the Instr tests below match regardless of case;
 			// each test is a substring match, not an equality test.
-			cTemp = XSharp.Core.Functions.Upper(AppGlobals.Functions.XBranchName());
+			cTemp = XSharp.Core.Functions.Upper(ZipCodes.Functions.XBranchName());
 			// The checks run in order and the first match wins, so the profile test outranks every
 			// name test after it. Reordering them changes which Tip a branch gets.
 			if (XSharp.Core.Functions.Instr("ADVANCED ACOUSTIC", cTemp))
 			{
 				cTip = "00";
 			}
-			else if (AppGlobals.Functions.GLOnPROFILE == 2)
+			else if (ZipCodes.Functions.GLOnPROFILE == 2)
 			{
 				cTip = "2";
 			}
@@ -147,9 +145,9 @@ namespace SELVEVIK
 
 			// This tool opens only when the demonstration flag is set. Otherwise the user gets a
 			// message and no window is created.
-			if (!AppGlobals.Functions.GLOlDEMO)
+			if (!ZipCodes.Functions.GLOlDEMO)
 			{
-				AppGlobals.Functions.MsgBox("This is usable only in demonstration programs.", "Cannot Run Program");
+				ZipCodes.Functions.MsgBox("This is usable only in demonstration programs.", "Cannot Run Program");
 			}
 			else
 			{
@@ -180,41 +178,41 @@ namespace SELVEVIK
 		{
 			// The report window is picked by the branch's two-letter state code. Any code not
 			// listed, including an empty one, falls through to the generic LoadSTRepWindow.
-			if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "AK"))
+			if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "AK"))
 				LoadAKRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "CA"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "CA"))
 				LoadCalF460Window();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "DE"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "DE"))
 				LoadDERepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "FL"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "FL"))
 				LoadFLRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "ID"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "ID"))
 				LoadIDRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "IN"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "IN"))
 				LoadINRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "MD"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "MD"))
 				LoadMDRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "MS"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "MS"))
 				LoadMSRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "ND"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "ND"))
 				LoadNDRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "NE"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "NE"))
 				LoadNERepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "NY"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "NY"))
 				LoadNYRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "OH"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "OH"))
 				LoadOHRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "OR"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "OR"))
 				LoadORRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "OK"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "OK"))
 				LoadOKRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "PA"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "PA"))
 				LoadPARepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "TN"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "TN"))
 				LoadTNRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "TX"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "TX"))
 				LoadTXRepWindow();
-			else if (XSharp.RT.Functions.__StringEquals(AppGlobals.Functions.GLOcBRNSTATE, "VA"))
+			else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "VA"))
 				LoadVARepWindow();
 			else
 				LoadSTRepWindow();
@@ -617,4 +615,3 @@ namespace SELVEVIK
 			return __Usual._NIL;
 		}
     }
-}

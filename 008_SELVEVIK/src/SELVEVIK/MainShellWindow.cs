@@ -1,8 +1,6 @@
 using XSharp;
 using VO;
 
-namespace SELVEVIK
-{
     public partial class MainShellWindow : XShellWindow
     {
         /// <summary>
@@ -580,4 +578,3 @@ namespace SELVEVIK
             return __Usual._NIL;
         }
     }
-}

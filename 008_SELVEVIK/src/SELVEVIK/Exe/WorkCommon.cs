@@ -19,7 +19,7 @@ namespace SELVEVIK.Exe
     /// const values, so the compiler copies them into every assembly that uses them. Changing a
     /// value takes effect only after those assemblies are rebuilt.
     /// </summary>
-    public static class Functions
+    public static partial class Functions
     {
         /// <summary>
         /// Command numbers for the basic menu's toolbar. Each value has to match the ID the menu or
