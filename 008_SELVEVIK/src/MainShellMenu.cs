@@ -5,7 +5,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
-public class MainShellMenu : Menu
+public partial class MainShellMenu : Menu
 {
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual AddToolBar(params __Usual[] args)
