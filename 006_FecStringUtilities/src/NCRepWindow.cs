@@ -5,7 +5,7 @@ using XSharp.Internal;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class NCRepWindow : StateRepWindow
+public partial class NCRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;
@@ -149,7 +149,7 @@ public class NCRepWindow : StateRepWindow
         // 333 is passed on to NCRepPrint as the report number.
         nReportNo = 333;
 
-        oPrintWindow = new NCRepPrint(this, "Mississippi Disclosure Report", sOutDevice, nReportNo);
+        oPrintWindow = new MSRepPrint(this, "Mississippi Disclosure Report", sOutDevice, nReportNo);
 
         if ((bool)Send(oPrintWindow, "IsValid"))
         {
