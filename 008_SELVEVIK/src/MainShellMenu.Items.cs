@@ -9,6 +9,33 @@ using static SELVEVIK.Exe.Functions;
 /// </summary>
 public partial class MainShellMenu
 {
+    /// <summary>Builds the menu from Items (popups are Menus of their own), then PostInit adapts it.</summary>
+    [ClipperCallingConvention(new string[] { "oOwner" })]
+    public MainShellMenu(params __Usual[] args) : base(args)
+    {
+        var oPopups = new System.Collections.Generic.Dictionary<int, VO.Menu>();
+        var lParents = new System.Collections.Generic.HashSet<int>();
+        foreach (var oItem in Items)
+        {
+            lParents.Add(oItem.Parent);
+        }
+        foreach (var oItem in Items)
+        {
+            VO.Menu oParent = oItem.Parent == 0 ? this : oPopups[oItem.Parent];
+            if (lParents.Contains(oItem.Id))
+            {
+                var oPopup = new VO.Menu();
+                oPopups[oItem.Id] = oPopup;
+                oParent.AppendItem(oItem.Id, oPopup, oItem.Caption);
+            }
+            else
+            {
+                oParent.AppendItem(oItem.Id, new VO.HyperLabel(oItem.Name, oItem.Caption));
+            }
+        }
+        this.PostInit();
+    }
+
     // Help, Filpac Website runs the shell window's command that opens the support web site.
     private static readonly __Symbol XGoTordanix = "XGOTORDANIX";
 
