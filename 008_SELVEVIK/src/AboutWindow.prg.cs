@@ -1,4 +1,4 @@
-public class AboutWindow : XDialogWindow
+public partial class AboutWindow : XDialogWindow
 {
    protected XPushButton10 oCCPBOK;
    protected XFixedText10 oDCFxContactInfo;

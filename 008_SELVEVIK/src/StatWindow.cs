@@ -8,7 +8,7 @@ using static ZipCodes.Functions;
 /// <summary>
 /// This dialog shows record counts for each data file, read from index key counts.
 /// </summary>
-public class StatWindow : XDialogWindow
+public partial class StatWindow : XDialogWindow
 {
 
     protected XPushButton oCCPBCancel;

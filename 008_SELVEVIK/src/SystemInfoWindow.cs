@@ -10,7 +10,7 @@ using static ZipCodes.Functions;
 /// <summary>
 /// This dialog shows paths, memory, OS, user, address and master record counts.
 /// </summary>
-public class SystemInfoWindow : XSDialogWindow
+public partial class SystemInfoWindow : XSDialogWindow
 {
 
     protected XFixedText10 oDCFxProg2;

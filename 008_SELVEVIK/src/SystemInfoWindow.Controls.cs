@@ -1,0 +1,56 @@
+// Constructor of SystemInfoWindow: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+using static SELVEVIK.Exe.WindowControlIds;
+
+public partial class SystemInfoWindow
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public SystemInfoWindow(params __Usual[] args) : base(args)
+	{
+		this.Caption = "System Information";
+		oDCGroupBox1 = Group(SYSTEMINFOWINDOW_GROUPBOX1, WindowSymbols._groupbox1, "Folders", 8, 108);
+		oDCFxProg2 = Text(SYSTEMINFOWINDOW_FXPROG2, WindowSymbols._fxprog2, 28);
+		oDCFxData2 = Text(SYSTEMINFOWINDOW_FXDATA2, WindowSymbols._fxdata2, 48);
+		oDCFxTemp2 = Text(SYSTEMINFOWINDOW_FXTEMP2, WindowSymbols._fxtemp2, 68);
+		oDCFxPict2 = Text(SYSTEMINFOWINDOW_FXPICT2, WindowSymbols._fxpict2, 88);
+		oDCGroupBox2 = Group(SYSTEMINFOWINDOW_GROUPBOX2, WindowSymbols._groupbox2, "Printers", 124, 68);
+		oDCFxMainP2 = Text(SYSTEMINFOWINDOW_FXMAINP2, WindowSymbols._fxmainp2, 144);
+		oDCFxLblP2 = Text(SYSTEMINFOWINDOW_FXLBLP2, WindowSymbols._fxlblp2, 164);
+		oDCGroupBox3 = Group(SYSTEMINFOWINDOW_GROUPBOX3, WindowSymbols._groupbox3, "System", 200, 168);
+		oDCFxEnvP2 = Text(SYSTEMINFOWINDOW_FXENVP2, WindowSymbols._fxenvp2, 220);
+		oDCFxMemo2 = Text(SYSTEMINFOWINDOW_FXMEMO2, WindowSymbols._fxmemo2, 240);
+		oDCFxReso2 = Text(SYSTEMINFOWINDOW_FXRESO2, WindowSymbols._fxreso2, 260);
+		oDCFxOs2 = Text(SYSTEMINFOWINDOW_FXOS2, WindowSymbols._fxos2, 280);
+		oDCFxNetName = Text(SYSTEMINFOWINDOW_FXNETNAME, WindowSymbols._fxnetname, 300);
+		oDCFxIPAddress = Text(SYSTEMINFOWINDOW_FXIPADDRESS, WindowSymbols._fxipaddress, 320);
+		oDCFxComputerName = Text(SYSTEMINFOWINDOW_FXCOMPUTERNAME, WindowSymbols._fxcomputername, 340);
+		oDCGroupBox4 = Group(SYSTEMINFOWINDOW_GROUPBOX4, WindowSymbols._groupbox4, "Master File", 376, 68);
+		oDCMasterFx = new XFixedText10(this, SYSTEMINFOWINDOW_MASTERFX, new Point(20, 396), new Dimension(150, 20), "Records");
+		oDCMasterFx.HyperLabel = new HyperLabel(WindowSymbols._masterfx, "Records", null, null);
+		oDCFxMaster = new XFixedText10(this, SYSTEMINFOWINDOW_FXMASTER, new Point(180, 396), new Dimension(150, 20), "");
+		oDCFxMaster.HyperLabel = new HyperLabel(WindowSymbols._fxmaster, "", null, null);
+		oDCUndeletedFx = new XFixedText10(this, SYSTEMINFOWINDOW_UNDELETEDFX, new Point(20, 416), new Dimension(150, 20), "Undeleted");
+		oDCUndeletedFx.HyperLabel = new HyperLabel(WindowSymbols._undeletedfx, "Undeleted", null, null);
+		oDCFxUndeleted = new XFixedText10(this, SYSTEMINFOWINDOW_FXUNDELETED, new Point(180, 416), new Dimension(150, 20), "");
+		oDCFxUndeleted.HyperLabel = new HyperLabel(WindowSymbols._fxundeleted, "", null, null);
+		oCCPBOK = new XPushButtonBold(this, SYSTEMINFOWINDOW_PBOK, new Point(12, 456), new Dimension(110, 26), "OK");
+		oCCPBOK.HyperLabel = new HyperLabel(WindowSymbols._pbok, "OK", null, null);
+		this.Size = new Dimension(560, 530);
+	}
+
+	private XGroupBox Group(int nID, __Symbol sName, string cCaption, int nY, int nHeight)
+	{
+		var oBox = new XGroupBox(this, nID, new Point(8, nY), new Dimension(530, nHeight), cCaption);
+		oBox.HyperLabel = new HyperLabel(sName, cCaption, null, null);
+		return oBox;
+	}
+
+	private XFixedText10 Text(int nID, __Symbol sName, int nY)
+	{
+		var oText = new XFixedText10(this, nID, new Point(20, nY), new Dimension(510, 20), "");
+		oText.HyperLabel = new HyperLabel(sName, "", null, null);
+		return oText;
+	}
+}
