@@ -29,21 +29,21 @@ public partial class StatWindow
 		oDCDisbFx = AddLabel(STATWINDOW_DISBFX, WindowSymbols._disbfx, "Disbursements", 232);
 		oDCFxDisb = AddValue(STATWINDOW_FXDISB, WindowSymbols._fxdisb, 232);
 		oCCPBCancel = new XPushButton(this, STATWINDOW_PBCANCEL, new Point(12, 264), new Dimension(110, 26), "Close");
-		oCCPBCancel.HyperLabel = new HyperLabel(WindowSymbols._pbcancel, "Close", null, null);
+		oCCPBCancel.HyperLabel = new HyperLabel(WindowSymbols._pbcancel, "Close");
 		this.Size = new Dimension(320, 340);
 	}
 
 	private XFixedText10 AddLabel(int nID, __Symbol sName, string cCaption, int nY)
 	{
 		var oText = new XFixedText10(this, nID, new Point(12, nY), new Dimension(150, 20), cCaption);
-		oText.HyperLabel = new HyperLabel(sName, cCaption, null, null);
+		oText.HyperLabel = new HyperLabel(sName, cCaption);
 		return oText;
 	}
 
 	private XFixedText10 AddValue(int nID, __Symbol sName, int nY)
 	{
 		var oText = new XFixedText10(this, nID, new Point(170, nY), new Dimension(120, 20), "");
-		oText.HyperLabel = new HyperLabel(sName, "", null, null);
+		oText.HyperLabel = new HyperLabel(sName, "");
 		return oText;
 	}
 }

@@ -28,29 +28,29 @@ public partial class SystemInfoWindow
 		oDCFxComputerName = AddText(SYSTEMINFOWINDOW_FXCOMPUTERNAME, WindowSymbols._fxcomputername, 340);
 		oDCGroupBox4 = AddGroup(SYSTEMINFOWINDOW_GROUPBOX4, WindowSymbols._groupbox4, "Master File", 376, 68);
 		oDCMasterFx = new XFixedText10(this, SYSTEMINFOWINDOW_MASTERFX, new Point(20, 396), new Dimension(150, 20), "Records");
-		oDCMasterFx.HyperLabel = new HyperLabel(WindowSymbols._masterfx, "Records", null, null);
+		oDCMasterFx.HyperLabel = new HyperLabel(WindowSymbols._masterfx, "Records");
 		oDCFxMaster = new XFixedText10(this, SYSTEMINFOWINDOW_FXMASTER, new Point(180, 396), new Dimension(150, 20), "");
-		oDCFxMaster.HyperLabel = new HyperLabel(WindowSymbols._fxmaster, "", null, null);
+		oDCFxMaster.HyperLabel = new HyperLabel(WindowSymbols._fxmaster, "");
 		oDCUndeletedFx = new XFixedText10(this, SYSTEMINFOWINDOW_UNDELETEDFX, new Point(20, 416), new Dimension(150, 20), "Undeleted");
-		oDCUndeletedFx.HyperLabel = new HyperLabel(WindowSymbols._undeletedfx, "Undeleted", null, null);
+		oDCUndeletedFx.HyperLabel = new HyperLabel(WindowSymbols._undeletedfx, "Undeleted");
 		oDCFxUndeleted = new XFixedText10(this, SYSTEMINFOWINDOW_FXUNDELETED, new Point(180, 416), new Dimension(150, 20), "");
-		oDCFxUndeleted.HyperLabel = new HyperLabel(WindowSymbols._fxundeleted, "", null, null);
+		oDCFxUndeleted.HyperLabel = new HyperLabel(WindowSymbols._fxundeleted, "");
 		oCCPBOK = new XPushButtonBold(this, SYSTEMINFOWINDOW_PBOK, new Point(12, 456), new Dimension(110, 26), "OK");
-		oCCPBOK.HyperLabel = new HyperLabel(WindowSymbols._pbok, "OK", null, null);
+		oCCPBOK.HyperLabel = new HyperLabel(WindowSymbols._pbok, "OK");
 		this.Size = new Dimension(560, 530);
 	}
 
 	private XGroupBox AddGroup(int nID, __Symbol sName, string cCaption, int nY, int nHeight)
 	{
 		var oBox = new XGroupBox(this, nID, new Point(8, nY), new Dimension(530, nHeight), cCaption);
-		oBox.HyperLabel = new HyperLabel(sName, cCaption, null, null);
+		oBox.HyperLabel = new HyperLabel(sName, cCaption);
 		return oBox;
 	}
 
 	private XFixedText10 AddText(int nID, __Symbol sName, int nY)
 	{
 		var oText = new XFixedText10(this, nID, new Point(20, nY), new Dimension(510, 20), "");
-		oText.HyperLabel = new HyperLabel(sName, "", null, null);
+		oText.HyperLabel = new HyperLabel(sName, "");
 		return oText;
 	}
 }
