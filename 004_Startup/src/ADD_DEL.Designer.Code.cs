@@ -11,7 +11,7 @@ using static ZipCodes.Functions;
 /// 2 and e-mail 2. The no-call, no-e-mail, no-mail and nixie checkboxes disable entry and keep what
 /// was entered so it can be restored.
 /// </summary>
-public class TABPAC1 : XTabPage
+public partial class TABPAC1 : XTabPage
 {
 	protected XNumberSLE oDCAccSLE;
 	protected XTextSLE oDCLookupSLE;

@@ -84,6 +84,7 @@ public class AccountMain : CallingWindow
         cCounty = cCounty ?? "";
         cRKey = cRKey ?? "";
         cRClient = cRClient ?? "";
+        if (GetType() == typeof(AccountMain)) PostInit(uPara);
     }
     [ClipperCallingConvention(new string[] { })]
     public virtual USUAL Gridupdate(params USUAL[] x)

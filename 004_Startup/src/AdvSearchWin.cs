@@ -437,5 +437,6 @@ public class AdvSearchWin : XDataWindow
         this.Tip = this.Tip ?? "";
 
         return;
+        if (GetType() == typeof(AdvSearchWin)) PostInit(x);
     }
 }

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using XSharp;
 using XSharp.Internal;
 
-public class BatchCodeWindow : CodeCodeWindow
+public partial class BatchCodeWindow : CodeCodeWindow
 {
     #region Controls
     protected XBatchSLE oDCItemCSLE;

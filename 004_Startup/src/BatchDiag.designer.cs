@@ -4,7 +4,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class BatchDiag : XDialogWindow
+public partial class BatchDiag : XDialogWindow
 {
 	protected XBatchSLE oDCItemCSLE;
 

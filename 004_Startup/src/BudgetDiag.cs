@@ -31,5 +31,6 @@ public class BudgetDiag : XDialogWindow
 
 	public BudgetDiag(params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(BudgetDiag)) PostInit(x);
 	}
 }

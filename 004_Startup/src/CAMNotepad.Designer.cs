@@ -5,7 +5,7 @@ using ZipCodes;
 
 #pragma warning disable 1591
 
-public class CAMNotepad : XDataWindow
+public partial class CAMNotepad : XDataWindow
 {
     // Controls
     protected XMultiLineEdit oDCNoteMLE;

@@ -261,6 +261,7 @@ public class CallingWindow : XDataWindow
         cLinkToolTip = cLinkToolTip ?? "";
         cTip = cTip ?? "";
         cPreCaption = cPreCaption ?? "";
+        if (GetType() == typeof(CallingWindow)) PostInit(x);
     }
     
 

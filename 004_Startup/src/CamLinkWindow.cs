@@ -6,7 +6,7 @@ using Core = XSharp.Core.Functions;
 /// <summary>
 /// The CamLinkWindow class.
 /// </summary>
-public class CamLinkWindow : CallingWindow
+public partial class CamLinkWindow : CallingWindow
 {
     protected solreTor.bBrowser.bBrowser oDCLinkBrowser;
     protected VO.FixedText oDCFxInfo;

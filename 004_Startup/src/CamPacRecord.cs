@@ -4,7 +4,7 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using Usual = XSharp.__Usual;
 
-public class CamPacRecord : CamRecordMain
+public partial class CamPacRecord : CamRecordMain
 {
     protected XTabControl oDCTABCONTROL;
     protected TABPAC1 oTPTABPAC1;

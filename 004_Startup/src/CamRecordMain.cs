@@ -170,6 +170,7 @@ public class CamRecordMain : XDataWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public CamRecordMain(params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(CamRecordMain)) PostInit(x);
 	}
 
 	/// <summary>

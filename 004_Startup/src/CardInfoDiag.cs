@@ -4,7 +4,7 @@ using USUAL = XSharp.__Usual;
 /// <summary>
 /// The CardInfoDiag class.
 /// </summary>
-public class CardInfoDiag : XDialogWindow
+public partial class CardInfoDiag : XDialogWindow
 {
     protected XCardTypeSLE oDCCardTypeSLE;
     protected XTextSLE oDCCardNumSLE;

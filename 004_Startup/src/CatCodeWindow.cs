@@ -6,7 +6,7 @@ using ZipCodes;
 /// <summary>
 /// The CatCodeWindow WorkSpace-Class.<br/>
 /// </summary>
-public class CatCodeWindow : CodeCodeWindow
+public partial class CatCodeWindow : CodeCodeWindow
 {
     protected XCategorySLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

@@ -42,6 +42,7 @@ public class NixieCodeWindow : SimpleCodeWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public NixieCodeWindow([CompilerGenerated] params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(NixieCodeWindow)) PostInit(x);
 	}
 }
 

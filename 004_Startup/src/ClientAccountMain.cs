@@ -5,7 +5,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using App = ZipCodes.Functions;
 
-public class ClientAccountMain : AccountMain
+public partial class ClientAccountMain : AccountMain
 {
     protected XMainSLE oDCAccSLE;
     protected XLookupCtrl oDCLookupSLE;
@@ -42,6 +42,8 @@ public class ClientAccountMain : AccountMain
     [XSharp.Internal.ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "oServer", "uExtra" })]
     public ClientAccountMain(params __Usual[] args) : base(args)
     {
+        CreateControls();
+        if (GetType() == typeof(ClientAccountMain)) PostInit(args);
     }
 
     public virtual __Usual FileNum

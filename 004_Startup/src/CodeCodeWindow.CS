@@ -1,6 +1,6 @@
 using XSharp;
 
-public class CodeCodeWindow : XDataWindow
+public partial class CodeCodeWindow : XDataWindow
 {
 	private const int ADD_STATE = 0;
 	private const int EDIT_STATE = 1;

@@ -3,7 +3,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static ZipCodes.Functions;
 
-public class ContCodeWindow : CodeCodeWindow
+public partial class ContCodeWindow : CodeCodeWindow
 {
     protected XDonorSLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

@@ -5,7 +5,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static ZipCodes.Functions;
 
-public class ContactCodeWindow : CodeCodeWindow
+public partial class ContactCodeWindow : CodeCodeWindow
 {
     protected XContactSLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

@@ -13,7 +13,7 @@ using static ZipCodes.Functions;
 /// Modal list of every debit and credit tied to one transaction, with a running balance and a
 /// printable report.
 /// </summary>
-public class DebtInfoWindow : XDataWindowModal
+public partial class DebtInfoWindow : XDataWindowModal
 {
     protected bBrowser oDCbGridBrowser;
     protected VO.PushButton oCCPBPrint;

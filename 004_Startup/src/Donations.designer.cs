@@ -205,7 +205,7 @@ public partial class ReattribDiag : XDialogWindow
 	}
 
 }
-public class WireInfoDiag : XDialogWindow
+public partial class WireInfoDiag : XDialogWindow
 {
 
 	protected XHelpText oDCFxHelp; 

@@ -6,7 +6,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class EMemoEditWin : EditMemo
+public partial class EMemoEditWin : EditMemo
 {
 	// child variables
 	protected XHelpText oDCFxHelp;

@@ -6,7 +6,7 @@ using RT = XSharp.RT.Functions;
 #pragma warning disable CS0219
 #pragma warning disable CS0414
 
-public class EarmarkWindow : EditMemo
+public partial class EarmarkWindow : EditMemo
 {
 
     protected XMainSLE oDCAccSLE;

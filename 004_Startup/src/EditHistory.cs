@@ -1274,6 +1274,7 @@ public class EditHistory : XDataWindow
         cRChild = cRChild ?? "";
         cRChType = cRChType ?? "";
         cProg = cProg ?? "";
+        if (GetType() == typeof(EditHistory)) PostInit(x);
     }
 }
 #pragma warning restore 1591

@@ -35,6 +35,7 @@ public class EditMemo : XDataWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public EditMemo(params __Usual[] args) : base(args)
 	{
+		if (GetType() == typeof(EditMemo)) PostInit(args);
 	}
 
 	public virtual __Usual LogDel { get { return aLogDel; } }

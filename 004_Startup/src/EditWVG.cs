@@ -11,7 +11,7 @@ using Core = XSharp.Core.Functions;
 /// <summary>
 /// Edits the worker (W), contact (V), list (G) or item (F) entries of a client file.
 /// </summary>
-public class EditWVG : EditHistory
+public partial class EditWVG : EditHistory
 {
 	protected XListSLE oDCItemCSLE;
 	protected XDescControl oDCItemDSLE;

@@ -3,7 +3,7 @@ using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class ElectPeriodWin : CodeCodeWindow
+public partial class ElectPeriodWin : CodeCodeWindow
 {
     #region ContextValues
     private const int ELECTPERIOD_NOCHANGE = 0;

@@ -6,7 +6,7 @@ using XSharp.RDD;
 
 #pragma warning disable RS0005
 
-public class ExpdCodeWindow : CodeCodeWindow
+public partial class ExpdCodeWindow : CodeCodeWindow
 {
     protected XExpenseSLE oDCItemCSLE;
 

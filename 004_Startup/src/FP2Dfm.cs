@@ -6,7 +6,7 @@ using VO;
 /// <summary>
 /// The TabPage_Political class.
 /// </summary>
-public class TabPolitical : XTabPage
+public partial class TabPolitical : XTabPage
 {
 
     #region Properties
@@ -182,7 +182,7 @@ public class TabPolitical : XTabPage
 /// <summary>
 /// The TabPage_SrchMrg class.
 /// </summary>
-public class TabSrchMrg : XTabPage
+public partial class TabSrchMrg : XTabPage
 {
 
     #region Properties

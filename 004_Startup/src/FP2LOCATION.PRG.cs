@@ -9,7 +9,7 @@ using Win32Fn = VOWin32APILibrary.Functions;
 
 #pragma warning disable CS1591
 
-public class LocationCodeWindow : CodeCodeWindow
+public partial class LocationCodeWindow : CodeCodeWindow
 {
     private const int SW_SHOWNORMAL = 1;
 

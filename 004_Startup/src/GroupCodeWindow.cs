@@ -4,7 +4,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using App = ZipCodes.Functions;
 
-public class GroupCodeWindow : XDataWindowModal
+public partial class GroupCodeWindow : XDataWindowModal
 {
 	protected XGroupSLE oDCItemCSLE;
 	protected XDescControl oDCItemDSLE;

@@ -13,7 +13,7 @@ using static ZipCodes.Functions;
 /// Dialog for choosing a record type; the chosen one-character key is written back to the parent's
 /// Key.
 /// </summary>
-public class XKeyDiag : XDialogWindow
+public partial class XKeyDiag : XDialogWindow
 {
     protected VO.PushButton oCCPBOK;
     protected bBrowser oDCbGridBrowser;

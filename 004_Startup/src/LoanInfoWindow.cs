@@ -3,7 +3,7 @@ using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class LoanInfoWindow : XDataWindowModal
+public partial class LoanInfoWindow : XDataWindowModal
 {
     protected XTabControl oDCTabControl1;
     protected TabLoanInfo oTPTABLOANINFO;

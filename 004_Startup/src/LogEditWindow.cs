@@ -3,7 +3,7 @@ using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public class LogEditWindow : XDataWindowModal
+public partial class LogEditWindow : XDataWindowModal
 {
 	protected XTextSLE oDCDescSLE;
 	protected XDateSLE oDCDateSLE;

@@ -7,7 +7,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class MemberWindow : EditMemo
+public partial class MemberWindow : EditMemo
 {
 	protected XNumberSLE oDCAmountSLE;
 	protected XPushButton oCCPBLINEDONE;

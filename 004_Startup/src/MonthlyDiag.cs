@@ -3,7 +3,7 @@ using VO;
 using XSharp;
 using XSharp.RT;
 
-public class MonthlyDiag : BudgetDiag
+public partial class MonthlyDiag : BudgetDiag
 {
 	protected XNumberSLE oDCDefaultSLE;
 	protected XCheckBox oCCPBApplyToAll;

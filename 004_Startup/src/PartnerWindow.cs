@@ -5,7 +5,7 @@ using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 using App = ZipCodes.Functions;
 
-public class PartnerWindow : EditMemo
+public partial class PartnerWindow : EditMemo
 {
 	protected XNumberSLE oDCAmountSLE;
 	protected XPushButton oCCPBLINEDONE;

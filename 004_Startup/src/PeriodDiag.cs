@@ -3,7 +3,7 @@ using VO;
 using XSharp;
 using XSharp.RT;
 
-public class PeriodDiag : BudgetDiag
+public partial class PeriodDiag : BudgetDiag
 {
 	protected XNumberSLE oDCPeriod1AmtSLE;
 	protected XNumberSLE oDCPeriod2AmtSLE;

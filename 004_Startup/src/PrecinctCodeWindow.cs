@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using static ZipCodes.Functions;
 
-public class PrecinctCodeWindow : CodeCodeWindow
+public partial class PrecinctCodeWindow : CodeCodeWindow
 {
     protected XCntyControl oDCCountyPctSLE;
     protected XCntyDControl oDCCountyDSLE;

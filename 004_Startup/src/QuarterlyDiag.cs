@@ -3,7 +3,7 @@ using VO;
 using XSharp;
 using XSharp.RT;
 
-public class QuarterlyDiag : BudgetDiag
+public partial class QuarterlyDiag : BudgetDiag
 {
 	protected VO.FixedText oDCQ1Fx;
 	protected XNumberSLE oDCQ1SLE;

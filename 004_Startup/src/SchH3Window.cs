@@ -3,7 +3,7 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class SchH3Window : XDataWindowModal
+public partial class SchH3Window : XDataWindowModal
 {
     protected XFixedText oDCNameFx;
     protected XFixedText oDCDateFx;

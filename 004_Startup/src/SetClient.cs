@@ -6,7 +6,7 @@ using static ZipCodes.Functions;
 /// Password-protected settings dialog for the four phone-type labels, the four second-group labels,
 /// and the primary and secondary contact choices.
 /// </summary>
-public class SetClient : XDataWindow
+public partial class SetClient : XDataWindow
 {
 	protected XPushButton oCCPBSAVE;
 	protected XPushButton oCCPBCANCEL;

@@ -4,7 +4,7 @@ using Rt = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using App = ZipCodes.Functions;
 
-public class SetCompany : XDataWindow
+public partial class SetCompany : XDataWindow
 {
     private const uint MB_ICONSTOP = 0x10;
     private const uint MB_YESNO = 0x04;

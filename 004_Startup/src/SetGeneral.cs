@@ -3,7 +3,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using App = ZipCodes.Functions;
 
-public class SetGeneral : XDataWindow
+public partial class SetGeneral : XDataWindow
 {
     protected XPushButton oCCPBSAVE;
     protected XPushButton oCCPBCANCEL;

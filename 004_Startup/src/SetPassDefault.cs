@@ -6,7 +6,7 @@ using XSharp.Internal;
 /// Edits the default access string: four Y/N characters per permission number, one for each user
 /// level, stored in the system settings record.
 /// </summary>
-public class SetPassDefault : SetPassWin
+public partial class SetPassDefault : SetPassWin
 {
 
     protected XCheckBox oDCPs1CBX;

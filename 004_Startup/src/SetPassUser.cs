@@ -9,7 +9,7 @@ using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class SetPassUser : SetPassWin
+public partial class SetPassUser : SetPassWin
 {
     private static readonly __Symbol SymCheck = new __Symbol("CHECK");
     private static readonly __Symbol SymSysAdminRB = new __Symbol("SYSADMINRB");

@@ -80,5 +80,6 @@ public class SetPassWin : XDataWindow
     public SetPassWin([CompilerGenerated] params __Usual[] x)
         : base(x)
     {
+        if (GetType() == typeof(SetPassWin)) PostInit(x);
     }
 }

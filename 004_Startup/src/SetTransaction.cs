@@ -9,7 +9,7 @@ using static XSharp.RT.Functions;
 /// Edits the debit and credit transaction type names held in the system settings record, each list
 /// shown as six 20-character slots.
 /// </summary>
-public class SetTransaction : XDataWindow
+public partial class SetTransaction : XDataWindow
 {
     protected XTextSLE DebitCodePart1Edit;
     protected XTextSLE DebitCodePart2Edit;

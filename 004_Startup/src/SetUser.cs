@@ -8,7 +8,7 @@ using static XSharp.RT.Functions;
 /// <summary>
 /// Edits the current user's preferences and, outside demo mode, their e-mail sending settings.
 /// </summary>
-public class SetUser : XDataWindow
+public partial class SetUser : XDataWindow
 {
     protected XPushButton oCCPBSAVE;
 

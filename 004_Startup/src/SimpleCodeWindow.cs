@@ -3,7 +3,7 @@ using XSharp;
 using VO;
 using VOControl = VO.Control;
 
-public class SimpleCodeWindow : CodeCodeWindow
+public partial class SimpleCodeWindow : CodeCodeWindow
 {
     protected XCodesSLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

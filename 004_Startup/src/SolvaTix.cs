@@ -6,7 +6,7 @@ using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using ZipCodes;
 
-public class CodeGroupWindow : XDialogWindow
+public partial class CodeGroupWindow : XDialogWindow
 {
 
 	protected XPushButtonBold oCCPBCancel;
@@ -473,6 +473,7 @@ public class ItemCodeWindow : SimpleCodeWindow
     [ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
     public ItemCodeWindow(params __Usual[] x) : base(x)
     {
+        if (GetType() == typeof(ItemCodeWindow)) PostInit(x);
     }
 }
 

@@ -10,7 +10,7 @@ using usual = XSharp.__Usual;
 /// Mail settings tab: sender details, server, port, secure option, account, password and signature.
 /// The properties below return the controls themselves, not their values.
 /// </summary>
-public class TABEMAIL : XTabPage
+public partial class TABEMAIL : XTabPage
 {
     protected XTextSLE? oDCNameSLE;
     protected XTextSLE? oDCFromSLE;

@@ -10,7 +10,7 @@ using CoreFunctions = XSharp.Core.Functions;
 /// Membership tab with four parallel code slots. Each slot has a code, a description, a fixed
 /// charge, a years count, an expiry choice and a month and day.
 /// </summary>
-public class TabMember : XTabPage
+public partial class TabMember : XTabPage
 {
 	protected XDonorSLE oDCCode1SLE;
 	protected XDescControl oDCDesc1SLE;

@@ -9,7 +9,7 @@ using RtFunctions = XSharp.RT.Functions;
 /// Miscellaneous tab. The itemization checkbox controls whether the four itemization and closing
 /// fields are usable.
 /// </summary>
-public class TabMisc : VO.DataWindow
+public partial class TabMisc : VO.DataWindow
 {
 	protected XCheckBox oDCItemizationCBX;
 	protected XFixedText10 oDCItemizationFx;

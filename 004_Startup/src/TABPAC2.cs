@@ -12,7 +12,7 @@ using Core = XSharp.Core.Functions;
 /// keeps the federal/state candidate mode and its lists in step, and reports county changes to the
 /// parent window.
 /// </summary>
-public class TABPAC2 : XTabPage
+public partial class TABPAC2 : XTabPage
 {
 	protected XTextSLE oDCSponsorSLE;
 	protected XLocationSLE oDCLocSLE;

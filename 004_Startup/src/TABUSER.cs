@@ -9,7 +9,7 @@ using usual = XSharp.__Usual;
 /// <summary>
 /// User defaults tab: merge options as checkboxes plus the help file path.
 /// </summary>
-public class TabUser : XTabPage
+public partial class TabUser : XTabPage
 {
     protected VO.GroupBox? oDCMergeDefaultGB;
     protected XCheckBox? oDCElimDupsCBX;

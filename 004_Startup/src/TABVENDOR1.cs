@@ -6,7 +6,7 @@ using VO;
 /// <summary>
 /// The TABVENDOR1 class.
 /// </summary>
-public class TABVENDOR1 : XTabPage
+public partial class TABVENDOR1 : XTabPage
 {
     protected XNumberSLE AccountNumberBox;
 

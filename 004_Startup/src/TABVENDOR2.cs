@@ -6,7 +6,7 @@ using VO;
 /// and state boxes choose which office and jurisdiction lists are loaded and whether the candidate
 /// fields can be edited.
 /// </summary>
-public class TABVENDOR2 : XTabPage
+public partial class TABVENDOR2 : XTabPage
 {
 	protected XBrnAssignSLE oDCBranchSLE;
 	protected XTextSLE oDCUDef1CSLE;

@@ -9,7 +9,7 @@ using solreTor.bServer;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 #pragma warning disable RS0016
-public class TabAcct : XTabPage
+public partial class TabAcct : XTabPage
 {
 
     // Class Data

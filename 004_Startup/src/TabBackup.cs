@@ -6,7 +6,7 @@ using XSharp.Internal;
 /// Settings tab for the backup folder and one text field per weekday, each showing help in the
 /// parent window's FxHelp area.
 /// </summary>
-public class TabBackup : XTabPage
+public partial class TabBackup : XTabPage
 {
 	protected XTextSLE oDCBackFolderSLE;
 	protected XTextSLE oDCSundaySLE;

@@ -5,7 +5,7 @@ using XSharp;
 /// This page holds the lending bank, the representative and the second signer with their titles and
 /// dates, and the loan terms. Controls are reached through the untyped properties below.
 /// </summary>
-public class TabBankInfo : XTabPage
+public partial class TabBankInfo : XTabPage
 {
     protected XVendorSLE oDCVendorSLE;
     protected XLookupCtrl oDCVenDescSLE;
@@ -79,7 +79,7 @@ public class TabBankInfo : XTabPage
 /// This page holds collateral and future-receipts pledges, each with a checkbox, a description and
 /// an amount, along with the basis text.
 /// </summary>
-public class TabCollateral : XTabPage
+public partial class TabCollateral : XTabPage
 {
     protected XCheckBox oDCCollateralCBX;
     protected XMultiLineEdit oDCCollateralMLE;
@@ -107,7 +107,7 @@ public class TabCollateral : XTabPage
 /// This page holds the loan terms and balance, up to four guarantors with their amounts, and
 /// forgiveness. Leaving a field recalculates the balance or clears a guarantor's amount.
 /// </summary>
-public class TabLoanInfo : XTabPage
+public partial class TabLoanInfo : XTabPage
 {
     /// <summary>
     /// Control names are compared by symbol, and each symbol is built once here. The strings have

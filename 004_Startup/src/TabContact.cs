@@ -7,7 +7,7 @@ using VO;
 /// Tab page for the treasurer's and assistant treasurer's contact details. Fields prefixed T, or
 /// with no prefix for the address block, hold the treasurer; fields prefixed A hold the assistant.
 /// </summary>
-public class TabContact : XTabPage
+public partial class TabContact : XTabPage
 {
     protected XPrefixSLE oDCTPrefixSLE;
     protected XTextSLE oDCTFNameSLE;

@@ -9,7 +9,7 @@ using VO;
 /// jurisdiction and office lists on TabState. A type change also refreshes the thresholds on
 /// TabAcct.
 /// </summary>
-public class TabEntity : XTabPage
+public partial class TabEntity : XTabPage
 {
     protected XRadioButtonGroup oDCCmteTypeRBG;
     protected XRadioButton oCCRBType1;

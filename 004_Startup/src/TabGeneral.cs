@@ -5,7 +5,7 @@ using XSharp.Internal;
 /// Settings tab for general options. It also keeps county display turned on whenever the county
 /// warning is checked.
 /// </summary>
-public class TabGeneral : XTabPage
+public partial class TabGeneral : XTabPage
 {
 	protected XCheckBox oDCCensusCBX;
 	protected XCheckBox oDCDupIndexCBX;

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 /// A tab page for a committee's contact details, with two address blocks, a street one and a
 /// mailing one, each having its own state and zip fields.
 /// </summary>
-public class TabMain  : XTabPage
+public partial class TabMain  : XTabPage
 {
         protected XTextSLE oDCBrnSLE;
         protected XTextSLE oDCAbbrvSLE;

@@ -9,7 +9,7 @@ using AppFns = ZipCodes.Functions;
 /// Main tab of the contact record. It keeps copies of the address, employer, location and flag
 /// values so that clearing a location code or unchecking a flag can restore what was there before.
 /// </summary>
-public class TabMas1 : XTabPage
+public partial class TabMas1 : XTabPage
 {
     protected XNumberSLE oDCAccSLE;
     protected XPrefixSLE oDCPrefixSLE;

@@ -9,7 +9,7 @@ using static XSharp.RT.Functions;
 /// through sibling tab TabMas1 by late-bound IVarGet/IVarPut, so renaming a property on either
 /// breaks these calls at run time, not at compile time.
 /// </summary>
-public class TabMas2 : XTabPage {
+public partial class TabMas2 : XTabPage {
 
 	[XSharp.Internal.ClipperCallingConvention(new string[] { "oControlEvent" })]
 	public override __Usual ButtonClick(params __Usual[] x) {

@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 
-public class TabMas3 : XTabPage
+public partial class TabMas3 : XTabPage
 {
     protected XFixedText oDCFxRegDate;
     protected XFixedTextBold oDCRegDateFx;

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Tab page that opens a PDF chosen from a user-entered folder in its default viewer.
 /// </summary>
-public class TabMasDocs : XTabPage
+public partial class TabMasDocs : XTabPage
 {
 	protected XPushButton oCCPBCreateShow;
 	protected XTextSLE oDCFolderSLE;

@@ -7,7 +7,7 @@ using VOInternetClasses;
 #pragma warning disable 1591
 
 
-public class TabMasNote : XTabPage
+public partial class TabMasNote : XTabPage
 {
 	protected XMultiLineEdit oDCNoteMLE;
 

@@ -11,7 +11,7 @@ using Usual = XSharp.__Usual;
 /// Tab page with 24 element code and description pairs and 24 poll code and description pairs, each
 /// pair a row of two single-line edits, plus a fixed-text label per row.
 /// </summary>
-public class TabMaster : XTabPage
+public partial class TabMaster : XTabPage
 {
 	/// <summary>
 	/// Each row N uses oDCElCodeNSLE and oDCElDescNSLE. The number in the name is the row, 1 to 24,

@@ -6,7 +6,7 @@ using ZipCodes;
 /// Tab page counterpart of the notepad window; its note editor takes its help text from the parent
 /// window.
 /// </summary>
-public class TabPacNote : XTabPage
+public partial class TabPacNote : XTabPage
 {
     protected XMultiLineEdit oDCNoteMLE;
     protected VO.FixedText oDCNotepadFx;

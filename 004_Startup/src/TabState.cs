@@ -6,7 +6,7 @@ using static XSharp.RT.Functions;
 /// Tab page for the candidate record: name and address pulled from a picked person record, office,
 /// jurisdiction, district, ID, and the committee that shares disbursements.
 /// </summary>
-public class TabState : XTabPage
+public partial class TabState : XTabPage
 {
 	protected XPersonSLE oDCAccSLE;
 	protected XLookupCtrl oDCLookupSLE;

@@ -298,5 +298,6 @@ public class XDataBrowseEdit : XDataBrowseWindow
         cWorkToolTip = cWorkToolTip ?? "";
         cItemToolTip = cItemToolTip ?? "";
         cLinkToolTip = cLinkToolTip ?? "";
+        if (GetType() == typeof(XDataBrowseEdit)) PostInit(args);
     }
 }

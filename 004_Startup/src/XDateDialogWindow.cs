@@ -6,7 +6,7 @@ using USUAL = XSharp.__Usual;
 /// <summary>
 /// The XDateDialogWindow class.
 /// </summary>
-public class XDateDialogWindow : XDialogWindow
+public partial class XDateDialogWindow : XDialogWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

@@ -10,7 +10,7 @@ using static XSharp.Core.Functions;
 /// <summary>
 /// Dialog that shows the parent's master file in a rich-text panel, captioned with its file number.
 /// </summary>
-public class XDetailsDiag : XDialogWindow
+public partial class XDetailsDiag : XDialogWindow
 {
     protected XPushButton oCCPBOK;
     protected VO.FixedText oDCSizerFx;

@@ -5,7 +5,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class CamVendorRecord : CamRecordMain
+public partial class CamVendorRecord : CamRecordMain
 {
     protected XTabControl oDCTABCONTROL;
     protected TABVENDOR1 oTPTABVENDOR1;

@@ -1,6 +1,6 @@
 using System;
 using XSharp;
-public class CandInfoWindow : XDataWindowModal
+public partial class CandInfoWindow : XDataWindowModal
 {
     protected XClientNameSLE oDCClientSLE = null;
     protected XTextSLE oDCCandFNameSLE = null;

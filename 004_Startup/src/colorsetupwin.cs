@@ -5,7 +5,7 @@ using static XSharp.Core.Functions;
 using static VOWin32APILibrary.Functions;
 using static ZipCodes.Functions;
 
-public class ColorSetupWin : XDataWindow
+public partial class ColorSetupWin : XDataWindow
 {
 	protected FixedText oDCBackgroundFx;
 	protected PushButton oCCPBBackground;

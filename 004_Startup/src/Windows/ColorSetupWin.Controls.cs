@@ -1,0 +1,140 @@
+// Constructor of ColorSetupWin: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class ColorSetupWin
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public ColorSetupWin(params __Usual[] args) : base(args)
+	{
+		oDCBackgroundFx = new FixedText(this, 100, new Point(12, 12), new Dimension(200, 20), "Background");
+		oDCBackgroundFx.HyperLabel = new HyperLabel(new __Symbol("BackgroundFx"), "Background");
+		oDC_3DDKSHADOW_FX = new FixedText(this, 101, new Point(12, 38), new Dimension(200, 20), "3 Ddkshadow");
+		oDC_3DDKSHADOW_FX.HyperLabel = new HyperLabel(new __Symbol("_3DDKSHADOW_FX"), "3 Ddkshadow");
+		oDCFx3DDKSHADOW = new FixedText(this, 102, new Point(12, 64), new Dimension(200, 20), "3 Ddkshadow");
+		oDCFx3DDKSHADOW.HyperLabel = new HyperLabel(new __Symbol("Fx3DDKSHADOW"), "3 Ddkshadow");
+		oDC_3DFACE_FX = new FixedText(this, 103, new Point(12, 90), new Dimension(200, 20), "3 Dface");
+		oDC_3DFACE_FX.HyperLabel = new HyperLabel(new __Symbol("_3DFACE_FX"), "3 Dface");
+		oDCFx3DFACE = new FixedText(this, 104, new Point(12, 116), new Dimension(200, 20), "3 Dface");
+		oDCFx3DFACE.HyperLabel = new HyperLabel(new __Symbol("Fx3DFACE"), "3 Dface");
+		oDCBTNFACE_FX = new FixedText(this, 105, new Point(12, 142), new Dimension(200, 20), "Btnface");
+		oDCBTNFACE_FX.HyperLabel = new HyperLabel(new __Symbol("BTNFACE_FX"), "Btnface");
+		oDCBTNHIGHLIGHT_FX = new FixedText(this, 106, new Point(12, 168), new Dimension(200, 20), "Btnhighlight");
+		oDCBTNHIGHLIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("BTNHIGHLIGHT_FX"), "Btnhighlight");
+		oDC_3DHILIGHT_FX = new FixedText(this, 107, new Point(12, 194), new Dimension(200, 20), "3 Dhilight");
+		oDC_3DHILIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("_3DHILIGHT_FX"), "3 Dhilight");
+		oDC_3DHIGHLIGHT_FX = new FixedText(this, 108, new Point(12, 220), new Dimension(200, 20), "3 Dhighlight");
+		oDC_3DHIGHLIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("_3DHIGHLIGHT_FX"), "3 Dhighlight");
+		oDCBTNHILIGHT_FX = new FixedText(this, 109, new Point(12, 246), new Dimension(200, 20), "Btnhilight");
+		oDCBTNHILIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("BTNHILIGHT_FX"), "Btnhilight");
+		oDCFx3DHILIGHT = new FixedText(this, 110, new Point(12, 272), new Dimension(200, 20), "3 Dhilight");
+		oDCFx3DHILIGHT.HyperLabel = new HyperLabel(new __Symbol("Fx3DHILIGHT"), "3 Dhilight");
+		oDC_3DLIGHT_FX = new FixedText(this, 111, new Point(12, 298), new Dimension(200, 20), "3 Dlight");
+		oDC_3DLIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("_3DLIGHT_FX"), "3 Dlight");
+		oDCFx3DLIGHT = new FixedText(this, 112, new Point(12, 324), new Dimension(200, 20), "3 Dlight");
+		oDCFx3DLIGHT.HyperLabel = new HyperLabel(new __Symbol("Fx3DLIGHT"), "3 Dlight");
+		oDC_3DSHADOW_FX = new FixedText(this, 113, new Point(12, 350), new Dimension(200, 20), "3 Dshadow");
+		oDC_3DSHADOW_FX.HyperLabel = new HyperLabel(new __Symbol("_3DSHADOW_FX"), "3 Dshadow");
+		oDCBTNSHADOW_FX = new FixedText(this, 114, new Point(12, 376), new Dimension(200, 20), "Btnshadow");
+		oDCBTNSHADOW_FX.HyperLabel = new HyperLabel(new __Symbol("BTNSHADOW_FX"), "Btnshadow");
+		oDCFx3DSHADOW = new FixedText(this, 115, new Point(12, 402), new Dimension(200, 20), "3 Dshadow");
+		oDCFx3DSHADOW.HyperLabel = new HyperLabel(new __Symbol("Fx3DSHADOW"), "3 Dshadow");
+		oDCACTIVEBORDER_FX = new FixedText(this, 116, new Point(12, 428), new Dimension(200, 20), "Activeborder");
+		oDCACTIVEBORDER_FX.HyperLabel = new HyperLabel(new __Symbol("ACTIVEBORDER_FX"), "Activeborder");
+		oDCFxACTIVEBORDER = new FixedText(this, 117, new Point(12, 454), new Dimension(200, 20), "Activeborder");
+		oDCFxACTIVEBORDER.HyperLabel = new HyperLabel(new __Symbol("FxACTIVEBORDER"), "Activeborder");
+		oDCACTIVECAPTION_FX = new FixedText(this, 118, new Point(12, 480), new Dimension(200, 20), "Activecaption");
+		oDCACTIVECAPTION_FX.HyperLabel = new HyperLabel(new __Symbol("ACTIVECAPTION_FX"), "Activecaption");
+		oDCFxACTIVECAPTION = new FixedText(this, 119, new Point(12, 506), new Dimension(200, 20), "Activecaption");
+		oDCFxACTIVECAPTION.HyperLabel = new HyperLabel(new __Symbol("FxACTIVECAPTION"), "Activecaption");
+		oDCAPPWORKSPACE_FX = new FixedText(this, 120, new Point(12, 532), new Dimension(200, 20), "Appworkspace");
+		oDCAPPWORKSPACE_FX.HyperLabel = new HyperLabel(new __Symbol("APPWORKSPACE_FX"), "Appworkspace");
+		oDCFxAPPWORKSPACE = new FixedText(this, 121, new Point(302, 12), new Dimension(200, 20), "Appworkspace");
+		oDCFxAPPWORKSPACE.HyperLabel = new HyperLabel(new __Symbol("FxAPPWORKSPACE"), "Appworkspace");
+		oDCBACKGROUND_FX = new FixedText(this, 122, new Point(302, 38), new Dimension(200, 20), "Background");
+		oDCBACKGROUND_FX.HyperLabel = new HyperLabel(new __Symbol("BACKGROUND_FX"), "Background");
+		oDCDESKTOP_FX = new FixedText(this, 123, new Point(302, 64), new Dimension(200, 20), "Desktop");
+		oDCDESKTOP_FX.HyperLabel = new HyperLabel(new __Symbol("DESKTOP_FX"), "Desktop");
+		oDCFxBACKGROUND = new FixedText(this, 124, new Point(302, 90), new Dimension(200, 20), "Background");
+		oDCFxBACKGROUND.HyperLabel = new HyperLabel(new __Symbol("FxBACKGROUND"), "Background");
+		oDCBTNTEXT_FX = new FixedText(this, 125, new Point(302, 116), new Dimension(200, 20), "Btntext");
+		oDCBTNTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("BTNTEXT_FX"), "Btntext");
+		oDCFxBTNTEXT = new FixedText(this, 126, new Point(302, 142), new Dimension(200, 20), "Btntext");
+		oDCFxBTNTEXT.HyperLabel = new HyperLabel(new __Symbol("FxBTNTEXT"), "Btntext");
+		oDCCAPTIONTEXT_FX = new FixedText(this, 127, new Point(302, 168), new Dimension(200, 20), "Captiontext");
+		oDCCAPTIONTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("CAPTIONTEXT_FX"), "Captiontext");
+		oDCFxCAPTIONTEXT = new FixedText(this, 128, new Point(302, 194), new Dimension(200, 20), "Captiontext");
+		oDCFxCAPTIONTEXT.HyperLabel = new HyperLabel(new __Symbol("FxCAPTIONTEXT"), "Captiontext");
+		oDCGRAYTEXT_FX = new FixedText(this, 129, new Point(302, 220), new Dimension(200, 20), "Graytext");
+		oDCGRAYTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("GRAYTEXT_FX"), "Graytext");
+		oDCFxGRAYTEXT = new FixedText(this, 130, new Point(302, 246), new Dimension(200, 20), "Graytext");
+		oDCFxGRAYTEXT.HyperLabel = new HyperLabel(new __Symbol("FxGRAYTEXT"), "Graytext");
+		oDCHIGHLIGHT_FX = new FixedText(this, 131, new Point(302, 272), new Dimension(200, 20), "Highlight");
+		oDCHIGHLIGHT_FX.HyperLabel = new HyperLabel(new __Symbol("HIGHLIGHT_FX"), "Highlight");
+		oDCFxHIGHLIGHT = new FixedText(this, 132, new Point(302, 298), new Dimension(200, 20), "Highlight");
+		oDCFxHIGHLIGHT.HyperLabel = new HyperLabel(new __Symbol("FxHIGHLIGHT"), "Highlight");
+		oDCHIGHLIGHTTEXT_FX = new FixedText(this, 133, new Point(302, 324), new Dimension(200, 20), "Highlighttext");
+		oDCHIGHLIGHTTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("HIGHLIGHTTEXT_FX"), "Highlighttext");
+		oDCFxHIGHLIGHTTEXT = new FixedText(this, 134, new Point(302, 350), new Dimension(200, 20), "Highlighttext");
+		oDCFxHIGHLIGHTTEXT.HyperLabel = new HyperLabel(new __Symbol("FxHIGHLIGHTTEXT"), "Highlighttext");
+		oDCINACTIVEBORDER_FX = new FixedText(this, 135, new Point(302, 376), new Dimension(200, 20), "Inactiveborder");
+		oDCINACTIVEBORDER_FX.HyperLabel = new HyperLabel(new __Symbol("INACTIVEBORDER_FX"), "Inactiveborder");
+		oDCFxINACTIVEBORDER = new FixedText(this, 136, new Point(302, 402), new Dimension(200, 20), "Inactiveborder");
+		oDCFxINACTIVEBORDER.HyperLabel = new HyperLabel(new __Symbol("FxINACTIVEBORDER"), "Inactiveborder");
+		oDCINACTIVECAPTION_FX = new FixedText(this, 137, new Point(302, 428), new Dimension(200, 20), "Inactivecaption");
+		oDCINACTIVECAPTION_FX.HyperLabel = new HyperLabel(new __Symbol("INACTIVECAPTION_FX"), "Inactivecaption");
+		oDCFxINACTIVECAPTION = new FixedText(this, 138, new Point(302, 454), new Dimension(200, 20), "Inactivecaption");
+		oDCFxINACTIVECAPTION.HyperLabel = new HyperLabel(new __Symbol("FxINACTIVECAPTION"), "Inactivecaption");
+		oDCINACTIVECAPTIONTEXT_FX = new FixedText(this, 139, new Point(302, 480), new Dimension(200, 20), "Inactivecaptiontext");
+		oDCINACTIVECAPTIONTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("INACTIVECAPTIONTEXT_FX"), "Inactivecaptiontext");
+		oDCFxINACTIVECAPTIONTEXT = new FixedText(this, 140, new Point(302, 506), new Dimension(200, 20), "Inactivecaptiontext");
+		oDCFxINACTIVECAPTIONTEXT.HyperLabel = new HyperLabel(new __Symbol("FxINACTIVECAPTIONTEXT"), "Inactivecaptiontext");
+		oDCINFOBK_FX = new FixedText(this, 141, new Point(302, 532), new Dimension(200, 20), "Infobk");
+		oDCINFOBK_FX.HyperLabel = new HyperLabel(new __Symbol("INFOBK_FX"), "Infobk");
+		oDCFxINFOBK = new FixedText(this, 142, new Point(592, 12), new Dimension(200, 20), "Infobk");
+		oDCFxINFOBK.HyperLabel = new HyperLabel(new __Symbol("FxINFOBK"), "Infobk");
+		oDCINFOTEXT_FX = new FixedText(this, 143, new Point(592, 38), new Dimension(200, 20), "Infotext");
+		oDCINFOTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("INFOTEXT_FX"), "Infotext");
+		oDCFxINFOTEXT = new FixedText(this, 144, new Point(592, 64), new Dimension(200, 20), "Infotext");
+		oDCFxINFOTEXT.HyperLabel = new HyperLabel(new __Symbol("FxINFOTEXT"), "Infotext");
+		oDCMENU_FX = new FixedText(this, 145, new Point(592, 90), new Dimension(200, 20), "Menu");
+		oDCMENU_FX.HyperLabel = new HyperLabel(new __Symbol("MENU_FX"), "Menu");
+		oDCFxMENU = new FixedText(this, 146, new Point(592, 116), new Dimension(200, 20), "Menu");
+		oDCFxMENU.HyperLabel = new HyperLabel(new __Symbol("FxMENU"), "Menu");
+		oDCMENUTEXT_FX = new FixedText(this, 147, new Point(592, 142), new Dimension(200, 20), "Menutext");
+		oDCMENUTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("MENUTEXT_FX"), "Menutext");
+		oDCFxMENUTEXT = new FixedText(this, 148, new Point(592, 168), new Dimension(200, 20), "Menutext");
+		oDCFxMENUTEXT.HyperLabel = new HyperLabel(new __Symbol("FxMENUTEXT"), "Menutext");
+		oDCSCROLLBAR_FX = new FixedText(this, 149, new Point(592, 194), new Dimension(200, 20), "Scrollbar");
+		oDCSCROLLBAR_FX.HyperLabel = new HyperLabel(new __Symbol("SCROLLBAR_FX"), "Scrollbar");
+		oDCFxSCROLLBAR = new FixedText(this, 150, new Point(592, 220), new Dimension(200, 20), "Scrollbar");
+		oDCFxSCROLLBAR.HyperLabel = new HyperLabel(new __Symbol("FxSCROLLBAR"), "Scrollbar");
+		oDCWINDOW_FX = new FixedText(this, 151, new Point(592, 246), new Dimension(200, 20), "Window");
+		oDCWINDOW_FX.HyperLabel = new HyperLabel(new __Symbol("WINDOW_FX"), "Window");
+		oDCFxWINDOW = new FixedText(this, 152, new Point(592, 272), new Dimension(200, 20), "Window");
+		oDCFxWINDOW.HyperLabel = new HyperLabel(new __Symbol("FxWINDOW"), "Window");
+		oDCWINDOWFRAME_FX = new FixedText(this, 153, new Point(592, 298), new Dimension(200, 20), "Windowframe");
+		oDCWINDOWFRAME_FX.HyperLabel = new HyperLabel(new __Symbol("WINDOWFRAME_FX"), "Windowframe");
+		oDCFxWINDOWFRAME = new FixedText(this, 154, new Point(592, 324), new Dimension(200, 20), "Windowframe");
+		oDCFxWINDOWFRAME.HyperLabel = new HyperLabel(new __Symbol("FxWINDOWFRAME"), "Windowframe");
+		oDCWINDOWTEXT_FX = new FixedText(this, 155, new Point(592, 350), new Dimension(200, 20), "Windowtext");
+		oDCWINDOWTEXT_FX.HyperLabel = new HyperLabel(new __Symbol("WINDOWTEXT_FX"), "Windowtext");
+		oDCFxWINDOWTEXT = new FixedText(this, 156, new Point(592, 376), new Dimension(200, 20), "Windowtext");
+		oDCFxWINDOWTEXT.HyperLabel = new HyperLabel(new __Symbol("FxWINDOWTEXT"), "Windowtext");
+		oDCDefWClrCBX = new XCheckBox(this, 157, new Point(592, 402), new Dimension(200, 20), "Def W Clr");
+		oDCDefWClrCBX.HyperLabel = new HyperLabel(new __Symbol("DefWClrCBX"), "Def W Clr");
+		oCCPBBackground = new PushButton(this, 158, new Point(892, 12), new Dimension(110, 26), "Background");
+		oCCPBBackground.HyperLabel = new HyperLabel(new __Symbol("PBBackground"), "Background");
+		oCCPBSave = new PushButton(this, 159, new Point(892, 44), new Dimension(110, 26), "Save");
+		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
+		oCCPBCancelAbort = new PushButton(this, 160, new Point(892, 76), new Dimension(110, 26), "Cancel Abort");
+		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
+		Caption = "Color Setup Win";
+		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
+		if (GetType() == typeof(ColorSetupWin))
+		{
+			PostInit(args);
+		}
+	}
+}

@@ -1,0 +1,50 @@
+// Constructor of ContactCodeWindow: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class ContactCodeWindow
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public ContactCodeWindow(params __Usual[] args) : base(args)
+	{
+		oDCItemCSLE = new XContactSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
+		oDCItemCSLE.HyperLabel = new HyperLabel(new __Symbol("ItemCSLE"), "Item C");
+		oDCItemDSLE = new XDescControl(this, 101, new Point(12, 40), new Dimension(200, 22));
+		oDCItemDSLE.HyperLabel = new HyperLabel(new __Symbol("ItemDSLE"), "Item D");
+		oDCCodeSLE = new XTextSLE(this, 102, new Point(12, 68), new Dimension(200, 22));
+		oDCCodeSLE.HyperLabel = new HyperLabel(new __Symbol("CodeSLE"), "Code");
+		oDCDescSLE = new XTextSLE(this, 103, new Point(12, 96), new Dimension(200, 22));
+		oDCDescSLE.HyperLabel = new HyperLabel(new __Symbol("DescSLE"), "Desc");
+		oDCCodeFx = new XFixedTextBold(this, 104, new Point(12, 124), new Dimension(200, 20), "Code");
+		oDCCodeFx.HyperLabel = new HyperLabel(new __Symbol("CodeFx"), "Code");
+		oDCDescFx = new XFixedTextBold(this, 105, new Point(12, 150), new Dimension(200, 20), "Desc");
+		oDCDescFx.HyperLabel = new HyperLabel(new __Symbol("DescFx"), "Desc");
+		oDCFxHelp = new XHelpText(this, 106, new Point(12, 176), new Dimension(200, 20), "Help");
+		oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "Help");
+		oDCPrintBar = new XProgressBar(this, 107, new Point(12, 202), new Dimension(240, 16));
+		oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
+		oDCFxCallback = new XFixedText10(this, 108, new Point(12, 224), new Dimension(200, 20), "Callback");
+		oDCFxCallback.HyperLabel = new HyperLabel(new __Symbol("FxCallback"), "Callback");
+		oDCCallbackSLE = new XNumberSLE(this, 109, new Point(12, 250), new Dimension(200, 22));
+		oDCCallbackSLE.HyperLabel = new HyperLabel(new __Symbol("CallbackSLE"), "Callback");
+		oCCPBGroups = new XPushButton(this, 110, new Point(312, 12), new Dimension(110, 26), "Groups");
+		oCCPBGroups.HyperLabel = new HyperLabel(new __Symbol("PBGroups"), "Groups");
+		oCCPBDisplay = new XPushButton(this, 111, new Point(312, 44), new Dimension(110, 26), "Display");
+		oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
+		oCCPBDelete = new XPushButton(this, 112, new Point(312, 76), new Dimension(110, 26), "Delete");
+		oCCPBDelete.HyperLabel = new HyperLabel(new __Symbol("PBDelete"), "Delete");
+		oCCPBEdit = new XPushButton(this, 113, new Point(312, 108), new Dimension(110, 26), "Edit");
+		oCCPBEdit.HyperLabel = new HyperLabel(new __Symbol("PBEdit"), "Edit");
+		oCCPBSaveNew = new XPushButton(this, 114, new Point(312, 140), new Dimension(110, 26), "Save New");
+		oCCPBSaveNew.HyperLabel = new HyperLabel(new __Symbol("PBSaveNew"), "Save New");
+		oCCPBCancelAbort = new XPushButton(this, 115, new Point(312, 172), new Dimension(110, 26), "Cancel Abort");
+		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
+		Caption = "Contact Code Window";
+		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
+		if (GetType() == typeof(ContactCodeWindow))
+		{
+			PostInit(args);
+		}
+	}
+}

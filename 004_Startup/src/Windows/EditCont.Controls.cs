@@ -1,0 +1,148 @@
+// Constructor of EditCont: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class EditCont
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public EditCont(params __Usual[] args) : base(args)
+	{
+		oDCItemCSLE = new XDonorSLE(this, Startup.WindowControlIds.EDITCONT_ITEMCSLE, new Point(12, 12), new Dimension(200, 22));
+		oDCItemCSLE.HyperLabel = new HyperLabel(new __Symbol("ItemCSLE"), "Item C");
+		oDCItemDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_ITEMDSLE, new Point(12, 40), new Dimension(200, 22));
+		oDCItemDSLE.HyperLabel = new HyperLabel(new __Symbol("ItemDSLE"), "Item D");
+		oDCDescSLE = new XTextSLE(this, Startup.WindowControlIds.EDITCONT_DESCSLE, new Point(12, 68), new Dimension(200, 22));
+		oDCDescSLE.HyperLabel = new HyperLabel(new __Symbol("DescSLE"), "Desc");
+		oDCDateSLE = new XDateSLE(this, Startup.WindowControlIds.EDITCONT_DATESLE, new Point(12, 96), new Dimension(200, 22));
+		oDCDateSLE.HyperLabel = new HyperLabel(new __Symbol("DateSLE"), "Date");
+		oDCAmountSLE = new XNumberSLE(this, Startup.WindowControlIds.EDITCONT_AMOUNTSLE, new Point(12, 124), new Dimension(200, 22));
+		oDCAmountSLE.HyperLabel = new HyperLabel(new __Symbol("AmountSLE"), "Amount");
+		oDCCCISLE = new XCCISLE(this, Startup.WindowControlIds.EDITCONT_CCISLE, new Point(12, 152), new Dimension(200, 22));
+		oDCCCISLE.HyperLabel = new HyperLabel(new __Symbol("CCISLE"), "Cci");
+		oDCTypeSLE = new XArraySLE(this, Startup.WindowControlIds.EDITCONT_TYPESLE, new Point(12, 180), new Dimension(200, 22));
+		oDCTypeSLE.HyperLabel = new HyperLabel(new __Symbol("TypeSLE"), "Type");
+		oDCAllCmteCBX = new XCheckBox(this, Startup.WindowControlIds.EDITCONT_ALLCMTECBX, new Point(12, 208), new Dimension(200, 20), "All Cmte");
+		oDCAllCmteCBX.HyperLabel = new HyperLabel(new __Symbol("AllCmteCBX"), "All Cmte");
+		oDCCommentSLE = new XTextSLE(this, Startup.WindowControlIds.EDITCONT_COMMENTSLE, new Point(12, 234), new Dimension(200, 22));
+		oDCCommentSLE.HyperLabel = new HyperLabel(new __Symbol("CommentSLE"), "Comment");
+		oDCCheckSLE = new XTextSLE(this, Startup.WindowControlIds.EDITCONT_CHECKSLE, new Point(12, 262), new Dimension(200, 22));
+		oDCCheckSLE.HyperLabel = new HyperLabel(new __Symbol("CheckSLE"), "Check");
+		oDCBatchSLE = new XBatchSLE(this, Startup.WindowControlIds.EDITCONT_BATCHSLE, new Point(12, 290), new Dimension(200, 22));
+		oDCBatchSLE.HyperLabel = new HyperLabel(new __Symbol("BatchSLE"), "Batch");
+		oDCBatchDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_BATCHDSLE, new Point(12, 318), new Dimension(200, 22));
+		oDCBatchDSLE.HyperLabel = new HyperLabel(new __Symbol("BatchDSLE"), "Batch D");
+		oDCMailedCBX = new XCheckBox(this, Startup.WindowControlIds.EDITCONT_MAILEDCBX, new Point(12, 346), new Dimension(200, 20), "Mailed");
+		oDCMailedCBX.HyperLabel = new HyperLabel(new __Symbol("MailedCBX"), "Mailed");
+		oDCMailDateSLE = new XDateSLE(this, Startup.WindowControlIds.EDITCONT_MAILDATESLE, new Point(12, 372), new Dimension(200, 22));
+		oDCMailDateSLE.HyperLabel = new HyperLabel(new __Symbol("MailDateSLE"), "Mail Date");
+		oDCLetterSLE = new XLetterSLE(this, Startup.WindowControlIds.EDITCONT_LETTERSLE, new Point(12, 400), new Dimension(200, 22));
+		oDCLetterSLE.HyperLabel = new HyperLabel(new __Symbol("LetterSLE"), "Letter");
+		oDCLetterDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_LETTERDSLE, new Point(12, 428), new Dimension(200, 22));
+		oDCLetterDSLE.HyperLabel = new HyperLabel(new __Symbol("LetterDSLE"), "Letter D");
+		oDCBackRefSLE = new XBackRefSLE(this, Startup.WindowControlIds.EDITCONT_BACKREFSLE, new Point(12, 456), new Dimension(200, 22));
+		oDCBackRefSLE.HyperLabel = new HyperLabel(new __Symbol("BackRefSLE"), "Back Ref");
+		CategoryEdit = new XCategorySLE(this, 118, new Point(12, 484), new Dimension(200, 22));
+		CategoryEdit.HyperLabel = new HyperLabel(new __Symbol("CategoryEdit"), "Category");
+		oDCCatDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_CATDSLE, new Point(12, 512), new Dimension(200, 22));
+		oDCCatDSLE.HyperLabel = new HyperLabel(new __Symbol("CatDSLE"), "Cat D");
+		PgyrEdit = new XPGYRSLE(this, 120, new Point(12, 540), new Dimension(200, 22));
+		PgyrEdit.HyperLabel = new HyperLabel(new __Symbol("PgyrEdit"), "Pgyr");
+		ElectionDescriptionField = new XDescControl(this, 121, new Point(302, 12), new Dimension(200, 22));
+		ElectionDescriptionField.HyperLabel = new HyperLabel(new __Symbol("ElectionDescriptionField"), "Election Description Field");
+		oDCPoliticalGB = new XGroupBox(this, Startup.WindowControlIds.EDITCONT_POLITICALGB, new Point(302, 40), new Dimension(240, 20), "Political");
+		oDCPoliticalGB.HyperLabel = new HyperLabel(new __Symbol("PoliticalGB"), "Political");
+		oDCDebitSLE = new XGLAcctSLE(this, Startup.WindowControlIds.EDITCONT_DEBITSLE, new Point(302, 66), new Dimension(200, 22));
+		oDCDebitSLE.HyperLabel = new HyperLabel(new __Symbol("DebitSLE"), "Debit");
+		oDCDebitDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_DEBITDSLE, new Point(302, 94), new Dimension(200, 22));
+		oDCDebitDSLE.HyperLabel = new HyperLabel(new __Symbol("DebitDSLE"), "Debit D");
+		oDCCreditSLE = new XGLAcctSLE(this, Startup.WindowControlIds.EDITCONT_CREDITSLE, new Point(302, 122), new Dimension(200, 22));
+		oDCCreditSLE.HyperLabel = new HyperLabel(new __Symbol("CreditSLE"), "Credit");
+		oDCCreditDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_CREDITDSLE, new Point(302, 150), new Dimension(200, 22));
+		oDCCreditDSLE.HyperLabel = new HyperLabel(new __Symbol("CreditDSLE"), "Credit D");
+		oDCAccountGB = new XGroupBox(this, Startup.WindowControlIds.EDITCONT_ACCOUNTGB, new Point(302, 178), new Dimension(240, 20), "Account");
+		oDCAccountGB.HyperLabel = new HyperLabel(new __Symbol("AccountGB"), "Account");
+		FxHelpText = new XHelpText(this, 136, new Point(302, 204), new Dimension(200, 20), "Help Text");
+		FxHelpText.HyperLabel = new HyperLabel(new __Symbol("FxHelpText"), "Help Text");
+		oDCFxInfo = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXINFO, new Point(302, 230), new Dimension(200, 20), "Info");
+		oDCFxInfo.HyperLabel = new HyperLabel(new __Symbol("FxInfo"), "Info");
+		oDCCommentFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_COMMENTFX, new Point(302, 256), new Dimension(200, 20), "Comment");
+		oDCCommentFx.HyperLabel = new HyperLabel(new __Symbol("CommentFx"), "Comment");
+		oDCLetterFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_LETTERFX, new Point(302, 282), new Dimension(200, 20), "Letter");
+		oDCLetterFx.HyperLabel = new HyperLabel(new __Symbol("LetterFx"), "Letter");
+		oDCFxSubtot = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXSUBTOT, new Point(302, 308), new Dimension(200, 20), "Subtot");
+		oDCFxSubtot.HyperLabel = new HyperLabel(new __Symbol("FxSubtot"), "Subtot");
+		oDCCheckFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_CHECKFX, new Point(302, 334), new Dimension(200, 20), "Check");
+		oDCCheckFx.HyperLabel = new HyperLabel(new __Symbol("CheckFx"), "Check");
+		YtdControl = new XFixedText(this, 142, new Point(302, 360), new Dimension(200, 20), "Ytd Control");
+		YtdControl.HyperLabel = new HyperLabel(new __Symbol("YtdControl"), "Ytd Control");
+		oDCFxCurrent = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXCURRENT, new Point(302, 386), new Dimension(200, 20), "Current");
+		oDCFxCurrent.HyperLabel = new HyperLabel(new __Symbol("FxCurrent"), "Current");
+		oDCCurrentFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_CURRENTFX, new Point(302, 412), new Dimension(200, 20), "Current");
+		oDCCurrentFx.HyperLabel = new HyperLabel(new __Symbol("CurrentFx"), "Current");
+		oDCYTDFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_YTDFX, new Point(302, 438), new Dimension(200, 20), "Ytd");
+		oDCYTDFx.HyperLabel = new HyperLabel(new __Symbol("YTDFx"), "Ytd");
+		oDCSystemFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_SYSTEMFX, new Point(302, 464), new Dimension(200, 20), "System");
+		oDCSystemFx.HyperLabel = new HyperLabel(new __Symbol("SystemFx"), "System");
+		oDCFxEarmark = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXEARMARK, new Point(302, 490), new Dimension(200, 20), "Earmark");
+		oDCFxEarmark.HyperLabel = new HyperLabel(new __Symbol("FxEarmark"), "Earmark");
+		oDCApplyFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_APPLYFX, new Point(302, 516), new Dimension(200, 20), "Apply");
+		oDCApplyFx.HyperLabel = new HyperLabel(new __Symbol("ApplyFx"), "Apply");
+		oDCFxRefunds = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXREFUNDS, new Point(302, 542), new Dimension(200, 20), "Refunds");
+		oDCFxRefunds.HyperLabel = new HyperLabel(new __Symbol("FxRefunds"), "Refunds");
+		oDCFxTotal = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXTOTAL, new Point(592, 12), new Dimension(200, 20), "Total");
+		oDCFxTotal.HyperLabel = new HyperLabel(new __Symbol("FxTotal"), "Total");
+		oDCFxLoan = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXLOAN, new Point(592, 38), new Dimension(200, 20), "Loan");
+		oDCFxLoan.HyperLabel = new HyperLabel(new __Symbol("FxLoan"), "Loan");
+		oDCLoanFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_LOANFX, new Point(592, 64), new Dimension(200, 20), "Loan");
+		oDCLoanFx.HyperLabel = new HyperLabel(new __Symbol("LoanFx"), "Loan");
+		oDCYTDFx1 = new XFixedText(this, Startup.WindowControlIds.EDITCONT_YTDFX1, new Point(592, 90), new Dimension(200, 20), "Ytd Fx 1");
+		oDCYTDFx1.HyperLabel = new HyperLabel(new __Symbol("YTDFx1"), "Ytd Fx 1");
+		oDCRefundsFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_REFUNDSFX, new Point(592, 116), new Dimension(200, 20), "Refunds");
+		oDCRefundsFx.HyperLabel = new HyperLabel(new __Symbol("RefundsFx"), "Refunds");
+		oDCPledgeFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_PLEDGEFX, new Point(592, 142), new Dimension(200, 20), "Pledge");
+		oDCPledgeFx.HyperLabel = new HyperLabel(new __Symbol("PledgeFx"), "Pledge");
+		oDCFxPledge = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXPLEDGE, new Point(592, 168), new Dimension(200, 20), "Pledge");
+		oDCFxPledge.HyperLabel = new HyperLabel(new __Symbol("FxPledge"), "Pledge");
+		oDCFxPast = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXPAST, new Point(592, 194), new Dimension(200, 20), "Past");
+		oDCFxPast.HyperLabel = new HyperLabel(new __Symbol("FxPast"), "Past");
+		oDCPastFx = new XFixedText(this, Startup.WindowControlIds.EDITCONT_PASTFX, new Point(592, 220), new Dimension(200, 20), "Past");
+		oDCPastFx.HyperLabel = new HyperLabel(new __Symbol("PastFx"), "Past");
+		oDCbGrid = new solreTor.bBrowser.bBrowser(this, Startup.WindowControlIds.EDITCONT_BGRID, new Point(592, 246), new Dimension(460, 220));
+		oDCbGrid.HyperLabel = new HyperLabel(new __Symbol("bGrid"), "b Grid");
+		oDCBatchFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_BATCHFX, new Point(592, 472), new Dimension(200, 20), "Batch");
+		oDCBatchFx.HyperLabel = new HyperLabel(new __Symbol("BatchFx"), "Batch");
+		oDCFxCat = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_FXCAT, new Point(592, 498), new Dimension(200, 20), "Cat");
+		oDCFxCat.HyperLabel = new HyperLabel(new __Symbol("FxCat"), "Cat");
+		oDCFixedText4 = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_FIXEDTEXT4, new Point(592, 524), new Dimension(200, 20), "Fixed Text 4");
+		oDCFixedText4.HyperLabel = new HyperLabel(new __Symbol("FixedText4"), "Fixed Text 4");
+		oDCFxDR = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_FXDR, new Point(592, 550), new Dimension(200, 20), "DR");
+		oDCFxDR.HyperLabel = new HyperLabel(new __Symbol("FxDR"), "DR");
+		oDCFxCR = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_FXCR, new Point(882, 12), new Dimension(200, 20), "CR");
+		oDCFxCR.HyperLabel = new HyperLabel(new __Symbol("FxCR"), "CR");
+		oCCPBLINEDONE = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBLINEDONE, new Point(1182, 12), new Dimension(110, 26), "Linedone");
+		oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "Linedone");
+		oCCPBAbandon = new XPushButtonBold(this, Startup.WindowControlIds.EDITCONT_PBABANDON, new Point(1182, 44), new Dimension(110, 26), "Abandon");
+		oCCPBAbandon.HyperLabel = new HyperLabel(new __Symbol("PBAbandon"), "Abandon");
+		oCCPBLineDELETE = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBLINEDELETE, new Point(1182, 76), new Dimension(110, 26), "Line Delete");
+		oCCPBLineDELETE.HyperLabel = new HyperLabel(new __Symbol("PBLineDELETE"), "Line Delete");
+		oCCPBLineCLEAR = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBLINECLEAR, new Point(1182, 108), new Dimension(110, 26), "Line Clear");
+		oCCPBLineCLEAR.HyperLabel = new HyperLabel(new __Symbol("PBLineCLEAR"), "Line Clear");
+		oCCPBEarmark = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBEARMARK, new Point(1182, 140), new Dimension(110, 26), "Earmark");
+		oCCPBEarmark.HyperLabel = new HyperLabel(new __Symbol("PBEarmark"), "Earmark");
+		oCCPBMemo = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBMEMO, new Point(1182, 172), new Dimension(110, 26), "Memo");
+		oCCPBMemo.HyperLabel = new HyperLabel(new __Symbol("PBMemo"), "Memo");
+		oCCPBLineLOG = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBLINELOG, new Point(1182, 204), new Dimension(110, 26), "Line Log");
+		oCCPBLineLOG.HyperLabel = new HyperLabel(new __Symbol("PBLineLOG"), "Line Log");
+		oCCPBSAVE = new XPushButtonBold(this, Startup.WindowControlIds.EDITCONT_PBSAVE, new Point(1182, 236), new Dimension(110, 26), "Save");
+		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
+		oCCPBDesc = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBDESC, new Point(1182, 268), new Dimension(110, 26), "Desc");
+		oCCPBDesc.HyperLabel = new HyperLabel(new __Symbol("PBDesc"), "Desc");
+		Caption = "Edit Cont";
+		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
+		if (GetType() == typeof(EditCont))
+		{
+			PostInit(args);
+		}
+	}
+}
