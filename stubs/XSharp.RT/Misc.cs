@@ -22,7 +22,6 @@ namespace XSharp.Core
         }
         public static IntPtr MemClear(IntPtr p, uint size) => MemSet(p, 0, size);
         public static string Mem2String(IntPtr p, uint len) => p == IntPtr.Zero ? "" : Marshal.PtrToStringAnsi(p, (int)len);
-        public static string Psz2String(__Psz p) => p.ToString();
         public static IntPtr StringAlloc(string s) => Marshal.StringToHGlobalAnsi(s ?? "");
 
         private static readonly Dictionary<uint, string> _dosErrors = new Dictionary<uint, string>
@@ -41,6 +40,8 @@ namespace XSharp.RT
 {
     public static partial class Functions
     {
+        public static string Psz2String(__Psz p) => p.ToString();
+
         /// <summary>The number of lines of text when wrapped at the given width.</summary>
         public static uint MLCount(__Usual text, __Usual width) => (uint)WrapLines((string)text, (int)(double)width, true).Count;
         public static string MemoLine(__Usual text, __Usual width, __Usual line, __Usual tab, __Usual wrap)
