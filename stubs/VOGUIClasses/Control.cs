@@ -27,7 +27,7 @@ namespace VO
         protected bool lChanged;
         protected int nControlID;
         protected __Usual oHyperLabel;
-        protected __Usual oFont;
+        protected Font oFont;
         protected __Usual oBackground;
         protected __Usual oTextColor;
         protected __Usual uOwnerAlignment;
@@ -171,7 +171,7 @@ namespace VO
         public virtual __Usual Font
         {
             get => oFont;
-            set { oFont = value; if (__Usual.ToObject(value) is Font f) WinFormsControl.Font = f.WinFormsFont; }
+            set { oFont = __Usual.ToObject(value) as Font; if (oFont != null) WinFormsControl.Font = oFont.WinFormsFont; }
         }
 
         public virtual __Usual Background
@@ -314,6 +314,13 @@ namespace VO
         public TextControl(params __Usual[] args) : base(args)
         {
             if (args != null && args.Length >= 5 && IsString(args[4])) WinFormsControl.Text = (string)args[4];
+        }
+
+        /// <summary>The text as the control shows it.</summary>
+        public virtual __Usual CurrentText
+        {
+            get => WinFormsControl.Text;
+            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
         }
     }
 }

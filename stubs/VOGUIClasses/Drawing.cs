@@ -57,6 +57,9 @@ namespace VO
         public virtual int Green => (int)((dwColorRef >> 8) & 0xFF);
         public virtual int Blue => (int)((dwColorRef >> 16) & 0xFF);
         public System.Drawing.Color WinFormsColor => System.Drawing.Color.FromArgb(Red, Green, Blue);
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Destroy(params __Usual[] args) => __Usual._NIL;
     }
 
     public unsafe partial class Brush : GuiObject

@@ -60,12 +60,6 @@ namespace VO
             set { if (Box != null) Box.MaxLength = (int)value <= 0 ? 32767 : (int)value; }
         }
 
-        public virtual __Usual CurrentText
-        {
-            get => WinFormsControl.Text;
-            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
-        }
-
         private string ValType()
         {
             if (__Usual.ToObject(oFieldSpec) is FieldSpec fs) return (string)fs.ValType;
@@ -468,7 +462,7 @@ namespace VO
         protected override WF.Control CreateWinFormsControl() => new GuiHostListBox { IntegralHeight = false };
     }
 
-    public partial class ComboBox : BaseListBox
+    public partial class ComboBox : ListBox
     {
         public ComboBox() { }
         /// <summary>kStyle 2 (BOXDROPDOWNLIST) gives a list the user cannot type in; otherwise the text can be edited.</summary>
@@ -479,12 +473,6 @@ namespace VO
                 ((WF.ComboBox)WinFormsControl).DropDownStyle = WF.ComboBoxStyle.DropDownList;
         }
         protected override WF.Control CreateWinFormsControl() => new GuiHostComboBox();
-
-        public virtual __Usual CurrentText
-        {
-            get => WinFormsControl.Text;
-            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
-        }
 
         public virtual __Usual Editable
         {

@@ -76,6 +76,10 @@ namespace VO
             return __Usual._NIL;
         }
 
+        /// <summary>kStyle (OFN_ flags): kept; the WinForms dialog has its own.</summary>
+        [ClipperCallingConvention(new string[] { "kStyle", "lOnOff" })]
+        public virtual __Usual SetStyle(params __Usual[] args) => __Usual._NIL;
+
         protected virtual WF.FileDialog MakeDialog() => new WF.OpenFileDialog();
 
         /// <summary>Shows the dialog; true when a file was chosen.</summary>

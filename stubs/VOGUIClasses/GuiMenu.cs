@@ -332,6 +332,7 @@ namespace VO
         }
         public virtual __Usual NameSym { get => symName; set => symName = value; }
         public virtual __Usual Width { get => nWidth; set => nWidth = (int)value; }
+        public virtual __Usual Style { get; set; }
     }
 
     /// <summary>A status bar: texts shown in named parts (the first part when no name is given).</summary>

@@ -217,6 +217,10 @@ namespace VO
         public ControlWindow() { }
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
         public ControlWindow(params __Usual[] args) : base(args) { }
+
+        /// <summary>The window is closing.</summary>
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual Close(params __Usual[] args) => __Usual._NIL;
     }
 
     public unsafe partial class Window

@@ -23,7 +23,7 @@ namespace VO
         protected __Usual oStatusBar;
         protected __Usual oPointer;
         protected __Usual oIcon;
-        protected __Usual oFont;
+        protected Font oFont;
         protected __Usual oBackground;
         protected __Usual oHyperLabel;
         protected __Usual oHelpDisplay;
@@ -160,7 +160,7 @@ namespace VO
         public virtual __Usual Font
         {
             get => oFont;
-            set { oFont = value; if (__Usual.ToObject(value) is Font f) WinFormsControl.Font = f.WinFormsFont; }
+            set { oFont = __Usual.ToObject(value) as Font; if (oFont != null) WinFormsControl.Font = oFont.WinFormsFont; }
         }
 
         public virtual __Usual Background

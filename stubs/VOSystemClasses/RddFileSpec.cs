@@ -7,7 +7,7 @@ using XSharp.Internal;
 
 namespace VO
 {
-    public class FileSpec
+    public partial class FileSpec
     {
         protected string cLocal;
 

@@ -142,13 +142,12 @@ namespace VOWin32APILibrary
             if (c != null) c.Capture = true;
             return null;
         }
-        public static int GetWindowLong(void* hWnd, int nIndex) => 0;
         /// <summary>No native window classes exist here: the window is not made (null).</summary>
         public static void* CreateWindowEx(uint dwExStyle, __Psz lpClassName, __Psz lpWindowName, uint dwStyle, int x, int y, int nWidth, int nHeight, void* hWndParent, int hMenu, void* hInstance, int lpParam) => null;
 
         // ---- messages and timers ----
-        public static int SendMessage(void* hWnd, uint msg, uint wParam, int lParam) => 0;
-        public static int SendMessage(void* hWnd, uint msg, uint wParam, void* lParam) => 0;
+        public static int SendMessage(void* hWnd, uint msg, uint wParam, int lParam) => GuiSendMessage(hWnd, msg, wParam, lParam);
+        public static int SendMessage(void* hWnd, uint msg, uint wParam, void* lParam) => GuiSendMessage(hWnd, msg, wParam, (int)(long)lParam);
         public static bool PostMessage(void* hWnd, uint msg, uint wParam, int lParam) => IsWindow(hWnd);
         public static bool PeekMessage(_winMSG* msg, int hWnd, uint min, uint max, uint remove) => false;
         public static bool PeekMessage(_winMSG* msg, void* hWnd, uint min, uint max, uint remove) => false;

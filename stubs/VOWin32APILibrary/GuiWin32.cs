@@ -1,0 +1,379 @@
+// Stand-in for VOWin32APILibrary: the Windows API functions, structures and constants the GUI part
+// of the program calls beyond Functions.cs. Painting and printing on a DC, palettes and beeps are
+// a plain stand-in (success); what feeds the program's logic is done for real: window styles and
+// enabling, the list of top windows, window properties, the messages the program sends to close a
+// window or set a progress bar, the modal message loop (GetMessage handles the pending WinForms
+// messages), text extents, folders and files, processes, time zone, global memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using VO;
+using XSharp;
+using SD = System.Drawing;
+using WF = System.Windows.Forms;
+
+namespace VO
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _winSIZE { public int cx; public int cy; }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct _winPAINTSTRUCT
+    {
+        public void* hdc;
+        public int fErase;
+        public _winRECT rcPaint;
+        public int fRestore;
+        public int fIncUpdate;
+        public fixed byte rgbReserved[32];
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _winDOCINFO
+    {
+        public int cbSize;
+        public __Psz lpszDocName;
+        public __Psz lpszOutput;
+        public __Psz lpszDatatype;
+        public uint fwType;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _WINSYSTEMTIME
+    {
+        public ushort wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct _WINTIME_ZONE_INFORMATION
+    {
+        public int Bias;
+        public fixed char StandardName[32];
+        public _WINSYSTEMTIME StandardDate;
+        public int StandardBias;
+        public fixed char DaylightName[32];
+        public _WINSYSTEMTIME DaylightDate;
+        public int DaylightBias;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct _WINSTARTUPINFO
+    {
+        public uint cb;
+        public __Psz lpReserved;
+        public __Psz lpDesktop;
+        public __Psz lpTitle;
+        public uint dwX, dwY, dwXSize, dwYSize, dwXCountChars, dwYCountChars, dwFillAttribute, dwFlags;
+        public ushort wShowWindow;
+        public ushort cbReserved2;
+        public void* lpReserved2;
+        public void* hStdInput;
+        public void* hStdOutput;
+        public void* hStdError;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct _WINPROCESS_INFORMATION
+    {
+        public void* hProcess;
+        public void* hThread;
+        public uint dwProcessId;
+        public uint dwThreadId;
+    }
+}
+
+namespace VOWin32APILibrary
+{
+    public static unsafe partial class Functions
+    {
+        public const int GWL_HWNDPARENT = -8;
+        public const int GWL_STYLE = -16;
+        public const int GWL_USERDATA = -21;
+        public const uint GW_HWNDFIRST = 0;
+        public const uint GW_HWNDNEXT = 2;
+        public const int WS_DISABLED = 0x08000000;
+        public const int WS_VISIBLE = 0x10000000;
+        public const uint WM_CLOSE = 0x0010;
+        public const uint WM_KEYDOWN = 0x0100;
+        public const uint WM_LBUTTONDOWN = 0x0201;
+        public const uint WM_NCLBUTTONDOWN = 0x00A1;
+        public const int VK_RETURN = 0x0D;
+        public const int VK_ESCAPE = 0x1B;
+        public const int VK_F3 = 0x72;
+        public const int SM_CXSCREEN = 0;
+        public const int SM_CYSCREEN = 1;
+        public const int SW_SHOWNORMAL = 1;
+        public const uint MB_APPLMODAL = 0;
+        public const uint MB_ICONHAND = 0x10;
+        public const uint MB_SYSTEMMODAL = 0x1000;
+
+        private static WF.Control Ctl(void* h) => h == null ? null : WF.Control.FromHandle((IntPtr)h);
+
+        // ---- windows ----
+        /// <summary>GWL_STYLE is worked out from the WinForms control (visible, disabled); the rest is 0.</summary>
+        public static int GetWindowLong(void* hWnd, int nIndex)
+        {
+            WF.Control c = Ctl(hWnd);
+            if (c == null || nIndex != GWL_STYLE) return 0;
+            return (c.Visible ? WS_VISIBLE : 0) | (c.Enabled ? 0 : WS_DISABLED);
+        }
+
+        public static bool EnableWindow(void* hWnd, bool bEnable)
+        {
+            WF.Control c = Ctl(hWnd);
+            if (c == null) return false;
+            bool wasDisabled = !c.Enabled;
+            c.Enabled = bEnable;
+            return wasDisabled;
+        }
+
+        public static bool IsIconic(void* hWnd) => Ctl(hWnd) is WF.Form f && f.WindowState == WF.FormWindowState.Minimized;
+
+        public static void* SetFocus(void* hWnd)
+        {
+            void* old = GetFocus();
+            Ctl(hWnd)?.Focus();
+            return old;
+        }
+
+        public static bool LockWindowUpdate(void* hWnd) => true;
+
+        /// <summary>GW_HWNDFIRST / GW_HWNDNEXT walk the open forms in their order.</summary>
+        public static void* GetWindow(void* hWnd, uint uCmd)
+        {
+            var forms = new List<WF.Form>();
+            foreach (WF.Form f in WF.Application.OpenForms) forms.Add(f);
+            if (forms.Count == 0) return null;
+            if (uCmd == GW_HWNDFIRST) return (void*)forms[0].Handle;
+            if (uCmd == GW_HWNDNEXT)
+            {
+                int i = forms.FindIndex(f => f.Handle == (IntPtr)hWnd);
+                return i >= 0 && i + 1 < forms.Count ? (void*)forms[i + 1].Handle : null;
+            }
+            return null;
+        }
+
+        private static readonly Dictionary<(long, string), IntPtr> props = new Dictionary<(long, string), IntPtr>();
+        public static bool SetProp(void* hWnd, __Psz lpString, IntPtr hData) { props[((long)hWnd, lpString.ToString())] = hData; return true; }
+        public static IntPtr GetProp(void* hWnd, __Psz lpString) => props.TryGetValue(((long)hWnd, lpString.ToString()), out IntPtr h) ? h : IntPtr.Zero;
+        public static IntPtr RemoveProp(void* hWnd, __Psz lpString)
+        {
+            var k = ((long)hWnd, lpString.ToString());
+            if (!props.TryGetValue(k, out IntPtr h)) return IntPtr.Zero;
+            props.Remove(k);
+            return h;
+        }
+
+        public static int SendMessage(int hWnd, uint msg, uint wParam, int lParam) => GuiSendMessage((void*)hWnd, msg, wParam, lParam);
+        public static int ReleaseDC(int hWnd, void* hDC) => ReleaseDC((void*)hWnd, hDC);
+
+        public static int CallWindowProc(int lpPrevWndFunc, void* hWnd, uint Msg, uint wParam, int lParam) => 0;
+
+        /// <summary>The messages the program sends that change what it reads back: WM_CLOSE closes the form,
+        /// PBM_SETRANGE32 / PBM_SETPOS set a progress bar, DM_SETDEFID makes the button of the id the default one.</summary>
+        public static int GuiSendMessage(void* hWnd, uint msg, uint wParam, int lParam)
+        {
+            WF.Control c = Ctl(hWnd);
+            if (c == null) return 0;
+            switch (msg)
+            {
+                case WM_CLOSE:
+                    if (c is WF.Form f) f.Close(); else c.Dispose();
+                    return 0;
+                case 0x0406:   // PBM_SETRANGE32
+                    if (c is WF.ProgressBar pb) { pb.Minimum = Math.Min((int)wParam, lParam); pb.Maximum = Math.Max((int)wParam, lParam); }
+                    return 0;
+                case 0x0402:   // PBM_SETPOS
+                    if (c is WF.ProgressBar pp) { int old = pp.Value; pp.Value = Math.Max(pp.Minimum, Math.Min(pp.Maximum, (int)wParam)); return old; }
+                    return 0;
+                case 0x00B1:   // EM_SETSEL
+                    if (c is WF.TextBoxBase t)
+                    {
+                        int start = (int)wParam < 0 ? 0 : Math.Min((int)wParam, t.TextLength);
+                        int end = lParam < 0 ? t.TextLength : Math.Min(lParam, t.TextLength);
+                        t.Select(start, Math.Max(0, end - start));
+                    }
+                    return 0;
+                case 0x0401:   // DM_SETDEFID
+                    if (c.FindForm() is WF.Form df)
+                        foreach (WF.Control b in All(df))
+                            if (b is WF.IButtonControl ib && b.Tag != null && (int)(XSharp.RT.Functions.IVarGet(b.Tag, "ControlID")) == (int)wParam) df.AcceptButton = ib;
+                    return 1;
+            }
+            return 0;
+        }
+
+        private static IEnumerable<WF.Control> All(WF.Control p)
+        {
+            foreach (WF.Control c in p.Controls)
+            {
+                yield return c;
+                foreach (WF.Control d in All(c)) yield return d;
+            }
+        }
+
+        // ---- the modal message loop ----
+        /// <summary>Handles the pending WinForms messages and gives an empty message; false when no form is left open.</summary>
+        public static bool GetMessage(_winMSG* lpMsg, IntPtr hWnd, uint wMsgFilterMin, uint wMsgFilterMax)
+        {
+            WF.Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+            *lpMsg = default(_winMSG);
+            return WF.Application.OpenForms.Count > 0;
+        }
+        public static bool IsDialogMessage(void* hDlg, _winMSG* lpMsg) => lpMsg->message == 0;
+        public static bool TranslateMessage(_winMSG* lpMsg) => false;
+        public static bool MessageBeep(uint uType) => true;
+        public static void Sleep(uint dwMilliseconds) => System.Threading.Thread.Sleep((int)dwMilliseconds);
+        public static uint SleepEx(uint dwMilliseconds, bool bAlertable) { System.Threading.Thread.Sleep((int)dwMilliseconds); return 0; }
+
+        // ---- painting and printing on a DC ----
+        public static void* BeginPaint(void* hWnd, _winPAINTSTRUCT* lpPaint)
+        {
+            void* hdc = GetDC(hWnd);
+            lpPaint->hdc = hdc;
+            GetClientRect(hWnd, &lpPaint->rcPaint);
+            return hdc;
+        }
+        public static bool EndPaint(void* hWnd, _winPAINTSTRUCT* lpPaint) { ReleaseDC(hWnd, lpPaint->hdc); return true; }
+        public static int SetBkMode(void* hDC, int mode) => 1;
+        public static uint SetTextAlign(void* hDC, uint align) => 0;
+        public static uint SetTextColor(void* hDC, uint color) => 0;
+        public static int SetPolyFillMode(void* hDC, int mode) => 1;
+        public static bool TextOut(void* hDC, int x, int y, __Psz text, int count) => true;
+        public static int FrameRect(void* hDC, _winRECT* r, void* hBrush) => 1;
+        public static bool Rectangle(void* hDC, int left, int top, int right, int bottom) => true;
+        public static bool RoundRect(void* hDC, int left, int top, int right, int bottom, int width, int height) => true;
+        public static bool Polygon(void* hDC, _winPOINT* points, int count) => true;
+        public static void* SelectPalette(void* hDC, void* hPal, bool bForceBackground) => null;
+        public static uint RealizePalette(void* hDC) => 0;
+        public static bool SetViewportExtEx(void* hDC, int x, int y, _winSIZE* old) => true;
+        public static bool SetViewportOrgEx(void* hDC, int x, int y, _winPOINT* old) => true;
+        public static bool SetWindowExtEx(void* hDC, int x, int y, _winSIZE* old) => true;
+        public static int StartDoc(void* hDC, _winDOCINFO* di) => 1;
+        public static int StartPage(void* hDC) => 1;
+        public static int EndPage(void* hDC) => 1;
+        public static int EndDoc(void* hDC) => 1;
+        public static int AbortDoc(void* hDC) => 1;
+        public static bool ClosePrinter(void* hPrinter) => true;
+        /// <summary>No printer driver here: the settings stay as they are (IDOK).</summary>
+        public static int DocumentProperties(void* hWnd, void* hPrinter, __Psz pDeviceName, _WINDEVMODE* pOut, _WINDEVMODE* pIn, uint fMode)
+            => pOut == null && pIn == null && fMode == 0 ? sizeof(_WINDEVMODE) : 1;
+
+        /// <summary>The size of the text in the DC's font.</summary>
+        public static bool GetTextExtentPoint32(void* hDC, __Psz text, int count, _winSIZE* size)
+        {
+            string s = text.ToString() ?? "";
+            if (count >= 0 && count < s.Length) s = s.Substring(0, count);
+            SD.Font f = GdiObjects.FontOf(GdiObjects.Get((IntPtr)hDC) as GdiObjects.DC).Font;
+            SD.Size sz = WF.TextRenderer.MeasureText(s, f, SD.Size.Empty, WF.TextFormatFlags.NoPadding | WF.TextFormatFlags.NoPrefix | WF.TextFormatFlags.SingleLine);
+            size->cx = s.Length == 0 ? 0 : sz.Width;
+            size->cy = sz.Height;
+            return true;
+        }
+
+        // ---- bitmaps: the program's images are missing, so loaded bitmaps are blank ----
+        public static void* LoadBitmap(void* hInstance, __Psz name) => (void*)GdiObjects.Add(new GdiObjects.BitmapObject { Width = 16, Height = 16, BitsPixel = 24 });
+        public static void* LoadImage(void* hInstance, __Psz name, uint type, int cx, int cy, uint flags)
+            => (void*)GdiObjects.Add(new GdiObjects.BitmapObject { Width = cx > 0 ? cx : 16, Height = cy > 0 ? cy : 16, BitsPixel = 24 });
+        public static int GetDIBits(void* hDC, void* hBitmap, uint start, uint lines, void* bits, _WINBITMAPINFO* bi, uint usage)
+        {
+            if (GdiObjects.Get((IntPtr)hBitmap) is GdiObjects.BitmapObject b && bits == null)
+            {
+                bi->bmiHeader.biWidth = b.Width;
+                bi->bmiHeader.biHeight = b.Height;
+                bi->bmiHeader.biPlanes = 1;
+                bi->bmiHeader.biBitCount = (ushort)b.BitsPixel;
+                bi->bmiHeader.biSizeImage = (uint)(((b.Width * b.BitsPixel + 31) / 32) * 4 * b.Height);
+            }
+            return (int)lines;
+        }
+
+        // ---- memory ----
+        public static void* GlobalAlloc(uint uFlags, uint dwBytes)
+        {
+            IntPtr p = Marshal.AllocHGlobal((int)Math.Max(1, dwBytes));
+            if ((uFlags & 0x40) != 0) for (int i = 0; i < dwBytes; i++) ((byte*)p)[i] = 0;   // GMEM_ZEROINIT
+            return (void*)p;
+        }
+        public static void* GlobalReAlloc(void* hMem, uint dwBytes, uint uFlags) => (void*)Marshal.ReAllocHGlobal((IntPtr)hMem, (IntPtr)Math.Max(1, dwBytes));
+        public static void* GlobalFree(void* hMem) { Marshal.FreeHGlobal((IntPtr)hMem); return null; }
+
+        // ---- files, folders, processes, time ----
+        public static bool CreateDirectory(__Psz path, void* security)
+        {
+            string p = XSharp.Internal.PathMap.ToLocal(path.ToString());
+            if (Directory.Exists(p)) return false;
+            try { Directory.CreateDirectory(p); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; }
+        }
+        public static bool RemoveDirectory(__Psz path)
+        {
+            try { Directory.Delete(XSharp.Internal.PathMap.ToLocal(path.ToString())); return true; }
+            catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; }
+        }
+        public static bool SetFileAttributes(__Psz path, uint attributes)
+        {
+            string p = XSharp.Internal.PathMap.ToLocal(path.ToString());
+            if (!File.Exists(p)) return false;
+            File.SetAttributes(p, (attributes & 1) != 0 ? FileAttributes.ReadOnly : FileAttributes.Normal);
+            return true;
+        }
+
+        /// <summary>Opens a file or address with the system's program for it (ShellExecute); &gt; 32 on success.</summary>
+        public static int ShellExecute(void* hWnd, __Psz operation, __Psz file, __Psz parameters, __Psz directory, int showCmd)
+        {
+            try
+            {
+                string f = file.ToString() ?? "";
+                if (!f.Contains("://")) f = XSharp.Internal.PathMap.ToLocal(f);
+                var si = new System.Diagnostics.ProcessStartInfo(f, parameters.ToString() ?? "") { UseShellExecute = true };
+                string d = directory.ToString();
+                if (!string.IsNullOrEmpty(d)) si.WorkingDirectory = XSharp.Internal.PathMap.ToLocal(d);
+                System.Diagnostics.Process.Start(si);
+                return 42;
+            }
+            catch (Exception e) when (e is System.ComponentModel.Win32Exception || e is InvalidOperationException || e is FileNotFoundException)
+            {
+                return 2;   // ERROR_FILE_NOT_FOUND
+            }
+        }
+
+        public static void GetStartupInfo(_WINSTARTUPINFO* lpStartupInfo) { *lpStartupInfo = default(_WINSTARTUPINFO); lpStartupInfo->cb = (uint)sizeof(_WINSTARTUPINFO); }
+
+        /// <summary>Starts the command line's program; false when it cannot be started.</summary>
+        public static bool CreateProcess(IntPtr lpApplicationName, __Psz lpCommandLine, void* lpProcessAttributes, void* lpThreadAttributes, bool bInheritHandles, uint dwCreationFlags, void* lpEnvironment, IntPtr lpCurrentDirectory, _WINSTARTUPINFO* lpStartupInfo, _WINPROCESS_INFORMATION* lpProcessInformation)
+        {
+            string cmd = (lpCommandLine.ToString() ?? "").Trim();
+            string exe = cmd, args = "";
+            if (cmd.StartsWith("\"")) { int q = cmd.IndexOf('"', 1); if (q > 0) { exe = cmd.Substring(1, q - 1); args = cmd.Substring(q + 1).Trim(); } }
+            else { int sp = cmd.IndexOf(' '); if (sp > 0) { exe = cmd.Substring(0, sp); args = cmd.Substring(sp + 1); } }
+            try
+            {
+                var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(XSharp.Internal.PathMap.ToLocal(exe), args) { UseShellExecute = false, CreateNoWindow = (dwCreationFlags & 0x08000000) != 0 });
+                if (p == null) return false;
+                lpProcessInformation->hProcess = (void*)p.Handle;
+                lpProcessInformation->dwProcessId = (uint)p.Id;
+                return true;
+            }
+            catch (Exception e) when (e is System.ComponentModel.Win32Exception || e is InvalidOperationException || e is FileNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The local time zone: Bias is the minutes to add to local time for UTC.</summary>
+        public static uint GetTimeZoneInformation(_WINTIME_ZONE_INFORMATION* tz)
+        {
+            *tz = default(_WINTIME_ZONE_INFORMATION);
+            TimeZoneInfo l = TimeZoneInfo.Local;
+            tz->Bias = -(int)l.BaseUtcOffset.TotalMinutes;
+            tz->DaylightBias = l.SupportsDaylightSavingTime ? -60 : 0;
+            return l.IsDaylightSavingTime(DateTime.Now) ? 2u : (l.SupportsDaylightSavingTime ? 1u : 0u);
+        }
+
+        // ---- the init and exit routines the exe's start-up list calls ----
+        public static void __n9f7b49565799606c48825301() { }
+        public static void __n8d3551ed425ab232d0c4330b() { }
+    }
+}
