@@ -166,6 +166,13 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "cText", "kStyle" })]
         public Button(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostButton();
+
+        /// <summary>Whether the button is checked (check boxes and radio buttons; a push button never is).</summary>
+        public virtual bool Checked
+        {
+            get => false;
+            set { }
+        }
     }
 
     /// <summary>A push button: a click calls the owner window's method of the button's name, else ButtonClick.</summary>
@@ -178,6 +185,14 @@ namespace VO
         /// <summary>Clicks the button as the user would.</summary>
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual Click(params __Usual[] args) { GuiDispatch.PushButtonClicked(this); return __Usual._NIL; }
+
+        /// <summary>Makes the button the default one of its form (Enter clicks it).</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual SetDefault(params __Usual[] args)
+        {
+            if (WinFormsControl.FindForm() is WF.Form f) f.AcceptButton = (WF.IButtonControl)WinFormsControl;
+            return __Usual._NIL;
+        }
     }
 
     public partial class CheckBox : Button
@@ -187,7 +202,7 @@ namespace VO
         public CheckBox(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostCheckBox();
 
-        public virtual bool Checked
+        public override bool Checked
         {
             get => ((WF.CheckBox)WinFormsControl).Checked;
             set => ((WF.CheckBox)WinFormsControl).Checked = value;
@@ -214,7 +229,7 @@ namespace VO
             set => ((WF.RadioButton)WinFormsControl).Checked = value;
         }
 
-        public virtual bool Checked
+        public override bool Checked
         {
             get => Pressed;
             set => Pressed = value;

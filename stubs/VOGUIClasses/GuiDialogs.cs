@@ -170,6 +170,42 @@ namespace VO
         public virtual __Usual Destroy(params __Usual[] args) => __Usual._NIL;
     }
 
+    /// <summary>Chooses a colour: oOwner, oColor (the colour to start from); Color() after Show.</summary>
+    public partial class PaletteDialog : GuiObject
+    {
+        protected object oOwner;
+        protected Color oColor;
+
+        [ClipperCallingConvention(new string[] { "oOwner", "oColor" })]
+        public PaletteDialog(params __Usual[] args)
+        {
+            oOwner = args != null && args.Length >= 1 ? __Usual.ToObject(args[0]) : null;
+            oColor = args != null && args.Length >= 2 ? __Usual.ToObject(args[1]) as Color : null;
+            if (oColor == null) oColor = new Color(0);
+        }
+
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Show(params __Usual[] args)
+        {
+            if (GuiTestHooks.AutoAnswer != null)
+            {
+                if (__Usual.ToObject(GuiTestHooks.AutoAnswer(this)) is Color c) { oColor = c; return true; }
+                return false;
+            }
+            using (var d = new WF.ColorDialog { Color = oColor.WinFormsColor, FullOpen = true })
+            {
+                WF.Form owner = (oOwner as Window)?.__TopForm;
+                if ((owner != null ? d.ShowDialog(owner) : d.ShowDialog()) != WF.DialogResult.OK) return false;
+                oColor = new Color(d.Color.R, d.Color.G, d.Color.B);
+                return true;
+            }
+        }
+
+        /// <summary>The colour chosen (or the starting one after Cancel).</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Color(params __Usual[] args) => oColor;
+    }
+
     /// <summary>The printer: SetUp shows the print set-up dialog; Device, Driver and Port describe the chosen printer.</summary>
     public partial class PrintingDevice : GuiObject
     {

@@ -108,6 +108,12 @@ namespace VOWin32APILibrary
         public const uint MB_ICONHAND = 0x10;
         public const uint MB_SYSTEMMODAL = 0x1000;
 
+        public const int COLOR_SCROLLBAR = 0, COLOR_BACKGROUND = 1, COLOR_ACTIVECAPTION = 2, COLOR_INACTIVECAPTION = 3, COLOR_MENU = 4,
+            COLOR_WINDOW = 5, COLOR_WINDOWFRAME = 6, COLOR_MENUTEXT = 7, COLOR_CAPTIONTEXT = 9, COLOR_ACTIVEBORDER = 10,
+            COLOR_INACTIVEBORDER = 11, COLOR_APPWORKSPACE = 12, COLOR_HIGHLIGHT = 13, COLOR_BTNFACE = 15, COLOR_3DFACE = 15,
+            COLOR_BTNSHADOW = 16, COLOR_3DSHADOW = 16, COLOR_BTNTEXT = 18, COLOR_INACTIVECAPTIONTEXT = 19, COLOR_BTNHILIGHT = 20,
+            COLOR_3DHILIGHT = 20, COLOR_3DDKSHADOW = 21, COLOR_3DLIGHT = 22, COLOR_INFOTEXT = 23, COLOR_INFOBK = 24;
+
         private static WF.Control Ctl(void* h) => h == null ? null : WF.Control.FromHandle((IntPtr)h);
 
         // ---- windows ----
@@ -371,6 +377,10 @@ namespace VOWin32APILibrary
             tz->DaylightBias = l.SupportsDaylightSavingTime ? -60 : 0;
             return l.IsDaylightSavingTime(DateTime.Now) ? 2u : (l.SupportsDaylightSavingTime ? 1u : 0u);
         }
+
+        // ---- help files: opened with the system's viewer ----
+        public static void* HTMLHelp(void* hWnd, __Psz file, int command, int data) { ShellExecute(hWnd, default(__Psz), file, default(__Psz), default(__Psz), 1); return null; }
+        public static bool WinHelp(void* hWnd, __Psz file, uint command, uint data) => ShellExecute(hWnd, default(__Psz), file, default(__Psz), default(__Psz), 1) > 32;
 
         // ---- the init and exit routines the exe's start-up list calls ----
         public static void __n9f7b49565799606c48825301() { }
