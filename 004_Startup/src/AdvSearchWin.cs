@@ -420,7 +420,7 @@ public class AdvSearchWin : XDataWindow
         {
             // Builds the plural caption from the key text for the tip, for example "Advanced
             // Search ... " plus that text plus "s".
-            this.Caption = (XSharp.__Usual)("Advanced Search ... " + AppFunctions.Functions.XSayKey(this.Tip) + "s");
+            this.Caption = (XSharp.__Usual)("Advanced Search ... " + ZipCodes.Functions.XSayKey(this.Tip) + "s");
         }
         else
         {
@@ -437,5 +437,6 @@ public class AdvSearchWin : XDataWindow
         this.Tip = this.Tip ?? "";
 
         return;
+        if (GetType() == typeof(AdvSearchWin)) PostInit(x);
     }
 }

@@ -1,9 +1,9 @@
 using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class ContCodeWindow : CodeCodeWindow
+public partial class ContCodeWindow : CodeCodeWindow
 {
     protected XDonorSLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

@@ -2,18 +2,18 @@ using System.ComponentModel;
 using System.Runtime;
 using VO;
 using XSharp;
-using AppFunctions;
+using ZipCodes;
 using solreTor.bBrowser;
 using solreTor.bServer;
 
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Modal list of every debit and credit tied to one transaction, with a running balance and a
 /// printable report.
 /// </summary>
-public class DebtInfoWindow : XDataWindowModal
+public partial class DebtInfoWindow : XDataWindowModal
 {
     protected bBrowser oDCbGridBrowser;
     protected VO.PushButton oCCPBPrint;

@@ -1,10 +1,10 @@
 using global::System;
 using global::XSharp;
 using global::VO;
-using global::AppFunctions;
+using global::ZipCodes;
 using RT = global::XSharp.RT.Functions;
 using Core = global::XSharp.Core.Functions;
-using App = global::AppFunctions.Functions;
+using App = global::ZipCodes.Functions;
 
 public partial class ReattribDiag : XDialogWindow
 {
@@ -205,7 +205,7 @@ public partial class ReattribDiag : XDialogWindow
 	}
 
 }
-public class WireInfoDiag : XDialogWindow
+public partial class WireInfoDiag : XDialogWindow
 {
 
 	protected XHelpText oDCFxHelp; 

@@ -4,12 +4,12 @@ using XSharp;
 using VO;
 using RtFn = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
-using AppFn = AppFunctions.Functions;
+using AppFn = ZipCodes.Functions;
 using Win32Fn = VOWin32APILibrary.Functions;
 
 #pragma warning disable CS1591
 
-public class LocationCodeWindow : CodeCodeWindow
+public partial class LocationCodeWindow : CodeCodeWindow
 {
     private const int SW_SHOWNORMAL = 1;
 

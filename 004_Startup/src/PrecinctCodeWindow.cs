@@ -1,9 +1,9 @@
 using System;
 using XSharp;
 using VO;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class PrecinctCodeWindow : CodeCodeWindow
+public partial class PrecinctCodeWindow : CodeCodeWindow
 {
     protected XCntyControl oDCCountyPctSLE;
     protected XCntyDControl oDCCountyDSLE;

@@ -9,7 +9,7 @@ using usual = XSharp.__Usual;
 /// <summary>
 /// User defaults tab: merge options as checkboxes plus the help file path.
 /// </summary>
-public class TabUser : XTabPage
+public partial class TabUser : XTabPage
 {
     protected VO.GroupBox? oDCMergeDefaultGB;
     protected XCheckBox? oDCElimDupsCBX;
@@ -34,7 +34,7 @@ public class TabUser : XTabPage
 		// current entry seeds it.
 		if (Empty(cFilter))
 		{
-			cFilter    = AppFunctions.Functions.GLOcPROGPATH + "filpac.chm";
+			cFilter    = ZipCodes.Functions.GLOcPROGPATH + "filpac.chm";
 		}
 		oFileSpec  = new VO.OpenDialog(new usual[] { this, cFilter });
 		// Filter 1, compiled help, is preselected; the older help format stays selectable.

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 /// A tab page for a committee's contact details, with two address blocks, a street one and a
 /// mailing one, each having its own state and zip fields.
 /// </summary>
-public class TabMain  : XTabPage
+public partial class TabMain  : XTabPage
 {
         protected XTextSLE oDCBrnSLE;
         protected XTextSLE oDCAbbrvSLE;
@@ -35,7 +35,7 @@ public class TabMain  : XTabPage
 	{
 		// The name field is enabled only when XProtectNumber returns exactly 1; any other value
 		// leaves the button active and the field unchanged, so a click can be retried.
-		if (AppFunctions.Functions.XProtectNumber(this) == 1)
+		if (ZipCodes.Functions.XProtectNumber(this) == 1)
 		{
 			// The button is disabled before the field is enabled, so the unlock takes effect only
 			// once per page instance.

@@ -1,17 +1,13 @@
 using XSharp;
 using XSharp.RDD;
-using Vulcan;
-using Vulcan.Windows;
-using Vulcan.XSharp;
+using VO;
 using XSharp.RDD.Enums;
-using VO = Vulcan;
-using Vulcan.Internet;
 using VOInternetClasses;
 
 #pragma warning disable 1591
 
 
-public class TabMasNote : XTabPage
+public partial class TabMasNote : XTabPage
 {
 	protected XMultiLineEdit oDCNoteMLE;
 

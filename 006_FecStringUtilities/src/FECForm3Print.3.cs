@@ -3,10 +3,10 @@ using XSharp;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static FP1Helpers.Functions;
-using static FecStringUtilities.Functions;
+using static ZipCodes.Functions;
+using static AlvaFen.Functions;
 
-public partial class FECForm3Print : FECPrintBase
+public unsafe partial class FECForm3Print : FECPrintBase
 {
 	[XSharp.Internal.ClipperCallingConvention(new string [] {"cFECFileName"})]
 	public virtual __Usual FECF3X(params __Usual[] x)

@@ -5,9 +5,9 @@ using XSharp.RDD.Enums;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static FP1Helpers.Functions;
+using static ZipCodes.Functions;
 
-public class INRepWindow : StateRepWindow
+public partial class INRepWindow : StateRepWindow
 {
     protected XDateSLE oDCDate1SLE;
     protected XDateSLE oDCDate2SLE;

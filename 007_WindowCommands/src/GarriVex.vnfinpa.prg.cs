@@ -1,12 +1,12 @@
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 
 /// <summary>
 /// The AutoScrubWin WINDOW
 /// </summary>
-public class AutoScrubWin : DupWindow
+public partial class AutoScrubWin : DupWindow
 {
     protected XDateSLE oDCCycleStartSLE;
     protected XFixedText oDCCycleStartFx;

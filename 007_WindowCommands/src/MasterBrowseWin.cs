@@ -1,11 +1,11 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-public class MasterBrowseWin : XDataWindow
+public partial class MasterBrowseWin : XDataWindow
 {
 	
 	protected DataListView oDCMasterView;

@@ -1,11 +1,11 @@
 using VO;
-using VoterHelpers;
+using ZipCodes;
 using XSharp;
 using CoreFunc = XSharp.Core.Functions;
 using RtFunc = XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-public class RelatedWindow : XDialogWindow
+public partial class RelatedWindow : XDialogWindow
 {
     private const int DBOI_NAME = 5;
 

@@ -4,8 +4,8 @@ using VO;
 
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppGlobals.Functions;
-public class MainShellMenu : Menu
+using static ZipCodes.Functions;
+public partial class MainShellMenu : Menu
 {
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual AddToolBar(params __Usual[] args)

@@ -2,13 +2,13 @@ using System;
 using XSharp;
 using static XSharp.RT.Functions;
 
-using AppGlobals;
-using static AppGlobals.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// This dialog shows record counts for each data file, read from index key counts.
 /// </summary>
-public class StatWindow : XDialogWindow
+public partial class StatWindow : XDialogWindow
 {
 
     protected XPushButton oCCPBCancel;
