@@ -1,13 +1,13 @@
 using XSharp;
 using Core = XSharp.Core.Functions;
-using Helpers = FP1Helpers.Functions;
+using Helpers = ZipCodes.Functions;
 using RT = XSharp.RT.Functions;
 
 /// <summary>
 /// Edit window for the candidate statement. The record lives in the shared branch file at
 /// GLOnBRNRECNO; the linked committees are kept in a note as 7-digit account numbers.
 /// </summary>
-public class FECForm2Win : FECDataWindow
+public partial class FECForm2Win : FECDataWindow
 {
     protected XTabControl oDCTabControl;
     protected Tab2Name oTPTAB2NAME;

@@ -1,9 +1,9 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-public class CodeChangeWindow : XDataWindow
+public partial class CodeChangeWindow : XDataWindow
 {
 	protected XArraySLE oDCGlobalTypeSLE;
 	protected XCodesSLE oDCFromCodeSLE;

@@ -3,13 +3,13 @@ using XSharp.Internal;
 using solreTor.bServer;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Screen for undoing a past import: lists IMPHIS entries, and on confirmation deletes the records
 /// that the import's login added or updated between the chosen start and finish stamps.
 /// </summary>
-public class ImportRewindWin : XDataWindow
+public partial class ImportRewindWin : XDataWindow
 {
 	protected solreTor.bBrowser.bBrowser oDCbImportHist;
 	protected XPushButtonBold oCCPBClear;

@@ -5,7 +5,7 @@ using XSharp.Internal;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Globals = VoterHelpers.Functions;
+using Globals = ZipCodes.Functions;
 
 #pragma warning disable 1591
 #pragma warning disable 219
@@ -15,7 +15,7 @@ using Globals = VoterHelpers.Functions;
 /// Tab that lists the earmarked contributions of the committee chosen in CmteSLE and shows details
 /// of the row the user double-clicks.
 /// </summary>
-public class TabEarmark : XSearchTab
+public partial class TabEarmark : XSearchTab
 {
 	protected XOrgSLE oDCCmteSLE;
 	protected XLookupCtrl oDCDescSLE;
