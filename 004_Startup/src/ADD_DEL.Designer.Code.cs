@@ -1,9 +1,9 @@
 using XSharp;
 using VO;
-using AppFunctions;
+using ZipCodes;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// This is a tab page on the parent window (oParentWD) for one contact package. It has two name and
@@ -11,7 +11,7 @@ using static AppFunctions.Functions;
 /// 2 and e-mail 2. The no-call, no-e-mail, no-mail and nixie checkboxes disable entry and keep what
 /// was entered so it can be restored.
 /// </summary>
-public class TABPAC1 : XTabPage
+public partial class TABPAC1 : XTabPage
 {
 	protected XNumberSLE oDCAccSLE;
 	protected XTextSLE oDCLookupSLE;

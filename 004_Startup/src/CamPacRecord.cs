@@ -1,10 +1,10 @@
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 using Usual = XSharp.__Usual;
 
-public class CamPacRecord : CamRecordMain
+public partial class CamPacRecord : CamRecordMain
 {
     protected XTabControl oDCTABCONTROL;
     protected TABPAC1 oTPTABPAC1;

@@ -3,9 +3,9 @@ using XSharp;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class ContactCodeWindow : CodeCodeWindow
+public partial class ContactCodeWindow : CodeCodeWindow
 {
     protected XContactSLE oDCItemCSLE;
     protected XDescControl oDCItemDSLE;

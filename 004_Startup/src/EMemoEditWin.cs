@@ -4,9 +4,9 @@ using VO;
 using solreTor.bServer;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class EMemoEditWin : EditMemo
+public partial class EMemoEditWin : EditMemo
 {
 	// child variables
 	protected XHelpText oDCFxHelp;

@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 
 public class EditMemo : XDataWindow
@@ -35,6 +35,7 @@ public class EditMemo : XDataWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public EditMemo(params __Usual[] args) : base(args)
 	{
+		if (GetType() == typeof(EditMemo)) PostInit(args);
 	}
 
 	public virtual __Usual LogDel { get { return aLogDel; } }

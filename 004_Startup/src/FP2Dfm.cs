@@ -1,17 +1,12 @@
 using XSharp;
 using XSharp.RDD;
 using System.Windows.Forms;
-using Vulcan;
-using Vulcan.Builders;
-using Vulcan.Controls;
-using Vulcan.Data;
-using Vulcan.Constants;
-using VO = Vulcan;
+using VO;
 
 /// <summary>
 /// The TabPage_Political class.
 /// </summary>
-public class TabPolitical : XTabPage
+public partial class TabPolitical : XTabPage
 {
 
     #region Properties
@@ -187,7 +182,7 @@ public class TabPolitical : XTabPage
 /// <summary>
 /// The TabPage_SrchMrg class.
 /// </summary>
-public class TabSrchMrg : XTabPage
+public partial class TabSrchMrg : XTabPage
 {
 
     #region Properties

@@ -2,9 +2,9 @@ using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
-public class GroupCodeWindow : XDataWindowModal
+public partial class GroupCodeWindow : XDataWindowModal
 {
 	protected XGroupSLE oDCItemCSLE;
 	protected XDescControl oDCItemDSLE;

@@ -5,9 +5,9 @@ using VO;
 
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
-public class MemberWindow : EditMemo
+public partial class MemberWindow : EditMemo
 {
 	protected XNumberSLE oDCAmountSLE;
 	protected XPushButton oCCPBLINEDONE;

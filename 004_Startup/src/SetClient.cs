@@ -1,12 +1,12 @@
 using XSharp;
 using static XSharp.Core.Functions;
-using static AppFunctions.Functions;
+using static ZipCodes.Functions;
 
 /// <summary>
 /// Password-protected settings dialog for the four phone-type labels, the four second-group labels,
 /// and the primary and secondary contact choices.
 /// </summary>
-public class SetClient : XDataWindow
+public partial class SetClient : XDataWindow
 {
 	protected XPushButton oCCPBSAVE;
 	protected XPushButton oCCPBCANCEL;

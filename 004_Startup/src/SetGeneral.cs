@@ -1,9 +1,9 @@
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using App = AppFunctions.Functions;
+using App = ZipCodes.Functions;
 
-public class SetGeneral : XDataWindow
+public partial class SetGeneral : XDataWindow
 {
     protected XPushButton oCCPBSAVE;
     protected XPushButton oCCPBCANCEL;

@@ -4,12 +4,12 @@ using XSharp.Internal;
 using VO;
 using solreTor.bBrowser;
 using solreTor.bServer;
-using AppFunctions;
-using static AppFunctions.Functions;
+using ZipCodes;
+using static ZipCodes.Functions;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class SetPassUser : SetPassWin
+public partial class SetPassUser : SetPassWin
 {
     private static readonly __Symbol SymCheck = new __Symbol("CHECK");
     private static readonly __Symbol SymSysAdminRB = new __Symbol("SYSADMINRB");

@@ -3,13 +3,13 @@ using XSharp.Internal;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using AppFns = AppFunctions.Functions;
+using AppFns = ZipCodes.Functions;
 
 /// <summary>
 /// Main tab of the contact record. It keeps copies of the address, employer, location and flag
 /// values so that clearing a location code or unchecking a flag can restore what was there before.
 /// </summary>
-public class TabMas1 : XTabPage
+public partial class TabMas1 : XTabPage
 {
     protected XNumberSLE oDCAccSLE;
     protected XPrefixSLE oDCPrefixSLE;

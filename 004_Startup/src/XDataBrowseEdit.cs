@@ -2,7 +2,6 @@ using XSharp;
 using XSharp.Internal;
 using VO;
 using solreTor.bServer;
-using FP1Cls;
 using Startup;
 
 public class XDataBrowseEdit : XDataBrowseWindow
@@ -299,5 +298,6 @@ public class XDataBrowseEdit : XDataBrowseWindow
         cWorkToolTip = cWorkToolTip ?? "";
         cItemToolTip = cItemToolTip ?? "";
         cLinkToolTip = cLinkToolTip ?? "";
+        if (GetType() == typeof(XDataBrowseEdit)) PostInit(args);
     }
 }

@@ -2,10 +2,10 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
-using FP1Helpers;
+using ZipCodes;
 using Rt = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
-using GL = FP1Helpers.Functions;
+using GL = ZipCodes.Functions;
 
 /// <summary>
 /// Collects the itemized receipt, expenditure, loan and debt rows for a state disclosure report
@@ -13,7 +13,7 @@ using GL = FP1Helpers.Functions;
 /// files, the date range and the committee settings it stores. The work file ends up with one row
 /// per item, plus a second row for each in-kind receipt in most states.
 /// </summary>
-public class StateRepPrint : XPrintBase
+public partial class StateRepPrint : XPrintBase
 {
     /// <summary>
     /// Order-info code that asks a server for the name of its current order. It is used to save the

@@ -1,10 +1,10 @@
 using System;
 using XSharp;
 using VO;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 using static XSharp.RT.Functions;
 
-public class DupEMailWindow : DupWindow
+public partial class DupEMailWindow : DupWindow
 {
 	private const int XDbfDriver = 7;
 	private const byte OpenReadWrite = 3;

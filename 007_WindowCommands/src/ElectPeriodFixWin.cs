@@ -4,9 +4,9 @@ using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static VoterHelpers.Functions;
+using static ZipCodes.Functions;
 
-public class ElectPeriodFixWin : XDialogWindow
+public partial class ElectPeriodFixWin : XDialogWindow
 {
     protected XPGYRSLE ElectionPeriodEdit;
     protected XDescControl ElectionPeriodDescEdit;

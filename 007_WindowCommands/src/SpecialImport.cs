@@ -4,10 +4,10 @@ using VO;
 using XSharp;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Helpers = VoterHelpers.Functions;
+using Helpers = ZipCodes.Functions;
 using Globals = WindowCommands.Functions;
 
-public class SpecialImport : MergeImport
+public partial class SpecialImport : MergeImport
 {
     protected XComboBox oDCImportTypeCMB;
     protected VO.GroupBox oDCImportTypeGB;
