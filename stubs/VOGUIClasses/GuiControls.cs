@@ -60,12 +60,6 @@ namespace VO
             set { if (Box != null) Box.MaxLength = (int)value <= 0 ? 32767 : (int)value; }
         }
 
-        public virtual __Usual CurrentText
-        {
-            get => WinFormsControl.Text;
-            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
-        }
-
         private string ValType()
         {
             if (__Usual.ToObject(oFieldSpec) is FieldSpec fs) return (string)fs.ValType;
@@ -172,6 +166,13 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "cText", "kStyle" })]
         public Button(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostButton();
+
+        /// <summary>Whether the button is checked (check boxes and radio buttons; a push button never is).</summary>
+        public virtual bool Checked
+        {
+            get => false;
+            set { }
+        }
     }
 
     /// <summary>A push button: a click calls the owner window's method of the button's name, else ButtonClick.</summary>
@@ -184,6 +185,14 @@ namespace VO
         /// <summary>Clicks the button as the user would.</summary>
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual Click(params __Usual[] args) { GuiDispatch.PushButtonClicked(this); return __Usual._NIL; }
+
+        /// <summary>Makes the button the default one of its form (Enter clicks it).</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual SetDefault(params __Usual[] args)
+        {
+            if (WinFormsControl.FindForm() is WF.Form f) f.AcceptButton = (WF.IButtonControl)WinFormsControl;
+            return __Usual._NIL;
+        }
     }
 
     public partial class CheckBox : Button
@@ -193,7 +202,7 @@ namespace VO
         public CheckBox(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostCheckBox();
 
-        public virtual bool Checked
+        public override bool Checked
         {
             get => ((WF.CheckBox)WinFormsControl).Checked;
             set => ((WF.CheckBox)WinFormsControl).Checked = value;
@@ -220,7 +229,7 @@ namespace VO
             set => ((WF.RadioButton)WinFormsControl).Checked = value;
         }
 
-        public virtual bool Checked
+        public override bool Checked
         {
             get => Pressed;
             set => Pressed = value;
@@ -468,7 +477,7 @@ namespace VO
         protected override WF.Control CreateWinFormsControl() => new GuiHostListBox { IntegralHeight = false };
     }
 
-    public partial class ComboBox : BaseListBox
+    public partial class ComboBox : ListBox
     {
         public ComboBox() { }
         /// <summary>kStyle 2 (BOXDROPDOWNLIST) gives a list the user cannot type in; otherwise the text can be edited.</summary>
@@ -479,12 +488,6 @@ namespace VO
                 ((WF.ComboBox)WinFormsControl).DropDownStyle = WF.ComboBoxStyle.DropDownList;
         }
         protected override WF.Control CreateWinFormsControl() => new GuiHostComboBox();
-
-        public virtual __Usual CurrentText
-        {
-            get => WinFormsControl.Text;
-            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
-        }
 
         public virtual __Usual Editable
         {

@@ -69,7 +69,7 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "oSource", "nResourceID", "nDialogStyle" })]
         public DataWindow(params __Usual[] args) : base(args)
         {
-            if (args != null && args.Length >= 3 && IsNumeric(args[2]))
+            if (args != null && args.Length >= 3 && IsNumeric(args[2]) && (int)args[2] != 0)
             {
                 nCtlID = (int)args[2];
                 if (oParent is Window w) __Embed(w.ClientContainer);
@@ -217,6 +217,10 @@ namespace VO
         public ControlWindow() { }
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
         public ControlWindow(params __Usual[] args) : base(args) { }
+
+        /// <summary>The window is closing.</summary>
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual Close(params __Usual[] args) => __Usual._NIL;
     }
 
     public unsafe partial class Window
