@@ -21,8 +21,5 @@ namespace VOGUIClasses
             if (lEnable) WF.Application.EnableVisualStyles();
         }
 
-        public static void __n9f7b49565799606c48825301() { }
-        public static void __n8d3551ed425ab232d0c4330b() { }
-        public static void __nb48c829099b42095ad405f29() { }
     }
 }

@@ -382,8 +382,5 @@ namespace VOWin32APILibrary
         public static void* HTMLHelp(void* hWnd, __Psz file, int command, int data) { ShellExecute(hWnd, default(__Psz), file, default(__Psz), default(__Psz), 1); return null; }
         public static bool WinHelp(void* hWnd, __Psz file, uint command, uint data) => ShellExecute(hWnd, default(__Psz), file, default(__Psz), default(__Psz), 1) > 32;
 
-        // ---- the init and exit routines the exe's start-up list calls ----
-        public static void __n9f7b49565799606c48825301() { }
-        public static void __n8d3551ed425ab232d0c4330b() { }
     }
 }

@@ -136,7 +136,7 @@ namespace XSharp.RT
         {
             s = (s ?? "").Trim();
             if (s.Length < 8 || !int.TryParse(s.Substring(0, 4), out int y) || !int.TryParse(s.Substring(4, 2), out int m) || !int.TryParse(s.Substring(6, 2), out int dd))
-                return __Date.NullDate;
+                return __Date.NullDate();
             return new __Date(y, m, dd);
         }
 
@@ -162,16 +162,16 @@ namespace XSharp.RT
         public static __Date CToD(string s)
         {
             s = s ?? "";
-            if (s.Trim().Trim('/', '.', '-').Trim() == "") return __Date.NullDate;
+            if (s.Trim().Trim('/', '.', '-').Trim() == "") return __Date.NullDate();
             string f = _dateFormat;
             int pd = f.IndexOf('D'), pm = f.IndexOf('M'), py = f.IndexOf('Y');
             var order = new[] { new { c = 'D', p = pd }, new { c = 'M', p = pm }, new { c = 'Y', p = py } }.OrderBy(x => x.p).Select(x => x.c).ToArray();
             var parts = s.Split(new[] { '/', '.', '-', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length < 3) return __Date.NullDate;
+            if (parts.Length < 3) return __Date.NullDate();
             int d = 0, m = 0, y = 0;
             for (int i = 0; i < 3; i++)
             {
-                if (!int.TryParse(parts[i], NumberStyles.Integer, Inv, out int v)) return __Date.NullDate;
+                if (!int.TryParse(parts[i], NumberStyles.Integer, Inv, out int v)) return __Date.NullDate();
                 if (order[i] == 'D') d = v; else if (order[i] == 'M') m = v; else { y = v; if (parts[i].Length <= 2) y = ExpandYear(y); }
             }
             return new __Date(y, m, d);
@@ -220,6 +220,9 @@ namespace XSharp.RT
         }
         public static string SubStr(__Usual s, __Usual start, __Usual len) => len.IsNil ? CoreFn.SubStr2((string)s, (uint)Math.Max(1, (int)start)) : CoreFn.SubStr3((string)s, (int)start, (uint)Math.Max(0, (int)len));
         public static string SubStr(__Usual s, __Usual start) => SubStr(s, start, __Usual._NIL);
+        /// <summary>SubStr and StrTran with all their arguments in one array.</summary>
+        public static string SubStr(params __Usual[] a) => SubStr(a.Length > 0 ? a[0] : __Usual._NIL, a.Length > 1 ? a[1] : (__Usual)1, a.Length > 2 ? a[2] : __Usual._NIL);
+        public static string StrTran(params __Usual[] a) => StrTran(a[0], a[1], a.Length > 2 ? a[2] : __Usual._NIL, a.Length > 3 ? a[3] : __Usual._NIL, a.Length > 4 ? a[4] : __Usual._NIL);
         public static string SubStr(__Usual s, int start, int len) => SubStr(s, (__Usual)start, (__Usual)len);
         public static string SubStr(__Usual s, int start, uint len) => SubStr(s, (__Usual)start, (__Usual)len);
         public static string SubStr(__Usual s, uint start, uint len) => SubStr(s, (__Usual)start, (__Usual)len);

@@ -75,6 +75,7 @@ namespace XSharp.Core
         private static long _nextHandle = 100;
         private static int _ferror;
         public static readonly IntPtr F_ERROR = new IntPtr(-1);
+        public const uint FS_SET = 0, FS_RELATIVE = 1, FS_END = 2;
         private static readonly Encoding Ansi = Encoding.GetEncoding(1252);
 
         private static IntPtr Register(FileStream fs)
@@ -172,6 +173,26 @@ namespace XSharp.Core
             if (fs == null) return -1;
             return fs.Seek(offset, origin == 1 ? SeekOrigin.Current : (origin == 2 ? SeekOrigin.End : SeekOrigin.Begin));
         }
+        // The program keeps file handles as IntPtr, as PTR (void*) and as USUAL: the same functions for each.
+        public static unsafe uint FWrite(void* h, string s) => FWrite(new IntPtr(h), s);
+        public static unsafe uint FWrite(void* h, string s, uint n) => FWrite(new IntPtr(h), s, n);
+        public static uint FWrite(__Usual h, string s) => FWrite((IntPtr)h, s);
+        public static uint FWrite(__Usual h, string s, uint n) => FWrite((IntPtr)h, s, n);
+        public static unsafe bool FClose(void* h) => FClose(new IntPtr(h));
+        public static bool FClose(__Usual h) => FClose((IntPtr)h);
+        public static unsafe bool FEof(void* h) => FEof(new IntPtr(h));
+        public static bool FEof(__Usual h) => FEof((IntPtr)h);
+        public static unsafe string FReadLine(void* h, uint max) => FReadLine2(new IntPtr(h), max);
+        public static unsafe string FReadLine2(void* h, uint max) => FReadLine2(new IntPtr(h), max);
+        public static string FReadLine(__Usual h, uint max) => FReadLine2((IntPtr)h, max);
+        public static string FReadLine2(__Usual h, uint max) => FReadLine2((IntPtr)h, max);
+        public static unsafe long FSeek(void* h, long offset, uint origin) => FSeek3(new IntPtr(h), offset, origin);
+        public static unsafe long FSeek(void* h, long offset) => FSeek3(new IntPtr(h), offset, 0);
+        public static long FSeek(__Usual h, long offset, uint origin) => FSeek3((IntPtr)h, offset, origin);
+        public static long FSeek(__Usual h, long offset) => FSeek3((IntPtr)h, offset, 0);
+        public static unsafe uint FRead(void* h, ref string buffer, uint n) => FRead(new IntPtr(h), ref buffer, n);
+        public static unsafe bool FCommit(void* h) => FCommit(new IntPtr(h));
+        public static unsafe uint FWriteLine(void* h, string s) => FWriteLine(new IntPtr(h), s);
         public static long FTell(IntPtr h) => Stream(h)?.Position ?? -1;
         public static long FSize(IntPtr h) => Stream(h)?.Length ?? 0;
 

@@ -419,7 +419,7 @@ namespace XSharp.RT
             string up = id.ToUpperInvariant();
             if (up == "NIL") return env => __Usual._NIL;
             if (up == "NULL_OBJECT" || up == "NULL") return env => __Usual.FromObject(null);
-            if (up == "NULL_DATE") return env => __Date.NullDate;
+            if (up == "NULL_DATE") return env => __Date.NullDate();
             if (up == "NULL_STRING") return env => "";
             if (up == "TRUE") return env => true;
             if (up == "FALSE") return env => false;

@@ -21,6 +21,11 @@ namespace XSharp.Core
             return p;
         }
         public static IntPtr MemClear(IntPtr p, uint size) => MemSet(p, 0, size);
+        public static IntPtr MemCopy(IntPtr dest, IntPtr src, uint size)
+        {
+            for (int i = 0; i < size; i++) Marshal.WriteByte(dest, i, Marshal.ReadByte(src, i));
+            return dest;
+        }
         public static string Mem2String(IntPtr p, uint len) => p == IntPtr.Zero ? "" : Marshal.PtrToStringAnsi(p, (int)len);
         public static IntPtr StringAlloc(string s) => Marshal.StringToHGlobalAnsi(s ?? "");
 

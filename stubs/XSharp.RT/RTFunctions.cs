@@ -99,7 +99,7 @@ namespace XSharp.RT
                 case __UsualType.Long: return 0;
                 case __UsualType.Float: return 0.0;
                 case __UsualType.String: return "";
-                case __UsualType.Date: return __Date.NullDate;
+                case __UsualType.Date: return __Date.NullDate();
                 case __UsualType.Logic: return false;
                 case __UsualType.Array: return new __Array();
                 case __UsualType.Symbol: return new __Symbol("");

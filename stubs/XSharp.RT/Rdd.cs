@@ -235,7 +235,7 @@ namespace XSharp.RDD
                         return new __Float(v, f.Length, f.Decimals);
                     }
                 case 'D':
-                    return s.Trim().Length == 0 ? __Date.NullDate : XSharp.RT.Functions.SToD(s);
+                    return s.Trim().Length == 0 ? __Date.NullDate() : XSharp.RT.Functions.SToD(s);
                 case 'L':
                     return s.Length > 0 && "TtYy".IndexOf(s[0]) >= 0;
                 case 'I':

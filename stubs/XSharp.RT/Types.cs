@@ -118,7 +118,7 @@ namespace XSharp
     {
         private const int JulianOfDateTimeMin = 1721426; // Julian day of 0001-01-01
         private readonly int _jd;
-        public static readonly __Date NullDate = default(__Date);
+        public static __Date NullDate() => default(__Date);
 
         public __Date(int julianDay) { _jd = julianDay < 0 ? 0 : julianDay; }
         public __Date(DateTime d) { _jd = d == DateTime.MinValue ? 0 : (int)(d.Date - DateTime.MinValue).TotalDays + JulianOfDateTimeMin; }

@@ -251,7 +251,7 @@ namespace ZipCodes
             XUseFile oXopn = XUnwrap(oFile) as XUseFile;
             string cOrder = (string)oXopn.OrderInfo(5);
             uint nRecNo = (uint)oXopn.RecNo;
-            __Date dRet = __Date.NullDate;
+            __Date dRet = __Date.NullDate();
             oXopn.SetOrder("FILE");
             if ((bool)oXopn.Seek(Str2(nFile, 7), false, false))
             {
