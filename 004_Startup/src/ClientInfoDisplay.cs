@@ -9,6 +9,7 @@ using solreTor .bServer ;
 using XSharp ;
 using static XSharp .Core .Functions ;
 using static XSharp .RT .Functions ;
+using ZipCodes ;
 #nullable disable
 #pragma warning disable 9059
 #pragma warning disable 0162

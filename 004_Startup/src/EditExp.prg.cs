@@ -181,22 +181,6 @@ public partial class EditExp : EditHistory
 public partial class EditExp : EditHistory
 {
     #region Fields
-    private sealed class BackRefFilter
-    {
-        public uint nBackRef;
-        public BackRefFilter()
-        {
-        }
-        internal __Usual MatchesBackRef(__Usual x)
-        {
-            return (__Usual) (((IIndexer) x)[0] == (__Usual) nBackRef);
-        }
-    }
-    #endregion
-}
-public partial class EditExp : EditHistory
-{
-    #region Fields
     private sealed class TypeFilter
     {
         public string cType;

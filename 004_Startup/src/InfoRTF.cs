@@ -5,7 +5,7 @@ using ZipCodes;
 /// <summary>
 /// Builds the panel text in cText as raw RTF and counts the paragraph breaks appended in nLineNo.
 /// </summary>
-public class InfoRTF : RichEdit
+public partial class InfoRTF : RichEdit
 {
     protected object oParentWD;
     protected string cParentMs;
