@@ -5,7 +5,7 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 
-public class XMergeFileRec : XOutputFile
+public partial class XMergeFileRec : XOutputFile
 {
     private const int DBOI_NAME = 5;
 

@@ -85,7 +85,7 @@ public class XPrintBase : XBaseClass
 }
 
 /// <summary>Base of the merge work file records (XMergeFileRec): one merge row per contact.</summary>
-public class XOutputFile : XBaseClass
+public partial class XOutputFile : XBaseClass
 {
     protected bool lSpCounty;
 
@@ -103,6 +103,6 @@ public class XOutputFile : XBaseClass
 }
 
 /// <summary>Combines the merge files of a mail merge into one, with their progress shown in the Fx… texts.</summary>
-public class XMergeComb : XBaseClass
+public partial class XMergeComb : XBaseClass
 {
 }

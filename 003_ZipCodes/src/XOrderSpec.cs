@@ -30,6 +30,9 @@ public class XOrderSpec
 	public bool Custom;
 	public bool NoOptimize;
 
+	public static implicit operator __Usual(XOrderSpec o) => new __Usual((object)o);
+	public static explicit operator XOrderSpec(__Usual u) => (XOrderSpec)__Usual.ToObject(u);
+
 	[XSharp.Internal.ClipperCallingConvention(new string[] { "cOrderName", "cFileName", "cOrderExpr", "cbOrderBlock", "lUnique" })]
 	public XOrderSpec(params __Usual[] args)
 	{

@@ -192,5 +192,7 @@ namespace VO
         [ClipperCallingConvention(new string[] { "nRecordNumber" })] public virtual __Usual UnLock(params __Usual[] o) => true;
         [ClipperCallingConvention(new string[] { "uForBlock", "uWhileBlock", "uScope" })] public virtual __Usual Delete(params __Usual[] o) => false;
         [ClipperCallingConvention(new string[] { })] public virtual __Usual Commit(params __Usual[] o) => true;
+        [ClipperCallingConvention(new string[] { "uSearchExpr", "lSoftSeek", "lLast" })] public virtual __Usual Seek(params __Usual[] o) => false;
+        [ClipperCallingConvention(new string[] { })] public virtual __Usual Close(params __Usual[] o) => true;
     }
 }

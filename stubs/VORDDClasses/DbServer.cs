@@ -191,7 +191,7 @@ namespace VO
 
         /// <summary>Seek(uValue, lSoftSeek, lLast): true when found.</summary>
         [ClipperCallingConvention(new string[] { "uSearchExpr", "lSoftSeek", "lLast" })]
-        public virtual __Usual Seek(params __Usual[] o)
+        public override __Usual Seek(params __Usual[] o)
         {
             __Usual v = o.Length > 0 ? o[0] : __Usual._NIL;
             bool soft = o.Length > 1 && !o[1].IsNil ? (bool)o[1] : XSharp.Core.Functions.SetSoftSeek();
@@ -692,7 +692,7 @@ namespace VO
         public virtual bool __ProcessConcurrency(bool lReleaseLocks) => true;
 
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Close(params __Usual[] o)
+        public override __Usual Close(params __Usual[] o)
         {
             if (wWorkArea == 0) return false;
             VoDbSelect(wWorkArea, out uint wOld);
