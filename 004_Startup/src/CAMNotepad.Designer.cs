@@ -26,12 +26,12 @@ public partial class CAMNotepad : XDataWindow
     public virtual __Usual IvMaster
     {
         get { return oIvMaster; }
-        set { oIvMaster = (XUseFile)value.ToObject(); }
+        set { oIvMaster = (XUseFile)__Usual.ToObject(value); }
     }
 
     public virtual __Usual IvNotePad
     {
-        set { oIvNotePad = (XUseFile)value.ToObject(); }
+        set { oIvNotePad = (XUseFile)__Usual.ToObject(value); }
     }
 
     public virtual __Usual PBPrintAbort(params __Usual[] args)

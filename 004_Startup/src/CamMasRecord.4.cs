@@ -21,6 +21,11 @@ public partial class CamMasRecord : CamRecordMain
 		return XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(oControl), cIVar);
 	}
 
+	private static XSharp.__Usual IVarGet(object oControl, string cIVar)
+	{
+		return XSharp.RT.Functions.IVarGet(oControl, cIVar);
+	}
+
 	[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 	public virtual XSharp.__Usual SavePhones(params XSharp.__Usual[] args)
 	{

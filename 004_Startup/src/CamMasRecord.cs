@@ -82,7 +82,7 @@ public partial class CamMasRecord : CamRecordMain
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ1SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ1DFx), "CurrentText")));
                 // Links the answer box to the HelpText area. This is done only for visible boxes,
                 // so hidden ones are never linked.
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ1SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ1SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #2
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ2DFx), "CurrentText")))
@@ -97,7 +97,7 @@ public partial class CamMasRecord : CamRecordMain
                 // Same tooltip as the other questions, built from the trimmed text already placed
                 // in FQ2DFx.
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ2SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ2DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ2SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ2SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #3
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ3DFx), "CurrentText")))
@@ -108,7 +108,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ3SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ3DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ3SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ3SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #4
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ4DFx), "CurrentText")))
@@ -121,7 +121,7 @@ public partial class CamMasRecord : CamRecordMain
                 // The FQ and PQ suffixes must carry the same number, or one question's tooltip
                 // lands on another question's answer box.
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ4SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ4DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ4SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ4SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #5
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ5DFx), "CurrentText")))
@@ -132,7 +132,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ5SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ5DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ5SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ5SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #6
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ6DFx), "CurrentText")))
@@ -143,7 +143,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ6SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ6DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ6SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ6SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #7
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ7DFx), "CurrentText")))
@@ -154,7 +154,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ7SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ7DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ7SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ7SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #8
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ8DFx), "CurrentText")))
@@ -165,7 +165,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ8SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ8DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ8SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ8SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #9
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ9DFx), "CurrentText")))
@@ -176,7 +176,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ9SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ9DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ9SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ9SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #10
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ10DFx), "CurrentText")))
@@ -189,7 +189,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ10SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ10DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ10SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ10SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #11
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ11DFx), "CurrentText")))
@@ -200,7 +200,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ11SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ11DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ11SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ11SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #12
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ12DFx), "CurrentText")))
@@ -213,7 +213,7 @@ public partial class CamMasRecord : CamRecordMain
                 // The tooltip text is rebuilt from the label on each call, so it always matches
                 // the label shown now.
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ12SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ12DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ12SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ12SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #13
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ13DFx), "CurrentText")))
@@ -224,7 +224,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ13SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ13DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ13SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ13SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #14
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ14DFx), "CurrentText")))
@@ -235,7 +235,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ14SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ14DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ14SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ14SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #15
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ15DFx), "CurrentText")))
@@ -246,7 +246,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ15SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ15DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ15SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ15SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #16
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ16DFx), "CurrentText")))
@@ -257,7 +257,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ16SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ16DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ16SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ16SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #17
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ17DFx), "CurrentText")))
@@ -268,7 +268,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ17SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ17DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ17SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ17SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #18
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ18DFx), "CurrentText")))
@@ -279,7 +279,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ18SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ18DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ18SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ18SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #19
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ19DFx), "CurrentText")))
@@ -290,7 +290,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ19SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ19DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ19SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ19SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #20
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ20DFx), "CurrentText")))
@@ -301,7 +301,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ20SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ20DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ20SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ20SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #21
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ21DFx), "CurrentText")))
@@ -312,7 +312,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ21SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ21DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ21SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ21SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #22
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ22DFx), "CurrentText")))
@@ -323,7 +323,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ22SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ22DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ22SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ22SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #23
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ23DFx), "CurrentText")))
@@ -334,7 +334,7 @@ public partial class CamMasRecord : CamRecordMain
             else
             {
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ23SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ23DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ23SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ23SLE), "ParentFx", HelpText);
             }
             //  Question response  for Tab #24
             if (RT.Empty(RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ24DFx), "CurrentText")))
@@ -348,7 +348,7 @@ public partial class CamMasRecord : CamRecordMain
                 // all-blank test above, a new text line, a new block like this one, and a new pair
                 // of Hide calls in the branch below.
                 RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ24SLE), "ToolTipText", "Enter the appropriate response for " + Core.RTrim((string)RT.IVarGet(__Usual.ToObject(oTPTABMAS3.FQ24DFx), "CurrentText")));
-                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ24SLE), "ParentFx", (object)HelpText);
+                RT.IVarPut(__Usual.ToObject(oTPTABMAS3.PQ24SLE), "ParentFx", HelpText);
             }
         }
         else

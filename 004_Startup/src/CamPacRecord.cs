@@ -1099,7 +1099,7 @@ public partial class CamPacRecord : CamRecordMain
             nIdx = (ushort)IVarGet(Usual.ToObject(oTPTABPAC2.OfficeSLE), "ArrayIdx");
             if (nIdx > 0)
             {
-                cOffice = PadR(((IIndexer)Usual.ToObject(IVarGet(Usual.ToObject(oTPTABPAC2.OfficeSLE), "RefArray")))[nIdx - 1, 0], 3, " ");
+                cOffice = PadR(((__Array)Usual.ToObject(IVarGet(Usual.ToObject(oTPTABPAC2.OfficeSLE), "RefArray")))[nIdx - 1, 0], 3, " ");
             }
             else
             {
@@ -1111,7 +1111,7 @@ public partial class CamPacRecord : CamRecordMain
             nIdx = (ushort)IVarGet(Usual.ToObject(oTPTABPAC2.JurisSLE), "ArrayIdx");
             if (nIdx > 0)
             {
-                cJuris = PadR(((IIndexer)Usual.ToObject(IVarGet(Usual.ToObject(oTPTABPAC2.JurisSLE), "RefArray")))[nIdx - 1, 0], 3, " ");
+                cJuris = PadR(((__Array)Usual.ToObject(IVarGet(Usual.ToObject(oTPTABPAC2.JurisSLE), "RefArray")))[nIdx - 1, 0], 3, " ");
             }
             else
             {

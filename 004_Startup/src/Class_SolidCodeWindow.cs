@@ -100,7 +100,7 @@ public class OccupationCodeWindow : SimpleCodeWindow
 		((XDCodeSLE)oDCItemCSLE).CodField = SymbolTable._fcode;
 		((XDCodeSLE)oDCItemCSLE).DesOrder = "OccuDesc";
 		((XDCodeSLE)oDCItemCSLE).DesField = SymbolTable._fdesc;
-		((XCodeBASE)oDCItemCSLE).CtrlName = "OCCU";
+		((ZipCodes.XCodeBASE)oDCItemCSLE).CtrlName = "OCCU";
 		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);
@@ -145,7 +145,7 @@ public class UserCodeCodeWindow : SimpleCodeWindow
 		((XDCodeSLE)oDCItemCSLE).CodField = SymbolTable._fcode;
 		((XDCodeSLE)oDCItemCSLE).DesOrder = "UDEF" + cCodesTip + "DESC";
 		((XDCodeSLE)oDCItemCSLE).DesField = SymbolTable._fdesc;
-		((XCodeBASE)oDCItemCSLE).CtrlName = "USER" + cCodesTip;
+		((ZipCodes.XCodeBASE)oDCItemCSLE).CtrlName = "USER" + cCodesTip;
 		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);

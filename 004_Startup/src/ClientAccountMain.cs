@@ -155,7 +155,7 @@ public partial class ClientAccountMain : AccountMain
             RT.__InternalSend(((Control)oDCbLast10).Server, "DELETE", new __Usual[0]);
         }
 
-        ((XCodeBASE)oDCAccSLE).ClientNo = nClientNo;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = nClientNo;
         return __Usual._NIL;
     }
 
@@ -218,7 +218,7 @@ public partial class ClientAccountMain : AccountMain
 
         // When a client is chosen, the info panel is shown only while the lookup grid is hidden,
         // so the two do not overlap.
-        if (nParact > 0 && __Usual.__InexactEquals(((XCodeBASE)oDCLookupSLE).GridShow, false))
+        if (nParact > 0 && __Usual.__InexactEquals(((ZipCodes.XCodeBASE)oDCLookupSLE).GridShow, false))
         {
             ((Control)oDCInfoRTF).Show();
         }
@@ -429,7 +429,7 @@ public partial class ClientAccountMain : AccountMain
         // matching the 7-digit BANO column.
         cClientNo = RT.Str2((__Float)nParAno, 7);
 
-        ((XCodeBASE)oDCAccSLE).ClientNo = nParAno;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = nParAno;
 
         Gridupdate();
 
@@ -446,7 +446,7 @@ public partial class ClientAccountMain : AccountMain
         {
             return false;
         }
-        ((DbServer)oIvMaster).SetOrder(((XCodeBASE)oDCAccSLE).CdxOrder);
+        ((DbServer)oIvMaster).SetOrder(((ZipCodes.XCodeBASE)oDCAccSLE).CdxOrder);
 
         oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
         if (!(bool)((DbServer)oIvMastr2).Used)
@@ -765,7 +765,7 @@ public partial class ClientAccountMain : AccountMain
             ((Control)oDCLookupSLE).SetFocus();
             // After the delete, the lookup moves on one record, and that record's number is loaded
             // as the current client.
-            RT.__InternalSend(((XCodeBASE)oDCLookupSLE).CtrlFile, "Skip", new __Usual[] { 1 });
+            RT.__InternalSend(((ZipCodes.XCodeBASE)oDCLookupSLE).CtrlFile, "Skip", new __Usual[] { 1 });
             this.ClientNo = RT.Val((string)((Control)oDCAccSLE).TextValue);
             this.ReNewWindow(2);
         }
@@ -867,7 +867,7 @@ public partial class ClientAccountMain : AccountMain
     }
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PBEmail(params __Usual[] args)
+    public virtual unsafe __Usual PBEmail(params __Usual[] args)
     {
         ushort nRow;
         string cMail = "";
@@ -1241,10 +1241,10 @@ public partial class ClientAccountMain : AccountMain
     {
         // The F3Scroll flag is cleared before the grid is called, so that one press opens it only
         // once.
-        if (__Usual.__InexactEquals(((XCodeBASE)oDCLookupSLE).F3Scroll, true))
+        if (__Usual.__InexactEquals(((ZipCodes.XCodeBASE)oDCLookupSLE).F3Scroll, true))
         {
-            ((XCodeBASE)oDCLookupSLE).F3Scroll = false;
-            ((XCodeBASE)oDCLookupSLE).CallGridMe();
+            ((ZipCodes.XCodeBASE)oDCLookupSLE).F3Scroll = false;
+            ((ZipCodes.XCodeBASE)oDCLookupSLE).CallGridMe();
         }
 
         return __Usual._NIL;
@@ -1531,7 +1531,7 @@ public partial class ClientAccountMain : AccountMain
         // Pre-main file edit objects
         ((XMasterSLE)oDCAccSLE).Tip = cKey;
         ((XMasterSLE)oDCAccSLE).DescCtrl = oDCLookupSLE;
-        ((XCodeBASE)oDCAccSLE).ClientNo = 0;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = 0;
 
         if (lPlusFlag)
         {

@@ -809,16 +809,16 @@ public virtual __Usual PhoneInfo(params __Usual[] par)
 		// line. A second address alone is shown by itself.
 		if (ZipCodes.Functions.ACount((__Array)aEMail) != 0)
 		{
-			cEMail = AllTrim((string)((IIndexer)aEMail)[0, 0]);
-			if (ALen((__Array)aEMail) == 2 && !Empty(((IIndexer)aEMail)[1, 0]))
+			cEMail = AllTrim((string)((__Array)aEMail)[0, 0]);
+			if (ALen((__Array)aEMail) == 2 && !Empty(((__Array)aEMail)[1, 0]))
 			{
 				if (!Empty(cEMail))
 				{
-					cEMail += "; " + AllTrim((string)((IIndexer)aEMail)[1, 0]);
+					cEMail += "; " + AllTrim((string)((__Array)aEMail)[1, 0]);
 				}
 				else
 				{
-					cEMail = AllTrim((string)((IIndexer)aEMail)[1, 0]);
+					cEMail = AllTrim((string)((__Array)aEMail)[1, 0]);
 				}
 			}
 

@@ -1113,16 +1113,16 @@ public class ClientInfoRTF : InfoRTF
 		if (ACount(aEMail) != 0)
 		{
 			cText += @"\cf3 ";
-			mstr = AllTrim((string)((IIndexer)aEMail)[0, 0]);
-			if (ALen(aEMail) == 2 && !Empty(((IIndexer)aEMail)[1, 0]))
+			mstr = AllTrim((string)((__Array)aEMail)[0, 0]);
+			if (ALen(aEMail) == 2 && !Empty(((__Array)aEMail)[1, 0]))
 			{
 				if (!Empty(mstr))
 				{
-					mstr = mstr + "; " + AllTrim((string)((IIndexer)aEMail)[1, 0]);
+					mstr = mstr + "; " + AllTrim((string)((__Array)aEMail)[1, 0]);
 				}
 				else
 				{
-					mstr = AllTrim((string)((IIndexer)aEMail)[1, 0]);
+					mstr = AllTrim((string)((__Array)aEMail)[1, 0]);
 				}
 			}
 			if (!Empty(mstr))

@@ -109,7 +109,7 @@ public partial class EarmarkWindow : EditMemo
                 if (ZipCodes.Functions.GLOnPROFILE == 2)
                 {
                     oDCAmountSLE.Buffer = 30;
-                    PostAmount(__Usual.op_Implicit((object)oDCAmountSLE), __Usual.op_Implicit((object)oDCFxTotal));
+                    PostAmount(new __Usual((object)oDCAmountSLE), new __Usual((object)oDCFxTotal));
                 }
             }
             cLine1 = Core.RTrim((string)RT.Send(oDCLookupSLE.CtrlFile, "FIELDGET", SymbolTable._faddr1));
@@ -360,7 +360,7 @@ public partial class EarmarkWindow : EditMemo
 
         // The amount is posted to the running total before validation, so the total can move even
         // when the line is then rejected.
-        PostAmount(__Usual.op_Implicit((object)oDCAmountSLE), __Usual.op_Implicit((object)oDCFxTotal));
+        PostAmount(new __Usual((object)oDCAmountSLE), new __Usual((object)oDCFxTotal));
 
         if (!(bool)XValidLine())
         {
@@ -483,11 +483,11 @@ public partial class EarmarkWindow : EditMemo
         // written back; UpdateMemo then receives the array under the "EA" tag.
         RT.Send(oDCbGridBrowser.Server, "Pack");
         RT.Send(oDCbGridBrowser.Server, "Commit");
-        RT.Send(__Usual.op_Implicit((object)oParentWD), "UpdateMemo", RT.IVarGet(__Usual.ToObject(oDCbGridBrowser.Server), "Data"), "EA");
+        RT.Send(new __Usual((object)oParentWD), "UpdateMemo", RT.IVarGet(__Usual.ToObject(oDCbGridBrowser.Server), "Data"), "EA");
 
         if (lChange)
         {
-            RT.Send(__Usual.op_Implicit((object)oParentWD), "ReNewWindow");
+            RT.Send(new __Usual((object)oParentWD), "ReNewWindow");
         }
         CloseWindow();
         return __Usual._NIL;
@@ -506,14 +506,14 @@ public partial class EarmarkWindow : EditMemo
     public override __Usual XPreShow(params __Usual[] x)
     {
         oDCAccSLE.Tip = Core.Space(1);
-        oDCAccSLE.DescCtrl = __Usual.op_Implicit((object)oDCLookupSLE);
+        oDCAccSLE.DescCtrl = new __Usual((object)oDCLookupSLE);
         oDCAccSLE.ClientNo = 0;
         oDCAmountSLE.Picture = "9999999.99";
         cParentCode = (string)RT.IVarGet(__Usual.ToObject(RT.IVarGet(oParentWD, "ItemCSLE")), "CurrentText");
-        oDCAccSLE.ParentFx = __Usual.op_Implicit((object)oDCFxHelp);
-        oDCLookupSLE.ParentFx = __Usual.op_Implicit((object)oDCFxHelp);
-        oDCDateSLE.ParentFx = __Usual.op_Implicit((object)oDCFxHelp);
-        oDCAmountSLE.ParentFx = __Usual.op_Implicit((object)oDCFxHelp);
+        oDCAccSLE.ParentFx = new __Usual((object)oDCFxHelp);
+        oDCLookupSLE.ParentFx = new __Usual((object)oDCFxHelp);
+        oDCDateSLE.ParentFx = new __Usual((object)oDCFxHelp);
+        oDCAmountSLE.ParentFx = new __Usual((object)oDCFxHelp);
 
         oDCAccSLE.ParentMs = "Enter the file number.  Hit <F3> to SEARCH or <Tab> to search by name.";
         oDCLookupSLE.ParentMs = "Enter the Donor name.  Hit <F3> TO SEARCH.";

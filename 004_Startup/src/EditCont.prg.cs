@@ -195,7 +195,7 @@ public partial class EditCont : EditHistory
 	                nLenAPGYR = AScan((__Array)aPGYR, new __Usual((object)new CodeBlock(new ConvertValue<__Usual, __Usual>(row => row[0] == (__Usual)PgyrKey), " { |x| x[1] == cTemPGYR }")));
 					if (nLenAPGYR != 0)
 					{
-						((IIndexer)aPGYR)[(int)(nLenAPGYR) - 1, 1] = ((IIndexer)aPGYR)[(int)(nLenAPGYR) - 1, 1] - ((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._oamt);
+						((__Array)aPGYR)[(int)(nLenAPGYR) - 1, 1] = ((__Array)aPGYR)[(int)(nLenAPGYR) - 1, 1] - ((VO.DataServer)this.oIvEopnKsh).FIELDGET(SymbolTable._oamt);
 					}
 				}
 				((VO.DataServer)this.oIvEopnKsh).Skip(1);
@@ -206,7 +206,7 @@ public partial class EditCont : EditHistory
                 nLenAPGYR = AScan((__Array)aPGYR, new __Usual((object)new CodeBlock(new ConvertValue<__Usual, __Usual>(row => row[0] == (__Usual)PgyrKey), " { |x| x[1] == cTemPGYR }")));
 				if (nLenAPGYR != 0)
 				{
-					oDCFxCurrent.Buffer = (__Usual)ZipCodes.Functions.NtoC((__Float)((IIndexer)aPGYR)[(int)nLenAPGYR - 1, 1], (byte)12, (byte)2);
+					oDCFxCurrent.Buffer = (__Usual)ZipCodes.Functions.NtoC((__Float)((__Array)aPGYR)[(int)nLenAPGYR - 1, 1], (byte)12, (byte)2);
 				}
 			}
 		}

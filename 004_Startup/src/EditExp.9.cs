@@ -290,7 +290,7 @@ public partial class EditExp : EditHistory
 			// here.
 			oDCDescSLE.Buffer = oDCItemDSLE.Buffer;
 		}
-		if (!XValidDate((string)oDCDateSLE.CharBuffer))
+		if (!XValidDate((string)oDCDateSLE.CharBuffer, 0))
 		{
 			oDCDateSLE.SetFocus();
 			return false;

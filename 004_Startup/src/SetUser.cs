@@ -163,17 +163,17 @@ public partial class SetUser : XDataWindow
 
     public virtual __Usual FxHelp
     {
-        get { return (object)HelpText; }
+        get { return new __Usual((object)HelpText); }
     }
 
     public virtual __Usual TabEmail
     {
-        get { return (object)oTPTABEMAIL; }
+        get { return new __Usual((object)oTPTABEMAIL); }
     }
 
     public virtual __Usual TabUser
     {
-        get { return (object)oTPTABUSER; }
+        get { return new __Usual((object)oTPTABUSER); }
     }
 
     [ClipperCallingConvention(new string[] { })]

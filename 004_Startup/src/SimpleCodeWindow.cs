@@ -398,7 +398,7 @@ public partial class SimpleCodeWindow : CodeCodeWindow
         ((XDCodeSLE) this.oDCItemCSLE).CodField = (__Usual) SymbolTable._fcode;
         ((XDCodeSLE) this.oDCItemCSLE).DesOrder = (__Usual) this.cDesOrder;
         ((XDCodeSLE) this.oDCItemCSLE).DesField = (__Usual) SymbolTable._fdesc;
-        ((XCodeBASE) this.oDCItemCSLE).CtrlName = (__Usual) this.cCtrlName;
+        ((ZipCodes.XCodeBASE)this.oDCItemCSLE).CtrlName = (__Usual) this.cCtrlName;
         ((XDCodeSLE) this.oDCItemCSLE).DescControl = new __Usual((object)this.oDCItemDSLE);
         ((XSingleLineEdit)this.oDCItemCSLE).Buffer = (__Usual) XSharp.Core.Functions.Space(0U);
         ((XDCodeSLE) this.oDCItemCSLE).CodLimit = (__Usual) this.nCodLimit;

@@ -330,7 +330,7 @@ public partial class CandInfoWindow : XDataWindowModal
         {
             // ArrayIdx is 1-based, with 0 meaning nothing is selected, so one is subtracted for
             // the 0-based indexer. The first column holds the code, padded to 3 characters.
-            cCandOff = XSharp.RT.Functions.PadR(((XSharp.IIndexer)oDCOfficeSLE.RefArray)[(int)(nArray) - 1, 0], 3, " ");
+            cCandOff = XSharp.RT.Functions.PadR(((__Array)oDCOfficeSLE.RefArray)[(int)(nArray) - 1, 0], 3, " ");
         }
         else
         {
@@ -339,7 +339,7 @@ public partial class CandInfoWindow : XDataWindowModal
         nArray = (ushort)oDCJurisSLE.ArrayIdx;
         if (nArray > 0)
         {
-            cCandJur = XSharp.RT.Functions.PadR(((XSharp.IIndexer)oDCJurisSLE.RefArray)[((int)nArray) - 1, 0], 3, " ");
+            cCandJur = XSharp.RT.Functions.PadR(((__Array)oDCJurisSLE.RefArray)[((int)nArray) - 1, 0], 3, " ");
         }
         else
         {
