@@ -1185,7 +1185,7 @@ public partial class ClientAccountMain : AccountMain
         {
             ixIVLET000 = new XMergeFileRec("", App.GLOoIVLETWRK, "MASTER",
                 oIvMaster, oIvMastr2, oIvMasSup, oDCFxHelp);
-            ixIVLET000.InitValues((object)null, "M", App.XOldKey(cKey), nClientNo);
+            ixIVLET000.InitValues(__Usual._NIL, "M", App.XOldKey(cKey), nClientNo);
             // Key "2" records are written with both PAddr address sets.
             if (RT.__StringEquals(cKey, "2"))
             {
