@@ -46,7 +46,7 @@ public class BackupWin : XFTPDiag
 		set { cExtension = (string)value; }
 	}
 
-	private string cExePath, cExeProg, cBackPath, cExtension;
+	private string cExePath, cExeProg, cBackPath, cExtension, cIni;
 
 	/// <summary>
 	/// Replaces the folder part of the given name with the folder field contents and collapses

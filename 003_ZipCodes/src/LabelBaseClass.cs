@@ -566,7 +566,7 @@ public class XPrintClass : XBaseClass
 		try
 		{
 			// DOCINFO must be zeroed and carry its own size, or StartDoc may read unset fields.
-			XSharp.RT.Functions.MemSet((IntPtr)(&DI1), 0, (uint)sizeof(VO._winDOCINFO));
+			XSharp.Core.Functions.MemSet((IntPtr)(&DI1), 0, (uint)sizeof(VO._winDOCINFO));
 			DI1.cbSize = sizeof(VO._winDOCINFO);
 			DI1.lpszDocName = new __Psz(XSharp.Internal.CompilerServices.String2Psz(cJobName, allocations));
 			// StartDoc returns a positive job id on success; zero or less means the job never

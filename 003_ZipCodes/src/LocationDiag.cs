@@ -42,7 +42,7 @@ public class LocationDiag : XDialogWindow
 			oDCbLocationCont.Use(new __Usual(oDataBrowser));
 		}
 		// Column 3 is the amount column from XPreShow; it is made read only and given alignment 2.
-		bDataColumn oColumn = (bDataColumn)__Usual.ToObject(oDCbLocationCont.GetColumn(3));
+		bDataColumn oColumn = (bDataColumn)oDCbLocationCont.GetColumn(3);
 		oColumn.Editable = false;
 		oColumn.Alignment = 2;
 		return true;

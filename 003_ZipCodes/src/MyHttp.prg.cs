@@ -4,7 +4,7 @@ using XSharp;
 /// <summary>
 /// HTTP client derived from CHttp. oOwner holds the object that owns this connection.
 /// </summary>
-public class MyHttp : VO.CHttp
+public partial class MyHttp : VO.CHttp
 {
 
 	protected object oOwner;

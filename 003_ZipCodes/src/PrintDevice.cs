@@ -79,7 +79,7 @@ public class XPrintDevice : XBaseClass
         if ((int) hPrinter != 0)
             VOWin32APILibrary.Functions.ClosePrinter(hPrinter);
         if ((int) pDevMode != 0)
-            XSharp.RT.Functions.MemFree((IntPtr) pDevMode);
+            XSharp.Core.Functions.MemFree((IntPtr) pDevMode);
         // While the garbage collector is running, the fields are left as they are; otherwise they
         // are zeroed so a second Destroy does not close the printer handle or free the DEVMODE
         // block again.

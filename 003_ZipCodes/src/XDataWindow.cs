@@ -3,7 +3,7 @@ using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
 
-public class XDataWindow : VO.DataWindow
+public partial class XDataWindow : VO.DataWindow
 {
     protected __Array aLevelOneWindows;
     protected __Array aChildWindows;
@@ -216,7 +216,7 @@ public class XDataWindow : VO.DataWindow
     {
         __Usual oEditFocusChangeEvent = GetArg(args, 0);
         base.EditFocusChange(oEditFocusChangeEvent);
-        if (__Usual.__InexactNotEquals(oEditFocusChangeEvent, (object)null))
+        if (__Usual.__InexactNotEquals(oEditFocusChangeEvent, __Usual._NIL))
         {
             if (!(bool)IVarGet(__Usual.ToObject(oEditFocusChangeEvent), "GotFocus"))
             {
@@ -837,7 +837,7 @@ public class XDataWindow : VO.DataWindow
         while (nLen >= 1)
         {
             __Usual oChild = aChildWindows[(int)nLen - 1];
-            if (__Usual.__InexactNotEquals(oChild, (object)null))
+            if (__Usual.__InexactNotEquals(oChild, __Usual._NIL))
             {
                 // Each child is forced to close without its own prompts, because the user has
                 // already confirmed at this level. SkipEdit set to true also stops the child from
@@ -1321,21 +1321,21 @@ public class XDataWindow : VO.DataWindow
 
     public virtual __Usual ParentWd
     {
-        get { return oParentWD; }
+        get { return new __Usual(oParentWD); }
         set { oParentWD = __Usual.ToObject(value); }
     }
 
 
     public virtual __Usual PreviousControl
     {
-        get { return oPreviousControl; }
+        get { return new __Usual(oPreviousControl); }
         set { oPreviousControl = __Usual.ToObject(value); }
     }
 
 
     public virtual __Usual PrintWindow
     {
-        get { return oPrintWindow; }
+        get { return new __Usual(oPrintWindow); }
         set { oPrintWindow = __Usual.ToObject(value); }
     }
 

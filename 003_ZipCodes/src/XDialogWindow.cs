@@ -10,7 +10,7 @@ using global::System.Reflection;
 /// Base dialog for the application: it keeps a close-permission flag, print and display state, and
 /// default hooks that subclasses override.
 /// </summary>
-public class XDialogWindow : DialogWindow
+public partial class XDialogWindow : DialogWindow
 {
 protected object oParentWD;
 protected uint nClientNo;

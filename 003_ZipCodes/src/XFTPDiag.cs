@@ -506,7 +506,7 @@ public class MyListView : ListView
 	}
 
 	[ClipperCallingConvention(new string[] { "oEvent" })]
-	public override __Usual FocusChange(params __Usual[] args)
+	public override unsafe __Usual FocusChange(params __Usual[] args)
 	{
 		int count = args == null ? 0 : args.Length;
 		__Usual oEvent = count > 0 ? args[0] : __Usual._NIL;

@@ -322,13 +322,13 @@ public partial class XMergeFileRec : XOutputFile
         // this order must match what AlphaPhone expects.
         __Usual[] aPhones = new __Usual[]
         {
-            new __Usual(cPhone1, true),
-            new __Usual(cPhone2, true),
-            new __Usual(cPhone3, true),
-            new __Usual(cCell, true),
-            new __Usual(cFax, true),
-            new __Usual(cOEmail, true),
-            new __Usual(cAddEMail, true)
+            (__Usual)cPhone1,
+            (__Usual)cPhone2,
+            (__Usual)cPhone3,
+            (__Usual)cCell,
+            (__Usual)cFax,
+            (__Usual)cOEmail,
+            (__Usual)cAddEMail
         };
         __Usual uAddrOk = AlphaPhone(aPhones);
         cPhone1 = (string)aPhones[0];

@@ -27,7 +27,7 @@ public class XMultiLineEdit : MultiLineEdit
     /// </summary>
     public virtual __Usual ParentFx
     {
-        get { return oParentFx; }
+        get { return new __Usual(oParentFx); }
         set
         {
             if (XSharp.RT.Functions.Empty(cParentMs))
@@ -46,7 +46,7 @@ public class XMultiLineEdit : MultiLineEdit
 
     public virtual __Usual ParentWD
     {
-        get { return oParentWD; }
+        get { return new __Usual(oParentWD); }
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ public virtual unsafe __Usual DisplayPetPicture(params __Usual[] uArgList)
 
 	VOWin32APILibrary.Functions.GetClientRect(this.Handle(), &aRect);
 
-	info		 = (VO._WINBITMAP*)XSharp.RT.Functions.MemAlloc((uint)sizeof(VO._WINBITMAP));
+	info		 = (VO._WINBITMAP*)XSharp.Core.Functions.MemAlloc((uint)sizeof(VO._WINBITMAP));
 	// The memory DC copies the target DC's map mode, so StretchBlt scales in the same units.
 	pBmpDC		 = VOWin32APILibrary.Functions.CreateCompatibleDC((void*)hBmpDC);
 	pOldBmp		 = VOWin32APILibrary.Functions.SelectObject(pBmpDC, pBmp);
@@ -101,7 +101,7 @@ public virtual unsafe __Usual DisplayPetPicture(params __Usual[] uArgList)
 	// deleted here.
 	VOWin32APILibrary.Functions.SelectObject(pBmpDC, pOldBmp);
 	VOWin32APILibrary.Functions.DeleteDC(pBmpDC);
-	XSharp.RT.Functions.MemFree((IntPtr)info);
+	XSharp.Core.Functions.MemFree((IntPtr)info);
 
 	return __Usual._NIL;
 	}

@@ -13,7 +13,7 @@ public class XProgressBar : ProgressBar
 
     public virtual __Usual ParentWD
     {
-        get { return oParentWD; }
+        get { return new __Usual(oParentWD); }
     }
 
     /// <summary>

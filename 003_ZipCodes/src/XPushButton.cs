@@ -26,7 +26,7 @@ public class XPushButton : PushButton
 
     public virtual __Usual ParentWD
     {
-        get { return oParentWD; }
+        get { return new __Usual(oParentWD); }
     }
 
     /// <summary>

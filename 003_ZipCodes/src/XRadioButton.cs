@@ -27,7 +27,7 @@ public class XRadioButton : RadioButton
 
     public virtual __Usual ParentFx
     {
-        get { return oParentFx; }
+        get { return new __Usual(oParentFx); }
         // Unlike the edit control, no tooltip fallback is applied here. The helper field receives
         // whatever ParentMs holds, so ParentMs has to be set explicitly.
         set { oParentFx = __Usual.ToObject(value); }
@@ -41,7 +41,7 @@ public class XRadioButton : RadioButton
 
     public virtual __Usual ParentWD
     {
-        get { return oParentWD; }
+        get { return new __Usual(oParentWD); }
     }
 
     /// <summary>

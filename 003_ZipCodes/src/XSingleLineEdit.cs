@@ -49,7 +49,7 @@ public class XSingleLineEdit : SingleLineEdit
 	{
 		get
 		{
-			return oParentFx;
+			return new __Usual(oParentFx);
 		}
 		set
 		{
@@ -79,7 +79,7 @@ public class XSingleLineEdit : SingleLineEdit
 	{
 		get
 		{
-			return oParentWD;
+			return new __Usual(oParentWD);
 		}
 	}
 
@@ -159,12 +159,12 @@ public class XSingleLineEdit : SingleLineEdit
 			// F11 hides the enclosing DATAWINDOW; on an XTABPAGE the tab's window is only a frame,
 			// so the window one level further out is hidden instead.
 			__Usual parentWindow = IVarGet(__Usual.ToObject(this.ParentWD), "ParentWD");
-			if (__Usual.__InexactNotEquals(parentWindow, (object)null) && IsInstanceOf(__Usual.ToObject(parentWindow), "DATAWINDOW"))
+			if (__Usual.__InexactNotEquals(parentWindow, __Usual._NIL) && IsInstanceOf(__Usual.ToObject(parentWindow), "DATAWINDOW"))
 			{
 				if (IsInstanceOf(__Usual.ToObject(this.ParentWD), "XTABPAGE"))
 				{
 					__Usual outerWindow = IVarGet(__Usual.ToObject(parentWindow), "ParentWD");
-					if (__Usual.__InexactNotEquals(outerWindow, (object)null) && IsInstanceOf(__Usual.ToObject(outerWindow), "DATAWINDOW"))
+					if (__Usual.__InexactNotEquals(outerWindow, __Usual._NIL) && IsInstanceOf(__Usual.ToObject(outerWindow), "DATAWINDOW"))
 					{
 						__InternalSend(outerWindow, "Show", 0);
 					}

@@ -45,7 +45,7 @@ public class XTabPage : DataWindow
 	{
 		get
 		{
-			__Usual _retVal = oParentWD;
+			__Usual _retVal = new __Usual(oParentWD);
 			return _retVal;
 		}
 		set

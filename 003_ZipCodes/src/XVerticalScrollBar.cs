@@ -20,7 +20,7 @@ public class XVerticalScrollBar : VerticalScrollBar
 	{
 		get
 		{
-			return oParentWD;
+			return new __Usual(oParentWD);
 		}
 	}
 
@@ -35,14 +35,14 @@ public class XVerticalScrollBar : VerticalScrollBar
 		if (IVarGet(eventObject, "Message") == WM_KEYDOWN && IVarGet(eventObject, "wParam") == VK_F11)
 		{
 			__Usual parentWindow = IVarGet(__Usual.ToObject(this.ParentWD), "ParentWD");
-			if (__Usual.__InexactNotEquals(parentWindow, (object)null) && IsInstanceOf(__Usual.ToObject(parentWindow), "DATAWINDOW"))
+			if (__Usual.__InexactNotEquals(parentWindow, __Usual._NIL) && IsInstanceOf(__Usual.ToObject(parentWindow), "DATAWINDOW"))
 			{
 				// On an XTABPAGE the DATAWINDOW one level further out is hidden, because the tab's
 				// own window lies inside it.
 				if (IsInstanceOf(__Usual.ToObject(this.ParentWD), "XTABPAGE"))
 				{
 					__Usual outerWindow = IVarGet(__Usual.ToObject(parentWindow), "ParentWD");
-					if (__Usual.__InexactNotEquals(outerWindow, (object)null) && IsInstanceOf(__Usual.ToObject(outerWindow), "DATAWINDOW"))
+					if (__Usual.__InexactNotEquals(outerWindow, __Usual._NIL) && IsInstanceOf(__Usual.ToObject(outerWindow), "DATAWINDOW"))
 					{
 						__InternalSend(outerWindow, "Show", 0);
 					}

@@ -12,7 +12,7 @@ namespace XSharp.RT
     public static partial class Functions
     {
         public const int DBS_NAME = 1, DBS_TYPE = 2, DBS_LEN = 3, DBS_DEC = 4;
-        public const int DBOI_EXPRESSION = 2, DBOI_POSITION = 3, DBOI_NUMBER = 6;
+        public const int DBOI_EXPRESSION = 2, DBOI_POSITION = 3, DBOI_NAME = 5, DBOI_NUMBER = 6;
 
         private static readonly Dictionary<int, __Usual> _rddInfo = new Dictionary<int, __Usual>();
 

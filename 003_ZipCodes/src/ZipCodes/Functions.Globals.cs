@@ -96,6 +96,7 @@ namespace ZipCodes
         public static string ScratchText2 = "";
         public static string UpperFull = "";
         public static string Letters = "";
+        public static string Digits = "";
         public static string PrecinctText = "";
         public static string PrecinctNumber = "";
         public static string WardNumber = "";

@@ -929,7 +929,7 @@ namespace ZipCodes
                 // A resource bitmap is loaded on every paint and deleted after the stretch.
                 hBitmap = LoadBitmap((void*)Marshal.GetHINSTANCE(typeof(ZipCodes.Functions).Module), new __Psz(CompilerServices.String2Psz((string)cParBitmap, pszList)));
 
-                lpBM = (VO._WINBITMAP*)RT.MemAlloc((uint)sizeof(VO._WINBITMAP));
+                lpBM = (VO._WINBITMAP*)Core.MemAlloc((uint)sizeof(VO._WINBITMAP));
                 hdc = GetDC(hMyHandle);
                 hdcMem = CreateCompatibleDC(hdc);
                 hTmpBitMap = SelectObject(hdcMem, hBitmap);
@@ -941,7 +941,7 @@ namespace ZipCodes
                 SelectObject(hdcMem, hTmpBitMap);
                 DeleteObject(hBitmap);
                 DeleteDC(hdcMem);
-                RT.MemFree((IntPtr)lpBM);
+                Core.MemFree((IntPtr)lpBM);
                 ReleaseDC(hMyHandle, hdc);
 
                 return __Usual._NIL;
@@ -981,7 +981,7 @@ namespace ZipCodes
                     nnY = nControlH;
                 }
 
-                lpBM = (VO._WINBITMAP*)RT.MemAlloc((uint)sizeof(VO._WINBITMAP));
+                lpBM = (VO._WINBITMAP*)Core.MemAlloc((uint)sizeof(VO._WINBITMAP));
                 hdc = GetDC(hMyHandle);
                 hdcMem = CreateCompatibleDC(hdc);
                 // The surface bitmap handle stays owned by the control. Only the memory DC is
@@ -992,7 +992,7 @@ namespace ZipCodes
                 StretchBlt(hdc, nX, nY, nnX, nnY, hdcMem, 0, 0, lpBM->bmWidth, lpBM->bmHeight, SRCCOPY);
                 SelectObject(hdcMem, hTmpBitMap);
                 DeleteDC(hdcMem);
-                RT.MemFree((IntPtr)lpBM);
+                Core.MemFree((IntPtr)lpBM);
                 ReleaseDC(hMyHandle, hdc);
             }
 

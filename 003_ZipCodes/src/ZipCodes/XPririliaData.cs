@@ -685,7 +685,7 @@ namespace ZipCodes
 
                 if (pDevMode != null)
                 {
-                    RtFunc.MemFree((IntPtr)pDevMode);
+                    CoreFunc.MemFree((IntPtr)pDevMode);
                 }
 
                 if (hPrinterDC != null)

@@ -116,7 +116,7 @@ namespace ZipCodes
 			// range 1..nLenFull set above.
 			for (nLine = 1; nLine <= nLenFull; nLine++)
 			{
-				nP = Core.SLen(Core.RTrim(Core.MemoLine(cEText, 132, nLine, 4, true)));
+				nP = Core.SLen(Core.RTrim(RT.MemoLine(cEText, 132, nLine, 4, true)));
 				if (nP > nLength)
 				{
 					nLength = nP;
@@ -504,7 +504,7 @@ namespace ZipCodes
 			get
 			{
 				// ACCESS for the ListGrid property on the XCodeBASE Class
-				return oListGrid;
+				return new __Usual(oListGrid);
 			}
 			set
 			{
@@ -518,7 +518,7 @@ namespace ZipCodes
 			get
 			{
 				// ACCESS for the PControl property on the XCodeBASE Class
-				return oPControl;
+				return new __Usual(oPControl);
 			}
 			set
 			{

@@ -33,6 +33,68 @@ namespace solreTor.bBrowser
         private static bool SymIs(__Usual u, string name) => (RT.IsSymbol(u) || RT.IsString(u)) && string.Equals((string)u, name, StringComparison.OrdinalIgnoreCase);
         private bool HasServer => oServer != null && RT.IsAccess(oServer, "RecNo");
 
+        /// <summary>(oOwner, xID, oPoint, oDimension): the browser as a control of a window.</summary>
+        [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+        public bBrowser(params __Usual[] args) : base(args)
+        {
+            aoColumn = new __Array();
+        }
+
+        // ---- columns ----
+
+        /// <summary>Adds a column (oColumn [, nPosition]) to the columns of the browser, not yet open.</summary>
+        [ClipperCallingConvention(new string[] { "oColumn", "nPosition" })]
+        public virtual __Usual AddColumn(params __Usual[] args)
+        {
+            __Usual oColumn = Arg(args, 0);
+            int iPos = RT.IsNumeric(Arg(args, 1)) ? (int)Arg(args, 1) : 0;
+            if (!(__Usual.ToObject(oColumn) is bBrowserColumn)) return false;
+            if (aoColumn == null) aoColumn = new __Array();
+            if (iPos >= 1 && iPos <= iColumnCount)
+            {
+                RT.AIns(aoColumn, (uint)iPos, oColumn);
+            }
+            else
+            {
+                RT.AAdd(aoColumn, oColumn);
+            }
+            iColumnCount = (int)RT.ALen(aoColumn);
+            return true;
+        }
+
+        /// <summary>Closes the column (uColumn [, lRedraw]: number, name or the column) and removes it from the browser.</summary>
+        [ClipperCallingConvention(new string[] { "uColumn", "lRedraw" })]
+        public virtual __Usual RemoveColumn(params __Usual[] args)
+        {
+            object oColumn = GetColumn(Arg(args, 0));
+            bool lRedraw = !RT.IsLogic(Arg(args, 1)) || (bool)Arg(args, 1);
+            if (oColumn == null) return __Usual._NIL;
+            if ((int)GetOpenColumnNo(new __Usual(oColumn)) > 0) CloseColumn(new __Usual(oColumn), lRedraw);
+            for (int i = 1; i <= iColumnCount; i++)
+            {
+                if (__Usual.ToObject(aoColumn[i - 1]) == oColumn)
+                {
+                    RT.ADel(aoColumn, (uint)i);
+                    RT.ASize(aoColumn, (uint)(iColumnCount - 1));
+                    iColumnCount--;
+                    break;
+                }
+            }
+            return new __Usual(oColumn);
+        }
+
+        /// <summary>The context menus of the browser areas, in order data, caption, footer (NIL: none).</summary>
+        [ClipperCallingConvention(new string[] { "omnuData", "omnuCaption", "omnuFooter" })]
+        public virtual __Usual SetContextMenu(params __Usual[] args)
+        {
+            auContextMenu = new __Array();
+            for (int i = 0; i < 3; i++)
+            {
+                RT.AAdd(auContextMenu, new __Array(new __Usual[] { Arg(args, i), !RT.IsNil(Arg(args, i)) }));
+            }
+            return true;
+        }
+
         // ---- records and rows ----
 
         /// <summary>The number of the last record of the server (its row count for SQL sources).</summary>
@@ -630,5 +692,32 @@ namespace solreTor.bBrowser
 
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
         public virtual __Usual NotifyDelete(params __Usual[] args) => Refresh();
+    }
+}
+
+namespace solreTor.bBrowser
+{
+    public partial class bKeyCommand
+    {
+        /// <summary>
+        /// (nKey, lAlt, lCtrl, lShift, uReserved, oOwner, symCommand, uArguments...): the key and
+        /// its modifiers, the object whose method symCommand Eval calls, with the arguments after it.
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "nKey", "lAlt", "lCtrl", "lShift", "uReserved", "oOwner", "symCommand" })]
+        public bKeyCommand(params __Usual[] args)
+        {
+            __Usual Arg(int i) => args != null && args.Length > i ? args[i] : __Usual._NIL;
+            Key = RT.IsNumeric(Arg(0)) ? (int)Arg(0) : 0;
+            AltKey = RT.IsLogic(Arg(1)) && (bool)Arg(1);
+            CtrlKey = RT.IsLogic(Arg(2)) && (bool)Arg(2);
+            ShiftKey = RT.IsLogic(Arg(3)) && (bool)Arg(3);
+            oOwner = __Usual.ToObject(Arg(5));
+            symCommand = RT.IsSymbol(Arg(6)) || RT.IsString(Arg(6)) ? new __Symbol((string)Arg(6)) : new __Symbol("");
+            auArgument = new __Array();
+            for (int i = 7; args != null && i < args.Length; i++)
+            {
+                RT.AAdd(auArgument, args[i]);
+            }
+        }
     }
 }

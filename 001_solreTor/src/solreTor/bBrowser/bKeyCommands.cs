@@ -9,7 +9,7 @@ namespace solreTor.bBrowser
     /// Binds a hotkey to a command symbol sent to an owner object; the owner and command are only
     /// read here, never set.
     /// </summary>
-    public class bKeyCommand : HotKey
+    public partial class bKeyCommand : HotKey
     {
         protected object oOwner;
         protected __Symbol symCommand;
