@@ -554,7 +554,7 @@ public unsafe class TakvimControl : VO.CustomControl
 			// ConDate returns a null date for a day the target month lacks, so the last day of
 			// that month is used instead. Example: 31 March minus one month falls back to the day
 			// before 1 April, 30 March... that is, the last valid day of the target month.
-			if (dNew == XSharp.__Date.NullDate)
+			if (dNew == XSharp.__Date.NullDate())
 			{
 				dNew = RT.ConDate(RT.Year(dCurrent) - 1u, 12u, 31u);
 			}
@@ -564,7 +564,7 @@ public unsafe class TakvimControl : VO.CustomControl
 			if (newMonth > 12)
 			{
 				dNew = RT.ConDate(RT.Year(dCurrent) + 1u, 1u, RT.Day(dCurrent));
-				if (dNew == XSharp.__Date.NullDate)
+				if (dNew == XSharp.__Date.NullDate())
 				{
 					dNew = RT.ConDate(RT.Year(dCurrent) + 1u, 1u, 31u);
 				}
@@ -572,7 +572,7 @@ public unsafe class TakvimControl : VO.CustomControl
 			else
 			{
 				dNew = RT.ConDate(RT.Year(dCurrent), (uint)newMonth, RT.Day(dCurrent));
-				if (dNew == XSharp.__Date.NullDate)
+				if (dNew == XSharp.__Date.NullDate())
 				{
 					// The month after the target minus one day gives its last day. Example: 31
 					// January plus one gives 29 or 28 February.

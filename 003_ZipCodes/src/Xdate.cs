@@ -329,7 +329,7 @@ public class XDateSLE : XSingleLineEdit
                 Disable();
                 dDate = ZipCodes.Functions.GetCalendar(Owner, TextValue, Origin);
                 // A null date from the calendar leaves the text unchanged.
-                if (dDate != __Date.NullDate)
+                if (dDate != __Date.NullDate())
                 {
                     TextValue = RT.DToC(dDate);
                 }
@@ -342,7 +342,7 @@ public class XDateSLE : XSingleLineEdit
         {
             Disable();
             dDate = ZipCodes.Functions.GetCalendar(Owner, TextValue, Origin);
-            if (dDate != __Date.NullDate)
+            if (dDate != __Date.NullDate())
             {
                 TextValue = RT.DToC(dDate);
             }
