@@ -62,28 +62,6 @@ public class XShellWindow : ShellWindow
     }
 }
 
-/// <summary>Base of the program's print classes (reports, labels, walk lists).</summary>
-public class XPrintBase : XBaseClass
-{
-    [ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PageFooter(params __Usual[] args)
-    {
-        return __Usual._NIL;
-    }
-
-    [ClipperCallingConvention(new string[] { "oPrinterExposeEvent" })]
-    public virtual __Usual PrinterExpose(params __Usual[] args)
-    {
-        return false;
-    }
-
-    [ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PageHeader(params __Usual[] args)
-    {
-        return __Usual._NIL;
-    }
-}
-
 /// <summary>Base of the merge work file records (XMergeFileRec): one merge row per contact.</summary>
 public partial class XOutputFile : XBaseClass
 {
