@@ -124,7 +124,7 @@ public partial class EditWVG : EditHistory
 			// bBrowser column indexes start at 1.
 			for (i = 1; i <= oDCbGrid.ColumnCount; i++)
 			{
-				oDCWork = (bDataColumn)__Usual.ToObject(oDCbGrid.GetColumn(i));
+				oDCWork = (bDataColumn)oDCbGrid.GetColumn(i);
 				if (oDCWork.FieldName != "BDESC")
 				{
 					cTotWidth += oDCWork.Width;
@@ -132,7 +132,7 @@ public partial class EditWVG : EditHistory
 				oDCWork.Editable = false;
 			}
 
-			oDCWork = (bDataColumn)__Usual.ToObject(oDCbGrid.GetColumn(SymbolTable._bdesc));
+			oDCWork = (bDataColumn)oDCbGrid.GetColumn(SymbolTable._bdesc);
 			// BDESC takes whatever width the other columns leave. With a 700-pixel area and other
 			// columns summing to 420, BDESC becomes 280. If the others were wider than the area,
 			// the unsigned subtraction would wrap around.

@@ -408,7 +408,7 @@ public class InfoPrint : XPrintBase
 		if (!GLOlALLCMTES)
 		{
 			// Unless all branches are allowed, only rows of the current branch are visible.
-			RT.Send(oServer, "SetFilter", (object)new CodeBlock2(() => __Usual.__InexactEquals(RT.__FieldGet("FBRANCH"), GLOnBRANCHNO), "{|| _FIELD->FBRANCH = GLOnBRANCHNO}"));
+			RT.Send(oServer, "SetFilter", new CodeBlock2(() => __Usual.__InexactEquals(RT.__FieldGet("FBRANCH"), GLOnBRANCHNO), "{|| _FIELD->FBRANCH = GLOnBRANCHNO}"));
 		}
 		laDesc = XBranchArray();
 		// The FILE order key is the client number as a 7-wide right-aligned string. For example,

@@ -56,7 +56,7 @@ public class PrecinctPrint : SimpleCodePrintBase
         {
             // The party with an empty code is headed "No Party", split over this line and the one
             // above.
-            if (XSharp.RT.Functions.Empty(((IIndexer)aParty)[(int)i - 1, 0]))
+            if (XSharp.RT.Functions.Empty(((__Array)aParty)[(int)i - 1, 0]))
             {
                 FcSay(nLineNo - 1, ((IIndexer)aColumns)[(int)i - 1], "No", __Usual._NIL, 2, true, false, 32);
                 FcSay(nLineNo, ((IIndexer)aColumns)[(int)i - 1], "Party", __Usual._NIL, 2, true, false, 32);
@@ -67,7 +67,7 @@ public class PrecinctPrint : SimpleCodePrintBase
             }
             else
             {
-                FcSay(nLineNo, ((IIndexer)aColumns)[(int)i - 1], ((IIndexer)aParty)[(int)i - 1, 0], __Usual._NIL, 2, true, false, 32);
+                FcSay(nLineNo, ((IIndexer)aColumns)[(int)i - 1], ((__Array)aParty)[(int)i - 1, 0], __Usual._NIL, 2, true, false, 32);
             }
         }
 
@@ -260,7 +260,7 @@ public class PrecinctPrint : SimpleCodePrintBase
         while (!oServer.EoF)
         {
             // Start a new page before the first line, or when the page is full.
-            if (nPageNo == 0 || nLineNo >= ((XPrintClass)this).nLastLine)
+            if (nPageNo == 0 || nLineNo >= nLastLine)
             {
                 PageHeader("Precinct Count");
                 PostPageHeader(nWCol, nPCol, nTCol, nXCol, aParty, aSumHold);
@@ -289,7 +289,7 @@ public class PrecinctPrint : SimpleCodePrintBase
                     oFilename.Close();
                     return lSomethingPrinted;
                 }
-                if (nPageNo == 0 || nLineNo >= ((XPrintClass)this).nLastLine)
+                if (nPageNo == 0 || nLineNo >= nLastLine)
                 {
                     PageHeader("Precinct Count");
                     PostPageHeader(nWCol, nPCol, nTCol, nXCol, aParty, aSumHold);
@@ -396,7 +396,7 @@ public class PrecinctPrint : SimpleCodePrintBase
                 Midline(0.5);
             }
             // Two lines are kept free so a totals line does not start at the bottom of a page.
-            if (nPageNo == 0 || nLineNo >= ((XPrintClass)this).nLastLine - 2)
+            if (nPageNo == 0 || nLineNo >= nLastLine - 2)
             {
                 PageHeader("Precinct Count");
                 PostPageHeader(nWCol, nPCol, nTCol, nXCol, aParty, aSumHold);
@@ -434,7 +434,7 @@ public class PrecinctPrint : SimpleCodePrintBase
 
         Midline(1);
         // Two lines are kept free so the report total does not start at the bottom of a page.
-        if (nPageNo == 0 || nLineNo >= ((XPrintClass)this).nLastLine - 2)
+        if (nPageNo == 0 || nLineNo >= nLastLine - 2)
         {
             PageHeader("Precinct Count");
             PostPageHeader(nWCol, nPCol, nTCol, nXCol, aParty, aSumHold);

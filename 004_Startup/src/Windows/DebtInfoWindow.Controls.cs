@@ -8,7 +8,7 @@ public partial class DebtInfoWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public DebtInfoWindow(params __Usual[] args) : base(args)
 	{
-		oDCbGridBrowser = new bBrowser(this, 100, new Point(12, 12), new Dimension(460, 220));
+		oDCbGridBrowser = new solreTor.bBrowser.bBrowser(this, 100, new Point(12, 12), new Dimension(460, 220));
 		oDCbGridBrowser.HyperLabel = new HyperLabel(new __Symbol("bGridBrowser"), "b Grid Browser");
 		oDCFxHelp = new XFixedText(this, 101, new Point(12, 238), new Dimension(200, 20), "Help");
 		oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "Help");

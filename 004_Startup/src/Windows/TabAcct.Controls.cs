@@ -62,7 +62,7 @@ public partial class TabAcct
 		oDCPGYR1SLE.HyperLabel = new HyperLabel(new __Symbol("PGYR1SLE"), "Pgyr 1");
 		oDCPGYR2SLE = new XTextSLE(this, 126, new Point(302, 176), new Dimension(200, 22));
 		oDCPGYR2SLE.HyperLabel = new HyperLabel(new __Symbol("PGYR2SLE"), "Pgyr 2");
-		oDCbReimbExp = new bBrowser(this, 127, new Point(302, 204), new Dimension(460, 220));
+		oDCbReimbExp = new solreTor.bBrowser.bBrowser(this, 127, new Point(302, 204), new Dimension(460, 220));
 		oDCbReimbExp.HyperLabel = new HyperLabel(new __Symbol("bReimbExp"), "b Reimb Exp");
 		oDCExpCodeSLE = new XExpenseSLE(this, 128, new Point(302, 430), new Dimension(200, 22));
 		oDCExpCodeSLE.HyperLabel = new HyperLabel(new __Symbol("ExpCodeSLE"), "Exp Code");
