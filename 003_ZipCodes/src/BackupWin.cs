@@ -11,7 +11,7 @@ using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 using CompilerServices = XSharp.Internal.CompilerServices;
 
-public class BackupWin : XFTPDiag
+public partial class BackupWin : XFTPDiag
 {
 	#region Protected fields
 	protected XFixedText10  oDCFolderFx;

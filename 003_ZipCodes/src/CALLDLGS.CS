@@ -5,7 +5,7 @@ using solreTor.bServer;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
-public class MergeParamDiag : XDialogWindow
+public partial class MergeParamDiag : XDialogWindow
 {
     protected bBrowser oDCbMergeFields;
     protected XPushButton oCCPBSave;

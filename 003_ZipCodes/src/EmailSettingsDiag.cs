@@ -1,7 +1,7 @@
 using VO;
 using XSharp;
 
-public class EmailSettingsDiag : XDialogWindow
+public partial class EmailSettingsDiag : XDialogWindow
 {
 	protected XTextSLE oDCNameSLE;
 	protected XTextSLE oDCFromSLE;

@@ -7,7 +7,7 @@ using RT = XSharp.RT.Functions;
 using VOApi = VOWin32APILibrary.Functions;
 using ZipFunctions = ZipCodes.Functions;
 
-public class FTPWindow : XFTPDiag
+public partial class FTPWindow : XFTPDiag
 {
     protected XPushButton10 oCCPBClose;
     protected XFixedText10 oDCFixedText4;

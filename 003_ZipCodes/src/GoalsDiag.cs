@@ -11,7 +11,7 @@ using static ZipCodes.Functions;
 /// Dialog that edits a private copy of yearly goal rows in a grid; rows carry year, amount, record
 /// number and a changed flag.
 /// </summary>
-public class GoalsDiag : XDialogWindow
+public partial class GoalsDiag : XDialogWindow
 {
     protected bBrowser oDCbLocationCont;
 

@@ -5,7 +5,7 @@ using VO;
 /// Progress dialog for the merge run; it builds the XMergeComb worker and passes it the progress
 /// bar and the five rows of counter labels.
 /// </summary>
-public class XMergeDiag : XDialogWindow
+public partial class XMergeDiag : XDialogWindow
 {
 
 protected XFixedText oDCFxInFile1;

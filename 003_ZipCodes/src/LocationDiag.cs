@@ -4,7 +4,7 @@ using solreTor.bServer;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class LocationDiag : XDialogWindow
+public partial class LocationDiag : XDialogWindow
 {
 	protected solreTor.bBrowser.bBrowser oDCbLocationCont;
 	protected XPushButton oCCPBCancel;

@@ -12,7 +12,7 @@ using XSharp.RDD;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class OperIdWindow : XSDialogWindow
+public partial class OperIdWindow : XSDialogWindow
 {
     protected XTextSLE oDCIdSLE;
 

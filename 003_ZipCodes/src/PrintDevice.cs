@@ -121,7 +121,7 @@ public class XPrintDevice : XBaseClass
     
 }
 
-public class DisplayReportWindow : XDataWindow
+public partial class DisplayReportWindow : XDataWindow
 { 
     #region // IVars
     protected XPushButton oCCPBFindText;

@@ -12,7 +12,7 @@ using XSharp.RDD;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class ProtectNumWindow : XSDialogWindow
+public partial class ProtectNumWindow : XSDialogWindow
 {
     protected XNumberSLE oDCNumSLE;
 

@@ -11,7 +11,7 @@ using static ZipCodes.Functions;
 /// Picker for the active branch; the stored branch number is zero based while grid rows are one
 /// based.
 /// </summary>
-public class SysBranWindow : XSDialogWindow
+public partial class SysBranWindow : XSDialogWindow
 {
     protected XPushButton OkButton;
     protected bBrowser oDCbGridBrowser;

@@ -8,7 +8,7 @@ using static ZipCodes.Functions;
 /// <summary>
 /// Shows the current day, date and time, refreshed by a window timer with ID 9.
 /// </summary>
-public class SysDateWindow : XSDialogWindow
+public partial class SysDateWindow : XSDialogWindow
 {
     private const int WM_TIMER = 0x0113;
 

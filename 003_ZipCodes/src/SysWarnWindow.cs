@@ -5,7 +5,7 @@ using VO;
 /// <summary>
 /// Fixed warning notice; the text lines are set in the window definition and OK only closes it.
 /// </summary>
-public class SysWarnWindow : XSDialogWindow
+public partial class SysWarnWindow : XSDialogWindow
 {
     protected XPushButtonBold OkButton;
     protected XFixedText10 WarnText1;

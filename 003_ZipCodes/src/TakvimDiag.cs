@@ -8,7 +8,7 @@ using global::System.Reflection;
 /// <summary>
 /// Date picker dialog. RetDate is only set when Apply is pressed.
 /// </summary>
-public class TakvimDiag : XSDialogWindow
+public partial class TakvimDiag : XSDialogWindow
 {
 protected TakvimControl oDCCalendar;
 protected XPushButton oCCPBAPPLY;

@@ -4,7 +4,7 @@ using XSharp;
 /// <summary>
 /// Dialog that asks for a new directory name, with OK and Cancel buttons.
 /// </summary>
-public class VO_NewDirDialog : VO.DialogWindow
+public partial class VO_NewDirDialog : VO.DialogWindow
 {
 
     protected XFixedText10 oDCFixedText1;

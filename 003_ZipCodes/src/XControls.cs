@@ -172,11 +172,49 @@ public class XStateSLE : XTextSLE
     }
 }
 
-/// <summary>Edit field for a state name.</summary>
+/// <summary>
+/// Edit field for a state name, looked up in RefArray (StateArr: { abbreviation, upper-case
+/// name } rows): ArrayIdx is the 1-based row whose name the text begins with (0: none).
+/// </summary>
 public class XStateNameSLE : XTextSLE
 {
+    protected __Array aRefArray;
+
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
-    public XStateNameSLE(params __Usual[] args) : base(args) { }
+    public XStateNameSLE(params __Usual[] args) : base(args) { aRefArray = ZipCodes.Functions.StateArr(); }
+
+    public virtual __Usual RefArray
+    {
+        get { return aRefArray; }
+        set { aRefArray = (__Array)value; }
+    }
+
+    public virtual int ArrayIdx
+    {
+        get
+        {
+            string cText = Core.Upper(Core.AllTrim(RT.AsString(this.CurrentText)));
+            for (int i = 1; cText.Length > 0 && i <= (int)RT.ALen(aRefArray); i++)
+            {
+                if (((string)aRefArray[i - 1, 1]).StartsWith(cText)) return i;
+            }
+            return 0;
+        }
+    }
+
+    /// <summary>Shows the name of the row whose column nColumn (1-based) holds uValue.</summary>
+    public virtual __Usual Ref2Buffer(__Usual uValue, int nColumn)
+    {
+        for (int i = 1; i <= (int)RT.ALen(aRefArray); i++)
+        {
+            if (__Usual.__InexactEquals(aRefArray[i - 1, nColumn - 1], uValue))
+            {
+                this.CurrentText = aRefArray[i - 1, 1];
+                return true;
+            }
+        }
+        return false;
+    }
 }
 
 /// <summary>Edit field for a ward within County.</summary>

@@ -8,7 +8,7 @@ using solreTor.bServer;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public class XDataBrowseWindow : XDataWindow
+public partial class XDataBrowseWindow : XDataWindow
 {
     protected XPushButton oCCPBClose;
     protected XProgressBar oDCPrintBar;

@@ -596,7 +596,7 @@ public class MyListView : ListView
 	}
 }
 
-public class NewDirDialog : VO_NewDirDialog
+public partial class NewDirDialog : VO_NewDirDialog
 {
 	protected string cNewDir;
 	protected __Array aFiles;

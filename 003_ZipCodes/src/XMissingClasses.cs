@@ -54,7 +54,7 @@ public class XIvSystem : XUseFile
 }
 
 /// <summary>The program's main window: a VO shell window.</summary>
-public class XShellWindow : ShellWindow
+public partial class XShellWindow : ShellWindow
 {
     [ClipperCallingConvention(new string[] { "oOwner" })]
     public XShellWindow(params __Usual[] args) : base(args)

@@ -2,7 +2,7 @@ using VO;
 using XSharp;
 using RT = XSharp.RT;
 
-public class XTabPage : DataWindow
+public partial class XTabPage : DataWindow
 {
 	protected VO.Control	oPreviousControl;
 	protected object		oParentWD;

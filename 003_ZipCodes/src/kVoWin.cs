@@ -139,7 +139,7 @@ public class XDataWindowModal : XDataWindow
     }
 }
 
-public class IndexFileWindow : XDialogWindow
+public partial class IndexFileWindow : XDialogWindow
 {
     protected XFixedText oDCFxMsg1;
     protected XFixedText oDCFxMsg3;
@@ -239,7 +239,7 @@ public class IndexFileWindow : XDialogWindow
     }
 }
 
-public class XDBServerWindow : DataWindow
+public partial class XDBServerWindow : DataWindow
 {
     //  Properties
     protected XFixedText oDCFxInfo;       // Field name : FxInfo

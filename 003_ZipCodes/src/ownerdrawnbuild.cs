@@ -16,7 +16,7 @@ internal static class KeyMessages {
 /// This is the base dialog for the data-entry screens. Every close path runs XWindowAxit for
 /// cleanup, and Show can veto opening through XPreShow.
 /// </summary>
-public class XSDialogWindow : VO.DialogWindow {
+public partial class XSDialogWindow : VO.DialogWindow {
 	protected object oParentWD;
 	protected bool lSkipEdit;
 	protected bool lExecOnce;

@@ -175,6 +175,9 @@ namespace VO
             }
         }
 
+        /// <summary>The same structure, under the name some callers spell it with.</summary>
+        public virtual __Usual DbStruct => DBStruct;
+
         // ---- navigation and data, given by the servers that hold data ----
         public virtual __Usual BoF => true;
         public virtual __Usual EoF => true;

@@ -104,7 +104,7 @@ public static partial class Functions {
         AAdd(aTemArr, new __Array( new __Usual[] {"OT","Other                    ",Space(10),Space(5),"2"}));
         // The seek key is the branch number as a three-character string followed by "T", so only
         // this branch's type-code records are visited.
-        bool lFound = (bool)CommitteeCodeFile.Seek(((Str2(GLOnBRANCHNO,3) + "T") , false, false ));
+        bool lFound = (bool)CommitteeCodeFile.Seek((Str2(GLOnBRANCHNO,3) + "T") , false, false );
         if (lFound) {
             // Stop when the record leaves this branch or the "T" type, or at end of file.
             while ( ((DataServer)CommitteeCodeFile).FIELDGET(FieldNames._fbranch) == GLOnBRANCHNO && ((DataServer)CommitteeCodeFile).FIELDGET(FieldNames._ftype) == "T" && ! ((DataServer)CommitteeCodeFile).EoF) {

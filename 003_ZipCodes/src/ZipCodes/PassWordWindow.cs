@@ -7,7 +7,7 @@ using VO;
 
 namespace ZipCodes
 {
-	public class PassWordWindow : XSDialogWindow
+	public partial class PassWordWindow : XSDialogWindow
 	{
 
 		protected XTextSLE PasswordEntry;

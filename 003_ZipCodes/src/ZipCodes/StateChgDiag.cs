@@ -6,7 +6,7 @@ using VO;
 namespace ZipCodes
 {
 	// FTPTransferDiag
-	public class FTPTransferDiag : XFTPDiag
+	public partial class FTPTransferDiag : XFTPDiag
 	{
 		protected XFixedText10Bold oDCServerFx;
 		protected XFixedText10Bold oDCUserIDFx;
@@ -186,7 +186,7 @@ namespace ZipCodes
 	}
 
 	// OverWriteDiag
-	public class OverWriteDiag : XFTPDiag
+	public partial class OverWriteDiag : XFTPDiag
 	{
 		protected XFixedText oDCFxMessage;
 		protected RadioButtonGroup oDCOverwriteRBG;

@@ -8,7 +8,7 @@ using global::VOGUIClasses;
 
 namespace ZipCodes
 {
-	public class XEMailWindow : XDataWindow
+	public partial class XEMailWindow : XDataWindow
 	{
 		
 		#region Controls

@@ -14,7 +14,7 @@ namespace ZipCodes
 	/// <summary>
 	/// The MiritraPrintWindow class.
 	/// </summary>
-	public class MiritraPrintWindow : XDataWindow 
+	public partial class MiritraPrintWindow : XDataWindow 
 	{
 		protected XPushButton oCCPBCancelAbort;
 		protected XPushButton oCCPBPrint;
@@ -108,7 +108,7 @@ namespace ZipCodes
 			nLenFull = RT.MLCount(cEText, 132);
 			nLength = 0;
 			oDCPrintBar.UnitSize = 1;
-			oDCPrintBar.Range32 = new VO.Range(1, nLenFull);
+			oDCPrintBar.Range32 = new VO.Range(1, (int)nLenFull);
 			oDCPrintBar.Position = 1;
 			((VO.Control)oDCPrintBar).Show();
 			// Finds the widest trimmed line, wrapping at 132 columns with tab width 4, so the
@@ -218,12 +218,13 @@ namespace ZipCodes
 		[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 		public FecMsgDisplay(params Usual[] args) : base(args)
 		{
+			if (GetType() == typeof(FecMsgDisplay)) PostInit(args);
 		}
 	}
 	/// <summary>
 	/// The FileStructWin class.
 	/// </summary>
-	public class FileStructWin : XDialogWindow 
+	public partial class FileStructWin : XDialogWindow 
 	{
 		protected XFixedText oDCFxMsg2;
 		protected XFixedText oDCFxMsg3;

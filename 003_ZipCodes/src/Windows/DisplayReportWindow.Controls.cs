@@ -1,0 +1,32 @@
+// Constructor of DisplayReportWindow: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class DisplayReportWindow
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public DisplayReportWindow(params __Usual[] args) : base(args)
+	{
+		oCCPBFindText = new XPushButton(this, 100, new Point(302, 12), new Dimension(110, 26), "Find Text");
+		oCCPBFindText.HyperLabel = new HyperLabel(new __Symbol("PBFindText"), "Find Text");
+		oDCFindSLE = new XTextSLE(this, 101, new Point(12, 12), new Dimension(260, 22));
+		oDCFindSLE.HyperLabel = new HyperLabel(new __Symbol("FindSLE"), "Find");
+		oCCPBPrintAbort = new XPushButton(this, 102, new Point(302, 44), new Dimension(110, 26), "Print Abort");
+		oCCPBPrintAbort.HyperLabel = new HyperLabel(new __Symbol("PBPrintAbort"), "Print Abort");
+		oCCPBClose = new XPushButton(this, 103, new Point(302, 76), new Dimension(110, 26), "Close");
+		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
+		oDCPrintBar = new XProgressBar(this, 104, new Point(12, 38), new Dimension(260, 16));
+		oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print");
+		oDCToSLE = new XNumberSLE(this, 105, new Point(12, 60), new Dimension(260, 22));
+		oDCToSLE.HyperLabel = new HyperLabel(new __Symbol("ToSLE"), "To");
+		oDCToFx = new XFixedText10(this, 106, new Point(12, 86), new Dimension(200, 20), "To");
+		oDCToFx.HyperLabel = new HyperLabel(new __Symbol("ToFx"), "To");
+		oDCFromSLE = new XNumberSLE(this, 107, new Point(12, 112), new Dimension(260, 22));
+		oDCFromSLE.HyperLabel = new HyperLabel(new __Symbol("FromSLE"), "From");
+		oDCFromFx = new XFixedText10(this, 108, new Point(12, 138), new Dimension(200, 20), "From");
+		oDCFromFx.HyperLabel = new HyperLabel(new __Symbol("FromFx"), "From");
+		Size = new Dimension(440, 204);
+		if (GetType() == typeof(DisplayReportWindow)) PostInit(args);
+	}
+}

@@ -1,0 +1,12 @@
+// Constructor of XSDialogWindow: builds the controls its code uses (no resource file here), in a plain layout.
+using XSharp;
+using XSharp.Internal;
+using VO;
+
+public partial class XSDialogWindow
+{
+	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
+	public XSDialogWindow(params __Usual[] args) : base(args)
+	{
+	}
+}
