@@ -4,7 +4,7 @@ using Win32 = VOWin32APILibrary.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-public unsafe class TakvimControl : VO.CustomControl
+public unsafe partial class TakvimControl : VO.CustomControl
 {
 	private const int WM_GETDLGCODE = 0x0087;
 	private const int DLGC_WANTALLKEYS = 0x0004;

@@ -297,7 +297,7 @@ public partial class MyFTP : CFtp
 /// A file list that sorts on the clicked column. Sort values are kept apart from the displayed
 /// text.
 /// </summary>
-public class MyListView : ListView
+public partial class MyListView : ListView
 {
 	protected __Symbol symColumnName;
 	protected bool fAscending;

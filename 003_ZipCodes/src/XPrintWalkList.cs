@@ -719,12 +719,12 @@ public class XPrintWalkList : XPrintBase
 				// and the live key agree.
 				keyBlock = new ExpressionBlock(new NoArgDelegate<__Usual>(BuildKey), " { || Upper( _FIELD->SSEP + SubStr(_FIELD->SNAME,1,15) ) + Str(_FIELD->SANO,7) + _FIELD->STYPE + DToS(_FIELD->SDATE) }");
 				cKey = "Upper(SSEP+SubStr(SNAME,1,15))+STR(SANO,7)+STYPE+DToS(SDATE)";
-				orderSpec = new XOrderSpec("PRECINCT", oServer.CdxFileName, cKey, (object)keyBlock);
+				orderSpec = new XOrderSpec("PRECINCT", oServer.CdxFileName, cKey, keyBlock);
 				orderSpec.ForCond = "! DELETED()";
-				orderSpec.ForBlock = (object)new ExpressionBlock(new NoArgDelegate<__Usual>(IsNotDeleted), " { || ! DELETED() }");
+				orderSpec.ForBlock = new ExpressionBlock(new NoArgDelegate<__Usual>(IsNotDeleted), " { || ! DELETED() }");
 				orderSpec.FileDesc = (string)oServer.CdxFileName;
 				orderSpec.OrderDesc = "PRECINCT";
-				oServer.OrderListAdd((object)orderSpec);
+				oServer.OrderListAdd(orderSpec);
 				oServer.CreateOrder();
 				oServer.Commit();
 				oServer.SetIndex(oServer.CdxFileName);
