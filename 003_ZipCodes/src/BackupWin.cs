@@ -11,7 +11,7 @@ using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 using CompilerServices = XSharp.Internal.CompilerServices;
 
-public class BackupWin : XFTPDiag
+public partial class BackupWin : XFTPDiag
 {
 	#region Protected fields
 	protected XFixedText10  oDCFolderFx;
@@ -46,7 +46,7 @@ public class BackupWin : XFTPDiag
 		set { cExtension = (string)value; }
 	}
 
-	private string cExePath, cExeProg, cBackPath, cExtension;
+	private string cExePath, cExeProg, cBackPath, cExtension, cIni;
 
 	/// <summary>
 	/// Replaces the folder part of the given name with the folder field contents and collapses

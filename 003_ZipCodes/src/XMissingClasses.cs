@@ -54,33 +54,11 @@ public class XIvSystem : XUseFile
 }
 
 /// <summary>The program's main window: a VO shell window.</summary>
-public class XShellWindow : ShellWindow
+public partial class XShellWindow : ShellWindow
 {
     [ClipperCallingConvention(new string[] { "oOwner" })]
     public XShellWindow(params __Usual[] args) : base(args)
     {
-    }
-}
-
-/// <summary>Base of the program's print classes (reports, labels, walk lists).</summary>
-public class XPrintBase : XBaseClass
-{
-    [ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PageFooter(params __Usual[] args)
-    {
-        return __Usual._NIL;
-    }
-
-    [ClipperCallingConvention(new string[] { "oPrinterExposeEvent" })]
-    public virtual __Usual PrinterExpose(params __Usual[] args)
-    {
-        return false;
-    }
-
-    [ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PageHeader(params __Usual[] args)
-    {
-        return __Usual._NIL;
     }
 }
 
