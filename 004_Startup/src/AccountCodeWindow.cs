@@ -903,7 +903,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
 
         // Before we go any further, make sure that trying to add or edit data into the
         // system isn't running into a file lock problem.
-        cTypeOfAcct = (string)((XSharp.IIndexer)oDCAccTypeSLE.RefArray)[(int)oDCAccTypeSLE.ArrayIdx - 1, 0];
+        cTypeOfAcct = (string)((XSharp.__Array)oDCAccTypeSLE.RefArray)[(int)oDCAccTypeSLE.ArrayIdx - 1, 0];
         // The window cannot be closed while the record is held; every exit after this point calls
         // CanCloseWindow.
         CannotCloseWindow();

@@ -29,7 +29,7 @@ public class NixieCodeWindow : SimpleCodeWindow
 		nCodLimit = 5;
 		nDesLimit = 38;
 		sCaseLine = SymbolTable._nixie;
-		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
+		((XDCodeSLE)oDCItemCSLE).DescControl = oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);
 		((Control)oDCCodeSLE).Size = new Dimension(new __Usual[] { IVarGet(__Usual.ToObject(((Control)oDCItemCSLE).Size), "Width"), IVarGet(__Usual.ToObject(((Control)oDCItemCSLE).Size), "Height") });
@@ -63,7 +63,7 @@ public class NoMailCodeWindow : SimpleCodeWindow
 		nCodLimit = 5;
 		nDesLimit = 38;
 		sCaseLine = SymbolTable._nomail;
-		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
+		((XDCodeSLE)oDCItemCSLE).DescControl = oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);
 		((Control)oDCCodeSLE).Size = new Dimension(new __Usual[] { IVarGet(__Usual.ToObject(((Control)oDCItemCSLE).Size), "Width"), IVarGet(__Usual.ToObject(((Control)oDCItemCSLE).Size), "Height") });
@@ -101,7 +101,7 @@ public class OccupationCodeWindow : SimpleCodeWindow
 		((XDCodeSLE)oDCItemCSLE).DesOrder = "OccuDesc";
 		((XDCodeSLE)oDCItemCSLE).DesField = SymbolTable._fdesc;
 		((ZipCodes.XCodeBASE)oDCItemCSLE).CtrlName = "OCCU";
-		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
+		((XDCodeSLE)oDCItemCSLE).DescControl = oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);
 		// These window-level orders repeat the ones just given to the code control. Change both
@@ -146,7 +146,7 @@ public class UserCodeCodeWindow : SimpleCodeWindow
 		((XDCodeSLE)oDCItemCSLE).DesOrder = "UDEF" + cCodesTip + "DESC";
 		((XDCodeSLE)oDCItemCSLE).DesField = SymbolTable._fdesc;
 		((ZipCodes.XCodeBASE)oDCItemCSLE).CtrlName = "USER" + cCodesTip;
-		((XDCodeSLE)oDCItemCSLE).DescControl = (object)oDCItemDSLE;
+		((XDCodeSLE)oDCItemCSLE).DescControl = oDCItemDSLE;
 		((XSingleLineEdit)oDCItemCSLE).Buffer = Space(0u);
 		cCodeName = Space(0u);
 		cCodOrder = "UDEF" + cCodesTip + "CODE";

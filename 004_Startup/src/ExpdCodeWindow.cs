@@ -446,7 +446,7 @@ public partial class ExpdCodeWindow : CodeCodeWindow
         // blanked instead.
         if (oDCDisbCatSLE.ArrayIdx > 0)
         {
-            oIvServer.FIELDPUT(SymbolTable._fprog, ((XSharp.IIndexer)oDCDisbCatSLE.RefArray)[(int)oDCDisbCatSLE.ArrayIdx - 1, 0]);
+            oIvServer.FIELDPUT(SymbolTable._fprog, ((__Array)oDCDisbCatSLE.RefArray)[(int)oDCDisbCatSLE.ArrayIdx - 1, 0]);
         }
         else
         {
