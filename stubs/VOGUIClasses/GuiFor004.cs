@@ -1,7 +1,7 @@
 // Stand-in for VOGUIClasses: members part 004 (FP2DFM) uses that the other GUI stand-ins lack: the
 // window's caption read as cCaption, the Clipper keys switch of a data window (Enter moves on to
-// the next control, as in a Clipper screen), and Point, Dimension and Color made from an array of
-// USUALs or from unsigned numbers.
+// the next control, as in a Clipper screen), a tab control's page found by its tab name, and Point,
+// Dimension and Color made from an array of USUALs or from unsigned numbers.
 using XSharp;
 using static XSharp.RT.Functions;
 using WF = System.Windows.Forms;
@@ -43,6 +43,12 @@ namespace VO
                 }
             }
         }
+    }
+
+    public partial class TabControl
+    {
+        /// <summary>The page window of the tab with this name (NIL when there is none).</summary>
+        public virtual __Usual FindTabPage(__Usual symTabName) => GetPage(symTabName);
     }
 
     public partial class Point
