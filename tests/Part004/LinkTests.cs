@@ -1,6 +1,5 @@
-// Part 004: the links of a master record (LINK.KSH) as the link window keeps them: XSaveLinks makes
-// the stored links match the rows of the link grid, XUpdateLink fills a grid row from the master.
-using System.Collections.Generic;
+// Part 004: the link grid of a master record as the link window keeps it: XUpdateLink fills a
+// grid row from the master file.
 using solreTor.bServer;
 using XSharp;
 using Xunit;
@@ -12,7 +11,7 @@ namespace Tests.Part004
     public class LinkTests
     {
         /// <summary>The columns of the link grid, as CallingWindow.InitValues lays them out.</summary>
-        private static __Array Header()
+        internal static __Array Header()
         {
             string[] aNames = { "NAME", "FILE", "GREETING", "TITLE", "PHONE1", "PHONE2", "PHONE3", "CELL", "FAX", "EMAIL", "COMPANY", "ADDRESS" };
             int[] aLens = { 35, 7, 25, 25, 13, 13, 13, 13, 13, 40, 40, 50 };
@@ -24,87 +23,10 @@ namespace Tests.Part004
             return a;
         }
 
-        private static __Array Row(int nFile)
+        internal static __Array Row(int nFile)
         {
             var r = new __Array(new __Usual[] { "", nFile, "", "", "", "", "", "", "", "", "", "" });
             return r;
-        }
-
-        /// <summary>The link grid holding one row per linked file number.</summary>
-        private static solreTor.bBrowser.bBrowser Grid(params int[] aFiles)
-        {
-            var aData = new __Array();
-            foreach (int n in aFiles) XSharp.RT.Functions.AAdd(aData, Row(n));
-            var oGrid = new solreTor.bBrowser.bBrowser(__Usual._NIL, 100, new VO.Point(0, 0), new VO.Dimension(400, 200));
-            Assert.True(Zip.XBuildLinkGrid(oGrid, Header(), aData));
-            return oGrid;
-        }
-
-        private static void AddLink(XUseFile oLink, int nAno1, int nAno2)
-        {
-            oLink.Append();
-            oLink.FIELDPUT("LANO1", nAno1);
-            oLink.FIELDPUT("LANO2", nAno2);
-            oLink.Commit();
-        }
-
-        /// <summary>The other ends of the links of nClient whose own number is in cOwn, in the order's sequence.</summary>
-        private static List<int> LinksOf(XUseFile oLink, string cOrder, string cOwn, string cOther, int nClient)
-        {
-            var a = new List<int>();
-            oLink.SetOrder(cOrder);
-            oLink.Seek(nClient, false, false);
-            while (!(bool)oLink.EoF && (int)oLink.FIELDGET(cOwn) == nClient)
-            {
-                a.Add((int)oLink.FIELDGET(cOther));
-                oLink.Skip(1);
-            }
-            a.Sort();
-            return a;
-        }
-
-        [Fact]
-        public void SavedLinksMatchTheGridRowsAndLeftoverLinksAreDeleted()
-        {
-            using (new DataFolder("MASTER", "LINK"))
-            {
-                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
-                XUseFile oLink = DataFolder.Open("LINK", "LINK1");
-                AddLink(oLink, 10, 20);
-                AddLink(oLink, 10, 30);
-                AddLink(oLink, 10, 40);
-                AddLink(oLink, 11, 30);
-
-                // Key "2" (not an organisation or committee key "1"/"5"): the client's number is
-                // LANO1, the linked file's LANO2. Row 1 keeps the first link, row 2 overwrites the
-                // second, the third link is left over and deleted.
-                Assert.True(Startup.Functions.XSaveLinks("2", 10, Grid(20, 50), oLink, oMaster));
-
-                Assert.Equal(new List<int> { 20, 50 }, LinksOf(oLink, "LINK1", "LANO1", "LANO2", 10));
-                Assert.Equal(new List<int> { 30 }, LinksOf(oLink, "LINK1", "LANO1", "LANO2", 11));
-                oMaster.Close();
-                oLink.Close();
-            }
-        }
-
-        [Fact]
-        public void ACommitteeKeyStoresTheClientAsSecondNumberAndAppendsNewLinks()
-        {
-            using (new DataFolder("MASTER", "LINK"))
-            {
-                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
-                XUseFile oLink = DataFolder.Open("LINK", "LINK2");
-                AddLink(oLink, 20, 7);
-
-                // Key "5": the client is LANO2 and its links are found by LINK2; the grid has more
-                // rows than stored links, so the extra ones are appended.
-                Assert.True(Startup.Functions.XSaveLinks("5", 7, Grid(20, 60, 70), oLink, oMaster));
-
-                Assert.Equal(new List<int> { 20, 60, 70 }, LinksOf(oLink, "LINK2", "LANO2", "LANO1", 7));
-                Assert.Empty(LinksOf(oLink, "LINK1", "LANO1", "LANO2", 7));
-                oMaster.Close();
-                oLink.Close();
-            }
         }
 
         [Fact]
