@@ -61,7 +61,7 @@ public class CalF460Print : CalPrintBase
         nRecCount = (uint)((__Usual)nRecCount + oEopnKsh.OrderKeyNo());
 
         oPrintBar.UnitSize = 1;
-        oPrintBar.Range32 = new Range(1, nRecCount);
+        oPrintBar.Range32 = new Range(1, (int)nRecCount);
         oPrintBar.Position = 1;
         oPrintBar.Show();
 

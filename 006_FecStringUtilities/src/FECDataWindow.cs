@@ -324,7 +324,7 @@ public class FECDataWindow : XDataWindow
         RT.IVarPut(__Usual.ToObject(oPrintBar), "UnitSize", 1);
         // The range 1..iFilSize matches the loop below, which advances the bar by exactly one unit
         // per line.
-        RT.IVarPut(__Usual.ToObject(oPrintBar), "Range32", new __Usual((object)new VO.Range(1, iFilSize))); // set Range
+        RT.IVarPut(__Usual.ToObject(oPrintBar), "Range32", new __Usual((object)new VO.Range(1, (int)iFilSize))); // set Range
         RT.IVarPut(__Usual.ToObject(oPrintBar), "Position", 1);
 
         RT.Send(oPrintBar, "Show");   //start that percent increase thingy  This is in label PrinterFileReadingID

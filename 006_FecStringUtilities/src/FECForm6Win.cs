@@ -79,7 +79,7 @@ public partial class FECForm6Win : FECDataWindow
 	{
 		get
 		{
-			return (object)oDCAmendedCBX;
+			return new __Usual(new __Usual((object)oDCAmendedCBX));
 		}
 	}
 
@@ -97,7 +97,7 @@ public partial class FECForm6Win : FECDataWindow
 	{
 		get
 		{
-			return (object)oDCOriginalDateSLE;
+			return new __Usual(new __Usual((object)oDCOriginalDateSLE));
 		}
 	}
 
@@ -244,7 +244,7 @@ public partial class FECForm6Win : FECDataWindow
 
 	public virtual __Usual PBPrintValMsg(params __Usual[] args)
 	{
-		PrintValMsg((object)oDCPrintBar, (object)oDCFxHelp);
+		PrintValMsg(new __Usual((object)oDCPrintBar), new __Usual((object)oDCFxHelp));
 		return __Usual._NIL;
 	}
 
@@ -335,13 +335,13 @@ public partial class FECForm6Win : FECDataWindow
 		// State 0 re-enables Display while keeping inputs and the validate, print and upload
 		// buttons locked during the print run.
 		EnableDisableControls(0);
-		this.oPrintWindow = new FECForm6Print((object)this, "FEC Form 6", sOutDevice, nReportNo);
+		this.oPrintWindow = new FECForm6Print(new __Usual((object)this), "FEC Form 6", sOutDevice, nReportNo);
 		if ((bool)Send(oPrintWindow, "IsValid"))
 		{
 			// Only the first character of the condition is passed, so the print window receives a
 			// one-letter code rather than the full text set in XPreShow.
-			Send(oPrintWindow, "InitValues", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, SubStr3((string)oDCAmtGLER.Buffer, 1, 1), oDCAmount1SLE.Buffer, oDCAmount2SLE.Buffer, (object)oDCFxRcpt, (object)oDCFxDisb, (object)oDCFxHelp, (object)oDCPrintBar);
-			Send(oPrintWindow, "InitFiles", (object)oIvMaster, (object)oIvMasSup, (object)oIvRopnKsh, (object)oIvEopnKsh, (object)oIvComKsh, (object)oIvMastr2, (object)oIvDclxxx, (object)oIvLogHis);
+			Send(oPrintWindow, "InitValues", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, SubStr3((string)oDCAmtGLER.Buffer, 1, 1), oDCAmount1SLE.Buffer, oDCAmount2SLE.Buffer, new __Usual((object)oDCFxRcpt), new __Usual((object)oDCFxDisb), new __Usual((object)oDCFxHelp), new __Usual((object)oDCPrintBar));
+			Send(oPrintWindow, "InitFiles", new __Usual((object)oIvMaster), new __Usual((object)oIvMasSup), new __Usual((object)oIvRopnKsh), new __Usual((object)oIvEopnKsh), new __Usual((object)oIvComKsh), new __Usual((object)oIvMastr2), new __Usual((object)oIvDclxxx), new __Usual((object)oIvLogHis));
 			Send(oPrintWindow, "StartPrinting", true);
 			Send(oPrintWindow, "Destroy");
 		}
@@ -363,9 +363,9 @@ public partial class FECForm6Win : FECDataWindow
 		// amount of 1000.
 		oDCDate1SLE.Buffer = Today() - 2;
 		oDCDate2SLE.Buffer = Today();
-		oDCDate1SLE.ParentFx = (object)oDCFxHelp;
-		oDCDate2SLE.ParentFx = (object)oDCFxHelp;
-		oDCAmtGLER.ParentFx = (object)oDCFxHelp;
+		oDCDate1SLE.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
+		oDCDate2SLE.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
+		oDCAmtGLER.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
 		oDCAmtGLER.Buffer = "Greater than or Equal to";
 		oDCAmount1SLE.Buffer = 1000;
 		oDCAmount2SLE.Buffer = 0;
@@ -373,9 +373,9 @@ public partial class FECForm6Win : FECDataWindow
 		oDCAmount2SLE.Hide();
 		oDCDate1SLE.ParentMs = "Enter the starting date of your reporting period.  Use the up and down arrows or hit <F3> for a calendar.";
 		oDCDate2SLE.ParentMs = "Enter the ending date of your reporting period.  Use the up and down arrows or hit <F3> for a calendar.";
-		oDCOriginalDateSLE.ParentFx = (object)oDCFxHelp;
-		oDCOriginalSLE.ParentFx = (object)oDCFxHelp;
-		oDCSequenceSLE.ParentFx = (object)oDCFxHelp;
+		oDCOriginalDateSLE.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
+		oDCOriginalSLE.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
+		oDCSequenceSLE.ParentFx = new __Usual(new __Usual((object)oDCFxHelp));
 		return true;
 	}
 

@@ -773,11 +773,11 @@ public partial class StateRepPrint : XPrintBase
         this.LoanCheck3("E", oEopnKsh);
         if (!Rt.Empty(aLoanArray))
         {
-            Rt.ASort(aLoanArray, __Usual._NIL, __Usual._NIL, (object)new CodeBlock2(new BinaryFunc<__Usual, __Usual, __Usual>((x, y) => ((IIndexer)__Usual.ToObject(x))[0] < ((IIndexer)__Usual.ToObject(y))[0]), " { |x,y| x[1] < y[1] }"));
+            Rt.ASort(aLoanArray, __Usual._NIL, __Usual._NIL, new CodeBlock2(new BinaryFunc<__Usual, __Usual, __Usual>((x, y) => ((IIndexer)__Usual.ToObject(x))[0] < ((IIndexer)__Usual.ToObject(y))[0]), " { |x,y| x[1] < y[1] }"));
         }
         if (!Rt.Empty(aDebtArray))
         {
-            Rt.ASort(aDebtArray, __Usual._NIL, __Usual._NIL, (object)new CodeBlock2(new BinaryFunc<__Usual, __Usual, __Usual>((x, y) => ((IIndexer)__Usual.ToObject(x))[0] < ((IIndexer)__Usual.ToObject(y))[0]), " { |x,y| x[1] < y[1] }"));
+            Rt.ASort(aDebtArray, __Usual._NIL, __Usual._NIL, new CodeBlock2(new BinaryFunc<__Usual, __Usual, __Usual>((x, y) => ((IIndexer)__Usual.ToObject(x))[0] < ((IIndexer)__Usual.ToObject(y))[0]), " { |x,y| x[1] < y[1] }"));
         }
         return __Usual._NIL;
     }

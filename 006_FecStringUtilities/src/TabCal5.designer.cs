@@ -42,8 +42,8 @@ public partial class TabCal5 : XTabPage
 	[ClipperCallingConvention(new string[] { })]
 	public override __Usual PostInit(params __Usual[] x)
 	{
-		oDCRelZip1SLE.StateSLE = (object)oDCRelState1SLE;
-		oDCRelZip2SLE.StateSLE = (object)oDCRelState2SLE;
+		oDCRelZip1SLE.StateSLE = new __Usual(new __Usual((object)oDCRelState1SLE));
+		oDCRelZip2SLE.StateSLE = new __Usual(new __Usual((object)oDCRelState2SLE));
 		oDCCommID1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCRelName1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCRelAddr1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
@@ -89,126 +89,126 @@ public partial class TabCal5 : XTabPage
 
 	public virtual __Usual CommID1SLE
 	{
-		get { return (object)oDCCommID1SLE; }
+		get { return new __Usual(new __Usual((object)oDCCommID1SLE)); }
 	}
 
 	public virtual __Usual CommID2SLE
 	{
-		get { return (object)oDCCommID2SLE; }
+		get { return new __Usual(new __Usual((object)oDCCommID2SLE)); }
 	}
 
 	public virtual __Usual Control1CBX
 	{
-		get { return (object)oDCControl1CBX; }
+		get { return new __Usual(new __Usual((object)oDCControl1CBX)); }
 	}
 
 	public virtual __Usual Control2CBX
 	{
-		get { return (object)oDCControl2CBX; }
+		get { return new __Usual(new __Usual((object)oDCControl2CBX)); }
 	}
 
 	public virtual __Usual FxCandName
 	{
-		get { return (object)oDCFxCandName; }
+		get { return new __Usual(new __Usual((object)oDCFxCandName)); }
 	}
 
 	public virtual __Usual FxCity
 	{
-		get { return (object)oDCFxCity; }
+		get { return new __Usual(new __Usual((object)oDCFxCity)); }
 	}
 
 	public virtual __Usual FxDistrict
 	{
-		get { return (object)oDCFxDistrict; }
+		get { return new __Usual(new __Usual((object)oDCFxDistrict)); }
 	}
 
 	public virtual __Usual FxOffice
 	{
-		get { return (object)oDCFxOffice; }
+		get { return new __Usual(new __Usual((object)oDCFxOffice)); }
 	}
 
 	public virtual __Usual FxStreet
 	{
-		get { return (object)oDCFxStreet; }
+		get { return new __Usual(new __Usual((object)oDCFxStreet)); }
 	}
 
 	public virtual __Usual RelAddr1SLE
 	{
-		get { return (object)oDCRelAddr1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelAddr1SLE)); }
 	}
 
 	public virtual __Usual RelAddr2SLE
 	{
-		get { return (object)oDCRelAddr2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelAddr2SLE)); }
 	}
 
 	public virtual __Usual RelArea1SLE
 	{
-		get { return (object)oDCRelArea1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelArea1SLE)); }
 	}
 
 	public virtual __Usual RelArea2SLE
 	{
-		get { return (object)oDCRelArea2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelArea2SLE)); }
 	}
 
 	public virtual __Usual RelCity1SLE
 	{
-		get { return (object)oDCRelCity1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelCity1SLE)); }
 	}
 
 	public virtual __Usual RelCity2SLE
 	{
-		get { return (object)oDCRelCity2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelCity2SLE)); }
 	}
 
 	public virtual __Usual RelName1SLE
 	{
-		get { return (object)oDCRelName1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelName1SLE)); }
 	}
 
 	public virtual __Usual RelName2SLE
 	{
-		get { return (object)oDCRelName2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelName2SLE)); }
 	}
 
 	public virtual __Usual RelPhone1SLE
 	{
-		get { return (object)oDCRelPhone1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelPhone1SLE)); }
 	}
 
 	public virtual __Usual RelPhone2SLE
 	{
-		get { return (object)oDCRelPhone2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelPhone2SLE)); }
 	}
 
 	public virtual __Usual RelState1SLE
 	{
-		get { return (object)oDCRelState1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelState1SLE)); }
 	}
 
 	public virtual __Usual RelState2SLE
 	{
-		get { return (object)oDCRelState2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelState2SLE)); }
 	}
 
 	public virtual __Usual RelTreas1SLE
 	{
-		get { return (object)oDCRelTreas1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelTreas1SLE)); }
 	}
 
 	public virtual __Usual RelTreas2SLE
 	{
-		get { return (object)oDCRelTreas2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelTreas2SLE)); }
 	}
 
 	public virtual __Usual RelZip1SLE
 	{
-		get { return (object)oDCRelZip1SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelZip1SLE)); }
 	}
 
 	public virtual __Usual RelZip2SLE
 	{
-		get { return (object)oDCRelZip2SLE; }
+		get { return new __Usual(new __Usual((object)oDCRelZip2SLE)); }
 	}
 }

@@ -57,56 +57,56 @@ public partial class TabCal6 : XTabPage
 
     public virtual __Usual BallotSLE
     {
-        get { return (object)oDCBallotSLE; }
+        get { return new __Usual(new __Usual((object)oDCBallotSLE)); }
     }
 
     public virtual __Usual CandFNameSLE
     {
-        get { return (object)oDCCandFNameSLE; }
+        get { return new __Usual(new __Usual((object)oDCCandFNameSLE)); }
     }
 
     public virtual __Usual CandLNameSLE
     {
-        get { return (object)oDCCandLNameSLE; }
+        get { return new __Usual(new __Usual((object)oDCCandLNameSLE)); }
     }
 
     public virtual __Usual CandPrefixSLE
     {
-        get { return (object)oDCCandPrefixSLE; }
+        get { return new __Usual(new __Usual((object)oDCCandPrefixSLE)); }
     }
 
     public virtual __Usual CandSuffixSLE
     {
-        get { return (object)oDCCandSuffixSLE; }
+        get { return new __Usual(new __Usual((object)oDCCandSuffixSLE)); }
     }
 
     public virtual __Usual DistrictSLE
     {
-        get { return (object)oDCDistrictSLE; }
+        get { return new __Usual(new __Usual((object)oDCDistrictSLE)); }
     }
 
     public virtual __Usual JurisdictionSLE
     {
-        get { return (object)oDCJurisdictionSLE; }
+        get { return new __Usual(new __Usual((object)oDCJurisdictionSLE)); }
     }
 
     public virtual __Usual JurisSLE
     {
-        get { return (object)oDCJurisSLE; }
+        get { return new __Usual(new __Usual((object)oDCJurisSLE)); }
     }
 
     public virtual __Usual NameSLE
     {
-        get { return (object)oDCNameSLE; }
+        get { return new __Usual(new __Usual((object)oDCNameSLE)); }
     }
 
     public virtual __Usual OfficeSLE
     {
-        get { return (object)oDCOfficeSLE; }
+        get { return new __Usual(new __Usual((object)oDCOfficeSLE)); }
     }
 
     public virtual __Usual SupportRBG
     {
-        get { return (object)oDCSupportRBG; }
+        get { return new __Usual(new __Usual((object)oDCSupportRBG)); }
     }
 }

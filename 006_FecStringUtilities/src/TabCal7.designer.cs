@@ -44,61 +44,61 @@ public partial class TabCal7 : XTabPage
 
     public virtual __Usual Name1SLE
     {
-        get { return (object)oDCName1SLE; }
+        get { return new __Usual(new __Usual((object)oDCName1SLE)); }
     }
 
     public virtual __Usual Name2SLE
     {
-        get { return (object)oDCName2SLE; }
+        get { return new __Usual(new __Usual((object)oDCName2SLE)); }
     }
 
     public virtual __Usual Name3SLE
     {
-        get { return (object)oDCName3SLE; }
+        get { return new __Usual(new __Usual((object)oDCName3SLE)); }
     }
 
     public virtual __Usual Name4SLE
     {
-        get { return (object)oDCName4SLE; }
+        get { return new __Usual(new __Usual((object)oDCName4SLE)); }
     }
 
     public virtual __Usual Office1SLE
     {
-        get { return (object)oDCOffice1SLE; }
+        get { return new __Usual(new __Usual((object)oDCOffice1SLE)); }
     }
 
     public virtual __Usual Office2SLE
     {
-        get { return (object)oDCOffice2SLE; }
+        get { return new __Usual(new __Usual((object)oDCOffice2SLE)); }
     }
 
     public virtual __Usual Office3SLE
     {
-        get { return (object)oDCOffice3SLE; }
+        get { return new __Usual(new __Usual((object)oDCOffice3SLE)); }
     }
 
     public virtual __Usual Office4SLE
     {
-        get { return (object)oDCOffice4SLE; }
+        get { return new __Usual(new __Usual((object)oDCOffice4SLE)); }
     }
 
     public virtual __Usual Support1RBG
     {
-        get { return (object)oDCSupport1RBG; }
+        get { return new __Usual(new __Usual((object)oDCSupport1RBG)); }
     }
 
     public virtual __Usual Support2RBG
     {
-        get { return (object)oDCSupport2RBG; }
+        get { return new __Usual(new __Usual((object)oDCSupport2RBG)); }
     }
 
     public virtual __Usual Support3RBG
     {
-        get { return (object)oDCSupport3RBG; }
+        get { return new __Usual(new __Usual((object)oDCSupport3RBG)); }
     }
 
     public virtual __Usual Support4RBG
     {
-        get { return (object)oDCSupport4RBG; }
+        get { return new __Usual(new __Usual((object)oDCSupport4RBG)); }
     }
 }

@@ -16,15 +16,15 @@ public partial class TabForm7 : XTabPage
 	#region Defines
 	public virtual __Usual bForm7 	// oDCbForm7
 	{
-		get { return (object)oDCbForm7; }
+		get { return new __Usual(new __Usual((object)oDCbForm7)); }
 	}
 	public virtual __Usual VenDescSLE 	// oDCVenDescSLE
 	{
-		get { return (object)oDCVenDescSLE; }
+		get { return new __Usual(new __Usual((object)oDCVenDescSLE)); }
 	}
 	public virtual __Usual VendorSLE 	// oDCVendorSLE
 	{
-		get { return (object)oDCVendorSLE; }
+		get { return new __Usual(new __Usual((object)oDCVendorSLE)); }
 	}
 	#endregion
 
@@ -180,7 +180,7 @@ public partial class TabForm7 : XTabPage
 		__Usual oServer = count >= 3 ? args[2] : __Usual._NIL;
 		__Usual uExtra = count >= 4 ? args[3] : __Usual._NIL;
 		base.PostInit(oWindow, iCtlID, oServer, uExtra);
-		oDCVendorSLE.DescCtrl = (object)this.oDCVenDescSLE;
+		oDCVendorSLE.DescCtrl = new __Usual((object)this.oDCVenDescSLE);
 		oDCVendorSLE.ClientNo = 0;
 		oDCInstructionsFx.Buffer = "List all banks or other depositories " +
 		"in which the committee deposits funds, " +
