@@ -333,7 +333,7 @@ public class FECDataWindow : XDataWindow
         {
             // Trailing blanks are trimmed so padding doesn't count toward the width. Tabs expand
             // to 4 columns. Since lines are wrapped at 132, sMaxWidth never exceeds 132.
-            sMaxWidth = Core.SLen(Core.RTrim(Core.MemoLine(cBuffer, /*MaxLen*/132u, nMaxLen, /*TabSize*/4u, /*SoftCR*/true)));
+            sMaxWidth = Core.SLen(Core.RTrim(RT.MemoLine(cBuffer, /*MaxLen*/132u, nMaxLen, /*TabSize*/4u, /*SoftCR*/true)));
             if (sMaxWidth > nLength)
             {
                 nLength = sMaxWidth;

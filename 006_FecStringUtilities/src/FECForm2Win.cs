@@ -400,7 +400,7 @@ public partial class FECForm2Win : FECDataWindow
         nOfficeIdx = (byte)GetVar(oTPTAB2NAME.OfficeSLE, "ArrayIdx");
         if (nOfficeIdx > 0)
         {
-            cOffice = (string)((IIndexer)__Usual.ToObject(GetVar(oTPTAB2NAME.OfficeSLE, "RefArray")))[nOfficeIdx - 1, 0];
+            cOffice = (string)((__Array)__Usual.ToObject(GetVar(oTPTAB2NAME.OfficeSLE, "RefArray")))[nOfficeIdx - 1, 0];
         }
         else
         {

@@ -462,7 +462,7 @@ public partial class FECTab1 : XTabPage
 					// the last time focus left the field. Re-leaving the field with the same date
 					// keeps a balance the user typed or fetched. dRDate1 records the date the
 					// current balance belongs to.
-					if (oDCDate1SLE.Buffer != dRDate1 && !lSkipEdit)
+					if (oDCDate1SLE.Buffer != (__Usual)dRDate1 && !lSkipEdit)
 					{
 						oDCOnHandSLE.Buffer = 0;
 						dRDate1 = oDCDate1SLE.Buffer;

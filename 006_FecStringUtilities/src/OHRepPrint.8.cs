@@ -132,7 +132,7 @@ public partial class OHRepPrint : StateRepPrint
 				}
 				else
 				{
-					FcSay(nLineNo, 85, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 85, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true, 0), __Usual._NIL, 1, false, false, 34);
 				}
 			}
 			AddLine(1);
@@ -153,7 +153,7 @@ public partial class OHRepPrint : StateRepPrint
 				}
 				else
 				{
-					FcSay(nLineNo, 73, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true), __Usual._NIL, 1, false, false, 34);
+					FcSay(nLineNo, 73, ZipCodes.Functions.XSayTransType((string)((DataServer)oDclxxx).FIELDGET(FormSymbols._type), true, 0), __Usual._NIL, 1, false, false, 34);
 				}
 			}
 			else if (Instr((string)cCategory, "31B  31M  "))

@@ -108,7 +108,7 @@ public partial class VARepPrint : StateRepPrint {
 		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Officer:");
-		FcSay(nLineNo, 25, ZipCodes.Functions.XFEC2StrName(((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)).TrimEnd()));
+		FcSay(nLineNo, 25, ZipCodes.Functions.XFEC2StrName(((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)).TrimEnd(), 0, 0));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Security Code:");
 		FcSay(nLineNo, 25, Empty(oParentWD.PasswordSLE.Buffer) ? "* Missing *" : "* Entered *");
@@ -148,7 +148,7 @@ public partial class VARepPrint : StateRepPrint {
 		FWrite((IntPtr)pHandle, "#CITY=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20city)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#STATE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#ZIPCODE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#OFFICER=" + ZipCodes.Functions.XFEC2StrName(RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas))) + "\r\n");
+		FWrite((IntPtr)pHandle, "#OFFICER=" + ZipCodes.Functions.XFEC2StrName(RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)), 0, 0) + "\r\n");
 		FWrite((IntPtr)pHandle, "#SECURITY_CODE=" + RTrim((string)oParentWD.PasswordSLE.Buffer) + "\r\n");
 		// The version line is written inside comment markers and keeps only the text before the
 		// first dot of the version string.

@@ -199,11 +199,11 @@ public unsafe partial class VARepPrint : StateRepPrint
             // Item lines start beside the donor block, one line above its first line, so dates and
             // amounts sit next to the name.
             int nSaveOrdKey = nLineNo;
-            FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._name)), null, 1, false, false, 1);
-            FcSay(nLineNo, nEmplCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._employer)), null, 1, false, false, 1);
+            FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._name)), __Usual._NIL, 1, false, false, 1);
+            FcSay(nLineNo, nEmplCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._employer)), __Usual._NIL, 1, false, false, 1);
             AddLine(1);
-            FcSay(nLineNo, nAddrCol, cPartyAddress, null, 1, false, false, 1);
-            FcSay(nLineNo, nEmplCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._occupation)), null, 1, false, false, 1);
+            FcSay(nLineNo, nAddrCol, cPartyAddress, __Usual._NIL, 1, false, false, 1);
+            FcSay(nLineNo, nEmplCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._occupation)), __Usual._NIL, 1, false, false, 1);
             AddLine(1);
             if (!Empty(oDclxxx.FIELDGET(FormSymbols._address2)))
             {
@@ -217,17 +217,17 @@ public unsafe partial class VARepPrint : StateRepPrint
                 {
                     cPartyAddress = AllTrim((string)oDclxxx.FIELDGET(FormSymbols._address2));
                 }
-                FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._address2)), null, 1, false, false, 1);
+                FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._address2)), __Usual._NIL, 1, false, false, 1);
                 AddLine(1);
             }
-            FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._city)) + " " + oDclxxx.FIELDGET(FormSymbols._state) + " " + RTrim((string)oDclxxx.FIELDGET(FormSymbols._zip)), null, 1, false, false, 1);
-            FcSay(nLineNo, nEmplCol, cPartyName, null, 1, false, false, 1);
+            FcSay(nLineNo, nAddrCol, RTrim((string)oDclxxx.FIELDGET(FormSymbols._city)) + " " + oDclxxx.FIELDGET(FormSymbols._state) + " " + RTrim((string)oDclxxx.FIELDGET(FormSymbols._zip)), __Usual._NIL, 1, false, false, 1);
+            FcSay(nLineNo, nEmplCol, cPartyName, __Usual._NIL, 1, false, false, 1);
             int nItemLine = nSaveOrdKey - 1;
             // Inner loop keeps the group while key plus filenum match, so one donor's items follow
             // one name block.
             while (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._rptform), "A ") && __Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._key) + oDclxxx.FIELDGET(FormSymbols._filenum), cBCat + cPartyId) && (__Usual)!oDclxxx.EoF)
             {
-                FcSay(++nItemLine, nDateCol, DToC((__Date)oDclxxx.FIELDGET(FormSymbols._itemdate)), null, 1, false, false, 1);
+                FcSay(++nItemLine, nDateCol, DToC((__Date)oDclxxx.FIELDGET(FormSymbols._itemdate)), __Usual._NIL, 1, false, false, 1);
                 FnSay(nItemLine, nAmtCol, oDclxxx.FIELDGET(FormSymbols._amount), "9,999,999.99", 2, false, false, 1);
                 FnSay(nItemLine, nAggrCol, oDclxxx.FIELDGET(FormSymbols._amount2), "9,999,999.99", 2, false, false, 1);
                 nSumContI = (__Float)((__Usual)nSumContI + oDclxxx.FIELDGET(FormSymbols._amount));

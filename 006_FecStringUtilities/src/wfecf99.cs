@@ -294,7 +294,7 @@ public partial class FECForm99Win : FECDataWindow
 				oDCTextMLE.Buffer = cMessageText;
 			}
 
-			if (MLCount1(cDiskText) > 1)
+			if (MLCount(cDiskText, 200) > 1)
 			{
 				cMessageText = MemoLine(cDiskText, 200, 2, 4, true);
 			}

@@ -16,10 +16,8 @@ public partial class CalPrintBase
     public virtual __Usual OpenCalFiles(params __Usual[] args)
     {
         string cFolder = ZipCodes.Functions.GLOcDATAPATH + "CAL";
-        if (!IsDirectory(cFolder))
-        {
-            DirMake(cFolder);
-        }
+        // Made when missing (an existing folder leaves DirMake without effect).
+        DirMake(cFolder);
         CalTotalsFile = (XUseFile)__Usual.ToObject(CalOpen("CALTOT"));
         oCalRecpt = (XUseFile)__Usual.ToObject(CalOpen("CALRECPT"));
         oCalExp = (XUseFile)__Usual.ToObject(CalOpen("CALEXP"));
@@ -126,7 +124,7 @@ public partial class CalPrintBase
         {
             string cCode = AllTrim(AsString(aElection[n - 1, 0]));
             __Float nAmount = (__Float)0;
-            __Date dLast = NullDate();
+            __Date dLast = CToD(Space(10));
             if ((bool)oFile.Seek(Str2((__Float)nFile, 7), false, false))
             {
                 while (__Usual.__InexactEquals(oFile.FIELDGET(FormSymbols._oano), nFile) && !(bool)oFile.EoF)

@@ -84,6 +84,18 @@ public partial class AKRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Alaska Disclosure Report";
         Size = new Dimension(500, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCElectionRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCMunicipalRB, "M" }),
+            new __Array(new __Usual[] { oCCPrimaryRB, "P" }),
+            new __Array(new __Usual[] { oCCGeneralRB, "G" }),
+            new __Array(new __Usual[] { oCCOtherRB, "O" }) }));
+        oDCReportRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCYearStartRB, "YS" }),
+            new __Array(new __Usual[] { oCCDay30RB, "30D" }),
+            new __Array(new __Usual[] { oCCDay7RB, "7D" }),
+            new __Array(new __Usual[] { oCCDay105RB, "105D" }),
+            new __Array(new __Usual[] { oCCYearEndRB, "YE" }) }));
         PostInit(args);
     }
 }

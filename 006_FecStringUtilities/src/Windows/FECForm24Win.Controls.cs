@@ -68,6 +68,10 @@ public partial class FECForm24Win
         oCCPBValidate.HyperLabel = new HyperLabel(new __Symbol("PBValidate"), "Validate");
         Caption = "FEC Form 24";
         Size = new Dimension(700, 642);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { Form24Radio, "24" }),
+            new __Array(new __Usual[] { Form48Radio, "48" }) }));
         PostInit(args);
     }
 }

@@ -133,6 +133,29 @@ public partial class FECTab1
         oDCPostElectionCBX.HyperLabel = new HyperLabel(new __Symbol("PostElectionCBX"), "Post Election");
         AuditCheck = new XCheckBox10(this, 560, new Point(700, 166), new Dimension(220, 20), "Audit");
         AuditCheck.HyperLabel = new HyperLabel(new __Symbol("AuditCheck"), "Audit");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCApril15RB, "Q1" }),
+            new __Array(new __Usual[] { oCCJuly15RB, "Q2" }),
+            new __Array(new __Usual[] { oCCOctober15RB, "Q3" }),
+            new __Array(new __Usual[] { oCCYearEndRB, "YE" }),
+            new __Array(new __Usual[] { oCCMidYearRB, "MY" }),
+            new __Array(new __Usual[] { oCCTerminateRB, "TER" }),
+            new __Array(new __Usual[] { oCCMarchRB, "M3" }),
+            new __Array(new __Usual[] { oCCAprilRB, "M4" }),
+            new __Array(new __Usual[] { oCCJuneRB, "M6" }),
+            new __Array(new __Usual[] { oCCSeptRB, "M9" }),
+            new __Array(new __Usual[] { oCCDecRB, "M12" }),
+            new __Array(new __Usual[] { oCCYrEndRB, "MYE" }),
+            new __Array(new __Usual[] { oCCPrePrimaryRB, "12P" }),
+            new __Array(new __Usual[] { oCCPreGeneralRB, "12G" }),
+            new __Array(new __Usual[] { oCCPreRunoffRB, "12R" }),
+            new __Array(new __Usual[] { oCCPreSpecialRB, "12S" }),
+            new __Array(new __Usual[] { oCCPreConvRB, "12C" }),
+            new __Array(new __Usual[] { oCCPostGeneralRB, "30G" }),
+            new __Array(new __Usual[] { oCCPostRunoffRB, "30R" }),
+            new __Array(new __Usual[] { oCCPostSpecialRB, "30S" }),
+            new __Array(new __Usual[] { oCCPostConvRB, "30D" }) }));
         PostInit(args);
     }
 }

@@ -59,6 +59,10 @@ public partial class FECTab2
         oDCFedSupportSLE.HyperLabel = new HyperLabel(new __Symbol("FedSupportSLE"), "Fed Support");
         oDCNonFedSupportSLE = new XNumberSLE(this, 523, new Point(240, 140), new Dimension(220, 22));
         oDCNonFedSupportSLE.HyperLabel = new HyperLabel(new __Symbol("NonFedSupportSLE"), "Non Fed Support");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCNationalRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCPresidentialRB, "P" }),
+            new __Array(new __Usual[] { oCCOtherRB, "O" }) }));
         PostInit(args);
     }
 }

@@ -23,6 +23,12 @@ public partial class FECTab3
         oCCRadioButton3.HyperLabel = new HyperLabel(new __Symbol("RadioButton3"), "Radio Button3");
         oCCRadioButton4 = new XRadioButton(this, 505, new Point(10, 140), new Dimension(220, 20), "Radio Button4");
         oCCRadioButton4.HyperLabel = new HyperLabel(new __Symbol("RadioButton4"), "Radio Button4");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCPercentageRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCRadioButton1, "1" }),
+            new __Array(new __Usual[] { oCCRadioButton2, "2" }),
+            new __Array(new __Usual[] { oCCRadioButton3, "3" }),
+            new __Array(new __Usual[] { oCCRadioButton4, "4" }) }));
         PostInit(args);
     }
 }

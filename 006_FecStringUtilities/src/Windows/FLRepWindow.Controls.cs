@@ -84,6 +84,19 @@ public partial class FLRepWindow
         oCCPBAmendSelect.HyperLabel = new HyperLabel(new __Symbol("PBAmendSelect"), "Amend Select");
         Caption = "Florida Treasurer's Report";
         Size = new Dimension(500, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCQtr1RB, "Q1" }),
+            new __Array(new __Usual[] { oCCQtr2RB, "Q2" }),
+            new __Array(new __Usual[] { oCCQtr3RB, "Q3" }),
+            new __Array(new __Usual[] { oCCQtr4RB, "Q4" }),
+            new __Array(new __Usual[] { oCCPrimA1RB, "F1" }),
+            new __Array(new __Usual[] { oCCPrimA2RB, "F2" }),
+            new __Array(new __Usual[] { oCCPrimA3RB, "F3" }),
+            new __Array(new __Usual[] { oCCPrimB1RB, "S2" }),
+            new __Array(new __Usual[] { oCCPrimB2RB, "S3" }),
+            new __Array(new __Usual[] { oCCGeneral1RB, "G2" }),
+            new __Array(new __Usual[] { oCCGeneral2RB, "G3" }) }));
         PostInit(args);
     }
 }

@@ -148,6 +148,19 @@ public partial class INRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Indiana CFA-4";
         Size = new Dimension(960, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCPrePrimaryRB, "P" }),
+            new __Array(new __Usual[] { oCCPreElectionRB, "E" }),
+            new __Array(new __Usual[] { oCCQuarterlyRB, "Q" }),
+            new __Array(new __Usual[] { oCCSemiAnnualRB, "S" }),
+            new __Array(new __Usual[] { oCCAnnualRB, "A" }),
+            new __Array(new __Usual[] { oCCNominationRB, "N" }),
+            new __Array(new __Usual[] { oCCPreConvRB, "1" }),
+            new __Array(new __Usual[] { oCCPostConvRB, "2" }),
+            new __Array(new __Usual[] { oCCFinalRB, "F" }),
+            new __Array(new __Usual[] { oCCOutgoingRB, "O" }),
+            new __Array(new __Usual[] { oCCOtherRB, "X" }) }));
         PostInit(args);
     }
 }

@@ -104,6 +104,13 @@ public partial class MDRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "MDRep Window";
         Size = new Dimension(730, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCPrePrimary1RB, "1" }),
+            new __Array(new __Usual[] { oCCPrePrimary2RB, "2" }),
+            new __Array(new __Usual[] { oCCPreGeneralRB, "3" }),
+            new __Array(new __Usual[] { oCCPostGeneralRB, "4" }),
+            new __Array(new __Usual[] { oCCAnnualRB, "7" }) }));
         PostInit(args);
     }
 }

@@ -114,6 +114,20 @@ public partial class NYRepWindow
         oCCPBPrint.HyperLabel = new HyperLabel(new __Symbol("PBPrint"), "Print");
         Caption = "New York Report";
         Size = new Dimension(730, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCP32RB, "A" }),
+            new __Array(new __Usual[] { oCCP11RB, "B" }),
+            new __Array(new __Usual[] { oCCP10RB, "C" }),
+            new __Array(new __Usual[] { oCCG32RB, "D" }),
+            new __Array(new __Usual[] { oCCG11RB, "E" }),
+            new __Array(new __Usual[] { oCCG27RB, "F" }),
+            new __Array(new __Usual[] { oCCS32RB, "G" }),
+            new __Array(new __Usual[] { oCCS11RB, "H" }),
+            new __Array(new __Usual[] { oCCS10RB, "I" }),
+            new __Array(new __Usual[] { oCCJan15RB, "J" }),
+            new __Array(new __Usual[] { oCCJul15RB, "K" }),
+            new __Array(new __Usual[] { oCCOffRB, "L" }) }));
         PostInit(args);
     }
 }

@@ -150,6 +150,14 @@ public partial class STRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "STRep Window";
         Size = new Dimension(960, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCNStyleRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCNStyle1RB, "1" }),
+            new __Array(new __Usual[] { oCCNStyle2RB, "2" }),
+            new __Array(new __Usual[] { oCCNStyle3RB, "3" }),
+            new __Array(new __Usual[] { oCCNStyle4RB, "4" }),
+            new __Array(new __Usual[] { oCCNStyle5RB, "5" }),
+            new __Array(new __Usual[] { oCCNStyle6RB, "6" }) }));
         PostInit(args);
     }
 }

@@ -82,6 +82,21 @@ public partial class TNRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Tennessee Report";
         Size = new Dimension(590, 610);
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCSupportRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCStateRB, "S" }),
+            new __Array(new __Usual[] { oCCLocalRB, "L" }),
+            new __Array(new __Usual[] { oCCBothRB, "B" }) }));
+        oDCCategoryRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCQ1RB, "1" }),
+            new __Array(new __Usual[] { oCCQ2RB, "2" }),
+            new __Array(new __Usual[] { oCCQ3RB, "3" }),
+            new __Array(new __Usual[] { oCCQ4RB, "4" }),
+            new __Array(new __Usual[] { oCCPrimaryRB, "P" }),
+            new __Array(new __Usual[] { oCCGeneralRB, "G" }),
+            new __Array(new __Usual[] { oCCMidYearRB, "M" }),
+            new __Array(new __Usual[] { oCCYearEndRB, "Y" }),
+            new __Array(new __Usual[] { oCCRunoffRB, "R" }) }));
         PostInit(args);
     }
 }

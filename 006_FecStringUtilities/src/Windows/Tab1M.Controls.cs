@@ -63,6 +63,10 @@ public partial class Tab1M
         oDCSequenceFx.HyperLabel = new HyperLabel(new __Symbol("SequenceFx"), "Sequence");
         oDCOriginalFx = new XFixedText(this, 525, new Point(240, 192), new Dimension(220, 20), "Original");
         oDCOriginalFx.HyperLabel = new HyperLabel(new __Symbol("OriginalFx"), "Original");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCPartyRB, "X" }),
+            new __Array(new __Usual[] { oCCOtherRB, "N" }) }));
         PostInit(args);
     }
 }

@@ -59,6 +59,17 @@ public partial class TabCal1
         oCCBalSponsorRB.HyperLabel = new HyperLabel(new __Symbol("BalSponsorRB"), "Bal Sponsor");
         GeneralCheck = new XCheckBox(this, AlvaFen.CalDialogControlIds.TABCAL1_GENCBX, new Point(240, 140), new Dimension(220, 20), "Gen");
         GeneralCheck.HyperLabel = new HyperLabel(new __Symbol("GenCBX"), "Gen");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCCandRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCCandRB, "C" }),
+            new __Array(new __Usual[] { oCCRecallRB, "R" }),
+            new __Array(new __Usual[] { oCCSponsoredRB, "S" }),
+            new __Array(new __Usual[] { oCCSmallConRB, "M" }),
+            new __Array(new __Usual[] { oCCPartyRB, "P" }) }));
+        oDCBallotRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCBalPrimaryRB, "P" }),
+            new __Array(new __Usual[] { oCCBalControlRB, "C" }),
+            new __Array(new __Usual[] { oCCBalSponsorRB, "S" }) }));
         PostInit(args);
     }
 }

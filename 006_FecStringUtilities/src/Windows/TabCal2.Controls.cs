@@ -33,6 +33,14 @@ public partial class TabCal2
         oDCAmendedCBX.HyperLabel = new HyperLabel(new __Symbol("AmendedCBX"), "Amended");
         oDCAmendmentMLE = new XMultiLineEdit(this, AlvaFen.CalDialogControlIds.TABCAL2_AMENDMENTMLE, new Point(10, 270), new Dimension(220, 22));
         oDCAmendmentMLE.HyperLabel = new HyperLabel(new __Symbol("AmendmentMLE"), "Amendment MLE");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCStmtTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCPreElectRB, "PE" }),
+            new __Array(new __Usual[] { oCCSemiAnnualRB, "SA" }),
+            new __Array(new __Usual[] { oCCTerminationRB, "TS" }),
+            new __Array(new __Usual[] { oCCQuarterlyRB, "QT" }),
+            new __Array(new __Usual[] { oCCOddYearRB, "QS" }),
+            new __Array(new __Usual[] { oCCSupplementRB, "SE" }) }));
         PostInit(args);
     }
 }

@@ -59,6 +59,10 @@ public partial class TabCal6
         oDCLastNameFx.HyperLabel = new HyperLabel(new __Symbol("LastNameFx"), "Last Name");
         oDCSuffixFx = new VO.FixedText(this, AlvaFen.CalDialogControlIds.TABCAL6_SUFFIXFX, new Point(240, 140), new Dimension(220, 20), "Suffix");
         oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCSupportRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCSupportRB, "S" }),
+            new __Array(new __Usual[] { oCCOpposeRB, "O" }) }));
         PostInit(args);
     }
 }

@@ -57,6 +57,19 @@ public partial class TabCal7
         oDCFixedText1.HyperLabel = new HyperLabel(new __Symbol("FixedText1"), "Fixed Text1");
         oDCFixedText2 = new VO.FixedText(this, AlvaFen.CalDialogControlIds.TABCAL7_FIXEDTEXT2, new Point(240, 114), new Dimension(220, 20), "Fixed Text2");
         oDCFixedText2.HyperLabel = new HyperLabel(new __Symbol("FixedText2"), "Fixed Text2");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCSupport1RBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCSupport1RB, "S" }),
+            new __Array(new __Usual[] { oCCOppose1RB, "O" }) }));
+        oDCSupport2RBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCSupport2RB, "S" }),
+            new __Array(new __Usual[] { oCCOppose2RB, "O" }) }));
+        oDCSupport3RBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCSupport3RB, "S" }),
+            new __Array(new __Usual[] { oCCOppose3RB, "O" }) }));
+        oDCSupport4RBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCSupport4RB, "S" }),
+            new __Array(new __Usual[] { oCCOppose4RB, "O" }) }));
         PostInit(args);
     }
 }

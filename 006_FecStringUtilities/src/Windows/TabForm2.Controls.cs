@@ -89,6 +89,11 @@ public partial class TabForm2
         oDCFNameFx.HyperLabel = new HyperLabel(new __Symbol("FNameFx"), "FName");
         oDCPrefixFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_PREFIXFX, new Point(470, 62), new Dimension(220, 20), "Prefix");
         oDCPrefixFx.HyperLabel = new HyperLabel(new __Symbol("PrefixFx"), "Prefix");
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCPartyCommRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCNationalRB, "NAT" }),
+            new __Array(new __Usual[] { oCCStateRB, "STA" }),
+            new __Array(new __Usual[] { oCCSubordinateRB, "SUB" }) }));
         PostInit(args);
     }
 }

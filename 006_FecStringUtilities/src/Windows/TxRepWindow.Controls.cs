@@ -99,6 +99,19 @@ public partial class TxRepWindow
         oDCFilingGroupCMB.FillUsing(FillFilingGroups());
         oDCFormTypeCMB.FillUsing(FillFormTypes());
         oDCElTypeSLE.FillUsing(FillElectTypes());
+        // The radio buttons of each group and the value each stands for (the codes the window and its print class use).
+        oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
+            new __Array(new __Usual[] { oCCMonthlyRB, "MON" }),
+            new __Array(new __Usual[] { oCCJan15RB, "JAN15" }),
+            new __Array(new __Usual[] { oCCJuly15RB, "JUL15" }),
+            new __Array(new __Usual[] { oCCTreasApptRB, "A15" }),
+            new __Array(new __Usual[] { oCCTreasTermRB, "A10" }),
+            new __Array(new __Usual[] { oCCExceed500RB, "500" }),
+            new __Array(new __Usual[] { oCCFinalRB, "FIN" }),
+            new __Array(new __Usual[] { oCCRunoffRB, "RUN" }),
+            new __Array(new __Usual[] { oCCDay50RB, "E50" }),
+            new __Array(new __Usual[] { oCCDay30RB, "E30" }),
+            new __Array(new __Usual[] { oCCDay8RB, "E8" }) }));
         PostInit(args);
     }
 }
