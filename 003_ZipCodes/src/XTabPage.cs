@@ -2,7 +2,7 @@ using VO;
 using XSharp;
 using RT = XSharp.RT;
 
-public class XTabPage : DataWindow
+public partial class XTabPage : DataWindow
 {
 	protected VO.Control	oPreviousControl;
 	protected object		oParentWD;
@@ -45,7 +45,7 @@ public class XTabPage : DataWindow
 	{
 		get
 		{
-			__Usual _retVal = oParentWD;
+			__Usual _retVal = new __Usual(oParentWD);
 			return _retVal;
 		}
 		set
