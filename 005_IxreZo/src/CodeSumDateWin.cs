@@ -6,6 +6,8 @@ using VO;
 using XSharp;
 using XSharp.Internal;
 using XSharp.RDD.Enums;
+using RT = XSharp.RT;
+using Core = XSharp.Core;
 
 /// <summary>
 /// Report window for a code summary by date over one category chosen by cTip; inherits its controls

@@ -126,7 +126,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 			// Using >= means that among entries sharing the latest date, the last one scanned
 			// supplies the amount and code. amt1 is therefore the amount of the latest entry, not
 			// a total.
-			if (oServer.FIELDGET(FormFieldSymbols._odate) >= dates1) {
+			if ((XSharp.__Date) oServer.FIELDGET(FormFieldSymbols._odate) >= dates1) {
 				amt1 = (XSharp.__Float) oServer.FIELDGET(FormFieldSymbols._oamt);
 				dates1 = (XSharp.__Date) oServer.FIELDGET(FormFieldSymbols._odate);
 				cCode = (string) oServer.FIELDGET(FormFieldSymbols._ocode);

@@ -707,9 +707,9 @@ public partial class FileSearch : XDataWindow
             // values, with the operator taken from column 5.
             for (y = 1; y <= 5; y++)
             {
-                if (__Usual.__InexactEquals(((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 1], 1) && __Usual.__InexactNotEquals(((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 0], "C"))
+                if (__Usual.__InexactEquals(((__Array)oTPTABMAIN3.Pudef)[y - 1, 1], 1) && __Usual.__InexactNotEquals(((__Array)oTPTABMAIN3.Pudef)[y - 1, 0], "C"))
                 {
-                    cJunk = ApplySearchFilter(cJunk, new __Array(new __Usual[] { ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 2], ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 3] }), ZipCodes.Functions.GLOaPUDEF[y - 1, 3], "FUDEF" + Str2((__Float)y, 1), false, ((IIndexer)oTPTABMAIN3.Pudef)[y - 1, 4]);
+                    cJunk = ApplySearchFilter(cJunk, new __Array(new __Usual[] { ((__Array)oTPTABMAIN3.Pudef)[y - 1, 2], ((__Array)oTPTABMAIN3.Pudef)[y - 1, 3] }), ZipCodes.Functions.GLOaPUDEF[y - 1, 3], "FUDEF" + Str2((__Float)y, 1), false, ((__Array)oTPTABMAIN3.Pudef)[y - 1, 4]);
                 }
             }
             if ((ACount(aUdef1) != 0))
@@ -770,7 +770,7 @@ public partial class FileSearch : XDataWindow
         __Usual[] FilterArguments(string filter, __Usual[] arguments)
         {
             __Usual[] call = new __Usual[arguments.Length + 1];
-            call[0] = new __Usual((__Usual)filter, true);
+            call[0] = ((__Usual)((__Usual)filter));
             arguments.CopyTo(call, 1);
             return call;
         }

@@ -350,7 +350,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 		}
 		// District tests run only while the edit box has text. An empty aCongress then rejects
 		// every record in include mode.
-		if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.CongSLE).Buffer)) {
+		if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.CongSLE).Buffer)) {
 			if (((Button) this.oTPTABMAIN2.CongExcludeCBX).Checked ==  false && AScan(this.aCongress, oIvServer.FIELDGET(FormFieldSymbols._fcong)) ==  0) {
 				return false;
 			}
@@ -358,7 +358,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 				return false;
 			}
 		}
-		if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.SenateSLE).Buffer)) {
+		if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.SenateSLE).Buffer)) {
 			if (((Button) this.oTPTABMAIN2.SenateExcludeCBX).Checked ==  false && AScan(this.aSenate, oIvServer.FIELDGET(FormFieldSymbols._fsenate)) ==  0) {
 				return false;
 			}
@@ -366,7 +366,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 				return false;
 			}
 		}
-		if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.HouseSLE).Buffer)) {
+		if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.HouseSLE).Buffer)) {
 			if (((Button) this.oTPTABMAIN2.HouseExcludeCBX).Checked ==  false && AScan(this.aHouse, oIvServer.FIELDGET(FormFieldSymbols._fhouse)) ==  0) {
 				return false;
 			}
@@ -500,7 +500,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 		if (! Empty(this.cLocation) && ! Instr(this.cLocation, oIvServer.FIELDGET(FormFieldSymbols._fploc) + oIvServer.FIELDGET(FormFieldSymbols._fsloc))) {
 			return false;
 		}
-		if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.TractSLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._ftract) !=  ((SingleLineEdit) this.oTPTABMAIN2.TractSLE).Buffer) {
+		if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.TractSLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._ftract) !=  ((XSingleLineEdit) this.oTPTABMAIN2.TractSLE).Buffer) {
 			return false;
 		}
 		if (! Empty(this.aBlock) && (AScan(this.aBlock, oIvServer.FIELDGET(FormFieldSymbols._fblock)) ==  0 || Empty(oIvServer.FIELDGET(FormFieldSymbols._fblock)))) {
@@ -509,40 +509,40 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 		// Up to three county/municipality/precinct/ward sets are tested. Every non-empty box must
 		// match, so filled sets are ANDed, not ORed.
 		if (! this.lByCounty) {
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.PctCounty1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((SingleLineEdit) this.oTPTABMAIN2.PctCounty1SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.PctCounty1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((XSingleLineEdit) this.oTPTABMAIN2.PctCounty1SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.MunTwp1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((SingleLineEdit) this.oTPTABMAIN2.MunTwp1SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.MunTwp1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((XSingleLineEdit) this.oTPTABMAIN2.MunTwp1SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Precinct1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((SingleLineEdit) this.oTPTABMAIN2.Precinct1SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Precinct1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Precinct1SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Ward1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((SingleLineEdit) this.oTPTABMAIN2.Ward1SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Ward1SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Ward1SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.PctCounty2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((SingleLineEdit) this.oTPTABMAIN2.PctCounty2SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.PctCounty2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((XSingleLineEdit) this.oTPTABMAIN2.PctCounty2SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.MunTwp2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((SingleLineEdit) this.oTPTABMAIN2.MunTwp2SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.MunTwp2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((XSingleLineEdit) this.oTPTABMAIN2.MunTwp2SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Precinct2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((SingleLineEdit) this.oTPTABMAIN2.Precinct2SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Precinct2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Precinct2SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Ward2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((SingleLineEdit) this.oTPTABMAIN2.Ward2SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Ward2SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Ward2SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.PctCounty3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((SingleLineEdit) this.oTPTABMAIN2.PctCounty3SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.PctCounty3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fcounty) !=  ((XSingleLineEdit) this.oTPTABMAIN2.PctCounty3SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.MunTwp3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((SingleLineEdit) this.oTPTABMAIN2.MunTwp3SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.MunTwp3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fmuntwp) !=  ((XSingleLineEdit) this.oTPTABMAIN2.MunTwp3SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Precinct3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((SingleLineEdit) this.oTPTABMAIN2.Precinct3SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Precinct3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fpct) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Precinct3SLE).Buffer) {
 				return false;
 			}
-			if (! Empty(((SingleLineEdit) this.oTPTABMAIN2.Ward3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((SingleLineEdit) this.oTPTABMAIN2.Ward3SLE).Buffer) {
+			if (! Empty(((XSingleLineEdit) this.oTPTABMAIN2.Ward3SLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fward) !=  ((XSingleLineEdit) this.oTPTABMAIN2.Ward3SLE).Buffer) {
 				return false;
 			}
 		}
@@ -554,7 +554,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 		if (! Empty(this.DobOperator) && ! this.AgeDOBVar()) {
 			return false;
 		}
-		if (! Empty(((SingleLineEdit) this.oTPTABMAIN1.SexSLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fsex) !=  SubStr3(((SingleLineEdit) this.oTPTABMAIN1.SexSLE).Buffer, 1, 1)) {
+		if (! Empty(((XSingleLineEdit) this.oTPTABMAIN1.SexSLE).Buffer) && oIvServer.FIELDGET(FormFieldSymbols._fsex) !=  SubStr3(((XSingleLineEdit) this.oTPTABMAIN1.SexSLE).Buffer, 1, 1)) {
 			return false;
 		}
 		if (! this.lESearchFilter && ! Empty(this.aElect)) {

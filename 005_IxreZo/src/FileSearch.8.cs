@@ -174,7 +174,7 @@ public partial class FileSearch : XDataWindow
 		string cChoice = "";
 		int nX, nC, nR;
 		bool lSame;
-		IIndexer aItems;
+		__Array aItems;
 		__Symbol symField;
 		__Array aChoices;
 		//
@@ -185,7 +185,7 @@ public partial class FileSearch : XDataWindow
 		Default(ref cSkipExcl, Space(0));	// initialize to blanks
 		if (!Empty(aArray))
 		{
-			aItems = (IIndexer)aArray;
+			aItems = (__Array)aArray;
 			nR = (int)ALen((__Array)aArray);
 			// A one-character cType, or section "ALLC", means every element is a code of a single
 			// type and is described per item. Longer cType text is used as the label itself.
@@ -311,7 +311,7 @@ public partial class FileSearch : XDataWindow
 		__Usual aArray = nArgs >= 3 ? args[2] : __Usual._NIL;
 		__Usual cSkipExcl = nArgs >= 4 ? args[3] : __Usual._NIL;
 		string cValue = "";
-		IIndexer aItems;
+		__Array aItems;
 		//
 		// Optional 4th parameter indicates if this line is part of a group of lines that have a 'skip' or 'exclude' conditioning
 		// Mostly added to be able to send equivalent block instead of simple .T. for RPT14, Fed Cert Pollworkers
@@ -322,7 +322,7 @@ public partial class FileSearch : XDataWindow
 		Default(ref cSkipExcl, Space(0));	// initialize to blanks
 		if (!Empty(aArray))
 		{
-			aItems = (IIndexer)aArray;
+			aItems = (__Array)aArray;
 			oIvParxxx.NoLockAppend();
 			oIvParxxx.FIELDPUT(FormFieldSymbols._nkey, cCombSeq);			// Group Label
 			oIvParxxx.FIELDPUT(FormFieldSymbols._nano, cSection);			// Column 1-2
@@ -360,7 +360,7 @@ public partial class FileSearch : XDataWindow
 		__Usual aArray = nArgs >= 3 ? args[2] : __Usual._NIL;
 		__Usual cSkipExcl = nArgs >= 4 ? args[3] : __Usual._NIL;
 		string cValue = "";
-		IIndexer aItems;
+		__Array aItems;
 		//
 		// Optional 4th parameter indicates if this line is part of a group of lines that have a 'skip' or 'exclude' conditioning
 		// Mostly added to be able to send equivalent block instead of simple .T. for RPT14, Fed Cert Pollworkers
@@ -371,7 +371,7 @@ public partial class FileSearch : XDataWindow
 		Default(ref cSkipExcl, Space(0));	// initialize to blanks
 		if (!Empty(aArray))
 		{
-			aItems = (IIndexer)aArray;
+			aItems = (__Array)aArray;
 			oIvParxxx.NoLockAppend();
 			oIvParxxx.FIELDPUT(FormFieldSymbols._nkey, cCombSeq);			// Group Label
 			oIvParxxx.FIELDPUT(FormFieldSymbols._nano, cSection);			// Column 1-2
@@ -465,11 +465,11 @@ public partial class FileSearch : XDataWindow
 		string cAdd = "";
 		int nX, nR;
 		bool lSame;
-		IIndexer aItems;
+		__Array aItems;
 
 		if (!Empty(aArray))
 		{
-			aItems = (IIndexer)aArray;
+			aItems = (__Array)aArray;
 			nR = (int)ALen((__Array)aArray);
 			// Each element is a row: item 1 is the value, item 2 is the skip flag and item 3 is
 			// the exclude flag.

@@ -702,97 +702,97 @@ public partial class FileSearch : XDataWindow
 
         private XSharp.__Usual GetHelpText()
         {
-            object xr = oDCFxHelp; return xr;
+            return __Usual.FromObject(oDCFxHelp);
         }
 
         private XSharp.__Usual GetComKshFile()
         {
-            object xr = oIvComKsh; return xr;
+            return __Usual.FromObject(oIvComKsh);
         }
 
         private XSharp.__Usual GetCpgKshFile()
         {
-            object xr = oIvCPGKsh; return xr;
+            return __Usual.FromObject(oIvCPGKsh);
         }
 
         private XSharp.__Usual GetEopnKshFile()
         {
-            object xr = ExpenseServer; return xr;
+            return __Usual.FromObject(ExpenseServer);
         }
 
         private XSharp.__Usual GetGopnKshFile()
         {
-            object xr = DataFile; return xr;
+            return __Usual.FromObject(DataFile);
         }
 
         private XSharp.__Usual GetGroupFile()
         {
-            object xr = oIvGroup; return xr;
+            return __Usual.FromObject(oIvGroup);
         }
 
         private XSharp.__Usual GetIopnKshFile()
         {
-            object xr = oIvIopnKsh; return xr;
+            return __Usual.FromObject(oIvIopnKsh);
         }
 
         private XSharp.__Usual GetLinkKshFile()
         {
-            object xr = oIvLinkKsh; return xr;
+            return __Usual.FromObject(oIvLinkKsh);
         }
 
         private XSharp.__Usual GetLogHisFile()
         {
-            object xr = oIvLogHis; return xr;
+            return __Usual.FromObject(oIvLogHis);
         }
 
         private XSharp.__Usual GetMasSupFile()
         {
-            object xr = oIvMasSup; return xr;
+            return __Usual.FromObject(oIvMasSup);
         }
 
         private XSharp.__Usual GetMasterFile()
         {
-            object xr = oIvMaster; return xr;
+            return __Usual.FromObject(oIvMaster);
         }
 
         private XSharp.__Usual GetMastr2File()
         {
-            object xr = oIvMastr2; return xr;
+            return __Usual.FromObject(oIvMastr2);
         }
 
         private XSharp.__Usual GetNoteKshFile()
         {
-            object xr = oIvNoteKsh; return xr;
+            return __Usual.FromObject(oIvNoteKsh);
         }
 
         private XSharp.__Usual GetPctKshFile()
         {
-            object xr = oIvPctKsh; return xr;
+            return __Usual.FromObject(oIvPctKsh);
         }
 
         private XSharp.__Usual GetRopnKshFile()
         {
-            object xr = oIvRopnKsh; return xr;
+            return __Usual.FromObject(oIvRopnKsh);
         }
 
         private XSharp.__Usual GetRptKshFile()
         {
-            object xr = oIvRptKsh; return xr;
+            return __Usual.FromObject(oIvRptKsh);
         }
 
         private XSharp.__Usual GetSeaFile()
         {
-            object xr = oIvSeaxxx; return xr;
+            return __Usual.FromObject(oIvSeaxxx);
         }
 
         private XSharp.__Usual GetVopnKshFile()
         {
-            object xr = VoterServer; return xr;
+            return __Usual.FromObject(VoterServer);
         }
 
         private XSharp.__Usual GetWopnKshFile()
         {
-            object xr = oIvWopnKsh; return xr;
+            return __Usual.FromObject(oIvWopnKsh);
         }
 
         private XSharp.__Usual GetKeyStr()
@@ -933,77 +933,77 @@ public partial class FileSearch : XDataWindow
 
         private XSharp.__Usual GetTabCont1()
         {
-            object xr = oTPTABCONT1; return xr;
+            return __Usual.FromObject(oTPTABCONT1);
         }
 
         private XSharp.__Usual GetTabCont2()
         {
-            object xr = oTPTABCONT2; return xr;
+            return __Usual.FromObject(oTPTABCONT2);
         }
 
         private XSharp.__Usual GetTabControl()
         {
-            object xr = oDCTabControl; return xr;
+            return __Usual.FromObject(oDCTabControl);
         }
 
         private XSharp.__Usual GetTabExp1()
         {
-            object xr = oTPTABEXP1; return xr;
+            return __Usual.FromObject(oTPTABEXP1);
         }
 
         private XSharp.__Usual GetTabExp2()
         {
-            object xr = oTPTABEXP2; return xr;
+            return __Usual.FromObject(oTPTABEXP2);
         }
 
         private XSharp.__Usual GetTabGroup()
         {
-            object xr = oTPTABGROUP; return xr;
+            return __Usual.FromObject(oTPTABGROUP);
         }
 
         private XSharp.__Usual GetTabList()
         {
-            object xr = oTPTABLIST; return xr;
+            return __Usual.FromObject(oTPTABLIST);
         }
 
         private XSharp.__Usual GetTabMain1()
         {
-            object xr = oTPTABMAIN1; return xr;
+            return __Usual.FromObject(oTPTABMAIN1);
         }
 
         private XSharp.__Usual GetTabMain2()
         {
-            object xr = oTPTABMAIN2; return xr;
+            return __Usual.FromObject(oTPTABMAIN2);
         }
 
         private XSharp.__Usual GetTabMain3()
         {
-            object xr = oTPTABMAIN3; return xr;
+            return __Usual.FromObject(oTPTABMAIN3);
         }
 
         private XSharp.__Usual GetTabMain4()
         {
-            object xr = oTPTABMAIN4; return xr;
+            return __Usual.FromObject(oTPTABMAIN4);
         }
 
         private XSharp.__Usual GetTabOutput()
         {
-            object xr = oTPTABOUTPUT; return xr;
+            return __Usual.FromObject(oTPTABOUTPUT);
         }
 
         private XSharp.__Usual GetTabSearch()
         {
-            object xr = oTPTABSEARCH; return xr;
+            return __Usual.FromObject(oTPTABSEARCH);
         }
 
         private XSharp.__Usual GetTabVoter()
         {
-            object xr = oTPTABVOTER; return xr;
+            return __Usual.FromObject(oTPTABVOTER);
         }
 
         private XSharp.__Usual GetTabWork()
         {
-            object xr = oTPTABWORK; return xr;
+            return __Usual.FromObject(oTPTABWORK);
         }
 
         /// <summary>

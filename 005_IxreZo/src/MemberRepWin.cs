@@ -35,7 +35,7 @@ public partial class MemberRepWin : XDataWindow
 
     private static __Usual AsUsual(object value)
     {
-        return __Usual.op_Implicit(value);
+        return __Usual.FromObject(value);
     }
 
     public virtual __Usual ExcelCBX

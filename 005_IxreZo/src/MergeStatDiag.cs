@@ -61,7 +61,7 @@ public partial class MergeStatDiag : XDialogWindow
         // 680.
         nLeft = (int)(XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Window)ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "width") - XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Size), "width") - 20);
         nTop = 20;
-        this.Origin = __Usual.op_Implicit((object)new VO.Point(nLeft, nTop));
+        this.Origin = __Usual.FromObject((object)new VO.Point(nLeft, nTop));
         return true;
     }
 }
@@ -101,19 +101,19 @@ public partial class BrowseMergeWindow : CallingWindow
             {
                 // Client and PAC editors take the file number as a numeric value. The vendor
                 // editor gets the raw string.
-                this.ClientEdit(XSharp.RT.Functions.Val(cClient), __Usual.op_Implicit((object)oParentWD));
+                this.ClientEdit(XSharp.RT.Functions.Val(cClient), __Usual.FromObject((object)oParentWD));
             }
             else
             {
                 if (XSharp.RT.Functions.__StringEquals(cKey, "P"))
                 {
-                    this.PACEdit(XSharp.RT.Functions.Val(cClient), __Usual.op_Implicit((object)oParentWD));
+                    this.PACEdit(XSharp.RT.Functions.Val(cClient), __Usual.FromObject((object)oParentWD));
                 }
                 else
                 {
                     if (XSharp.RT.Functions.__StringEquals(cKey, "M"))
                     {
-                        this.VendorEdit(cClient, __Usual.op_Implicit((object)oParentWD));
+                        this.VendorEdit(cClient, __Usual.FromObject((object)oParentWD));
                     }
                 }
             }
@@ -134,7 +134,7 @@ public partial class BrowseMergeWindow : CallingWindow
     public virtual __Usual RecordDelete(params __Usual[] x)
     {
         // Delete runs only when a browser exists, it has a server in use, and the user confirms.
-        if (!XSharp.RT.Functions.Empty(__Usual.op_Implicit((object)this.oDCbBrowser)) && this.oDCbBrowser.Used)
+        if (!XSharp.RT.Functions.Empty(__Usual.FromObject((object)this.oDCbBrowser)) && this.oDCbBrowser.Used)
         {
             if (ZipCodes.Functions.YesNoBox("Are you sure you wish to delete this record?", "Confirm Deletion"))
             {
@@ -170,7 +170,7 @@ public partial class BrowseMergeWindow : CallingWindow
         string cKey = "";
         string cClient = "";
         // On an empty file nothing is read, and the info and help lines keep their previous text.
-        if (!XSharp.RT.Functions.Empty(__Usual.op_Implicit((object)this.oDCbBrowser)) && XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Control)this.oDCbBrowser).Server), "RecCount") > 0)
+        if (!XSharp.RT.Functions.Empty(__Usual.FromObject((object)this.oDCbBrowser)) && XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Control)this.oDCbBrowser).Server), "RecCount") > 0)
         {
             this.cKey = (string)XSharp.RT.Functions.Send(((VO.Control)this.oDCbBrowser).Server, "FieldGet", "KEY");
             this.cClient = XSharp.RT.Functions.Send(((VO.Control)this.oDCbBrowser).Server, "FieldGet", "FILENUM");
@@ -243,7 +243,7 @@ public partial class BrowseMergeWindow : CallingWindow
             ZipCodes.Functions.MsgBox("No Records in Mail Merge File.  Go to Reports->File Search and generate a new file.", "Empty Merge File");
         }
         this.oDCbBrowser.ServerType = FormFieldSymbols._dbase;
-        this.oDCbBrowser.Use(__Usual.op_Implicit((object)ZipCodes.Functions.GLOoIVLETWRK));
+        this.oDCbBrowser.Use(__Usual.FromObject((object)ZipCodes.Functions.GLOoIVLETWRK));
         this.oDCbBrowser.Editable = true;
         this.oDCbBrowser.AutoEdit = FormFieldSymbols._excel;
         // The title row is given the same height as a data row.
@@ -251,12 +251,12 @@ public partial class BrowseMergeWindow : CallingWindow
         bKeyCommand key;
         // This binds the key to RecordDelete on this window. The help text describes it as
         // Ctrl-Delete.
-        key = new bKeyCommand(46, __Usual._NIL, true, __Usual._NIL, __Usual._NIL, __Usual.op_Implicit((object)this), FormFieldSymbols._recorddelete);
-        this.oDCbBrowser.KeyCommand.Add(__Usual.op_Implicit((object)key));
+        key = new bKeyCommand(46, __Usual._NIL, true, __Usual._NIL, __Usual._NIL, __Usual.FromObject((object)this), FormFieldSymbols._recorddelete);
+        this.oDCbBrowser.KeyCommand.Add(__Usual.FromObject((object)key));
         this.oDCbBrowser.ContextMenuMode = 2;
         // The context menu supplies the master-edit command that MenuCommand acts on for
         // right-clicks.
-        this.oDCbBrowser.SetContextMenu(__Usual._NIL, __Usual.op_Implicit((object)new EditMaster()));
+        this.oDCbBrowser.SetContextMenu(__Usual._NIL, __Usual.FromObject((object)new EditMaster()));
         // These flags must be computed after Use, so that FieldPos looks at the columns of the
         // file that is actually bound.
         lCompany = XSharp.RT.Functions.Send(((VO.Control)this.oDCbBrowser).Server, "FieldPos", "COMPANY") > 0;

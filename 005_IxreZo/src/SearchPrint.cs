@@ -736,10 +736,10 @@ public partial class SearchPrint : XPrintBase
               __Usual[] pageArgs = new __Usual[5]
               {
                 (__Usual) checked (startLine + ++rightLines),
-                new __Usual((__Usual) startLine, true),
-                new __Usual((__Usual) leftLines, true),
-                new __Usual((__Usual) rightLines, true),
-                new __Usual((__Usual) phoneCount, true)
+                ((__Usual)((__Usual) startLine)),
+                ((__Usual)((__Usual) leftLines)),
+                ((__Usual)((__Usual) rightLines)),
+                ((__Usual)((__Usual) phoneCount))
               };
               __Usual pageLine = this.NamePage(pageArgs);
               startLine = (int) pageArgs[1];
@@ -797,10 +797,10 @@ public partial class SearchPrint : XPrintBase
               __Usual[] pageArgs = new __Usual[5]
               {
                 (__Usual) checked (startLine + ++rightLines),
-                new __Usual((__Usual) startLine, true),
-                new __Usual((__Usual) leftLines, true),
-                new __Usual((__Usual) rightLines, true),
-                new __Usual((__Usual) phoneCount, true)
+                ((__Usual)((__Usual) startLine)),
+                ((__Usual)((__Usual) leftLines)),
+                ((__Usual)((__Usual) rightLines)),
+                ((__Usual)((__Usual) phoneCount))
               };
               __Usual pageLine = this.NamePage(pageArgs);
               startLine = (int) pageArgs[1];
@@ -836,10 +836,10 @@ public partial class SearchPrint : XPrintBase
               __Usual[] pageArgs = new __Usual[5]
               {
                 (__Usual) checked (startLine + ++rightLines),
-                new __Usual((__Usual) startLine, true),
-                new __Usual((__Usual) leftLines, true),
-                new __Usual((__Usual) rightLines, true),
-                new __Usual((__Usual) phoneCount, true)
+                ((__Usual)((__Usual) startLine)),
+                ((__Usual)((__Usual) leftLines)),
+                ((__Usual)((__Usual) rightLines)),
+                ((__Usual)((__Usual) phoneCount))
               };
               __Usual pageLine = this.NamePage(pageArgs);
               startLine = (int) pageArgs[1];

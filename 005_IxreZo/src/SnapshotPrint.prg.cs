@@ -389,7 +389,7 @@ public class SnapshotPrint : XPrintBase
             oFxHelp.Buffer = "Checking Receipts";
             // The third element is a by-reference usual. PrintTrans updates it, and it is read
             // back from aParams[2] below.
-            aParams = new __Usual[] { "C", new __Usual(oRopnKsh), new __Usual((__Usual)fRecTotal, true), nFont, pHandle };
+            aParams = new __Usual[] { "C", new __Usual(oRopnKsh), ((__Usual)((__Usual)fRecTotal)), nFont, pHandle };
             nItemCnt = (uint)PrintTrans(aParams);
             fRecTotal = (__Float)aParams[2];
 
@@ -398,7 +398,7 @@ public class SnapshotPrint : XPrintBase
             if (!lAbortPrint)
             {
                 oFxHelp.Buffer = "Checking Disbursements";
-                aParams = new __Usual[] { "E", new __Usual(oEopnKsh), new __Usual((__Usual)fDisTotal, true), nFont, pHandle };
+                aParams = new __Usual[] { "E", new __Usual(oEopnKsh), ((__Usual)((__Usual)fDisTotal)), nFont, pHandle };
                 nItemCnt += (uint)PrintTrans(aParams);
                 fDisTotal = (__Float)aParams[2];
             }

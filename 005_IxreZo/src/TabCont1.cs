@@ -337,7 +337,7 @@ public partial class TabCont1 : XSearchTab
         // The last argument passes the growing string by reference. After each call it has to be
         // read back from its slot in aArgs. If that read-back is skipped, the item just added is
         // lost.
-        aArgs = new __Usual[] { "MATC", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), new __Usual(cSearchStr, true) };
+        aArgs = new __Usual[] { "MATC", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         // For SaveVars the updated string is in slot 2, after the key and the value array.
         cSearchStr = (string)aArgs[2];
@@ -350,7 +350,7 @@ public partial class TabCont1 : XSearchTab
                                                     oDCCode4SLE.CurrentText,
                                                     oDCCode5SLE.CurrentText,
                                                     oDCCode6SLE.CurrentText,
-                                                    oDCCode7SLE.CurrentText }), new __Usual(cSearchStr, true) };
+                                                    oDCCode7SLE.CurrentText }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
@@ -362,7 +362,7 @@ public partial class TabCont1 : XSearchTab
                                                     oDCSkip4CBX.Checked,
                                                     oDCSkip5CBX.Checked,
                                                     oDCSkip6CBX.Checked,
-                                                    oDCSkip7CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCSkip7CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
@@ -372,19 +372,19 @@ public partial class TabCont1 : XSearchTab
                                                     oDCExclude4CBX.Checked,
                                                     oDCExclude5CBX.Checked,
                                                     oDCExclude6CBX.Checked,
-                                                    oDCExclude7CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCExclude7CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
-        aArgs = new __Usual[] { "LETR", new __Array(new __Usual[] { oDCLetrCodeSLE.CurrentText }), new __Usual(cSearchStr, true) };
+        aArgs = new __Usual[] { "LETR", new __Array(new __Usual[] { oDCLetrCodeSLE.CurrentText }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
-        aArgs = new __Usual[] { "LETS", new __Array(new __Usual[] { oDCLetrSkipCBX.Checked }), new __Usual(cSearchStr, true) };
+        aArgs = new __Usual[] { "LETS", new __Array(new __Usual[] { oDCLetrSkipCBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
-        aArgs = new __Usual[] { "LETX", new __Array(new __Usual[] { oDCLetrExclCBX.Checked }), new __Usual(cSearchStr, true) };
+        aArgs = new __Usual[] { "LETX", new __Array(new __Usual[] { oDCLetrExclCBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
@@ -392,26 +392,26 @@ public partial class TabCont1 : XSearchTab
         // That puts the by-reference string in slot 4.
         aArgs = new __Usual[] { "AMT", oDCAmtGLER.CurrentText,
                                         oDCAmount1SLE.Buffer,
-                                        oDCAmount2SLE.Buffer, new __Usual(cSearchStr, true) };
+                                        oDCAmount2SLE.Buffer, ((__Usual)(cSearchStr)) };
         SaveGLER(aArgs);
         // The updated string is read from slot 4 to match the five-element argument list above.
         cSearchStr = (string)aArgs[4];
 
         aArgs = new __Usual[] { "ACOD", new __Array(new __Usual[] { oDCACode1SLE.CurrentText,
                                                     oDCACode2SLE.CurrentText,
-                                                    oDCACode3SLE.CurrentText }), new __Usual(cSearchStr, true) };
+                                                    oDCACode3SLE.CurrentText }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "ACOS", new __Array(new __Usual[] { oDCASkip1CBX.Checked,
                                                     oDCASkip2CBX.Checked,
-                                                    oDCASkip3CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCASkip3CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "ACOX", new __Array(new __Usual[] { oDCAExclude1CBX.Checked,
                                                     oDCAExclude2CBX.Checked,
-                                                    oDCAExclude3CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCAExclude3CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
@@ -420,7 +420,7 @@ public partial class TabCont1 : XSearchTab
         aArgs = new __Usual[] { "DATE", oDCDate1SLE.Buffer,
                                          oDCDate2SLE.Buffer,
                                          oDCDateSkipCBX.Checked,
-                                         oDCDateExcludeCBX.Checked, new __Usual(cSearchStr, true) };
+                                         oDCDateExcludeCBX.Checked, ((__Usual)(cSearchStr)) };
         SaveDates(aArgs);
         // The updated string is read from slot 5 to match the six-element argument list.
         cSearchStr = (string)aArgs[5];
@@ -428,28 +428,28 @@ public partial class TabCont1 : XSearchTab
         aArgs = new __Usual[] { "MDAT", oDCMailDate1SLE.Buffer,
                                          oDCMailDate2SLE.Buffer,
                                          oDCMailDateSkipCBX.Checked,
-                                         oDCMailDateExcludeCBX.Checked, new __Usual(cSearchStr, true) };
+                                         oDCMailDateExcludeCBX.Checked, ((__Usual)(cSearchStr)) };
         SaveDates(aArgs);
         cSearchStr = (string)aArgs[5];
 
         aArgs = new __Usual[] { "PGYR", new __Array(new __Usual[] { oDCPGYR1SLE.CurrentText,
                                                     oDCPGYR2SLE.CurrentText,
                                                     oDCPGYR3SLE.CurrentText,
-                                                    oDCPGYR4SLE.CurrentText }), new __Usual(cSearchStr, true) };
+                                                    oDCPGYR4SLE.CurrentText }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "PGYS", new __Array(new __Usual[] { oDCPgSkip1CBX.Checked,
                                                     oDCPgSkip2CBX.Checked,
                                                     oDCPgSkip3CBX.Checked,
-                                                    oDCPgSkip4CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCPgSkip4CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "PGYX", new __Array(new __Usual[] { oDCPgExclude1CBX.Checked,
                                                     oDCPgExclude2CBX.Checked,
                                                     oDCPgExclude3CBX.Checked,
-                                                    oDCPgExclude4CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCPgExclude4CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
@@ -457,21 +457,21 @@ public partial class TabCont1 : XSearchTab
         aArgs = new __Usual[] { "CAT ", new __Array(new __Usual[] { oDCCat1SLE.CurrentText,
                                                     oDCCat2SLE.CurrentText,
                                                     oDCCat3SLE.CurrentText,
-                                                    oDCCat4SLE.CurrentText }), new __Usual(cSearchStr, true) };
+                                                    oDCCat4SLE.CurrentText }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "CATS", new __Array(new __Usual[] { oDCCatSkip1CBX.Checked,
                                                     oDCCatSkip2CBX.Checked,
                                                     oDCCatSkip3CBX.Checked,
-                                                    oDCCatSkip4CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCCatSkip4CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 
         aArgs = new __Usual[] { "CATX", new __Array(new __Usual[] { oDCCatExclude1CBX.Checked,
                                                     oDCCatExclude2CBX.Checked,
                                                     oDCCatExclude3CBX.Checked,
-                                                    oDCCatExclude4CBX.Checked }), new __Usual(cSearchStr, true) };
+                                                    oDCCatExclude4CBX.Checked }), ((__Usual)(cSearchStr)) };
         SaveVars(aArgs);
         cSearchStr = (string)aArgs[2];
 

@@ -198,7 +198,7 @@ public partial class TabExp2 : XSearchTab
     /// </summary>
     private void SaveGLERRef(string cKey, XSharp.__Usual uType, XSharp.__Usual uFrom, XSharp.__Usual uTo, ref string cStr)
     {
-        XSharp.__Usual[] aArgs = { cKey, uType, uFrom, uTo, new XSharp.__Usual((XSharp.__Usual)cStr, true) };
+        XSharp.__Usual[] aArgs = { cKey, uType, uFrom, uTo, ((XSharp.__Usual)((XSharp.__Usual)cStr)) };
         SaveGLER(aArgs);
         cStr = (string)aArgs[4];
     }
@@ -209,7 +209,7 @@ public partial class TabExp2 : XSearchTab
     /// </summary>
     private void SaveVarsRef(string cKey, XSharp.__Usual uValue, ref string cStr)
     {
-        XSharp.__Usual[] aArgs = { cKey, new XSharp.__Array(new XSharp.__Usual[] { uValue }), new XSharp.__Usual((XSharp.__Usual)cStr, true) };
+        XSharp.__Usual[] aArgs = { cKey, new XSharp.__Array(new XSharp.__Usual[] { uValue }), ((XSharp.__Usual)((XSharp.__Usual)cStr)) };
         SaveVars(aArgs);
         cStr = (string)aArgs[2];
     }

@@ -962,7 +962,7 @@ public partial class TabMain2 : XSearchTab
 			new XSharp.__Array(new XSharp.__Usual[] { oDCCounty1SLE.CurrentText, oDCCounty2SLE.CurrentText, oDCCounty3SLE.CurrentText, oDCCounty4SLE.CurrentText,
 				oDCCounty5SLE.CurrentText, oDCCounty6SLE.CurrentText, oDCCounty7SLE.CurrentText, oDCCounty8SLE.CurrentText }),
 			oDCCntyExcludeCBX.Checked,
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		// SaveVarExcl hands the grown result back through the by-reference slot at index 3, so
@@ -973,7 +973,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"CGRP",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCCntyGrpSLE.CurrentText }),
-			oDCCntyGrpExcludeCBX.Checked, new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			oDCCntyGrpExcludeCBX.Checked, ((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];
@@ -983,7 +983,7 @@ public partial class TabMain2 : XSearchTab
 			oDCRankGLER.CurrentText,
 			oDCRank1SLE.Buffer,
 			oDCRank2SLE.Buffer,
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveGLER(aArgs);
 		// SaveGLER takes four values before the by-reference slot, so the result comes back at
@@ -996,7 +996,7 @@ public partial class TabMain2 : XSearchTab
 			oDCARPGLER.CurrentText,
 			oDCARP1SLE.Buffer,
 			oDCARP2SLE.Buffer,
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveGLER(aArgs);
 		sRtn = (string)aArgs[4];
@@ -1006,7 +1006,7 @@ public partial class TabMain2 : XSearchTab
 			oDCARPRankGLER.CurrentText,
 			oDCARPRank1SLE.Buffer,
 			oDCARPRank2SLE.Buffer,
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveGLER(aArgs);
 		sRtn = (string)aArgs[4];
@@ -1014,7 +1014,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"CATE",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCCatSLE.CurrentText }),
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVars(aArgs);
 		sRtn = (string)aArgs[2];
@@ -1023,7 +1023,7 @@ public partial class TabMain2 : XSearchTab
 			"CENS",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCTractSLE.CurrentText, oDCBlockMLE.CurrentText }),
 			oDCCensusExcludeCBX.Checked,
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];
@@ -1031,7 +1031,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"PCT1",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCPctCounty1SLE.CurrentText, oDCMunTwp1SLE.CurrentText, oDCWard1SLE.CurrentText, oDCPrecinct1SLE.CurrentText }),
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVars(aArgs);
 		sRtn = (string)aArgs[2];
@@ -1039,14 +1039,14 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"PCT2",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCPctCounty2SLE.CurrentText, oDCMunTwp2SLE.CurrentText, oDCWard2SLE.CurrentText, oDCPrecinct2SLE.CurrentText }),
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVars(aArgs);
 		sRtn = (string)aArgs[2];
 		aArgs = new XSharp.__Usual[] {
 			"PCT3",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCPctCounty3SLE.CurrentText, oDCMunTwp3SLE.CurrentText, oDCWard3SLE.CurrentText, oDCPrecinct3SLE.CurrentText }),
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVars(aArgs);
 		sRtn = (string)aArgs[2];
@@ -1054,7 +1054,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"ADDR",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCHousenumSLE.CurrentText, oDCPreDirSLE.CurrentText, oDCStreetSLE.CurrentText, oDCStrTypeSLE.CurrentText, oDCPostDirSLE.CurrentText }),
-			new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVars(aArgs);
 		sRtn = (string)aArgs[2];
@@ -1062,7 +1062,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"CONG",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCCongSLE.CurrentText }),
-			oDCCongExcludeCBX.Checked, new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			oDCCongExcludeCBX.Checked, ((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];
@@ -1070,7 +1070,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"SENA",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCSenateSLE.CurrentText }),
-			oDCSenateExcludeCBX.Checked, new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			oDCSenateExcludeCBX.Checked, ((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];
@@ -1078,7 +1078,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"HOUS",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCHouseSLE.CurrentText }),
-			oDCHouseExcludeCBX.Checked, new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			oDCHouseExcludeCBX.Checked, ((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];
@@ -1086,7 +1086,7 @@ public partial class TabMain2 : XSearchTab
 		aArgs = new XSharp.__Usual[] {
 			"STRT",
 			new XSharp.__Array(new XSharp.__Usual[] { oDCStreetListMLE.CurrentText }),
-			oDCStreetExcludeCBX.Checked, new XSharp.__Usual((XSharp.__Usual)sRtn, true)
+			oDCStreetExcludeCBX.Checked, ((XSharp.__Usual)((XSharp.__Usual)sRtn))
 			};
 		this.SaveVarExcl(aArgs);
 		sRtn = (string)aArgs[3];

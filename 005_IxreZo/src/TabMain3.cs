@@ -1644,67 +1644,67 @@ public partial class TabMain3 : XSearchTab
 		// cTmp is passed by reference inside the argument array, and the callee appends to it, so
 		// it is read back from the array after every call; skipping a read-back drops all text
 		// added so far.
-		aArgs = new __Usual[] { "CLNT", (__Usual)new __Array(new __Usual[] { oDCClient1SLE.CurrentText, oDCClient2SLE.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "CLNT", (__Usual)new __Array(new __Usual[] { oDCClient1SLE.CurrentText, oDCClient2SLE.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
 		// SaveVarExcl takes the exclude flag as an extra argument, which moves the by-reference
 		// string to index 3.
-		aArgs = new __Usual[] { "ENTD", (__Usual)new __Array(new __Usual[] { oDCEntryDate1SLE.DtoSBuffer, oDCEntryDate2SLE.DtoSBuffer }), oDCEntryDateExclCBX.Checked, new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "ENTD", (__Usual)new __Array(new __Usual[] { oDCEntryDate1SLE.DtoSBuffer, oDCEntryDate2SLE.DtoSBuffer }), oDCEntryDateExclCBX.Checked, ((__Usual)((__Usual)cTmp)) };
 		this.SaveVarExcl(aArgs);
 		cTmp = (string)aArgs[3];
 		// File numbers are saved from Buffer, so the numeric values are stored rather than the
 		// displayed text.
-		aArgs = new __Usual[] { "FILE", (__Usual)new __Array(new __Usual[] { oDCFileNum1SLE.Buffer, oDCFileNum2SLE.Buffer }), oDCFileNumExclCBX.Checked, new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "FILE", (__Usual)new __Array(new __Usual[] { oDCFileNum1SLE.Buffer, oDCFileNum2SLE.Buffer }), oDCFileNumExclCBX.Checked, ((__Usual)((__Usual)cTmp)) };
 		this.SaveVarExcl(aArgs);
 		cTmp = (string)aArgs[3];
-		aArgs = new __Usual[] { "NXOR", (__Usual)new __Array(new __Usual[] { oDCNoMailORNixieCBX.Checked }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NXOR", (__Usual)new __Array(new __Usual[] { oDCNoMailORNixieCBX.Checked }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "NIXA", (__Usual)new __Array(new __Usual[] { oDCNxSelectAllCBX.Checked }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NIXA", (__Usual)new __Array(new __Usual[] { oDCNxSelectAllCBX.Checked }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "NIX ", (__Usual)new __Array(new __Usual[] { oDCNixie1SLE.CurrentText, oDCNixie2SLE.CurrentText, oDCNixie3SLE.CurrentText, oDCNixie4SLE.CurrentText, oDCNixie5SLE.CurrentText }), oDCNxExcludeCBX.Checked, new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NIX ", (__Usual)new __Array(new __Usual[] { oDCNixie1SLE.CurrentText, oDCNixie2SLE.CurrentText, oDCNixie3SLE.CurrentText, oDCNixie4SLE.CurrentText, oDCNixie5SLE.CurrentText }), oDCNxExcludeCBX.Checked, ((__Usual)((__Usual)cTmp)) };
 		this.SaveVarExcl(aArgs);
 		cTmp = (string)aArgs[3];
-		aArgs = new __Usual[] { "NMLA", (__Usual)new __Array(new __Usual[] { oDCNMSelectAllCBX.Checked }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NMLA", (__Usual)new __Array(new __Usual[] { oDCNMSelectAllCBX.Checked }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "NML ", (__Usual)new __Array(new __Usual[] { oDCNoMail1SLE.CurrentText, oDCNoMail2SLE.CurrentText, oDCNoMail3SLE.CurrentText, oDCNoMail4SLE.CurrentText, oDCNoMail5SLE.CurrentText }), oDCNMExcludeCBX.Checked, new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NML ", (__Usual)new __Array(new __Usual[] { oDCNoMail1SLE.CurrentText, oDCNoMail2SLE.CurrentText, oDCNoMail3SLE.CurrentText, oDCNoMail4SLE.CurrentText, oDCNoMail5SLE.CurrentText }), oDCNMExcludeCBX.Checked, ((__Usual)((__Usual)cTmp)) };
 		this.SaveVarExcl(aArgs);
 		cTmp = (string)aArgs[3];
-		aArgs = new __Usual[] { "NOTE", (__Usual)new __Array(new __Usual[] { oDCNotepadMLE.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "NOTE", (__Usual)new __Array(new __Usual[] { oDCNotepadMLE.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "WARN", (__Usual)new __Array(new __Usual[] { oDCOpWarnSLE.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "WARN", (__Usual)new __Array(new __Usual[] { oDCOpWarnSLE.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "CMTE", (__Usual)new __Array(new __Usual[] { oDCCmte1SLE.CurrentText, oDCCmte2SLE.CurrentText, oDCCmte3SLE.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "CMTE", (__Usual)new __Array(new __Usual[] { oDCCmte1SLE.CurrentText, oDCCmte2SLE.CurrentText, oDCCmte3SLE.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "MSEL", (__Usual)new __Array(new __Usual[] { oDCSele1CBX.Checked, oDCSele2CBX.Checked, oDCSele3CBX.Checked }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "MSEL", (__Usual)new __Array(new __Usual[] { oDCSele1CBX.Checked, oDCSele2CBX.Checked, oDCSele3CBX.Checked }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "MEXC", (__Usual)new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "MEXC", (__Usual)new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "UDFG", (__Usual)new __Array(new __Usual[] { oDCUdef1GLER.CurrentText, oDCUdef2GLER.CurrentText, oDCUdef3GLER.CurrentText, oDCUdef4GLER.CurrentText, oDCUdef5GLER.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDFG", (__Usual)new __Array(new __Usual[] { oDCUdef1GLER.CurrentText, oDCUdef2GLER.CurrentText, oDCUdef3GLER.CurrentText, oDCUdef4GLER.CurrentText, oDCUdef5GLER.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "UDFC", (__Usual)new __Array(new __Usual[] { oDCUdef1CSLE.CurrentText, oDCUdef2CSLE.CurrentText, oDCUdef3CSLE.CurrentText, oDCUdef4CSLE.CurrentText, oDCUdef5CSLE.CurrentText }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDFC", (__Usual)new __Array(new __Usual[] { oDCUdef1CSLE.CurrentText, oDCUdef2CSLE.CurrentText, oDCUdef3CSLE.CurrentText, oDCUdef4CSLE.CurrentText, oDCUdef5CSLE.CurrentText }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
 		// Dates go out through DtoSBuffer, so FillParams can read them back with SToD regardless
 		// of the display format.
-		aArgs = new __Usual[] { "UDD1", (__Usual)new __Array(new __Usual[] { oDCUdef1D1SLE.DtoSBuffer, oDCUdef2D1SLE.DtoSBuffer, oDCUdef3D1SLE.DtoSBuffer, oDCUdef4D1SLE.DtoSBuffer, oDCUdef5D1SLE.DtoSBuffer }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDD1", (__Usual)new __Array(new __Usual[] { oDCUdef1D1SLE.DtoSBuffer, oDCUdef2D1SLE.DtoSBuffer, oDCUdef3D1SLE.DtoSBuffer, oDCUdef4D1SLE.DtoSBuffer, oDCUdef5D1SLE.DtoSBuffer }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "UDD2", (__Usual)new __Array(new __Usual[] { oDCUdef1D2SLE.DtoSBuffer, oDCUdef2D2SLE.DtoSBuffer, oDCUdef3D2SLE.DtoSBuffer, oDCUdef4D2SLE.DtoSBuffer, oDCUdef5D2SLE.DtoSBuffer }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDD2", (__Usual)new __Array(new __Usual[] { oDCUdef1D2SLE.DtoSBuffer, oDCUdef2D2SLE.DtoSBuffer, oDCUdef3D2SLE.DtoSBuffer, oDCUdef4D2SLE.DtoSBuffer, oDCUdef5D2SLE.DtoSBuffer }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "UDN1", (__Usual)new __Array(new __Usual[] { oDCUdef1N1SLE.Buffer, oDCUdef2N1SLE.Buffer, oDCUdef3N1SLE.Buffer, oDCUdef4N1SLE.Buffer, oDCUdef5N1SLE.Buffer }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDN1", (__Usual)new __Array(new __Usual[] { oDCUdef1N1SLE.Buffer, oDCUdef2N1SLE.Buffer, oDCUdef3N1SLE.Buffer, oDCUdef4N1SLE.Buffer, oDCUdef5N1SLE.Buffer }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
-		aArgs = new __Usual[] { "UDN2", (__Usual)new __Array(new __Usual[] { oDCUdef1N2SLE.Buffer, oDCUdef2N2SLE.Buffer, oDCUdef3N2SLE.Buffer, oDCUdef4N2SLE.Buffer, oDCUdef5N2SLE.Buffer }), new __Usual((__Usual)cTmp, true) };
+		aArgs = new __Usual[] { "UDN2", (__Usual)new __Array(new __Usual[] { oDCUdef1N2SLE.Buffer, oDCUdef2N2SLE.Buffer, oDCUdef3N2SLE.Buffer, oDCUdef4N2SLE.Buffer, oDCUdef5N2SLE.Buffer }), ((__Usual)((__Usual)cTmp)) };
 		this.SaveVars(aArgs);
 		cTmp = (string)aArgs[2];
 

@@ -1049,11 +1049,11 @@ public partial class TabMain4 : XSearchTab
 			oDCVoteHist4SLE.CurrentText, oDCVoteHist5SLE.CurrentText, oDCVoteHist6SLE.CurrentText, oDCVoteHist7SLE.CurrentText, oDCVoteHist8SLE.CurrentText,
 			oDCVoteHist9SLE.CurrentText, oDCVoteHist10SLE.CurrentText, oDCVoteHist11SLE.CurrentText, oDCVoteHist12SLE.CurrentText,
 			oDCVoteHist13SLE.CurrentText, oDCVoteHist14SLE.CurrentText, oDCVoteHist15SLE.CurrentText, oDCVoteHist16SLE.CurrentText, oDCVoteHist17SLE.CurrentText, oDCVoteHist18SLE.CurrentText,
-			oDCVoteHist19SLE.CurrentText, oDCVoteHist20SLE.CurrentText, oDCVoteHist21SLE.CurrentText, oDCVoteHist22SLE.CurrentText, oDCVoteHist23SLE.CurrentText, oDCVoteHist24SLE.CurrentText }), new __Usual(cFieldStr, true) };
+			oDCVoteHist19SLE.CurrentText, oDCVoteHist20SLE.CurrentText, oDCVoteHist21SLE.CurrentText, oDCVoteHist22SLE.CurrentText, oDCVoteHist23SLE.CurrentText, oDCVoteHist24SLE.CurrentText }), ((__Usual)(cFieldStr)) };
 		SaveVars(aArgs);
 		cFieldStr = (string)aArgs[2];
 
-		aArgs = new __Usual[] { "ANYV", new __Array(new __Usual[] { oDCAnyVSLE.CurrentText }), new __Usual(cFieldStr, true) };
+		aArgs = new __Usual[] { "ANYV", new __Array(new __Usual[] { oDCAnyVSLE.CurrentText }), ((__Usual)(cFieldStr)) };
 		SaveVars(aArgs);
 		cFieldStr = (string)aArgs[2];
 
@@ -1061,17 +1061,17 @@ public partial class TabMain4 : XSearchTab
 			oDCPollQ4SLE.CurrentText, oDCPollQ5SLE.CurrentText, oDCPollQ6SLE.CurrentText, oDCPollQ7SLE.CurrentText, oDCPollQ8SLE.CurrentText,
 			oDCPollQ9SLE.CurrentText, oDCPollQ10SLE.CurrentText, oDCPollQ11SLE.CurrentText, oDCPollQ12SLE.CurrentText,
 			oDCPollQ13SLE.CurrentText, oDCPollQ14SLE.CurrentText, oDCPollQ15SLE.CurrentText, oDCPollQ16SLE.CurrentText, oDCPollQ17SLE.CurrentText, oDCPollQ18SLE.CurrentText,
-			oDCPollQ19SLE.CurrentText, oDCPollQ20SLE.CurrentText, oDCPollQ21SLE.CurrentText, oDCPollQ22SLE.CurrentText, oDCPollQ23SLE.CurrentText, oDCPollQ24SLE.CurrentText }), new __Usual(cFieldStr, true) };
+			oDCPollQ19SLE.CurrentText, oDCPollQ20SLE.CurrentText, oDCPollQ21SLE.CurrentText, oDCPollQ22SLE.CurrentText, oDCPollQ23SLE.CurrentText, oDCPollQ24SLE.CurrentText }), ((__Usual)(cFieldStr)) };
 		SaveVars(aArgs);
 		cFieldStr = (string)aArgs[2];
 
-		aArgs = new __Usual[] { "ANYP", new __Array(new __Usual[] { oDCAnyPSLE.CurrentText }), new __Usual(cFieldStr, true) };
+		aArgs = new __Usual[] { "ANYP", new __Array(new __Usual[] { oDCAnyPSLE.CurrentText }), ((__Usual)(cFieldStr)) };
 		SaveVars(aArgs);
 		cFieldStr = (string)aArgs[2];
 
 		// The registration group carries the exclusion flag as an extra argument. That pushes the
 		// accumulated string to index 3, and SaveVarExcl is used in place of SaveVars.
-		aArgs = new __Usual[] { "REGD", new __Array(new __Usual[] { oDCRegDate1SLE.DtoSBuffer, oDCRegDate2SLE.DtoSBuffer }), oDCRegDateExclCBX.Checked, new __Usual(cFieldStr, true) };
+		aArgs = new __Usual[] { "REGD", new __Array(new __Usual[] { oDCRegDate1SLE.DtoSBuffer, oDCRegDate2SLE.DtoSBuffer }), oDCRegDateExclCBX.Checked, ((__Usual)(cFieldStr)) };
 		SaveVarExcl(aArgs);
 		cFieldStr = (string)aArgs[3];
 

@@ -1361,7 +1361,7 @@ public partial class TabOutput : XSearchTab
     /// </summary>
     private string SaveParam(string cKey, __Usual uValue, string cString)
     {
-        __Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), new __Usual(cString, true) };
+        __Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), ((__Usual)(cString)) };
         SaveVars(aArgs);
         return (string)aArgs[2];
     }

@@ -234,7 +234,7 @@ public partial class TabVoter : XSearchTab
 
         // The third element is a by-reference usual, and its updated value is read back from
         // saveArgs[2].
-        saveArgs = new __Usual[] { "MTCH", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "MTCH", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
@@ -242,47 +242,47 @@ public partial class TabVoter : XSearchTab
         // by index.
         saveArgs = new __Usual[] { "CODE", new __Array(new __Usual[] { oDCCode1SLE.CurrentText, oDCCode2SLE.CurrentText, oDCCode3SLE.CurrentText, oDCCode4SLE.CurrentText, oDCCode5SLE.CurrentText,
                                                                         oDCCode6SLE.CurrentText, oDCCode7SLE.CurrentText, oDCCode8SLE.CurrentText, oDCCode9SLE.CurrentText, oDCCode10SLE.CurrentText,
-                                                                        oDCCode11SLE.CurrentText, oDCCode12SLE.CurrentText }), new __Usual((__Usual)cParamStr, true) };
+                                                                        oDCCode11SLE.CurrentText, oDCCode12SLE.CurrentText }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
         saveArgs = new __Usual[] { "CODS", new __Array(new __Usual[] { Skip1Box.Checked, Skip2Box.Checked, Skip3Box.Checked, Skip4Box.Checked, Skip5Box.Checked,
                                                                         Skip6Box.Checked, Skip7Box.Checked, Skip8Box.Checked, Skip9Box.Checked, Skip10Box.Checked,
-                                                                        Skip11Box.Checked, Skip12Box.Checked }), new __Usual((__Usual)cParamStr, true) };
+                                                                        Skip11Box.Checked, Skip12Box.Checked }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
         saveArgs = new __Usual[] { "CODX", new __Array(new __Usual[] { oDCExclude1CBX.Checked, oDCExclude2CBX.Checked, oDCExclude3CBX.Checked, oDCExclude4CBX.Checked, oDCExclude5CBX.Checked,
                                                                         oDCExclude6CBX.Checked, oDCExclude7CBX.Checked, oDCExclude8CBX.Checked, oDCExclude9CBX.Checked, oDCExclude10CBX.Checked,
-                                                                        oDCExclude11CBX.Checked, oDCExclude12CBX.Checked }), new __Usual((__Usual)cParamStr, true) };
+                                                                        oDCExclude11CBX.Checked, oDCExclude12CBX.Checked }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
         //Field name , from, to, skip, exclude
-        saveArgs = new __Usual[] { "DATE", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, oDCDateSkipCBX.Checked, oDCDateExcludeCBX.Checked, new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "DATE", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, oDCDateSkipCBX.Checked, oDCDateExcludeCBX.Checked, ((__Usual)((__Usual)cParamStr)) };
         this.SaveDates(saveArgs);
         cParamStr = (string)saveArgs[5];
 
         //Field name , from, to, skip, exclude
-        saveArgs = new __Usual[] { "MDAT", oDCMailDate1SLE.Buffer, oDCMailDate2SLE.Buffer, oDCMailDateSkipCBX.Checked, oDCMailDateExcludeCBX.Checked, new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "MDAT", oDCMailDate1SLE.Buffer, oDCMailDate2SLE.Buffer, oDCMailDateSkipCBX.Checked, oDCMailDateExcludeCBX.Checked, ((__Usual)((__Usual)cParamStr)) };
         this.SaveDates(saveArgs);
         cParamStr = (string)saveArgs[5];
 
         // DtoSBuffer gives the SToD form that FillParams passes to SToD for LDT1, LDT2, FDT1 and
         // FDT2.
-        saveArgs = new __Usual[] { "LDT1", new __Array(new __Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "LDT1", new __Array(new __Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
-        saveArgs = new __Usual[] { "LDT2", new __Array(new __Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "LDT2", new __Array(new __Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
-        saveArgs = new __Usual[] { "FDT1", new __Array(new __Usual[] { oDCFDateAfterSLE.DtoSBuffer }), new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "FDT1", new __Array(new __Usual[] { oDCFDateAfterSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
-        saveArgs = new __Usual[] { "FDT2", new __Array(new __Usual[] { oDCFDateBeforeSLE.DtoSBuffer }), new __Usual((__Usual)cParamStr, true) };
+        saveArgs = new __Usual[] { "FDT2", new __Array(new __Usual[] { oDCFDateBeforeSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 

@@ -235,7 +235,7 @@ public partial class TabWork : XSearchTab
 
 		// The third element is the by-reference text that SaveVars appends to, so it is read back
 		// from index 2.
-		aCall = new XSharp.__Usual[] { "MTCH", new XSharp.__Array(new XSharp.__Usual[] { oDCMatchAllCBX.Checked }), new XSharp.__Usual(cCode, true) };
+		aCall = new XSharp.__Usual[] { "MTCH", new XSharp.__Array(new XSharp.__Usual[] { oDCMatchAllCBX.Checked }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
@@ -251,7 +251,7 @@ public partial class TabWork : XSearchTab
 			oDCCode9SLE.CurrentText,
 			oDCCode10SLE.CurrentText,
 			oDCCode11SLE.CurrentText,
-			oDCCode12SLE.CurrentText }), new XSharp.__Usual(cCode, true) };
+			oDCCode12SLE.CurrentText }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
@@ -267,7 +267,7 @@ public partial class TabWork : XSearchTab
 			Skip9Check.Checked,
 			Skip10Check.Checked,
 			Skip11Check.Checked,
-			Skip12Check.Checked }), new XSharp.__Usual(cCode, true) };
+			Skip12Check.Checked }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
@@ -283,7 +283,7 @@ public partial class TabWork : XSearchTab
 			oDCExclude9CBX.Checked,
 			oDCExclude10CBX.Checked,
 			oDCExclude11CBX.Checked,
-			oDCExclude12CBX.Checked }), new XSharp.__Usual(cCode, true) };
+			oDCExclude12CBX.Checked }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
@@ -293,7 +293,7 @@ public partial class TabWork : XSearchTab
 			oDCDate1SLE.Buffer,
 			oDCDate2SLE.Buffer,
 			oDCDateSkipCBX.Checked,
-			oDCDateExcludeCBX.Checked, new XSharp.__Usual(cCode, true) };
+			oDCDateExcludeCBX.Checked, ((XSharp.__Usual)(cCode)) };
 		SaveDates(aCall);
 		cCode = (string)aCall[5];
 
@@ -301,25 +301,25 @@ public partial class TabWork : XSearchTab
 			oDCMailDate1SLE.Buffer,
 			oDCMailDate2SLE.Buffer,
 			oDCMailDateSkipCBX.Checked,
-			oDCMailDateExcludeCBX.Checked, new XSharp.__Usual(cCode, true) };
+			oDCMailDateExcludeCBX.Checked, ((XSharp.__Usual)(cCode)) };
 		SaveDates(aCall);
 		cCode = (string)aCall[5];
 
 		// The single dates are stored through DtoSBuffer as date strings, which FillParams reads
 		// back with SToD.
-		aCall = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), new XSharp.__Usual(cCode, true) };
+		aCall = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
-		aCall = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), new XSharp.__Usual(cCode, true) };
+		aCall = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
-		aCall = new XSharp.__Usual[] { "FDT1", new XSharp.__Array(new XSharp.__Usual[] { oDCFDateAfterSLE.DtoSBuffer }), new XSharp.__Usual(cCode, true) };
+		aCall = new XSharp.__Usual[] { "FDT1", new XSharp.__Array(new XSharp.__Usual[] { oDCFDateAfterSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
-		aCall = new XSharp.__Usual[] { "FDT2", new XSharp.__Array(new XSharp.__Usual[] { oDCFDateBeforeSLE.DtoSBuffer }), new XSharp.__Usual(cCode, true) };
+		aCall = new XSharp.__Usual[] { "FDT2", new XSharp.__Array(new XSharp.__Usual[] { oDCFDateBeforeSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 

@@ -33,10 +33,10 @@ public partial class TabGroup : XSearchTab
 	public virtual __Usual SaveParams(params __Usual[] x)
 	{
 		string cSearchStr = Space(0);
-		__Usual[] aArgs = new __Usual[] { "CODE", Codes(), new __Usual(cSearchStr, true) };
+		__Usual[] aArgs = new __Usual[] { "CODE", Codes(), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
-		aArgs = new __Usual[] { "CODS", new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked, oDCSkip4CBX.Checked }), new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "CODS", new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked, oDCSkip4CBX.Checked }), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
 		return cSearchStr;

@@ -56,22 +56,22 @@ public partial class TabList : XSearchTab
 	{
 		string cSearchStr = Space(0);
 		__Usual[] aArgs;
-		aArgs = new __Usual[] { "MATC", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "MATC", new __Array(new __Usual[] { oDCMatchAllCBX.Checked }), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
-		aArgs = new __Usual[] { "CODE", Codes(), new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "CODE", Codes(), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
-		aArgs = new __Usual[] { "CODS", new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked, oDCSkip4CBX.Checked }), new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "CODS", new __Array(new __Usual[] { oDCSkip1CBX.Checked, oDCSkip2CBX.Checked, oDCSkip3CBX.Checked, oDCSkip4CBX.Checked }), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
-		aArgs = new __Usual[] { "CODX", new __Array(new __Usual[] { oDCExclude1CBX.Checked, oDCExclude2CBX.Checked, oDCExclude3CBX.Checked, oDCExclude4CBX.Checked }), new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "CODX", new __Array(new __Usual[] { oDCExclude1CBX.Checked, oDCExclude2CBX.Checked, oDCExclude3CBX.Checked, oDCExclude4CBX.Checked }), ((__Usual)(cSearchStr)) };
 		SaveVars(aArgs);
 		cSearchStr = (string)aArgs[2];
-		aArgs = new __Usual[] { "DATE", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, oDCDateSkipCBX.Checked, oDCDateExcludeCBX.Checked, new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "DATE", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, oDCDateSkipCBX.Checked, oDCDateExcludeCBX.Checked, ((__Usual)(cSearchStr)) };
 		SaveDates(aArgs);
 		cSearchStr = (string)aArgs[5];
-		aArgs = new __Usual[] { "MAIL", oDCMailDate1SLE.Buffer, oDCMailDate2SLE.Buffer, oDCMailDateSkipCBX.Checked, oDCMailDateExcludeCBX.Checked, new __Usual(cSearchStr, true) };
+		aArgs = new __Usual[] { "MAIL", oDCMailDate1SLE.Buffer, oDCMailDate2SLE.Buffer, oDCMailDateSkipCBX.Checked, oDCMailDateExcludeCBX.Checked, ((__Usual)(cSearchStr)) };
 		SaveDates(aArgs);
 		cSearchStr = (string)aArgs[5];
 		return cSearchStr;
