@@ -536,9 +536,9 @@ public partial class AbsenteeImport : MergeImport
 			if (A_SUFFIX == 0 && Instr(Space(1), cLastName))
 			{
 				__Usual[] aSuff = new __Usual[3];
-				aSuff[0] = new __Usual((__Usual)cPrefix, true);
-				aSuff[1] = new __Usual((__Usual)cLastName, true);
-				aSuff[2] = new __Usual((__Usual)cSuffix, true);
+				aSuff[0] = (__Usual)cPrefix;
+				aSuff[1] = (__Usual)cLastName;
+				aSuff[2] = (__Usual)cSuffix;
 				XSepSuff(aSuff);
 				cPrefix = (string)aSuff[0];
 				cLastName = (string)aSuff[1];

@@ -114,10 +114,10 @@ public partial class AbsenteeImport : MergeImport
             // back by index right after the call, so the order here must match the order of the
             // cAdd and cMadd assignments below.
             __Usual[] addrArgs = new __Usual[] { cImportType, aTemArr, cHW,
-                new __Usual((__Usual)cAdd1, true), new __Usual((__Usual)cAdd2, true), new __Usual((__Usual)cAdd3, true),
-                new __Usual((__Usual)cAdd4, true), new __Usual((__Usual)cAdd5, true),
-                new __Usual((__Usual)cMadd1, true), new __Usual((__Usual)cMadd2, true), new __Usual((__Usual)cMadd3, true),
-                new __Usual((__Usual)cMadd4, true), new __Usual((__Usual)cMadd5, true) };
+                (__Usual)cAdd1, (__Usual)cAdd2, (__Usual)cAdd3,
+                (__Usual)cAdd4, (__Usual)cAdd5,
+                (__Usual)cMadd1, (__Usual)cMadd2, (__Usual)cMadd3,
+                (__Usual)cMadd4, (__Usual)cMadd5 };
             FillAddrData(addrArgs);
             cAdd1 = (string)addrArgs[3];
             cAdd2 = (string)addrArgs[4];
@@ -142,9 +142,9 @@ public partial class AbsenteeImport : MergeImport
             // Slots 2 to 10 come back by reference from FillOtherData and are copied out by index,
             // so inserting an argument shifts every later read.
             __Usual[] otherArgs = new __Usual[] { aTemArr, oParse,
-                new __Usual((__Usual)cT1, true), new __Usual((__Usual)cPctCode, true), new __Usual((__Usual)cMunTwp, true),
-                new __Usual((__Usual)cWard, true), new __Usual((__Usual)cPct, true), new __Usual((__Usual)cParty, true),
-                new __Usual((__Usual)nCong, true), new __Usual((__Usual)nSenate, true), new __Usual((__Usual)nHouse, true) };
+                (__Usual)cT1, (__Usual)cPctCode, (__Usual)cMunTwp,
+                (__Usual)cWard, (__Usual)cPct, (__Usual)cParty,
+                (__Usual)nCong, (__Usual)nSenate, (__Usual)nHouse };
             FillOtherData(otherArgs);
             cT1 = (string)otherArgs[2];
             cPctCode = (string)otherArgs[3];
@@ -158,10 +158,10 @@ public partial class AbsenteeImport : MergeImport
 
             // LowCases for Name
             __Usual[] lowArgs = new __Usual[] {
-                new __Usual(cPrefix, true), new __Usual(cFName, true), new __Usual(cMName, true),
-                new __Usual(cLName, true), new __Usual(cSuffix, true),
-                new __Usual((__Usual)cAdd1, true), new __Usual((__Usual)cAdd2, true), new __Usual((__Usual)cAdd3, true),
-                new __Usual((__Usual)cMadd1, true), new __Usual((__Usual)cMadd2, true), new __Usual((__Usual)cMadd3, true) };
+                (__Usual)cPrefix, (__Usual)cFName, (__Usual)cMName,
+                (__Usual)cLName, (__Usual)cSuffix,
+                (__Usual)cAdd1, (__Usual)cAdd2, (__Usual)cAdd3,
+                (__Usual)cMadd1, (__Usual)cMadd2, (__Usual)cMadd3 };
             // Only address lines 1 to 3 and their mailing counterparts are lower-cased. State and
             // zip in slots 4 and 5 are left as FillAddrData returned them.
             LowCaseFields(lowArgs);

@@ -179,14 +179,14 @@ public partial class AutoScrubWin : DupWindow
 
             // MiddleName takes its arguments by reference, so the split first and middle names are
             // read back from the array.
-            __Usual[] nameParts = new __Usual[] { new __Usual(source.cFirst, true), new __Usual(cMiddle, true) };
+            __Usual[] nameParts = new __Usual[] { (__Usual)source.cFirst, (__Usual)cMiddle };
             MiddleName(nameParts);
             source.cFirst = nameParts[0];
             cMiddle = nameParts[1];
 
             nickKey.cFFirst = (string)oIvMaster.FIELDGET(FieldSymbols._ffirst);
             WorkFirstName = (string)oIvMaster.FIELDGET(FieldSymbols._fmiddle);
-            nameParts = new __Usual[] { new __Usual((__Usual)nickKey.cFFirst, true), new __Usual((__Usual)WorkFirstName, true) };
+            nameParts = new __Usual[] { (__Usual)nickKey.cFFirst, (__Usual)WorkFirstName };
             MiddleName(nameParts);
             nickKey.cFFirst = (string)nameParts[0];
             WorkFirstName = (string)nameParts[1];

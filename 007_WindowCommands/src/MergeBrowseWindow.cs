@@ -21,17 +21,17 @@ public partial class MergeBrowseWindow : XDataWindow
 
     private __Usual GetImportBrowser()
     {
-        return __Usual.op_Implicit((object)oDCbImportBrowser);
+        return new __Usual((object)oDCbImportBrowser);
     }
 
     private __Usual GetFieldNamesCBX()
     {
-        return __Usual.op_Implicit((object)oDCFieldNamesCBX);
+        return new __Usual((object)oDCFieldNamesCBX);
     }
 
     private __Usual GetFxHelp()
     {
-        return __Usual.op_Implicit((object)oDCFxHelp);
+        return new __Usual((object)oDCFxHelp);
     }
 
     public virtual __Usual ImportData
@@ -63,10 +63,10 @@ public partial class MergeBrowseWindow : XDataWindow
             true,
             __Usual._NIL,
             __Usual._NIL,
-            __Usual.op_Implicit((object)this),
+            new __Usual((object)this),
             FieldSymbols._recorddelete
         });
-        ((bItemList)oDCbImportBrowser.KeyCommand).Add(__Usual.op_Implicit((object)deleteCommand));
+        ((bItemList)oDCbImportBrowser.KeyCommand).Add(new __Usual((object)deleteCommand));
         ((VO.AppWindow)this).EnableMaxBox(true);
         ((VO.AppWindow)this).EnableMinBox(true);
         return __Usual._NIL;

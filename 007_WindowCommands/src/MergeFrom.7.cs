@@ -122,7 +122,7 @@ public partial class MergeFrom : MergeImport
         __Array aName;
 
         // Rewinds the file, so a handle that has already been read is read again from the start.
-        RT.FSeek(pIMPORT, 0);
+        XSharp.Core.Functions.FSeek(pIMPORT, 0);
         while (!Core.FEof((IntPtr)pIMPORT))
         {
             RT.DoEvents();

@@ -232,7 +232,7 @@ public partial class MergeFrom : MergeImport
             bool lFirstLine = true;
             // This rewinds to the start after the counting pass. Without it the main loop would
             // see end-of-file at once and import nothing.
-            Rt.FSeek((XSharp.__Usual)(void*)hFile, 0);
+            XSharp.Core.Functions.FSeek((XSharp.__Usual)(void*)hFile, 0);
 
             while (!Core.FEof(hFile))
             {

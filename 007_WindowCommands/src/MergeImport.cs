@@ -8,7 +8,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
-public class MergeImport : XDataWindow
+public partial class MergeImport : XDataWindow
 {
 	// The data servers an import reads and writes; OpenFiles opens them, XWindowAxit closes them.
 	protected XUseFile oIvMaster;

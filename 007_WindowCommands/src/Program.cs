@@ -84,7 +84,7 @@ public partial class MergeFrom : MergeImport
 
         // The counting pass left the file at its end, so rewind before rereading; the first line
         // is read again here as the header row, which the counting loop also counted as a record.
-        Rt.FSeek(Commands.pIMPORT, 0);
+        XSharp.Core.Functions.FSeek(Commands.pIMPORT, 0);
         CurrentLine = ReadNextLine();
         CachedFolderList = Voter.XComma2Array(CurrentLine, false, 0);
 

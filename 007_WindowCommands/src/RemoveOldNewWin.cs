@@ -1,5 +1,6 @@
 using System;
 using XSharp;
+using ZipCodes;
 
 /// <summary>
 /// Deletes the program files of the other installed edition from GLOcPROGPATH and reports expected,

@@ -475,7 +475,7 @@ public partial class SpecialImport : MergeImport
             lGot = true;
             while (!Core.FEof((IntPtr)Globals.pIMPORT))
             {
-                cData = RT.FReadLine((__Usual)Globals.pIMPORT);
+                cData = Core.FReadLine((IntPtr)Globals.pIMPORT);
                 // The whole file is loaded into memory before processing so nRecords is known for
                 // the progress bar range.
                 aRow = Helpers.XComma2Array(cData, false, 0u);
@@ -868,7 +868,7 @@ public partial class SpecialImport : MergeImport
 
         // Rewind after CheckImportCSV so the file is read again from its first byte, which is
         // expected to be the header line.
-        RT.FSeek((__Usual)Globals.pIMPORT, 0);
+        XSharp.Core.Functions.FSeek((__Usual)Globals.pIMPORT, 0);
         if (cLineTerm == "\r\n")
         {
             cData = Core.FReadLine((IntPtr)Globals.pIMPORT, 1024);
@@ -971,13 +971,13 @@ public partial class SpecialImport : MergeImport
             __Usual[] aFields = new __Usual[]
             {
                 Core.Space(0),
-                new __Usual((__Usual)cFirst, true),
-                new __Usual((__Usual)cMiddle, true),
-                new __Usual((__Usual)cLast, true),
-                new __Usual((__Usual)cSuffix, true),
-                new __Usual((__Usual)cAddr1, true),
-                new __Usual((__Usual)cAddr2, true),
-                new __Usual((__Usual)cCity, true),
+                (__Usual)cFirst,
+                (__Usual)cMiddle,
+                (__Usual)cLast,
+                (__Usual)cSuffix,
+                (__Usual)cAddr1,
+                (__Usual)cAddr2,
+                (__Usual)cCity,
                 Core.Space(0),
                 Core.Space(0)
             };

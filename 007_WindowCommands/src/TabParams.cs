@@ -36,62 +36,62 @@ public partial class TabParams : XSearchTab
 
 	public virtual __Usual AbsenteeCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCAbsenteeCBX); }
+		get { return new __Usual((object)oDCAbsenteeCBX); }
 	}
 
 	public virtual __Usual CapsCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCCapsCBX); }
+		get { return new __Usual((object)oDCCapsCBX); }
 	}
 
 	public virtual __Usual CCISLE
 	{
-		get { return __Usual.op_Implicit((object)oDCCCISLE); }
+		get { return new __Usual((object)oDCCCISLE); }
 	}
 
 	public virtual __Usual ContribRBG
 	{
-		get { return __Usual.op_Implicit((object)oDCContribRBG); }
+		get { return new __Usual((object)oDCContribRBG); }
 	}
 
 	public virtual __Usual DateSLE
 	{
-		get { return __Usual.op_Implicit((object)oDCDateSLE); }
+		get { return new __Usual((object)oDCDateSLE); }
 	}
 
 	public virtual __Usual MultipleCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCMultipleCBX); }
+		get { return new __Usual((object)oDCMultipleCBX); }
 	}
 
 	public virtual __Usual SavedImportSLE
 	{
-		get { return __Usual.op_Implicit((object)oDCSavedImportSLE); }
+		get { return new __Usual((object)oDCSavedImportSLE); }
 	}
 
 	public virtual __Usual SaveUnmatchedCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCSaveUnmatchedCBX); }
+		get { return new __Usual((object)oDCSaveUnmatchedCBX); }
 	}
 
 	public virtual __Usual SaveUnmatchedSLE
 	{
-		get { return __Usual.op_Implicit((object)oDCSaveUnmatchedSLE); }
+		get { return new __Usual((object)oDCSaveUnmatchedSLE); }
 	}
 
 	public virtual __Usual SelectPB
 	{
-		get { return __Usual.op_Implicit((object)oCCSelectPB); }
+		get { return new __Usual((object)oCCSelectPB); }
 	}
 
 	public virtual __Usual UpdateOnlyCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCUpdateOnlyCBX); }
+		get { return new __Usual((object)oDCUpdateOnlyCBX); }
 	}
 
 	public virtual __Usual WorkAddrCBX
 	{
-		get { return __Usual.op_Implicit((object)oDCWorkAddrCBX); }
+		get { return new __Usual((object)oDCWorkAddrCBX); }
 	}
 
 	public override __Usual ButtonClick(params __Usual[] args)
@@ -317,7 +317,7 @@ public partial class TabParams : XSearchTab
 
 		// The name is padded to 60 characters to match the stored key; an unknown name is left for
 		// FillControls to handle.
-		RT.Send(__Usual.op_Implicit((object)oParentWD), "FillControls", RT.PadR(oDCSavedImportSLE.CurrentText, 60, " "));
+		RT.Send(new __Usual((object)oParentWD), "FillControls", RT.PadR(oDCSavedImportSLE.CurrentText, 60, " "));
 
 		// Load stays disabled until EditChange sees a different name, so the same scheme is not
 		// reloaded twice in a row.
@@ -347,7 +347,7 @@ public partial class TabParams : XSearchTab
 
 		// The trimmed name is shown before saving so that the box and the stored scheme agree.
 		oDCSavedImportSLE.CurrentText = Core.AllTrim((string)oDCImportNameSLE.CurrentText);
-		RT.Send(__Usual.op_Implicit((object)oParentWD), "SaveImport", oDCSavedImportSLE.CurrentText);
+		RT.Send(new __Usual((object)oParentWD), "SaveImport", oDCSavedImportSLE.CurrentText);
 		this.PBCancelSave();
 		return __Usual._NIL;
 	}
@@ -371,7 +371,7 @@ public partial class TabParams : XSearchTab
 	public virtual __Usual PBSelect(params __Usual[] args)
 	{
 		VO.OpenDialog oDlg;
-		oDlg = new VO.OpenDialog(__Usual.op_Implicit((object)this), ZipCodes.Functions.GLOcTEMPPATH + "*.DBF");
+		oDlg = new VO.OpenDialog(new __Usual((object)this), ZipCodes.Functions.GLOcTEMPPATH + "*.DBF");
 		oDlg.SetFilter(new __Array(new __Usual[] { "*.DBF", "*.CSV" }), new __Array(new __Usual[] { "FoxPro Files", "Comma-Separated" }), 1);
 		oDlg.Show();
 		if (!RT.Empty(oDlg.FileName))
@@ -451,7 +451,7 @@ public partial class TabParams : XSearchTab
 	{
 		// The settings string is passed by reference inside the argument array and read back from
 		// slot 2 after SaveVars appends to it.
-		__Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), new __Usual(cSettings, true) };
+		__Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), (__Usual)cSettings };
 		SaveVars(aArgs);
 		cSettings = (string)aArgs[2];
 	}

@@ -113,7 +113,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
         // Lines longer than 4096 characters are not read whole by FReadLine2.
         nlinelen = 4096;
         pblquery = new CodeBlock3(new ResultFactory<__Usual>(args => !FEof((IntPtr)VODP.pIMPORT)), " { || !FEof( pIMPORT ) }");
-        XSharp.RT.Functions.FSeek(VODP.pIMPORT, 0);
+        XSharp.Core.Functions.FSeek(VODP.pIMPORT, 0);
         // Reads and discards the first line, which is taken to be the column header. Each pass of
         // the loop then reads one data line before testing for end of file again.
         cbuffer = FReadLine2((IntPtr)VODP.pIMPORT, nlinelen);

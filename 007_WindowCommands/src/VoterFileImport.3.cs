@@ -402,7 +402,7 @@ public partial class VoterFileImport : XDataWindow
 			// The by-reference wrappers let CheckforPrecinct rewrite code, municipality, number
 			// and name; they are read back from the array afterwards. cPrecNo is never reset, so
 			// one row's value is passed into the next.
-			__Usual[] aPrecArgs = new __Usual[] { cFullPrecCode, new __Usual((__Usual)cTmpCode, true), new __Usual((__Usual)cMuniName, true), new __Usual((__Usual)cPrecNo, true), new __Usual((__Usual)cPrecName, true) };
+			__Usual[] aPrecArgs = new __Usual[] { cFullPrecCode, (__Usual)cTmpCode, (__Usual)cMuniName, (__Usual)cPrecNo, (__Usual)cPrecName };
 			CheckforPrecinct(aPrecArgs);
 			cTmpCode = (string)aPrecArgs[1];
 			cMuniName = (string)aPrecArgs[2];

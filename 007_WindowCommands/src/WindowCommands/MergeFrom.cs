@@ -142,18 +142,18 @@ using HelperFunctions = ZipCodes.Functions;
                 // is lost.
                 __Usual[] lowerArgs = new __Usual[]
                 {
-                    new __Usual((__Usual)_prefix, true),
-                    new __Usual((__Usual)_firstname, true),
-                    new __Usual((__Usual)_MName, true),
-                    new __Usual((__Usual)_lastname, true),
-                    new __Usual((__Usual)_suffix, true),
-                    new __Usual((__Usual)_personal, true),
-                    new __Usual((__Usual)_company, true),
-                    new __Usual((__Usual)_address1, true),
-                    new __Usual((__Usual)_address2, true),
-                    new __Usual((__Usual)_rcity, true),
-                    new __Usual((__Usual)_occupation, true),
-                    new __Usual((__Usual)_empl, true)
+                    (__Usual)_prefix,
+                    (__Usual)_firstname,
+                    (__Usual)_MName,
+                    (__Usual)_lastname,
+                    (__Usual)_suffix,
+                    (__Usual)_personal,
+                    (__Usual)_company,
+                    (__Usual)_address1,
+                    (__Usual)_address2,
+                    (__Usual)_rcity,
+                    (__Usual)_occupation,
+                    (__Usual)_empl
                 };
                 LowCaseFields(lowerArgs);
                 _prefix = (string)lowerArgs[0];
@@ -428,10 +428,10 @@ using HelperFunctions = ZipCodes.Functions;
                 new __Usual((object)null),
                 _filenum,
                 _rcounty,
-                new __Usual((__Usual)_frecpt, true),
-                new __Usual((__Usual)_fworker, true),
-                new __Usual((__Usual)_fcontact, true),
-                new __Usual((__Usual)_flist, true),
+                (__Usual)_frecpt,
+                (__Usual)_fworker,
+                (__Usual)_fcontact,
+                (__Usual)_flist,
                 _srcnum,
                 aTemArr
             };

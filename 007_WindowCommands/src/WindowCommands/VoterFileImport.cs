@@ -179,7 +179,7 @@ using RT = XSharp.RT.Functions;
                     }
                     oDCFxChecked.Buffer = RT.Str2((double)++nRecords, 7);
                 }
-                RT.FSeek((IntPtr)Functions.pIMPORT, 0, 0);
+                XSharp.Core.Functions.FSeek((IntPtr)Functions.pIMPORT, 0, 0);
                 cRecord = "";
                 if (cLineTerm == "\r\n")
                 {
@@ -201,7 +201,7 @@ using RT = XSharp.RT.Functions;
                 {
                     if (Core.Upper((string)aInputFlds[1]) == "LNAME")
                     {
-                        RT.FSeek((IntPtr)Functions.pIMPORT, 0, 0);
+                        XSharp.Core.Functions.FSeek((IntPtr)Functions.pIMPORT, 0, 0);
                     }
                     else
                     {

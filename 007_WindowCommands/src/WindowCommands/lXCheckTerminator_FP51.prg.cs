@@ -55,7 +55,7 @@ namespace WindowCommands
                 }
             }
         }
-        XSharp.RT.Functions.FSeek((IntPtr)pHandle, 0);
+        XSharp.Core.Functions.FSeek((IntPtr)pHandle, 0);
         return x;
     }
 
@@ -90,7 +90,7 @@ namespace WindowCommands
             if (ret == 1)
             {
                 x = Space(0);
-                XSharp.RT.Functions.FSeek((IntPtr)pHandle, ol, FS_RELATIVE);
+                XSharp.Core.Functions.FSeek((IntPtr)pHandle, ol, FS_RELATIVE);
             }
             else
             {
@@ -105,7 +105,7 @@ namespace WindowCommands
                     off -= 1;
                 }
                 x = SubStr3(x, 1, ret - 1);
-                XSharp.RT.Functions.FSeek((IntPtr)pHandle, -(long)off, FS_RELATIVE);
+                XSharp.Core.Functions.FSeek((IntPtr)pHandle, -(long)off, FS_RELATIVE);
             }
         }
 
