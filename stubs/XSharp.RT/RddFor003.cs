@@ -1,0 +1,15 @@
+// Stand-in for the X# runtime: the functions part 003 (AppGlobals) calls that the other runtime
+// files lack (WorkDir), written from 003's callers.
+
+namespace XSharp.Core
+{
+    public static partial class Functions
+    {
+        /// <summary>The folder of the running program, as the program writes paths, with a closing backslash.</summary>
+        public static string WorkDir()
+        {
+            string cDir = XSharp.Internal.PathMap.ToProgram(System.AppDomain.CurrentDomain.BaseDirectory);
+            return cDir.EndsWith("\\") ? cDir : cDir + "\\";
+        }
+    }
+}
