@@ -210,7 +210,7 @@ public partial class MainShellWindow : XShellWindow
         return global::XSharp.__Usual._NIL;
     }
     [ClipperCallingConvention(new string[] { "oSender", "cMessage" })]
-    public override __Usual BroadcastMessage(params __Usual[] i)
+    public virtual __Usual BroadcastMessage(params __Usual[] i)
     {
         __Usual oSender;
         __Usual cMessage;
