@@ -1,5 +1,6 @@
 using VO;
 using XSharp;
+using ZipCodes;
 
 public partial class MainShellWindow : XShellWindow
 {

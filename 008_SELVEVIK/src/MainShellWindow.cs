@@ -1,6 +1,7 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
+using ZipCodes;
 
 public partial class MainShellWindow
 {

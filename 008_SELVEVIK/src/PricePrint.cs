@@ -161,7 +161,7 @@ public class PricePrint : XPrintBase
             this.FcSay( nLineNo,5, "One-Time Initial Setup" , __Usual._NIL, 1, true, false, 35 )  ;
             this.FnSay( nLineNo,62, fLowAnn, "9,999",3,true, false, 35)  ;
             this.AddLine(1) ;
-            nLineNo = (int)this.FMleSay(nLineNo, 8, "Includes three log-in accounts.  Additional licenses are $"+LTrim(Str2(fLicFee,3))+".", ((XPrintClass)this).nMaxUnt, 1, false, true, 34) ;
+            nLineNo = (int)this.FMleSay(nLineNo, 8, "Includes three log-in accounts.  Additional licenses are $"+LTrim(Str2(fLicFee,3))+".", this.nMaxUnt, 1, false, true, 34) ;
 
              this.DrawBox(line1, nBegCol, nLineNo, nEndCol, 1) ;
              this.AddLine(1) ;
@@ -171,7 +171,7 @@ public class PricePrint : XPrintBase
             this.FcSay( nLineNo,57, "Coverage thru "+Str2(Year(Today()),4) , __Usual._NIL, 2, false, false, 34)  ;
             this.FcSay( nLineNo,77, "Coverage thru "+Str2(Year(Today())+1,4) , __Usual._NIL, 2, false, false, 34)  ;
             this.AddLine(2) ;
-            nLineNo = (int)this.FMleSay(nLineNo, 8, "Renewable yearly.  The current annual fee is $"+LTrim(Str2(fLowHost,4))+".", ((XPrintClass)this).nMaxUnt, 1, false, true, 34) ;
+            nLineNo = (int)this.FMleSay(nLineNo, 8, "Renewable yearly.  The current annual fee is $"+LTrim(Str2(fLowHost,4))+".", this.nMaxUnt, 1, false, true, 34) ;
 
             // Here the offset is one line, not two, because the hosting text follows AddLine(2)
             // rather than AddLine(1).
@@ -191,7 +191,7 @@ public class PricePrint : XPrintBase
             this.AddLine(2) ;
 
             // The offer ends 14 days from today, but never later than the 60-day validity window.
-            this.FcSay( ((XPrintClass)this).nMaxLin-4 , nEndCol , "* Prices effective until "+ZipCodes.Functions.XDateSpell((__Date)Min(Today()+14, ZipCodes.Functions.GLOdPROGDATE+60), true, true) +" *" , __Usual._NIL, 2, true, false, 35) ;
+            this.FcSay( this.nMaxLin-4 , nEndCol , "* Prices effective until "+ZipCodes.Functions.XDateSpell((__Date)Min(Today()+14, ZipCodes.Functions.GLOdPROGDATE+60), true, true) +" *" , __Usual._NIL, 2, true, false, 35) ;
 
         }
         else
@@ -203,9 +203,9 @@ public class PricePrint : XPrintBase
             this.FcSay( nLineNo,5, "Update your demo program or visit our website for current pricing." , __Usual._NIL, 1, false, true, 42 )  ;
         }
 
-        this.FcSay( ((XPrintClass)this).nMaxLin-6,5, "Tordanix LLC" , __Usual._NIL, 1, true, false, 35 )  ;
-        this.FcSay( ((XPrintClass)this).nMaxLin-5,5, "(555)555-0100" , __Usual._NIL, 1, false, false, 34 )  ;
-        this.FcSay( ((XPrintClass)this).nMaxLin-4,5, "sales@vendor.example" , __Usual._NIL, 1, false, false, 34 )  ;
+        this.FcSay( this.nMaxLin-6,5, "Tordanix LLC" , __Usual._NIL, 1, true, false, 35 )  ;
+        this.FcSay( this.nMaxLin-5,5, "(555)555-0100" , __Usual._NIL, 1, false, false, 34 )  ;
+        this.FcSay( this.nMaxLin-4,5, "sales@vendor.example" , __Usual._NIL, 1, false, false, 34 )  ;
 
         this.PageFooter("Tordanix Prices") ;
 
