@@ -372,7 +372,7 @@ public partial class MainShellWindow : XShellWindow
 		if (!ZipCodes.Functions.XBranchSingle())
 		{
 			SysBranWindow oDlg;
-			oDlg = new SysBranWindow(oParent); oDlg.Show();
+			oDlg = new SysBranWindow(new __Usual(oParent)); oDlg.Show();
 			// The dialog is destroyed right after Show returns; the reference is dropped only when
 			// no garbage collection is running.
 			oDlg.Destroy();
@@ -403,7 +403,7 @@ public partial class MainShellWindow : XShellWindow
 			// Check the state still
 			ZipCodes.Functions.GLOlDEMO = true;
 			StateChangeDiag oDlg;
-			oDlg = new StateChangeDiag(oParent, true); oDlg.Show();
+			oDlg = new StateChangeDiag(new __Usual(oParent), true); oDlg.Show();
 			// Same cleanup as the selector dialog above.
 			oDlg.Destroy();
 			if (!XSharp.RT.Functions.InCollect())
