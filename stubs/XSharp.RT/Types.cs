@@ -168,6 +168,11 @@ namespace XSharp
         public static implicit operator double(__Float f) => f._v;
         public static implicit operator __Float(double d) => new __Float(d);
         public static implicit operator __Float(int d) => new __Float(d, -1, 0);
+        public static implicit operator __Float(uint d) => new __Float(d, -1, 0);
+        public static implicit operator __Float(short d) => new __Float(d, -1, 0);
+        public static implicit operator __Float(ushort d) => new __Float(d, -1, 0);
+        public static implicit operator __Float(byte d) => new __Float(d, -1, 0);
+        public static implicit operator __Float(sbyte d) => new __Float(d, -1, 0);
         public static explicit operator int(__Float f) => (int)f._v;
         public static explicit operator long(__Float f) => (long)f._v;
         public static explicit operator uint(__Float f) => (uint)f._v;

@@ -3,15 +3,15 @@ using XSharp;
 
 internal static class PersonFields
 {
-    internal static readonly __Symbol ClientKey = new __Symbol("CLIENTKEY");
-    internal static readonly __Symbol ClientNumber = new __Symbol("CLIENTNUMBER");
-    internal static readonly __Symbol Description = new __Symbol("DESCRIPTION");
-    internal static readonly __Symbol Fax = new __Symbol("FAX");
+    internal static readonly __Symbol ClientKey = new __Symbol("FKEY");
+    internal static readonly __Symbol ClientNumber = new __Symbol("FANO");
+    internal static readonly __Symbol Description = new __Symbol("DESC");
+    internal static readonly __Symbol Fax = new __Symbol("FFAX");
     internal static readonly __Symbol MatchCode = new __Symbol("MATCHCODE");
     internal static readonly __Symbol MergeKey = new __Symbol("MERGEKEY");
-    internal static readonly __Symbol Phone1 = new __Symbol("PHONE1");
-    internal static readonly __Symbol Phone2 = new __Symbol("PHONE2");
-    internal static readonly __Symbol Phone3 = new __Symbol("PHONE3");
+    internal static readonly __Symbol Phone1 = new __Symbol("FT1");
+    internal static readonly __Symbol Phone2 = new __Symbol("FT2");
+    internal static readonly __Symbol Phone3 = new __Symbol("FT3");
     internal static readonly __Symbol _amount = new __Symbol("AMOUNT");
     internal static readonly __Symbol _check = new __Symbol("CHECK");
     internal static readonly __Symbol _company = new __Symbol("COMPANY");

@@ -958,7 +958,9 @@ namespace ZipCodes
                     {
                         if (GLOaPUDEF != null && ALen(GLOaPUDEF) >= nCnt)
                         {
-                            AAdd(aStruct, new __Array(new __Usual[] { "UDEF" + NTrim(nCnt), GLOaPUDEF[(int)nCnt - 1, 2], GLOaPUDEF[(int)nCnt - 1, 3], GLOaPUDEF[(int)nCnt - 1, 4] }));
+                            // The merge writes every field as text (XUseFile:GetAsString of the
+                            // user-defined type), so the field is character, as long as that text.
+                            AAdd(aStruct, new __Array(new __Usual[] { "UDEF" + NTrim(nCnt), "C", GLOaPUDEF[(int)nCnt - 1, 3], 0 }));
                         }
                         else
                         {
