@@ -213,7 +213,7 @@ public partial class StateChangeDiag : XDialogWindow
                 // The client's zip is found in the old state's demo list, but that position is
                 // used to index the new state's list. This relies on both lists keeping their rows
                 // in the same order. A zip that is not found falls back to row 2.
-                count = (int)XSharp.RT.Functions.AScan(cOldDemoCity, (__Usual)(object)new CodeBlock(new OneArgDelegate<__Usual, __Usual>(keyFilter.MatchesFirstKey), " {|x| X[1] == cZip }"));
+                count = (int)XSharp.RT.Functions.AScan(cOldDemoCity, __Usual.FromObject(new CodeBlock(new OneArgDelegate<__Usual, __Usual>(keyFilter.MatchesFirstKey), " {|x| X[1] == cZip }")));
                 if (count == 0)
                 {
                     count = 2;
@@ -237,7 +237,7 @@ public partial class StateChangeDiag : XDialogWindow
                     // equal to cEndor.
                     if (!XSharp.RT.Functions.Empty(keyFilter.cZip))
                     {
-                        count = (int)XSharp.RT.Functions.AScan(cOldDemoCity, (__Usual)(object)new CodeBlock(new OneArgDelegate<__Usual, __Usual>(keyFilter.MatchesSecondKey), " {|x| X[1] == cZip }"));
+                        count = (int)XSharp.RT.Functions.AScan(cOldDemoCity, __Usual.FromObject(new CodeBlock(new OneArgDelegate<__Usual, __Usual>(keyFilter.MatchesSecondKey), " {|x| X[1] == cZip }")));
                         if (count == 0)
                         {
                             count = 1;

@@ -370,16 +370,16 @@ public class XSepCity
             // A two-letter token is first looked up in the first column of the state list. Any
             // other token, or a two-letter token with no match, is looked up in the second column.
             // Both lookups compare in upper case.
-            StateMatchIndex = XSharp.Core.Functions.SLen(cString) != 2u ? 0u : XSharp.RT.Functions.AScan(aStates, (XSharp.__Usual)(object)new CodeBlock(new OneArgDelegate<XSharp.__Usual, XSharp.__Usual>(x =>
+            StateMatchIndex = XSharp.Core.Functions.SLen(cString) != 2u ? 0u : XSharp.RT.Functions.AScan(aStates, XSharp.__Usual.FromObject(new CodeBlock(new OneArgDelegate<XSharp.__Usual, XSharp.__Usual>(x =>
             {
                 return (XSharp.__Usual)(((XSharp.IIndexer)x)[0] == (XSharp.__Usual)XSharp.Core.Functions.Upper(cString));
-            }), " { |x| x[1] == Upper( cString) }"));
+            }), " { |x| x[1] == Upper( cString) }")));
             if (StateMatchIndex == 0u)
             {
-                StateMatchIndex = XSharp.RT.Functions.AScan(aStates, (XSharp.__Usual)(object)new CodeBlock(new OneArgDelegate<XSharp.__Usual, XSharp.__Usual>(x =>
+                StateMatchIndex = XSharp.RT.Functions.AScan(aStates, XSharp.__Usual.FromObject(new CodeBlock(new OneArgDelegate<XSharp.__Usual, XSharp.__Usual>(x =>
                 {
                     return (XSharp.__Usual)(((XSharp.IIndexer)x)[1] == (XSharp.__Usual)XSharp.Core.Functions.Upper(cString));
-                }), " { |x| x[2] == Upper( cString) }"));
+                }), " { |x| x[2] == Upper( cString) }")));
             }
             if (StateMatchIndex != 0u)
             {

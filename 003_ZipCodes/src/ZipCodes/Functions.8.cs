@@ -113,7 +113,7 @@ public static partial class Functions {
                 xDesc = (string)CommitteeCodeFile.FIELDGET(FieldNames._facct);
                 // AScan returns a 1-based position, or 0 when no built-in entry has this
                 // two-character code in its first column.
-                nTemIdx = AScan(aTemArr, (__Usual)(object)new CodeBlock(new OneArgDelegate<__Usual, __Usual>(x => x[0] == cTemCode), " {|x| x[1] = cTemCode}"));
+                nTemIdx = AScan(aTemArr, __Usual.FromObject(new CodeBlock(new OneArgDelegate<__Usual, __Usual>(x => x[0] == cTemCode), " {|x| x[1] = cTemCode}")));
                 // A stored code that matches no listed entry is deleted. Instr tests whether its
                 // first argument occurs inside the second, so the receipt codes are built only
                 // when cExpCont is a substring of "BC", and the disbursement codes only when it is

@@ -24,7 +24,7 @@ namespace solreTor.bBrowser
 
 	~bDragDropManager( ) {
         int 	iClient ;
-		if (!RT.Empty( (__Usual)(object)(this.oClientList) ))
+		if (!RT.Empty( __Usual.FromObject((this.oClientList)) ))
 		{
 			iClient = this.oClientList.Count;
 			// Walks backwards because UnregisterClient deletes by position. Removing from the end
@@ -52,11 +52,11 @@ namespace solreTor.bBrowser
 		{
 			// For a control, the WPARAM carries the control's ID in the low word and
 			// CTLCODE_BROWSE in the high word, as a WM_COMMAND notification would.
-			oDragEvent = new bCellDragEvent( new __Usual[] { RT.__InternalSend( (__Usual)(object)oClient.CommandOwner, "Handle", new __Usual[0] ),
+			oDragEvent = new bCellDragEvent( new __Usual[] { RT.__InternalSend( __Usual.FromObject(oClient.CommandOwner), "Handle", new __Usual[0] ),
 										  (__Usual)WM_COMMAND,
 										  (__Usual)Win32.MAKEWPARAM( (ushort)RT.IVarGet( oClient.Window, "ControlID" ),
 													 CTLCODE_BROWSE ),
-										  (__Usual)(int)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
+										  (__Usual)(int)RT.__InternalSend( __Usual.FromObject(oClient.Window), "Handle", new __Usual[0] ),
 										  __Usual._NIL,
 										  (__Usual)iMode,
 										  (__Usual)hDragOwner,
@@ -65,17 +65,17 @@ namespace solreTor.bBrowser
 		else
 		{
 			// Windows that are not controls have no ControlID, so the low word is 0.
-			oDragEvent = new bCellDragEvent( new __Usual[] { RT.__InternalSend( (__Usual)(object)oClient.CommandOwner, "Handle", new __Usual[0] ),
+			oDragEvent = new bCellDragEvent( new __Usual[] { RT.__InternalSend( __Usual.FromObject(oClient.CommandOwner), "Handle", new __Usual[0] ),
 										  (__Usual)WM_COMMAND,
 										  (__Usual)Win32.MAKEWPARAM( (ushort)0,
 													 CTLCODE_BROWSE ),
-										  (__Usual)(int)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
+										  (__Usual)(int)RT.__InternalSend( __Usual.FromObject(oClient.Window), "Handle", new __Usual[0] ),
 										  __Usual._NIL,
 										  (__Usual)iMode,
 										  (__Usual)hDragOwner,
 										  (__Usual)hDragData } );
 		}
-		ualuRetVal = RT.__InternalSend( (__Usual)(object)oClient.CommandOwner, "CellDragDrop", new __Usual[] { (__Usual)(object)oDragEvent } );
+		ualuRetVal = RT.__InternalSend( __Usual.FromObject(oClient.CommandOwner), "CellDragDrop", new __Usual[] { __Usual.FromObject(oDragEvent) } );
 		if (RT.IsLogic( ualuRetVal ))
 			lRetVal = (bool)ualuRetVal;
 		return lRetVal;
@@ -94,7 +94,7 @@ namespace solreTor.bBrowser
 					oDragDropClient = (bDragDropClient)GetClientFromWindow( __Usual.ToObject( RT.IVarGet( __Usual.ToObject( oEvent ), "Window" ) ) );
 					// Only registered clients whose DragDropMode has bit 2 set are served. Any
 					// other window gets the default result of 0.
-					if (!RT.Empty( (__Usual)(object)(oDragDropClient) ))
+					if (!RT.Empty( __Usual.FromObject((oDragDropClient)) ))
 						if ((oDragDropClient.DragDropMode & 2u) != 0u)
 							if (Win32.IsClipboardFormatAvailable( (uint)RT.IVarGet( __Usual.ToObject( oEvent ), "WParam" ) ) && Win32.OpenClipboard( Win32.GetDesktopWindow() ))
 							{
@@ -116,7 +116,7 @@ namespace solreTor.bBrowser
 				case 4869u:
 					iRetVal = 0;
 					oDragDropClient = (bDragDropClient)GetClientFromWindow( __Usual.ToObject( RT.IVarGet( __Usual.ToObject( oEvent ), "Window" ) ) );
-					if (!RT.Empty( (__Usual)(object)(oDragDropClient) ))
+					if (!RT.Empty( __Usual.FromObject((oDragDropClient)) ))
 						if ((oDragDropClient.DragDropMode & 2u) != 0u)
 							if (Win32.IsClipboardFormatAvailable( (uint)RT.IVarGet( __Usual.ToObject( oEvent ), "WParam" ) ) && Win32.OpenClipboard( Win32.GetDesktopWindow() ))
 							{
@@ -132,7 +132,7 @@ namespace solreTor.bBrowser
 				case 4865u:
 					iRetVal = 0;
 					oDragDropClient = (bDragDropClient)GetClientFromWindow( __Usual.ToObject( RT.IVarGet( __Usual.ToObject( oEvent ), "Window" ) ) );
-					if (!RT.Empty( (__Usual)(object)(oDragDropClient) ))
+					if (!RT.Empty( __Usual.FromObject((oDragDropClient)) ))
 						if ((oDragDropClient.DragDropMode & 2u) != 0u)
 							if (Win32.IsClipboardFormatAvailable( (uint)RT.IVarGet( __Usual.ToObject( oEvent ), "WParam" ) ) && Win32.OpenClipboard( Win32.GetDesktopWindow() ))
 							{
@@ -148,7 +148,7 @@ namespace solreTor.bBrowser
 				case 4866u:
 					iRetVal = 1;
 					oDragDropClient = (bDragDropClient)GetClientFromWindow( __Usual.ToObject( RT.IVarGet( __Usual.ToObject( oEvent ), "Window" ) ) );
-					if (!RT.Empty( (__Usual)(object)(oDragDropClient) ))
+					if (!RT.Empty( __Usual.FromObject((oDragDropClient)) ))
 						if ((oDragDropClient.DragDropMode & 2u) != 0u)
 							if (Win32.IsClipboardFormatAvailable( (uint)RT.IVarGet( __Usual.ToObject( oEvent ), "WParam" ) ) && Win32.OpenClipboard( Win32.GetDesktopWindow() ))
 							{
@@ -191,12 +191,12 @@ namespace solreTor.bBrowser
         int 	i	 = this.oClientList.GetPos( oClient ) ;
 		// GetPos returns 0 when the client is not yet in the list; only then is it added.
 		if (i == 0)
-			lRetVal = (bool)this.oClientList.Add( new __Usual[] { (__Usual)(object)oClient } );
+			lRetVal = (bool)this.oClientList.Add( new __Usual[] { __Usual.FromObject(oClient) } );
 		else if (i > 0)
 		{
 			// An already listed client is first unhooked from the event handler, so registering it
 			// again does not install the handler twice.
-			welveDor.Functions.bUnregisterByEventHandler( oClient.Window, (__Usual)(object)this );
+			welveDor.Functions.bUnregisterByEventHandler( oClient.Window, __Usual.FromObject(this) );
 			lRetVal = true;
 		}
 		// If Add fails, nothing is hooked and false is returned.
@@ -206,10 +206,10 @@ namespace solreTor.bBrowser
 			// File dropping on the window follows bit 2 of DragDropMode, and is switched off when
 			// that bit is clear.
 			if ((oClient.DragDropMode & 2u) != 0u)
-				GUI.DragAcceptFiles( (void*)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
+				GUI.DragAcceptFiles( (void*)RT.__InternalSend( __Usual.FromObject(oClient.Window), "Handle", new __Usual[0] ),
 								 true );
 			else
-				GUI.DragAcceptFiles( (void*)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
+				GUI.DragAcceptFiles( (void*)RT.__InternalSend( __Usual.FromObject(oClient.Window), "Handle", new __Usual[0] ),
 								 false );
 		}
 		return lRetVal;
@@ -223,8 +223,8 @@ namespace solreTor.bBrowser
 			// A client without a window skips the window calls but is still removed from the list.
 			if (!RT.Empty( __Usual.FromObject(oClient.Window) ))
 			{
-				welveDor.Functions.bUnregisterByEventHandler( oClient.Window, (__Usual)(object)this );
-				GUI.DragAcceptFiles( (void*)RT.__InternalSend( (__Usual)(object)oClient.Window, "Handle", new __Usual[0] ),
+				welveDor.Functions.bUnregisterByEventHandler( oClient.Window, __Usual.FromObject(this) );
+				GUI.DragAcceptFiles( (void*)RT.__InternalSend( __Usual.FromObject(oClient.Window), "Handle", new __Usual[0] ),
 								 false );
 			}
 			lRetVal = this.oClientList.Delete( (__Usual)(i) );
@@ -339,7 +339,7 @@ public class bCellEditEvent : ControlEvent {
 	}}
 	public virtual __Usual EditCell {	get
 	{
-		 __Usual ualuRetVal	 = (__Usual)(object)( this.oEditCell ) ;
+		 __Usual ualuRetVal	 = __Usual.FromObject(( this.oEditCell )) ;
 		return(ualuRetVal);
 	}}
 	/// <summary>
@@ -477,7 +477,7 @@ public class bCellToolTipEvent : ControlEvent {
 	}}
 	public virtual __Usual Cell {	get
 	{
-		 __Usual ualuRetVal	 = (__Usual)(object)( this.oCell ) ;
+		 __Usual ualuRetVal	 = __Usual.FromObject(( this.oCell )) ;
 		return(ualuRetVal);
 	}}
 	public virtual bBrowserColumn Column {	get
@@ -486,7 +486,7 @@ public class bCellToolTipEvent : ControlEvent {
 	}}
 	public virtual __Usual Position {	get
 	{
-		 __Usual ualuRetVal	 = (__Usual)(object)( this.oPosition ) ;
+		 __Usual ualuRetVal	 = __Usual.FromObject(( this.oPosition )) ;
 		return(ualuRetVal);
 	}}
 	public virtual bRecordGroupLevel RecordGroupLevel {	get

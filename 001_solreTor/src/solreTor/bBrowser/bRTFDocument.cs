@@ -337,7 +337,7 @@ public virtual unsafe __Usual Destroy([System.Runtime.CompilerServices.CompilerG
                 }
 
 			}
-            return (__Usual) (object) null;
+            return __Usual.FromObject(null);
 
          }
 

@@ -396,7 +396,7 @@ namespace solreTor.bBrowser
                     (__Usual)Handle(),
                     __Usual._NIL,
                     (__Usual)oColumn);
-                xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterClick", (__Usual)(object)oEvent);
+                xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterClick", __Usual.FromObject(oEvent));
                 if (XSharp.RT.Functions.IsLogic(xRetVal) && (bool)xRetVal)
                 {
                     lRetVal = true;
@@ -424,7 +424,7 @@ namespace solreTor.bBrowser
                     (__Usual)Handle(),
                     __Usual._NIL,
                     (__Usual)oColumn);
-                xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterDoubleClick", (__Usual)(object)oEvent);
+                xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterDoubleClick", __Usual.FromObject(oEvent));
                 if (XSharp.RT.Functions.IsLogic(xRetVal) && (bool)xRetVal)
                 {
                     lRetVal = true;
