@@ -2,11 +2,62 @@
 // XFedPartySLE on TabForm2/Tab2Name, XMonthSLE and XElecTypeSLE on TxRepWindow), worked
 // out from their callers: each is an XArraySLE whose RefArray holds { code, description } pairs;
 // Value is the code of the entry shown (FECForm1Print writes it to the FEC file, TxRepWindow hands
-// it to TxRepPrint), Buffer the text shown. XCodeListSLE itself stands in 003 (XFieldControls006.cs).
+// it to TxRepPrint), Buffer the text shown.
 using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
+
+/// <summary>XArraySLE whose Value is the code (RefArray[n][1]) of the entry shown.</summary>
+public class XCodeListSLE : XArraySLE
+{
+    [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+    public XCodeListSLE(params __Usual[] args) : base(args) { }
+
+    public override __Usual Value
+    {
+        get
+        {
+            int n = (int)ArrayIdx;
+            if (n > 0 && n <= (int)RT.ALen(aRefArray) && RT.IsArray(aRefArray[n - 1]))
+            {
+                return ((__Array)aRefArray[n - 1])[0];
+            }
+            return Core.AllTrim((string)TextValue);
+        }
+        set
+        {
+            string cCode = Core.AllTrim(RT.AsString(value));
+            for (int n = 1; n <= (int)RT.ALen(aRefArray); n++)
+            {
+                if (RT.IsArray(aRefArray[n - 1]) && Core.AllTrim(RT.AsString(((__Array)aRefArray[n - 1])[0])) == cCode)
+                {
+                    ArrayIdx = n;
+                    return;
+                }
+            }
+            TextValue = cCode;
+        }
+    }
+
+    /// <summary>Takes { description, code } pairs, as the windows' Fill methods return them.</summary>
+    [ClipperCallingConvention(new string[] { "aPairs" })]
+    public virtual __Usual FillUsing(params __Usual[] args)
+    {
+        __Array aPairs = args != null && args.Length > 0 && RT.IsArray(args[0]) ? (__Array)args[0] : new __Array(new __Usual[0]);
+        __Array aNames = new __Array(new __Usual[0]);
+        __Array aRefs = new __Array(new __Usual[0]);
+        for (int n = 1; n <= (int)RT.ALen(aPairs); n++)
+        {
+            __Array aPair = (__Array)aPairs[n - 1];
+            aNames.Add(aPair[0]);
+            aRefs.Add(new __Array(new __Usual[] { aPair[1], aPair[0] }));
+        }
+        TheArray = aNames;
+        RefArray = aRefs;
+        return __Usual._NIL;
+    }
+}
 
 /// <summary>Relationship of an affiliated or connected organisation (TabForm3, TabForm4).</summary>
 public class XRelationshipSLE : XCodeListSLE
