@@ -159,7 +159,7 @@ public class AKRepPrint : StateRepPrint
                 }
                 // A new page starts when fewer than five lines are left, which keeps a three- or
                 // four-line entry together.
-                if (nLineNo > ((XPrintClass)this).nMaxLin - 5)
+                if (nLineNo > this.nMaxLin - 5)
                 {
                     PageHeader("Campaign Income");
                     PostPageheader("C");
@@ -257,7 +257,7 @@ public class AKRepPrint : StateRepPrint
                     FcSay(nLineNo, nBegCol, "** Interrupted **", __Usual._NIL, 1, true, false, 22);
                     return lSomethingPrinted;
                 }
-                if (nLineNo > ((XPrintClass)this).nMaxLin - 5)
+                if (nLineNo > this.nMaxLin - 5)
                 {
                     PageHeader("Campaign Expenses");
                     PostPageheader("D");

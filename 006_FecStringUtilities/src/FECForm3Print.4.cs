@@ -97,7 +97,7 @@ public partial class FECForm3Print : FECPrintBase
 		{
 			nCB = 78;
 			nDo = 92;
-			nIf = ((XPrintClass)this).nMaxUnt;
+			nIf = this.nMaxUnt;
 			FcSay(nLineNo, 48, "DETAILED SUMMARY PAGE", __Usual._NIL, 3, true, false, 45);
 			AddLine(1);
 			FcSay(nLineNo, 48, "of Receipts and Disbursements", __Usual._NIL, 3, false, false, 44);

@@ -114,7 +114,7 @@ public class FECForm6Print : FECPrintBase
         Declarations.GoTop();
         while ((bool)!Declarations.EoF)
         {
-            if (nLineNo > ((XPrintClass)this).nMaxLin - 3)
+            if (nLineNo > this.nMaxLin - 3)
             {
                 PageHeader();
                 PostPageHeader();
@@ -125,7 +125,7 @@ public class FECForm6Print : FECPrintBase
             FcSay(nLineNo, 63, Declarations.FIELDGET(FormSymbols._rptform), __Usual._NIL, 1, false, false, 2);
             FcSay(nLineNo, 70, Declarations.FIELDGET(FormSymbols._election), __Usual._NIL, 1, false, false, 2);
             FcSay(nLineNo, 77, Rt.DToC((__Date)Declarations.FIELDGET(FormSymbols._itemdate)), __Usual._NIL, 1, false, false, 2);
-            FcSay(nLineNo, ((XPrintClass)this).nMaxUnt, Fp1.NtoC((__Float)Declarations.FIELDGET(FormSymbols._amount), 10, 2), __Usual._NIL, 2, false, false, 2);
+            FcSay(nLineNo, this.nMaxUnt, Fp1.NtoC((__Float)Declarations.FIELDGET(FormSymbols._amount), 10, 2), __Usual._NIL, 2, false, false, 2);
             if (__Usual.__InexactNotEquals(Declarations.FIELDGET(FormSymbols._type), "M "))
             {
                 nIndX = (__Float)((__Usual)nIndX + Declarations.FIELDGET(FormSymbols._amount));
@@ -134,13 +134,13 @@ public class FECForm6Print : FECPrintBase
             Declarations.Skip(1);
         }
         AddLine(1);
-        if (nLineNo > ((XPrintClass)this).nMaxLin - 3)
+        if (nLineNo > this.nMaxLin - 3)
         {
             PageHeader();
             PostPageHeader();
         }
         FcSay(nLineNo, 63, "Total", __Usual._NIL, 1, true, false, 2);
-        FcSay(nLineNo, ((XPrintClass)this).nMaxUnt, Fp1.NtoC(nIndX, 10, 2), __Usual._NIL, 2, true, false, 2);
+        FcSay(nLineNo, this.nMaxUnt, Fp1.NtoC(nIndX, 10, 2), __Usual._NIL, 2, true, false, 2);
         FECTitleBot(cFECFileName);
         return __Usual._NIL;
     }
@@ -186,7 +186,7 @@ public class FECForm6Print : FECPrintBase
         FcSay(nLineNo, 63, "Line #", __Usual._NIL, 1, true, false, 2);
         FcSay(nLineNo, 70, "Election", __Usual._NIL, 1, true, false, 2);
         FcSay(nLineNo, 79, "Date", __Usual._NIL, 1, true, false, 2);
-        FcSay(nLineNo, ((XPrintClass)this).nMaxUnt, "Amount", __Usual._NIL, 2, true, false, 2);
+        FcSay(nLineNo, this.nMaxUnt, "Amount", __Usual._NIL, 2, true, false, 2);
         AddLine(1);
         Midline(1);
         return __Usual._NIL;

@@ -876,7 +876,7 @@ public class FLRepPrint : StateRepPrint
 
             // A new page starts when a four-line entry would not fit above the last two printable
             // lines.
-            if (nLineNo + 4 > ((XPrintClass)this).nMaxLin - 2)
+            if (nLineNo + 4 > this.nMaxLin - 2)
             {
                 PageHeader(cCat);
             }

@@ -29,7 +29,7 @@ public partial class NYRepPrint : StateRepPrint
         // advanced, and per-page totals and counts cleared. The two pages here carry no per-page
         // detail totals, so the counters are reset rather than added to.
         NewPage();
-        DrawBox(1, 2, ((XPrintClass)this).nMaxLin, ((XPrintClass)this).nMaxUnt, 0.5);
+        DrawBox(1, 2, this.nMaxLin, this.nMaxUnt, 0.5);
         nLineNo = 2;
         nPage = checked(nPage + 1);
         nPageNo = checked(nPageNo + 1);
@@ -137,7 +137,7 @@ public partial class NYRepPrint : StateRepPrint
         // 300.00 give a line 5 of 1,700.00 and a line 7 of 1,400.00.
         FcSayPix(fLineNo, 92, Functions.Transform(checked(nAmtFwd + A_Total + EToP_Total - FToQ_Total), "999,999,999.99"), Nil, 2, false, false, 22);
         NewPage();
-        DrawBox(1, 2, ((XPrintClass)this).nMaxLin, ((XPrintClass)this).nMaxUnt, 0.5);
+        DrawBox(1, 2, this.nMaxLin, this.nMaxUnt, 0.5);
         nLineNo = 2;
         nPage = checked(nPage + 1);
         nPageNo = checked(nPageNo + 1);

@@ -260,7 +260,7 @@ public partial class OHRepPrint : StateRepPrint
 			}
 			// Totals are placed at a fixed distance above the bottom margin. They use the running
 			// totals nLPayments and nDebtsBy, not the per-debt sums computed in this loop.
-			nLineNo = ((XPrintClass)this).nMaxLin - 6;
+			nLineNo = this.nMaxLin - 6;
 			FcSay(nLineNo, nBegCol, "Total payments this period:", __Usual._NIL, 1, false, false, 34);
 			FnSay(nLineNo, 35, nLPayments, "$999,999,999.99", 2, true, false, 22);
 			FcSay(nLineNo, 38, "(To Form No. 31-B)", __Usual._NIL, 1, false, false, 32);

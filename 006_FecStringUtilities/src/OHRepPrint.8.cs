@@ -66,7 +66,7 @@ public partial class OHRepPrint : StateRepPrint
 				return false;
 			// Six lines are kept free because each record takes three rows plus its box, and a
 			// page total line must still fit.
-			if (nLineNo > ((XPrintClass)this).nMaxLin - 6)
+			if (nLineNo > this.nMaxLin - 6)
 			{
 				AddLine(1);
 				FcSay(nLineNo, 55, "Total this Page:", __Usual._NIL, 1, true, false, 34);
@@ -184,10 +184,10 @@ public partial class OHRepPrint : StateRepPrint
 			AddLine(1);
 			// The outer box spans from the record's first row to its last. The inner boxes below
 			// draw the column dividers for each layout.
-			DrawBox(nRecord1, (uint)nBegCol, nLineNo, ((XPrintClass)this).nMaxUnt, 1U);
+			DrawBox(nRecord1, (uint)nBegCol, nLineNo, this.nMaxUnt, 1U);
 			if (__Usual.__InexactEquals(cCategory, "31A2"))
 			{
-				DrawBox(nRecord1, 71U, nRecord1 + 2, ((XPrintClass)this).nMaxUnt, 1U);
+				DrawBox(nRecord1, 71U, nRecord1 + 2, this.nMaxUnt, 1U);
 				DrawBox(nRecord1 + 2, 41U, nLineNo, 41U, 0.5);
 				DrawBox(nRecord1 + 4, 49U, nLineNo, 49U, 0.5);
 				DrawBox(nRecord1 + 2, 71U, nLineNo, 83U, 0.5);
@@ -201,7 +201,7 @@ public partial class OHRepPrint : StateRepPrint
 			}
 			else
 			{
-				DrawBox(nRecord1, 71U, nRecord1 + 2, ((XPrintClass)this).nMaxUnt, 1U);
+				DrawBox(nRecord1, 71U, nRecord1 + 2, this.nMaxUnt, 1U);
 				DrawBox(nRecord1 + 2, 41U, nLineNo, 83U, 0.5);
 				DrawBox(nRecord1 + 4, 41U, nLineNo, 49U, 0.5);
 				DrawBox(nRecord1 + 4, 71U, nLineNo, 83U, 0.5);
@@ -212,7 +212,7 @@ public partial class OHRepPrint : StateRepPrint
 		AddLine(1);
 		// Schedule 31G reserves ten lines so the affirmation and signature block fit on the same
 		// page as the totals. Other schedules need only three.
-		if (nLineNo > ((XPrintClass)this).nMaxLin - (__Usual.__InexactEquals(cCategory, "31G ") ? 10 : 3))
+		if (nLineNo > this.nMaxLin - (__Usual.__InexactEquals(cCategory, "31G ") ? 10 : 3))
 		{
 			FcSay(nLineNo, 55, "Total this Page:", __Usual._NIL, 1, true, false, 34);
 			FnSay(nLineNo, nRightCol, pContribs, "999,999,999.99", 2, true, false, 34);
@@ -235,8 +235,8 @@ public partial class OHRepPrint : StateRepPrint
 			FcSay(nLineNo, nBegCol, "__________________________________________________ " + RTrim(cTreasurer) + ", " + cTreasTitle, __Usual._NIL, 1, false, false, 32);
 			// The schedule total is printed at a fixed spot near the bottom of the page, below the
 			// signature, rather than at the current line.
-			FcSay(((XPrintClass)this).nMaxLin - 2, 55, "Total this Schedule:", __Usual._NIL, 1, true, false, 34);
-			FnSay(((XPrintClass)this).nMaxLin - 2, nRightCol, pCand, "999,999,999.99", 2, true, false, 34);
+			FcSay(this.nMaxLin - 2, 55, "Total this Schedule:", __Usual._NIL, 1, true, false, 34);
+			FnSay(this.nMaxLin - 2, nRightCol, pCand, "999,999,999.99", 2, true, false, 34);
 		}
 		else
 		{

@@ -347,7 +347,7 @@ while (!(bool) oDclxxx.EoF) {
 	PageHeader(filter.CategoryName);
 	while (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._rptform), filter.CategoryName) && !(bool) oDclxxx.EoF) {
 		// Starts a new page while fewer than 6 lines remain, because each entry takes three lines.
-		if (nLineNo > ((XPrintClass) this).nMaxLin - 6) {
+		if (nLineNo > this.nMaxLin - 6) {
 			PageHeader(filter.CategoryName);
 		}
 		Midline(0.5);
@@ -385,7 +385,7 @@ while (!(bool) oDclxxx.EoF) {
 
 	// Keeps the total lines off the bottom margin by starting a new page while fewer than 4 lines
 	// remain.
-	if (nLineNo > ((XPrintClass) this).nMaxLin - 4) {
+	if (nLineNo > this.nMaxLin - 4) {
 		PageHeader(filter.CategoryName);
 	}
 	if (nAscan != 0) {

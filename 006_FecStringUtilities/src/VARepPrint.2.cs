@@ -16,7 +16,7 @@ public partial class VARepPrint : StateRepPrint {
 		nLoansTo = 0;
 		// Loans start from the last loan balance entered on the parent window rather than from
 		// zero like the other totals.
-		nLoansBeg = oParentWD.LastLoanSLE.Buffer;
+		nLoansBeg = IVarGet(__Usual.ToObject(IVarGet(oParentWD, "LastLoanSLE")), "Buffer");
 		nLoansPaid = 0;
 		nSurplus = 0;
 		nDebtsBy = 0;
@@ -42,8 +42,8 @@ public partial class VARepPrint : StateRepPrint {
 		// Output name is the path, the trimmed registration number and the deadline date string;
 		// an amended filing then adds "A_" and the left-trimmed sequence, so a filing with
 		// sequence 2 ends in "A_2.TXT".
-		cOutFile = ZipCodes.Functions.GLOcDCLPPATH + ((string)oParentWD.EntitySLE.Buffer).Trim() + DeadLineDateStr();
-		if (oParentWD.AmendedCBX.Checked == true) cOutFile = cOutFile + "A_" + ((string)(Str2(oParentWD.SequenceSLE.Buffer, (uint)(3)))).TrimStart();
+		cOutFile = ZipCodes.Functions.GLOcDCLPPATH + ((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "EntitySLE")), "Buffer")).Trim() + DeadLineDateStr();
+		if (IVarGet(__Usual.ToObject(IVarGet(oParentWD, "AmendedCBX")), "Checked") == true) cOutFile = cOutFile + "A_" + ((string)(Str2(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "SequenceSLE")), "Buffer"), (uint)(3)))).TrimStart();
 		cOutFile = cOutFile + ".TXT";
 		pHandle = (void*)FCreate(cOutFile);
 		// When the search finds nothing, the output file has already been created, so it is closed
@@ -78,13 +78,13 @@ public partial class VARepPrint : StateRepPrint {
 		PageHeader("Cover Page");
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Registration Number:");
-		FcSay(nLineNo, 30, ((string)oParentWD.EntitySLE.Buffer).TrimEnd());
+		FcSay(nLineNo, 30, ((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "EntitySLE")), "Buffer")).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Committee:");
 		FcSay(nLineNo, 25, ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)).TrimEnd());
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Report Year:");
-		FcSay(nLineNo, 25, oParentWD.RptYearSLE.Buffer);
+		FcSay(nLineNo, 25, IVarGet(__Usual.ToObject(IVarGet(oParentWD, "RptYearSLE")), "Buffer"));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Filing Date:");
 		FcSay(nLineNo, 25, DToC(ZipCodes.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5));
@@ -111,16 +111,16 @@ public partial class VARepPrint : StateRepPrint {
 		FcSay(nLineNo, 25, ZipCodes.Functions.XFEC2StrName(((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)).TrimEnd(), 0, 0));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Security Code:");
-		FcSay(nLineNo, 25, Empty(oParentWD.PasswordSLE.Buffer) ? "* Missing *" : "* Entered *");
+		FcSay(nLineNo, 25, Empty(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "PasswordSLE")), "Buffer")) ? "* Missing *" : "* Entered *");
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Filing Type:");
-		FcSay(nLineNo, 25, oParentWD.AmendedCBX.Checked != true ? "Regular" :  "Amended");
+		FcSay(nLineNo, 25, IVarGet(__Usual.ToObject(IVarGet(oParentWD, "AmendedCBX")), "Checked") != true ? "Regular" :  "Amended");
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Amended Count:");
-		FcSay(nLineNo, 25, LTrim(Str2(oParentWD.SequenceSLE.Buffer, 3u)));
+		FcSay(nLineNo, 25, LTrim(Str2(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "SequenceSLE")), "Buffer"), 3u)));
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Final?");
-		FcSay(nLineNo, 25, oParentWD.FinalCBX.Checked != true ? "No" : "Yes");
+		FcSay(nLineNo, 25, IVarGet(__Usual.ToObject(IVarGet(oParentWD, "FinalCBX")), "Checked") != true ? "No" : "Yes");
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Report Type:");
 		// Same activity test as the #CERPTTYPE header field, so the printed cover page and the
@@ -128,7 +128,7 @@ public partial class VARepPrint : StateRepPrint {
 		FcSay(nLineNo, 25, nDisbTotal + nRcptTotal == 0 ? "No Activity" : "Activity");
 		AddLine(1);
 		FcSay(nLineNo, nBegCol, "Report Code:");
-		FcSay(nLineNo, 25, ((string)oParentWD.ReportCodeSLE.Buffer).TrimEnd());
+		FcSay(nLineNo, 25, ((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "ReportCodeSLE")), "Buffer")).TrimEnd());
 		AddLine(1);
 
 		// Cover Page output
@@ -136,9 +136,9 @@ public partial class VARepPrint : StateRepPrint {
 
 		FWrite((IntPtr)pHandle, "/*Header Section\r\n");
 		FWrite((IntPtr)pHandle, "#FILINGCODE=C\r\n");
-		FWrite((IntPtr)pHandle, "#REGNMBR=" + RTrim((string)oParentWD.EntitySLE.Buffer) + "\r\n");
+		FWrite((IntPtr)pHandle, "#REGNMBR=" + RTrim((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "EntitySLE")), "Buffer")) + "\r\n");
 		FWrite((IntPtr)pHandle, "#COMMITTEE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20brn)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#REPORTYEAR=" + oParentWD.RptYearSLE.Buffer + "\r\n");
+		FWrite((IntPtr)pHandle, "#REPORTYEAR=" + IVarGet(__Usual.ToObject(IVarGet(oParentWD, "RptYearSLE")), "Buffer") + "\r\n");
 		FWrite((IntPtr)pHandle, "#FILINGDATE=" + DToC(ZipCodes.Functions.XDateToday()) + Space(1) + SubStr3(Time24(), 1, 5) + "\r\n");
 		FWrite((IntPtr)pHandle, "#RPTSTARTDATE=" + DToC(dDate1) + "\r\n");
 		FWrite((IntPtr)pHandle, "#RPTENDDATE=" + DToC(dDate2) + "\r\n");
@@ -149,17 +149,17 @@ public partial class VARepPrint : StateRepPrint {
 		FWrite((IntPtr)pHandle, "#STATE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20st)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#ZIPCODE=" + RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20zip)) + "\r\n");
 		FWrite((IntPtr)pHandle, "#OFFICER=" + ZipCodes.Functions.XFEC2StrName(RTrim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._ftreas)), 0, 0) + "\r\n");
-		FWrite((IntPtr)pHandle, "#SECURITY_CODE=" + RTrim((string)oParentWD.PasswordSLE.Buffer) + "\r\n");
+		FWrite((IntPtr)pHandle, "#SECURITY_CODE=" + RTrim((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "PasswordSLE")), "Buffer")) + "\r\n");
 		// The version line is written inside comment markers and keeps only the text before the
 		// first dot of the version string.
 		FWrite((IntPtr)pHandle, "/*#VERSION=FILPAC - Version " + SubStr3(ZipCodes.Functions.GLOcVERSION, 1, At(".", ZipCodes.Functions.GLOcVERSION) - 1u) + "*/\r\n");
-		FWrite((IntPtr)pHandle, "#FILINGTYPE=" + (oParentWD.AmendedCBX.Checked != true ?  "R" : "A" ) + "\r\n");
-		FWrite((IntPtr)pHandle, "#AmendedCount=" + LTrim(Str2(oParentWD.SequenceSLE.Buffer, 3u)) + "\r\n");
-		FWrite((IntPtr)pHandle, "#FINAL=" + (oParentWD.FinalCBX.Checked != true?  "N" : "Y" ) + "\r\n");
+		FWrite((IntPtr)pHandle, "#FILINGTYPE=" + (IVarGet(__Usual.ToObject(IVarGet(oParentWD, "AmendedCBX")), "Checked") != true ?  "R" : "A" ) + "\r\n");
+		FWrite((IntPtr)pHandle, "#AmendedCount=" + LTrim(Str2(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "SequenceSLE")), "Buffer"), 3u)) + "\r\n");
+		FWrite((IntPtr)pHandle, "#FINAL=" + (IVarGet(__Usual.ToObject(IVarGet(oParentWD, "FinalCBX")), "Checked") != true?  "N" : "Y" ) + "\r\n");
 		// The report type is decided by receipt and disbursement totals; both are zeroed at the
 		// start of this method, so it reads whatever the steps before this line have accumulated.
 		FWrite((IntPtr)pHandle, "#CERPTTYPE=" + (nDisbTotal + nRcptTotal == 0?  "N" : "A" ) + "\r\n");
-		FWrite((IntPtr)pHandle, "#REPORTCODE=" + RTrim((string)oParentWD.ReportCodeSLE.Buffer) + "\r\n/*\r\n");
+		FWrite((IntPtr)pHandle, "#REPORTCODE=" + RTrim((string)IVarGet(__Usual.ToObject(IVarGet(oParentWD, "ReportCodeSLE")), "Buffer")) + "\r\n/*\r\n");
 
 		// Schedules print in a fixed order and any one returning false throws to skip the rest;
 		// the empty catch then falls through so the footer is still printed and the file closed.
