@@ -10,6 +10,7 @@ namespace Tests.Part004
     internal sealed class DataFolder : IDisposable
     {
         public readonly string Path;
+        private readonly string cOldPath = Zip.GLOcDATAPATH;
 
         /// <summary>A new folder, made the program's data folder, holding the named tables with their orders.</summary>
         public DataFolder(params string[] aTables)
@@ -51,6 +52,7 @@ namespace Tests.Part004
 
         public void Dispose()
         {
+            Zip.GLOcDATAPATH = cOldPath;
             try { Directory.Delete(Path, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }
