@@ -225,7 +225,10 @@ public class XWardSLE : XTextSLE
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XWardSLE(params __Usual[] args) : base(args) { }
 
+    protected object oPrecinctSLE;
+
     public virtual __Usual County { get { return cCounty; } set { cCounty = (string)value; } }
+    public virtual __Usual PrecinctSLE { get { return new __Usual(oPrecinctSLE); } set { oPrecinctSLE = __Usual.ToObject(value); } }
 }
 
 /// <summary>Edit field for a precinct within County.</summary>

@@ -196,7 +196,7 @@ public partial class CamLinkWindow : CallingWindow
             {
                 RT.__InternalSend(((VO.Control)oDCLinkBrowser).Server, "FIELDPUT", new usual[] { nField, aLink[(int)nField - 1] });
             }
-            oLinkInfo.PaintInfoWindow(new usual[] { ((XSCodeSLE)oDCClientSLE).Tip, ((XCodeBASE)oDCClientSLE).ClientNo });
+            oLinkInfo.PaintInfoWindow(new usual[] { ((XSCodeSLE)oDCClientSLE).HintText, ((XCodeBASE)oDCClientSLE).ClientNo });
             ((XSingleLineEdit)oDCClientSLE).Buffer = Core.Space(0u);
         }
 
@@ -516,7 +516,7 @@ public partial class CamLinkWindow : CallingWindow
         oLinkInfo.InitValues(new usual[] { new usual((object)oIvMaster), new usual((object)oIvMastr2) });
         ZipCodes.Functions.XBuildLinkGrid(oDCLinkBrowser, aLinkHeader, aLinkData);
 
-        ((XSCodeSLE)oDCClientSLE).Tip = RT.__StringEquals(cKey, "1") ? "2" : "1";
+        ((XSCodeSLE)oDCClientSLE).HintText = RT.__StringEquals(cKey, "1") ? "2" : "1";
         ((XCodeBASE)oDCClientSLE).CdxOrder = RT.__StringEquals(cKey, "1") ? "ORGNAME" : "INDNAME";
         if (RT.__StringEquals(cKey, "1"))
         {

@@ -131,11 +131,11 @@ public partial class ClientAccountMain : AccountMain
                 // Otherwise the Tip is the plain key.
                 if (__Usual.__InexactEquals(((CheckBox)oDCCodedCBX).Checked, true))
                 {
-                    ((XMasterSLE)oDCAccSLE).Tip = !RT.Empty(cKey) ? "8" : "7";
+                    ((XMasterSLE)oDCAccSLE).SearchType = !RT.Empty(cKey) ? "8" : "7";
                 }
                 else
                 {
-                    ((XMasterSLE)oDCAccSLE).Tip = cKey;
+                    ((XMasterSLE)oDCAccSLE).SearchType = cKey;
                 }
             }
         }
@@ -184,7 +184,7 @@ public partial class ClientAccountMain : AccountMain
                     ((DataServer)oIvMaster).Seek(nClientNo, false, false);
                     ((XFixedText)oDCFileFx).Buffer = App.XSayKeyAbbrv((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey));
                     cCounty = (string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fcounty);
-                    ((XMasterSLE)oDCAccSLE).Tip = ((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey);
+                    ((XMasterSLE)oDCAccSLE).SearchType = ((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey);
                     this.EnableDisableSearch(2);
                     // When the client has no MASSUP row, the warning becomes an empty string, so
                     // the check below leaves the normal background that was set above.
@@ -1111,7 +1111,7 @@ public partial class ClientAccountMain : AccountMain
             oCamLinkAction.ClientNo = nClientNo;
             oCamLinkAction.cClient = cClientNo;
             oCamLinkAction.WindowID = nWindowID;
-            oCamLinkAction.Key = ((XMasterSLE)oDCAccSLE).Tip;
+            oCamLinkAction.Key = ((XMasterSLE)oDCAccSLE).SearchType;
             oCamLinkAction.LinkData = (__Usual)aLinkData;
             ((Window)oCamLinkAction).Show();
         }
@@ -1529,7 +1529,7 @@ public partial class ClientAccountMain : AccountMain
         }
 
         // Pre-main file edit objects
-        ((XMasterSLE)oDCAccSLE).Tip = cKey;
+        ((XMasterSLE)oDCAccSLE).SearchType = cKey;
         ((XMasterSLE)oDCAccSLE).DescCtrl = oDCLookupSLE;
         ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = 0;
 

@@ -104,7 +104,7 @@ public partial class ContCodeWindow : CodeCodeWindow
                 oDCJointCBX.Checked = __StringEquals(SubStr3((string)Send(oDCItemCSLE.IvServer, "FIELDGET", SymbolTable._fextra), 1, 1), "X");
                 if (__Usual.__InexactEquals(oDCJointCBX.Checked, true))
                 {
-                    oDCPacNameSLE.Tip   = "2";
+                    oDCPacNameSLE.HintText   = "2";
                     oDCPacNameSLE.ClientNo = Val((string)Send(oDCItemCSLE.IvServer, "FIELDGET", SymbolTable._fprog));
                 }
                 else
@@ -600,7 +600,7 @@ public partial class ContCodeWindow : CodeCodeWindow
         oCCPBEdit.Disable();
 
         // set pac/candidate search tip
-        oDCPacNameSLE.Tip = "2";
+        oDCPacNameSLE.HintText = "2";
 
         // force this order
         oDCPacNameSLE.CdxOrder = "ORGNAME";

@@ -61,7 +61,7 @@ public partial class ReattribDiag : XDialogWindow
     [XSharp.Internal.ClipperCallingConventionAttribute(new string[] { })]
 	public override __Usual PostInit(params __Usual[] argv ) 
 	{
-		oDCClientSLE.Tip = "1";
+		oDCClientSLE.HintText = "1";
 		oDCClientSLE.CdxOrder = "INDNAME";
 		oDCAmountSLE.Picture = "9999999.99";
 		

@@ -450,7 +450,7 @@ public partial class EMemoEditWin : EditMemo
 		oLog.InitValues("E", oDCDateSLE.Buffer, new __Usual(oLogHis), cParType);
 
 		oLog.ClientNo = oDCClientSLE.ClientNo;
-		oLog.Key = ((XSCodeSLE)oDCClientSLE).Tip;
+		oLog.Key = ((XSCodeSLE)oDCClientSLE).HintText;
 
 		oLog.CallerId = 5;
 		oLog.Icon = new __Usual(new MODALLIGHT());

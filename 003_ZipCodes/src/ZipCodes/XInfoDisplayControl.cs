@@ -117,6 +117,36 @@ namespace ZipCodes
             return args != null && args.Length > index ? args[index] : __Usual._NIL;
         }
 
+        /// <summary>
+        /// The display takes the place and size of the fixed text oSizerFX on oWindow, and divides
+        /// it into nMaxRows rows and nMaxCols columns.
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oWindow", "oSizerFX", "nMaxRows", "nMaxCols" })]
+        public XInfoDisplayControl(params __Usual[] args)
+        {
+            oParentWD = __Usual.ToObject(Arg(args, 0));
+            object oSizer = __Usual.ToObject(Arg(args, 1));
+            nMaxRows = RT.IsNumeric(Arg(args, 2)) ? (int)Arg(args, 2) : 20;
+            nMaxCols = RT.IsNumeric(Arg(args, 3)) ? (int)Arg(args, 3) : 80;
+            if (oSizer != null)
+            {
+                __Usual oOrigin = RT.IVarGet(oSizer, "Origin"), oSize = RT.IVarGet(oSizer, "Size");
+                nControlX = (int)RT.IVarGet(__Usual.ToObject(oOrigin), "X");
+                nControlY = (int)RT.IVarGet(__Usual.ToObject(oOrigin), "Y");
+                nControlW = (int)RT.IVarGet(__Usual.ToObject(oSize), "Width");
+                nControlH = (int)RT.IVarGet(__Usual.ToObject(oSize), "Height");
+            }
+            nWhite = Core.RGB(255, 255, 255); nBlack = Core.RGB(0, 0, 0); nBlue = Core.RGB(0, 0, 255);
+            nRed = Core.RGB(255, 0, 0); nGrey = Core.RGB(128, 128, 128); nGreen = Core.RGB(0, 128, 0);
+            nBrown = Core.RGB(165, 42, 42); nMediumAquamarine = Core.RGB(102, 205, 170);
+            nCadetBlue = Core.RGB(95, 158, 160); nCornflowerBlue = Core.RGB(100, 149, 237); nDarkSlateBlue = Core.RGB(72, 61, 139);
+            nForeColor = nBlack; nBackColor = nWhite; nContColor = nWhite; nGrayTextC = nGrey;
+            aTextArray = new __Array();
+            ReCalculate();
+            RefreshArray();
+            lContReady = true;
+        }
+
         #region Destructor
         /// <inheritdoc />
         [ClipperCallingConvention(new string[] { })]

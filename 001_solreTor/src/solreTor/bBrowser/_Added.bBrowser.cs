@@ -95,6 +95,19 @@ namespace solreTor.bBrowser
             return true;
         }
 
+        /// <summary>Shows (lDeleted false) or hides (true) deleted records in the browser; returns the old setting.</summary>
+        [ClipperCallingConvention(new string[] { "lDeleted" })]
+        public virtual __Usual SetDeleted(params __Usual[] args)
+        {
+            bool lOld = XSharp.Core.Functions.SetDeleted();
+            if (RT.IsLogic(Arg(args, 0)))
+            {
+                XSharp.Core.Functions.SetDeleted((bool)Arg(args, 0));
+                Refresh();
+            }
+            return lOld;
+        }
+
         // ---- records and rows ----
 
         /// <summary>The number of the last record of the server (its row count for SQL sources).</summary>
