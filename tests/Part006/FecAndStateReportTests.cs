@@ -1,0 +1,214 @@
+// Part 006: the FEC forms and state reports (AlvaFen) through their own code: the caret name of
+// the FEC files, the schedule an FEC report line goes to, a state report's year-to-date total
+// of one contributor from a small receipts table, and Form 3X refusing to run without the FEC
+// software named.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using VO;
+using XSharp;
+using Xunit;
+using static XSharp.RT.Functions;
+using Globals = ZipCodes.Functions;
+
+namespace Tests.Part006
+{
+    /// <summary>Report objects write their printout into GLOcTEMPPATH, here a folder of the test's own.</summary>
+    public abstract class ReportTestBase : IDisposable
+    {
+        protected readonly string Dir = Path.Combine(Path.GetTempPath(), "p006" + Guid.NewGuid().ToString("N"));
+        private readonly string _tempPath;
+
+        protected ReportTestBase()
+        {
+            System.IO.Directory.CreateDirectory(Dir);
+            _tempPath = Globals.GLOcTEMPPATH;
+            Globals.GLOcTEMPPATH = Dir + Path.DirectorySeparatorChar;
+        }
+
+        public virtual void Dispose()
+        {
+            Globals.GLOcTEMPPATH = _tempPath;
+            try { System.IO.Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>A dBASE table in the test folder with the given fields and orders { name, key }.</summary>
+        protected XUseFile Table(string name, __Array fields, params string[][] orders)
+        {
+            string file = Path.Combine(Dir, name + ".KSH");
+            DbCreate(file, fields, "DBFCDX");
+            var o = new XUseFile(file, "", false, false, 7);
+            if (orders.Length > 0)
+            {
+                string cdx = Path.Combine(Dir, name + ".CDX");
+                var maker = new DbServer(file, true, false, "DBFCDX");
+                foreach (string[] order in orders)
+                {
+                    Assert.True((bool)maker.CreateOrder(order[0], cdx, order[1]));
+                }
+                maker.Close();
+                o.SetIndex(cdx);
+            }
+            return o;
+        }
+
+        protected static __Array Fields(params object[][] f)
+        {
+            var a = new __Usual[f.Length];
+            for (int i = 0; i < f.Length; i++)
+            {
+                a[i] = new __Array(new __Usual[] { (string)f[i][0], (string)f[i][1], (int)f[i][2], (int)f[i][3] });
+            }
+            return new __Array(a);
+        }
+    }
+
+    [Collection("work areas")]
+    public class FecFormatTests : ReportTestBase
+    {
+        [Fact]
+        public void CaretNameIsWrittenLastFirstMiddle()
+        {
+            var form = new FECPrintBase();
+            Assert.Equal("Smith, John, Q", (string)form.FECNameSay("Smith^John^Q^"));
+            Assert.Equal("Doe, Jane", (string)form.FECNameSay("Doe^Jane^^"));
+            // The caller's argument gets back what is left after the parts were taken.
+            var args = new __Usual[] { "Smith^John^Q^" };
+            form.FECNameSay(args);
+            Assert.Equal("", (string)args[0]);
+            // A name without carets is not an FEC name and comes back as it is.
+            Assert.Equal("ACME WIDGETS INC", (string)form.FECNameSay("ACME WIDGETS INC"));
+        }
+
+        [Fact]
+        public void ReportLinesGoToTheirSchedules()
+        {
+            XUseFile saved = Globals.GLOoIVBRANCH;
+            bool savedPres = Globals.GLOlPRESCAND;
+            XUseFile branch = Table("IVBRANCH", Fields(new object[] { "F20FED", "C", 1, 0 }));
+            try
+            {
+                branch.Append();
+                branch.FIELDPUT("F20FED", "S");
+                Globals.GLOoIVBRANCH = branch;
+                Globals.GLOlPRESCAND = false;
+                var form = new FECPrintBase();
+
+                // A PAC or party committee (Form 3X lines).
+                Assert.Equal("SA", (string)form.SelectSched("11AI "));
+                Assert.Equal("SB", (string)form.SelectSched("21B  "));
+                Assert.Equal("H3", (string)form.SelectSched("X18  "));
+                Assert.Equal("H4", (string)form.SelectSched("21A  "));
+                Assert.Equal("SE", (string)form.SelectSched("24   "));
+                Assert.Equal("  ", (string)form.SelectSched("11A  "));
+
+                // A candidate committee ("F"): line 17 is an operating expenditure.
+                branch.FIELDPUT("F20FED", "F");
+                Assert.Equal("SB", (string)form.SelectSched("17   "));
+                Assert.Equal("SA", (string)form.SelectSched("11AI "));
+            }
+            finally
+            {
+                Globals.GLOoIVBRANCH = saved;
+                Globals.GLOlPRESCAND = savedPres;
+                branch.Close();
+            }
+        }
+
+        [Fact]
+        public void Form3XStopsWhenNoFecSoftwareIsNamed()
+        {
+            string savedName = Globals.GLOcPROGNAME, savedVersion = Globals.GLOcVERSION;
+            var asked = new List<GuiTestHooks.MessageBoxRequest>();
+            GuiTestHooks.AutoAnswer = request =>
+            {
+                if (request is GuiTestHooks.MessageBoxRequest box)
+                {
+                    asked.Add(box);
+                }
+                return 1;
+            };
+            try
+            {
+                Globals.GLOcPROGNAME = "";
+                Globals.GLOcVERSION = "";
+                var form = new FECForm3Print();
+                __Usual result = form.FECF3X("TEST.FEC");
+                Assert.True(IsLogic(result));
+                Assert.False((bool)result);
+                Assert.Single(asked);
+                Assert.Equal("Print Cancelled", asked[0].Caption);
+            }
+            finally
+            {
+                GuiTestHooks.AutoAnswer = null;
+                Globals.GLOcPROGNAME = savedName;
+                Globals.GLOcVERSION = savedVersion;
+            }
+        }
+    }
+
+    [Collection("work areas")]
+    public class StateReportTotalsTests : ReportTestBase
+    {
+        /// <summary>A state report whose period ends on dEnd.</summary>
+        private sealed class Report : StateRepPrint
+        {
+            public Report(__Date dEnd) { dDate2 = dEnd; }
+        }
+
+        [Fact]
+        public void YearToDateCountsTheContributorsEarlierReceiptsOfTheYear()
+        {
+            byte savedBranch = Globals.GLOnBRANCHNO;
+            Globals.GLOnBRANCHNO = 1;
+            XUseFile receipts = Table("ROPN", Fields(
+                    new object[] { "OANO", "N", 7, 0 },
+                    new object[] { "ODATE", "D", 8, 0 },
+                    new object[] { "OCAT", "C", 5, 0 },
+                    new object[] { "OAMT", "N", 10, 2 },
+                    new object[] { "OTYPE", "C", 2, 0 },
+                    new object[] { "OCHILD", "C", 1, 0 },
+                    new object[] { "OCHTYPE", "C", 2, 0 },
+                    new object[] { "FBRANCH", "N", 3, 0 }),
+                new[] { "FILE", "STR(OANO,7)+DTOS(ODATE)" },
+                new[] { "DATE", "DTOS(ODATE)" });
+            try
+            {
+                void Add(int file, __Date date, string cat, double amount, string type, int branch)
+                {
+                    receipts.Append();
+                    receipts.FIELDPUT("OANO", file);
+                    receipts.FIELDPUT("ODATE", date);
+                    receipts.FIELDPUT("OCAT", cat);
+                    receipts.FIELDPUT("OAMT", amount);
+                    receipts.FIELDPUT("OTYPE", type);
+                    receipts.FIELDPUT("FBRANCH", branch);
+                }
+                Add(42, new __Date(2024, 1, 10), "A", 80, "CK", 1);     // counted
+                Add(42, new __Date(2023, 12, 20), "A", 500, "CK", 1);   // last year
+                Add(7, new __Date(2024, 2, 1), "A", 300, "CK", 1);      // another contributor
+                Add(42, new __Date(2024, 2, 15), "A", 25, "PL", 1);     // pledge
+                Add(42, new __Date(2024, 2, 20), "A", 70, "CK", 2);     // another branch
+                Add(42, new __Date(2024, 3, 1), "A", 30, "CK", 1);      // the receipt itemized
+                Add(42, new __Date(2024, 4, 1), "A", 1000, "CK", 1);    // after it
+                receipts.Commit();
+                receipts.SetOrder("DATE");
+                receipts.GoTo(6);
+
+                var report = new Report(new __Date(2024, 6, 30));
+                __Usual total = report.StateYTD(receipts);
+
+                Assert.Equal(110.0, (double)total);
+                // The caller's place in the table is kept.
+                Assert.Equal(6, (int)receipts.RecNo);
+                Assert.Equal(30.0, (double)receipts.FIELDGET("OAMT"));
+            }
+            finally
+            {
+                Globals.GLOnBRANCHNO = savedBranch;
+                receipts.Close();
+            }
+        }
+    }
+}
