@@ -1,0 +1,168 @@
+// MergeFrom: the start of the window and of a run, which no file held (the Start button calls
+// PBStart, PBFolder calls it too), worked out from the siblings (SpecialImport.PBStart,
+// WebImport.PBStart), from what the import routines expect to be set before they run, and from
+// the tips the menu gives the window: "F" Filpac tables (MergeImport1), "M" merge files
+// (MergeImport), "U" a user's CSV laid out in the browse window (CheckUserCSV), "2" mailing
+// lists (MergeImport2), "E" FEC files by the type chosen (MergeImportDCF, MergeFHeaders,
+// MergeImportFEC, MergeImportF3H).
+using System;
+using XSharp;
+using XSharp.Internal;
+using static XSharp.Core.Functions;
+using static XSharp.RT.Functions;
+using Globals = WindowCommands.Functions;
+using Helpers = ZipCodes.Functions;
+
+public partial class MergeFrom
+{
+	[ClipperCallingConvention(new string[] { })]
+	public override __Usual XPreShow(params __Usual[] args)
+	{
+		cOperator = Helpers.GLOcOPERATOR;
+		dToday = Helpers.XDateToday();
+		oDCGlobalTypeSLE.TheArray = new __Array(new __Usual[] { Space(0), "List", "Contact", "Worker" });
+		oDCGlobalTypeSLE.Editable = false;
+		EnableDisableControls(1);
+		return true;
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual unsafe __Usual PBStart(params __Usual[] args)
+	{
+		string cFile = AllTrim((string)oDCFileNameSLE.Buffer);
+		string cFecType = IsString(oDCFECTypeCMB.Value) ? AllTrim((string)oDCFECTypeCMB.Value) : "";
+		bool lGot = false;
+		IntPtr hFile;
+
+		if (Empty(cFile) || (!lFolders && !File(cFile)))
+		{
+			Helpers.MsgBox("Couldn't open " + cFile + ".  Check to see if the file is correctly named.", "File Open Error");
+			oDCFileNameSLE.SetFocus();
+			return false;
+		}
+
+		// A user's own layout is matched to the master fields in the browse window first; the run
+		// goes on from there.
+		if (cTip == "U")
+		{
+			hFile = FOpen2(cFile, FO_READ);
+			if (hFile == F_ERROR)
+			{
+				Helpers.MsgBox("Couldn't open " + cFile, "File Open Error");
+				return false;
+			}
+			Globals.pIMPORT = (void*)hFile;
+			return CheckUserCSV();
+		}
+
+		// The codes of the window: the global code with its description, and the default codes
+		// a row gets when the file carries none.
+		cGlobalCode = AllTrim(AsString(oDCGlobalCodeSLE.Buffer));
+		cGlobalDesc = AllTrim(AsString(oDCGlobalDSLE.Buffer));
+		cDefCCode = AllTrim(AsString(oDCContCodeSLE.Buffer));
+		cDefCDesc = AllTrim(AsString(oDCContDSLE.Buffer));
+		cDefECode = AllTrim(AsString(oDCDisbCodeSLE.Buffer));
+		cDefEDesc = AllTrim(AsString(oDCDisbDSLE.Buffer));
+		cDefGCode = AllTrim(AsString(oDCListCodeSLE.Buffer));
+		cDefGDesc = AllTrim(AsString(oDCListDSLE.Buffer));
+		cDefVCode = AllTrim(AsString(oDCVotrCodeSLE.Buffer));
+		cDefVDesc = AllTrim(AsString(oDCVotrDSLE.Buffer));
+		cDefWCode = AllTrim(AsString(oDCWorkCodeSLE.Buffer));
+		cDefWDesc = AllTrim(AsString(oDCWorkDSLE.Buffer));
+		dToday = Helpers.XDateToday();
+		dDefDate = dToday;
+		SetDefaults();
+		cDefCType = AsString(IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "Value"));
+
+		HelpText.Buffer = "Closing Global Files";
+		if (!Helpers.XCloseTheGlobals(false, 1))
+		{
+			Helpers.MsgBox("Cannot close all global files", "File Sharing Error");
+			return false;
+		}
+		HelpText.Buffer = "Opening Files";
+		OpenFiles();
+		oIvMasSup = new XUseFile("MASSUP", "MASSUP", false, false, 7);
+		oIvIopnKsh = new XUseFile("IOPN", "IOPN", false, false, 7);
+		oIvCounty = new XUseFile("COUNTY", "COUNTY", false, false, 7);
+		oIvCounty.SetOrder("CODE");
+		nCntyLen = (int)SLen(RTrim(AsString(oIvCounty.FIELDGET(FieldSymbols._fcode))));
+		nAdded = 0;
+		nChanged = 0;
+		nSkipped = 0;
+
+		if (cTip == "E")
+		{
+			if (cFecType == "DCF")
+			{
+				lGot = (bool)MergeImportDCF();
+			}
+			else if (cFecType == "FHEADERS")
+			{
+				lGot = (bool)MergeFHeaders();
+			}
+			else if (Instr(cFecType, "CAND/CMTE/SUMCMTE/SUMCAND/F1FILERS/F2FILERS/LPAC"))
+			{
+				lGot = (bool)MergeImportFEC();
+			}
+			else
+			{
+				lGot = (bool)MergeImportF3H();
+			}
+		}
+		else if (cTip == "2")
+		{
+			lGot = (bool)MergeImport2();
+		}
+		else if (cTip == "F" || (cTip == "M" && Instr(".DBF", Upper(cFile))))
+		{
+			lIsCSV = false;
+			Globals.oIMPORT = new XUseFile(cFile, __Usual._NIL, false, false, 7);
+			if (!(bool)Globals.oIMPORT.Used)
+			{
+				Helpers.MsgBox("Couldn't open " + cFile + ".  Check to see if the file is correctly named, and that it is a standard FoxPro DBF file.", "File Open Error");
+			}
+			else
+			{
+				nRecords = (uint)Globals.oIMPORT.RecCount;
+				lGot = cTip == "F" ? (bool)MergeImport1() : (bool)MergeImport();
+				Globals.oIMPORT.Close();
+			}
+		}
+		else if (cTip == "M")
+		{
+			// A merge file is counted first; its lines are padded to the columns of its first line.
+			lIsCSV = true;
+			hFile = FOpen2(cFile, FO_READ);
+			Globals.pIMPORT = (void*)hFile;
+			if (hFile != F_ERROR && (bool)CheckImportCSV(new __Usual((object)HelpText), new __Usual((object)oDCFxInFile)))
+			{
+				uint nCorrect = ALen(Helpers.XComma2Array(FReadLine(hFile, 2048), false, 0));
+				FClose(hFile);
+				lGot = (bool)MergeImport(nCorrect);
+			}
+			else
+			{
+				if (hFile != F_ERROR)
+				{
+					FClose(hFile);
+				}
+				Helpers.MsgBox("Couldn't open " + cFile, "File Open Error");
+			}
+		}
+		else
+		{
+			Helpers.MsgBox("Nothing to do!", "Import " + cTip);
+		}
+
+		HelpText.Buffer = "Opening Global Files";
+		XWindowAxit();
+		Helpers.XOpenTheGlobals(1);
+		EnableDisableControls(1);
+		if (lGot)
+		{
+			Helpers.MsgBox("Finished: " + LTrim(Str2(nAdded, 7)) + " added, " + LTrim(Str2(nChanged, 7)) + " updated.", "Import " + cTip);
+		}
+		return lGot;
+	}
+}
