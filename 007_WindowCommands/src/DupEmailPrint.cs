@@ -249,7 +249,7 @@ public class DupEmailPrint : XPrintBase
 			{
 				// A new header is started when fewer than four lines remain, so a row never runs
 				// past the page end.
-				if (nLineNo > ((XPrintClass)this).nMaxLin - 4)
+				if (nLineNo > this.nMaxLin - 4)
 				{
 					this.PageHeader();
 				}
@@ -289,7 +289,7 @@ public class DupEmailPrint : XPrintBase
 			}
 			// A half-line separator is drawn between groups, but not after the last group or at
 			// the bottom of a page.
-			if (nLineNo < ((XPrintClass)this).nMaxLin - 4 && !(bool)((DataServer)oDups).EoF)
+			if (nLineNo < this.nMaxLin - 4 && !(bool)((DataServer)oDups).EoF)
 			{
 				Midline(0.5);
 			}
@@ -297,7 +297,7 @@ public class DupEmailPrint : XPrintBase
 		if (lAbortPrint)
 		{
 			AddLine(2);
-			if (nLineNo > ((XPrintClass)this).nMaxLin - 2)
+			if (nLineNo > this.nMaxLin - 2)
 			{
 				this.PageHeader();
 			}

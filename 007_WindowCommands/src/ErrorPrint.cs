@@ -14,7 +14,7 @@ using global::System.Reflection;
 /// Prints the entry currently shown in the parent ErrorWindow, read by name through its
 /// ErrorBuffer, ErrorApp and ErrorTime properties.
 /// </summary>
-public class ErrorPrint : XPrintBase
+public partial class ErrorPrint : XPrintBase
 {
 
     [ClipperCallingConvention(new string[] {})]

@@ -167,7 +167,7 @@ public partial class ImpTrnWindow : XDataWindow
         for (uint j = 3; j <= nLen; j++)
         {
             nField++;
-            __Usual xRecOut = ((IIndexer)aStruct)[(int)j - 1, 4];
+            __Usual xRecOut = ((__Array)aStruct)[(int)j - 1, 4];
             __InternalSend(oServer, "FIELDPUT", new __Usual[] { nField, xRecOut });
         }
         if (__Usual.__InexactEquals(((IIndexer)aStruct)[1], "*"))
@@ -673,21 +673,21 @@ public partial class ImpTrnWindow : XDataWindow
         uint nLen = ALen((__Array)aStruct);
         for (uint i = 1; i <= nLen; i++)
         {
-            if (__Usual.__InexactEquals(((IIndexer)aStruct)[(int)i - 1, 1], "C"))
+            if (__Usual.__InexactEquals(((__Array)aStruct)[(int)i - 1, 1], "C"))
             {
-                ((IIndexer)aStruct)[(int)i - 1, 4] = ((IIndexer)aTemArr)[(int)i + 1];
+                ((__Array)aStruct)[(int)i - 1, 4] = ((IIndexer)aTemArr)[(int)i + 1];
             }
-            else if (__Usual.__InexactEquals(((IIndexer)aStruct)[(int)i - 1, 1], "N"))
+            else if (__Usual.__InexactEquals(((__Array)aStruct)[(int)i - 1, 1], "N"))
             {
-                ((IIndexer)aStruct)[(int)i - 1, 4] = Val((string)((IIndexer)aTemArr)[(int)i + 1]);
+                ((__Array)aStruct)[(int)i - 1, 4] = Val((string)((IIndexer)aTemArr)[(int)i + 1]);
             }
-            else if (__Usual.__InexactEquals(((IIndexer)aStruct)[(int)i - 1, 1], "D"))
+            else if (__Usual.__InexactEquals(((__Array)aStruct)[(int)i - 1, 1], "D"))
             {
-                ((IIndexer)aStruct)[(int)i - 1, 4] = SToD((string)((IIndexer)aTemArr)[(int)i + 1]);
+                ((__Array)aStruct)[(int)i - 1, 4] = SToD((string)((IIndexer)aTemArr)[(int)i + 1]);
             }
-            else if (__Usual.__InexactEquals(((IIndexer)aStruct)[(int)i - 1, 1], "L"))
+            else if (__Usual.__InexactEquals(((__Array)aStruct)[(int)i - 1, 1], "L"))
             {
-                ((IIndexer)aStruct)[(int)i - 1, 4] = Instr((string)((IIndexer)aTemArr)[(int)i + 1], "TYX");
+                ((__Array)aStruct)[(int)i - 1, 4] = Instr((string)((IIndexer)aTemArr)[(int)i + 1], "TYX");
             }
         }
         return __Usual._NIL;

@@ -276,7 +276,7 @@ public partial class KSH2SQLWin : XDataWindow
         string cFolde = "";
         cFolde = CurDrive() + ":\\" + CurDir((__Usual)CurDrive() + ":");
         StandardFolderDialog FoldDialog = new StandardFolderDialog(this,"Select Folder",    // Title
-        oDCFolderSLE.Buffer == null ? (__Usual)cFolde : (__Usual)AllTrim(oDCFolderSLE.Buffer),1);
+        XSharp.RT.Functions.IsNil(oDCFolderSLE.Buffer) ? (__Usual)cFolde : (__Usual)AllTrim(oDCFolderSLE.Buffer),1);
         FoldDialog.Show();
         cFolde = (__Usual)AllTrim(FoldDialog.FolderName);
         oDCFolderSLE.Buffer = (__Usual)cFolde;

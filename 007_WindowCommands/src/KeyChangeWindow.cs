@@ -94,7 +94,7 @@ public partial class KeyChangeWindow : XDataWindow
 			nClientNo = (uint)XSharp.RT.Functions.Val((string)oDCAccSLE.CurrentText);
 			cKey = (string)XSharp.RT.Functions.Send(XSharp.RT.Functions.IVarGet(oControl, "CtrlFile"), "FIELDGET", FieldSymbols._fkey);
 			oDCFxType.CurrentText = ZipCodes.Functions.XSayKey(cKey);
-			LoadAddr(oControl);
+			LoadAddr(new __Usual(oControl));
 			// The global run is offered only while no record is selected.
 			if (XSharp.RT.Functions.Empty(oDCAccSLE.CurrentText))
 			{
@@ -338,7 +338,7 @@ public partial class KeyChangeWindow : XDataWindow
 		nAnsIdx = (uint)oDCKeyTypeSLE.ArrayIdx;
 		// ArrayIdx is 1-based and 0 means nothing is chosen, which yields an empty key; column 0
 		// of the picker array holds the key code.
-		cNewKey = nAnsIdx == 0 ? "" : (string)((IIndexer)oDCKeyTypeSLE.RefArray)[(int)nAnsIdx - 1, 0];
+		cNewKey = nAnsIdx == 0 ? "" : (string)((__Array)oDCKeyTypeSLE.RefArray)[(int)nAnsIdx - 1, 0];
 		// Picking the current type again changes nothing, so the checks and the save are skipped.
 		if (cNewKey != cKey)
 		{

@@ -301,7 +301,7 @@ public partial class MergeFrom : MergeImport
             {
                 cCounty = SubStr2(cCounty, 3);
             }
-            cCounty = XFIPS2County(cCounty, nCntyLen);
+            cCounty = XFIPS2County(cCounty, (uint)nCntyLen);
         }
         if ((long)A_GEO1 > 0)
         {

@@ -28,7 +28,7 @@ public partial class MergeFrom : MergeImport
 
         try
         {
-            RT.Default(ref oCandMaster, (object)null);
+            RT.Default(ref oCandMaster, new __Usual((object)null));
 
             // XOrderNo returns 0 when the named order does not exist. Only then is the file
             // closed, the index file rebuilt and the file reopened, because the order cannot be
@@ -55,7 +55,7 @@ public partial class MergeFrom : MergeImport
             ((VO.DbServer)oIvMasSup).SetOrder("CANDID");
             // Passing NIL or no first argument skips the candidate index. Default turns NIL into
             // null so this test covers both cases.
-            if (__Usual.__InexactNotEquals(oCandMaster, (object)null))
+            if (__Usual.__InexactNotEquals(oCandMaster, new __Usual((object)null)))
             {
                 ((XFixedText)HelpText).Buffer = "reindexing the Candidate file on Candidate ID";
                 // The index file name comes from the candidate object's Name, e.g. "cand" becomes
@@ -75,7 +75,7 @@ public partial class MergeFrom : MergeImport
                 RT.__InternalSend(oCandMaster, "CreateOrder");
             }
 
-            if (__Usual.__InexactNotEquals(oDemCmte, (object)null))
+            if (__Usual.__InexactNotEquals(oDemCmte, new __Usual((object)null)))
             {
                 ((XFixedText)HelpText).Buffer = "reindexing the democrat committee file on Committee ID";
                 cFileName = Core.Upper((string)RT.IVarGet(__Usual.ToObject(oDemCmte), "Name")) + ".DBF";
@@ -202,7 +202,7 @@ public partial class MergeFrom : MergeImport
         // An empty file name skips the whole upload, leaves cbuffer empty and shows no message.
         if (Core.SLen((string)cFile) != 0)
         {
-            if (((VO.CSession)oFTP).ConnectRemote("ftp.uploads.example", "<ftp-user>", "<ftp-password>"))
+            if ((bool)oFTP.ConnectRemote("ftp.uploads.example", "<ftp-user>", "<ftp-password>"))
             {
                 if (oFTP.SetCurDir("demodata"))
                 {

@@ -177,7 +177,7 @@ public partial class MergeFrom
             // The filing-number column differs by record type. It is column 2 for "N" filer
             // records and column 8 otherwise. The value left here by the last record is reused
             // when the split lines are linked further down.
-            A_FILENUM = cType == "N" ? 2 : 8;
+            A_FILENUM = (byte)(cType == "N" ? 2 : 8);
             aRecord = (__Array)aRecords[(int)y - 1];
             if (cType == "N")
             {

@@ -165,4 +165,33 @@ public partial class MergeFrom
 		}
 		return lGot;
 	}
+
+	/// <summary>
+	/// Sends cFile (nSize bytes) over the open FTP session into the current remote folder under
+	/// its own name, showing the progress in oFxStatus and oStatusBar: true when it was sent.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "cFile", "nSize", "oFxStatus", "oStatusBar" })]
+	public virtual bool PutLowLevel(params __Usual[] args)
+	{
+		string cFile = (string)args[0];
+		object oFxStatus = args.Length >= 3 ? __Usual.ToObject(args[2]) : null;
+		object oStatusBar = args.Length >= 4 ? __Usual.ToObject(args[3]) : null;
+		string cName = SubStr2(cFile, RAt("\\", cFile) + 1);
+		bool lOk;
+
+		if (oFxStatus != null)
+		{
+			IVarPut(oFxStatus, "Buffer", "Sending " + cName + " ...");
+		}
+		lOk = oFTP != null && (bool)oFTP.PutFile(cFile, cName);
+		if (oFxStatus != null)
+		{
+			IVarPut(oFxStatus, "Buffer", lOk ? cName + " sent" : "Transfer failed");
+		}
+		if (oStatusBar != null)
+		{
+			IVarPut(oStatusBar, "Position", lOk ? 100 : 0);
+		}
+		return lOk;
+	}
 }

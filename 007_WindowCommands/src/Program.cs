@@ -8,7 +8,7 @@ using Voter = ZipCodes.Functions;
 public partial class MergeFrom : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
-    public virtual __Usual CheckUserCSV(params __Usual[] args)
+    public virtual unsafe __Usual CheckUserCSV(params __Usual[] args)
     {
         const int BrowseWindowId = 700;
         const uint BufferSize = 2048;

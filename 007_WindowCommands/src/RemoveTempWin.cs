@@ -148,7 +148,7 @@ public partial class RemoveTempWin : XDialogWindow
 
 		for (i = 1; (__Usual)i <= nFound; i++)					// For each file found in TEM
 		{
-			cFileTem = (string)((IIndexer)aTemArr)[i - 1, 0];
+			cFileTem = (string)((__Array)aTemArr)[i - 1, 0];
 			// A file that fails to erase is not counted. The user sees a message only when the
 			// error code maps to non-empty text.
 			if (!FErase(cFileTem))		   		// Erase it

@@ -298,7 +298,7 @@ public partial class UniqueIDWindow : XDataWindow {
 		// cancel.
 		if (lAbortSearch)
 		{
-			throw new XSharp.Internal.WrappedException(null);
+			throw new XSharp.Internal.WrappedException(__Usual._NIL);
 		}
 		return true;
 	}

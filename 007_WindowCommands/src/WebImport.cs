@@ -1339,7 +1339,7 @@ public partial class WebImport : MergeImport
         // time-zone row times 3600, e.g. 22:07:00 is 79620 and an hour value of 3 adds 10800 for
         // 90420.
         nGMTClose = (uint)((__Usual)Secs((string)oDCBankTimeSLE.SelectedTime) +
-            ((IIndexer)oDCTimeZoneSLE.RefArray)[(int)oDCTimeZoneSLE.ArrayIdx - 1, 0] * (__Usual)3600);
+            ((__Array)oDCTimeZoneSLE.RefArray)[(int)oDCTimeZoneSLE.ArrayIdx - 1, 0] * (__Usual)3600);
         // Start of the accepted window is exactly one day (86400 seconds) before the close; the
         // Max keeps it at 0 instead of going negative before the cast to uint, e.g. a close of
         // 79620 gives a start of 0, a close of 90420 gives 4020.

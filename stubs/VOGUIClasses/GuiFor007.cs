@@ -1,6 +1,9 @@
 // Stand-in for VOGUIClasses: DataListView, the list view that shows the records of a data server
 // (part 007's MasterBrowseWin): setting Server reads the server's records, one row each, and a
-// column shows the field its name symbol names.
+// column shows the field its name symbol names. Also the members part 007 calls that the other
+// GUI stand-ins lack: Range from any two numbers (progress bars over record counts),
+// FixedText.SetStandardStyle (the alignment of the text) and DataWindow.FIELDGET/FIELDPUT (a
+// field of the window: a bound control or the attached server).
 using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
@@ -35,5 +38,39 @@ namespace VO
                 }
             }
         }
+    }
+
+    public partial class Range
+    {
+        /// <summary>Range(nMin, nMax) over wider numbers (record counts are DWORDs).</summary>
+        public Range(long min, long max) : this((int)min, (int)max) { }
+
+        /// <summary>Range with its two bounds given as an argument list.</summary>
+        public Range(__Usual[] args) : this(args != null && args.Length >= 1 ? (int)args[0] : 0, args != null && args.Length >= 2 ? (int)args[1] : 0) { }
+    }
+
+    public partial class FixedText
+    {
+        /// <summary>The text style: 0 left, 1 centred, 2 right aligned.</summary>
+        [ClipperCallingConvention(new string[] { "kStyle" })]
+        public virtual __Usual SetStandardStyle(params __Usual[] args)
+        {
+            int nStyle = args != null && args.Length >= 1 ? (int)args[0] : 0;
+            if (WinFormsControl is System.Windows.Forms.Label oLabel)
+            {
+                oLabel.TextAlign = nStyle == 1 ? System.Drawing.ContentAlignment.TopCenter : (nStyle == 2 ? System.Drawing.ContentAlignment.TopRight : System.Drawing.ContentAlignment.TopLeft);
+            }
+            return __Usual._NIL;
+        }
+    }
+
+    public partial class DataWindow
+    {
+        /// <summary>The value of the field uField: a bound control of that name or the server's field.</summary>
+        [ClipperCallingConvention(new string[] { "uField" })]
+        public virtual __Usual FIELDGET(params __Usual[] args) => NoIVarGet(AsString(args[0]));
+
+        [ClipperCallingConvention(new string[] { "uField", "uValue" })]
+        public virtual __Usual FIELDPUT(params __Usual[] args) => NoIVarPut(AsString(args[0]), args.Length >= 2 ? args[1] : __Usual._NIL);
     }
 }

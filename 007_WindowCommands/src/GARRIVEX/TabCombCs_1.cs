@@ -118,7 +118,7 @@ using XSharp.VO;
 		/// </summary>
 		[XSharp.Internal.ClipperCallingConvention(new string[] { "oParent", "uExtra" })]
         public override __Usual PostInit(params __Usual[] x) {
-			((XCodeBASE)this.oDCOccuDSLE).Editable = true;
+			this.oDCOccuDSLE.Editable = true;
 			((XDCodeSLE)this.oDCOccuSLE).DescControl = this.oDCOccuDSLE;
 			// The zip field is given the state field it works against, so the state control must
 			// be created before this assignment.

@@ -7,6 +7,10 @@ using VO;
 
 public partial class TabEarmark
 {
+	// The name of the file the earmarked data goes to, beside its "File:" label; PostInit sets
+	// its help (Tip).
+	protected TabFileSLE oCCFileSLE;
+
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public TabEarmark(params __Usual[] args) : base(args)
 	{
@@ -30,6 +34,21 @@ public partial class TabEarmark
 		oDCAmountFx = new XFixedTextBold(this, 112, new Point(820, 178), new Dimension(250, 20), "Amount:");
 		oDCFxAmount = new XFixedText(this, 113, new Point(820, 202), new Dimension(250, 20), "");
 		oDCFxMemos = new XFixedText10(this, 114, new Point(820, 226), new Dimension(250, 20), "");
+		oCCFileSLE = new TabFileSLE(this, 115, new Point(10, 250), new Dimension(250, 20));
+		oCCFileSLE.HyperLabel = new HyperLabel(new __Symbol("FileSLE"), "File");
 		PostInit(oWindow, iCtlID, __Usual._NIL);
+	}
+}
+
+/// <summary>The file name field of TabEarmark: its Tip is the help shown over it.</summary>
+public class TabFileSLE : XTextSLE
+{
+	[ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
+	public TabFileSLE(params __Usual[] args) : base(args) { }
+
+	public virtual __Usual Tip
+	{
+		get => ToolTipText;
+		set => ToolTipText = value;
 	}
 }
