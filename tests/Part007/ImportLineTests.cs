@@ -1,0 +1,81 @@
+// Part 007: how the imports read their files: the line terminator a file is sniffed for
+// (XCheckTerminator), the reading of lines with a single-character terminator (XReadLine), and a
+// comma separated line of such a file split into its fields.
+using System;
+using System.IO;
+using XSharp;
+using Xunit;
+using Core = XSharp.Core.Functions;
+using Commands = WindowCommands.Functions;
+
+namespace Tests.Part007
+{
+    public class ImportLineTests : IDisposable
+    {
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "P007" + Guid.NewGuid().ToString("N").ToUpperInvariant() + ".CSV");
+        private IntPtr _handle = IntPtr.Zero;
+
+        public void Dispose()
+        {
+            if (_handle != IntPtr.Zero)
+            {
+                Core.FClose(_handle);
+            }
+            File.Delete(_file);
+        }
+
+        private unsafe void* Open(string cContent)
+        {
+            File.WriteAllText(_file, cContent);
+            _handle = Core.FOpen2(XSharp.Internal.PathMap.ToProgram(_file), 0);
+            Assert.NotEqual(Core.F_ERROR, _handle);
+            return (void*)_handle;
+        }
+
+        [Fact]
+        public unsafe void TerminatorIsCrLfWhenThePairOccursElseTheFirstRunOfControlBytes()
+        {
+            void* h = Open("SMITH,JOHN\r\nDOE,JANE\r\n");
+            Assert.Equal("\r\n", Commands.XCheckTerminator(h, 2048));
+            // The handle is put back at the start, so the first line is read next.
+            Assert.Equal("SMITH,JOHN", Core.FReadLine2(_handle, 2048));
+            Core.FClose(_handle);
+
+            h = Open("SMITH,JOHN\nDOE,JANE\n");
+            Assert.Equal("\n", Commands.XCheckTerminator(h, 2048));
+            Core.FClose(_handle);
+
+            // Tabs are not taken for the terminator: a tab separated file still ends its lines in CR.
+            h = Open("SMITH\tJOHN\rDOE\tJANE\r");
+            Assert.Equal("\r", Commands.XCheckTerminator(h, 2048));
+        }
+
+        [Fact]
+        public unsafe void ReadLineReturnsEachLineWithoutItsTerminatorAndEmptyLinesAsEmpty()
+        {
+            void* h = Open("first\nsecond\n\nthird");
+            string cTerm = Commands.XCheckTerminator(h, 2048);
+
+            Assert.Equal("first", Commands.XReadLine(h, 256, cTerm));
+            Assert.Equal("second", Commands.XReadLine(h, 256, cTerm));
+            Assert.Equal("", Commands.XReadLine(h, 256, cTerm));
+            Assert.Equal("third", Commands.XReadLine(h, 256, cTerm).TrimEnd());
+            Assert.True(Core.FEof(_handle));
+        }
+
+        [Fact]
+        public unsafe void ACommaSeparatedLineSplitsIntoItsFieldsKeepingQuotedCommas()
+        {
+            void* h = Open("\"Smith, Jr.\",John,12 Oak St,62701\r\n");
+            string cTerm = Commands.XCheckTerminator(h, 2048);
+            string cLine = cTerm == "\r\n" ? Core.FReadLine2(_handle, 2048) : Commands.XReadLine(h, 2048, cTerm);
+
+            __Array aFields = ZipCodes.Functions.XComma2Array(cLine, false, 0);
+
+            Assert.Equal(4u, XSharp.RT.Functions.ALen(aFields));
+            Assert.Equal("Smith, Jr.", ((string)aFields[0]).Trim());
+            Assert.Equal("John", ((string)aFields[1]).Trim());
+            Assert.Equal("62701", ((string)aFields[3]).Trim());
+        }
+    }
+}
