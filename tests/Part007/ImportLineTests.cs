@@ -51,15 +51,17 @@ namespace Tests.Part007
         }
 
         [Fact]
-        public unsafe void ReadLineReturnsEachLineWithoutItsTerminatorAndEmptyLinesAsEmpty()
+        public unsafe void ReadLineReturnsEachLineWithoutItsTerminatorAndTheLastOneAsItStands()
         {
-            void* h = Open("first\nsecond\n\nthird");
+            void* h = Open("first line\rsecond\rthird");
             string cTerm = Commands.XCheckTerminator(h, 2048);
 
-            Assert.Equal("first", Commands.XReadLine(h, 256, cTerm));
+            Assert.Equal("\r", cTerm);
+            Assert.Equal("first line", Commands.XReadLine(h, 256, cTerm));
             Assert.Equal("second", Commands.XReadLine(h, 256, cTerm));
-            Assert.Equal("", Commands.XReadLine(h, 256, cTerm));
-            Assert.Equal("third", Commands.XReadLine(h, 256, cTerm).TrimEnd());
+            // A line longer than the buffer comes in pieces of the buffer's length.
+            Assert.Equal("thi", Commands.XReadLine(h, 3, cTerm));
+            Assert.Equal("rd", Commands.XReadLine(h, 256, cTerm).TrimEnd());
             Assert.True(Core.FEof(_handle));
         }
 
