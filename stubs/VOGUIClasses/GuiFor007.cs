@@ -1,9 +1,8 @@
 // Stand-in for VOGUIClasses: DataListView, the list view that shows the records of a data server
 // (part 007's MasterBrowseWin): setting Server reads the server's records, one row each, and a
 // column shows the field its name symbol names. Also the members part 007 calls that the other
-// GUI stand-ins lack: Range from any two numbers (progress bars over record counts),
-// FixedText.SetStandardStyle (the alignment of the text) and DataWindow.FIELDGET/FIELDPUT (a
-// field of the window: a bound control or the attached server).
+// GUI stand-ins lack: Range over wider numbers (progress bars over record counts) and
+// FixedText.SetStandardStyle (the alignment of the text).
 using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
@@ -62,15 +61,5 @@ namespace VO
             }
             return __Usual._NIL;
         }
-    }
-
-    public partial class DataWindow
-    {
-        /// <summary>The value of the field uField: a bound control of that name or the server's field.</summary>
-        [ClipperCallingConvention(new string[] { "uField" })]
-        public virtual __Usual FIELDGET(params __Usual[] args) => NoIVarGet(AsString(args[0]));
-
-        [ClipperCallingConvention(new string[] { "uField", "uValue" })]
-        public virtual __Usual FIELDPUT(params __Usual[] args) => NoIVarPut(AsString(args[0]), args.Length >= 2 ? args[1] : __Usual._NIL);
     }
 }
