@@ -434,8 +434,9 @@ public partial class MergeImport
 	}
 
 	/// <summary>
-	/// Opens the file cFileName on pIMPORT for an import and checks it with CheckImportCSV;
-	/// returns its line count, or 0 when it cannot be opened or read (a message says why).
+	/// Opens the file cFileName on pIMPORT for an import and checks it with CheckImportCSV (which
+	/// leaves its line count in nRecords); returns 1 when it can be read, 0 when it cannot be
+	/// opened or read (a message says why). The file is closed again; the import opens it itself.
 	/// </summary>
 	[ClipperCallingConvention(new string[] { "cFileName", "oHelp" })]
 	public virtual unsafe __Usual CheckImportFile(params __Usual[] args)
@@ -458,7 +459,7 @@ public partial class MergeImport
 			return 0;
 		}
 		FClose(hFile);
-		return nRecords;
+		return 1;
 	}
 
 	/// <summary>
