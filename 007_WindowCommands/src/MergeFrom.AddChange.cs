@@ -13,7 +13,8 @@ public partial class MergeFrom
 {
 	/// <summary>
 	/// The table path of MergeImport: the current record of the import table is taken as a row
-	/// of the merge file (its fields in column order, as text) and merged like a CSV line.
+	/// of the merge file (its fields in column order, as text, the A_ positions set from the
+	/// field names by MergeElements) and merged like a CSV line.
 	/// </summary>
 	[ClipperCallingConvention(new string[] { "nChange", "cKey" })]
 	public virtual __Usual AddChange(params __Usual[] args)
@@ -44,6 +45,8 @@ public partial class MergeFrom
 				AAdd(aRow, RTrim(AsString(uValue)));
 			}
 		}
+		// A column the table lacks points one past its fields (MergeElements): an empty value.
+		AAdd(aRow, "");
 		return AddChCSV(nChange, oIvMaster, cKey, aRow);
 	}
 

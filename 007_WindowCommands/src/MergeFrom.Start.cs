@@ -125,6 +125,15 @@ public partial class MergeFrom
 			else
 			{
 				nRecords = (uint)Globals.oIMPORT.RecCount;
+				if (cTip == "M")
+				{
+					__Array aNames = new __Array(new __Usual[0]);
+					for (uint i = 1; i <= (uint)Globals.oIMPORT.FCount; i++)
+					{
+						AAdd(aNames, Globals.oIMPORT.FieldName(i));
+					}
+					MergeElements(aNames);
+				}
 				lGot = cTip == "F" ? (bool)MergeImport1() : (bool)MergeImport();
 				Globals.oIMPORT.Close();
 			}
@@ -137,9 +146,10 @@ public partial class MergeFrom
 			Globals.pIMPORT = (void*)hFile;
 			if (hFile != F_ERROR && (bool)CheckImportCSV(new __Usual((object)HelpText), new __Usual((object)oDCFxInFile)))
 			{
-				uint nCorrect = ALen(Helpers.XComma2Array(FReadLine(hFile, 2048), false, 0));
+				__Array aHeader = Helpers.XComma2Array(FReadLine(hFile, 2048), false, 0);
 				FClose(hFile);
-				lGot = (bool)MergeImport(nCorrect);
+				MergeElements(aHeader);
+				lGot = (bool)MergeImport(ALen(aHeader) + 1);
 			}
 			else
 			{
@@ -193,5 +203,75 @@ public partial class MergeFrom
 			IVarPut(oStatusBar, "Position", lOk ? 100 : 0);
 		}
 		return lOk;
+	}
+
+	/// <summary>
+	/// The columns of a Filpac merge file are named by its first line (a table: by its fields)
+	/// with the names of the merge fields (XMergeFields: FILENUM, KEY, PREFIX, FIRSTNAME, ...);
+	/// the import reads them through the A_ positions (and a table's fields through the s…
+	/// symbols), set here from those names. A column the file lacks points one past its last
+	/// column, which the reading pads with an empty value.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "aNames" })]
+	public virtual __Usual MergeElements(params __Usual[] args)
+	{
+		__Array aNames = (__Array)args[0];
+		uint nLen = ALen(aNames);
+
+		byte Pos(string cName)
+		{
+			for (uint i = 1; i <= nLen; i++)
+			{
+				if (Upper(AllTrim(AsString(aNames[(int)i - 1]))) == cName)
+				{
+					return (byte)i;
+				}
+			}
+			return (byte)(nLen + 1);
+		}
+
+		Globals.A_FILENUM = Pos("FILENUM");
+		Globals.A_KEY = Pos("KEY");
+		Globals.A_PREFIX = Pos("PREFIX");
+		Globals.A_FIRSTNAME = Pos("FIRSTNAME");
+		Globals.A_MNAME = Pos("MNAME");
+		Globals.A_LASTNAME = Pos("LASTNAME");
+		Globals.A_SUFFIX = Pos("SUFFIX");
+		Globals.A_TITLE = Pos("TITLE");
+		Globals.A_PERSONAL = Pos("GREETING");
+		Globals.A_COMPANY = Pos("COMPANY");
+		Globals.A_ADDRESS1 = Pos("ADDRESS1");
+		Globals.A_ADDRESS2 = Pos("ADDRESS2");
+		Globals.A_RCITY = Pos("CITY");
+		Globals.A_RSTATE = Pos("STATE");
+		Globals.A_ZIP5 = Pos("ZIP");
+		Globals.A_AMOUNT = Pos("AMOUNT");
+		Globals.A_TYPE = Pos("TYPE");
+		Globals.A_ITEMCODE = Pos("ITEMCODE");
+		Globals.A_DESC = Pos("DESC");
+		Globals.A_ITEMDATE = Pos("ITEMDATE");
+		Globals.A_EMPLOYER = Pos("EMPLOYER");
+		Globals.A_OCCUPATION = Pos("OCC");
+		Globals.A_PHONE1 = Pos("PHONE1");
+		Globals.A_PHONE2 = Pos("PHONE2");
+		Globals.A_PHONE3 = Pos("PHONE3");
+		Globals.A_FAX = Pos("FAX");
+		Globals.A_EMAILADDR = Pos("EMAIL1");
+		Globals.A_RCOUNTY = Pos("COUNTY");
+		Globals.A_GEO1 = Pos("GEO1");
+		Globals.A_GEO2 = Pos("GEO2");
+		Globals.A_GEO3 = Pos("GEO3");
+
+		// The table path reads the names and address by field.
+		Globals.sFNAME = new __Symbol("FIRSTNAME");
+		Globals.sMNAME = new __Symbol("MNAME");
+		Globals.sLNAME = new __Symbol("LASTNAME");
+		Globals.sSUFF = new __Symbol("SUFFIX");
+		Globals.sADDR1 = new __Symbol("ADDRESS1");
+		Globals.sCITY = new __Symbol("CITY");
+		Globals.sSTATE = new __Symbol("STATE");
+		Globals.sZIP = new __Symbol("ZIP");
+		Globals.sCOMPANY = new __Symbol("COMPANY");
+		return __Usual._NIL;
 	}
 }
