@@ -85,8 +85,8 @@ namespace Tests.Part004
 
                 Assert.False((bool)w.SaveEdits());
                 Assert.Single(r.Messages);
-                Assert.StartsWith("File number", r.Messages[0]);
-                Assert.Contains("is either used by another user or you have selected an existing account number.", r.Messages[0]);
+                Assert.StartsWith("File number  3 is either used by another user", r.Messages[0]);
+                Assert.EndsWith("save this record with File Number 6?", r.Messages[0]);
                 object oTab = __Usual.ToObject(w.TabMas1);
                 Assert.Equal(6, (int)IVarGet(__Usual.ToObject(IVarGet(oTab, "AccSLE")), "Buffer"));
                 Assert.Equal(5, (int)r.Master.RecCount);
