@@ -232,7 +232,7 @@ namespace solreTor.bBrowser
             __Usual uRecNo = args != null && args.Length >= 2 ? args[1] : __Usual._NIL;
             bRecordGroupItem o = oItemList.ItemFromRecNo(uRecNo, 1u);
             if (o != null && args.Length >= 3 && RT.IsNumeric(args[2])) o = o.GetParent((int)args[2]) ?? o;
-            return o == null ? __Usual._NIL : (__Usual)o;
+            return o == null ? __Usual._NIL : __Usual.FromObject(o);
         }
 
         public virtual void RemoveItemFromGroup(__Usual uRecNo) => oItemList.RemoveRecNo(uRecNo);

@@ -122,7 +122,7 @@ namespace solreTor.bBrowser
 						if (iPosition > iColumnOpenCount)
 						{
 							IVarPut(oColumn, "Visible", true);
-							AAdd(aoColumnOpen, (__Usual)oColumn);
+							AAdd(aoColumnOpen, __Usual.FromObject(oColumn));
 						}
 						// insert open column at position iPosition
 						else
@@ -132,7 +132,7 @@ namespace solreTor.bBrowser
 							// drops the last one, so the new empty slot takes the drop.
 							ASize(aoColumnOpen, (UInt32)(iColumnOpenCount + 1));
 							AIns(aoColumnOpen, (UInt32)iPosition);
-							aoColumnOpen[(Int32)(iPosition) - 1] = (__Usual)oColumn;
+							aoColumnOpen[(Int32)(iPosition) - 1] = __Usual.FromObject(oColumn);
 						}
 
 						iColumnOpenCount += iOpenCount;
@@ -143,10 +143,10 @@ namespace solreTor.bBrowser
 						// variable height columns?
 						if ((iFlags & BROWSER_HEIGHT_VARIABLE) != 0)
 						{
-							if ((bool)__InternalSend((__Usual)oColumn, "IsHeightVariable"))
+							if ((bool)__InternalSend(__Usual.FromObject(oColumn), "IsHeightVariable"))
 							{
 								iColumnVariableHeightCount++;
-								AAdd(aoColumnVariableHeight, (__Usual)oColumn);
+								AAdd(aoColumnVariableHeight, __Usual.FromObject(oColumn));
 
 								// A height recalculation is needed only if other columns were
 								// already open. The first column opened alone does not trigger it.
@@ -169,7 +169,7 @@ namespace solreTor.bBrowser
 						if (oColumn != null)
 						{
 							IVarPut(oColumn, "Visible", true);
-							AAdd(oColumns, (__Usual)oColumn);
+							AAdd(oColumns, __Usual.FromObject(oColumn));
 							iOpenCount++;
 						}
 					}

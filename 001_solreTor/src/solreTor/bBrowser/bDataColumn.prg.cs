@@ -209,7 +209,7 @@ namespace solreTor.bBrowser
 					}
 					else
 					{
-						this.oFieldSpec.Decimals = (XSharp.__Usual)value;
+						this.oFieldSpec.Decimals = XSharp.__Usual.FromObject(value);
 					}
 				}
 			}
@@ -431,7 +431,7 @@ namespace solreTor.bBrowser
 					}
 					else
 					{
-						this.oFieldSpec.SetLength((XSharp.__Usual)value);
+						this.oFieldSpec.SetLength(XSharp.__Usual.FromObject(value));
 					}
 				}
 			}
@@ -550,7 +550,7 @@ namespace solreTor.bBrowser
 
 				if (XSharp.Core.Functions.Instr(cType, "CM"))
 				{
-					this.Value = (XSharp.__Usual)value;
+					this.Value = XSharp.__Usual.FromObject(value);
 				}
 				else if (cType == "L")
 				{

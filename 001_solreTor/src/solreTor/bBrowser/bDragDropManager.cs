@@ -348,7 +348,7 @@ public class bCellEditEvent : ControlEvent {
 	/// </summary>
 	public virtual __Usual EditControl {	get
 	{
-		return( (__Usual)this.oEdit );
+		return( __Usual.FromObject(this.oEdit) );
 	} set {
 		this.oEdit = __Usual.ToObject( value );
 		return;

@@ -295,7 +295,7 @@ public virtual XSharp.__Usual Exist([System.Runtime.CompilerServices.CompilerGen
 			int iPos = 0;
 			for (int i=1; i<=this.iItemCount; i++)
 			{
-				if ( this.aoItem[(int)i - 1] == (__Usual) oItem )
+				if ( this.aoItem[(int)i - 1] == __Usual.FromObject(oItem) )
 				{
 					iPos = i;
 					break;
@@ -314,7 +314,7 @@ public virtual XSharp.__Usual Exist([System.Runtime.CompilerServices.CompilerGen
 			
 			if ( iItem > 0 && iItem <= this.iItemCount )
 			{
-				this.aoItem[(int)iItem - 1] = (__Usual) oItem;
+				this.aoItem[(int)iItem - 1] = __Usual.FromObject(oItem);
 				lPut = true;
 			}
 			

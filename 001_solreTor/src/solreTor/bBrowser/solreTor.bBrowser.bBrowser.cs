@@ -395,7 +395,7 @@ namespace solreTor.bBrowser
                     (__Usual)(int)VOWin32APILibrary.Functions.MAKEWPARAM((ushort)ControlID, (ushort)61452),
                     (__Usual)Handle(),
                     __Usual._NIL,
-                    (__Usual)oColumn);
+                    __Usual.FromObject(oColumn));
                 xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterClick", __Usual.FromObject(oEvent));
                 if (XSharp.RT.Functions.IsLogic(xRetVal) && (bool)xRetVal)
                 {
@@ -423,7 +423,7 @@ namespace solreTor.bBrowser
                     (__Usual)(int)VOWin32APILibrary.Functions.MAKEWPARAM((ushort)ControlID, (ushort)61453),
                     (__Usual)Handle(),
                     __Usual._NIL,
-                    (__Usual)oColumn);
+                    __Usual.FromObject(oColumn));
                 xRetVal = XSharp.RT.Functions.Send(oCommandOwner, "FooterDoubleClick", __Usual.FromObject(oEvent));
                 if (XSharp.RT.Functions.IsLogic(xRetVal) && (bool)xRetVal)
                 {
