@@ -364,8 +364,9 @@ public class XPrintBase : XPrintClass
 
     /// <summary>
     /// Prints uText on line nLine at column nCol: nJust 1 starts it there, 2 ends it there, 3
-    /// centres it there. cPicture formats the value (Transform); a number there cuts the text to
-    /// that many columns. lBold, lItalic and nFont choose the font.
+    /// centres it there. cPicture formats the value (Transform; a picture without template
+    /// characters, like "C", leaves the text as it is); a number there cuts the text to that many
+    /// columns. lBold, lItalic and nFont choose the font.
     /// </summary>
     [ClipperCallingConvention(new string[] { "nLine", "nCol", "uText", "cPicture", "nJust", "lBold", "lItalic", "nFont" })]
     public virtual __Usual FcSay(params __Usual[] args)
@@ -486,10 +487,13 @@ public class XPrintBase : XPrintClass
         lSomethingPrinted = true;
     }
 
+    // A picture formats the value only when it holds a template or function character.
+    private static readonly char[] PictureChars = "@9#X!ANLY".ToCharArray();
+
     private static string TextOf(__Usual uText, __Usual cPicture)
     {
         string cText;
-        if (RT.IsString(cPicture) && !RT.Empty(cPicture))
+        if (RT.IsString(cPicture) && ((string)cPicture).IndexOfAny(PictureChars) >= 0)
         {
             cText = RT.Transform(uText, (string)cPicture);
         }
@@ -658,7 +662,7 @@ public class XPrintBase : XPrintClass
             StringBuilder sb = Row(aGraph, Math.Max(1, nRow));
             for (int i = Math.Min(nFrom, nTo); i <= Math.Max(nFrom, nTo); i++)
             {
-                Put(sb, i, sb.Length >= i && i > 0 && sb[i - 1] == '|' ? '+' : '-', false);
+                Put(sb, i, '-', false);
             }
             Used = true;
         }
