@@ -131,11 +131,11 @@ public partial class ClientAccountMain : AccountMain
                 // Otherwise the Tip is the plain key.
                 if (__Usual.__InexactEquals(((CheckBox)oDCCodedCBX).Checked, true))
                 {
-                    ((XMasterSLE)oDCAccSLE).Tip = !RT.Empty(cKey) ? "8" : "7";
+                    ((XMasterSLE)oDCAccSLE).SearchType = !RT.Empty(cKey) ? "8" : "7";
                 }
                 else
                 {
-                    ((XMasterSLE)oDCAccSLE).Tip = cKey;
+                    ((XMasterSLE)oDCAccSLE).SearchType = cKey;
                 }
             }
         }
@@ -155,7 +155,7 @@ public partial class ClientAccountMain : AccountMain
             RT.__InternalSend(((Control)oDCbLast10).Server, "DELETE", new __Usual[0]);
         }
 
-        ((XCodeBASE)oDCAccSLE).ClientNo = nClientNo;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = nClientNo;
         return __Usual._NIL;
     }
 
@@ -184,7 +184,7 @@ public partial class ClientAccountMain : AccountMain
                     ((DataServer)oIvMaster).Seek(nClientNo, false, false);
                     ((XFixedText)oDCFileFx).Buffer = App.XSayKeyAbbrv((string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey));
                     cCounty = (string)((DataServer)oIvMaster).FIELDGET(SymbolTable._fcounty);
-                    ((XMasterSLE)oDCAccSLE).Tip = ((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey);
+                    ((XMasterSLE)oDCAccSLE).SearchType = ((DataServer)oIvMaster).FIELDGET(SymbolTable._fkey);
                     this.EnableDisableSearch(2);
                     // When the client has no MASSUP row, the warning becomes an empty string, so
                     // the check below leaves the normal background that was set above.
@@ -218,7 +218,7 @@ public partial class ClientAccountMain : AccountMain
 
         // When a client is chosen, the info panel is shown only while the lookup grid is hidden,
         // so the two do not overlap.
-        if (nParact > 0 && __Usual.__InexactEquals(((XCodeBASE)oDCLookupSLE).GridShow, false))
+        if (nParact > 0 && __Usual.__InexactEquals(((ZipCodes.XCodeBASE)oDCLookupSLE).GridShow, false))
         {
             ((Control)oDCInfoRTF).Show();
         }
@@ -429,7 +429,7 @@ public partial class ClientAccountMain : AccountMain
         // matching the 7-digit BANO column.
         cClientNo = RT.Str2((__Float)nParAno, 7);
 
-        ((XCodeBASE)oDCAccSLE).ClientNo = nParAno;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = nParAno;
 
         Gridupdate();
 
@@ -446,7 +446,7 @@ public partial class ClientAccountMain : AccountMain
         {
             return false;
         }
-        ((DbServer)oIvMaster).SetOrder(((XCodeBASE)oDCAccSLE).CdxOrder);
+        ((DbServer)oIvMaster).SetOrder(((ZipCodes.XCodeBASE)oDCAccSLE).CdxOrder);
 
         oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
         if (!(bool)((DbServer)oIvMastr2).Used)
@@ -765,7 +765,7 @@ public partial class ClientAccountMain : AccountMain
             ((Control)oDCLookupSLE).SetFocus();
             // After the delete, the lookup moves on one record, and that record's number is loaded
             // as the current client.
-            RT.__InternalSend(((XCodeBASE)oDCLookupSLE).CtrlFile, "Skip", new __Usual[] { 1 });
+            RT.__InternalSend(((ZipCodes.XCodeBASE)oDCLookupSLE).CtrlFile, "Skip", new __Usual[] { 1 });
             this.ClientNo = RT.Val((string)((Control)oDCAccSLE).TextValue);
             this.ReNewWindow(2);
         }
@@ -867,7 +867,7 @@ public partial class ClientAccountMain : AccountMain
     }
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
-    public virtual __Usual PBEmail(params __Usual[] args)
+    public virtual unsafe __Usual PBEmail(params __Usual[] args)
     {
         ushort nRow;
         string cMail = "";
@@ -1111,7 +1111,7 @@ public partial class ClientAccountMain : AccountMain
             oCamLinkAction.ClientNo = nClientNo;
             oCamLinkAction.cClient = cClientNo;
             oCamLinkAction.WindowID = nWindowID;
-            oCamLinkAction.Key = ((XMasterSLE)oDCAccSLE).Tip;
+            oCamLinkAction.Key = ((XMasterSLE)oDCAccSLE).SearchType;
             oCamLinkAction.LinkData = (__Usual)aLinkData;
             ((Window)oCamLinkAction).Show();
         }
@@ -1185,7 +1185,7 @@ public partial class ClientAccountMain : AccountMain
         {
             ixIVLET000 = new XMergeFileRec("", App.GLOoIVLETWRK, "MASTER",
                 oIvMaster, oIvMastr2, oIvMasSup, oDCFxHelp);
-            ixIVLET000.InitValues((object)null, "M", App.XOldKey(cKey), nClientNo);
+            ixIVLET000.InitValues(__Usual._NIL, "M", App.XOldKey(cKey), nClientNo);
             // Key "2" records are written with both PAddr address sets.
             if (RT.__StringEquals(cKey, "2"))
             {
@@ -1241,10 +1241,10 @@ public partial class ClientAccountMain : AccountMain
     {
         // The F3Scroll flag is cleared before the grid is called, so that one press opens it only
         // once.
-        if (__Usual.__InexactEquals(((XCodeBASE)oDCLookupSLE).F3Scroll, true))
+        if (__Usual.__InexactEquals(((ZipCodes.XCodeBASE)oDCLookupSLE).F3Scroll, true))
         {
-            ((XCodeBASE)oDCLookupSLE).F3Scroll = false;
-            ((XCodeBASE)oDCLookupSLE).CallGridMe();
+            ((ZipCodes.XCodeBASE)oDCLookupSLE).F3Scroll = false;
+            ((ZipCodes.XCodeBASE)oDCLookupSLE).CallGridMe();
         }
 
         return __Usual._NIL;
@@ -1529,9 +1529,9 @@ public partial class ClientAccountMain : AccountMain
         }
 
         // Pre-main file edit objects
-        ((XMasterSLE)oDCAccSLE).Tip = cKey;
+        ((XMasterSLE)oDCAccSLE).SearchType = cKey;
         ((XMasterSLE)oDCAccSLE).DescCtrl = oDCLookupSLE;
-        ((XCodeBASE)oDCAccSLE).ClientNo = 0;
+        ((ZipCodes.XCodeBASE)oDCAccSLE).ClientNo = 0;
 
         if (lPlusFlag)
         {

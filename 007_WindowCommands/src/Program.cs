@@ -8,7 +8,7 @@ using Voter = ZipCodes.Functions;
 public partial class MergeFrom : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
-    public virtual __Usual CheckUserCSV(params __Usual[] args)
+    public virtual unsafe __Usual CheckUserCSV(params __Usual[] args)
     {
         const int BrowseWindowId = 700;
         const uint BufferSize = 2048;
@@ -84,7 +84,7 @@ public partial class MergeFrom : MergeImport
 
         // The counting pass left the file at its end, so rewind before rereading; the first line
         // is read again here as the header row, which the counting loop also counted as a record.
-        Rt.FSeek(Commands.pIMPORT, 0);
+        XSharp.Core.Functions.FSeek(Commands.pIMPORT, 0);
         CurrentLine = ReadNextLine();
         CachedFolderList = Voter.XComma2Array(CurrentLine, false, 0);
 
