@@ -6,6 +6,11 @@ using static VOWin32APILibrary.Functions;
 
 public class XPrintLabel : XPrintBase
 {
+	[ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo", "nOrientation", "lBrowser" })]
+	public XPrintLabel(params __Usual[] args) : base(args)
+	{
+	}
+
 	protected int nLabelForm;
 	protected int nLHeight;
 	protected int nLWidth;
@@ -550,11 +555,11 @@ public class XPrintClass : XBaseClass
 	protected __Float nColPix;
 	protected __Float nColSize;
 
-	protected int nMaxUnt;
+	public int nMaxUnt;
 	protected int nLinePI;
 	protected int nLinPix;
-	protected int nMaxLin;
-	protected int nLastLine;
+	public int nMaxLin;
+	public int nLastLine;
 
 
 	[ClipperCallingConvention(new string[] { })]

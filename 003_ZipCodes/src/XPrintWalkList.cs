@@ -5,6 +5,11 @@ using static XSharp.RT.Functions;
 
 public class XPrintWalkList : XPrintBase
 {	// Class for printing walk list.
+	[XSharp.Internal.ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo", "nOrientation", "lBrowser" })]
+	public XPrintWalkList(params __Usual[] args) : base(args)
+	{
+	}
+
 	// Pointers to important files and values
 	protected bool lVoteWHist;		// 2D to print all elections
 	protected bool lStreetBreak;	// Starts a new page for each street
