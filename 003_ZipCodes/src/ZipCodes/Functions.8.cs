@@ -104,7 +104,7 @@ public static partial class Functions {
         AAdd(aTemArr, new __Array( new __Usual[] {"OT","Other                    ",Space(10),Space(5),"2"}));
         // The seek key is the branch number as a three-character string followed by "T", so only
         // this branch's type-code records are visited.
-        bool lFound = (bool)CommitteeCodeFile.Seek(((Str2(GLOnBRANCHNO,3) + "T") , false, false ));
+        bool lFound = (bool)CommitteeCodeFile.Seek((Str2(GLOnBRANCHNO,3) + "T") , false, false );
         if (lFound) {
             // Stop when the record leaves this branch or the "T" type, or at end of file.
             while ( ((DataServer)CommitteeCodeFile).FIELDGET(FieldNames._fbranch) == GLOnBRANCHNO && ((DataServer)CommitteeCodeFile).FIELDGET(FieldNames._ftype) == "T" && ! ((DataServer)CommitteeCodeFile).EoF) {
@@ -113,7 +113,7 @@ public static partial class Functions {
                 xDesc = (string)CommitteeCodeFile.FIELDGET(FieldNames._facct);
                 // AScan returns a 1-based position, or 0 when no built-in entry has this
                 // two-character code in its first column.
-                nTemIdx = AScan(aTemArr, (__Usual)(object)new CodeBlock(new OneArgDelegate<__Usual, __Usual>(x => x[0] == cTemCode), " {|x| x[1] = cTemCode}"));
+                nTemIdx = AScan(aTemArr, __Usual.FromObject(new CodeBlock(new OneArgDelegate<__Usual, __Usual>(x => x[0] == cTemCode), " {|x| x[1] = cTemCode}")));
                 // A stored code that matches no listed entry is deleted. Instr tests whether its
                 // first argument occurs inside the second, so the receipt codes are built only
                 // when cExpCont is a substring of "BC", and the disbursement codes only when it is
