@@ -440,7 +440,7 @@ public partial class MaxLimitWin : XDataWindow
                     // InitValues has to come before InitFiles and StartPrinting, because it
                     // supplies the amounts, the date or period and the progress controls the
                     // printing run writes to.
-                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "InitValues", new[]{ (XSharp.__Usual)(this.oMaxAmounts),
+                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "InitValues", new[]{ XSharp.__Usual.FromObject(this.oMaxAmounts),
 					this.oDCDate1SLE.Buffer,
 					this.oDCDate2SLE.Buffer,
 					((XSharp.__Usual)(this.PgyrSle.CurrentText)),

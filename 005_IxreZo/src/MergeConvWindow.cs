@@ -289,7 +289,7 @@ public partial class MergeConvWindow : XDataWindow
         DataServer oIVLETWRK = (DataServer)ZipCodes.Functions.GLOoIVLETWRK;
         // The progress range runs from 1 to the work file's record count, taken after sorting.
         obj[1] = oIVLETWRK.RecCount;
-        xProgressBar.Range32 = new Range(obj);
+        xProgressBar.Range32 = new Range((int)obj[0], (int)obj[1]);
         ((ProgressBar)oDCPrintBar).Position = 1;
         ((Control)oDCPrintBar).Show();
         // Values "2", "3" and "4" export; any other value, such as sort only, ends after the sort

@@ -516,7 +516,7 @@ public partial class MergeMarkWindow : XDataWindow {
 		((VO.StandardFileDialog)openDialog).Caption = "Available Merge Files";
 		((VO.StandardFileDialog)openDialog).Show();
 		oDCFileNameSLE.Buffer = ((VO.StandardFileDialog)openDialog).FileName;
-		((VObject)openDialog).Destroy();
+		((VO.StandardFileDialog)openDialog).Destroy();
 		return __Usual._NIL;
 	}
 
@@ -618,7 +618,7 @@ public partial class MergeMarkWindow : XDataWindow {
 			inFile = RT.Functions.ALen(records);
 			oDCFxInFile.Buffer = RT.Functions.Str2(checked((double)inFile), 7u);
 			((VO.ProgressBar)oDCPrintBar).UnitSize = 1;
-			oDCPrintBar.Range32 = new VO.Range(1, inFile);
+			oDCPrintBar.Range32 = new VO.Range(1, (int)inFile);
 			((VO.ProgressBar)oDCPrintBar).Position = 1;
 			if (markSource) {
 				((VO.DataServer)oIvRopnKsh).Close();
@@ -768,7 +768,7 @@ public partial class MergeMarkWindow : XDataWindow {
 		((VO.Control)oDCMergeTypeRBG).Value = "1";
 		((XDCodeSLE)oDCVCodeSLE).DescControl = oDCVCodeDSLE;
 		((XDCodeSLE)oDCWCodeSLE).DescControl = oDCWCodeDSLE;
-		((XDCodeSLE)oDCGCodeSLE).DescControl = oDCGCodeDSLE;
+		oDCGCodeSLE.DescControl = oDCGCodeDSLE;
 		((XSingleLineEdit)oDCFileNameSLE).ParentFx = oDCFxHelp;
 		((XSingleLineEdit)oDCDateSLE).ParentFx = oDCFxHelp;
 		((XSingleLineEdit)oDCWCodeSLE).ParentFx = oDCFxHelp;

@@ -24,7 +24,7 @@ public class MergeStruPrint : XPrintBase
         __Usual nUdefNo = default, cType = default;
         // nTemCnt is the 1-based field number, so the row index is nTemCnt - 1; column 0 of a
         // DBStruct row holds the field name.
-        __Usual cField = Trim( (string)((IIndexer)aStructure)[ (int) nTemCnt - 1, 0 ] );
+        __Usual cField = Trim( (string)((__Array)aStructure)[ (int) nTemCnt - 1, 0 ] );
         if (cField == "FILENUM")
             cType = "File Number or Vendor Code";
         else if (cField == "KEY")

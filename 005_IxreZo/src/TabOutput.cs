@@ -291,7 +291,7 @@ public partial class TabOutput : XSearchTab
     /// </summary>
     private __Usual LabelFormValue(int nRow, int nColumn)
     {
-        return ((XSharp.IIndexer)oDCLabelsSLE.RefArray)[nRow - 1, nColumn - 1];
+        return ((XSharp.__Array)oDCLabelsSLE.RefArray)[nRow - 1, nColumn - 1];
     }
 
     public override __Usual ButtonClick(params __Usual[] args)

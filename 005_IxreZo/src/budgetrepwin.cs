@@ -233,7 +233,7 @@ public partial class BudgetRepWin : XDataWindow {
 		if ((bool)Send(oPrintWindow, "IsValid")) {
 			Send(oPrintWindow, "InitValues", oDCDate1SLE.Buffer, oDCDate2SLE.Buffer, periodEdit.Buffer, oDCYearSLE.Buffer, lByYear,
 					oDCZeroItemCBX.Checked,
-					oParams,
+					__Usual.FromObject(oParams),
 					oDCPrintBar,
 					helpLabel,
 					oDCFxRecords,

@@ -1686,7 +1686,7 @@ namespace IxreZo
             // The third argument is built as a by-reference Usual so that SaveVars can append to
             // the record text. The updated text is read back from aArgs[2], so that slot must stay
             // in position 2.
-            Usual[] aArgs = new Usual[] { (Usual)cType, (Usual)new __Array(new Usual[] { uValue }), new Usual((Usual)cRecord, true) };
+            Usual[] aArgs = new Usual[] { (Usual)cType, (Usual)new __Array(new Usual[] { uValue }), ((Usual)((Usual)cRecord)) };
 
             this.SaveVars(aArgs);
 

@@ -2,6 +2,7 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
+using solreTor.bBrowser;
 
 public partial class BrowseMergeWindow
 {
