@@ -44,5 +44,29 @@ namespace Tests.Part005
                 Assert.Matches(@"Totals +2 +3 +175\.00", cOut);
             }
         }
+
+        [Fact]
+        public void AReceiptWhoseDonorIsNotInTheMasterFileIsNotCounted()
+        {
+            using (var d = new Data("MASTER", "ROPN"))
+            {
+                XUseFile oMaster = Data.Open("MASTER", "FILE");
+                XUseFile oRopn = Data.Open("ROPN", "FILE");
+                __Date dIn = XSharp.RT.Functions.CToD("03/15/2024");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", "001", "FSENATE", "010", "FHOUSE", "100");
+                Data.Add(oRopn, "OANO", 1, "ODATE", dIn, "OAMT", 30, "FBRANCH", Zip.GLOnBRANCHNO);
+                Data.Add(oRopn, "OANO", 9, "ODATE", dIn, "OAMT", 70, "FBRANCH", Zip.GLOnBRANCHNO);
+
+                var oPrint = new DonorLevelPrint(__Usual._NIL, "Donor Levels", new __Symbol("DISPLAY"), 214);
+                oPrint.InitValues(XSharp.RT.Functions.CToD("01/01/2024"), XSharp.RT.Functions.CToD("12/31/2024"), "", "", "", "", "", "");
+                oPrint.InitFiles(oRopn, oMaster, __Usual._NIL);
+                oPrint.StartPrinting(true);
+                string cOut = Data.Printout(214);
+                oRopn.Close();
+                oMaster.Close();
+
+                Assert.Matches(@"Totals +1 +1 +30\.00", cOut);
+            }
+        }
     }
 }
