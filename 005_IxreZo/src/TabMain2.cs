@@ -582,7 +582,7 @@ public partial class TabMain2 : XSearchTab
 		string cHint = "";
 
 		// Note: the oDCCaptainSLE can only search the IND file so it's OK to set the Tip to "1"
-		oDCCaptainSLE.Tip = "1";
+		oDCCaptainSLE.HintText = "1";
 		oDCCaptainSLE.CdxOrder = "INDNAME";
 		oDCCaptainSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCCaptainSLE.ParentMs = "Enter the name of the person to whom the donation is reattributed.";
