@@ -26,7 +26,28 @@ public partial class DisplayReportWindow
 		oDCFromSLE.HyperLabel = new HyperLabel(new __Symbol("FromSLE"), "From");
 		oDCFromFx = new XFixedText10(this, 108, new Point(12, 138), new Dimension(200, 20), "From");
 		oDCFromFx.HyperLabel = new HyperLabel(new __Symbol("FromFx"), "From");
-		Size = new Dimension(440, 204);
+		oDisplayReportControl = new XDisplayReportControl(this, 109, new Point(12, 164), new Dimension(400, 300));
+		Size = new Dimension(440, 504);
 		if (GetType() == typeof(DisplayReportWindow)) PostInit(args);
+	}
+
+	/// <summary>
+	/// The report is shown from its printout file (RepFileName), a page ending at each form-feed
+	/// line, or, for "PRIRILIA", from the lines in ReportArray.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "kShowState" })]
+	public override __Usual Show(params __Usual[] args)
+	{
+		__Array aLines = aReportArray;
+		if (cRepFileName != "PRIRILIA" && XSharp.Core.Functions.File(cRepFileName))
+		{
+			aLines = new __Array();
+			foreach (string cLine in XSharp.Core.Functions.MemoRead(cRepFileName).Replace("\r\n", "\n").Split('\n'))
+			{
+				XSharp.RT.Functions.AAdd(aLines, cLine == "\f" ? "" : cLine);
+			}
+		}
+		oDisplayReportControl.FormatArray = aLines;
+		return base.Show(args);
 	}
 }
