@@ -5,7 +5,7 @@ using WF = System.Windows.Forms;
 
 /// <summary>
 /// The main window's constructor and the members its code uses that no file of the program held:
-/// the window gets its menu (with the tool bar) and its name, then PostInit sets the rest up. The
+/// the window gets its menu (with the tool bar), its name and its status bar, then PostInit sets the rest up. The
 /// shell keeps the list of the windows opened from it: a window registers itself when first shown
 /// (XDataWindow.Show sends XW_AddChildWindows to its owner) and is stamped with the id of the menu
 /// command being run, so that the command's Load… method finds it again (FindChildWindows(MenuID)).
@@ -29,6 +29,8 @@ public partial class MainShellWindow
     {
         this.Menu = new MainShellMenu(this);
         this.HyperLabel = new VO.HyperLabel(WindowSymbols._mainshellwindow, ZipCodes.Functions.GLOcPROGNAME);
+        // PostInit adds the status bar's parts (login, user, date) and its clock.
+        this.EnableStatusBar(true);
         this.PostInit(args != null && args.Length >= 1 ? args[0] : __Usual._NIL);
     }
 
