@@ -291,7 +291,7 @@ public partial class TabOutput : XSearchTab
     /// </summary>
     private __Usual LabelFormValue(int nRow, int nColumn)
     {
-        return ((XSharp.IIndexer)oDCLabelsSLE.RefArray)[nRow - 1, nColumn - 1];
+        return ((XSharp.__Array)oDCLabelsSLE.RefArray)[nRow - 1, nColumn - 1];
     }
 
     public override __Usual ButtonClick(params __Usual[] args)
@@ -1361,7 +1361,7 @@ public partial class TabOutput : XSearchTab
     /// </summary>
     private string SaveParam(string cKey, __Usual uValue, string cString)
     {
-        __Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), new __Usual(cString, true) };
+        __Usual[] aArgs = new __Usual[] { cKey, new __Array(new __Usual[] { uValue }), ((__Usual)(cString)) };
         SaveVars(aArgs);
         return (string)aArgs[2];
     }
