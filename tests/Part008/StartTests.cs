@@ -17,16 +17,16 @@ namespace Tests.Part008
     public class StartTests
     {
         /// <summary>
-        /// In a new data folder holding only the program's blank system table, the start creates the
-        /// missing tables itself, passes its checks and opens the main window with its menu (whose
-        /// items run the shell window's commands) before it asks for the operator.
+        /// In a new data folder made as the README says (the program's blank system table at the
+        /// current build, the other tables created by XCheckFileStructures), the start builds the
+        /// indexes, passes its checks and opens the main window with its menu (whose items run the
+        /// shell window's commands) before it asks for the committee's state.
         /// </summary>
         [Fact]
         public void StartOnANewDataFolderOpensTheMainWindowWithItsMenu()
         {
             string cData = NewDataFolder();
-            XSharp.RT.Functions.RddSetDefault("DBFCDX");
-            Assert.True(Zip.CreateIvSystemFile(Path.Combine(cData, "IVSYSTEM.KSH")));
+            NewDatabase(cData);
 
             string cCaption = null, cSysInfo = null, cExit = null;
             var aMessages = new List<string>();
@@ -71,6 +71,24 @@ namespace Tests.Part008
         private static string Name(VO.Menu oMenu, int nID)
         {
             return __Usual.ToObject(oMenu.HyperLabel(nID)) is VO.HyperLabel h ? (string)h.Name : null;
+        }
+
+        /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table.</summary>
+        private static void NewDatabase(string cData)
+        {
+            string cOldDir = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(cData);
+            XSharp.RT.Functions.RddSetDefault("DBFCDX");
+            Assert.True(Zip.CreateIvSystemFile("IVSYSTEM.KSH"));
+            var oSys = new XUseFile("IVSYSTEM.KSH", " ", false, false, 0);
+            oSys.FIELDPUT("FBUILDNUM", 1547);
+            oSys.Close();
+            Zip.GLOcDATAPATH = Zip.GLOcPROGPATH = Zip.GLOcTEMPPATH = Zip.GLOcTRANPATH = "";
+            Zip.XDefaultPathGlobals();
+            VO.GuiTestHooks.AutoAnswer = o => 6;   // IDYES: create each missing table
+            Zip.XCheckFileStructures(false);
+            VO.GuiTestHooks.AutoAnswer = null;
+            Directory.SetCurrentDirectory(cOldDir);
         }
 
         private static string NewDataFolder()
