@@ -12,10 +12,9 @@ public class XGlobalFiles : XBaseClass
 	private const int SharedMode = 7;
 
 	/// <summary>
-	/// Nothing in this class ever sets this to true. Only failures clear it, so the caller must set
-	/// it to true before OpenAllGlobalFiles for AllFilesOpen to mean anything.
+	/// True from the start; each failed open in OpenAllGlobalFiles clears it.
 	/// </summary>
-	protected bool lAllFilesOpen;
+	protected bool lAllFilesOpen = true;
 	/// <summary>
 	/// Each failed open overwrites this, so it names only the last file that failed in open order,
 	/// not the first.

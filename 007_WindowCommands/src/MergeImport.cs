@@ -31,6 +31,8 @@ public partial class MergeImport : XDataWindow
 	// The run: the import tip, the operator, today's date, the line terminator of the file and
 	// whether it is comma separated, the options and the counters shown in the window.
 	protected string cTip = "";
+	/// <summary>The import tip the menu command sets before the window is shown.</summary>
+	public virtual __Usual Tip { get { return cTip; } set { cTip = (string)value; } }
 	protected string cOperator = "";
 	protected __Date dToday;
 	protected string cLineTerm = "";

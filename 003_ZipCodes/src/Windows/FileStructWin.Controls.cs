@@ -10,6 +10,8 @@ public partial class FileStructWin
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public FileStructWin(params __Usual[] args) : base(args)
 	{
+		// A progress window: shown without stopping the work that updates it.
+		lModal = false;
 		oDCFxMsg2 = new XFixedText(this, 100, new Point(12, 12), new Dimension(200, 20), "Msg2");
 		oDCFxMsg2.HyperLabel = new HyperLabel(new __Symbol("FxMsg2"), "Msg2");
 		oDCFxMsg3 = new XFixedText(this, 101, new Point(12, 38), new Dimension(200, 20), "Msg3");

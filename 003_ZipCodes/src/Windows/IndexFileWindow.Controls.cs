@@ -8,6 +8,8 @@ public partial class IndexFileWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public IndexFileWindow(params __Usual[] args) : base(args)
 	{
+		// A progress window: shown without stopping the work that updates it.
+		lModal = false;
 		oDCFxMsg1 = new XFixedText(this, 100, new Point(12, 12), new Dimension(200, 20), "Msg1");
 		oDCFxMsg1.HyperLabel = new HyperLabel(new __Symbol("FxMsg1"), "Msg1");
 		oDCFxMsg3 = new XFixedText(this, 101, new Point(12, 38), new Dimension(200, 20), "Msg3");

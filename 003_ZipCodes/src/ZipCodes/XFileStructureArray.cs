@@ -57,6 +57,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "F20TEL2", "C", 13, 0 }),
                         new __Array(new __Usual[] { "F20FAX", "C", 13, 0 }),
                         new __Array(new __Usual[] { "F20EMAIL", "C", 50, 0 }),
+                        new __Array(new __Usual[] { "F20URL", "C", 60, 0 }),
+                        new __Array(new __Usual[] { "F20SPONSOR", "C", 50, 0 }),
+                        new __Array(new __Usual[] { "F20ESIGPW", "C", 20, 0 }),
                         new __Array(new __Usual[] { "F20CID", "C", 11, 0 }),
                         new __Array(new __Usual[] { "F20FED", "C", 11, 0 }),
                         new __Array(new __Usual[] { "F20VOP", "N", 10, 0 }),
@@ -179,11 +182,11 @@ namespace ZipCodes
                 // System settings; setting strings are read by position, so they are kept wide.
                 case "IVSETSYS.KSH":
                     aStruct = new __Array(new __Usual[] {
-                        new __Array(new __Usual[] { "FLICENSE", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FLICENSE", "N", 5, 0 }),
                         new __Array(new __Usual[] { "FSYSLOCK", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FSETOPID", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FSETBOARD", "C", 40, 0 }),
-                        new __Array(new __Usual[] { "FBACKUP", "C", 100, 0 }),
+                        new __Array(new __Usual[] { "FBACKUP", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FBUILDNUM", "N", 6, 0 }),
                         new __Array(new __Usual[] { "FCURYEAR", "N", 4, 0 }),
                         new __Array(new __Usual[] { "FUPDDATE", "D", 8, 0 }),
