@@ -56,4 +56,5 @@ public partial class FileSearch
 	public virtual __Usual WopnKshFile => GetWopnKshFile();
 	public virtual __Usual FxHelp => new __Usual((object)oDCFxHelp);
 	public virtual __Usual IvRptKsh => new __Usual((object)oIvRptKsh);
+	public virtual __Usual IvSeaxxx => __Usual.FromObject(oIvSeaxxx);
 }
