@@ -281,9 +281,18 @@ namespace VO
             }
             WF.Form main = oMainWindow?.WinFormsControl as WF.Form;
             oContext = main != null && !main.IsDisposed ? new WF.ApplicationContext(main) : new WF.ApplicationContext();
+            // As in VO, a run-time error in an event is shown by the error dialog and the program goes on.
+            WF.Application.ThreadException -= __ShowError;
+            WF.Application.ThreadException += __ShowError;
             WF.Application.Run(oContext);
             oContext = null;
             return __Usual._NIL;
+        }
+
+        private static unsafe void __ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Exception x = e.Exception is System.Reflection.TargetInvocationException && e.Exception.InnerException != null ? e.Exception.InnerException : e.Exception;
+            VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + x.StackTrace, "Error", 16);
         }
 
         [ClipperCallingConvention(new string[] { })]
