@@ -33,11 +33,91 @@ namespace solreTor.bBrowser
         private static bool SymIs(__Usual u, string name) => (RT.IsSymbol(u) || RT.IsString(u)) && string.Equals((string)u, name, StringComparison.OrdinalIgnoreCase);
         private bool HasServer => oServer != null && RT.IsAccess(oServer, "RecNo");
 
-        /// <summary>(oOwner, xID, oPoint, oDimension): the browser as a control of a window.</summary>
-        [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
-        public bBrowser(params __Usual[] args) : base(args)
+        /// <summary>
+        /// (oOwner, xID, oPoint, oDimension[, kStyle]): the browser as a control of a window, in
+        /// the state the rest of the class starts from: no server and no columns, empty record
+        /// and selection buffers, the owner window as command owner (it gets the events), the
+        /// modes #RELATIVE rows, #AUTO row count and scroll bars, #CELL current cell, #SIMPLE
+        /// selection, #MOVETOCONTROL tab key, no edit (AutoEdit false), a caption and no footer
+        /// or title, heights from the default font (no data view yet: rows tmHeight + 2,
+        /// caption tmHeight + 5, as Font works them out), columns movable and resizable, the
+        /// caption height automatic.
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "kStyle" })]
+        public bBrowser(params __Usual[] args) : base(ControlArgs(args))
         {
+            VO._WINTEXTMETRIC tm;
+
+            iOSVersionID = welveDor.Functions.bGetOSVersionID();
+            iLanguageID = (uint)(VOWin32APILibrary.Functions.GetUserDefaultLangID() & 0x3FF);
+            lThemeSupported = false;    // no visual styles library behind the GUI stand-in
+            lThemeEnabled = false;
+
+            iFlags = (uint)(BrowserFlags.BRW_FLAG_COLUMNMOVE | BrowserFlags.BRW_FLAG_COLUMNRESIZE) | 16u;    // 16: AutoCaptionHeight
+
+            // columns, record buffer and selection: none yet (as Use leaves them)
             aoColumn = new __Array();
+            aoColumnOpen = new __Array();
+            aoColumnVariableHeight = new __Array();
+            aiRowHeight = new __Array();
+            aiRecordGroupLevel = new __Array();
+            auRecord = new __Array();
+            auFreeze = new __Array();
+            auData = new __Array();
+            aiSelect = new __Array();
+            auInfo = new __Array();
+            aoColor = RT.ArrayNew(3);    // system colours, read on first use: gray text, highlight text, window text
+            uFirstRow = 0;
+            uLastRow = 0;
+            uFirstRecNo = 0;
+            uTopRecNo = 0;
+            uTopRowNo = 0;
+            uBottomRecNo = 0;
+            uBottomRowNo = 0;
+            uEoFRecNo = 0;
+            uRecCount = 0;
+            uRowCount = 0;
+            uCurrentRow = 0;
+            uCurrentRecNo = 0;
+
+            // context menus {menu, enabled} of caption, data, footer, selector, title, record groups
+            auContextMenu = new __Array();
+            for (int i = 0; i < 6; i++)
+            {
+                RT.AAdd(auContextMenu, new __Array(new __Usual[] { __Usual._NIL, true }));
+            }
+
+            symRowMode = new __Symbol("RELATIVE");
+            symRowCountMode = new __Symbol("AUTO");
+            symScrollbarHorizontalMode = new __Symbol("AUTO");
+            symScrollbarVerticalMode = new __Symbol("AUTO");
+            symCurrentMode = new __Symbol("CELL");
+            symSelectMode = new __Symbol("SIMPLE");
+            symTabKeyMode = new __Symbol("MOVETOCONTROL");
+
+            oEditSpec = new bCellEditSpec();
+            uAutoEdit = false;
+            uAutoSkip = false;
+            iEditStartFlags = welveDor.Functions.bGetESFFromAutoEdit(default(__Symbol));
+            iEditCloseFlags = welveDor.Functions.bGetECFFromAutoEdit(default(__Symbol));
+            uServerAutoClose = false;
+
+            welveDor.Functions.bfntGetTextMetric(__Usual._NIL, &tm, null);
+            iRowHeight = tm.tmHeight + 2;
+            iCaptionHeight = tm.tmHeight + 5;
+            iFooterHeight = 0;
+            iTitleHeight = 0;
+            iSelectorWidth = 16;
+
+            CommandOwner = __Usual.ToObject(Arg(args, 0));
+            SplitClientArea();
+        }
+
+        /// <summary>The arguments for Control, whose style comes sixth (after the class name).</summary>
+        private static __Usual[] ControlArgs(__Usual[] args)
+        {
+            if (args == null || args.Length < 5) return args;
+            return new __Usual[] { args[0], args[1], args[2], args[3], __Usual._NIL, args[4] };
         }
 
         // ---- columns ----
@@ -83,14 +163,13 @@ namespace solreTor.bBrowser
             return new __Usual(oColumn);
         }
 
-        /// <summary>The context menus of the browser areas, in order data, caption, footer (NIL: none).</summary>
-        [ClipperCallingConvention(new string[] { "omnuData", "omnuCaption", "omnuFooter" })]
+        /// <summary>The context menus of the areas caption, data, footer, selector, title, record groups; NIL keeps a menu.</summary>
+        [ClipperCallingConvention(new string[] { "omnuCaption", "omnuData", "omnuFooter", "omnuSelector", "omnuTitle", "omnuRecordGroup" })]
         public virtual __Usual SetContextMenu(params __Usual[] args)
         {
-            auContextMenu = new __Array();
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 6; i++)
             {
-                RT.AAdd(auContextMenu, new __Array(new __Usual[] { Arg(args, i), !RT.IsNil(Arg(args, i)) }));
+                if (RT.IsObject(Arg(args, i))) auContextMenu[i, 0] = Arg(args, i);
             }
             return true;
         }

@@ -14,7 +14,7 @@ namespace solreTor.bBrowser
         public virtual bool RowResize(__Usual uRowNo, __Usual uRecNo, Int32 iHeightOld, Int32 iHeightNew)
         {
             if ((iCallbackMethods & 128u) != 0)
-                XSharp.RT.Functions.Send((__Usual)oCommandOwner, "RowResize", new bRowResizeEvent(XSharp.RT.Functions.Send((__Usual)oCommandOwner, "Handle"),
+                XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "RowResize", new bRowResizeEvent(XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "Handle"),
                         273, VOWin32APILibrary.Functions.MAKEWPARAM((UInt16)this.ControlID, (UInt16)61447), this.Handle(),
                         __Usual._NIL, uRowNo, uRecNo, iHeightOld, iHeightNew));
 
@@ -29,11 +29,11 @@ namespace solreTor.bBrowser
             // command message is sent to the owner's window with the same control ID and
             // notification code. Both use message 273 and code 61457.
             if ((iCallbackMethods & 65536u) != 0)
-                XSharp.RT.Functions.Send((__Usual)oCommandOwner, "RowSelect", new bRowEvent(XSharp.RT.Functions.Send((__Usual)oCommandOwner, "Handle"),
+                XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "RowSelect", new bRowEvent(XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "Handle"),
                     273, VOWin32APILibrary.Functions.MAKEWPARAM((UInt16)this.ControlID, (UInt16)61457), this.Handle(),
                     __Usual._NIL, uCurrentRow, uCurrentRecNo));
             else
-                VOWin32APILibrary.Functions.SendMessage((void*)XSharp.RT.Functions.Send((__Usual)oCommandOwner, "Handle"),
+                VOWin32APILibrary.Functions.SendMessage((void*)XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "Handle"),
                     273u, VOWin32APILibrary.Functions.MAKEWPARAM((UInt16)this.ControlID, (UInt16)61457), this.Handle());
 
             return true;

@@ -514,7 +514,7 @@ public class bColumnEvent : ControlEvent {
 
 	public virtual __Usual Column {	get
 	{
-		 __Usual ualuRetVal	 = (__Usual)( this.oColumn ) ;
+		 __Usual ualuRetVal	 = __Usual.FromObject( this.oColumn ) ;
 		return(ualuRetVal);
 	}}
 }
@@ -653,7 +653,7 @@ public class bRecordAppendEvent : ControlEvent {
 		else if (RT.IsAccess( (object)Control,
 						  "SERVER" ))
 			oRetVal = __Usual.ToObject( Control.Server );
-		ualuRetVal = (__Usual)( oRetVal );
+		ualuRetVal = __Usual.FromObject( oRetVal );
 		return(ualuRetVal);
 	}}
 }
