@@ -63,7 +63,7 @@ namespace VO
             if (IsString(uPicture) && ((string)uPicture).Length > 0) return XSharp.RT.Functions.Transform(uValue, (string)uPicture);
             switch (cType)
             {
-                case "N": return Str(uValue, nLength, nDecimals);
+                case "N": return IsNumeric(uValue) ? Str(uValue, nLength, nDecimals) : AsString(uValue);
                 case "D": return DToC((__Date)uValue);
                 case "L": return (bool)uValue ? "T" : "F";
                 default: return AsString(uValue);

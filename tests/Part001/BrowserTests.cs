@@ -27,6 +27,7 @@ namespace Tests.Part001
 
             Assert.True((bool)oBrowser.Use(oServer));
             Assert.Equal(2, oBrowser.ColumnOpenCount);
+            Assert.NotNull(oBrowser.GetColumn(new __Symbol("FILE")));
 
             Assert.True((bool)oBrowser.Skip(2));
             Assert.Equal(3, (int)oServer.RecNo);

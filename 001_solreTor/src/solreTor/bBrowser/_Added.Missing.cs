@@ -249,6 +249,52 @@ namespace solreTor.bBrowser
         }
     }
 
+    public partial class bDataColumn
+    {
+        /// <summary>
+        /// (oOwner, oServer, uField, symFieldMode, uArguments...): a column of the browser oOwner
+        /// over a field of oServer (number, name or symbol) in mode #FIELD (the default), #ACCESS
+        /// or #ACCESSASSIGN (the server's access of that name when it has one), or over an
+        /// expression (#EXPRESSION: uField is the block, evaluated with up to five arguments).
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oOwner", "oServer", "uField", "symFieldMode" })]
+        public bDataColumn(params __Usual[] args) : base(args)
+        {
+            __Usual Arg(int i) => args != null && args.Length > i ? args[i] : __Usual._NIL;
+            __Usual uField = Arg(2);
+            oServer = __Usual.ToObject(Arg(1));
+            symFieldMode = RT.IsSymbol(Arg(3)) || RT.IsString(Arg(3)) ? new __Symbol((string)Arg(3)) : SymField;
+            auArgument = RT.ArrayNew(5);
+            for (int i = 4; i < 9 && args != null && i < args.Length; i++)
+            {
+                auArgument[i - 4] = args[i];
+            }
+            if (symFieldMode == SymExpression)
+            {
+                uExpression = uField;
+                return;
+            }
+            if (oServer != null && !RT.IsNil(uField) && RT.IsMethod(oServer, "FieldPos"))
+            {
+                iField = (int)RT.Send(oServer, "FieldPos", uField);
+            }
+            if (iField > 0)
+            {
+                symField = (__Symbol)RT.Send(oServer, "FieldSym", iField);
+                oFieldSpec = __Usual.ToObject(RT.Send(oServer, "FieldSpec", iField)) as VO.FieldSpec;
+            }
+            else if (RT.IsSymbol(uField) || RT.IsString(uField))
+            {
+                symField = new __Symbol((string)uField);
+            }
+            if (symFieldMode == SymAccess || symFieldMode == SymAccessAssign)
+            {
+                lFieldAccess = RT.IsAccess(oServer, (string)symField);
+                lFieldAssign = RT.IsAssign(oServer, (string)symField);
+            }
+        }
+    }
+
     /// <summary>The cache of images the browser shows; made by class name (see bBrowser.ImageCache).</summary>
     public partial class bImageCache
     {

@@ -3,7 +3,7 @@ namespace solreTor.bBrowser
 	/// <summary>
 	/// bDataColumn
 	/// </summary>
-	public class bDataColumn : bBrowserColumn
+	public partial class bDataColumn : bBrowserColumn
 	{
 		private const int SM_CXVSCROLL = 2;
 		private const int SM_CXMENUCHECK = 71;
