@@ -261,8 +261,12 @@ namespace XSharp.RDD
             int i = IndexOfRecord(a.RecNo);
             if (i < 0)
             {
-                // the record is not in this order (its FOR condition failed): restart from an end
-                i = dir > 0 ? -1 : Keys.Count;
+                // the record is not in this order (its FOR condition failed, or it was just
+                // deleted from it): go on from the place its key would have
+                object key = XSharp.RT.Functions.RddInArea(a, () => Normalize(KeyBlock.Eval()));
+                int at = IndexOfEntry(new DbfKey(key, a.RecNo));
+                if (at < 0) at = ~at;
+                i = dir > 0 ? at - 1 : at;
             }
             for (int j = i + dir; j >= 0 && j < Keys.Count; j += dir)
             {

@@ -47,7 +47,7 @@ namespace Tests.Part004
         // has left the order (LINK1/LINK2 are FOR !DELETED()) by restarting at the top of the
         // order, so the loop that deletes leftover links starts again at the client's first link
         // and deletes the saved ones too; a CDX order goes on from the record's key.
-        [Fact(Skip = "Skip from a deleted record restarts at the top of a FOR !DELETED() order in the DBF stand-in")]
+        [Fact]
         public void SavedLinksMatchTheGridRowsAndLeftoverLinksAreDeleted()
         {
             using (new DataFolder("MASTER", "LINK"))
