@@ -8,7 +8,7 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 	public virtual unsafe __Usual RNCImport(params __Usual[] x)
@@ -136,7 +136,7 @@ public partial class VoterFileImport : XDataWindow
 				cssn = SubStr3(y, 14, 10); // "VANID"
 				// The county number in the file is converted as (n + 1) / 2, so a raw county of 5
 				// is stored as 3. The result is zero-padded to nCntyLen further down.
-				cCy = LTrim(Str2((__Float)((Val(SubStr3(y, 24, 3)) + 1) / 2), nCntyLen));
+				cCy = LTrim(Str2((__Float)((Val(SubStr3(y, 24, 3)) + 1) / 2), (uint)nCntyLen));
 				cPCT = SubStr3(y, 27, 10); // "PCT"
 				nCon = (ushort)Val(SubStr3(y, 37, 2)); // "CON"
 				nSD = (ushort)Val(SubStr3(y, 39, 3)); // "SENATOR STATE"
@@ -199,7 +199,7 @@ public partial class VoterFileImport : XDataWindow
 				cssn = SubStr2((string)oIMPORT.FIELDGET(FieldSymbols._voterid), 4); // "VOTER_ID"
 				// The county is halved the same way as in the fixed-width branch (raw 5 gives 3),
 				// so both sources produce the same county numbering.
-				cCy = LTrim(Str2((__Float)((oIMPORT.FIELDGET(FieldSymbols._cy) + 1) / 2), nCntyLen)); // "COUNTY"
+				cCy = LTrim(Str2((__Float)((oIMPORT.FIELDGET(FieldSymbols._cy) + 1) / 2), (uint)nCntyLen)); // "COUNTY"
 				cPCT = (string)oIMPORT.FIELDGET(FieldSymbols._pr); // "PRECINCT"
 				nCon = (ushort)oIMPORT.FIELDGET(FieldSymbols._cd_new); // "CD_NEW"
 				nSD = (ushort)oIMPORT.FIELDGET(FieldSymbols._sd_new); // "SD_NEW"

@@ -6,10 +6,10 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	[XSharp.Internal.ClipperCallingConvention(new string[] { })]
-	public virtual __Usual AristotleImport(params __Usual[] x)
+	public virtual unsafe __Usual AristotleImport(params __Usual[] x)
 	{
 		uint ImportCount = 0;
 		string cQ = "";
@@ -74,7 +74,7 @@ public partial class VoterFileImport : XDataWindow
 		this.AristotleInit();
 		if (!lIsCSV)
 		{
-			cb = () => !(bool)oIMPORT.EOF;
+			cb = () => !(bool)oIMPORT.EoF;
 			oIMPORT.GoTop();
 			// A first row whose last-name field holds the literal header text is skipped. nRecords
 			// drops by one so the progress bar range matches the rows actually processed.

@@ -1,4 +1,4 @@
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	/// <summary>
 	/// The empty name list means the method declares no named parameters. The body never reads

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using static XSharp.RT.Functions;
 
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 /// <summary>
 /// Returns the column layout as an array of four-element rows: name, type, width, decimals. It

@@ -7,7 +7,7 @@ using static WindowCommands.Functions;
 using CoreFunctions = XSharp.Core.Functions;
 using RTFunctions = XSharp.RT.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	/// <summary>
 	/// Walks the import sorted or grouped by precinct code, adding one precinct row per code not

@@ -4,7 +4,7 @@ using XSharp;
 using XCore = XSharp.Core.Functions;
 using XRT = XSharp.RT.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
     public virtual unsafe __Usual GAImport(params __Usual[] args)

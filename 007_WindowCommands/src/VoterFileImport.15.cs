@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using solreTor.bBrowser;
 
 
-public partial class VoterFileImport : XDataWindow {
+public partial class VoterFileImport : MergeImport {
    /// <summary>
    /// Returns the field layout for an import file as rows of {name, type, length, decimals}.
    /// "VOTER" and "VHIST" each have a layout. Any other value, or no argument at all (NIL), returns

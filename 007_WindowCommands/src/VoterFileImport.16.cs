@@ -4,7 +4,7 @@ using Vulcan = XSharp.VO;
 using System.Runtime.CompilerServices;
 
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     // nStru = 1 returns the voter registration layout, anything else the voter history layout
     [XSharp.Internal.ClipperCallingConvention(new string[] { "nStru" })]

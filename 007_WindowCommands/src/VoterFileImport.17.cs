@@ -1,6 +1,6 @@
 using XSharp;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Clipper calling convention with an empty parameter list. Any arguments passed in are

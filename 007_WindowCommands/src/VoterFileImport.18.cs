@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.RDD;
 using XSharp.RT;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { "cString" })]
     public virtual __Usual OHBOE4Vote(params __Usual[] x)

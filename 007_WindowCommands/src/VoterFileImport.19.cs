@@ -5,10 +5,10 @@ using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using VODP = WindowCommands.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 [XSharp.Internal.ClipperCallingConvention(new string[] { })]
-public virtual __Usual OHSoSImport(params __Usual[] x)
+public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
 {
 	string cbuffer = "";
 	string vrawfield = "";
@@ -93,7 +93,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
     {
         // For a table source, the loop runs until end of file. The loop body skips one record per
         // pass, and the skip is the only thing that moves the table forward.
-        pblquery = new CodeBlock3(new ResultFactory<__Usual>(args => !VODP.oIMPORT.EOF), " { || !oIMPORT:EOF }");
+        pblquery = new CodeBlock3(new ResultFactory<__Usual>(args => !VODP.oIMPORT.EoF), " { || !oIMPORT:EOF }");
         VODP.oIMPORT.GoTop();
         // Header rows imported as data are skipped. Only the "LASTN" form lowers nRecords, so with
         // a "LAST_NAME" header the progress range stays one larger than the rows read.
@@ -124,7 +124,7 @@ public virtual __Usual OHSoSImport(params __Usual[] x)
     // name.
     apct = new __Array(new __Usual[] { Space(0), Space(0), Space(0) });
     oDCPrintBar.UnitSize = 1;
-    oDCPrintBar.Range32 = (object)new VO.Range( 1 , nRecords );
+    oDCPrintBar.Range32 = new __Usual(new VO.Range( 1 , nRecords ));
     oDCPrintBar.Position = 1;
     HelpText.Buffer = "Processing " + Transform((__Float)(nRecords), "9,999,999") + " records in " + RTrim((string)oDCFileNameSLE.Buffer);
     lStartPrn = true;

@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.RT.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	/// <summary>
 	/// Builds a field layout for one of three fixed voter-file formats, chosen by the first

@@ -5,7 +5,7 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
 	/// <summary>
 	/// Imports every row of the registration source into MASTER, keyed by registration number, and

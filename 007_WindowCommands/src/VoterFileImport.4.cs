@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using static XSharp.RT.Functions;
 
-partial class VoterFileImport : XDataWindow {
+partial class VoterFileImport : MergeImport {
 
 /// <summary>
 /// Builds the field structure for one voter file layout as an array of {name, type, length,

@@ -10,7 +10,7 @@ using XSharp.RT;
 using System;
 using XSharp;
 
-public partial class VoterFileImport : XDataWindow 
+public partial class VoterFileImport : MergeImport 
 {
     /// <summary>
     /// Imports one batch of voter records into the master file and returns false if the master file
@@ -19,7 +19,7 @@ public partial class VoterFileImport : XDataWindow
     /// 2 also refreshes names and addresses.
     /// </summary>
     [XSharp.Internal.ClipperCallingConvention(new string[] { "nParAct" })]
-    public virtual __Usual VAImport(params __Usual[] args) 
+    public virtual unsafe __Usual VAImport(params __Usual[] args) 
     {   
         __Array fields = null;
 
@@ -245,8 +245,8 @@ public partial class VoterFileImport : XDataWindow
                 {
                     __Usual[] updateArgs = new __Usual[] { fields[A_TYPE - 1],
                         Upper( (string)fields[A_REASON - 1] ),
-                        new __Usual( codeType, true ),
-                        new __Usual( codeValue, true ) };
+                        codeType,
+                        codeValue };
                     this.VAUpdates( updateArgs );
                     codeType = (string)updateArgs[2];
                     codeValue = (string)updateArgs[3];
@@ -333,8 +333,8 @@ public partial class VoterFileImport : XDataWindow
                 {
                     __Usual[] updateArgs = new __Usual[] { oIMPORT.FIELDGET( "trans_type" ),
                         Upper( (string)oIMPORT.FIELDGET( "reason" ) ),
-                        new __Usual( codeType, true ),
-                        new __Usual( codeValue, true ) };
+                        codeType,
+                        codeValue };
                     this.VAUpdates( updateArgs );
                     codeType = (string)updateArgs[2];
                     codeValue = (string)updateArgs[3];
@@ -522,10 +522,10 @@ public partial class VoterFileImport : XDataWindow
             // CheckforPrecinct may replace the county, municipality, aux and precinct name through
             // its by-reference slots, so they are copied back after the call.
             __Usual[] precinctArgs = new __Usual[] { precinctCode,
-                new __Usual( county, true ),
-                new __Usual( municipality, true ),
-                new __Usual( precinctAux, true ),
-                new __Usual( precinctName, true ) };
+                county,
+                municipality,
+                precinctAux,
+                precinctName };
             this.CheckforPrecinct( precinctArgs );
             county = (string)precinctArgs[1];
             municipality = (string)precinctArgs[2];

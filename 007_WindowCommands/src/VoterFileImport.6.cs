@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XSharp;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Sets the shared column positions in WindowCommands.Functions that the import reads each

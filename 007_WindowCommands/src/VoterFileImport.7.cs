@@ -1,7 +1,7 @@
 using XSharp;
 using static XSharp.RT.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
     public virtual __Usual VVaultStru(params __Usual[] args)

@@ -1,7 +1,7 @@
 using XSharp;
 using VO;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Reassigns every shared table global with a fresh XUseFile, replacing any prior reference, so

@@ -5,7 +5,7 @@ using static ZipCodes.Functions;
 
 #pragma warning disable 1591
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Copies the master, work address, master support and precinct tables with their indexes into

@@ -2,6 +2,6 @@ using XSharp;
 using VO;
 using WindowCommands;
 
-public partial class VoterFileImport : XDataWindow {
+public partial class VoterFileImport : MergeImport {
 
 }

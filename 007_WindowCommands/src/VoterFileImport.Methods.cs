@@ -7,9 +7,9 @@ using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
 using static WindowCommands.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
-    public virtual __Usual VVImport(params __Usual[] x)
+    public virtual unsafe __Usual VVImport(params __Usual[] x)
     {
         string cYear, cCntyName, cFips = "", cRegNum, cIdInfo, cPrecName;
         string cState, cZip, cHouse, cType, cPost, cUnit, cCity;
@@ -128,7 +128,7 @@ public partial class VoterFileImport : XDataWindow
             {
                 // The county field is turned into a code as (value + 1) / 2, left-padded with
                 // zeros to nCntyLen. For example, 5 with nCntyLen of 3 gives "003".
-                cFips = PadL(LTrim(Str2((__Float)((Val((string)XIfElement(aLine, A_FIPS)) + 1) / 2), nCntyLen)), nCntyLen, "0");
+                cFips = PadL(LTrim(Str2((__Float)((Val((string)XIfElement(aLine, A_FIPS)) + 1) / 2), (uint)nCntyLen)), nCntyLen, "0");
             }
             else
             {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using XSharp;
 #pragma warning disable 1591
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]
     public virtual __Usual OKVoteImport([CompilerGenerated] params __Usual[] x)

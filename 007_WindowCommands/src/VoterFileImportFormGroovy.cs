@@ -1,6 +1,6 @@
 using XSharp;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Fills aVotes in place. The return value is always NIL.

@@ -2,7 +2,7 @@ using XSharp;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 
-public partial class VoterFileImport : XDataWindow
+public partial class VoterFileImport : MergeImport
 {
     /// <summary>
     /// Each entry is { three-letter code, county name, two-digit number }. The list is ordered by

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using static WindowCommands.Functions;
 
-	public partial class VoterFileImport : XDataWindow
+	public partial class VoterFileImport : MergeImport
 	{
 		/// <summary>
 		/// Sets the column positions this import uses to read each voter record. A change in the

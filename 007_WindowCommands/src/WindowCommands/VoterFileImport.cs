@@ -3,10 +3,11 @@ using XSharp;
 using XSharp.Internal;
 using XSharp.RDD.Enums;
 using ZipCodes;
+using Functions = WindowCommands.Functions;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
-    public partial class VoterFileImport : XDataWindow
+    public partial class VoterFileImport : MergeImport
     {
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual CheckForBackup(params __Usual[] args)
