@@ -135,6 +135,9 @@ namespace Tests.Part008
             VO.GuiTestHooks.AutoAnswer = null;
             XSharp.VO.Functions.ErrorDialogHandler = null;
             Directory.SetCurrentDirectory(cOldDir);
+            // the start leaves its global files open: close them so later tests open their own
+            XSharp.RT.Functions.VoDbCloseAll();
+            Zip.GLOcDATAPATH = Zip.GLOcPROGPATH = Zip.GLOcTEMPPATH = Zip.GLOcTRANPATH = "";
             Assert.Null(oError);
         }
     }

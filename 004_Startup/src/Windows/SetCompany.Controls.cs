@@ -17,12 +17,14 @@ public partial class SetCompany
 		oCCPBCancel = new XPushButton(this, 103, new Point(650, 44), new Dimension(110, 26), "Cancel");
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		oTPTABMAIN = new TabMain(this, 0);
+		oTPTABMISC = new TabMisc(this, 0);
 		oTPTABENTITY = new TabEntity(this, 0);
 		oTPTABACCT = new TabAcct(this, 0);
 		oTPTABSTATE = new TabState(this, 0);
 		oTPTABCONTACT = new TabContact(this, 0);
 		oTPTABMEMBER = new TabMember(this, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabMain"), "Main", oTPTABMAIN, 0);
+		oDCTabControl.AppendTab(new __Symbol("TabMisc"), "Misc", oTPTABMISC, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabEntity"), "Entity", oTPTABENTITY, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabAcct"), "Acct", oTPTABACCT, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabState"), "State", oTPTABSTATE, 0);
