@@ -44,7 +44,7 @@ public partial class FileSearch : XDataWindow
         oIvIopnKsh = oIvIopnKsh ?? new XUseFile("IOPN", "IOPN", true, false, 7);
         oIvLinkKsh = oIvLinkKsh ?? new XUseFile("LINK", "LINK", true, false, 7);
         oIvMaster.SetOrder("FILE");
-        foreach (XUseFile oServer in new[] { oIvMastr2, oIvMasSup, oIvRopnKsh, ExpenseServer, oIvWopnKsh, VoterServer, DataFile, oIvIopnKsh, oIvGroup })
+        foreach (XUseFile oServer in new[] { oIvMastr2, oIvMasSup, oIvRopnKsh, ExpenseServer, oIvWopnKsh, VoterServer, DataFile, oIvIopnKsh })
         {
             oServer.SetOrder("FILE");
         }
@@ -55,7 +55,6 @@ public partial class FileSearch : XDataWindow
         {
             oIvSeaxxx.Zap();
         }
-        ReindexTemps(true);
         oIvParxxx = oIvParxxx ?? new XUseFile("IVPAR000", "IVPAR000", false, false, 0, false);
         oIvNofxxx = oIvNofxxx ?? new XUseFile("IVNOF000", "IVNOF000", false, false, 0, false);
         if (!lReprint)
@@ -63,6 +62,7 @@ public partial class FileSearch : XDataWindow
             oIvParxxx.Zap();
             oIvNofxxx.Zap();
         }
+        ReindexTemps(true);
         if (cOutPut == "Z" && uspsFile == null)
         {
             uspsFile = new XUseFile("IVSEA000", "IVSEA000", true, false, 0, false);
@@ -93,25 +93,46 @@ public partial class FileSearch : XDataWindow
     /// <summary>
     /// Builds the orders of the work files anew: the client order SeaOrd01 of the search file
     /// (file number, type, date) and, with lAll, the order of the note-of-found file (search set
-    /// and file number, as CumulativeSearch seeks it). Used after the search file changed (a sample
+    /// and file number, as MakeItX and CumulativeSearch seek it). Used after the search file changed (a sample
     /// removed records).
     /// </summary>
     [ClipperCallingConvention(new string[] { "lAll" })]
     public virtual __Usual ReindexTemps(params __Usual[] x)
     {
         bool lAll = x != null && x.Length > 0 && IsLogic(x[0]) && (bool)x[0];
+        string cCdx = CdxOf(oIvSeaxxx, "IVSEA000");
         oIvSeaxxx.DeleteOpenIndexFile();
-        XDelAnyFile((string)oIvSeaxxx.CdxFileName);
-        oIvSeaxxx.CreateOrder("SeaOrd01", oIvSeaxxx.CdxFileName, "STR(SANO,7)+STYPE+DTOS(SDATE)");
-        oIvSeaxxx.SetOrder("SeaOrd01");
+        XDelAnyFile(cCdx);
+        AddWorkOrder(oIvSeaxxx, cCdx, "SeaOrd01", "STR(SANO,7)+STYPE+DTOS(SDATE)",
+            () => Str2((__Float)__FieldGet("SANO"), 7) + AsString(__FieldGet("STYPE")) + DToS((__Date)__FieldGet("SDATE")));
         if (lAll && oIvNofxxx != null)
         {
+            cCdx = CdxOf(oIvNofxxx, "IVNOF000");
             oIvNofxxx.DeleteOpenIndexFile();
-            XDelAnyFile((string)oIvNofxxx.CdxFileName);
-            oIvNofxxx.CreateOrder("NofOrd01", oIvNofxxx.CdxFileName, "NKEY+NANO");
-            oIvNofxxx.SetOrder("NofOrd01");
+            XDelAnyFile(cCdx);
+            AddWorkOrder(oIvNofxxx, cCdx, "NofOrd01", "OSEQ+STR(OANO,7)",
+                () => AsString(__FieldGet("OSEQ")) + Str2((__Float)__FieldGet("OANO"), 7));
         }
         return __Usual._NIL;
+    }
+
+    /// <summary>
+    /// Builds one order of a work file the way the program's orders are built (queued with
+    /// OrderListAdd, made by CreateOrder), opens its index file and makes the order current.
+    /// </summary>
+    private static void AddWorkOrder(XUseFile oServer, string cCdx, string cName, string cExpr, System.Func<string> fKey)
+    {
+        oServer.OrderListAdd(new XOrderSpec(cName, cCdx, cExpr, new CodeBlock((System.Func<__Usual>)(() => fKey()), "{|| " + cExpr + " }")));
+        oServer.CreateOrder();
+        oServer.SetIndex(cCdx);
+        oServer.SetOrder(cName);
+    }
+
+    /// <summary>The index file of a work file: the one it has open, else the one of its name.</summary>
+    private static string CdxOf(XUseFile oServer, string cName)
+    {
+        string cCdx = AsString(oServer.CdxFileName);
+        return Empty(cCdx) ? XGetCdxFileName(cName) : cCdx;
     }
 
     /// <summary>
@@ -147,7 +168,8 @@ public partial class FileSearch : XDataWindow
 
     /// <summary>
     /// Runs the search: walks the leading file (cFirst, chosen by SearchInit) and tests each record
-    /// with its Search… method, which adds the passing ones to the search file; then adds the
+    /// with its Search… method, which adds the passing ones to the search file (a group-led search,
+    /// "T", walks the filtered master file like "M"; "N" the notes); then adds the
     /// related records the search tab asks for. Returns false when the user aborted or nothing was
     /// found.
     /// </summary>
@@ -157,11 +179,7 @@ public partial class FileSearch : XDataWindow
         XUseFile oLead = LeadFile(cFirst);
         oDCPrintBar.InitShow(Max(1, oLead.RecCount));
         oLead.GoTop();
-        if (cFirst == "T")
-        {
-            SearchGroups();
-        }
-        else if (cFirst == "N")
+        if (cFirst == "N")
         {
             SearchNotes();
         }
@@ -204,7 +222,6 @@ public partial class FileSearch : XDataWindow
             case "V": return VoterServer;
             case "G": return DataFile;
             case "F": return oIvIopnKsh;
-            case "T": return oIvGroup;
             case "N": return oIvNoteKsh;
             default: return oIvMaster;
         }
@@ -221,30 +238,6 @@ public partial class FileSearch : XDataWindow
             case "G": SearchLG(true); break;
             case "F": SearchLF(true); break;
             default: SearchLM(true, oLead); break;
-        }
-    }
-
-    /// <summary>Group-led search: the members of the chosen groups whose master record passes.</summary>
-    private void SearchGroups()
-    {
-        while (!oIvGroup.EoF)
-        {
-            System.Windows.Forms.Application.DoEvents();
-            if (lAbortSearch)
-            {
-                return;
-            }
-            __Usual cCode = oIvGroup.FIELDGET(FormFieldSymbols._ocode);
-            if ((ALen(aGroup) == 0 || AScan(aGroup, cCode) != 0) && (ALen(aGSkip) == 0 || AScan(aGSkip, cCode) == 0))
-            {
-                nClient = (uint)oIvGroup.FIELDGET(FormFieldSymbols._oano);
-                if (oIvMaster.Seek(nClient, false, false))
-                {
-                    SearchLM(true, oIvMaster);
-                }
-            }
-            oIvGroup.Skip(1);
-            oDCPrintBar.Advance(1);
         }
     }
 
@@ -682,7 +675,7 @@ public partial class FileSearch : XDataWindow
     /// Sets the search variables from the tab pages: for each file its include, skip and exclude
     /// lists (a code row goes to the exclude list when its exclude box is checked, else to the
     /// skip list when its skip box is checked, else to the include list), its date ranges and
-    /// options, and the per-area counters nS… (1 when the area has criteria).
+    /// options. The per-area counters nS… are set before, by the tabs' XValidFields (sMaster, …).
     /// </summary>
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual SearchVarInit(params __Usual[] x)
@@ -709,7 +702,7 @@ public partial class FileSearch : XDataWindow
         lCheckTheKey = SLen(cKeyStr) < 3;
         lAlreadyF = IsChecked(oTab, "AlreadySeleCBX");
         cCombo = IsChecked(oTab, "ComboCBX") ? "Y" : "N";
-        cCombSeq = "1";
+        cCombSeq = PadR("1", 10, " ");   // OSEQ of the NOF work file is ten wide
         cSIndex = AllTrim(AsString(IVarGet(__Usual.ToObject(oTPTABOUTPUT.SortCMB), "Value")));
         cEmailInclude = IncludeFlag(oTab, "EmailIncludeCBX", "EmailExcludeCBX");
         cFaxInclude = IncludeFlag(oTab, "FaxIncludeCBX", "FaxExcludeCBX");
@@ -724,7 +717,6 @@ public partial class FileSearch : XDataWindow
     private void MasterVars()
     {
         object t1 = oTPTABMAIN1, t2 = oTPTABMAIN2, t3 = oTPTABMAIN3, t4 = oTPTABMAIN4;
-        bool lAny = false;
 
         // Main tab 1: employer, occupations, party, location, zip, birth date, update dates, city
         // and state lists, the related-file include/exclude flags.
@@ -753,9 +745,6 @@ public partial class FileSearch : XDataWindow
         cContacts = IncludeFlag(t1, "ContactIncludeCBX", "ContactExcludeCBX");
         cLists = IncludeFlag(t1, "ListIncludeCBX", "ListExcludeCBX");
         cItems = IncludeFlag(t1, "ItemIncludeCBX", "ItemExcludeCBX");
-        lAny |= nEmplen + ALen(Occupations) + ALen(aParty) + ALen(aUpdate) + ALen(aCity) + ALen(aState) > 0
-            || !Empty(cLocation + cZip1 + DobOperator + Text(t1, "SexSLE")) || lOccMissingCode || lCandidate
-            || !Empty(cDonors + cWorkers + cContacts + cLists + cItems);
 
         // Main tab 2: counties, districts, census block, streets, precinct.
         aCounty = Values(Text(t2, "County1SLE"), Text(t2, "County2SLE"), Text(t2, "County3SLE"), Text(t2, "County4SLE"),
@@ -770,8 +759,6 @@ public partial class FileSearch : XDataWindow
         cMuntwp = Text(t2, "MunTwp1SLE");
         cWard = Text(t2, "Ward1SLE");
         cPrecinct = Text(t2, "Precinct1SLE");
-        lAny |= ALen(aCounty) + ALen(aCongress) + ALen(aSenate) + ALen(aHouse) + ALen(aBlock) + ALen(aStreet) > 0
-            || nCaptain > 0 || !Empty(cCountyPct + cMuntwp + cWard + cPrecinct + Text(t2, "TractSLE") + Text(t2, "StreetSLE") + Text(t2, "HouseNumSLE"));
 
         // Main tab 3: file numbers, names, entry dates, no-mail and nixie codes, notes, warnings,
         // committees, user fields.
@@ -796,9 +783,6 @@ public partial class FileSearch : XDataWindow
         aUdef3 = Values(Upper(Text(t3, "UDef3CSLE")));
         aUdef4 = Values(Upper(Text(t3, "UDef4CSLE")));
         aUdef5 = Values(Upper(Text(t3, "UDef5CSLE")));
-        lAny |= ALen(aClient) + ALen(aFileNum) + ALen(aEntryDate) + ALen(aNoMail) + ALen(aNixie) + ALen(aWarnings) + ALen(aBrnSelect)
-            + ALen(aUdef1) + ALen(aUdef2) + ALen(aUdef3) + ALen(aUdef4) + ALen(aUdef5) > 0
-            || IsChecked(t3, "NMSelectAllCBX") || IsChecked(t3, "NxSelectAllCBX") || !Empty(Text(t3, "MemberCode1SLE"));
 
         // Main tab 4: election history, poll answers, registration dates.
         aElect = MarkRows(t4, "VoteHist");
@@ -806,10 +790,7 @@ public partial class FileSearch : XDataWindow
         nVMatches = Matches(Text(t4, "AnyVSLE"), aElect);
         nPMatches = Matches(Text(t4, "AnyPSLE"), aPollQ);
         aRegDate = DateRange(t4, "RegDate1SLE", "RegDate2SLE");
-        lAny |= ALen(aElect) + ALen(aPollQ) + ALen(aRegDate) > 0 || IsChecked(t4, "PureRCBX") || IsChecked(t4, "PureDCBX");
 
-        nSMaster = (byte)(lAny ? 1 : 0);
-        nSPTarget = 0;
     }
 
     /// <summary>
@@ -861,13 +842,6 @@ public partial class FileSearch : XDataWindow
         lAllDonor = IsChecked(oTPTABSEARCH, "AllDonorCBX");
         lDDonor = ALen(aCExcl) + ALen(aCCatExcl) + ALen(aCPGYRExcl) > 0 || (ALen(aCDate) > 0 && IsChecked(t1, "DateExcludeCBX"))
             || (ALen(aCMailDate) > 0 && IsChecked(t1, "MailDateExcludeCBX"));
-        bool lAny = lAllDonor || ALen(aCCode) + ALen(aCSkip) + ALen(aCExcl) + ALen(aCAcct) + ALen(categoryList) + ALen(aCCatSkip) + ALen(aCCatExcl)
-            + ALen(pgyrList) + ALen(pgyrSkipList) + ALen(aCPGYRExcl) + ALen(aCDate) + ALen(aCMailDate) + ALen(aCEntryDT) + ALen(aPDate1) + ALen(aPDate2)
-            + ALen(aCFirst) + ALen(aCLast) > 0
-            || !Empty(Text(t1, "AmtGLER") + Text(t2, "LastGLER") + Text(t2, "HighGLER") + Text(t2, "AvgMNGLER") + Text(t2, "PeriodGLER")
-                + Text(t2, "SearchGLER") + Text(t2, "SystemGLER") + Text(t2, "YearGLER") + Text(t2, "ElectionGLER") + Text(t2, "Amt1GLER") + Text(t2, "Amt2GLER"))
-            || !Empty(BufferOf(t2, "FDateAfterSLE")) || !Empty(BufferOf(t2, "FDateBeforeSLE")) || !Empty(BufferOf(t2, "LDateAfterSLE")) || !Empty(BufferOf(t2, "LDateBeforeSLE"));
-        nSDonor = (byte)(lAny ? 1 : 0);
         cumulative = false;
     }
 
@@ -893,12 +867,6 @@ public partial class FileSearch : XDataWindow
         lPoliticalExp = IsChecked(t2, "PoliticalCBX");
         lCandExp = IsChecked(t2, "CandidateCBX");
         lDExp = ALen(aEExcl) + ALen(aECatExcl) + ALen(aEPGYRExcl) + ALen(aEventExcl) > 0 || (ALen(aEDate) > 0 && IsChecked(t1, "DateExcludeCBX"));
-        bool lAny = ALen(aECode) + ALen(aESkip) + ALen(aEExcl) + ALen(aEAcct) + ALen(aEvent) + ALen(aEventSkip) + ALen(aEventExcl) + ALen(aECat)
-            + ALen(aECatSkip) + ALen(aECatExcl) + ALen(aEPGYR) + ALen(aEPGYRSkip) + ALen(aEPGYRExcl) + ALen(aEDate) > 0
-            || lPoliticalExp || lCandExp
-            || !Empty(Text(t1, "AmtGLER") + Text(t2, "LastGLER") + Text(t2, "HighGLER") + Text(t2, "PeriodGLER") + Text(t2, "SearchGLER") + Text(t2, "SystemGLER"))
-            || !Empty(BufferOf(t2, "LDateSLE")) || !Empty(BufferOf(t2, "FDateSLE"));
-        nSExp = (byte)(lAny ? 1 : 0);
         lECum = false;
     }
 
@@ -917,7 +885,6 @@ public partial class FileSearch : XDataWindow
         lWCum = HasFirstLast(t);
         lAllWorker = IsChecked(oTPTABSEARCH, "AllWorkerCBX");
         lDWorker = ALen(aWExcl) > 0 || (ALen(aWDate) > 0 && IsChecked(t, "DateExcludeCBX"));
-        nSWorker = (byte)(lAllWorker || lWCum || ALen(aWCode) + ALen(aWSkip) + ALen(aWExcl) + ALen(aWDate) + ALen(aWMailDate) + ALen(aWEntryDT) > 0 ? 1 : 0);
 
         t = oTPTABVOTER;
         a = CodeRows(t, VoterServer, FormFieldSymbols._ocode, "Code", "Skip", "Exclude", 12);
@@ -930,7 +897,6 @@ public partial class FileSearch : XDataWindow
         lVCum = HasFirstLast(t);
         lAllContact = IsChecked(oTPTABSEARCH, "AllContactCBX");
         lDContact = ALen(aVExcl) > 0 || (ALen(aVDate) > 0 && IsChecked(t, "DateExcludeCBX"));
-        nSContact = (byte)(lAllContact || lVCum || ALen(aVCode) + ALen(aVSkip) + ALen(aVExcl) + ALen(aVDate) + ALen(aVMailDate) + ALen(aVEntryDT) > 0 ? 1 : 0);
 
         t = oTPTABLIST;
         a = CodeRows(t, DataFile, FormFieldSymbols._ocode, "List", "Skip", "Exclude", 4);
@@ -943,7 +909,6 @@ public partial class FileSearch : XDataWindow
         Cumulative = false;
         lAllList = IsChecked(oTPTABSEARCH, "AllListCBX");
         lDList = ALen(aGExcl) > 0 || (ALen(aGDate) > 0 && IsChecked(t, "DateExcludeCBX"));
-        nSList = (byte)(lAllList || ALen(aGCode) + ALen(aGSkip) + ALen(aGExcl) + ALen(aGDate) + ALen(aGMailDate) > 0 ? 1 : 0);
 
         t = oTPTABITEM;
         a = CodeRows(t, oIvIopnKsh, FormFieldSymbols._ocode, "Code", "Skip", "Exclude", 12);
@@ -955,25 +920,18 @@ public partial class FileSearch : XDataWindow
         lFCum = HasFirstLast(t);
         lAllItem = IsChecked(oTPTABSEARCH, "AllItemCBX");
         lDItem = ALen(aFExcl) > 0 || (ALen(aFDate) > 0 && IsChecked(t, "DateExcludeCBX"));
-        nSItem = (byte)(lAllItem || lFCum || ALen(aFCode) + ALen(aFSkip) + ALen(aFExcl) + ALen(aFDate) + ALen(aFEntryDT) > 0 ? 1 : 0);
     }
 
     private void GroupVars()
     {
         object t = oTPTABGROUP;
-        __Array[] a = CodeRows(t, oIvGroup, FormFieldSymbols._ocode, "Group", "Skip", null, 4);
+        __Array[] a = CodeRows(t, oIvGroup, FormFieldSymbols._fgroup, "Group", "Skip", null, 4);
         aGroup = a[0];
         aCodeList = AClone(aGroup);
-        if (ALen(a[1]) > 0)
-        {
-            // Skipped groups: kept with the list codes' skip list that SearchGroups reads.
-            aGSkip = ALen(aGSkip) > 0 ? aGSkip : a[1];
-        }
         aTDate = new __Array(new __Usual[0]);
         lDGroup = false;
         lTMatchAll = false;
         aTMatchAll = new __Array(new __Usual[0]);
-        nSGroup = (byte)(ALen(aGroup) > 0 ? 1 : 0);
     }
 
     #endregion
@@ -1019,9 +977,14 @@ public partial class FileSearch : XDataWindow
         return oCtl == null ? __Usual._NIL : IVarGet(oCtl, "Buffer");
     }
 
+    /// <summary>
+    /// The entry of a control as text: for a code box what was typed (CurrentText, as the tabs'
+    /// XValidFields read it; its Buffer is the looked-up description), else its Buffer.
+    /// </summary>
     private static string Text(object oTab, string cName)
     {
-        __Usual u = BufferOf(oTab, cName);
+        object oCtl = Ctl(oTab, cName);
+        __Usual u = oCtl is ZipCodes.XCodeBASE ? IVarGet(oCtl, "CurrentText") : BufferOf(oTab, cName);
         if (IsNil(u) || (IsNumeric(u) && u == 0))
         {
             return Space(0);
