@@ -43,6 +43,10 @@ namespace Tests.Part004
             return a;
         }
 
+        // The stand-in DBF driver (stubs/XSharp.RT/RddIndex.cs SkipFrom) skips from a record that
+        // has left the order (LINK1/LINK2 are FOR !DELETED()) by restarting at the top of the
+        // order, so the loop that deletes leftover links starts again at the client's first link
+        // and deletes the saved ones too; a CDX order goes on from the record's key.
         [Fact]
         public void SavedLinksMatchTheGridRowsAndLeftoverLinksAreDeleted()
         {
