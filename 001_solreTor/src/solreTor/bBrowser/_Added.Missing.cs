@@ -352,3 +352,13 @@ namespace solreTor.bBrowser
         }
     }
 }
+
+namespace solreTor.bBrowser
+{
+    public partial class bBrush
+    {
+        /// <summary>A brush of the colour given (a Color object).</summary>
+        [XSharp.Internal.ClipperCallingConvention(new string[] { "xColor" })]
+        public bBrush(params __Usual[] args) : base(args != null && args.Length > 0 ? args[0] : __Usual._NIL) { }
+    }
+}

@@ -187,6 +187,13 @@ namespace solreTor.bBrowser
             return lOld;
         }
 
+        /// <summary>Lets the server notify its clients again.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual ResetNotification(params __Usual[] args)
+        {
+            return oServer != null ? RT.Send(new __Usual((object)oServer), "ResetNotification") : __Usual._NIL;
+        }
+
         // ---- records and rows ----
 
         /// <summary>The number of the last record of the server (its row count for SQL sources).</summary>

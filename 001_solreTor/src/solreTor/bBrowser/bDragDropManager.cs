@@ -717,7 +717,7 @@ public class bRowResizeEvent : bRowEvent {
 		return((__Usual)(this.iHeightOld));
 	}}
 }
-public class bBrush : Brush {
+public partial class bBrush : Brush {
 
     protected bool lSystem ;
 
