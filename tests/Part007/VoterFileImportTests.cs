@@ -1,0 +1,121 @@
+// Part 007: a voter file import (VoterFileImport) of the Ohio Secretary of State layout: a small
+// delimited file, checked against the layout the type expects, read column by column into the
+// master, the mailing addresses and the precinct tables the program's own structures make.
+using System;
+using System.IO;
+using System.Linq;
+using VO;
+using XSharp;
+using Xunit;
+using static XSharp.RT.Functions;
+using static XSharp.Core.Functions;
+using Zip = ZipCodes.Functions;
+
+namespace Tests.Part007
+{
+    [Collection("work areas")]
+    public class VoterFileImportTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "P007V" + Guid.NewGuid().ToString("N").ToUpperInvariant());
+        private readonly string _oldPath = Zip.GLOcDATAPATH;
+
+        public VoterFileImportTests()
+        {
+            System.IO.Directory.CreateDirectory(_dir);
+            RddSetDefault("DBFCDX");
+            Zip.GLOcDATAPATH = XSharp.Internal.PathMap.ToProgram(_dir) + "\\";
+            foreach (string cTable in new[] { "MASTER", "MASTR2", "MASSUP", "PCT", "COUNTY", "GOPN" })
+            {
+                DbCreate(new __Usual[] { Zip.GLOcDATAPATH + cTable + ".KSH", Zip.XFileStructureArray(cTable + ".KSH"), "DBFCDX" });
+                Zip.XCdxfile(cTable, 0);
+            }
+        }
+
+        public void Dispose()
+        {
+            GuiTestHooks.AutoAnswer = null;
+            Zip.GLOcDATAPATH = _oldPath;
+            try { System.IO.Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        private sealed class ImportWin : VoterFileImport
+        {
+            public ImportWin() : base() { }
+
+            public bool Run(string cType, string cFile)
+            {
+                cImportType = cType;
+                oDCFileNameSLE.Buffer = cFile;
+                oDCCapsCBX.Checked = false;
+                oDCFastCBX.Checked = false;
+                OpenVoterFiles();
+                bool lOK = (bool)CheckImportFile() && (bool)VoterImport();
+                XWindowAxit();
+                return lOK;
+            }
+        }
+
+        // One row of the Ohio SoS file: 126 columns, the ones OHSoSInit places filled in.
+        private static string Row(params (int nCol, string cValue)[] aValues)
+        {
+            string[] aCols = Enumerable.Repeat("", 126).ToArray();
+            foreach (var (nCol, cValue) in aValues)
+            {
+                aCols[nCol - 1] = cValue;
+            }
+            return string.Join(",", aCols) + "\r\n";
+        }
+
+        [Fact]
+        public void AnOhioSoSRowBecomesAVoterWithItsPrecinctMailingAddressAndHistory()
+        {
+            string cFile = Path.Combine(_dir, "OHSOS.CSV");
+            System.IO.File.WriteAllText(cFile,
+                Row((2, "COUNTY"), (3, "SOS_VOTERID"), (4, "LAST_NAME")) +
+                Row((2, "25"), (3, "OH0012345678"), (4, "SMITH"), (5, "JOHN"), (6, "Q"), (8, "1960-01-02"), (9, "1988-05-06"),
+                    (11, "rep"), (12, "12 OAK ST"), (13, "APT 4"), (14, "COLUMBUS"), (15, "OH"), (16, "43215"), (17, "1234"),
+                    (20, "PO BOX 9"), (22, "COLUMBUS"), (23, "OH"), (24, "43216"), (32, "3"), (42, "18"), (43, "16"),
+                    (39, "COLUMBUS 12-A"), (40, "25ABC"), (126, "x"), (123, "X"), (86, "D")));
+            object oAsked = null;
+            GuiTestHooks.AutoAnswer = request => { oAsked = request; return 1; };
+
+            var oWin = new ImportWin();
+            Assert.True(oWin.Run("OHSS", XSharp.Internal.PathMap.ToProgram(cFile)));
+            Assert.NotNull(oAsked);
+
+            var oMaster = new XUseFile("MASTER", "", true, false, 7);
+            Assert.Equal(1u, (uint)oMaster.RecCount);
+            oMaster.GoTop();
+            Assert.Equal("SMITH", Trim((string)oMaster.FIELDGET("FLAST")));
+            Assert.Equal("JOHN", Trim((string)oMaster.FIELDGET("FFIRST")));
+            // The id loses its "OH00" prefix; the second address line joins the first.
+            Assert.Equal("12345678", Trim((string)oMaster.FIELDGET("FSSN")));
+            Assert.Equal("12 OAK ST APT 4", Trim((string)oMaster.FIELDGET("FADDR1")));
+            Assert.Equal("43215-1234", Trim((string)oMaster.FIELDGET("FZIP")));
+            Assert.Equal("19600102", Trim((string)oMaster.FIELDGET("FDOB")));
+            Assert.Equal(new __Date(1988, 5, 6), (__Date)oMaster.FIELDGET("FREGDATE"));
+            Assert.Equal("R", Trim((string)oMaster.FIELDGET("FPARTY")));
+            // A five-character precinct code gets its dash.
+            Assert.Equal("25-ABC", Trim((string)oMaster.FIELDGET("FPCTCODE")));
+            // History newest first: the 2024 primary, the 2023 general ... the 2012 general last.
+            string cVotes = (string)oMaster.FIELDGET("FVOTES");
+            Assert.Equal("XX", cVotes.Substring(0, 2));
+            Assert.Equal("D", cVotes.Substring(23, 1));
+            Assert.Equal("M", Trim((string)oMaster.FIELDGET("FEHW")));
+            oMaster.Close();
+
+            var oMail = new XUseFile("MASTR2", "", true, false, 7);
+            Assert.Equal(1u, (uint)oMail.RecCount);
+            oMail.GoTop();
+            Assert.Equal("PO BOX 9", Trim((string)oMail.FIELDGET("FADDR1")));
+            Assert.Equal(1, (int)oMail.FIELDGET("FANO"));
+            oMail.Close();
+
+            var oPct = new XUseFile("PCT", "", true, false, 7);
+            Assert.Equal(1u, (uint)oPct.RecCount);
+            oPct.GoTop();
+            Assert.Equal("25-ABC", Trim((string)oPct.FIELDGET("PREC_CODE")));
+            oPct.Close();
+        }
+    }
+}
