@@ -410,11 +410,17 @@ public class XBrnSelectSLE : XRefListSLE
     }
 }
 
-/// <summary>Committee (branch) a record is assigned to (as XBrnSelectSLE).</summary>
+/// <summary>Committee (branch) a record is assigned to (as XBrnSelectSLE); BranchNo its number.</summary>
 public class XBrnAssignSLE : XBrnSelectSLE
 {
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XBrnAssignSLE(params __Usual[] args) : base(args) { }
+
+    public virtual __Usual BranchNo
+    {
+        get { __Usual u = Value; return RT.IsNumeric(u) ? u : RT.Val((string)u); }
+        set { Value = value; }
+    }
 }
 
 /// <summary>Mail merge / output file type: Standard (S), Delimited (C), Foxpro (D), Fixed-length (F); Value the letter.</summary>

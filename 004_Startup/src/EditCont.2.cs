@@ -82,7 +82,7 @@ public partial class EditCont : EditHistory
             // AScan returns 0 when no entry's first element equals the back reference, so the
             // index then falls back to the first entry.
             uint position = XSharp.RT.Functions.AScan((XSharp.__Array)((XArraySLE)oDCBackRefSLE).RefArray,
-                (XSharp.__Usual)(object)new CodeBlock(new ConvertValue<XSharp.__Usual, XSharp.__Usual>(filter.MatchesBackRef), " { |x| x[1] == nBackRef }"));
+                XSharp.__Usual.FromObject(new CodeBlock(new ConvertValue<XSharp.__Usual, XSharp.__Usual>(filter.MatchesBackRef), " { |x| x[1] == nBackRef }")));
             ((XArraySLE)oDCBackRefSLE).ArrayIdx = (XSharp.__Usual)(position > 0u ? position : 1u);
         }
         else

@@ -90,7 +90,7 @@ public partial class TabMasDocs : XTabPage
 			{
 				oDCFolderSLE.Buffer = (XSharp.__Usual)(XSharp.Core.Functions.RTrim((string)oDCFolderSLE.CurrentText) + "\\");
 			}
-			oFileDialog = new VO.OpenDialog((XSharp.__Usual)(object)this, (XSharp.__Usual)(XSharp.Core.Functions.RTrim((string)oDCFolderSLE.CurrentText) + "*.PDF"));
+			oFileDialog = new VO.OpenDialog(XSharp.__Usual.FromObject(this), (XSharp.__Usual)(XSharp.Core.Functions.RTrim((string)oDCFolderSLE.CurrentText) + "*.PDF"));
 			oFileDialog.Show();
 			cFileDialog = (string)oFileDialog.FileName;
 
@@ -114,7 +114,7 @@ public partial class TabMasDocs : XTabPage
 		string cSelectedFolder = "";
 		VO.StandardFolderDialog oFolderDialog;
 
-		oFolderDialog = new VO.StandardFolderDialog((XSharp.__Usual)(object)this, (XSharp.__Usual)"Select Backup Folder", (XSharp.__Usual)"C:\\", (XSharp.__Usual)1);
+		oFolderDialog = new VO.StandardFolderDialog(XSharp.__Usual.FromObject(this), (XSharp.__Usual)"Select Backup Folder", (XSharp.__Usual)"C:\\", (XSharp.__Usual)1);
 		oFolderDialog.Show();
 		cSelectedFolder = XSharp.Core.Functions.AllTrim((string)oFolderDialog.FolderName);
 		oFolderDialog.Destroy();
@@ -127,12 +127,12 @@ public partial class TabMasDocs : XTabPage
 
 	private XSharp.__Usual GetCreateShowPB()
 	{
-		return (XSharp.__Usual)(object)oCCPBCreateShow;
+		return XSharp.__Usual.FromObject(oCCPBCreateShow);
 	}
 
 	private XSharp.__Usual GetFolderSLE()
 	{
-		return (XSharp.__Usual)(object)oDCFolderSLE;
+		return XSharp.__Usual.FromObject(oDCFolderSLE);
 	}
 
 	// Properties

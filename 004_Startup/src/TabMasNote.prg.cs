@@ -25,7 +25,7 @@ public partial class TabMasNote : XTabPage
 
 	private XSharp.__Usual GetNoteMLE()
 	{
-		return (XSharp.__Usual)(object)oDCNoteMLE;
+		return XSharp.__Usual.FromObject(oDCNoteMLE);
 	}
 
 	// Properties

@@ -14,7 +14,12 @@ namespace VO
 {
     // ---- the WinForms controls behind the VO ones ----
     public class GuiHostTextBox : WF.TextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
-    public class GuiHostRichTextBox : WF.RichTextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
+    public class GuiHostRichTextBox : WF.RichTextBox
+    {
+        protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
+        /// <summary>As a Windows rich edit takes its window text: a text that begins as RTF is read as RTF.</summary>
+        public override string Text { get => base.Text; set { if (value != null && value.StartsWith("{\\rtf")) Rtf = value; else base.Text = value; } }
+    }
     public class GuiHostButton : WF.Button { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostCheckBox : WF.CheckBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostRadioButton : WF.RadioButton { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }

@@ -74,7 +74,7 @@ namespace Tests.Part008
         }
 
         /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table.</summary>
-        private static void NewDatabase(string cData)
+        internal static void NewDatabase(string cData)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(cData);
@@ -91,7 +91,7 @@ namespace Tests.Part008
             Directory.SetCurrentDirectory(cOldDir);
         }
 
-        private static string NewDataFolder()
+        internal static string NewDataFolder()
         {
             string cData = Path.Combine(Path.GetTempPath(), "p008-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(cData);
@@ -100,10 +100,10 @@ namespace Tests.Part008
 
         /// <summary>
         /// Runs the program's start on its own STA thread from the data folder, with the paths the
-        /// start works out cleared first; should the message loop be reached, the main window is
-        /// closed after a minute.
+        /// start works out cleared first; should the message loop be reached, fInShell (if any) is
+        /// run in it with the main window, which is then closed, else it is closed after a minute.
         /// </summary>
-        private static void RunStart(string cData, Func<object, __Usual> fAnswer)
+        internal static void RunStart(string cData, Func<object, __Usual> fAnswer, Action<XShellWindow> fInShell = null)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Exception oError = null;
@@ -131,7 +131,23 @@ namespace Tests.Part008
             });
             oThread.SetApartmentState(ApartmentState.STA);
             oThread.Start();
-            oThread.Join();
+            // The job is handed to the message loop (a second start's thread gets no timer ticks under Mono).
+            Action<XShellWindow> fPending = fInShell;
+            Action fJob = null;
+            fJob = () =>
+            {
+                if (!WF.Application.MessageLoop) { fPending = fInShell; return; }
+                try { fInShell(Zip.GLOoSHELLWIN); } catch (Exception e) { oError = oError ?? e; }
+                Zip.GLOoSHELLWIN.EndWindow();
+            };
+            while (!oThread.Join(200))
+            {
+                if (fPending != null && Zip.GLOoSHELLWIN != null && Zip.GLOoSHELLWIN.WinFormsControl.IsHandleCreated)
+                {
+                    fPending = null;
+                    Zip.GLOoSHELLWIN.WinFormsControl.BeginInvoke(fJob);
+                }
+            }
             VO.GuiTestHooks.AutoAnswer = null;
             XSharp.VO.Functions.ErrorDialogHandler = null;
             Directory.SetCurrentDirectory(cOldDir);

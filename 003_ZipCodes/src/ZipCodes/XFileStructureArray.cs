@@ -179,7 +179,8 @@ namespace ZipCodes
                     });
                     break;
 
-                // System settings; setting strings are read by position, so they are kept wide.
+                // System settings; setting strings are read by position, so they are kept wide. The
+                // SYVOTE fields label the master's voting slots: a five-character code, then the caption.
                 case "IVSETSYS.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FLICENSE", "N", 5, 0 }),
@@ -253,6 +254,30 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "DPQ22", "C", 20, 0 }),
                         new __Array(new __Usual[] { "DPQ23", "C", 20, 0 }),
                         new __Array(new __Usual[] { "DPQ24", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE1", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE2", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE3", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE4", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE5", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE6", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE7", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE8", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE9", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE10", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE11", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE12", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE13", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE14", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE15", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE16", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE17", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE18", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE19", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE20", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE21", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE22", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE23", "C", 30, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
@@ -641,9 +666,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FSTATE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "FCOUNTY", "C", 3, 0 }),
                         new __Array(new __Usual[] { "FAREA", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FCONG", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FSENATE", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FHOUSE", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "FCONG", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FSENATE", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FHOUSE", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FDISTRICT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
@@ -678,9 +703,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FPCTCODE", "C", 20, 0 }),
                         new __Array(new __Usual[] { "FTRACT", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FBLOCK", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "FCONG", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FSENATE", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FHOUSE", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "FCONG", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FSENATE", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FHOUSE", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FHOUSENUM", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FHSUFFIX", "C", 5, 0 }),
                         new __Array(new __Usual[] { "FSTRDIR", "C", 2, 0 }),

@@ -1,7 +1,7 @@
 // DonorLevelPrint: the report of DonorLevelWin, which no file held, written from the window (what it
 // hands over in InitValues and InitFiles, its exclude boxes) and from ContYearPrint beside it.
 // The window chooses receipts by date and category and donors by state and by the three district
-// levels the master file holds (FCONG congressional, FSENATE state senate, FHOUSE state house),
+// levels the master file holds (the numbers FCONG congressional, FSENATE state senate, FHOUSE state house),
 // each list with its own exclude box. The report counts, level by level, the donors who gave in
 // the range, their receipts and the amount: one section for the states and one for each district
 // level (a district is shown with its state). The window has no amount brackets; the "levels"
@@ -45,9 +45,9 @@ public class DonorLevelPrint : XPrintBase
         dDate2 = RT.IsDate(ReportPrintHelp.Arg(x, 1)) ? (__Date)x[1] : __Date.NullDate();
         cCat = Core.AllTrim(RT.AsString(ReportPrintHelp.Arg(x, 2)));
         aStates = ZipCodes.Functions.XComma2Array(Core.Upper(RT.AsString(ReportPrintHelp.Arg(x, 3))), false, 2);
-        aCong = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 4)), false, 3);
-        aSenate = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 5)), false, 3);
-        aHouse = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 6)), false, 3);
+        aCong = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 4)), true, 0);
+        aSenate = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 5)), true, 0);
+        aHouse = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 6)), true, 0);
         cFileName = Core.AllTrim(RT.AsString(ReportPrintHelp.Arg(x, 7)));
         oFxChecked = __Usual.ToObject(ReportPrintHelp.Arg(x, 8)) as XFixedText;
         oFxCounted = __Usual.ToObject(ReportPrintHelp.Arg(x, 9)) as XFixedText;
@@ -162,9 +162,9 @@ public class DonorLevelPrint : XPrintBase
                 nReceipts += nCount;
                 nTotal = nTotal + nAmount;
                 AddTo((__Array)aLevels[0, 1], cState, nCount, nAmount);
-                AddTo((__Array)aLevels[1, 1], cState + " " + (string)oMaster.FIELDGET("FCONG"), nCount, nAmount);
-                AddTo((__Array)aLevels[2, 1], cState + " " + (string)oMaster.FIELDGET("FSENATE"), nCount, nAmount);
-                AddTo((__Array)aLevels[3, 1], cState + " " + (string)oMaster.FIELDGET("FHOUSE"), nCount, nAmount);
+                AddTo((__Array)aLevels[1, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FCONG"), 3), nCount, nAmount);
+                AddTo((__Array)aLevels[2, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FSENATE"), 3), nCount, nAmount);
+                AddTo((__Array)aLevels[3, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FHOUSE"), 3), nCount, nAmount);
             }
         }
 
