@@ -624,11 +624,11 @@ public partial class TabMas1 : XTabPage
                     PutTab("TabMas3", "PrecinctSLE", "Buffer", Core.RTrim((string)MasterField(SymbolTable._fpct)));
                     PutTab("TabMas3", "TractSLE", "Buffer", Core.RTrim((string)MasterField(SymbolTable._ftract)));
                     PutTab("TabMas3", "BlockSLE", "Buffer", Core.RTrim((string)MasterField(SymbolTable._fblock)));
-                    // NtoC gives a two-wide number, for example 7 gives " 7", which AllTrim
-                    // reduces to "7".
+                    // NtoC gives a two-wide number (three for the house), for example 7 gives
+                    // " 7", which AllTrim reduces to "7".
                     PutTab("TabMas2", "CongSLE", "Buffer", Core.AllTrim(AppFns.NtoC((__Float)MasterField(SymbolTable._fcong), 2, 0)));
                     PutTab("TabMas2", "SenateSLE", "Buffer", Core.AllTrim(AppFns.NtoC((__Float)MasterField(SymbolTable._fsenate), 2, 0)));
-                    PutTab("TabMas2", "HouseSLE", "Buffer", Core.AllTrim(AppFns.NtoC((__Float)MasterField(SymbolTable._fhouse), 2, 0)));
+                    PutTab("TabMas2", "HouseSLE", "Buffer", Core.AllTrim(AppFns.NtoC((__Float)MasterField(SymbolTable._fhouse), 3, 0)));
                 }
                 // Remember the related number as it was when focus left the field.
                 cRelated = (string)oDCRelatedSLE.CurrentText;

@@ -1,6 +1,7 @@
 // Part 007: a voter file import (VoterFileImport) of the Ohio Secretary of State layout: a small
 // delimited file, checked against the layout the type expects, read column by column into the
-// master, the mailing addresses and the precinct tables the program's own structures make.
+// master (its districts kept as numbers), the mailing addresses and the precinct tables the
+// program's own structures make.
 using System;
 using System.IO;
 using System.Linq;
@@ -67,7 +68,7 @@ namespace Tests.Part007
         }
 
         [Fact]
-        public void AnOhioSoSRowBecomesAVoterWithItsPrecinctMailingAddressAndHistory()
+        public void AnOhioSoSRowBecomesAVoterWithItsPrecinctDistrictsMailingAddressAndHistory()
         {
             string cFile = Path.Combine(_dir, "OHSOS.CSV");
             System.IO.File.WriteAllText(cFile,
@@ -102,6 +103,10 @@ namespace Tests.Part007
             Assert.Equal("XX", cVotes.Substring(0, 2));
             Assert.Equal("D", cVotes.Substring(23, 1));
             Assert.Equal("M", Trim((string)oMaster.FIELDGET("FEHW")));
+            // Congress (column 32), state senate (43) and house (42) districts.
+            Assert.Equal(3, (int)oMaster.FIELDGET("FCONG"));
+            Assert.Equal(16, (int)oMaster.FIELDGET("FSENATE"));
+            Assert.Equal(18, (int)oMaster.FIELDGET("FHOUSE"));
             oMaster.Close();
 
             var oMail = new XUseFile("MASTR2", "", true, false, 7);

@@ -749,9 +749,9 @@ public partial class FileSearch : XDataWindow
         // Main tab 2: counties, districts, census block, streets, precinct.
         aCounty = Values(Text(t2, "County1SLE"), Text(t2, "County2SLE"), Text(t2, "County3SLE"), Text(t2, "County4SLE"),
             Text(t2, "County5SLE"), Text(t2, "County6SLE"), Text(t2, "County7SLE"), Text(t2, "County8SLE"));
-        aCongress = Values(Text(t2, "CongSLE"));
-        aSenate = Values(Text(t2, "SenateSLE"));
-        aHouse = Values(Text(t2, "HouseSLE"));
+        aCongress = XComma2Array(Text(t2, "CongSLE"), true, 0);
+        aSenate = XComma2Array(Text(t2, "SenateSLE"), true, 0);
+        aHouse = XComma2Array(Text(t2, "HouseSLE"), true, 0);
         aBlock = Lines(Text(t2, "BlockMLE"));
         aStreet = Lines(Upper(Text(t2, "StreetListMLE")));
         nCaptain = (uint)Val(Text(t2, "CaptainSLE"));
