@@ -1,6 +1,7 @@
 // Members of XShellWindow (the main window's base) that its callers use and no file held: the
 // background bitmap of the shell (a blank placeholder: the program's bitmaps are not here) and
-// the cascading position of the child windows.
+// the cascading position of the child windows, and Success, which a dialog it opens (BackupWin)
+// sets on it as on an XDataWindow.
 using XSharp;
 using XSharp.Internal;
 using static XSharp.RT.Functions;
@@ -10,6 +11,12 @@ public partial class XShellWindow
     protected string cShellBitmap = "";
     protected int nShellColor;
     protected int nCascade;
+    protected bool lSuccess;
+
+    public virtual __Usual Success
+    {
+        set { lSuccess = (bool)value; }
+    }
 
     /// <summary>Shows the named bitmap resource on the shell's canvas, with nColor around it.</summary>
     [ClipperCallingConvention(new string[] { "cBitmap", "nColor" })]

@@ -39,7 +39,7 @@ public partial class FieldReplWindow : XDialogWindow
         __Usual oControlEvent = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
         Control oControl;
 
-        oControl = (Control)(object)((object)oControlEvent != null ? RTFuncs.IVarGet((object)oControlEvent, "Control") : default(__Usual));
+        oControl = (Control)__Usual.ToObject((object)oControlEvent != null ? RTFuncs.IVarGet((object)oControlEvent, "Control") : default(__Usual));
 
         base.ButtonClick(oControlEvent);
 

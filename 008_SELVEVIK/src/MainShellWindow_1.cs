@@ -13,7 +13,7 @@ public partial class MainShellWindow : XShellWindow
 		AbsEarlyWindow lv_Wind;
 		// The child window for the current MenuID is reused so each command has at most one open
 		// window; every Load method below follows this pattern.
-		lv_Wind = (AbsEarlyWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AbsEarlyWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		// Only when no window is found is a new one created; an existing one is never rebuilt, so
 		// its settings stay as they were.
@@ -44,7 +44,7 @@ public partial class MainShellWindow : XShellWindow
 		// The empty initial value is overwritten at once, so Tip always gets "12" on a new window.
 		string lc_Tip = "";
 		lc_Tip = "12";
-		lv_Wind = (AbsenteeImport)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AbsenteeImport)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -70,7 +70,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadAbsReportWin(params __Usual[] args)
 	{
 		AbsReportWin lv_Wind;
-		lv_Wind = (AbsReportWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AbsReportWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -94,7 +94,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadAccCheckWindow(params __Usual[] args)
 	{
 		AccCheckWindow lv_Wind;
-		lv_Wind = (AccCheckWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AccCheckWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -118,7 +118,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadAccountCodes(params __Usual[] args)
 	{
 		AccountCodeWindow lv_Wind;
-		lv_Wind = (AccountCodeWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AccountCodeWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -144,7 +144,7 @@ public partial class MainShellWindow : XShellWindow
 		// One MergeUtilWindow class serves three commands, with Tip choosing the mode: "C" here,
 		// "H" and "L" below.
 		MergeUtilWindow lv_Wind;
-		lv_Wind = (MergeUtilWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (MergeUtilWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -173,7 +173,7 @@ public partial class MainShellWindow : XShellWindow
 		MergeUtilWindow lv_Wind;
 		// Same lookup and type as the "C" command, so an open merge window of any mode is brought
 		// forward instead of opening one in "H" mode.
-		lv_Wind = (MergeUtilWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (MergeUtilWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -200,7 +200,7 @@ public partial class MainShellWindow : XShellWindow
 		MergeUtilWindow lv_Wind;
 		// Same lookup and type as the other merge commands, so any open merge window is reused
 		// whatever its mode.
-		lv_Wind = (MergeUtilWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (MergeUtilWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -225,7 +225,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadAKRepWindow(params __Usual[] args)
 	{
 		AKRepWindow lv_Wind;
-		lv_Wind = (AKRepWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AKRepWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -249,7 +249,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadAutoScrubWin(params __Usual[] args)
 	{
 		AutoScrubWin lv_Wind;
-		lv_Wind = (AutoScrubWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (AutoScrubWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -273,7 +273,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBackupWin(params __Usual[] args)
 	{
 		BackupWin lv_Wind;
-		lv_Wind = (BackupWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BackupWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -299,7 +299,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBadOccWin(params __Usual[] args)
 	{
 		BadOccWin lv_Wind;
-		lv_Wind = (BadOccWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BadOccWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -323,7 +323,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBalRecalcWindow(params __Usual[] args)
 	{
 		BalRecalcWindow lv_Wind;
-		lv_Wind = (BalRecalcWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BalRecalcWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -347,7 +347,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBatchCodes(params __Usual[] args)
 	{
 		BatchCodeWindow lv_Wind;
-		lv_Wind = (BatchCodeWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BatchCodeWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -421,7 +421,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBrowseMergeWindow(params __Usual[] args)
 	{
 		BrowseMergeWindow lv_Wind;
-		lv_Wind = (BrowseMergeWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BrowseMergeWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -445,7 +445,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadBudgetRepWin(params __Usual[] args)
 	{
 		BudgetRepWin lv_Wind;
-		lv_Wind = (BudgetRepWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (BudgetRepWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -469,7 +469,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadCalF460Window(params __Usual[] args)
 	{
 		CalF460Win lv_Wind;
-		lv_Wind = (CalF460Win)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (CalF460Win)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -493,7 +493,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadCatCodes(params __Usual[] args)
 	{
 		CatCodeWindow lv_Wind;
-		lv_Wind = (CatCodeWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (CatCodeWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -517,7 +517,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadCheckPrintWindow(params __Usual[] args)
 	{
 		CheckPrintWindow lv_Wind;
-		lv_Wind = (CheckPrintWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (CheckPrintWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -541,7 +541,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadChkRegBuildWin(params __Usual[] args)
 	{
 		ChkRegBuildWin lv_Wind;
-		lv_Wind = (ChkRegBuildWin)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (ChkRegBuildWin)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{
@@ -570,7 +570,7 @@ public partial class MainShellWindow : XShellWindow
 		uint MenuID = 7;
 		// Unlike the other commands, this searches level-one windows rather than child windows,
 		// and the found-window branch comes first.
-		lv_Wind = (ClientAccountMain)(object)this.FindLevelOneWindows(MenuID);
+		lv_Wind = (ClientAccountMain)__Usual.ToObject(this.FindLevelOneWindows(MenuID));
 
 		if ((object)lv_Wind != null)
 		{
@@ -597,7 +597,7 @@ public partial class MainShellWindow : XShellWindow
 	public virtual __Usual LoadCodeChangeWindow(params __Usual[] args)
 	{
 		CodeChangeWindow lv_Wind;
-		lv_Wind = (CodeChangeWindow)(object)this.FindChildWindows(MenuID);
+		lv_Wind = (CodeChangeWindow)__Usual.ToObject(this.FindChildWindows(MenuID));
 
 		if ((object)lv_Wind == null)
 		{

@@ -32,6 +32,10 @@ namespace VO
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual PostInit(params __Usual[] args) => __Usual._NIL;
 
+        /// <summary>Releases the menu (a browser's context menu does it when it is destroyed); the WinForms items go with the garbage collector.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Destroy(params __Usual[] args) => __Usual._NIL;
+
         public virtual __Usual ToolBar
         {
             get => oToolBar;

@@ -74,7 +74,7 @@ namespace Tests.Part008
         }
 
         /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table.</summary>
-        private static void NewDatabase(string cData)
+        internal static void NewDatabase(string cData)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(cData);
@@ -91,7 +91,7 @@ namespace Tests.Part008
             Directory.SetCurrentDirectory(cOldDir);
         }
 
-        private static string NewDataFolder()
+        internal static string NewDataFolder()
         {
             string cData = Path.Combine(Path.GetTempPath(), "p008-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(cData);
@@ -103,9 +103,10 @@ namespace Tests.Part008
         /// start works out cleared first; should the message loop be reached, the main window is
         /// closed after a minute.
         /// </summary>
-        private static void RunStart(string cData, Func<object, __Usual> fAnswer)
+        internal static void RunStart(string cData, Func<object, __Usual> fAnswer)
         {
             string cOldDir = Directory.GetCurrentDirectory();
+            bool lOldDemo = Zip.GLOlDEMO;   // the first start turns demo mode on (XAPP.StartInitWindows)
             Exception oError = null;
             Zip.GLOcDATAPATH = Zip.GLOcPROGPATH = Zip.GLOcTEMPPATH = Zip.GLOcTRANPATH = "";
             Zip.GLOcLETRPATH = Zip.GLOcFECPPATH = Zip.GLOcDCLPPATH = "";
@@ -138,6 +139,7 @@ namespace Tests.Part008
             // the start leaves its global files open: close them so later tests open their own
             XSharp.RT.Functions.VoDbCloseAll();
             Zip.GLOcDATAPATH = Zip.GLOcPROGPATH = Zip.GLOcTEMPPATH = Zip.GLOcTRANPATH = "";
+            Zip.GLOlDEMO = lOldDemo;
             Assert.Null(oError);
         }
     }
