@@ -13,6 +13,8 @@ using RT = XSharp.RT.Functions;
 /// <summary>File number field over the master file, of the record type Tip, with the name in DescCtrl.</summary>
 public class XMasterFieldSLE : XMasterSLE
 {
+    protected Control oDescPlain;
+
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XMasterFieldSLE(params __Usual[] args) : base(args)
     {
@@ -65,18 +67,40 @@ public class XMasterFieldSLE : XMasterSLE
         }
     }
 
+    /// <summary>The number; a window may give it as text (WebImport clears it with "").</summary>
+    public override __Usual Buffer
+    {
+        get { return base.Buffer; }
+        set { base.Buffer = RT.IsString(value) ? RT.Val((string)value) : value; }
+    }
+
     /// <summary>The order by name of the record type (e.g. INDNAME).</summary>
     public virtual __Usual LNameOrd
     {
         get { return cLNameOrd; }
     }
 
-    /// <summary>Links the name box and sets it up for the number shown (MasterNo).</summary>
+    /// <summary>
+    /// Links the name box and sets it up for the number shown (MasterNo); a plain edit field
+    /// (XDescControl) only shows the name of the number found.
+    /// </summary>
     public override __Usual DescCtrl
     {
-        get { return base.DescCtrl; }
+        get { return oDescPlain != null ? new __Usual((object)oDescPlain) : base.DescCtrl; }
         set
         {
+            object o = __Usual.ToObject(value);
+            if (!(o is XPacDesc))
+            {
+                oDescPlain = o as Control;
+                if (oDescPlain != null)
+                {
+                    // 72 wide as MasterNo makes it, the name beside it
+                    XCodeDescBox.Link(this, oDescPlain, "master file", 6, 50);
+                    this.Buffer = RT.Val((string)this.TextValue);
+                }
+                return;
+            }
             base.DescCtrl = value;
             if (oLookupCtrl != null)
             {
@@ -92,6 +116,10 @@ public class XMasterFieldSLE : XMasterSLE
         if (oLookupCtrl == null)
         {
             nRecordNo = RT.Empty(this.TextValue) || oCtrlFile == null ? 0u : (uint)oCtrlFile.RecNo;
+            if (oDescPlain != null)
+            {
+                oDescPlain.TextValue = nRecordNo == 0 ? Core.Space(0) : Core.AllTrim((string)oCtrlFile.FIELDGET(sLNameFld));
+            }
             return __Usual._NIL;
         }
         return base.RefreshControls(args);
@@ -103,6 +131,7 @@ public class XMasterFieldSLE : XMasterSLE
         if (oLookupCtrl == null)
         {
             WinFormsControl.Visible = false;
+            oDescPlain?.Hide();
             return __Usual._NIL;
         }
         return base.Hide(args);
@@ -114,6 +143,7 @@ public class XMasterFieldSLE : XMasterSLE
         if (oLookupCtrl == null)
         {
             WinFormsControl.Visible = true;
+            oDescPlain?.Show();
             return __Usual._NIL;
         }
         return base.Show(args);
@@ -125,6 +155,7 @@ public class XMasterFieldSLE : XMasterSLE
         if (oLookupCtrl == null)
         {
             WinFormsControl.Enabled = true;
+            oDescPlain?.Enable();
             return __Usual._NIL;
         }
         return base.Enable(args);
@@ -136,6 +167,7 @@ public class XMasterFieldSLE : XMasterSLE
         if (oLookupCtrl == null)
         {
             WinFormsControl.Enabled = false;
+            oDescPlain?.Disable();
             return __Usual._NIL;
         }
         return base.Disable(args);

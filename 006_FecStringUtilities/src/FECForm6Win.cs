@@ -112,7 +112,7 @@ public partial class FECForm6Win : FECDataWindow
 	public override __Usual ButtonClick(params __Usual[] args)
 	{
 		__Usual oControlEvent = (args != null && args.Length > 0) ? args[0] : __Usual._NIL;
-		VO.Control oControl = __Usual.ToObject(oControlEvent) == null ? null : (VO.Control)(object)IVarGet(oControlEvent, "Control");
+		VO.Control oControl = __Usual.ToObject(oControlEvent) == null ? null : (VO.Control)__Usual.ToObject(IVarGet(oControlEvent, "Control"));
 		base.ButtonClick(oControlEvent);
 		if (SkipEdit)
 		{
@@ -143,7 +143,7 @@ public partial class FECForm6Win : FECDataWindow
 	public override __Usual EditFocusChange(params __Usual[] args)
 	{
 		__Usual oEditFocusChangeEvent = (args != null && args.Length > 0) ? args[0] : __Usual._NIL;
-		VO.Control oControl = __Usual.ToObject(oEditFocusChangeEvent) == null ? null : (VO.Control)(object)IVarGet(oEditFocusChangeEvent, "Control");
+		VO.Control oControl = __Usual.ToObject(oEditFocusChangeEvent) == null ? null : (VO.Control)__Usual.ToObject(IVarGet(oEditFocusChangeEvent, "Control"));
 		base.EditFocusChange(oEditFocusChangeEvent);
 		// Only the losing edge of focus is handled, so the amount fields are adjusted once the
 		// user leaves the condition field, not while typing in it.

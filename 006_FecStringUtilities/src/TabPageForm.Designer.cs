@@ -36,7 +36,7 @@ public partial class TabForm3 : XTabPage
 
     public override __Usual PostInit(params __Usual[] args)
     {
-        oDCAffilZipSLE.StateSLE = (__Usual)(object)oDCAffilStateSLE;
+        oDCAffilZipSLE.StateSLE = new __Usual((object)oDCAffilStateSLE);
 
         oDCRelationshipSLE.Editable = false;
         oDCRelationshipSLE.TheArray = new __Array(new __Usual[] {
@@ -72,20 +72,20 @@ public partial class TabForm3 : XTabPage
         return __Usual._NIL;
     }
 
-    public virtual __Usual AffilAddrSLE { get { return (__Usual)(object)oDCAffilAddrSLE; } }
-    public virtual __Usual AffilCitySLE { get { return (__Usual)(object)oDCAffilCitySLE; } }
-    public virtual __Usual AffilNameSLE { get { return (__Usual)(object)oDCAffilNameSLE; } }
-    public virtual __Usual AffilStateSLE { get { return (__Usual)(object)oDCAffilStateSLE; } }
-    public virtual __Usual AffilZipSLE { get { return (__Usual)(object)oDCAffilZipSLE; } }
-    public virtual __Usual CandIDSLE { get { return (__Usual)(object)oDCCandIDSLE; } }
-    public virtual __Usual CommIDSLE { get { return (__Usual)(object)oDCCommIDSLE; } }
-    public virtual __Usual FNameSLE { get { return (__Usual)(object)oDCFNameSLE; } }
-    public virtual __Usual LNameSLE { get { return (__Usual)(object)oELLELIANameSLE; } }
-    public virtual __Usual LobbyistCBX { get { return (__Usual)(object)oDCLobbyistCBX; } }
-    public virtual __Usual MNameSLE { get { return (__Usual)(object)oDCMNameSLE; } }
-    public virtual __Usual PrefixSLE { get { return (__Usual)(object)oDCPrefixSLE; } }
-    public virtual __Usual RelationshipSLE { get { return (__Usual)(object)oDCRelationshipSLE; } }
-    public virtual __Usual SuffixSLE { get { return (__Usual)(object)oDCSuffixSLE; } }
+    public virtual __Usual AffilAddrSLE { get { return new __Usual((object)oDCAffilAddrSLE); } }
+    public virtual __Usual AffilCitySLE { get { return new __Usual((object)oDCAffilCitySLE); } }
+    public virtual __Usual AffilNameSLE { get { return new __Usual((object)oDCAffilNameSLE); } }
+    public virtual __Usual AffilStateSLE { get { return new __Usual((object)oDCAffilStateSLE); } }
+    public virtual __Usual AffilZipSLE { get { return new __Usual((object)oDCAffilZipSLE); } }
+    public virtual __Usual CandIDSLE { get { return new __Usual((object)oDCCandIDSLE); } }
+    public virtual __Usual CommIDSLE { get { return new __Usual((object)oDCCommIDSLE); } }
+    public virtual __Usual FNameSLE { get { return new __Usual((object)oDCFNameSLE); } }
+    public virtual __Usual LNameSLE { get { return new __Usual((object)oELLELIANameSLE); } }
+    public virtual __Usual LobbyistCBX { get { return new __Usual((object)oDCLobbyistCBX); } }
+    public virtual __Usual MNameSLE { get { return new __Usual((object)oDCMNameSLE); } }
+    public virtual __Usual PrefixSLE { get { return new __Usual((object)oDCPrefixSLE); } }
+    public virtual __Usual RelationshipSLE { get { return new __Usual((object)oDCRelationshipSLE); } }
+    public virtual __Usual SuffixSLE { get { return new __Usual((object)oDCSuffixSLE); } }
 }
 
 
@@ -272,7 +272,7 @@ public partial class TabForm4 : XTabPage
 
     public override __Usual PostInit(params __Usual[] args)
     {
-        oDCAccSLE.DescCtrl = (__Usual)(object)oDCDescSLE;
+        oDCAccSLE.DescCtrl = new __Usual((object)oDCDescSLE);
         oDCAccSLE.ClientNo = 0;
 
         return __Usual._NIL;
@@ -285,8 +285,8 @@ public partial class TabForm4 : XTabPage
         return __Usual._NIL;
     }
 
-    public virtual __Usual AccSLE { get { return (__Usual)(object)oDCAccSLE; } }
-    public virtual __Usual bForm4 { get { return (__Usual)(object)oDCbForm4; } }
-    public virtual __Usual DescSLE { get { return (__Usual)(object)oDCDescSLE; } }
-    public virtual __Usual RelationshipSLE { get { return (__Usual)(object)oDCRelationshipSLE; } }
+    public virtual __Usual AccSLE { get { return new __Usual((object)oDCAccSLE); } }
+    public virtual __Usual bForm4 { get { return new __Usual((object)oDCbForm4); } }
+    public virtual __Usual DescSLE { get { return new __Usual((object)oDCDescSLE); } }
+    public virtual __Usual RelationshipSLE { get { return new __Usual((object)oDCRelationshipSLE); } }
 }

@@ -295,11 +295,11 @@ public partial class DupCodeWindow : XDataWindow
 	[XSharp.Internal.ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public override __Usual PostInit(params __Usual[] x)
 	{
-		oDCCodeSLE.DescControl = (__Usual)(object)oDCDescSLE;
+		oDCCodeSLE.DescControl = new __Usual((object)oDCDescSLE);
 
-		oDCTypeSLE.ParentFx = (__Usual)(object)HelpText;
-		oDCCodeSLE.ParentFx = (__Usual)(object)HelpText;
-		oDCDescSLE.ParentFx = (__Usual)(object)HelpText;
+		oDCTypeSLE.ParentFx = new __Usual((object)HelpText);
+		oDCCodeSLE.ParentFx = new __Usual((object)HelpText);
+		oDCDescSLE.ParentFx = new __Usual((object)HelpText);
 
 		cType = XSharp.Core.Functions.Space(1);
 		oDCTypeSLE.TextLimit = 7;
