@@ -159,7 +159,7 @@ public partial class FECForm2Win : FECDataWindow
         // Address-changed always starts unchecked on load; it is not read from the record.
         PutVar(oTPTAB2NAME.AddrChangeCBX, "Checked", false);
 
-        PutVar(oTPTAB2NAME.StateSLE, "Buffer", Core.RTrim((string)BranchField(FormSymbols._fstate)));
+        PutVar(oTPTAB2NAME.StateSLE, "Buffer", Core.RTrim((string)BranchField(FormSymbols._f20state)));
         PutVar(oTPTAB2NAME.DistrictSLE, "Buffer", Core.RTrim((string)BranchField(FormSymbols._fdistrict)));
         PutVar(oTPTAB2NAME.CandIDSLE, "Buffer", Core.RTrim((string)BranchField(FormSymbols._fcandid)));
         SendTo(oTPTAB2NAME.PartySLE, "Ref2Buffer", BranchField(FormSymbols._fprtycode), 1);
@@ -409,7 +409,7 @@ public partial class FECForm2Win : FECDataWindow
 
         BranchPut(FormSymbols._fofccode, cOffice);
         BranchPut(FormSymbols._fofcdesc, GetVar(oTPTAB2NAME.OfficeSLE, "Buffer"));
-        BranchPut(FormSymbols._fstate, GetVar(oTPTAB2NAME.StateSLE, "Buffer"));
+        BranchPut(FormSymbols._f20state, GetVar(oTPTAB2NAME.StateSLE, "Buffer"));
         // The district is normalised to two digits: "7" gives "07", and blank or non-numeric text
         // gives "00".
         BranchPut(FormSymbols._fdistrict, RT.PadL(Core.LTrim(RT.Str2((__Float)RT.Val((string)GetVar(oTPTAB2NAME.DistrictSLE, "Buffer")), 2)), 2, "0"));

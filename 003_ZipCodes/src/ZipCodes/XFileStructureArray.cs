@@ -42,7 +42,8 @@ namespace ZipCodes
                     });
                     break;
 
-                // Committee (branch) record: F20 fields, treasurer (FT), assistant (FA), candidate (FCAND).
+                // Committee (branch) record: F20 fields, treasurer (FT), assistant (FA), candidate (FCAND),
+                // related committee (FREL).
                 case "IVBRANCH.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "F20BRN", "C", 50, 0 }),
@@ -112,6 +113,11 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FDISTRICT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FRELCID", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FRELCMTE", "C", 60, 0 }),
+                        new __Array(new __Usual[] { "FRELADDR", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FRELCITY", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "FRELSTATE", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "FRELZIP", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "FPRTYCODE", "C", 3, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })

@@ -1,6 +1,6 @@
 // The list fields that only this part's windows declare (XRelationshipSLE on TabForm3/TabForm4,
 // XFedPartySLE on TabForm2/Tab2Name, XMonthSLE and XElecTypeSLE on TxRepWindow), worked
-// out from their callers: each is an XArraySLE whose RefArray holds { code, description } pairs;
+// out from their callers: each is an XRefListSLE (part 003) whose RefArray holds { code, description } pairs;
 // Value is the code of the entry shown (FECForm1Print writes it to the FEC file, TxRepWindow hands
 // it to TxRepPrint), Buffer the text shown.
 using XSharp;
@@ -8,37 +8,11 @@ using XSharp.Internal;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
-/// <summary>XArraySLE whose Value is the code (RefArray[n][1]) of the entry shown.</summary>
-public class XCodeListSLE : XArraySLE
+/// <summary>XRefListSLE whose entries the window may also give as { description, code } pairs (FillUsing).</summary>
+public class XCodeListSLE : XRefListSLE
 {
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XCodeListSLE(params __Usual[] args) : base(args) { }
-
-    public override __Usual Value
-    {
-        get
-        {
-            int n = (int)ArrayIdx;
-            if (n > 0 && n <= (int)RT.ALen(aRefArray) && RT.IsArray(aRefArray[n - 1]))
-            {
-                return ((__Array)aRefArray[n - 1])[0];
-            }
-            return Core.AllTrim((string)TextValue);
-        }
-        set
-        {
-            string cCode = Core.AllTrim(RT.AsString(value));
-            for (int n = 1; n <= (int)RT.ALen(aRefArray); n++)
-            {
-                if (RT.IsArray(aRefArray[n - 1]) && Core.AllTrim(RT.AsString(((__Array)aRefArray[n - 1])[0])) == cCode)
-                {
-                    ArrayIdx = n;
-                    return;
-                }
-            }
-            TextValue = cCode;
-        }
-    }
 
     /// <summary>Takes { description, code } pairs, as the windows' Fill methods return them.</summary>
     [ClipperCallingConvention(new string[] { "aPairs" })]
