@@ -209,6 +209,7 @@ public partial class FECForm3Print : FECPrintBase
 			this.oFxDisb = (XFixedText)__Usual.ToObject(oFxDisb);
 			this.oFxHelp = (XFixedText)__Usual.ToObject(oFxHelp);
 			this.oPrintBar = (XProgressBar)__Usual.ToObject(oPrintBar);
+			this.cCommID = Upper(Trim((string)BranchField(FormSymbols._f20cid)));
 			this.lAudit = (bool)IVarGet(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "FECTab1")), "Audit")), "Checked");
 
 			// When no cycle date is passed, the cycle defaults to the start of the period. The
@@ -279,6 +280,13 @@ public partial class FECForm3Print : FECPrintBase
 					GLOoIVBRANCH.XReplDT();
 					((XDBServer)GLOoIVBRANCH).RecUnLockCommit();
 				}
+			}
+
+			// The committee's federal shares (F20SHARES) and, for each, the H4 activity total.
+			aFedShare = XFillShares();
+			for (uint nShare = 1; nShare <= ALen(aFedShare); nShare++)
+			{
+				AAdd(aActivity, new __Array(new __Usual[] { aFedShare[(int)nShare - 1, 0], Space(0u), (__Float)0 }));
 			}
 
 			nBegin = 44;

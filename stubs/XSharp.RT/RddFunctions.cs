@@ -490,11 +490,10 @@ namespace XSharp.RT
             if (a == null) return false;
             string path = BagPath(a, bag);
             if (!System.IO.File.Exists(path)) return false;
-            if (!a.Bags.Exists(b => string.Equals(b.FullPath, path, StringComparison.OrdinalIgnoreCase)))
-            {
-                a.Bags.Add(a.Table.OpenBag(path, a));
-                if (a.OrderNo == 0 && a.Orders.Count > 0) a.OrderNo = 1;
-            }
+            // the bag's first order becomes current when none is, also for the production index opened with the table
+            var oBag = a.Bags.Find(b => string.Equals(b.FullPath, path, StringComparison.OrdinalIgnoreCase));
+            if (oBag == null) a.Bags.Add(oBag = a.Table.OpenBag(path, a));
+            if (a.OrderNo == 0 && oBag.Orders.Count > 0) a.OrderNo = a.Orders.IndexOf(oBag.Orders[0]) + 1;
             if (!order.IsNil)
             {
                 var o = FindOrder(a, bag, order);

@@ -64,25 +64,26 @@ public partial class StateChangeDiag
 		oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "Help");
 		oDCProgressBar = new XProgressBar(this, 127, new Point(12, 662), new Dimension(260, 16));
 		oDCProgressBar.HyperLabel = new HyperLabel(new __Symbol("ProgressBar"), "Progress");
+		// The committee type each button stands for (F20FED, GLOcCMTETYPE), as in the committee setup's TabEntity.
 		oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
-			new __Array(new __Usual[] { oCCRBType1, "1" }),
-			new __Array(new __Usual[] { oCCRBType2, "2" }),
-			new __Array(new __Usual[] { oCCRBType3, "3" }),
-			new __Array(new __Usual[] { oCCRBType4, "4" }),
-			new __Array(new __Usual[] { oCCRBType5, "5" }),
-			new __Array(new __Usual[] { oCCRBType6, "6" }),
-			new __Array(new __Usual[] { oCCRBType7, "7" }),
-			new __Array(new __Usual[] { oCCRBType8, "8" }),
-			new __Array(new __Usual[] { oCCRBType9, "9" }),
-			new __Array(new __Usual[] { oCCRBType10, "10" }),
-			new __Array(new __Usual[] { oCCRBType11, "11" }),
-			new __Array(new __Usual[] { oCCRBType12, "12" }),
-			new __Array(new __Usual[] { oCCRBType13, "13" }),
-			new __Array(new __Usual[] { oCCRBType14, "14" }),
-			new __Array(new __Usual[] { oCCRBType15, "15" }),
-			new __Array(new __Usual[] { oCCRBType16, "16" }),
-			new __Array(new __Usual[] { oCCRBType17, "17" }),
-			new __Array(new __Usual[] { oCCRBType18, "18" })
+			new __Array(new __Usual[] { oCCRBType1, "N" }),
+			new __Array(new __Usual[] { oCCRBType2, "F" }),
+			new __Array(new __Usual[] { oCCRBType3, "O" }),
+			new __Array(new __Usual[] { oCCRBType4, "Y" }),
+			new __Array(new __Usual[] { oCCRBType5, "S" }),
+			new __Array(new __Usual[] { oCCRBType6, "G" }),
+			new __Array(new __Usual[] { oCCRBType7, "C" }),
+			new __Array(new __Usual[] { oCCRBType8, "P" }),
+			new __Array(new __Usual[] { oCCRBType9, "R" }),
+			new __Array(new __Usual[] { oCCRBType10, "M" }),
+			new __Array(new __Usual[] { oCCRBType11, "U" }),
+			new __Array(new __Usual[] { oCCRBType12, "K" }),
+			new __Array(new __Usual[] { oCCRBType13, "A" }),
+			new __Array(new __Usual[] { oCCRBType14, "T" }),
+			new __Array(new __Usual[] { oCCRBType15, "L" }),
+			new __Array(new __Usual[] { oCCRBType16, "B" }),
+			new __Array(new __Usual[] { oCCRBType17, "Z" }),
+			new __Array(new __Usual[] { oCCRBType18, "I" })
 		}));
 		Size = new Dimension(440, 724);
 		if (GetType() == typeof(StateChangeDiag)) PostInit(args);

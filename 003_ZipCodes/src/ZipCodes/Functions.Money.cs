@@ -135,7 +135,7 @@ namespace ZipCodes
         }
 
         /// <summary>
-        /// Splits an allocated amount into { federal part, state part } by the federal share of
+        /// Splits an allocated amount into { federal part, state part, activity } by the federal share of
         /// the record's code (program code for receipts, expense code otherwise); an unknown code
         /// takes the first share of aFedShare. cIndKind is kept for the callers' kinds.
         /// </summary>
@@ -161,7 +161,7 @@ namespace ZipCodes
             }
             nFraction = (double)aShare[1];
             nFed = (__Float)Round(nAmount * nFraction, 2);
-            return new __Array(new __Usual[] { nFed, XFixFloat(nAmount - nFed, 2) });
+            return new __Array(new __Usual[] { nFed, XFixFloat(nAmount - nFed, 2), aShare[0] });
         }
 
         /// <summary>

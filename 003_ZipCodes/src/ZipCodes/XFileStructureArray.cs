@@ -660,7 +660,7 @@ namespace ZipCodes
                 case "MASTER.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FANO", "N", 7, 0 }),
-                        new __Array(new __Usual[] { "FKEY", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "FKEY", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FTYPE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FLOOKUP", "C", 70, 0 }),
                         new __Array(new __Usual[] { "FPREF", "C", 20, 0 }),
@@ -767,7 +767,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OAMT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "OQUAN", "N", 10, 2 }),
                         new __Array(new __Usual[] { "OTYPE", "C", 2, 0 }),
-                        new __Array(new __Usual[] { "OCAT", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "OCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "OPGYR", "C", 4, 0 }),
                         new __Array(new __Usual[] { "OCCI", "C", 3, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
@@ -893,7 +893,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "EVENT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ELECTION", "C", 5, 0 }),
                         new __Array(new __Usual[] { "ITEMCODE", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "CATEGORY", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "CATEGORY", "C", 3, 0 }),
                         new __Array(new __Usual[] { "ITEMDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "ITEMDATE2", "D", 8, 0 }),
                         new __Array(new __Usual[] { "AMOUNT", "N", 12, 2 }),
@@ -908,6 +908,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "CHILD", "C", 1, 0 }),
                         new __Array(new __Usual[] { "RECORD", "N", 10, 0 }),
                         new __Array(new __Usual[] { "REGNUM", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "CANDINFO", "C", 54, 0 }),
                         new __Array(new __Usual[] { "UTIL", "C", 8, 0 })
                     });
                     break;

@@ -64,6 +64,26 @@ public partial class TabEntity
 		oDCTAddrCBX.HyperLabel = new HyperLabel(new __Symbol("TAddrCBX"), "T Addr");
 		oDCTaddrFx = new XFixedText10(this, 127, new Point(302, 172), new Dimension(200, 20), "Taddr");
 		oDCTaddrFx.HyperLabel = new HyperLabel(new __Symbol("TaddrFx"), "Taddr");
+		// The committee type each radio button stands for, as TabEntity.ButtonClick names them.
+		oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
+			new __Array(new __Usual[] { oCCRBType1, "N" }),
+			new __Array(new __Usual[] { oCCRBType2, "F" }),
+			new __Array(new __Usual[] { oCCRBType3, "O" }),
+			new __Array(new __Usual[] { oCCRBType4, "Y" }),
+			new __Array(new __Usual[] { oCCRBType5, "S" }),
+			new __Array(new __Usual[] { oCCRBType6, "G" }),
+			new __Array(new __Usual[] { oCCRBType7, "C" }),
+			new __Array(new __Usual[] { oCCRBType8, "P" }),
+			new __Array(new __Usual[] { oCCRBType9, "R" }),
+			new __Array(new __Usual[] { oCCRBType10, "M" }),
+			new __Array(new __Usual[] { oCCRBType11, "U" }),
+			new __Array(new __Usual[] { oCCRBType12, "K" }),
+			new __Array(new __Usual[] { oCCRBType13, "A" }),
+			new __Array(new __Usual[] { oCCRBType14, "T" }),
+			new __Array(new __Usual[] { oCCRBType15, "L" }),
+			new __Array(new __Usual[] { oCCRBType16, "B" }),
+			new __Array(new __Usual[] { oCCRBType17, "Z" }),
+			new __Array(new __Usual[] { oCCRBType18, "I" }) }));
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabEntity))
 		{

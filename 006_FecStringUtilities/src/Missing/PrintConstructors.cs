@@ -12,8 +12,17 @@ public partial class StateRepPrint
 
 public partial class FECPrintBase
 {
+    /// <summary>The schedule tables the print fills (loans C and D, H2 codes, counted 21A records, H4 activities) start empty.</summary>
     [ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo" })]
-    public FECPrintBase(params __Usual[] x) : base(x) { }
+    public FECPrintBase(params __Usual[] x) : base(x)
+    {
+        aSchCArray = new __Array();
+        aSchDArray = new __Array();
+        aH2Array = new __Array();
+        a21Tally = new __Array();
+        aActivity = new __Array();
+        aFedShare = new __Array();
+    }
 }
 
 public partial class CalPrintBase
@@ -24,8 +33,12 @@ public partial class CalPrintBase
 
 public partial class FECForm3Print
 {
+    /// <summary>The form of the committee, as FECRepWindow names it: Form 3 of a candidate (3P of a presidential one), else Form 3X.</summary>
     [ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo" })]
-    public FECForm3Print(params __Usual[] x) : base(x) { }
+    public FECForm3Print(params __Usual[] x) : base(x)
+    {
+        cForm = !ZipCodes.Functions.GLOlCANDIDATE ? "F3X" : ZipCodes.Functions.GLOlPRESCAND ? "F3P" : "F3";
+    }
 }
 
 public partial class OHRepPrint
