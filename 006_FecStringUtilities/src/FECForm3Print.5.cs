@@ -209,7 +209,6 @@ public partial class FECForm3Print : FECPrintBase
 			this.oFxDisb = (XFixedText)__Usual.ToObject(oFxDisb);
 			this.oFxHelp = (XFixedText)__Usual.ToObject(oFxHelp);
 			this.oPrintBar = (XProgressBar)__Usual.ToObject(oPrintBar);
-			this.cCommID = Upper(Trim((string)BranchField(FormSymbols._f20cid)));
 			this.lAudit = (bool)IVarGet(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oParentWD, "FECTab1")), "Audit")), "Checked");
 
 			// When no cycle date is passed, the cycle defaults to the start of the period. The

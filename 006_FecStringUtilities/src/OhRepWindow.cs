@@ -600,6 +600,7 @@ public partial class OHRepWindow : StateRepWindow
             oDCAmtFwdSLE.Buffer = 0;
             oDCDate1SLE.Buffer = CToD("01/01/" + Str2(Year(Today()), 4));
             oDCDate2SLE.Buffer = Today();
+            oDCRptYearSLE.Buffer = Str2(Year(Today()), 4);
             oDCEDate1SLE.Buffer = oDCDate1SLE.Buffer;
             oDCEDate2SLE.Buffer = oDCDate2SLE.Buffer;
         }

@@ -886,7 +886,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "ZIP", "C", 10, 0 }),
                         new __Array(new __Usual[] { "EMPLOYER", "C", 40, 0 }),
                         new __Array(new __Usual[] { "OCCUPATION", "C", 38, 0 }),
-                        new __Array(new __Usual[] { "RPTFORM", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "RPTFORM", "C", 5, 0 }),
                         new __Array(new __Usual[] { "FORM", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "STYPE", "C", 2, 0 }),

@@ -112,11 +112,21 @@ public class FECForm1Win : FECDataWindow
         return __Usual._NIL;
     }
 
-    /// <summary>The committee's name, address and FEC ID come from its IVBRANCH record.</summary>
+    /// <summary>
+    /// The committee's name, address and FEC ID, its treasurer and assistant treasurer come from
+    /// its IVBRANCH record (as Form 1M and the committee setup read them); the statement is dated
+    /// today; the affiliated committees and the banks start as empty lists.
+    /// </summary>
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual FillControls(params __Usual[] x)
     {
         oIvBranch.GoTo(ZipCodes.Functions.GLOnBRNRECNO);
+        IVarPut(__Usual.ToObject(oTPTABFORM1.DateSLE), "Buffer", Today());
+        IVarPut(__Usual.ToObject(oTPTABFORM1.SubDateSLE), "Buffer", Today());
+        FillPerson(oTPTABFORM6, "T", FormSymbols._ftreas, FormSymbols._ftaddr, FormSymbols._ftcity, FormSymbols._ftstate, FormSymbols._ftzip, FormSymbols._ftphone);
+        FillPerson(oTPTABFORM6, "A", FormSymbols._fatreas, FormSymbols._faaddr, FormSymbols._facity, FormSymbols._fastate, FormSymbols._fazip, FormSymbols._faphone);
+        oTPTABFORM4.BuildGrid(new __Array());
+        oTPTABFORM7.BuildGrid(new __Array());
         IVarPut(__Usual.ToObject(oTPTABFORM1.NameFx), "Buffer", RTrim((string)oIvBranch.FIELDGET(FormSymbols._f20brn)));
         IVarPut(__Usual.ToObject(oTPTABFORM1.StreetSLE), "Buffer", RTrim((string)oIvBranch.FIELDGET(FormSymbols._f20street)));
         IVarPut(__Usual.ToObject(oTPTABFORM1.CitySLE), "Buffer", RTrim((string)oIvBranch.FIELDGET(FormSymbols._f20city)));
@@ -124,6 +134,22 @@ public class FECForm1Win : FECDataWindow
         IVarPut(__Usual.ToObject(oTPTABFORM1.ZipSLE), "Buffer", RTrim((string)oIvBranch.FIELDGET(FormSymbols._f20zip)));
         IVarPut(__Usual.ToObject(oTPTABFORM1.FECIDSLE), "Buffer", RTrim((string)oIvBranch.FIELDGET(FormSymbols._f20cid)));
         return true;
+    }
+
+    /// <summary>The name (Last^First^Middle^Prefix^Suffix), address and phone of the branch record into the page's cPrefix… fields.</summary>
+    private void FillPerson(object oPage, string cPrefix, __Symbol symName, __Symbol symAddr, __Symbol symCity, __Symbol symState, __Symbol symZip, __Symbol symPhone)
+    {
+        __Array aName = ZipCodes.Functions.XFEC2AName(RTrim((string)oIvBranch.FIELDGET(symName)));
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "PrefixSLE")), "Buffer", aName[0]);
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "FNameSLE")), "Buffer", aName[1]);
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "MNameSLE")), "Buffer", aName[2]);
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "LNameSLE")), "Buffer", aName[3]);
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "SuffixSLE")), "Buffer", aName[4]);
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix == "T" ? "TAddressSLE" : "AAddressSLE")), "Buffer", RTrim((string)oIvBranch.FIELDGET(symAddr)));
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "CitySLE")), "Buffer", RTrim((string)oIvBranch.FIELDGET(symCity)));
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "StateSLE")), "Buffer", RTrim((string)oIvBranch.FIELDGET(symState)));
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "ZipSLE")), "Buffer", RTrim((string)oIvBranch.FIELDGET(symZip)));
+        IVarPut(__Usual.ToObject(IVarGet(oPage, cPrefix + "PhoneSLE")), "Buffer", RTrim((string)oIvBranch.FIELDGET(symPhone)));
     }
 
     [ClipperCallingConvention(new string[] { })]

@@ -8,7 +8,8 @@ public partial class FECPrintBase
     /// <summary>
     /// Master, master supplement, receipts, disbursements, committee codes, second master,
     /// declaration, log history and (Form 3) the account codes. The declaration work file (opened
-    /// exclusive) is emptied: the run writes its itemized records afresh.
+    /// exclusive) is emptied: the run writes its itemized records afresh. The records carry the
+    /// committee's FEC id (as FECForm24Print:InitValues takes it).
     /// </summary>
     [ClipperCallingConvention(new string[] { "oMaster", "oMasSup", "oRopn", "oEopn", "oCom", "oMastr2", "oDcl", "oLogHis", "oGla" })]
     public virtual __Usual InitFiles(params __Usual[] args)
@@ -24,6 +25,7 @@ public partial class FECPrintBase
         oLogHis = File(7);
         oGlaKsh = File(8);
         DeclarationFile.Zap();
+        cCommID = XSharp.Core.Functions.Upper(XSharp.Core.Functions.Trim((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET(FormSymbols._f20cid)));
         return __Usual._NIL;
     }
 }
