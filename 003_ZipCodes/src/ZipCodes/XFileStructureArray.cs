@@ -904,7 +904,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "DRCODE", "C", 10, 0 }),
                         new __Array(new __Usual[] { "CRCODE", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TRANS", "C", 20, 0 }),
-                        new __Array(new __Usual[] { "BACKREF", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "BACKREF", "N", 7, 0 }),
                         new __Array(new __Usual[] { "CHILD", "C", 1, 0 }),
                         new __Array(new __Usual[] { "RECORD", "N", 10, 0 }),
                         new __Array(new __Usual[] { "REGNUM", "C", 20, 0 }),
