@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using VO;
 using XSharp;
@@ -354,9 +355,15 @@ namespace VOWin32APILibrary
             string exe = cmd, args = "";
             if (cmd.StartsWith("\"")) { int q = cmd.IndexOf('"', 1); if (q > 0) { exe = cmd.Substring(1, q - 1); args = cmd.Substring(q + 1).Trim(); } }
             else { int sp = cmd.IndexOf(' '); if (sp > 0) { exe = cmd.Substring(0, sp); args = cmd.Substring(sp + 1); } }
+            // As Windows does, a bare program name is looked for first in the folder the program was loaded from.
+            string local = XSharp.Internal.PathMap.ToLocal(exe);
+            string own = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.HasExtension(exe) ? exe : exe + ".exe");
+            if (Path.GetFileName(exe) == exe && File.Exists(own)) local = own;
+            // The arguments are parted as Windows parts them (quotes group, a backslash stays) and handed on one by one.
+            if (Path.DirectorySeparatorChar != '\\') args = string.Join(" ", WinArgs(args).Select(a => "'" + a.Replace("'", "'\\''") + "'"));
             try
             {
-                var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(XSharp.Internal.PathMap.ToLocal(exe), args) { UseShellExecute = false, CreateNoWindow = (dwCreationFlags & 0x08000000) != 0 });
+                var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(local, args) { UseShellExecute = false, CreateNoWindow = (dwCreationFlags & 0x08000000) != 0 });
                 if (p == null) return false;
                 lpProcessInformation->hProcess = (void*)p.Handle;
                 lpProcessInformation->dwProcessId = (uint)p.Id;
@@ -366,6 +373,21 @@ namespace VOWin32APILibrary
             {
                 return false;
             }
+        }
+
+        private static IEnumerable<string> WinArgs(string cLine)
+        {
+            var sb = new System.Text.StringBuilder();
+            bool lQuoted = false, lArg = false;
+            for (int i = 0; i < cLine.Length; i++)
+            {
+                char c = cLine[i];
+                if (c == '\\' && i + 1 < cLine.Length && cLine[i + 1] == '"') { sb.Append('"'); i++; lArg = true; }
+                else if (c == '"') { lQuoted = !lQuoted; lArg = true; }
+                else if (char.IsWhiteSpace(c) && !lQuoted) { if (lArg) yield return sb.ToString(); sb.Clear(); lArg = false; }
+                else { sb.Append(c); lArg = true; }
+            }
+            if (lArg) yield return sb.ToString();
         }
 
         /// <summary>The local time zone: Bias is the minutes to add to local time for UTC.</summary>
