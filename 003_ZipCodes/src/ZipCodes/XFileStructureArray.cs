@@ -768,7 +768,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OQUAN", "N", 10, 2 }),
                         new __Array(new __Usual[] { "OTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "OCAT", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "OPGYR", "C", 4, 0 }),
+                        new __Array(new __Usual[] { "OPGYR", "C", 5, 0 }),
                         new __Array(new __Usual[] { "OCCI", "C", 3, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ODR", "C", 10, 0 }),
