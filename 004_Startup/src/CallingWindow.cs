@@ -290,7 +290,7 @@ public class CallingWindow : XDataWindow
                 return ((IIndexer)LevelOneWindows)[(int)i - 1];
             }
         }
-        return (__Usual)(object)null;
+        return __Usual._NIL;
     }
 
 

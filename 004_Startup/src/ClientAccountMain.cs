@@ -378,7 +378,7 @@ public partial class ClientAccountMain : AccountMain
             }
         }
 
-        return (__Usual)(object)null;
+        return __Usual._NIL;
     }
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]

@@ -77,7 +77,7 @@ public partial class SetPassUser : SetPassWin
     public override __Usual ButtonClick(params __Usual[] args)
     {
         var oControlEvent = args == null || args.Length < 1 ? __Usual._NIL : args[0];
-        var oControl = (VO.Control)__Usual.ToObject(oControlEvent != (__Usual)(object)null ? IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual));
+        var oControl = (VO.Control)__Usual.ToObject(oControlEvent != __Usual._NIL ? IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual));
 
         base.ButtonClick(oControlEvent);  // Execute base code
 
@@ -149,7 +149,7 @@ public partial class SetPassUser : SetPassWin
     public override __Usual EditChange(params __Usual[] args)
     {
         var oControlEvent = args == null || args.Length < 1 ? __Usual._NIL : args[0];
-        var oControl = __Usual.ToObject(oControlEvent != (__Usual)(object)null ? IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual));
+        var oControl = __Usual.ToObject(oControlEvent != __Usual._NIL ? IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual));
 
         base.EditChange(oControlEvent);  // Execute base code
 

@@ -80,7 +80,7 @@ public partial class ColorSetupWin : XDataWindow
 	public override __Usual ButtonClick(params __Usual[] args)
 	{
 		__Usual oControlEvent = args != null && args.Length > 0 ? args[0] : __Usual._NIL;
-		Control oControl = (Control)__Usual.ToObject(oControlEvent == (__Usual)(object)null ? default(__Usual) : IVarGet(__Usual.ToObject(oControlEvent), "Control"));
+		Control oControl = (Control)__Usual.ToObject(oControlEvent == __Usual._NIL ? default(__Usual) : IVarGet(__Usual.ToObject(oControlEvent), "Control"));
 		base.ButtonClick(oControlEvent);
 		// Only the default-colour checkbox is handled here; other buttons reach their own methods
 		// by name.

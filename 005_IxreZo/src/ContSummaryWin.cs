@@ -118,7 +118,7 @@ public partial class ContSummaryWin : XDataWindow
 	public override __Usual ButtonClick(params __Usual[] x)
 	{
 		__Usual oControlEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
-		__Usual uControl = oControlEvent != (__Usual)(object)null ? RtFn.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
+		__Usual uControl = oControlEvent != __Usual._NIL ? RtFn.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
 		Control oControl = (Control)__Usual.ToObject(uControl);
 
 		base.ButtonClick(oControlEvent);
@@ -217,7 +217,7 @@ public partial class ContSummaryWin : XDataWindow
 	public override __Usual EditChange(params __Usual[] x)
 	{
 		__Usual oControlEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
-		__Usual uControl = oControlEvent != (__Usual)(object)null ? RtFn.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
+		__Usual uControl = oControlEvent != __Usual._NIL ? RtFn.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
 		object oEdit = __Usual.ToObject(uControl);
 
 		base.EditChange(oControlEvent);
@@ -264,7 +264,7 @@ public partial class ContSummaryWin : XDataWindow
 	public override __Usual EditFocusChange(params __Usual[] x)
 	{
 		__Usual oEditFocusChangeEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
-		__Usual uControl = oEditFocusChangeEvent != (__Usual)(object)null ? RtFn.IVarGet(__Usual.ToObject(oEditFocusChangeEvent), "Control") : default(__Usual);
+		__Usual uControl = oEditFocusChangeEvent != __Usual._NIL ? RtFn.IVarGet(__Usual.ToObject(oEditFocusChangeEvent), "Control") : default(__Usual);
 		Control oControl = (Control)__Usual.ToObject(uControl);
 
 		base.EditFocusChange(oEditFocusChangeEvent);

@@ -72,7 +72,7 @@ public partial class ContYearWin : XDataWindow
 	{
 		__Usual oControlEvent = (uArgs != null && uArgs.Length >= 1) ? uArgs[0] : __Usual._NIL;
 		__Usual uControl = default(__Usual);
-		if (oControlEvent != (__Usual)(object)null)
+		if (oControlEvent != __Usual._NIL)
 		{
 			uControl = XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control");
 		}

@@ -56,7 +56,7 @@ public partial class DisbOfficeWin : XDataWindow
 	public override __Usual ButtonClick(params __Usual[] args)
 	{
 		__Usual oControlEvent = args == null || args.Length < 1 ? __Usual._NIL : args[0];
-		VO.Control oControl = (VO.Control)__Usual.ToObject(oControlEvent == (__Usual)(object)null ? default(__Usual) : XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control"));
+		VO.Control oControl = (VO.Control)__Usual.ToObject(oControlEvent == __Usual._NIL ? default(__Usual) : XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control"));
 		base.ButtonClick(oControlEvent);
 		if (this.SkipEdit)
 		{
@@ -124,7 +124,7 @@ public partial class DisbOfficeWin : XDataWindow
 	public override __Usual EditChange(params __Usual[] args)
 	{
 		__Usual oControlEvent = args == null || args.Length < 1 ? __Usual._NIL : args[0];
-		object oControl = __Usual.ToObject(oControlEvent == (__Usual)(object)null ? default(__Usual) : XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control"));
+		object oControl = __Usual.ToObject(oControlEvent == __Usual._NIL ? default(__Usual) : XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control"));
 		base.EditChange(oControlEvent);
 		if (lSkipEdit)
 		{

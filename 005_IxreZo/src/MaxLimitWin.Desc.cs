@@ -173,7 +173,7 @@ public partial class MaxLimitWin : XDataWindow
     public override XSharp.__Usual ButtonClick(params XSharp.__Usual[] x)
     {
         var oControlEvent = x != null && x.Length >= 1 ? x[0] : XSharp.__Usual._NIL;
-        var oControl = (Control)XSharp.__Usual.ToObject(oControlEvent != (XSharp.__Usual)(object)null ? XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(oControlEvent), "Control") : default(XSharp.__Usual));
+        var oControl = (Control)XSharp.__Usual.ToObject(oControlEvent != XSharp.__Usual._NIL ? XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(oControlEvent), "Control") : default(XSharp.__Usual));
         base.ButtonClick(oControlEvent);
         if (SkipEdit)
         {

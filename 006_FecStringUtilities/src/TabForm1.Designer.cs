@@ -56,7 +56,7 @@ public partial class TabForm1 : XTabPage
 	{
 		XSharp.__Usual oControlEvent = (x == null || x.Length < 1) ? XSharp.__Usual._NIL : x[0];
 		XSharp.__Usual controlValue;
-		if (!(oControlEvent == (XSharp.__Usual)(object)null))
+		if (!(oControlEvent == XSharp.__Usual._NIL))
 		{
 			controlValue = XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(oControlEvent), "Control");
 		}

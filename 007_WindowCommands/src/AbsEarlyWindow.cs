@@ -47,7 +47,7 @@ public partial class AbsEarlyWindow : XDataWindow
 	{
 		// Clipper calling convention: any argument not passed comes in as NIL.
 		var oControlEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
-		var uCtl = oControlEvent != (__Usual)(object)null ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
+		var uCtl = oControlEvent != __Usual._NIL ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(__Usual);
 		var oCtl = (VO.Control)__Usual.ToObject(uCtl);
 		base.ButtonClick(oControlEvent);
 		// While SkipEdit is set, checkbox clicks leave the controls as they are.

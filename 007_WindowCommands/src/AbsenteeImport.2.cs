@@ -33,7 +33,7 @@ public partial class AbsenteeImport : MergeImport
     {
         __Usual oControlEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
         object oControl = null;
-        if (!(oControlEvent == (__Usual)(object)null))
+        if (!(oControlEvent == __Usual._NIL))
         {
             // The edited control is looked up only when an event is given. With no event, oControl
             // stays null, and the name check below would run against a null object.
@@ -66,7 +66,7 @@ public partial class AbsenteeImport : MergeImport
     {
         __Usual oEditFocusChangeEvent = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
         Control oControl = null;
-        if (!(oEditFocusChangeEvent == (__Usual)(object)null))
+        if (!(oEditFocusChangeEvent == __Usual._NIL))
         {
             oControl = (Control)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oEditFocusChangeEvent), "Control"));
         }

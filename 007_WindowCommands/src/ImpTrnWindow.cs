@@ -637,7 +637,7 @@ public partial class ImpTrnWindow : XDataWindow
         __Usual oControlEvent = nArgs >= 1 ? args[0] : __Usual._NIL;
         object oControl;
         // A NIL event gives a NIL control. The NameSym test below then depends on that value.
-        oControl = __Usual.ToObject(oControlEvent == (__Usual)(object)null ? default(__Usual) : IVarGet(__Usual.ToObject(oControlEvent), "Control"));
+        oControl = __Usual.ToObject(oControlEvent == __Usual._NIL ? default(__Usual) : IVarGet(__Usual.ToObject(oControlEvent), "Control"));
         base.EditChange(oControlEvent);
         if (lSkipEdit)
         {

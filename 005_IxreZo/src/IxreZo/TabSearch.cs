@@ -677,7 +677,7 @@ namespace IxreZo
         {
             Usual oControlEvent = (x != null && x.Length > 0 ? x[0] : Usual._NIL);
 
-            VO.Control oControl = (VO.Control) __Usual.ToObject( oControlEvent != (Usual)(object)null ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(Usual) );
+            VO.Control oControl = (VO.Control) __Usual.ToObject( oControlEvent != Usual._NIL ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(Usual) );
 
             base.ButtonClick(oControlEvent);
 
@@ -1105,7 +1105,7 @@ namespace IxreZo
         {
             Usual oControlEvent = (x != null && x.Length > 0 ? x[0] : Usual._NIL);
 
-            object oC = __Usual.ToObject( oControlEvent != (Usual)(object)null ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(Usual) );
+            object oC = __Usual.ToObject( oControlEvent != Usual._NIL ? XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control") : default(Usual) );
 
             base.EditChange(oControlEvent);
 
