@@ -21,7 +21,7 @@ public partial class MaxLimitWin
 		oDCIndMaxSLE = new XNumberSLE(this, 105, new Point(12, 146), new Dimension(200, 22));
 		oDCIndMaxSLE.HyperLabel = new HyperLabel(new __Symbol("IndMaxSLE"), "Ind Max");
 		PacCheck = new CheckBox(this, 106, new Point(12, 174), new Dimension(200, 20), "Pac Check");
-		PacCheck.HyperLabel = new HyperLabel(new __Symbol("PacCheck"), "Pac Check");
+		PacCheck.HyperLabel = new HyperLabel(new __Symbol("PACCBX"), "PAC");
 		oDCPACMaxSLE = new XNumberSLE(this, 107, new Point(12, 200), new Dimension(200, 22));
 		oDCPACMaxSLE.HyperLabel = new HyperLabel(new __Symbol("PACMaxSLE"), "PACMax");
 		oDCLimitGB = new GroupBox(this, 108, new Point(12, 228), new Dimension(240, 20), "Limit");
@@ -40,7 +40,29 @@ public partial class MaxLimitWin
 		OrLabel.HyperLabel = new HyperLabel(new __Symbol("OrLabel"), "Or Label");
 		oCCPBSelect = new PushButton(this, 116, new Point(582, 12), new Dimension(110, 26), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
+		oDCDate1SLE = new XDateSLE(this, 117, new Point(292, 60), new Dimension(200, 22));
+		oDCDate1SLE.HyperLabel = new HyperLabel(new __Symbol("Date1SLE"), "Date 1");
+		ToLabel = new XFixedText(this, 118, new Point(292, 88), new Dimension(200, 20), "To");
+		oDCDate2SLE = new XDateSLE(this, 119, new Point(292, 114), new Dimension(200, 22));
+		oDCDate2SLE.HyperLabel = new HyperLabel(new __Symbol("Date2SLE"), "Date 2");
+		oDCHouseholdCBX = new CheckBox(this, 120, new Point(292, 142), new Dimension(200, 20), "Household");
+		oDCHouseholdCBX.HyperLabel = new HyperLabel(new __Symbol("HouseholdCBX"), "Household");
+		ExcelCheck = new CheckBox(this, 121, new Point(292, 168), new Dimension(200, 20), "Excel");
+		ExcelCheck.HyperLabel = new HyperLabel(new __Symbol("ExcelCBX"), "Excel");
+		oDCAggregateGB = new GroupBox(this, 122, new Point(292, 194), new Dimension(240, 20), "Aggregate");
+		IndLabel = new FixedText(this, 123, new Point(292, 220), new Dimension(200, 20), "Ind");
+		PacLabel = new FixedText(this, 124, new Point(292, 246), new Dimension(200, 20), "PAC");
+		oDCReimbGB = new GroupBox(this, 125, new Point(292, 272), new Dimension(240, 20), "Reimb");
+		oDCFxChecked = new XFixedText(this, 126, new Point(292, 298), new Dimension(200, 20), "Checked");
+		oDCCheckedFx = new XFixedText(this, 127, new Point(292, 324), new Dimension(200, 20), "Checked");
+		oDCFxCounted = new XFixedText(this, 128, new Point(292, 350), new Dimension(200, 20), "Counted");
+		oDCCountedFx = new XFixedText(this, 129, new Point(292, 376), new Dimension(200, 20), "Counted");
+		HelpLabel = new XFixedText(this, 130, new Point(292, 402), new Dimension(240, 20), "");
+		oCCPBDisplay = new XPushButton(this, 131, new Point(582, 44), new Dimension(110, 26), "Display");
+		oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
+		oCCPBCancelAbort = new XPushButton(this, 132, new Point(582, 76), new Dimension(110, 26), "Close");
+		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Maximum Limit Report";
-		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
+		PostInit(args);
 	}
 }
