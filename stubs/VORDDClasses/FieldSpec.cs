@@ -55,7 +55,7 @@ namespace VO
             return nLength;
         }
 
-        /// <summary>The value as text: through the picture when there is one, else padded to the field's width.</summary>
+        /// <summary>The value as text: through the picture when there is one, else by the field's type (a value of another type as it is).</summary>
         [ClipperCallingConvention(new string[] { "uValue" })]
         public virtual __Usual Transform(params __Usual[] args)
         {
@@ -64,8 +64,8 @@ namespace VO
             switch (cType)
             {
                 case "N": return IsNumeric(uValue) ? Str(uValue, nLength, nDecimals) : AsString(uValue);
-                case "D": return DToC((__Date)uValue);
-                case "L": return (bool)uValue ? "T" : "F";
+                case "D": return IsDate(uValue) ? DToC((__Date)uValue) : AsString(uValue);
+                case "L": return IsLogic(uValue) ? ((bool)uValue ? "T" : "F") : AsString(uValue);
                 default: return AsString(uValue);
             }
         }

@@ -108,6 +108,7 @@ namespace solreTor.bBrowser
             iFooterHeight = 0;
             iTitleHeight = 0;
             iSelectorWidth = 16;
+            oTitleView = new bViewStyle();    // the title's view, set up by the windows that give a title
 
             CommandOwner = __Usual.ToObject(Arg(args, 0));
             SplitClientArea();
