@@ -89,6 +89,20 @@ public partial class MainShellWindow
         return ALen(aChildWindows);
     }
 
+    /// <summary>True when a window besides the data window being opened (it registers itself first) is open.</summary>
+    [ClipperCallingConvention(new string[] { })]
+    public virtual __Usual ChildWindowsExistDat(params __Usual[] args)
+    {
+        return ALen(aChildWindows) > 1;
+    }
+
+    /// <summary>True when a window opened from the shell is open (a dialog window does not register itself).</summary>
+    [ClipperCallingConvention(new string[] { })]
+    public virtual __Usual ChildWindowsExistDia(params __Usual[] args)
+    {
+        return ALen(aChildWindows) > 0;
+    }
+
     /// <summary>The open window stamped with the menu id nMenuID, or NIL.</summary>
     [ClipperCallingConvention(new string[] { "nMenuID" })]
     public virtual __Usual FindChildWindows(params __Usual[] args)
