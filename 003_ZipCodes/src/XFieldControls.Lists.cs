@@ -497,8 +497,8 @@ public class XBackRefSLE : XRefListSLE
     }
 }
 
-/// <summary>Name of a saved report or import definition: the text typed or chosen.</summary>
-public class XSavedReportSLE : XTextSLE
+/// <summary>Name of a saved report or import definition: the text typed or chosen; IvServer is the file of the saved names.</summary>
+public class XSavedReportSLE : ZipCodes.XCodeBASE
 {
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XSavedReportSLE(params __Usual[] args) : base(args) { }
