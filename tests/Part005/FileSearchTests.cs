@@ -4,6 +4,8 @@
 // only receipts of the current committee count (BranchQual). The data folder is made and opened by the program's own start code
 // (XCheckFileStructures, XGlobalFiles).
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using XSharp;
 using Xunit;
 using Zip = ZipCodes.Functions;
@@ -83,6 +85,20 @@ namespace Tests.Part005
                     Zip.GLOlMULTIBRN = lOldMulti;
                 }
             }
+        }
+
+        /// <summary>File Search from the main menu opens with its saved searches' file behind the saved search box.</summary>
+        [Fact]
+        public void FileSearchOpensWithItsSavedSearches()
+        {
+            object oSaved = null;
+            Part008.StartTests.ChooseCommands((nID, aOpened) =>
+            {
+                var oTab = typeof(FileSearch).GetField("oTPTABSEARCH", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aOpened.OfType<FileSearch>().Single());
+                oSaved = __Usual.ToObject(((XSavedReportSLE)__Usual.ToObject(((IxreZo.TabSearch)oTab).SavedReportSLE)).CtrlFile);
+            }, 13452);
+
+            Assert.IsType<XUseFile>(oSaved);
         }
 
         private static void SetText(object oTab, string cControl, string cValue)

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using XSharp;
 using Xunit;
@@ -51,6 +53,70 @@ namespace Tests.Part008
             Assert.True(File.Exists(Path.Combine(cData, "IVBRANCH.KSH")));
         }
 
+        /// <summary>
+        /// The committee's name and state chosen in the state dialog of the first start are kept in
+        /// the committee record the README's new data folder holds: the second start passes the
+        /// committee check and opens the main window without asking again, still in demo mode.
+        /// </summary>
+        [Fact]
+        public void ANewDataFolderKeepsTheStateChosenAtTheFirstStart()
+        {
+            string cData = NewDataFolder();
+            NewDatabase(cData);
+            RunStart(cData, ChooseState);
+
+            var aRequests = new List<string>();
+            RunStart(cData, oRequest => { aRequests.Add(oRequest.GetType().Name); return 2; });
+
+            Assert.DoesNotContain("StateChangeDiag", aRequests);
+            Assert.Equal("OH", Zip.GLOcBRNSTATE);
+            Assert.True(Zip.GLOlDEMO);   // the committee name kept is marked (DEMO)
+        }
+
+        /// <summary>
+        /// Starts the program on a new data folder made as the README says, the state dialog
+        /// answered as a user would, and chooses the menu commands aIDs one after another through
+        /// the shell window; fOpened gets each command's id and the windows and dialogs it opened
+        /// (dialogs and messages are answered Cancel), before they are closed. A run-time error
+        /// fails the test.
+        /// </summary>
+        internal static void ChooseCommands(Action<int, List<object>> fOpened, params int[] aIDs)
+        {
+            string cData = NewDataFolder();
+            NewDatabase(cData);
+            var aOpened = new List<object>();
+            RunStart(cData, oRequest =>
+            {
+                aOpened.Add(oRequest);
+                return oRequest is StateChangeDiag ? ChooseState(oRequest) : 2;
+            }, () =>
+            {
+                XShellWindow oShell = Zip.GLOoSHELLWIN;
+                foreach (int nID in aIDs)
+                {
+                    var aBefore = new HashSet<WF.Form>(WF.Application.OpenForms.Cast<WF.Form>());
+                    aOpened.Clear();
+                    oShell.MenuCommand(new VO.MenuCommandEvent(oShell, __Usual.ToObject(oShell.Menu) as VO.Menu, nID));
+                    var aNew = WF.Application.OpenForms.Cast<WF.Form>().Where(f => !aBefore.Contains(f) && f.Tag != null).ToList();
+                    aOpened.AddRange(aNew.Select(f => f.Tag));
+                    fOpened(nID, aOpened);
+                    aNew.ForEach(f => f.Close());
+                }
+            });
+        }
+
+        /// <summary>The state dialog answered as a user would: the committee's name and state OH.</summary>
+        private static __Usual ChooseState(object oRequest)
+        {
+            if (!(oRequest is StateChangeDiag d)) return 2;
+            const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+            var oName = (XTextSLE)typeof(StateChangeDiag).GetField("oDCCmteNameSLE", all).GetValue(d);
+            oName.CurrentText = "Friends of Ann Test";
+            typeof(StateChangeDiag).GetField("cState", all).SetValue(d, "OH");
+            d.PBChangeState();
+            return 1;   // IDOK
+        }
+
         /// <summary>A folder without the system table is no database: the start says so and stops before the main window.</summary>
         [Fact]
         public void StartWithoutADatabaseStopsWithItsMessage()
@@ -73,7 +139,7 @@ namespace Tests.Part008
             return __Usual.ToObject(oMenu.HyperLabel(nID)) is VO.HyperLabel h ? (string)h.Name : null;
         }
 
-        /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table.</summary>
+        /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table and the blank committee record.</summary>
         private static void NewDatabase(string cData)
         {
             string cOldDir = Directory.GetCurrentDirectory();
@@ -87,8 +153,22 @@ namespace Tests.Part008
             Zip.XDefaultPathGlobals();
             VO.GuiTestHooks.AutoAnswer = o => 6;   // IDYES: create each missing table
             Zip.XCheckFileStructures(false);
+            var oBrn = new XUseFile("IVBRANCH.KSH", " ", false, false, 0);
+            oBrn.Append();   // the committee record, blank
+            oBrn.Close();
             VO.GuiTestHooks.AutoAnswer = null;
             Directory.SetCurrentDirectory(cOldDir);
+        }
+
+        /// <summary>Runs fAction on the main window's thread.</summary>
+        private static void InLoop(Action fAction)
+        {
+            WF.Control oForm = Zip.GLOoSHELLWIN?.WinFormsControl;
+            try
+            {
+                if (oForm != null && oForm.IsHandleCreated) oForm.BeginInvoke(fAction);
+            }
+            catch (InvalidOperationException) { }   // closed meanwhile
         }
 
         private static string NewDataFolder()
@@ -100,10 +180,10 @@ namespace Tests.Part008
 
         /// <summary>
         /// Runs the program's start on its own STA thread from the data folder, with the paths the
-        /// start works out cleared first; should the message loop be reached, the main window is
-        /// closed after a minute.
+        /// start works out cleared first; should the message loop be reached, fInLoop runs in it
+        /// and the main window is closed.
         /// </summary>
-        private static void RunStart(string cData, Func<object, __Usual> fAnswer)
+        private static void RunStart(string cData, Func<object, __Usual> fAnswer, Action fInLoop = null)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Exception oError = null;
@@ -114,24 +194,34 @@ namespace Tests.Part008
             XSharp.VO.Functions.ErrorDialogHandler = e => oError = e as Exception ?? new Exception(Convert.ToString(e));
             var oThread = new Thread(() =>
             {
-                using (var oTimer = new WF.Timer { Interval = 60000 })
+                try
                 {
-                    oTimer.Tick += (s, e) => { oTimer.Stop(); Zip.GLOoSHELLWIN?.EndWindow(); };
-                    oTimer.Start();
-                    try
-                    {
-                        Directory.SetCurrentDirectory(cData);
-                        SELVEVIK.Exe.Functions.Start();
-                    }
-                    catch (Exception e)
-                    {
-                        oError = e;
-                    }
+                    Directory.SetCurrentDirectory(cData);
+                    SELVEVIK.Exe.Functions.Start();
+                    // a start stopped before its message loop leaves its main window open; after
+                    // the loop the program's process would end, its files still open
+                    Zip.GLOoSHELLWIN?.Destroy();
+                    new XGlobalFiles().CloseAllGlobalFiles();
+                }
+                catch (Exception e)
+                {
+                    oError = e;
                 }
             });
             oThread.SetApartmentState(ApartmentState.STA);
-            oThread.Start();
-            oThread.Join();
+            // (a WinForms timer of a second start's thread does not tick under Mono: the shell is asked from outside)
+            int nLoop = 0;
+            Action fEnd = () =>
+            {
+                if (!WF.Application.MessageLoop || Interlocked.Exchange(ref nLoop, 1) == 1) return;
+                try { fInLoop?.Invoke(); } catch (Exception e) { oError = e; }
+                Zip.GLOoSHELLWIN?.EndWindow();
+            };
+            using (new Timer(o => InLoop(fEnd), null, 2000, 2000))
+            {
+                oThread.Start();
+                oThread.Join();
+            }
             VO.GuiTestHooks.AutoAnswer = null;
             XSharp.VO.Functions.ErrorDialogHandler = null;
             Directory.SetCurrentDirectory(cOldDir);
