@@ -281,6 +281,13 @@ public partial class FECForm3Print : FECPrintBase
 				}
 			}
 
+			// The committee's federal shares (F20SHARES) and, for each, the H4 activity total.
+			aFedShare = XFillShares();
+			for (uint nShare = 1; nShare <= ALen(aFedShare); nShare++)
+			{
+				AAdd(aActivity, new __Array(new __Usual[] { aFedShare[(int)nShare - 1, 0], Space(0u), (__Float)0 }));
+			}
+
 			nBegin = 44;
 			cRefundExp = Space(0u);
 

@@ -8,6 +8,7 @@ using Xunit;
 using Tests.Part008;
 using static XSharp.RT.Functions;
 using WF = System.Windows.Forms;
+using Zip = ZipCodes.Functions;
 
 namespace Tests.Part004
 {
@@ -18,9 +19,9 @@ namespace Tests.Part004
         private const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
 
         /// <summary>
-        /// A new data folder, the program started on it once for each job (run in its main window).
-        /// The first start's committee dialog is answered as a user does (a name, the state Ohio),
-        /// other dialogs and messages with Cancel.
+        /// A new data folder, the program started on it once for each job (run in its main window);
+        /// the first start's state dialog is answered as a user does, other dialogs and messages
+        /// with Cancel.
         /// </summary>
         private static void InProgram(params Action<XShellWindow>[] aJobs)
         {
@@ -29,21 +30,9 @@ namespace Tests.Part004
             foreach (var fJob in aJobs)
             {
                 bool lRan = false;
-                StartTests.RunStart(cData, Answer, oShell => { fJob(oShell); lRan = true; });
+                StartTests.RunStart(cData, o => o is StateChangeDiag ? StartTests.ChooseState(o) : 2, () => { fJob(Zip.GLOoSHELLWIN); lRan = true; });
                 Assert.True(lRan);
             }
-        }
-
-        private static __Usual Answer(object oRequest)
-        {
-            if (oRequest is StateChangeDiag oDiag)
-            {
-                Type(oDiag, "CmteNameSLE", "Friends of Ann");
-                Type(oDiag, "NewStateSLE", "Ohio");
-                oDiag.PBChangeState();
-                return 1;
-            }
-            return 2;
         }
 
         /// <summary>The window the main menu's command opens.</summary>

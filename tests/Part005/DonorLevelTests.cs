@@ -1,6 +1,6 @@
 // Part 005: the donor level report counts the donors of a small receipt table level by level
-// (state, congressional, state senate and state house district), within the date range and the
-// state list of the window.
+// (state, congressional, state senate and state house district), within the date range, the
+// state list and the district list of the window.
 using System;
 using XSharp;
 using Xunit;
@@ -28,7 +28,7 @@ namespace Tests.Part005
                 }
 
                 var oPrint = new DonorLevelPrint(__Usual._NIL, "Donor Levels", new __Symbol("DISPLAY"), 214);
-                oPrint.InitValues(XSharp.RT.Functions.CToD("01/01/2024"), XSharp.RT.Functions.CToD("12/31/2024"), "", "PA", "", "", "", "");
+                oPrint.InitValues(XSharp.RT.Functions.CToD("01/01/2024"), XSharp.RT.Functions.CToD("12/31/2024"), "", "PA", "1, 2", "", "", "");
                 oPrint.InitFiles(oRopn, oMaster, __Usual._NIL);
                 oPrint.StartPrinting(true);
                 string cOut = Data.Printout(214);
@@ -37,9 +37,10 @@ namespace Tests.Part005
 
                 // PA: Adams (150 in two receipts, the 2023 one is outside) and Baker (25); Ohio is not listed.
                 Assert.Matches(@"\n +PA +2 +3 +175\.00", cOut);
-                Assert.Matches(@"\n +PA 001 +1 +2 +150\.00", cOut);
-                Assert.Matches(@"\n +PA 002 +1 +1 +25\.00", cOut);
-                Assert.Matches(@"\n +PA 010 +2 +3 +175\.00", cOut);
+                Assert.Matches(@"\n +PA  1 +1 +2 +150\.00", cOut);
+                Assert.Matches(@"\n +PA  2 +1 +1 +25\.00", cOut);
+                Assert.Matches(@"\n +PA 10 +2 +3 +175\.00", cOut);
+                Assert.Matches(@"\n +PA 100 +1 +2 +150\.00", cOut);
                 Assert.DoesNotContain("OH", cOut);
                 Assert.Matches(@"Totals +2 +3 +175\.00", cOut);
             }
