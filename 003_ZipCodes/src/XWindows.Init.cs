@@ -1,5 +1,5 @@
-// The constructors of the program's base windows XDataWindow and XDialogWindow, which their files
-// lack, worked out from the fields their methods read: the owner is the parent window (ParentWD),
+// The constructors of the program's base windows XDataWindow and XDialogWindow, and XDataWindow's
+// QueryClose, which their files lack, worked out from the fields their methods read: the owner is the parent window (ParentWD),
 // the window may close, the output goes to the display, and a dialog runs XPreShow on its first
 // Show (lExecOnce).
 using XSharp;
@@ -26,6 +26,18 @@ public partial class XDataWindow
         lCanClose = true;
         lCanClosePW = true;
         lCanCloseSpecial = true;
+    }
+
+    /// <summary>
+    /// Asked before the window closes (the user, or the WM_CLOSE of CloseWindow): the close
+    /// sequence of XW_DoParentWindowClosing, which closes its sub-windows and takes it off its
+    /// parent's lists, or refuses.
+    /// </summary>
+    [ClipperCallingConvention(new string[] { "oEvent" })]
+    public override __Usual QueryClose(params __Usual[] args)
+    {
+        base.QueryClose(args);
+        return XW_DoParentWindowClosing();
     }
 }
 

@@ -131,8 +131,8 @@ public partial class EditExp : EditHistory
         XSharp.RT.Functions.IVarPut(oParentWD, "DisbOpen", (__Usual) 0);
         // Tells the parent window how many rows the grid holds now, so it can refresh its buttons.
         XSharp.RT.Functions.IVarPut(oParentWD, "DisbCnt", (__Usual) (int) XSharp.RT.Functions.ALen(aGridArr));
-        XSharp.RT.Functions.__InternalSend((__Usual) oParentWD, "UpdateButtons");
-        XSharp.RT.Functions.__InternalSend((__Usual) oParentWD, "EnableDisableSearch", (__Usual) 2);
+        XSharp.RT.Functions.__InternalSend(__Usual.FromObject(oParentWD), "UpdateButtons");
+        XSharp.RT.Functions.__InternalSend(__Usual.FromObject(oParentWD), "EnableDisableSearch", (__Usual) 2);
         return __Usual._NIL;
     }
     #endregion

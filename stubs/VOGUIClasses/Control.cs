@@ -25,6 +25,7 @@ namespace VO
         protected object oHlStatus;
         protected __Usual oFieldSpec;
         protected bool lChanged;
+        internal bool __HasFocus;
         protected int nControlID;
         protected __Usual oHyperLabel;
         protected Font oFont;

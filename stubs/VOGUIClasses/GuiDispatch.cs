@@ -112,6 +112,10 @@ namespace VO
 
         private static void FocusChanged(Control c, bool got)
         {
+            // As in Windows, a control loses the focus once after it got it, and the controls of a
+            // window being shown keep it (Mono's MDI activation takes it away for a moment).
+            if (!got && (!c.__HasFocus || Window.__Showing?.Contains(c.WinFormsControl) == true)) return;
+            c.__HasFocus = got;
             c.FocusChange(new FocusChangeEvent(c, got));
             if (c is Edit || c is ComboBox)
             {

@@ -33,6 +33,8 @@ namespace VO
         protected bool lPlaced;
         protected bool lClosing;
         protected bool lDestroyed;
+        /// <summary>The window Show is making visible (the outermost one).</summary>
+        internal static WF.Control __Showing;
 
         /// <summary>The value Dispatch leaves for the window procedure when it handles a message.</summary>
         public __Usual EventReturnValue;
@@ -71,7 +73,10 @@ namespace VO
             f.FormClosing += (s, e) =>
             {
                 if (lDestroyed || e.CloseReason == WF.CloseReason.ApplicationExitCall) return;
+                // a window destroyed by its QueryClose is disposed by WinForms once it has closed
+                lClosing = true;
                 if (!(bool)QueryClose(GuiDispatch.MakeEvent(this, 0x0010, 0, 0))) e.Cancel = true;
+                lClosing = !e.Cancel;
             };
             f.FormClosed += (s, e) =>
             {
@@ -276,13 +281,22 @@ namespace VO
             Place();
             WF.Control c = WinFormsControl;
             if (k == 3) Center();
-            c.Visible = true;
-            if (c is WF.Form f)
+            WF.Control oShowing = __Showing;
+            __Showing = oShowing ?? c;
+            try
             {
-                if (k == 1) f.WindowState = WF.FormWindowState.Maximized;
-                else if (k == 2) f.WindowState = WF.FormWindowState.Minimized;
-                else if (f.WindowState == WF.FormWindowState.Minimized) f.WindowState = WF.FormWindowState.Normal;
-                if (!lEmbedded) f.Activate();
+                c.Visible = true;
+                if (c is WF.Form f)
+                {
+                    if (k == 1) f.WindowState = WF.FormWindowState.Maximized;
+                    else if (k == 2) f.WindowState = WF.FormWindowState.Minimized;
+                    else if (f.WindowState == WF.FormWindowState.Minimized) f.WindowState = WF.FormWindowState.Normal;
+                    if (!lEmbedded) f.Activate();
+                }
+            }
+            finally
+            {
+                __Showing = oShowing;
             }
             App.__NoteShown(this);
             return __Usual._NIL;

@@ -128,6 +128,8 @@ namespace XSharp.RT
             {
                 object r = m.Invoke(target, BindArgs(m, args));
                 if (m is MethodInfo mi && mi.ReturnType == typeof(void)) return __Usual._NIL;
+                // a method returning a pointer (a window's Handle) gives a PTR
+                if (r is Pointer p) { unsafe { return new IntPtr(Pointer.Unbox(p)); } }
                 return __Usual.FromObject(r);
             }
             catch (TargetInvocationException e) when (e.InnerException != null)

@@ -17,6 +17,7 @@ namespace Tests.Part004
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
         private const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
+        private const int ContributionCodes = 13426, ExpenditureCodes = 13427;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
@@ -48,20 +49,16 @@ namespace Tests.Part004
             return WF.Application.OpenForms.Cast<WF.Form>().Select(f => f.Tag).OfType<T>().Last();
         }
 
-        private static VO.Control Ctl(VO.Window oWin, string cName)
+        private static VO.Control Ctl(object oWin, string cName)
         {
-            return oWin.Controls.First(c => string.Equals((string)c.Name, cName, StringComparison.OrdinalIgnoreCase));
+            return ((VO.Window)oWin).Controls.First(c => string.Equals((string)c.Name, cName, StringComparison.OrdinalIgnoreCase));
         }
 
-        private static VO.Window Tab(__Usual uTab)
+        /// <summary>Sets a control's text as typing it does (cPath "Tab.Control" for a tab page's control).</summary>
+        private static void Type(object oWin, string cPath, string cText)
         {
-            return (VO.Window)__Usual.ToObject(uTab);
-        }
-
-        /// <summary>Sets a control's text as typing it does.</summary>
-        private static void Type(VO.Window oWin, string cName, string cText)
-        {
-            IVarPut(Ctl(oWin, cName), "CurrentText", cText);
+            string[] a = cPath.Split('.');
+            IVarPut(Ctl(a.Length == 1 ? oWin : __Usual.ToObject(IVarGet(oWin, a[0])), a[a.Length - 1]), "CurrentText", cText);
         }
 
         /// <summary>Types the keys into the control (its WM_CHAR messages), as the keyboard does.</summary>
@@ -73,9 +70,66 @@ namespace Tests.Part004
             }
         }
 
-        private static string Text(VO.Window oWin, string cName)
+        /// <summary>Clicks the window's button as the user does.</summary>
+        private static void Click(object oWin, string cButton)
+        {
+            ((VO.PushButton)Ctl(oWin, cButton)).Click();
+        }
+
+        private static string Text(object oWin, string cName)
         {
             return Ctl(oWin, cName).TextValue.Trim();
+        }
+
+        /// <summary>A new record entered in the main-file window of command nID (Client New, Save); the window is given back.</summary>
+        private static ClientAccountMain NewRecord(XShellWindow oShell, int nID, params string[] aTyped)
+        {
+            var oMain = Command<ClientAccountMain>(oShell, nID);
+            Click(oMain, "PBClientNew");
+            var oRec = Opened<CamRecordMain>();
+            for (int i = 0; i + 1 < aTyped.Length; i += 2)
+            {
+                Type(oRec, aTyped[i], aTyped[i + 1]);
+            }
+            Click(oRec, "PBSAVE");
+            return oMain;
+        }
+
+        /// <summary>A code added in the code table window of command nID (New, code and description typed, Save).</summary>
+        private static void AddCode(XShellWindow oShell, int nID, string cCode, string cDesc)
+        {
+            var oWin = Command<CodeCodeWindow>(oShell, nID);
+            Click(oWin, "PBSaveNew");
+            Type(oWin, "CodeSLE", cCode);
+            Type(oWin, "DescSLE", cDesc);
+            Click(oWin, "PBSaveNew");
+            Click(oWin, "PBCancelAbort");
+        }
+
+        /// <summary>A receipt or payment line typed into the editor opened by button cButton of the main-file window, and saved.</summary>
+        private static void EnterLine(ClientAccountMain oMain, string cButton, string cCode, string cDate, string cAmount, string cType)
+        {
+            Click(oMain, cButton);
+            var oEdit = Opened<EditHistory>();
+            Type(oEdit, "ItemCSLE", cCode);
+            Type(oEdit, "DateSLE", cDate);
+            Type(oEdit, "AmountSLE", cAmount);
+            Type(oEdit, "TypeSLE", cType);
+            Click(oEdit, "PBLINEDONE");
+            Click(oEdit, "PBSAVE");
+        }
+
+        /// <summary>File number, code and amount of the current line of a receipt or payment table.</summary>
+        private static string Line(XUseFile oOpn)
+        {
+            return (int)oOpn.FIELDGET("OANO") + " " + ((string)oOpn.FIELDGET("OCODE")).Trim() + " " + (double)oOpn.FIELDGET("OAMT");
+        }
+
+        private static XUseFile Table(string cTable)
+        {
+            var o = new XUseFile(cTable, cTable, true, true, 7);
+            o.SetOrder("FILE");
+            return o;
         }
 
         /// <summary>
@@ -88,15 +142,9 @@ namespace Tests.Part004
         {
             InProgram(oShell =>
             {
-                var oMain = Command<ClientAccountMain>(oShell, Individuals);
-                oMain.PBClientNew();
-                var oRec = Opened<CamMasRecord>();
-                Assert.Equal("1", Text(Tab(oRec.TabMas1), "AccSLE"));
-                Type(Tab(oRec.TabMas1), "FNameSLE", "Ann");
-                Type(Tab(oRec.TabMas1), "LNameSLE", "Smith");
-                Type(Tab(oRec.TabMas1), "CitySLE", "Columbus");
-                oRec.PBSave();
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith", "TabMas1.CitySLE", "Columbus");
                 Assert.Equal("Individuals: Smith, Ann", ((string)oMain.Caption).Trim());
+                Assert.Equal("1", Text(oMain, "AccSLE"));
             }, oShell =>
             {
                 var oMain = Command<ClientAccountMain>(oShell, Individuals);
@@ -106,6 +154,55 @@ namespace Tests.Part004
                 Type(oMain, "AccSLE", "");
                 Keys(Ctl(oMain, "LookupSLE"), "SMI");
                 Assert.Equal("1", Text(oMain, "AccSLE"));
+            });
+        }
+
+        /// <summary>Organizations and Vendors, Client New: each record is saved as its kind under the next file number.</summary>
+        [Fact]
+        public void AnOrganizationAndAVendorAreSavedAsTheirKinds()
+        {
+            InProgram(oShell =>
+            {
+                NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                var oMain = NewRecord(oShell, Vendors, "TabVendor1.DescSLE", "Print Shop Inc");
+                Assert.Equal("Vendors: Print Shop Inc", ((string)oMain.Caption).Trim());
+                XUseFile oMaster = Table("MASTER");
+                Assert.True((bool)oMaster.Seek(1, false, false));
+                Assert.Equal("2Acme Widgets PAC", (string)oMaster.FIELDGET("FKEY") + ((string)oMaster.FIELDGET("FLOOKUP")).Trim());
+                Assert.True((bool)oMaster.Seek(2, false, false));
+                Assert.Equal("4Print Shop Inc", (string)oMaster.FIELDGET("FKEY") + ((string)oMaster.FIELDGET("FLOOKUP")).Trim());
+                oMaster.Close();
+            });
+        }
+
+        /// <summary>
+        /// Donor: a contribution code added in its code table is taken by the receipt window; the
+        /// receipt is saved under the donor's number with its code and amount, and the donor's
+        /// count of receipts is on the master record and on the main-file window's button.
+        /// Expense: the same for a payment to a vendor with an expenditure code.
+        /// </summary>
+        [Fact]
+        public void AReceiptAndAPaymentAreSavedWithTheirNewCodes()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ContributionCodes, "DON", "Donation");
+                AddCode(oShell, ExpenditureCodes, "PRT", "Printing");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                EnterLine(oMain, "PBDonor", "DON", "03/15/2024", "100.00", "MR");
+                Assert.Equal("Receipts (1)", (string)Ctl(oMain, "PBDonor").Caption);
+                oMain = NewRecord(oShell, Vendors, "TabVendor1.DescSLE", "Print Shop Inc");
+                EnterLine(oMain, "PBExpense", "PRT", "03/20/2024", "250.00", "MD");
+                Assert.Equal("Payments (1)", (string)Ctl(oMain, "PBExpense").Caption);
+
+                XUseFile oRopn = Table("ROPN"), oEopn = Table("EOPN"), oMaster = Table("MASTER");
+                Assert.Equal("1 DON 100", Line(oRopn));
+                Assert.Equal("2 PRT 250", Line(oEopn));
+                Assert.True((bool)oMaster.Seek(1, false, false));
+                Assert.Equal(1, (int)oMaster.FIELDGET("FRECPT"));
+                oRopn.Close();
+                oEopn.Close();
+                oMaster.Close();
             });
         }
     }

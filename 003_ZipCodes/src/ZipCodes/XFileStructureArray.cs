@@ -821,6 +821,12 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
+                    // A receipt keeps the donor's check number as text (the receipt window's
+                    // BCHECK), an expense the committee's own check number.
+                    if (cFile == "ROPN.KSH")
+                    {
+                        aStruct[13] = new __Array(new __Usual[] { "OCHECK", "C", 10, 0 });
+                    }
                     break;
 
                 // Transaction work file (IVTEM000, IVMEM000).
@@ -841,7 +847,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TPGYR", "C", 4, 0 }),
                         new __Array(new __Usual[] { "TCCI", "C", 3, 0 }),
                         new __Array(new __Usual[] { "TCR", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "TCHECK", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "TCHECK", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TTRANS", "N", 7, 0 }),
                         new __Array(new __Usual[] { "TCOUNTY", "C", 3, 0 }),
