@@ -126,37 +126,13 @@ public class XArraySLE : XSingleLineEdit
 }
 
 /// <summary>
-/// Code field over a code table: CodOrder/CodField find the code, DesOrder/DesField its
-/// description, which is shown in DescControl.
+/// Code field over the code file COM.KSH, an XCodesSLE: the window chooses the type of code by its
+/// orders (CodOrder/CodField, DesOrder/DesField); the description is shown in DescControl.
 /// </summary>
-public class XListSLE : ZipCodes.XCodeBASE
+public class XListSLE : XCodesSLE
 {
-    protected string cCodOrder = "";
-    protected string cDesOrder = "";
-    protected __Usual sCodField;
-    protected __Usual sDesField;
-    protected int nCodLimit;
-    protected XDescControl oDescControl;
-
     [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XListSLE(params __Usual[] args) : base(args) { }
-
-    public virtual __Usual CodOrder { get { return cCodOrder; } set { cCodOrder = (string)value; } }
-    public virtual __Usual DesOrder { get { return cDesOrder; } set { cDesOrder = (string)value; } }
-    public virtual __Usual CodField { get { return sCodField; } set { sCodField = value; } }
-    public virtual __Usual DesField { get { return sDesField; } set { sDesField = value; } }
-
-    public virtual __Usual CodLimit
-    {
-        get { return nCodLimit; }
-        set { nCodLimit = (int)value; this.TextLimit = nCodLimit; }
-    }
-
-    public virtual __Usual DescControl
-    {
-        get { return oDescControl; }
-        set { oDescControl = __Usual.ToObject(value) as XDescControl; }
-    }
 }
 
 /// <summary>Edit field for a two letter state code.</summary>

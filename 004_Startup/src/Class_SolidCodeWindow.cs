@@ -76,6 +76,7 @@ public class NoMailCodeWindow : SimpleCodeWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public NoMailCodeWindow([CompilerGenerated] params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(NoMailCodeWindow)) PostInit(x);
 	}
 }
 
@@ -118,6 +119,7 @@ public class OccupationCodeWindow : SimpleCodeWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public OccupationCodeWindow([CompilerGenerated] params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(OccupationCodeWindow)) PostInit(x);
 	}
 }
 
@@ -168,6 +170,7 @@ public class UserCodeCodeWindow : SimpleCodeWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public UserCodeCodeWindow([CompilerGenerated] params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(UserCodeCodeWindow)) PostInit(x);
 	}
 }
 
@@ -198,5 +201,6 @@ public class WorkerCodeWindow : SimpleCodeWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 	public WorkerCodeWindow([CompilerGenerated] params __Usual[] x) : base(x)
 	{
+		if (GetType() == typeof(WorkerCodeWindow)) PostInit(x);
 	}
 }

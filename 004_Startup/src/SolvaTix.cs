@@ -524,6 +524,7 @@ public class LetterCodeWindow : SimpleCodeWindow
     [ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
     public LetterCodeWindow(params __Usual[] x) : base(x)
     {
+        if (GetType() == typeof(LetterCodeWindow)) PostInit(x);
     }
 }
 
@@ -575,5 +576,6 @@ public class ListCodeWindow : SimpleCodeWindow
     [ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
     public ListCodeWindow(params __Usual[] x) : base(x)
     {
+        if (GetType() == typeof(ListCodeWindow)) PostInit(x);
     }
 }

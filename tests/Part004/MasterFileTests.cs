@@ -17,7 +17,7 @@ namespace Tests.Part004
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
         private const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
-        private const int ContributionCodes = 13426, ExpenditureCodes = 13427;
+        private const int ContributionCodes = 13426, ExpenditureCodes = 13427, ListCodes = 13434;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
@@ -95,28 +95,35 @@ namespace Tests.Part004
             return oMain;
         }
 
-        /// <summary>A code added in the code table window of command nID (New, code and description typed, Save).</summary>
-        private static void AddCode(XShellWindow oShell, int nID, string cCode, string cDesc)
+        /// <summary>A code added in the code table window of command nID (New, code and description typed, Save: cNew and cSave the buttons).</summary>
+        private static void AddCode(XShellWindow oShell, int nID, string cCode, string cDesc, string cNew = "PBSaveNew", string cSave = "PBSaveNew")
         {
-            var oWin = Command<CodeCodeWindow>(oShell, nID);
-            Click(oWin, "PBSaveNew");
+            var oWin = Command<XDataWindow>(oShell, nID);
+            Click(oWin, cNew);
             Type(oWin, "CodeSLE", cCode);
             Type(oWin, "DescSLE", cDesc);
-            Click(oWin, "PBSaveNew");
+            Click(oWin, cSave);
             Click(oWin, "PBCancelAbort");
         }
 
-        /// <summary>A receipt or payment line typed into the editor opened by button cButton of the main-file window, and saved.</summary>
-        private static void EnterLine(ClientAccountMain oMain, string cButton, string cCode, string cDate, string cAmount, string cType)
+        /// <summary>
+        /// A line entered in the editor that button cButton of the main-file window opens: the
+        /// code typed (its description, shown, is given back), then the other fields (pairs of
+        /// control and text), Done and Save.
+        /// </summary>
+        private static string EnterLine(ClientAccountMain oMain, string cButton, string cCode, params string[] aTyped)
         {
             Click(oMain, cButton);
-            var oEdit = Opened<EditHistory>();
-            Type(oEdit, "ItemCSLE", cCode);
-            Type(oEdit, "DateSLE", cDate);
-            Type(oEdit, "AmountSLE", cAmount);
-            Type(oEdit, "TypeSLE", cType);
+            var oEdit = Opened<XDataWindow>();
+            Keys(Ctl(oEdit, "ItemCSLE"), cCode);
+            string cDesc = Text(oEdit, "ItemDSLE");
+            for (int i = 0; i + 1 < aTyped.Length; i += 2)
+            {
+                Type(oEdit, aTyped[i], aTyped[i + 1]);
+            }
             Click(oEdit, "PBLINEDONE");
             Click(oEdit, "PBSAVE");
+            return cDesc;
         }
 
         /// <summary>File number, code and amount of the current line of a receipt or payment table.</summary>
@@ -189,10 +196,10 @@ namespace Tests.Part004
                 AddCode(oShell, ContributionCodes, "DON", "Donation");
                 AddCode(oShell, ExpenditureCodes, "PRT", "Printing");
                 var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
-                EnterLine(oMain, "PBDonor", "DON", "03/15/2024", "100.00", "MR");
+                Assert.Equal("Donation", EnterLine(oMain, "PBDonor", "DON", "DateSLE", "03/15/2024", "AmountSLE", "100.00", "TypeSLE", "MR"));
                 Assert.Equal("Receipts (1)", (string)Ctl(oMain, "PBDonor").Caption);
                 oMain = NewRecord(oShell, Vendors, "TabVendor1.DescSLE", "Print Shop Inc");
-                EnterLine(oMain, "PBExpense", "PRT", "03/20/2024", "250.00", "MD");
+                Assert.Equal("Printing", EnterLine(oMain, "PBExpense", "PRT", "DateSLE", "03/20/2024", "AmountSLE", "250.00", "TypeSLE", "MD"));
                 Assert.Equal("Payments (1)", (string)Ctl(oMain, "PBExpense").Caption);
 
                 XUseFile oRopn = Table("ROPN"), oEopn = Table("EOPN"), oMaster = Table("MASTER");
@@ -203,6 +210,26 @@ namespace Tests.Part004
                 oRopn.Close();
                 oEopn.Close();
                 oMaster.Close();
+            });
+        }
+
+        /// <summary>
+        /// List: a list code added in its code table is offered by the list editor of an
+        /// individual; the entry is saved under the record's number and counted on the button.
+        /// </summary>
+        [Fact]
+        public void AListCodeAddedIsGivenToARecord()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ListCodes, "VIP", "Very Important", "PBNew", "PBSave");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                Assert.Equal("Very Important", EnterLine(oMain, "PBList", "VIP", "DateSLE", "03/15/2024"));
+                Assert.Equal("Lists (1)", (string)Ctl(oMain, "PBList").Caption);
+                XUseFile oGopn = Table("GOPN");
+                Assert.Equal("1 VIP 0", Line(oGopn));
+                Assert.Equal(1, (int)oGopn.RecCount);
+                oGopn.Close();
             });
         }
     }

@@ -772,12 +772,12 @@ namespace solreTor.bBrowser
 
         // ---- server notifications ----
 
-        /// <summary>iMode 1 appends a record to the server; the other steps need nothing here.</summary>
+        /// <summary>iMode 1 before Append appends to the server (false vetoes it: no server), 2 after it, 3 after a failed one.</summary>
         [ClipperCallingConvention(new string[] { "iMode" })]
         public virtual __Usual RecordAppend(params __Usual[] args)
         {
-            if ((int)Arg(args, 0) == 1) return HasServer && (bool)RT.Send(oServer, "Append");
-            if ((int)Arg(args, 0) == 3) Refresh();
+            if ((int)Arg(args, 0) == 1) return HasServer;
+            Refresh();
             return true;
         }
 
