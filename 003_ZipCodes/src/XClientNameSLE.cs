@@ -2,8 +2,22 @@ using XSharp;
 
 public class XClientNameSLE : XSCodeSLE
 {
+    /// <summary>
+    /// A contact's name over the master file (its CLIENT code field): the name (FLOOKUP) is typed
+    /// and searched by the name order of the record type (HintText), the value is the file number
+    /// (FANO, order FILE), the hint the record's type (FKEY).
+    /// </summary>
     [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
-    public XClientNameSLE(params XSharp.__Usual[] args) : base(args) { }
+    public XClientNameSLE(params XSharp.__Usual[] args) : base(args)
+    {
+        oCtrlFile = ZipCodes.Functions.GLOoIVMASTER;
+        cCtrlName = "CLIENT";
+        sDatField = FieldNames._flookup;
+        sRetField = FieldNames._fano;
+        cRetOrder = "FILE";
+        sKeyField = FieldNames._fkey;
+        HintText = " ";
+    }
 
     /// <summary>
     /// Only a setter is overridden.

@@ -176,7 +176,7 @@ public class XCodeFieldSLE : XDCodeSLE
         {
             return base.Disable(args);
         }
-        WinFormsControl.Enabled = false;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = false;
         oDescPlain?.Disable();
         return __Usual._NIL;
     }
@@ -188,7 +188,7 @@ public class XCodeFieldSLE : XDCodeSLE
         {
             return base.Enable(args);
         }
-        WinFormsControl.Enabled = true;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = true;
         oDescPlain?.Enable();
         return __Usual._NIL;
     }
@@ -212,7 +212,7 @@ public class XCodeFieldSLE : XDCodeSLE
         {
             return base.Show(args);
         }
-        WinFormsControl.Visible = true;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Visible = true;
         oDescPlain?.Show();
         return __Usual._NIL;
     }
@@ -499,7 +499,7 @@ public class XBatchSLE : XDNumberSLE
         {
             return base.Disable(args);
         }
-        WinFormsControl.Enabled = false;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = false;
         oDescPlain?.Disable();
         return __Usual._NIL;
     }
@@ -511,7 +511,7 @@ public class XBatchSLE : XDNumberSLE
         {
             return base.Enable(args);
         }
-        WinFormsControl.Enabled = true;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = true;
         oDescPlain?.Enable();
         return __Usual._NIL;
     }
@@ -535,7 +535,7 @@ public class XBatchSLE : XDNumberSLE
         {
             return base.Show(args);
         }
-        WinFormsControl.Visible = true;
+        if (!WinFormsControl.IsDisposed) WinFormsControl.Visible = true;
         oDescPlain?.Show();
         return __Usual._NIL;
     }

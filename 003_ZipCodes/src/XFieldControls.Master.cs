@@ -142,7 +142,7 @@ public class XMasterFieldSLE : XMasterSLE
     {
         if (oLookupCtrl == null)
         {
-            WinFormsControl.Visible = true;
+            if (!WinFormsControl.IsDisposed) WinFormsControl.Visible = true;
             oDescPlain?.Show();
             return __Usual._NIL;
         }
@@ -154,7 +154,7 @@ public class XMasterFieldSLE : XMasterSLE
     {
         if (oLookupCtrl == null)
         {
-            WinFormsControl.Enabled = true;
+            if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = true;
             oDescPlain?.Enable();
             return __Usual._NIL;
         }
@@ -166,7 +166,7 @@ public class XMasterFieldSLE : XMasterSLE
     {
         if (oLookupCtrl == null)
         {
-            WinFormsControl.Enabled = false;
+            if (!WinFormsControl.IsDisposed) WinFormsControl.Enabled = false;
             oDescPlain?.Disable();
             return __Usual._NIL;
         }

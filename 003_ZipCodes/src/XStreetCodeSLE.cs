@@ -6,8 +6,13 @@ using static XSharp.RT.Functions;
 
 public class XStreetCodeSLE : XStreetCodeACC
 {
+	/// <summary>The street of an address over the master file, whose STUNIQUE order StreetCode searches.</summary>
 	[XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
-	public XStreetCodeSLE(params XSharp.__Usual[] args) : base(args) { }
+	public XStreetCodeSLE(params XSharp.__Usual[] args) : base(args)
+	{
+		oCtrlFile = ZipCodes.Functions.GLOoIVMASTER;
+		cCtrlName = "STREET";
+	}
 
 	protected XStrTypeControl oStrTypeCtrl;
 	protected XPreDirControl oPreDirCtrl;

@@ -583,7 +583,7 @@ public partial class AdvCSearchWin : AdvSearchWin
                     {
                         oIvMaster.SetOrder("INDNAME");
                         oIvMaster.GoTo(nRecNo);
-                        while (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flookup)) == cLastName && !(bool)oIvMaster.EoF)
+                        while (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flookup)), cLastName) && !(bool)oIvMaster.EoF)
                         {
                             this.Search2();
                         }
@@ -771,7 +771,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         // lookup
         if (lFound && !RT.Empty(cLookup))
         {
-            if (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flookup)) == cLookup)
+            if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flookup)), cLookup))
             {
                 symKey = SymbolTable._flookup;
             }
@@ -801,7 +801,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         // last name
         if (lFound && !RT.Empty(cLastName))
         {
-            if (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)) == cLastName)
+            if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)), cLastName))
             {
                 symKey = SymbolTable._flast;
             }
@@ -815,7 +815,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         // first name
         if (lFound && !RT.Empty(cFirstName))
         {
-            if (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)) == cFirstName)
+            if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)), cFirstName))
             {
                 symKey = SymbolTable._ffirst;
             }
@@ -829,7 +829,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         // greeting name
         if (lFound && !RT.Empty(cGreeting))
         {
-            if (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fgreeting)) == cGreeting)
+            if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fgreeting)), cGreeting))
             {
                 symKey = SymbolTable._fgreeting;
             }
@@ -857,7 +857,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         // city
         if (lFound && !RT.Empty(cCity))
         {
-            if (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fcity)) == cCity)
+            if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fcity)), cCity))
             {
                 symKey = SymbolTable._fcity;
             }
@@ -1021,21 +1021,21 @@ public partial class AdvCSearchWin : AdvSearchWin
                     }
                     //
                     // last name
-                    if (!RT.Empty(cLastName) && Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._flast)) == cLastName)
+                    if (!RT.Empty(cLastName) && RT.__StringEquals(Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._flast)), cLastName))
                     {
                         symKey = SymbolTable._flast;
                         n2 = 0;
                     }
                     //
                     // first name
-                    if (!RT.Empty(cFirstName) && Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._ffirst)) == cFirstName)
+                    if (!RT.Empty(cFirstName) && RT.__StringEquals(Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._ffirst)), cFirstName))
                     {
                         symKey = SymbolTable._ffirst;
                         n3 = 0;
                     }
                     //
                     // greeting name
-                    if (!RT.Empty(cGreeting) && Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._fgreeting)) == cGreeting)
+                    if (!RT.Empty(cGreeting) && RT.__StringEquals(Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._fgreeting)), cGreeting))
                     {
                         symKey = SymbolTable._fgreeting;
                         n4 = 0;
@@ -1051,7 +1051,7 @@ public partial class AdvCSearchWin : AdvSearchWin
                 }
                 //
                 // city
-                if (!RT.Empty(cCity) && Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._fcity)) == cCity)
+                if (!RT.Empty(cCity) && RT.__StringEquals(Core.Upper((string)oIvMastr2.FIELDGET(SymbolTable._fcity)), cCity))
                 {
                     symKey = SymbolTable._fcity;
                     n5 = 0;
@@ -1139,7 +1139,7 @@ public partial class AdvCSearchWin : AdvSearchWin
             // the upper-cased field. Lowercase input therefore finds nothing here.
             if ((bool)oIvMaster.Seek(cStreet, false, false))
             {
-                while (Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fstreet)) == cStreet && !(bool)oIvMaster.EoF)
+                while (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fstreet)), cStreet) && !(bool)oIvMaster.EoF)
                 {
                     lGot = true;
                     if (!RT.Empty(cStrtype) && __Usual.__InexactNotEquals(oIvMaster.FIELDGET(SymbolTable._fstrtype), cStrtype))

@@ -201,17 +201,21 @@ namespace VO
         }
 
         // ---- state ----
+        // (as with the handle of a destroyed window in Windows, showing, enabling or focusing a
+        // control of a closed window does nothing)
+        private bool __Gone => oWFControl != null && oWFControl.IsDisposed;
+
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Show(params __Usual[] args) { WinFormsControl.Visible = true; return __Usual._NIL; }
+        public virtual __Usual Show(params __Usual[] args) { if (!__Gone) WinFormsControl.Visible = true; return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual Hide(params __Usual[] args) { if (oWFControl != null) oWFControl.Visible = false; return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Enable(params __Usual[] args) { WinFormsControl.Enabled = true; return __Usual._NIL; }
+        public virtual __Usual Enable(params __Usual[] args) { if (!__Gone) WinFormsControl.Enabled = true; return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Disable(params __Usual[] args) { WinFormsControl.Enabled = false; return __Usual._NIL; }
+        public virtual __Usual Disable(params __Usual[] args) { if (!__Gone) WinFormsControl.Enabled = false; return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual IsVisible(params __Usual[] args) => oWFControl != null && oWFControl.Visible;
@@ -220,7 +224,7 @@ namespace VO
         public virtual __Usual IsEnabled(params __Usual[] args) => oWFControl == null || oWFControl.Enabled;
 
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual SetFocus(params __Usual[] args) { WinFormsControl.Focus(); return __Usual._NIL; }
+        public virtual __Usual SetFocus(params __Usual[] args) { if (!__Gone) WinFormsControl.Focus(); return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual __Update(params __Usual[] args) { oWFControl?.Update(); return __Usual._NIL; }

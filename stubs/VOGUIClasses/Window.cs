@@ -111,7 +111,7 @@ namespace VO
         public virtual __Usual Caption
         {
             get => WinFormsControl.Text;
-            set => WinFormsControl.Text = IsNil(value) ? "" : AsString(value);
+            set { if (!WinFormsControl.IsDisposed) WinFormsControl.Text = IsNil(value) ? "" : AsString(value); }
         }
 
         public virtual __Usual HyperLabel

@@ -70,9 +70,9 @@ using static ZipCodes.Functions;
                 oIvMaster.SetOrder("NAME");
                 if ((bool)oIvMaster.Seek(AllTrim(Upper(amrTemp1)), false, false))
                 {
-                    while (Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)) == Upper(amrTemp1) && !(bool)oIvMaster.EoF)
+                    while (__StringEquals(Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)), Upper(amrTemp1)) && !(bool)oIvMaster.EoF)
                     {
-                        if (Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)) == Upper(amsTemp1) &&
+                        if (__StringEquals(Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)), Upper(amsTemp1)) &&
                             __Usual.__InexactNotEquals(oIvMaster.FIELDGET(SymbolTable._fano), nTemAccNo))
                         {
                             // This gives the two stored phone fields joined with a slash, trimmed
