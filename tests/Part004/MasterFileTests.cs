@@ -17,12 +17,11 @@ namespace Tests.Part004
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
         private const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
-        private const int ContributionCodes = 13426, ExpenditureCodes = 13427, ListCodes = 13434;
+        private const int ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
-        /// the first start's state dialog is answered as a user does, other dialogs and messages
-        /// with Cancel.
+        /// dialogs are answered by Answer.
         /// </summary>
         private static void InProgram(params Action<XShellWindow>[] aJobs)
         {
@@ -31,9 +30,20 @@ namespace Tests.Part004
             foreach (var fJob in aJobs)
             {
                 bool lRan = false;
-                StartTests.RunStart(cData, o => o is StateChangeDiag ? StartTests.ChooseState(o) : 2, () => { fJob(Zip.GLOoSHELLWIN); lRan = true; });
+                StartTests.RunStart(cData, Answer, () => { fJob(Zip.GLOoSHELLWIN); lRan = true; });
                 Assert.True(lRan);
             }
+        }
+
+        /// <summary>The state dialog as a user answers it, a code's deletion confirmed (Start), other dialogs and messages Cancel.</summary>
+        private static __Usual Answer(object oRequest)
+        {
+            if (oRequest is CodeDeleteWindow oDelete)
+            {
+                Click(oDelete, "PBStart");
+                return 1;
+            }
+            return oRequest is StateChangeDiag ? StartTests.ChooseState(oRequest) : 2;
         }
 
         /// <summary>The window the main menu's command opens.</summary>
@@ -230,6 +240,104 @@ namespace Tests.Part004
                 Assert.Equal("1 VIP 0", Line(oGopn));
                 Assert.Equal(1, (int)oGopn.RecCount);
                 oGopn.Close();
+            });
+        }
+
+        /// <summary>
+        /// Contact, Worker, Item and Notepad: each editor of an individual takes a code added in
+        /// its table, saves the entry under the record's number and counts it on its button; the
+        /// note typed is shown again when the notepad is opened again.
+        /// </summary>
+        [Fact]
+        public void TheEditorsOfARecordSaveWhatIsTyped()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ContactCodes, "CALL", "Phone call");
+                AddCode(oShell, WorkerCodes, "DOOR", "Door knocking", "PBNew", "PBSave");
+                AddCode(oShell, ItemCodes, "SIGN", "Yard sign", "PBNew", "PBSave");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                Assert.Equal("Phone call", EnterLine(oMain, "PBContact", "CALL", "DateSLE", "04/01/2024"));
+                Assert.Equal("Door knocking", EnterLine(oMain, "PBWorker", "DOOR", "DateSLE", "04/02/2024"));
+                Assert.Equal("Yard sign", EnterLine(oMain, "PBItem", "SIGN", "DateSLE", "04/03/2024", "QuantitySLE", "2"));
+                Assert.Equal("Contacts (1) Worker (1) Items (1)", (string)Ctl(oMain, "PBContact").Caption + " " + (string)Ctl(oMain, "PBWorker").Caption + " " + (string)Ctl(oMain, "PBItem").Caption);
+
+                Click(oMain, "PBNotepad");
+                Type(Opened<CAMNotepad>(), "NoteMLE", "Likes yard signs");
+                Click(Opened<CAMNotepad>(), "PBSave");
+                Assert.Equal("Notepad *", (string)Ctl(oMain, "PBNotepad").Caption);
+                Click(oMain, "PBNotepad");
+                Assert.EndsWith("Likes yard signs", Text(Opened<CAMNotepad>(), "NoteMLE"));
+
+                XUseFile oIopn = Table("IOPN");
+                Assert.Equal("1 SIGN 2", (int)oIopn.FIELDGET("OANO") + " " + ((string)oIopn.FIELDGET("OCODE")).Trim() + " " + (double)oIopn.FIELDGET("OQUAN"));
+                oIopn.Close();
+            });
+        }
+
+        /// <summary>
+        /// Affiliates: an organization found by its name is linked to an individual; Advanced
+        /// search finds the individual by the last name and Select shows it in the main-file window.
+        /// </summary>
+        [Fact]
+        public void ALinkAndTheAdvancedSearchFindTheOtherRecords()
+        {
+            InProgram(oShell =>
+            {
+                NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                Click(oMain, "PBLink");
+                var oLinks = Opened<CamLinkWindow>();
+                Keys(Ctl(oLinks, "ClientSLE"), "ACME");
+                Click(oLinks, "PBAdd");
+                Click(oLinks, "PBSAVE");
+                Assert.Equal("Affiliates (1)", (string)Ctl(oMain, "PBLink").Caption);
+                XUseFile oLink = Table("LINK");
+                oLink.GoTop();
+                Assert.Equal("1 2", (int)oLink.FIELDGET("LANO1") + " " + (int)oLink.FIELDGET("LANO2"));
+                oLink.Close();
+
+                Type(oMain, "AccSLE", "");
+                Click(oMain, "PBAdvanced");
+                var oSearch = Opened<AdvCSearchWin>();
+                Type(oSearch, "LastNameSLE", "SMITH");
+                Click(oSearch, "PBSearchAbort");
+                Click(oSearch, "PBSelect");
+                Assert.Equal("2", Text(oMain, "AccSLE"));
+            });
+        }
+
+        /// <summary>
+        /// A list code is changed and then deleted in its table while an individual's list entry
+        /// uses it: the change is kept, the deleted code is offered no more and the entry shows it
+        /// as not found.
+        /// </summary>
+        [Fact]
+        public void ACodeInUseIsChangedAndDeleted()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ListCodes, "VIP", "Very Important", "PBNew", "PBSave");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                EnterLine(oMain, "PBList", "VIP", "DateSLE", "03/15/2024");
+
+                var oCodes = Command<SimpleCodeWindow>(oShell, ListCodes);
+                Keys(Ctl(oCodes, "ItemCSLE"), "VIP");
+                Click(oCodes, "PBEdit");
+                Type(oCodes, "DescSLE", "Major donor");
+                Click(oCodes, "PBSave");
+                Keys(Ctl(oCodes, "ItemCSLE"), "VIP");
+                Assert.Equal("Major donor", Text(oCodes, "ItemDSLE"));
+                Click(oCodes, "PBDelete");
+                Click(oCodes, "PBCancelAbort");
+
+                Click(oMain, "PBList");
+                var oEdit = Opened<EditWVG>();
+                var oRows = __Usual.ToObject(Ctl(oEdit, "bGrid").Server);
+                Send(oRows, "GoTop");
+                Assert.Equal("** not found **", ((string)Send(oRows, "FIELDGET", new __Symbol("BDESC"))).Trim());
+                Keys(Ctl(oEdit, "ItemCSLE"), "VIP");
+                Assert.Equal("", Text(oEdit, "ItemCSLE"));
             });
         }
     }
