@@ -52,7 +52,7 @@ namespace VO
             if (n >= 5 && !(this is TextControl) && IsString(args[4]) && string.Equals((string)args[4], "static", StringComparison.OrdinalIgnoreCase))
                 oWFControl = new GuiHostPanel { Tag = this };
             WF.Control c = WinFormsControl;
-            if (n >= 6 && IsNumeric(args[5]) && ((uint)args[5] & 0x10000000u) == 0 && !(this is TextControl)) c.Visible = false;  // no WS_VISIBLE
+            if (n >= 6 && IsNumeric(args[5]) && ((uint)args[5] & 0x10000000u) == 0 && !(this is TextControl)) { c.Visible = false; lHidden = true; }  // no WS_VISIBLE
             if (n >= 3 && __Usual.ToObject(args[2]) is Point p) c.Location = new SD.Point(p.X, p.Y);
             if (n >= 4 && __Usual.ToObject(args[3]) is Dimension d) c.Size = new SD.Size(d.Width, d.Height);
             if (oParent is Control pc) pc.WinFormsControl.Controls.Add(c);
@@ -159,7 +159,13 @@ namespace VO
         public virtual __Usual Origin
         {
             get { var p = WinFormsControl.Location; return new Point(p.X, p.Y); }
-            set { if (__Usual.ToObject(value) is Point p) WinFormsControl.Location = new SD.Point(p.X, p.Y); }
+            set
+            {
+                if (!(__Usual.ToObject(value) is Point p)) return;
+                SD.Point was = WinFormsControl.Location;
+                WinFormsControl.Location = new SD.Point(p.X, p.Y);
+                if (__CaptionLabel != null) __CaptionLabel.Location += new SD.Size(p.X - was.X, p.Y - was.Y);
+            }
         }
 
         public virtual __Usual Size
@@ -201,10 +207,15 @@ namespace VO
 
         // ---- state ----
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Show(params __Usual[] args) { WinFormsControl.Visible = true; return __Usual._NIL; }
+        public virtual __Usual Show(params __Usual[] args) { WinFormsControl.Visible = true; lHidden = false; if (__CaptionLabel != null) __CaptionLabel.Visible = true; return __Usual._NIL; }
 
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual Hide(params __Usual[] args) { if (oWFControl != null) oWFControl.Visible = false; return __Usual._NIL; }
+        public virtual __Usual Hide(params __Usual[] args) { if (oWFControl != null) oWFControl.Visible = false; lHidden = true; if (__CaptionLabel != null) __CaptionLabel.Visible = false; return __Usual._NIL; }
+
+        /// <summary>True after Hide (or when made without WS_VISIBLE), until Show.</summary>
+        internal bool lHidden;
+        /// <summary>The label a plain layout puts beside the control with its caption; it shows and hides with it.</summary>
+        internal WF.Control __CaptionLabel;
 
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual Enable(params __Usual[] args) { WinFormsControl.Enabled = true; return __Usual._NIL; }
@@ -241,6 +252,7 @@ namespace VO
         public virtual __Usual Destroy(params __Usual[] args)
         {
             (oParent as Window)?.__RemoveControl(this);
+            __CaptionLabel?.Dispose();
             if (oWFControl != null && !oWFControl.IsDisposed) oWFControl.Dispose();
             oWFControl = null;
             return __Usual._NIL;

@@ -261,6 +261,8 @@ namespace VO
             if (page is Window w)
             {
                 w.__Embed(tp);
+                // a page without a caption of its own takes its tab's
+                if (w.WinFormsControl.Text.Length == 0) w.WinFormsControl.Text = caption;
                 w.WinFormsControl.Dock = WF.DockStyle.Fill;
                 if (Tabs.SelectedTab == tp) w.Show();
             }

@@ -373,7 +373,12 @@ namespace VO
         {
             string text = args.Length > 0 && !IsNil(args[0]) ? AsString(args[0]) : "";
             string name = args.Length > 1 && !IsNil(args[1]) ? AsString(args[1]) : "";
-            if (name.Length > 0 && aParts.TryGetValue(name, out WF.ToolStripStatusLabel l)) l.Text = text;
+            if (name.Length > 0 && aParts.TryGetValue(name, out WF.ToolStripStatusLabel l))
+            {
+                // the part was sized for its text in the window's font; the bar's own font may need more
+                l.Text = text;
+                l.Width = Math.Max(l.Width, WF.TextRenderer.MeasureText(text, l.Font).Width + l.Padding.Horizontal + 6);
+            }
             else Strip.Items[0].Text = text;
             return true;
         }

@@ -193,6 +193,7 @@ namespace VO
             }
             WF.Form f = Form;
             WF.Form owner = oParent is Window w ? w.__TopForm : null;
+            __LayOutOnShow();
             if (f.StartPosition == WF.FormStartPosition.Manual && f.Location == SD.Point.Empty) f.StartPosition = WF.FormStartPosition.CenterParent;
             if (owner != null && !owner.IsDisposed && owner.Visible) f.ShowDialog(owner); else f.ShowDialog();
             lClosing = false;
@@ -248,7 +249,9 @@ namespace VO
 
         public App()
         {
+            // a new run of the program has no main window yet (a run that stopped early may leave one)
             Current = this;
+            oMainWindow = null;
             XSharp.RT.Functions.DoEventsHandler = WF.Application.DoEvents;
         }
 

@@ -124,7 +124,7 @@ namespace VO
         public virtual __Usual Size
         {
             get { var s = WinFormsControl.Size; return new Dimension(s.Width, s.Height); }
-            set { if (__Usual.ToObject(value) is Dimension d) WinFormsControl.Size = new SD.Size(d.Width, d.Height); }
+            set { if (__Usual.ToObject(value) is Dimension d) { WinFormsControl.Size = new SD.Size(d.Width, d.Height); lSizeSet = true; } }
         }
 
         /// <summary>The top-left corner as a Point, in the owner's client area (the screen for a top window).</summary>
@@ -261,6 +261,7 @@ namespace VO
             lEmbedded = true;
             if (f != null)
             {
+                if (f.IsHandleCreated && f is GuiHostForm g) g.__DropHandle();
                 f.MdiParent = null;
                 f.TopLevel = false;
                 f.FormBorderStyle = WF.FormBorderStyle.None;
@@ -274,6 +275,7 @@ namespace VO
         {
             int k = args != null && args.Length >= 1 && IsNumeric(args[0]) ? (int)args[0] : 0;
             Place();
+            __LayOutOnShow();
             WF.Control c = WinFormsControl;
             if (k == 3) Center();
             c.Visible = true;
@@ -473,6 +475,21 @@ namespace VO
     /// <summary>The WinForms form behind a VO window: its messages go to the VO window's Dispatch.</summary>
     public class GuiHostForm : WF.Form
     {
+        /// <summary>
+        /// A form inside another control (a tab page, a sub-window) is made inside it: the controls
+        /// holding it are made first, from the top down (a window made before its holder's would
+        /// stand alone on the screen).
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            var aUp = new List<WF.Control>();
+            for (WF.Control p = TopLevel ? null : Parent; p != null && !p.IsHandleCreated; p = p.Parent) aUp.Insert(0, p);
+            foreach (WF.Control p in aUp) p.Handle.ToString();
+            if (!IsHandleCreated) base.CreateHandle();
+        }
+
+        /// <summary>Drops the form's window (made while it stood alone); it is made again inside its holder when needed.</summary>
+        internal void __DropHandle() => DestroyHandle();
         protected override void WndProc(ref WF.Message m)
         {
             if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m);

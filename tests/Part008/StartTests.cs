@@ -74,7 +74,7 @@ namespace Tests.Part008
         }
 
         /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table.</summary>
-        private static void NewDatabase(string cData)
+        internal static void NewDatabase(string cData)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(cData);
@@ -91,7 +91,7 @@ namespace Tests.Part008
             Directory.SetCurrentDirectory(cOldDir);
         }
 
-        private static string NewDataFolder()
+        internal static string NewDataFolder()
         {
             string cData = Path.Combine(Path.GetTempPath(), "p008-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(cData);
@@ -100,10 +100,10 @@ namespace Tests.Part008
 
         /// <summary>
         /// Runs the program's start on its own STA thread from the data folder, with the paths the
-        /// start works out cleared first; should the message loop be reached, the main window is
-        /// closed after a minute.
+        /// start works out cleared first; should the message loop be reached, fThen (when given) runs
+        /// in it once the main window shows, and the main window is closed then, or after a minute.
         /// </summary>
-        private static void RunStart(string cData, Func<object, __Usual> fAnswer)
+        internal static void RunStart(string cData, Func<object, __Usual> fAnswer, Action<XShellWindow> fThen = null)
         {
             string cOldDir = Directory.GetCurrentDirectory();
             Exception oError = null;
@@ -115,9 +115,19 @@ namespace Tests.Part008
             var oThread = new Thread(() =>
             {
                 using (var oTimer = new WF.Timer { Interval = 60000 })
+                using (var oThen = new WF.Timer { Interval = 500 })
                 {
                     oTimer.Tick += (s, e) => { oTimer.Stop(); Zip.GLOoSHELLWIN?.EndWindow(); };
                     oTimer.Start();
+                    oThen.Tick += (s, e) =>
+                    {
+                        XShellWindow oShell = Zip.GLOoSHELLWIN;
+                        if (fThen == null || oShell == null || !(bool)oShell.IsVisible()) return;
+                        oThen.Stop();
+                        try { fThen(oShell); } catch (Exception x) { oError = x; }
+                        oShell.EndWindow();
+                    };
+                    oThen.Start();
                     try
                     {
                         Directory.SetCurrentDirectory(cData);

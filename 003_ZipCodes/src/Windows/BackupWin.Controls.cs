@@ -57,6 +57,7 @@ public partial class BackupWin
 		oDCUploadGB = new XGroupBox(this, 123, new Point(12, 428), new Dimension(260, 20), "Upload");
 		oDCUploadGB.HyperLabel = new HyperLabel(new __Symbol("UploadGB"), "Upload");
 		Size = new Dimension(440, 494);
+		__PlainLayout();
 		if (GetType() == typeof(BackupWin)) PostInit(args);
 	}
 }

@@ -37,6 +37,7 @@ public partial class EmailSettingsDiag
 		oCCPBClose = new PushButton(this, 113, new Point(302, 44), new Dimension(110, 26), "Close");
 		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
 		Size = new Dimension(440, 364);
+		__PlainLayout();
 		if (GetType() == typeof(EmailSettingsDiag)) PostInit(args);
 	}
 }

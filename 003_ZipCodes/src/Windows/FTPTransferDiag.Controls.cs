@@ -31,6 +31,7 @@ public partial class FTPTransferDiag
 		oCCPBStart = new XPushButtonBold(this, 109, new Point(302, 44), new Dimension(110, 26), "Start");
 		oCCPBStart.HyperLabel = new HyperLabel(new __Symbol("PBStart"), "Start");
 		Size = new Dimension(440, 256);
+		__PlainLayout();
 		if (GetType() == typeof(FTPTransferDiag)) PostInit(args);
 	}
 }

@@ -61,6 +61,7 @@ public partial class FTPWindow
 		oDCWildcardFx = new VO.FixedText(this, 125, new Point(12, 928), new Dimension(200, 20), "Wildcard");
 		oDCWildcardFx.HyperLabel = new HyperLabel(new __Symbol("WildcardFx"), "Wildcard");
 		Size = new Dimension(440, 994);
+		__PlainLayout();
 		if (GetType() == typeof(FTPWindow)) PostInit(args);
 	}
 }

@@ -29,6 +29,7 @@ public partial class FileStructWin
 		oDCProcessedFx = new XFixedText(this, 107, new Point(12, 190), new Dimension(200, 20), "Processed");
 		oDCProcessedFx.HyperLabel = new HyperLabel(new __Symbol("ProcessedFx"), "Processed");
 		Size = new Dimension(440, 256);
+		__PlainLayout();
 		if (GetType() == typeof(FileStructWin)) PostInit(args);
 	}
 }

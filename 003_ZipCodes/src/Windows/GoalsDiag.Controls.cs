@@ -26,6 +26,7 @@ public partial class GoalsDiag
 		oCCPBSave = new XPushButtonBold(this, 107, new Point(302, 108), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Size = new Dimension(440, 356);
+		__PlainLayout();
 		if (GetType() == typeof(GoalsDiag)) PostInit(args);
 	}
 }

@@ -31,6 +31,7 @@ public partial class IndexFileWindow
 		oDCFxClose = new XFixedText(this, 109, new Point(12, 242), new Dimension(200, 20), "Close");
 		oDCFxClose.HyperLabel = new HyperLabel(new __Symbol("FxClose"), "Close");
 		Size = new Dimension(440, 308);
+		__PlainLayout();
 		if (GetType() == typeof(IndexFileWindow)) PostInit(args);
 	}
 }

@@ -14,6 +14,7 @@ public partial class LocationDiag
 		oCCPBCancel = new XPushButton(this, 101, new Point(302, 12), new Dimension(110, 26), "Cancel");
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		Size = new Dimension(440, 278);
+		__PlainLayout();
 		if (GetType() == typeof(LocationDiag)) PostInit(args);
 	}
 }

@@ -22,6 +22,7 @@ public partial class MergeParamDiag
 		oDCFxFieldCount = new XFixedText10(this, 105, new Point(12, 290), new Dimension(200, 20), "Field Count");
 		oDCFxFieldCount.HyperLabel = new HyperLabel(new __Symbol("FxFieldCount"), "Field Count");
 		Size = new Dimension(440, 356);
+		__PlainLayout();
 		if (GetType() == typeof(MergeParamDiag)) PostInit(args);
 	}
 }

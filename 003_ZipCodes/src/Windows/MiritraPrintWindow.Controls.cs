@@ -27,6 +27,7 @@ public partial class MiritraPrintWindow
 		oCCPBSelect = new XPushButton(this, 107, new Point(302, 108), new Dimension(110, 26), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
 		Size = new Dimension(440, 180);
+		__PlainLayout();
 		if (GetType() == typeof(MiritraPrintWindow)) PostInit(args);
 	}
 }

@@ -19,6 +19,7 @@ public partial class MiritraPrintWindow2
 		oDCMultiLineEdit1 = new VO.MultiLineEdit(this, 104, new Point(12, 64), new Dimension(260, 60));
 		oDCMultiLineEdit1.HyperLabel = new HyperLabel(new __Symbol("MultiLineEdit1"), "Multi Line Edit1");
 		Size = new Dimension(440, 170);
+		__PlainLayout();
 		if (GetType() == typeof(MiritraPrintWindow2)) PostInit(args);
 	}
 }

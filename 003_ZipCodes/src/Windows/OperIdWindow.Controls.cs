@@ -23,6 +23,7 @@ public partial class OperIdWindow
 		oDCFxInfo = new XFixedText10(this, 106, new Point(12, 116), new Dimension(200, 20), "Info");
 		oDCFxInfo.HyperLabel = new HyperLabel(new __Symbol("FxInfo"), "Info");
 		Size = new Dimension(440, 182);
+		__PlainLayout();
 		if (GetType() == typeof(OperIdWindow)) PostInit(args);
 	}
 }

@@ -26,6 +26,7 @@ public partial class OverWriteDiag
 			new __Array(new __Usual[] { oCCNoToAllRB, "3" })
 		}));
 		Size = new Dimension(440, 182);
+		__PlainLayout();
 		if (GetType() == typeof(OverWriteDiag)) PostInit(args);
 	}
 }

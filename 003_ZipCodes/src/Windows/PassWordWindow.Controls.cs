@@ -15,6 +15,7 @@ public partial class PassWordWindow
 		oDCFxInfo = new XHelpText(this, 101, new Point(12, 12), new Dimension(200, 20), "Info");
 		oDCFxInfo.HyperLabel = new HyperLabel(new __Symbol("FxInfo"), "Info");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(PassWordWindow)) PostInit(args);
 	}
 }

@@ -17,6 +17,7 @@ public partial class ProtectNumWindow
 		oDCGroupBox = new GroupBox(this, 103, new Point(12, 64), new Dimension(260, 20), "Group Box");
 		oDCGroupBox.HyperLabel = new HyperLabel(new __Symbol("GroupBox"), "Group Box");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(ProtectNumWindow)) PostInit(args);
 	}
 }

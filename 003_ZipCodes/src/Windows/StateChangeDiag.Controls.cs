@@ -85,6 +85,7 @@ public partial class StateChangeDiag
 			new __Array(new __Usual[] { oCCRBType18, "18" })
 		}));
 		Size = new Dimension(440, 724);
+		__PlainLayout();
 		if (GetType() == typeof(StateChangeDiag)) PostInit(args);
 	}
 }

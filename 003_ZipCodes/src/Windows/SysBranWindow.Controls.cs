@@ -12,6 +12,7 @@ public partial class SysBranWindow
 		oDCbGridBrowser = new bBrowser(this, 100, new Point(12, 12), new Dimension(460, 220));
 		oDCbGridBrowser.HyperLabel = new HyperLabel(new __Symbol("bGridBrowser"), "b Grid Browser");
 		Size = new Dimension(440, 278);
+		__PlainLayout();
 		if (GetType() == typeof(SysBranWindow)) PostInit(args);
 	}
 }

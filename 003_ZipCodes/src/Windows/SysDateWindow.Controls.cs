@@ -15,6 +15,7 @@ public partial class SysDateWindow
 		oDCFxTime = new XFixedTextBold(this, 102, new Point(12, 64), new Dimension(200, 20), "Time");
 		oDCFxTime.HyperLabel = new HyperLabel(new __Symbol("FxTime"), "Time");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(SysDateWindow)) PostInit(args);
 	}
 }

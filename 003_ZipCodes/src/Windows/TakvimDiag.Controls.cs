@@ -15,6 +15,7 @@ public partial class TakvimDiag
 		oCCPBCLOSE = new XPushButton(this, 102, new Point(302, 44), new Dimension(110, 26), "CLOSE");
 		oCCPBCLOSE.HyperLabel = new HyperLabel(new __Symbol("PBCLOSE"), "CLOSE");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(TakvimDiag)) PostInit(args);
 	}
 }

@@ -17,6 +17,7 @@ public partial class VO_NewDirDialog
 		oCCCanceButton = new VO.PushButton(this, 103, new Point(302, 44), new Dimension(110, 26), "Cance Button");
 		oCCCanceButton.HyperLabel = new HyperLabel(new __Symbol("CanceButton"), "Cance Button");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(VO_NewDirDialog)) PostInit(args);
 	}
 }

@@ -13,6 +13,7 @@ public partial class XDBServerWindow
 		oDCFxFile = new XFixedText(this, 101, new Point(12, 38), new Dimension(200, 20), "File");
 		oDCFxFile.HyperLabel = new HyperLabel(new __Symbol("FxFile"), "File");
 		Size = new Dimension(440, 160);
+		__PlainLayout();
 		if (GetType() == typeof(XDBServerWindow)) PostInit(args);
 	}
 }

@@ -24,6 +24,7 @@ public partial class XDataBrowseWindow
 		oDCFxHelp = new XHelpText(this, 106, new Point(12, 286), new Dimension(200, 20), "Help");
 		oDCFxHelp.HyperLabel = new HyperLabel(new __Symbol("FxHelp"), "Help");
 		Size = new Dimension(440, 352);
+		__PlainLayout();
 		if (GetType() == typeof(XDataBrowseWindow)) PostInit(args);
 	}
 }

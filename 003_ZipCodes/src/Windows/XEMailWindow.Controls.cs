@@ -48,6 +48,7 @@ public partial class XEMailWindow
 		oDCPasswordFx = new VO.FixedText(this, 117, new Point(12, 538), new Dimension(200, 20), "Password");
 		oDCPasswordFx.HyperLabel = new HyperLabel(new __Symbol("PasswordFx"), "Password");
 		Size = new Dimension(440, 604);
+		__PlainLayout();
 		if (GetType() == typeof(XEMailWindow)) PostInit(args);
 	}
 }

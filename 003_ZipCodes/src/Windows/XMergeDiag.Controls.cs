@@ -71,6 +71,7 @@ public partial class XMergeDiag
 		oDCFamilyFx = new VO.FixedText(this, 130, new Point(12, 762), new Dimension(200, 20), "Family");
 		oDCFamilyFx.HyperLabel = new HyperLabel(new __Symbol("FamilyFx"), "Family");
 		Size = new Dimension(440, 828);
+		__PlainLayout();
 		if (GetType() == typeof(XMergeDiag)) PostInit(args);
 	}
 }

@@ -109,6 +109,7 @@ public partial class AdvCSearchWin
 		oCCPBSearchAbort = new XPushButton(this, 149, new Point(1062, 76), new Dimension(110, 26), "Search Abort");
 		oCCPBSearchAbort.HyperLabel = new HyperLabel(new __Symbol("PBSearchAbort"), "Search Abort");
 		Caption = "Adv C Search Win";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(AdvCSearchWin))
 		{

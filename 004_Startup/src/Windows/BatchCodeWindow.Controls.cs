@@ -39,6 +39,7 @@ public partial class BatchCodeWindow
 		oCCPBDelete = new XPushButton(this, 114, new Point(312, 140), new Dimension(110, 26), "Delete");
 		oCCPBDelete.HyperLabel = new HyperLabel(new __Symbol("PBDelete"), "Delete");
 		Caption = "Batch Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(BatchCodeWindow))
 		{

@@ -33,6 +33,7 @@ public partial class BatchDiag
 		oCCPBSaveNew = new XPushButton(this, 111, new Point(312, 76), new Dimension(110, 26), "Save New");
 		oCCPBSaveNew.HyperLabel = new HyperLabel(new __Symbol("PBSaveNew"), "Save New");
 		Caption = "Batch Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(BatchDiag))
 		{

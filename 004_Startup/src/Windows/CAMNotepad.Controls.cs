@@ -19,6 +19,7 @@ public partial class CAMNotepad
 		oCCPBCancel = new XPushButtonBold(this, 104, new Point(312, 76), new Dimension(110, 26), "Cancel");
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		Caption = "Cam Notepad";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CAMNotepad))
 		{

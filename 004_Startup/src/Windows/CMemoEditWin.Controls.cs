@@ -39,6 +39,7 @@ public partial class CMemoEditWin
 		oCCPBClose = new XPushButtonBold(this, Startup.WindowControlIds.CMEMOEDITWIN_PBCLOSE, new Point(482, 172), new Dimension(110, 26), "Close");
 		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
 		Caption = "C Memo Edit Win";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CMemoEditWin))
 		{

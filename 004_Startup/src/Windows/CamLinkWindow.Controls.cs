@@ -29,6 +29,7 @@ public partial class CamLinkWindow
 		oCCPBMerge = new XPushButton10(this, 109, new Point(482, 140), new Dimension(110, 26), "Merge");
 		oCCPBMerge.HyperLabel = new HyperLabel(new __Symbol("PBMerge"), "Merge");
 		Caption = "Cam Link Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CamLinkWindow))
 		{

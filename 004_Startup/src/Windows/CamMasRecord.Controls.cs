@@ -41,6 +41,7 @@ public partial class CamMasRecord
 		oDCTABCONTROL.AppendTab(new __Symbol("TabMasNote"), "Mas Note", oTPTABMASNOTE, 0);
 		oDCTABCONTROL.AppendTab(new __Symbol("TabMasDocs"), "Mas Docs", oTPTABMASDOCS, 0);
 		Caption = "Cam Mas Record";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CamMasRecord))
 		{

@@ -35,6 +35,7 @@ public partial class CamPacRecord
 		oDCTABCONTROL.AppendTab(new __Symbol("TABPAC2"), "Pac 2", oTPTABPAC2, 0);
 		oDCTABCONTROL.AppendTab(new __Symbol("TabPacNote"), "Pac Note", oTPTABPACNOTE, 0);
 		Caption = "Cam Pac Record";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CamPacRecord))
 		{

@@ -31,6 +31,7 @@ public partial class CamVendorRecord
 		oDCTABCONTROL.AppendTab(new __Symbol("TABVENDOR1"), "Vendor 1", oTPTABVENDOR1, 0);
 		oDCTABCONTROL.AppendTab(new __Symbol("TABVENDOR2"), "Vendor 2", oTPTABVENDOR2, 0);
 		Caption = "Cam Vendor Record";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CamVendorRecord))
 		{

@@ -65,6 +65,7 @@ public partial class CandInfoWindow
 		oCCPBSave = new XPushButton(this, 127, new Point(602, 44), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Caption = "Cand Info Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CandInfoWindow))
 		{

@@ -31,6 +31,7 @@ public partial class CardInfoDiag
 		oDCAuthFx = new XFixedTextBold(this, Startup.WindowControlIds.CARDINFODIAG_AUTHFX, new Point(12, 282), new Dimension(200, 20), "Auth");
 		oDCAuthFx.HyperLabel = new HyperLabel(new __Symbol("AuthFx"), "Auth");
 		Caption = "Card Info Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CardInfoDiag))
 		{

@@ -41,6 +41,7 @@ public partial class CatCodeWindow
 		oCCPBCancelAbort = new XPushButton(this, 115, new Point(312, 140), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Cat Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CatCodeWindow))
 		{

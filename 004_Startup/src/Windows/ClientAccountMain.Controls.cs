@@ -65,5 +65,6 @@ public partial class ClientAccountMain
 		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
 		oCCPBLink = new XPushButtonBold(this, 128, new Point(482, 620), new Dimension(110, 26), "Link");
 		oCCPBLink.HyperLabel = new HyperLabel(new __Symbol("PBLink"), "Link");
+		__PlainLayout();
 	}
 }

@@ -9,6 +9,7 @@ public partial class CodeCodeWindow
 	public CodeCodeWindow(params __Usual[] args) : base(args)
 	{
 		Caption = "Code Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CodeCodeWindow))
 		{

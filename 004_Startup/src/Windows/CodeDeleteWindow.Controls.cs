@@ -21,6 +21,7 @@ public partial class CodeDeleteWindow
 		oCCPBCancelAbort = new XPushButton(this, Startup.CodeDeleteWindowControlIds.CODEDELETEWINDOW_PBCANCELABORT, new Point(312, 44), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Code Delete Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CodeDeleteWindow))
 		{

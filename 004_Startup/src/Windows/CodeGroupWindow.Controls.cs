@@ -27,6 +27,7 @@ public partial class CodeGroupWindow
 		oCCPBSave = new XPushButtonBold(this, 108, new Point(482, 108), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Caption = "Code Group Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(CodeGroupWindow))
 		{

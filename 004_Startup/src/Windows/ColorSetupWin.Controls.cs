@@ -131,6 +131,7 @@ public partial class ColorSetupWin
 		oCCPBCancelAbort = new PushButton(this, 160, new Point(892, 76), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Color Setup Win";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(ColorSetupWin))
 		{

@@ -75,6 +75,7 @@ public partial class ContCodeWindow
 		oCCPBGroups = new VO.PushButton(this, 132, new Point(602, 172), new Dimension(110, 26), "Groups");
 		oCCPBGroups.HyperLabel = new HyperLabel(new __Symbol("PBGroups"), "Groups");
 		Caption = "Cont Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(ContCodeWindow))
 		{

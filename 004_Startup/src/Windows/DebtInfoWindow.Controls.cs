@@ -17,6 +17,7 @@ public partial class DebtInfoWindow
 		oCCPBCancelAbort = new VO.PushButton(this, 103, new Point(482, 44), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Debt Info Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(DebtInfoWindow))
 		{

@@ -53,6 +53,7 @@ public partial class EMemoEditWin
 		oCCPBSAVE = new XPushButtonBold(this, 121, new Point(772, 204), new Dimension(110, 26), "Save");
 		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
 		Caption = "E Memo Edit Win";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(EMemoEditWin))
 		{

@@ -35,6 +35,7 @@ public partial class EarmarkWindow
 		oCCPBSAVE = new XPushButtonBold(this, Startup.WindowControlIds.EARMARKWINDOW_PBSAVE, new Point(482, 140), new Dimension(110, 26), "Save");
 		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
 		Caption = "Earmark Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(EarmarkWindow))
 		{

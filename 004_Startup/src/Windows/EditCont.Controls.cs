@@ -139,6 +139,7 @@ public partial class EditCont
 		oCCPBDesc = new XPushButton(this, Startup.WindowControlIds.EDITCONT_PBDESC, new Point(1182, 268), new Dimension(110, 26), "Desc");
 		oCCPBDesc.HyperLabel = new HyperLabel(new __Symbol("PBDesc"), "Desc");
 		Caption = "Edit Cont";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(EditCont))
 		{

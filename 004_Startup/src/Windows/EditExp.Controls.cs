@@ -113,6 +113,7 @@ public partial class EditExp
 		oCCPBDesc = new XPushButton(this, 151, new Point(1062, 236), new Dimension(110, 26), "Desc");
 		oCCPBDesc.HyperLabel = new HyperLabel(new __Symbol("PBDesc"), "Desc");
 		Caption = "Edit Exp";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(EditExp))
 		{

@@ -47,6 +47,7 @@ public partial class EditWVG
 		oCCPBAbandon = new XPushButtonBold(this, 118, new Point(482, 204), new Dimension(110, 26), "Abandon");
 		oCCPBAbandon.HyperLabel = new HyperLabel(new __Symbol("PBAbandon"), "Abandon");
 		Caption = "Edit Wvg";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(EditWVG))
 		{

@@ -53,6 +53,7 @@ public partial class ExpdCodeWindow
 		oCCPBCancelAbort = new XPushButton(this, 121, new Point(312, 172), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Expd Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(ExpdCodeWindow))
 		{

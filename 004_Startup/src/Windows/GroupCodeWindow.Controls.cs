@@ -49,6 +49,7 @@ public partial class GroupCodeWindow
 		oCCPBDisplay = new XPushButton(this, Startup.GroupCodeWindowControlIds.GROUPCODEWINDOW_PBDISPLAY, new Point(482, 236), new Dimension(110, 26), "Display");
 		oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
 		Caption = "Group Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(GroupCodeWindow))
 		{

@@ -23,6 +23,7 @@ public partial class LoanInfoWindow
 		oDCTabControl1.AppendTab(new __Symbol("TabBankInfo"), "Bank Info", oTPTABBANKINFO, 0);
 		oDCTabControl1.AppendTab(new __Symbol("TabCollateral"), "Collateral", oTPTABCOLLATERAL, 0);
 		Caption = "Loan Info Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(LoanInfoWindow))
 		{

@@ -93,6 +93,7 @@ public partial class LocationCodeWindow
 		oCCPBGoals = new XPushButton10(this, 141, new Point(602, 236), new Dimension(110, 26), "Goals");
 		oCCPBGoals.HyperLabel = new HyperLabel(new __Symbol("PBGoals"), "Goals");
 		Caption = "Location Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(LocationCodeWindow))
 		{

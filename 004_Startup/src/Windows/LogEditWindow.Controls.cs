@@ -35,6 +35,7 @@ public partial class LogEditWindow
 		oCCPBCandidate = new XPushButton10(this, 112, new Point(312, 140), new Dimension(110, 26), "Candidate");
 		oCCPBCandidate.HyperLabel = new HyperLabel(new __Symbol("PBCandidate"), "Candidate");
 		Caption = "Log Edit Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(LogEditWindow))
 		{

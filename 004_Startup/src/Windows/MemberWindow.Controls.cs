@@ -37,6 +37,7 @@ public partial class MemberWindow
 		oCCPBSAVE = new XPushButtonBold(this, Startup.WindowControlIds.MEMBERWINDOW_PBSAVE, new Point(482, 140), new Dimension(110, 26), "Save");
 		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
 		Caption = "Member Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(MemberWindow))
 		{

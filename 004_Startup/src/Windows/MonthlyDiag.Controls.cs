@@ -65,6 +65,7 @@ public partial class MonthlyDiag
 		oCCPBApplyToZero = new XPushButton10(this, 127, new Point(602, 12), new Dimension(110, 26), "Apply To Zero");
 		oCCPBApplyToZero.HyperLabel = new HyperLabel(new __Symbol("PBApplyToZero"), "Apply To Zero");
 		Caption = "Monthly Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(MonthlyDiag))
 		{

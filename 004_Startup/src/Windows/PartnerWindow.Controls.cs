@@ -33,6 +33,7 @@ public partial class PartnerWindow
 		oCCPBSAVE = new XPushButton(this, Startup.WindowControlIds.PARTNERWINDOW_PBSAVE, new Point(482, 140), new Dimension(110, 26), "Save");
 		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
 		Caption = "Partner Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(PartnerWindow))
 		{

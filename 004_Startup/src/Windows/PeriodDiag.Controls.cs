@@ -17,6 +17,7 @@ public partial class PeriodDiag
 		oDCPeriod2Fx = new XFixedText(this, 103, new Point(12, 94), new Dimension(200, 20), "Period 2");
 		oDCPeriod2Fx.HyperLabel = new HyperLabel(new __Symbol("Period2Fx"), "Period 2");
 		Caption = "Period Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(PeriodDiag))
 		{

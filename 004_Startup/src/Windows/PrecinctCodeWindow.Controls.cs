@@ -63,6 +63,7 @@ public partial class PrecinctCodeWindow
 		oCCPBSave = new XPushButton(this, 126, new Point(602, 140), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Caption = "Precinct Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(PrecinctCodeWindow))
 		{

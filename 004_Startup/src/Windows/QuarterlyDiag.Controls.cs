@@ -25,6 +25,7 @@ public partial class QuarterlyDiag
 		oDCQ4SLE = new XNumberSLE(this, 107, new Point(12, 200), new Dimension(200, 22));
 		oDCQ4SLE.HyperLabel = new HyperLabel(new __Symbol("Q4SLE"), "Q 4");
 		Caption = "Quarterly Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(QuarterlyDiag))
 		{

@@ -21,6 +21,7 @@ public partial class ReattribDiag
 		oCCPBSave = new XPushButtonBold(this, Startup.WindowControlIds.REATTRIBDIAG_PBSAVE, new Point(312, 44), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Caption = "Reattrib Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(ReattribDiag))
 		{

@@ -105,6 +105,7 @@ public partial class SchH3Window
 		oCCPBRecalc = new XPushButton(this, 147, new Point(892, 76), new Dimension(110, 26), "Recalc");
 		oCCPBRecalc.HyperLabel = new HyperLabel(new __Symbol("PBRecalc"), "Recalc");
 		Caption = "Sch H 3 Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SchH3Window))
 		{

@@ -41,6 +41,7 @@ public partial class SetClient
 		oCCPBCANCEL = new XPushButton(this, 115, new Point(312, 44), new Dimension(110, 26), "Cancel");
 		oCCPBCANCEL.HyperLabel = new HyperLabel(new __Symbol("PBCANCEL"), "Cancel");
 		Caption = "Set Client";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetClient))
 		{

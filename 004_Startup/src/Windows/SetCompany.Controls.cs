@@ -31,6 +31,7 @@ public partial class SetCompany
 		oDCTabControl.AppendTab(new __Symbol("TabContact"), "Contact", oTPTABCONTACT, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabMember"), "Member", oTPTABMEMBER, 0);
 		Caption = "Set Company";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetCompany))
 		{

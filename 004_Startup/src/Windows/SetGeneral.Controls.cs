@@ -27,6 +27,7 @@ public partial class SetGeneral
 		oDCTabControl.AppendTab(new __Symbol("TabMaster"), "Master", oTPTABMASTER, 0);
 		oDCTabControl.AppendTab(new __Symbol("TabBackup"), "Backup", oTPTABBACKUP, 0);
 		Caption = "Set General";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetGeneral))
 		{

@@ -25,6 +25,7 @@ public partial class SetPassDefault
 		oCCPBSave = new XPushButton(this, 107, new Point(482, 76), new Dimension(110, 26), "Save");
 		oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
 		Caption = "Set Pass Default";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetPassDefault))
 		{

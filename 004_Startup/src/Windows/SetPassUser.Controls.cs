@@ -33,6 +33,7 @@ public partial class SetPassUser
 		oCCPBCancelAbort = new XPushButton(this, 111, new Point(482, 44), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Set Pass User";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetPassUser))
 		{

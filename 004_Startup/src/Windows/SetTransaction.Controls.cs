@@ -39,6 +39,7 @@ public partial class SetTransaction
 		oCCPBCANCEL = new XPushButton(this, 114, new Point(312, 44), new Dimension(110, 26), "Cancel");
 		oCCPBCANCEL.HyperLabel = new HyperLabel(new __Symbol("PBCANCEL"), "Cancel");
 		Caption = "Set Transaction";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetTransaction))
 		{

@@ -21,6 +21,7 @@ public partial class SetUser
 		oDCTabControl.AppendTab(new __Symbol("TabUser"), "User", oTPTABUSER, 0);
 		oDCTabControl.AppendTab(new __Symbol("TABEMAIL"), "Email", oTPTABEMAIL, 0);
 		Caption = "Set User";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SetUser))
 		{

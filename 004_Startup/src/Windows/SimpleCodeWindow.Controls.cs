@@ -43,6 +43,7 @@ public partial class SimpleCodeWindow
 		oCCPBCancelAbort = new XPushButtonBold(this, 116, new Point(312, 204), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		Caption = "Simple Code Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(SimpleCodeWindow))
 		{

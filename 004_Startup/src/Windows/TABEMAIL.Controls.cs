@@ -48,6 +48,7 @@ public partial class TABEMAIL
 		oDCUser_GB.HyperLabel = new HyperLabel(new __Symbol("User_GB"), "User");
 		oCCPBTest = new XPushButton(this, Startup.FormControlIds.TABEMAIL_PBTEST, new Point(602, 12), new Dimension(110, 26), "Test");
 		oCCPBTest.HyperLabel = new HyperLabel(new __Symbol("PBTest"), "Test");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TABEMAIL))
 		{

@@ -186,6 +186,7 @@ public partial class TABPAC1
 		oCCPBRemove2.HyperLabel = new HyperLabel(new __Symbol("PBRemove2"), "Remove 2");
 		oCCPBMaster2 = new VO.PushButton(this, Startup.PacControlIds.TABPAC1_PBMASTER2, new Point(1472, 108), new Dimension(110, 26), "Master 2");
 		oCCPBMaster2.HyperLabel = new HyperLabel(new __Symbol("PBMaster2"), "Master 2");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TABPAC1))
 		{

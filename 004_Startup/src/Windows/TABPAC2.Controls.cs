@@ -178,6 +178,7 @@ public partial class TABPAC2
 		oDCNixieFx.HyperLabel = new HyperLabel(new __Symbol("NixieFx"), "Nixie");
 		oCCPBDetails = new XPushButton(this, Startup.PacControlIds.TABPAC2_PBDETAILS, new Point(1472, 12), new Dimension(110, 26), "Details");
 		oCCPBDetails.HyperLabel = new HyperLabel(new __Symbol("PBDetails"), "Details");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TABPAC2))
 		{

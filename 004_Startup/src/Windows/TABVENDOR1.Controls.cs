@@ -68,6 +68,7 @@ public partial class TABVENDOR1
 		oDCLocationFx.HyperLabel = new HyperLabel(new __Symbol("LocationFx"), "Location");
 		oDCOpWarnFx = new XFixedTextBold(this, 129, new Point(302, 246), new Dimension(200, 20), "Op Warn");
 		oDCOpWarnFx.HyperLabel = new HyperLabel(new __Symbol("OpWarnFx"), "Op Warn");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TABVENDOR1))
 		{

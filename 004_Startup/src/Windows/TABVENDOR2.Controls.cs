@@ -122,6 +122,7 @@ public partial class TABVENDOR2
 		oDCStateIDFx.HyperLabel = new HyperLabel(new __Symbol("StateIDFx"), "State ID");
 		oCCPBDetails = new XPushButton(this, 156, new Point(892, 12), new Dimension(110, 26), "Details");
 		oCCPBDetails.HyperLabel = new HyperLabel(new __Symbol("PBDetails"), "Details");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TABVENDOR2))
 		{

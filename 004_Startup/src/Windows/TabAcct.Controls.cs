@@ -104,6 +104,7 @@ public partial class TabAcct
 		oDCBudgetFx.HyperLabel = new HyperLabel(new __Symbol("BudgetFx"), "Budget");
 		oCCPBLINEDONE = new XPushButton(this, 147, new Point(892, 12), new Dimension(110, 26), "Linedone");
 		oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "Linedone");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabAcct))
 		{

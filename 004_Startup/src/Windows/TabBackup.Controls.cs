@@ -44,6 +44,7 @@ public partial class TabBackup
 		oDCFileNameGB.HyperLabel = new HyperLabel(new __Symbol("FileNameGB"), "File Name");
 		oCCPBSelect = new XPushButton(this, 117, new Point(312, 12), new Dimension(110, 26), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabBackup))
 		{

@@ -78,6 +78,7 @@ public partial class TabBankInfo
 		oDCDateSignedFx.HyperLabel = new HyperLabel(new __Symbol("DateSignedFx"), "Date Signed");
 		oDCTreasFx = new VO.FixedText(this, 134, new Point(302, 378), new Dimension(200, 20), "Treas");
 		oDCTreasFx.HyperLabel = new HyperLabel(new __Symbol("TreasFx"), "Treas");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabBankInfo))
 		{

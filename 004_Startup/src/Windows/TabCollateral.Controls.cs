@@ -30,6 +30,7 @@ public partial class TabCollateral
 		oDCBasisMLE.HyperLabel = new HyperLabel(new __Symbol("BasisMLE"), "Basis");
 		oDCBasisFx = new VO.FixedText(this, 110, new Point(12, 456), new Dimension(200, 20), "Basis");
 		oDCBasisFx.HyperLabel = new HyperLabel(new __Symbol("BasisFx"), "Basis");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabCollateral))
 		{

@@ -92,6 +92,7 @@ public partial class TabContact
 		oDCTFirstNameFx.HyperLabel = new HyperLabel(new __Symbol("TFirstNameFx"), "T First Name");
 		oDCTPrefixFx = new XFixedText10(this, 141, new Point(592, 12), new Dimension(200, 20), "T Prefix");
 		oDCTPrefixFx.HyperLabel = new HyperLabel(new __Symbol("TPrefixFx"), "T Prefix");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabContact))
 		{

@@ -64,6 +64,7 @@ public partial class TabEntity
 		oDCTAddrCBX.HyperLabel = new HyperLabel(new __Symbol("TAddrCBX"), "T Addr");
 		oDCTaddrFx = new XFixedText10(this, 127, new Point(302, 172), new Dimension(200, 20), "Taddr");
 		oDCTaddrFx.HyperLabel = new HyperLabel(new __Symbol("TaddrFx"), "Taddr");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabEntity))
 		{

@@ -84,6 +84,7 @@ public partial class TabGeneral
 		oDCIDGB.HyperLabel = new HyperLabel(new __Symbol("IDGB"), "ID");
 		oDCLocLabelFx = new VO.FixedText(this, 137, new Point(302, 432), new Dimension(200, 20), "Loc Label");
 		oDCLocLabelFx.HyperLabel = new HyperLabel(new __Symbol("LocLabelFx"), "Loc Label");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabGeneral))
 		{

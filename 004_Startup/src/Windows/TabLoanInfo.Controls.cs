@@ -74,6 +74,7 @@ public partial class TabLoanInfo
 		oDCFixedText10.HyperLabel = new HyperLabel(new __Symbol("FixedText10"), "Fixed Text 10");
 		oDCFixedText12 = new VO.FixedText(this, 132, new Point(302, 312), new Dimension(200, 20), "Fixed Text 12");
 		oDCFixedText12.HyperLabel = new HyperLabel(new __Symbol("FixedText12"), "Fixed Text 12");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabLoanInfo))
 		{

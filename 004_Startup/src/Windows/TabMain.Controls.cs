@@ -46,6 +46,7 @@ public partial class TabMain
 		oDCGroupBox2.HyperLabel = new HyperLabel(new __Symbol("GroupBox2"), "Group Box 2");
 		oCCPBUnlock = new XPushButton(this, 118, new Point(312, 12), new Dimension(110, 26), "Unlock");
 		oCCPBUnlock.HyperLabel = new HyperLabel(new __Symbol("PBUnlock"), "Unlock");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMain))
 		{

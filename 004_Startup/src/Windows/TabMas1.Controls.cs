@@ -162,6 +162,7 @@ public partial class TabMas1
 		oCCPBSwitch.HyperLabel = new HyperLabel(new __Symbol("PBSwitch"), "Switch");
 		oCCPBText = new PushButton(this, 176, new Point(1182, 44), new Dimension(110, 26), "Text");
 		oCCPBText.HyperLabel = new HyperLabel(new __Symbol("PBText"), "Text");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMas1))
 		{

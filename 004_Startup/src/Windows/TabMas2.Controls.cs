@@ -182,6 +182,7 @@ public partial class TabMas2
 		oCCPBDetails.HyperLabel = new HyperLabel(new __Symbol("PBDetails"), "Details");
 		oCCPBText = new PushButton(this, 186, new Point(1472, 44), new Dimension(110, 26), "Text");
 		oCCPBText.HyperLabel = new HyperLabel(new __Symbol("PBText"), "Text");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMas2))
 		{

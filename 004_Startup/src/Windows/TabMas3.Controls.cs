@@ -252,6 +252,7 @@ public partial class TabMas3
 		oDCCandidateGB.HyperLabel = new HyperLabel(new __Symbol("CandidateGB"), "Candidate");
 		PollQuestionGroupCtl = new XGroupBox(this, 221, new Point(1462, 480), new Dimension(240, 20), "Poll Question Group");
 		PollQuestionGroupCtl.HyperLabel = new HyperLabel(new __Symbol("PollQuestionGroupCtl"), "Poll Question Group");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMas3))
 		{

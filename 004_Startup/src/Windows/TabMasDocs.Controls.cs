@@ -18,6 +18,7 @@ public partial class TabMasDocs
 		oCCPBCreateShow.HyperLabel = new HyperLabel(new __Symbol("PBCreateShow"), "Create Show");
 		oCCPBFolder = new XPushButton(this, 104, new Point(482, 44), new Dimension(110, 26), "Folder");
 		oCCPBFolder.HyperLabel = new HyperLabel(new __Symbol("PBFolder"), "Folder");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMasDocs))
 		{

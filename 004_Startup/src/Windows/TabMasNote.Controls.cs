@@ -10,6 +10,7 @@ public partial class TabMasNote
 	{
 		oDCNoteMLE = new XMultiLineEdit(this, 100, new Point(12, 12), new Dimension(280, 80));
 		oDCNoteMLE.HyperLabel = new HyperLabel(new __Symbol("NoteMLE"), "Note");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMasNote))
 		{

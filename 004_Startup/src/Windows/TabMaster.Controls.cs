@@ -296,6 +296,7 @@ public partial class TabMaster
 		oDCQFx23.HyperLabel = new HyperLabel(new __Symbol("QFx23"), "Q Fx 23");
 		oDCQFx24 = new FixedText(this, 243, new Point(2042, 38), new Dimension(200, 20), "Q Fx 24");
 		oDCQFx24.HyperLabel = new HyperLabel(new __Symbol("QFx24"), "Q Fx 24");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMaster))
 		{

@@ -128,6 +128,7 @@ public partial class TabMember
 		oDCDesc4SLE.HyperLabel = new HyperLabel(new __Symbol("Desc4SLE"), "Desc 4");
 		oDCCode4SLE = new XDonorSLE(this, 159, new Point(592, 466), new Dimension(200, 22));
 		oDCCode4SLE.HyperLabel = new HyperLabel(new __Symbol("Code4SLE"), "Code 4");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMember))
 		{

@@ -19,6 +19,7 @@ public partial class TabMisc
 		oDCFxClosing = new XFixedText10(this, 104, new Point(12, 116), new Dimension(200, 20), "Closing");
 		oDCFxClosing.HyperLabel = new HyperLabel(new __Symbol("FxClosing"), "Closing");
 		Caption = "Tab Misc";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMisc))
 		{

@@ -12,6 +12,7 @@ public partial class TabPacNote
 		oDCNoteMLE.HyperLabel = new HyperLabel(new __Symbol("NoteMLE"), "Note");
 		oDCNotepadFx = new VO.FixedText(this, Startup.PacControlIds.TABPACNOTE_NOTEPADFX, new Point(12, 98), new Dimension(200, 20), "Notepad");
 		oDCNotepadFx.HyperLabel = new HyperLabel(new __Symbol("NotepadFx"), "Notepad");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabPacNote))
 		{

@@ -56,6 +56,7 @@ public partial class TabPolitical
 		oDCElectionDateFx.HyperLabel = new HyperLabel(new __Symbol("ElectionDateFx"), "Election Date");
 		oDCElectionDateSLE = new XDateSLE(this, 123, new Point(302, 92), new Dimension(200, 22));
 		oDCElectionDateSLE.HyperLabel = new HyperLabel(new __Symbol("ElectionDateSLE"), "Election Date");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabPolitical))
 		{

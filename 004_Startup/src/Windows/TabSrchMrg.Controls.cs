@@ -20,6 +20,7 @@ public partial class TabSrchMrg
 		oDCMergeSummarizeCBX.HyperLabel = new HyperLabel(new __Symbol("MergeSummarizeCBX"), "Merge Summarize");
 		oDCMergeGB = new VO.GroupBox(this, 105, new Point(12, 142), new Dimension(240, 20), "Merge");
 		oDCMergeGB.HyperLabel = new HyperLabel(new __Symbol("MergeGB"), "Merge");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabSrchMrg))
 		{

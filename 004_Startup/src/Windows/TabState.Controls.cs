@@ -84,6 +84,7 @@ public partial class TabState
 		oDCDistrictFx.HyperLabel = new HyperLabel(new __Symbol("DistrictFx"), "District");
 		oDCGroupBox1 = new XGroupBox(this, 137, new Point(302, 460), new Dimension(240, 20), "Group Box 1");
 		oDCGroupBox1.HyperLabel = new HyperLabel(new __Symbol("GroupBox1"), "Group Box 1");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabState))
 		{

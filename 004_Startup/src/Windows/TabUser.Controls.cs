@@ -32,6 +32,7 @@ public partial class TabUser
 		oDCClipperKeysCBX.HyperLabel = new HyperLabel(new __Symbol("ClipperKeysCBX"), "Clipper Keys");
 		oCCPBSelect = new VO.PushButton(this, Startup.FormControlIds.TABUSER_PBSELECT, new Point(312, 12), new Dimension(110, 26), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabUser))
 		{

@@ -13,6 +13,7 @@ public partial class WireInfoDiag
 		oDCWireInfoSLE = new XTextSLE(this, Startup.WindowControlIds.WIREINFODIAG_WIREINFOSLE, new Point(12, 38), new Dimension(200, 22));
 		oDCWireInfoSLE.HyperLabel = new HyperLabel(new __Symbol("WireInfoSLE"), "Wire Info");
 		Caption = "Wire Info Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(WireInfoDiag))
 		{

@@ -19,6 +19,7 @@ public partial class XDateDialogWindow
 		oCCPBOK = new XPushButtonBold(this, Startup.DateDialogControlIds.XDATEDIALOGWINDOW_PBOK, new Point(312, 12), new Dimension(110, 26), "OK");
 		oCCPBOK.HyperLabel = new HyperLabel(new __Symbol("PBOK"), "OK");
 		Caption = "X Date Dialog Window";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(XDateDialogWindow))
 		{

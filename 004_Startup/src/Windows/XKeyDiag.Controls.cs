@@ -13,6 +13,7 @@ public partial class XKeyDiag
 		oCCPBOK = new VO.PushButton(this, 101, new Point(482, 12), new Dimension(110, 26), "OK");
 		oCCPBOK.HyperLabel = new HyperLabel(new __Symbol("PBOK"), "OK");
 		Caption = "X Key Diag";
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(XKeyDiag))
 		{

@@ -91,6 +91,7 @@ public partial class AbsReportWin
 		oCCPBCancelAbort = new XPushButton10(this, 143, new Point(582, 76), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Absentee Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -53,6 +53,7 @@ public partial class BadOccWin
 		oCCPBCancelAbort = new XPushButton(this, ReportFunctions2.BadOccurrenceWindow.BADOCCWIN_PBCANCELABORT, new Point(302, 44), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Bad Occupation Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -18,6 +18,7 @@ public partial class BrowseMergeWindow
 		oCCPBCancelAbort = new XPushButton(this, 104, new Point(302, 12), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Browse Merge";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

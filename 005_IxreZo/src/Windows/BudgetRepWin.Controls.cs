@@ -51,6 +51,7 @@ public partial class BudgetRepWin
 		oCCPBBrowse = new XPushButton(this, 123, new Point(302, 76), new Dimension(110, 26), "Browse");
 		oCCPBBrowse.HyperLabel = new HyperLabel(new __Symbol("PBBrowse"), "Browse");
 		Caption = "Budget Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -67,6 +67,7 @@ public partial class CheckParamDiag
 		oCCPBClose = new PushButton(this, 130, new Point(582, 44), new Dimension(110, 26), "Close");
 		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
 		Caption = "Check Parameters";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

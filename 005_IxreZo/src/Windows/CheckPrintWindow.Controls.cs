@@ -57,6 +57,7 @@ public partial class CheckPrintWindow
 		oCCPBCancel = new XPushButton(this, 128, new Point(302, 140), new Dimension(110, 26), "Cancel");
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		Caption = "Check Printing";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

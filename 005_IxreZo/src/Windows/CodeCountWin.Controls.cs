@@ -47,6 +47,7 @@ public partial class CodeCountWin
 		oCCPBCancelAbort = new XPushButton10(this, ReportFunctions2.CodeCountWindow.CODECOUNTWIN_PBCANCELABORT, new Point(302, 76), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Code Count Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

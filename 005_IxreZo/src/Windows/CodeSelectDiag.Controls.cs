@@ -21,6 +21,7 @@ public partial class CodeSelectDiag
 		oCCPBCancel = new VO.PushButton(this, ReportFunctions2.CodeSelectDialog.CODESELECTDIAG_PBCANCEL, new Point(302, 44), new Dimension(110, 26), "Cancel");
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		Caption = "Code Select";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

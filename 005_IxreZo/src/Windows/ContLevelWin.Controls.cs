@@ -68,6 +68,7 @@ public partial class ContLevelWin
 			new __Array(new __Usual[] { oCCLocationRB, "L" })
 		}));
 		Caption = "Contribution Level Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -73,6 +73,7 @@ public partial class ContLocWin
 		oCCPBCancelAbort = new XPushButton(this, ReportFunctions2.ContributionLocationWindow.CONTLOCWIN_PBCANCELABORT, new Point(582, 108), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Contribution Location Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -171,6 +171,7 @@ public partial class ContSummaryWin
 			new __Array(new __Usual[] { oCCElectAll, "ALL" })
 		}));
 		Caption = "Contribution Summary Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

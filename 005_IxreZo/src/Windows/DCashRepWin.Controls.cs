@@ -113,6 +113,7 @@ public partial class DCashRepWin
 			new __Array(new __Usual[] { oCCItemRB, "C" })
 		}));
 		Caption = "Daily Cash Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

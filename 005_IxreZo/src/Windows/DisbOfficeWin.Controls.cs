@@ -65,6 +65,7 @@ public partial class DisbOfficeWin
 		oCCPBCancelAbort = new XPushButton(this, 130, new Point(582, 76), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Disbursements by Office Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -71,6 +71,7 @@ public partial class DonorLevelWin
 		oCCPBCancelAbort = new XPushButton(this, ReportFunctions2.ContYearDonorLevelWindow.DONORLEVELWIN_PBCANCELABORT, new Point(582, 76), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Donor Level Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -113,6 +113,7 @@ public partial class FileSearch
 		oDCTabControl.AppendTab(new __Symbol("TABSEARCH"), "Search", oTPTABSEARCH, 0);
 		oDCTabControl.AppendTab(new __Symbol("TABOUTPUT"), "Output", oTPTABOUTPUT, 0);
 		Caption = "File Search";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

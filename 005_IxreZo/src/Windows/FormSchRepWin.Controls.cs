@@ -64,6 +64,7 @@ public partial class FormSchRepWin
 			new __Array(new __Usual[] { oCCAuditRB, "A" })
 		}));
 		Caption = "Form Schedule Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -53,6 +53,7 @@ public partial class JointFedRepWin
 			new __Array(new __Usual[] { oCCSummaryRB, "S" })
 		}));
 		Caption = "Joint Federal Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -41,6 +41,7 @@ public partial class MaxLimitWin
 		oCCPBSelect = new PushButton(this, 116, new Point(582, 12), new Dimension(110, 26), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
 		Caption = "Maximum Limit Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -55,6 +55,7 @@ public partial class MergeCombWindow
 			new __Array(new __Usual[] { oCCRadioButton2, "2" })
 		}));
 		Caption = "Merge Combine";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -39,6 +39,7 @@ public partial class MergeDragDrop
 		oCCPBCancelAbort = new XPushButton(this, ReportFunctions2.MergeDragDrop2.MERGEDRAGDROP_PBCANCELABORT, new Point(582, 108), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Merge Drag and Drop";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

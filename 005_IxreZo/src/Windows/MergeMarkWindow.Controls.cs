@@ -86,6 +86,7 @@ public partial class MergeMarkWindow
 			new __Array(new __Usual[] { oCCDelimitedRB, "3" })
 		}));
 		Caption = "Merge Mark";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -118,6 +118,7 @@ public partial class MergeNewWindow
 			new __Array(new __Usual[] { oCCMailRB, "M" })
 		}));
 		Caption = "New Merge";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -55,6 +55,7 @@ public partial class MergeStatDiag
 		oDCCreatedFx = new XFixedText(this, 122, new Point(292, 38), new Dimension(200, 20), "Created");
 		oDCCreatedFx.HyperLabel = new HyperLabel(new __Symbol("CreatedFx"), "Created");
 		Caption = "Merge Status";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

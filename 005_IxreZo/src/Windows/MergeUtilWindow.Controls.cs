@@ -69,6 +69,7 @@ public partial class MergeUtilWindow
 			new __Array(new __Usual[] { oCCRecentRB, "R" })
 		}));
 		Caption = "Merge Utility";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -55,6 +55,7 @@ public partial class MergeWalkListWin
 		oCCPBCancelAbort = new XPushButton(this, 124, new Point(582, 44), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Merge Walk List";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -47,6 +47,7 @@ public partial class SnapshotWin
 		oCCPBCancelAbort = new XPushButton(this, 122, new Point(302, 108), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Accounts Snapshot Report";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -247,6 +247,7 @@ public partial class TabCont1
 		oDCMailDateFromFx.HyperLabel = new HyperLabel(new __Symbol("MailDateFromFx"), "Mail Date From");
 		oDCToFX = new FixedText(this, 218, new Point(1412, 492), new Dimension(200, 20), "To");
 		oDCToFX.HyperLabel = new HyperLabel(new __Symbol("ToFX"), "To");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -229,6 +229,7 @@ public partial class TabCont2
 		oDCLastDescFx.HyperLabel = new HyperLabel(new __Symbol("LastDescFx"), "Last Desc");
 		oDCLastCodeFx = new VO.FixedText(this, 209, new Point(1412, 246), new Dimension(200, 20), "Last Code");
 		oDCLastCodeFx.HyperLabel = new HyperLabel(new __Symbol("LastCodeFx"), "Last Code");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -209,6 +209,7 @@ public partial class TabExp1
 		oDCAExcludeFx.HyperLabel = new HyperLabel(new __Symbol("AExcludeFx"), "AExclude");
 		oDCAcctGB = new XGroupBox(this, 199, new Point(1132, 518), new Dimension(240, 20), "Acct");
 		oDCAcctGB.HyperLabel = new HyperLabel(new __Symbol("AcctGB"), "Acct");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -129,6 +129,7 @@ public partial class TabExp2
 		oDCFixedText5.HyperLabel = new HyperLabel(new __Symbol("FixedText5"), "Fixed Text 5");
 		oDCFixedText6 = new XFixedTextBold(this, 159, new Point(572, 480), new Dimension(200, 20), "Fixed Text 6");
 		oDCFixedText6.HyperLabel = new HyperLabel(new __Symbol("FixedText6"), "Fixed Text 6");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -25,6 +25,7 @@ public partial class TabGroup
 		oDCSkip3CBX.HyperLabel = new HyperLabel(new __Symbol("Skip3CBX"), "Skip 3");
 		oDCSkip4CBX = new XCheckBox(this, 107, new Point(12, 202), new Dimension(200, 20), "Skip 4");
 		oDCSkip4CBX.HyperLabel = new HyperLabel(new __Symbol("Skip4CBX"), "Skip 4");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

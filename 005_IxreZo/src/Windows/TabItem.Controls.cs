@@ -171,6 +171,7 @@ namespace IxreZo
 			oDCMailDateExcludeCBX.HyperLabel = new HyperLabel(new __Symbol("MailDateExcludeCBX"), "Mail Date Exclude");
 			oDCQuantityGB = new XGroupBox(this, 179, new Point(852, 520), new Dimension(240, 20), "Quantity");
 			oDCQuantityGB.HyperLabel = new HyperLabel(new __Symbol("QuantityGB"), "Quantity");
+			__PlainLayout();
 			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 		}
 	}

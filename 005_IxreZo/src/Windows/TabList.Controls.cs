@@ -51,6 +51,7 @@ public partial class TabList
 		oDCMailDateSkipCBX.HyperLabel = new HyperLabel(new __Symbol("MailDateSkipCBX"), "Mail Date Skip");
 		oDCMailDateExcludeCBX = new XCheckBox(this, 120, new Point(292, 12), new Dimension(200, 20), "Mail Date Exclude");
 		oDCMailDateExcludeCBX.HyperLabel = new HyperLabel(new __Symbol("MailDateExcludeCBX"), "Mail Date Exclude");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

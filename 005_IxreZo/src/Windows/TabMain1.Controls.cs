@@ -157,6 +157,7 @@ public partial class TabMain1
 		oDCMonth2Fx.HyperLabel = new HyperLabel(new __Symbol("Month2Fx"), "Month 2");
 		oDCDOBGB = new XGroupBox(this, 173, new Point(852, 444), new Dimension(240, 20), "DOB");
 		oDCDOBGB.HyperLabel = new HyperLabel(new __Symbol("DOBGB"), "DOB");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

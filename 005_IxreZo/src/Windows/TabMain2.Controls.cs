@@ -189,6 +189,7 @@ public partial class TabMain2
 		oDCPostDirFx.HyperLabel = new HyperLabel(new __Symbol("PostDirFx"), "Post Dir");
 		oDCStreetListFx = new XFixedText10(this, 189, new Point(1132, 324), new Dimension(200, 20), "Street List");
 		oDCStreetListFx.HyperLabel = new HyperLabel(new __Symbol("StreetListFx"), "Street List");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

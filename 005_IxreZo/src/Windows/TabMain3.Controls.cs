@@ -223,6 +223,7 @@ public partial class TabMain3
 		oDCUdef5Fx.HyperLabel = new HyperLabel(new __Symbol("Udef5Fx"), "Udef 5");
 		oDCTo5Fx = new VO.FixedText(this, 206, new Point(1412, 258), new Dimension(200, 20), "To 5");
 		oDCTo5Fx.HyperLabel = new HyperLabel(new __Symbol("To5Fx"), "To 5");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

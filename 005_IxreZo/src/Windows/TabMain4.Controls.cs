@@ -241,6 +241,7 @@ public partial class TabMain4
 		oDCPMatchedFx.HyperLabel = new HyperLabel(new __Symbol("PMatchedFx"), "PMatched");
 		oDCPollQGB = new XGroupBox(this, 215, new Point(1412, 404), new Dimension(240, 20), "Poll Q");
 		oDCPollQGB.HyperLabel = new HyperLabel(new __Symbol("PollQGB"), "Poll Q");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -193,6 +193,7 @@ public partial class TabOutput
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
 		oCCPBMapSelect = new XPushButton(this, 194, new Point(1422, 76), new Dimension(110, 26), "Map Select");
 		oCCPBMapSelect.HyperLabel = new HyperLabel(new __Symbol("PBMapSelect"), "Map Select");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

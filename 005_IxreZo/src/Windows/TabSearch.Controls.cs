@@ -143,6 +143,7 @@ namespace IxreZo
 			oCCPBOK.HyperLabel = new HyperLabel(new __Symbol("PBOK"), "OK");
 			oCCPBCancelSave = new VO.PushButton(this, 170, new Point(1142, 140), new Dimension(110, 26), "Cancel Save");
 			oCCPBCancelSave.HyperLabel = new HyperLabel(new __Symbol("PBCancelSave"), "Cancel Save");
+			__PlainLayout();
 			PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 		}
 	}

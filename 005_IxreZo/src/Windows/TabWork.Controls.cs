@@ -177,6 +177,7 @@ public partial class TabWork
 		oDCMailDateToFx.HyperLabel = new HyperLabel(new __Symbol("MailDateToFx"), "Mail Date To");
 		oDCMailDateGB = new XGroupBox(this, 183, new Point(1132, 90), new Dimension(240, 20), "Mail Date");
 		oDCMailDateGB.HyperLabel = new HyperLabel(new __Symbol("MailDateGB"), "Mail Date");
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 1 ? args[1] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -29,6 +29,7 @@ public partial class TempCountWin
 		oCCPBCancelAbort = new XPushButton(this, ReportFunctions2.TempCountWindow.TEMPCOUNTWIN_PBCANCELABORT, new Point(302, 108), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Temp Count";
+		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -78,6 +78,7 @@ public class FECForm1Win : FECDataWindow
         oCCPBUpload = MakeButton(Ids.FECFORM1WIN_PBUPLOAD, "PBUpload", "Upload", 6);
         Caption = "FEC Form 1";
         Size = new Dimension(720, 600);
+        __PlainLayout();
         PostInit(args);
     }
 

@@ -96,6 +96,7 @@ public partial class AKRepWindow
             new __Array(new __Usual[] { oCCDay7RB, "7D" }),
             new __Array(new __Usual[] { oCCDay105RB, "105D" }),
             new __Array(new __Usual[] { oCCYearEndRB, "YE" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -56,6 +56,7 @@ public partial class CalF460Win
         oCCPBSave.HyperLabel = new HyperLabel(new __Symbol("PBSave"), "Save");
         Caption = "California Form 460";
         Size = new Dimension(720, 832);
+        __PlainLayout();
         PostInit(args);
     }
 }

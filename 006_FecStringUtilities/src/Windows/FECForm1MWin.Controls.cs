@@ -38,6 +38,7 @@ public partial class FECForm1MWin
         oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload");
         Caption = "FEC Form 1M";
         Size = new Dimension(720, 656);
+        __PlainLayout();
         PostInit(args);
     }
 }

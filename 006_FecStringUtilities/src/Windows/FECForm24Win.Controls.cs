@@ -72,6 +72,7 @@ public partial class FECForm24Win
         oDCRptTypeRBG.FillUsing(new __Array(new __Usual[] {
             new __Array(new __Usual[] { Form24Radio, "24" }),
             new __Array(new __Usual[] { Form48Radio, "48" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -38,6 +38,7 @@ public partial class FECForm2Win
         oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload");
         Caption = "FEC Form 2";
         Size = new Dimension(720, 656);
+        __PlainLayout();
         PostInit(args);
     }
 }

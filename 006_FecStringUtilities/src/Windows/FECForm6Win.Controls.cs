@@ -72,6 +72,7 @@ public partial class FECForm6Win
         oCCPBValidate.HyperLabel = new HyperLabel(new __Symbol("PBValidate"), "Validate");
         Caption = "FEC Form 6";
         Size = new Dimension(700, 642);
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -42,6 +42,7 @@ public partial class FECForm99Win
         oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload");
         Caption = "FEC Form 99";
         Size = new Dimension(700, 356);
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -36,6 +36,7 @@ public partial class FECPrgWindow
         oCCPBFECUpload.HyperLabel = new HyperLabel(new __Symbol("PBFECUpload"), "FECUpload");
         Caption = "FECPrg Window";
         Size = new Dimension(700, 304);
+        __PlainLayout();
         PostInit(args);
     }
 }

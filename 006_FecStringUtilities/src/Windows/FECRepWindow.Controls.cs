@@ -50,6 +50,7 @@ public partial class FECRepWindow
         oCCPBUpload.HyperLabel = new HyperLabel(new __Symbol("PBUpload"), "Upload");
         Caption = "FEC Report";
         Size = new Dimension(720, 760);
+        __PlainLayout();
         PostInit(args);
     }
 }

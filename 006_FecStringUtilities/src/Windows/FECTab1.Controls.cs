@@ -156,6 +156,7 @@ public partial class FECTab1
             new __Array(new __Usual[] { oCCPostRunoffRB, "30R" }),
             new __Array(new __Usual[] { oCCPostSpecialRB, "30S" }),
             new __Array(new __Usual[] { oCCPostConvRB, "30D" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

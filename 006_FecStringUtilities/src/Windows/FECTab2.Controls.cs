@@ -63,6 +63,7 @@ public partial class FECTab2
         oDCNationalRBG.FillUsing(new __Array(new __Usual[] {
             new __Array(new __Usual[] { oCCPresidentialRB, "P" }),
             new __Array(new __Usual[] { oCCOtherRB, "O" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

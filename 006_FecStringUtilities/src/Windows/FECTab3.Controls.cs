@@ -29,6 +29,7 @@ public partial class FECTab3
             new __Array(new __Usual[] { oCCRadioButton2, "2" }),
             new __Array(new __Usual[] { oCCRadioButton3, "3" }),
             new __Array(new __Usual[] { oCCRadioButton4, "4" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

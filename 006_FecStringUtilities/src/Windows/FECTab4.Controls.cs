@@ -137,6 +137,7 @@ public partial class FECTab4
         oDCFxLine7c.HyperLabel = new HyperLabel(new __Symbol("FxLine7c"), "");
         oCCPBRecalc = new XPushButton(this, 562, new Point(10, 488), new Dimension(100, 26), "Recalc");
         oCCPBRecalc.HyperLabel = new HyperLabel(new __Symbol("PBRecalc"), "Recalc");
+        __PlainLayout();
         PostInit(args);
     }
 }

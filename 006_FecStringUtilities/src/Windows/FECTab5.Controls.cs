@@ -13,6 +13,7 @@ public partial class FECTab5
         ParentWD = args != null && args.Length > 0 ? args[0] : __Usual._NIL;
         oDCMiscTextMLE = new XMultiLineEdit(this, 500, new Point(10, 10), new Dimension(220, 22));
         oDCMiscTextMLE.HyperLabel = new HyperLabel(new __Symbol("MiscTextMLE"), "Misc Text MLE");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -97,6 +97,7 @@ public partial class FLRepWindow
             new __Array(new __Usual[] { oCCPrimB2RB, "S3" }),
             new __Array(new __Usual[] { oCCGeneral1RB, "G2" }),
             new __Array(new __Usual[] { oCCGeneral2RB, "G3" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

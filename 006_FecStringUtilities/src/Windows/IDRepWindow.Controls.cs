@@ -84,6 +84,7 @@ public partial class IDRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Idaho Report";
         Size = new Dimension(500, 610);
+        __PlainLayout();
         PostInit(args);
     }
 }

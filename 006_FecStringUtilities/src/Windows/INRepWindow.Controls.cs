@@ -161,6 +161,7 @@ public partial class INRepWindow
             new __Array(new __Usual[] { oCCFinalRB, "F" }),
             new __Array(new __Usual[] { oCCOutgoingRB, "O" }),
             new __Array(new __Usual[] { oCCOtherRB, "X" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

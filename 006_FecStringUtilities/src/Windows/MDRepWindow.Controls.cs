@@ -111,6 +111,7 @@ public partial class MDRepWindow
             new __Array(new __Usual[] { oCCPreGeneralRB, "3" }),
             new __Array(new __Usual[] { oCCPostGeneralRB, "4" }),
             new __Array(new __Usual[] { oCCAnnualRB, "7" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -72,6 +72,7 @@ public partial class MSRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Mississippi Disclosure Report";
         Size = new Dimension(500, 610);
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -90,6 +90,7 @@ public partial class NDRepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "North Dakota Report";
         Size = new Dimension(730, 610);
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -104,6 +104,7 @@ public partial class NERepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "Nebraska Report";
         Size = new Dimension(730, 610);
+        __PlainLayout();
         PostInit(args);
     }
 }

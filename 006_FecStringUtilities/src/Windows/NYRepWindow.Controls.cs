@@ -128,6 +128,7 @@ public partial class NYRepWindow
             new __Array(new __Usual[] { oCCJan15RB, "J" }),
             new __Array(new __Usual[] { oCCJul15RB, "K" }),
             new __Array(new __Usual[] { oCCOffRB, "L" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

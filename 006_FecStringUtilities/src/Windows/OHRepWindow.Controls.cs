@@ -85,6 +85,7 @@ public partial class OHRepWindow
         Caption = "Ohio Report";
         Size = new Dimension(500, 610);
         oDCRptTypeCMB.FillUsing(FillElects());
+        __PlainLayout();
         PostInit(args);
     }
 }

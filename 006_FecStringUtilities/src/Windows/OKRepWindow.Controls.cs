@@ -40,6 +40,7 @@ public partial class OKRepWindow
         oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
         Caption = "Oklahoma Report";
         Size = new Dimension(270, 454);
+        __PlainLayout();
         PostInit(args);
     }
 }

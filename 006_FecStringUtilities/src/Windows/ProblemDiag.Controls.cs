@@ -24,6 +24,7 @@ public partial class ProblemDiag
         OkButton.HyperLabel = new HyperLabel(new __Symbol("PBOK"), "OK");
         Caption = "Problem";
         Size = new Dimension(270, 272);
+        __PlainLayout();
         PostInit(args);
     }
 }

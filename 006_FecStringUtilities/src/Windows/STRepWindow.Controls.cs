@@ -158,6 +158,7 @@ public partial class STRepWindow
             new __Array(new __Usual[] { oCCNStyle4RB, "4" }),
             new __Array(new __Usual[] { oCCNStyle5RB, "5" }),
             new __Array(new __Usual[] { oCCNStyle6RB, "6" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -97,6 +97,7 @@ public partial class TNRepWindow
             new __Array(new __Usual[] { oCCMidYearRB, "M" }),
             new __Array(new __Usual[] { oCCYearEndRB, "Y" }),
             new __Array(new __Usual[] { oCCRunoffRB, "R" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -67,6 +67,7 @@ public partial class Tab1M
         oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
             new __Array(new __Usual[] { oCCPartyRB, "X" }),
             new __Array(new __Usual[] { oCCOtherRB, "N" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -25,6 +25,7 @@ public partial class Tab2Affil
         oCCPBLineDelete.HyperLabel = new HyperLabel(new __Symbol("PBLineDelete"), "Line Delete");
         oCCPBLINEDONE = new XPushButton(this, 506, new Point(120, 150), new Dimension(100, 26), "LINEDONE");
         oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "LINEDONE");
+        __PlainLayout();
         PostInit(args);
     }
 }

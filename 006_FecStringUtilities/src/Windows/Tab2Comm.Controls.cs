@@ -43,6 +43,7 @@ public partial class Tab2Comm
         oDCID1Fx.HyperLabel = new HyperLabel(new __Symbol("ID1Fx"), "ID1");
         oDCID2Fx = new FixedText(this, 515, new Point(10, 400), new Dimension(220, 20), "ID2");
         oDCID2Fx.HyperLabel = new HyperLabel(new __Symbol("ID2Fx"), "ID2");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -91,6 +91,7 @@ public partial class Tab2Name
         oDCSequenceFx.HyperLabel = new HyperLabel(new __Symbol("SequenceFx"), "Sequence");
         oDCOriginalFx = new XFixedText(this, 539, new Point(470, 88), new Dimension(220, 20), "Original");
         oDCOriginalFx.HyperLabel = new HyperLabel(new __Symbol("OriginalFx"), "Original");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -24,6 +24,7 @@ public partial class TabAffil
         oDCFixedText2.HyperLabel = new HyperLabel(new __Symbol("FixedText2"), "Fixed Text2");
         oDCFECIDFx = new XFixedText(this, 506, new Point(10, 166), new Dimension(220, 20), "FECID");
         oDCFECIDFx.HyperLabel = new HyperLabel(new __Symbol("FECIDFx"), "FECID");
+        __PlainLayout();
         PostInit(args);
     }
 }

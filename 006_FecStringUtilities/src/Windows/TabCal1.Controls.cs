@@ -70,6 +70,7 @@ public partial class TabCal1
             new __Array(new __Usual[] { oCCBalPrimaryRB, "P" }),
             new __Array(new __Usual[] { oCCBalControlRB, "C" }),
             new __Array(new __Usual[] { oCCBalSponsorRB, "S" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

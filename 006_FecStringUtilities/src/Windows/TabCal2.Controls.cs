@@ -41,6 +41,7 @@ public partial class TabCal2
             new __Array(new __Usual[] { oCCQuarterlyRB, "QT" }),
             new __Array(new __Usual[] { oCCOddYearRB, "QS" }),
             new __Array(new __Usual[] { oCCSupplementRB, "SE" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -59,6 +59,7 @@ public partial class TabCal3
         oDCFxPhone2.HyperLabel = new HyperLabel(new __Symbol("FxPhone2"), "");
         oDCPhone2Fx = new FixedText(this, AlvaFen.CalDialogControlIds.TABCAL3_PHONE2FX, new Point(240, 140), new Dimension(220, 20), "Phone2");
         oDCPhone2Fx.HyperLabel = new HyperLabel(new __Symbol("Phone2Fx"), "Phone2");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -53,6 +53,7 @@ public partial class TabCal4
         ExampleLabel8.HyperLabel = new HyperLabel(new __Symbol("ExampleLabel8"), "Example Label8");
         ExampleLabel6 = new FixedText(this, 507, new Point(240, 62), new Dimension(220, 20), "Example Label6");
         ExampleLabel6.HyperLabel = new HyperLabel(new __Symbol("ExampleLabel6"), "Example Label6");
+        __PlainLayout();
         PostInit(args);
     }
 }

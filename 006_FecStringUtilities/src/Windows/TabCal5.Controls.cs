@@ -79,6 +79,7 @@ public partial class TabCal5
         oDCTreas1Fx.HyperLabel = new HyperLabel(new __Symbol("Treas1Fx"), "Treas1");
         oDCTreas2Fx = new XFixedText(this, AlvaFen.CalDialogControlIds.TABCAL5_TREAS2FX, new Point(240, 400), new Dimension(220, 20), "Treas2");
         oDCTreas2Fx.HyperLabel = new HyperLabel(new __Symbol("Treas2Fx"), "Treas2");
+        __PlainLayout();
         PostInit(args);
     }
 }

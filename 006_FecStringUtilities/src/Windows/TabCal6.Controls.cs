@@ -63,6 +63,7 @@ public partial class TabCal6
         oDCSupportRBG.FillUsing(new __Array(new __Usual[] {
             new __Array(new __Usual[] { oCCSupportRB, "S" }),
             new __Array(new __Usual[] { oCCOpposeRB, "O" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

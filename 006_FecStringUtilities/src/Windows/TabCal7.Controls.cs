@@ -70,6 +70,7 @@ public partial class TabCal7
         oDCSupport4RBG.FillUsing(new __Array(new __Usual[] {
             new __Array(new __Usual[] { oCCSupport4RB, "S" }),
             new __Array(new __Usual[] { oCCOppose4RB, "O" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -61,6 +61,7 @@ public partial class TabForm1
         oDCOriginalFx.HyperLabel = new HyperLabel(new __Symbol("OriginalFx"), "Original");
         oDCAmendedGB = new VO.GroupBox(this, AlvaFen.FecForm1ControlIds.TABFORM1_AMENDEDGB, new Point(240, 166), new Dimension(220, 20), "Amended");
         oDCAmendedGB.HyperLabel = new HyperLabel(new __Symbol("AmendedGB"), "Amended");
+        __PlainLayout();
         PostInit(args);
     }
 }

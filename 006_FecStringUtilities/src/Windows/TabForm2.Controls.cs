@@ -94,6 +94,7 @@ public partial class TabForm2
             new __Array(new __Usual[] { oCCNationalRB, "NAT" }),
             new __Array(new __Usual[] { oCCStateRB, "STA" }),
             new __Array(new __Usual[] { oCCSubordinateRB, "SUB" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -63,6 +63,7 @@ public partial class TabForm3
         oDCNameFx.HyperLabel = new HyperLabel(new __Symbol("NameFx"), "Name");
         oDCFECIDFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM3_FECIDFX, new Point(240, 192), new Dimension(220, 20), "FECID");
         oDCFECIDFx.HyperLabel = new HyperLabel(new __Symbol("FECIDFx"), "FECID");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -29,6 +29,7 @@ public partial class TabForm4
         oCCPBLineDelete.HyperLabel = new HyperLabel(new __Symbol("PBLineDelete"), "Line Delete");
         oCCPBLINEDONE = new XPushButton10(this, AlvaFen.FecForm1ControlIds.TABFORM4_PBLINEDONE, new Point(120, 202), new Dimension(100, 26), "LINEDONE");
         oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "LINEDONE");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -91,6 +91,7 @@ public partial class TabForm5
         oDCCustodianGB.HyperLabel = new HyperLabel(new __Symbol("CustodianGB"), "Custodian");
         oDCAgentGB = new VO.GroupBox(this, AlvaFen.FecForm1ControlIds.TABFORM5_AGENTGB, new Point(470, 88), new Dimension(220, 20), "Agent");
         oDCAgentGB.HyperLabel = new HyperLabel(new __Symbol("AgentGB"), "Agent");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -91,6 +91,7 @@ public partial class TabForm6
         oDCTreasurerGB.HyperLabel = new HyperLabel(new __Symbol("TreasurerGB"), "Treasurer");
         oDCATreasGB = new XGroupBox(this, AlvaFen.FecForm1ControlIds.TABFORM6_ATREASGB, new Point(470, 88), new Dimension(220, 20), "ATreas");
         oDCATreasGB.HyperLabel = new HyperLabel(new __Symbol("ATreasGB"), "ATreas");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -145,6 +145,7 @@ public partial class TabQual
         oDCLastFx.HyperLabel = new HyperLabel(new __Symbol("LastFx"), "Last");
         oDCSuffixFx = new FixedText(this, 566, new Point(700, 322), new Dimension(220, 20), "Suffix");
         oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix");
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -112,6 +112,7 @@ public partial class TxRepWindow
             new __Array(new __Usual[] { oCCDay50RB, "E50" }),
             new __Array(new __Usual[] { oCCDay30RB, "E30" }),
             new __Array(new __Usual[] { oCCDay8RB, "E8" }) }));
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -104,6 +104,7 @@ public partial class VARepWindow
         oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
         Caption = "VARep Window";
         Size = new Dimension(730, 610);
+        __PlainLayout();
         PostInit(args);
     }
 }

@@ -61,6 +61,7 @@ public partial class AbsEarlyWindow
 		oDCEarlyGB = new VO.GroupBox(this, 130, new Point(280, 178), new Dimension(250, 20), "Early");
 		Caption = "Abs Early Window";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -74,6 +74,7 @@ public partial class AbsenteeImport
 		oDCRoutineFx = new FixedText(this, 135, new Point(280, 274), new Dimension(250, 20), "Routine:");
 		Caption = "Absentee Import";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -38,6 +38,7 @@ public partial class AccCheckWindow
 		oDCFixedText15 = new FixedText(this, WindowCommands.AccountCheckWindowIds.ACCCHECKWINDOW_FIXEDTEXT15, new Point(10, 442), new Dimension(250, 20), "Fixed15");
 		Caption = "Acc Check Window";
 		Size = new Dimension(420, 512);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -43,6 +43,7 @@ public partial class AddrSepWindow
 		oDCTypeFx = new XFixedText(this, 124, new Point(280, 58), new Dimension(250, 20), "Type:");
 		Caption = "Addr Sep Window";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

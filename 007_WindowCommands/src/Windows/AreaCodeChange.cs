@@ -33,6 +33,7 @@ public partial class AreaCodeChange
 		oDCbGridBrowse = new solreTor.bBrowser.bBrowser(this, 110, new Point(280, 10), new Dimension(520, 236));
 		Caption = "Area Code Change";
 		Size = new Dimension(960, 296);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -35,6 +35,7 @@ public partial class AutoScrubWin
 		oDCFxInfo = new XFixedText(this, 116, new Point(10, 346), new Dimension(250, 20), "");
 		Caption = "Auto Scrub Win";
 		Size = new Dimension(420, 416);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

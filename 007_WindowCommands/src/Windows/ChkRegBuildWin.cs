@@ -39,6 +39,7 @@ public partial class ChkRegBuildWin
 		oDCCheckedFx = new XFixedText(this, 116, new Point(10, 346), new Dimension(250, 20), "Checked:");
 		Caption = "Chk Reg Build Win";
 		Size = new Dimension(420, 416);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

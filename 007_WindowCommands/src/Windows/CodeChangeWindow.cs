@@ -40,6 +40,7 @@ public partial class CodeChangeWindow
 		oDCChangeToFx = new VO.FixedText(this, 116, new Point(10, 346), new Dimension(250, 20), "Change To:");
 		Caption = "Code Change Window";
 		Size = new Dimension(420, 416);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

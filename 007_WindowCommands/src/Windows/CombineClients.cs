@@ -42,6 +42,7 @@ public partial class CombineClients
 		oDCTabControl1.AppendTab(new __Symbol("TABCOMB3"), "Tab Comb3", oTPTABCOMB3, 0);
 		Caption = "Combine Clients";
 		Size = new Dimension(1130, 834);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -46,6 +46,7 @@ public partial class DataFileFixWindow
 		oDCDupCodeCBX.HyperLabel = new HyperLabel(new __Symbol("DupCodeCBX"), "Dup Code");
 		Caption = "Data File Fix Window";
 		Size = new Dimension(420, 512);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -22,6 +22,7 @@ public partial class DataFileReorWindow
 		oDCFxInfo = new XFixedText(this, 104, new Point(10, 58), new Dimension(250, 20), "");
 		Caption = "Data File Reor Window";
 		Size = new Dimension(420, 150);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -86,6 +86,7 @@ public partial class DefaultCatWindow
 		oDCCalculationRBG.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { oCCRadioButton1, "A" }), new __Array(new __Usual[] { oCCRadioButton2, "B" }) }));
 		Caption = "Default Cat Window";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -46,6 +46,7 @@ public partial class DefaultGLWindow
 		oDCFxRChange = new XFixedText(this, 121, new Point(10, 442), new Dimension(250, 20), "");
 		Caption = "Default GL Window";
 		Size = new Dimension(420, 512);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -83,6 +83,7 @@ public partial class DupCheckWindow
 		oDCFxInfo = new XFixedText10(this, WindowCommands.DupCheckWindowIds.DUPCHECKWINDOW_FXINFO, new Point(550, 82), new Dimension(250, 20), "");
 		Caption = "Dup Check Window";
 		Size = new Dimension(960, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

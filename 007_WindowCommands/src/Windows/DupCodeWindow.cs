@@ -38,6 +38,7 @@ public partial class DupCodeWindow
 		oDCRemovedFx = new XFixedText10(this, 116, new Point(10, 322), new Dimension(250, 20), "Removed:");
 		Caption = "Dup Code Window";
 		Size = new Dimension(420, 392);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -27,6 +27,7 @@ public partial class DupEMailWindow
 		oDCFxHelp = new XFixedText(this, WindowCommands.DupEmailWindowIds.DUPEMAILWINDOW_FXHELP, new Point(10, 130), new Dimension(250, 20), "");
 		Caption = "Dup E Mail Window";
 		Size = new Dimension(420, 200);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

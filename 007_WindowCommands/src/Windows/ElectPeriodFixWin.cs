@@ -64,6 +64,7 @@ public partial class ElectPeriodFixWin
 		DisbLabelText = new XFixedText10(this, WindowCommands.ElectPeriodFixWindowIds.ELECTPERIODFIXWIN_FXDISB, new Point(280, 226), new Dimension(250, 20), "Disb Label:");
 		Caption = "Elect Period Fix Win";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -31,6 +31,7 @@ public partial class ErrorWindow
 		oDCErrorMLE.HyperLabel = new HyperLabel(new __Symbol("ErrorMLE"), "Error");
 		Caption = "Error Window";
 		Size = new Dimension(420, 224);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

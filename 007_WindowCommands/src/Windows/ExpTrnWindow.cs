@@ -81,6 +81,7 @@ public partial class ExpTrnWindow
 		oDCAllCmteCBX.HyperLabel = new HyperLabel(new __Symbol("AllCmteCBX"), "All Cmte");
 		Caption = "Exp Trn Window";
 		Size = new Dimension(960, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

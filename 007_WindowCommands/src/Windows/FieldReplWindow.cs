@@ -42,6 +42,7 @@ public partial class FieldReplWindow
 		oDCFxTotal = new XFixedText(this, 117, new Point(10, 346), new Dimension(250, 20), "");
 		Caption = "Field Repl Window";
 		Size = new Dimension(420, 416);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

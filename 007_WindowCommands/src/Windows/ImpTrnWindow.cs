@@ -128,6 +128,7 @@ public partial class ImpTrnWindow
 		oDCClientFx = new XFixedText(this, WindowCommands.ImportWindowIds.IMPTRNWINDOW_CLIENTFX, new Point(1360, 130), new Dimension(250, 20), "Client:");
 		Caption = "Imp Trn Window";
 		Size = new Dimension(1770, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

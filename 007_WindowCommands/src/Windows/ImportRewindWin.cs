@@ -48,6 +48,7 @@ public partial class ImportRewindWin
 		oDCMasterFx = new XFixedText(this, 129, new Point(820, 130), new Dimension(250, 20), "Master:");
 		Caption = "Import Rewind Win";
 		Size = new Dimension(1230, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -30,6 +30,7 @@ public partial class KSH2SQLWin
 		oDCFolderFx = new FixedText(this, 110, new Point(10, 178), new Dimension(250, 20), "Folder:");
 		Caption = "KSH2 SQL Win";
 		Size = new Dimension(420, 248);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

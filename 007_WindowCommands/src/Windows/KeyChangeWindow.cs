@@ -55,6 +55,7 @@ public partial class KeyChangeWindow
 		oDCPrintBar = new XProgressBar(this, 126, new Point(280, 106), new Dimension(250, 20));
 		Caption = "Key Change Window";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

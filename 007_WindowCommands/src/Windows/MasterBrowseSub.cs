@@ -15,6 +15,7 @@ public partial class MasterBrowseSub
 
 		Caption = "Master Browse Sub";
 		Size = new Dimension(300, 150);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -16,6 +16,7 @@ public partial class MasterBrowseWin
 		oDCMasterView = new DataListView(this, 100, new Point(10, 10), new Dimension(520, 236));
 		Caption = "Master Browse Win";
 		Size = new Dimension(560, 296);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

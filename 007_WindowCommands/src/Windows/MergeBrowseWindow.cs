@@ -22,6 +22,7 @@ public partial class MergeBrowseWindow
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		Caption = "Merge Browse Window";
 		Size = new Dimension(960, 296);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -104,6 +104,7 @@ public partial class MergeFrom
 		oDCTabControl1.AppendTab(new __Symbol("TABSTRUCT"), "Tab Struct", oTPTABSTRUCT, 0);
 		Caption = "Merge From";
 		Size = new Dimension(1540, 1074);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -47,6 +47,7 @@ public partial class PostalImport
 		oDCVendorFx = new XFixedText(this, 126, new Point(280, 58), new Dimension(250, 20), "Vendor:");
 		Caption = "Postal Import";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

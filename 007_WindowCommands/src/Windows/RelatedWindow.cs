@@ -29,6 +29,7 @@ public partial class RelatedWindow
 		oDCPrintBar = new XProgressBar(this, 110, new Point(10, 178), new Dimension(250, 20));
 		Caption = "Related Window";
 		Size = new Dimension(420, 248);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -41,6 +41,7 @@ public partial class RemUncodedWin
 		oDCFxDeleted = new XFixedText(this, 117, new Point(10, 346), new Dimension(250, 20), "");
 		Caption = "Rem Uncoded Win";
 		Size = new Dimension(420, 416);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

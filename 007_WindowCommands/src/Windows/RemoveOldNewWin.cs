@@ -21,6 +21,7 @@ public partial class RemoveOldNewWin
 		HelpText = new XFixedText(this, 103, new Point(10, 34), new Dimension(250, 20), "");
 		Caption = "Remove Old New Win";
 		Size = new Dimension(420, 150);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

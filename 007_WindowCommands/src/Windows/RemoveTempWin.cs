@@ -21,6 +21,7 @@ public partial class RemoveTempWin
 		oDCFxHelp = new XFixedText(this, WindowCommands.RemoveTempWindowIds.REMOVETEMPWIN_FXHELP, new Point(10, 34), new Dimension(250, 20), "");
 		Caption = "Remove Temp Win";
 		Size = new Dimension(420, 150);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

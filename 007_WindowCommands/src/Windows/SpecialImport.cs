@@ -60,6 +60,7 @@ public partial class SpecialImport
 		oDCCode2Fx = new XFixedText(this, WindowCommands.SpecialImportIds.SPECIALIMPORT_CODE2FX, new Point(280, 130), new Dimension(250, 20), "Code2");
 		Caption = "Special Import";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

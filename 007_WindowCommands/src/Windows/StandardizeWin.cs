@@ -32,6 +32,7 @@ public partial class StandardizeWin
 		Master2FixedLabel = new XFixedText(this, 113, new Point(10, 322), new Dimension(250, 20), "Master2 Fixed:");
 		Caption = "Standardize Win";
 		Size = new Dimension(420, 392);
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

@@ -101,6 +101,7 @@ public partial class TabComb1
 		oDCFxLookup = new XFixedText(this, WindowCommands.CombineClientsControlIds.TABCOMB1_FXLOOKUP, new Point(550, 82), new Dimension(250, 20), "");
 		oDCLookupFx = new XFixedText10(this, WindowCommands.CombineClientsControlIds.TABCOMB1_LOOKUPFX, new Point(550, 106), new Dimension(250, 20), "Lookup:");
 		oDCEmployerFx = new XFixedText10(this, WindowCommands.CombineClientsControlIds.TABCOMB1_EMPLOYERFX, new Point(550, 130), new Dimension(250, 20), "Employer:");
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

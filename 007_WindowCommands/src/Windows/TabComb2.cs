@@ -61,6 +61,7 @@ public partial class TabComb2
 		oDCFxRelName = new XFixedText(this, WindowCommands.CombineClientsControlIds.TABCOMB2_FXRELNAME, new Point(280, 130), new Dimension(250, 20), "");
 		oDCRelatedSLE = new XNumberSLE(this, WindowCommands.CombineClientsControlIds.TABCOMB2_RELATEDSLE, new Point(280, 154), new Dimension(250, 20));
 		oDCRelatedSLE.HyperLabel = new HyperLabel(new __Symbol("RelatedSLE"), "Related");
+		__PlainLayout();
 		PostInit(oWindow, __Usual._NIL);
 	}
 }

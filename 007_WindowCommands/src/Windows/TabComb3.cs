@@ -85,6 +85,7 @@ public partial class TabComb3
 		oDCFxCarrier = new XFixedText(this, WindowCommands.CombineClientsControlIds.TABCOMB3_FXCARRIER, new Point(280, 466), new Dimension(250, 20), "");
 		oDCFaxDescFx2 = new XFixedText10(this, WindowCommands.CombineClientsControlIds.TABCOMB3_FAXDESCFX2, new Point(550, 10), new Dimension(250, 20), "Fax Desc2");
 		oDCFaxDescFx1 = new XFixedText10(this, WindowCommands.CombineClientsControlIds.TABCOMB3_FAXDESCFX1, new Point(550, 34), new Dimension(250, 20), "Fax Desc1");
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -36,6 +36,7 @@ public partial class TabEarmark
 		oDCFxMemos = new XFixedText10(this, 114, new Point(820, 226), new Dimension(250, 20), "");
 		oCCFileSLE = new TabFileSLE(this, 115, new Point(10, 250), new Dimension(250, 20));
 		oCCFileSLE.HyperLabel = new HyperLabel(new __Symbol("FileSLE"), "File");
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -31,6 +31,7 @@ public partial class TabExpense
 		oDCVendorGB = new GroupBox(this, 108, new Point(10, 202), new Dimension(250, 20), "Vendor");
 		oDCAggregationFx = new XFixedTextBold(this, 109, new Point(10, 226), new Dimension(250, 20), "Aggregation:");
 		oDCFxAggregate = new XFixedText(this, 110, new Point(10, 250), new Dimension(250, 20), "");
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -57,6 +57,7 @@ public partial class TabParams
 		oDCDateFx = new XFixedText(this, 122, new Point(10, 394), new Dimension(250, 20), "Date:");
 		oDCFormFx = new XFixedText(this, 123, new Point(10, 418), new Dimension(250, 20), "Form:");
 		oDCContribRBG.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { oCCRadioButton1, "PC" }), new __Array(new __Usual[] { oCCRadioButton2, "OT" }) }));
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

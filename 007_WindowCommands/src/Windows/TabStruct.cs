@@ -16,6 +16,7 @@ public partial class TabStruct
 		oDCbImportFields = new solreTor.bBrowser.bBrowser(this, 100, new Point(10, 10), new Dimension(520, 236));
 		oDCbFilpac = new solreTor.bBrowser.bBrowser(this, 101, new Point(550, 10), new Dimension(520, 236));
 		oDCFxImportName = new XFixedText(this, 102, new Point(1090, 10), new Dimension(250, 20), "");
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

@@ -30,6 +30,7 @@ public partial class UniqueIDWindow
 		oDCFxFixed = new XFixedText(this, 111, new Point(10, 202), new Dimension(250, 20), "");
 		Caption = "Unique ID Window";
 		Size = new Dimension(420, 272);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

@@ -65,6 +65,7 @@ public partial class VoterFileImport
 		oDCPrintBar = new XProgressBar(this, 117, new Point(10, 370), new Dimension(250, 20));
 		Caption = "Voter File Import";
 		Size = new Dimension(420, 440);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL, __Usual._NIL);
 	}
 }

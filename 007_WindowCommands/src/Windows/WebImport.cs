@@ -62,6 +62,7 @@ public partial class WebImport
 		oDCFxUpdated = new XFixedText(this, 131, new Point(280, 202), new Dimension(250, 20), "");
 		Caption = "Web Import";
 		Size = new Dimension(690, 536);
+		__PlainLayout();
 		PostInit(oWindow, iCtlID, __Usual._NIL);
 	}
 }

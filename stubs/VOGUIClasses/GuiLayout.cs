@@ -1,0 +1,172 @@
+// Stand-in for VOGUIClasses: the plain layout. A window given here a constructor of its own (there
+// is no resource file) makes its controls at plain places and then calls __PlainLayout(); its first
+// Show lays them out once: in the order made, top to bottom in columns no taller than the main
+// window's client area, each edit with its HyperLabel's caption on a label beside it, push buttons
+// in a column aside. A control the window's own code has since put on or beside another (a
+// description beside its code, a field in another's place) goes with that one. A tab control is
+// made to hold its largest page, each page laid out the same way. The window then opens at the size
+// that holds its controls, where that fits in the main window, and scrolls beyond that.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using XSharp;
+using static XSharp.RT.Functions;
+using SD = System.Drawing;
+using WF = System.Windows.Forms;
+
+namespace VO
+{
+    public partial class Window
+    {
+        private Dictionary<Control, SD.Point> aPlainPlaces;
+        private bool lLaidOut;
+        private bool lSizeSet;
+
+        /// <summary>Called by a constructor that put the window's controls at plain places: the first Show lays them out.</summary>
+        public void __PlainLayout()
+        {
+            aPlainPlaces = aControls.ToDictionary(c => c, c => c.WinFormsControl.Location);
+            lSizeSet = false;
+        }
+
+        /// <summary>The client area the window may take: the main window's MDI area for a window in it, else the main window's size (the screen's without one).</summary>
+        private SD.Size __Room()
+        {
+            WF.Form main = WF.Application.OpenForms.Cast<WF.Form>().FirstOrDefault(x => x.IsMdiContainer);
+            WF.Control area = Form?.MdiParent?.Controls.OfType<WF.MdiClient>().FirstOrDefault();
+            SD.Size room = area?.ClientSize ?? main?.Size ?? WF.Screen.PrimaryScreen.WorkingArea.Size;
+            return Form == null ? room : room - (Form.Size - Form.ClientSize);
+        }
+
+        /// <summary>Lays the window out (first Show) and sizes it to hold its controls within the main window.</summary>
+        internal void __LayOutOnShow()
+        {
+            if (aPlainPlaces == null || lLaidOut) return;
+            WF.Form f = Form;
+            // a page is laid out by the window holding it, or once that window shows
+            if (lEmbedded && WinFormsControl.Parent?.FindForm()?.Visible != true) return;
+            SD.Size room = lEmbedded ? WinFormsControl.Parent?.ClientSize ?? __Room() : __Room();
+            SD.Size need = __LayOut(room);
+            if (f == null || lEmbedded || lSizeSet) return;
+            f.AutoScroll = true;
+            // room for a scroll bar along a side that does not fit
+            if (need.Width > room.Width) need.Height += WF.SystemInformation.HorizontalScrollBarHeight;
+            if (need.Height > room.Height) need.Width += WF.SystemInformation.VerticalScrollBarWidth;
+            f.ClientSize = new SD.Size(Math.Min(need.Width, room.Width), Math.Min(need.Height, room.Height));
+        }
+
+        /// <summary>Lays the controls out within the room given, once; returns the size they take.</summary>
+        internal SD.Size __LayOut(SD.Size room)
+        {
+            const int margin = 12, gap = 6, colGap = 20;
+            WF.Control box = ClientContainer;
+            if (aPlainPlaces != null && !lLaidOut)
+            {
+                lLaidOut = true;
+                var made = aControls.Where(c => aPlainPlaces.ContainsKey(c) && c.WinFormsControl.Parent == box).ToList();
+                var moved = new HashSet<Control>(made.Where(c => c.WinFormsControl.Location != aPlainPlaces[c]));
+                // a control the window's own code moved onto or beside another goes with that one
+                var anchorOf = new Dictionary<Control, Control>();
+                foreach (Control m in made.Where(moved.Contains))
+                {
+                    SD.Rectangle r = m.WinFormsControl.Bounds;
+                    var near = made.Where(a => a != m && a.WinFormsControl.Top == r.Top && (!moved.Contains(a) || anchorOf.ContainsKey(a))).ToList();
+                    Control on = near.FirstOrDefault(a => a.WinFormsControl.Left == r.Left || Math.Abs(a.WinFormsControl.Right + 4 - r.Left) <= 4)
+                        ?? near.FirstOrDefault(a => SD.Rectangle.Inflate(a.WinFormsControl.Bounds, 8, 0).IntersectsWith(r));
+                    if (on != null) anchorOf[m] = anchorOf.TryGetValue(on, out Control a2) ? a2 : on;
+                }
+                var rows = made.Where(c => !anchorOf.ContainsKey(c)).ToList();
+                var buttons = rows.Where(c => c is PushButton && !anchorOf.ContainsValue(c)).ToList();
+                rows.RemoveAll(buttons.Contains);
+                // a window wider than its room scrolls sideways: its columns leave room for the scroll bar
+                int maxH = Math.Max(room.Height - margin - WF.SystemInformation.HorizontalScrollBarHeight, 200);
+                foreach (TabControl tc in rows.OfType<TabControl>())
+                {
+                    WF.Control t = tc.WinFormsControl;
+                    // the tab row is not in the display rectangle before the control is made
+                    SD.Size pad = t.Size - t.DisplayRectangle.Size + new SD.Size(0, t.Font.Height + 8);
+                    SD.Size most = SD.Size.Empty;
+                    foreach (Window p in tc.__Pages)
+                    {
+                        SD.Size s = p.__LayOut(new SD.Size(room.Width - pad.Width, maxH - margin - pad.Height));
+                        most = new SD.Size(Math.Max(most.Width, s.Width), Math.Max(most.Height, s.Height));
+                    }
+                    if (most != SD.Size.Empty) t.Size = most + pad;
+                }
+                // rows into columns, each edit's caption on a label to its left
+                int x = margin;
+                for (int i = 0; i < rows.Count;)
+                {
+                    int n = 0, h = 0;
+                    for (; i + n < rows.Count; n++)
+                    {
+                        int rh = Bounds(rows[i + n], anchorOf).Height;
+                        if (n > 0 && margin + h + rh > maxH) break;
+                        h += rh + gap;
+                    }
+                    var col = rows.GetRange(i, n);
+                    i += n;
+                    int capW = col.Select(c => __CaptionOf(c)).Where(s => s != null).Select(s => WF.TextRenderer.MeasureText(s, box.Font).Width + gap).DefaultIfEmpty(0).Max();
+                    int y = margin, right = x;
+                    foreach (Control c in col)
+                    {
+                        string cap = __CaptionOf(c);
+                        SD.Rectangle r = Bounds(c, anchorOf);
+                        int left = cap != null ? x + capW : x;
+                        foreach (Control k in anchorOf.Keys.Where(k => anchorOf[k] == c).Append(c))
+                            k.WinFormsControl.Location += new SD.Size(left - r.Left, y - r.Top);
+                        if (cap != null) __AddCaption(c, cap, capW);
+                        right = Math.Max(right, left + r.Width);
+                        y += r.Height + gap;
+                    }
+                    x = right + colGap;
+                }
+                // push buttons aside
+                for (int i = 0, y = margin, w = 0; i < buttons.Count; i++)
+                {
+                    WF.Control b = buttons[i].WinFormsControl;
+                    if (y > margin && y + b.Height > maxH) { x += w + gap; y = margin; w = 0; }
+                    b.Location = new SD.Point(x, y);
+                    y += b.Height + gap;
+                    w = Math.Max(w, b.Width);
+                }
+            }
+            int cw = 0, ch = 0;
+            foreach (WF.Control k in box.Controls)
+                if (!(k is WF.StatusStrip)) { cw = Math.Max(cw, k.Right); ch = Math.Max(ch, k.Bottom); }
+            return new SD.Size(cw + margin, ch + margin);
+        }
+
+        /// <summary>The bounds of a control with the controls that go with it.</summary>
+        private static SD.Rectangle Bounds(Control c, Dictionary<Control, Control> anchorOf)
+        {
+            SD.Rectangle r = c.WinFormsControl.Bounds;
+            foreach (var kv in anchorOf) if (kv.Value == c) r = SD.Rectangle.Union(r, kv.Key.WinFormsControl.Bounds);
+            return r;
+        }
+
+        /// <summary>The caption an edit, list or date control shows beside it: its HyperLabel's.</summary>
+        private static string __CaptionOf(Control c)
+        {
+            if (!(c is Edit || c is BaseListBox || c is DateTimePicker) || !(__Usual.ToObject(c.HyperLabel) is HyperLabel h)) return null;
+            string s = AsString(h.Caption).Trim();
+            return s.Length > 0 ? s : null;
+        }
+
+        /// <summary>A label with the caption, left of the control; it moves (Origin), shows and hides with it.</summary>
+        private static void __AddCaption(Control c, string caption, int width)
+        {
+            WF.Control k = c.WinFormsControl;
+            var l = new WF.Label { Text = caption, AutoSize = false, TextAlign = SD.ContentAlignment.MiddleLeft, Size = new SD.Size(width - 6, k.Height), Location = new SD.Point(k.Left - width, k.Top) };
+            l.Visible = !c.lHidden;
+            k.Parent.Controls.Add(l);
+            c.__CaptionLabel = l;
+        }
+    }
+
+    public partial class TabControl
+    {
+        /// <summary>The page windows of the tabs.</summary>
+        internal IEnumerable<Window> __Pages => aPages.OfType<Window>();
+    }
+}
