@@ -1,7 +1,8 @@
 // Stand-in for VOGUIClasses: how WinForms messages and events reach the VO objects.
 // - Every message a VO window's or control's WinForms control receives goes first to the VO
 //   object's Dispatch(oEvent); the message counts as handled when Dispatch leaves an
-//   EventReturnValue or returns a number other than 0.
+//   EventReturnValue or returns a number other than 0. A plain control's paint calls its Expose,
+//   during which the DCs of its handle draw on the paint event's Graphics.
 // - A push button click calls the owner window's method named after the button (its NameSym) when
 //   the window has one, else the window's ButtonClick(oControlEvent). A check box or radio button
 //   click calls ButtonClick. An edit's text change calls EditChange, its focus change the
@@ -70,7 +71,7 @@ namespace VO
             wf.MouseDown += (s, e) => c.MouseButtonDown(new MouseEvent(c, wf, e));
             wf.MouseUp += (s, e) => c.MouseButtonUp(new MouseEvent(c, wf, e));
             wf.MouseDoubleClick += (s, e) => c.MouseButtonDoubleClick(new MouseEvent(c, wf, e));
-            if (wf is ControlHost || wf is GuiHostPanel) wf.Paint += (s, e) => c.Expose(MakeEvent(c, 0x000F, 0, 0));
+            if (wf is ControlHost || wf is GuiHostPanel) wf.Paint += (s, e) => { using (VOWin32APILibrary.GdiObjects.Painting(wf.Handle, e.Graphics)) c.Expose(MakeEvent(c, 0x000F, 0, 0)); };
             switch (c)
             {
                 case PushButton b:

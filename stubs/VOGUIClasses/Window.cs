@@ -82,7 +82,7 @@ namespace VO
             };
             f.Resize += (s, e) => Resize(new ResizeEvent(this));
             f.Move += (s, e) => Move(GuiDispatch.MakeEvent(this, 0x0003, 0, 0));
-            f.Paint += (s, e) => Expose(GuiDispatch.MakeEvent(this, 0x000F, 0, 0));
+            f.Paint += (s, e) => { using (VOWin32APILibrary.GdiObjects.Painting(f.Handle, e.Graphics)) Expose(GuiDispatch.MakeEvent(this, 0x000F, 0, 0)); };
             f.MouseDown += (s, e) => MouseButtonDown(new MouseEvent(this, f, e));
             f.MouseUp += (s, e) => MouseButtonUp(new MouseEvent(this, f, e));
             f.MouseDoubleClick += (s, e) => MouseButtonDoubleClick(new MouseEvent(this, f, e));

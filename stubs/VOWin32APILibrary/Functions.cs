@@ -1,9 +1,10 @@
 // Stand-in for VOWin32APILibrary: the Windows API functions and constants the program calls.
-// There is no Windows API on these machines: drawing, messages, timers, clipboard and libraries
-// are a plain stand-in (success or zero). What feeds the program's logic is computed for real:
-// screen metrics and system colours (System.Windows.Forms / System.Drawing), window and client
-// rectangles of the WinForms controls behind the handles, text metrics and extents of the fonts
-// (see GdiObjects), file paths, key states and tick counts.
+// There is no Windows API on these machines: messages, timers, clipboard and libraries are a plain
+// stand-in (success or zero). What feeds the program's logic is computed for real: screen metrics
+// and system colours (System.Windows.Forms / System.Drawing), window and client rectangles of the
+// WinForms controls behind the handles, text metrics and extents of the fonts (see GdiObjects),
+// file paths, key states and tick counts. Drawing on a DC draws on the WinForms control of its
+// window through System.Drawing (see GdiObjects.GraphicsOf).
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -100,6 +101,7 @@ namespace VOWin32APILibrary
             if ((flags & 0x1) == 0) c.Size = new SD.Size(cx, cy);         // SWP_NOSIZE
             if ((flags & 0x40) != 0) c.Visible = true;                    // SWP_SHOWWINDOW
             if ((flags & 0x80) != 0) c.Visible = false;                   // SWP_HIDEWINDOW
+            if ((flags & 0x4) == 0 && hAfter == null) c.BringToFront();   // HWND_TOP unless SWP_NOZORDER
             return true;
         }
         public static bool SetWindowPos(void* hWnd, int hAfter, int x, int y, int cx, int cy, uint flags) => SetWindowPos(hWnd, (void*)hAfter, x, y, cx, cy, flags);
@@ -142,8 +144,6 @@ namespace VOWin32APILibrary
             if (c != null) c.Capture = true;
             return null;
         }
-        /// <summary>No native window classes exist here: the window is not made (null).</summary>
-        public static void* CreateWindowEx(uint dwExStyle, __Psz lpClassName, __Psz lpWindowName, uint dwStyle, int x, int y, int nWidth, int nHeight, void* hWndParent, int hMenu, void* hInstance, int lpParam) => null;
 
         // ---- messages and timers ----
         public static int SendMessage(void* hWnd, uint msg, uint wParam, int lParam) => GuiSendMessage(hWnd, msg, wParam, lParam);
@@ -236,11 +236,35 @@ namespace VOWin32APILibrary
         // ---- GDI: device contexts and objects ----
         public static void* GetDC(void* hWnd) => (void*)GdiObjects.Add(new GdiObjects.DC { hWnd = (IntPtr)hWnd });
         public static void* GetWindowDC(void* hWnd) => GetDC(hWnd);
-        public static int ReleaseDC(void* hWnd, void* hDC) => GdiObjects.Remove((IntPtr)hDC) ? 1 : 0;
+        public static int ReleaseDC(void* hWnd, void* hDC)
+        {
+            GdiObjects.Release(DCOf(hDC));
+            return GdiObjects.Remove((IntPtr)hDC) ? 1 : 0;
+        }
         public static void* CreateCompatibleDC(void* hDC) => (void*)GdiObjects.Add(new GdiObjects.DC());
-        public static bool DeleteDC(void* hDC) => GdiObjects.Remove((IntPtr)hDC);
-        public static int SaveDC(void* hDC) => 1;
-        public static bool RestoreDC(void* hDC, int n) => true;
+        public static bool DeleteDC(void* hDC) => ReleaseDC(null, hDC) == 1;
+
+        /// <summary>Keeps the clip of the DC's drawing; returns the number of saved states.</summary>
+        public static int SaveDC(void* hDC)
+        {
+            var dc = DCOf(hDC);
+            SD.Graphics g = GdiObjects.GraphicsOf(dc);
+            if (g == null) return 1;
+            dc.Saved.Push(g.Save());
+            return dc.Saved.Count;
+        }
+
+        /// <summary>Goes back to a saved state: -1 the last one, n the one SaveDC numbered n.</summary>
+        public static bool RestoreDC(void* hDC, int n)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null || dc.Graphics == null || dc.Saved.Count == 0) return true;
+            int keep = n < 0 ? Math.Max(0, dc.Saved.Count + n) : Math.Max(0, n - 1);
+            SD.Drawing2D.GraphicsState st = null;
+            while (dc.Saved.Count > keep) st = dc.Saved.Pop();
+            if (st != null) dc.Graphics.Restore(st);
+            return true;
+        }
         public static int SetMapMode(void* hDC, int mode)
         {
             var dc = GdiObjects.Get((IntPtr)hDC) as GdiObjects.DC;
@@ -256,16 +280,16 @@ namespace VOWin32APILibrary
             uint old = dc.BkColor; dc.BkColor = color; return old;
         }
 
-        /// <summary>Stock objects: fonts (10 to 17) are the system's default font, brushes and pens plain.</summary>
+        /// <summary>Stock objects: fonts (10 to 17) are the system's default font, brushes and pens of their colour.</summary>
         public static void* GetStockObject(int i)
         {
             if (i >= 10 && i <= 17) return (void*)GdiObjects.DefaultFont;
             if (i >= 0 && i <= 5)
             {
                 uint[] c = { 0xFFFFFF, 0xC0C0C0, 0x808080, 0x404040, 0x000000, 0xFFFFFF };
-                return (void*)GdiObjects.Add(new GdiObjects.BrushObject { Color = c[i] });
+                return (void*)GdiObjects.Add(new GdiObjects.BrushObject { Color = c[i], Hollow = i == 5 });   // 5: NULL_BRUSH
             }
-            return (void*)GdiObjects.Add(new GdiObjects.PenObject { Width = 1, Color = i == 6 ? 0xFFFFFFu : 0u });
+            return (void*)GdiObjects.Add(new GdiObjects.PenObject { Width = 1, Color = i == 6 ? 0xFFFFFFu : 0u, Style = i == 8 ? 5 : 0 });   // 8: NULL_PEN
         }
 
         /// <summary>Selects a font, brush, pen or bitmap into a DC and returns the one it replaces.</summary>
@@ -346,16 +370,18 @@ namespace VOWin32APILibrary
         }
 
         /// <summary>
-        /// Draws nothing (there is no screen DC); with DT_CALCRECT (0x400) it measures the text in
-        /// the DC's font and sets the rectangle's right and bottom, wrapping at its width with
-        /// DT_WORDBREAK (0x10). Returns the height of the text.
+        /// Draws the text in the rectangle in the DC's font, colour and background mode (DT_CENTER,
+        /// DT_RIGHT, DT_VCENTER, DT_BOTTOM, DT_WORDBREAK, DT_SINGLELINE, DT_END_ELLIPSIS); with
+        /// DT_CALCRECT (0x400) it only measures the text and sets the rectangle's right and bottom,
+        /// wrapping at its width with DT_WORDBREAK (0x10). Returns the height of the text.
         /// </summary>
         public static int DrawText(void* hDC, __Psz text, int count, _winRECT* r, uint format)
         {
             string s = text.ToString();
             if (count >= 0 && count < s.Length) s = s.Substring(0, count);
             if ((format & 0x800) == 0) s = s.Replace("&&", "\u0001").Replace("&", "").Replace("\u0001", "&"); // DT_NOPREFIX off: & marks a mnemonic
-            SD.Font f = GdiObjects.FontOf(GdiObjects.Get((IntPtr)hDC) as GdiObjects.DC).Font;
+            var dc = DCOf(hDC);
+            SD.Font f = GdiObjects.FontOf(dc).Font;
             var flags = WF.TextFormatFlags.NoPadding | WF.TextFormatFlags.NoPrefix;
             if ((format & 0x40) != 0) flags |= WF.TextFormatFlags.ExpandTabs;
             SD.Size size;
@@ -368,20 +394,138 @@ namespace VOWin32APILibrary
             {
                 r->right = r->left + size.Width;
                 r->bottom = r->top + size.Height;
+                return size.Height;
             }
+            SD.Graphics g = GdiObjects.GraphicsOf(dc);
+            if (g == null || s.Length == 0) return size.Height;
+            if ((format & 0x1) != 0) flags |= WF.TextFormatFlags.HorizontalCenter;
+            else if ((format & 0x2) != 0) flags |= WF.TextFormatFlags.Right;
+            if ((format & 0x20) != 0)
+            {
+                flags |= WF.TextFormatFlags.SingleLine;
+                if ((format & 0x4) != 0) flags |= WF.TextFormatFlags.VerticalCenter;
+                else if ((format & 0x8) != 0) flags |= WF.TextFormatFlags.Bottom;
+            }
+            if ((format & 0x10) != 0) flags |= WF.TextFormatFlags.WordBreak;
+            if ((format & 0x8000) != 0) flags |= WF.TextFormatFlags.EndEllipsis;
+            if ((format & 0x100) != 0) flags |= WF.TextFormatFlags.NoClipping;
+            var rc = Rect(r);
+            if (dc.BkMode == 2) using (var b = new SD.SolidBrush(GdiObjects.ColorOf(dc.BkColor))) g.FillRectangle(b, rc);
+            WF.TextRenderer.DrawText(g, s, f, rc, GdiObjects.ColorOf(dc.TextColor), flags);
             return size.Height;
         }
 
-        public static bool FillRect(void* hDC, _winRECT* r, void* hBrush) => true;
-        public static bool DrawEdge(void* hDC, _winRECT* r, uint edge, uint flags) => true;
-        public static bool DrawFocusRect(void* hDC, _winRECT* r) => true;
-        public static bool DrawFrameControl(void* hDC, _winRECT* r, uint type, uint state) => true;
-        public static bool MoveToEx(void* hDC, int x, int y, _winPOINT* old) => true;
-        public static bool LineTo(void* hDC, int x, int y) => true;
-        public static uint SetPixel(void* hDC, int x, int y, uint color) => color;
-        public static int IntersectClipRect(void* hDC, int l, int t, int r, int b) => 2;
+        public static bool FillRect(void* hDC, _winRECT* r, void* hBrush)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null && BrushColor(hBrush, out SD.Color c)) using (var b = new SD.SolidBrush(c)) g.FillRectangle(b, Rect(r));
+            return true;
+        }
+
+        /// <summary>The edges (EDGE_RAISED, EDGE_SUNKEN ... : the values of Border3DStyle) on the sides BF_LEFT ... (those of Border3DSide).</summary>
+        public static bool DrawEdge(void* hDC, _winRECT* r, uint edge, uint flags)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null) WF.ControlPaint.DrawBorder3D(g, Rect(r), (WF.Border3DStyle)edge, (WF.Border3DSide)(flags & 0x80F));
+            return true;
+        }
+
+        public static bool DrawFocusRect(void* hDC, _winRECT* r)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null) WF.ControlPaint.DrawFocusRectangle(g, Rect(r));
+            return true;
+        }
+
+        /// <summary>Buttons (DFC_BUTTON): check box, radio button or push button in their state (DFCS_CHECKED, DFCS_PUSHED, DFCS_INACTIVE).</summary>
+        public static bool DrawFrameControl(void* hDC, _winRECT* r, uint type, uint state)
+        {
+            SD.Graphics g = G(hDC);
+            if (g == null || type != 4) return true;
+            var bs = WF.ButtonState.Normal;
+            if ((state & 0x400) != 0) bs |= WF.ButtonState.Checked;
+            if ((state & 0x200) != 0) bs |= WF.ButtonState.Pushed;
+            if ((state & 0x100) != 0) bs |= WF.ButtonState.Inactive;
+            if ((state & 0x4000) != 0) bs |= WF.ButtonState.Flat;
+            switch (state & 0x1F)
+            {
+                case 0x0: case 0x1: case 0x2: case 0x8: WF.ControlPaint.DrawCheckBox(g, Rect(r), bs); break;
+                case 0x4: WF.ControlPaint.DrawRadioButton(g, Rect(r), bs); break;
+                case 0x10: WF.ControlPaint.DrawButton(g, Rect(r), bs); break;
+            }
+            return true;
+        }
+
+        public static bool MoveToEx(void* hDC, int x, int y, _winPOINT* old)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null) return false;
+            if (old != null) { old->x = dc.Pen.X; old->y = dc.Pen.Y; }
+            dc.Pen = new SD.Point(x, y);
+            return true;
+        }
+
+        public static bool LineTo(void* hDC, int x, int y)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null) return false;
+            SD.Graphics g = GdiObjects.GraphicsOf(dc);
+            if (g != null) using (SD.Pen p = PenOf(dc)) if (p != null) g.DrawLine(p, dc.Pen, new SD.Point(x, y));
+            dc.Pen = new SD.Point(x, y);
+            return true;
+        }
+
+        public static uint SetPixel(void* hDC, int x, int y, uint color)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null) using (var b = new SD.SolidBrush(GdiObjects.ColorOf(color))) g.FillRectangle(b, x, y, 1, 1);
+            return color;
+        }
+
+        public static int IntersectClipRect(void* hDC, int l, int t, int r, int b)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null) g.IntersectClip(new SD.Rectangle(l, t, r - l, b - t));
+            return 2;
+        }
+
+        /// <summary>Copies from a memory DC: the program's bitmaps are missing (blank), so nothing is copied.</summary>
         public static bool BitBlt(void* hDC, int x, int y, int w, int h, void* hSrc, int xs, int ys, uint rop) => true;
         public static bool StretchBlt(void* hDC, int x, int y, int w, int h, void* hSrc, int xs, int ys, int ws, int hs, uint rop) => true;
+
+        // ---- drawing helpers ----
+        private static GdiObjects.DC DCOf(void* hDC) => GdiObjects.Get((IntPtr)hDC) as GdiObjects.DC;
+        private static SD.Graphics G(void* hDC) => GdiObjects.GraphicsOf(DCOf(hDC));
+        private static SD.Rectangle Rect(_winRECT* r) => new SD.Rectangle(r->left, r->top, r->right - r->left, r->bottom - r->top);
+
+        /// <summary>The colour of a brush: a brush object, or a system colour index + 1; false for a hollow brush.</summary>
+        private static bool BrushColor(void* hBrush, out SD.Color c)
+        {
+            long h = (long)hBrush;
+            if (h > 0 && h <= 31) { c = GdiObjects.ColorOf(GetSysColor((int)h - 1)); return true; }
+            var o = GdiObjects.Get((IntPtr)hBrush) as GdiObjects.BrushObject;
+            c = o == null ? SD.Color.Empty : GdiObjects.ColorOf(o.Color);
+            return o != null && !o.Hollow;
+        }
+
+        /// <summary>The brush selected into a DC (white when none is); false for a hollow brush.</summary>
+        private static bool DCBrush(GdiObjects.DC dc, out SD.Color c)
+        {
+            if (dc.hBrush == IntPtr.Zero) { c = SD.Color.White; return true; }
+            return BrushColor((void*)dc.hBrush, out c);
+        }
+
+        /// <summary>The pen selected into a DC (black, one pixel when none is); null for PS_NULL.</summary>
+        private static SD.Pen PenOf(GdiObjects.DC dc)
+        {
+            var p = GdiObjects.Get(dc.hPen) as GdiObjects.PenObject;
+            if (p == null) return new SD.Pen(SD.Color.Black, 1);
+            if (p.Style == 5) return null;
+            var pen = new SD.Pen(GdiObjects.ColorOf(p.Color), Math.Max(1, p.Width));
+            if (p.Style == 6) pen.Alignment = SD.Drawing2D.PenAlignment.Inset;   // PS_INSIDEFRAME
+            else if (p.Style >= 1 && p.Style <= 4) pen.DashStyle = (SD.Drawing2D.DashStyle)p.Style;
+            return pen;
+        }
 
         // ---- rectangles ----
         public static bool SetRect(_winRECT* r, int left, int top, int right, int bottom)

@@ -1,9 +1,12 @@
 // Stand-in for VOWin32APILibrary: the Windows API functions, structures and constants the GUI part
-// of the program calls beyond Functions.cs. Painting and printing on a DC, palettes and beeps are
-// a plain stand-in (success); what feeds the program's logic is done for real: window styles and
-// enabling, the list of top windows, window properties, the messages the program sends to close a
-// window or set a progress bar, the modal message loop (GetMessage handles the pending WinForms
-// messages), text extents, folders and files, processes, time zone, global memory.
+// of the program calls beyond Functions.cs. Painting on a window's DC draws on its WinForms control
+// (text, rectangles, lines, polygons through System.Drawing); printing, palettes and beeps are a
+// plain stand-in (success); what feeds the program's logic is done for real: window styles and
+// enabling, the list of top windows, window properties, the windows of the classes the program
+// registers (WinForms controls whose paint and size messages go to the class's window procedure),
+// the messages the program sends to close a window or set a progress bar, the modal message loop
+// (GetMessage handles the pending WinForms messages), text extents, folders and files, processes,
+// time zone, global memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +30,21 @@ namespace VO
         public int fRestore;
         public int fIncUpdate;
         public fixed byte rgbReserved[32];
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct _winWNDCLASS
+    {
+        public uint style;
+        public void* lpfnWndProc;
+        public int cbClsExtra;
+        public int cbWndExtra;
+        public void* hInstance;
+        public void* hIcon;
+        public void* hCursor;
+        public void* hbrBackground;
+        public __Psz lpszMenuName;
+        public __Psz lpszClassName;
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -175,6 +193,61 @@ namespace VOWin32APILibrary
         public static int ReleaseDC(int hWnd, void* hDC) => ReleaseDC((void*)hWnd, hDC);
 
         public static int CallWindowProc(int lpPrevWndFunc, void* hWnd, uint Msg, uint wParam, int lParam) => 0;
+        public static int DefWindowProc(void* hWnd, uint Msg, uint wParam, int lParam) => 0;
+
+        // ---- window classes the program registers ----
+        private static readonly Dictionary<string, _winWNDCLASS> classes = new Dictionary<string, _winWNDCLASS>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>Keeps the class (its window procedure and background) under its name; 0 when the name is taken.</summary>
+        public static ushort RegisterClass(_winWNDCLASS* lpWndClass)
+        {
+            string name = lpWndClass->lpszClassName.ToString() ?? "";
+            if (name.Length == 0 || classes.ContainsKey(name)) return 0;
+            classes[name] = *lpWndClass;
+            return (ushort)(0xC000 + classes.Count);
+        }
+
+        /// <summary>
+        /// A window of a class the program registered: a WinForms control on the parent window at that
+        /// place and size, whose paint (WM_PAINT, its DCs drawing on the paint Graphics) and size
+        /// (WM_SIZE) messages go to the class's window procedure. Other classes make no window (null).
+        /// </summary>
+        public static void* CreateWindowEx(uint dwExStyle, __Psz lpClassName, __Psz lpWindowName, uint dwStyle, int x, int y, int nWidth, int nHeight, void* hWndParent, int hMenu, void* hInstance, int lpParam)
+        {
+            if (!classes.TryGetValue(lpClassName.ToString() ?? "", out _winWNDCLASS wc) || wc.lpfnWndProc == null) return null;
+            var c = new WndProcHost((IntPtr)wc.lpfnWndProc) { Bounds = new SD.Rectangle(x, y, nWidth, nHeight), Visible = (dwStyle & WS_VISIBLE) != 0 };
+            if (BrushColor(wc.hbrBackground, out SD.Color back)) c.BackColor = back;
+            Ctl(hWndParent)?.Controls.Add(c);
+            return (void*)c.Handle;
+        }
+
+        private sealed class WndProcHost : WF.Control
+        {
+            private readonly IntPtr proc;
+            public WndProcHost(IntPtr p) { proc = p; }
+
+            protected override void OnPaint(WF.PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                using (GdiObjects.Painting(Handle, e.Graphics)) Call(0x000F, 0, 0);
+            }
+
+            protected override void OnSizeChanged(EventArgs e)
+            {
+                base.OnSizeChanged(e);
+                if (IsHandleCreated) Call(0x0005, 0, (Height << 16) | (Width & 0xFFFF));
+            }
+
+            /// <summary>The window procedure (hWnd, uMsg, wParam, lParam), as the delegate the program made it from.</summary>
+            private int Call(uint msg, uint wParam, int lParam)
+            {
+                Delegate d = Marshal.GetDelegateForFunctionPointer(proc, typeof(WndProc));
+                if (d is WndProc w) return w((void*)Handle, msg, wParam, lParam);
+                return Convert.ToInt32(d.DynamicInvoke(Handle, msg, wParam, lParam));
+            }
+        }
+
+        private delegate int WndProc(void* hWnd, uint uMsg, uint wParam, int lParam);
 
         /// <summary>The messages the program sends that change what it reads back: WM_CLOSE closes the form,
         /// PBM_SETRANGE32 / PBM_SETPOS set a progress bar, DM_SETDEFID makes the button of the id the default one.</summary>
@@ -243,15 +316,100 @@ namespace VOWin32APILibrary
             return hdc;
         }
         public static bool EndPaint(void* hWnd, _winPAINTSTRUCT* lpPaint) { ReleaseDC(hWnd, lpPaint->hdc); return true; }
-        public static int SetBkMode(void* hDC, int mode) => 1;
-        public static uint SetTextAlign(void* hDC, uint align) => 0;
-        public static uint SetTextColor(void* hDC, uint color) => 0;
+
+        /// <summary>TRANSPARENT (1) or OPAQUE (2): whether text is drawn on the DC's background colour; returns the old mode.</summary>
+        public static int SetBkMode(void* hDC, int mode)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null) return 0;
+            int old = dc.BkMode; dc.BkMode = mode; return old;
+        }
+
+        /// <summary>Where TextOut puts its point: TA_LEFT/TA_RIGHT/TA_CENTER (0, 2, 6), TA_TOP/TA_BOTTOM/TA_BASELINE (0, 8, 24).</summary>
+        public static uint SetTextAlign(void* hDC, uint align)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null) return 0xFFFFFFFF;
+            uint old = dc.TextAlign; dc.TextAlign = align; return old;
+        }
+
+        public static uint SetTextColor(void* hDC, uint color)
+        {
+            var dc = DCOf(hDC);
+            if (dc == null) return 0xFFFFFFFF;
+            uint old = dc.TextColor; dc.TextColor = color; return old;
+        }
+
         public static int SetPolyFillMode(void* hDC, int mode) => 1;
-        public static bool TextOut(void* hDC, int x, int y, __Psz text, int count) => true;
-        public static int FrameRect(void* hDC, _winRECT* r, void* hBrush) => 1;
-        public static bool Rectangle(void* hDC, int left, int top, int right, int bottom) => true;
-        public static bool RoundRect(void* hDC, int left, int top, int right, int bottom, int width, int height) => true;
-        public static bool Polygon(void* hDC, _winPOINT* points, int count) => true;
+
+        /// <summary>Draws the text at the point in the DC's font and text colour, placed by its text alignment.</summary>
+        public static bool TextOut(void* hDC, int x, int y, __Psz text, int count)
+        {
+            var dc = DCOf(hDC);
+            SD.Graphics g = GdiObjects.GraphicsOf(dc);
+            string s = text.ToString() ?? "";
+            if (count >= 0 && count < s.Length) s = s.Substring(0, count);
+            if (g == null || s.Length == 0) return true;
+            SD.Font f = GdiObjects.FontOf(dc).Font;
+            const WF.TextFormatFlags flags = WF.TextFormatFlags.NoPadding | WF.TextFormatFlags.NoPrefix | WF.TextFormatFlags.SingleLine;
+            SD.Size sz = WF.TextRenderer.MeasureText(s, f, SD.Size.Empty, flags);
+            if ((dc.TextAlign & 6) == 6) x -= sz.Width / 2;
+            else if ((dc.TextAlign & 2) != 0) x -= sz.Width;
+            if ((dc.TextAlign & 24) == 24) y -= (int)Math.Ceiling(f.Size * f.FontFamily.GetCellAscent(f.Style) / f.FontFamily.GetEmHeight(f.Style));
+            else if ((dc.TextAlign & 8) != 0) y -= sz.Height;
+            if (dc.BkMode == 2) using (var b = new SD.SolidBrush(GdiObjects.ColorOf(dc.BkColor))) g.FillRectangle(b, x, y, sz.Width, sz.Height);
+            WF.TextRenderer.DrawText(g, s, f, new SD.Point(x, y), GdiObjects.ColorOf(dc.TextColor), flags);
+            return true;
+        }
+
+        public static int FrameRect(void* hDC, _winRECT* r, void* hBrush)
+        {
+            SD.Graphics g = G(hDC);
+            if (g != null && BrushColor(hBrush, out SD.Color c)) using (var p = new SD.Pen(c)) g.DrawRectangle(p, r->left, r->top, r->right - r->left - 1, r->bottom - r->top - 1);
+            return 1;
+        }
+
+        /// <summary>The rectangle filled with the DC's brush and outlined with its pen.</summary>
+        public static bool Rectangle(void* hDC, int left, int top, int right, int bottom)
+        {
+            var path = new SD.Drawing2D.GraphicsPath();
+            path.AddRectangle(new SD.Rectangle(left, top, right - left - 1, bottom - top - 1));
+            return FillAndFrame(hDC, path);
+        }
+
+        public static bool RoundRect(void* hDC, int left, int top, int right, int bottom, int width, int height)
+        {
+            int w = Math.Max(1, Math.Min(width, right - left - 1)), h = Math.Max(1, Math.Min(height, bottom - top - 1));
+            var path = new SD.Drawing2D.GraphicsPath();
+            path.AddArc(left, top, w, h, 180, 90);
+            path.AddArc(right - 1 - w, top, w, h, 270, 90);
+            path.AddArc(right - 1 - w, bottom - 1 - h, w, h, 0, 90);
+            path.AddArc(left, bottom - 1 - h, w, h, 90, 90);
+            path.CloseFigure();
+            return FillAndFrame(hDC, path);
+        }
+
+        public static bool Polygon(void* hDC, _winPOINT* points, int count)
+        {
+            var pts = new SD.Point[Math.Max(0, count)];
+            for (int i = 0; i < pts.Length; i++) pts[i] = new SD.Point(points[i].x, points[i].y);
+            var path = new SD.Drawing2D.GraphicsPath();
+            if (pts.Length > 1) path.AddPolygon(pts);
+            return FillAndFrame(hDC, path);
+        }
+
+        private static bool FillAndFrame(void* hDC, SD.Drawing2D.GraphicsPath path)
+        {
+            var dc = DCOf(hDC);
+            SD.Graphics g = GdiObjects.GraphicsOf(dc);
+            using (path)
+            {
+                if (g == null) return dc != null;
+                if (DCBrush(dc, out SD.Color c)) using (var b = new SD.SolidBrush(c)) g.FillPath(b, path);
+                using (SD.Pen p = PenOf(dc)) if (p != null) g.DrawPath(p, path);
+            }
+            return true;
+        }
         public static void* SelectPalette(void* hDC, void* hPal, bool bForceBackground) => null;
         public static uint RealizePalette(void* hDC) => 0;
         public static bool SetViewportExtEx(void* hDC, int x, int y, _winSIZE* old) => true;
