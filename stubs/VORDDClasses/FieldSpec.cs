@@ -65,7 +65,7 @@ namespace VO
             {
                 case "N": return IsNumeric(uValue) ? Str(uValue, nLength, nDecimals) : AsString(uValue);
                 case "D": return DToC((__Date)uValue);
-                case "L": return (bool)uValue ? "T" : "F";
+                case "L": return IsLogic(uValue) ? ((bool)uValue ? "T" : "F") : AsString(uValue);
                 default: return AsString(uValue);
             }
         }

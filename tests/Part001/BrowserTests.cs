@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using solreTor.bBrowser;
 using solreTor.bServer;
 using XSharp;
 using Xunit;
@@ -38,6 +42,86 @@ namespace Tests.Part001
             Assert.Equal(1, (int)oServer.RecNo);
             Assert.Equal(1, (int)oBrowser.CurrentRecNo);
             Assert.Equal("ADAMS", ((string)oServer.FIELDGET("NAME")).Trim());
+        }
+
+        /// <summary>
+        /// The grid lays out a row for each record shown, each column's value as its picture shows
+        /// it, and none past the last record; drawn, the current record's row is marked in the
+        /// highlight colour, the others are not.
+        /// </summary>
+        [Fact]
+        public unsafe void TheGridShowsTheRowsOfItsServerWithTheCurrentOneMarked()
+        {
+            var oServer = new bArrayServer(new __Array(new __Usual[] {
+                    new __Array(new __Usual[] { "NAME", "C", 20, 0 }),
+                    new __Array(new __Usual[] { "AMOUNT", "N", 10, 2 }) }),
+                new __Array(new __Usual[] {
+                    new __Array(new __Usual[] { "ADAMS", 1250 }),
+                    new __Array(new __Usual[] { "BAKER", 40.5 }),
+                    new __Array(new __Usual[] { "CLARK", 7 }) }));
+            var oBrowser = new bBrowser(new VO.DataWindow(__Usual._NIL), 100, new VO.Point(0, 0), new VO.Dimension(400, 200));
+            Assert.True((bool)oBrowser.Use(oServer));
+            ((bDataColumn)oBrowser.GetColumn(new __Symbol("AMOUNT"))).FieldSpec.Picture = "9,999.99";
+            oBrowser.Skip(1);
+
+            Assert.Equal(new[] { "ADAMS|1,250.00", "BAKER|40.50", "CLARK|7.00" }, Rows(oBrowser));
+            Assert.Equal("AMOUNT", (string)((bDataColumn)oBrowser.GetColumn(2)).Caption);
+
+            System.Windows.Forms.Control wf = oBrowser.WinFormsControl;
+            using (var bmp = new Bitmap(wf.Width, wf.Height))
+            {
+                wf.DrawToBitmap(bmp, new Rectangle(0, 0, wf.Width, wf.Height));
+                VO._winRECT rc;
+                Assert.True(oBrowser.GetCellRect(1, 2, 2, &rc));
+                Assert.Equal(SystemColors.Highlight.ToArgb(), bmp.GetPixel(rc.right - 2, rc.top + 2).ToArgb());
+                Assert.True(oBrowser.GetCellRect(1, 1, 1, &rc));
+                Assert.NotEqual(SystemColors.Highlight.ToArgb(), bmp.GetPixel(rc.right - 2, rc.top + 2).ToArgb());
+            }
+        }
+
+        /// <summary>
+        /// A click on a row makes its record the server's current one; when the server moves past
+        /// the rows shown, the grid scrolls to show its record.
+        /// </summary>
+        [Fact]
+        public unsafe void AClickOnARowMovesTheServerAndTheGridScrollsWithIt()
+        {
+            var aData = new __Array();
+            for (int i = 1; i <= 30; i++)
+            {
+                aData.Add(new __Array(new __Usual[] { "NAME " + i }));
+            }
+            var oServer = new bArrayServer(new __Array(new __Usual[] { new __Array(new __Usual[] { "NAME", "C", 20, 0 }) }), aData);
+            var oBrowser = new bBrowser(new VO.DataWindow(__Usual._NIL), 100, new VO.Point(0, 0), new VO.Dimension(400, 200));
+            Assert.True((bool)oBrowser.Use(oServer));
+
+            VO._winRECT rc;
+            Assert.True(oBrowser.GetCellRect(1, 3, 3, &rc));
+            oBrowser.Dispatch(new VO.Event(__Usual._NIL, 0x0201, 1, ((rc.top + 2) << 16) | (rc.left + 2), oBrowser));    // WM_LBUTTONDOWN
+            Assert.Equal(3, (int)oServer.RecNo);
+            Assert.Equal(3, (int)oBrowser.CurrentRecNo);
+
+            oServer.GoBottom();
+            Assert.Equal(30, (int)oBrowser.CurrentRecNo);
+            Assert.True((int)oBrowser.FirstVisibleRecNo > 1);
+            Assert.Contains("NAME 30", Rows(oBrowser));
+        }
+
+        /// <summary>The rows the grid laid out for records (its record buffer): the texts of their cells, joined by "|".</summary>
+        private static List<string> Rows(bBrowser oBrowser)
+        {
+            const BindingFlags lAll = BindingFlags.Instance | BindingFlags.NonPublic;
+            var auRecord = (__Array)typeof(bBrowser).GetField("auRecord", lAll).GetValue(oBrowser);
+            var auData = (__Array)typeof(bBrowser).GetField("auData", lAll).GetValue(oBrowser);
+            var aRows = new List<string>();
+            for (int i = 0; i < auRecord.Length; i++)
+            {
+                if (((uint)auRecord[i, 10] & 1u) != 0u) continue;    // the rows past the last record
+                var aCells = new List<string>();
+                for (int c = 0; c < auData.Length; c++) aCells.Add(((string)auData[new[] { c, i, 1 }]).Trim());
+                aRows.Add(string.Join("|", aCells));
+            }
+            return aRows;
         }
     }
 }

@@ -256,6 +256,7 @@ namespace solreTor.bBrowser
         /// over a field of oServer (number, name or symbol) in mode #FIELD (the default), #ACCESS
         /// or #ACCESSASSIGN (the server's access of that name when it has one), or over an
         /// expression (#EXPRESSION: uField is the block, evaluated with up to five arguments).
+        /// A column over a field starts as wide as its values and caption (CalculateWidth).
         /// </summary>
         [ClipperCallingConvention(new string[] { "oOwner", "oServer", "uField", "symFieldMode" })]
         public bDataColumn(params __Usual[] args) : base(args)
@@ -291,6 +292,11 @@ namespace solreTor.bBrowser
             {
                 lFieldAccess = RT.IsAccess(oServer, (string)symField);
                 lFieldAssign = RT.IsAssign(oServer, (string)symField);
+            }
+            // A column over a field is as wide as its values and its caption.
+            if (iField > 0 || lFieldAccess)
+            {
+                CalculateWidth();
             }
         }
     }

@@ -1,11 +1,15 @@
 // Added to mend compile gaps: members of bBrowser that this part calls but does not hold, written
 // from their callers in this part in their plainest working form. Record positions, rows and
-// columns are worked out from the server and the open columns; drawing is left to the WinForms
-// control behind the browser (Redraw invalidates it), so the drawing members draw nothing.
+// columns are worked out from the server and the open columns. The browser draws itself when its
+// control paints (Expose): the captions, then the rows of its record buffer (CacheUpdate) cell by
+// cell through DrawCell on the Windows API of the GUI stand-in; Redraw invalidates the control.
+// Its messages (Dispatch) move the server: a click on a row, the keys and the mouse wheel.
 using System;
+using System.Collections.Generic;
 using XSharp;
 using XSharp.Internal;
 using RT = XSharp.RT.Functions;
+using Win32 = VOWin32APILibrary.Functions;
 
 namespace solreTor.bBrowser
 {
@@ -274,8 +278,9 @@ namespace solreTor.bBrowser
             return r <= 0 ? 0 : Math.Max(0, h / r);
         }
 
+        /// <summary>The row of the server's record as the first row shown (its callers put the server on the first record shown).</summary>
         [ClipperCallingConvention(new string[] { })]
-        public virtual __Usual GetFirstVisibleRow(params __Usual[] args) => RT.IsNumeric(uTopRowNo) && (int)uTopRowNo > 0 ? uTopRowNo : (__Usual)1;
+        public virtual __Usual GetFirstVisibleRow(params __Usual[] args) => HasServer ? GetRowNo() : (__Usual)1;
 
         [ClipperCallingConvention(new string[] { "uFirstRow" })]
         public virtual __Usual GetLastVisibleRow(params __Usual[] args)
@@ -305,16 +310,36 @@ namespace solreTor.bBrowser
             return true;
         }
 
-        /// <summary>Reads the current position from the server again and shows the browser.</summary>
+        /// <summary>
+        /// Reads the server again and shows the browser: when the server's record is not among the
+        /// rows shown, the rows scroll to it (a record above them becomes the first row, one below
+        /// them the last); the record buffer is filled again from the first row shown.
+        /// </summary>
         [ClipperCallingConvention(new string[] { "uMode" })]
         public virtual __Usual Refresh(params __Usual[] args)
         {
-            if (HasServer)
+            if (HasServer && Used)
             {
                 InitRecordScope(7u);
-                SetCurrentRow(GetRowNo(), RT.IVarGet(oServer, "RecNo"));
                 uRowCount = GetRowCount();
                 uRecCount = GetLastRec();
+                __Usual uRecNo = RT.IVarGet(oServer, "RecNo");
+                if (!IsRecordVisible(uRecNo, false))
+                {
+                    __Usual uRowNo = GetRowNo();
+                    if (RT.IsNumeric(uFirstRow) && uRowNo < uFirstRow)
+                    {
+                        uFirstRecNo = uRecNo;
+                        uFirstRow = uRowNo;
+                    }
+                    else
+                    {
+                        OptimizeFirstVisibleRecord(0u);
+                    }
+                }
+                CacheUpdate();
+                int iPos = (int)GetVisiblePosFromRecNo(uRecNo);
+                SetCurrentRow(iPos > 0 ? auRecord[iPos - 1, 4] : GetRowNo(), uRecNo);
             }
             return Redraw();
         }
@@ -367,11 +392,55 @@ namespace solreTor.bBrowser
         [ClipperCallingConvention(new string[] { "auFormat" })]
         public virtual __Usual FormatColumns(params __Usual[] args) => true;
 
-        /// <summary>Draws one value of a cell: no GDI here, so nothing is drawn.</summary>
-        public virtual bool DrawValue(void* hDC, __Symbol symViewValueAs, __Usual uValue, VO._winRECT* srcArea, bGrid oGrid, VO.Font oFont, __Usual uAlignment, uint dwOptions, VO.Color oForeground, VO.Brush oBackground, uint dwAlphaBlend, bool lSelected, bool lValueNotEmpty, bool lEnabled, bool lFocus, bCell oCell) => true;
+        /// <summary>
+        /// Draws one value of a cell: a check box (#CHECK, #CHECKBOX) checked for a true value, else
+        /// the text in one line, in the font and colour given (window text when none is), aligned
+        /// as the column says (3 right, 2 centre, else left).
+        /// </summary>
+        public virtual bool DrawValue(void* hDC, __Symbol symViewValueAs, __Usual uValue, VO._winRECT* srcArea, bGrid oGrid, VO.Font oFont, __Usual uAlignment, uint dwOptions, VO.Color oForeground, VO.Brush oBackground, uint dwAlphaBlend, bool lSelected, bool lValueNotEmpty, bool lEnabled, bool lFocus, bCell oCell)
+        {
+            VO._winRECT rc = *srcArea;
+            if (symViewValueAs == g.CHECK || symViewValueAs == g.CHECKBOX)
+            {
+                int n = Math.Min(13, Math.Min(rc.right - rc.left, rc.bottom - rc.top));
+                rc.left += (rc.right - rc.left - n) / 2;
+                rc.top += (rc.bottom - rc.top - n) / 2;
+                rc.right = rc.left + n;
+                rc.bottom = rc.top + n;
+                Win32.DrawFrameControl(hDC, &rc, 4u, (RT.IsLogic(uValue) && (bool)uValue ? 0x400u : 0u) | (lEnabled ? 0u : 0x100u));
+                return true;
+            }
+            var aPsz = new List<IntPtr>();
+            try
+            {
+                void* hOldFont = oFont != null ? Win32.SelectObject(hDC, oFont.Handle()) : null;
+                Win32.SetBkMode(hDC, 1);
+                Win32.SetTextColor(hDC, oForeground != null ? oForeground.ColorRef : Win32.GetSysColor(lEnabled ? Win32.COLOR_WINDOWTEXT : Win32.COLOR_GRAYTEXT));
+                rc.left += 2;
+                rc.right -= 2;
+                uint dwFormat = 0x20u | 0x4u | 0x800u | 0x8000u;    // DT_SINGLELINE, DT_VCENTER, DT_NOPREFIX, DT_END_ELLIPSIS
+                int iAlign = RT.IsNumeric(uAlignment) ? welveDor.Functions.bGetHorizontalAlignment((int)uAlignment) : 0;
+                if (iAlign == 3) dwFormat |= 0x2u;          // DT_RIGHT
+                else if (iAlign == 2) dwFormat |= 0x1u;     // DT_CENTER
+                string cText = RT.IsString(uValue) ? (string)uValue : RT.AsString(uValue);
+                Win32.DrawText(hDC, new __Psz(CompilerServices.String2Psz(cText, aPsz)), -1, &rc, dwFormat);
+                if (hOldFont != null) Win32.SelectObject(hDC, hOldFont);
+            }
+            finally
+            {
+                CompilerServices.String2PszRelease(aPsz);
+            }
+            return true;
+        }
 
+        /// <summary>The focus frame around the current cell.</summary>
         [ClipperCallingConvention(new string[] { "hDC", "iColumn", "uRowNo", "uRecNo" })]
-        public virtual __Usual DrawFocus(params __Usual[] args) => true;
+        public virtual __Usual DrawFocus(params __Usual[] args)
+        {
+            VO._winRECT rc;
+            if (GetCellRect((int)Arg(args, 1), Arg(args, 2), Arg(args, 3), &rc)) Win32.DrawFocusRect((void*)Arg(args, 0), &rc);
+            return true;
+        }
 
         /// <summary>The width of the switch that opens and closes a record group.</summary>
         [ClipperCallingConvention(new string[] { })]
@@ -412,13 +481,34 @@ namespace solreTor.bBrowser
         public virtual __Usual GetSelectorColorSpec(params __Usual[] args)
             => new __Array(new __Usual[] { __Usual.FromObject(oSelectorView?.Foreground), __Usual.FromObject(oSelectorView?.Background) });
 
-        /// <summary>The background of a value: the one of its colour spec (entry 2), else the data view's.</summary>
-        [ClipperCallingConvention(new string[] { "iRow", "aColorSpec" })]
+        /// <summary>
+        /// The background of a value (iRow, aColorSpec, oGrid, symViewValueAs, lFocus, lSelected ...):
+        /// selected, the selected background of its colour spec (entry 4), the browser's, else the
+        /// highlight colour; otherwise the background of its colour spec (entry 2), the data view's,
+        /// else the window colour.
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "iRow", "aColorSpec", "oGrid", "symViewValueAs", "lFocus", "lSelected" })]
         public virtual __Usual GetValueBackground(params __Usual[] args)
         {
             __Usual spec = Arg(args, 1);
-            if (RT.IsArray(spec) && ((__Array)spec).Length >= 2 && !RT.IsNil(((__Array)spec)[1])) return ((__Array)spec)[1];
-            return __Usual.FromObject(oDataView?.Background);
+            bool lSelected = RT.IsLogic(Arg(args, 5)) && (bool)Arg(args, 5);
+            int iEntry = lSelected ? 3 : 1;
+            if (RT.IsArray(spec) && ((__Array)spec).Length > iEntry && RT.IsObject(((__Array)spec)[iEntry])) return ((__Array)spec)[iEntry];
+            if (lSelected) return __Usual.FromObject(oSelectedBackground ?? SystemBrush(Win32.COLOR_HIGHLIGHT));
+            return __Usual.FromObject(oDataView?.Background ?? SystemBrush(Win32.COLOR_WINDOW));
+        }
+
+        private readonly Dictionary<int, VO.Brush> aoSystemBrush = new Dictionary<int, VO.Brush>();
+
+        /// <summary>A brush of a system colour (kept, one for each colour).</summary>
+        private VO.Brush SystemBrush(int iColor)
+        {
+            if (!aoSystemBrush.TryGetValue(iColor, out VO.Brush oBrush))
+            {
+                uint dwColor = Win32.GetSysColor(iColor);
+                aoSystemBrush[iColor] = oBrush = new VO.Brush(new VO.Color(Win32.GetRValue(dwColor), Win32.GetGValue(dwColor), Win32.GetBValue(dwColor)));
+            }
+            return oBrush;
         }
 
         [ClipperCallingConvention(new string[] { "nInfo" })]
@@ -590,7 +680,10 @@ namespace solreTor.bBrowser
         public virtual __Usual GetColumnAlignment(params __Usual[] args)
         {
             var c = __Usual.ToObject(Arg(args, 1)) as bBrowserColumn;
-            return c != null ? c.Alignment : (oDataView?.Alignment ?? 0);
+            int iAlign = c != null ? c.Alignment : (oDataView?.Alignment ?? 0);
+            // Without an alignment of its own, a numeric column is right aligned.
+            if (iAlign == 0 && c is bDataColumn dc && dc.ValType == "N") iAlign = 3;
+            return iAlign;
         }
 
         public virtual __Usual GetColumnBackground(__Symbol symArea, object oColumn) => __Usual.FromObject(ColumnView(oColumn)?.Background ?? oDataView?.Background);
@@ -602,24 +695,166 @@ namespace solreTor.bBrowser
             return new __Symbol("TEXT");
         }
 
-        /// <summary>The rectangle of a cell in the data area; false when the cell is not shown.</summary>
+        /// <summary>The rectangle of a cell in the data area: the row of its record in the record buffer; false when the cell is not shown.</summary>
         public virtual bool GetCellRect(int iColumn, __Usual uRowNo, __Usual uRecNo, VO._winRECT* srcArea)
         {
+            int iPos = (int)GetVisiblePosFromRecNo(uRecNo);
+            if (iPos == 0 || !ColumnSpan(iColumn, out int iLeft, out int iRight)) return false;
+            CacheRowGetRect(iPos, 16u | 32u, srcArea);
+            srcArea->left = iLeft;
+            srcArea->right = iRight;
+            return srcArea->top < srcDataArea.bottom;
+        }
+
+        /// <summary>Left and right of an open column shown: the frozen columns, then those from the first column shown.</summary>
+        private bool ColumnSpan(int iColumn, out int iLeft, out int iRight)
+        {
+            iLeft = iRight = srcDataArea.left;
             if (!(bool)IsColumnVisible(iColumn, true)) return false;
-            int x = srcDataArea.left;
             __Array aLoops = null;
             GetColumnLoops(ref aLoops);
             foreach (__Usual loop in aLoops)
-                for (int i = (int)((__Array)loop)[0]; i <= (int)((__Array)loop)[1] && i != iColumn; i++)
-                    if (OpenColumn(i) != null && OpenColumn(i).Visible) x += (int)OpenColumn(i).Width;
-            int h = (int)GetRowHeight();
-            int row = RT.IsNumeric(uRowNo) ? (int)uRowNo - (int)GetFirstVisibleRow() : 0;
-            if (row < 0) return false;
-            srcArea->left = x;
-            srcArea->right = x + (OpenColumn(iColumn) != null ? (int)OpenColumn(iColumn).Width : 0);
-            srcArea->top = srcDataArea.top + row * h;
-            srcArea->bottom = srcArea->top + h;
-            return srcArea->top < srcDataArea.bottom;
+                for (int i = (int)((__Array)loop)[0]; i <= (int)((__Array)loop)[1]; i++)
+                {
+                    if (OpenColumn(i) == null || !OpenColumn(i).Visible) continue;
+                    iRight = iLeft + (int)OpenColumn(i).Width;
+                    if (i == iColumn) return true;
+                    iLeft = iRight;
+                }
+            return false;
+        }
+
+        /// <summary>The open column shown at x (0 for none).</summary>
+        private int ColumnFromX(int x)
+        {
+            for (int i = 1; i <= iColumnOpenCount; i++)
+                if (ColumnSpan(i, out int iLeft, out int iRight) && x >= iLeft && x < iRight) return i;
+            return 0;
+        }
+
+        // ---- drawing ----
+
+        /// <summary>
+        /// Draws the browser when its control paints. The areas follow the control's size (the
+        /// record buffer is filled again when it changes); then come the captions of the columns
+        /// shown and the rows of the record buffer, cell by cell (DrawCell): the current record's
+        /// row is drawn selected, its current cell with the focus frame while the browser has the
+        /// focus.
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oExposeEvent" })]
+        public override __Usual Expose(params __Usual[] args)
+        {
+            VO._winPAINTSTRUCT ps;
+            VO._winRECT rc;
+            void* hDC = Win32.BeginPaint(Handle(), &ps);
+            Win32.GetClientRect(Handle(), &rc);
+            if (rc.right != srcCaptionArea.right || rc.bottom != srcFooterArea.bottom)
+            {
+                SplitClientArea();
+                if (HasServer && Used) CacheUpdate();
+            }
+            DrawCaptions(hDC);
+            rc = srcDataArea;
+            Win32.FillRect(hDC, &rc, (oDataView?.Background ?? SystemBrush(Win32.COLOR_WINDOW)).Handle());
+            if (HasServer && Used)
+            {
+                bool lFocus = IsActive();
+                __Array aLoops = null;
+                GetColumnLoops(ref aLoops);
+                for (int iRow = 1; iRow <= (int)RT.ALen(auRecord); iRow++)
+                {
+                    // the rows below the last record stay empty
+                    if (((uint)auRecord[iRow - 1, 10] & 1u) != 0u) continue;
+                    __Usual uRecNo = auRecord[iRow - 1, 0], uRowNo = auRecord[iRow - 1, 4];
+                    bool lCurrent = __Usual.__InexactEquals(uRecNo, uCurrentRecNo);
+                    foreach (__Usual loop in aLoops)
+                        for (int i = (int)((__Array)loop)[0]; i <= (int)((__Array)loop)[1]; i++)
+                            DrawCell(hDC, i, uRowNo, uRecNo, true, lCurrent || IsCellSelected(i, uRowNo, uRecNo), lFocus && lCurrent && i == iCurrentColumn);
+                }
+            }
+            Win32.EndPaint(Handle(), &ps);
+            return __Usual._NIL;
+        }
+
+        /// <summary>The captions of the columns shown, as raised buttons.</summary>
+        private void DrawCaptions(void* hDC)
+        {
+            VO._winRECT rc = srcCaptionArea;
+            if (rc.bottom <= rc.top) return;
+            var aPsz = new List<IntPtr>();
+            try
+            {
+                Win32.FillRect(hDC, &rc, SystemBrush(Win32.COLOR_BTNFACE).Handle());
+                Win32.SetBkMode(hDC, 1);
+                Win32.SetTextColor(hDC, Win32.GetSysColor(Win32.COLOR_BTNTEXT));
+                for (int i = 1; i <= iColumnOpenCount; i++)
+                {
+                    if (!ColumnSpan(i, out rc.left, out rc.right)) continue;
+                    Win32.DrawEdge(hDC, &rc, 5u, 0xFu);     // EDGE_RAISED, BF_RECT
+                    var oFont = __Usual.ToObject(GetColumnFont(g.CAPTION, OpenColumn(i))) as VO.Font;
+                    void* hOldFont = oFont != null ? Win32.SelectObject(hDC, oFont.Handle()) : null;
+                    VO._winRECT rcText = rc;
+                    rcText.left += 3;
+                    rcText.right -= 3;
+                    __Usual uCaption = OpenColumn(i).Caption;
+                    string cCaption = RT.IsString(uCaption) ? (string)uCaption : RT.AsString(uCaption);
+                    Win32.DrawText(hDC, new __Psz(CompilerServices.String2Psz(cCaption, aPsz)), -1, &rcText, 0x20u | 0x4u | 0x800u | 0x8000u);
+                    if (hOldFont != null) Win32.SelectObject(hDC, hOldFont);
+                }
+            }
+            finally
+            {
+                CompilerServices.String2PszRelease(aPsz);
+            }
+        }
+
+        // ---- messages ----
+
+        /// <summary>
+        /// The messages the browser answers itself: a click on a row (WM_LBUTTONDOWN) makes its
+        /// record the server's current one (GoTo) and its column the current one, then calls the
+        /// owner's CellClick; a double click (WM_LBUTTONDBLCLK) its CellDoubleClick. The keys Up,
+        /// Down, PageUp, PageDown, Home and End and the mouse wheel move the server (Skip, GoTop,
+        /// GoBottom).
+        /// </summary>
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public override __Usual Dispatch(params __Usual[] args)
+        {
+            var oEvent = __Usual.ToObject(Arg(args, 0)) as VO.Event;
+            if (oEvent != null && HasServer && Used)
+            {
+                switch (oEvent.uMsg)
+                {
+                    case 0x0201u:   // WM_LBUTTONDOWN
+                    case 0x0203u:   // WM_LBUTTONDBLCLK
+                        int iPos = GetVisiblePosFromPoint(new VO.Point((short)(oEvent.lParam & 0xFFFF), (short)(oEvent.lParam >> 16)));
+                        if (iPos == 0 || ((uint)auRecord[iPos - 1, 10] & 1u) != 0u) break;
+                        int iColumn = ColumnFromX((short)(oEvent.lParam & 0xFFFF));
+                        if (iColumn > 0) SetCurrentColumn(iColumn, false);
+                        GoTo(auRecord[iPos - 1, 0], true);
+                        if (oEvent.uMsg == 0x0201u && (iCallbackMethods & CallbackCellClick) != 0u)
+                            RT.Send(__Usual.FromObject(oCommandOwner), "CellClick", new VO.ControlEvent(this));
+                        if (oEvent.uMsg == 0x0203u && (iCallbackMethods & CallbackCellDoubleClick) != 0u)
+                            RT.Send(__Usual.FromObject(oCommandOwner), "CellDoubleClick", new VO.ControlEvent(this));
+                        break;
+                    case 0x0100u:   // WM_KEYDOWN
+                        int iPage = Math.Max(1, iRowVisible - 1);
+                        switch (oEvent.wParam)
+                        {
+                            case 0x26u: Skip(-1); break;        // VK_UP
+                            case 0x28u: Skip(1); break;         // VK_DOWN
+                            case 0x21u: Skip(-iPage); break;    // VK_PRIOR
+                            case 0x22u: Skip(iPage); break;     // VK_NEXT
+                            case 0x24u: GoTop(); break;         // VK_HOME
+                            case 0x23u: GoBottom(); break;      // VK_END
+                        }
+                        break;
+                    case 0x020Au:   // WM_MOUSEWHEEL: three rows a notch
+                        Skip(-(short)(oEvent.wParam >> 16) / 120 * 3);
+                        break;
+                }
+            }
+            return base.Dispatch(args);
         }
 
         // ---- editing ----
