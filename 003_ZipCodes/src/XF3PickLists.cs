@@ -1,98 +1,96 @@
 // XF3ListBase and XF3BrowseWin: the F3 pick lists of the code fields (XCodeBASE and its kind),
 // which no file held, worked out from their callers (CallGridMe of XSCodeSLE, XMasterACC,
-// XPctCodeACC, XPctCodeLFN, LStrCACC, XPacDesc, cDCCodeBaseCls): both list the records of the
-// code file (oCtrlFile) in its current order, one line a record; choosing a line (double click or
-// Enter on the list) positions the code field on that record (GoTo) and refreshes the window
-// (SYNCHRONIZE). Arguments: (PControl, oCodeCtrl, nWidth, nRows, nMode, oCtrlFile, ...): the
-// control the list opens beside, the code field, the width in pixels, the number of rows shown,
-// the kind of list, the code file.
+// XPctCodeACC, XPctCodeLFN, LStrCACC, XPacDesc, cDCCodeBaseCls): both are grids (bBrowser) over
+// the code file (oCtrlFile) in its current order, one row a record, starting on its current
+// record and scrolling with it; a click on a record chooses it: the code field gets it through
+// CallBackFromGridMe(1, nRecNo). Arguments: (PControl, oCodeCtrl, nWidth, nRows, nMode, oCtrlFile,
+// ...): the control the list opens beside, the code field, the width in pixels, the number of
+// rows shown, the kind of list, the code file.
 using XSharp;
 using XSharp.Internal;
 using VO;
-using static XSharp.Core.Functions;
+using solreTor.bBrowser;
 using static XSharp.RT.Functions;
 
-/// <summary>The lines of a pick list: the fields of each record of the code file, with its record number.</summary>
-internal static class XF3Lines
+/// <summary>The grid of a pick list over the code file, and the choice of its record.</summary>
+internal static class XF3Grid
 {
-    public static void Fill(ListBox oList, __Usual oCtrlFile)
+    /// <summary>The grid shows the records of the code file (all its fields, in the file's order).</summary>
+    public static __Usual Fill(bBrowser oGrid, __Usual oCtrlFile)
     {
-        DataServer oFile = __Usual.ToObject(oCtrlFile) as DataServer;
-        uint nFld;
-        string cLine;
-        if (oFile == null)
-        {
-            return;
-        }
-        oFile.GoTop();
-        while (!(bool)oFile.EoF)
-        {
-            cLine = "";
-            for (nFld = 1; nFld <= (uint)oFile.FCount && nFld <= 3; nFld++)
-            {
-                cLine += (cLine.Length > 0 ? "  " : "") + RTrim(AsString(oFile.FIELDGET(nFld)));
-            }
-            oList.AddItem(cLine, 0, oFile.RecNo);
-            oFile.Skip(1);
-        }
+        return __Usual.ToObject(oCtrlFile) is DataServer ? oGrid.Use(oCtrlFile) : (__Usual)false;
     }
 
-    public static void Choose(ListBox oList, __Usual oCodeCtrl)
+    /// <summary>The code field takes the record the grid is on; the grid lets go of the code file.</summary>
+    public static void Choose(bBrowser oGrid, __Usual oCodeCtrl)
     {
-        __Usual nRec = oList.GetItemValue(oList.CurrentItemNo);
-        if (IsNumeric(nRec) && IsObject(oCodeCtrl))
+        __Usual nRecNo = IVarGet(oGrid.Server, "RecNo");
+        oGrid.Use(__Usual._NIL);
+        if (IsObject(oCodeCtrl))
         {
-            Send(oCodeCtrl, "GoTo", nRec);
-            Send(oCodeCtrl, "SYNCHRONIZE");
+            Send(oCodeCtrl, "CallBackFromGridMe", 1, nRecNo);
         }
     }
 }
 
-/// <summary>The pick list of a large code file: a list box opened beside the code field.</summary>
-public class XF3ListBase : ListBox
+/// <summary>The pick list of a large code file: a grid opened under the code field.</summary>
+public unsafe class XF3ListBase : bBrowser
 {
     protected __Usual oCodeCtrl;
     protected __Usual oCtrlFile;
 
     [ClipperCallingConvention(new string[] { "PControl", "oCodeCtrl", "nWidth", "nRows", "nMode", "oCtrlFile" })]
-    public XF3ListBase(params __Usual[] args) : base(ListArgs(args))
+    public XF3ListBase(params __Usual[] args) : base(GridArgs(args))
     {
         oCodeCtrl = args != null && args.Length >= 2 ? args[1] : __Usual._NIL;
         oCtrlFile = args != null && args.Length >= 6 ? args[5] : __Usual._NIL;
+        // The list lies over the controls under the field.
+        VOWin32APILibrary.Functions.SetWindowPos(Handle(), null, 0, 0, 0, 0, 0x1u | 0x2u);    // HWND_TOP, SWP_NOSIZE | SWP_NOMOVE
     }
 
-    /// <summary>The list box arguments: the window of the code field, below the field, nRows rows high.</summary>
-    private static __Usual[] ListArgs(__Usual[] args)
+    /// <summary>The grid's arguments: the window of the code field, under the field, nRows rows and a caption high.</summary>
+    private static __Usual[] GridArgs(__Usual[] args)
     {
         Control oPControl = args != null && args.Length >= 1 ? __Usual.ToObject(args[0]) as Control : null;
         int nWidth = args != null && args.Length >= 3 && IsNumeric(args[2]) ? (int)args[2] : 200;
         int nRows = args != null && args.Length >= 4 && IsNumeric(args[3]) ? (int)args[3] : 8;
         __Usual oOwner = oPControl != null ? oPControl.Owner : __Usual._NIL;
-        __Usual oPoint = oPControl != null ? oPControl.Origin : (__Usual)new Point(0, 0);
-        return new __Usual[] { oOwner, 0, oPoint, new Dimension(nWidth, nRows * 16 + 4) };
+        Point oPoint = new Point(0, 0);
+        if (oPControl != null)
+        {
+            var oOrigin = (Point)__Usual.ToObject(oPControl.Origin);
+            oPoint = new Point(oOrigin.X, oOrigin.Y + ((Dimension)__Usual.ToObject(oPControl.Size)).Height);
+        }
+        return new __Usual[] { oOwner, 0, oPoint, new Dimension(nWidth, nRows * 16 + 25) };
     }
 
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual GetReady(params __Usual[] args)
     {
-        XF3Lines.Fill(this, oCtrlFile);
-        return true;
+        return XF3Grid.Fill(this, oCtrlFile);
     }
 
-    /// <summary>Positions the code field on the chosen line and closes the list.</summary>
-    [ClipperCallingConvention(new string[] { })]
-    public virtual __Usual ChooseItem(params __Usual[] args)
+    /// <summary>A click on a record (WM_LBUTTONDOWN: the grid moves the code file to it) chooses it, and the list closes.</summary>
+    [ClipperCallingConvention(new string[] { "oEvent" })]
+    public override __Usual Dispatch(params __Usual[] args)
     {
-        XF3Lines.Choose(this, oCodeCtrl);
-        Hide();
-        return true;
+        var oEvent = __Usual.ToObject(args != null && args.Length >= 1 ? args[0] : __Usual._NIL) as Event;
+        int iPos = oEvent != null && oEvent.uMsg == 0x0201u && Used ? GetVisiblePosFromPoint(new Point((short)(oEvent.lParam & 0xFFFF), (short)(oEvent.lParam >> 16))) : 0;
+        bool lOnRecord = iPos > 0 && ((uint)auRecord[iPos - 1, 10] & 1u) == 0u;
+        __Usual uRet = base.Dispatch(args);
+        if (lOnRecord)
+        {
+            XF3Grid.Choose(this, oCodeCtrl);
+            Hide();
+        }
+        return uRet;
     }
 }
 
-/// <summary>The pick list of a small code file: a dialog with the list, set up by InitValues.</summary>
+/// <summary>The pick list of a small code file: a dialog with the grid, set up by InitValues.</summary>
 public class XF3BrowseWin : DialogWindow
 {
-    protected ListBox oDCList;
+    protected bBrowser oDCList;
     protected __Usual oCodeCtrl;
     protected __Usual oCtrlFile;
 
@@ -100,7 +98,7 @@ public class XF3BrowseWin : DialogWindow
     public XF3BrowseWin(params __Usual[] args) : base(args)
     {
         Caption = "Select";
-        oDCList = new ListBox(this, 100, new Point(4, 4), new Dimension(300, 200));
+        oDCList = new bBrowser(this, 100, new Point(4, 4), new Dimension(300, 200));
     }
 
     [ClipperCallingConvention(new string[] { "PControl", "oCodeCtrl", "nWidth", "nRows", "nMode", "oCtrlFile" })]
@@ -110,23 +108,30 @@ public class XF3BrowseWin : DialogWindow
         int nRows = args != null && args.Length >= 4 && IsNumeric(args[3]) ? (int)args[3] : 8;
         oCodeCtrl = args != null && args.Length >= 2 ? args[1] : __Usual._NIL;
         oCtrlFile = args != null && args.Length >= 6 ? args[5] : __Usual._NIL;
-        oDCList.Size = new Dimension(nWidth, nRows * 16 + 4);
+        oDCList.Size = new Dimension(nWidth, nRows * 16 + 25);
         return true;
     }
 
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual GetReady(params __Usual[] args)
     {
-        XF3Lines.Fill(oDCList, oCtrlFile);
+        return XF3Grid.Fill(oDCList, oCtrlFile);
+    }
+
+    /// <summary>A click on a record chooses it, and the dialog ends.</summary>
+    [ClipperCallingConvention(new string[] { "oControlEvent" })]
+    public virtual __Usual CellClick(params __Usual[] args)
+    {
+        XF3Grid.Choose(oDCList, oCodeCtrl);
+        EndDialog(1);
         return true;
     }
 
-    /// <summary>A double click on a line chooses it.</summary>
-    [ClipperCallingConvention(new string[] { "oControlEvent" })]
-    public override __Usual ListBoxClick(params __Usual[] args)
+    /// <summary>Closed without a choice, the grid lets go of the code file.</summary>
+    [ClipperCallingConvention(new string[] { "oEvent" })]
+    public override __Usual Close(params __Usual[] args)
     {
-        XF3Lines.Choose(oDCList, oCodeCtrl);
-        EndDialog(0);
-        return true;
+        oDCList.Use(__Usual._NIL);
+        return base.Close(args);
     }
 }

@@ -18,9 +18,9 @@ namespace Tests.Part005
             {
                 XUseFile oMaster = Data.Open("MASTER", "FILE");
                 XUseFile oRopn = Data.Open("ROPN", "FILE");
-                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", "001", "FSENATE", "010", "FHOUSE", "100");
-                Data.Add(oMaster, "FANO", 2, "FKEY", "1", "FLOOKUP", "BAKER, BOB", "FSTATE", "PA", "FCONG", "002", "FSENATE", "010", "FHOUSE", "101");
-                Data.Add(oMaster, "FANO", 3, "FKEY", "1", "FLOOKUP", "COLE, CY", "FSTATE", "OH", "FCONG", "005", "FSENATE", "020", "FHOUSE", "200");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", 1, "FSENATE", 10, "FHOUSE", 100);
+                Data.Add(oMaster, "FANO", 2, "FKEY", "1", "FLOOKUP", "BAKER, BOB", "FSTATE", "PA", "FCONG", 2, "FSENATE", 10, "FHOUSE", 101);
+                Data.Add(oMaster, "FANO", 3, "FKEY", "1", "FLOOKUP", "COLE, CY", "FSTATE", "OH", "FCONG", 5, "FSENATE", 20, "FHOUSE", 200);
                 __Date dIn = XSharp.RT.Functions.CToD("03/15/2024"), dOut = XSharp.RT.Functions.CToD("03/15/2023");
                 foreach (object[] r in new[] { new object[] { 1, dIn, 100 }, new object[] { 1, dIn, 50 }, new object[] { 1, dOut, 999 }, new object[] { 2, dIn, 25 }, new object[] { 3, dIn, 10 } })
                 {
@@ -53,7 +53,7 @@ namespace Tests.Part005
                 XUseFile oMaster = Data.Open("MASTER", "FILE");
                 XUseFile oRopn = Data.Open("ROPN", "FILE");
                 __Date dIn = XSharp.RT.Functions.CToD("03/15/2024");
-                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", "001", "FSENATE", "010", "FHOUSE", "100");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", 1, "FSENATE", 10, "FHOUSE", 100);
                 Data.Add(oRopn, "OANO", 1, "ODATE", dIn, "OAMT", 30, "FBRANCH", Zip.GLOnBRANCHNO);
                 Data.Add(oRopn, "OANO", 9, "ODATE", dIn, "OAMT", 70, "FBRANCH", Zip.GLOnBRANCHNO);
 

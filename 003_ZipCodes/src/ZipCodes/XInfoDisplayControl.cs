@@ -25,6 +25,8 @@ namespace ZipCodes
         private const int WM_PAINT = 0x000F;
         private const int WM_CLOSE = 0x0010;
         private const int COLOR_BTNFACE = 15;
+        private const int WS_CHILD = 0x40000000;
+        private const int WS_VISIBLE = 0x10000000;
         private const int SW_HIDE = 0;
         private const int SW_SHOW = 5;
         private const int TRANSPARENT = 1;
@@ -119,7 +121,9 @@ namespace ZipCodes
 
         /// <summary>
         /// The display takes the place and size of the fixed text oSizerFX on oWindow, and divides
-        /// it into nMaxRows rows and nMaxCols columns.
+        /// it into nMaxRows rows and nMaxCols columns. It draws on a child window of its own class
+        /// there, whose window procedure hands the messages to DispatchMe, and in fonts of its own
+        /// (normal, bold and italic).
         /// </summary>
         [ClipperCallingConvention(new string[] { "oWindow", "oSizerFX", "nMaxRows", "nMaxCols" })]
         public XInfoDisplayControl(params __Usual[] args)
@@ -144,7 +148,72 @@ namespace ZipCodes
             aTextArray = new __Array();
             ReCalculate();
             RefreshArray();
+
+            List<IntPtr> pszList = new List<IntPtr>();
+            try
+            {
+                VO._winWNDCLASS wc = default(VO._winWNDCLASS);
+                if (WndProcDelegate == null)
+                {
+                    WndProcDelegate = XBaseControlWndProc;
+                }
+                wc.lpfnWndProc = (void*)Marshal.GetFunctionPointerForDelegate(WndProcDelegate);
+                wc.hInstance = (void*)Marshal.GetHINSTANCE(typeof(ZipCodes.Functions).Module);
+                wc.hbrBackground = (void*)(COLOR_BTNFACE + 1);
+                wc.lpszClassName = new __Psz(CompilerServices.String2Psz("XInfoDisplayControl", pszList));
+                RegisterClass(&wc);
+
+                void* hParent = oParentWD is VO.Window oWin ? oWin.Handle() : oParentWD is VO.Control oCtl ? oCtl.Handle() : null;
+                hMyHandle = CreateWindowEx(0, wc.lpszClassName, new __Psz(CompilerServices.String2Psz("", pszList)), WS_CHILD | WS_VISIBLE, nControlX, nControlY, nControlW, nControlH, hParent, 0, wc.hInstance, 0);
+                // The window finds this object again through the property (see XBaseControlWndProc).
+                SetProp(hMyHandle, new __Psz(CompilerServices.String2Psz(ZipCodes.Functions.XBASE_OBJECT, pszList)), GCHandle.ToIntPtr(GCHandle.Alloc(this)));
+
+                hTextFontN = TextFont(400, false, pszList);
+                hTextFontB = TextFont(700, false, pszList);
+                hTextFontI = TextFont(400, true, pszList);
+            }
+            finally
+            {
+                CompilerServices.String2PszRelease(pszList);
+            }
             lContReady = true;
+        }
+
+        /// <summary>The text font of the display (8 point MS Sans Serif) in the weight and slant given.</summary>
+        private static void* TextFont(int nWeight, bool lItalic, List<IntPtr> pszList)
+        {
+            VO._winLOGFONT lf = default(VO._winLOGFONT);
+            lf.lfHeight = -11;
+            lf.lfWeight = nWeight;
+            lf.lfItalic = (byte)(lItalic ? 1 : 0);
+            byte* pFace = (byte*)CompilerServices.String2Psz("MS Sans Serif", pszList);
+            for (int i = 0; i < 31 && pFace[i] != 0; i++)
+            {
+                lf.lfFaceName[i] = pFace[i];
+            }
+            return CreateFontIndirect(&lf);
+        }
+
+        /// <summary>
+        /// The window procedure of the display windows: the object the window belongs to (its
+        /// XBaseobject property) gets the message in DispatchMe.
+        /// </summary>
+        private static int XBaseControlWndProc(void* hwnd, uint message, uint wParam, int lParam)
+        {
+            List<IntPtr> pszList = new List<IntPtr>();
+            try
+            {
+                IntPtr hObject = GetProp(hwnd, new __Psz(CompilerServices.String2Psz(ZipCodes.Functions.XBASE_OBJECT, pszList)));
+                if (hObject != IntPtr.Zero && GCHandle.FromIntPtr(hObject).Target is XInfoDisplayControl oObject)
+                {
+                    return (int)oObject.DispatchMe((IntPtr)hwnd, message, wParam, lParam);
+                }
+                return DefWindowProc(hwnd, message, wParam, lParam);
+            }
+            finally
+            {
+                CompilerServices.String2PszRelease(pszList);
+            }
         }
 
         #region Destructor

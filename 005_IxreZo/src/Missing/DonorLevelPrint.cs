@@ -45,9 +45,9 @@ public class DonorLevelPrint : XPrintBase
         dDate2 = RT.IsDate(ReportPrintHelp.Arg(x, 1)) ? (__Date)x[1] : __Date.NullDate();
         cCat = Core.AllTrim(RT.AsString(ReportPrintHelp.Arg(x, 2)));
         aStates = ZipCodes.Functions.XComma2Array(Core.Upper(RT.AsString(ReportPrintHelp.Arg(x, 3))), false, 2);
-        aCong = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 4)), false, 3);
-        aSenate = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 5)), false, 3);
-        aHouse = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 6)), false, 3);
+        aCong = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 4)), true, 0);
+        aSenate = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 5)), true, 0);
+        aHouse = ZipCodes.Functions.XComma2Array(RT.AsString(ReportPrintHelp.Arg(x, 6)), true, 0);
         cFileName = Core.AllTrim(RT.AsString(ReportPrintHelp.Arg(x, 7)));
         oFxChecked = __Usual.ToObject(ReportPrintHelp.Arg(x, 8)) as XFixedText;
         oFxCounted = __Usual.ToObject(ReportPrintHelp.Arg(x, 9)) as XFixedText;
@@ -162,9 +162,9 @@ public class DonorLevelPrint : XPrintBase
                 nReceipts += nCount;
                 nTotal = nTotal + nAmount;
                 AddTo((__Array)aLevels[0, 1], cState, nCount, nAmount);
-                AddTo((__Array)aLevels[1, 1], cState + " " + (string)oMaster.FIELDGET("FCONG"), nCount, nAmount);
-                AddTo((__Array)aLevels[2, 1], cState + " " + (string)oMaster.FIELDGET("FSENATE"), nCount, nAmount);
-                AddTo((__Array)aLevels[3, 1], cState + " " + (string)oMaster.FIELDGET("FHOUSE"), nCount, nAmount);
+                AddTo((__Array)aLevels[1, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FCONG"), 3), nCount, nAmount);
+                AddTo((__Array)aLevels[2, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FSENATE"), 3), nCount, nAmount);
+                AddTo((__Array)aLevels[3, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FHOUSE"), 3), nCount, nAmount);
             }
         }
 

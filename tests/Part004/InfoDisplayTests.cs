@@ -1,0 +1,92 @@
+// Part 004: the information panel of a donor (ClientInfoDisplay on the XInfoDisplayControl of
+// part 003): what it writes of the master record and its receipts, and that its window draws it.
+using System.Drawing;
+using System.Reflection;
+using XSharp;
+using Xunit;
+using Zip = ZipCodes.Functions;
+
+namespace Tests.Part004
+{
+    [Collection("work areas")]
+    public class InfoDisplayTests
+    {
+        /// <summary>
+        /// The panel holds the donor's name and address and, from the receipts of the branch, their
+        /// count, last amount and total, which it also reports to the account window; its window
+        /// draws them, the name in green and the receipts in blue.
+        /// </summary>
+        [Fact]
+        public void ThePanelHoldsTheDonorsNameAndReceiptTotals()
+        {
+            using (new DataFolder("MASTER", "MASTR2", "ROPN", "EOPN", "GOPN", "VOPN", "WOPN", "IOPN"))
+            {
+                // the code file the panel looks codes up in: none are looked up here, it needs no orders
+                XSharp.RT.Functions.DbCreate(Zip.GLOcDATAPATH + "COM.KSH", Zip.XFileStructureArray("COM.KSH"), "DBFCDX");
+                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
+                DataFolder.AddMaster(oMaster, 7, "1", "ANN", "ADAMS", "FADDR1", "12 MAIN ST", "FCITY", "COLUMBUS", "FSTATE", "OH", "FZIP", "43215");
+                XUseFile oRopn = DataFolder.Open("ROPN", "FILE");
+                foreach (int nAmount in new[] { 100, 250 })
+                {
+                    oRopn.Append();
+                    oRopn.FIELDPUT("OANO", 7);
+                    oRopn.FIELDPUT("OAMT", nAmount);
+                    oRopn.FIELDPUT("ODATE", XSharp.RT.Functions.CToD(nAmount == 100 ? "03/15/2024" : "05/01/2024"));
+                    oRopn.FIELDPUT("FBRANCH", Zip.GLOnBRANCHNO);
+                    oRopn.Commit();
+                }
+                Zip.GLOoIVMASTER = oMaster;
+                Zip.GLOoIVMASTR2 = DataFolder.Open("MASTR2", "FILE");
+                Zip.GLOoIVCODES0 = DataFolder.Open("COM", "");
+                try
+                {
+                    var oMain = new AccountMain(__Usual._NIL);
+                    var oWin = new XDataWindow(__Usual._NIL);
+                    oWin.ParentWd = oMain;
+                    var oSizer = new VO.FixedText(oWin, 1, new VO.Point(0, 0), new VO.Dimension(480, 320), "");
+                    var oPanel = new ClientInfoDisplay(oWin, oSizer);
+                    oPanel.InitValues(oMaster, oRopn, DataFolder.Open("EOPN", ""), DataFolder.Open("GOPN", ""), DataFolder.Open("VOPN", ""), DataFolder.Open("WOPN", ""), DataFolder.Open("IOPN", ""));
+                    oMaster.Seek(7);
+                    oPanel.PaintInfoWindow();
+
+                    const BindingFlags lAll = BindingFlags.Instance | BindingFlags.NonPublic;
+                    string cText = string.Join("\n", (__Array)typeof(ZipCodes.XInfoDisplayControl).GetField("aTextArray", lAll).GetValue(oPanel));
+                    Assert.Contains("ANN ADAMS", cText);
+                    Assert.Contains("12 MAIN ST", cText);
+                    Assert.Contains("2 Receipts", cText);
+                    Assert.Contains("250.00", cText);
+                    Assert.Contains("350.00", cText);
+                    Assert.Equal(2, (int)oMain.ContCnt);
+
+                    // the panel's window: the control on the window that belongs to no VO control
+                    System.Windows.Forms.Control wf = null;
+                    foreach (System.Windows.Forms.Control c in oWin.ClientContainer.Controls) if (c.Tag == null) wf = c;
+                    using (var bmp = new Bitmap(wf.Width, wf.Height))
+                    {
+                        wf.DrawToBitmap(bmp, new Rectangle(0, 0, wf.Width, wf.Height));
+                        int nGreen = 0, nBlue = 0;
+                        for (int x = 0; x < bmp.Width; x++)
+                            for (int y = 0; y < bmp.Height; y++)
+                            {
+                                Color c = bmp.GetPixel(x, y);
+                                if (c.G > 90 && c.R < 60 && c.B < 60) nGreen++;
+                                if (c.B > 180 && c.R < 60 && c.G < 60) nBlue++;
+                            }
+                        Assert.True(nGreen > 20, "green name pixels: " + nGreen);
+                        Assert.True(nBlue > 20, "blue receipt pixels: " + nBlue);
+                    }
+                }
+                finally
+                {
+                    Zip.GLOoIVMASTR2.Close();
+                    Zip.GLOoIVCODES0.Close();
+                    oRopn.Close();
+                    oMaster.Close();
+                    Zip.GLOoIVMASTER = null;
+                    Zip.GLOoIVMASTR2 = null;
+                    Zip.GLOoIVCODES0 = null;
+                }
+            }
+        }
+    }
+}
