@@ -157,6 +157,22 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "kStyle" })]
         public RichEdit(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostRichTextBox();
+
+        /// <summary>A text in RTF ("{\rtf ...") is shown formatted.</summary>
+        public override __Usual Value
+        {
+            get => base.Value;
+            set
+            {
+                if (IsString(value) && ((string)value).StartsWith("{\\rtf", StringComparison.Ordinal) && WinFormsControl is WF.RichTextBox rb)
+                {
+                    uValue = value;
+                    lChanged = true;
+                    rb.Rtf = (string)value;
+                }
+                else base.Value = value;
+            }
+        }
     }
 
     // ---- buttons ----
