@@ -42,7 +42,8 @@ namespace ZipCodes
                     });
                     break;
 
-                // Committee (branch) record: F20 fields, treasurer (FT), assistant (FA), candidate (FCAND).
+                // Committee (branch) record: F20 fields, treasurer (FT), assistant (FA), candidate (FCAND),
+                // related committee (FREL).
                 case "IVBRANCH.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "F20BRN", "C", 50, 0 }),
@@ -112,6 +113,11 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FDISTRICT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FRELCID", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FRELCMTE", "C", 60, 0 }),
+                        new __Array(new __Usual[] { "FRELADDR", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FRELCITY", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "FRELSTATE", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "FRELZIP", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "FPRTYCODE", "C", 3, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
@@ -641,9 +647,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FSTATE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "FCOUNTY", "C", 3, 0 }),
                         new __Array(new __Usual[] { "FAREA", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FCONG", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FSENATE", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "FHOUSE", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "FCONG", "N", 2, 0 }),
+                        new __Array(new __Usual[] { "FSENATE", "N", 2, 0 }),
+                        new __Array(new __Usual[] { "FHOUSE", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FDISTRICT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
@@ -654,7 +660,7 @@ namespace ZipCodes
                 case "MASTER.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FANO", "N", 7, 0 }),
-                        new __Array(new __Usual[] { "FKEY", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "FKEY", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FTYPE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FLOOKUP", "C", 70, 0 }),
                         new __Array(new __Usual[] { "FPREF", "C", 20, 0 }),
@@ -678,8 +684,8 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FPCTCODE", "C", 20, 0 }),
                         new __Array(new __Usual[] { "FTRACT", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FBLOCK", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "FCONG", "N", 3, 0 }),
-                        new __Array(new __Usual[] { "FSENATE", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FCONG", "N", 2, 0 }),
+                        new __Array(new __Usual[] { "FSENATE", "N", 2, 0 }),
                         new __Array(new __Usual[] { "FHOUSE", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FHOUSENUM", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FHSUFFIX", "C", 5, 0 }),
@@ -761,8 +767,8 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OAMT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "OQUAN", "N", 10, 2 }),
                         new __Array(new __Usual[] { "OTYPE", "C", 2, 0 }),
-                        new __Array(new __Usual[] { "OCAT", "C", 2, 0 }),
-                        new __Array(new __Usual[] { "OPGYR", "C", 4, 0 }),
+                        new __Array(new __Usual[] { "OCAT", "C", 5, 0 }),
+                        new __Array(new __Usual[] { "OPGYR", "C", 5, 0 }),
                         new __Array(new __Usual[] { "OCCI", "C", 3, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ODR", "C", 10, 0 }),
@@ -846,9 +852,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "SGEO", "C", 40, 0 }),
                         new __Array(new __Usual[] { "STRACT", "C", 11, 0 }),
                         new __Array(new __Usual[] { "SBLOCK", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "SCONG", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "SSENATE", "C", 3, 0 }),
-                        new __Array(new __Usual[] { "SHOUSE", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "SCONG", "N", 2, 0 }),
+                        new __Array(new __Usual[] { "SSENATE", "N", 2, 0 }),
+                        new __Array(new __Usual[] { "SHOUSE", "N", 3, 0 }),
                         new __Array(new __Usual[] { "SUDEF1", "C", 10, 0 }),
                         new __Array(new __Usual[] { "SUDEF2", "C", 10, 0 }),
                         new __Array(new __Usual[] { "SUDEF3", "C", 10, 0 }),
@@ -880,14 +886,14 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "ZIP", "C", 10, 0 }),
                         new __Array(new __Usual[] { "EMPLOYER", "C", 40, 0 }),
                         new __Array(new __Usual[] { "OCCUPATION", "C", 38, 0 }),
-                        new __Array(new __Usual[] { "RPTFORM", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "RPTFORM", "C", 5, 0 }),
                         new __Array(new __Usual[] { "FORM", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "STYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "EVENT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ELECTION", "C", 5, 0 }),
                         new __Array(new __Usual[] { "ITEMCODE", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "CATEGORY", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "CATEGORY", "C", 3, 0 }),
                         new __Array(new __Usual[] { "ITEMDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "ITEMDATE2", "D", 8, 0 }),
                         new __Array(new __Usual[] { "AMOUNT", "N", 12, 2 }),
@@ -898,10 +904,11 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "DRCODE", "C", 10, 0 }),
                         new __Array(new __Usual[] { "CRCODE", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TRANS", "C", 20, 0 }),
-                        new __Array(new __Usual[] { "BACKREF", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "BACKREF", "N", 7, 0 }),
                         new __Array(new __Usual[] { "CHILD", "C", 1, 0 }),
                         new __Array(new __Usual[] { "RECORD", "N", 10, 0 }),
                         new __Array(new __Usual[] { "REGNUM", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "CANDINFO", "C", 54, 0 }),
                         new __Array(new __Usual[] { "UTIL", "C", 8, 0 })
                     });
                     break;

@@ -162,9 +162,9 @@ public class DonorLevelPrint : XPrintBase
                 nReceipts += nCount;
                 nTotal = nTotal + nAmount;
                 AddTo((__Array)aLevels[0, 1], cState, nCount, nAmount);
-                AddTo((__Array)aLevels[1, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FCONG"), 3), nCount, nAmount);
-                AddTo((__Array)aLevels[2, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FSENATE"), 3), nCount, nAmount);
-                AddTo((__Array)aLevels[3, 1], cState + " " + RT.StrZero(oMaster.FIELDGET("FHOUSE"), 3), nCount, nAmount);
+                AddTo((__Array)aLevels[1, 1], cState + " " + RT.Str2((__Float)oMaster.FIELDGET("FCONG"), 2), nCount, nAmount);
+                AddTo((__Array)aLevels[2, 1], cState + " " + RT.Str2((__Float)oMaster.FIELDGET("FSENATE"), 2), nCount, nAmount);
+                AddTo((__Array)aLevels[3, 1], cState + " " + RT.Str2((__Float)oMaster.FIELDGET("FHOUSE"), 3), nCount, nAmount);
             }
         }
 
