@@ -249,9 +249,7 @@ namespace VO
 
         public App()
         {
-            // a new run of the program has no main window yet (a run that stopped early may leave one)
             Current = this;
-            oMainWindow = null;
             XSharp.RT.Functions.DoEventsHandler = WF.Application.DoEvents;
         }
 

@@ -1,7 +1,7 @@
 // Part 009 (the GUI classes): windows as the main menu opens them in the started program, each with
 // its controls inside itself, apart and captioned (a tab control's pages inside it, a plain
 // layout's edits with their captions beside them).
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using XSharp;
 using Xunit;
@@ -13,39 +13,20 @@ namespace Tests.Part009
 {
     public class WindowLayoutTests
     {
-        /// <summary>
-        /// Starts the program in a new data folder whose committee's state is set (so the start goes
-        /// on to its main window, in demo mode) and runs fCheck on the window the menu command opens.
-        /// </summary>
-        private static void OpenFromMenu(int nMenuID, System.Action<VO.Window> fCheck)
+        /// <summary>Chooses the menu command in the started program and runs fCheck on the window of type T it opens.</summary>
+        private static void Open<T>(int nMenuID, System.Action<T> fCheck)
         {
-            string cData = Start.NewDataFolder();
-            Start.NewDatabase(cData);
-            string cOldDir = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(cData);
-            var oBranch = new XUseFile("IVBRANCH.KSH", " ", false, false, 0);
-            oBranch.Append();
-            oBranch.FIELDPUT("F20STATE", "OH");
-            oBranch.Close();
-            Directory.SetCurrentDirectory(cOldDir);
-            bool lChecked = false;
-            Start.RunStart(cData, o => 2, oShell =>
-            {
-                oShell.MenuCommand(new VO.MenuCommandEvent(oShell, __Usual.ToObject(oShell.Menu) as VO.Menu, nMenuID));
-                WF.Application.DoEvents();
-                fCheck((VO.Window)__Usual.ToObject(oShell.GetActiveChild()));
-                lChecked = true;
-            });
-            Assert.True(lChecked);
+            int nChecked = 0;
+            Start.ChooseCommands((nID, aOpened) => { fCheck(aOpened.OfType<T>().Single()); nChecked++; }, nMenuID);
+            Assert.Equal(1, nChecked);
         }
 
         /// <summary>Setup, Committee: each page, its tab chosen, shows inside the window's tab control.</summary>
         [Fact]
         public void CommitteePagesShowInsideTheirTabControl()
         {
-            OpenFromMenu(SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Committee_ID, w =>
+            Open<SetCompany>(SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Committee_ID, w =>
             {
-                Assert.IsType<SetCompany>(w);
                 VO.TabControl oTabs = w.Controls.OfType<VO.TabControl>().Single();
                 WF.Control oTabsWF = oTabs.WinFormsControl;
                 foreach (string cTab in new[] { "TabMain", "TabMisc", "TabEntity", "TabAcct", "TabState", "TabContact", "TabMember" })
@@ -68,11 +49,10 @@ namespace Tests.Part009
         [Fact]
         public void ContributionCodesControlsLieApartWithTheirCaptions()
         {
-            OpenFromMenu(SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_Contributionf2Receipt_Codes_ID, w =>
+            Open<ContCodeWindow>(SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_Contributionf2Receipt_Codes_ID, w =>
             {
-                Assert.IsType<ContCodeWindow>(w);
                 WF.Control oBox = w.WinFormsControl;
-                var aShown = oBox.Controls.Cast<WF.Control>().Where(k => k.Visible).ToList();
+                List<WF.Control> aShown = oBox.Controls.Cast<WF.Control>().Where(k => k.Visible).ToList();
                 foreach (WF.Control k in aShown)
                 {
                     Assert.True(new SD.Rectangle(SD.Point.Empty, oBox.ClientSize).Contains(k.Bounds), k.Text + " lies outside the window");
