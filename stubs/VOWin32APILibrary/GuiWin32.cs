@@ -188,7 +188,8 @@ namespace VOWin32APILibrary
                     if (c is WF.Form f) f.Close(); else c.Dispose();
                     return 0;
                 case 0x0406:   // PBM_SETRANGE32
-                    if (c is WF.ProgressBar pb) { pb.Minimum = Math.Min((int)wParam, lParam); pb.Maximum = Math.Max((int)wParam, lParam); }
+                    // Windows takes any signed range; a Forms bar starts at 0 at the least
+                    if (c is WF.ProgressBar pb) { pb.Minimum = Math.Max(0, Math.Min((int)wParam, lParam)); pb.Maximum = Math.Max(pb.Minimum, Math.Max((int)wParam, lParam)); }
                     return 0;
                 case 0x0402:   // PBM_SETPOS
                     if (c is WF.ProgressBar pp) { int old = pp.Value; pp.Value = Math.Max(pp.Minimum, Math.Min(pp.Maximum, (int)wParam)); return old; }
