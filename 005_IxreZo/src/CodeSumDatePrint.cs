@@ -127,11 +127,11 @@ public class CodeSumDatePrint : CodeCountPrint
 						nTot = nTot + 1;
 						nCnt = nCnt + 1;
 
-						if (RtFunc.__StringEquals(cTip, "C"))
+						if (CoreFunc.Instr(cTip, "CE"))
 						{
-							// Type "C" feeds both the running grand total shown on the window and
-							// the per-row amount. Type "F" sums quantity instead, and any other
-							// type only counts.
+							// Receipts and disbursements feed both the running grand total shown
+							// on the window and the per-row amount. Type "F" sums quantity
+							// instead, and any other type only counts.
 							nChrgTot = (__Float)((__Usual)nChrgTot + oXopnKsh.FIELDGET(FormFieldSymbols._oamt));
 							nSchrgTot = (__Float)((__Usual)nSchrgTot + oXopnKsh.FIELDGET(FormFieldSymbols._oamt));
 						}
@@ -313,7 +313,7 @@ public class CodeSumDatePrint : CodeCountPrint
 			// branch.
 			nTot = (uint)((__Usual)nTot + aRptArr[i, 2]);
 
-			if (RtFunc.__StringEquals(cTip, "C"))
+			if (CoreFunc.Instr(cTip, "CE"))
 			{
 				FnSay(nLineNo, nEndCol, aRptArr[i, 3], "99,999,999.99", 2, false, false, 34);
 				nChrgTot = (__Float)((__Usual)nChrgTot + aRptArr[i, 3]);
@@ -332,7 +332,7 @@ public class CodeSumDatePrint : CodeCountPrint
 					RptFunc.CommaStr((string)aRptArr[i, 1]) + "," +
 					RtFunc.DToC((__Date)aRptArr[i, 4]) + "," +
 					CoreFunc.LTrim(RptFunc.NtoC((__Float)aRptArr[i, 2], 12, 0)));
-				if (RtFunc.__StringEquals(cTip, "C"))
+				if (CoreFunc.Instr(cTip, "CE"))
 				{
 					CoreFunc.FWrite((IntPtr)pHandle, "," + CoreFunc.LTrim(RptFunc.NtoC((__Float)aRptArr[i, 3], 12, 2)));
 				}
@@ -365,7 +365,7 @@ public class CodeSumDatePrint : CodeCountPrint
 		FcSay(nLineNo, 15, "Total", __Usual._NIL, 1, true, false, 34);
 		FnSay(nLineNo, 82, nTot, "9,999,999", 2, true, false, 34);
 
-		if (RtFunc.__StringEquals(cTip, "C"))
+		if (CoreFunc.Instr(cTip, "CE"))
 		{
 			FnSay(nLineNo, nEndCol, nChrgTot, "99,999,999.99", 2, true, false, 34);
 		}

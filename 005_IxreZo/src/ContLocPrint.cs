@@ -95,7 +95,11 @@ public class ContLocPrint : XPrintBase
     ((DbServer)oRopnKsh).SetOrder(new __Usual[] {"FILE"});
     ((DbServer)oMaster).SetOrder(new __Usual[] {"FILE"});
     ((DbServer)oLocKsh).SetOrder(new __Usual[] {"CODE"});
-    ((DbServer)oFopnKsh).SetOrder(new __Usual[] {"CODE"});
+    // The goals file is opened only with location indexing on (GoalTotals reads it only then).
+    if (oFopnKsh != null)
+    {
+      ((DbServer)oFopnKsh).SetOrder(new __Usual[] {"CODE"});
+    }
     return __Usual._NIL;
   }
 

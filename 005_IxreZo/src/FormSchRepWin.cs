@@ -620,6 +620,7 @@ public partial class FormSchRepWin : XDataWindow
                 // Returning early here leaves the controls disabled from mode 0.
                 return false;
             }
+            oIvMaster.SetOrder("FILE");
         }
 
         if (oIvMasSup == null)

@@ -77,22 +77,22 @@ public class SpecOccPrint : MissingOccPrint
                     cCompanys = RTrim((string)oMaster.FIELDGET(FormFieldSymbols._fcompany));
                     cOccupat = AllTrim((string)oMaster.FIELDGET(FormFieldSymbols._focc));
                     cOccDets = AllTrim((string)oMaster.FIELDGET(FormFieldSymbols._foccu));
-                    // Filters are tried in order, occupation first, then company name, then
-                    // occupation details; the first non-empty one that matches marks the row, and
-                    // the company and detail matches ignore case.
+                    // Filters are tried in order, occupation code first, then employer (company
+                    // name), then occupation text; the first non-empty one that matches marks the
+                    // row, and the employer and text matches ignore case.
                     if (Empty(cFillOcc) == false && __StringEquals(cOccupat, cFillOcc))
                     {
                         lPrint = true;
                     }
                     else
                     {
-                        if (Empty(cFillOccu) == false && __StringEquals(Upper(cCompanys), Upper(cFillOccu)))
+                        if (Empty(cFillEmpl) == false && __StringEquals(Upper(cCompanys), Upper(cFillEmpl)))
                         {
                             lPrint = true;
                         }
                         else
                         {
-                            if (Empty(cFillEmpl) == false && __StringEquals(Upper(cOccDets), Upper(cFillEmpl)))
+                            if (Empty(cFillOccu) == false && __StringEquals(Upper(cOccDets), Upper(cFillOccu)))
                             {
                                 lPrint = true;
                             }
