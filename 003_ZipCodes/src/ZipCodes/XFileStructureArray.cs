@@ -374,8 +374,8 @@ namespace ZipCodes
                 case "FECEO.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FTIP", "C", 1, 0 }),
-                        new __Array(new __Usual[] { "FDESC", "C", 60, 0 }),
-                        new __Array(new __Usual[] { "FFIX", "C", 60, 0 }),
+                        new __Array(new __Usual[] { "FDESC", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FFIX", "C", 40, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
