@@ -422,7 +422,7 @@ public partial class AbsReportWin : XDataWindow
         get { return oDCEveryoneCBX; }
     }
 
-    public virtual __Usual OutputValue
+    public virtual __Usual OutputCBX
     {
         get { return oDCOutputCBX; }
     }
