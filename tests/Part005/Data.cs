@@ -2,6 +2,7 @@
 // layouts of XFileStructureArray, the orders of XCdxfile), also the temp folder where the reports
 // write their printouts, and the records the tests need.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using XSharp;
 using Zip = ZipCodes.Functions;
@@ -13,6 +14,7 @@ namespace Tests.Part005
         public readonly string Path;
         private readonly string cOldPath = Zip.GLOcDATAPATH;
         private readonly string cOldTemp = Zip.GLOcTEMPPATH;
+        private XGlobalFiles oGlobals;
 
         public Data(params string[] aTables)
         {
@@ -26,6 +28,43 @@ namespace Tests.Part005
                 XSharp.RT.Functions.DbCreate(Zip.GLOcDATAPATH + cTable + ".KSH", Zip.XFileStructureArray(cTable + ".KSH"), "DBFCDX");
                 Zip.XCdxfile(cTable, 0);
             }
+        }
+
+        /// <summary>
+        /// Every table of the program made by its own code (XCheckFileStructures) with the orders of
+        /// the tables named, and the global files open with a settings, operator and committee
+        /// record, as the start leaves them for the report windows. Dispose closes them.
+        /// </summary>
+        public void OpenGlobals(params string[] aIndexed)
+        {
+            VO.GuiTestHooks.AutoAnswer = o => 6;
+            Zip.XCheckFileStructures(false);
+            var oSetSys = new XUseFile("IVSETSYS", " ", true, false, 7);
+            Zip.XFillPudef(oSetSys);   // the code orders are built by the user-defined code types
+            oSetSys.Close();
+            foreach (string cTable in aIndexed)
+            {
+                Zip.XCdxfile(cTable, 0);
+            }
+            oGlobals = new XGlobalFiles();
+            oGlobals.OpenAllGlobalFiles(2);
+            Zip.GLOoIVSETSYS.Append();
+            Zip.XFillPudef(Zip.GLOoIVSETSYS);
+            Zip.GLOoIVOPERID.Append();
+            Zip.GLOoIVBRANCH.Append();
+            VO.GuiTestHooks.AutoAnswer = Answer;
+        }
+
+        /// <summary>The texts of the message boxes shown since OpenGlobals (each answered Cancel).</summary>
+        public readonly List<string> Messages = new List<string>();
+
+        private __Usual Answer(object oRequest)
+        {
+            if (oRequest is VO.GuiTestHooks.MessageBoxRequest m)
+            {
+                Messages.Add(m.Text);
+            }
+            return 2;
         }
 
         public static XUseFile Open(string cTable, string cOrder)
@@ -46,6 +85,35 @@ namespace Tests.Part005
             oFile.Commit();
         }
 
+        /// <summary>Sets a control of a window as a user does: a box ticked (a bool), else text typed.</summary>
+        public static void Set(object oWindow, string cControl, object oValue)
+        {
+            object oControl = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oWindow, "oDC" + cControl));
+            XSharp.RT.Functions.IVarPut(oControl, oValue is bool ? "Checked" : "CurrentText", __Usual.FromObject(oValue));
+        }
+
+        /// <summary>
+        /// Runs the report of a report window as its Display button does (PrintDisplay, after the
+        /// XPreShow that Show runs; the controls set by fill in between) and gives its printout.
+        /// </summary>
+        public static string Display(XDataWindow oWindow, int nReportNo, Action fill = null)
+        {
+            try
+            {
+                if (!(bool)oWindow.XPreShow())
+                {
+                    throw new InvalidOperationException("XPreShow refused");
+                }
+                fill?.Invoke();
+                oWindow.PrintDisplay();
+                return File.Exists(XSharp.Internal.PathMap.ToLocal(Zip.XGetReportPtfFile(nReportNo))) ? Printout(nReportNo) : "";
+            }
+            finally
+            {
+                oWindow.XWindowAxit();
+            }
+        }
+
         /// <summary>The printout the report numbered nReportNo wrote.</summary>
         public static string Printout(int nReportNo)
         {
@@ -54,8 +122,10 @@ namespace Tests.Part005
 
         public void Dispose()
         {
+            oGlobals?.CloseAllGlobalFiles();
             Zip.GLOcDATAPATH = cOldPath;
             Zip.GLOcTEMPPATH = cOldTemp;
+            VO.GuiTestHooks.AutoAnswer = null;
             try { Directory.Delete(Path, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }

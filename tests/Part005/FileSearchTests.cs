@@ -19,17 +19,7 @@ namespace Tests.Part005
             bool lOldMulti = Zip.GLOlMULTIBRN;
             using (var d = new Data())
             {
-                VO.GuiTestHooks.AutoAnswer = o => 6;
-                Zip.XCheckFileStructures(false);
-                foreach (string cTable in new[] { "MASTER", "ROPN" })
-                {
-                    Zip.XCdxfile(cTable, 0);
-                }
-                var oGlobals = new XGlobalFiles();
-                oGlobals.OpenAllGlobalFiles(2);
-                Zip.GLOoIVSETSYS.Append();
-                Zip.XFillPudef(Zip.GLOoIVSETSYS);
-                Zip.GLOoIVOPERID.Append();
+                d.OpenGlobals("MASTER", "ROPN");
                 FileSearch oSearch = null;
                 try
                 {
@@ -78,8 +68,6 @@ namespace Tests.Part005
                 finally
                 {
                     oSearch?.XWindowAxit();
-                    oGlobals.CloseAllGlobalFiles();
-                    VO.GuiTestHooks.AutoAnswer = null;
                     Zip.GLOlMULTIBRN = lOldMulti;
                 }
             }
