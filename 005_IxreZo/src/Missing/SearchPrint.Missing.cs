@@ -144,6 +144,10 @@ public partial class SearchPrint : XPrintBase
                 break;
             }
             nClient = (uint)oServer.FIELDGET(FormFieldSymbols._sano);
+            if (nFormat != 5)
+            {
+                nCounter++;   // the entry number Name12 prints; the voters directory (NameDir) counts its own
+            }
             NamePrint();
             lSomethingPrinted = true;
             if (CheckedOf(__Usual.ToObject(IVarGet(oParentWD, "TabOutput")), "AppendNotesCBX") && oNoteKsh != null)
