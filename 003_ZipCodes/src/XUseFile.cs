@@ -10,7 +10,8 @@ public class XUseFile : XDBServer
     /// name with an extension is taken as it is. A missing work table that CreateFile knows is made
     /// first; any other missing table is not opened (Used is false). cParCdx names the index opened
     /// with it (blank or NIL: none; an index file not yet built is left out). lZap empties the
-    /// table. A window may come first, before the names.
+    /// table; a work table (one CreateFile knows) opens empty unless lZap is false, as the callers
+    /// that keep one (the search file, the merge file) say. A window may come first, before the names.
     /// </summary>
     [XSharp.Internal.ClipperCallingConvention(new string[] { "cParDbf", "cParCdx", "lShareMode", "lReadMode", "nWait", "lZap" })]
     public XUseFile(params XSharp.__Usual[] args) : base(OpenArgs(args))
@@ -34,11 +35,14 @@ public class XUseFile : XDBServer
                 base.SetIndex(cCdx);
             }
         }
-        if (XSharp.__Usual.__InexactEquals(a[5], true))
+        if (a[5].IsNil ? XSharp.Core.Functions.Instr(XSharp.Core.Functions.Upper((string)cParDbf), WorkTables) : XSharp.__Usual.__InexactEquals(a[5], true))
         {
             base.Zap();
         }
     }
+
+    /// <summary>The work tables of CreateFile.</summary>
+    private const string WorkTables = "IVTEM000 IVMEM000 IVLET000 IVSEA000 IVDCL000 IVNOF000 IVPAR000 IVPSF000";
 
     /// <summary>The arguments without a leading window, padded to six.</summary>
     private static XSharp.__Usual[] UseArgs(XSharp.__Usual[] args)

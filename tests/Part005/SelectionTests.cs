@@ -1,7 +1,8 @@
 // Part 005: the selection rules the report windows share: the checks of their choices (a reversed
 // date range, no kind of donor, no election or threshold) refuse to run with their message; the
 // occupation reports look at individuals and employees only (master key 1 or 5) and list a donor
-// only when a gift or the aggregate of the period reaches the threshold.
+// only when a gift or the aggregate of the period reaches the threshold; a report's work file
+// starts empty.
 using System;
 using XSharp;
 using Xunit;
@@ -47,6 +48,32 @@ namespace Tests.Part005
 
                 Assert.Equal("", cOut);
                 Assert.Equal(new[] { "The ending date must be greater than the beginning date.", "Please select either Individuals, PACs or Vendors", "Choose an Election" }, d.Messages);
+            }
+        }
+
+        /// <summary>A report window's work file starts empty: a second window reports what the first did, not twice as much.</summary>
+        [Fact]
+        public void AReportWindowStartsFromAnEmptyWorkFile()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "ROPN", "EOPN");
+                XUseFile oMaster = Data.Open("MASTER", "");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN");
+                oMaster.Close();
+                AddReceipt(1, "03/10/2024", 100);
+                string[] aOut = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    var oWin = new FormSchRepWin(__Usual._NIL);
+                    aOut[i] = Data.Display(oWin, 211, () =>
+                    {
+                        Data.Set(oWin, "Date1SLE", "01/01/2024");
+                        Data.Set(oWin, "Date2SLE", "12/31/2024");
+                    });
+                }
+
+                Assert.Matches(@"Total Receipts +1 +100\.00", aOut[1]);
             }
         }
 
