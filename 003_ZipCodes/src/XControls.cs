@@ -367,6 +367,8 @@ public class XDisplayReportControl : XMultiLineEdit
     public XDisplayReportControl(params __Usual[] args) : base(args)
     {
         this.ReadOnly = true;
+        // The printout is a page of character cells: its columns line up in a fixed-pitch font.
+        this.WinFormsControl.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f);
     }
 
     public virtual __Usual FormatArray
