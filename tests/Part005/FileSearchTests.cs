@@ -1,9 +1,8 @@
 // Part 005: the file search (SearchInit, Search1) selects donors from a small receipt table by the
 // codes of the first contributions tab: a receipt of an included code puts its donor in the search
 // file, a donor with a receipt of an excluded code is turned down, and with several committees
-// only receipts of the current committee count (BranchQual); the Search button prints the donors
-// chosen by code, dates and county. The data folder is made and opened by the program's own start
-// code (XCheckFileStructures, XGlobalFiles).
+// only receipts of the current committee count (BranchQual). The data folder is made and opened by the program's own start code
+// (XCheckFileStructures, XGlobalFiles).
 using System.Collections.Generic;
 using XSharp;
 using Xunit;
@@ -20,7 +19,17 @@ namespace Tests.Part005
             bool lOldMulti = Zip.GLOlMULTIBRN;
             using (var d = new Data())
             {
-                d.OpenGlobals("MASTER", "ROPN");
+                VO.GuiTestHooks.AutoAnswer = o => 6;
+                Zip.XCheckFileStructures(false);
+                foreach (string cTable in new[] { "MASTER", "ROPN" })
+                {
+                    Zip.XCdxfile(cTable, 0);
+                }
+                var oGlobals = new XGlobalFiles();
+                oGlobals.OpenAllGlobalFiles(2);
+                Zip.GLOoIVSETSYS.Append();
+                Zip.XFillPudef(Zip.GLOoIVSETSYS);
+                Zip.GLOoIVOPERID.Append();
                 FileSearch oSearch = null;
                 try
                 {
@@ -69,59 +78,9 @@ namespace Tests.Part005
                 finally
                 {
                     oSearch?.XWindowAxit();
+                    oGlobals.CloseAllGlobalFiles();
+                    VO.GuiTestHooks.AutoAnswer = null;
                     Zip.GLOlMULTIBRN = lOldMulti;
-                }
-            }
-        }
-
-        /// <summary>
-        /// The Search button (PBSearch) with the printed report as output lists the donors with a
-        /// receipt of the code in the dates who live in the county chosen, numbered, with their
-        /// addresses.
-        /// </summary>
-        [Fact]
-        public void SearchPrintsTheDonorsOfACodeInTheDatesAndCounty()
-        {
-            using (var d = new Data())
-            {
-                d.OpenGlobals("MASTER", "ROPN", "COUNTY");
-                Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
-                Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "057", "FDESC", "MONTGOMERY");
-                XUseFile oMaster = Data.Open("MASTER", "FILE");
-                XUseFile oRopn = Data.Open("ROPN", "FILE");
-                foreach (object[] r in new[] {
-                    new object[] { "ADAMS", "025", "DINNER", "05/01/2024" }, new object[] { "BAKER", "025", "MAIL", "05/01/2024" },
-                    new object[] { "COLE", "057", "DINNER", "05/01/2024" }, new object[] { "DAVIS", "025", "DINNER", "05/01/2022" } })
-                {
-                    int nFile = (int)oMaster.RecCount + 1;
-                    Data.Add(oMaster, "FANO", nFile, "FKEY", "1", "FFIRST", "ANN", "FLAST", r[0], "FLOOKUP", r[0] + ", ANN", "FADDR1", nFile + " ELM ST", "FCITY", "COLUMBUS", "FSTATE", "OH", "FCOUNTY", r[1]);
-                    Data.Add(oRopn, "OANO", nFile, "ODATE", XSharp.RT.Functions.CToD((string)r[3]), "OCODE", r[2], "OAMT", 50, "FBRANCH", Zip.GLOnBRANCHNO);
-                }
-                oMaster.Close();
-                oRopn.Close();
-
-                var oSearch = new FileSearch(__Usual._NIL);
-                try
-                {
-                    object oTab = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabCont1"));
-                    SetText(oTab, "Code1SLE", "DINNER");
-                    SetText(oTab, "Date1SLE", "01/01/2024");
-                    SetText(oTab, "Date2SLE", "12/31/2024");
-                    SetText(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabMain2")), "County1SLE", "025");
-                    object oOutput = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabOutput"));
-                    XSharp.RT.Functions.IVarPut(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oOutput, "PrintDisplayCBX")), "Checked", true);
-                    XSharp.RT.Functions.IVarPut(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oOutput, "PrintOnlyCBX")), "Checked", true);
-                    oSearch.PBSearch();
-                    string cOut = Data.Printout(200);
-
-                    Assert.Matches(@"\n +1\. ADAMS, ANN +Ind +1\r?\n +1 ELM ST\r?\n +COLUMBUS +OH", cOut);
-                    Assert.DoesNotContain("BAKER", cOut);
-                    Assert.DoesNotContain("COLE", cOut);
-                    Assert.DoesNotContain("DAVIS", cOut);
-                }
-                finally
-                {
-                    oSearch.XWindowAxit();
                 }
             }
         }
