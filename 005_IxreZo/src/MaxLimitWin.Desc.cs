@@ -434,13 +434,13 @@ public partial class MaxLimitWin : XDataWindow
 					((XSharp.__Usual)(this.sOutDevice)),
 					((XSharp.__Usual)(this.nReportNo)) });
                 }
-                if (XSharp.__Usual.ToLogic(XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "IsValid")))
+                if (XSharp.__Usual.ToLogic(XSharp.RT.Functions.__InternalSend(XSharp.__Usual.FromObject(this.oPrintWindow), "IsValid")))
                 {
 
                     // InitValues has to come before InitFiles and StartPrinting, because it
                     // supplies the amounts, the date or period and the progress controls the
                     // printing run writes to.
-                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "InitValues", new[]{ XSharp.__Usual.FromObject(this.oMaxAmounts),
+                    XSharp.RT.Functions.__InternalSend(XSharp.__Usual.FromObject(this.oPrintWindow), "InitValues", new[]{ XSharp.__Usual.FromObject(this.oMaxAmounts),
 					this.oDCDate1SLE.Buffer,
 					this.oDCDate2SLE.Buffer,
 					((XSharp.__Usual)(this.PgyrSle.CurrentText)),
@@ -450,13 +450,13 @@ public partial class MaxLimitWin : XDataWindow
 					((XSharp.__Usual)(this.oDCPrintBar)),
 					((XSharp.__Usual)(this.HelpLabel)) });
 
-                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "InitFiles", new[]{ (XSharp.__Usual)(this.oIvRopnKsh),
+                    XSharp.RT.Functions.__InternalSend(XSharp.__Usual.FromObject(this.oPrintWindow), "InitFiles", new[]{ (XSharp.__Usual)(this.oIvRopnKsh),
 					((XSharp.__Usual)(this.oIvEopnKsh)),
 					((XSharp.__Usual)(this.oIvMaster)) });
-                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "StartPrinting", (XSharp.__Usual)(true));
+                    XSharp.RT.Functions.__InternalSend(XSharp.__Usual.FromObject(this.oPrintWindow), "StartPrinting", (XSharp.__Usual)(true));
                     // The print object is destroyed straight after printing, and the window sets
                     // up a new one on every run.
-                    XSharp.RT.Functions.__InternalSend(((XSharp.__Usual)(this.oPrintWindow)), "Destroy");
+                    XSharp.RT.Functions.__InternalSend(XSharp.__Usual.FromObject(this.oPrintWindow), "Destroy");
                 }
                 else
                 {
