@@ -107,6 +107,7 @@ public partial class FileSearch
         {
             oIvSeaxxx.FIELDPUT("SDATE", oServer.FIELDGET("ODATE"));
             oIvSeaxxx.FIELDPUT("SAMT", oServer.FIELDGET("OAMT"));
+            oIvSeaxxx.FIELDPUT("STRANS", oServer.FIELDGET("OTRANS"));
             oIvSeaxxx.FIELDPUT("SCODE", oServer.FIELDGET("OCODE"));
         }
         return true;

@@ -1,6 +1,7 @@
 // TabGroup: the group-code tab of FileSearch (declared nowhere in the part; worked out from its
 // callers). FileSearch calls XValidFields, SaveParams and FillParams with the saved-report server,
-// whose FGROUP field holds this tab's "#DESC:values" string.
+// whose FGROUP1 to FGROUP4 fields hold this tab's "#DESC:values" string in 240-character parts
+// (as SaveSearch writes them).
 using XSharp;
 using XSharp.Internal;
 using VO;
@@ -48,7 +49,9 @@ public partial class TabGroup : XSearchTab
 		object oServer = x != null && x.Length >= 1 ? __Usual.ToObject(x[0]) : null;
 		if (oServer == null)
 			return __Usual._NIL;
-		__Array aArr = (__Array)XSearchLn2Arr(AsString(((VO.DataServer)oServer).FIELDGET(new __Symbol("FGROUP"))));
+		VO.DataServer oRpt = (VO.DataServer)oServer;
+		__Array aArr = (__Array)XSearchLn2Arr(RTrim(AsString(oRpt.FIELDGET(new __Symbol("FGROUP1"))) + AsString(oRpt.FIELDGET(new __Symbol("FGROUP2")))
+			+ AsString(oRpt.FIELDGET(new __Symbol("FGROUP3"))) + AsString(oRpt.FIELDGET(new __Symbol("FGROUP4")))));
 		for (int i = 1; i <= (int)ALen(aArr); i++)
 		{
 			string fld = SubStr3((string)aArr[i - 1], 2, 4);
