@@ -52,6 +52,9 @@ namespace Tests.Part005
             Zip.XFillPudef(Zip.GLOoIVSETSYS);
             Zip.GLOoIVOPERID.Append();
             Zip.GLOoIVBRANCH.Append();
+            Zip.BranchRecordNumber = 1;   // the one committee (branch 0), with its settings in the globals
+            Zip.GLOnBRANCHNO = 0;
+            Zip.XBranchGlobals();
             VO.GuiTestHooks.AutoAnswer = Answer;
         }
 

@@ -1,5 +1,7 @@
 // Part 005: the file search run by its Search button (PBSearch), with the printed report as its
-// output: the donors chosen by a receipt code, the receipt dates and the county.
+// output: the donors chosen by a receipt code, the receipt dates and the county; a search saved
+// under a name and loaded again.
+using System.Linq;
 using XSharp;
 using Xunit;
 using Zip = ZipCodes.Functions;
@@ -59,6 +61,53 @@ namespace Tests.Part005
                     oSearch.XWindowAxit();
                 }
             }
+        }
+
+        /// <summary>
+        /// A search saved under a name (the search tab's Save and OK buttons) in File Search chosen
+        /// from the main menu, loaded again (Load) after its code was changed, finds the donors of
+        /// the saved code.
+        /// </summary>
+        [Fact]
+        public void ASavedSearchLoadsAgainAndFindsTheSameDonors()
+        {
+            string cOut = "";
+            Part008.StartTests.ChooseCommands((nID, aOpened) =>
+            {
+                XUseFile oMaster = Data.Open("MASTER", "FILE");
+                XUseFile oRopn = Data.Open("ROPN", "FILE");
+                foreach (object[] r in new[] { new object[] { "ADAMS", "MAIL" }, new object[] { "BAKER", "DINNER" } })
+                {
+                    int nFile = (int)oMaster.RecCount + 1;
+                    Data.Add(oMaster, "FANO", nFile, "FKEY", "1", "FFIRST", "ANN", "FLAST", r[0], "FLOOKUP", r[0] + ", ANN");
+                    Data.Add(oRopn, "OANO", nFile, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OCODE", r[1], "OAMT", 50, "FBRANCH", Zip.GLOnBRANCHNO);
+                }
+                oMaster.Close();
+                oRopn.Close();
+                XUseFile oCom = Data.Open("COM", "");
+                Data.Add(oCom, "FTYPE", "C", "FCODE", "MAIL", "FDESC", "Mail appeal");
+                Data.Add(oCom, "FTYPE", "C", "FCODE", "DINNER", "FDESC", "Spring dinner");
+                oCom.Close();
+
+                FileSearch oSearch = aOpened.OfType<FileSearch>().Single();
+                var oTab = (IxreZo.TabSearch)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "oTPTABSEARCH"));
+                object oCont = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabCont1"));
+                object oOutput = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabOutput"));
+                Type(oCont, "Code1SLE", "MAIL");
+                XSharp.RT.Functions.IVarPut(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oOutput, "PrintDisplayCBX")), "Checked", true);
+                XSharp.RT.Functions.IVarPut(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oOutput, "PrintOnlyCBX")), "Checked", true);
+                oTab.PBSaveSearch();
+                Type(oTab, "oDCReportNameSLE", "Mail donors");
+                oTab.PBOK();
+                Type(oCont, "Code1SLE", "DINNER");
+                Type(oTab, "SavedReportSLE", "Mail donors");
+                oTab.PBLoadSearch();
+                oSearch.PBSearch();
+                cOut = Data.Printout(200);
+            }, 13452);
+
+            Assert.Matches(@"\n +1\. ADAMS, ANN", cOut);
+            Assert.DoesNotContain("BAKER", cOut);
         }
 
         private static void Type(object oTab, string cControl, string cValue)
