@@ -399,6 +399,18 @@ public partial class XDataWindow : VO.DataWindow
     }
 
 
+    /// <summary>
+    /// The window is asked to close (its close box, CloseWindow's WM_CLOSE, the shell ending): the
+    /// close sequence runs, which takes it off its owner's and parent's lists and destroys it.
+    /// </summary>
+    [ClipperCallingConvention(new string[] { "oEvent" })]
+    public override __Usual QueryClose(params __Usual[] args)
+    {
+        base.QueryClose(GetArg(args, 0));
+        return XW_DoParentWindowClosing();
+    }
+
+
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual RestoreMaxTrackSizeWH(params __Usual[] args)
     {

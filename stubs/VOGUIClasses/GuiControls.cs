@@ -69,6 +69,13 @@ namespace VO
             return "C";
         }
 
+        /// <summary>The text; with a character FieldSpec it is given at the field's width, as the field holds it.</summary>
+        public override string TextValue
+        {
+            get => __Usual.ToObject(oFieldSpec) is FieldSpec fs && (string)fs.ValType == "C" ? PadR(base.TextValue, (int)fs.Length) : base.TextValue;
+            set => base.TextValue = value;
+        }
+
         public override __Usual Value
         {
             get
@@ -80,7 +87,7 @@ namespace VO
                     case "D": return CToD(t.Trim());
                     case "L": t = t.Trim().ToUpperInvariant(); return t == "T" || t == "Y" || t == ".T." || t == "TRUE";
                 }
-                return t;
+                return TextValue;
             }
             set
             {

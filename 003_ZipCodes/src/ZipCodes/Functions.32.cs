@@ -73,7 +73,7 @@ namespace ZipCodes
                 {
                     GLOoIVSYSTEM.RecLock();
                     GLOoIVSYSTEM.FIELDPUT(FieldNames._fbuildnum, GLOnBUILDNUM);
-                    GLOoIVSYSTEM.UnLock();
+                    GLOoIVSYSTEM.RecUnLock();
 
                     // Each threshold means the step runs for every older build, so a file coming
                     // from a very old build gets every step in order. Deleting a .CDX only drops
@@ -742,7 +742,7 @@ namespace ZipCodes
                             }
                             nField = nField + 1;
                         }
-                        GLOoIVSYSTEM.UnLock();
+                        GLOoIVSYSTEM.RecUnLock();
                     }
                     if (Val(cFirst) < 4)
                     {
@@ -786,7 +786,7 @@ namespace ZipCodes
                     GLOoIVSYSTEM = new XIvSystem(GLOcDATAPATH, true);
                     GLOoIVSYSTEM.RecLock();
                     GLOoIVSYSTEM.FIELDPUT(FieldNames._fversion, GLOcVERSION);
-                    GLOoIVSYSTEM.UnLock();
+                    GLOoIVSYSTEM.RecUnLock();
                 }
                 if (GLOnBUILDNUM != n)
                 {

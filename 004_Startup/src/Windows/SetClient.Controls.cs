@@ -26,6 +26,9 @@ public partial class SetClient
 		oDCPT2DescSLE.HyperLabel = new HyperLabel(new __Symbol("PT2DescSLE"), "PT 2 Desc");
 		oDCPT1DescSLE = new XTextSLE(this, 108, new Point(12, 234), new Dimension(200, 22));
 		oDCPT1DescSLE.HyperLabel = new HyperLabel(new __Symbol("PT1DescSLE"), "PT 1 Desc");
+		// each a 15-character slot of FTPHONES / FPPHONES
+		foreach (XTextSLE o in new[] { oDCPP1DescSLE, oDCPP2DescSLE, oDCPP3DescSLE, oDCPP4DescSLE, oDCPT1DescSLE, oDCPT2DescSLE, oDCPT3DescSLE, oDCPT4DescSLE })
+			o.FieldSpec = new FieldSpec(new __Symbol("FPHONES"), "C", 15, 0);
 		oDCGroupBox1 = new VO.GroupBox(this, 109, new Point(12, 262), new Dimension(240, 20), "Group Box 1");
 		oDCGroupBox1.HyperLabel = new HyperLabel(new __Symbol("GroupBox1"), "Group Box 1");
 		oDCPrimarySLE = new XHomeWorkMSLE(this, 110, new Point(12, 288), new Dimension(200, 22));

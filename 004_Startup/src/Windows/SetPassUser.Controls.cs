@@ -9,7 +9,7 @@ public partial class SetPassUser
 	public SetPassUser(params __Usual[] args) : base(args)
 	{
 		OidEdit = new XOperatorSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
-		OidEdit.HyperLabel = new HyperLabel(new __Symbol("OidEdit"), "Oid");
+		OidEdit.HyperLabel = new HyperLabel(new __Symbol("OidSLE"), "Oid");
 		oDCDescSLE = new XDescControl(this, 101, new Point(12, 40), new Dimension(200, 22));
 		oDCDescSLE.HyperLabel = new HyperLabel(new __Symbol("DescSLE"), "Desc");
 		HelpFixedText = new XFixedText(this, 102, new Point(12, 68), new Dimension(200, 20), "Help Fixed Text");

@@ -32,6 +32,9 @@ public partial class SetTransaction
 		CreditCodePart5Edit.HyperLabel = new HyperLabel(new __Symbol("CreditCodePart5Edit"), "Credit Code Part 5");
 		CreditCodePart6Edit = new XTextSLE(this, 111, new Point(12, 320), new Dimension(200, 22));
 		CreditCodePart6Edit.HyperLabel = new HyperLabel(new __Symbol("CreditCodePart6Edit"), "Credit Code Part 6");
+		// each a 20-character slot of FDEBCODE / FCRECODE
+		foreach (XTextSLE o in new[] { DebitCodePart1Edit, DebitCodePart2Edit, DebitCodePart3Edit, DebitCodePart4Edit, DebitCodePart5Edit, DebitCodePart6Edit, CreditCodePart1Edit, CreditCodePart2Edit, CreditCodePart3Edit, CreditCodePart4Edit, CreditCodePart5Edit, CreditCodePart6Edit })
+			o.FieldSpec = new FieldSpec(new __Symbol("FTRANTYPE"), "C", 20, 0);
 		HelpText = new XFixedText(this, 112, new Point(12, 348), new Dimension(200, 20), "Help Text");
 		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help Text");
 		oCCPBSAVE = new XPushButton(this, 113, new Point(312, 12), new Dimension(110, 26), "Save");

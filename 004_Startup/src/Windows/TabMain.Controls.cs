@@ -10,6 +10,7 @@ public partial class TabMain
 	{
 		oDCBrnSLE = new XTextSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
 		oDCBrnSLE.HyperLabel = new HyperLabel(new __Symbol("BrnSLE"), "Brn");
+		oDCBrnSLE.FieldSpec = new FieldSpec(new __Symbol("F20BRN"), "C", 50, 0);
 		oDCAbbrvSLE = new XTextSLE(this, 101, new Point(12, 40), new Dimension(200, 22));
 		oDCAbbrvSLE.HyperLabel = new HyperLabel(new __Symbol("AbbrvSLE"), "Abbrv");
 		oDCSponsorSLE = new XTextSLE(this, 102, new Point(12, 68), new Dimension(200, 22));
