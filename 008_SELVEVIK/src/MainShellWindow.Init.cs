@@ -132,11 +132,15 @@ public partial class MainShellWindow
         return __Usual._NIL;
     }
 
-    /// <summary>File, Exit.</summary>
+    /// <summary>File, Exit: the windows close (each may refuse), then the application closes the files and ends (XAPP.XQuit).</summary>
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual ShellProgramExit(params __Usual[] args)
     {
         this.EndWindow();
+        if (lDestroyed)
+        {
+            Send(Owner, "XQuit");
+        }
         return __Usual._NIL;
     }
 

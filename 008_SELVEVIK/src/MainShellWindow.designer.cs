@@ -242,7 +242,7 @@ public partial class MainShellWindow : XShellWindow
         Origin = (new VO.Point(0, 0));
         Size = (new VO.Dimension(VOWin32APILibrary.Functions.GetSystemMetrics(0), VOWin32APILibrary.Functions.GetSystemMetrics(1)));
         Caption = ZipCodes.Functions.GLOcPROGNAME;
-        ToolBarOnOff = 0;
+        ToolBarOnOff = 1;   // the tool bar is shown and its menu item checked
         DrawShellBitmap("SHELLBITMAP", 16777215);
         global::XSharp.RT.Functions.__InternalSend(Menu, "CheckItem", new __Usual[] { 13643 });
         ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuscontrol, (__Usual)612, (__Usual)global::XSharp.Core.Functions.Space(0u));

@@ -292,6 +292,7 @@ namespace VO
         private static unsafe void __ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             Exception x = e.Exception is System.Reflection.TargetInvocationException && e.Exception.InnerException != null ? e.Exception.InnerException : e.Exception;
+            XSharp.VO.Functions.ErrorLog(x);
             VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + x.StackTrace, "Error", 16);
         }
 

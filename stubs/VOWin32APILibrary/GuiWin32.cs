@@ -335,6 +335,9 @@ namespace VOWin32APILibrary
                 string f = file.ToString() ?? "";
                 if (!f.Contains("://")) f = XSharp.Internal.PathMap.ToLocal(f);
                 var si = new System.Diagnostics.ProcessStartInfo(f, parameters.ToString() ?? "") { UseShellExecute = true };
+                // Without the Windows shell, the desktop's opener (xdg-open) opens an address or a document.
+                if (Path.DirectorySeparatorChar != '\\' && (f.Contains("://") || (File.Exists(f) && !f.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))))
+                    si = new System.Diagnostics.ProcessStartInfo("xdg-open", "'" + f.Replace("'", "'\\''") + "'") { UseShellExecute = false };
                 string d = directory.ToString();
                 if (!string.IsNullOrEmpty(d)) si.WorkingDirectory = XSharp.Internal.PathMap.ToLocal(d);
                 System.Diagnostics.Process.Start(si);

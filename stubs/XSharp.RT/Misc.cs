@@ -91,12 +91,31 @@ namespace XSharp.VO
         public static void __n9f7b49565799606c48825301() { }
         public static void __n8d3551ed425ab232d0c4330b() { }
         public static uint DynSize(uint pages) => pages;
-        /// <summary>Shows an error to the user; without a GUI it writes to the error output.</summary>
+        /// <summary>Shows an error to the user; without a GUI it writes to the error output. It is logged first.</summary>
         public static void ErrorDialog(object e)
         {
+            ErrorLog(e);
             if (ErrorDialogHandler != null) ErrorDialogHandler(e);
             else Console.Error.WriteLine("Error: " + e);
         }
         public static Action<object> ErrorDialogHandler;
+
+        /// <summary>
+        /// Adds the error to the runtime's error log, VOERROR.LOG beside the program: an entry begins
+        /// with "Visual Objects", then the time, the application, and the message between
+        /// "Error message:" (and its rule) and "Error Object created".
+        /// </summary>
+        public static void ErrorLog(object e)
+        {
+            try
+            {
+                System.IO.File.AppendAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VOERROR.LOG"),
+                    "Visual Objects runtime stand-in\r\n" + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + "\r\nApplication: " +
+                    (System.Reflection.Assembly.GetEntryAssembly()?.Location ?? "") + "\r\nError message:\r\n--------------\r\n" +
+                    Convert.ToString(e).Replace("\n", "\r\n").Replace("\r\r", "\r") + "\r\nError Object created\r\n");
+            }
+            catch (System.IO.IOException) { }
+            catch (UnauthorizedAccessException) { }
+        }
     }
 }
