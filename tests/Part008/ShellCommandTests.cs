@@ -2,6 +2,7 @@
 // a new data folder at the point where the first start asks for the committee's state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using XSharp;
 using Xunit;
@@ -29,6 +30,48 @@ namespace Tests.Part008
                 }
             });
             Assert.Single(aOpen);
+        }
+
+        /// <summary>
+        /// A window closed by its own button leaves the shell's list (XW_DoClose through its
+        /// QueryClose), so the command chosen again opens a new one.
+        /// </summary>
+        [Fact]
+        public void AWindowClosedByItsButtonLeavesTheShellsListAndOpensAgain()
+        {
+            var aSeen = new List<object>();
+            StartTests.ChooseCommands((nID, aOpened) =>
+            {
+                SetTransaction oWin = aOpened.OfType<SetTransaction>().Single();
+                aSeen.Add(oWin);
+                oWin.PBCancel();   // its Cancel button
+                Assert.Empty((__Array)((MainShellWindow)Zip.GLOoSHELLWIN).ChildWindows);
+            }, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Utilities__Debit_and_Credit_Transaction_Types_ID,
+               SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Utilities__Debit_and_Credit_Transaction_Types_ID);
+            Assert.Equal(2, aSeen.Distinct().Count());
+        }
+
+        /// <summary>Window, Toolbar hides the tool bar shown at the start and unchecks its item; chosen again it shows it.</summary>
+        [Fact]
+        public void ToolbarCommandHidesAndShowsTheToolBar()
+        {
+            var aShown = new List<bool>();
+            StartTests.ChooseCommands((nID, aOpened) =>
+            {
+                var oMenu = (VO.Menu)__Usual.ToObject(Zip.GLOoSHELLWIN.Menu);
+                aShown.Add(((VO.Control)__Usual.ToObject(oMenu.ToolBar)).WinFormsControl.Visible);
+            }, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Window_Toolbar_ID, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Window_Toolbar_ID);
+            Assert.Equal(new[] { false, true }, aShown);
+        }
+
+        /// <summary>File, Exit closes the windows and the program's files.</summary>
+        [Fact]
+        public void ExitClosesTheFiles()
+        {
+            bool lOpen = true;
+            StartTests.ChooseCommands((nID, aOpened) => lOpen = (bool)Zip.GLOoIVSYSTEM.Used || (Zip.GLOoIVMASTER != null && (bool)Zip.GLOoIVMASTER.Used),
+                SELVEVIK.Exe.Functions.IDM_MainShellMenu_File_Exit_ID);
+            Assert.False(lOpen);
         }
 
         internal static void Choose(MainShellWindow oShell, int nID)

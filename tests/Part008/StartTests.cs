@@ -85,6 +85,12 @@ namespace Tests.Part008
         {
             string cData = NewDataFolder();
             NewDatabase(cData);
+            ChooseCommandsIn(cData, fOpened, aIDs);
+        }
+
+        /// <summary>As ChooseCommands, in the data folder cData (a second start there keeps what the first saved).</summary>
+        internal static void ChooseCommandsIn(string cData, Action<int, List<object>> fOpened, params int[] aIDs)
+        {
             var aOpened = new List<object>();
             RunStart(cData, oRequest =>
             {
