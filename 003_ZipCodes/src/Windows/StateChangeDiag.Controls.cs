@@ -86,6 +86,7 @@ public partial class StateChangeDiag
 			new __Array(new __Usual[] { oCCRBType18, "I" })
 		}));
 		Size = new Dimension(440, 724);
+		__PlainLayout();
 		if (GetType() == typeof(StateChangeDiag)) PostInit(args);
 	}
 }

@@ -63,6 +63,7 @@ public partial class MaxLimitWin
 		oCCPBCancelAbort = new XPushButton(this, 132, new Point(582, 76), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
 		Caption = "Maximum Limit Report";
+		__PlainLayout();
 		PostInit(args);
 	}
 }
