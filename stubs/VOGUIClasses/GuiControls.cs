@@ -14,12 +14,7 @@ namespace VO
 {
     // ---- the WinForms controls behind the VO ones ----
     public class GuiHostTextBox : WF.TextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
-    public class GuiHostRichTextBox : WF.RichTextBox
-    {
-        protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
-        /// <summary>As a Windows rich edit takes its window text: a text that begins as RTF is read as RTF.</summary>
-        public override string Text { get => base.Text; set { if (value != null && value.StartsWith("{\\rtf")) Rtf = value; else base.Text = value; } }
-    }
+    public class GuiHostRichTextBox : WF.RichTextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostButton : WF.Button { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostCheckBox : WF.CheckBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostRadioButton : WF.RadioButton { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
@@ -74,6 +69,13 @@ namespace VO
             return "C";
         }
 
+        /// <summary>The text; with a character FieldSpec it is given at the field's width, as the field holds it.</summary>
+        public override string TextValue
+        {
+            get => __Usual.ToObject(oFieldSpec) is FieldSpec fs && (string)fs.ValType == "C" ? PadR(base.TextValue, (int)fs.Length) : base.TextValue;
+            set => base.TextValue = value;
+        }
+
         public override __Usual Value
         {
             get
@@ -85,7 +87,7 @@ namespace VO
                     case "D": return CToD(t.Trim());
                     case "L": t = t.Trim().ToUpperInvariant(); return t == "T" || t == "Y" || t == ".T." || t == "TRUE";
                 }
-                return t;
+                return TextValue;
             }
             set
             {
@@ -162,6 +164,22 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "kStyle" })]
         public RichEdit(params __Usual[] args) : base(args) { }
         protected override WF.Control CreateWinFormsControl() => new GuiHostRichTextBox();
+
+        /// <summary>A text in RTF ("{\rtf ...") is shown formatted.</summary>
+        public override __Usual Value
+        {
+            get => base.Value;
+            set
+            {
+                if (IsString(value) && ((string)value).StartsWith("{\\rtf", StringComparison.Ordinal) && WinFormsControl is WF.RichTextBox rb)
+                {
+                    uValue = value;
+                    lChanged = true;
+                    rb.Rtf = (string)value;
+                }
+                else base.Value = value;
+            }
+        }
     }
 
     // ---- buttons ----

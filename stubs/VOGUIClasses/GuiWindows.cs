@@ -194,6 +194,7 @@ namespace VO
             }
             WF.Form f = Form;
             WF.Form owner = oParent is Window w ? w.__TopForm : null;
+            __LayOutOnShow();
             if (f.StartPosition == WF.FormStartPosition.Manual && f.Location == SD.Point.Empty) f.StartPosition = WF.FormStartPosition.CenterParent;
             if (owner != null && !owner.IsDisposed && owner.Visible) f.ShowDialog(owner); else f.ShowDialog();
             lClosing = false;
@@ -293,6 +294,7 @@ namespace VO
         private static unsafe void __ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             Exception x = e.Exception is System.Reflection.TargetInvocationException && e.Exception.InnerException != null ? e.Exception.InnerException : e.Exception;
+            XSharp.VO.Functions.ErrorLog(x);
             VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + x.StackTrace, "Error", 16);
         }
 

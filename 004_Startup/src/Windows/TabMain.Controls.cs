@@ -10,6 +10,7 @@ public partial class TabMain
 	{
 		oDCBrnSLE = new XTextSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
 		oDCBrnSLE.HyperLabel = new HyperLabel(new __Symbol("BrnSLE"), "Brn");
+		oDCBrnSLE.FieldSpec = new FieldSpec(new __Symbol("F20BRN"), "C", 50, 0);
 		oDCAbbrvSLE = new XTextSLE(this, 101, new Point(12, 40), new Dimension(200, 22));
 		oDCAbbrvSLE.HyperLabel = new HyperLabel(new __Symbol("AbbrvSLE"), "Abbrv");
 		oDCSponsorSLE = new XTextSLE(this, 102, new Point(12, 68), new Dimension(200, 22));
@@ -46,6 +47,7 @@ public partial class TabMain
 		oDCGroupBox2.HyperLabel = new HyperLabel(new __Symbol("GroupBox2"), "Group Box 2");
 		oCCPBUnlock = new XPushButton(this, 118, new Point(312, 12), new Dimension(110, 26), "Unlock");
 		oCCPBUnlock.HyperLabel = new HyperLabel(new __Symbol("PBUnlock"), "Unlock");
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMain))
 		{
