@@ -16,14 +16,14 @@ namespace Tests.Part004
     public class MasterFileTests
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
-        private const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
+        internal const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
         private const int ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
         /// dialogs are answered by Answer.
         /// </summary>
-        private static void InProgram(params Action<XShellWindow>[] aJobs)
+        internal static void InProgram(params Action<XShellWindow>[] aJobs)
         {
             string cData = StartTests.NewDataFolder();
             StartTests.NewDatabase(cData);
@@ -47,19 +47,19 @@ namespace Tests.Part004
         }
 
         /// <summary>The window the main menu's command opens.</summary>
-        private static T Command<T>(XShellWindow oShell, int nID) where T : class
+        internal static T Command<T>(XShellWindow oShell, int nID) where T : class
         {
             oShell.MenuCommand(new VO.MenuCommandEvent(oShell, __Usual.ToObject(oShell.Menu) as VO.Menu, nID));
             return Opened<T>();
         }
 
         /// <summary>The window of class T opened last.</summary>
-        private static T Opened<T>() where T : class
+        internal static T Opened<T>() where T : class
         {
             return WF.Application.OpenForms.Cast<WF.Form>().Select(f => f.Tag).OfType<T>().Last();
         }
 
-        private static VO.Control Ctl(object oWin, string cName)
+        internal static VO.Control Ctl(object oWin, string cName)
         {
             return ((VO.Window)oWin).Controls.First(c => string.Equals((string)c.Name, cName, StringComparison.OrdinalIgnoreCase));
         }
@@ -72,7 +72,7 @@ namespace Tests.Part004
         }
 
         /// <summary>Types the keys into the control (its WM_CHAR messages), as the keyboard does.</summary>
-        private static void Keys(VO.Control oCtl, string cKeys)
+        internal static void Keys(VO.Control oCtl, string cKeys)
         {
             foreach (char c in cKeys)
             {
@@ -81,12 +81,12 @@ namespace Tests.Part004
         }
 
         /// <summary>Clicks the window's button as the user does.</summary>
-        private static void Click(object oWin, string cButton)
+        internal static void Click(object oWin, string cButton)
         {
             ((VO.PushButton)Ctl(oWin, cButton)).Click();
         }
 
-        private static string Text(object oWin, string cName)
+        internal static string Text(object oWin, string cName)
         {
             return Ctl(oWin, cName).TextValue.Trim();
         }

@@ -10,7 +10,7 @@ using XSharp;
 using Xunit;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using Zip = ZipCodes.Functions;
+using Tests.Part004;
 
 namespace Tests.Part007
 {
@@ -18,24 +18,14 @@ namespace Tests.Part007
     public class VoterFileImportTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "P007V" + Guid.NewGuid().ToString("N").ToUpperInvariant());
-        private readonly string _oldPath = Zip.GLOcDATAPATH;
 
         public VoterFileImportTests()
         {
             System.IO.Directory.CreateDirectory(_dir);
-            RddSetDefault("DBFCDX");
-            Zip.GLOcDATAPATH = XSharp.Internal.PathMap.ToProgram(_dir) + "\\";
-            foreach (string cTable in new[] { "MASTER", "MASTR2", "MASSUP", "PCT", "COUNTY", "GOPN" })
-            {
-                DbCreate(new __Usual[] { Zip.GLOcDATAPATH + cTable + ".KSH", Zip.XFileStructureArray(cTable + ".KSH"), "DBFCDX" });
-                Zip.XCdxfile(cTable, 0);
-            }
         }
 
         public void Dispose()
         {
-            GuiTestHooks.AutoAnswer = null;
-            Zip.GLOcDATAPATH = _oldPath;
             try { System.IO.Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
@@ -78,49 +68,58 @@ namespace Tests.Part007
                     (20, "PO BOX 9"), (22, "COLUMBUS"), (23, "OH"), (24, "43216"), (32, "3"), (42, "18"), (43, "16"),
                     (39, "COLUMBUS 12-A"), (40, "25ABC"), (126, "x"), (123, "X"), (86, "D")));
             object oAsked = null;
-            GuiTestHooks.AutoAnswer = request => { oAsked = request; return 1; };
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => { oAsked = request; return 1; };
+                var oWin = new ImportWin();
+                Assert.True(oWin.Run("OHSS", XSharp.Internal.PathMap.ToProgram(cFile)));
+                Assert.NotNull(oAsked);
 
-            var oWin = new ImportWin();
-            Assert.True(oWin.Run("OHSS", XSharp.Internal.PathMap.ToProgram(cFile)));
-            Assert.NotNull(oAsked);
+                var oMaster = new XUseFile("MASTER", "", true, false, 7);
+                Assert.Equal(1u, (uint)oMaster.RecCount);
+                oMaster.GoTop();
+                Assert.Equal("SMITH", Trim((string)oMaster.FIELDGET("FLAST")));
+                Assert.Equal("JOHN", Trim((string)oMaster.FIELDGET("FFIRST")));
+                // The id loses its "OH00" prefix; the second address line joins the first.
+                Assert.Equal("12345678", Trim((string)oMaster.FIELDGET("FSSN")));
+                Assert.Equal("12 OAK ST APT 4", Trim((string)oMaster.FIELDGET("FADDR1")));
+                Assert.Equal("43215-1234", Trim((string)oMaster.FIELDGET("FZIP")));
+                Assert.Equal("19600102", Trim((string)oMaster.FIELDGET("FDOB")));
+                Assert.Equal(new __Date(1988, 5, 6), (__Date)oMaster.FIELDGET("FREGDATE"));
+                Assert.Equal("R", Trim((string)oMaster.FIELDGET("FPARTY")));
+                // A five-character precinct code gets its dash.
+                Assert.Equal("25-ABC", Trim((string)oMaster.FIELDGET("FPCTCODE")));
+                // History newest first: the 2024 primary, the 2023 general ... the 2012 general last.
+                string cVotes = (string)oMaster.FIELDGET("FVOTES");
+                Assert.Equal("XX", cVotes.Substring(0, 2));
+                Assert.Equal("D", cVotes.Substring(23, 1));
+                Assert.Equal("M", Trim((string)oMaster.FIELDGET("FEHW")));
+                // Congress (column 32), state senate (43) and house (42) districts.
+                Assert.Equal(3, (int)oMaster.FIELDGET("FCONG"));
+                Assert.Equal(16, (int)oMaster.FIELDGET("FSENATE"));
+                Assert.Equal(18, (int)oMaster.FIELDGET("FHOUSE"));
+                oMaster.Close();
 
-            var oMaster = new XUseFile("MASTER", "", true, false, 7);
-            Assert.Equal(1u, (uint)oMaster.RecCount);
-            oMaster.GoTop();
-            Assert.Equal("SMITH", Trim((string)oMaster.FIELDGET("FLAST")));
-            Assert.Equal("JOHN", Trim((string)oMaster.FIELDGET("FFIRST")));
-            // The id loses its "OH00" prefix; the second address line joins the first.
-            Assert.Equal("12345678", Trim((string)oMaster.FIELDGET("FSSN")));
-            Assert.Equal("12 OAK ST APT 4", Trim((string)oMaster.FIELDGET("FADDR1")));
-            Assert.Equal("43215-1234", Trim((string)oMaster.FIELDGET("FZIP")));
-            Assert.Equal("19600102", Trim((string)oMaster.FIELDGET("FDOB")));
-            Assert.Equal(new __Date(1988, 5, 6), (__Date)oMaster.FIELDGET("FREGDATE"));
-            Assert.Equal("R", Trim((string)oMaster.FIELDGET("FPARTY")));
-            // A five-character precinct code gets its dash.
-            Assert.Equal("25-ABC", Trim((string)oMaster.FIELDGET("FPCTCODE")));
-            // History newest first: the 2024 primary, the 2023 general ... the 2012 general last.
-            string cVotes = (string)oMaster.FIELDGET("FVOTES");
-            Assert.Equal("XX", cVotes.Substring(0, 2));
-            Assert.Equal("D", cVotes.Substring(23, 1));
-            Assert.Equal("M", Trim((string)oMaster.FIELDGET("FEHW")));
-            // Congress (column 32), state senate (43) and house (42) districts.
-            Assert.Equal(3, (int)oMaster.FIELDGET("FCONG"));
-            Assert.Equal(16, (int)oMaster.FIELDGET("FSENATE"));
-            Assert.Equal(18, (int)oMaster.FIELDGET("FHOUSE"));
-            oMaster.Close();
+                var oMail = new XUseFile("MASTR2", "", true, false, 7);
+                Assert.Equal(1u, (uint)oMail.RecCount);
+                oMail.GoTop();
+                Assert.Equal("PO BOX 9", Trim((string)oMail.FIELDGET("FADDR1")));
+                Assert.Equal(1, (int)oMail.FIELDGET("FANO"));
+                oMail.Close();
 
-            var oMail = new XUseFile("MASTR2", "", true, false, 7);
-            Assert.Equal(1u, (uint)oMail.RecCount);
-            oMail.GoTop();
-            Assert.Equal("PO BOX 9", Trim((string)oMail.FIELDGET("FADDR1")));
-            Assert.Equal(1, (int)oMail.FIELDGET("FANO"));
-            oMail.Close();
+                var oPct = new XUseFile("PCT", "", true, false, 7);
+                Assert.Equal(1u, (uint)oPct.RecCount);
+                oPct.GoTop();
+                Assert.Equal("25-ABC", Trim((string)oPct.FIELDGET("PREC_CODE")));
+                oPct.Close();
 
-            var oPct = new XUseFile("PCT", "", true, false, 7);
-            Assert.Equal(1u, (uint)oPct.RecCount);
-            oPct.GoTop();
-            Assert.Equal("25-ABC", Trim((string)oPct.FIELDGET("PREC_CODE")));
-            oPct.Close();
+                // The master file window's record shows the districts on its second page.
+                var oMain = MasterFileTests.Command<ClientAccountMain>(oShell, MasterFileTests.Individuals);
+                MasterFileTests.Keys(MasterFileTests.Ctl(oMain, "AccSLE"), "1");
+                MasterFileTests.Click(oMain, "PBEdit");
+                object oTab = __Usual.ToObject(MasterFileTests.Opened<CamMasRecord>().TabMas2);
+                Assert.Equal("3 16 18", string.Join(" ", new[] { "CongSLE", "SenateSLE", "HouseSLE" }.Select(c => MasterFileTests.Text(oTab, c))));
+            });
         }
     }
 }
