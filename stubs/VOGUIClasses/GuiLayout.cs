@@ -3,9 +3,10 @@
 // Show lays them out once: in the order made, top to bottom in columns no taller than the main
 // window's client area, each edit with its HyperLabel's caption on a label beside it, push buttons
 // in a column aside. A control the window's own code has since put on or beside another (a
-// description beside its code, a field in another's place) goes with that one. A tab control is
-// made to hold its largest page, each page laid out the same way. The window then opens at the size
-// that holds its controls, where that fits in the main window, and scrolls beyond that.
+// description beside its code, a field in another's place, one made later on another's place) goes
+// with that one. A tab control is made to hold its largest page, each page laid out the same way.
+// The window then opens at the size that holds its controls, where that fits in the main window,
+// and scrolls beyond that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,8 +64,10 @@ namespace VO
             if (aPlainPlaces != null && !lLaidOut)
             {
                 lLaidOut = true;
-                var made = aControls.Where(c => aPlainPlaces.ContainsKey(c) && c.WinFormsControl.Parent == box).ToList();
-                var moved = new HashSet<Control>(made.Where(c => c.WinFormsControl.Location != aPlainPlaces[c]));
+                // a control made later (PostInit) or at the very place of one made before counts as put there by the code
+                var made = aControls.Where(c => c.WinFormsControl.Parent == box).ToList();
+                var moved = new HashSet<Control>(made.Where(c => !aPlainPlaces.TryGetValue(c, out SD.Point p) || c.WinFormsControl.Location != p
+                    || made.TakeWhile(a => a != c).Any(a => aPlainPlaces.TryGetValue(a, out SD.Point q) && q == p)));
                 // a control the window's own code moved onto or beside another goes with that one
                 var anchorOf = new Dictionary<Control, Control>();
                 foreach (Control m in made.Where(moved.Contains))
@@ -75,7 +78,7 @@ namespace VO
                         ?? near.FirstOrDefault(a => SD.Rectangle.Inflate(a.WinFormsControl.Bounds, 8, 0).IntersectsWith(r));
                     if (on != null) anchorOf[m] = anchorOf.TryGetValue(on, out Control a2) ? a2 : on;
                 }
-                var rows = made.Where(c => !anchorOf.ContainsKey(c)).ToList();
+                var rows = made.Where(c => !anchorOf.ContainsKey(c) && aPlainPlaces.ContainsKey(c)).ToList();
                 var buttons = rows.Where(c => c is PushButton && !anchorOf.ContainsValue(c)).ToList();
                 rows.RemoveAll(buttons.Contains);
                 // a window wider than its room scrolls sideways: its columns leave room for the scroll bar

@@ -44,6 +44,17 @@ namespace VO
         /// <summary>The VO window of the active MDI child, or NIL.</summary>
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual GetActiveChild(params __Usual[] args) => new __Usual(Form?.ActiveMdiChild?.Tag);
+
+        /// <summary>The canvas of a shell: the area its child windows live in, between its tool bar and status bar.</summary>
+        public override __Usual CanvasArea
+        {
+            get
+            {
+                foreach (WF.Control c in WinFormsControl.Controls)
+                    if (c is WF.MdiClient m) return new BoundingBox(new Point(0, 0), new Dimension(m.ClientSize.Width, m.ClientSize.Height));
+                return base.CanvasArea;
+            }
+        }
     }
 
     public partial class ChildAppWindow : AppWindow

@@ -152,7 +152,7 @@ namespace Tests.Part004
         /// <summary>
         /// Individuals, Client New: what is typed into the new record's window is saved under the
         /// first file number and shown in the main-file window; after the program is started again
-        /// the record is found by its number and by its name.
+        /// the record is found by its number and by its name, its panel in place of the list.
         /// </summary>
         [Fact]
         public void AnIndividualEnteredIsFoundAgainByNumberAndByName()
@@ -168,6 +168,8 @@ namespace Tests.Part004
                 Keys(Ctl(oMain, "AccSLE"), "1");
                 Assert.Equal("Smith, Ann", Text(oMain, "LookupSLE"));
                 Assert.Contains("Columbus", Text(oMain, "InfoRTF"));
+                // the record's panel takes the place of the list of the last records
+                Assert.Equal(Ctl(oMain, "bLast10").WinFormsControl.Bounds, Ctl(oMain, "InfoRTF").WinFormsControl.Bounds);
                 Type(oMain, "AccSLE", "");
                 Keys(Ctl(oMain, "LookupSLE"), "SMI");
                 Assert.Equal("1", Text(oMain, "AccSLE"));

@@ -1,4 +1,6 @@
-// Constructor of DisplayReportWindow: builds the controls its code uses (no resource file here), in a plain layout.
+// Constructor of DisplayReportWindow: builds the controls its code uses (no resource file here): the
+// find, page range and print controls in a row along the top (SetControlCoordinates keeps each one's
+// x and puts it at y 6), the report below them.
 using XSharp;
 using XSharp.Internal;
 using VO;
@@ -8,25 +10,25 @@ public partial class DisplayReportWindow
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public DisplayReportWindow(params __Usual[] args) : base(args)
 	{
-		oCCPBFindText = new XPushButton(this, 100, new Point(302, 12), new Dimension(110, 26), "Find Text");
+		oCCPBFindText = new XPushButton(this, 100, new Point(168, 12), new Dimension(80, 26), "Find Text");
 		oCCPBFindText.HyperLabel = new HyperLabel(new __Symbol("PBFindText"), "Find Text");
-		oDCFindSLE = new XTextSLE(this, 101, new Point(12, 12), new Dimension(260, 22));
+		oDCFindSLE = new XTextSLE(this, 101, new Point(12, 12), new Dimension(150, 22));
 		oDCFindSLE.HyperLabel = new HyperLabel(new __Symbol("FindSLE"), "Find");
-		oCCPBPrintAbort = new XPushButton(this, 102, new Point(302, 44), new Dimension(110, 26), "Print Abort");
+		oCCPBPrintAbort = new XPushButton(this, 102, new Point(452, 12), new Dimension(90, 26), "Print Abort");
 		oCCPBPrintAbort.HyperLabel = new HyperLabel(new __Symbol("PBPrintAbort"), "Print Abort");
-		oCCPBClose = new XPushButton(this, 103, new Point(302, 76), new Dimension(110, 26), "Close");
+		oCCPBClose = new XPushButton(this, 103, new Point(676, 12), new Dimension(80, 26), "Close");
 		oCCPBClose.HyperLabel = new HyperLabel(new __Symbol("PBClose"), "Close");
-		oDCPrintBar = new XProgressBar(this, 104, new Point(12, 38), new Dimension(260, 16));
+		oDCPrintBar = new XProgressBar(this, 104, new Point(548, 12), new Dimension(120, 16));
 		oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print");
-		oDCToSLE = new XNumberSLE(this, 105, new Point(12, 60), new Dimension(260, 22));
+		oDCToSLE = new XNumberSLE(this, 105, new Point(388, 12), new Dimension(50, 22));
 		oDCToSLE.HyperLabel = new HyperLabel(new __Symbol("ToSLE"), "To");
-		oDCToFx = new XFixedText10(this, 106, new Point(12, 86), new Dimension(200, 20), "To");
+		oDCToFx = new XFixedText10(this, 106, new Point(362, 12), new Dimension(24, 20), "To");
 		oDCToFx.HyperLabel = new HyperLabel(new __Symbol("ToFx"), "To");
-		oDCFromSLE = new XNumberSLE(this, 107, new Point(12, 112), new Dimension(260, 22));
+		oDCFromSLE = new XNumberSLE(this, 107, new Point(304, 12), new Dimension(50, 22));
 		oDCFromSLE.HyperLabel = new HyperLabel(new __Symbol("FromSLE"), "From");
-		oDCFromFx = new XFixedText10(this, 108, new Point(12, 138), new Dimension(200, 20), "From");
+		oDCFromFx = new XFixedText10(this, 108, new Point(262, 12), new Dimension(40, 20), "From");
 		oDCFromFx.HyperLabel = new HyperLabel(new __Symbol("FromFx"), "From");
-		oDisplayReportControl = new XDisplayReportControl(this, 109, new Point(12, 164), new Dimension(400, 300));
+		oDisplayReportControl = new XDisplayReportControl(this, 109, new Point(0, 38), new Dimension(400, 300));
 		Size = new Dimension(440, 504);
 		if (GetType() == typeof(DisplayReportWindow)) PostInit(args);
 	}

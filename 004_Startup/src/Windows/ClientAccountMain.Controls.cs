@@ -23,7 +23,7 @@ public partial class ClientAccountMain
 		oDCbLast10.HyperLabel = new HyperLabel(new __Symbol("bLast10"), "b Last 10");
 		oDCFileFx = new XFixedTextBold(this, 107, new Point(12, 398), new Dimension(200, 20), "File");
 		oDCFileFx.HyperLabel = new HyperLabel(new __Symbol("FileFx"), "File");
-		oDCSizerFx = new VO.FixedText(this, 108, new Point(12, 424), new Dimension(200, 20), "Sizer");
+		oDCSizerFx = new VO.FixedText(this, 108, new Point(12, 172), new Dimension(460, 220), "Sizer");
 		oDCSizerFx.HyperLabel = new HyperLabel(new __Symbol("SizerFx"), "Sizer");
 		oCCPBScroll = new XPushButton(this, 109, new Point(482, 12), new Dimension(110, 26), "Scroll");
 		oCCPBScroll.HyperLabel = new HyperLabel(new __Symbol("PBScroll"), "Scroll");
