@@ -9,17 +9,9 @@ internal static class DbServerReplace
 {
 	public static __Usual Replace(this VO.DbServer oServer, __Usual uValue, __Usual uField, __Usual cbFor)
 	{
+		// Eval runs the condition in the server's own work area, where its fields are
 		uint nCount = 0;
-		oServer.GoTop();
-		while (!(bool)oServer.EoF)
-		{
-			if (IsNil(cbFor) || (bool)((Codeblock)__Usual.ToObject(cbFor)).Eval())
-			{
-				oServer.FIELDPUT(uField, uValue);
-				nCount++;
-			}
-			oServer.Skip(1);
-		}
+		oServer.Eval(new __Usual(new CodeBlock(new System.Func<__Usual>(() => { nCount++; return oServer.FIELDPUT(uField, uValue); }), "{|| FIELDPUT }")), cbFor);
 		oServer.GoTop();
 		return nCount > 0;
 	}

@@ -36,7 +36,7 @@ public partial class DupCodeWindow : XDataWindow
 
 		// Control is read only when an event is passed; base handling runs first and lSkipEdit can
 		// stop the type logic.
-		if (!(oControlEvent == (__Usual)(object)null))
+		if (!(oControlEvent == __Usual._NIL))
 			oControl = __Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(oControlEvent), "Control"));
 		else
 			oControl = null;

@@ -41,9 +41,9 @@ public partial class MergeFrom
 			return false;
 		}
 
-		// A user's own layout is matched to the master fields in the browse window first; the run
-		// goes on from there.
-		if (cTip == "U")
+		// A user's own layout is matched to the master fields in the browse window first; the
+		// next Start imports the file by the columns matched there.
+		if (cTip == "U" && oMergeBrowseWin == null)
 		{
 			hFile = FOpen2(cFile, FO_READ);
 			if (hFile == F_ERROR)
@@ -90,6 +90,7 @@ public partial class MergeFrom
 		nAdded = 0;
 		nChanged = 0;
 		nSkipped = 0;
+		HistoryStart();
 
 		if (cTip == "E")
 		{
@@ -160,9 +161,32 @@ public partial class MergeFrom
 				Helpers.MsgBox("Couldn't open " + cFile, "File Open Error");
 			}
 		}
+		else if (cTip == "U")
+		{
+			// Each column of the file is named by the master field matched to it.
+			object oMatched = __Usual.ToObject(IVarGet(__Usual.ToObject(oTPTABSTRUCT.bFilpac), "Server"));
+			__Array aNames = AFill(ArrayNew(ALen((__Array)oTPTABSTRUCT.IData)), "");
+			Send(oMatched, "GoTop");
+			while (!(bool)IVarGet(oMatched, "EoF"))
+			{
+				int nColumn = (int)Send(oMatched, "FIELDGET", FieldSymbols._b2element);
+				if (nColumn > 0 && nColumn <= (int)ALen(aNames))
+				{
+					aNames[nColumn - 1] = AllTrim((string)Send(oMatched, "FIELDGET", FieldSymbols._bfield));
+				}
+				Send(oMatched, "Skip", 1);
+			}
+			lIsCSV = true;
+			MergeElements(aNames);
+			lGot = (bool)MergeImport(ALen(aNames) + 1);
+		}
 		else
 		{
 			Helpers.MsgBox("Nothing to do!", "Import " + cTip);
+		}
+		if (lGot)
+		{
+			HistoryFinish(cFile);
 		}
 
 		HelpText.Buffer = "Opening Global Files";

@@ -112,6 +112,11 @@ public partial class MergeFrom : MergeImport
             // Comma-separated file processing:
             nood = 0U;
             var hFile = FOpen2(cFile, 0);
+            // A user's file whose first row names its columns starts on the second row.
+            if (cTip == "U" && (bool)IVarGet(XSharp.__Usual.ToObject(oMergeBrowseWin.FieldNamesCBX), "Checked"))
+            {
+                FReadLine(hFile, 2048);
+            }
             // The CSV loop neither skips nor advances the progress bar. Each FReadLine moves to
             // the next line, and the processed count is the only feedback.
             while (!FEof(hFile))

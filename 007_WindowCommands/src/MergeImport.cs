@@ -49,6 +49,10 @@ public partial class MergeImport : XDataWindow
 	protected uint nSkipped;
 	protected int nCntyLen;
 	protected __Array aPGYR;
+	// The import history of a run (IMPHIS, which Rewind Import lists): its start stamp and the
+	// first master number it could add.
+	protected string cHisStart = "";
+	protected uint nHisFirst;
 
 	// The default codes a record gets when the file carries none: contribution, expense,
 	// group, voter, worker (code, description, type, category), the check, revenue and program
@@ -148,5 +152,55 @@ public partial class MergeImport : XDataWindow
 	{
 		ZipCodes.Functions.MsgBox("Nothing to do!", "Import " + cTip);
 		return false;
+	}
+
+	/// <summary>The start of a run, for its import history: the stamp (as XReplDT stamps the records) and the next master number.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual HistoryStart(params __Usual[] args)
+	{
+		cHisStart = DToS(Today()) + Time24();
+		nHisFirst = LastFileNo() + 1;
+		return __Usual._NIL;
+	}
+
+	/// <summary>
+	/// The end of a run: its entry in the import history (IMPHIS), which Rewind Import lists and
+	/// takes back: the tip and global code, the file, the start and finish stamps, the lines read,
+	/// the records added (the master numbers after nHisFirst) and updated, the log the records
+	/// were stamped with (cLog, the operator when not given) and the master numbers added.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "cFile", "cLog" })]
+	public virtual __Usual HistoryFinish(params __Usual[] args)
+	{
+		string cFile = AsString(args[0]);
+		string cLog = args.Length >= 2 && !IsNil(args[1]) ? AsString(args[1]) : ZipCodes.Functions.GLOcOPERATOR;
+		uint nLast = LastFileNo();
+		XUseFile oImpHis = new XUseFile("IMPHIS", "IMPHIS", true, false, 7);
+		oImpHis.Append();
+		oImpHis.FIELDPUT(FieldSymbols.Ftip, cTip);
+		oImpHis.FIELDPUT(FieldSymbols.Fcode, cGlobalCode);
+		oImpHis.FIELDPUT(FieldSymbols.Ffile, cFile);
+		oImpHis.FIELDPUT(FieldSymbols.Fstart, cHisStart);
+		oImpHis.FIELDPUT(FieldSymbols.Ffinish, DToS(Today()) + Time24());
+		oImpHis.FIELDPUT(FieldSymbols.Fchecked, nRecords);
+		oImpHis.FIELDPUT(FieldSymbols.Fadded, nLast >= nHisFirst ? nLast - nHisFirst + 1 : 0);
+		oImpHis.FIELDPUT(FieldSymbols.Fupdated, nChanged);
+		oImpHis.FIELDPUT(FieldSymbols.Flog, cLog);
+		oImpHis.FIELDPUT(FieldSymbols.Fmas1, nHisFirst);
+		oImpHis.FIELDPUT(FieldSymbols.Fmas2, nLast);
+		oImpHis.XReplQ();
+		oImpHis.Close();
+		return __Usual._NIL;
+	}
+
+	/// <summary>The highest file number of the master file the run has open.</summary>
+	private uint LastFileNo()
+	{
+		string cOrder = AsString(oIvMaster.OrderInfo(5));
+		oIvMaster.SetOrder("FILE");
+		oIvMaster.GoBottom();
+		uint nLast = (bool)oIvMaster.EoF ? 0u : (uint)oIvMaster.FIELDGET(FieldSymbols._fano);
+		oIvMaster.SetOrder(cOrder);
+		return nLast;
 	}
 }

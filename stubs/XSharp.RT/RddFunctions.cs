@@ -191,6 +191,7 @@ namespace XSharp.RT
         public static bool VoDbDeleted() => Used?.Deleted ?? false;
         public static bool Deleted() => VoDbDeleted();
         public static uint VoDbRecno() => (uint)(Used?.RecNo ?? 0);
+        public static uint RecNo() => VoDbRecno();
         public static uint VoDbLastRec() => (uint)(Used?.Table.RecCount ?? 0);
 
         // ---- records ----

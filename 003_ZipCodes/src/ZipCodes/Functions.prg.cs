@@ -206,7 +206,7 @@ namespace ZipCodes
                 // alongside the compiled delegate.
                 ASort(aNennnamen, __Usual._NIL, __Usual._NIL,
                     new __Usual((object)new CodeBlock2(
-                        new TwoArgDelegate<__Usual, __Usual, __Usual>((x, y) => x[2] < y[2]),
+                        new TwoArgDelegate<__Usual, __Usual, __Usual>((x, y) => x[1] < y[1]),
                         " { |x,y| x[2] < y[2] }")));
             }
 
