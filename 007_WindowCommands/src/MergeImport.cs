@@ -166,15 +166,16 @@ public partial class MergeImport : XDataWindow
 	/// <summary>
 	/// The end of a run: its entry in the import history (IMPHIS), which Rewind Import lists and
 	/// takes back: the tip and global code, the file, the start and finish stamps, the lines read,
-	/// the records added (the master numbers after nHisFirst) and updated, the log the records
-	/// were stamped with (cLog, the operator when not given) and the master numbers added.
+	/// the records added (the master numbers after nHisFirst) and updated, and the log the added
+	/// records were stamped with (the operator when none was added).
 	/// </summary>
-	[ClipperCallingConvention(new string[] { "cFile", "cLog" })]
+	[ClipperCallingConvention(new string[] { "cFile" })]
 	public virtual __Usual HistoryFinish(params __Usual[] args)
 	{
 		string cFile = AsString(args[0]);
-		string cLog = args.Length >= 2 && !IsNil(args[1]) ? AsString(args[1]) : ZipCodes.Functions.GLOcOPERATOR;
 		uint nLast = LastFileNo();
+		// LastFileNo leaves the master on its highest number
+		string cLog = nLast >= nHisFirst ? RTrim(AsString(oIvMaster.FIELDGET(FieldSymbols.Flog))) : ZipCodes.Functions.GLOcOPERATOR;
 		XUseFile oImpHis = new XUseFile("IMPHIS", "IMPHIS", true, false, 7);
 		oImpHis.Append();
 		oImpHis.FIELDPUT(FieldSymbols.Ftip, cTip);

@@ -54,9 +54,14 @@ public partial class VoterFileImport
 		{
 			DeleteOldVoters();
 		}
+		HistoryStart();
 		if ((bool)CheckImportFile())
 		{
 			lOK = (bool)VoterImport();
+		}
+		if (lOK)
+		{
+			HistoryFinish(oDCFileNameSLE.Buffer);
 		}
 
 		HelpText.Buffer = "Opening Global Files";
