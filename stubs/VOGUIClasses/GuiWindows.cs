@@ -69,6 +69,7 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "oSource", "nResourceID", "nDialogStyle" })]
         public DataWindow(params __Usual[] args) : base(args)
         {
+            oSurface = new __Usual(this);   // the controls stand on the window itself
             if (args != null && args.Length >= 3 && IsNumeric(args[2]) && (int)args[2] != 0)
             {
                 nCtlID = (int)args[2];

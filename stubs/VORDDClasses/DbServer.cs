@@ -311,6 +311,10 @@ namespace VO
         [ClipperCallingConvention(new string[] { })]
         public override __Usual Commit(params __Usual[] o) => InArea(() => VoDbCommit());
 
+        /// <summary>Builds the orders of the open index files again.</summary>
+        [ClipperCallingConvention(new string[] { })]
+        public virtual __Usual Reindex(params __Usual[] o) => InArea(() => VoDbOrdListRebuild());
+
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual Refresh(params __Usual[] o)
         {

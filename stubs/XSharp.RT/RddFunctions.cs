@@ -503,6 +503,16 @@ namespace XSharp.RT
             return true;
         }
 
+        /// <summary>Builds every order of the current work area's index files again from its records.</summary>
+        public static bool VoDbOrdListRebuild()
+        {
+            var a = Used;
+            if (a == null) return false;
+            foreach (var b in a.Bags) foreach (var o in b.Orders) o.Build(a);
+            a.GoTop();
+            return true;
+        }
+
         /// <summary>Closes the index files of the current work area (BAG only, when given).</summary>
         public static bool VoDbOrdListClear(string bag, __Usual order)
         {

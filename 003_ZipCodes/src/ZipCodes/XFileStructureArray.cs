@@ -797,6 +797,12 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
+                    // A receipt's check number is text (the receipt grid's BCHECK, C 10); an
+                    // expenditure's is the number of the check written.
+                    if (cFile == "ROPN.KSH")
+                    {
+                        aStruct[13] = new __Array(new __Usual[] { "OCHECK", "C", 10, 0 });
+                    }
                     break;
 
                 // Transaction work file (IVTEM000, IVMEM000).

@@ -426,7 +426,7 @@ using HelperFunctions = ZipCodes.Functions;
             __Usual[] supptArgs = new __Usual[]
             {
                 new __Usual((object)null),
-                _filenum,
+                RtFunctions.Val(_filenum),
                 _rcounty,
                 (__Usual)_frecpt,
                 (__Usual)_fworker,
