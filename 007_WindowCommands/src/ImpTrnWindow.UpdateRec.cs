@@ -21,7 +21,8 @@ public partial class ImpTrnWindow
 	{
 		int nde = (int)args[0];
 		string cDataFile = (string)args[1];
-		int nCompRow = (int)args[3] + 1;
+		// nCompOffset is the local field (1-based) that holds the client number
+		int nCompRow = (int)args[3] - 1;
 		__Array aStruct = (__Array)args[4];
 		XUseFile oServer = (XUseFile)__Usual.ToObject(args[5]);
 		bool lDelete = (bool)args[6];
@@ -68,11 +69,14 @@ public partial class ImpTrnWindow
 		{
 			oServer.GoTo(nde);
 		}
-		Arr2Rec(aStruct, oServer);
-		if (lDelete)
+		// Arr2Rec reads the rows as a line of the file gives them: the table and the deleted
+		// flag ahead of the fields.
+		__Array aRecord = new __Array(new __Usual[] { cDataFile, lDelete ? "*" : " " });
+		foreach (__Usual uRow in aStruct)
 		{
-			oServer.Delete();
+			AAdd(aRecord, uRow);
 		}
+		Arr2Rec(aRecord, oServer);
 		oServer.Commit();
 		return __Usual._NIL;
 	}
