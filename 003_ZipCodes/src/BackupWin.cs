@@ -402,6 +402,78 @@ public partial class BackupWin : XFTPDiag
 		return __Usual._NIL;
 	}
 
+	/// <summary>
+	/// The Start button: 7-Zip (cExePath) packs the data files (cExtension) of the data folder
+	/// into the first backup file, which the second and third names get copies of; with Upload
+	/// checked the file is sent to the FTP server. The shell is told of the success.
+	/// </summary>
+	public virtual unsafe __Usual PBStart(params __Usual[] args)
+	{
+		_WINSTARTUPINFO oStartUpInfo;
+		_WINPROCESS_INFORMATION oProcessInformation;
+		List<IntPtr> aPointers = new List<IntPtr>();
+		string cFile, cCommand;
+
+		if (!(bool)XValidFields())
+		{
+			return false;
+		}
+		cFile = (string)AddPath(oDCFileName1SLE.Buffer);
+		if (!Core.Instr(".", Core.SubStr2(cFile, Core.RAt("\\", cFile) + 1)))
+		{
+			cFile += ".ZIP";
+		}
+		// 7-Zip's "a" adds to an archive that is there, so an old backup of the name goes first.
+		if (Core.File(cFile))
+		{
+			Core.FErase(cFile);
+		}
+		EnableDisableControls(0);
+		oDCFxInfo.Buffer = "Compressing the data files into " + cFile;
+		try
+		{
+			oStartUpInfo = default(_WINSTARTUPINFO);
+			oProcessInformation = default(_WINPROCESS_INFORMATION);
+			VOWin32APILibrary.Functions.GetStartupInfo(&oStartUpInfo);
+			cCommand = "\"" + cExePath + "\" a \"" + cFile + "\" \"" + GLOcDATAPATH + "*" + cExtension + "\" -y -tzip";
+			if (!VOWin32APILibrary.Functions.CreateProcess(IntPtr.Zero, new __Psz(CompilerServices.String2Psz(cCommand, aPointers)), null, null, false, 0x08000000u, null, IntPtr.Zero, &oStartUpInfo, &oProcessInformation))
+			{
+				MsgBox("File Compression failed.  (" + cExePath + ")", "Backup");
+				EnableDisableControls(1);
+				return false;
+			}
+			VOWin32APILibrary.Functions.WaitForSingleObject(oProcessInformation.hProcess, 0xFFFFFFFFu);
+		}
+		finally
+		{
+			CompilerServices.String2PszRelease(aPointers);
+		}
+		if (!Core.File(cFile))
+		{
+			MsgBox("The backup file " + cFile + " was not made.", "Backup");
+			EnableDisableControls(1);
+			return false;
+		}
+		if (oDCSecFileCBX.Checked == true)
+		{
+			Core.FCopy(cFile, (string)AddPath(oDCFileName2SLE.Buffer));
+		}
+		if (oDCThirdFileCBX.Checked == true && !RT.Empty(oDCFileName3SLE.Buffer))
+		{
+			Core.FCopy(cFile, (string)AddPath(oDCFileName3SLE.Buffer));
+		}
+		if (oDCUploadCBX.Checked == true && (bool)FtpConnect(oDCServerSLE.TextValue, "", oDCUserSLE.TextValue, oDCPasswordSLE.TextValue, false, oDCFxInfo))
+		{
+			FtpSendFile(cFile, oDCFxInfo, __Usual._NIL, false);
+			FTPDisconnect();
+		}
+		RT.IVarPut(oParentWD, "Success", true);
+		oDCFxInfo.Buffer = "Finished";
+		MsgBox("The backup " + cFile + " was made.", "Backup");
+		EnableDisableControls(1);
+		return true;
+	}
+
 	public virtual __Usual PBSelect(params __Usual[] args)
 	{
 		__Usual oFileSLE = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;

@@ -367,12 +367,24 @@ namespace VOWin32APILibrary
                 if (p == null) return false;
                 lpProcessInformation->hProcess = (void*)p.Handle;
                 lpProcessInformation->dwProcessId = (uint)p.Id;
+                processes[p.Handle] = p;
                 return true;
             }
             catch (Exception e) when (e is System.ComponentModel.Win32Exception || e is InvalidOperationException || e is FileNotFoundException)
             {
                 return false;
             }
+        }
+
+        private static readonly Dictionary<IntPtr, System.Diagnostics.Process> processes = new Dictionary<IntPtr, System.Diagnostics.Process>();
+
+        /// <summary>Waits for a process CreateProcess started to end (INFINITE 0xFFFFFFFF): WAIT_OBJECT_0 0, WAIT_TIMEOUT 0x102.</summary>
+        public static uint WaitForSingleObject(void* hHandle, uint dwMilliseconds)
+        {
+            if (!processes.TryGetValue((IntPtr)hHandle, out var p)) return 0xFFFFFFFF;   // WAIT_FAILED
+            if (!p.WaitForExit(dwMilliseconds == 0xFFFFFFFF ? -1 : (int)Math.Min(dwMilliseconds, int.MaxValue))) return 0x102;
+            processes.Remove((IntPtr)hHandle);
+            return 0;
         }
 
         private static IEnumerable<string> WinArgs(string cLine)
