@@ -78,6 +78,32 @@ public partial class MainShellWindow : XShellWindow
         return global::XSharp.__Usual._NIL;
     }
     [ClipperCallingConvention(new string[] { })]
+    public virtual unsafe __Usual XOpenDialog(params __Usual[] i)
+    {
+        List<IntPtr> _nptrs = new List<IntPtr>();
+        VO.OpenDialog _dlg;
+        bool _isSelected;
+        try
+        {
+            _dlg = new VO.OpenDialog(this, "");
+            _dlg.InitialDirectory = ZipCodes.Functions.GLOcDATAPATH;
+            _dlg.SetFilter(new __Usual[] {
+            new __Array(new __Usual[] { "*.*", "*.CSV", "*.DBF", "*.TXT", "*.KSH", "*.ZIP", "*.PDF", "*.TRN" }), new __Array(new __Usual[] { "All Files", "Comma-Separated", "FoxPro Files", "Text Files", "Tordanix Data Files", "WinZip Files", "PDF Files", "Transfer Files" }), (__Usual)1});
+            _dlg.Show();
+            _isSelected = !global::XSharp.RT.Functions.Empty(_dlg.FileName);
+            if (_isSelected)
+            {
+                VOWin32APILibrary.Functions.ShellExecute((void*)IntPtr.Zero, StringConstants.OpenText, new __Psz(CompilerServices.String2Psz((string)_dlg.FileName, _nptrs)), default(__Psz), default(__Psz), 1);
+            }
+            _dlg.Destroy();
+        }
+        finally
+        {
+            CompilerServices.String2PszRelease(_nptrs);
+        }
+        return global::XSharp.__Usual._NIL;
+    }
+    [ClipperCallingConvention(new string[] { })]
     public virtual unsafe __Usual XOpenDocsFolder(params __Usual[] i)
     {
         List<IntPtr> _nptrs = new List<IntPtr>();

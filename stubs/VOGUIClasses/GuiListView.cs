@@ -187,7 +187,11 @@ namespace VO
 
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual GetSelectedItem(params __Usual[] args)
-            => View.SelectedItems.Count > 0 ? (__Usual)(ListViewItem)View.SelectedItems[0].Tag : __Usual._NIL;
+        {
+            // the items' own state: Mono keeps no selected list for a list view not yet shown
+            foreach (WF.ListViewItem i in View.Items) if (i.Selected) return (ListViewItem)i.Tag;
+            return __Usual._NIL;
+        }
 
         public virtual __Usual SelectedCount => View.SelectedItems.Count;
 
@@ -196,9 +200,10 @@ namespace VO
         {
             int n = args.Length > 0 && IsNumeric(args[0]) ? (int)args[0] : 0;
             if (n < 1 || n > View.Items.Count) return false;
+            if (!View.MultiSelect) foreach (WF.ListViewItem i in View.Items) i.Selected = false;
             View.Items[n - 1].Selected = true;
             View.Items[n - 1].Focused = true;
-            View.Items[n - 1].EnsureVisible();
+            if (View.Visible) View.Items[n - 1].EnsureVisible();   // (Mono's scrolling of a list not shown throws)
             return true;
         }
 

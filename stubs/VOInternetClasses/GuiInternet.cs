@@ -1,4 +1,5 @@
-// Stand-in for VOInternetClasses: CSession with CFtp (an FTP client on System.Net's FtpWebRequest),
+// Stand-in for VOInternetClasses: CSession with CFtp (an FTP client whose server is a folder of
+// this machine, see CFtp),
 // CHttp, CEmail (a mail message) and CSmtp (sends a CEmail with System.Net.Mail's SmtpClient).
 // Errors are kept in Error / ErrorMsg as the program reads them.
 using System;
@@ -46,7 +47,12 @@ namespace VO
         public static implicit operator __Usual(CSession s) => __Usual.FromObject(s);
     }
 
-    /// <summary>An FTP client: ConnectRemote checks the server and the log-in; paths are kept as the program sets them.</summary>
+    /// <summary>
+    /// An FTP client on a plain stand-in for the server: the servers are folders of this machine,
+    /// each named as its server, under the folder the setting FTP_ROOT names (the system's temp
+    /// folder's "ftp" when not set). ConnectRemote finds the server's folder (any user and
+    /// password is let in); the files are copied to and from its folders.
+    /// </summary>
     public partial class CFtp : CSession
     {
         protected string cServer = "";
@@ -59,36 +65,30 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "cAgent" })]
         public CFtp(params __Usual[] args) : base(args) { }
 
-        private FtpWebRequest Request(string path, string method)
-        {
-            var r = (FtpWebRequest)WebRequest.Create("ftp://" + cServer + path);
-            r.Method = method;
-            r.Credentials = new NetworkCredential(cUser, cPassword);
-            r.UseBinary = true;
-            r.KeepAlive = false;
-            r.Timeout = 30000;
-            if (cProxy.Length > 0) r.Proxy = new WebProxy(cProxy);
-            return r;
-        }
+        /// <summary>The folder of this machine that stands for the server.</summary>
+        private string Root => Path.Combine(Environment.GetEnvironmentVariable("FTP_ROOT") ?? Path.Combine(Path.GetTempPath(), "ftp"), cServer);
 
         private string PathOf(string name) => name.StartsWith("/") ? name : (cCurDir.EndsWith("/") ? cCurDir : cCurDir + "/") + name;
 
-        private bool Run(string path, string method, Action<FtpWebResponse> use = null)
+        private string Local(string path) => Path.Combine(Root, path.TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
+
+        private bool Run(Action action)
         {
             try
             {
-                using (var resp = (FtpWebResponse)Request(path, method).GetResponse()) use?.Invoke(resp);
+                if (!lConnected) throw new IOException("Not connected");
+                action();
                 nError = 0; cErrorMsg = "";
                 return true;
             }
-            catch (Exception e) when (e is WebException || e is UriFormatException || e is IOException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException)
             {
-                SetError(e);
+                nError = 550; cErrorMsg = e.Message;
                 return false;
             }
         }
 
-        /// <summary>cServer, cUser, cPassword: true when the server answers the log-in.</summary>
+        /// <summary>cServer, cUser, cPassword: true when the server's folder is there.</summary>
         [ClipperCallingConvention(new string[] { "cServer", "cUser", "cPassword" })]
         public virtual __Usual ConnectRemote(params __Usual[] args)
         {
@@ -96,7 +96,9 @@ namespace VO
             cUser = args.Length > 1 && !IsNil(args[1]) ? AsString(args[1]).Trim() : "anonymous";
             cPassword = args.Length > 2 && !IsNil(args[2]) ? AsString(args[2]).Trim() : "";
             cCurDir = "/";
-            lConnected = cServer.Length > 0 && Run("/", WebRequestMethods.Ftp.PrintWorkingDirectory);
+            lConnected = cServer.Length > 0 && System.IO.Directory.Exists(Root);
+            nError = lConnected ? 0 : 12007;
+            cErrorMsg = lConnected ? "" : "The server name or address could not be resolved";
             return lConnected;
         }
 
@@ -108,7 +110,7 @@ namespace VO
         {
             string d = args.Length > 0 ? AsString(args[0]).Trim().Replace('\\', '/') : "";
             string path = d == ".." ? cCurDir.TrimEnd('/').Substring(0, Math.Max(0, cCurDir.TrimEnd('/').LastIndexOf('/'))) + "/" : PathOf(d).TrimEnd('/') + "/";
-            if (!Run(path, WebRequestMethods.Ftp.ListDirectory)) return false;
+            if (!Run(() => { if (!System.IO.Directory.Exists(Local(path))) throw new IOException("No such folder: " + path); })) return false;
             cCurDir = path;
             return true;
         }
@@ -117,20 +119,20 @@ namespace VO
         public virtual __Usual GetCurDir(params __Usual[] args) => cCurDir;
 
         [ClipperCallingConvention(new string[] { "cDir" })]
-        public virtual __Usual CreateDir(params __Usual[] args) => Run(PathOf(AsString(args[0]).Trim()), WebRequestMethods.Ftp.MakeDirectory);
+        public virtual __Usual CreateDir(params __Usual[] args) => Run(() => System.IO.Directory.CreateDirectory(Local(PathOf(AsString(args[0]).Trim()))));
 
         [ClipperCallingConvention(new string[] { "cDir" })]
-        public virtual __Usual RemoveDir(params __Usual[] args) => Run(PathOf(AsString(args[0]).Trim()), WebRequestMethods.Ftp.RemoveDirectory);
+        public virtual __Usual RemoveDir(params __Usual[] args) => Run(() => System.IO.Directory.Delete(Local(PathOf(AsString(args[0]).Trim()))));
 
         [ClipperCallingConvention(new string[] { "cFile" })]
-        public virtual __Usual DeleteFile(params __Usual[] args) => Run(PathOf(AsString(args[0]).Trim()), WebRequestMethods.Ftp.DeleteFile);
+        public virtual __Usual DeleteFile(params __Usual[] args) => Run(() => File.Delete(Local(PathOf(AsString(args[0]).Trim()))));
 
         /// <summary>cRemoteFile, cLocalFile: downloads the file.</summary>
         [ClipperCallingConvention(new string[] { "cRemoteFile", "cLocalFile" })]
         public virtual __Usual GetFile(params __Usual[] args)
         {
             string remote = AsString(args[0]).Trim(), local = PathMap.ToLocal(args.Length > 1 && !IsNil(args[1]) ? AsString(args[1]).Trim() : remote);
-            return Run(PathOf(remote), WebRequestMethods.Ftp.DownloadFile, r => { using (var f = File.Create(local)) r.GetResponseStream().CopyTo(f); });
+            return Run(() => File.Copy(Local(PathOf(remote)), local, true));
         }
 
         /// <summary>cLocalFile, cRemoteFile: uploads the file.</summary>
@@ -139,43 +141,23 @@ namespace VO
         {
             string local = PathMap.ToLocal(AsString(args[0]).Trim());
             string remote = args.Length > 1 && !IsNil(args[1]) ? AsString(args[1]).Trim() : Path.GetFileName(local);
-            try
-            {
-                FtpWebRequest r = Request(PathOf(remote), WebRequestMethods.Ftp.UploadFile);
-                using (Stream s = r.GetRequestStream()) using (var f = File.OpenRead(local)) f.CopyTo(s);
-                using (r.GetResponse()) { }
-                nError = 0; cErrorMsg = "";
-                return true;
-            }
-            catch (Exception e) when (e is WebException || e is IOException || e is UriFormatException)
-            {
-                SetError(e);
-                return false;
-            }
+            return Run(() => File.Copy(local, Local(PathOf(remote)), true));
         }
 
-        /// <summary>The files of the current folder matching the pattern, as Directory() gives them: {name, size, date, time, attributes}.</summary>
+        /// <summary>The folders and files of the current folder matching the pattern, as Directory() gives them: {name, size, date, time, attributes}.</summary>
         [ClipperCallingConvention(new string[] { "cFileSpec" })]
         public virtual __Usual Directory(params __Usual[] args)
         {
             var rows = new List<__Usual>();
             string pattern = args.Length > 0 && !IsNil(args[0]) ? AsString(args[0]).Trim() : "*.*";
-            var names = new List<string>();
-            Run(cCurDir, WebRequestMethods.Ftp.ListDirectory, r =>
+            Run(() =>
             {
-                using (var sr = new StreamReader(r.GetResponseStream()))
-                    for (string line; (line = sr.ReadLine()) != null;) if (line.Trim().Length > 0) names.Add(line.Trim());
+                var dir = new DirectoryInfo(Local(cCurDir));
+                foreach (DirectoryInfo d in dir.GetDirectories())
+                    rows.Add(new __Array(new __Usual[] { d.Name, 0, new __Date(d.LastWriteTime), d.LastWriteTime.ToString("HH:mm:ss"), "D" }));
+                foreach (FileInfo f in dir.GetFiles(pattern == "*.*" ? "*" : pattern))
+                    rows.Add(new __Array(new __Usual[] { f.Name, f.Length, new __Date(f.LastWriteTime), f.LastWriteTime.ToString("HH:mm:ss"), "" }));
             });
-            var rx = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(pattern == "*.*" ? "*" : pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            foreach (string n in names)
-            {
-                if (!rx.IsMatch(n)) continue;
-                long size = 0;
-                DateTime when = DateTime.MinValue;
-                Run(PathOf(n), WebRequestMethods.Ftp.GetFileSize, r => size = r.ContentLength);
-                Run(PathOf(n), WebRequestMethods.Ftp.GetDateTimestamp, r => when = r.LastModified);
-                rows.Add(new __Array(new __Usual[] { n, size, when == DateTime.MinValue ? new __Date() : new __Date(when), when.ToString("HH:mm:ss"), "" }));
-            }
             return new __Array(rows.ToArray());
         }
     }

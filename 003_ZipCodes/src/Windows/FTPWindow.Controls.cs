@@ -60,6 +60,8 @@ public partial class FTPWindow
 		oDCExtensionGB.HyperLabel = new HyperLabel(new __Symbol("ExtensionGB"), "Extension");
 		oDCWildcardFx = new VO.FixedText(this, 125, new Point(12, 928), new Dimension(200, 20), "Wildcard");
 		oDCWildcardFx.HyperLabel = new HyperLabel(new __Symbol("WildcardFx"), "Wildcard");
+		HelpText = new XHelpText(this, 126, new Point(12, 954), new Dimension(400, 20), "");
+		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help");
 		Size = new Dimension(440, 994);
 		if (GetType() == typeof(FTPWindow)) PostInit(args);
 	}
