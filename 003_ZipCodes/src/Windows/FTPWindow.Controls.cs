@@ -63,6 +63,7 @@ public partial class FTPWindow
 		HelpText = new XHelpText(this, 126, new Point(12, 954), new Dimension(400, 20), "");
 		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help");
 		Size = new Dimension(440, 994);
+		__PlainLayout();
 		if (GetType() == typeof(FTPWindow)) PostInit(args);
 	}
 }
