@@ -213,7 +213,9 @@ public class XUseFile : XDBServer
         System.String cRet = "";
         if (XSharp.__Usual.__InexactEquals(cType, "C"))
         {
-            cRet = (string)base.FIELDGET(sField);
+            // a field the settings call text but the table holds otherwise (a new data folder's
+            // date FUDEF5) gives its text
+            cRet = XSharp.RT.Functions.AsString(base.FIELDGET(sField));
         }
         else if (XSharp.__Usual.__InexactEquals(cType, "L"))
         {

@@ -739,8 +739,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FUDEF2", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FUDEF3", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FUDEF4", "C", 10, 0 }),
-                        // as XFillPudef takes a user-defined field the settings leave blank
-                        new __Array(new __Usual[] { "FUDEF5", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "FUDEF5", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FNOTE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FEDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FUPDATE", "D", 8, 0 }),
