@@ -207,5 +207,29 @@ namespace Tests.Part007
             Assert.True(File.Exists(Path.Combine(cServer, "SENDME.CSV")));
             Directory.Delete(cServer, true);
         }
+        [Fact]
+        public void StandardizeAddressesShortensTheStreetWords()
+        {
+            InProgram.Run(oShell =>
+            {
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 1, "1", "John", "Smith", "FADDR1", "12 Oak Street Apt 4");
+                new StandardizeWin(oShell).Show();
+                Assert.Equal(new[] { "12 Oak St Apt 4" }, Values("MASTER", "FADDR1"));
+            }, oDialog => ((StandardizeWin)oDialog).PBStart());
+        }
+
+        [Fact]
+        public void DataFileReorganizationBuildsTheIndexFilesAgain()
+        {
+            string cIndex = null;
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                cIndex = Path.Combine(Local.ToLocal(Zip.GLOcDATAPATH), "MASTER.CDX");
+                File.Delete(cIndex);
+                new DataFileReorWindow(oShell).Show();
+            }, oDialog => ((DataFileReorWindow)oDialog).PBStart());
+            Assert.True(File.Exists(cIndex));
+        }
     }
 }
