@@ -231,5 +231,23 @@ namespace Tests.Part007
             }, oDialog => ((DataFileReorWindow)oDialog).PBStart());
             Assert.True(File.Exists(cIndex));
         }
+        [Fact]
+        public void MarkAbsenteeVotersMarksTheVotersWhoseBallotCameBack()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 2, "1", "Mary", "Jones");
+                // the list codes of Setup, Program, Political: request, mailing, return, early vote
+                Zip.GLOoIVSETSYS.FIELDPUT("FPRECLNT", new string(' ', 20) + "ABS_REQ   ABS_MAILEDABS_RETURNEARLY_VOTR");
+                Add("GOPN", "OANO", 1, "OCODE", "ABS_RETURN", "ODATE", XSharp.RT.Functions.Today() - 10);
+                var oWin = new AbsEarlyWindow(oShell);
+                oWin.Show();
+                Set(oWin, "oDCReturnDate1SLE", "Buffer", XSharp.RT.Functions.Today() - 30);
+                Set(oWin, "oDCReturnDate2SLE", "Buffer", XSharp.RT.Functions.Today());
+                oWin.PBStart();
+                Assert.Equal(new[] { "A", "" }, Values("MASTER", "FVOTES"));
+            });
+        }
     }
 }
