@@ -191,6 +191,7 @@ namespace XSharp.RT
         public static bool VoDbDeleted() => Used?.Deleted ?? false;
         public static bool Deleted() => VoDbDeleted();
         public static uint VoDbRecno() => (uint)(Used?.RecNo ?? 0);
+        public static uint RecNo() => VoDbRecno();
         public static uint VoDbLastRec() => (uint)(Used?.Table.RecCount ?? 0);
 
         // ---- records ----
@@ -499,6 +500,16 @@ namespace XSharp.RT
                 var o = FindOrder(a, bag, order);
                 if (o != null) a.OrderNo = a.Orders.IndexOf(o) + 1;
             }
+            return true;
+        }
+
+        /// <summary>Builds every order of the current work area's index files again from its records.</summary>
+        public static bool VoDbOrdListRebuild()
+        {
+            var a = Used;
+            if (a == null) return false;
+            foreach (var b in a.Bags) foreach (var o in b.Orders) o.Build(a);
+            a.GoTop();
             return true;
         }
 

@@ -281,6 +281,8 @@ namespace XSharp.RDD
         internal bool Seek(DbfWorkArea a, __Usual value, bool soft, bool last)
         {
             object s = Normalize(value);
+            // a value longer than the order's keys is cut to their length, as the drivers do
+            if (s is string cs && Keys.Count > 0 && Keys[0].Key is string ck && cs.Length > ck.Length) s = cs.Substring(0, ck.Length);
             a.Found = false;
             if (!last)
             {
