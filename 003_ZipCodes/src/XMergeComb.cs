@@ -89,6 +89,18 @@ public partial class XMergeComb
         return aRec.ToArray();
     }
 
+    /// <summary>The file numbers of the rows aRec.</summary>
+    private static System.Collections.Generic.HashSet<string> FileNumbers(uint[] aRec)
+    {
+        System.Collections.Generic.HashSet<string> aIn = new System.Collections.Generic.HashSet<string>();
+        foreach (uint nRec in aRec)
+        {
+            GLOoIVLETWRK.GoTo(nRec);
+            aIn.Add(AllTrim(WrkText("FILENUM")));
+        }
+        return aIn;
+    }
+
     /// <summary>Deletes the later rows whose key (cKeyOf of the row; blank keys never match) was met before.</summary>
     private void RemoveByKey(int nSet, System.Func<string> cKeyOf)
     {
@@ -128,13 +140,15 @@ public partial class XMergeComb
 
     /// <summary>
     /// Adds for each row of key cRowKey the contacts of the link table on the other side of the
-    /// link (LINK1 order: the first number is the row's; LINK2: the second), as master rows.
+    /// link (LINK1 order: the first number is the row's; LINK2: the second), as master rows,
+    /// when they are not in the file yet.
     /// </summary>
     private void AddLinked(int nSet, string cRowKey, string cOrder)
     {
         XUseFile oLink = new XUseFile("LINK", "LINK", true, false, 7);
         XMergeFileRec oMerge;
         uint[] aRec = LiveRecords();
+        System.Collections.Generic.HashSet<string> aIn = FileNumbers(aRec);
         uint nChecked = 0, nFound = 0;
         __Usual nFile;
         __Usual nOther;
@@ -160,7 +174,7 @@ public partial class XMergeComb
                     while (!(bool)oLink.EoF && __Usual.__InexactEquals(oLink.FIELDGET(cField), nFile))
                     {
                         nOther = oLink.FIELDGET(cOtherField);
-                        if ((bool)GLOoIVMASTER.Seek(nOther, false, false))
+                        if (aIn.Add(AllTrim(Str2((__Float)nOther, 7))) && (bool)GLOoIVMASTER.Seek(nOther, false, false))
                         {
                             oMerge.InitValues(__Usual._NIL, "M", XOldKey((string)GLOoIVMASTER.FIELDGET("FKEY")), nOther);
                             oMerge.MakeNewRec();
@@ -201,18 +215,13 @@ public partial class XMergeComb
     {
         XMergeFileRec oMerge;
         uint[] aRec = LiveRecords();
-        System.Collections.Generic.HashSet<string> aIn = new System.Collections.Generic.HashSet<string>();
+        System.Collections.Generic.HashSet<string> aIn = FileNumbers(aRec);
         uint nChecked = 0, nFound = 0;
         string cStreet, cZip, cLast, cFileNo;
 
         if (GLOoIVMASTER == null)
         {
             return __Usual._NIL;
-        }
-        foreach (uint nRec in aRec)
-        {
-            GLOoIVLETWRK.GoTo(nRec);
-            aIn.Add(AllTrim(WrkText("FILENUM")));
         }
         oMerge = new XMergeFileRec("1", GLOoIVLETWRK, "MASTER", GLOoIVMASTER, GLOoIVMASTR2, GLOoIVMASSUP);
         oMerge.FirstGreeting = lFirstGreeting;

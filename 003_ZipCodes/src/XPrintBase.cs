@@ -647,6 +647,8 @@ public class XPrintBase : XPrintClass
         public void PutText(int nRow, int nCell, string cText, bool lSpaces)
         {
             StringBuilder sb = Row(aText, Math.Max(1, nRow));
+            // Column 0 (a left offset of 0) is the page's left edge, the first cell, as row 0 is the first row.
+            nCell = Math.Max(1, nCell);
             for (int i = 0; i < cText.Length; i++)
             {
                 if (cText[i] != ' ' || lSpaces)

@@ -57,6 +57,14 @@ public class XPrintWalkList : XPrintBase
 		set { nElectLen = (int)value; }
 	}
 
+	// The most elections printed (the window's maximum).
+	protected int nElectMax;
+
+	public virtual __Usual ElectMax
+	{
+		set { nElectMax = (int)value; }
+	}
+
 	public virtual __Usual EvenOddBreak
 	{
 		set { lEvenOddBreak = (bool)value; }
@@ -614,7 +622,7 @@ public class XPrintWalkList : XPrintBase
 		nRecLines = lLongForm ? 6 : 1;
 		// Leaves three lines for the footer; survey and long form pages reserve more below.
 		nLastLine = nMaxLin - 3;
-		nElectLen = (int)ALen(aElectCode);
+		nElectLen = (int)Min(ALen(aElectCode), (uint)nElectMax);
 		// Set up kind of form to print
 		if (lSurveyForm)
 		{

@@ -55,6 +55,12 @@ public class XUseFile : XDBServer
     private static string XUseFileName(string cParDbf)
     {
         string cFile = XSharp.Core.Functions.AllTrim(cParDbf ?? "");
+        // The merge work file is the user's LETn.WRK in the temp folder, the file the merge
+        // windows name and pick (MergeNewWindow, MergeMarkWindow).
+        if (XSharp.Core.Functions.Upper(cFile) == "IVLET000")
+        {
+            return ZipCodes.Functions.GLOcTEMPPATH + "LET" + XSharp.Core.Functions.AllTrim(ZipCodes.Functions.GLOcUSERNO) + ".WRK";
+        }
         if (XSharp.Core.Functions.RAt(".", cFile) > XSharp.Core.Functions.RAt("\\", cFile))
         {
             return XSharp.Core.Functions.Instr("\\", cFile) || XSharp.Core.Functions.Instr(":", cFile) ? cFile : ZipCodes.Functions.GLOcDATAPATH + cFile;

@@ -7,13 +7,13 @@ public class MergeDupWindow : MergeUtilWindow
     [ClipperCallingConvention(new string[] { })]
     public override __Usual PBStart(params __Usual[] x)
     {
-        this.oMergeComb = new XMergeComb(new __Usual[] { (__Usual)(object)this.oDCPrintBar });
+        this.oMergeComb = new XMergeComb(new __Usual[] { new __Usual((object)this.oDCPrintBar) });
         // These controls are handed to XMergeComb so it can show record, checked and found counts
         // while it works.
-        this.oMergeComb.FxInFile1 = (__Usual)(object)this.oDCFxRecords;
-        this.oMergeComb.FxChecked1 = (__Usual)(object)this.oDCFxChecked;
-        this.oMergeComb.FxFound1 = (__Usual)(object)this.oDCFxFound;
-        this.oMergeComb.FxRemaining1 = (__Usual)(object)this.oDCFxRecords;
+        this.oMergeComb.FxInFile1 = new __Usual((object)this.oDCFxRecords);
+        this.oMergeComb.FxChecked1 = new __Usual((object)this.oDCFxChecked);
+        this.oMergeComb.FxFound1 = new __Usual((object)this.oDCFxFound);
+        this.oMergeComb.FxRemaining1 = new __Usual((object)this.oDCFxRecords);
         this.EnableDisableControls((__Usual)1);
         this.oMergeComb.RemoveDups();
         // RemoveDups runs to completion before this line, so the window closes only once

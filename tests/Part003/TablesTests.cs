@@ -103,8 +103,6 @@ namespace Tests.Part003
             Zip.XCheckFileStructures(false);
             Zip.GLOoIVSETSYS = new XUseFile("IVSETSYS", "", true, false, 7);
             Zip.GLOoIVSETSYS.Append();
-            // The fifth user-defined field of the master file is a date (label, flag, type, length, decimals).
-            Zip.GLOoIVSETSYS.FIELDPUT("FUDEF5", "Member Since   YD080");
             Zip.XFillPudef(Zip.GLOoIVSETSYS);
             Zip.GLOoIVOPERID = new XUseFile("IVOPERID", "", true, false, 7);
             Zip.GLOoIVOPERID.Append();

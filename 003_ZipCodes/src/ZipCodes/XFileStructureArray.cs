@@ -730,11 +730,11 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FHANO", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FHOUSEHOLD", "C", 20, 0 }),
                         new __Array(new __Usual[] { "FOPTIONS", "C", 100, 0 }),
-                        new __Array(new __Usual[] { "FUDEF1", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF2", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF3", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF4", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF5", "D", 8, 0 }),
+                        MasterUdef(1),
+                        MasterUdef(2),
+                        MasterUdef(3),
+                        MasterUdef(4),
+                        MasterUdef(5),
                         new __Array(new __Usual[] { "FNOTE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FEDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FUPDATE", "D", 8, 0 }),
@@ -992,6 +992,20 @@ namespace ZipCodes
             }
 
             return aStruct;
+        }
+
+        /// <summary>
+        /// The master's user-defined field n: type, length and decimals of the settings
+        /// (GLOaPUDEF, filled before the start checks the structures), or the ten-character text
+        /// field XFillPudef gives a blank setting when that array is not yet filled.
+        /// </summary>
+        private static __Array MasterUdef(uint n)
+        {
+            if (GLOaPUDEF != null && ALen(GLOaPUDEF) >= n)
+            {
+                return new __Array(new __Usual[] { "FUDEF" + NTrim(n), GLOaPUDEF[(int)n - 1, 2], GLOaPUDEF[(int)n - 1, 3], GLOaPUDEF[(int)n - 1, 4] });
+            }
+            return new __Array(new __Usual[] { "FUDEF" + NTrim(n), "C", 10, 0 });
         }
     } //  End of Class Functions
 }

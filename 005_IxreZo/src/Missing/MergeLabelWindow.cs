@@ -2,7 +2,7 @@
 // with itself as owner and shows it), which no file held. Like MergeWalkListWin it works on the
 // merge work file (GLOoIVLETWRK) and like FileSearch it prints mailing labels with LabelPrint: the
 // window chooses the name style, the print form and the address as the label section of
-// FileSearch's search tab does, and answers LabelPrint's questions for IvMaster, IvMastr2 and
+// FileSearch's search tab does, the label form as its output tab does, and answers LabelPrint's questions for IvMaster, IvMastr2 and
 // TabSearch (the window itself, holding NStyleCMB, PFormCMB and AddressCMB).
 using XSharp;
 using XSharp.Internal;
@@ -19,6 +19,8 @@ public partial class MergeLabelWindow : XDataWindow
     protected XFixedText oDCAddressFx;
     protected XComboBox oDCAddressCMB;
     protected XCheckBox oDCPrintOnlyCBX;
+    protected XFixedText oDCLabelsFx;
+    protected XLabelFormSLE oDCLabelsSLE;
     protected XFixedText oDCFxHelp;
     protected XProgressBar oDCPrintBar;
     protected XPushButton oCCPBDisplay;
@@ -40,8 +42,11 @@ public partial class MergeLabelWindow : XDataWindow
         oDCAddressCMB.HyperLabel = new HyperLabel(new __Symbol("AddressCMB"), "Address");
         oDCPrintOnlyCBX = new XCheckBox(this, 106, new Point(12, 174), new Dimension(200, 20), "Print Only");
         oDCPrintOnlyCBX.HyperLabel = new HyperLabel(new __Symbol("PrintOnlyCBX"), "Print Only");
-        oDCFxHelp = new XFixedText(this, 107, new Point(12, 204), new Dimension(360, 20), "");
-        oDCPrintBar = new XProgressBar(this, 108, new Point(12, 230), new Dimension(360, 16));
+        oDCLabelsFx = new XFixedText(this, 111, new Point(12, 200), new Dimension(200, 20), "Label Form");
+        oDCLabelsSLE = new XLabelFormSLE(this, 112, new Point(12, 224), new Dimension(360, 22));
+        oDCLabelsSLE.HyperLabel = new HyperLabel(new __Symbol("LabelsSLE"), "Label Form");
+        oDCFxHelp = new XFixedText(this, 107, new Point(12, 256), new Dimension(360, 20), "");
+        oDCPrintBar = new XProgressBar(this, 108, new Point(12, 282), new Dimension(360, 16));
         oCCPBDisplay = new XPushButton(this, 109, new Point(392, 12), new Dimension(110, 26), "Display");
         oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
         oCCPBCancelAbort = new XPushButton(this, 110, new Point(392, 44), new Dimension(110, 26), "Close");
@@ -70,6 +75,7 @@ public partial class MergeLabelWindow : XDataWindow
         {
             oDCNStyleCMB.Disable();
             oDCPFormCMB.Disable();
+            oDCLabelsSLE.Disable();
             oDCAddressCMB.Disable();
             oDCPrintOnlyCBX.Disable();
             oDCPrintBar.Show();
@@ -78,6 +84,7 @@ public partial class MergeLabelWindow : XDataWindow
         {
             oDCNStyleCMB.Enable();
             oDCPFormCMB.Enable();
+            oDCLabelsSLE.Enable();
             oDCAddressCMB.Enable();
             oDCPrintOnlyCBX.Enable();
             oDCPrintBar.Hide();
@@ -95,8 +102,10 @@ public partial class MergeLabelWindow : XDataWindow
         oDCNStyleCMB.Value = "1";
         oDCPFormCMB.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { "Address Only", "2" }), new __Array(new __Usual[] { "Names Only", "4" }), new __Array(new __Usual[] { "Complete Info", "6" }), new __Array(new __Usual[] { "Both Addresses", "7" }) }));
         oDCPFormCMB.Value = "2";
+        oDCLabelsSLE.ArrayIdx = 1;
         // The labels come from the merge work file; without one there is nothing to print.
-        if (ZipCodes.Functions.GLOoIVLETWRK == null || !(bool)ZipCodes.Functions.GLOoIVLETWRK.Used || (uint)ZipCodes.Functions.GLOoIVLETWRK.RecCount == 0)
+        ZipCodes.Functions.XOpenLetWrk();
+        if (!(bool)ZipCodes.Functions.GLOoIVLETWRK.Used || (uint)ZipCodes.Functions.GLOoIVLETWRK.RecCount == 0)
         {
             ZipCodes.Functions.MsgBox("There is no merge file to print labels from.  Create a merge file first.", "No Merge File");
             return false;
@@ -124,7 +133,22 @@ public partial class MergeLabelWindow : XDataWindow
         {
             oDCFxHelp.Buffer = "Generating Labels";
             ZipCodes.Functions.GLOoIVLETWRK.GoTop();
-            RT.Send(oPrintWindow, "InitValues", ZipCodes.Functions.GLOoIVLETWRK, "L", oDCFxHelp, oDCPrintBar);
+            // The merge rows give the file numbers (FILENUM, as for any type but the search
+            // file's "S"); the names and addresses come from the master file in the name style
+            // and address chosen ("L", the library rows, would print the row's own fields).
+            RT.Send(oPrintWindow, "InitValues", ZipCodes.Functions.GLOoIVLETWRK, "M", oDCFxHelp, oDCPrintBar);
+            // The sizes of the label form chosen, as FileSearch passes those of its output tab
+            // (columns 3 to 10 of the form's row: height, width, spaces, lines, across, left and
+            // top offset, rows).
+            __Array aForm = (__Array)((__Array)oDCLabelsSLE.RefArray)[System.Math.Max(1, (int)oDCLabelsSLE.ArrayIdx) - 1];
+            RT.IVarPut(oPrintWindow, "LHeight", aForm[2]);
+            RT.IVarPut(oPrintWindow, "LWidth", aForm[3]);
+            RT.IVarPut(oPrintWindow, "LSpaces", aForm[4]);
+            RT.IVarPut(oPrintWindow, "LLines", aForm[5]);
+            RT.IVarPut(oPrintWindow, "LAcross", aForm[6]);
+            RT.IVarPut(oPrintWindow, "LOffset", aForm[7]);
+            RT.IVarPut(oPrintWindow, "TOffset", aForm[8]);
+            RT.IVarPut(oPrintWindow, "LRows", aForm[9]);
             RT.Send(oPrintWindow, "StartPrinting", true);
             RT.Send(oPrintWindow, "Destroy");
         }

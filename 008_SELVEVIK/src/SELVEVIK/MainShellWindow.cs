@@ -381,6 +381,16 @@ using VO;
         }
 
         /// <summary>
+        /// Menu command Delete Merge File: empties the merge work file the merge windows use
+        /// (GLOoIVLETWRK, opened when no window has opened it), after the user confirms.
+        /// </summary>
+        public virtual __Usual ZapMerge(params __Usual[] i)
+        {
+            ZipCodes.Functions.XMergeFileZap();
+            return __Usual._NIL;
+        }
+
+        /// <summary>
         /// Opens or reactivates MissingOccWin, one instance per menu command.
         /// </summary>
         public virtual __Usual LoadMissingOccWin(params __Usual[] i)
