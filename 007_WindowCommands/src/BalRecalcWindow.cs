@@ -75,9 +75,11 @@ public class BalRecalcWindow : XDialogWindow
 			if (!Empty(cCode))
 			{
 				HelpText.Buffer = "Account " + cCode;
-				// XBalanceCalc walks the account file itself, so its place is kept around the call.
+				// XBalanceCalc walks the account file itself, so its place is kept around the call;
+				// it finds the accounts by the code as the files hold it, with "~" after it, as
+				// TransRepWin hands it its cash accounts.
 				int nHere = (int)oGla.RecNo;
-				nBalance = Helpers.XBalanceCalc(cCode, dDate + 1);
+				nBalance = Helpers.XBalanceCalc((string)oGla.FIELDGET(FieldSymbols._fcode) + "~", dDate + 1);
 				oGla.GoTo(nHere);
 				cList += PadR(cCode, 12, " ") + PadR(AllTrim((string)oGla.FIELDGET(FieldSymbols._fdesc)), 40, " ") + Str3(nBalance, 14, 2) + "\r\n";
 			}

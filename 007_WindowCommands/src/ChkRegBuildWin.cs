@@ -233,9 +233,9 @@ public partial class ChkRegBuildWin : XDialogWindow
                         dCheckDate = (__Date)oIvEopnKsh.FIELDGET(FieldSymbols._odate);
                         nAmt = (__Float)oIvEopnKsh.FIELDGET(FieldSymbols._oamt);
                         nFileNo = (uint)oIvEopnKsh.FIELDGET(FieldSymbols._oano);
-                        // The register key is account plus a six-wide check number, so one entry
-                        // collects every transaction line of the same check.
-                        if (!(bool)oIvCregKsh.Seek(state.cAccount + RtFunctions.Str2(nCheck, 6), false, false))
+                        // The register key is account plus a seven-wide check number (the CHECK
+                        // order), so one entry collects every transaction line of the same check.
+                        if (!(bool)oIvCregKsh.Seek(state.cAccount + RtFunctions.Str2(nCheck, 7), false, false))
                         {
                             nFixed = 1;
                             oIvCregKsh.NoLockAppend();
@@ -272,11 +272,11 @@ public partial class ChkRegBuildWin : XDialogWindow
                             {
                                 oIvCregKsh.FIELDPUT(FieldSymbols._chkdate, dCheckDate);
                             }
-                            // Amounts of all lines of one check add up; the wording is rewritten
-                            // from the current line's amount only.
+                            // Amounts of all lines of one check add up, and the wording follows
+                            // the check's amount.
                             oIvCregKsh.FIELDPUT(FieldSymbols._amount, oIvCregKsh.FIELDGET(FieldSymbols._amount) + (__Usual)nAmt);
                             oIvCregKsh.XReplDT();
-                            oIvCregKsh.FIELDPUT(FieldSymbols._english, ZipCodes.Functions.XSayNum(nAmt, true));
+                            oIvCregKsh.FIELDPUT(FieldSymbols._english, ZipCodes.Functions.XSayNum((__Float)oIvCregKsh.FIELDGET(FieldSymbols._amount), true));
                             if (lChecked)
                             {
                                 // The issue stamp is the date as yyyymmdd followed by "00:01",

@@ -62,7 +62,10 @@ namespace ZipCodes
             return cRet;
         }
 
-        /// <summary>A number as text without trailing zeros: 1.50 gives "1.5", 2.00 gives "2".</summary>
+        /// <summary>
+        /// A number as text without trailing zeros: 1.50 gives "1.5", 2.00 gives "2", and 0, all
+        /// zeros, gives blank (CheckParamDiag takes a blank position for a layout never stored).
+        /// </summary>
         public static string XNoTrailZero(__Float nNumber)
         {
             string cRet = AllTrim(Str3(nNumber, 20, 4));
@@ -70,7 +73,7 @@ namespace ZipCodes
             {
                 cRet = cRet.TrimEnd('0').TrimEnd('.');
             }
-            return cRet;
+            return cRet == "0" ? "" : cRet;
         }
 
         /// <summary>Rounds to nDec decimals through the text form, so binary noise is removed.</summary>

@@ -352,7 +352,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "AMOUNT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "ENGLISH", "C", 100, 0 }),
                         new __Array(new __Usual[] { "CHKDATE", "D", 8, 0 }),
-                        new __Array(new __Usual[] { "ISSUEDT", "D", 8, 0 }),
+                        // The issue stamp of a check: DToS of the day and the time (ChkRegBuildWin
+                        // writes the check's date and "00:01").
+                        new __Array(new __Usual[] { "ISSUEDT", "C", 16, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
@@ -392,7 +394,8 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FCASH", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FCHECK", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FDEP", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FPARAMS", "C", 100, 0 }),
+                        // Check-printing layout (CheckParamDiag): seven row,column pairs and four flags.
+                        new __Array(new __Usual[] { "FPARAMS", "C", 102, 0 }),
                         new __Array(new __Usual[] { "FBEGBAL", "N", 14, 2 }),
                         new __Array(new __Usual[] { "FB1AMT", "N", 14, 2 }),
                         new __Array(new __Usual[] { "FB2AMT", "N", 14, 2 }),
@@ -769,10 +772,13 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "OCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "OPGYR", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "OCCI", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "OCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ODR", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "OCHECK", "N", 7, 0 }),
+                        // A receipt's check number is the donor's, kept as text (the code writes
+                        // "" and the text after "Check #" to it); a disbursement's is the number
+                        // of the committee's own check (CREG).
+                        cFile == "ROPN.KSH" ? new __Array(new __Usual[] { "OCHECK", "C", 10, 0 }) : new __Array(new __Usual[] { "OCHECK", "N", 7, 0 }),
                         new __Array(new __Usual[] { "OCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "OTRANS", "N", 7, 0 }),
                         new __Array(new __Usual[] { "OTRANS2", "C", 4, 0 }),

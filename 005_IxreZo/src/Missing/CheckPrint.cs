@@ -5,8 +5,9 @@
 // goes (DateRow/DateCol, PayeeRow/PayeeCol, AmtRow/AmtCol, SpellRow/SpellCol, MemRow/MemCol,
 // SignRow/SignCol, CheckRow/CheckCol, as lines and columns of the page) and what is printed
 // (CheckNumPrint, AddressPrint, FieldLblPrint, ThreePartPrint) are the window's, read from the
-// account's FPARAMS by SetCheckParams; AllChecks takes every check of the account, IssueOnly the
-// checks not issued yet, Summary lists the checks instead of printing them and TestPrint prints
+// account's FPARAMS by SetCheckParams; the register's order gives the checks (UNWRITTEN: those not
+// issued yet, CHECK with AllChecks), IssueOnly stamps the checks printed as issued (ISSUEDT: DToS
+// of the day and the time), Summary lists the checks instead of printing them and TestPrint prints
 // one sample check. Each check is one page; a three-part check repeats the payee, date, amount
 // and memo on its two stubs below.
 using XSharp;
@@ -77,10 +78,6 @@ public class CheckPrint : XPrintBase
         __Float nCheck = (__Float)oCregKsh.FIELDGET("CHECKNO");
         __Date dDate = (__Date)oCregKsh.FIELDGET("CHKDATE");
         if (Core.AllTrim((string)oCregKsh.FIELDGET("ACCOUNT")) != cAccount)
-        {
-            return false;
-        }
-        if (Flag("IssueOnly") && !RT.Empty(oCregKsh.FIELDGET("ISSUEDT")))
         {
             return false;
         }
@@ -160,6 +157,7 @@ public class CheckPrint : XPrintBase
         bool lSummary = Flag("Summary");
         __Float nTotal = 0;
         int nCount = 0;
+        System.Collections.Generic.List<uint> aIssued = new System.Collections.Generic.List<uint>();
 
         ReCalc(80);
         if (Flag("TestPrint"))
@@ -217,12 +215,24 @@ public class CheckPrint : XPrintBase
                     }
                     RT.AAdd(aAddress, Core.AllTrim((string)oCregKsh.FIELDGET("CITY")) + ", " + (string)oCregKsh.FIELDGET("STATE") + " " + Core.AllTrim((string)oCregKsh.FIELDGET("ZIP")));
                     OneCheck(nCheck, (__Date)oCregKsh.FIELDGET("CHKDATE"), cPayee, aAddress, nAmount, Core.AllTrim((string)oCregKsh.FIELDGET("ENGLISH")), Memo(nCheck));
+                    aIssued.Add((uint)oCregKsh.RecNo);
                 }
                 nTotal = nTotal + nAmount;
                 nCount++;
             }
             ReportPrintHelp.BarStep(oPrintBar);
             oCregKsh.Skip(1);
+        }
+        // Stamped after the pass: an issued check leaves the UNWRITTEN order being read.
+        if (Flag("IssueOnly"))
+        {
+            foreach (uint nRec in aIssued)
+            {
+                oCregKsh.GoTo(nRec);
+                oCregKsh.RecLock();
+                oCregKsh.FIELDPUT("ISSUEDT", RT.DToS(ZipCodes.Functions.XDateToday()) + Core.Time());
+                oCregKsh.RecUnLockCommit();
+            }
         }
         if (lSummary)
         {
