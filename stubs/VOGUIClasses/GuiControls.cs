@@ -17,7 +17,13 @@ namespace VO
     public class GuiHostRichTextBox : WF.RichTextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostButton : WF.Button { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostCheckBox : WF.CheckBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
-    public class GuiHostRadioButton : WF.RadioButton { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
+    public class GuiHostRadioButton : WF.RadioButton
+    {
+        /// <summary>The buttons of its RadioButtonGroup: a click presses it and releases them, whatever other buttons share the window.</summary>
+        internal ArrayList Group;
+        protected override void OnClick(EventArgs e) { if (Group != null) foreach (RadioButton rb in Group) rb.Pressed = rb.WinFormsControl == this; base.OnClick(e); }
+        protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
+    }
     public class GuiHostLabel : WF.Label { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostGroupBox : WF.GroupBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostListBox : WF.ListBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
@@ -271,6 +277,12 @@ namespace VO
                 {
                     rb.ButtonValue = p.Length > 1 ? p[1] : __Usual._NIL;
                     aButtons.Add(rb);
+                    // The group, not the window, ties the buttons: another group's button leaves them as they are.
+                    if (rb.WinFormsControl is GuiHostRadioButton h)
+                    {
+                        h.AutoCheck = false;
+                        h.Group = aButtons;
+                    }
                 }
             }
             return __Usual._NIL;

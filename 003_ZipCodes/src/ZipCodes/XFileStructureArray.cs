@@ -820,9 +820,12 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TRDTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TCAT", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TPGYR", "C", 4, 0 }),
-                        new __Array(new __Usual[] { "TCCI", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "TCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "TCR", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "TCHECK", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "TDR", "C", 10, 0 }),
+                        // The check number as text: a receipt's (ROPN OCHECK) or a disbursement's
+                        // written with Str.
+                        new __Array(new __Usual[] { "TCHECK", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TTRANS", "N", 7, 0 }),
                         new __Array(new __Usual[] { "TCOUNTY", "C", 3, 0 }),
@@ -833,7 +836,13 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TREC", "N", 10, 0 }),
                         new __Array(new __Usual[] { "TREC2", "N", 7, 0 }),
                         new __Array(new __Usual[] { "TCOMMNT", "C", 60, 0 }),
-                        new __Array(new __Usual[] { "TLOG", "C", 10, 0 })
+                        new __Array(new __Usual[] { "TLOG", "C", 10, 0 }),
+                        // The O fields the accounting checks and the cash report's totals copy:
+                        // child flag (the cash report: "A" a cash account's row, "C" a code's),
+                        // second file number and mail date.
+                        new __Array(new __Usual[] { "TCHILD", "C", 1, 0 }),
+                        new __Array(new __Usual[] { "TANO2", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "TMAIL", "D", 8, 0 })
                     });
                     break;
 

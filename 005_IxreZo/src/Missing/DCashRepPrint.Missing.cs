@@ -64,7 +64,7 @@ public partial class DCashRepPrint : XPrintBase
         string cAccount = (string)oRopnKsh.FIELDGET(FieldNames._ocr);
         string cCode = (string)oRopnKsh.FIELDGET(FieldNames._ocode);
         SaveMemoRow((__Date)dDate, "A", cAccount, XSayDesc("A", cAccount, GlAccountFile), cCci, nAmt);
-        SaveMemoRow((__Date)dDate, "C", cCode, XSayDesc("G", cCode, ReceiptCodeFile), cCci, nAmt);
+        SaveMemoRow((__Date)dDate, "C", cCode, XSayDesc("C", cCode, ReceiptCodeFile), cCci, nAmt);
         return __Usual._NIL;
     }
 
@@ -169,6 +169,157 @@ public partial class DCashRepPrint : XPrintBase
         AddLine(2);
         MemoFile.SetOrder("CODE");
         return true;
+    }
+
+    /// <summary>
+    /// The report. The receipts that ValSelect keeps -- of the date range in receipt date order, or
+    /// with batch processing of the batch chosen or of the batches deposited in the range -- go to
+    /// the work file (DCashSrch2, DCashSrch3) and into the totals (SaveTot). The work file is then
+    /// printed in its date order a day at a time: in the detail format each receipt's line
+    /// (DCashSubTot), in both formats the day's total (DCashDTot). The report total (DCashTot)
+    /// follows and, with the Totals box checked, the totals page (DCashPTot).
+    /// </summary>
+    [XSharp.Internal.ClipperCallingConvention(new string[] { "oPrinterExposeEvent" })]
+    public override __Usual PrinterExpose(params __Usual[] x)
+    {
+        __Date dDate1 = (__Date)ParentControlValue("Date1SLE", "Buffer");
+        __Date dDate2 = (__Date)ParentControlValue("Date2SLE", "Buffer");
+        __Usual dDay;
+
+        nFont = 32;
+        cLocation = AllTrim(AsString(ParentControlValue("LCodeSLE", "Buffer")));
+        cADesc = AsString(ParentControlValue("AccountDSLE", "TextValue"));
+        cCDesc = AsString(ParentControlValue("ItemDSLE", "TextValue"));
+        if (lSummary)
+        {
+            // Day, date, items, then a column of each form of payment and the total.
+            ReCalc(128);
+            nCntCol = 25;
+            nChkCol = 39;
+            nCashCol = 52;
+            nCRCol = 64;
+            nPalCol = 76;
+            nWebCol = 88;
+            nCardCol = 100;
+            nInkCol = 112;
+            nTotCol = (byte)nEndCol;
+        }
+        else
+        {
+            ReCalc(lTimePrint ? 112 : 96);
+            nTotCol = 45;
+        }
+
+        oFxHelp.Buffer = "Selecting Receipts";
+        oPrintBar.Range32 = new __Usual((object)new VO.Range(1, System.Math.Max(1, (int)oRopnKsh.RecCount)));
+        oPrintBar.Position = 1;
+        if (GLOlBATCHPROC)
+        {
+            if (nBatchNo > 0)
+            {
+                DCashSrch3();
+            }
+            else
+            {
+                oBatch.SetOrder("DATE");
+                oBatch.Seek(DToS(dDate1), true, false);
+                while (!oBatch.EoF && (__Date)oBatch.FIELDGET(FieldNames._fbdate) <= dDate2)
+                {
+                    DCashSrch3();
+                    oBatch.Skip(1);
+                }
+            }
+        }
+        else
+        {
+            oRopnKsh.SetOrder("DATE");
+            oRopnKsh.Seek(DToS(dDate1), true, false);
+            while (!oRopnKsh.EoF && (__Date)oRopnKsh.FIELDGET(FieldNames._odate) <= dDate2)
+            {
+                if ((bool)PrintAbortCheck())
+                {
+                    return lSomethingPrinted;
+                }
+                if ((bool)ValSelect())
+                {
+                    SaveTot();
+                    DCashSrch2();
+                    nCounter++;
+                    IVarPut(IVarGet(oParentWD, "FxRecords"), "Buffer", Str2(nCounter, 7));
+                    IVarPut(IVarGet(oParentWD, "FxTotal"), "Buffer", Str3(nTotal, 12, 2));
+                }
+                oRopnKsh.Skip(1);
+                oPrintBar.Advance(1);
+            }
+        }
+
+        oFxHelp.Buffer = "Printing";
+        PageHeader("Daily Cash Report");
+        PostPageHeader();
+        MemoFile.SetOrder("DATEKEY");
+        TempFile.SetOrder("DATENAME");
+        TempFile.GoTop();
+        while (!TempFile.EoF)
+        {
+            dDay = TempFile.FIELDGET(FieldNames._tdate);
+            nChkDay = nPalDay = nWebDay = nCashDay = nCardDay = nCRDay = nInkDay = nTotDay = 0;
+            int nDayCount = 0;
+            while (!TempFile.EoF && TempFile.FIELDGET(FieldNames._tdate) == dDay)
+            {
+                if ((bool)PrintAbortCheck())
+                {
+                    return lSomethingPrinted;
+                }
+                if (!lSummary)
+                {
+                    DCashSubTot();
+                }
+                // The forms of payment as DCashTot groups them.
+                string cCci = (string)TempFile.FIELDGET(FieldNames._tcci);
+                __Float nAmt = (__Float)TempFile.FIELDGET(FieldNames._tamt);
+                if (Instr(cCci, "CEY"))
+                {
+                    nChkDay += nAmt;
+                }
+                else if (__Usual.__InexactEquals(cCci, "O"))
+                {
+                    nWebDay += nAmt;
+                }
+                else if (__Usual.__InexactEquals(cCci, "P"))
+                {
+                    nPalDay += nAmt;
+                }
+                else if (__Usual.__InexactEquals(cCci, "$"))
+                {
+                    nCashDay += nAmt;
+                }
+                else if (__Usual.__InexactEquals(cCci, "V"))
+                {
+                    nCardDay += nAmt;
+                }
+                else if (Instr(cCci, "+-"))
+                {
+                    nCRDay += nAmt;
+                }
+                else if (__Usual.__InexactEquals(cCci, "I"))
+                {
+                    nInkDay += nAmt;
+                }
+                nTotDay += nAmt;
+                nDayCount++;
+                TempFile.Skip(1);
+            }
+            nCntDay = nDayCount;
+            DCashDTot(dDay);
+        }
+        DCashTot();
+        if (__Usual.__InexactEquals(ParentControlValue("TotalsCBX", "Checked"), true))
+        {
+            DCashPTot();
+        }
+        PageFooter("End of Report");
+        oFxHelp.Buffer = "End of Report";
+        return lSomethingPrinted;
     }
 
     /// <summary>

@@ -161,7 +161,7 @@ public class TransRepPrint : XPrintBase
         __Array aRows = new __Array(new __Usual[0]);
         __Array aCsv = new __Array(new __Usual[] { new __Array(new __Usual[] { "Date", "Type", "File #", "Cash Account", "Account", "Item", "Check", "Description", "Amount", "Balance" }) });
         __Float nReceipts = 0, nDisb = 0, nBalance = lBegBal ? nBegBal : (__Float)0;
-        int nCount = 0;
+        int nCount = 0, nReceiptCount = 0;
 
         ReCalc(lSummary ? 80 : 120);
         ReportPrintHelp.Say(oFxHelp, "Selecting");
@@ -216,6 +216,7 @@ public class TransRepPrint : XPrintBase
             bool lReceipt = (string)aRow[1] == "R";
             if (lReceipt)
             {
+                nReceiptCount++;
                 nReceipts = nReceipts + nAmt;
                 nBalance = nBalance + nAmt;
             }
@@ -249,10 +250,10 @@ public class TransRepPrint : XPrintBase
             AddLine(1);
         }
         Midline(1);
-        FcSay(nLineNo, nBegCol, "Receipts (" + Core.LTrim(RT.Str2((__Float)nCount, 7)) + " items)", __Usual._NIL, 1, true, false, 32);
+        FcSay(nLineNo, nBegCol, "Receipts (" + Core.LTrim(RT.Str2((__Float)nReceiptCount, 7)) + " items)", __Usual._NIL, 1, true, false, 32);
         FnSay(nLineNo, nEndCol, nReceipts, "999,999,999.99", 2, true, false, 32);
         AddLine(1);
-        FcSay(nLineNo, nBegCol, "Disbursements", __Usual._NIL, 1, true, false, 32);
+        FcSay(nLineNo, nBegCol, "Disbursements (" + Core.LTrim(RT.Str2((__Float)(nCount - nReceiptCount), 7)) + " items)", __Usual._NIL, 1, true, false, 32);
         FnSay(nLineNo, nEndCol, nDisb, "999,999,999.99", 2, true, false, 32);
         AddLine(1);
         FcSay(nLineNo, nBegCol, lBegBal ? "Ending balance" : "Net", __Usual._NIL, 1, true, false, 32);
