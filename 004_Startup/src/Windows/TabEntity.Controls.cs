@@ -84,6 +84,7 @@ public partial class TabEntity
 			new __Array(new __Usual[] { oCCRBType16, "B" }),
 			new __Array(new __Usual[] { oCCRBType17, "Z" }),
 			new __Array(new __Usual[] { oCCRBType18, "I" }) }));
+		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabEntity))
 		{
