@@ -66,7 +66,11 @@ public class BalRecalcWindow : XDialogWindow
 		}
 		lStartSea = true;
 		lAbortWindow = false;
+		// Every account, in code order, whatever order another window left the shared file in;
+		// its order and place are put back afterwards.
 		nRecord = (int)oGla.RecNo;
+		string cOrder = (string)oGla.OrderInfo(5);
+		oGla.SetOrder("CODE");
 		oGla.GoTop();
 		while (!(bool)oGla.EoF && !lAbortWindow)
 		{
@@ -85,6 +89,7 @@ public class BalRecalcWindow : XDialogWindow
 			}
 			oGla.Skip(1);
 		}
+		oGla.SetOrder(cOrder);
 		oGla.GoTo(nRecord);
 		oDCBalancesMLE.TextValue = cList;
 		lStartSea = false;

@@ -107,7 +107,10 @@ namespace Tests.Part003
             Zip.GLOoIVOPERID = new XUseFile("IVOPERID", "", true, false, 7);
             Zip.GLOoIVOPERID.Append();
             Zip.GLOnUSERRECN = 1;
-            DbCreate(new __Usual[] { Zip.GLOcDATAPATH + "IVLET000.KSH", Struct("USER.MERGE"), "DBFCDX" });
+            // The merge file is the user's LETn.WRK in the temp folder, here the data folder.
+            string cOldTemp = Zip.GLOcTEMPPATH;
+            Zip.GLOcTEMPPATH = Zip.GLOcDATAPATH;
+            DbCreate(new __Usual[] { Zip.GLOcTEMPPATH + "LET" + Zip.GLOcUSERNO + ".WRK", Struct("USER.MERGE"), "DBFCDX" });
             var oMaster = new XUseFile("MASTER", "", true, false, 7);
             oMaster.Append();
             oMaster.FIELDPUT("FANO", 42);
@@ -147,6 +150,7 @@ namespace Tests.Part003
             Zip.GLOoIVOPERID.Close();
             Zip.GLOoIVSETSYS = null;
             Zip.GLOoIVOPERID = null;
+            Zip.GLOcTEMPPATH = cOldTemp;
         }
 
         [Fact]

@@ -31,6 +31,38 @@ namespace Tests.Part008
             Assert.Single(aOpen);
         }
 
+        /// <summary>
+        /// Delete Merge File asks first: answered No, the merge file keeps its records; answered
+        /// Yes, it is emptied.
+        /// </summary>
+        [Fact]
+        public void DeleteMergeFileEmptiesTheMergeFileWhenTheUserSaysYes()
+        {
+            var aCounts = new List<int>();
+            var aAsked = new List<string>();
+            int nAnswer = 7;   // IDNO
+            StartTests.ChooseCommands(() =>
+            {
+                Zip.XOpenLetWrk();
+                Zip.GLOoIVLETWRK.Append();
+                Zip.GLOoIVLETWRK.FIELDPUT("FILENUM", "      1");
+                Zip.GLOoIVLETWRK.Append();
+                Zip.GLOoIVLETWRK.FIELDPUT("FILENUM", "      2");
+                Zip.GLOoIVLETWRK.Commit();
+            }, oRequest =>
+            {
+                if (oRequest is VO.GuiTestHooks.MessageBoxRequest m) aAsked.Add(m.Caption);
+                return nAnswer;
+            }, (nID, aOpened) =>
+            {
+                aCounts.Add((int)Zip.GLOoIVLETWRK.RecCount);
+                nAnswer = 6;   // IDYES
+            }, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Mail_Merge_Delete_Merge_File_ID, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Mail_Merge_Delete_Merge_File_ID);
+
+            Assert.Equal(new[] { 2, 0 }, aCounts);
+            Assert.Equal(new[] { "Confirm Merge File Deletion", "Confirm Merge File Deletion" }, aAsked);
+        }
+
         internal static void Choose(MainShellWindow oShell, int nID)
         {
             oShell.MenuCommand(new VO.MenuCommandEvent(oShell, __Usual.ToObject(oShell.Menu) as VO.Menu, nID));

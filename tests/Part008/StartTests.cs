@@ -83,16 +83,28 @@ namespace Tests.Part008
         /// </summary>
         internal static void ChooseCommands(Action<int, List<object>> fOpened, params int[] aIDs)
         {
+            ChooseCommands(null, null, fOpened, aIDs);
+        }
+
+        /// <summary>
+        /// As above; fBefore runs first in the main window (to put records in), and fAnswer, when
+        /// given, answers the messages and dialogs as a user would (a dialog's buttons pressed in it).
+        /// </summary>
+        internal static void ChooseCommands(Action fBefore, Func<object, __Usual> fAnswer, Action<int, List<object>> fOpened, params int[] aIDs)
+        {
             string cData = NewDataFolder();
             NewDatabase(cData);
             var aOpened = new List<object>();
+            bool lInLoop = false;
             RunStart(cData, oRequest =>
             {
                 aOpened.Add(oRequest);
-                return oRequest is StateChangeDiag ? ChooseState(oRequest) : 2;
+                return oRequest is StateChangeDiag ? ChooseState(oRequest) : lInLoop && fAnswer != null ? fAnswer(oRequest) : 2;
             }, () =>
             {
                 XShellWindow oShell = Zip.GLOoSHELLWIN;
+                lInLoop = true;
+                fBefore?.Invoke();
                 foreach (int nID in aIDs)
                 {
                     var aBefore = new HashSet<WF.Form>(WF.Application.OpenForms.Cast<WF.Form>());
@@ -229,6 +241,7 @@ namespace Tests.Part008
             Directory.SetCurrentDirectory(cOldDir);
             // the start leaves its global files open: close them so later tests open their own
             XSharp.RT.Functions.VoDbCloseAll();
+            Zip.GLOoIVLETWRK = null;   // the merge file the merge windows opened, closed with them
             Zip.GLOcDATAPATH = Zip.GLOcPROGPATH = Zip.GLOcTEMPPATH = Zip.GLOcTRANPATH = "";
             Zip.GLOlDEMO = lOldDemo;
             Assert.Null(oError);
