@@ -1,7 +1,7 @@
 using XSharp;
 using XSharp.Internal;
 
-/// <summary>The constructors ClientInfoRTF and MasterInfoRTF build on: the rich edit made on its owner.</summary>
+/// <summary>The constructors ClientInfoRTF and MasterInfoRTF build on: the rich edit made on its owner, the window its counts go to.</summary>
 public partial class InfoRTF
 {
     public InfoRTF()

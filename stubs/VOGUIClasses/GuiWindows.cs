@@ -69,6 +69,7 @@ namespace VO
         [ClipperCallingConvention(new string[] { "oOwner", "oSource", "nResourceID", "nDialogStyle" })]
         public DataWindow(params __Usual[] args) : base(args)
         {
+            oSurface = new __Usual(this);
             if (args != null && args.Length >= 3 && IsNumeric(args[2]) && (int)args[2] != 0)
             {
                 nCtlID = (int)args[2];
@@ -293,6 +294,7 @@ namespace VO
         private static unsafe void __ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             Exception x = e.Exception is System.Reflection.TargetInvocationException && e.Exception.InnerException != null ? e.Exception.InnerException : e.Exception;
+            XSharp.VO.Functions.ErrorLog(x);
             VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + x.StackTrace, "Error", 16);
         }
 

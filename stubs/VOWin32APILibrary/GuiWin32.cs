@@ -262,7 +262,8 @@ namespace VOWin32APILibrary
                     if (c is WF.Form f) f.Close(); else c.Dispose();
                     return 0;
                 case 0x0406:   // PBM_SETRANGE32
-                    if (c is WF.ProgressBar pb) { pb.Minimum = Math.Min((int)wParam, lParam); pb.Maximum = Math.Max((int)wParam, lParam); }
+                    // Windows takes any signed range; a Forms bar starts at 0 at the least
+                    if (c is WF.ProgressBar pb) { pb.Minimum = Math.Max(0, Math.Min((int)wParam, lParam)); pb.Maximum = Math.Max(pb.Minimum, Math.Max((int)wParam, lParam)); }
                     return 0;
                 case 0x0402:   // PBM_SETPOS
                     if (c is WF.ProgressBar pp) { int old = pp.Value; pp.Value = Math.Max(pp.Minimum, Math.Min(pp.Maximum, (int)wParam)); return old; }
@@ -493,6 +494,9 @@ namespace VOWin32APILibrary
                 string f = file.ToString() ?? "";
                 if (!f.Contains("://")) f = XSharp.Internal.PathMap.ToLocal(f);
                 var si = new System.Diagnostics.ProcessStartInfo(f, parameters.ToString() ?? "") { UseShellExecute = true };
+                // Without the Windows shell, the desktop's opener (xdg-open) opens an address or a document.
+                if (Path.DirectorySeparatorChar != '\\' && (f.Contains("://") || (File.Exists(f) && !f.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))))
+                    si = new System.Diagnostics.ProcessStartInfo("xdg-open", "'" + f.Replace("'", "'\\''") + "'") { UseShellExecute = false };
                 string d = directory.ToString();
                 if (!string.IsNullOrEmpty(d)) si.WorkingDirectory = XSharp.Internal.PathMap.ToLocal(d);
                 System.Diagnostics.Process.Start(si);

@@ -94,6 +94,17 @@ namespace Tests.Part008
         {
             string cData = NewDataFolder();
             NewDatabase(cData);
+            ChooseCommandsIn(cData, fBefore, fAnswer, fOpened, aIDs);
+        }
+
+        /// <summary>As ChooseCommands, in the data folder cData (a second start there keeps what the first saved).</summary>
+        internal static void ChooseCommandsIn(string cData, Action<int, List<object>> fOpened, params int[] aIDs)
+        {
+            ChooseCommandsIn(cData, null, null, fOpened, aIDs);
+        }
+
+        internal static void ChooseCommandsIn(string cData, Action fBefore, Func<object, __Usual> fAnswer, Action<int, List<object>> fOpened, params int[] aIDs)
+        {
             var aOpened = new List<object>();
             bool lInLoop = false;
             RunStart(cData, oRequest =>
@@ -119,7 +130,7 @@ namespace Tests.Part008
         }
 
         /// <summary>The state dialog answered as a user would: the committee's name and state OH.</summary>
-        private static __Usual ChooseState(object oRequest)
+        internal static __Usual ChooseState(object oRequest)
         {
             if (!(oRequest is StateChangeDiag d)) return 2;
             const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;

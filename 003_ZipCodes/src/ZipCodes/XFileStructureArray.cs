@@ -163,7 +163,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "F43USERNO", "N", 3, 0 }),
                         new __Array(new __Usual[] { "F43PAS", "C", 254, 0 }),
                         new __Array(new __Usual[] { "F43PARAMS", "C", 254, 0 }),
-                        new __Array(new __Usual[] { "F43HELP", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "F43HELP", "C", 254, 0 }),
                         new __Array(new __Usual[] { "F43COLORS", "C", 100, 0 }),
                         new __Array(new __Usual[] { "F43MERGE1", "C", 254, 0 }),
                         new __Array(new __Usual[] { "F43MERGE2", "C", 254, 0 }),
@@ -185,7 +185,8 @@ namespace ZipCodes
                     });
                     break;
 
-                // System settings; setting strings are read by position, so they are kept wide.
+                // System settings; setting strings are read by position, so they are kept wide. The
+                // SYVOTE fields label the master's voting slots: a five-character code, then the caption.
                 case "IVSETSYS.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FLICENSE", "N", 5, 0 }),
@@ -204,8 +205,8 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FUDFCLNT", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FPPHONES", "C", 100, 0 }),
                         new __Array(new __Usual[] { "FTPHONES", "C", 100, 0 }),
-                        new __Array(new __Usual[] { "FCRECODE", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FDEBCODE", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "FCRECODE", "C", 120, 0 }),
+                        new __Array(new __Usual[] { "FDEBCODE", "C", 120, 0 }),
                         new __Array(new __Usual[] { "FUDEF1", "C", 30, 0 }),
                         new __Array(new __Usual[] { "FUDEF2", "C", 30, 0 }),
                         new __Array(new __Usual[] { "FUDEF3", "C", 30, 0 }),
@@ -259,6 +260,30 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "DPQ22", "C", 20, 0 }),
                         new __Array(new __Usual[] { "DPQ23", "C", 20, 0 }),
                         new __Array(new __Usual[] { "DPQ24", "C", 20, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE1", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE2", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE3", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE4", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE5", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE6", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE7", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE8", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE9", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE10", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE11", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE12", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE13", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE14", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE15", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE16", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE17", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE18", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE19", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE20", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE21", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE22", "C", 30, 0 }),
+                        new __Array(new __Usual[] { "SYVOTE23", "C", 30, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
@@ -376,8 +401,8 @@ namespace ZipCodes
                 case "FECEO.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FTIP", "C", 1, 0 }),
-                        new __Array(new __Usual[] { "FDESC", "C", 60, 0 }),
-                        new __Array(new __Usual[] { "FFIX", "C", 60, 0 }),
+                        new __Array(new __Usual[] { "FDESC", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FFIX", "C", 40, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
@@ -609,13 +634,18 @@ namespace ZipCodes
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FTIP", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FCODE", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FDESC", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "FDESC", "C", 60, 0 }),
                         new __Array(new __Usual[] { "FCNT", "N", 3, 0 }),
+                        new __Array(new __Usual[] { "FUSER", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FREPNUM", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FMAIN1", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FMAIN2", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FMAIN3", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FMAIN4", "C", 254, 0 }),
+                        new __Array(new __Usual[] { "FGROUP1", "C", 240, 0 }),
+                        new __Array(new __Usual[] { "FGROUP2", "C", 240, 0 }),
+                        new __Array(new __Usual[] { "FGROUP3", "C", 240, 0 }),
+                        new __Array(new __Usual[] { "FGROUP4", "C", 240, 0 }),
                         new __Array(new __Usual[] { "FCONT1", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FCONT2", "C", 254, 0 }),
                         new __Array(new __Usual[] { "FEXP1", "C", 254, 0 }),
@@ -746,6 +776,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FLIST", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FWORKER", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FCONTACT", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "FITEM", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FLOG", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
@@ -775,10 +806,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ODR", "C", 10, 0 }),
-                        // A receipt's check number is the donor's, kept as text (the code writes
-                        // "" and the text after "Check #" to it); a disbursement's is the number
-                        // of the committee's own check (CREG).
-                        cFile == "ROPN.KSH" ? new __Array(new __Usual[] { "OCHECK", "C", 10, 0 }) : new __Array(new __Usual[] { "OCHECK", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "OCHECK", "N", 7, 0 }),
                         new __Array(new __Usual[] { "OCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "OTRANS", "N", 7, 0 }),
                         new __Array(new __Usual[] { "OTRANS2", "C", 4, 0 }),
@@ -794,7 +822,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OCRD", "C", 30, 0 }),
                         new __Array(new __Usual[] { "OMAIL", "D", 8, 0 }),
                         new __Array(new __Usual[] { "OREMIND", "D", 8, 0 }),
-                        new __Array(new __Usual[] { "OCLR", "D", 8, 0 }),
+                        new __Array(new __Usual[] { "OCLR", "C", 1, 0 }),
                         new __Array(new __Usual[] { "OUDEF", "C", 10, 0 }),
                         new __Array(new __Usual[] { "OCOMMNT", "C", 60, 0 }),
                         new __Array(new __Usual[] { "OLOG", "C", 10, 0 }),
@@ -802,6 +830,12 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
                     });
+                    // A receipt keeps the donor's check number as text (the receipt window's
+                    // BCHECK), an expense the committee's own check number.
+                    if (cFile == "ROPN.KSH")
+                    {
+                        aStruct[13] = new __Array(new __Usual[] { "OCHECK", "C", 10, 0 });
+                    }
                     break;
 
                 // Transaction work file (IVTEM000, IVMEM000).
@@ -816,15 +850,13 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TAMT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "TAMT2", "N", 12, 2 }),
                         new __Array(new __Usual[] { "TCHRG", "N", 12, 2 }),
-                        new __Array(new __Usual[] { "TTYPE", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "TTYPE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "TRDTYPE", "C", 2, 0 }),
-                        new __Array(new __Usual[] { "TCAT", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "TCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "TPGYR", "C", 4, 0 }),
                         new __Array(new __Usual[] { "TCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "TCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TDR", "C", 10, 0 }),
-                        // The check number as text: a receipt's (ROPN OCHECK) or a disbursement's
-                        // written with Str.
                         new __Array(new __Usual[] { "TCHECK", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TTRANS", "N", 7, 0 }),
@@ -855,6 +887,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "SSEP", "C", 20, 0 }),
                         new __Array(new __Usual[] { "SNAME", "C", 70, 0 }),
                         new __Array(new __Usual[] { "SAMT", "N", 12, 2 }),
+                        new __Array(new __Usual[] { "STRANS", "N", 7, 0 }),
                         new __Array(new __Usual[] { "SCODE", "C", 10, 0 }),
                         new __Array(new __Usual[] { "SREC", "N", 10, 0 }),
                         new __Array(new __Usual[] { "SPS", "C", 1, 0 }),
