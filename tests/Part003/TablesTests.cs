@@ -103,13 +103,14 @@ namespace Tests.Part003
             Zip.XCheckFileStructures(false);
             Zip.GLOoIVSETSYS = new XUseFile("IVSETSYS", "", true, false, 7);
             Zip.GLOoIVSETSYS.Append();
-            // The fifth user-defined field of the master file is a date (label, flag, type, length, decimals).
-            Zip.GLOoIVSETSYS.FIELDPUT("FUDEF5", "Member Since   YD080");
             Zip.XFillPudef(Zip.GLOoIVSETSYS);
             Zip.GLOoIVOPERID = new XUseFile("IVOPERID", "", true, false, 7);
             Zip.GLOoIVOPERID.Append();
             Zip.GLOnUSERRECN = 1;
-            DbCreate(new __Usual[] { Zip.GLOcDATAPATH + "IVLET000.KSH", Struct("USER.MERGE"), "DBFCDX" });
+            // The merge file is the user's LETn.WRK in the temp folder, here the data folder.
+            string cOldTemp = Zip.GLOcTEMPPATH;
+            Zip.GLOcTEMPPATH = Zip.GLOcDATAPATH;
+            DbCreate(new __Usual[] { Zip.GLOcTEMPPATH + "LET" + Zip.GLOcUSERNO + ".WRK", Struct("USER.MERGE"), "DBFCDX" });
             var oMaster = new XUseFile("MASTER", "", true, false, 7);
             oMaster.Append();
             oMaster.FIELDPUT("FANO", 42);
@@ -149,6 +150,7 @@ namespace Tests.Part003
             Zip.GLOoIVOPERID.Close();
             Zip.GLOoIVSETSYS = null;
             Zip.GLOoIVOPERID = null;
+            Zip.GLOcTEMPPATH = cOldTemp;
         }
 
         [Fact]

@@ -143,9 +143,17 @@ namespace Tests.Part005
         [Fact]
         public void MembershipReportSortsTheMembersOfEachChapter()
         {
+            // A committee set up for membership reporting: its fifth user-defined field is a date.
+            __Array aOldPudef = Zip.GLOaPUDEF;
+            Zip.GLOaPUDEF = new __Array(new __Usual[0]);
+            for (int i = 1; i <= 5; i++)
+            {
+                Zip.GLOaPUDEF.Add(new __Array(new __Usual[] { "User-Defined   ", " ", i == 5 ? "D" : "C", i == 5 ? 8 : 10, 0 }));
+            }
             using (var d = new Data())
             {
                 d.OpenGlobals("MASTER", "ROPN", "VOPN", "COUNTY");
+                Zip.GLOaPUDEF = aOldPudef;
                 Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
                 XUseFile oMaster = Data.Open("MASTER", "");
                 Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FCOUNTY", "025", "FUDEF5", Day("12/31/2023"));

@@ -377,7 +377,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "AMOUNT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "ENGLISH", "C", 100, 0 }),
                         new __Array(new __Usual[] { "CHKDATE", "D", 8, 0 }),
-                        new __Array(new __Usual[] { "ISSUEDT", "D", 8, 0 }),
+                        // The issue stamp of a check: DToS of the day and the time (ChkRegBuildWin
+                        // writes the check's date and "00:01").
+                        new __Array(new __Usual[] { "ISSUEDT", "C", 16, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
@@ -417,7 +419,8 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FCASH", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FCHECK", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FDEP", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FPARAMS", "C", 100, 0 }),
+                        // Check-printing layout (CheckParamDiag): seven row,column pairs and four flags.
+                        new __Array(new __Usual[] { "FPARAMS", "C", 102, 0 }),
                         new __Array(new __Usual[] { "FBEGBAL", "N", 14, 2 }),
                         new __Array(new __Usual[] { "FB1AMT", "N", 14, 2 }),
                         new __Array(new __Usual[] { "FB2AMT", "N", 14, 2 }),
@@ -760,11 +763,11 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FHANO", "N", 7, 0 }),
                         new __Array(new __Usual[] { "FHOUSEHOLD", "C", 20, 0 }),
                         new __Array(new __Usual[] { "FOPTIONS", "C", 100, 0 }),
-                        new __Array(new __Usual[] { "FUDEF1", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF2", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF3", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF4", "C", 10, 0 }),
-                        new __Array(new __Usual[] { "FUDEF5", "D", 8, 0 }),
+                        MasterUdef(1),
+                        MasterUdef(2),
+                        MasterUdef(3),
+                        MasterUdef(4),
+                        MasterUdef(5),
                         new __Array(new __Usual[] { "FNOTE", "C", 1, 0 }),
                         new __Array(new __Usual[] { "FEDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FUPDATE", "D", 8, 0 }),
@@ -800,7 +803,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "OTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "OCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "OPGYR", "C", 5, 0 }),
-                        new __Array(new __Usual[] { "OCCI", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "OCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "OCR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "ODR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "OCHECK", "N", 7, 0 }),
@@ -851,8 +854,9 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TRDTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "TPGYR", "C", 4, 0 }),
-                        new __Array(new __Usual[] { "TCCI", "C", 3, 0 }),
+                        new __Array(new __Usual[] { "TCCI", "C", 1, 0 }),
                         new __Array(new __Usual[] { "TCR", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "TDR", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TCHECK", "C", 10, 0 }),
                         new __Array(new __Usual[] { "TCHTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "TTRANS", "N", 7, 0 }),
@@ -864,7 +868,13 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "TREC", "N", 10, 0 }),
                         new __Array(new __Usual[] { "TREC2", "N", 7, 0 }),
                         new __Array(new __Usual[] { "TCOMMNT", "C", 60, 0 }),
-                        new __Array(new __Usual[] { "TLOG", "C", 10, 0 })
+                        new __Array(new __Usual[] { "TLOG", "C", 10, 0 }),
+                        // The O fields the accounting checks and the cash report's totals copy:
+                        // child flag (the cash report: "A" a cash account's row, "C" a code's),
+                        // second file number and mail date.
+                        new __Array(new __Usual[] { "TCHILD", "C", 1, 0 }),
+                        new __Array(new __Usual[] { "TANO2", "N", 7, 0 }),
+                        new __Array(new __Usual[] { "TMAIL", "D", 8, 0 })
                     });
                     break;
 
@@ -1030,6 +1040,20 @@ namespace ZipCodes
             }
 
             return aStruct;
+        }
+
+        /// <summary>
+        /// The master's user-defined field n: type, length and decimals of the settings
+        /// (GLOaPUDEF, filled before the start checks the structures), or the ten-character text
+        /// field XFillPudef gives a blank setting when that array is not yet filled.
+        /// </summary>
+        private static __Array MasterUdef(uint n)
+        {
+            if (GLOaPUDEF != null && ALen(GLOaPUDEF) >= n)
+            {
+                return new __Array(new __Usual[] { "FUDEF" + NTrim(n), GLOaPUDEF[(int)n - 1, 2], GLOaPUDEF[(int)n - 1, 3], GLOaPUDEF[(int)n - 1, 4] });
+            }
+            return new __Array(new __Usual[] { "FUDEF" + NTrim(n), "C", 10, 0 });
         }
     } //  End of Class Functions
 }
