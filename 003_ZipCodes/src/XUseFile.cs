@@ -59,6 +59,12 @@ public class XUseFile : XDBServer
     private static string XUseFileName(string cParDbf)
     {
         string cFile = XSharp.Core.Functions.AllTrim(cParDbf ?? "");
+        // The merge work file is the user's LETn.WRK in the temp folder, the file the merge
+        // windows name and pick (MergeNewWindow, MergeMarkWindow).
+        if (XSharp.Core.Functions.Upper(cFile) == "IVLET000")
+        {
+            return ZipCodes.Functions.GLOcTEMPPATH + "LET" + XSharp.Core.Functions.AllTrim(ZipCodes.Functions.GLOcUSERNO) + ".WRK";
+        }
         if (XSharp.Core.Functions.RAt(".", cFile) > XSharp.Core.Functions.RAt("\\", cFile))
         {
             return XSharp.Core.Functions.Instr("\\", cFile) || XSharp.Core.Functions.Instr(":", cFile) ? cFile : ZipCodes.Functions.GLOcDATAPATH + cFile;
@@ -213,7 +219,9 @@ public class XUseFile : XDBServer
         System.String cRet = "";
         if (XSharp.__Usual.__InexactEquals(cType, "C"))
         {
-            cRet = (string)base.FIELDGET(sField);
+            // a field the settings call text but the table holds otherwise (a new data folder's
+            // date FUDEF5) gives its text
+            cRet = XSharp.RT.Functions.AsString(base.FIELDGET(sField));
         }
         else if (XSharp.__Usual.__InexactEquals(cType, "L"))
         {

@@ -66,7 +66,11 @@ public class BalRecalcWindow : XDialogWindow
 		}
 		lStartSea = true;
 		lAbortWindow = false;
+		// Every account, in code order, whatever order another window left the shared file in;
+		// its order and place are put back afterwards.
 		nRecord = (int)oGla.RecNo;
+		string cOrder = (string)oGla.OrderInfo(5);
+		oGla.SetOrder("CODE");
 		oGla.GoTop();
 		while (!(bool)oGla.EoF && !lAbortWindow)
 		{
@@ -75,14 +79,17 @@ public class BalRecalcWindow : XDialogWindow
 			if (!Empty(cCode))
 			{
 				HelpText.Buffer = "Account " + cCode;
-				// XBalanceCalc walks the account file itself, so its place is kept around the call.
+				// XBalanceCalc walks the account file itself, so its place is kept around the call;
+				// it finds the accounts by the code as the files hold it, with "~" after it, as
+				// TransRepWin hands it its cash accounts.
 				int nHere = (int)oGla.RecNo;
-				nBalance = Helpers.XBalanceCalc(cCode, dDate + 1);
+				nBalance = Helpers.XBalanceCalc((string)oGla.FIELDGET(FieldSymbols._fcode) + "~", dDate + 1);
 				oGla.GoTo(nHere);
 				cList += PadR(cCode, 12, " ") + PadR(AllTrim((string)oGla.FIELDGET(FieldSymbols._fdesc)), 40, " ") + Str3(nBalance, 14, 2) + "\r\n";
 			}
 			oGla.Skip(1);
 		}
+		oGla.SetOrder(cOrder);
 		oGla.GoTo(nRecord);
 		oDCBalancesMLE.TextValue = cList;
 		lStartSea = false;
