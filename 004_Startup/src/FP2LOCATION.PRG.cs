@@ -691,6 +691,7 @@ public partial class LocationCodeWindow : CodeCodeWindow
         // Activated immediately after Window and Controls are created.
 
         sCaseLine = SymbolTable._location;
+        cCodOrder = "CODE";
         this.Caption = AppFn.GLOcLOCLABEL + " Codes";
         cRCaption = (string)this.Caption;
         oDCItemCSLE.DescControl = new __Usual((object)oDCItemDSLE);

@@ -17,7 +17,7 @@ namespace Tests.Part004
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
         internal const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
-        private const int ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
+        private const int LocationCodes = 13438, ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
@@ -340,6 +340,35 @@ namespace Tests.Part004
                 Assert.Equal("** not found **", ((string)Send(oRows, "FIELDGET", new __Symbol("BDESC"))).Trim());
                 Keys(Ctl(oEdit, "ItemCSLE"), "VIP");
                 Assert.Equal("", Text(oEdit, "ItemCSLE"));
+            });
+        }
+
+        /// <summary>Location Codes: a location added with its address, its description changed, then deleted.</summary>
+        [Fact]
+        public void ALocationCodeIsAddedChangedAndDeleted()
+        {
+            InProgram(oShell =>
+            {
+                var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
+                Click(oCodes, "PBSaveNew");
+                Type(oCodes, "CodeSLE", "HQ");
+                Type(oCodes, "DescSLE", "Headquarters");
+                Type(oCodes, "Address1SLE", "1 Main St");
+                Type(oCodes, "CitySLE", "Columbus");
+                Type(oCodes, "StateSLE", "OH");
+                Type(oCodes, "ZipSLE", "43215");
+                Click(oCodes, "PBSaveNew");
+                Keys(Ctl(oCodes, "ItemCSLE"), "HQ");
+                Click(oCodes, "PBEdit");
+                Type(oCodes, "DescSLE", "Main Office");
+                Click(oCodes, "PBSaveNew");
+                Keys(Ctl(oCodes, "ItemCSLE"), "HQ");
+                Assert.Equal("Main Office", Text(oCodes, "ItemDSLE"));
+                Click(oCodes, "PBDelete");
+                XUseFile oLoc = Table("LOC");
+                oLoc.SetOrder("CODE");
+                Assert.False((bool)oLoc.Seek("HQ", false, false));
+                oLoc.Close();
             });
         }
     }
