@@ -60,7 +60,7 @@ var nDays = ZipCodes.Functions.XDCAggr(dCycle1, (__Date)XSharp.RT.Functions.__In
 if ((XSharp.RT.Functions.__StringEquals(cSchedule, "A") && nDays < (__Float)99.01) || (XSharp.RT.Functions.__StringEquals(cSchedule, "F") && nDays < (__Float)50))
 {
 // The code block indexes x[1] one-based, so the C# lambda reads element [0].
-var nPos = XSharp.RT.Functions.AScan(aUnitemize, (__Usual)(object)new CodeBlock(new ValueConverter<__Usual, __Usual>(x1 => ((__Array)x1)[0] == (__Usual)cSchedule), " { |x| x[1] == cSchedule }"));
+var nPos = XSharp.RT.Functions.AScan(aUnitemize, new __Usual((object)new CodeBlock(new ValueConverter<__Usual, __Usual>(x1 => ((__Array)x1)[0] == (__Usual)cSchedule), " { |x| x[1] == cSchedule }")));
 var lWasThere = nPos != 0;
 // A schedule not yet in aUnitemize is counted in the totals but gets no combined row here.
 if (lWasThere)

@@ -55,12 +55,12 @@ public partial class AboutWindow : XDialogWindow
 		// Report number 400 is stored before constructing the print window, which receives it as
 		// an argument.
 		this.nReportNo = 400;
-		this.oPrintWindow = new PricePrint(new XSharp.__Usual[] { (XSharp.__Usual)(object)this, (XSharp.__Usual)"Prices", (XSharp.__Usual)this.sOutDevice, (XSharp.__Usual)this.nReportNo });
+		this.oPrintWindow = new PricePrint(new XSharp.__Usual[] { new XSharp.__Usual((object)this), (XSharp.__Usual)"Prices", (XSharp.__Usual)this.sOutDevice, (XSharp.__Usual)this.nReportNo });
 		// Printing and Destroy run only when the print object reports itself valid; otherwise the
 		// user is told, using the dialog caption.
-		if ((bool)XSharp.RT.Functions.__InternalSend((XSharp.__Usual)(object)this.oPrintWindow, "IsValid", new XSharp.__Usual[0])) {
-			XSharp.RT.Functions.__InternalSend((XSharp.__Usual)(object)this.oPrintWindow, "StartPrinting", new XSharp.__Usual[] { (XSharp.__Usual)true });
-			XSharp.RT.Functions.__InternalSend((XSharp.__Usual)(object)this.oPrintWindow, "Destroy", new XSharp.__Usual[0]);
+		if ((bool)XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)this.oPrintWindow), "IsValid", new XSharp.__Usual[0])) {
+			XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)this.oPrintWindow), "StartPrinting", new XSharp.__Usual[] { (XSharp.__Usual)true });
+			XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)this.oPrintWindow), "Destroy", new XSharp.__Usual[0]);
 		}
 		else {
 			ZipCodes.Functions.XNotValidPrinterObject((string)this.Caption);
