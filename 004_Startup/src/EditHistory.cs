@@ -1149,7 +1149,7 @@ public class EditHistory : XDataWindow
             {
                 Caption = "List Entries";
             }
-            else if (__StringEquals(cTip, "I"))
+            else if (__StringEquals(cTip, "F"))
             {
                 Caption = "Items";
             }
