@@ -64,6 +64,7 @@ public partial class MergeConvWindow
 			new __Array(new __Usual[] { oCCFoxProRB, "4" }),
 			new __Array(new __Usual[] { oCCSortOnlyRB, "5" })
 		}));
+		oDCSortCMB.FillUsing(ZipCodes.Functions.XFillMergeSortParams());
 		Caption = "Merge Convert";
 		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);

@@ -117,6 +117,7 @@ public partial class MergeNewWindow
 			new __Array(new __Usual[] { oCCWorkRB, "W" }),
 			new __Array(new __Usual[] { oCCMailRB, "M" })
 		}));
+		oDCSortCMB.FillUsing(ZipCodes.Functions.XFillMergeSortParams());
 		Caption = "New Merge";
 		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);

@@ -114,6 +114,8 @@ public partial class TransRepWin
 		oCCPBDisplay.HyperLabel = new HyperLabel(new __Symbol("PBDisplay"), "Display");
 		oCCPBCancelAbort = new XPushButton10(this, 156, new Point(862, 108), new Dimension(110, 26), "Close");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Close");
+		oDCSort1CMB.FillUsing(Sort1Arr());
+		oDCSort2CMB.FillUsing(Sort2Arr());
 		Caption = "Transaction Report";
 		__PlainLayout();
 		PostInit(args.Length > 0 ? args[0] : __Usual._NIL, args.Length > 2 ? args[2] : __Usual._NIL, __Usual._NIL);
