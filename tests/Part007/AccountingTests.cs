@@ -4,6 +4,7 @@
 // Balances works each account's balance out from the records, their questions answered as a user
 // would.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using XSharp;
 using Xunit;
@@ -14,7 +15,7 @@ namespace Tests.Part007
 {
     public class AccountingTests
     {
-        private static void PutBooks()
+        internal static void PutBooks()
         {
             __Date D(string c) => XSharp.RT.Functions.CToD(c);
             int nBranch = Zip.GLOnBRANCHNO;
@@ -95,6 +96,31 @@ namespace Tests.Part007
             Assert.Matches(@"4000 +Contributions +-1150\.00", cBalances);
             Assert.Matches(@"5000 +Office Expense +150\.00", cBalances);
             Assert.Matches(@"5100 +Rent +800\.00", cBalances);
+        }
+
+        [Fact]
+        public void CheckAccountingFilesGivesEveryTransactionANumberOfItsOwn()
+        {
+            var aNumbers = new List<string>();
+            Part008.StartTests.ChooseCommands(() =>
+            {
+                PutBooks();
+                Zip.GLOoIVNUMBER.Append();   // the data folder's running numbers, none handed out yet
+                Zip.GLOoIVNUMBER.Commit();
+            }, oRequest =>
+            {
+                if (oRequest is AccCheckWindow oCheck) oCheck.PBStart();
+                return 1;   // OK to the exclusive-access warning
+            }, (nID, aOpened) =>
+            {
+                aNumbers.AddRange(Rows("ROPN", "OTRANS"));
+                aNumbers.AddRange(Rows("EOPN", "OTRANS"));
+                aNumbers.Add(XSharp.RT.Functions.AsString(Zip.GLOoIVNUMBER.FIELDGET("F70TNO")).Trim());
+            }, 13555);
+
+            // every receipt and check line had 0: the first keeps it, the others get 1 to 5
+            Assert.Equal(new[] { "0", "1", "2", "3", "4", "5" }, aNumbers.Take(6).OrderBy(c => int.Parse(c)));
+            Assert.Equal("5", aNumbers[6]);
         }
     }
 }
