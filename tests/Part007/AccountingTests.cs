@@ -105,8 +105,6 @@ namespace Tests.Part007
             Part008.StartTests.ChooseCommands(() =>
             {
                 PutBooks();
-                Zip.GLOoIVNUMBER.Append();   // the data folder's running numbers, none handed out yet
-                Zip.GLOoIVNUMBER.Commit();
             }, oRequest =>
             {
                 if (oRequest is AccCheckWindow oCheck) oCheck.PBStart();

@@ -180,6 +180,9 @@ namespace Tests.Part008
             var oBrn = new XUseFile("IVBRANCH.KSH", " ", false, false, 0);
             oBrn.Append();   // the committee record, blank
             oBrn.Close();
+            var oNum = new XUseFile("IVNUMBER.KSH", " ", false, false, 0);
+            oNum.Append();   // the running numbers, none handed out yet
+            oNum.Close();
             VO.GuiTestHooks.AutoAnswer = null;
             Directory.SetCurrentDirectory(cOldDir);
         }
