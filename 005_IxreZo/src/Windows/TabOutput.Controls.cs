@@ -143,6 +143,7 @@ public partial class TabOutput
 		walkGroup.HyperLabel = new HyperLabel(new __Symbol("walkGroup"), "walk Group");
 		oDCSortCMB = new XComboBox(this, 167, new Point(852, 216), new Dimension(200, 120));
 		oDCSortCMB.HyperLabel = new HyperLabel(new __Symbol("SortCMB"), "Sort");
+		oDCSortCMB.FillUsing(ZipCodes.Functions.XFillSortParams());
 		oDCSampleCBX = new XCheckBoxBold(this, 168, new Point(852, 342), new Dimension(200, 20), "Sample");
 		oDCSampleCBX.HyperLabel = new HyperLabel(new __Symbol("SampleCBX"), "Sample");
 		oDCSampleSizeSLE = new XNumberSLE(this, 169, new Point(852, 368), new Dimension(200, 22));
