@@ -143,6 +143,7 @@ public partial class TabOutput
 		walkGroup.HyperLabel = new HyperLabel(new __Symbol("walkGroup"), "walk Group");
 		oDCSortCMB = new XComboBox(this, 167, new Point(852, 216), new Dimension(200, 120));
 		oDCSortCMB.HyperLabel = new HyperLabel(new __Symbol("SortCMB"), "Sort");
+		oDCSortCMB.FillUsing(ZipCodes.Functions.XFillSortParams());
 		oDCSampleCBX = new XCheckBoxBold(this, 168, new Point(852, 342), new Dimension(200, 20), "Sample");
 		oDCSampleCBX.HyperLabel = new HyperLabel(new __Symbol("SampleCBX"), "Sample");
 		oDCSampleSizeSLE = new XNumberSLE(this, 169, new Point(852, 368), new Dimension(200, 22));
@@ -173,6 +174,7 @@ public partial class TabOutput
 		oDCSpecialOutputCBX.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputCBX"), "Special Output");
 		oDCSpecialOutputCMB = new XComboBox(this, 182, new Point(1132, 168), new Dimension(200, 120));
 		oDCSpecialOutputCMB.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputCMB"), "Special Output");
+		oDCSpecialOutputCMB.FillUsing(SpecialOutputArr());
 		oDCSpecialOutputGBX = new VO.GroupBox(this, 183, new Point(1132, 294), new Dimension(240, 20), "Special Output GBX");
 		oDCSpecialOutputGBX.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputGBX"), "Special Output GBX");
 		oDCFileNameSLE = new XTextSLE(this, 184, new Point(1132, 320), new Dimension(200, 22));
