@@ -174,6 +174,7 @@ public partial class TabOutput
 		oDCSpecialOutputCBX.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputCBX"), "Special Output");
 		oDCSpecialOutputCMB = new XComboBox(this, 182, new Point(1132, 168), new Dimension(200, 120));
 		oDCSpecialOutputCMB.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputCMB"), "Special Output");
+		oDCSpecialOutputCMB.FillUsing(SpecialOutputArr());
 		oDCSpecialOutputGBX = new VO.GroupBox(this, 183, new Point(1132, 294), new Dimension(240, 20), "Special Output GBX");
 		oDCSpecialOutputGBX.HyperLabel = new HyperLabel(new __Symbol("SpecialOutputGBX"), "Special Output GBX");
 		oDCFileNameSLE = new XTextSLE(this, 184, new Point(1132, 320), new Dimension(200, 22));
