@@ -694,9 +694,9 @@ public unsafe class TxRepPrint : StateRepPrint
         oDclxxx.GoTop();
         while ((bool)!oDclxxx.EoF)
         {
-            // Only TYPE "C" rows are written as receipts; every other TYPE, including "IK", is
-            // written as an expenditure entry.
-            if (__Usual.__InexactEquals(oDclxxx.FIELDGET("TYPE"), "C"))
+            // Rows of the receipts pass (UTIL "C") are written as receipts, the others as
+            // expenditure entries.
+            if (__Usual.__InexactEquals(oDclxxx.FIELDGET("UTIL"), "C"))
             {
                 ContXML();
             }
@@ -860,12 +860,12 @@ public unsafe class TxRepPrint : StateRepPrint
         while ((bool)!oDclxxx.EoF)
         {
             cRptForm = (string)oDclxxx.FIELDGET("RPTFORM");
-            if (cRptForm == "A")
+            if (__Usual.__InexactEquals(cRptForm, "A"))
             {
                 // schedule A
                 this.TxScheduleA();
             }
-            else if (cRptForm == "F")
+            else if (__Usual.__InexactEquals(cRptForm, "F"))
             {
                 // schedule F
                 this.TxScheduleF();
@@ -1077,10 +1077,7 @@ public unsafe class TxRepPrint : StateRepPrint
             }
             else
             {
-                // Expenditures are added into nRcptTotal here, not nDisbTotal, so after both loops
-                // nRcptTotal holds receipts plus disbursements in range; only the sections below
-                // decide what nDisbTotal holds.
-                nRcptTotal = nRcptTotal + nTotalAmount;    // We use the Rcpt. variables because the check is already in the SUPER method
+                nDisbTotal = nDisbTotal + nTotalAmount;
                 // For expenditures the cut is 100.00 inclusive. Example: 100.00 adds to
                 // nUnitemDisb and is not itemized, 100.01 is itemized.
                 if (nTotalAmount <= 100.00)

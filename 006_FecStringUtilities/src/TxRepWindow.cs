@@ -46,7 +46,7 @@ public partial class TxRepWindow : StateRepWindow
 	protected XFixedText oDCElDescFx;
 	protected FixedText oDCDistrictFx;
 	protected GroupBox oDCOfficeGB;
-	protected ProgressBar oDCPrintBar;
+	protected XProgressBar oDCPrintBar;
 	protected PushButton oCCPBCancelAbort;
 	protected XFixedText oDCOutputFx;
 	protected XFixedText oDCFxOutput;
@@ -59,13 +59,13 @@ public partial class TxRepWindow : StateRepWindow
 
 	public virtual __Usual Date1SLE
 	{
-		get { return FIELDGET((__Usual)FormSymbols._date1sle); }
+		get { return oDCDate1SLE; }
 		set { FIELDPUT((__Usual)FormSymbols._date1sle, value); }
 	}
 
 	public virtual __Usual Date2SLE
 	{
-		get { return FIELDGET((__Usual)FormSymbols._date2sle); }
+		get { return oDCDate2SLE; }
 		set { FIELDPUT((__Usual)FormSymbols._date2sle, value); }
 	}
 

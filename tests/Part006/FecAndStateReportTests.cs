@@ -1,7 +1,7 @@
 // Part 006: the FEC forms and state reports (AlvaFen) through their own code: the caret name of
 // the FEC files, the schedule an FEC report line goes to, a state report's year-to-date total
-// of one contributor from a small receipts table, and Form 3X refusing to run without the FEC
-// software named.
+// of one contributor from a small receipts table, Form 3X refusing to run without the FEC
+// software named, and the Texas report run from the shell's State command.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +10,9 @@ using XSharp;
 using Xunit;
 using static XSharp.RT.Functions;
 using Globals = ZipCodes.Functions;
+using Shell = Tests.Part008.ShellCommandTests;
+using Master = Tests.Part004.DataFolder;
+using Data = Tests.Part005.Data;
 
 namespace Tests.Part006
 {
@@ -209,6 +212,55 @@ namespace Tests.Part006
                 Globals.GLOnBRANCHNO = savedBranch;
                 receipts.Close();
             }
+        }
+    }
+
+    public class TexasReportTests
+    {
+        /// <summary>
+        /// State, for a Texas committee: contributions over $50 and expenditures over $100 are
+        /// itemized, the smaller ones counted as unitemized; a receipt without its payment kind
+        /// (OCCI) is left out. The report and its upload file give the totals and the itemized entries, on their schedules.
+        /// </summary>
+        [Fact]
+        public void TexasReportTotalsTheContributionsAndExpenditures()
+        {
+            string cReport = null, cUpload = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
+                Master.AddMaster(oMaster, 101, "1", "Ann", "Donor", "FADDR1", "1 Elm St", "FCITY", "Austin", "FSTATE", "TX", "FZIP", "78701");
+                Master.AddMaster(oMaster, 201, "2", "", "", "FCOMPANY", "Print Shop Inc", "FADDR1", "9 Ink Rd", "FCITY", "Austin", "FSTATE", "TX", "FZIP", "78702");
+                int nBranch = Globals.GLOnBRANCHNO;
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 1, 15), "OAMT", 250.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 1, "FBRANCH", nBranch);
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 2, 10), "OAMT", 40.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 2, "FBRANCH", nBranch);
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 3, 1), "OAMT", 500.0, "OTYPE", "CK", "OCAT", "A", "OTRANS", 3, "FBRANCH", nBranch);
+                Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2024, 2, 1), "OAMT", 300.0, "OTYPE", "CK", "OCAT", "F", "OCCI", "C", "ODESC", "Printing", "OTRANS", 4, "FBRANCH", nBranch);
+                Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2024, 3, 1), "OAMT", 75.0, "OTYPE", "CK", "OCAT", "F", "OCCI", "C", "ODESC", "Flyers", "OTRANS", 5, "FBRANCH", nBranch);
+                oMaster.Close();
+                oRopn.Close();
+                oEopn.Close();
+                Globals.GLOcBRNSTATE = "TX";
+                oShell.LoadStateDCRep();
+                TxRepWindow oWin = null;
+                foreach (__Usual u in (__Array)oShell.ChildWindows)
+                {
+                    if (__Usual.ToObject(u) is TxRepWindow o) oWin = o;
+                }
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "Date1SLE")), "Buffer", new __Date(2024, 1, 1));
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "Date2SLE")), "Buffer", new __Date(2024, 12, 31));
+                oWin.PrintDisplay();
+                cReport = Data.Printout(331);
+                cUpload = File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "TexasTest.XML"));
+            });
+            Assert.Matches(@"1\. Total political contributions of \$50 or less.*\s40\.00", cReport);
+            Assert.Matches(@"2\. TOTAL POLITICAL CONTRIBUTIONS.*\s290\.00", cReport);
+            Assert.Matches(@"3\. Total political expenditures of \$100 or less.*\s75\.00", cReport);
+            Assert.Matches(@"4\. TOTAL POLITICAL EXPENDTURES.*\s375\.00", cReport);
+            Assert.Matches(@"Schedule A[\s\S]*\s250\.00[\s\S]*Schedule F[\s\S]*\s300\.00", cReport);
+            Assert.Matches(@"<xsd:RCPT>[\s\S]*250\.00[\s\S]*<xsd:EXPN>[\s\S]*300\.00", cUpload);
+            Assert.Contains("<xsd:totUnitemContribs>40.00</xsd:totUnitemContribs>", cUpload);
+            Assert.Contains("<xsd:totExpns>375.00</xsd:totExpns>", cUpload);
         }
     }
 }

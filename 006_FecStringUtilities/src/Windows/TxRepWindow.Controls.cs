@@ -84,7 +84,7 @@ public partial class TxRepWindow
         oDCDistrictFx.HyperLabel = new HyperLabel(new __Symbol("DistrictFx"), "District");
         oDCOfficeGB = new GroupBox(this, 536, new Point(470, 10), new Dimension(220, 20), "Office");
         oDCOfficeGB.HyperLabel = new HyperLabel(new __Symbol("OfficeGB"), "Office");
-        oDCPrintBar = new ProgressBar(this, 537, new Point(470, 36), new Dimension(220, 18));
+        oDCPrintBar = new XProgressBar(this, 537, new Point(470, 36), new Dimension(220, 18));
         oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
         oDCOutputFx = new XFixedText(this, 538, new Point(470, 62), new Dimension(220, 20), "Output");
         oDCOutputFx.HyperLabel = new HyperLabel(new __Symbol("OutputFx"), "Output");
