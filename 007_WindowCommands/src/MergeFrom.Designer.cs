@@ -132,6 +132,8 @@ public partial class MergeFrom : MergeImport
 
     protected string cEDesc;
 
+    protected string PhoneDesc;
+
     protected string cFECVer;
 
     protected unsafe void* pHandle;
