@@ -18,7 +18,6 @@ public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
 	Codeblock pblquery;
 	uint ncount;
 	uint nadded;
-	uint nchanged;
 	uint uifano;
 	int nrecno;
 	string vSS = "";
@@ -119,7 +118,7 @@ public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
         cbuffer = FReadLine2((IntPtr)VODP.pIMPORT, nlinelen);
     }
 
-    ncount = nadded = nchanged = 0;
+    ncount = nadded = nChanged = 0;
     // SepPct fills these three slots with the township, ward and precinct parsed from a precinct
     // name.
     apct = new __Array(new __Usual[] { Space(0), Space(0), Space(0) });
@@ -412,8 +411,8 @@ public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
         else
         {
             nfano = (uint)oIvMaster.FIELDGET(FieldSymbols._fano);
-            nchanged += 1;
-            oDCFxUpdate.Buffer = Transform((__Float)nchanged, "9,999,999");
+            nChanged += 1;
+            oDCFxUpdate.Buffer = Transform((__Float)nChanged, "9,999,999");
         }
 
         if (nrecno == 0)

@@ -21,5 +21,28 @@ namespace Tests.Part007
                 Assert.Equal(new[] { "937-555-0101", "330-555-0102" }, Values("MASTER", "FT1"));
             });
         }
+
+        [Fact]
+        public void VoterFileImportRecordsTheVotersItUpdatedInTheHistory()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new VoterFileImport(oShell);
+                oWin.Show();
+                Set(oWin, "oDCImportTypeCMB", "Value", "OHSS");
+                Set(oWin, "oDCFastCBX", "Checked", false);
+                // the Ohio layout's 126 columns: a header row, then the county, voter id, names and
+                // address; the second run finds the voter of the first on file
+                string Row(string cVoter) => ",25," + cVoter + ",,,,,,,4 ELM ST,,COLUMBUS,OH,43215" + new string(',', 110) + "\r\n";
+                foreach (string cRows in new[] { Row("OH0012345678,GREEN,CAROL"), Row("OH0087654321,WHITE,DAN") + Row("OH0012345678,GREEN,CAROL") })
+                {
+                    Set(oWin, "oDCFileNameSLE", "Buffer", Write("OHSOS.CSV", ",COUNTY,SOS_VOTERID,LAST_NAME" + new string(',', 122) + "\r\n" + cRows));
+                    oWin.PBStart();
+                }
+                Assert.Equal(new[] { "Green", "White" }, Values("MASTER", "FLAST"));
+                Assert.Equal(new[] { "1", "1" }, Values("IMPHIS", "FADDED"));
+                Assert.Equal(new[] { "0", "1" }, Values("IMPHIS", "FUPDATED"));
+            });
+        }
     }
 }
