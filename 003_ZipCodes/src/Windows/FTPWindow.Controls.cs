@@ -48,6 +48,11 @@ public partial class FTPWindow
 		oDCLocalBox.HyperLabel = new HyperLabel(new __Symbol("LocalBox"), "Local Box");
 		oDCFileBox = new MyListView(this, 119, new Point(12, 598), new Dimension(460, 220));
 		oDCFileBox.HyperLabel = new HyperLabel(new __Symbol("FileBox"), "File Box");
+		foreach (string cColumn in new[] { "Name", "Ext", "Size", "Date", "Time", "Attr" })
+		{
+			oDCLocalBox.AddColumn(new ListViewColumn(10, new HyperLabel(new __Symbol(cColumn), cColumn)));
+			oDCFileBox.AddColumn(new ListViewColumn(10, new HyperLabel(new __Symbol(cColumn), cColumn)));
+		}
 		oDCFTPProxy = new XSingleLineEdit(this, 120, new Point(12, 824), new Dimension(260, 22));
 		oDCFTPProxy.HyperLabel = new HyperLabel(new __Symbol("FTPProxy"), "FTP Proxy");
 		oDCFixedText7 = new XFixedText10(this, 121, new Point(12, 850), new Dimension(200, 20), "Fixed Text7");
@@ -62,6 +67,12 @@ public partial class FTPWindow
 		oDCWildcardFx.HyperLabel = new HyperLabel(new __Symbol("WildcardFx"), "Wildcard");
 		HelpText = new XHelpText(this, 126, new Point(12, 954), new Dimension(400, 20), "");
 		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help");
+		new XPushButton10(this, 127, new Point(302, 172), new Dimension(130, 26), "FTP Get File").HyperLabel = new HyperLabel(new __Symbol("FtpGetFile"), "FTP Get File");
+		new XPushButton10(this, 128, new Point(302, 204), new Dimension(130, 26), "FTP Put File").HyperLabel = new HyperLabel(new __Symbol("FtpPutFile"), "FTP Put File");
+		new XPushButton10(this, 129, new Point(302, 236), new Dimension(130, 26), "FTP Put All Files").HyperLabel = new HyperLabel(new __Symbol("FtpPutAllFiles"), "FTP Put All Files");
+		new XPushButton10(this, 130, new Point(302, 268), new Dimension(130, 26), "FTP Delete File").HyperLabel = new HyperLabel(new __Symbol("FtpDeleteFile"), "FTP Delete File");
+		new XPushButton10(this, 131, new Point(302, 300), new Dimension(130, 26), "FTP Create Dir").HyperLabel = new HyperLabel(new __Symbol("FtpCreateDir"), "FTP Create Dir");
+		new XPushButton10(this, 132, new Point(302, 332), new Dimension(130, 26), "FTP Remove Dir").HyperLabel = new HyperLabel(new __Symbol("FtpRemoveDir"), "FTP Remove Dir");
 		Size = new Dimension(440, 994);
 		__PlainLayout();
 		if (GetType() == typeof(FTPWindow)) PostInit(args);
