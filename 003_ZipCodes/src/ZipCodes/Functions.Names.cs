@@ -337,17 +337,79 @@ namespace ZipCodes
         }
 
         /// <summary>
-        /// The "~" record of a zip code missing from the zip file: the sectional center entry, or
-        /// at least the state followed by the empty fields.
+        /// The "~" record of a zip code missing from the zip file: its entry in the table of its
+        /// state (AZipFind3), else the sectional center entry, or at least the state followed by
+        /// the empty fields.
         /// </summary>
         public static string AZIPTABLE(string cState, string cZipCode)
         {
-            string cRet = SCFFind(cZipCode);
+            string cRet = (string)AZipFind3(cState, cZipCode, StateZipTable(cState));
+            if (Empty(cRet))
+            {
+                cRet = SCFFind(cZipCode);
+            }
             if (Empty(cRet) && !Empty(cState))
             {
                 cRet = AllTrim(cState) + "~~~~~~~~";
             }
             return cRet;
+        }
+
+        /// <summary>The ZipCodeTable table of the state's zip codes, empty for a state without one.</summary>
+        private static string StateZipTable(string cState)
+        {
+            switch (AllTrim(cState))
+            {
+                case "AA": return ZipCodeTable.GetArmedForcesAmericasZips();
+                case "AE": return ZipCodeTable.GetArmedForcesEuropeZips();
+                case "AK": return ZipCodeTable.GetAlaskaZips();
+                case "AL": return ZipCodeTable.ALZIPS();
+                case "AP": return ZipCodeTable.GetMilitaryZips();
+                case "AR": return ZipCodeTable.ARZIPS();
+                case "AS": return ZipCodeTable.ASZIPS();
+                case "AZ": return ZipCodeTable.AZZIPS();
+                case "CO": return ZipCodeTable.COZIPS();
+                case "CT": return ZipCodeTable.CTZIPS();
+                case "DC": return ZipCodeTable.DistrictOfColumbiaZipCodes();
+                case "DE": return ZipCodeTable.DEZIPS();
+                case "FL": return ZipCodeTable.FLZIPS();
+                case "HI": return ZipCodeTable.HIZIPS();
+                case "IA": return ZipCodeTable.IAZIPS();
+                case "ID": return ZipCodeTable.IDZIPS();
+                case "IL": return ZipCodeTable.ILZIPS();
+                case "IN": return ZipCodeTable.INZIPS();
+                case "KS": return ZipCodeTable.GetKansasZipCodes();
+                case "LA": return ZipCodeTable.LAZIPS();
+                case "MA": return ZipCodeTable.MAZIPS();
+                case "MD": return ZipCodeTable.GetZipCodeRecords();
+                case "ME": return ZipCodeTable.MEZIPS();
+                case "MH": return ZipCodeTable.GetMarshallIslandsZipRecords();
+                case "MI": return ZipCodeTable.MIZIPS();
+                case "MN": return ZipCodeTable.GetZipCodes();
+                case "ND": return ZipCodeTable.NDZIPS();
+                case "NE": return ZipCodeTable.NEZIPS();
+                case "NH": return ZipCodeTable.GetNewHampshireZipCodes();
+                case "NJ": return ZipCodeTable.GetZipCodeTable();
+                case "NM": return ZipCodeTable.NewMexicoZipCodes();
+                case "NV": return ZipCodeTable.NevadaZipCodes();
+                case "NY": return ZipCodeTable.LoadNewYorkZipCodes();
+                case "OK": return ZipCodeTable.BuildZipCodeList();
+                case "OR": return ZipCodeTable.ORZIPS();
+                case "PA": return ZipCodeTable.PAZIPS();
+                case "PR": return ZipCodeTable.PRZIPS();
+                case "PW": return ZipCodeTable.GetPalauZips();
+                case "RI": return ZipCodeTable.RIZIPS();
+                case "SC": return ZipCodeTable.SCZIPS();
+                case "SD": return ZipCodeTable.GetSouthDakotaZipCodes();
+                case "TN": return ZipCodeTable.GetTennesseeZipCodes();
+                case "UT": return ZipCodeTable.UTZIPS();
+                case "VI": return ZipCodeTable.VIZIPS();
+                case "VT": return ZipCodeTable.VermontZipCodes();
+                case "WA": return ZipCodeTable.WAZIPS();
+                case "WV": return ZipCodeTable.GetWestVirginiaZipCodes();
+                case "WY": return ZipCodeTable.GetWyomingZipCodes();
+            }
+            return "";
         }
 
         #endregion
