@@ -58,6 +58,7 @@ public partial class TabAcct
 		oDCCCIGB.HyperLabel = new HyperLabel(new __Symbol("CCIGB"), "Cci");
 		oDCBudgetCMB = new ComboBox(this, 124, new Point(302, 120), new Dimension(200, 22));
 		oDCBudgetCMB.HyperLabel = new HyperLabel(new __Symbol("BudgetCMB"), "Budget Cmb");
+		oDCBudgetCMB.FillUsing(FillBudgetPeriods());
 		oDCPGYR1SLE = new XTextSLE(this, 125, new Point(302, 148), new Dimension(200, 22));
 		oDCPGYR1SLE.HyperLabel = new HyperLabel(new __Symbol("PGYR1SLE"), "Pgyr 1");
 		oDCPGYR2SLE = new XTextSLE(this, 126, new Point(302, 176), new Dimension(200, 22));
