@@ -75,6 +75,7 @@ public partial class TabForm2
         oDCJFRFx.HyperLabel = new HyperLabel(new __Symbol("JFRFx"), "JFR");
         oDCOrgTypeCMB = new XComboBox(this, AlvaFen.FecForm1ControlIds.TABFORM2_ORGTYPECMB, new Point(240, 348), new Dimension(220, 22));
         oDCOrgTypeCMB.HyperLabel = new HyperLabel(new __Symbol("OrgTypeCMB"), "Org Type");
+        oDCOrgTypeCMB.FillUsing(OrgTypeArray());
         oDCOrgTypeFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_ORGTYPEFX, new Point(240, 374), new Dimension(220, 20), "Org Type");
         oDCOrgTypeFx.HyperLabel = new HyperLabel(new __Symbol("OrgTypeFx"), "Org Type");
         oDCPartyFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_PARTYFX, new Point(240, 400), new Dimension(220, 20), "Party");

@@ -17,7 +17,7 @@ public partial class MergeFrom
 		oCCPBInfo.HyperLabel = new HyperLabel(new __Symbol("PBInfo"), "Info");
 		oDCFECTypeCMB = new XComboBox(this, 101, new Point(10, 10), new Dimension(250, 20));
 		oDCFECTypeCMB.HyperLabel = new HyperLabel(new __Symbol("FECTypeCMB"), "FEC Type");
-		oDCFECTypeCMB.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { "DCF", "DCF" }), new __Array(new __Usual[] { "CAND", "CAND" }), new __Array(new __Usual[] { "CMTE", "CMTE" }), new __Array(new __Usual[] { "SUMCMTE", "SUMCMTE" }), new __Array(new __Usual[] { "SUMCAND", "SUMCAND" }), new __Array(new __Usual[] { "F1FILERS", "F1FILERS" }), new __Array(new __Usual[] { "F2FILERS", "F2FILERS" }), new __Array(new __Usual[] { "F1FORMS", "F1FORMS" }), new __Array(new __Usual[] { "LPAC", "LPAC" }) }));
+		oDCFECTypeCMB.FillUsing(FillFecTypes());
 		oDCFECTypeFx = new XFixedText10(this, 102, new Point(10, 34), new Dimension(250, 20), "FEC Type:");
 		oCCPBSelect = new XPushButton10(this, 103, new Point(1410, 40), new Dimension(110, 24), "Select");
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");

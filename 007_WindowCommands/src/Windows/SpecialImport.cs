@@ -15,7 +15,7 @@ public partial class SpecialImport
 
 		oDCImportTypeCMB = new XComboBox(this, WindowCommands.SpecialImportIds.SPECIALIMPORT_IMPORTTYPECMB, new Point(10, 10), new Dimension(250, 20));
 		oDCImportTypeCMB.HyperLabel = new HyperLabel(new __Symbol("ImportTypeCMB"), "Import Type");
-		oDCImportTypeCMB.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { "FLEV", "FLEV" }), new __Array(new __Usual[] { "FCAB", "FCAB" }), new __Array(new __Usual[] { "FLAB", "FLAB" }) }));
+		oDCImportTypeCMB.FillUsing(FillRoutines());
 		oDCImportTypeGB = new VO.GroupBox(this, WindowCommands.SpecialImportIds.SPECIALIMPORT_IMPORTTYPEGB, new Point(10, 34), new Dimension(250, 20), "Import Type");
 		oDCFileNameSLE = new XTextSLE(this, WindowCommands.SpecialImportIds.SPECIALIMPORT_FILENAMESLE, new Point(10, 58), new Dimension(250, 20));
 		oDCFileNameSLE.HyperLabel = new HyperLabel(new __Symbol("FileNameSLE"), "File Name");
