@@ -94,7 +94,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 		if (Instr(this.cKey, "15")) {
 			// XCAddr fills the C_ globals from the address chosen in AddressCMB, and the city is
 			// read from those globals right after.
-			XCAddr(oIvServer, ((ComboBox)((object) this.oTPTABSEARCH.AddressCMB)).Value);
+			XCAddr(oIvServer, ((ComboBox) this.oTPTABSEARCH.AddressCMB).Value);
 			cString = Upper(AllTrim(C_CITY));
 		}
 		else {
@@ -134,7 +134,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 	}
 	if (! Empty(this.aState)) {
 		if (Instr(this.cKey, "15")) {
-			XCAddr(oIvServer, ((ComboBox)((object) this.oTPTABSEARCH.AddressCMB)).Value);
+			XCAddr(oIvServer, ((ComboBox) this.oTPTABSEARCH.AddressCMB).Value);
 			cState = C_STATE;
 		}
 		else {
@@ -180,7 +180,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 	}
 	if (! Empty(this.aStreet)) {
 		if (Instr(this.cKey, "15")) {
-			XCAddr(oIvServer, ((ComboBox)((object) this.oTPTABSEARCH.AddressCMB)).Value);
+			XCAddr(oIvServer, ((ComboBox) this.oTPTABSEARCH.AddressCMB).Value);
 			cAddr = RTrim(Upper(C_ADDR1 + " " + C_ADDR2));
 		}
 		else {
@@ -229,7 +229,7 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 	}
 	if (! Empty(this.gZip)) {
 		if (Instr(this.cKey, "15")) {
-			XCAddr(oIvServer, ((ComboBox)((object) this.oTPTABSEARCH.AddressCMB)).Value);
+			XCAddr(oIvServer, ((ComboBox) this.oTPTABSEARCH.AddressCMB).Value);
 			cZip = PadR(C_ZIP, 5, " ");
 		}
 		else {
