@@ -454,14 +454,14 @@ public class SimpleCodePrintBase : XPrintBase
             }
         }
 
-        if (this.lGroups)
+        if (this.lGroups || cCodesTip == "F")
         {
             nCount = 0;
             nAmt = 0.00;
-            // Type "C" maps to the "R" open-item file; every other type uses its own letter plus
-            // "OPN". This local file is separate from this.oGroupFopn, which holds the group
-            // membership records.
-            string cBase = cCodesTip == "C" ? "R" : cCodesTip;
+            // Type "C" maps to the "R" open-item file and the items ("F") to IOPN; every other
+            // type uses its own letter plus "OPN". This local file is separate from
+            // this.oGroupFopn, which holds the group membership records.
+            string cBase = cCodesTip == "C" ? "R" : cCodesTip == "F" ? "I" : cCodesTip;
             cBase += "OPN";
             oGroupFopn = new XUseFile(cBase, cBase, true, false, 7);
             oGroupFopn.SetOrder("CODE");

@@ -394,6 +394,7 @@ public partial class SimpleCodeWindow : CodeCodeWindow
         if (!ZipCodes.Functions.XPassWord((object)this, 22U))
             return (__Usual)false;
         this.Caption = (__Usual)(this.cCodeType + " Code Setup");
+        this.cRCaption = (string)this.Caption;
         ((XDCodeSLE) this.oDCItemCSLE).CodOrder = (__Usual) this.cCodOrder;
         ((XDCodeSLE) this.oDCItemCSLE).CodField = (__Usual) SymbolTable._fcode;
         ((XDCodeSLE) this.oDCItemCSLE).DesOrder = (__Usual) this.cDesOrder;

@@ -17,7 +17,7 @@ namespace Tests.Part004
     {
         // SELVEVIK.Exe.Functions.IDM_MainShellMenu_Data_File_Maintenance_..._ID
         internal const int Individuals = 13419, Organizations = 13421, Vendors = 13423;
-        private const int LocationCodes = 13438, ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
+        internal const int LocationCodes = 13438, ContributionCodes = 13426, ExpenditureCodes = 13427, ContactCodes = 13431, ItemCodes = 13432, ListCodes = 13434, WorkerCodes = 13435;
 
         /// <summary>
         /// A new data folder, the program started on it once for each job (run in its main window);
@@ -65,7 +65,7 @@ namespace Tests.Part004
         }
 
         /// <summary>Sets a control's text as typing it does (cPath "Tab.Control" for a tab page's control).</summary>
-        private static void Type(object oWin, string cPath, string cText)
+        internal static void Type(object oWin, string cPath, string cText)
         {
             string[] a = cPath.Split('.');
             IVarPut(Ctl(a.Length == 1 ? oWin : __Usual.ToObject(IVarGet(oWin, a[0])), a[a.Length - 1]), "CurrentText", cText);
@@ -92,7 +92,7 @@ namespace Tests.Part004
         }
 
         /// <summary>A new record entered in the main-file window of command nID (Client New, Save); the window is given back.</summary>
-        private static ClientAccountMain NewRecord(XShellWindow oShell, int nID, params string[] aTyped)
+        internal static ClientAccountMain NewRecord(XShellWindow oShell, int nID, params string[] aTyped)
         {
             var oMain = Command<ClientAccountMain>(oShell, nID);
             Click(oMain, "PBClientNew");
@@ -106,7 +106,7 @@ namespace Tests.Part004
         }
 
         /// <summary>A code added in the code table window of command nID (New, code and description typed, Save: cNew and cSave the buttons).</summary>
-        private static void AddCode(XShellWindow oShell, int nID, string cCode, string cDesc, string cNew = "PBSaveNew", string cSave = "PBSaveNew")
+        internal static void AddCode(XShellWindow oShell, int nID, string cCode, string cDesc, string cNew = "PBSaveNew", string cSave = "PBSaveNew")
         {
             var oWin = Command<XDataWindow>(oShell, nID);
             Click(oWin, cNew);
@@ -121,7 +121,7 @@ namespace Tests.Part004
         /// code typed (its description, shown, is given back), then the other fields (pairs of
         /// control and text), Done and Save.
         /// </summary>
-        private static string EnterLine(ClientAccountMain oMain, string cButton, string cCode, params string[] aTyped)
+        internal static string EnterLine(ClientAccountMain oMain, string cButton, string cCode, params string[] aTyped)
         {
             Click(oMain, cButton);
             var oEdit = Opened<XDataWindow>();

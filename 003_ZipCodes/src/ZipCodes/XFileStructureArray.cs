@@ -321,7 +321,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "FDESC", "C", 40, 0 }),
                         new __Array(new __Usual[] { "FSTYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "FATYPE", "C", 2, 0 }),
-                        new __Array(new __Usual[] { "FCAT", "C", 2, 0 }),
+                        new __Array(new __Usual[] { "FCAT", "C", 5, 0 }),
                         new __Array(new __Usual[] { "FACCT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FDEP", "C", 10, 0 }),
                         new __Array(new __Usual[] { "FPROG", "C", 10, 0 }),
