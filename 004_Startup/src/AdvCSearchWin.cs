@@ -318,8 +318,8 @@ public partial class AdvCSearchWin : AdvSearchWin
             oDCPhoneSLE.Buffer = cPhone;
             cKeyword = Core.RTrim((string)oDCKeywordSLE.Buffer);
             // The e-mail is trimmed on both sides and upper-cased because Search2 tests it as a
-            // substring of the upper-cased field. The name fields are only right-trimmed and keep
-            // their case.
+            // substring of the upper-cased field. The name fields are only right-trimmed: their
+            // edits hold upper case ("@!").
             cEmail = Core.Upper(Core.AllTrim((string)oDCEmailSLE.Buffer));
             cLookup = Core.RTrim((string)oDCLookupSLE.Buffer);
             cLastName = Core.RTrim((string)oDCLastNameSLE.Buffer);
@@ -574,9 +574,8 @@ public partial class AdvCSearchWin : AdvSearchWin
             oDCProgressBar.Show();
             if (!RT.Empty(cSeek))
             {
-                // In this branch cSeek holds the trimmed last name, but the loop compares the
-                // upper-cased lookup field to cLastName. A last name typed in mixed case therefore
-                // stops the INDNAME walk at once, while the ORGNAME and VENDNAME walks still run.
+                // In this branch cSeek holds the trimmed last name, and the loop compares the
+                // upper-cased lookup field to cLastName; the ORGNAME and VENDNAME walks always run.
                 if (RT.Empty(Tip) && RT.Empty(cLookup) && !RT.Empty(cLastName))
                 {
                     if (nRecNo > 0)

@@ -35,7 +35,7 @@ namespace VO
     // ---- edits ----
     /// <summary>
     /// An edit. Value gives the text as the type of its FieldSpec (N, D, L) or of the last value
-    /// put in; a Picture formats numbers put in.
+    /// put in; a Picture formats numbers put in, and "@!" keeps the text in upper case.
     /// </summary>
     public partial class Edit : TextControl
     {
@@ -54,10 +54,26 @@ namespace VO
             set { if (Box != null) Box.ReadOnly = value; }
         }
 
+        /// <summary>The picture; its function "!" ("@!") keeps the text typed or put in in upper case.</summary>
         public virtual __Usual Picture
         {
             get => uPicture;
-            set => uPicture = value;
+            set
+            {
+                uPicture = value;
+                if (Box == null) return;
+                Box.TextChanged -= UpperCase;
+                if (IsString(value) && ((string)value).StartsWith("@") && ((string)value).Split(' ')[0].Contains("!")) Box.TextChanged += UpperCase;
+            }
+        }
+
+        private void UpperCase(object sender, EventArgs e)
+        {
+            string t = Box.Text.ToUpperInvariant();
+            if (t == Box.Text) return;
+            int n = Box.SelectionStart;
+            Box.Text = t;
+            Box.SelectionStart = n;
         }
 
         public virtual __Usual TextLimit

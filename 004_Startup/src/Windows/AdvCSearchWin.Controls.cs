@@ -10,6 +10,7 @@ public partial class AdvCSearchWin
 	{
 		oDCKeywordSLE = new XTextSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
 		oDCKeywordSLE.HyperLabel = new HyperLabel(new __Symbol("KeywordSLE"), "Keyword");
+		oDCKeywordSLE.Picture = "@!";
 		oDCEmailSLE = new XTextSLE(this, 101, new Point(12, 40), new Dimension(200, 22));
 		oDCEmailSLE.HyperLabel = new HyperLabel(new __Symbol("EmailSLE"), "Email");
 		oDCHousenumSLE = new XHouseNumControl(this, 102, new Point(12, 68), new Dimension(200, 22));
@@ -24,22 +25,28 @@ public partial class AdvCSearchWin
 		oDCPostDirSLE.HyperLabel = new HyperLabel(new __Symbol("PostDirSLE"), "Post Dir");
 		oDCLookupSLE = new XTextSLE(this, 107, new Point(12, 208), new Dimension(200, 22));
 		oDCLookupSLE.HyperLabel = new HyperLabel(new __Symbol("LookupSLE"), "Lookup");
+		oDCLookupSLE.Picture = "@!";
 		oDCPhoneSLE = new XPhoneSLE(this, 108, new Point(12, 236), new Dimension(200, 22));
 		oDCPhoneSLE.HyperLabel = new HyperLabel(new __Symbol("PhoneSLE"), "Phone");
 		oDCLastNameSLE = new XTextSLE(this, 109, new Point(12, 264), new Dimension(200, 22));
 		oDCLastNameSLE.HyperLabel = new HyperLabel(new __Symbol("LastNameSLE"), "Last Name");
+		oDCLastNameSLE.Picture = "@!";
 		oDCFirstNameSLE = new XTextSLE(this, 110, new Point(12, 292), new Dimension(200, 22));
 		oDCFirstNameSLE.HyperLabel = new HyperLabel(new __Symbol("FirstNameSLE"), "First Name");
+		oDCFirstNameSLE.Picture = "@!";
 		oDCGreetingSLE = new XTextSLE(this, 111, new Point(12, 320), new Dimension(200, 22));
 		oDCGreetingSLE.HyperLabel = new HyperLabel(new __Symbol("GreetingSLE"), "Greeting");
+		oDCGreetingSLE.Picture = "@!";
 		oDCCitySLE = new XTextSLE(this, 112, new Point(12, 348), new Dimension(200, 22));
 		oDCCitySLE.HyperLabel = new HyperLabel(new __Symbol("CitySLE"), "City");
+		oDCCitySLE.Picture = "@!";
 		oDCStateSLE = new XStateSLE(this, 113, new Point(12, 376), new Dimension(200, 22));
 		oDCStateSLE.HyperLabel = new HyperLabel(new __Symbol("StateSLE"), "State");
 		oDCZipSLE = new XTextSLE(this, 114, new Point(12, 404), new Dimension(200, 22));
 		oDCZipSLE.HyperLabel = new HyperLabel(new __Symbol("ZipSLE"), "Zip");
 		oDCCompanySLE = new XTextSLE(this, 115, new Point(12, 432), new Dimension(200, 22));
 		oDCCompanySLE.HyperLabel = new HyperLabel(new __Symbol("CompanySLE"), "Company");
+		oDCCompanySLE.Picture = "@!";
 		oDCCountySLE = new XCntyPctSLE(this, 116, new Point(12, 460), new Dimension(200, 22));
 		oDCCountySLE.HyperLabel = new HyperLabel(new __Symbol("CountySLE"), "County");
 		oDCCntyDescSLE = new XDescControl(this, 117, new Point(12, 488), new Dimension(200, 22));
