@@ -611,6 +611,9 @@ public partial class MergeMarkWindow : XDataWindow {
 				}
 
 				((VO.DataServer)mergeFile).Close();
+				if (__Usual.__InexactEquals(((VO.Control)oDCMergeTypeRBG).Value, "1")) {
+					Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+				}
 			}
 
 			// The count is taken from the collected rows rather than the running counter so the

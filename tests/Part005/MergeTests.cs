@@ -33,7 +33,7 @@ namespace Tests.Part005
         }
 
         /// <summary>Sets a control's value as a user picks it (a combo box's item, a date).</summary>
-        private static void Pick(object oWindow, string cControl, __Usual uValue)
+        internal static void Pick(object oWindow, string cControl, __Usual uValue)
         {
             XSharp.RT.Functions.IVarPut(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWindow, "oDC" + cControl)), "Value", uValue);
         }
