@@ -21,7 +21,8 @@ namespace VO
     {
         /// <summary>The buttons of its RadioButtonGroup: a click presses it and releases them, whatever other buttons share the window.</summary>
         internal ArrayList Group;
-        protected override void OnClick(EventArgs e) { if (Group != null) foreach (RadioButton rb in Group) rb.Pressed = rb.WinFormsControl == this; base.OnClick(e); }
+        /// <summary>Mono's base turns a button without AutoCheck over before its Click event, so the group's buttons are released first and the click presses this one.</summary>
+        protected override void OnClick(EventArgs e) { if (Group != null) foreach (RadioButton rb in Group) rb.Pressed = false; base.OnClick(e); }
         protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
     }
     public class GuiHostLabel : WF.Label { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }

@@ -62,7 +62,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "F20SPONSOR", "C", 50, 0 }),
                         new __Array(new __Usual[] { "F20ESIGPW", "C", 20, 0 }),
                         new __Array(new __Usual[] { "F20CID", "C", 11, 0 }),
-                        new __Array(new __Usual[] { "F20FED", "C", 11, 0 }),
+                        new __Array(new __Usual[] { "F20FED", "C", 1, 0 }),
                         new __Array(new __Usual[] { "F20VOP", "N", 10, 0 }),
                         new __Array(new __Usual[] { "F20MAIL", "C", 40, 0 }),
                         new __Array(new __Usual[] { "F20MLCITY", "C", 20, 0 }),
