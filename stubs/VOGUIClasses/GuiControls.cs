@@ -339,7 +339,14 @@ namespace VO
     {
         public GroupBox() { }
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "cText", "kStyle" })]
-        public GroupBox(params __Usual[] args) : base(args) { WinFormsControl.SendToBack(); }
+        public GroupBox(params __Usual[] args) : base(args)
+        {
+            // As in Windows, the box lies behind the controls it frames, made before or after it:
+            // a control added later to its owner goes in front of it.
+            WF.Control g = WinFormsControl, p = g.Parent;
+            g.SendToBack();
+            if (p != null) p.ControlAdded += (s, e) => { if (g.Parent == p && p.Controls.GetChildIndex(e.Control) > p.Controls.GetChildIndex(g)) p.Controls.SetChildIndex(e.Control, p.Controls.GetChildIndex(g)); };
+        }
         protected override WF.Control CreateWinFormsControl() => new GuiHostGroupBox();
     }
 
