@@ -164,19 +164,26 @@ namespace VOWin32APILibrary
 
         public static bool LockWindowUpdate(void* hWnd) => true;
 
-        /// <summary>GW_HWNDFIRST / GW_HWNDNEXT walk the open forms in their order.</summary>
+        /// <summary>
+        /// GW_HWNDFIRST / GW_HWNDNEXT walk the window and its siblings in z-order, the topmost first:
+        /// a child's among its parent's controls (an MDI child's among the shell's MDI children, the
+        /// active one first), a top-level form's among the open top-level forms, the active one
+        /// first, then the last opened.
+        /// </summary>
         public static void* GetWindow(void* hWnd, uint uCmd)
         {
-            var forms = new List<WF.Form>();
-            foreach (WF.Form f in WF.Application.OpenForms) forms.Add(f);
-            if (forms.Count == 0) return null;
-            if (uCmd == GW_HWNDFIRST) return (void*)forms[0].Handle;
-            if (uCmd == GW_HWNDNEXT)
+            WF.Control c = Ctl(hWnd);
+            if (c == null) return null;
+            var siblings = new List<WF.Control>();
+            if (c.Parent != null) foreach (WF.Control s in c.Parent.Controls) siblings.Add(s);
+            else
             {
-                int i = forms.FindIndex(f => f.Handle == (IntPtr)hWnd);
-                return i >= 0 && i + 1 < forms.Count ? (void*)forms[i + 1].Handle : null;
+                foreach (WF.Form f in WF.Application.OpenForms) if (f.TopLevel) siblings.Insert(0, f);
+                if (WF.Form.ActiveForm is WF.Form a && siblings.Remove(a)) siblings.Insert(0, a);
             }
-            return null;
+            if (uCmd == GW_HWNDFIRST) return siblings.Count > 0 ? (void*)siblings[0].Handle : null;
+            int i = siblings.IndexOf(c);
+            return uCmd == GW_HWNDNEXT && i >= 0 && i + 1 < siblings.Count ? (void*)siblings[i + 1].Handle : null;
         }
 
         private static readonly Dictionary<(long, string), IntPtr> props = new Dictionary<(long, string), IntPtr>();

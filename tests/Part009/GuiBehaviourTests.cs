@@ -1,6 +1,7 @@
 // Part 009 (the GUI classes): controls and windows of the started program behave to the mouse and
 // keys as the program's code expects (its windows' own code run, the clicks and keys going to
 // their WinForms controls).
+using System;
 using System.Linq;
 using XSharp;
 using Xunit;
@@ -8,6 +9,7 @@ using static XSharp.RT.Functions;
 using WF = System.Windows.Forms;
 using Start = Tests.Part008.StartTests;
 using Ids = SELVEVIK.Exe.Functions;
+using Shell = Tests.Part008.ShellCommandTests;
 
 namespace Tests.Part009
 {
@@ -36,6 +38,33 @@ namespace Tests.Part009
                 nChecked++;
             }, Ids.IDM_MainShellMenu_Setup_Committee_ID);
             Assert.Equal(1, nChecked);
+        }
+
+        /// <summary>
+        /// Tools, Data File Fix, a modal window: while its message loop runs it stays usable, and
+        /// its close box ends the loop and leaves the main window usable.
+        /// </summary>
+        [Fact]
+        public void AModalWindowStaysUsableAndItsCloseBoxEndsIt()
+        {
+            Tests.Part007.InProgram.Run(oShell =>
+            {
+                bool lEnabled = false, lEnded = false;
+                WF.Control oShellForm = oShell.WinFormsControl;
+                oShellForm.BeginInvoke((Action)(() =>
+                {
+                    WF.Form f = WF.Application.OpenForms.Cast<WF.Form>().Single(o => o.Tag is DataFileFixWindow);
+                    var oWin = (DataFileFixWindow)f.Tag;
+                    lEnabled = f.Enabled;
+                    f.Close();   // its close box
+                    lEnded = !(bool)oWin.Modal;
+                    oWin.Modal = false;   // (ends a loop the close box left running)
+                }));
+                Shell.Choose(oShell, Ids.IDM_MainShellMenu_Tools_File_Maintenance_Data_File_Fix_ID);
+                Assert.True(lEnabled);
+                Assert.True(lEnded);
+                Assert.True(oShellForm.Enabled);
+            });
         }
     }
 }
