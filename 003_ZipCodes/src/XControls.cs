@@ -123,6 +123,19 @@ public class XArraySLE : XSingleLineEdit
         get { return lOverWrite; }
         set { lOverWrite = (bool)value; }
     }
+
+    /// <summary>Up and Down show the entry of TheArray before or after the one shown (the first when none is), as the fields' help says.</summary>
+    [ClipperCallingConvention(new string[] { "oKeyEvent" })]
+    public override __Usual KeyDown(params __Usual[] args)
+    {
+        __Usual oKeyEvent = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
+        int nKey = (int)RT.IVarGet(__Usual.ToObject(oKeyEvent), "KeyCode");
+        if ((nKey == 38 || nKey == 40) && (int)RT.ALen(aTheArray) > 0)   // VK_UP, VK_DOWN
+        {
+            this.ArrayIdx = Math.Max(1, Math.Min((int)RT.ALen(aTheArray), (int)this.ArrayIdx + (nKey == 40 ? 1 : -1)));
+        }
+        return base.KeyDown(oKeyEvent);
+    }
 }
 
 /// <summary>

@@ -3,6 +3,7 @@
 // their WinForms controls).
 using System;
 using System.Linq;
+using System.Reflection;
 using XSharp;
 using Xunit;
 using static XSharp.RT.Functions;
@@ -10,6 +11,7 @@ using WF = System.Windows.Forms;
 using Start = Tests.Part008.StartTests;
 using Ids = SELVEVIK.Exe.Functions;
 using Shell = Tests.Part008.ShellCommandTests;
+using InProgram = Tests.Part007.InProgram;
 
 namespace Tests.Part009
 {
@@ -47,7 +49,7 @@ namespace Tests.Part009
         [Fact]
         public void AModalWindowStaysUsableAndItsCloseBoxEndsIt()
         {
-            Tests.Part007.InProgram.Run(oShell =>
+            InProgram.Run(oShell =>
             {
                 bool lEnabled = false, lEnded = false;
                 WF.Control oShellForm = oShell.WinFormsControl;
@@ -64,6 +66,37 @@ namespace Tests.Part009
                 Assert.True(lEnabled);
                 Assert.True(lEnded);
                 Assert.True(oShellForm.Enabled);
+            });
+        }
+
+        /// <summary>Keys pressed in a control of the window, as they reach its WinForms control.</summary>
+        private static void Press(object oWin, string cControl, params WF.Keys[] aKeys)
+        {
+            WF.Control c = ((VO.Control)__Usual.ToObject(IVarGet(oWin, cControl))).WinFormsControl;
+            MethodInfo m = typeof(WF.Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (WF.Keys k in aKeys) m.Invoke(c, new object[] { new WF.KeyEventArgs(k) });
+        }
+
+        /// <summary>
+        /// Change Codes and Descriptions: its read-only type fields are chosen with the arrow keys
+        /// (Global Type: Down, Down to List; To Type: Down from Contact to List), and Start changes
+        /// the list code.
+        /// </summary>
+        [Fact]
+        public void ArrowKeysChooseTheTypesOfACodeChange()
+        {
+            InProgram.Run(oShell =>
+            {
+                InProgram.Add("COM", "FTYPE", "G", "FCODE", "VOL", "FDESC", "Volunteers");
+                InProgram.Add("GOPN", "OANO", 1, "OCODE", "VOL", "ODATE", new __Date(2024, 3, 1));
+                var oWin = new CodeChangeWindow(oShell);
+                oWin.Show();
+                Press(oWin, "oDCGlobalTypeSLE", WF.Keys.Down, WF.Keys.Down);
+                Press(oWin, "oDCToTypeSLE", WF.Keys.Down);
+                InProgram.Set(oWin, "oDCFromCodeSLE", "CurrentText", "VOL");
+                InProgram.Set(oWin, "oDCToCodeSLE", "CurrentText", "VLT");
+                oWin.PBStart();
+                Assert.Equal(new[] { "VLT" }, InProgram.Values("GOPN", "OCODE"));
             });
         }
     }
