@@ -263,7 +263,17 @@ namespace VO
             return __Usual._NIL;
         }
 
-        internal void __OwnerDestroyed() { }
+        /// <summary>
+        /// Its window is destroyed: as in Windows, the control is destroyed with it (its Destroy
+        /// runs, a grid leaves its server); the window keeps it, and it what it showed, to be read.
+        /// </summary>
+        internal void __OwnerDestroyed()
+        {
+            WF.Control c = oWFControl;
+            Destroy();
+            oWFControl = c;
+            (oParent as Window)?.__AddControl(this);
+        }
 
         [ClipperCallingConvention(new string[] { "oFocusChangeEvent" })]
         public virtual __Usual FocusChange(params __Usual[] args) => __Usual._NIL;

@@ -99,5 +99,23 @@ namespace Tests.Part009
                 Assert.Equal(new[] { "VLT" }, InProgram.Values("GOPN", "OCODE"));
             });
         }
+
+        /// <summary>
+        /// Mail Merge: Browse and Edit closed, then Create New Merge File started again: the closed
+        /// grid is no longer told of the merge file it showed (emptied first), and the file is made.
+        /// </summary>
+        [Fact]
+        public void AClosedGridIsNoLongerAClientOfItsServer()
+        {
+            int nCreate = Ids.IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID;
+            var aRows = new System.Collections.Generic.List<uint>();
+            Start.ChooseCommands(Tests.Part005.MergeTests.PutPeople, o => 1, (nID, aOpened) =>
+            {
+                if (nID != nCreate) return;
+                aOpened.OfType<MergeNewWindow>().Single().PBStart();
+                aRows.Add((uint)ZipCodes.Functions.GLOoIVLETWRK.RecCount);
+            }, nCreate, Ids.IDM_MainShellMenu_Mail_Merge_Browse_and_Edit_ID, nCreate);
+            Assert.Equal(new uint[] { 4, 4 }, aRows);
+        }
     }
 }
