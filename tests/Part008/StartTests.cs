@@ -163,7 +163,7 @@ namespace Tests.Part008
             return __Usual.ToObject(oMenu.HyperLabel(nID)) is VO.HyperLabel h ? (string)h.Name : null;
         }
 
-        /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table and the blank committee record.</summary>
+        /// <summary>The README's new data folder: IVSYSTEM at build 1547 (XAPP.Start's GLOnBUILDNUM), then every other table and their blank records.</summary>
         internal static void NewDatabase(string cData)
         {
             string cOldDir = Directory.GetCurrentDirectory();
@@ -183,6 +183,9 @@ namespace Tests.Part008
             var oNum = new XUseFile("IVNUMBER.KSH", " ", false, false, 0);
             oNum.Append();   // the running numbers, none handed out yet
             oNum.Close();
+            var oMlt = new XUseFile("MLT.KSH", " ", false, false, 0);
+            oMlt.Append();   // the first operator's (user 0's) report settings, none kept yet
+            oMlt.Close();
             VO.GuiTestHooks.AutoAnswer = null;
             Directory.SetCurrentDirectory(cOldDir);
         }

@@ -651,6 +651,7 @@ namespace ZipCodes
                  new __Array( new __Usual[] { "MASTER.KSH", "Master" } ),
                  new __Array( new __Usual[] { "MASTR2.KSH", "Master Secondary" } ),
                  new __Array( new __Usual[] { "MASSUP.KSH", "Master Support" } ),
+                 new __Array( new __Usual[] { "MLT.KSH", "Report Settings" } ),
                  new __Array( new __Usual[] { "NOTE.KSH", "Notepad" } ),
                  new __Array( new __Usual[] { "PCT.KSH", "Precincts" } ),
                  new __Array( new __Usual[] { "PSF.KSH", "Postal" } ),

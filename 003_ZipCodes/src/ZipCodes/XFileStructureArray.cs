@@ -583,6 +583,14 @@ namespace ZipCodes
                     });
                     break;
 
+                // Report settings of each user, on the record one past the user number: the state
+                // reports keep their dates (DToS) at 21-36 and ND its codes at 37-61.
+                case "MLT.KSH":
+                    aStruct = new __Array(new __Usual[] {
+                        new __Array(new __Usual[] { "FDCVAR1", "C", 100, 0 })
+                    });
+                    break;
+
                 // Notepad text in chunks of 240 (NKEY+NANO+NCNT); also the IVPAR000 work file.
                 case "NOTE.KSH":
                     aStruct = new __Array(new __Usual[] {
