@@ -89,9 +89,9 @@ public class CalF460Print : CalPrintBase
                 nClient = (uint)oRopnKsh.FIELDGET(FormSymbols._oano);
                 dEntryDate = (__Date)oRopnKsh.FIELDGET(FormSymbols._odate);
 
-                // Category codes are compared with their padding to four characters. "A" without
-                // the trailing spaces would never match.
-                if (cCategory == "A   ")
+                // Category codes are compared with their padding to four characters, as far as the
+                // code given goes (the field is five wide): "A" alone would match "A1" too.
+                if (__Usual.__InexactEquals(cCategory, "A   "))
                 {
                     // In-kind entries stored under A are permanently recategorised to C in the
                     // ledger. Later runs therefore handle them in the C branch, where itemization
@@ -147,7 +147,7 @@ public class CalF460Print : CalPrintBase
                         }
                     }
                 }
-                else if (cCategory == "C   ")
+                else if (__Usual.__InexactEquals(cCategory, "C   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -169,7 +169,7 @@ public class CalF460Print : CalPrintBase
                         nonmonetaryYtd = nonmonetaryYtd + nAmount;
                     }
                 }
-                else if (cCategory == "D   ")
+                else if (__Usual.__InexactEquals(cCategory, "D   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -191,7 +191,7 @@ public class CalF460Print : CalPrintBase
                         UpDisplay(-nAmount, oFxReceipts, "+");
                     }
                 }
-                else if (cCategory == "E   ")
+                else if (__Usual.__InexactEquals(cCategory, "E   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -212,7 +212,7 @@ public class CalF460Print : CalPrintBase
                         paymentsYtd = paymentsYtd - nAmount;
                     }
                 }
-                else if (cCategory == "F   ")
+                else if (__Usual.__InexactEquals(cCategory, "F   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -234,7 +234,7 @@ public class CalF460Print : CalPrintBase
                         accruedYtd = accruedYtd - nAmount;
                     }
                 }
-                else if (cCategory == "G   ")
+                else if (__Usual.__InexactEquals(cCategory, "G   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -251,7 +251,7 @@ public class CalF460Print : CalPrintBase
                         }
                     }
                 }
-                else if (cCategory == "I   ")
+                else if (__Usual.__InexactEquals(cCategory, "I   "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -290,7 +290,7 @@ public class CalF460Print : CalPrintBase
                 cCategory = (string)oEopnKsh.FIELDGET(FormSymbols._ocat);
                 dEntryDate = (__Date)oEopnKsh.FIELDGET(FormSymbols._odate);
                 nClient = (uint)oEopnKsh.FIELDGET(FormSymbols._oano);
-                if (cCategory == "A   ")
+                if (__Usual.__InexactEquals(cCategory, "A   "))
                 {
                     if (__Usual.__InexactEquals(oEopnKsh.FIELDGET(FormSymbols._otype), "IK"))
                     {
@@ -340,7 +340,7 @@ public class CalF460Print : CalPrintBase
                         }
                     }
                 }
-                else if (cCategory == "B1  ")
+                else if (__Usual.__InexactEquals(cCategory, "B1  "))
                 {
                     if (dEntryDate >= dDate1)
                     {
@@ -364,13 +364,13 @@ public class CalF460Print : CalPrintBase
                 }
                 else
                 {
-                    if (cCategory == "B2  ")
+                    if (__Usual.__InexactEquals(cCategory, "B2  "))
                     {
                         // B2 rows are written for every branch entry up to dDate2, with no period
                         // test and no totals. They appear only in the loan schedule.
                         CalLoan(cCategory, -nAmount, oEopnKsh);
                     }
-                    else if (cCategory == "C   ")
+                    else if (__Usual.__InexactEquals(cCategory, "C   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -390,7 +390,7 @@ public class CalF460Print : CalPrintBase
                             nonmonetaryYtd = nonmonetaryYtd - nAmount;
                         }
                     }
-                    else if (cCategory == "D   ")
+                    else if (__Usual.__InexactEquals(cCategory, "D   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -407,7 +407,7 @@ public class CalF460Print : CalPrintBase
                             UpDisplay(nAmount, oFxPayments, "-");
                         }
                     }
-                    else if (cCategory == "E   ")
+                    else if (__Usual.__InexactEquals(cCategory, "E   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -428,7 +428,7 @@ public class CalF460Print : CalPrintBase
                             paymentsYtd = paymentsYtd + nAmount;
                         }
                     }
-                    else if (cCategory == "F   ")
+                    else if (__Usual.__InexactEquals(cCategory, "F   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -444,7 +444,7 @@ public class CalF460Print : CalPrintBase
                             accruedYtd = accruedYtd + nAmount;
                         }
                     }
-                    else if (cCategory == "G   ")
+                    else if (__Usual.__InexactEquals(cCategory, "G   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -459,7 +459,7 @@ public class CalF460Print : CalPrintBase
                             }
                         }
                     }
-                    else if (cCategory == "21A ")
+                    else if (__Usual.__InexactEquals(cCategory, "21A "))
                     {
                         // 21A entries marked X in the child field are excluded entirely.
                         if (__Usual.__InexactNotEquals(oEopnKsh.FIELDGET(FormSymbols._ochild), "X"))
@@ -486,7 +486,7 @@ public class CalF460Print : CalPrintBase
                             }
                         }
                     }
-                    else if (cCategory == "H   ")
+                    else if (__Usual.__InexactEquals(cCategory, "H   "))
                     {
                         if (dEntryDate >= dDate1)
                         {
@@ -507,7 +507,7 @@ public class CalF460Print : CalPrintBase
                             loansMadeYtd = loansMadeYtd + nAmount;
                         }
                     }
-                    else if (cCategory == "I   ")
+                    else if (__Usual.__InexactEquals(cCategory, "I   "))
                     {
                         if (dEntryDate >= dDate1)
                         {

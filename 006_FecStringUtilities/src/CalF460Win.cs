@@ -1221,12 +1221,13 @@ public partial class CalF460Win : XDataWindow
     }
 
     /// <summary>
-    /// These properties read form fields by name, for callers that use names rather than the typed
+    /// The help text control the tab pages' fields show their messages in (their ParentFx). The
+    /// properties below read form fields by name, for callers that use names rather than the typed
     /// members.
     /// </summary>
     public virtual __Usual FxHelp
     {
-        get { return this.FieldGet(new __Symbol("FxHelp")); }
+        get { return oDCFxHelp; }
     }
 
     public virtual __Usual TabCal1

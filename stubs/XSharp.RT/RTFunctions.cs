@@ -87,7 +87,7 @@ namespace XSharp.RT
                 case __UsualType.Symbol: return string.IsNullOrEmpty((string)u._o);
                 case __UsualType.Date: return u._l == 0;
                 case __UsualType.Logic: return u._l == 0;
-                case __UsualType.Array: return ((__Array)u._o).Length == 0;
+                case __UsualType.Array: return u._o == null || ((__Array)u._o).Length == 0;   // NULL_ARRAY too
                 case __UsualType.DateTime: return (DateTime)u._o == DateTime.MinValue;
                 default: return u._o == null;
             }

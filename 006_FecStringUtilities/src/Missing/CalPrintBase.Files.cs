@@ -12,9 +12,25 @@ using static XSharp.RT.Functions;
 
 public partial class CalPrintBase
 {
-    /// <summary>Opens (empty) the CAL tables in the CAL folder of the data folder, making the folder first.</summary>
+    /// <summary>
+    /// Opens the program's tables the run reads (master, second master, receipts, expenses, log
+    /// history and codes, in the orders the state windows' OpenFiles sets), then (empty) the CAL
+    /// tables in the CAL folder of the data folder, making the folder first.
+    /// </summary>
     public virtual __Usual OpenCalFiles(params __Usual[] args)
     {
+        XUseFile Open(string cName, string cOrder)
+        {
+            XUseFile oFile = new XUseFile(cName, cName, true, false, 7);
+            oFile.SetOrder(cOrder);
+            return oFile;
+        }
+        oMaster = Open("MASTER", "FILE");
+        oMastr2 = Open("MASTR2", "FILE");
+        oRopnKsh = Open("ROPN", "DATE");
+        oEopnKsh = Open("EOPN", "DATE");
+        oLogHis = Open("LOGHIS", "LOG");
+        oComKsh = Open("COM", "CODE");
         string cFolder = ZipCodes.Functions.GLOcDATAPATH + "CAL";
         // Made when missing (an existing folder leaves DirMake without effect).
         DirMake(cFolder);
@@ -35,10 +51,10 @@ public partial class CalPrintBase
         return true;
     }
 
-    /// <summary>Closes the CAL tables OpenCalFiles opened.</summary>
+    /// <summary>Closes the tables OpenCalFiles opened.</summary>
     public virtual __Usual CloseCalFiles(params __Usual[] args)
     {
-        foreach (XUseFile oFile in new[] { CalTotalsFile, oCalRecpt, oCalExp, oCalLoan, oCalPay, oCalSplit })
+        foreach (XUseFile oFile in new[] { CalTotalsFile, oCalRecpt, oCalExp, oCalLoan, oCalPay, oCalSplit, oMaster, oMastr2, oRopnKsh, oEopnKsh, oLogHis, oComKsh })
         {
             if (oFile != null)
             {
