@@ -62,27 +62,27 @@ public partial class NYRepWindow : StateRepWindow
 
 	public virtual __Usual Date1SLE
 	{
-		get { return oDCDate1SLE.Value; }
+		get { return oDCDate1SLE; }
 	}
 
 	public virtual __Usual Date2SLE
 	{
-		get { return oDCDate2SLE.Value; }
+		get { return oDCDate2SLE; }
 	}
 
 	public virtual __Usual FxInfo
 	{
-		get { return oDCFxInfo.Value; }
+		get { return oDCFxInfo; }
 	}
 
 	public virtual __Usual OutputFx
 	{
-		get { return oDCOutputFx.Value; }
+		get { return oDCOutputFx; }
 	}
 
-	public virtual __Usual OutputPB
+	public virtual __Usual PBOutput
 	{
-		get { return oCCPBOutputShow.Value; }
+		get { return oCCPBOutputShow; }
 	}
 
 	[ClipperCallingConvention(new string[] { "oControlEvent" })]
