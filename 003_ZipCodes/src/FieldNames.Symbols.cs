@@ -1,4 +1,5 @@
-// The field and name symbols 003 uses as FieldNames._name: the symbol of the name, upper case.
+// The field and name symbols 003 uses as FieldNames._name: the symbol of the name, upper case;
+// the Order… ones are the O fields they name, as OrderClientNo is OANO (FieldNames.Designer).
 using XSharp;
 
 internal static partial class FieldNames
@@ -6,12 +7,12 @@ internal static partial class FieldNames
     internal static readonly __Symbol CmteNameSLE = new __Symbol("CMTENAMESLE");
     internal static readonly __Symbol FilingDate = new __Symbol("FILINGDATE");
     internal static readonly __Symbol NewStateSLE = new __Symbol("NEWSTATESLE");
-    internal static readonly __Symbol OrderCciCode = new __Symbol("ORDERCCICODE");
-    internal static readonly __Symbol OrderChild = new __Symbol("ORDERCHILD");
-    internal static readonly __Symbol OrderCreditAccount = new __Symbol("ORDERCREDITACCOUNT");
-    internal static readonly __Symbol OrderDate = new __Symbol("ORDERDATE");
-    internal static readonly __Symbol OrderDescription = new __Symbol("ORDERDESCRIPTION");
-    internal static readonly __Symbol OrderType = new __Symbol("ORDERTYPE");
+    internal static readonly __Symbol OrderCciCode = new __Symbol("OCCI");
+    internal static readonly __Symbol OrderChild = new __Symbol("OCHILD");
+    internal static readonly __Symbol OrderCreditAccount = new __Symbol("OCR");
+    internal static readonly __Symbol OrderDate = new __Symbol("ODATE");
+    internal static readonly __Symbol OrderDescription = new __Symbol("ODESC");
+    internal static readonly __Symbol OrderType = new __Symbol("OTYPE");
     internal static readonly __Symbol _accountsle = new __Symbol("ACCOUNTSLE");
     internal static readonly __Symbol _address1 = new __Symbol("ADDRESS1");
     internal static readonly __Symbol _address2 = new __Symbol("ADDRESS2");

@@ -1017,9 +1017,7 @@ public class FLRepPrint : StateRepPrint
                 {
                     FLItemize("C", oRopnKsh);
                 }
-                // The receipt total shown on screen adds every row of this branch, including rows
-                // not itemized.
-                nRcptTotal = (__Float)((__Usual)nRcptTotal + oRopnKsh.FIELDGET(FormSymbols._oamt));
+                // The receipt total shown on screen is the one FLItemize keeps (cash and checks).
                 oFxReceipts.Buffer = Rt.Str(nRcptTotal, 10, 2);
             }
             oPrintBar.Advance(1);
@@ -1065,12 +1063,9 @@ public class FLRepPrint : StateRepPrint
                     !Matches(oEopnKsh.FIELDGET(FormSymbols._otype), "IK")));
                 if (lInclude)
                 {
-                    // Disbursements add to the running total only when they are itemized, unlike
-                    // receipts above.
-                    nDisbTotal = (__Float)((__Usual)nDisbTotal + oEopnKsh.FIELDGET(FormSymbols._oamt));
-
-                    oFxDisb.Buffer = Rt.Str(nDisbTotal, 10, 2);
                     FLItemize("D", oEopnKsh);
+                    // The disbursement total shown on screen is the one FLItemize keeps.
+                    oFxDisb.Buffer = Rt.Str(nDisbTotal, 10, 2);
 
                     if (Matches(oEopnKsh.FIELDGET(FormSymbols._ochild), "P"))
                     {

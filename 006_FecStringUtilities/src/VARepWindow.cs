@@ -346,7 +346,7 @@ nReportNo=326 ;
 oPrintWindow=new VARepPrint(new __Usual((object)this) ,(__Usual)"Virginia Report" ,sOutDevice ,nReportNo ) ;
 if ((bool)XSharp.RT.Functions.__InternalSend(new __Usual((object)oPrintWindow), "IsValid", new __Usual[0]))
 {
-XSharp.RT.Functions.__InternalSend(new __Usual((object)oPrintWindow), "InitValues", new __Usual[] {new __Usual((object)oIvMaster), new __Usual((object)oIvMastr2), new __Usual((object)MasterSupFile), new __Usual((object)ElleliaFile), new __Usual((object)oIvRopnKsh), new __Usual((object)ExpenseFile), new __Usual((object)oIvLogHis), new __Usual((object)oDCPrintBar), new __Usual((object)oDCFxHelp)}) ;
+XSharp.RT.Functions.__InternalSend(new __Usual((object)oPrintWindow), "InitValues", new __Usual[] {new __Usual((object)oIvMaster), new __Usual((object)oIvMastr2), new __Usual((object)MasterSupFile), new __Usual((object)ElleliaFile), new __Usual((object)oIvRopnKsh), new __Usual((object)ExpenseFile), new __Usual((object)oIvLogHis), new __Usual((object)ComFile), new __Usual((object)oDCPrintBar), new __Usual((object)oDCFxHelp)}) ;
 XSharp.RT.Functions.__InternalSend(new __Usual((object)oPrintWindow), "InitCounters", new __Usual[] {new __Usual((object)oDCFxReceipts), new __Usual((object)oDCFxDisb)}) ;
 XSharp.RT.Functions.__InternalSend(new __Usual((object)oPrintWindow), "StartPrinting", new __Usual[] {(__Usual)true}) ;
 // The print window is destroyed right after printing since it is used once per run.
