@@ -1,0 +1,109 @@
+// Part 006: the state reports of Idaho (its dates kept in the user's record of the report
+// settings table MLT), California (Form 460) and New York, run from the shell's State command on
+// a committee's donors, receipts and payment.
+using VO;
+using XSharp;
+using Xunit;
+using static XSharp.RT.Functions;
+using Globals = ZipCodes.Functions;
+using Shell = Tests.Part008.ShellCommandTests;
+using Master = Tests.Part004.DataFolder;
+using Data = Tests.Part005.Data;
+
+namespace Tests.Part006
+{
+    public class StateReportTests
+    {
+        /// <summary>Two donors' receipts (4,300.00) and a vendor's payment (300.00) on the state's categories.</summary>
+        private static void Records(string cReceipt, string cPayment)
+        {
+            XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
+            Master.AddMaster(oMaster, 101, "1", "Ann", "Donor", "FADDR1", "1 Elm St", "FCITY", "Troy", "FSTATE", "NY", "FZIP", "12180");
+            Master.AddMaster(oMaster, 102, "1", "Bob", "Giver", "FADDR1", "2 Oak St", "FCITY", "Troy", "FSTATE", "NY", "FZIP", "12180");
+            Master.AddMaster(oMaster, 201, "2", "", "", "FCOMPANY", "Print Shop Inc", "FADDR1", "9 Ink Rd", "FCITY", "Troy", "FSTATE", "NY", "FZIP", "12180");
+            int nBranch = Globals.GLOnBRANCHNO;
+            Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 1, 15), "OAMT", 1800.0, "OTYPE", "CK", "OCAT", cReceipt, "OCCI", "C", "OTRANS", 1, "FBRANCH", nBranch);
+            Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 2, 10), "OAMT", 2500.0, "OTYPE", "CK", "OCAT", cReceipt, "OCCI", "C", "OTRANS", 2, "FBRANCH", nBranch);
+            Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2024, 2, 1), "OAMT", 300.0, "OTYPE", "CK", "OCAT", cPayment, "OCCI", "C", "ODESC", "Printing", "OTRANS", 3, "FBRANCH", nBranch);
+            oMaster.Close();
+            oRopn.Close();
+            oEopn.Close();
+        }
+
+        /// <summary>The report window State opens for a committee of the state, its period typed into its date fields.</summary>
+        private static T Open<T>(MainShellWindow oShell, string cState) where T : class
+        {
+            Globals.GLOcBRNSTATE = cState;
+            oShell.LoadStateDCRep();
+            T oWin = null;
+            foreach (__Usual u in (__Array)oShell.ChildWindows)
+            {
+                oWin = oWin ?? __Usual.ToObject(u) as T;
+            }
+            object oDates = oWin is CalF460Win ? __Usual.ToObject(IVarGet(oWin, "oTPTABCAL1")) : oWin;
+            IVarPut(__Usual.ToObject(IVarGet(oDates, "oDCDate1SLE")), "Buffer", new __Date(2024, 1, 1));
+            IVarPut(__Usual.ToObject(IVarGet(oDates, "oDCDate2SLE")), "Buffer", new __Date(2024, 12, 31));
+            return oWin;
+        }
+
+        /// <summary>Idaho's Display lists the contributions and keeps the period on the user's record (one past the user number) of MLT.</summary>
+        [Fact]
+        public void IdahoReportKeepsItsPeriodInTheUsersSettingsRecord()
+        {
+            string cReport = null, cKept = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                Open<IDRepWindow>(oShell, "ID").PrintDisplay();
+                cReport = Data.Printout(329);
+                var oMlt = new XUseFile("MLT", __Usual._NIL, true, false, 7);
+                oMlt.GoTo(Val(Globals.GLOcUSERNO) + 1);
+                cKept = (string)oMlt.FIELDGET("FDCVAR1");
+                oMlt.Close();
+            });
+            Assert.Matches(@"Total this Page\$\s*\|\s*4,300\.00", cReport);
+            Assert.Equal("2024010120241231", cKept.Substring(20, 16));
+        }
+
+        /// <summary>
+        /// California's Form 460: a date field entered shows its help in the window's help text, and
+        /// Display totals the monetary contributions and the payments.
+        /// </summary>
+        [Fact]
+        public void CaliforniaForm460TotalsTheContributionsAndPayments()
+        {
+            string cReport = null, cHelp = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "E");
+                CalF460Win oWin = Open<CalF460Win>(oShell, "CA");
+                var oDate = (XSingleLineEdit)__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oWin, "oTPTABCAL1")), "oDCDate1SLE"));
+                oDate.FocusChange(new FocusChangeEvent(oDate, true));
+                cHelp = (string)IVarGet(__Usual.ToObject(IVarGet(oWin, "oDCFxHelp")), "Buffer");
+                oWin.PrintDisplay();
+                cReport = Data.Printout(334);
+            });
+            Assert.StartsWith("Enter the BEGINNING DATE", cHelp);
+            Assert.Matches(@"1\.  Monetary Contributions\s+4,300\.00", cReport);
+            Assert.Matches(@"6\.  Payments Made\s+300\.00", cReport);
+        }
+
+        /// <summary>New York's Display, with the election date and state ID given, summarizes the contributions and expenses.</summary>
+        [Fact]
+        public void NewYorkReportSummarizesTheContributionsAndExpenses()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                NYRepWindow oWin = Open<NYRepWindow>(oShell, "NY");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCElDateSLE")), "Buffer", new __Date(2024, 11, 5));
+                Data.Set(oWin, "CmteIDSLE", "A12345");
+                oWin.PrintDisplay();
+                cReport = Data.Printout(335);
+            });
+            Assert.Matches(@"2e\) TOTAL Contributions.*\s4,300\.00", cReport);
+            Assert.Matches(@"6g\) TOTAL Expenses.*\s300\.00", cReport);
+        }
+    }
+}
