@@ -21,7 +21,8 @@ namespace VO
     {
         /// <summary>The buttons of its RadioButtonGroup: a click presses it and releases them, whatever other buttons share the window.</summary>
         internal ArrayList Group;
-        protected override void OnClick(EventArgs e) { if (Group != null) foreach (RadioButton rb in Group) rb.Pressed = rb.WinFormsControl == this; base.OnClick(e); }
+        /// <summary>Mono's base turns a button without AutoCheck over before its Click event, so the group's buttons are released first and the click presses this one.</summary>
+        protected override void OnClick(EventArgs e) { if (Group != null) foreach (RadioButton rb in Group) rb.Pressed = false; base.OnClick(e); }
         protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
     }
     public class GuiHostLabel : WF.Label { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
@@ -338,7 +339,14 @@ namespace VO
     {
         public GroupBox() { }
         [ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension", "cText", "kStyle" })]
-        public GroupBox(params __Usual[] args) : base(args) { WinFormsControl.SendToBack(); }
+        public GroupBox(params __Usual[] args) : base(args)
+        {
+            // As in Windows, the box lies behind the controls it frames, made before or after it:
+            // a control added later to its owner goes in front of it.
+            WF.Control g = WinFormsControl, p = g.Parent;
+            g.SendToBack();
+            if (p != null) p.ControlAdded += (s, e) => { if (g.Parent == p && p.Controls.GetChildIndex(e.Control) > p.Controls.GetChildIndex(g)) p.Controls.SetChildIndex(e.Control, p.Controls.GetChildIndex(g)); };
+        }
         protected override WF.Control CreateWinFormsControl() => new GuiHostGroupBox();
     }
 
