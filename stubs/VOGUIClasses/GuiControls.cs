@@ -15,7 +15,17 @@ namespace VO
     // ---- the WinForms controls behind the VO ones ----
     public class GuiHostTextBox : WF.TextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostRichTextBox : WF.RichTextBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
-    public class GuiHostButton : WF.Button { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
+    public class GuiHostButton : WF.Button
+    {
+        protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
+
+        /// <summary>Mono draws no caption whose line is as high as the button less its borders (10 points on a 24-high button); Windows does, so it is drawn here.</summary>
+        protected override void OnPaint(WF.PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Font.Height >= Height - 8) WF.TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : System.Drawing.SystemColors.GrayText, WF.TextFormatFlags.HorizontalCenter | WF.TextFormatFlags.VerticalCenter | WF.TextFormatFlags.SingleLine);
+        }
+    }
     public class GuiHostCheckBox : WF.CheckBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostRadioButton : WF.RadioButton
     {

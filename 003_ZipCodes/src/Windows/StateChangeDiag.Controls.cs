@@ -65,7 +65,7 @@ public partial class StateChangeDiag
 		oDCProgressBar = new XProgressBar(this, 127, new Point(12, 662), new Dimension(260, 16));
 		oDCProgressBar.HyperLabel = new HyperLabel(new __Symbol("ProgressBar"), "Progress");
 		// The committee type each button stands for (F20FED, GLOcCMTETYPE), as in the committee setup's TabEntity.
-		oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
+		__Array aTypes = new __Array(new __Usual[] {
 			new __Array(new __Usual[] { oCCRBType1, "N" }),
 			new __Array(new __Usual[] { oCCRBType2, "F" }),
 			new __Array(new __Usual[] { oCCRBType3, "O" }),
@@ -84,7 +84,10 @@ public partial class StateChangeDiag
 			new __Array(new __Usual[] { oCCRBType16, "B" }),
 			new __Array(new __Usual[] { oCCRBType17, "Z" }),
 			new __Array(new __Usual[] { oCCRBType18, "I" })
-		}));
+		});
+		oDCCmteTypeRBG.FillUsing(aTypes);
+		// Each button shows the committee type it stands for (XSayCommType).
+		foreach (__Array aType in aTypes) ((Control)__Usual.ToObject(aType[0])).Caption = ZipCodes.Functions.XSayCommType((string)aType[1]);
 		Size = new Dimension(440, 724);
 		__PlainLayout();
 		if (GetType() == typeof(StateChangeDiag)) PostInit(args);

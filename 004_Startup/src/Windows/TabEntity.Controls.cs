@@ -65,7 +65,7 @@ public partial class TabEntity
 		oDCTaddrFx = new XFixedText10(this, 127, new Point(302, 172), new Dimension(200, 20), "Taddr");
 		oDCTaddrFx.HyperLabel = new HyperLabel(new __Symbol("TaddrFx"), "Taddr");
 		// The committee type each radio button stands for, as TabEntity.ButtonClick names them.
-		oDCCmteTypeRBG.FillUsing(new __Array(new __Usual[] {
+		__Array aTypes = new __Array(new __Usual[] {
 			new __Array(new __Usual[] { oCCRBType1, "N" }),
 			new __Array(new __Usual[] { oCCRBType2, "F" }),
 			new __Array(new __Usual[] { oCCRBType3, "O" }),
@@ -83,7 +83,10 @@ public partial class TabEntity
 			new __Array(new __Usual[] { oCCRBType15, "L" }),
 			new __Array(new __Usual[] { oCCRBType16, "B" }),
 			new __Array(new __Usual[] { oCCRBType17, "Z" }),
-			new __Array(new __Usual[] { oCCRBType18, "I" }) }));
+			new __Array(new __Usual[] { oCCRBType18, "I" }) });
+		oDCCmteTypeRBG.FillUsing(aTypes);
+		// Each button shows the committee type it stands for (XSayCommType).
+		foreach (__Array aType in aTypes) ((Control)__Usual.ToObject(aType[0])).Caption = ZipCodes.Functions.XSayCommType((string)aType[1]);
 		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabEntity))
