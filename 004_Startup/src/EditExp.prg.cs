@@ -27,11 +27,11 @@ public partial class EditExp : EditHistory
             // The scan runs backwards from the last entry for the account under the CHECK order,
             // so the first entry whose branch matches holds the highest cheque number for that
             // branch; stopping at BoF keeps the loop from running past the top of the file.
-            while (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "CR"), cAccount) && !(bool) oIvEopnKsh.BoF)
+            while (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "OCR"), cAccount) && !(bool) oIvEopnKsh.BoF)
             {
-                if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "BRANCH"), (__Usual) ZipCodes.Functions.GLOnBRANCHNO))
+                if (__Usual.__InexactEquals(oIvEopnKsh.FIELDGET((__Usual) "FBRANCH"), (__Usual) ZipCodes.Functions.GLOnBRANCHNO))
                 {
-                    nNextCheck = (uint) (oIvEopnKsh.FIELDGET((__Usual) "CHECK") + (__Usual) 1);
+                    nNextCheck = (uint) (oIvEopnKsh.FIELDGET((__Usual) "OCHECK") + (__Usual) 1);
                     break;
                 }
                 oIvEopnKsh.Skip((__Usual) (-1));

@@ -142,7 +142,7 @@ namespace Tests.Part004
             return (int)oOpn.FIELDGET("OANO") + " " + ((string)oOpn.FIELDGET("OCODE")).Trim() + " " + (double)oOpn.FIELDGET("OAMT");
         }
 
-        private static XUseFile Table(string cTable)
+        internal static XUseFile Table(string cTable)
         {
             var o = new XUseFile(cTable, cTable, true, true, 7);
             o.SetOrder("FILE");

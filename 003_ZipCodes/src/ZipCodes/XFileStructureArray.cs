@@ -380,6 +380,9 @@ namespace ZipCodes
                         // The issue stamp of a check: DToS of the day and the time (ChkRegBuildWin
                         // writes the check's date and "00:01").
                         new __Array(new __Usual[] { "ISSUEDT", "C", 16, 0 }),
+                        // The reconcile flag and the day the check cleared (EditExp.FillChecks).
+                        new __Array(new __Usual[] { "RECON", "C", 1, 0 }),
+                        new __Array(new __Usual[] { "CLRDATE", "D", 8, 0 }),
                         new __Array(new __Usual[] { "FBRANCH", "N", 3, 0 }),
                         new __Array(new __Usual[] { "FQ", "C", 11, 0 }),
                         new __Array(new __Usual[] { "FDT", "C", 16, 0 })
