@@ -246,6 +246,8 @@ namespace Tests.Part008
             {
                 if (!WF.Application.MessageLoop || Interlocked.Exchange(ref nLoop, 1) == 1) return;
                 try { fInLoop?.Invoke(); } catch (Exception e) { oError = e; }
+                // after an error a window may refuse to close (one left half loaded): the loop is ended
+                if (oError != null) { WF.Application.ExitThread(); return; }
                 Zip.GLOoSHELLWIN?.EndWindow();
             };
             using (new Timer(o => InLoop(fEnd), null, 2000, 2000))
