@@ -1,11 +1,14 @@
 // Print classes of four state report windows that no file of the program holds (MDRepWindow,
 // NDRepWindow, NERepWindow, TNRepWindow create them). Each is written from its window's calls only:
 // the constructor, the InitValues/InitCounters/InitVal2/InitVars that the window sends, and the
-// report's state code. The state-specific report body (PrinterExpose) is not in the given sources,
-// so these print classes run the StateRepPrint/XPrintBase defaults.
+// report's state code. North Dakota's and Nebraska's report bodies (PrinterExpose) are written from
+// what their windows hand on and show, with the steps they share (StateRepPrint below); the others
+// run the StateRepPrint/XPrintBase defaults.
 using XSharp;
 using XSharp.Internal;
 using ZipCodes;
+using Rt = XSharp.RT.Functions;
+using CoreFn = XSharp.Core.Functions;
 
 /// <summary>Maryland/Delaware report, opened by MDRepWindow.</summary>
 public class MDRepPrint : StateRepPrint
@@ -53,6 +56,7 @@ public class NDRepPrint : StateRepPrint
     /// <summary>The omitted codes, five characters each, packed by the window.</summary>
     protected string cOmitCodes;
     protected XFixedText oFxUnCCount, oFxUnCTotal, oFxItem1Count, oFxItem1Total, oFxItem2Count, oFxItem2Total, oFxUnDCount, oFxUnDTotal, oFxItemDCount, oFxItemDTotal;
+    protected __Float nUnCCount, nUnCTotal, nItem1Count, nItem1Total, nItem2Count, nItem2Total, nUnDCount, nUnDTotal, nItemDCount, nItemDTotal;
 
     [ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo" })]
     public NDRepPrint(params __Usual[] x) : base(x)
@@ -85,12 +89,189 @@ public class NDRepPrint : StateRepPrint
         oFxItemDTotal = (XFixedText)__Usual.ToObject(MDRepPrint.Arg(x, 9));
         return __Usual._NIL;
     }
+
+    /// <summary>
+    /// The contributions and expenditures of the period, less those booked to an omitted account,
+    /// parted as the window counts them; the itemized ones listed by name, then the counts.
+    /// </summary>
+    public override __Usual PrinterExpose(params __Usual[] x)
+    {
+        if (PeriodReport("NDSelect", "Itemized Contributions", "Itemized Expenditures"))
+        {
+            CountHead("Contributions");
+            CountLine("Unitemized", nUnCCount, nUnCTotal);
+            CountLine("Itemized, from individuals", nItem1Count, nItem1Total);
+            CountLine("Itemized, from others", nItem2Count, nItem2Total);
+            CountLine("Total Contributions", nUnCCount + nItem1Count + nItem2Count, nUnCTotal + nItem1Total + nItem2Total);
+            CountHead("Expenditures");
+            CountLine("Unitemized", nUnDCount, nUnDTotal);
+            CountLine("Itemized", nItemDCount, nItemDTotal);
+            CountLine("Total Expenditures", nUnDCount + nItemDCount, nUnDTotal + nItemDTotal);
+            PageFooter("End of Report");
+        }
+        return lSomethingPrinted;
+    }
+
+    /// <summary>
+    /// Counts an entry of the period (cLoop "C" contribution, "D" expenditure) unless its account
+    /// (a receipt's credit, a payment's debit) is one of the omitted codes. A source giving or paid
+    /// more than 200.00 in the entry's calendar year is itemized: contributions from individuals
+    /// (master key 1 or 5) and from others apart. An in-kind contribution counts as an expenditure too.
+    /// </summary>
+    [ClipperCallingConvention(new string[] { "cLoop", "oServer" })]
+    public virtual __Usual NDSelect(params __Usual[] x)
+    {
+        string cLoop = (string)MDRepPrint.Arg(x, 0);
+        XUseFile oServer = (XUseFile)__Usual.ToObject(MDRepPrint.Arg(x, 1));
+        __Float nAmt = (__Float)oServer.FIELDGET(FormSymbols._oamt);
+        bool lExpd = cLoop == "D" || __Usual.__InexactEquals(oServer.FIELDGET(FormSymbols._otype), "IK");
+        string cAcct = Rt.PadR(oServer.FIELDGET(cLoop == "C" ? FormSymbols._ocr : FormSymbols._odr), 5, " ");
+        for (int n = 1; n < cOmitCodes.Length; n += 5)
+        {
+            if (CoreFn.SubStr3(cOmitCodes, n, 5) == cAcct)
+            {
+                return false;
+            }
+        }
+        __Date dEntry = (__Date)oServer.FIELDGET(FormSymbols._odate);
+        if (ZipCodes.Functions.XDCAggr(Rt.CToD("01/01/" + Rt.Str2(Rt.Year(dEntry), 4)), dEntry, "", "Y", oServer) <= (__Float)200)
+        {
+            if (cLoop == "C")
+            {
+                AddCount(ref nUnCCount, ref nUnCTotal, oFxUnCCount, oFxUnCTotal, nAmt);
+            }
+            if (lExpd)
+            {
+                AddCount(ref nUnDCount, ref nUnDTotal, oFxUnDCount, oFxUnDTotal, nAmt);
+            }
+            return false;
+        }
+        Itemize(cLoop, new __Usual(oServer));
+        if (cLoop == "C" && CoreFn.Instr((string)oDclxxx.FIELDGET(FormSymbols._key), "15"))
+        {
+            AddCount(ref nItem1Count, ref nItem1Total, oFxItem1Count, oFxItem1Total, nAmt);
+        }
+        else if (cLoop == "C")
+        {
+            AddCount(ref nItem2Count, ref nItem2Total, oFxItem2Count, oFxItem2Total, nAmt);
+        }
+        if (lExpd)
+        {
+            AddCount(ref nItemDCount, ref nItemDTotal, oFxItemDCount, oFxItemDTotal, nAmt);
+        }
+        return true;
+    }
+}
+
+/// <summary>The steps the North Dakota and Nebraska reports share.</summary>
+public partial class StateRepPrint
+{
+    /// <summary>
+    /// Sends each entry of one file (cLoop "C" receipts, "D" payments) dated in the period that the
+    /// state reports count (the committee's, money with a CCI, or received in kind) to the state's
+    /// select method cSelect; false when the user aborted.
+    /// </summary>
+    protected bool PeriodPass(string cLoop, XUseFile oServer, string cSelect)
+    {
+        oFxHelp.CurrentText = cLoop == "C" ? "Searching Receipts File." : "Searching Disbursements File.";
+        oServer.SetOrder("DATE");
+        oServer.Seek(Rt.DToS(dDate1), true, false);
+        while ((__Date)oServer.FIELDGET(FormSymbols._odate) <= dDate2 && !(bool)oServer.EoF)
+        {
+            if ((bool)PrintAbortCheck())
+            {
+                return false;
+            }
+            if (__Usual.__InexactEquals(oServer.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)
+                && (!Rt.Empty(oServer.FIELDGET(FormSymbols._occi)) || cLoop == "C" && __Usual.__InexactEquals(oServer.FIELDGET(FormSymbols._otype), "IK")))
+            {
+                Rt.Send(new __Usual(this), cSelect, cLoop, new __Usual(oServer));
+            }
+            oServer.Skip(1);
+        }
+        return true;
+    }
+
+    /// <summary>Adds an entry's amount to a count and total and shows them in the window's fields.</summary>
+    protected static void AddCount(ref __Float nCount, ref __Float nTotal, XFixedText oFxCount, XFixedText oFxTotal, __Float nAmt)
+    {
+        nCount += 1;
+        nTotal += nAmt;
+        oFxCount.Buffer = Rt.Str2(nCount, 6);
+        oFxTotal.Buffer = Rt.Str3(nTotal, 10, 2);
+    }
+
+    /// <summary>
+    /// Runs the period's receipts and payments through the state's select method cSelect, then
+    /// prints the head (the report's title, the committee, the period) and the itemized receipts
+    /// and payments under cReceipts and cPayments; false when the user aborted.
+    /// </summary>
+    protected bool PeriodReport(string cSelect, string cReceipts, string cPayments)
+    {
+        ReCalc(96);
+        if (!PeriodPass("C", oRopnKsh, cSelect) || !PeriodPass("D", oEopnKsh, cSelect))
+        {
+            return false;
+        }
+        oFxHelp.CurrentText = "Generating Report";
+        PageHeader();
+        FcSay(nLineNo, nBegCol, "Report Covering the Period from " + Rt.DToC(dDate1) + " to " + Rt.DToC(dDate2), __Usual._NIL, 1, true, false, 34);
+        AddLine(2);
+        ItemizedList("C", cReceipts);
+        ItemizedList("D", cPayments);
+        return true;
+    }
+
+    /// <summary>The itemized rows of one side (cUtil "C" receipts, "D" payments) in the work file's order, with their total.</summary>
+    protected void ItemizedList(string cUtil, string cHead)
+    {
+        __Float nTotal = 0;
+        FcSay(nLineNo, nBegCol, cHead, __Usual._NIL, 1, true, false, 34);
+        AddLine(1);
+        oDclxxx.GoTop();
+        while (!(bool)oDclxxx.EoF)
+        {
+            if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._util), cUtil))
+            {
+                FcSay(nLineNo, nBegCol, Rt.DToC((__Date)oDclxxx.FIELDGET(FormSymbols._itemdate)), __Usual._NIL, 1, false, false, 22);
+                FcSay(nLineNo, nBegCol + 12, CoreFn.Left((string)oDclxxx.FIELDGET(FormSymbols._name), 30), __Usual._NIL, 1, false, false, 22);
+                FcSay(nLineNo, nBegCol + 44, CoreFn.RTrim((string)oDclxxx.FIELDGET(FormSymbols._city)) + " " + oDclxxx.FIELDGET(FormSymbols._state), __Usual._NIL, 1, false, false, 22);
+                FcSay(nLineNo, nBegCol + 66, CoreFn.Left((string)oDclxxx.FIELDGET(FormSymbols._purpose), 14), __Usual._NIL, 1, false, false, 22);
+                FnSay(nLineNo, nEndCol, oDclxxx.FIELDGET(FormSymbols._amount), "9,999,999.99", 2, false, false, 22);
+                nTotal += (__Float)oDclxxx.FIELDGET(FormSymbols._amount);
+                AddLine(1);
+            }
+            oDclxxx.Skip(1);
+        }
+        FcSay(nLineNo, nBegCol + 12, "Total", __Usual._NIL, 1, true, false, 34);
+        FnSay(nLineNo, nEndCol, nTotal, "99,999,999.99", 2, true, false, 34);
+        AddLine(2);
+    }
+
+    /// <summary>The head of a block of counts, with the columns the window shows (Number, Total).</summary>
+    protected void CountHead(string cHead)
+    {
+        FcSay(nLineNo, nBegCol, cHead, __Usual._NIL, 1, true, false, 34);
+        FcSay(nLineNo, 60, "Number", __Usual._NIL, 2, true, false, 34);
+        FcSay(nLineNo, nEndCol, "Total", __Usual._NIL, 2, true, false, 34);
+        AddLine(1);
+    }
+
+    /// <summary>A line of counts: its label, the number and the total.</summary>
+    protected void CountLine(string cLabel, __Float nCount, __Float nTotal)
+    {
+        FcSay(nLineNo, nBegCol + 4, cLabel, __Usual._NIL, 1, false, false, 34);
+        FnSay(nLineNo, 60, nCount, "999,999", 2, false, false, 34);
+        FnSay(nLineNo, nEndCol, nTotal, "99,999,999.99", 2, false, false, 34);
+        AddLine(1);
+    }
 }
 
 /// <summary>Nebraska report, opened by NERepWindow.</summary>
 public class NERepPrint : StateRepPrint
 {
     protected XFixedText oFxCashCCount, oFxCashCTotal, oFxLoanCount, oFxLoanCTotal, oFxIntCCount, oFxIntCTotal, oFxInkCCount, oFxInkCTotal, oFxCashDCount, oFxCashDTotal, oFxInkDCount, oFxInkDTotal;
+    protected __Float nCashCCount, nCashCTotal, nLoanCount, nLoanCTotal, nIntCCount, nIntCTotal, nInkCCount, nInkCTotal, nCashDCount, nCashDTotal, nInkDCount, nInkDTotal;
 
     [ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo" })]
     public NERepPrint(params __Usual[] x) : base(x)
@@ -121,6 +302,72 @@ public class NERepPrint : StateRepPrint
         oFxInkDCount = (XFixedText)__Usual.ToObject(MDRepPrint.Arg(x, 10));
         oFxInkDTotal = (XFixedText)__Usual.ToObject(MDRepPrint.Arg(x, 11));
         return __Usual._NIL;
+    }
+
+    /// <summary>
+    /// Every receipt and disbursement of the period itemized, listed by category and name, then
+    /// counted as the window counts them.
+    /// </summary>
+    public override __Usual PrinterExpose(params __Usual[] x)
+    {
+        if (PeriodReport("NESelect", "Receipts", "Disbursements"))
+        {
+            CountHead("Contributions");
+            CountLine("Cash", nCashCCount, nCashCTotal);
+            CountLine("Loans", nLoanCount, nLoanCTotal);
+            CountLine("Interest", nIntCCount, nIntCTotal);
+            CountLine("In-Kind", nInkCCount, nInkCTotal);
+            CountLine("Total Receipts", nCashCCount + nLoanCount + nIntCCount + nInkCCount, nCashCTotal + nLoanCTotal + nIntCTotal + nInkCTotal);
+            CountHead("Expenditures");
+            CountLine("Cash", nCashDCount, nCashDTotal);
+            CountLine("In-Kind", nInkDCount, nInkDTotal);
+            CountLine("Total Disbursements", nCashDCount + nInkDCount, nCashDTotal + nInkDTotal);
+            PageFooter("End of Report");
+        }
+        return lSomethingPrinted;
+    }
+
+    /// <summary>
+    /// Itemizes an entry of the period and counts it by its type: loans (LO), interest (IN), in
+    /// kind (IK) and cash. An in-kind contribution is an in-kind disbursement too, as Itemize
+    /// writes it a second time (category 15).
+    /// </summary>
+    [ClipperCallingConvention(new string[] { "cLoop", "oServer" })]
+    public virtual __Usual NESelect(params __Usual[] x)
+    {
+        string cLoop = (string)MDRepPrint.Arg(x, 0);
+        XUseFile oServer = (XUseFile)__Usual.ToObject(MDRepPrint.Arg(x, 1));
+        string cType = (string)oServer.FIELDGET(FormSymbols._otype);
+        __Float nAmt = (__Float)oServer.FIELDGET(FormSymbols._oamt);
+        Itemize(cLoop, new __Usual(oServer));
+        if (cType == "IK")
+        {
+            AddCount(ref nInkDCount, ref nInkDTotal, oFxInkDCount, oFxInkDTotal, nAmt);
+        }
+        if (cLoop == "D")
+        {
+            if (cType != "IK")
+            {
+                AddCount(ref nCashDCount, ref nCashDTotal, oFxCashDCount, oFxCashDTotal, nAmt);
+            }
+        }
+        else if (cType == "LO")
+        {
+            AddCount(ref nLoanCount, ref nLoanCTotal, oFxLoanCount, oFxLoanCTotal, nAmt);
+        }
+        else if (cType == "IN")
+        {
+            AddCount(ref nIntCCount, ref nIntCTotal, oFxIntCCount, oFxIntCTotal, nAmt);
+        }
+        else if (cType == "IK")
+        {
+            AddCount(ref nInkCCount, ref nInkCTotal, oFxInkCCount, oFxInkCTotal, nAmt);
+        }
+        else
+        {
+            AddCount(ref nCashCCount, ref nCashCTotal, oFxCashCCount, oFxCashCTotal, nAmt);
+        }
+        return true;
     }
 }
 
