@@ -1,14 +1,14 @@
 // Print classes of four state report windows that no file of the program holds (MDRepWindow,
 // NDRepWindow, NERepWindow, TNRepWindow create them). Each is written from its window's calls only:
 // the constructor, the InitValues/InitCounters/InitVal2/InitVars that the window sends, and the
-// report's state code. The state-specific report body (PrinterExpose) is not in the given sources,
-// so these print classes run the StateRepPrint/XPrintBase defaults.
+// report's state code. The report bodies (PrinterExpose) of MDRepPrint and TNRepPrint are in
+// MDRepPrint.Expose.cs and TNRepPrint.Expose.cs beside this file.
 using XSharp;
 using XSharp.Internal;
 using ZipCodes;
 
 /// <summary>Maryland/Delaware report, opened by MDRepWindow.</summary>
-public class MDRepPrint : StateRepPrint
+public partial class MDRepPrint : StateRepPrint
 {
     protected __Usual cEntity, cRptYear, dDueDate, cRptType, cPrior, cVenDesc1, nBalance1, cVenDesc2, nBalance2, lFinal, cSequence;
 
@@ -125,7 +125,7 @@ public class NERepPrint : StateRepPrint
 }
 
 /// <summary>Tennessee report, opened by TNRepWindow.</summary>
-public class TNRepPrint : StateRepPrint
+public partial class TNRepPrint : StateRepPrint
 {
     protected __Usual dRptDate, cSupport, dTreasDate, nBeginBal, cCategory;
 
