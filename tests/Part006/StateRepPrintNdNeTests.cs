@@ -29,7 +29,7 @@ namespace Tests.Part006
         public void NorthDakotaReportItemizesAndCountsTheContributionsAndExpenditures()
         {
             (string cReport, string cShown) = Display<NDRepWindow>("ND", 323, "FxItem1Total");
-            Assert.Matches(@"Itemized Contributions[\s\S]*Donor[\s\S]*Total\s+4,300\.00", cReport);
+            Assert.Matches(@"Itemized Contributions[\s\S]*Donor[\s\S]*Total Itemized Contributions\s+4,300\.00", cReport);
             Assert.Matches(@"Total Contributions\s+2\s+4,300\.00", cReport);
             Assert.Matches(@"Total Expenditures\s+1\s+300\.00", cReport);
             Assert.Equal("4300.00", cShown.Trim());
@@ -41,7 +41,7 @@ namespace Tests.Part006
         {
             (string cReport, string cShown) = Display<NERepWindow>("NE", 327, "FxCashDTotal");
             Assert.Matches(@"Total Receipts\s+2\s+4,300\.00", cReport);
-            Assert.Matches(@"Disbursements[\s\S]*Print Shop Inc[\s\S]*Total\s+300\.00", cReport);
+            Assert.Matches(@"Disbursements[\s\S]*Print Shop Inc[\s\S]*Total Disbursements\s+300\.00", cReport);
             Assert.Equal("300.00", cShown.Trim());
         }
     }

@@ -1,9 +1,9 @@
 // Print classes of four state report windows that no file of the program holds (MDRepWindow,
 // NDRepWindow, NERepWindow, TNRepWindow create them). Each is written from its window's calls only:
 // the constructor, the InitValues/InitCounters/InitVal2/InitVars that the window sends, and the
-// report's state code. North Dakota's and Nebraska's report bodies (PrinterExpose) are written from
-// what their windows hand on and show, with the steps they share (StateRepPrint below); the others
-// run the StateRepPrint/XPrintBase defaults.
+// report's state code. The report bodies (PrinterExpose) of MDRepPrint and TNRepPrint are in
+// MDRepPrint.Expose.cs and TNRepPrint.Expose.cs beside this file, North Dakota's and Nebraska's
+// below; the steps the four share are in StateRepPrint.Period.cs.
 using XSharp;
 using XSharp.Internal;
 using ZipCodes;
@@ -11,7 +11,7 @@ using Rt = XSharp.RT.Functions;
 using CoreFn = XSharp.Core.Functions;
 
 /// <summary>Maryland/Delaware report, opened by MDRepWindow.</summary>
-public class MDRepPrint : StateRepPrint
+public partial class MDRepPrint : StateRepPrint
 {
     protected __Usual cEntity, cRptYear, dDueDate, cRptType, cPrior, cVenDesc1, nBalance1, cVenDesc2, nBalance2, lFinal, cSequence;
 
@@ -163,110 +163,6 @@ public class NDRepPrint : StateRepPrint
     }
 }
 
-/// <summary>The steps the North Dakota and Nebraska reports share.</summary>
-public partial class StateRepPrint
-{
-    /// <summary>
-    /// Sends each entry of one file (cLoop "C" receipts, "D" payments) dated in the period that the
-    /// state reports count (the committee's, money with a CCI, or received in kind) to the state's
-    /// select method cSelect; false when the user aborted.
-    /// </summary>
-    protected bool PeriodPass(string cLoop, XUseFile oServer, string cSelect)
-    {
-        oFxHelp.CurrentText = cLoop == "C" ? "Searching Receipts File." : "Searching Disbursements File.";
-        oServer.SetOrder("DATE");
-        oServer.Seek(Rt.DToS(dDate1), true, false);
-        while ((__Date)oServer.FIELDGET(FormSymbols._odate) <= dDate2 && !(bool)oServer.EoF)
-        {
-            if ((bool)PrintAbortCheck())
-            {
-                return false;
-            }
-            if (__Usual.__InexactEquals(oServer.FIELDGET(FormSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)
-                && (!Rt.Empty(oServer.FIELDGET(FormSymbols._occi)) || cLoop == "C" && __Usual.__InexactEquals(oServer.FIELDGET(FormSymbols._otype), "IK")))
-            {
-                Rt.Send(new __Usual(this), cSelect, cLoop, new __Usual(oServer));
-            }
-            oServer.Skip(1);
-        }
-        return true;
-    }
-
-    /// <summary>Adds an entry's amount to a count and total and shows them in the window's fields.</summary>
-    protected static void AddCount(ref __Float nCount, ref __Float nTotal, XFixedText oFxCount, XFixedText oFxTotal, __Float nAmt)
-    {
-        nCount += 1;
-        nTotal += nAmt;
-        oFxCount.Buffer = Rt.Str2(nCount, 6);
-        oFxTotal.Buffer = Rt.Str3(nTotal, 10, 2);
-    }
-
-    /// <summary>
-    /// Runs the period's receipts and payments through the state's select method cSelect, then
-    /// prints the head (the report's title, the committee, the period) and the itemized receipts
-    /// and payments under cReceipts and cPayments; false when the user aborted.
-    /// </summary>
-    protected bool PeriodReport(string cSelect, string cReceipts, string cPayments)
-    {
-        ReCalc(96);
-        if (!PeriodPass("C", oRopnKsh, cSelect) || !PeriodPass("D", oEopnKsh, cSelect))
-        {
-            return false;
-        }
-        oFxHelp.CurrentText = "Generating Report";
-        PageHeader();
-        FcSay(nLineNo, nBegCol, "Report Covering the Period from " + Rt.DToC(dDate1) + " to " + Rt.DToC(dDate2), __Usual._NIL, 1, true, false, 34);
-        AddLine(2);
-        ItemizedList("C", cReceipts);
-        ItemizedList("D", cPayments);
-        return true;
-    }
-
-    /// <summary>The itemized rows of one side (cUtil "C" receipts, "D" payments) in the work file's order, with their total.</summary>
-    protected void ItemizedList(string cUtil, string cHead)
-    {
-        __Float nTotal = 0;
-        FcSay(nLineNo, nBegCol, cHead, __Usual._NIL, 1, true, false, 34);
-        AddLine(1);
-        oDclxxx.GoTop();
-        while (!(bool)oDclxxx.EoF)
-        {
-            if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._util), cUtil))
-            {
-                FcSay(nLineNo, nBegCol, Rt.DToC((__Date)oDclxxx.FIELDGET(FormSymbols._itemdate)), __Usual._NIL, 1, false, false, 22);
-                FcSay(nLineNo, nBegCol + 12, CoreFn.Left((string)oDclxxx.FIELDGET(FormSymbols._name), 30), __Usual._NIL, 1, false, false, 22);
-                FcSay(nLineNo, nBegCol + 44, CoreFn.RTrim((string)oDclxxx.FIELDGET(FormSymbols._city)) + " " + oDclxxx.FIELDGET(FormSymbols._state), __Usual._NIL, 1, false, false, 22);
-                FcSay(nLineNo, nBegCol + 66, CoreFn.Left((string)oDclxxx.FIELDGET(FormSymbols._purpose), 14), __Usual._NIL, 1, false, false, 22);
-                FnSay(nLineNo, nEndCol, oDclxxx.FIELDGET(FormSymbols._amount), "9,999,999.99", 2, false, false, 22);
-                nTotal += (__Float)oDclxxx.FIELDGET(FormSymbols._amount);
-                AddLine(1);
-            }
-            oDclxxx.Skip(1);
-        }
-        FcSay(nLineNo, nBegCol + 12, "Total", __Usual._NIL, 1, true, false, 34);
-        FnSay(nLineNo, nEndCol, nTotal, "99,999,999.99", 2, true, false, 34);
-        AddLine(2);
-    }
-
-    /// <summary>The head of a block of counts, with the columns the window shows (Number, Total).</summary>
-    protected void CountHead(string cHead)
-    {
-        FcSay(nLineNo, nBegCol, cHead, __Usual._NIL, 1, true, false, 34);
-        FcSay(nLineNo, 60, "Number", __Usual._NIL, 2, true, false, 34);
-        FcSay(nLineNo, nEndCol, "Total", __Usual._NIL, 2, true, false, 34);
-        AddLine(1);
-    }
-
-    /// <summary>A line of counts: its label, the number and the total.</summary>
-    protected void CountLine(string cLabel, __Float nCount, __Float nTotal)
-    {
-        FcSay(nLineNo, nBegCol + 4, cLabel, __Usual._NIL, 1, false, false, 34);
-        FnSay(nLineNo, 60, nCount, "999,999", 2, false, false, 34);
-        FnSay(nLineNo, nEndCol, nTotal, "99,999,999.99", 2, false, false, 34);
-        AddLine(1);
-    }
-}
-
 /// <summary>Nebraska report, opened by NERepWindow.</summary>
 public class NERepPrint : StateRepPrint
 {
@@ -372,7 +268,7 @@ public class NERepPrint : StateRepPrint
 }
 
 /// <summary>Tennessee report, opened by TNRepWindow.</summary>
-public class TNRepPrint : StateRepPrint
+public partial class TNRepPrint : StateRepPrint
 {
     protected __Usual dRptDate, cSupport, dTreasDate, nBeginBal, cCategory;
 
