@@ -15,7 +15,7 @@ namespace Tests.Part006
     public class StateReportTests
     {
         /// <summary>Two donors' receipts (4,300.00) and a vendor's payment (300.00) on the state's categories.</summary>
-        private static void Records(string cReceipt, string cPayment)
+        internal static void Records(string cReceipt, string cPayment)
         {
             XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
             Master.AddMaster(oMaster, 101, "1", "Ann", "Donor", "FADDR1", "1 Elm St", "FCITY", "Troy", "FSTATE", "NY", "FZIP", "12180");
@@ -31,7 +31,7 @@ namespace Tests.Part006
         }
 
         /// <summary>The report window State opens for a committee of the state, its period typed into its date fields.</summary>
-        private static T Open<T>(MainShellWindow oShell, string cState) where T : class
+        internal static T Open<T>(MainShellWindow oShell, string cState) where T : class
         {
             Globals.GLOcBRNSTATE = cState;
             oShell.LoadStateDCRep();
