@@ -5,7 +5,6 @@ using XSharp;
 internal static partial class FieldNames
 {
     internal static readonly __Symbol CmteNameSLE = new __Symbol("CMTENAMESLE");
-    internal static readonly __Symbol FilingDate = new __Symbol("FILINGDATE");
     internal static readonly __Symbol NewStateSLE = new __Symbol("NEWSTATESLE");
     internal static readonly __Symbol OrderCciCode = new __Symbol("OCCI");
     internal static readonly __Symbol OrderChild = new __Symbol("OCHILD");

@@ -292,10 +292,10 @@ public partial class StateChangeDiag : XDialogWindow
 	{
 		__Usual cCode = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
 		bool lDateComp = false;
-		// The key is "C" followed by the code; the result is true only when that committee exists
-		// and has a filing date.
+		// The key is "C" followed by the code; the result is true only when that code exists in COM
+		// and has a date (FDATE).
 		if ((bool)committeeFile.Seek((__Usual)"C" + cCode, false, false))
-			lDateComp = !Empty(committeeFile.FIELDGET(FieldNames.FilingDate));
+			lDateComp = !Empty(committeeFile.FIELDGET(FieldNames.fdate));
 		return lDateComp;
 	}
 

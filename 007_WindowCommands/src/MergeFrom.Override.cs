@@ -175,7 +175,7 @@ public partial class MergeFrom
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "Cand Master", "CAND" }));
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "Cmte Master", "CMTE" }));
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "DCF File", "DCF" }));
-        RT.AAdd(aFecTypes, new __Array(new __Usual[] { "FEC Form 1", "F1FORM" }));
+        RT.AAdd(aFecTypes, new __Array(new __Usual[] { "FEC Form 1", "F1FORMS" }));
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "FEC Form 3", "F3FORM" }));
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "FEC Headers", "FHEADERS" }));
         RT.AAdd(aFecTypes, new __Array(new __Usual[] { "Form 1 Filers", "F1FILERS" }));

@@ -68,15 +68,14 @@ public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
         return false;
     }
 
-    oIvMaster.SetOrder("SSN");
     lfastknowvotersimport = (bool)oDCFastCBX.Checked;
     vCurrentDate = ZipCodes.Functions.XDateToday();
     VODP.cDATETIME = DToS(ZipCodes.Functions.XDateToday()) + Time24();
     lCllC = (bool)oDCCapsCBX.Checked;
     OHSoSInit();
     // New voters get the next file number after the highest one stored. The FILE order is used so
-    // GoBottom lands on that highest number. An empty master starts at zero, so the first voter
-    // added gets 1.
+    // GoBottom lands on that highest number; then SSN, the order each row's seek by id runs on. An
+    // empty master starts at zero, so the first voter added gets 1.
     if (oIvMaster.RecCount > 0)
     {
         oIvMaster.SetOrder("FILE");
@@ -87,6 +86,7 @@ public virtual unsafe __Usual OHSoSImport(params __Usual[] x)
     {
         uifano = 0;
     }
+    oIvMaster.SetOrder("SSN");
 
     if (!lIsCSV)
     {

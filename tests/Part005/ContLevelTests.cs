@@ -16,6 +16,7 @@ namespace Tests.Part005
         {
             using (var d = new Data("ROPN"))
             {
+                d.OpenGlobals();   // the committee record the page header names
                 XUseFile oRopn = Data.Open("ROPN", "FILE");
                 __Date dIn = XSharp.RT.Functions.CToD("05/01/2024");
                 foreach (object[] r in new[] {

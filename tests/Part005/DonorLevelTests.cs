@@ -16,6 +16,7 @@ namespace Tests.Part005
         {
             using (var d = new Data("MASTER", "ROPN"))
             {
+                d.OpenGlobals();   // the committee record the page header names
                 XUseFile oMaster = Data.Open("MASTER", "FILE");
                 XUseFile oRopn = Data.Open("ROPN", "FILE");
                 Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLOOKUP", "ADAMS, ANN", "FSTATE", "PA", "FCONG", 1, "FSENATE", 10, "FHOUSE", 100);
@@ -51,6 +52,7 @@ namespace Tests.Part005
         {
             using (var d = new Data("MASTER", "ROPN"))
             {
+                d.OpenGlobals();   // the committee record the page header names
                 XUseFile oMaster = Data.Open("MASTER", "FILE");
                 XUseFile oRopn = Data.Open("ROPN", "FILE");
                 __Date dIn = XSharp.RT.Functions.CToD("03/15/2024");

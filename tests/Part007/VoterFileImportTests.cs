@@ -121,5 +121,25 @@ namespace Tests.Part007
                 Assert.Equal("3 16 18", string.Join(" ", new[] { "CongSLE", "SenateSLE", "HouseSLE" }.Select(c => MasterFileTests.Text(oTab, c))));
             });
         }
+
+        /// <summary>A first row whose county voter id is on file (at a new address) updates that voter instead of adding it again.</summary>
+        [Fact]
+        public void AFirstRowAlreadyOnFileIsUpdated()
+        {
+            string cFile = Path.Combine(_dir, "OHSOS.CSV");
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => 1;
+                foreach (string cStreet in new[] { "12 OAK ST", "40 ELM ST" })
+                {
+                    System.IO.File.WriteAllText(cFile, Row((2, "COUNTY"), (3, "SOS_VOTERID"), (4, "LAST_NAME")) +
+                        Row((2, "25"), (3, "OH0012345678"), (4, "SMITH"), (5, "JOHN"), (12, cStreet), (14, "COLUMBUS"), (15, "OH"), (16, "43215")));
+                    Assert.True(new ImportWin().Run("OHSS", XSharp.Internal.PathMap.ToProgram(cFile)));
+                }
+                var oMaster = new XUseFile("MASTER", "", true, false, 7);
+                Assert.Equal(1u, (uint)oMaster.RecCount);
+                oMaster.Close();
+            });
+        }
     }
 }

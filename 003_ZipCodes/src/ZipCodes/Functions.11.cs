@@ -418,8 +418,8 @@ namespace ZipCodes
         public static string XBranchName()
         {
             string cReturn = Space(0);
-            // Outside the Filpac program an empty string is always returned.
-            if (__StringEquals(GLOcPROGNAME, "Filpac"))
+            // Outside the Tordanix program (XAPP.Start's GLOcPROGNAME) an empty string is always returned.
+            if (__StringEquals(GLOcPROGNAME, "Tordanix"))
             {
                 GLOoIVBRANCH.GoTo(BranchRecordNumber);
                 cReturn = RTrim((string)GLOoIVBRANCH.FIELDGET(FieldNames._f20brn));

@@ -262,46 +262,24 @@ namespace ZipCodes
             oSLE.RefArray = XOfficeArray(__StringEquals(cType, "F") ? "FED" : cState);
         }
 
-        // Election designations of a receipt or expense: code and description.
-        private static readonly string[,] CciList = {
-            { "P", "Primary" }, { "G", "General" }, { "R", "Runoff" }, { "S", "Special" },
-            { "C", "Convention" }, { "E", "Recount" }, { "O", "Other" } };
-
         /// <summary>
-        /// The text of an election designation (CCI) such as "P2024": the election word and the
-        /// year; lShort gives the letter and year only; nLen, when not 0, cuts the text.
+        /// The text of a receipt's or expense's payment method (OCCI: C Check, $ Cash, W, +, -, V,
+        /// O, P): SayPaymentMethod's, lShort its short form, nLen when not 0 the width it fits.
         /// </summary>
         public static string XSayCCI(string cCCI, bool lShort, int nLen = 0)
         {
-            string cCode = Upper(AllTrim(cCCI ?? ""));
-            string cRet = cCode;
-            if (cCode.Length > 0 && !lShort)
-            {
-                for (int i = 0; i < CciList.GetLength(0); i++)
-                {
-                    if (cCode.Substring(0, 1) == CciList[i, 0])
-                    {
-                        cRet = CciList[i, 1] + (cCode.Length > 1 ? " " + cCode.Substring(1) : "");
-                        break;
-                    }
-                }
-            }
-            if (nLen > 0 && cRet.Length > nLen)
-            {
-                cRet = cRet.Substring(0, nLen);
-            }
-            return cRet;
+            return SayPaymentMethod(cCCI, lShort, (byte)nLen);
         }
 
-        /// <summary>The CCI code back from its text (XSayCCI): "General 2024" gives "G2024".</summary>
+        /// <summary>The payment code back from its text (XSayCCI): "Cash" gives "$".</summary>
         public static string XDesc2CCI(string cDesc)
         {
             string cText = AllTrim(cDesc ?? "");
-            for (int i = 0; i < CciList.GetLength(0); i++)
+            foreach (string cCode in new[] { "C", "$", "V", "+", "-", "P", "O", "W" })
             {
-                if (cText.StartsWith(CciList[i, 1], StringComparison.OrdinalIgnoreCase))
+                if (cText.Length > 0 && SayPaymentMethod(cCode, false, 0).StartsWith(cText, StringComparison.OrdinalIgnoreCase))
                 {
-                    return CciList[i, 0] + AllTrim(cText.Substring(CciList[i, 1].Length));
+                    return cCode;
                 }
             }
             return Upper(cText);
