@@ -45,6 +45,7 @@ public partial class EditCont : EditHistory
 		{
 			oDCCCISLE.Value = cDefCCI;
 			ShowHideCardCheck();
+			cRCCI = (string)oDCCCISLE.CurrentText;
 		}
 		if (XSharp.RT.Functions.Empty(oDCTypeSLE.Buffer))
 		{

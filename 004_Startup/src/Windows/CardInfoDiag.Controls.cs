@@ -8,6 +8,8 @@ public partial class CardInfoDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public CardInfoDiag(params __Usual[] args) : base(args)
 	{
+		// Shown beside the receipt window, which shows and hides it with the payment method.
+		lModal = false;
 		oDCCardTypeSLE = new XCardTypeSLE(this, Startup.WindowControlIds.CARDINFODIAG_CARDTYPESLE, new Point(12, 12), new Dimension(200, 22));
 		oDCCardTypeSLE.HyperLabel = new HyperLabel(new __Symbol("CardTypeSLE"), "Card Type");
 		oDCCardNumSLE = new XTextSLE(this, Startup.WindowControlIds.CARDINFODIAG_CARDNUMSLE, new Point(12, 40), new Dimension(200, 22));

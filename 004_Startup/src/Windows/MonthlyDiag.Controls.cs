@@ -8,6 +8,8 @@ public partial class MonthlyDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public MonthlyDiag(params __Usual[] args) : base(args)
 	{
+		// Shown beside the Account Code window, which reads and closes it (XCloseDiags).
+		lModal = false;
 		oDCDefaultSLE = new XNumberSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
 		oDCDefaultSLE.HyperLabel = new HyperLabel(new __Symbol("DefaultSLE"), "Default");
 		oCCPBApplyToAll = new XCheckBox(this, 101, new Point(12, 40), new Dimension(200, 20), "PB Apply To All");

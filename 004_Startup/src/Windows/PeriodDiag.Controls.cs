@@ -8,6 +8,8 @@ public partial class PeriodDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public PeriodDiag(params __Usual[] args) : base(args)
 	{
+		// Shown beside the Account Code window, which reads and closes it (XCloseDiags).
+		lModal = false;
 		oDCPeriod1AmtSLE = new XNumberSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
 		oDCPeriod1AmtSLE.HyperLabel = new HyperLabel(new __Symbol("Period1AmtSLE"), "Period 1 Amt");
 		oDCPeriod2AmtSLE = new XNumberSLE(this, 101, new Point(12, 40), new Dimension(200, 22));

@@ -8,6 +8,8 @@ public partial class QuarterlyDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public QuarterlyDiag(params __Usual[] args) : base(args)
 	{
+		// Shown beside the Account Code window, which reads and closes it (XCloseDiags).
+		lModal = false;
 		oDCQ1Fx = new VO.FixedText(this, 100, new Point(12, 12), new Dimension(200, 20), "Q 1");
 		oDCQ1Fx.HyperLabel = new HyperLabel(new __Symbol("Q1Fx"), "Q 1");
 		oDCQ1SLE = new XNumberSLE(this, 101, new Point(12, 38), new Dimension(200, 22));

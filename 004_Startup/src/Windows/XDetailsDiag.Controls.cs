@@ -8,6 +8,8 @@ public partial class XDetailsDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public XDetailsDiag(params __Usual[] args) : base(args)
 	{
+		// Shown beside the record window, which closes it when it closes.
+		lModal = false;
 		oDCSizerFx = new VO.FixedText(this, 100, new Point(12, 12), new Dimension(200, 20), "Sizer");
 		oDCSizerFx.HyperLabel = new HyperLabel(new __Symbol("SizerFx"), "Sizer");
 		oCCPBOK = new XPushButton(this, 101, new Point(312, 12), new Dimension(110, 26), "OK");
