@@ -10,7 +10,7 @@ using RT = XSharp.RT.Functions;
 public class XDateSLE : XSingleLineEdit
 {
     [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
-    public XDateSLE(params XSharp.__Usual[] args) : base(args) { }
+    public XDateSLE(params XSharp.__Usual[] args) : base(args) { Picture = "99/99/9999"; }
 
     private const int WM_KEYDOWN = 256;
     private const int WM_CHAR = 258;

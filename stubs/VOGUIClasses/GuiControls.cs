@@ -46,7 +46,8 @@ namespace VO
     // ---- edits ----
     /// <summary>
     /// An edit. Value gives the text as the type of its FieldSpec (N, D, L) or of the last value
-    /// put in; a Picture formats numbers put in, and "@!" keeps the text in upper case.
+    /// put in; a Picture formats numbers put in, "@!" keeps the text in upper case, and a template
+    /// ("99/99/9999") is typed over.
     /// </summary>
     public partial class Edit : TextControl
     {
@@ -65,7 +66,7 @@ namespace VO
             set { if (Box != null) Box.ReadOnly = value; }
         }
 
-        /// <summary>The picture; its function "!" ("@!") keeps the text typed or put in in upper case.</summary>
+        /// <summary>The picture; its function "!" ("@!") keeps the text typed or put in in upper case, and a template after it ("99/99/9999") is typed over.</summary>
         public virtual __Usual Picture
         {
             get => uPicture;
@@ -74,8 +75,23 @@ namespace VO
                 uPicture = value;
                 if (Box == null) return;
                 Box.TextChanged -= UpperCase;
+                Box.KeyPress -= OverType;
                 if (IsString(value) && ((string)value).StartsWith("@") && ((string)value).Split(' ')[0].Contains("!")) Box.TextChanged += UpperCase;
+                if (Template.Length > 0) Box.KeyPress += OverType;
             }
+        }
+
+        /// <summary>The picture's template: the picture less its function ("@! 999" gives "999").</summary>
+        private string Template => !IsString(uPicture) ? "" : ((string)uPicture).StartsWith("@") ? ((string)uPicture + " ").Substring(((string)uPicture + " ").IndexOf(' ') + 1) : (string)uPicture;
+
+        /// <summary>A key typed in a template takes the place of the character at the caret, and the caret steps over the template's literal characters ("/") after it.</summary>
+        private void OverType(object sender, WF.KeyPressEventArgs e)
+        {
+            if (char.IsControl(e.KeyChar)) return;
+            if (Box.SelectionLength == 0 && Box.SelectionStart < Box.TextLength) Box.SelectionLength = 1;
+            Box.SelectedText = e.KeyChar.ToString();
+            e.Handled = true;
+            while (Box.SelectionStart < Math.Min(Box.TextLength, Template.Length) && "9#ANXLY!*$".IndexOf(Template[Box.SelectionStart]) < 0) Box.Select(Box.SelectionStart + 1, 0);
         }
 
         private void UpperCase(object sender, EventArgs e)

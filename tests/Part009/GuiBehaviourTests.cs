@@ -78,6 +78,27 @@ namespace Tests.Part009
         }
 
         /// <summary>
+        /// California's Form 460: a date typed over the one its date field holds (Home, then
+        /// 03012024, as the keyboard sends them) takes its place, the caret stepping over the "/".
+        /// </summary>
+        [Fact]
+        public void ADateTypedOverTheOneItsFieldHoldsTakesItsPlace()
+        {
+            string cDate = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                object oTab = __Usual.ToObject(IVarGet(Tests.Part006.StateReportTests.Open<CalF460Win>(oShell, "CA"), "oTPTABCAL1"));
+                var oEdit = (VO.Control)__Usual.ToObject(IVarGet(oTab, "oDCDate1SLE"));
+                MethodInfo m = typeof(WF.Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                void Send(int nMsg, int nKey) => m.Invoke(oEdit.WinFormsControl, new object[] { WF.Message.Create(oEdit.WinFormsControl.Handle, nMsg, (IntPtr)nKey, IntPtr.Zero) });
+                Send(0x0100, 0x24);   // WM_KEYDOWN of Home
+                foreach (char c in "03012024") Send(0x0102, c);   // WM_CHAR
+                cDate = DToS((__Date)IVarGet(oEdit, "Buffer"));
+            });
+            Assert.Equal("20240301", cDate);
+        }
+
+        /// <summary>
         /// Change Codes and Descriptions: its read-only type fields are chosen with the arrow keys
         /// (Global Type: Down, Down to List; To Type: Down from Contact to List), and Start changes
         /// the list code.
