@@ -356,8 +356,11 @@ public class XDisplayReportControl : XMultiLineEdit
     public XDisplayReportControl(params __Usual[] args) : base(args)
     {
         this.ReadOnly = true;
-        // The printout is a page of character cells: its columns line up in a fixed-pitch font.
+        // The printout is a page of character cells: its columns line up in a fixed-pitch font,
+        // and each of its lines stays one line, scrolled across where it is wider than the view.
         this.WinFormsControl.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f);
+        ((System.Windows.Forms.TextBox)this.WinFormsControl).WordWrap = false;
+        ((System.Windows.Forms.TextBox)this.WinFormsControl).ScrollBars = System.Windows.Forms.ScrollBars.Both;
     }
 
     public virtual __Usual FormatArray

@@ -13,8 +13,9 @@ using RT = XSharp.RT.Functions;
 /// A report built line by line: a window creates it with (oWindow, cJobName, sOutDevice,
 /// nReportNo, nOrientation, lBrowser), checks IsValid, hands over its data (InitValues of the
 /// subclass) and calls StartPrinting, which runs PrinterExpose of the subclass.
-/// The output device is a text page: a column unit is one character cell (ColToPix pixels wide)
-/// and a line is one text row. Text is placed at a column left (nJust 1), right (2) or centred (3);
+/// The output device is a text page: a column unit is one character cell (ColToPix pixels wide),
+/// or more on a page whose texts need them not to run into each other (XPrintPage), and a line
+/// is one text row. Text is placed at a column left (nJust 1), right (2) or centred (3);
 /// lines and boxes fill the cells the text leaves blank. Display and print both write the pages
 /// to the report's printout file (XGetReportPtfFile of nReportNo), one text line per report line,
 /// nMaxLin lines a page, pages parted by a form feed line; the display window shows that file.
@@ -218,11 +219,11 @@ public class XPrintBase : XPrintClass
 
     #region Pages and lines
 
-    /// <summary>Ends the current page and starts a blank one at line 1; the page number is the caller's.</summary>
+    /// <summary>Ends the current page, if anything is on it, and starts a blank one at line 1; the page number is the caller's.</summary>
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual NewPage(params __Usual[] args)
     {
-        if (oPage != null)
+        if (oPage != null && oPage.Used)
         {
             aPages.Add(oPage);
             oPage = new XPrintPage();
@@ -233,9 +234,9 @@ public class XPrintBase : XPrintClass
     }
 
     /// <summary>
-    /// The standard page head: the previous page (if any) gets its "Continued" footer and is
-    /// ended; then the title (cParTxt, else cTitle) and the committee name on line 2 and a rule on
-    /// line 3. Printing goes on at line 4.
+    /// The standard page head: the previous page of the run (if any) gets its "Continued" footer,
+    /// and the page printed on so far is ended; then the title (cParTxt, else cTitle) and the
+    /// committee name on line 2 and a rule on line 3. Printing goes on at line 4.
     /// </summary>
     [ClipperCallingConvention(new string[] { "cParTxt" })]
     public virtual __Usual PageHeader(params __Usual[] args)
@@ -248,8 +249,8 @@ public class XPrintBase : XPrintClass
         if (nPageNo > 0)
         {
             PageFooter("Continued");
-            NewPage();
         }
+        NewPage();
         nPageNo++;
         nPageCnt = 0;
         FcSay(2, nBegCol, cParTxt, __Usual._NIL, 1, true, false, 3);
@@ -463,7 +464,7 @@ public class XPrintBase : XPrintClass
     public virtual __Usual DrawCheckBox(params __Usual[] args)
     {
         __Usual lChecked = Arg(args, 3);
-        CurrentPage().PutText(Cell(Arg(args, 0)), Cell(Arg(args, 1)), RT.IsLogic(lChecked) && (bool)lChecked ? "[X]" : "[ ]", true);
+        CurrentPage().PutText(Cell(Arg(args, 0)), Cell(Arg(args, 1)), 0, RT.IsLogic(lChecked) && (bool)lChecked ? "[X]" : "[ ]", true);
         lSomethingPrinted = true;
         return __Usual._NIL;
     }
@@ -472,18 +473,18 @@ public class XPrintBase : XPrintClass
     {
         int nJ = RT.IsNumeric(nJust) ? (int)nJust : 1;
         int nRow = Cell(nLine);
-        int nAt = Cell(nCol);
+        int nBack = 0;
         if (nJ == 2)
         {
             cText = Core.RTrim(cText);
-            nAt = nAt - cText.Length + 1;
+            nBack = cText.Length - 1;
         }
         else if (nJ == 3)
         {
             cText = Core.AllTrim(cText);
-            nAt = nAt - cText.Length / 2;
+            nBack = cText.Length / 2;
         }
-        CurrentPage().PutText(nRow, nAt, cText, false);
+        CurrentPage().PutText(nRow, Cell(nCol), nBack, cText, false);
         lSomethingPrinted = true;
     }
 
@@ -607,16 +608,36 @@ public class XPrintBase : XPrintClass
 
     /// <summary>
     /// One page of the text device: a text layer and a layer of rules and bars, in rows (lines)
-    /// and cells (columns) counted from 1. Text goes over rules; blanks of a text leave what is
-    /// under them.
+    /// and cells counted from 1. Text goes over rules; blanks of a text leave what is under them.
+    /// The code's columns are a pitch of cells apart: one, or more where the page's texts (in
+    /// fonts narrower than a column, as the code sets them) would else run into each other.
     /// </summary>
     private sealed class XPrintPage
     {
         private readonly List<StringBuilder> aText = new List<StringBuilder>();
         private readonly List<StringBuilder> aGraph = new List<StringBuilder>();
         private readonly List<Tuple<int, int, int>> aBetween = new List<Tuple<int, int, int>>();
+        private readonly List<Action> aDrawing = new List<Action>();
+        private double nPitch = 1;
+        private int nClashes;
 
         public bool Used { get; private set; }
+
+        /// <summary>The first cell of column nCol.</summary>
+        private int At(int nCol)
+        {
+            return (int)Math.Floor((nCol - 1) * nPitch) + 1;
+        }
+
+        private static bool Inked(StringBuilder sb, int nCell)
+        {
+            return nCell >= 1 && nCell <= sb.Length && sb[nCell - 1] != '\0' && sb[nCell - 1] != ' ';
+        }
+
+        private static bool Joins(StringBuilder sb, int nCell, char c)
+        {
+            return char.IsLetterOrDigit(c) && nCell >= 1 && nCell <= sb.Length && char.IsLetterOrDigit(sb[nCell - 1]);
+        }
 
         private static StringBuilder Row(List<StringBuilder> aRows, int nRow)
         {
@@ -644,39 +665,61 @@ public class XPrintBase : XPrintClass
             }
         }
 
-        public void PutText(int nRow, int nCell, string cText, bool lSpaces)
+        /// <summary>cText on row nRow from the first cell of column nCol, nBack cells back (right or centred text).</summary>
+        public void PutText(int nRow, int nCol, int nBack, string cText, bool lSpaces)
+        {
+            aDrawing.Add(() => DrawText(nRow, nCol, nBack, cText, lSpaces));
+            Used = true;
+        }
+
+        private void DrawText(int nRow, int nCol, int nBack, string cText, bool lSpaces)
         {
             StringBuilder sb = Row(aText, Math.Max(1, nRow));
             // Column 0 (a left offset of 0) is the page's left edge, the first cell, as row 0 is the first row.
-            nCell = Math.Max(1, nCell);
+            int nCell = Math.Max(1, At(nCol) - nBack);
+            string cInk = lSpaces ? cText : cText.Trim(' ');
+            int nInk = nCell + (lSpaces ? 0 : cText.Length - cText.TrimStart(' ').Length);
+            // A text clashes with another one under it, or right beside it where a word or figure would run into another.
+            if (cInk.Length > 0 && (Joins(sb, nInk - 1, cInk[0]) || Joins(sb, nInk + cInk.Length, cInk[cInk.Length - 1])))
+            {
+                nClashes++;
+            }
             for (int i = 0; i < cText.Length; i++)
             {
                 if (cText[i] != ' ' || lSpaces)
                 {
+                    nClashes += Inked(sb, nCell + i) && sb[nCell + i - 1] != cText[i] ? 1 : 0;
                     Put(sb, nCell + i, cText[i] < ' ' ? ' ' : cText[i], true);
                 }
             }
-            Used = true;
         }
 
         public void PutRule(int nRow, int nFrom, int nTo)
         {
+            aDrawing.Add(() => DrawRule(nRow, nFrom, nTo));
+            Used = true;
+        }
+
+        private void DrawRule(int nRow, int nFrom, int nTo)
+        {
             StringBuilder sb = Row(aGraph, Math.Max(1, nRow));
-            for (int i = Math.Min(nFrom, nTo); i <= Math.Max(nFrom, nTo); i++)
+            for (int i = At(Math.Min(nFrom, nTo)); i <= At(Math.Max(nFrom, nTo)); i++)
             {
                 Put(sb, i, '-', false);
             }
-            Used = true;
         }
 
         public void PutBar(int nCell, int nFrom, int nTo)
         {
-            for (int nRow = Math.Max(1, Math.Min(nFrom, nTo)); nRow <= Math.Max(nFrom, nTo); nRow++)
+            aDrawing.Add(() =>
             {
-                StringBuilder sb = Row(aGraph, nRow);
-                bool lEnd = nRow == nFrom || nRow == nTo;
-                Put(sb, nCell, lEnd ? '+' : '|', lEnd);
-            }
+                for (int nRow = Math.Max(1, Math.Min(nFrom, nTo)); nRow <= Math.Max(nFrom, nTo); nRow++)
+                {
+                    StringBuilder sb = Row(aGraph, nRow);
+                    bool lEnd = nRow == nFrom || nRow == nTo;
+                    Put(sb, At(nCell), lEnd ? '+' : '|', lEnd);
+                }
+            });
             Used = true;
         }
 
@@ -685,6 +728,17 @@ public class XPrintBase : XPrintClass
         {
             aBetween.Add(Tuple.Create(nRow, nFrom, nTo));
             Used = true;
+        }
+
+        private void Draw()
+        {
+            aText.Clear();
+            aGraph.Clear();
+            nClashes = 0;
+            foreach (Action a in aDrawing)
+            {
+                a();
+            }
         }
 
         private bool HasText(int nRow)
@@ -697,15 +751,29 @@ public class XPrintBase : XPrintClass
         {
             var sbOut = new StringBuilder();
             int nRows;
+            double nBest = 1;
+            int nFewest = int.MaxValue;
+            // The least pitch, in eighths of a cell up to two cells a column, with the fewest clashes.
+            for (nPitch = 1; nPitch <= 2 && nFewest > 0; nPitch += 0.125)
+            {
+                Draw();
+                if (nClashes < nFewest)
+                {
+                    nFewest = nClashes;
+                    nBest = nPitch;
+                }
+            }
+            nPitch = nBest;
+            Draw();
             foreach (Tuple<int, int, int> t in aBetween)
             {
                 if (!HasText(t.Item1) && t.Item1 >= 1)
                 {
-                    PutRule(t.Item1, t.Item2, t.Item3);
+                    DrawRule(t.Item1, t.Item2, t.Item3);
                 }
                 else if (!HasText(t.Item1 + 1))
                 {
-                    PutRule(t.Item1 + 1, t.Item2, t.Item3);
+                    DrawRule(t.Item1 + 1, t.Item2, t.Item3);
                 }
             }
             nRows = Math.Max(nLines, Math.Max(aText.Count, aGraph.Count));

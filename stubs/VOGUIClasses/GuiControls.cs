@@ -138,7 +138,7 @@ namespace VO
             }
         }
 
-        /// <summary>The selected text as start and finish; a finish of -1 runs to the end.</summary>
+        /// <summary>The selected text as start and finish; a finish of -1 runs to the end, a start of -1 removes the selection and leaves the caret where it is (as EM_SETSEL).</summary>
         public virtual __Usual Selection
         {
             get
@@ -149,7 +149,8 @@ namespace VO
             set
             {
                 if (Box == null || !(__Usual.ToObject(value) is Selection s)) return;
-                int start = Math.Min(Math.Max(0, s.Start), Box.TextLength);
+                if (s.Start < 0) s = new Selection(Box.SelectionStart + Box.SelectionLength, Box.SelectionStart + Box.SelectionLength);
+                int start = Math.Min(s.Start, Box.TextLength);
                 int finish = s.Finish < 0 ? Box.TextLength : Math.Min(s.Finish, Box.TextLength);
                 Box.Select(start, Math.Max(0, finish - start));
             }

@@ -84,7 +84,7 @@ namespace Tests.Part005
                 // Senate: 3 expenses, 1,750.00; 1 (1,000.00) to a Republican, 2 (750.00) to a Democrat.
                 Assert.Matches(@"\n\S.*\s3\s+1,750\.00\s+1\s+1,000\.00\s+2\s+750\.00\s+0\s+0\.00", cOut);
                 Assert.Matches(@"\n\S.*\s1\s+100\.00\s+0\s+0\.00\s+1\s+100\.00\s+0\s+0\.00", cOut);
-                Assert.Matches(@" 6 SMITH, JOHN +R +OH 00 +1 +1,000\.00", cOut);
+                Assert.Matches(@" 6 +SMITH, JOHN +R +OH 00 +1 +1,000\.00", cOut);
             }
         }
 

@@ -61,8 +61,28 @@ namespace Tests.Part006
                 cKept = (string)oMlt.FIELDGET("FDCVAR1");
                 oMlt.Close();
             });
-            Assert.Matches(@"Total this Page\$\s*\|\s*4,300\.00", cReport);
+            Assert.Matches(@"Total this Page:[ $|]*4,300\.00", cReport);
             Assert.Equal("2024010120241231", cKept.Substring(20, 16));
+        }
+
+        /// <summary>
+        /// Idaho's report printed starts on its first line, and each line holds its texts apart
+        /// though the code sets them in fonts narrower than its columns (the purpose codes' legend,
+        /// the count of Schedule A pages after its caption).
+        /// </summary>
+        [Fact]
+        public void IdahoReportPrintsNoTextOverOtherText()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                Open<IDRepWindow>(oShell, "ID").PBPrint();
+                cReport = Data.Printout(329);
+            });
+            Assert.StartsWith("\r\n   Output files", cReport);
+            Assert.Matches(@"A +All Travel Expenses \(Airfare, Fuel, Lodging & Mileage\) +N +Newspaper & Other Periodical Advertising\r", cReport);
+            Assert.Matches(@"Number of Schedule A pages attached: +1 ", cReport);
         }
 
         /// <summary>
@@ -104,6 +124,7 @@ namespace Tests.Part006
             });
             Assert.Matches(@"2e\) TOTAL Contributions.*\s4,300\.00", cReport);
             Assert.Matches(@"6g\) TOTAL Expenses.*\s300\.00", cReport);
+            Assert.DoesNotContain("Troy, NY", cReport.Remove(cReport.IndexOf('\f')));
         }
     }
 }
