@@ -319,6 +319,14 @@ namespace VO
     {
         public ControlHost(Control owner) { Tag = owner; SetStyle(WF.ControlStyles.Selectable, true); }
         protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
+
+        /// <summary>An arrow key is the control's when its answer to WM_GETDLGCODE (asked as Windows' dialog manager asks) wants the arrows or all keys; else it moves the focus.</summary>
+        protected override bool IsInputKey(WF.Keys keyData)
+        {
+            WF.Keys k = keyData & WF.Keys.KeyCode;
+            var m = WF.Message.Create(Handle, 0x0087, (IntPtr)(int)k, IntPtr.Zero);
+            return k >= WF.Keys.Left && k <= WF.Keys.Down && GuiDispatch.Route(Tag, ref m) && ((long)m.Result & 5) != 0 || base.IsInputKey(keyData);   // DLGC_WANTARROWS, DLGC_WANTALLKEYS
+        }
     }
 
     public class GuiHostPanel : WF.Panel

@@ -4,6 +4,7 @@
 // plain stand-in (success); what feeds the program's logic is done for real: window styles and
 // enabling, the list of top windows, window properties, the windows of the classes the program
 // registers (WinForms controls whose paint and size messages go to the class's window procedure),
+// scroll bars (the SCROLLBAR class: their values, and their moves sent to the parent window),
 // the messages the program sends to close a window or set a progress bar, the modal message loop
 // (GetMessage handles the pending WinForms messages), text extents, folders and files, processes,
 // time zone, global memory.
@@ -46,6 +47,18 @@ namespace VO
         public void* hbrBackground;
         public __Psz lpszMenuName;
         public __Psz lpszClassName;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _winSCROLLINFO
+    {
+        public uint cbSize;
+        public uint fMask;
+        public int nMin;
+        public int nMax;
+        public uint nPage;
+        public int nPos;
+        public int nTrackPos;
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -218,13 +231,21 @@ namespace VOWin32APILibrary
         /// <summary>
         /// A window of a class the program registered: a WinForms control on the parent window at that
         /// place and size, whose paint (WM_PAINT, its DCs drawing on the paint Graphics) and size
-        /// (WM_SIZE) messages go to the class's window procedure. Other classes make no window (null).
+        /// (WM_SIZE) messages go to the class's window procedure; or a scroll bar (the class SCROLLBAR).
+        /// Other classes make no window (null).
         /// </summary>
         public static void* CreateWindowEx(uint dwExStyle, __Psz lpClassName, __Psz lpWindowName, uint dwStyle, int x, int y, int nWidth, int nHeight, void* hWndParent, int hMenu, void* hInstance, int lpParam)
         {
-            if (!classes.TryGetValue(lpClassName.ToString() ?? "", out _winWNDCLASS wc) || wc.lpfnWndProc == null) return null;
-            var c = new WndProcHost((IntPtr)wc.lpfnWndProc) { Bounds = new SD.Rectangle(x, y, nWidth, nHeight), Visible = (dwStyle & WS_VISIBLE) != 0 };
-            if (BrushColor(wc.hbrBackground, out SD.Color back)) c.BackColor = back;
+            WF.Control c;
+            if (string.Equals(lpClassName.ToString(), "SCROLLBAR", StringComparison.OrdinalIgnoreCase)) c = new ScrollBarHost((dwStyle & 1u) != 0);   // SBS_VERT
+            else if (!classes.TryGetValue(lpClassName.ToString() ?? "", out _winWNDCLASS wc) || wc.lpfnWndProc == null) return null;
+            else
+            {
+                c = new WndProcHost((IntPtr)wc.lpfnWndProc);
+                if (BrushColor(wc.hbrBackground, out SD.Color back)) c.BackColor = back;
+            }
+            c.Bounds = new SD.Rectangle(x, y, nWidth, nHeight);
+            c.Visible = (dwStyle & WS_VISIBLE) != 0;
             Ctl(hWndParent)?.Controls.Add(c);
             return (void*)c.Handle;
         }
@@ -257,8 +278,60 @@ namespace VOWin32APILibrary
 
         private delegate int WndProc(void* hWnd, uint uMsg, uint wParam, int lParam);
 
+        /// <summary>
+        /// The window of a scroll bar (class SCROLLBAR), which the WinForms bar fills. As in Windows, each move of the
+        /// user's goes to the parent once as WM_HSCROLL / WM_VSCROLL (the part hit in wParam, the
+        /// window in lParam; the place dragged to is the bar's position while the parent is told),
+        /// and the bar stays where the parent then puts it (SetScrollInfo); the messages Mono's bar
+        /// sends itself stay here. Without WS_TABSTOP the bar takes no focus when clicked.
+        /// </summary>
+        private sealed class ScrollBarHost : WF.Control
+        {
+            public readonly WF.ScrollBar Bar;
+
+            public ScrollBarHost(bool lVertical)
+            {
+                Bar = lVertical ? (WF.ScrollBar)new VBar() : new HBar();
+                Bar.Dock = WF.DockStyle.Fill;
+                Bar.Scroll += (s, e) =>
+                {
+                    Bar.Value = e.NewValue;
+                    GuiSendMessage((void*)Parent.Handle, lVertical ? 0x0115u : 0x0114u, MAKEWPARAM((ushort)e.Type, (ushort)e.NewValue), (int)Handle);
+                    e.NewValue = Bar.Value;
+                };
+                Controls.Add(Bar);
+            }
+
+            private sealed class HBar : WF.HScrollBar { public HBar() { SetStyle(WF.ControlStyles.Selectable, false); } }
+            private sealed class VBar : WF.VScrollBar { public VBar() { SetStyle(WF.ControlStyles.Selectable, false); } }
+        }
+
+        /// <summary>A scroll bar's range (SIF_RANGE 1), page (SIF_PAGE 2) and position (SIF_POS 4), the position kept from nMin to nMax - nPage + 1 as in Windows.</summary>
+        public static int SetScrollInfo(void* hWnd, int nBar, _winSCROLLINFO* lpsi, bool bRedraw)
+        {
+            if (!(Ctl(hWnd) is ScrollBarHost h)) return 0;
+            WF.ScrollBar b = h.Bar;
+            if ((lpsi->fMask & 1u) != 0) { b.Minimum = lpsi->nMin; b.Maximum = Math.Max(lpsi->nMin, lpsi->nMax); }
+            if ((lpsi->fMask & 2u) != 0) b.LargeChange = Math.Max(1, (int)lpsi->nPage);
+            if ((lpsi->fMask & 4u) != 0) b.Value = Math.Max(b.Minimum, Math.Min(lpsi->nPos, b.Maximum - b.LargeChange + 1));
+            return b.Value;
+        }
+
+        /// <summary>A scroll bar's range, page and position (the place dragged to while it is dragged).</summary>
+        public static bool GetScrollInfo(void* hWnd, int nBar, _winSCROLLINFO* lpsi)
+        {
+            if (!(Ctl(hWnd) is ScrollBarHost h)) return false;
+            WF.ScrollBar b = h.Bar;
+            lpsi->nMin = b.Minimum;
+            lpsi->nMax = b.Maximum;
+            lpsi->nPage = (uint)b.LargeChange;
+            lpsi->nPos = lpsi->nTrackPos = b.Value;
+            return true;
+        }
+
         /// <summary>The messages the program sends that change what it reads back: WM_CLOSE closes the form,
-        /// PBM_SETRANGE32 / PBM_SETPOS set a progress bar, DM_SETDEFID makes the button of the id the default one.</summary>
+        /// PBM_SETRANGE32 / PBM_SETPOS set a progress bar, DM_SETDEFID makes the button of the id the default one;
+        /// WM_HSCROLL / WM_VSCROLL go to the window's procedure.</summary>
         public static int GuiSendMessage(void* hWnd, uint msg, uint wParam, int lParam)
         {
             WF.Control c = Ctl(hWnd);
@@ -283,6 +356,11 @@ namespace VOWin32APILibrary
                         t.Select(start, Math.Max(0, end - start));
                     }
                     return 0;
+                case 0x0114:   // WM_HSCROLL
+                case 0x0115:   // WM_VSCROLL
+                    object[] aMsg = { WF.Message.Create((IntPtr)hWnd, (int)msg, (IntPtr)(long)wParam, (IntPtr)lParam) };
+                    typeof(WF.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, aMsg);
+                    return (int)((WF.Message)aMsg[0]).Result;
                 case 0x0401:   // DM_SETDEFID
                     if (c.FindForm() is WF.Form df)
                         foreach (WF.Control b in All(df))

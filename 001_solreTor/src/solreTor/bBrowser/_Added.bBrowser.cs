@@ -3,7 +3,8 @@
 // columns are worked out from the server and the open columns. The browser draws itself when its
 // control paints (Expose): the captions, then the rows of its record buffer (CacheUpdate) cell by
 // cell through DrawCell on the Windows API of the GUI stand-in; Redraw invalidates the control.
-// Its messages (Dispatch) move the server: a click on a row, the keys and the mouse wheel.
+// Its messages (Dispatch) move the server: a click on a row, the keys and the mouse wheel; its
+// scroll bars (and the arrow keys left and right) scroll its rows and columns.
 using System;
 using System.Collections.Generic;
 using XSharp;
@@ -115,6 +116,11 @@ namespace solreTor.bBrowser
             oTitleView = new bViewStyle();    // the title's view, set up by the windows that give a title
 
             CommandOwner = __Usual.ToObject(Arg(args, 0));
+            // the scroll bars (SBS_HORZ, SBS_VERT), shown by the scroll values when they are needed
+            var aPsz = new List<IntPtr>();
+            hScrollbarHorizontal = Win32.CreateWindowEx(0u, new __Psz(CompilerServices.String2Psz("SCROLLBAR", aPsz)), default(__Psz), 0x40000000u, 0, 0, 0, 0, Handle(), 0, null, 0);
+            hScrollbarVertical = Win32.CreateWindowEx(0u, new __Psz(CompilerServices.String2Psz("SCROLLBAR", aPsz)), default(__Psz), 0x40000001u, 0, 0, 0, 0, Handle(), 0, null, 0);
+            CompilerServices.String2PszRelease(aPsz);
             SplitClientArea();
         }
 
@@ -371,11 +377,44 @@ namespace solreTor.bBrowser
             return true;
         }
 
+        /// <summary>The vertical scroll bar from the rows: their count, the rows the data area holds (page), the first row shown.</summary>
         [ClipperCallingConvention(new string[] { "lUpdate", "lRedraw" })]
-        public virtual __Usual UpdateVerticalScrollValues(params __Usual[] args) => true;
+        public virtual __Usual UpdateVerticalScrollValues(params __Usual[] args)
+            => ScrollValues(hScrollbarVertical, (int)GetRowCount(), (int)GetCountOfVisibleRows(), RT.IsNumeric(uFirstRow) ? (int)uFirstRow - 1 : 0);
 
+        /// <summary>
+        /// The horizontal scroll bar from the columns after the frozen ones, in pixels: their width,
+        /// the data area beside the frozen columns (page), the width of those before the first
+        /// column shown with its offset.
+        /// </summary>
         [ClipperCallingConvention(new string[] { "lUpdate", "lRedraw" })]
-        public virtual __Usual UpdateHorizontalScrollValues(params __Usual[] args) => true;
+        public virtual __Usual UpdateHorizontalScrollValues(params __Usual[] args)
+            => ScrollValues(hScrollbarHorizontal, (int)CalculateWidthOfColumnArea(iFreeze + 1, iColumnOpenCount), srcDynamicData.right - srcDynamicData.left,
+                (int)CalculateWidthOfColumnArea(iFreeze + 1, iFirstColumn - 1) - iFirstColumnOffset);
+
+        /// <summary>Sets a scroll bar (range 0 to iCount - 1, page, position); it is shown while iCount is more than a page.</summary>
+        private bool ScrollValues(void* hBar, int iCount, int iPage, int iPos)
+        {
+            VO._winSCROLLINFO si = default(VO._winSCROLLINFO);
+            si.cbSize = (uint)sizeof(VO._winSCROLLINFO);
+            si.fMask = 7u;      // SIF_RANGE, SIF_PAGE, SIF_POS
+            si.nMax = iCount - 1;
+            si.nPage = (uint)Math.Max(1, iPage);
+            si.nPos = iPos;
+            Win32.SetScrollInfo(hBar, 2, &si, true);    // SB_CTL
+            Win32.ShowWindow(hBar, iCount > iPage ? 5 : 0);
+            return true;
+        }
+
+        /// <summary>Where the thumb of the scroll bar is dragged to.</summary>
+        private static int TrackPos(void* hBar)
+        {
+            VO._winSCROLLINFO si = default(VO._winSCROLLINFO);
+            si.cbSize = (uint)sizeof(VO._winSCROLLINFO);
+            si.fMask = 16u;     // SIF_TRACKPOS
+            Win32.GetScrollInfo(hBar, 2, &si);
+            return si.nTrackPos;
+        }
 
         /// <summary>The heights of caption and footer follow their fonts (no change is made here).</summary>
         [ClipperCallingConvention(new string[] { "lRedraw" })]
@@ -554,37 +593,45 @@ namespace solreTor.bBrowser
             return 0;
         }
 
-        /// <summary>Is the open column shown: frozen, or between the first and last column shown?</summary>
+        /// <summary>Is the open column shown: frozen, or between the first and last column shown (whole, when lFractal is false)?</summary>
         [ClipperCallingConvention(new string[] { "iColumn", "lFractal" })]
         public virtual __Usual IsColumnVisible(params __Usual[] args)
         {
             int i = RT.IsNumeric(Arg(args, 0)) ? (int)Arg(args, 0) : 0;
             if (i < 1 || i > iColumnOpenCount) return false;
             if (OpenColumn(i) != null && !OpenColumn(i).Visible) return false;
+            if (RT.IsLogic(Arg(args, 1)) && !(bool)Arg(args, 1) && ColumnSpan(i, out int iLeft, out int iRight) && iRight > srcDataArea.right) return false;
             return i <= iFreeze || (i >= iFirstColumn && (iLastColumn <= 0 || i <= iLastColumn));
         }
 
+        /// <summary>Makes the column the current one; one after the frozen columns not shown whole is scrolled into view.</summary>
         [ClipperCallingConvention(new string[] { "iColumn", "lRedraw" })]
         public virtual __Usual SetCurrentColumn(params __Usual[] args)
         {
             if (RT.IsNumeric(Arg(args, 0))) iCurrentColumn = (int)Arg(args, 0);
+            if (iCurrentColumn > iFreeze && iCurrentColumn < iFirstColumn) SetFirstColumn(iCurrentColumn);
+            else if (iCurrentColumn > iFreeze && !(bool)IsColumnVisible(iCurrentColumn, false)) SetLastColumn(iCurrentColumn);
             if (!RT.IsLogic(Arg(args, 1)) || (bool)Arg(args, 1)) Redraw();
             return true;
         }
 
+        /// <summary>Shows the columns from iColumn on: the record buffer takes their values, the scroll bar their place.</summary>
         [ClipperCallingConvention(new string[] { "iColumn" })]
         public virtual __Usual SetFirstColumn(params __Usual[] args)
         {
-            if (RT.IsNumeric(Arg(args, 0))) iFirstColumn = Math.Max(1, (int)Arg(args, 0));
-            iFirstColumnOffset = 0;
-            return true;
+            int iFirst = Math.Max(1, (int)Arg(args, 0));
+            UpdateVisibleColumns(iFirst, 0, (int)GetLastVisibleColumn(iFirst, 0));
+            UpdateHorizontalScrollValues(true, true);
+            return Redraw();
         }
 
+        /// <summary>Shows the columns up to iColumn, that one whole.</summary>
         [ClipperCallingConvention(new string[] { "iColumn" })]
         public virtual __Usual SetLastColumn(params __Usual[] args)
         {
-            if (RT.IsNumeric(Arg(args, 0))) iLastColumn = (int)Arg(args, 0);
-            return true;
+            int iFirst = 0, iOffset = 0;
+            GetFirstVisibleColumn((int)Arg(args, 0), ref iFirst, ref iOffset);
+            return SetFirstColumn(iFirst);
         }
 
         /// <summary>The width of the open columns iFrom to iTo.</summary>
@@ -736,11 +783,11 @@ namespace solreTor.bBrowser
         // ---- drawing ----
 
         /// <summary>
-        /// Draws the browser when its control paints. The areas follow the control's size (the
-        /// record buffer is filled again when it changes); then come the captions of the columns
-        /// shown and the rows of the record buffer, cell by cell (DrawCell): the current record's
-        /// row is drawn selected, its current cell with the focus frame while the browser has the
-        /// focus.
+        /// Draws the browser when its control paints. The areas follow the control's size and the
+        /// scroll bars shown (when they change, the rows are read again with the current record in
+        /// view: Refresh); then come the captions of the columns shown and the rows of the record
+        /// buffer, cell by cell (DrawCell): the current record's row is drawn selected, its current
+        /// cell with the focus frame while the browser has the focus.
         /// </summary>
         [ClipperCallingConvention(new string[] { "oExposeEvent" })]
         public override __Usual Expose(params __Usual[] args)
@@ -749,10 +796,11 @@ namespace solreTor.bBrowser
             VO._winRECT rc;
             void* hDC = Win32.BeginPaint(Handle(), &ps);
             Win32.GetClientRect(Handle(), &rc);
-            if (rc.right != srcCaptionArea.right || rc.bottom != srcFooterArea.bottom)
+            if (rc.right != srcCaptionArea.right + (IsVerticalScrollbarVisible() ? Win32.GetSystemMetrics(2) : 0)
+                || rc.bottom != srcFooterArea.bottom + (IsHorizontalScrollbarVisible() ? Win32.GetSystemMetrics(3) : 0))
             {
                 SplitClientArea();
-                if (HasServer && Used) CacheUpdate();
+                if (HasServer && Used) Refresh();
             }
             DrawCaptions(hDC);
             rc = srcDataArea;
@@ -816,7 +864,8 @@ namespace solreTor.bBrowser
         /// record the server's current one (GoTo) and its column the current one, then calls the
         /// owner's CellClick; a double click (WM_LBUTTONDBLCLK) its CellDoubleClick. The keys Up,
         /// Down, PageUp, PageDown, Home and End and the mouse wheel move the server (Skip, GoTop,
-        /// GoBottom).
+        /// GoBottom); Left and Right move to the cell beside (SkipToCell). The scroll bars' messages
+        /// (WM_HSCROLL, WM_VSCROLL) scroll the columns and the rows.
         /// </summary>
         [ClipperCallingConvention(new string[] { "oEvent" })]
         public override __Usual Dispatch(params __Usual[] args)
@@ -848,14 +897,92 @@ namespace solreTor.bBrowser
                             case 0x22u: Skip(iPage); break;     // VK_NEXT
                             case 0x24u: GoTop(); break;         // VK_HOME
                             case 0x23u: GoBottom(); break;      // VK_END
+                            case 0x25u: SkipToCell(new __Symbol("PREVIOUS")); break;    // VK_LEFT
+                            case 0x27u: SkipToCell(new __Symbol("NEXT")); break;        // VK_RIGHT
                         }
                         break;
+                    case 0x0087u:   // WM_GETDLGCODE: the arrow keys are the grid's
+                        EventReturnValue = 1u;  // DLGC_WANTARROWS
+                        return 1;
+                    case 0x0114u:   // WM_HSCROLL
+                        ScrollColumns((int)(oEvent.wParam & 0xFFFF));
+                        return 1;
+                    case 0x0115u:   // WM_VSCROLL
+                        ScrollRows((int)(oEvent.wParam & 0xFFFF));
+                        return 1;
                     case 0x020Au:   // WM_MOUSEWHEEL: three rows a notch
                         Skip(-(short)(oEvent.wParam >> 16) / 120 * 3);
                         break;
                 }
             }
             return base.Dispatch(args);
+        }
+
+        /// <summary>
+        /// Scrolls the columns after the frozen ones by a scroll bar code: a column (SB_LINELEFT,
+        /// SB_LINERIGHT), the columns shown (SB_PAGELEFT, SB_PAGERIGHT), to the column at the
+        /// thumb's place (SB_THUMBPOSITION, SB_THUMBTRACK), to the first or last (SB_LEFT,
+        /// SB_RIGHT); at the end (SB_ENDSCROLL) the thumb goes back to the first column shown. The
+        /// columns go no further than the last one shown whole.
+        /// </summary>
+        private void ScrollColumns(int iCode)
+        {
+            int iFirst = iFirstColumn, iMax = 0, iOffset = 0;
+            GetFirstVisibleColumn(iColumnOpenCount, ref iMax, ref iOffset);
+            switch (iCode)
+            {
+                case 0: iFirst--; break;
+                case 1: iFirst++; break;
+                case 2: GetFirstVisibleColumn(iFirstColumn - 1, ref iFirst, ref iOffset); break;
+                case 3: iFirst = Math.Max(iFirst + 1, iLastColumn); break;
+                case 4:
+                case 5:
+                    int iPos = TrackPos(hScrollbarHorizontal);
+                    for (iFirst = iFreeze + 1; iFirst < iMax && (int)CalculateWidthOfColumnArea(iFreeze + 1, iFirst - 1) < iPos; iFirst++) { }
+                    break;
+                case 6: iFirst = 1; break;
+                case 7: iFirst = iMax; break;
+                default: UpdateHorizontalScrollValues(true, true); return;
+            }
+            iFirst = Math.Max(iFreeze + 1, Math.Min(iFirst, iMax));
+            if (iFirst != iFirstColumn) SetFirstColumn(iFirst);
+        }
+
+        /// <summary>
+        /// Scrolls the rows by a scroll bar code: a row (SB_LINEUP, SB_LINEDOWN), the rows shown
+        /// (SB_PAGEUP, SB_PAGEDOWN), to the row at the thumb's place (SB_THUMBPOSITION,
+        /// SB_THUMBTRACK), to the top or bottom (SB_TOP, SB_BOTTOM); the current record stays. The
+        /// rows go no further than the last one shown.
+        /// </summary>
+        private void ScrollRows(int iCode)
+        {
+            int iRow = (int)uFirstRow, iPage = (int)GetCountOfVisibleRows(), iMax = Math.Max(1, (int)GetRowCount() - iPage + 1);
+            switch (iCode)
+            {
+                case 0: iRow--; break;
+                case 1: iRow++; break;
+                case 2: iRow -= iPage; break;
+                case 3: iRow += iPage; break;
+                case 4:
+                case 5: iRow = TrackPos(hScrollbarVertical) + 1; break;
+                case 6: iRow = 1; break;
+                case 7: iRow = iMax; break;
+            }
+            iRow = Math.Max(1, Math.Min(iRow, iMax));
+            if (iRow != (int)uFirstRow)
+            {
+                BeginSequence();
+                __Array aSave = RecordSave();
+                RT.Send(oServer, "Goto", uFirstRecNo);
+                __Skip(iRow - (int)uFirstRow);
+                uFirstRecNo = RT.IVarGet(oServer, "RecNo");
+                uFirstRow = GetFirstVisibleRow();
+                CacheUpdate();
+                RecordRestore(aSave);
+                EndSequence();
+                Redraw();
+            }
+            UpdateVerticalScrollValues(true, true);
         }
 
         // ---- editing ----
