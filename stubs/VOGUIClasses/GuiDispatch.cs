@@ -3,8 +3,9 @@
 //   object's Dispatch(oEvent); the message counts as handled when Dispatch leaves an
 //   EventReturnValue or returns a number other than 0. A plain control's paint calls its Expose,
 //   during which the DCs of its handle draw on the paint event's Graphics.
-// - A push button click calls the owner window's method named after the button (its NameSym) when
-//   the window has one, else the window's ButtonClick(oControlEvent). A check box or radio button
+// - A push button click calls the method named after the button (its NameSym) of the owner window
+//   or, as a command, of the first window up its owner chain that has one (a tab page's button
+//   reaches its data window), else the window's ButtonClick(oControlEvent). A check box or radio button
 //   click calls ButtonClick. An edit's text change calls EditChange, its focus change the
 //   control's FocusChange and the window's EditFocusChange. List boxes and combo boxes call
 //   ListBoxSelect, list views ListViewColumnClick / ListViewMouseButtonDoubleClick /
@@ -125,14 +126,17 @@ namespace VO
             }
         }
 
-        /// <summary>The window method named after the button, else ButtonClick.</summary>
+        /// <summary>The method named after the button of its window or, as a command, of the first window up its owner chain that has one; else ButtonClick.</summary>
         public static void PushButtonClicked(PushButton b)
         {
             Window w = OwnerWindow(b);
             if (w == null) return;
             string name = b.__Name;
-            if (name.Length > 0 && IsMethod(w, name)) Send(w, name);
-            else w.ButtonClick(new ControlEvent(b));
+            for (Window o = w; o != null && name.Length > 0; o = __Usual.ToObject(o.Owner) as Window)
+            {
+                if (IsMethod(o, name)) { Send(o, name); return; }
+            }
+            w.ButtonClick(new ControlEvent(b));
         }
     }
 }

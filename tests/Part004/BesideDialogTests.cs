@@ -13,7 +13,8 @@ namespace Tests.Part004
         /// Monthly budget, Save New: the budget dialog opens beside the Account Code window, its
         /// months filled by Apply To Zero, while the account is typed; Save closes it and the
         /// account keeps its months in GLA. Charge on a receipt shows the card dialog beside the
-        /// receipt window, and Save hides it and keeps the card with the receipt.
+        /// receipt window, and Save hides it and keeps the card with the receipt. The Details button
+        /// of a new record's Mas 2 tab shows the record's details beside it.
         /// </summary>
         [Fact]
         public void TheBudgetAndCardDialogsStayBesideTheirWindowsUntilSaved()
@@ -56,6 +57,10 @@ namespace Tests.Part004
                 XUseFile oRopn = Table("ROPN");
                 Assert.Equal("4111111111111111", ((string)oRopn.FIELDGET("OCRD")).Trim());
                 oRopn.Close();
+
+                Click(oMain, "PBClientNew");
+                Click(XSharp.__Usual.ToObject(IVarGet(Opened<CamRecordMain>(), "TabMas2")), "PBDetails");
+                Assert.True((bool)Opened<XDetailsDiag>().IsVisible());
             });
         }
     }
