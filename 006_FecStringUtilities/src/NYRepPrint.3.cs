@@ -208,10 +208,8 @@ public partial class NYRepPrint : StateRepPrint
                             }
                             if (__Usual.__InexactNotEquals(elleliaServer.FIELDGET(FormSymbols._memox), "X"))
                             {
-                                // Only printed rows count toward the page total. nPageTot is never
-                                // cleared in this method, so it has to be reset somewhere outside
-                                // it, probably in PageHeader, or it will carry over from page to
-                                // page.
+                                // Only printed rows count toward the page total, which
+                                // PageHeader clears for each page.
                                 nPageTot += (__Float)elleliaServer.FIELDGET(FormSymbols._amount);
                             }
                             // Each printed entry moves down six lines, which matches the three
@@ -244,7 +242,7 @@ public partial class NYRepPrint : StateRepPrint
                 }
                 // The closing block is drawn only once, on the last page of the schedule, after
                 // the loop ends. Its boxes are placed from fBotLine and its text from fTotLine,
-                // both set outside this method.
+                // both set by PageHeader through the schedule's header.
                 if (item == "A")
                 {
                     DrawBox(fBotLine, 68, fBotLine + (__Float)7.5, 94);

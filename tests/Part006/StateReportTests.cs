@@ -108,7 +108,11 @@ namespace Tests.Part006
             Assert.Matches(@"6\.  Payments Made\s+300\.00", cReport);
         }
 
-        /// <summary>New York's Display, with the election date and state ID given, summarizes the contributions and expenses.</summary>
+        /// <summary>
+        /// New York's Display, with the election date and state ID given, summarizes the contributions
+        /// and expenses, and each schedule page holds its entries in its boxes with that page's total
+        /// (no totals block over a payment's purpose code).
+        /// </summary>
         [Fact]
         public void NewYorkReportSummarizesTheContributionsAndExpenses()
         {
@@ -125,6 +129,9 @@ namespace Tests.Part006
             Assert.Matches(@"2e\) TOTAL Contributions.*\s4,300\.00", cReport);
             Assert.Matches(@"6g\) TOTAL Expenses.*\s300\.00", cReport);
             Assert.DoesNotContain("Troy, NY", cReport.Remove(cReport.IndexOf('\f')));
+            Assert.Matches(@"TOTAL THIS PAGE[ |$]*4,300\.00", cReport);
+            Assert.Matches(@"TOTAL THIS PAGE[ |$]*300\.00", cReport);
+            Assert.Matches(@"\|PRINT +\|", cReport);
         }
     }
 }
