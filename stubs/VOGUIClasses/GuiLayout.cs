@@ -5,8 +5,9 @@
 // in a column aside. A control the window's own code has since put on or beside another (a
 // description beside its code, a field in another's place, one made later on another's place) goes
 // with that one. A tab control is made to hold its largest page, each page laid out the same way.
-// The window then opens at the size that holds its controls, where that fits in the main window,
-// and scrolls beyond that.
+// The window then opens at the size that holds its controls, where that fits in the main window;
+// one that does not is laid out again with its widest controls narrower, its rows closer, then in
+// the main window grown to the screen, and scrolls beyond that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,10 +31,13 @@ namespace VO
             lSizeSet = false;
         }
 
+        /// <summary>The main window: the MDI host.</summary>
+        private static WF.Form __MainForm => WF.Application.OpenForms.Cast<WF.Form>().FirstOrDefault(x => x.IsMdiContainer);
+
         /// <summary>The client area the window may take: the main window's MDI area for a window in it, else the main window's size (the screen's without one).</summary>
         private SD.Size __Room()
         {
-            WF.Form main = WF.Application.OpenForms.Cast<WF.Form>().FirstOrDefault(x => x.IsMdiContainer);
+            WF.Form main = __MainForm;
             WF.Control area = Form?.MdiParent?.Controls.OfType<WF.MdiClient>().FirstOrDefault();
             SD.Size room = area?.ClientSize ?? main?.Size ?? WF.Screen.PrimaryScreen.WorkingArea.Size;
             return Form == null ? room : room - (Form.Size - Form.ClientSize);
@@ -47,8 +51,27 @@ namespace VO
             // a page is laid out by the window holding it, or once that window shows
             if (lEmbedded && WinFormsControl.Parent?.FindForm()?.Visible != true) return;
             SD.Size room = lEmbedded ? WinFormsControl.Parent?.ClientSize ?? __Room() : __Room();
-            SD.Size need = __LayOut(room);
-            if (f == null || lEmbedded || lSizeSet) return;
+            var aBounds = f == null || lEmbedded || lSizeSet ? null : __WithPages().SelectMany(w => w.aControls).ToDictionary(c => c.WinFormsControl, c => c.WinFormsControl.Bounds);
+            SD.Size need = __LayOut(room, int.MaxValue, 6);
+            if (aBounds == null) return;
+            // a window that does not fit is laid out again: its widest controls narrower (not below 200), then its rows closer,
+            // then all that again in the main window grown to the screen
+            WF.Form main = __MainForm;
+            int widest = aBounds.Where(kv => !(kv.Key is WF.Button || kv.Key is WF.TabControl)).Select(kv => kv.Value.Width).DefaultIfEmpty().Max();
+            for (int most = widest, rowGap = 6; need.Width > room.Width || need.Height > room.Height;)
+            {
+                if (most > 200 && need.Height <= room.Height) most = Math.Max(most * 3 / 4, 200);
+                else if (rowGap > 2) rowGap = 2;
+                else if (main != null) { main.Bounds = WF.Screen.FromControl(main).WorkingArea; main = null; room = __Room(); most = widest; rowGap = 6; }
+                else break;
+                foreach (Window w in __WithPages())
+                {
+                    w.lLaidOut = false;
+                    foreach (Control c in w.aControls) { c.__CaptionLabel?.Dispose(); c.__CaptionLabel = null; }
+                }
+                foreach (var kv in aBounds) kv.Key.Bounds = kv.Value;
+                need = __LayOut(room, most, rowGap);
+            }
             f.AutoScroll = true;
             // room for a scroll bar along a side that does not fit
             if (need.Width > room.Width) need.Height += WF.SystemInformation.HorizontalScrollBarHeight;
@@ -56,8 +79,11 @@ namespace VO
             f.ClientSize = new SD.Size(Math.Min(need.Width, room.Width), Math.Min(need.Height, room.Height));
         }
 
-        /// <summary>Lays the controls out within the room given, once; returns the size they take.</summary>
-        internal SD.Size __LayOut(SD.Size room)
+        /// <summary>The window with the pages of its tab controls.</summary>
+        private IEnumerable<Window> __WithPages() => aControls.OfType<TabControl>().SelectMany(t => t.__Pages).SelectMany(p => p.__WithPages()).Prepend(this);
+
+        /// <summary>Lays the controls out within the room given, once, rows nRowGap apart, none but push buttons and tab controls wider than nMost (or than its own text); returns the size they take.</summary>
+        internal SD.Size __LayOut(SD.Size room, int nMost, int nRowGap)
         {
             const int margin = 12, gap = 6, colGap = 20;
             WF.Control box = ClientContainer;
@@ -78,6 +104,8 @@ namespace VO
                         ?? near.FirstOrDefault(a => SD.Rectangle.Inflate(a.WinFormsControl.Bounds, 8, 0).IntersectsWith(r));
                     if (on != null) anchorOf[m] = anchorOf.TryGetValue(on, out Control a2) ? a2 : on;
                 }
+                foreach (WF.Control k in made.Where(c => !(c is PushButton || c is TabControl)).Select(c => c.WinFormsControl).Where(k => k.Width > nMost))
+                    k.Width = Math.Max(nMost, k is WF.TextBoxBase || k is WF.ComboBox ? 0 : Math.Min(k.Width, WF.TextRenderer.MeasureText(k.Text, k.Font).Width + 20));
                 var rows = made.Where(c => !anchorOf.ContainsKey(c) && aPlainPlaces.ContainsKey(c)).ToList();
                 var buttons = rows.Where(c => c is PushButton && !anchorOf.ContainsValue(c)).ToList();
                 rows.RemoveAll(buttons.Contains);
@@ -91,7 +119,7 @@ namespace VO
                     SD.Size most = SD.Size.Empty;
                     foreach (Window p in tc.__Pages)
                     {
-                        SD.Size s = p.__LayOut(new SD.Size(room.Width - pad.Width, maxH - margin - pad.Height));
+                        SD.Size s = p.__LayOut(new SD.Size(room.Width - pad.Width, maxH - margin - pad.Height), nMost, nRowGap);
                         most = new SD.Size(Math.Max(most.Width, s.Width), Math.Max(most.Height, s.Height));
                     }
                     if (most != SD.Size.Empty) t.Size = most + pad;
@@ -105,7 +133,7 @@ namespace VO
                     {
                         int rh = Bounds(rows[i + n], anchorOf).Height;
                         if (n > 0 && margin + h + rh > maxH) break;
-                        h += rh + gap;
+                        h += rh + nRowGap;
                     }
                     var col = rows.GetRange(i, n);
                     i += n;
@@ -120,7 +148,7 @@ namespace VO
                             k.WinFormsControl.Location += new SD.Size(left - r.Left, y - r.Top);
                         if (cap != null) __AddCaption(c, cap, capW);
                         right = Math.Max(right, left + r.Width);
-                        y += r.Height + gap;
+                        y += r.Height + nRowGap;
                     }
                     x = right + colGap;
                 }
