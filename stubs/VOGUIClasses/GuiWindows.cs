@@ -186,10 +186,20 @@ namespace VO
 
         public virtual __Usual IsModal => lModal;
 
+        /// <summary>A modal dialog runs until EndDialog; a modeless one not placed by its code is shown beside its owner, on the side where the screen has more room, and on the screen.</summary>
         public override __Usual Show(params __Usual[] args)
         {
-            if (!lModal) return base.Show(args);
-            return ShowModal(args);
+            if (lModal) return ShowModal(args);
+            WF.Form f = Form;
+            bool lBeside = f.Location == SD.Point.Empty && !f.Visible;
+            __Usual r = base.Show(args);
+            if (lBeside && oParent is Window w && w.WinFormsControl is WF.Control o && o.Visible)
+            {
+                SD.Rectangle rOwner = o.RectangleToScreen(o.ClientRectangle), rArea = WF.Screen.FromControl(o).WorkingArea;
+                int x = rOwner.Right + f.Width <= rArea.Right || rArea.Right - rOwner.Right >= rOwner.Left - rArea.Left ? Math.Min(rOwner.Right, rArea.Right - f.Width) : Math.Max(rArea.Left, rOwner.Left - f.Width);
+                f.Location = new SD.Point(x, Math.Max(rArea.Top, Math.Min(rOwner.Top, rArea.Bottom - f.Height)));
+            }
+            return r;
         }
 
         /// <summary>Runs the dialog until EndDialog; returns its Result.</summary>
