@@ -594,10 +594,13 @@ public class XPrintBase : XPrintClass
 
     #endregion
 
-    /// <summary>The cell of a line or column position (fractions fall in the cell they start in).</summary>
+    /// <summary>
+    /// The cell of a line or column position, taken to a tenth (the code's thirds, as 0.33 + 0.66,
+    /// make a whole line); fractions fall in the cell they start in.
+    /// </summary>
     private static int Cell(__Usual nPos)
     {
-        return RT.IsNumeric(nPos) ? (int)Math.Floor((double)nPos + 0.000001) : 1;
+        return RT.IsNumeric(nPos) ? (int)Math.Floor(Math.Round((double)nPos, 1)) : 1;
     }
 
     private XPrintPage CurrentPage()

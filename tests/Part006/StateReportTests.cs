@@ -111,7 +111,8 @@ namespace Tests.Part006
         /// <summary>
         /// New York's Display, with the election date and state ID given, summarizes the contributions
         /// and expenses, and each schedule page holds its entries in its boxes with that page's total
-        /// (no totals block over a payment's purpose code).
+        /// (no totals block over a payment's purpose code); Schedule E's two-line headings keep their
+        /// lines apart.
         /// </summary>
         [Fact]
         public void NewYorkReportSummarizesTheContributionsAndExpenses()
@@ -120,6 +121,9 @@ namespace Tests.Part006
             Shell.WhileTheStartAsksForTheState(oShell =>
             {
                 Records("A", "F");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 3, 1), "OAMT", 150.0, "OTYPE", "CK", "OCAT", "E", "OCCI", "C", "OCOMMNT", "Interest", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oRopn.Close();
                 NYRepWindow oWin = Open<NYRepWindow>(oShell, "NY");
                 IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCElDateSLE")), "Buffer", new __Date(2024, 11, 5));
                 Data.Set(oWin, "CmteIDSLE", "A12345");
@@ -132,6 +136,7 @@ namespace Tests.Part006
             Assert.Matches(@"TOTAL THIS PAGE[ |$]*4,300\.00", cReport);
             Assert.Matches(@"TOTAL THIS PAGE[ |$]*300\.00", cReport);
             Assert.Matches(@"\|PRINT +\|", cReport);
+            Assert.Matches(@"DATE-+\+NAME.*RECEIPT.*\r\n \| +RECEIVED +\|.*AMOUNT ", cReport);
         }
     }
 }
