@@ -11,13 +11,10 @@ public class CalF460Print : CalPrintBase
     protected XFixedText oFxPayments;
     protected XFixedText oFxEndBal;
 
-    /// <summary>
-    /// These running totals are static, so every instance shares them and they are never reset
-    /// here. A second run in the same process adds on top of the first run's figures.
-    /// </summary>
-    internal static __Float EndingBalance = 0.0;
-    internal static __Float ReceiptsTotal = 0.0;
-    internal static __Float PaymentsTotal = 0.0;
+    /// <summary>The running totals of this run's side panel, from 0 at each run.</summary>
+    internal __Float EndingBalance = 0.0;
+    internal __Float ReceiptsTotal = 0.0;
+    internal __Float PaymentsTotal = 0.0;
 
     public CalF460Print(params __Usual[] x) : base(x)
     {
@@ -800,9 +797,7 @@ public class CalF460Print : CalPrintBase
             PaymentsTotal = (__Float)((__Usual)PaymentsTotal + nAmount);
             XSharp.RT.Functions.IVarPut(__Usual.ToObject(oFixedText), "Buffer", XSharp.RT.Functions.Str3(PaymentsTotal, 12, 2));
         }
-        // The ending balance uses the static totals, so it includes everything since the process
-        // started. For example, a beginning balance of 100, receipts of 50 and payments of 30 show
-        // 120.00.
+        // For example, a beginning balance of 100, receipts of 50 and payments of 30 show 120.00.
         EndingBalance = nBegBal + ReceiptsTotal - PaymentsTotal;
         oFxEndBal.Buffer = XSharp.RT.Functions.Str3(EndingBalance, 12, 2);
         return __Usual._NIL;
