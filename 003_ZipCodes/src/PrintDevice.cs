@@ -279,8 +279,9 @@ public partial class DisplayReportWindow : XDataWindow
         nHeight = (int) (XSharp.RT.Functions.IVarGet(__Usual.ToObject(((Window) ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "Height") * 0.84);
         nWidth = (int) XSharp.RT.Functions.Min((int) (XSharp.RT.Functions.IVarGet(__Usual.ToObject(((Window) ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "Width") * 0.84), 800);
         nX = (int) ZipCodes.Functions.GLOoSHELLWIN.GetCascadeWindowX();
-        // The y position is the canvas height minus the window height and the cascade offset, so
-        // the window's bottom edge ends up that offset above the bottom of the canvas.
+        // The y position (the bottom edge, counted up from the bottom of the canvas) is the canvas
+        // height minus the window height and the cascade offset, so the window's top edge ends up
+        // that offset below the top of the canvas.
         nY = (int) (XSharp.RT.Functions.IVarGet(__Usual.ToObject(((Window) ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "Height") - (nHeight + ZipCodes.Functions.GLOoSHELLWIN.GetCascadeWindowY()));
         this.Origin = new Point(nX, nY);
         this.Size = new Dimension(nWidth, nHeight);

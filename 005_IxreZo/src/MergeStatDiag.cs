@@ -56,8 +56,8 @@ public partial class MergeStatDiag : XDialogWindow
         oDCFxCSVConv.Buffer = "";
         oDCFxDBFConv.Buffer = "";
         oDCFxTXTConv.Buffer = "";
-        // The dialog is placed 20 pixels in from the right edge and 20 from the top of the shell
-        // canvas. For example, a 1000-wide canvas and a 300-wide dialog give 1000 - 300 - 20 =
+        // The dialog is placed 20 pixels in from the right edge and 20 up from the bottom of the
+        // shell canvas. For example, a 1000-wide canvas and a 300-wide dialog give 1000 - 300 - 20 =
         // 680.
         nLeft = (int)(XSharp.RT.Functions.IVarGet(__Usual.ToObject(((VO.Window)ZipCodes.Functions.GLOoSHELLWIN).CanvasArea), "width") - XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Size), "width") - 20);
         nTop = 20;

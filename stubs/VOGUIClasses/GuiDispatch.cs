@@ -39,7 +39,9 @@ namespace VO
         public static bool Route(object target, ref WF.Message m)
         {
             if (target == null) return false;
-            var e = new Event(new __Usual(m.HWnd), (uint)m.Msg, unchecked((uint)m.WParam.ToInt64()), unchecked((int)m.LParam.ToInt64()), new __Usual(target));
+            // F10 is a system key (WM_SYSKEYDOWN / WM_SYSKEYUP) in Windows; Mono sends it as WM_KEYDOWN / WM_KEYUP
+            uint nMsg = (uint)m.Msg + ((m.Msg == 0x0100 || m.Msg == 0x0101) && m.WParam.ToInt64() == 0x79 ? 4u : 0u);
+            var e = new Event(new __Usual(m.HWnd), nMsg, unchecked((uint)m.WParam.ToInt64()), unchecked((int)m.LParam.ToInt64()), new __Usual(target));
             __Usual r;
             __Usual ret;
             if (target is Control c)

@@ -191,7 +191,7 @@ namespace VO
         {
             if (lModal) return ShowModal(args);
             WF.Form f = Form;
-            bool lBeside = f.Location == SD.Point.Empty && !f.Visible;
+            bool lBeside = oOrigin == null && f.Location == SD.Point.Empty && !f.Visible;
             __Usual r = base.Show(args);
             if (lBeside && oParent is Window w && w.WinFormsControl is WF.Control o && o.Visible)
             {
@@ -216,6 +216,7 @@ namespace VO
             WF.Form f = Form;
             WF.Form owner = oParent is Window w ? w.__TopForm : null;
             __LayOutOnShow();
+            __PlaceOrigin();
             if (f.StartPosition == WF.FormStartPosition.Manual && f.Location == SD.Point.Empty) f.StartPosition = WF.FormStartPosition.CenterParent;
             if (owner != null && !owner.IsDisposed && owner.Visible) f.ShowDialog(owner); else f.ShowDialog();
             lClosing = false;

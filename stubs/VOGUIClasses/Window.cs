@@ -2,7 +2,8 @@
 // form's messages go to the window's Dispatch (see GuiHost), its events to the VO event methods
 // (Activate, QueryClose, Close, Resize, Expose ...). Controls made on a window register with it, so
 // that a control's event reaches the window method the program expects (see GuiDispatch).
-// Coordinates are the WinForms ones: Origin is the top-left corner in the owner's client area.
+// A window's Origin is VO's: its bottom-left corner, y counted upward from the bottom of its owner's
+// canvas (see Origin); sizes and the controls' places are the WinForms ones.
 using System;
 using System.Collections.Generic;
 using XSharp;
@@ -28,6 +29,8 @@ namespace VO
         protected __Usual oHyperLabel;
         protected __Usual oHelpDisplay;
         protected __Usual uCargo;
+        /// <summary>The Origin the window's code gave it while hidden: Show places it there, at its size then.</summary>
+        protected Point oOrigin;
         /// <summary>True while the window lives inside its owner (a sub-window or a tab page).</summary>
         protected bool lEmbedded;
         protected bool lPlaced;
@@ -132,11 +135,39 @@ namespace VO
             set { if (__Usual.ToObject(value) is Dimension d) { WinFormsControl.Size = new SD.Size(d.Width, d.Height); lSizeSet = true; } }
         }
 
-        /// <summary>The top-left corner as a Point, in the owner's client area (the screen for a top window).</summary>
+        /// <summary>The bottom-left corner as a Point, y counted upward from the bottom of the owner's canvas (the screen for a window without owner).</summary>
         public virtual __Usual Origin
         {
-            get { var p = WinFormsControl.Location; return new Point(p.X, p.Y); }
-            set { if (__Usual.ToObject(value) is Point p) WinFormsControl.Location = new SD.Point(p.X, p.Y); }
+            get
+            {
+                if (oOrigin != null) return new Point(oOrigin.X, oOrigin.Y);
+                SD.Rectangle r = __OwnerCanvas();
+                return new Point(WinFormsControl.Left - r.Left, r.Bottom - WinFormsControl.Bottom);
+            }
+            set
+            {
+                if (!(__Usual.ToObject(value) is Point p)) return;
+                oOrigin = new Point(p.X, p.Y);
+                if (WinFormsControl.Visible) __PlaceOrigin();
+            }
+        }
+
+        /// <summary>Puts the window at the Origin its code gave it.</summary>
+        protected void __PlaceOrigin()
+        {
+            if (oOrigin == null) return;
+            SD.Rectangle r = __OwnerCanvas();
+            WinFormsControl.Location = new SD.Point(r.Left + oOrigin.X, r.Bottom - oOrigin.Y - WinFormsControl.Height);
+            oOrigin = null;
+        }
+
+        /// <summary>The owner's canvas where the window's Location counts: the client area holding it (the main window's for a window in it), else its owner's on the screen (a shell's between its bars), else the screen.</summary>
+        private SD.Rectangle __OwnerCanvas()
+        {
+            WF.Control o = (oParent as Window)?.WinFormsControl;
+            if (WinFormsControl.Parent != null) return WinFormsControl.Parent.ClientRectangle;
+            if (o is WF.Form f && f.IsMdiContainer) foreach (WF.Control m in f.Controls) if (m is WF.MdiClient) o = m;
+            return o != null ? o.RectangleToScreen(o.ClientRectangle) : WF.Screen.PrimaryScreen.WorkingArea;
         }
 
         /// <summary>The client area as a BoundingBox from (0, 0).</summary>
@@ -281,6 +312,7 @@ namespace VO
             int k = args != null && args.Length >= 1 && IsNumeric(args[0]) ? (int)args[0] : 0;
             Place();
             __LayOutOnShow();
+            __PlaceOrigin();
             WF.Control c = WinFormsControl;
             if (k == 3) Center();
             WF.Control oShowing = __Showing;

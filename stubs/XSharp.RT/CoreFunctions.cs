@@ -85,8 +85,8 @@ namespace XSharp.Core
             int r = s.LastIndexOf(search, StringComparison.Ordinal);
             return r + 1 > offset ? (uint)(r + 1) : 0;
         }
-        /// <summary>The $ operator: is search contained in s.</summary>
-        public static bool Instr(string search, string s) => search != null && s != null && s.IndexOf(search, StringComparison.Ordinal) >= 0;
+        /// <summary>The $ operator: is search contained in s (an empty one is not, as At finds none).</summary>
+        public static bool Instr(string search, string s) => !string.IsNullOrEmpty(search) && s != null && s.IndexOf(search, StringComparison.Ordinal) >= 0;
         public static uint Occurs(string search, string s)
         {
             if (string.IsNullOrEmpty(search) || s == null) return 0;

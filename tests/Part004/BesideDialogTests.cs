@@ -12,9 +12,10 @@ namespace Tests.Part004
         /// <summary>
         /// Monthly budget, Save New: the budget dialog opens beside the Account Code window, its
         /// months filled by Apply To Zero, while the account is typed; Save closes it and the
-        /// account keeps its months in GLA. Charge on a receipt shows the card dialog beside the
-        /// receipt window, and Save hides it and keeps the card with the receipt. The Details button
-        /// of a new record's Mas 2 tab shows the record's details beside it.
+        /// account keeps its months in GLA. Charge on a receipt shows the card dialog where the
+        /// receipt window puts it, clear of its Save button, and Save hides it and keeps the card
+        /// with the receipt. The Details button of a new record's Mas 2 tab shows the record's
+        /// details beside it.
         /// </summary>
         [Fact]
         public void TheBudgetAndCardDialogsStayBesideTheirWindowsUntilSaved()
@@ -50,6 +51,8 @@ namespace Tests.Part004
                 oEdit.EditFocusChange(new VO.FocusChangeEvent(Ctl(oEdit, "CCISLE"), false));
                 var oCard = Opened<CardInfoDiag>();
                 Assert.True((bool)oCard.IsVisible());
+                var oSave = Ctl(oEdit, "PBSAVE").WinFormsControl;
+                Assert.False(oCard.WinFormsControl.Bounds.IntersectsWith(oSave.RectangleToScreen(oSave.ClientRectangle)));
                 Type(oCard, "CardNumSLE", "4111111111111111");
                 Click(oEdit, "PBLINEDONE");
                 Click(oEdit, "PBSAVE");

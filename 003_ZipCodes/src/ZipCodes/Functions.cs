@@ -318,7 +318,7 @@ public const string XLF = "\n";
 
 		/// <summary>
 		/// Arguments are owner, date text and origin point. The origin's Y is lowered by the dialog
-		/// height before use, so the calendar opens with its bottom edge at the given point.
+		/// height before use, so the calendar opens below the given point, its top edge there.
 		/// </summary>
 		public static XSharp.__Date GetCalendar( params XSharp.__Usual[] args) {
 			var nParameters = args != null ? args.Length : 0;
