@@ -25,7 +25,10 @@ namespace VOWin32APILibrary
         public const int COLOR_GRAYTEXT = 17;
 
         // ---- windows ----
-        private static WF.Control Win(void* h) => h == null ? null : WF.Control.FromHandle((IntPtr)h);
+        // A window made by CreateWindowEx keeps its handle for its life, as in Windows, though WinForms
+        // gives its control a new one when it makes the parent's window again.
+        private static readonly System.Collections.Generic.Dictionary<IntPtr, WF.Control> made = new System.Collections.Generic.Dictionary<IntPtr, WF.Control>();
+        private static WF.Control Win(void* h) => h == null ? null : made.TryGetValue((IntPtr)h, out WF.Control c) ? c : WF.Control.FromHandle((IntPtr)h);
 
         public static void* GetDesktopWindow() => null;
         public static void* GetFocus()

@@ -146,7 +146,7 @@ namespace VOWin32APILibrary
             COLOR_BTNSHADOW = 16, COLOR_3DSHADOW = 16, COLOR_BTNTEXT = 18, COLOR_INACTIVECAPTIONTEXT = 19, COLOR_BTNHILIGHT = 20,
             COLOR_3DHILIGHT = 20, COLOR_3DDKSHADOW = 21, COLOR_3DLIGHT = 22, COLOR_INFOTEXT = 23, COLOR_INFOBK = 24;
 
-        private static WF.Control Ctl(void* h) => h == null ? null : WF.Control.FromHandle((IntPtr)h);
+        private static WF.Control Ctl(void* h) => Win(h);
 
         // ---- windows ----
         /// <summary>GWL_STYLE is worked out from the WinForms control (visible, disabled); the rest is 0.</summary>
@@ -247,7 +247,10 @@ namespace VOWin32APILibrary
             c.Bounds = new SD.Rectangle(x, y, nWidth, nHeight);
             c.Visible = (dwStyle & WS_VISIBLE) != 0;
             Ctl(hWndParent)?.Controls.Add(c);
-            return (void*)c.Handle;
+            IntPtr hWnd = c.Handle;
+            made[hWnd] = c;
+            c.Disposed += (s, e) => made.Remove(hWnd);
+            return (void*)hWnd;
         }
 
         private sealed class WndProcHost : WF.Control

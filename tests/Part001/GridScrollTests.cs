@@ -58,5 +58,27 @@ namespace Tests.Part001
             Assert.Equal(1, (int)oGrid.CurrentRecNo);
             oWin.Destroy();
         }
+
+        /// <summary>
+        /// Default Permissions, chosen in the main window: the grid of its window, which holds more
+        /// permissions and columns than it shows, keeps its scroll bars when the window is made
+        /// again as the main window's child, and shows them.
+        /// </summary>
+        [Fact]
+        public void TheGridOfAWindowTheMainWindowOpensShowsItsScrollBars()
+        {
+            Tests.Part008.ShellCommandTests.WhileTheStartAsksForTheState(oShell =>
+            {
+                Tests.Part008.ShellCommandTests.Choose(oShell, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Permissions_Default_Permissions_ID);
+                foreach (__Usual u in (__Array)oShell.ChildWindows)
+                {
+                    if (!(__Usual.ToObject(u) is SetPassDefault oWin)) continue;
+                    var oGrid = (bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oDCbGridBrowser"));
+                    Assert.True(oGrid.IsHorizontalScrollbarVisible() && oGrid.IsVerticalScrollbarVisible());
+                    return;
+                }
+                Assert.Fail("Default Permissions opened no window");
+            });
+        }
     }
 }
