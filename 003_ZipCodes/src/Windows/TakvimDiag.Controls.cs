@@ -8,7 +8,7 @@ public partial class TakvimDiag
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
 	public TakvimDiag(params __Usual[] args) : base(args)
 	{
-		oDCCalendar = new TakvimControl(this, 100, new Point(12, 12), new Dimension(200, 20));
+		oDCCalendar = new TakvimControl(this, 100, new Point(12, 12), new Dimension(280, 200));
 		oDCCalendar.HyperLabel = new HyperLabel(new __Symbol("Calendar"), "Calendar");
 		oCCPBAPPLY = new XPushButton(this, 101, new Point(302, 12), new Dimension(110, 26), "APPLY");
 		oCCPBAPPLY.HyperLabel = new HyperLabel(new __Symbol("PBAPPLY"), "APPLY");
