@@ -55,8 +55,8 @@ public class XRefListSLE : XArraySLE
         }
     }
 
-    /// <summary>The row number (1-based) whose column nCol (1 the code, 2 the text) is cValue; 0 none.</summary>
-    protected int FindRow(string cValue, int nCol)
+    /// <summary>The row number (1-based) whose column nCol (1 the code, 2 the text) is cValue (lExact false: begins with it, as VO's =); 0 none.</summary>
+    protected int FindRow(string cValue, int nCol, bool lExact = true)
     {
         string cFind = Core.Upper(Core.AllTrim(cValue ?? ""));
         for (int i = 1; i <= (int)RT.ALen(aRefArray); i++)
@@ -65,7 +65,8 @@ public class XRefListSLE : XArraySLE
             if (RT.IsArray(uRow) && (int)RT.ALen((__Array)uRow) >= nCol)
             {
                 __Usual uCell = ((__Array)uRow)[nCol - 1];
-                if (Core.Upper(Core.AllTrim((string)RT.AsString(uCell))) == cFind)
+                string cCell = Core.Upper(Core.AllTrim((string)RT.AsString(uCell)));
+                if (lExact ? cCell == cFind : cCell.StartsWith(cFind))
                 {
                     return i;
                 }
@@ -119,13 +120,13 @@ public class XRefListSLE : XArraySLE
         }
     }
 
-    /// <summary>Shows the entry whose column nCol (1 the code) is uValue; none found leaves the field blank.</summary>
+    /// <summary>Shows the entry whose column nCol (1 the code) begins with uValue (VO's =: "Visa" for "V"); none found leaves the field blank.</summary>
     [ClipperCallingConvention(new string[] { "uValue", "nCol" })]
     public virtual __Usual Ref2Buffer(params __Usual[] args)
     {
         string cValue = args != null && args.Length >= 1 && !RT.IsNil(args[0]) ? (string)RT.AsString(args[0]) : "";
         int nCol = args != null && args.Length >= 2 && RT.IsNumeric(args[1]) ? (int)args[1] : 1;
-        int nRow = RT.Empty(cValue) ? 0 : FindRow(cValue, nCol);
+        int nRow = RT.Empty(cValue) ? 0 : FindRow(cValue, nCol, false);
         ArrayIdx = nRow;
         return nRow > 0;
     }

@@ -264,11 +264,13 @@ namespace ZipCodes
 
         /// <summary>
         /// The text of a receipt's or expense's payment method (OCCI: C Check, $ Cash, W, +, -, V,
-        /// O, P): SayPaymentMethod's, lShort its short form, nLen when not 0 the width it fits.
+        /// O, P): SayPaymentMethod's, lShort its short form, nLen when not 0 the width it fits;
+        /// W is "Wire" as the payment method list (XCCISLE) calls it, the text the receipt window
+        /// opens its wire dialog on (SayPaymentMethod calls it EFT/ACH).
         /// </summary>
         public static string XSayCCI(string cCCI, bool lShort, int nLen = 0)
         {
-            return SayPaymentMethod(cCCI, lShort, (byte)nLen);
+            return cCCI == "W" ? "Wire" : SayPaymentMethod(cCCI, lShort, (byte)nLen);
         }
 
         /// <summary>The payment code back from its text (XSayCCI): "Cash" gives "$".</summary>

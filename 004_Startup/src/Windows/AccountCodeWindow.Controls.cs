@@ -58,6 +58,10 @@ public partial class AccountCodeWindow
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
 		oCCPBDelete = new XPushButton(this, 124, new Point(312, 140), new Dimension(110, 26), "Delete");
 		oCCPBDelete.HyperLabel = new HyperLabel(new __Symbol("PBDelete"), "Delete");
+		oDCLevelRBG.FillUsing(new __Array(new __Usual[] {
+			new __Array(new __Usual[] { oCCMainRB, "1" }),
+			new __Array(new __Usual[] { oCCSubRB, "2" })
+		}));
 		Caption = "Account Code Window";
 		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
