@@ -9,14 +9,16 @@ public partial class CalPrintBase
 {
 	/// <summary>
 	/// Appends one "EXPN" row to oCalPay for the payee in nClient, found via oMaster; cCat goes to
-	/// form_type and oServer supplies the transaction number. Always returns NIL.
+	/// form_type, nAmount to amt_incur (a bill) or, negative, to amt_paid (its payment), and
+	/// oServer supplies the transaction number. Always returns NIL.
 	/// </summary>
-	[ClipperCallingConvention(new string[] { "cCat", "oServer" })]
+	[ClipperCallingConvention(new string[] { "cCat", "nAmount", "oServer" })]
 	public virtual __Usual CalPay(params __Usual[] args)
 	{
 		int nArgs = args != null ? args.Length : 0;
 		__Usual cCat = nArgs >= 1 ? args[0] : __Usual._NIL;
-		__Usual oServer = nArgs >= 2 ? args[1] : __Usual._NIL;
+		__Usual nAmount = nArgs >= 2 ? args[1] : __Usual._NIL;
+		__Usual oServer = nArgs >= 3 ? args[2] : __Usual._NIL;
 
 		uint oTrans;
 		string cEntityType, cLast, cFirst, cPref, cSuff;
@@ -51,8 +53,8 @@ public partial class CalPrintBase
 		cMemoRef    = CoreFn.Space(0);
 		cBakRef     = CoreFn.Space(0);
 
-		nAmtIncur   = (__Float)0.00;
-		nAmtPaid    = (__Float)0.00;
+		nAmtIncur   = nAmount > 0 ? (__Float)nAmount : (__Float)0.00;
+		nAmtPaid    = nAmount < 0 ? (__Float)(-nAmount) : (__Float)0.00;
 		nBegBal     = (__Float)0.00;
 		nEndBal     = (__Float)0.00;
 
@@ -190,7 +192,7 @@ public partial class CalPrintBase
 		oCalPay.FIELDPUT(FormSymbols._payee_zip4, cZip);
 
 		// Balances, expense code, memo and cross-reference fields are never set in this method, so
-		// they are written as zero or empty.
+		// they are written as zero or empty; of the amounts only the one the sign names is set.
 		oCalPay.FIELDPUT(FormSymbols._beg_bal, nBegBal);
 		oCalPay.FIELDPUT(FormSymbols._amt_incur, nAmtIncur);
 		oCalPay.FIELDPUT(FormSymbols._amt_paid, nAmtPaid);

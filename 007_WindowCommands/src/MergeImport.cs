@@ -111,7 +111,7 @@ public partial class MergeImport : XDataWindow
 		return __Usual._NIL;
 	}
 
-	/// <summary>Closes every table of the import that is open; called after a run and again when the window closes.</summary>
+	/// <summary>Closes every table of the import that is open and gives the operator back; called after a run and again when the window closes.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public override __Usual XWindowAxit(params __Usual[] args)
 	{
@@ -126,6 +126,8 @@ public partial class MergeImport : XDataWindow
 		}
 		oIvMaster = oIvMastr2 = oIvMasSup = oIvNotePad = oIvCounty = oIvComKsh = oIvGopnKsh = oIvVopnKsh = null;
 		oIvWopnKsh = oIvRopnKsh = oIvEopnKsh = oIvIopnKsh = oIvPctKsh = oIvFMastr2 = oIvFopn = oIvFNote = null;
+		// The operator XPreShow kept (AbsenteeImport and SpecialImport log the import under their tag) is given back.
+		if (cOperator != "") ZipCodes.Functions.GLOcOPERATOR = cOperator;
 		return base.XWindowAxit(args);
 	}
 

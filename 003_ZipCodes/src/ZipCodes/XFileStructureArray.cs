@@ -69,7 +69,7 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "F20MLST", "C", 2, 0 }),
                         new __Array(new __Usual[] { "F20MLZIP", "C", 10, 0 }),
                         new __Array(new __Usual[] { "F20ASSOC", "C", 60, 0 }),
-                        new __Array(new __Usual[] { "F20MEMBER", "C", 10, 0 }),
+                        new __Array(new __Usual[] { "F20MEMBER", "C", 220, 0 }),
                         new __Array(new __Usual[] { "F20CHK", "C", 10, 0 }),
                         new __Array(new __Usual[] { "F20INT", "C", 10, 0 }),
                         new __Array(new __Usual[] { "F20LOAN", "C", 10, 0 }),

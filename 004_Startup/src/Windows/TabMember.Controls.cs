@@ -128,6 +128,14 @@ public partial class TabMember
 		oDCDesc4SLE.HyperLabel = new HyperLabel(new __Symbol("Desc4SLE"), "Desc 4");
 		oDCCode4SLE = new XDonorSLE(this, 159, new Point(592, 466), new Dimension(200, 22));
 		oDCCode4SLE.HyperLabel = new HyperLabel(new __Symbol("Code4SLE"), "Code 4");
+		// The expiry each slot's buttons stand for, the letter SetCompany keeps after the day: same
+		// date, year end (the "Y" EditChange sets for a new code) and life ("L", as MemberWindow reads it).
+		void Expire(XRadioButtonGroup oGroup, XRadioButton oSame, XRadioButton oYearEnd, XRadioButton oLife)
+			=> oGroup.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { oSame, "S" }), new __Array(new __Usual[] { oYearEnd, "Y" }), new __Array(new __Usual[] { oLife, "L" }) }));
+		Expire(oDCExpire1RBG, oCCSameDate1RB, oCCYearEnd1RB, oCCLife1RB);
+		Expire(oDCExpire2RBG, oCCSameDate2RB, oCCYearEnd2RB, oCCLife2RB);
+		Expire(oDCExpire3RBG, oCCSameDate3RB, oCCYearEnd3RB, oCCLife3RB);
+		Expire(oDCExpire4RBG, oCCSameDate4RB, oCCYearEnd4RB, oCCLife4RB);
 		__PlainLayout();
 		// PostInit runs once, from the constructor of the class being made, after all its controls exist.
 		if (GetType() == typeof(TabMember))
