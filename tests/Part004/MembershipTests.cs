@@ -46,7 +46,7 @@ namespace Tests.Part004
                         + " " + AsString(IVarGet(Ctl("Expire" + i + "RBG"), "Value")));
                 }
             }, Ids.IDM_MainShellMenu_Setup_Committee_ID, Ids.IDM_MainShellMenu_Setup_Committee_ID);
-            Assert.Equal(new[] { "saved", "MEMB 1 Mar 15 S", "FAMILY 2 Jul 4 L" }, aShown);
+            Assert.Equal(new[] { "saved", "MEMB 1 Mar 15 D", "FAMILY 2 Jul 4 L" }, aShown);
         }
     }
 }

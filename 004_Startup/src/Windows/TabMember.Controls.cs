@@ -129,9 +129,9 @@ public partial class TabMember
 		oDCCode4SLE = new XDonorSLE(this, 159, new Point(592, 466), new Dimension(200, 22));
 		oDCCode4SLE.HyperLabel = new HyperLabel(new __Symbol("Code4SLE"), "Code 4");
 		// The expiry each slot's buttons stand for, the letter SetCompany keeps after the day: same
-		// date, year end (the "Y" EditChange sets for a new code) and life ("L", as MemberWindow reads it).
+		// date ("D", SetCompany's blank slot), year end (the "Y" EditChange sets for a new code) and life ("L", as MemberWindow reads it).
 		void Expire(XRadioButtonGroup oGroup, XRadioButton oSame, XRadioButton oYearEnd, XRadioButton oLife)
-			=> oGroup.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { oSame, "S" }), new __Array(new __Usual[] { oYearEnd, "Y" }), new __Array(new __Usual[] { oLife, "L" }) }));
+			=> oGroup.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { oSame, "D" }), new __Array(new __Usual[] { oYearEnd, "Y" }), new __Array(new __Usual[] { oLife, "L" }) }));
 		Expire(oDCExpire1RBG, oCCSameDate1RB, oCCYearEnd1RB, oCCLife1RB);
 		Expire(oDCExpire2RBG, oCCSameDate2RB, oCCYearEnd2RB, oCCLife2RB);
 		Expire(oDCExpire3RBG, oCCSameDate3RB, oCCYearEnd3RB, oCCLife3RB);
