@@ -38,7 +38,12 @@ namespace VO
     public class GuiHostLabel : WF.Label { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostGroupBox : WF.GroupBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostListBox : WF.ListBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
-    public class GuiHostComboBox : WF.ComboBox { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
+    public class GuiHostComboBox : WF.ComboBox
+    {
+        protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); }
+        /// <summary>Mono's edit of a combo box drops the chosen item on any character it is given, Enter's too, which changes no text: Enter's is kept from it, so an item chosen by the arrow keys and Enter stays chosen, as one chosen by the mouse.</summary>
+        protected override bool ProcessKeyPreview(ref WF.Message m) => m.Msg == 0x0102 && (int)m.WParam == 13 || base.ProcessKeyPreview(ref m);
+    }
     public class GuiHostProgressBar : WF.ProgressBar { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostDateTimePicker : WF.DateTimePicker { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
     public class GuiHostVScrollBar : WF.VScrollBar { protected override void WndProc(ref WF.Message m) { if (!GuiDispatch.Route(Tag, ref m)) base.WndProc(ref m); } }
@@ -84,10 +89,11 @@ namespace VO
         /// <summary>The picture's template: the picture less its function ("@! 999" gives "999").</summary>
         private string Template => !IsString(uPicture) ? "" : ((string)uPicture).StartsWith("@") ? ((string)uPicture + " ").Substring(((string)uPicture + " ").IndexOf(' ') + 1) : (string)uPicture;
 
-        /// <summary>A key typed in a template takes the place of the character at the caret, and the caret steps over the template's literal characters ("/") after it.</summary>
+        /// <summary>A key typed in a template takes the place of the character at the caret, and the caret steps over the template's literal characters ("/") after it; a "9" takes a digit only, so a "/" typed after the caret stepped over the template's is passed over.</summary>
         private void OverType(object sender, WF.KeyPressEventArgs e)
         {
             if (char.IsControl(e.KeyChar)) return;
+            if (Box.SelectionStart < Template.Length && Template[Box.SelectionStart] == '9' && !char.IsDigit(e.KeyChar)) { e.Handled = true; return; }
             if (Box.SelectionLength == 0 && Box.SelectionStart < Box.TextLength) Box.SelectionLength = 1;
             Box.SelectedText = e.KeyChar.ToString();
             e.Handled = true;

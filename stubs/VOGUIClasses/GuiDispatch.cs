@@ -6,7 +6,7 @@
 // - A push button click calls the method named after the button (its NameSym) of the owner window
 //   or, as a command, of the first window up its owner chain that has one (a tab page's button
 //   reaches its data window), else the window's ButtonClick(oControlEvent). A check box or radio button
-//   click calls ButtonClick. An edit's text change calls EditChange, its focus change the
+//   is a button too: its click does the same. An edit's text change calls EditChange, its focus change the
 //   control's FocusChange and the window's EditFocusChange. List boxes and combo boxes call
 //   ListBoxSelect, list views ListViewColumnClick / ListViewMouseButtonDoubleClick /
 //   ListViewItemChanged, tab controls TabSelect, date pickers DateTimeSelectionChanged.
@@ -81,7 +81,7 @@ namespace VO
                     wf.Click += (s, e) => PushButtonClicked(b);
                     break;
                 case Button b:
-                    wf.Click += (s, e) => { b.Modified = true; b.__WriteToServer(); OwnerWindow(b)?.ButtonClick(new ControlEvent(b)); };
+                    wf.Click += (s, e) => { b.Modified = true; b.__WriteToServer(); PushButtonClicked(b); };
                     break;
                 case ComboBox cb:
                     wf.TextChanged += (s, e) => { if (!cb.__Filling) { cb.Modified = true; OwnerWindow(cb)?.EditChange(new ControlEvent(cb)); } };
@@ -129,7 +129,7 @@ namespace VO
         }
 
         /// <summary>The method named after the button of its window or, as a command, of the first window up its owner chain that has one; else ButtonClick.</summary>
-        public static void PushButtonClicked(PushButton b)
+        public static void PushButtonClicked(Button b)
         {
             Window w = OwnerWindow(b);
             if (w == null) return;
