@@ -7,7 +7,7 @@
 // with that one. A tab control is made to hold its largest page, each page laid out the same way.
 // The window then opens at the size that holds its controls, where that fits in the main window;
 // one that does not is laid out again with its widest controls narrower, its rows closer, then in
-// the main window grown to the screen, and scrolls beyond that.
+// the main window grown to the screen, then narrower still, and scrolls beyond that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,14 +55,15 @@ namespace VO
             SD.Size need = __LayOut(room, int.MaxValue, 6);
             if (aBounds == null) return;
             // a window that does not fit is laid out again: its widest controls narrower (not below 200), then its rows closer,
-            // then all that again in the main window grown to the screen
+            // then all that again in the main window grown to the screen, then its controls narrower still (not below 100)
             WF.Form main = __MainForm;
             int widest = aBounds.Where(kv => !(kv.Key is WF.Button || kv.Key is WF.TabControl)).Select(kv => kv.Value.Width).DefaultIfEmpty().Max();
-            for (int most = widest, rowGap = 6; need.Width > room.Width || need.Height > room.Height;)
+            for (int most = widest, rowGap = 6, least = 200; need.Width > room.Width || need.Height > room.Height;)
             {
-                if (most > 200 && need.Height <= room.Height) most = Math.Max(most * 3 / 4, 200);
+                if (most > least && need.Height <= room.Height) most = Math.Max(most * 3 / 4, least);
                 else if (rowGap > 2) rowGap = 2;
                 else if (main != null) { main.Bounds = WF.Screen.FromControl(main).WorkingArea; main = null; room = __Room(); most = widest; rowGap = 6; }
+                else if (least > 100) { least = 100; continue; }
                 else break;
                 foreach (Window w in __WithPages())
                 {
