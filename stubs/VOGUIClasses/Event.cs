@@ -65,6 +65,9 @@ namespace VO
     {
         protected int nKey;
         public KeyEvent(Control c, WF.KeyEventArgs e) : base(c) { nKey = (int)e.KeyCode; uMsg = 0x100; wParam = (uint)nKey; }
+        /// <summary>The key event of a window message (WM_KEYDOWN, WM_CHAR): the key is its wParam.</summary>
+        [ClipperCallingConvention(new string[] { "_hWnd", "_uMsg", "_wParam", "_lParam", "_oWindow" })]
+        public KeyEvent(params __Usual[] args) : base(args) { nKey = (int)wParam; }
         public virtual __Usual KeyCode => nKey;
         public virtual __Usual ASCIIChar => nKey;
     }

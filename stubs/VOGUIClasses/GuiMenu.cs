@@ -2,6 +2,7 @@
 // whose buttons stand for menu item ids; missing images are blank), StatusBar with StatusBarItem,
 // ImageList. Each menu item has an id and a HyperLabel whose name symbol names the window method
 // that choosing it calls (Window.MenuCommand); a tool bar button calls the item of its id.
+// A menu shown as a popup (ShowAsPopup) is a ContextMenuStrip at the mouse, for its owner's window.
 using System;
 using System.Collections.Generic;
 using XSharp;
@@ -54,6 +55,23 @@ namespace VO
 
         /// <summary>The root menu's window.</summary>
         internal Window __Window => oParentMenu != null ? oParentMenu.__Window : oWindow;
+        internal Menu __Root => oParentMenu != null ? oParentMenu.__Root : this;
+        protected WF.ContextMenuStrip oPopup;
+
+        /// <summary>Shows the menu at the mouse as the popup menu of oOwner (a window, or a control of one), whose MenuCommand gets the item chosen.</summary>
+        [ClipperCallingConvention(new string[] { "oOwner", "oPoint", "kButton", "kAlignment", "oNotOverlap" })]
+        public virtual __Usual ShowAsPopup(params __Usual[] args)
+        {
+            object o = args.Length > 0 ? __Usual.ToObject(args[0]) : null;
+            oWindow = o as Window ?? (o is Control c ? GuiDispatch.OwnerWindow(c) : null);
+            if (oPopup == null)
+            {
+                oPopup = new WF.ContextMenuStrip();
+                oPopup.Items.AddRange(aItems.ToArray());
+            }
+            oPopup.Show(WF.Cursor.Position);
+            return true;
+        }
 
         internal void __Attach(Window w)
         {
@@ -90,7 +108,7 @@ namespace VO
         private WF.ToolStripMenuItem MakeItem(int id, string caption)
         {
             var i = new WF.ToolStripMenuItem(caption) { Tag = id };
-            i.Click += (s, e) => { if (i.DropDownItems.Count == 0) __Window?.__MenuSelect(id); };
+            i.Click += (s, e) => { if (i.DropDownItems.Count == 0) __Window?.__MenuSelect(id, __Root); };
             return i;
         }
 
@@ -212,7 +230,7 @@ namespace VO
 
         /// <summary>Chooses the item of the id as the user would.</summary>
         [ClipperCallingConvention(new string[] { "nItemID" })]
-        public virtual __Usual Select(params __Usual[] args) { __Window?.__MenuSelect(args.Length > 0 ? (int)args[0] : 0); return __Usual._NIL; }
+        public virtual __Usual Select(params __Usual[] args) { __Window?.__MenuSelect(args.Length > 0 ? (int)args[0] : 0, __Root); return __Usual._NIL; }
     }
 
     /// <summary>A list of images of one size (blank images here: the program's image files are missing).</summary>

@@ -510,11 +510,10 @@ namespace VO
             return __Usual._NIL;
         }
 
-        /// <summary>The form was asked to handle a menu item id (menu click or tool bar button).</summary>
-        internal void __MenuSelect(int id)
+        /// <summary>The form was asked to handle a menu item id (menu click or tool bar button) of the menu m (else its own).</summary>
+        internal void __MenuSelect(int id, Menu m = null)
         {
-            Menu m = __Usual.ToObject(oMenu) as Menu;
-            MenuCommand(new MenuCommandEvent(this, m, id));
+            MenuCommand(new MenuCommandEvent(this, m ?? __Usual.ToObject(oMenu) as Menu, id));
         }
     }
 

@@ -5,6 +5,7 @@
 // WinForms controls behind the handles, text metrics and extents of the fonts (see GdiObjects),
 // file paths, key states and tick counts. Drawing on a DC draws on the WinForms control of its
 // window through System.Drawing (see GdiObjects.GraphicsOf).
+// A message posted (PostMessage) reaches the window's procedure after the messages waiting.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -151,7 +152,15 @@ namespace VOWin32APILibrary
         // ---- messages and timers ----
         public static int SendMessage(void* hWnd, uint msg, uint wParam, int lParam) => GuiSendMessage(hWnd, msg, wParam, lParam);
         public static int SendMessage(void* hWnd, uint msg, uint wParam, void* lParam) => GuiSendMessage(hWnd, msg, wParam, (int)(long)lParam);
-        public static bool PostMessage(void* hWnd, uint msg, uint wParam, int lParam) => IsWindow(hWnd);
+        /// <summary>The message goes to the window's procedure after the messages waiting (BeginInvoke).</summary>
+        public static bool PostMessage(void* hWnd, uint msg, uint wParam, int lParam)
+        {
+            WF.Control c = Win(hWnd);
+            if (c == null || c.IsDisposed) return false;
+            var m = WF.Message.Create((IntPtr)hWnd, (int)msg, (IntPtr)(long)wParam, (IntPtr)lParam);
+            c.BeginInvoke((Action)(() => { if (!c.IsDisposed) typeof(WF.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { m }); }));
+            return true;
+        }
         public static bool PeekMessage(_winMSG* msg, int hWnd, uint min, uint max, uint remove) => false;
         public static bool PeekMessage(_winMSG* msg, void* hWnd, uint min, uint max, uint remove) => false;
         public static int DispatchMessage(_winMSG* msg) => 0;

@@ -99,14 +99,36 @@ namespace welveDor
         public static int bvsSetWindowTheme(void* hWnd, string cSubAppName, string cSubIdList) => 0;
 
         // ---- event handlers: each entry {window, handler, method symbol} ----
-        /// <summary>Registers oHandler's method symMethod for the events of oWindow (first when lFirst).</summary>
+        /// <summary>
+        /// Registers oHandler's method symMethod for the events of oWindow (first when lFirst). A
+        /// control's keys pressed and its loss of the focus (no window subclassing here: its WinForms
+        /// events) go to the handler as WM_KEYDOWN and WM_KILLFOCUS events while it is registered; a
+        /// key it answers true for goes no further.
+        /// </summary>
         public static bool bRegisterByEventHandler(object oWindow, object oHandler, __Symbol symMethod, bool lFirst)
         {
             if (oWindow == null || oHandler == null) return false;
             if (eventHandlerArray == null) eventHandlerArray = new __Array();
             var entry = new __Array(new __Usual[] { new __Usual(oWindow), new __Usual(oHandler), symMethod });
             if (lFirst) eventHandlerArray.Insert(0, entry); else eventHandlerArray.Add(entry);
+            if (oWindow is Control c && XSharp.RT.Functions.IsMethod(oHandler, (string)symMethod))
+            {
+                c.WinFormsControl.KeyDown += (s, e) => e.SuppressKeyPress = bCallEventHandler(entry, c, 0x0100u, (uint)e.KeyCode);
+                c.WinFormsControl.LostFocus += (s, e) => bCallEventHandler(entry, c, 0x0008u, 0u);
+            }
             return true;
+        }
+
+        /// <summary>Gives the message to the handler of the registration while it is registered; true when it answers true.</summary>
+        private static bool bCallEventHandler(__Array entry, Control c, uint uMsg, uint wParam)
+        {
+            foreach (__Usual u in eventHandlerArray)
+            {
+                if (__Usual.ToObject(u) != entry) continue;
+                __Usual r = XSharp.RT.Functions.Send(entry[1], (string)entry[2], new Event(__Usual._NIL, uMsg, wParam, 0, c));
+                return XSharp.RT.Functions.IsLogic(r) && (bool)r;
+            }
+            return false;
         }
 
         /// <summary>Removes the registrations of oObject: those it handles, or those for its window; #ALL removes both.</summary>

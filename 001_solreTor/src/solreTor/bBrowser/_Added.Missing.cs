@@ -263,6 +263,7 @@ namespace solreTor.bBrowser
         {
             __Usual Arg(int i) => args != null && args.Length > i ? args[i] : __Usual._NIL;
             __Usual uField = Arg(2);
+            iFlags |= 0x4u | 0x20u;     // selectable and editable (windows make a column read only: Editable false)
             oServer = __Usual.ToObject(Arg(1));
             symFieldMode = RT.IsSymbol(Arg(3)) || RT.IsString(Arg(3)) ? new __Symbol((string)Arg(3)) : SymField;
             auArgument = RT.ArrayNew(5);

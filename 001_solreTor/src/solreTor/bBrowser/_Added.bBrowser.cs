@@ -4,7 +4,8 @@
 // control paints (Expose): the captions, then the rows of its record buffer (CacheUpdate) cell by
 // cell through DrawCell on the Windows API of the GUI stand-in; Redraw invalidates the control.
 // Its messages (Dispatch) move the server: a click on a row, the keys and the mouse wheel; its
-// scroll bars (and the arrow keys left and right) scroll its rows and columns.
+// scroll bars (and the arrow keys left and right) scroll its rows and columns. A cell is edited in
+// an edit control placed over it (EditRecalculate), whose keys and focus come to EditEventHandler.
 using System;
 using System.Collections.Generic;
 using XSharp;
@@ -252,7 +253,7 @@ namespace solreTor.bBrowser
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual __GoBottom(params __Usual[] args) => HasServer ? RT.Send(oServer, "GoBottom") : (__Usual)false;
 
-        /// <summary>Moves the current record iCount records and shows it.</summary>
+        /// <summary>Moves the current record iCount records and shows it, the selection on its current cell.</summary>
         [ClipperCallingConvention(new string[] { "iCount" })]
         public virtual __Usual Skip(params __Usual[] args)
         {
@@ -261,6 +262,7 @@ namespace solreTor.bBrowser
             if ((bool)RT.IVarGet(oServer, "EoF")) RT.Send(oServer, "GoBottom");
             if ((bool)RT.IVarGet(oServer, "BoF")) RT.Send(oServer, "GoTop");
             SetCurrentRow(GetRowNo(), RT.IVarGet(oServer, "RecNo"));
+            SelectionChange(5u, iCurrentColumn, uCurrentRow, uCurrentRecNo);
             Redraw();
             return lOk;
         }
@@ -862,7 +864,9 @@ namespace solreTor.bBrowser
         /// <summary>
         /// The messages the browser answers itself: a click on a row (WM_LBUTTONDOWN) makes its
         /// record the server's current one (GoTo) and its column the current one, then calls the
-        /// owner's CellClick; a double click (WM_LBUTTONDBLCLK) its CellDoubleClick. The keys Up,
+        /// owner's CellClick; a double click (WM_LBUTTONDBLCLK) its CellDoubleClick, and opens the
+        /// edit of an editable cell; a key typed (WM_CHAR) goes to KeyChar; a right click
+        /// (WM_CONTEXTMENU) on the data area shows its context menu to the owner. The keys Up,
         /// Down, PageUp, PageDown, Home and End and the mouse wheel move the server (Skip, GoTop,
         /// GoBottom); Left and Right move to the cell beside (SkipToCell). The scroll bars' messages
         /// (WM_HSCROLL, WM_VSCROLL) scroll the columns and the rows.
@@ -877,16 +881,26 @@ namespace solreTor.bBrowser
                 {
                     case 0x0201u:   // WM_LBUTTONDOWN
                     case 0x0203u:   // WM_LBUTTONDBLCLK
-                        int iPos = GetVisiblePosFromPoint(new VO.Point((short)(oEvent.lParam & 0xFFFF), (short)(oEvent.lParam >> 16)));
-                        if (iPos == 0 || ((uint)auRecord[iPos - 1, 10] & 1u) != 0u) break;
-                        int iColumn = ColumnFromX((short)(oEvent.lParam & 0xFFFF));
-                        if (iColumn > 0) SetCurrentColumn(iColumn, false);
-                        GoTo(auRecord[iPos - 1, 0], true);
+                        if (!GoToPoint((short)(oEvent.lParam & 0xFFFF), (short)(oEvent.lParam >> 16))) break;
                         if (oEvent.uMsg == 0x0201u && (iCallbackMethods & CallbackCellClick) != 0u)
                             RT.Send(__Usual.FromObject(oCommandOwner), "CellClick", new VO.ControlEvent(this));
                         if (oEvent.uMsg == 0x0203u && (iCallbackMethods & CallbackCellDoubleClick) != 0u)
                             RT.Send(__Usual.FromObject(oCommandOwner), "CellDoubleClick", new VO.ControlEvent(this));
+                        // BESF_ONMOUSE_DOUBLECLICK
+                        if (oEvent.uMsg == 0x0203u && Editable && (bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, 32u, false)) Edit();
                         break;
+                    case 0x0102u:   // WM_CHAR
+                        return KeyChar(new VO.KeyEvent(oEvent.hWnd, oEvent.uMsg, oEvent.wParam, oEvent.lParam, this));
+                    case 0x007Bu:   // WM_CONTEXTMENU, at the mouse's place on the screen
+                        VO._winPOINT pt;
+                        pt.x = (short)(oEvent.lParam & 0xFFFF);
+                        pt.y = (short)(oEvent.lParam >> 16);
+                        Win32.ScreenToClient(Handle(), &pt);
+                        // the data area's menu; a data sensitive one (BCMM_DATASENSITIVE) for the cell under the mouse, made current
+                        object oMenu = __Usual.ToObject(auContextMenu[1, 0]);
+                        if (oMenu == null || !IsContextMenuEnabled(2) || !(iContextMenuMode == 2u ? GoToPoint(pt.x, pt.y) : pt.y >= srcDataArea.top && pt.y < srcDataArea.bottom)) break;
+                        RT.Send(oMenu, "ShowAsPopup", Owner);
+                        return 1;
                     case 0x0100u:   // WM_KEYDOWN
                         int iPage = Math.Max(1, iRowVisible - 1);
                         switch (oEvent.wParam)
@@ -916,6 +930,18 @@ namespace solreTor.bBrowser
                 }
             }
             return base.Dispatch(args);
+        }
+
+        /// <summary>Makes the record of the row at (x, y) the current one and the column there the current one, the selection on that cell; false for no row.</summary>
+        private bool GoToPoint(int x, int y)
+        {
+            int iPos = GetVisiblePosFromPoint(new VO.Point(x, y));
+            if (iPos == 0 || ((uint)auRecord[iPos - 1, 10] & 1u) != 0u) return false;
+            int iColumn = ColumnFromX(x);
+            if (iColumn > 0) SetCurrentColumn(iColumn, false);
+            GoTo(auRecord[iPos - 1, 0], true);
+            SelectionChange(5u, iCurrentColumn, uCurrentRow, uCurrentRecNo);
+            return true;
         }
 
         /// <summary>
@@ -987,10 +1013,14 @@ namespace solreTor.bBrowser
 
         // ---- editing ----
 
-        /// <summary>Tells the owner about a step of editing (iMode); true unless it answers false.</summary>
+        /// <summary>
+        /// Tells the owner about a step of editing (iMode); true unless it answers false. A new edit
+        /// (BEDIT_CREATE) shows the cell's value (BEDIT_FLAG_SETVALUE).
+        /// </summary>
         [ClipperCallingConvention(new string[] { "iMode" })]
         public virtual __Usual CellEdit(params __Usual[] args)
         {
+            if (Arg(args, 0) == 1) oEditSpec.EditFlags = 2u;
             if (oCommandOwner == null || !RT.IsMethod(oCommandOwner, "CellEdit")) return true;
             __Usual u = RT.Send(oCommandOwner, "CellEdit", __Usual.FromObject(this), Arg(args, 0));
             return !RT.IsLogic(u) || (bool)u;
@@ -1003,8 +1033,28 @@ namespace solreTor.bBrowser
             return new VO.SingleLineEdit(__Usual.FromObject(this), 8001, new VO.Point(0, 0), new VO.Dimension(0, 0));
         }
 
-        /// <summary>Places the edit control over its cell again (it keeps its place here).</summary>
-        public virtual bool EditRecalculate(object oEdit = null, int iColumn = 0, __Usual uRowNo = default(__Usual), __Usual uRecNo = default(__Usual)) => true;
+        /// <summary>Places the edit's frame over its cell and the edit control in it, the cell's size.</summary>
+        public virtual bool EditRecalculate(object oEdit = null, int iColumn = 0, __Usual uRowNo = default(__Usual), __Usual uRecNo = default(__Usual))
+        {
+            VO._winRECT rc;
+            if (oEditSpec.EditBox == null || !GetCellRect(iColumn, uRowNo, uRecNo, &rc)) return false;
+            Win32.SetWindowPos((void*)RT.Send(oEditSpec.EditBox, "Handle"), null, rc.left, rc.top, rc.right - rc.left, rc.bottom - rc.top, 0u);
+            Win32.SetWindowPos((void*)RT.Send(oEdit, "Handle"), null, 0, 0, rc.right - rc.left, rc.bottom - rc.top, 0u);
+            return true;
+        }
+
+        /// <summary>The edit's messages: Return keeps its value (EditClose), Escape drops it (EditCancel), and the grid has the focus again; the focus gone elsewhere keeps it.</summary>
+        [ClipperCallingConvention(new string[] { "oEvent" })]
+        public virtual __Usual EditEventHandler(params __Usual[] args)
+        {
+            var oEvent = __Usual.ToObject(Arg(args, 0)) as VO.Event;
+            if (oEvent == null || !lInEdit) return __Usual._NIL;
+            if (oEvent.uMsg == 0x0008u) return EditClose();   // WM_KILLFOCUS
+            if (oEvent.uMsg != 0x0100u || (oEvent.wParam != 0x0Du && oEvent.wParam != 0x1Bu)) return __Usual._NIL;    // WM_KEYDOWN, VK_RETURN, VK_ESCAPE
+            if (oEvent.wParam == 0x0Du) EditClose(); else EditCancel();
+            SetFocus();
+            return true;
+        }
 
         /// <summary>Ends editing: the edit value goes to the column's field, and the edit controls go.</summary>
         [ClipperCallingConvention(new string[] { })]
@@ -1023,13 +1073,13 @@ namespace solreTor.bBrowser
         [ClipperCallingConvention(new string[] { })]
         public virtual __Usual EditCancel(params __Usual[] args)
         {
+            lInEdit = false;
             if (oEditSpec != null)
             {
                 if (oEditSpec.Edit != null && RT.IsMethod(oEditSpec.Edit, "Destroy")) RT.Send(oEditSpec.Edit, "Destroy");
                 if (oEditSpec.EditBox != null && RT.IsMethod(oEditSpec.EditBox, "Destroy")) RT.Send(oEditSpec.EditBox, "Destroy");
                 oEditSpec.Clear();
             }
-            lInEdit = false;
             Redraw();
             return true;
         }
