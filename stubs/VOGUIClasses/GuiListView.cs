@@ -325,6 +325,13 @@ namespace VO
             return i >= 0;
         }
 
+        /// <summary>As in Windows, its page windows are destroyed with it (their Destroy runs: a grid on a page leaves its server).</summary>
+        public override __Usual Destroy(params __Usual[] args)
+        {
+            foreach (object oPage in aPages) (oPage as Window)?.Destroy();
+            return base.Destroy(args);
+        }
+
         /// <summary>Shows the page window of the chosen tab.</summary>
         internal void __PageSelected()
         {
