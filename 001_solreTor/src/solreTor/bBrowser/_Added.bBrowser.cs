@@ -1193,14 +1193,15 @@ namespace solreTor.bBrowser
             return true;
         }
 
+        /// <summary>The server moved: shown again, the selection on the current cell (as Skip leaves it).</summary>
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
-        public virtual __Usual NotifyRecordChange(params __Usual[] args) => Refresh();
+        public virtual __Usual NotifyRecordChange(params __Usual[] args) { Refresh(); return SelectionChange(5u, iCurrentColumn, uCurrentRow, uCurrentRecNo); }
 
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
-        public virtual __Usual NotifyGoTop(params __Usual[] args) => Refresh();
+        public virtual __Usual NotifyGoTop(params __Usual[] args) => NotifyRecordChange(args);
 
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
-        public virtual __Usual NotifyGoBottom(params __Usual[] args) => Refresh();
+        public virtual __Usual NotifyGoBottom(params __Usual[] args) => NotifyRecordChange(args);
 
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
         public virtual __Usual NotifyDelete(params __Usual[] args) => Refresh();
