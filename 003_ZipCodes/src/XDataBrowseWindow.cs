@@ -23,6 +23,7 @@ public partial class XDataBrowseWindow : XDataWindow
     protected string cBrowseDBType;
     protected bool lMergeBrowser;
     protected string cTotalCols;
+    protected bool lEditable;
 
     public virtual __Usual BData
     {
@@ -56,6 +57,14 @@ public partial class XDataBrowseWindow : XDataWindow
         get
         {
             return aBStruct;
+        }
+    }
+
+    public virtual __Usual Editable
+    {
+        set
+        {
+            lEditable = (bool)value;
         }
     }
 
@@ -258,7 +267,7 @@ public partial class XDataBrowseWindow : XDataWindow
         }
         // Freezing uses positions in aBStruct and is set before the empty columns are removed
         // below.
-        if (ZipCodes.Functions.XInitBrowser(oDCbBrowse, oServer, "STANDARD", 10, false))
+        if (ZipCodes.Functions.XInitBrowser(oDCbBrowse, oServer, "STANDARD", 10, lEditable))
         {
             lRet = true;
             oDCbBrowse.CaptionHeight = 48;

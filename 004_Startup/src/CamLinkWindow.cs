@@ -33,6 +33,7 @@ public partial class CamLinkWindow : CallingWindow
 
     public virtual usual LinkData
     {
+        get { return (usual)aLinkData; }
         set { aLinkData = RT.AClone((XSharp.__Array)value); }
     }
 

@@ -136,9 +136,10 @@ public partial class FileSearch : XDataWindow
 						break;
 					}
 					aData[nRow - 1] = oIvSeaxxx.FIELDGET(symSDate);
-					aData[nRow - 1 + nRowLen] = Core.SubStr3((string)oIvSeaxxx.FIELDGET(symSType), 1, 1);
-					aData[nRow - 1 + nRowLen * 2] = oIvSeaxxx.FIELDGET(symSRec);
-					aData[nRow - 1 + nRowLen * 3] = oIvSeaxxx.FIELDGET(symSDate);
+					// The type, record and saved-date columns come after BMEMO, one past the dates.
+					aData[nRow + nRowLen] = Core.SubStr3((string)oIvSeaxxx.FIELDGET(symSType), 1, 1);
+					aData[nRow + nRowLen * 2] = oIvSeaxxx.FIELDGET(symSRec);
+					aData[nRow + nRowLen * 3] = oIvSeaxxx.FIELDGET(symSDate);
 				}
 				oIvSeaxxx.Skip(1);
 				oDCPrintBar.Advance(1);

@@ -640,6 +640,7 @@ namespace ZipCodes
                  new __Array( new __Usual[] { "DOC.KSH", "Documents" } ),
                  new __Array( new __Usual[] { "EOPN.KSH", "Expenditures" } ),
                  new __Array( new __Usual[] { "FECEO.KSH", "Bad Occ & Empl" } ),
+                 new __Array( new __Usual[] { "FOPN.KSH", "Location Goals" } ),
                  new __Array( new __Usual[] { "GLA.KSH", "GL Accounts" } ),
                  new __Array( new __Usual[] { "GOPN.KSH", "List Entries" } ),
                  new __Array( new __Usual[] { "GROUPS.KSH", "Groups" } ),

@@ -1,0 +1,78 @@
+// Part 004: more windows of the master file as a user opens them in the started program: Locations
+// with the location index on (Setup, Program: Loc Index), and an affiliate's record opened by a
+// double-click on its line in the link window.
+using System.Reflection;
+using solreTor.bBrowser;
+using XSharp;
+using Xunit;
+using Ids = SELVEVIK.Exe.Functions;
+using static Tests.Part004.MasterFileTests;
+
+namespace Tests.Part004
+{
+    [Collection("work areas")]
+    public class MoreWindowsTests
+    {
+        /// <summary>
+        /// A location is added, then Loc Index is checked in Setup, Program and saved; on the next
+        /// start Locations opens (its goals table FOPN with it) and finds the location.
+        /// </summary>
+        [Fact]
+        public void LocationsOpenWithTheLocationIndexOn()
+        {
+            InProgram(oShell =>
+            {
+                var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
+                Click(oCodes, "PBSaveNew");
+                Type(oCodes, "CodeSLE", "PORT");
+                Type(oCodes, "DescSLE", "Portland Office");
+                Type(oCodes, "Address1SLE", "1 Main St");
+                Type(oCodes, "CitySLE", "Portland");
+                Type(oCodes, "StateSLE", "ME");
+                Type(oCodes, "ZipSLE", "04101");
+                Click(oCodes, "PBSaveNew");
+                Click(oCodes, "PBCancelAbort");
+                var oSetup = Command<SetGeneral>(oShell, Ids.IDM_MainShellMenu_Setup_Program_ID);
+                var oTab = typeof(SetGeneral).GetField("oTPTABGENERAL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
+                var oLocIndex = (VO.CheckBox)Ctl(oTab, "LocIndexCBX");
+                oLocIndex.Checked = true;
+                VO.GuiDispatch.PushButtonClicked(oLocIndex);
+                Click(oSetup, "PBSAVE");
+            }, oShell =>
+            {
+                // without its goals table the window's SetOrder("CODE") on FOPN stops the program
+                Assert.Equal("Y", ZipCodes.Functions.GLOcLOCIDXYN);
+                Assert.True(XSharp.Core.Functions.File(ZipCodes.Functions.GLOcDATAPATH + "FOPN.KSH"));
+                var oCodes = Command<LocationCodeWindow>(oShell, Ids.IDM_MainShellMenu_Data_File_Maintenance_Locations_ID);
+                Keys(Ctl(oCodes, "ItemCSLE"), "PORT");
+                Assert.Equal("Portland Office", Text(oCodes, "ItemDSLE"));
+                Assert.True((bool)Ctl(oCodes, "PBGoals").IsEnabled());
+            });
+        }
+
+        /// <summary>
+        /// Organizations, Affiliates: an individual added to the links; a double-click on the link
+        /// line opens that individual's record.
+        /// </summary>
+        [Fact]
+        public unsafe void ADoubleClickOnALinkOpensTheLinkedRecord()
+        {
+            InProgram(oShell =>
+            {
+                NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                var oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                Click(oMain, "PBLink");
+                var oLinks = Opened<CamLinkWindow>();
+                Keys(Ctl(oLinks, "ClientSLE"), "SMITH");
+                Click(oLinks, "PBAdd");
+                var oGrid = (bBrowser)Ctl(oLinks, "LinkBrowser");
+                VO._winRECT rc;
+                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 1, &rc));
+                int nAt = (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2);
+                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
+                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
+                Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(Opened<CamMasRecord>(), "ClientNo"));
+            });
+        }
+    }
+}
