@@ -115,6 +115,7 @@ namespace solreTor.bBrowser
             iTitleHeight = 0;
             iSelectorWidth = 16;
             oTitleView = new bViewStyle();    // the title's view, set up by the windows that give a title
+            oCaptionView = new bViewStyle();    // the captions' view, aligned by the windows (their Buildgrid)
 
             CommandOwner = __Usual.ToObject(Arg(args, 0));
             // the scroll bars (SBS_HORZ, SBS_VERT), shown by the scroll values when they are needed
@@ -1193,9 +1194,9 @@ namespace solreTor.bBrowser
             return true;
         }
 
-        /// <summary>The server moved: shown again, the selection on the current cell (as Skip leaves it).</summary>
+        /// <summary>The server moved: shown again, the selection on the current cell (as Skip leaves it), the owner told of its row (RowSelect).</summary>
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
-        public virtual __Usual NotifyRecordChange(params __Usual[] args) { Refresh(); return SelectionChange(5u, iCurrentColumn, uCurrentRow, uCurrentRecNo); }
+        public virtual __Usual NotifyRecordChange(params __Usual[] args) { Refresh(); SelectionChange(5u, iCurrentColumn, uCurrentRow, uCurrentRecNo); return RowSelect(); }
 
         [ClipperCallingConvention(new string[] { "iNotifyName", "uDescription" })]
         public virtual __Usual NotifyGoTop(params __Usual[] args) => NotifyRecordChange(args);
