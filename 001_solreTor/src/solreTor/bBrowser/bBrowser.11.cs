@@ -27,19 +27,14 @@ namespace solreTor.bBrowser
         {
             // With bit 65536 set, the owner receives a RowSelect event object. Otherwise a plain
             // command message is sent to the owner's window with the same control ID and
-            // notification code, and an owner that has GridRowChanged hears of the row there.
-            // Both use message 273 and code 61457.
+            // notification code. Both use message 273 and code 61457.
             if ((iCallbackMethods & 65536u) != 0)
                 XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "RowSelect", new bRowEvent(XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "Handle"),
                     273, VOWin32APILibrary.Functions.MAKEWPARAM((UInt16)this.ControlID, (UInt16)61457), this.Handle(),
                     __Usual._NIL, uCurrentRow, uCurrentRecNo));
             else
-            {
                 VOWin32APILibrary.Functions.SendMessage((void*)XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "Handle"),
                     273u, VOWin32APILibrary.Functions.MAKEWPARAM((UInt16)this.ControlID, (UInt16)61457), this.Handle());
-                if (XSharp.RT.Functions.IsMethod(oCommandOwner, "GridRowChanged"))
-                    XSharp.RT.Functions.Send(__Usual.FromObject(oCommandOwner), "GridRowChanged");
-            }
 
             return true;
         }
