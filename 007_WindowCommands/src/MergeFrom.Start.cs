@@ -1,7 +1,7 @@
 // MergeFrom: the start of the window and of a run, which no file held (the Start button calls
 // PBStart, PBFolder calls it too), worked out from the siblings (SpecialImport.PBStart,
 // WebImport.PBStart), from what the import routines expect to be set before they run, and from
-// the tips the menu gives the window: "F" Filpac tables (MergeImport1), "M" merge files
+// the tips the menu gives the window: "F" the program's tables (MergeImport1), "M" merge files
 // (MergeImport), "U" a user's CSV laid out in the browse window (CheckUserCSV), "2" mailing
 // lists (MergeImport2), "E" FEC files by the type chosen (MergeImportDCF, MergeFHeaders,
 // MergeImportFEC, MergeImportF3H).
@@ -230,7 +230,7 @@ public partial class MergeFrom
 	}
 
 	/// <summary>
-	/// The columns of a Filpac merge file are named by its first line (a table: by its fields)
+	/// The columns of the program's merge file are named by its first line (a table: by its fields)
 	/// with the names of the merge fields (XMergeFields: FILENUM, KEY, PREFIX, FIRSTNAME, ...);
 	/// the import reads them through the A_ positions (and a table's fields through the s…
 	/// symbols), set here from those names. A column the file lacks points one past its last

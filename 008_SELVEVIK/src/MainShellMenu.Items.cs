@@ -36,7 +36,7 @@ public partial class MainShellMenu
         this.PostInit();
     }
 
-    // Help, Filpac Website runs the shell window's command that opens the support web site.
+    // Help's website command runs the shell window's command that opens the support web site.
     private static readonly __Symbol XGoTordanix = "XGOTORDANIX";
 
     private static readonly (int Parent, int Id, __Symbol Name, string Caption)[] Items =
