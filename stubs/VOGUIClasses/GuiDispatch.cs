@@ -9,7 +9,8 @@
 //   is a button too: its click does the same. An edit's text change calls EditChange, its focus change the
 //   control's FocusChange and the window's EditFocusChange. List boxes and combo boxes call
 //   ListBoxSelect, list views ListViewColumnClick / ListViewMouseButtonDoubleClick /
-//   ListViewItemChanged, tab controls TabSelect, date pickers DateTimeSelectionChanged.
+//   ListViewItemChanged, tab controls TabSelect, date pickers DateTimeSelectionChanged. A grid's
+//   row change (the command message with BBRWN_ROWSELECT) calls the window's GridRowChanged.
 // - A menu item or tool bar button calls the window's MenuCommand(oMenuCommandEvent), whose base
 //   calls the window method named after the item's name symbol (Window.MenuCommand).
 // All calls by name go through the runtime's late binding (IsMethod / Send).
@@ -52,6 +53,8 @@ namespace VO
             }
             else if (target is Window w)
             {
+                // a grid's row change (its command message, BBRWN_ROWSELECT) calls the window's GridRowChanged
+                if (nMsg == 0x0111 && (m.WParam.ToInt64() >> 16 & 0xFFFF) == 61457 && IsMethod(w, "GridRowChanged")) Send(w, "GridRowChanged");
                 w.EventReturnValue = __Usual._NIL;
                 r = w.Dispatch(new __Usual(e));
                 ret = w.EventReturnValue;

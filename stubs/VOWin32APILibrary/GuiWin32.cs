@@ -334,7 +334,7 @@ namespace VOWin32APILibrary
 
         /// <summary>The messages the program sends that change what it reads back: WM_CLOSE closes the form,
         /// PBM_SETRANGE32 / PBM_SETPOS set a progress bar, DM_SETDEFID makes the button of the id the default one;
-        /// WM_HSCROLL / WM_VSCROLL go to the window's procedure.</summary>
+        /// WM_COMMAND, WM_HSCROLL / WM_VSCROLL go to the window's procedure.</summary>
         public static int GuiSendMessage(void* hWnd, uint msg, uint wParam, int lParam)
         {
             WF.Control c = Ctl(hWnd);
@@ -359,6 +359,7 @@ namespace VOWin32APILibrary
                         t.Select(start, Math.Max(0, end - start));
                     }
                     return 0;
+                case 0x0111:   // WM_COMMAND
                 case 0x0114:   // WM_HSCROLL
                 case 0x0115:   // WM_VSCROLL
                     object[] aMsg = { WF.Message.Create((IntPtr)hWnd, (int)msg, (IntPtr)(long)wParam, (IntPtr)lParam) };
