@@ -47,6 +47,8 @@ public partial class CalPrintBase
                 " { || _FIELD->REC_TYPE+_FIELD->FORM_TYPE+_FIELD->LINE_ITEM }"));
         CalTotalsFile.OrderListAdd(oOrder);
         CalTotalsFile.CreateOrder();
+        // CreateOrder builds the index file and closes it: it is opened again, as RebuildCdxIndexes does.
+        CalTotalsFile.SetIndex(cFolder + "\\CALTOT.CDX");
         CalTotalsFile.SetOrder("CALTOT");
         return true;
     }
