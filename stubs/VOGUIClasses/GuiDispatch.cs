@@ -24,6 +24,8 @@ namespace VO
     public static class GuiDispatch
     {
         private static readonly WF.ToolTip oToolTip = new WF.ToolTip();
+        /// <summary>The window the last WM_LBUTTONDOWN went to.</summary>
+        private static IntPtr hLastButtonDown;
 
         /// <summary>The window a control's events go to: the nearest window up its owner chain.</summary>
         public static Window OwnerWindow(Control c)
@@ -39,6 +41,10 @@ namespace VO
         /// <summary>Gives the message to the VO object's Dispatch; true when it handled it.</summary>
         public static bool Route(object target, ref WF.Message m)
         {
+            // Mono makes a second click within the double-click time at the same place of another window a double click,
+            // which does not focus that window (typing went on in the field clicked before); as in Windows, it is a click there
+            if (m.Msg == 0x0203 && m.HWnd != hLastButtonDown) m.Msg = 0x0201;
+            if (m.Msg == 0x0201) hLastButtonDown = m.HWnd;
             if (target == null) return false;
             // F10 is a system key (WM_SYSKEYDOWN / WM_SYSKEYUP) in Windows; Mono sends it as WM_KEYDOWN / WM_KEYUP
             uint nMsg = (uint)m.Msg + ((m.Msg == 0x0100 || m.Msg == 0x0101) && m.WParam.ToInt64() == 0x79 ? 4u : 0u);
