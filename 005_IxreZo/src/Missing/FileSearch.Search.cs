@@ -724,7 +724,7 @@ public partial class FileSearch : XDataWindow
         nEmplen = ALen(aEmployer);
         Occupations = Values(Text(t1, "Occu1SLE"), Text(t1, "Occu2SLE"), Text(t1, "Occu3SLE"), Text(t1, "Occu4SLE"));
         lOccMissingCode = IsChecked(t1, "OccMissingCodeCBX");
-        aParty = Values(Text(t1, "Party1SLE"), Text(t1, "Party2SLE"));
+        aParty = Padded(Values(Text(t1, "Party1SLE"), Text(t1, "Party2SLE")), 3);
         cLocation = Text(t1, "LocationSLE");
         gZip = Text(t1, "ZipGLER");
         cZip1 = Text(t1, "Zip1SLE");
@@ -747,12 +747,12 @@ public partial class FileSearch : XDataWindow
         cItems = IncludeFlag(t1, "ItemIncludeCBX", "ItemExcludeCBX");
 
         // Main tab 2: counties, districts, census block, streets, precinct.
-        aCounty = Values(Text(t2, "County1SLE"), Text(t2, "County2SLE"), Text(t2, "County3SLE"), Text(t2, "County4SLE"),
-            Text(t2, "County5SLE"), Text(t2, "County6SLE"), Text(t2, "County7SLE"), Text(t2, "County8SLE"));
+        aCounty = Padded(Values(Text(t2, "County1SLE"), Text(t2, "County2SLE"), Text(t2, "County3SLE"), Text(t2, "County4SLE"),
+            Text(t2, "County5SLE"), Text(t2, "County6SLE"), Text(t2, "County7SLE"), Text(t2, "County8SLE")), 3);
         aCongress = XComma2Array(Text(t2, "CongSLE"), true, 0);
         aSenate = XComma2Array(Text(t2, "SenateSLE"), true, 0);
         aHouse = XComma2Array(Text(t2, "HouseSLE"), true, 0);
-        aBlock = Lines(Text(t2, "BlockMLE"));
+        aBlock = Padded(Lines(Text(t2, "BlockMLE")), 5);
         aStreet = Lines(Upper(Text(t2, "StreetListMLE")));
         nCaptain = (uint)Val(Text(t2, "CaptainSLE"));
         cCountyPct = Text(t2, "PctCounty1SLE");
@@ -765,8 +765,8 @@ public partial class FileSearch : XDataWindow
         aClient = Pair(Upper(Text(t3, "Client1SLE")), Upper(Text(t3, "Client2SLE")));
         aFileNum = NumberRange(Text(t3, "FileNum1SLE"), Text(t3, "FileNum2SLE"));
         aEntryDate = DateRange(t3, "EntryDate1SLE", "EntryDate2SLE");
-        aNoMail = Values(Text(t3, "NoMail1SLE"), Text(t3, "NoMail2SLE"), Text(t3, "NoMail3SLE"), Text(t3, "NoMail4SLE"), Text(t3, "NoMail5SLE"));
-        aNixie = Values(Text(t3, "Nixie1SLE"), Text(t3, "Nixie2SLE"), Text(t3, "Nixie3SLE"), Text(t3, "Nixie4SLE"), Text(t3, "Nixie5SLE"));
+        aNoMail = Padded(Values(Text(t3, "NoMail1SLE"), Text(t3, "NoMail2SLE"), Text(t3, "NoMail3SLE"), Text(t3, "NoMail4SLE"), Text(t3, "NoMail5SLE")), 5);
+        aNixie = Padded(Values(Text(t3, "Nixie1SLE"), Text(t3, "Nixie2SLE"), Text(t3, "Nixie3SLE"), Text(t3, "Nixie4SLE"), Text(t3, "Nixie5SLE")), 5);
         aNotes = Lines(Upper(Text(t3, "NotepadMLE")));
         aWarnings = Values(Upper(Text(t3, "OpWarnSLE")));
         aBrnSelect = new __Array(new __Usual[0]);
@@ -1013,6 +1013,19 @@ public partial class FileSearch : XDataWindow
             {
                 AAdd(a, c);
             }
+        }
+        return a;
+    }
+
+    /// <summary>
+    /// The entries of a list padded to the width of the value SearchLM looks up in it (FCOUNTY and
+    /// FPARTY three, FBLOCK and the no-mail and nixie codes five), as the supervoter window pads its counties.
+    /// </summary>
+    private static __Array Padded(__Array a, int nWidth)
+    {
+        for (int i = 0; i < (int)ALen(a); i++)
+        {
+            a[i] = PadR(a[i], nWidth, " ");
         }
         return a;
     }
