@@ -7,7 +7,8 @@
 // with that one. A tab control is made to hold its largest page, each page laid out the same way.
 // The window then opens at the size that holds its controls, where that fits in the main window;
 // one that does not is laid out again with its widest controls narrower, its rows closer, then in
-// the main window grown to the screen, then narrower still, and scrolls beyond that.
+// the main window grown to the screen, then narrower still; a tab control still too wide is then
+// made narrower, its pages scrolling, and the window scrolls beyond that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,6 +73,16 @@ namespace VO
                 }
                 foreach (var kv in aBounds) kv.Key.Bounds = kv.Value;
                 need = __LayOut(room, most, rowGap);
+            }
+            // still too wide: its tab control is made narrower by what the window lacks (not below 200), its pages scroll
+            WF.Control tabs = aControls.OfType<TabControl>().Select(t => t.WinFormsControl).FirstOrDefault();
+            int cut = tabs == null ? 0 : Math.Min(need.Width - room.Width, tabs.Width - 200);
+            if (cut > 0)
+            {
+                foreach (WF.Control k in ClientContainer.Controls) if (k.Left >= tabs.Right) k.Left -= cut;
+                tabs.Width -= cut;
+                need.Width -= cut;
+                foreach (Window p in aControls.OfType<TabControl>().SelectMany(t => t.__Pages)) if (p.Form != null) p.Form.AutoScroll = true;
             }
             f.AutoScroll = true;
             // room for a scroll bar along a side that does not fit
