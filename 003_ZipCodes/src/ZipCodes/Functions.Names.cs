@@ -264,22 +264,22 @@ namespace ZipCodes
 
         /// <summary>
         /// The text of a receipt's or expense's payment method (OCCI: C Check, $ Cash, W, +, -, V,
-        /// O, P): SayPaymentMethod's, lShort its short form, nLen when not 0 the width it fits;
-        /// W is "Wire" as the payment method list (XCCISLE) calls it, the text the receipt window
-        /// opens its wire dialog on (SayPaymentMethod calls it EFT/ACH).
+        /// O, P, E): SayPaymentMethod's, lShort its short form, nLen when not 0 the width it fits;
+        /// W is "Wire" and E "EFT/ACH" as the payment method list (XCCISLE) calls them, Wire the
+        /// text the receipt window opens its wire dialog on (SayPaymentMethod calls W EFT/ACH).
         /// </summary>
         public static string XSayCCI(string cCCI, bool lShort, int nLen = 0)
         {
-            return cCCI == "W" ? "Wire" : SayPaymentMethod(cCCI, lShort, (byte)nLen);
+            return cCCI == "W" ? "Wire" : SayPaymentMethod(cCCI == "E" ? "W" : cCCI, lShort, (byte)nLen);
         }
 
         /// <summary>The payment code back from its text (XSayCCI): "Cash" gives "$".</summary>
         public static string XDesc2CCI(string cDesc)
         {
             string cText = AllTrim(cDesc ?? "");
-            foreach (string cCode in new[] { "C", "$", "V", "+", "-", "P", "O", "W" })
+            foreach (string cCode in new[] { "C", "$", "V", "+", "-", "P", "O", "W", "E" })
             {
-                if (cText.Length > 0 && SayPaymentMethod(cCode, false, 0).StartsWith(cText, StringComparison.OrdinalIgnoreCase))
+                if (cText.Length > 0 && XSayCCI(cCode, false, 0).StartsWith(cText, StringComparison.OrdinalIgnoreCase))
                 {
                     return cCode;
                 }
