@@ -207,6 +207,22 @@ public class XCCISLE : XRefListSLE
         SetRows(" ", " ", "C", "Check", "$", "Cash", "W", "Wire", "+", "Credit", "-", "Debit",
             "V", "Charge", "O", "Online", "P", "PayPal", "E", "EFT/ACH");
     }
+
+    /// <summary>The text shown; the grid's text, cut to its six characters ("EFT/AC"), shows the entry it begins (VO's =).</summary>
+    public override __Usual Buffer
+    {
+        get { return base.Buffer; }
+        set
+        {
+            int nRow = RT.IsString(value) && !RT.Empty(value) && FindRow((string)value, 1) == 0 ? FindRow((string)value, 2, false) : 0;
+            if (nRow > 0)
+            {
+                ArrayIdx = nRow;
+                return;
+            }
+            base.Buffer = value;
+        }
+    }
 }
 
 /// <summary>Office sought (RefArray from XSetOffice / XOfficeArray); Value the office code.</summary>

@@ -50,7 +50,7 @@ namespace Tests.Part004
                 object oRows = XSharp.__Usual.ToObject(Ctl(oEdit, "bGrid").Server);
                 Send(oRows, "GoTop");
                 oEdit.CellDoubleClick();
-                Assert.StartsWith("EFT/AC", Text(oEdit, "CCISLE"));
+                Assert.Equal("EFT/ACH", Text(oEdit, "CCISLE"));
                 Assert.False((bool)Opened<WireInfoDiag>().IsVisible());
                 Send(oRows, "Skip", 1);
                 oEdit.CellDoubleClick();
