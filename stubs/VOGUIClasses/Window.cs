@@ -282,6 +282,9 @@ namespace VO
                 if (w is ShellWindow s) { shell = s; break; }
             if (this is ChildAppWindow && shell != null && !(oParent is DialogWindow))
             {
+                // a form whose window was made before (a grid makes its window in its constructor) drops it first: Mono's
+                // remaking it for the new parent left the grid's first window on it, never painted, keeping what covered it
+                if (f.IsHandleCreated && f is GuiHostForm g) g.__DropHandle();
                 f.MdiParent = shell.Form;
                 return;
             }
