@@ -1,6 +1,8 @@
 // Part 005: the file search's address conditions of the first main tab (city, state, zip) choose
 // the individuals living there: each is tested on the address the search tab's Address box names
-// (XCAddr), the search run as its Search button runs it (SearchInit, Search1).
+// (XCAddr); the second tab's County 1 chooses the people of that county, and with Cnty Exclude
+// leaves them out (FCOUNTY is three wide, "03 "); the search run as its Search button runs it
+// (SearchInit, Search1).
 using System.Collections.Generic;
 using XSharp;
 using Xunit;
@@ -22,22 +24,40 @@ namespace Tests.Part005
                 Data.Add(oMaster, "FANO", 3, "FKEY", "1", "FLAST", "COLE", "FLOOKUP", "COLE", "FCITY", "Erie", "FSTATE", "PA", "FZIP", "16501");
                 oMaster.Close();
 
-                Assert.Equal(new[] { 1 }, Found("CityMLE", "Columbus"));
-                Assert.Equal(new[] { 1, 2 }, Found("StatesMLE", "OH"));
-                Assert.Equal(new[] { 3 }, Found("ZipGLER", "E", "Zip1SLE", "16501"));
+                Assert.Equal(new[] { 1 }, Found("TabMain1", "CityMLE", "Columbus"));
+                Assert.Equal(new[] { 1, 2 }, Found("TabMain1", "StatesMLE", "OH"));
+                Assert.Equal(new[] { 3 }, Found("TabMain1", "ZipGLER", "E", "Zip1SLE", "16501"));
             }
         }
 
-        /// <summary>The file numbers a search finds with the first main tab's controls set (pairs of control and text).</summary>
-        private static SortedSet<int> Found(params string[] aTyped)
+        [Fact]
+        public void ACountyChoosesItsPeopleAndCntyExcludeLeavesThemOut()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "COUNTY");
+                Data.Add(ZipCodes.Functions.GLOoIVCOUNTY, "FCODE", "03", "FDESC", "CUMBERLAND");
+                XUseFile oMaster = Data.Open("MASTER", "FILE");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLAST", "ADAMS", "FLOOKUP", "ADAMS", "FCOUNTY", "03");
+                Data.Add(oMaster, "FANO", 2, "FKEY", "1", "FLAST", "BAKER", "FLOOKUP", "BAKER", "FCOUNTY", "03");
+                Data.Add(oMaster, "FANO", 3, "FKEY", "1", "FLAST", "COLE", "FLOOKUP", "COLE", "FCOUNTY", "10");
+                oMaster.Close();
+
+                Assert.Equal(new[] { 1, 2 }, Found("TabMain2", "County1SLE", "03", "CntyExcludeCBX", false));
+                Assert.Equal(new[] { 3 }, Found("TabMain2", "County1SLE", "03", "CntyExcludeCBX", true));
+            }
+        }
+
+        /// <summary>The file numbers a search finds with a tab's controls set (pairs of control and value).</summary>
+        private static SortedSet<int> Found(string cTab, params object[] aTyped)
         {
             var oSearch = new FileSearch(__Usual._NIL);
             try
             {
-                object oTab = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabMain1"));
+                object oTab = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, cTab));
                 for (int i = 0; i + 1 < aTyped.Length; i += 2)
                 {
-                    Data.Set(oTab, aTyped[i], aTyped[i + 1]);
+                    Data.Set(oTab, (string)aTyped[i], aTyped[i + 1]);
                 }
                 Assert.True((bool)oSearch.SearchInit());
                 oSearch.Search1();
