@@ -52,8 +52,9 @@ public partial class DCashRepPrint : XPrintBase
             return false;
         }
 
-        // The entry's y value must occur within cCCISearch.
-        if (!XSharp.Core.Functions.Instr(y, cCCISearch))
+        // The entry's y value must occur within cCCISearch; an EFT/ACH entry (E) goes with the
+        // Wire box's W.
+        if (!XSharp.Core.Functions.Instr(y == "E" ? "W" : y, cCCISearch))
         {
             return false;
         }

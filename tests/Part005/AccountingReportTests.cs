@@ -34,6 +34,14 @@ namespace Tests.Part005
             {
                 if (nID == 13553) return;
                 var oWin = (XDataWindow)aOpened.Single();
+                if (nID == 13546)
+                {
+                    // the receipt of 05/01 paid by EFT/ACH, which the cash report keeps with the Wire box
+                    XUseFile oRopn = Data.Open("ROPN", "");
+                    oRopn.GoTo(3);
+                    oRopn.FIELDPUT("OCCI", "E");
+                    oRopn.Close();
+                }
                 if (nID == 13547)
                 {
                     Data.Set(oWin, "YearSLE", "2024");

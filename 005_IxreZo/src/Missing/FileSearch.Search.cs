@@ -831,7 +831,7 @@ public partial class FileSearch : XDataWindow
 
         aPDate1 = Pair(BufferOf(t2, "Date1ASLE"), BufferOf(t2, "Date1BSLE"));
         aPDate2 = Pair(BufferOf(t2, "Date2ASLE"), BufferOf(t2, "Date2BSLE"));
-        aCForm = Flags(t2, new[] { "CheckCBX", "C", "CashCBX", "$", "CCardCBX", "V", "DebitCBX", "-", "CreditCBX", "+", "WireCBX", "W", "WebCBX", "O", "PayPalCBX", "P" });
+        aCForm = Flags(t2, new[] { "CheckCBX", "C", "CashCBX", "$", "CCardCBX", "V", "DebitCBX", "-", "CreditCBX", "+", "WireCBX", "W", "WireCBX", "E", "WebCBX", "O", "PayPalCBX", "P" });
         aCType = Flags(t2, new[] { "PCCBX", "PC", "TICBX", "TI", "MRCBX", "MR", "RACBX", "RA", "RDCBX", "RD", "EACBX", "EA", "PLCBX", "PL", "LOCBX", "LO",
             "FLCBX", "FL", "IKCBX", "IK", "X3CBX", "X3", "TKCBX", "TK", "DBCBX", "DB", "RFCBX", "RF", "INCBX", "IN", "PSCBX", "PS", "OTCBX", "OT" });
         aCFirst = Values(Text(t2, "FirstCode1SLE"), Text(t2, "FirstCode2SLE"));
@@ -861,7 +861,7 @@ public partial class FileSearch : XDataWindow
         aEDate = DateRange(t1, "Date1SLE", "Date2SLE");
         lEMatchAll = IsChecked(t1, "MatchAllCBX") && ALen(aECode) > 0;
         aEMatchAll = lEMatchAll ? AClone(aECode) : new __Array(new __Usual[0]);
-        aEForm = Flags(t2, new[] { "CheckCBX", "C", "CashCBX", "$", "CCardCBX", "V", "DebitCBX", "-", "CreditCBX", "+", "WireCBX", "W", "WebCBX", "O", "PayPalCBX", "P" });
+        aEForm = Flags(t2, new[] { "CheckCBX", "C", "CashCBX", "$", "CCardCBX", "V", "DebitCBX", "-", "CreditCBX", "+", "WireCBX", "W", "WireCBX", "E", "WebCBX", "O", "PayPalCBX", "P" });
         aEType = Flags(t2, new[] { "PDCBX", "PD", "TOCBX", "TO", "MDCBX", "MD", "RCCBX", "RC", "CCCBX", "CC", "CPCBX", "CP", "LOCBX", "LO", "FLCBX", "FL",
             "IKCBX", "IK", "X3CBX", "X3", "TKCBX", "TK", "DBCBX", "DB", "RFCBX", "RF", "INCBX", "IN", "M_CBX", "M ", "OTCBX", "OT" });
         lPoliticalExp = IsChecked(t2, "PoliticalCBX");
