@@ -438,7 +438,7 @@ namespace solreTor.bBrowser
         /// <summary>
         /// Draws one value of a cell: a check box (#CHECK, #CHECKBOX) checked for a true value, else
         /// the text in one line, in the font and colour given (window text when none is), aligned
-        /// as the column says (3 right, 2 centre, else left).
+        /// as the column says (3 right, 2 centre, else left), cut at the edge of the area given.
         /// </summary>
         public virtual bool DrawValue(void* hDC, __Symbol symViewValueAs, __Usual uValue, VO._winRECT* srcArea, bGrid oGrid, VO.Font oFont, __Usual uAlignment, uint dwOptions, VO.Color oForeground, VO.Brush oBackground, uint dwAlphaBlend, bool lSelected, bool lValueNotEmpty, bool lEnabled, bool lFocus, bCell oCell)
         {
@@ -459,14 +459,26 @@ namespace solreTor.bBrowser
                 void* hOldFont = oFont != null ? Win32.SelectObject(hDC, oFont.Handle()) : null;
                 Win32.SetBkMode(hDC, 1);
                 Win32.SetTextColor(hDC, oForeground != null ? oForeground.ColorRef : Win32.GetSysColor(lEnabled ? Win32.COLOR_WINDOWTEXT : Win32.COLOR_GRAYTEXT));
-                rc.left += 2;
-                rc.right -= 2;
-                uint dwFormat = 0x20u | 0x4u | 0x800u | 0x8000u;    // DT_SINGLELINE, DT_VCENTER, DT_NOPREFIX, DT_END_ELLIPSIS
+                // The text has the whole area CalculateWidth reserves for it (the cell within its
+                // grid lines and inner space), less a margin of up to 2 pixels on each side that
+                // its room beyond the text's width allows, and is cut at the area's edge by the
+                // clip, not by the layout of DrawText, which on Mono cuts 2 pixels short of its
+                // rectangle.
+                uint dwFormat = 0x20u | 0x4u | 0x800u | 0x100u;    // DT_SINGLELINE, DT_VCENTER, DT_NOPREFIX, DT_NOCLIP
                 int iAlign = RT.IsNumeric(uAlignment) ? welveDor.Functions.bGetHorizontalAlignment((int)uAlignment) : 0;
                 if (iAlign == 3) dwFormat |= 0x2u;          // DT_RIGHT
                 else if (iAlign == 2) dwFormat |= 0x1u;     // DT_CENTER
                 string cText = RT.IsString(uValue) ? (string)uValue : RT.AsString(uValue);
-                Win32.DrawText(hDC, new __Psz(CompilerServices.String2Psz(cText, aPsz)), -1, &rc, dwFormat);
+                var pszText = new __Psz(CompilerServices.String2Psz(cText, aPsz));
+                VO._winRECT rcText = rc;
+                Win32.DrawText(hDC, pszText, -1, &rcText, dwFormat | 0x400u);    // DT_CALCRECT
+                int iMargin = Math.Max(0, Math.Min(2, (rc.right - rc.left - (rcText.right - rcText.left)) / 2));
+                Win32.SaveDC(hDC);
+                Win32.IntersectClipRect(hDC, rc.left, rc.top, rc.right, rc.bottom);
+                rc.left += iMargin;
+                rc.right -= iMargin;
+                Win32.DrawText(hDC, pszText, -1, &rc, dwFormat);
+                Win32.RestoreDC(hDC, -1);
                 if (hOldFont != null) Win32.SelectObject(hDC, hOldFont);
             }
             finally
