@@ -157,7 +157,9 @@ namespace VO
         {
             if (oOrigin == null) return;
             SD.Rectangle r = __OwnerCanvas();
-            WinFormsControl.Location = new SD.Point(r.Left + oOrigin.X, r.Bottom - oOrigin.Y - WinFormsControl.Height);
+            // a window in the main window keeps its title bar there: one taller (laid out here) than the room above its Origin opens at the top
+            int y = r.Bottom - oOrigin.Y - WinFormsControl.Height;
+            WinFormsControl.Location = new SD.Point(r.Left + oOrigin.X, WinFormsControl.Parent is WF.MdiClient ? Math.Max(y, r.Top) : y);
             oOrigin = null;
         }
 
