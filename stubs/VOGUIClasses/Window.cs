@@ -157,9 +157,14 @@ namespace VO
         {
             if (oOrigin == null) return;
             SD.Rectangle r = __OwnerCanvas();
-            // a window in the main window keeps its title bar there: one taller (laid out here) than the room above its Origin opens at the top
-            int y = r.Bottom - oOrigin.Y - WinFormsControl.Height;
-            WinFormsControl.Location = new SD.Point(r.Left + oOrigin.X, WinFormsControl.Parent is WF.MdiClient ? Math.Max(y, r.Top) : y);
+            int x = r.Left + oOrigin.X, y = r.Bottom - oOrigin.Y - WinFormsControl.Height;
+            if (WinFormsControl.Parent is WF.MdiClient)
+            {
+                // a window in the main window keeps its title bar and buttons there: one taller or wider (laid out here) than the room its Origin leaves opens at the top, or as far right as it fits
+                x = Math.Max(Math.Min(x, r.Right - WinFormsControl.Width), r.Left);
+                y = Math.Max(y, r.Top);
+            }
+            WinFormsControl.Location = new SD.Point(x, y);
             oOrigin = null;
         }
 
