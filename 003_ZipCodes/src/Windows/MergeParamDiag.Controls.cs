@@ -17,6 +17,12 @@ public partial class MergeParamDiag
 		oCCPBCancel.HyperLabel = new HyperLabel(new __Symbol("PBCancel"), "Cancel");
 		oDCSelectAllCBX = new XCheckBox10(this, 103, new Point(12, 238), new Dimension(200, 20), "Select All");
 		oDCSelectAllCBX.HyperLabel = new HyperLabel(new __Symbol("SelectAllCBX"), "Select All");
+		DefaultCheckBox = new XCheckBox10Bold(this, 106, new Point(12, 316), new Dimension(200, 20), "Default");
+		DefaultCheckBox.HyperLabel = new HyperLabel(new __Symbol("DefaultCBX"), "Default");
+		DeselectAllCheckBox = new XCheckBox10(this, 107, new Point(12, 342), new Dimension(200, 20), "Deselect All");
+		DeselectAllCheckBox.HyperLabel = new HyperLabel(new __Symbol("DeselectAllCBX"), "Deselect All");
+		HelpText = new XHelpText(this, 108, new Point(12, 368), new Dimension(200, 20), "Help Text");
+		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help Text");
 		oDCFieldCountFx = new XFixedText10(this, 104, new Point(12, 264), new Dimension(200, 20), "Field Count");
 		oDCFieldCountFx.HyperLabel = new HyperLabel(new __Symbol("FieldCountFx"), "Field Count");
 		oDCFxFieldCount = new XFixedText10(this, 105, new Point(12, 290), new Dimension(200, 20), "Field Count");
