@@ -1,6 +1,8 @@
 // Part 004: the support code tables of Data File Maintenance in the started program: an
 // contribution code keeps the whole FEC line chosen for it, and Item Codes' Display lists each
-// item code with the number of items given under it.
+// item code with the number of items given under it; Group Codes' New shows the code and the
+// description side by side and saves the group code.
+using System.Linq;
 using Xunit;
 using static Tests.Part004.MasterFileTests;
 
@@ -24,6 +26,23 @@ namespace Tests.Part004
                 oCom.GoTop();
                 Assert.Equal("CONT 11AI", ((string)oCom.FIELDGET("FCODE")).Trim() + " " + ((string)oCom.FIELDGET("FCAT")).Trim());
                 oCom.Close();
+            });
+        }
+
+        [Fact]
+        public void GroupCodesNewShowsTheCodeBesideItsDescriptionAndSavesIt()
+        {
+            InProgram(oShell =>
+            {
+                var oCodes = Command<GroupCodeWindow>(oShell, 13437);
+                Click(oCodes, "PBNew");
+                Type(oCodes, "CodeSLE", "GRP1");
+                Type(oCodes, "DescSLE", "Group One");
+                var c = Ctl(oCodes, "CodeSLE").WinFormsControl;
+                var d = Ctl(oCodes, "DescSLE").WinFormsControl;
+                Assert.True(c.Top == d.Top && c.Right <= d.Left, c.Bounds + " covers " + d.Bounds);
+                Click(oCodes, "PBSave");
+                Assert.Contains("GRP1 Group One", Tests.Part007.InProgram.Values("COM", "FCODE").Zip(Tests.Part007.InProgram.Values("COM", "FDESC"), (a, b) => a + " " + b));
             });
         }
 

@@ -12,7 +12,7 @@ public partial class GroupCodeWindow
 		oDCItemCSLE.HyperLabel = new HyperLabel(new __Symbol("ItemCSLE"), "Item C");
 		oDCItemDSLE = new XDescControl(this, Startup.GroupCodeWindowControlIds.GROUPCODEWINDOW_ITEMDSLE, new Point(12, 40), new Dimension(200, 22));
 		oDCItemDSLE.HyperLabel = new HyperLabel(new __Symbol("ItemDSLE"), "Item D");
-		oDCCodeSLE = new XTextSLE(this, Startup.GroupCodeWindowControlIds.GROUPCODEWINDOW_CODESLE, new Point(12, 68), new Dimension(200, 22));
+		oDCCodeSLE = new XTextSLE(this, Startup.GroupCodeWindowControlIds.GROUPCODEWINDOW_CODESLE, new Point(12, 68), new Dimension(120, 22));
 		oDCCodeSLE.HyperLabel = new HyperLabel(new __Symbol("CodeSLE"), "Code");
 		oDCDescSLE = new XTextSLE(this, Startup.GroupCodeWindowControlIds.GROUPCODEWINDOW_DESCSLE, new Point(12, 96), new Dimension(200, 22));
 		oDCDescSLE.HyperLabel = new HyperLabel(new __Symbol("DescSLE"), "Desc");
