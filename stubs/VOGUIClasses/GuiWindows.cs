@@ -317,7 +317,10 @@ namespace VO
         {
             Exception x = e.Exception is System.Reflection.TargetInvocationException && e.Exception.InnerException != null ? e.Exception.InnerException : e.Exception;
             XSharp.VO.Functions.ErrorLog(x);
-            VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + x.StackTrace, "Error", 16);
+            // The dialog names the program's own calls, up to 12 (the whole trace is in the log), so it stays within the screen.
+            string[] aCalls = Array.FindAll((x.StackTrace ?? "").Split('\n'), c => c.Trim().StartsWith("at ") && !c.Trim().StartsWith("at System.")
+                && !c.Trim().StartsWith("at XSharp.") && !c.Trim().StartsWith("at VO.") && !c.Trim().StartsWith("at (wrapper"));
+            VOWin32APILibrary.Functions.MessageBox(null, x.GetType().Name + ": " + x.Message + "\r\n" + string.Join("\n", aCalls, 0, Math.Min(aCalls.Length, 12)), "Error", 16);
         }
 
         [ClipperCallingConvention(new string[] { })]

@@ -55,6 +55,8 @@ public partial class FileSearch
 	public virtual __Usual VopnKshFile => GetVopnKshFile();
 	public virtual __Usual WopnKshFile => GetWopnKshFile();
 	public virtual __Usual FxHelp => new __Usual((object)oDCFxHelp);
+	public virtual __Usual IvMaster => __Usual.FromObject(oIvMaster);
+	public virtual __Usual IvMastr2 => __Usual.FromObject(oIvMastr2);
 	public virtual __Usual IvRptKsh => new __Usual((object)oIvRptKsh);
 	public virtual __Usual IvSeaxxx => __Usual.FromObject(oIvSeaxxx);
 }
