@@ -895,7 +895,10 @@ namespace ZipCodes
                         new __Array(new __Usual[] { "SANO", "N", 7, 0 }),
                         new __Array(new __Usual[] { "STYPE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "SDATE", "D", 8, 0 }),
-                        new __Array(new __Usual[] { "SSEP", "C", 20, 0 }),
+                        // SSEP: the walk list's key (XPrintWalkList: street 1-28, house number
+                        // 29-34, fraction 35-38, unit from 39, 14 read) or AddFamily's street key
+                        // (the master's FSTREET to FAPT, 63).
+                        new __Array(new __Usual[] { "SSEP", "C", 63, 0 }),
                         new __Array(new __Usual[] { "SNAME", "C", 70, 0 }),
                         new __Array(new __Usual[] { "SAMT", "N", 12, 2 }),
                         new __Array(new __Usual[] { "STRANS", "N", 7, 0 }),
