@@ -17,6 +17,16 @@ public class bCheckColumn : bDataColumn
     {
         oServer = args != null && args.Length >= 2 ? __Usual.ToObject(args[1]) : null;
         sCheckField = args != null && args.Length >= 3 ? args[2] : __Usual._NIL;
+        cType = "L";
+        symViewValueAs = new __Symbol("CHECK");
+        iEditStartFlags = 16u | 8u;     // a click or the space turns the check over (where the column is Editable)
+    }
+
+    /// <summary>Whether the server's current record is checked (shown as a check); assigned, checks or unchecks it.</summary>
+    public override __Usual Value
+    {
+        get { return Checked; }
+        set { if ((bool)value) Check(); else Uncheck(); }
     }
 
     private int CurrentRecord => oServer == null ? 0 : (int)RT.IVarGet(oServer, "RecNo");

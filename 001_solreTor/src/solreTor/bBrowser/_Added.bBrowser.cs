@@ -877,8 +877,9 @@ namespace solreTor.bBrowser
         /// <summary>
         /// The messages the browser answers itself: a click on a row (WM_LBUTTONDOWN) makes its
         /// record the server's current one (GoTo) and its column the current one, then calls the
-        /// owner's CellClick; a double click (WM_LBUTTONDBLCLK) its CellDoubleClick, and opens the
-        /// edit of an editable cell; a key typed (WM_CHAR) goes to KeyChar; a right click
+        /// owner's CellClick, and turns over a check there that a click edits (ToggleCheck); a double
+        /// click (WM_LBUTTONDBLCLK) its CellDoubleClick, and opens the edit of an editable cell; a
+        /// key typed (WM_CHAR) goes to KeyChar, but the space turns over a check that a key edits; a right click
         /// (WM_CONTEXTMENU) on the data area shows its context menu to the owner. The keys Up,
         /// Down, PageUp, PageDown, Home and End and the mouse wheel move the server (Skip, GoTop,
         /// GoBottom); Left and Right move to the cell beside (SkipToCell). The scroll bars' messages
@@ -899,10 +900,13 @@ namespace solreTor.bBrowser
                             RT.Send(__Usual.FromObject(oCommandOwner), "CellClick", new VO.ControlEvent(this));
                         if (oEvent.uMsg == 0x0203u && (iCallbackMethods & CallbackCellDoubleClick) != 0u)
                             RT.Send(__Usual.FromObject(oCommandOwner), "CellDoubleClick", new VO.ControlEvent(this));
+                        // BESF_ONMOUSE_CLICK on a check turns it over
+                        if (oEvent.uMsg == 0x0201u) ToggleCheck(16u, true);
                         // BESF_ONMOUSE_DOUBLECLICK
                         if (oEvent.uMsg == 0x0203u && Editable && (bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, 32u, false)) Edit();
                         break;
-                    case 0x0102u:   // WM_CHAR
+                    case 0x0102u:   // WM_CHAR; on a check a key edits (BESF_ONKEY_CHAR) the space turns it over, no key opens an edit
+                        if (ToggleCheck(8u, oEvent.wParam == 0x20u)) return 1;
                         return KeyChar(new VO.KeyEvent(oEvent.hWnd, oEvent.uMsg, oEvent.wParam, oEvent.lParam, this));
                     case 0x007Bu:   // WM_CONTEXTMENU, at the mouse's place on the screen
                         VO._winPOINT pt;
@@ -943,6 +947,24 @@ namespace solreTor.bBrowser
                 }
             }
             return base.Dispatch(args);
+        }
+
+        /// <summary>
+        /// True when the current cell shows its value as a check (#CHECK, #CHECKBOX) and may be
+        /// edited as iStartFlags start an edit (a click 16, a key 8); lToggle turns its value over
+        /// (the column's Value) and shows it.
+        /// </summary>
+        private bool ToggleCheck(uint iStartFlags, bool lToggle)
+        {
+            var oColumn = iCurrentColumn >= 1 && iCurrentColumn <= iColumnOpenCount ? __Usual.ToObject(aoColumnOpen[iCurrentColumn - 1]) as bDataColumn : null;
+            __Symbol symView = oColumn != null ? GetColumnViewValueAs(oColumn) : default(__Symbol);
+            if (symView != g.CHECK && symView != g.CHECKBOX || !Editable || !(bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, iStartFlags, false)) return false;
+            if (lToggle)
+            {
+                oColumn.Value = RT.Empty(oColumn.Value);
+                Refresh();
+            }
+            return true;
         }
 
         /// <summary>Makes the record of the row at (x, y) the current one and the column there the current one, the selection on that cell; false for no row.</summary>
