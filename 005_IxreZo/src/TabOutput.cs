@@ -1087,7 +1087,11 @@ public partial class TabOutput : XSearchTab
         oDCPrintDisplayCBX.Checked = true;
         detailCheckBox.Checked = true;
         noDuplicateCheckBox.Checked = true;
+        // The default type is set, not typed: its EditChange would give the still empty file name
+        // the bare extension (".CSV"), which ButtonClick2 later takes for a name typed.
+        lSkipEdit = true;
         oDCFileTypeSLE.Value = "C";
+        lSkipEdit = false;
         oDCSampleSizeSLE.Buffer = 0;
         oDCSortCMB.Value = "A";
         // The operator record has to be positioned on the current user before its f43params field

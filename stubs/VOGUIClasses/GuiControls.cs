@@ -65,6 +65,21 @@ namespace VO
 
         private WF.TextBoxBase Box => WinFormsControl as WF.TextBoxBase;
 
+        /// <summary>An edit's caption is its HyperLabel's, shown beside it; its own text is its value.</summary>
+        public override __Usual Caption
+        {
+            get => __Usual.ToObject(oHyperLabel) is HyperLabel h ? h.Caption : (__Usual)"";
+            set
+            {
+                if (__Usual.ToObject(oHyperLabel) is HyperLabel h) h.Caption = value;
+                if (__CaptionLabel == null) return;
+                // the label beside grows to the left as far as a longer caption needs
+                __CaptionLabel.Text = IsNil(value) ? "" : AsString(value);
+                int nWidth = WF.TextRenderer.MeasureText(__CaptionLabel.Text, __CaptionLabel.Font).Width;
+                if (nWidth > __CaptionLabel.Width) __CaptionLabel.Bounds = new SD.Rectangle(__CaptionLabel.Right - nWidth, __CaptionLabel.Top, nWidth, __CaptionLabel.Height);
+            }
+        }
+
         public virtual bool ReadOnly
         {
             get => Box != null && Box.ReadOnly;

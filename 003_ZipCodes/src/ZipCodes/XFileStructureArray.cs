@@ -627,13 +627,17 @@ namespace ZipCodes
                     });
                     break;
 
-                // Postal sort work file (IVPSF000).
+                // Postal sort work file (IVPSF000): File Search's USPS output, the name and mailing
+                // address of each client found, the fields the postal file read back (PSFImport) keys on.
                 case "PSF.KSH":
                     aStruct = new __Array(new __Usual[] {
                         new __Array(new __Usual[] { "FILENUM", "C", 7, 0 }),
                         new __Array(new __Usual[] { "POS", "C", 1, 0 }),
+                        new __Array(new __Usual[] { "KEY", "C", 1, 0 }),
                         new __Array(new __Usual[] { "NAME", "C", 50, 0 }),
                         new __Array(new __Usual[] { "FULLNAME", "C", 50, 0 }),
+                        new __Array(new __Usual[] { "ADDRESS1", "C", 40, 0 }),
+                        new __Array(new __Usual[] { "ADDRESS2", "C", 34, 0 }),
                         new __Array(new __Usual[] { "CITY", "C", 20, 0 }),
                         new __Array(new __Usual[] { "STATE", "C", 2, 0 }),
                         new __Array(new __Usual[] { "ZIP", "C", 10, 0 })

@@ -5,7 +5,8 @@
 //   open, GoAhead marks a client that passed;
 // - AddTem, which adds a found record to the search file (SEA) the way the household expansion in
 //   FileSearch.cs does: the client's master data, STYPE the kind of record, SREC its record number
-//   and for a transaction its date, amount and code;
+//   and for a transaction its date, amount and code; for the merge and special outputs also its row
+//   of the merge work file (oMerge), for the USPS output its row of the postal file (uspsFile);
 // - KeyCheck, the master key test of the transaction scans, as the search filter FKEY$cKeyStr.
 using XSharp;
 using XSharp.Internal;
@@ -109,6 +110,28 @@ public partial class FileSearch
             oIvSeaxxx.FIELDPUT("SAMT", oServer.FIELDGET("OAMT"));
             oIvSeaxxx.FIELDPUT("STRANS", oServer.FIELDGET("OTRANS"));
             oIvSeaxxx.FIELDPUT("SCODE", oServer.FIELDGET("OCODE"));
+        }
+        if (Core.Instr(cOutPut, "MS"))
+        {
+            // The merge and special outputs read the merge work file: its row of the record found.
+            oMerge.InitValues(oIvSeaxxx, cType, oPerson.FIELDGET("FKEY"), oPerson.FIELDGET("FANO"));
+            oMerge.MakeNewRec();
+        }
+        else if (cOutPut == "Z")
+        {
+            // The postal file: the client's name and the address the search tab chooses.
+            ZipCodes.Functions.XCAddr(oPerson, RT.AsString(RT.IVarGet(__Usual.ToObject(oTPTABSEARCH.AddressCMB), "Value")));
+            uspsFile.NoLockAppend();
+            uspsFile.FIELDPUT("FILENUM", RT.Str2((__Float)oPerson.FIELDGET("FANO"), 7));
+            uspsFile.FIELDPUT("POS", ZipCodes.Functions.C_POS);
+            uspsFile.FIELDPUT("KEY", oPerson.FIELDGET("FKEY"));
+            uspsFile.FIELDPUT("NAME", oPerson.FIELDGET("FLOOKUP"));
+            uspsFile.FIELDPUT("FULLNAME", ZipCodes.Functions.XEnvName(oPerson, 1));
+            uspsFile.FIELDPUT("ADDRESS1", ZipCodes.Functions.C_ADDR1);
+            uspsFile.FIELDPUT("ADDRESS2", ZipCodes.Functions.C_ADDR2);
+            uspsFile.FIELDPUT("CITY", ZipCodes.Functions.C_CITY);
+            uspsFile.FIELDPUT("STATE", ZipCodes.Functions.C_STATE);
+            uspsFile.FIELDPUT("ZIP", ZipCodes.Functions.C_ZIP);
         }
         return true;
     }

@@ -63,15 +63,42 @@ public partial class FileSearch : XDataWindow
             oIvNofxxx.Zap();
         }
         ReindexTemps(true);
-        if (cOutPut == "Z" && uspsFile == null)
+        if (cOutPut == "Z")
         {
-            uspsFile = new XUseFile("IVSEA000", "IVSEA000", true, false, 0, false);
+            uspsFile = uspsFile ?? new XUseFile("IVPSF000", "IVPSF000", false, false, 0, false);
+            if (!lReprint)
+            {
+                uspsFile.Zap();
+            }
         }
-        if (cOutPut == "M" && GLOoIVLETWRK == null)
+        if (Instr(cOutPut, "MS"))
         {
-            GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+            GLOoIVLETWRK = GLOoIVLETWRK ?? new XUseFile("IVLET000", "", false, false, 0, false);
+            if (!lReprint)
+            {
+                GLOoIVLETWRK.Zap();
+            }
+            MergeRecInit();
         }
         return __Usual._NIL;
+    }
+
+    /// <summary>
+    /// The merge record writer of the merge and special outputs: it fills the merge work file from
+    /// the master files, one row per record found (AddTem), with the merge options of the output
+    /// tab, as MergeNewWindow fills it from the search file.
+    /// </summary>
+    private void MergeRecInit()
+    {
+        object oTab = oTPTABOUTPUT;
+        oMerge = new XMergeFileRec("1", GLOoIVLETWRK, "SEA", oIvMaster, oIvMastr2, oIvMasSup);
+        oMerge.SpCounty = IsChecked(oTab, "SpellCBX");
+        oMerge.AddSpouse = IsChecked(oTab, "SpouseCBX");
+        oMerge.FirstGreeting = IsChecked(oTab, "FirstGreetingCBX");
+        oMerge.EmpIncl = IsChecked(oTab, "EmployerCBX");
+        oMerge.BothPAddr = IsChecked(oTab, "BothCBX");
+        oMerge.AllEmail = IsChecked(oTPTABSEARCH, "EmailIncludeCBX");
+        oMerge.HomeWork = IVarGet(__Usual.ToObject(oTPTABSEARCH.AddressCMB), "Value");
     }
 
     /// <summary>The output chosen on the output tab, as the one letter SOutput dispatches on.</summary>
@@ -137,8 +164,8 @@ public partial class FileSearch : XDataWindow
 
     /// <summary>
     /// Puts a work file in the output order cOrder (the order name of the sort choice cSIndex):
-    /// the search files get the order of BuildSeaCdxIndex, the letter work file that of
-    /// XCdxLetxxx. Leaves the file at its first record.
+    /// the search file gets the order of BuildSeaCdxIndex, the letter work file that of
+    /// XCdxLetxxx, the postal file that of BuildPsfCdxIndex. Leaves the file at its first record.
     /// </summary>
     [ClipperCallingConvention(new string[] { "oServer", "cOrder" })]
     public virtual __Usual TemFileSort(params __Usual[] x)
@@ -152,6 +179,12 @@ public partial class FileSearch : XDataWindow
         if (oServer == GLOoIVLETWRK)
         {
             XCdxLetxxx(oServer, cSIndex);
+        }
+        else if (oServer == uspsFile)
+        {
+            BuildPsfCdxIndex(oServer, cSIndex);   // sets its order, named by XPsfOrdName
+            oServer.GoTop();
+            return __Usual._NIL;
         }
         else
         {
