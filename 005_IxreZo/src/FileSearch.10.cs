@@ -175,10 +175,10 @@ public partial class FileSearch : XDataWindow
 				string cField;
 				// The first three characters of the operator's params field are kept, then the
 				// font code and the max-election count as a two-character field (5 becomes " 5")
-				// are inserted, then the rest from position 4 is appended.
+				// are inserted, then the rest from position 7 is appended.
 				cField = SubStr3((string)GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 1, 3);
 				cField = (string)((__Usual)cField + IVarGet(__Usual.ToObject(oTPTABOUTPUT.FontCMB), "Value") + Str2((__Float)IVarGet(__Usual.ToObject(oTPTABOUTPUT.MaxElectSLE), "Buffer"), 2));
-				cField += SubStr2((string)GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 4);
+				cField += SubStr2((string)GLOoIVOPERID.FIELDGET(FormFieldSymbols._f43params), 7);
 				// The record is locked only around the write and committed on unlock, so the
 				// walk-list settings are stored before printing starts.
 				GLOoIVOPERID.RecLock();

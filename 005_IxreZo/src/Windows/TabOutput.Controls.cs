@@ -135,6 +135,7 @@ public partial class TabOutput
 		oDCLongFormCBX.HyperLabel = new HyperLabel(new __Symbol("LongFormCBX"), "Long Form");
 		oDCFontCMB = new XComboBox(this, 163, new Point(852, 12), new Dimension(200, 120));
 		oDCFontCMB.HyperLabel = new HyperLabel(new __Symbol("FontCMB"), "Font");
+		oDCFontCMB.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { "Arial", "A" }), new __Array(new __Usual[] { "Courier New", "C" }) }));
 		oDCWalkListFontFx = new VO.FixedText(this, 164, new Point(852, 138), new Dimension(200, 20), "Walk List Font");
 		oDCWalkListFontFx.HyperLabel = new HyperLabel(new __Symbol("WalkListFontFx"), "Walk List Font");
 		oDCMaxElectFx = new VO.FixedText(this, 165, new Point(852, 164), new Dimension(200, 20), "Max Elect");
