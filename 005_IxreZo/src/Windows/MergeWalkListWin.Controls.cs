@@ -24,6 +24,7 @@ public partial class MergeWalkListWin
 		oDCLongFormCBX.HyperLabel = new HyperLabel(new __Symbol("LongFormCBX"), "Long Form");
 		oDCFontCMB = new XComboBox(this, 107, new Point(12, 198), new Dimension(200, 120));
 		oDCFontCMB.HyperLabel = new HyperLabel(new __Symbol("FontCMB"), "Font");
+		oDCFontCMB.FillUsing(new __Array(new __Usual[] { new __Array(new __Usual[] { "Arial", "A" }), new __Array(new __Usual[] { "Courier New", "C" }) }));
 		oDCPrintBar = new XProgressBar(this, 110, new Point(12, 324), new Dimension(240, 16));
 		oDCPrintBar.HyperLabel = new HyperLabel(new __Symbol("PrintBar"), "Print Bar");
 		HelpText = new XFixedText(this, 111, new Point(12, 346), new Dimension(200, 20), "Help Text");
