@@ -11,7 +11,8 @@ namespace Tests.Part005
     {
         /// <summary>
         /// A click on Walk List takes Print Display off; the walk list of three people prints each
-        /// street with the house number before the name.
+        /// street with the house number before the name; a second search (No Output) in the same
+        /// window runs without an error.
         /// </summary>
         [Fact]
         public void TheWalkListPrintsTheHouseNumbers()
@@ -29,6 +30,7 @@ namespace Tests.Part005
                 oMaster.Close();
 
                 var oSearch = new FileSearch(__Usual._NIL);
+                Zip.GLOlISXSHARP = true;   // as XAPP starts the program: the walk list opens the search file anew
                 try
                 {
                     object oOutput = __Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabOutput"));
@@ -43,9 +45,19 @@ namespace Tests.Part005
                     Assert.Matches(@"ELM ST\r?\n-+\r?\n +3 BAKER, BOB", cOut);
                     Assert.Matches(@"OAK ST\r?\n-+\r?\n +12 ADAMS, AMY", cOut);
                     Assert.Matches(@"PINE ST\r?\n-+\r?\n +9 COLE, CARL", cOut);
+
+                    // A second search in the same window, No Output, finds the three again.
+                    var oNone = (VO.CheckBox)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oOutput, "NoOutputCBX"));
+                    oNone.Checked = true;
+                    VO.GuiDispatch.PushButtonClicked(oNone);
+                    var aMsg = new System.Collections.Generic.List<string>();
+                    VO.GuiTestHooks.AutoAnswer = o => { aMsg.Add((o as VO.GuiTestHooks.MessageBoxRequest)?.Text); return 6; };
+                    oSearch.PBSearch();
+                    Assert.True(aMsg.Count == 1, string.Join("|", aMsg));
                 }
                 finally
                 {
+                    Zip.GLOlISXSHARP = false;
                     oSearch.XWindowAxit();
                 }
             }

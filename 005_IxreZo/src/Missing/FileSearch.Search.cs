@@ -50,7 +50,8 @@ public partial class FileSearch : XDataWindow
         }
 
         bool lReprint = __Usual.__InexactEquals(IVarGet(__Usual.ToObject(oTPTABSEARCH.ReprintCBX), "Checked"), true);
-        oIvSeaxxx = oIvSeaxxx ?? new XUseFile("IVSEA000", "IVSEA000", false, false, 0, false);
+        // The walk list closes the search file it prints (and opens its own), so a closed one is opened anew.
+        oIvSeaxxx = oIvSeaxxx != null && (bool)oIvSeaxxx.Used ? oIvSeaxxx : new XUseFile("IVSEA000", "IVSEA000", false, false, 0, false);
         if (!lReprint)
         {
             oIvSeaxxx.Zap();
