@@ -72,5 +72,41 @@ namespace Tests.Part003
             Assert.Equal("1  2  7", cSaved);
             Assert.True(lTickedAgain);
         }
+
+        /// <summary>
+        /// Saved "DEF" (Default), then a click on PREFIX's check (record 4) unticks it: Save keeps
+        /// the list without it (not "DEF": Default ticks GLOnMRGLEN rows, not EMAIL2 as well) and
+        /// it is unticked when Merge Param opens again.
+        /// </summary>
+        [Fact]
+        public unsafe void AFieldUntickedFromTheDefaultStaysUntickedWhenMergeParamOpensAgain()
+        {
+            int nOpened = 0;
+            bool lTickedAgain = true;
+            string cSaved = null;
+            Part008.StartTests.ChooseCommands(null, oRequest =>
+            {
+                if (!(oRequest is MergeParamDiag d)) return 1;
+                var oGrid = (bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCbMergeFields"));
+                var oCheck = (bCheckColumn)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oCheckColumn"));
+                if (nOpened++ > 0) { oGrid.GoTo(4); lTickedAgain = XSharp.RT.Functions.IVarGet(oCheck, "Value") == true; return 2; }
+                VO._winRECT rc;
+                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 4, &rc));
+                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2), oGrid));    // WM_LBUTTONDOWN
+                d.PBSave();
+                cSaved = ((string)Zip.GLOoIVOPERID.FIELDGET("F43MERGE1")).Trim();
+                return 1;
+            }, (nID, aOpened) =>
+            {
+                MergeNewWindow oWin = aOpened.OfType<MergeNewWindow>().Single();
+                Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
+                Zip.GLOoIVOPERID.FIELDPUT("F43MERGE1", "DEF");
+                oWin.PBMergeParam();
+                oWin.PBMergeParam();
+            }, 13515);
+
+            Assert.StartsWith("1  2  3  5", cSaved);
+            Assert.False(lTickedAgain);
+        }
     }
 }

@@ -185,18 +185,17 @@ namespace ZipCodes
             {
                 if (cType == "DEF")
                 {
-                    // GLOnMRGLEN is the row count captured after the NIXIE row, so "DEF" compares
-                    // positions against that count and selects the fixed rows up to it.
-                    if (aFieldList[(int)j - 1, 1] <= GLOnMRGLEN) aFieldList[(int)j - 1, 0] = true;
+                    // GLOnMRGLEN is the row count captured after the NIXIE row, so "DEF" selects
+                    // the rows up to it (positions repeat 27 for PHONE3 and CELL).
+                    if (j <= GLOnMRGLEN) aFieldList[(int)j - 1, 0] = true;
                 } else if (cType == "ALL")
                 {
                     aFieldList[(int)j - 1, 0] = true;
                 } else if (Empty(cType))
                 {
-                    // Matching is by the position number in column 2, not by row index, so a saved
-                    // list stays valid only while positions are assigned in the same order as when
-                    // it was saved.
-                    if (AScan(aMergeStruct, aFieldList[(int)j - 1, 1]) != 0) aFieldList[(int)j - 1, 0] = true;
+                    // The saved list holds the row numbers MergeParamDiag saved (its server's
+                    // RecNo), so it is matched by row.
+                    if (AScan(aMergeStruct, j) != 0) aFieldList[(int)j - 1, 0] = true;
                 }
             }
             return aFieldList;
