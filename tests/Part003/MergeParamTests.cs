@@ -1,5 +1,6 @@
 // Part 003: Mail Merge, Create New Merge File, Merge Param: the fields chosen there are saved to the
 // operator's record and shown chosen when the dialog is opened again.
+using System;
 using System.Linq;
 using solreTor.bBrowser;
 using XSharp;
@@ -13,25 +14,12 @@ namespace Tests.Part003
         [Fact]
         public void AllFieldsChosenAndSavedAreChosenWhenMergeParamOpensAgain()
         {
-            int nOpened = 0;
-            bool lAllAgain = false;
-            string cSaved = null;
-            Part008.StartTests.ChooseCommands(null, oRequest =>
+            Func<MergeParamDiag, VO.CheckBox> oAll = d => (VO.CheckBox)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCSelectAllCBX"));
+            (string cSaved, bool lAllAgain) = SaveAndReopen(null, d =>
             {
-                if (!(oRequest is MergeParamDiag d)) return 1;
-                var oAll = (VO.CheckBox)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCSelectAllCBX"));
-                if (nOpened++ > 0) { lAllAgain = (bool)oAll.Checked; return 2; }
-                oAll.Checked = true;
-                d.ButtonClick(new VO.ControlEvent(oAll));
-                d.PBSave();
-                cSaved = ((string)Zip.GLOoIVOPERID.FIELDGET("F43MERGE1")).Substring(0, 3);
-                return 1;
-            }, (nID, aOpened) =>
-            {
-                MergeNewWindow oWin = aOpened.OfType<MergeNewWindow>().Single();
-                oWin.PBMergeParam();
-                oWin.PBMergeParam();
-            }, 13515);
+                oAll(d).Checked = true;
+                d.ButtonClick(new VO.ControlEvent(oAll(d)));
+            }, d => (bool)oAll(d).Checked);
 
             Assert.Equal("ALL", cSaved);
             Assert.True(lAllAgain);
@@ -42,32 +30,15 @@ namespace Tests.Part003
         /// with the two Deselect All leaves, and it is ticked when Merge Param opens again.
         /// </summary>
         [Fact]
-        public unsafe void AFieldsCheckClickedIsSavedAndTickedWhenMergeParamOpensAgain()
+        public void AFieldsCheckClickedIsSavedAndTickedWhenMergeParamOpensAgain()
         {
-            int nOpened = 0;
-            bool lTickedAgain = false;
-            string cSaved = null;
-            Part008.StartTests.ChooseCommands(null, oRequest =>
+            (string cSaved, bool lTickedAgain) = SaveAndReopen(null, d =>
             {
-                if (!(oRequest is MergeParamDiag d)) return 1;
-                var oGrid = (bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCbMergeFields"));
-                var oCheck = (bCheckColumn)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oCheckColumn"));
-                if (nOpened++ > 0) { oGrid.GoTo(7); lTickedAgain = XSharp.RT.Functions.IVarGet(oCheck, "Value") == true; return 2; }
                 var oNone = (VO.CheckBox)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "DeselectAllCheckBox"));
                 oNone.Checked = true;
                 d.ButtonClick(new VO.ControlEvent(oNone));
-                VO._winRECT rc;
-                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 7, &rc));
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2), oGrid));    // WM_LBUTTONDOWN
-                d.PBSave();
-                cSaved = ((string)Zip.GLOoIVOPERID.FIELDGET("F43MERGE1")).Trim();
-                return 1;
-            }, (nID, aOpened) =>
-            {
-                MergeNewWindow oWin = aOpened.OfType<MergeNewWindow>().Single();
-                oWin.PBMergeParam();
-                oWin.PBMergeParam();
-            }, 13515);
+                ClickCheck(d, 7);
+            }, d => Ticked(d, 7));
 
             Assert.Equal("1  2  7", cSaved);
             Assert.True(lTickedAgain);
@@ -79,34 +50,60 @@ namespace Tests.Part003
         /// it is unticked when Merge Param opens again.
         /// </summary>
         [Fact]
-        public unsafe void AFieldUntickedFromTheDefaultStaysUntickedWhenMergeParamOpensAgain()
+        public void AFieldUntickedFromTheDefaultStaysUntickedWhenMergeParamOpensAgain()
+        {
+            (string cSaved, bool lTickedAgain) = SaveAndReopen("DEF", d => ClickCheck(d, 4), d => Ticked(d, 4));
+
+            Assert.StartsWith("1  2  3  5", cSaved);
+            Assert.False(lTickedAgain);
+        }
+
+        /// <summary>
+        /// Opens Merge Param from Create New Merge File (the operator's F43MERGE1 set to cBefore
+        /// first, unless null), makes the choice, saves, and opens it again: the F43MERGE1 saved and
+        /// what lAgain reads from the dialog opened again.
+        /// </summary>
+        private static (string, bool) SaveAndReopen(string cBefore, Action<MergeParamDiag> choose, Func<MergeParamDiag, bool> lAgain)
         {
             int nOpened = 0;
-            bool lTickedAgain = true;
+            bool lRead = false;
             string cSaved = null;
             Part008.StartTests.ChooseCommands(null, oRequest =>
             {
                 if (!(oRequest is MergeParamDiag d)) return 1;
-                var oGrid = (bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCbMergeFields"));
-                var oCheck = (bCheckColumn)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oCheckColumn"));
-                if (nOpened++ > 0) { oGrid.GoTo(4); lTickedAgain = XSharp.RT.Functions.IVarGet(oCheck, "Value") == true; return 2; }
-                VO._winRECT rc;
-                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 4, &rc));
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2), oGrid));    // WM_LBUTTONDOWN
+                if (nOpened++ > 0) { lRead = lAgain(d); return 2; }
+                choose(d);
                 d.PBSave();
                 cSaved = ((string)Zip.GLOoIVOPERID.FIELDGET("F43MERGE1")).Trim();
                 return 1;
             }, (nID, aOpened) =>
             {
                 MergeNewWindow oWin = aOpened.OfType<MergeNewWindow>().Single();
-                Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
-                Zip.GLOoIVOPERID.FIELDPUT("F43MERGE1", "DEF");
+                if (cBefore != null)
+                {
+                    Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
+                    Zip.GLOoIVOPERID.FIELDPUT("F43MERGE1", cBefore);
+                }
                 oWin.PBMergeParam();
                 oWin.PBMergeParam();
             }, 13515);
+            return (cSaved, lRead);
+        }
 
-            Assert.StartsWith("1  2  3  5", cSaved);
-            Assert.False(lTickedAgain);
+        /// <summary>A click (WM_LBUTTONDOWN) on the check of the field of record nRec.</summary>
+        private static unsafe void ClickCheck(MergeParamDiag d, int nRec)
+        {
+            var oGrid = (bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCbMergeFields"));
+            VO._winRECT rc;
+            Assert.True(oGrid.GetCellRect(1, __Usual._NIL, nRec, &rc));
+            oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2), oGrid));
+        }
+
+        /// <summary>Whether the field of record nRec is ticked.</summary>
+        private static bool Ticked(MergeParamDiag d, int nRec)
+        {
+            ((bBrowser)__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oDCbMergeFields"))).GoTo(nRec);
+            return XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(d, "oCheckColumn")), "Value") == true;
         }
     }
 }
