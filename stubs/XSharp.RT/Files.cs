@@ -286,6 +286,7 @@ namespace XSharp.RT
         {
             var res = new __Array();
             string local = XSharp.Internal.PathMap.ToLocal(mask ?? "*.*");
+            if (local.Length == 0) return res;
             string dir = local.EndsWith("/") ? local : System.IO.Path.GetDirectoryName(local);
             string pattern = local.EndsWith("/") ? "*.*" : System.IO.Path.GetFileName(local);
             if (string.IsNullOrEmpty(dir)) dir = System.IO.Directory.GetCurrentDirectory();
