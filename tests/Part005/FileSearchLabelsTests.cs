@@ -15,17 +15,7 @@ namespace Tests.Part005
         {
             using (var d = new Data())
             {
-                d.OpenGlobals("MASTER");
-                XUseFile oMaster = Data.Open("MASTER", "FILE");
-                foreach (string[] r in new[] { new[] { "AMY", "ADAMS", "12 OAK ST" }, new[] { "BOB", "BAKER", "3 ELM ST" }, new[] { "CARL", "COLE", "9 PINE ST" } })
-                {
-                    int nFile = (int)oMaster.RecCount + 1;
-                    Data.Add(oMaster, "FANO", nFile, "FKEY", "1", "FFIRST", r[0], "FLAST", r[1], "FLOOKUP", r[1] + ", " + r[0], "FADDR1", r[2], "FCITY", "PORTLAND", "FSTATE", "ME", "FZIP", "04101");
-                }
-                oMaster.Close();
-                VO.GuiTestHooks.AutoAnswer = o => 6;   // Yes: search the entire file
-
-                var oSearch = new FileSearch(__Usual._NIL);
+                var oSearch = ThreePeopleToSearch(d);
                 try
                 {
                     object oOutput = __Usual.ToObject(RT.IVarGet(oSearch, "TabOutput"));
@@ -43,6 +33,20 @@ namespace Tests.Part005
                     oSearch.XWindowAxit();
                 }
             }
+        }
+
+        /// <summary>Amy Adams, Bob Baker and Carl Cole of Portland put in, and a File Search window that searches the whole file.</summary>
+        internal static FileSearch ThreePeopleToSearch(Data d)
+        {
+            d.OpenGlobals("MASTER");
+            XUseFile oMaster = Data.Open("MASTER", "FILE");
+            foreach (string[] r in new[] { new[] { "AMY", "ADAMS", "12 OAK ST" }, new[] { "BOB", "BAKER", "3 ELM ST" }, new[] { "CARL", "COLE", "9 PINE ST" } })
+            {
+                Data.Add(oMaster, "FANO", (int)oMaster.RecCount + 1, "FKEY", "1", "FFIRST", r[0], "FLAST", r[1], "FLOOKUP", r[1] + ", " + r[0], "FADDR1", r[2], "FCITY", "PORTLAND", "FSTATE", "ME", "FZIP", "04101");
+            }
+            oMaster.Close();
+            VO.GuiTestHooks.AutoAnswer = o => 6;   // Yes: search the entire file
+            return new FileSearch(__Usual._NIL);
         }
     }
 }

@@ -20,16 +20,7 @@ namespace Tests.Part005
         {
             using (var d = new Data())
             {
-                d.OpenGlobals("MASTER");
-                XUseFile oMaster = Data.Open("MASTER", "FILE");
-                foreach (string[] r in new[] { new[] { "AMY", "ADAMS", "12 OAK ST" }, new[] { "BOB", "BAKER", "3 ELM ST" }, new[] { "CARL", "COLE", "9 PINE ST" } })
-                {
-                    Data.Add(oMaster, "FANO", (int)oMaster.RecCount + 1, "FKEY", "1", "FFIRST", r[0], "FLAST", r[1], "FLOOKUP", r[1] + ", " + r[0], "FADDR1", r[2], "FCITY", "PORTLAND", "FSTATE", "ME", "FZIP", "04101");
-                }
-                oMaster.Close();
-                VO.GuiTestHooks.AutoAnswer = o => 6;   // Yes: search the entire file
-
-                var oSearch = new FileSearch(__Usual._NIL);
+                var oSearch = FileSearchLabelsTests.ThreePeopleToSearch(d);
                 try
                 {
                     var oOutput = (TabOutput)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabOutput"));
