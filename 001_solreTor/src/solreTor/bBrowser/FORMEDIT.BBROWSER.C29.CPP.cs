@@ -182,8 +182,8 @@ namespace solreTor.bBrowser
                         // gives left 13.
                         rcCell.left = Math.Max(rcCell.left, rcCell.left + iCellWidth + oGrid.OuterSpace.Left);
                         rcCell.top = Math.Max(rcCell.top, rcCell.top + iCellHeight + oGrid.OuterSpace.Top);
-                        rcCell.right = Math.Min(rcCell.right, rcCell.right - iCellWidth + oGrid.OuterSpace.Right);
-                        rcCell.bottom = Math.Min(rcCell.bottom, rcCell.bottom - iCellHeight + oGrid.OuterSpace.Bottom);
+                        rcCell.right = Math.Min(rcCell.right, rcCell.right - iCellWidth - oGrid.OuterSpace.Right);
+                        rcCell.bottom = Math.Min(rcCell.bottom, rcCell.bottom - iCellHeight - oGrid.OuterSpace.Bottom);
                     }
                     if (lSelected || lClear)
                     {
