@@ -858,7 +858,7 @@ namespace solreTor.bBrowser
                                     nOpenLevels = RT.ALen(aOpenOwnerRecords);
                                     if (uRow == 1u && iClosedLevelNo > 0 && __Usual.__InexactEquals(uClosedLevelRecNo, uRecNo))
                                     {
-                                        nOpenLevels = (uint)RT.Max(0, oRecordGroup.LevelList.Count - iClosedLevelNo + 1);
+                                        nOpenLevels = (uint)RT.Min(nOpenLevels, RT.Max(0, oRecordGroup.LevelList.Count - iClosedLevelNo + 1));
                                     }
 
                                     // Headers are added from the outermost level inward. A closed
@@ -894,8 +894,11 @@ namespace solreTor.bBrowser
                                             {
                                                 lNextRecord = false;
                                                 // When nFoundPos is 0, the matching row lies before
-                                                // the cache. This reads the row height at index -1.
-                                                iDataAreaY = (int)(iDataAreaY - auRecord[(int)nFoundPos - 1, BRI_ROWHEIGHT]);
+                                                // the cache, so there is no cached height to undo.
+                                                if (nFoundPos > 0u)
+                                                {
+                                                    iDataAreaY = (int)(iDataAreaY - auRecord[(int)nFoundPos - 1, BRI_ROWHEIGHT]);
+                                                }
                                                 uDataRow = uDataRow - 1;
                                                 break;
                                             }
