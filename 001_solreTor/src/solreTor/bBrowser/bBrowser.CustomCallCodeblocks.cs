@@ -107,7 +107,7 @@ namespace solreTor.bBrowser
                         CellSelect();
                         // The editor opens automatically only while this control has the keyboard
                         // focus.
-                        if ((bool)lAutoScroll && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
+                        if ((bool)lAutoEdit && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
                         {
                             // 2147483648u is passed unchanged as the flag argument of
                             // IsCellEditable.
@@ -222,7 +222,7 @@ namespace solreTor.bBrowser
                         {
                             SelectionChange((uint)nSelectFlags, nNewColumn, uCurrentRow, uCurrentRecNo);
                             CellSelect();
-                            if ((bool)lAutoScroll && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
+                            if ((bool)lAutoEdit && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
                             {
                                 if (Editable && (bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, 2147483648u, false))
                                 {
@@ -320,7 +320,7 @@ namespace solreTor.bBrowser
                             // SetCurrentColumn has already made it equal to nNewColumn.
                             SelectionChange((uint)nSelectFlags, iCurrentColumn, uCurrentRow, uCurrentRecNo);
                             CellSelect();
-                            if ((bool)lAutoScroll && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
+                            if ((bool)lAutoEdit && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
                             {
                                 if (Editable && (bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, 2147483648u, false))
                                 {
@@ -370,7 +370,7 @@ namespace solreTor.bBrowser
                         SelectionChange((uint)nSelectFlags, nNewColumn, uCurrentRow, uCurrentRecNo);
                         SetCurrentColumn(nNewColumn);
                         CellSelect();
-                        if ((bool)lAutoScroll && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
+                        if ((bool)lAutoEdit && (IntPtr)Win32.GetFocus() == (IntPtr)Handle())
                         {
                             if (Editable && (bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, 2147483648u, false))
                             {
