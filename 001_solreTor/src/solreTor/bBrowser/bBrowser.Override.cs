@@ -239,8 +239,8 @@ namespace solreTor.bBrowser
                     if (!IsNumeric(iCount))
                     {
                         // A missing iCount covers every row from iStart to the end. For example,
-                        // with 10 rows and iStart 3, iCount becomes 8.
-                        iCount = Max(0, ALen(auRecord) - iStart + 1);
+                        // with 10 rows and iStart 3, iCount becomes 10.
+                        iCount = ALen(auRecord);
                     }
                     else if (iCount < 0)
                     {
@@ -331,7 +331,7 @@ namespace solreTor.bBrowser
                     }
                     if (!IsNumeric(iCount))
                     {
-                        iCount = Max(0, ALen(auRecord) - iStart + 1);
+                        iCount = ALen(auRecord);
                     }
                     // When iStart and iCount are both negative, the search runs backwards. For
                     // example, iStart -3 and iCount -4 scan from row 6 down to row 3, and the last
@@ -414,7 +414,7 @@ namespace solreTor.bBrowser
                     }
                     if (!IsNumeric(iCount))
                     {
-                        iCount = Max(0, ALen(auRecord) - iStart + 1);
+                        iCount = ALen(auRecord);
                     }
                     if ((iStart < 0) && (iCount < 0))
                     {
@@ -489,7 +489,7 @@ namespace solreTor.bBrowser
                     }
                     if (!IsNumeric(iCount))
                     {
-                        iCount = Max(0, ALen(auRecord) - iStart + 1);
+                        iCount = ALen(auRecord);
                     }
                     if ((iStart < 0) && (iCount < 0))
                     {
