@@ -1004,7 +1004,7 @@ namespace solreTor.bBrowser
 							if (iNewCur != iCurrentColumn)
 							{
 								SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
-								iCurrentColumn = iValue;
+								iCurrentColumn = iNewCur;
 							}
 						}
 						else if (iFreeze > iFreezeOld) // vorher waren weniger Spalten frozen
@@ -1023,7 +1023,7 @@ namespace solreTor.bBrowser
 								if (iNewCur != iCurrentColumn)
 								{
 									SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
-									iCurrentColumn = iValue;
+									iCurrentColumn = iNewCur;
 								}
 							}
 							else
@@ -1031,7 +1031,7 @@ namespace solreTor.bBrowser
 								uint wOpenCountTemp = XSharp.RT.Functions.ALen(auData);
 								// Only as many columns as auData still holds can move into
 								// auFreeze. Example: iFreeze=5 with 3 buffers in auData moves 3.
-								int iCountToCopy = (int)XSharp.RT.Functions.Min(iFreeze, wOpenCountTemp);
+								int iCountToCopy = (int)XSharp.RT.Functions.Min(iFreeze, iFreezeOld + (int)wOpenCountTemp);
 								XSharp.RT.Functions.ASize(auFreeze, (uint)iCountToCopy);
 								wOpenCountTemp = XSharp.RT.Functions.ALen(auData);
 								// Takes columns iFreezeOld+1..iCountToCopy from the front of
