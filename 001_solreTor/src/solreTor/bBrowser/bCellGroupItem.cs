@@ -164,14 +164,14 @@ namespace solreTor.bBrowser
 			{
 				if (oParent != null)
 				{
-					oReturn = welveDor.Functions.bcgiTransformPosition(ABSTORELATIVESTART, oReturn, oParent);
+					oReturn = welveDor.Functions.bcgiTransformPosition(ABSTORELATIVEEND, oReturn, oParent);
 				}
 			}
 			else if ((iOptions & RELATIVE) > 0 && (this.iOptions & EQUALPOINTRIGHTBOTTOM) != 0)
 			{
 				if (oParent != null)
 				{
-					oReturn = welveDor.Functions.bcgiTransformPosition(STARTPOSITION, oReturn, oParent);
+					oReturn = welveDor.Functions.bcgiTransformPosition(ENDPOSITION, oReturn, oParent);
 				}
 			}
 			
