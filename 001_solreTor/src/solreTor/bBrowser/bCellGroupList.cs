@@ -49,7 +49,6 @@ namespace solreTor.bBrowser
 					{
 						aoAddList = new __Array(new __Usual[0]);
 					}
-					RT.AAdd(aoAddList, oCellGroupItem);
 					if (((uint)RT.IVarGet(__Usual.ToObject(oCellGroupItem), "Options") & 32u) != 0u)
 					{
 						iMode = 12u;
@@ -64,6 +63,10 @@ namespace solreTor.bBrowser
 					}
 					iPos = GetPosFromCell(oCell, iMode);
 					ret = (bool)base.Add(new __Usual[] { oCellGroupItem, (__Usual)iPos });
+					if (ret)
+					{
+						RT.AAdd(aoAddList, oCellGroupItem);
+					}
 				}
 				else
 				{
@@ -134,6 +137,18 @@ namespace solreTor.bBrowser
 				ret = base.Delete((__Usual)iPos);
 				if (ret)
 				{
+					if (aoAddList != null)
+					{
+						for (int k = (int)RT.ALen(aoAddList); k >= 1; k--)
+						{
+							if (__Usual.ToObject(aoAddList[k - 1]) == (object)oCellGroupItem)
+							{
+								RT.ADel(aoAddList, (uint)k);
+								RT.ASize(aoAddList, RT.ALen(aoAddList) - 1u);
+								break;
+							}
+						}
+					}
 					// remove owner
 					if (oCellGroupItem.Parent != null)
 					{
@@ -439,11 +454,10 @@ namespace solreTor.bBrowser
 					if ((iOptions & 1u) != 0u)
 					{
 						// search in sub list if any match, exit search
-						if ((iOptions & 16u) > 0u && oCgi.IsCellInside(oCell, 1u) == 1u)
+						if ((iOptions & 16u) > 0u && oCgi.ItemList != null && oCgi.IsCellInside(oCell, 1u) == 1u)
 						{
 							bCellGroupItem oCgiSub;
-							// IsCellInside returning 1 is relied on here to mean ItemList is set,
-							// since no null check is made.
+							// Only groups with a nested list are searched here.
 							oCgiSub = oCgi.ItemList.GetFromCell(oCell, iOptions);
 							if (oCgiSub != null)
 							{
@@ -466,7 +480,7 @@ namespace solreTor.bBrowser
 					else if ((iOptions & 2u) != 0u)
 					{
 						// search in sub list if any match, exit search
-						if ((iOptions & 16u) > 0u && oCgi.IsCellInside(oCell, 1u) == 1u)
+						if ((iOptions & 16u) > 0u && oCgi.ItemList != null && oCgi.IsCellInside(oCell, 1u) == 1u)
 						{
 							bCellGroupItem oCgiSub;
 							oCgiSub = oCgi.ItemList.GetFromCell(oCell, iOptions);
