@@ -358,8 +358,12 @@ public virtual XSharp.__Usual Eval([System.Runtime.CompilerServices.CompilerGene
 					break;
 				}
 				
-				// When no comma is left, e is 0, so s becomes 1 again. The loop still ends because
-				// the last entry is matched or the loop breaks on the following At3 result.
+				// When no comma is left, e is 0 and the last entry has been checked, so the loop
+				// ends here.
+				if ( e == 0 )
+				{
+					break;
+				}
 				s = e + 1;
 				e = XSharp.Core.Functions.At3( ",", this.cArgumentList, s);
 			}
