@@ -200,9 +200,8 @@ namespace solreTor.bBrowser
 
 			if (!RT.IsNil(uParam9))
 			{
-				// Set directly rather than through TransformBlock, so a string given here is
-				// stored without being compiled into a codeblock.
-				uTransformBlock = uParam9;
+				// Set through TransformBlock, so a string given here is compiled into a codeblock.
+				this.TransformBlock = uParam9;
 			}
 		}
 
