@@ -1246,7 +1246,7 @@ namespace solreTor.bBrowser
 				uint dwLen = this.Length;
 				uint dwDec = this.Decimals;
 
-				if (dwDec == 0u)
+				if (dwDec == 0u || dwLen < 2u)
 				{
 					// Numeric width is measured on a sample of nines. Example: Length 6, Decimals
 					// 0 gives "999999".
@@ -1256,7 +1256,7 @@ namespace solreTor.bBrowser
 				{
 					// Clamp so the integer part keeps at least one digit plus the point. Example:
 					// Length 5, Decimals 4 gives "9.999" (dwDec 3, integer digits 1). Length below
-					// 2 makes the unsigned subtraction wrap around.
+					// 2 is measured without a decimal part above.
 					if (dwDec > dwLen - 2u)
 					{
 						dwDec = dwLen - 2u;
