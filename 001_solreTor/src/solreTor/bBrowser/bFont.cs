@@ -34,9 +34,8 @@ namespace solreTor.bBrowser
 			}
 			set
 			{
-				// The value is cast to ushort, so a negative escapement wraps around and does not
-				// keep its sign.
-				lfEscapement = (ushort)value;
+				// The value is cast to int, so a negative escapement keeps its sign.
+				lfEscapement = (int)value;
 				bFontChanged = true;
 			}
 		}
@@ -50,7 +49,7 @@ namespace solreTor.bBrowser
 			}
 			set
 			{
-				lfOrientation = (ushort)value;
+				lfOrientation = (int)value;
 				bFontChanged = true;
 			}
 		}
@@ -72,8 +71,8 @@ namespace solreTor.bBrowser
 			}
 			set
 			{
-				lfOrientation = (ushort)value;
-				lfEscapement = (ushort)value;
+				lfOrientation = (int)value;
+				lfEscapement = (int)value;
 				bFontChanged = true;
 			}
 		}
