@@ -142,11 +142,19 @@ namespace VOWin32APILibrary
             c.Dispose();
             return true;
         }
+        static WF.Control captured;
         public static void* SetCapture(void* hWnd)
         {
             WF.Control c = Win(hWnd);
             if (c != null) c.Capture = true;
+            captured = c;
             return null;
+        }
+        public static bool ReleaseCapture()
+        {
+            if (captured != null && !captured.IsDisposed) captured.Capture = false;
+            captured = null;
+            return true;
         }
 
         // ---- messages and timers ----

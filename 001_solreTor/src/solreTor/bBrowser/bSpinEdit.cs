@@ -20,6 +20,7 @@ namespace solreTor.bBrowser
 		private const uint WM_NCLBUTTONUP = 0xA2;
 		private const uint WM_NCLBUTTONDBLCLK = 0xA3;
 		private const uint WM_TIMER = 0x113;
+		private const uint WM_LBUTTONUP = 0x202;
 		private const uint WM_MOUSEWHEEL = 0x20A;
 		private const uint WM_THEMECHANGED = 0x31A;
 		private const int VK_CONTROL = 17;
@@ -154,7 +155,7 @@ namespace solreTor.bBrowser
 					return EventReturnValue;
 				}
 			}
-			else if (uMsg == WM_NCLBUTTONUP || uMsg == WM_NCLBUTTONDBLCLK)
+			else if (uMsg == WM_NCLBUTTONUP || uMsg == WM_NCLBUTTONDBLCLK || uMsg == WM_LBUTTONUP)
 			{
 				// A release steps the value once more, so a short click always counts as exactly
 				// one step.
@@ -182,6 +183,7 @@ namespace solreTor.bBrowser
 				else if (lSpinDownPressed)
 				{
 					Win32.KillTimer(this.Handle(), SPIN_TIMEOUT);
+					Win32.ReleaseCapture();
 					if (!this.ReadOnly)
 					{
 						if ((Win32.GetKeyState(VK_CONTROL) >> 15) != 0)
