@@ -758,14 +758,14 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				// The two tests together are true when any of the low three style bits is set,
-				// since 6 | 5 = 7. In that case the state is read from the control with
+				// The two tests together are true when the button type in the low four style
+				// bits is one of the three-state types, 5 or 6. In that case the state is read from the control with
 				// BM_GETCHECK, so a third state reaches the caller as a number instead of going
 				// through the base logical value.
 				uint iStyle = (uint)VOWin32APILibrary.Functions.GetWindowLong(this.Handle(), GWL_STYLE);
-				if ((iStyle & 6u) > 0u || (iStyle & 5u) != 0u)
+				if ((iStyle & 0xFu) == 6u || (iStyle & 0xFu) == 5u)
 					return (XSharp.__Usual)VOWin32APILibrary.Functions.SendMessage(this.Handle(), BM_GETCHECK, 0u, 0);
-				// Styles with none of those bits set keep the base class behaviour.
+				// Other button types keep the base class behaviour.
 				return base.Value;
 			}
 			set
