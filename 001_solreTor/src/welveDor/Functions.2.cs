@@ -226,10 +226,11 @@ public static partial class Functions
         lSuccess = false;
 
         // When the current value is already logical, the flag is stored as is. This counts as
-        // failure unless a rule matches.
+        // success.
         if (IsLogic(uValue))
         {
             uValue =lValue;
+            lSuccess =true;
         }
         else if ( !Empty(uConvertRule) )
         {
