@@ -298,7 +298,7 @@ namespace welveDor
 					uResult = uValue;
 					for(iFor = iLen ; iFor >= 1; iFor--)
 					{
-						iAsc =(byte) (Asc(CharPos((String)uResult,iLen)) & (UInt32)byte.MaxValue);
+						iAsc =(byte) (Asc(CharPos((String)uResult,iFor)) & (UInt32)byte.MaxValue);
 						iPos = (Int32)AScan(aASCIITable, iAsc);
 						if (iPos < BALIGN_TOP)
 						{
