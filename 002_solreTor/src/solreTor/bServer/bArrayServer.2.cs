@@ -25,7 +25,7 @@ namespace solreTor.bServer
 			XSharp.__Usual cbEval = x < 5 ? XSharp.__Usual._NIL : o[4];
 			XSharp.__Usual iInterval = x < 6 ? XSharp.__Usual._NIL : o[5];
 
-			String cExpression = ""; String cForCondition = ""; XSharp.__Usual bForCondition; bool lForCondition; XSharp.__Usual bWhileCondition; bool lWhileCondition; XSharp.__Array auOrderFind; uint iCnt; int iNextFind, iMaxRec, iRecord; XSharp.__Usual bCondition, uResult; XSharp.__Usual uErrHdl;
+			String cExpression = ""; String cForCondition = ""; XSharp.__Usual bForCondition; bool lForCondition; XSharp.__Usual bWhileCondition; bool lWhileCondition; XSharp.__Array auOrderFind; uint iCnt; int iNextFind = 0, iMaxRec, iRecord; XSharp.__Usual bCondition, uResult; XSharp.__Usual uErrHdl; bool lWasEof = false, lSuspended = false;
 
 			try
 			{
@@ -163,8 +163,10 @@ namespace solreTor.bServer
 						// Moving across every record would otherwise notify the clients once per
 						// record.
 						SuspendNotification();
+						lWasEof = (bool)AtEof;
 						AtEof = false;
 						iNextFind = iRecNo;
+						lSuspended = true;
 						iMaxRec = iLastRec;
 						// An empty store gets an empty key list and a key count of 0.
 						if (iMaxRec == 0)
@@ -299,12 +301,13 @@ namespace solreTor.bServer
 						}
 						else
 						{
-							if (iRecNo > (checked(this.iLastRec + 1)))
+							if (lWasEof || iRecNo > (checked(this.iLastRec + 1)))
 							{
 								AtEof = true;
 							}
 						}
 						ResetNotification();
+						lSuspended = false;
 						Notify(10);
 						ret = true;
 						// Put the caller's error block back on the success path. The catch
@@ -338,6 +341,13 @@ namespace solreTor.bServer
 					if (this.iOrderNo > (long)this.iOrderCount)
 					{
 						this.iOrderNo = iOrderCount;
+					}
+					if (lSuspended)
+					{
+						iRecNo = iNextFind;
+						__UpdateRelations(SymbolTable._synchronize);
+						AtEof = lWasEof;
+						ResetNotification();
 					}
 					ErrorBlock((XSharp.Codeblock)uErrHdl);
 					__CreateErrorInfo(oError);
