@@ -298,6 +298,8 @@ public partial class BackupWin : XFTPDiag
 		{
 			oCCPBStart.Enable();
 			oCCPBSelect1.Enable();
+			oDCFileName1SLE.Enable();
+			oDCFileNameFx.Enable();
 			// With this data path the folder cannot be changed.
 			if (Core.Upper(GLOcDATAPATH) == "C:\\FILPAC")
 			{
@@ -375,6 +377,11 @@ public partial class BackupWin : XFTPDiag
 		oFolderDlg = new StandardFolderDialog(new __Usual(this), "Select Backup Folder", RT.Empty(cBackPath) ? GLOcDATAPATH : cBackPath, 1);
 		oFolderDlg.Show();
 		cFolderName = Core.AllTrim((string)oFolderDlg.FolderName);
+		if (RT.Empty(cFolderName))
+		{
+			oFolderDlg.Destroy();
+			return __Usual._NIL;
+		}
 		oDCFolderSLE.Buffer = cFolderName;
 		// A slash is added for building file names only; the folder field keeps what the dialog
 		// returned.

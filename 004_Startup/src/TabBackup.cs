@@ -35,8 +35,11 @@ public partial class TabBackup : XTabPage
 		oStandardFolderDialog = new VO.StandardFolderDialog(new __Usual((object)this), "Select Backup Folder", "C:\\", 1);
 		oStandardFolderDialog.Show();
 		// FolderName must be read before Destroy below, because it comes from the dialog object.
-		// It is copied into the field as returned, with no check.
-		oDCBackFolderSLE.Buffer = oStandardFolderDialog.FolderName;
+		// A cancelled dialog returns no name and leaves the field as it was.
+		if (!XSharp.RT.Functions.Empty(oStandardFolderDialog.FolderName))
+		{
+			oDCBackFolderSLE.Buffer = oStandardFolderDialog.FolderName;
+		}
 		oStandardFolderDialog.Destroy();
 		return __Usual._NIL;
 	}

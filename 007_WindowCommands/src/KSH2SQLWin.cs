@@ -279,7 +279,10 @@ public partial class KSH2SQLWin : XDataWindow
         XSharp.RT.Functions.IsNil(oDCFolderSLE.Buffer) ? (__Usual)cFolde : (__Usual)AllTrim(oDCFolderSLE.Buffer),1);
         FoldDialog.Show();
         cFolde = (__Usual)AllTrim(FoldDialog.FolderName);
-        oDCFolderSLE.Buffer = (__Usual)cFolde;
+        if (!Empty(cFolde))
+        {
+            oDCFolderSLE.Buffer = (__Usual)cFolde;
+        }
         FoldDialog.Destroy();
         return __Usual._NIL;
     }
