@@ -116,7 +116,7 @@ public partial class FTPWindow : XFTPDiag
             string dirName = (string)GetDirName(aLocal);
             if (Core.SLen(dirName) != 0u)
             {
-                string path = (string)oDCLocalDir.TextValue + "\\" + dirName;
+                string path = cLocalDir + "\\" + dirName;
                 // Null security attributes give the new folder default security.
                 if (VOApi.CreateDirectory(new __Psz(CompilerServices.String2Psz(path, buffers)), null))
                 {
@@ -239,7 +239,7 @@ public partial class FTPWindow : XFTPDiag
         string fileName = (string)CurrentLocalFile();
         if (Core.SLen(fileName) != 0u)
         {
-            fileName = (string)oDCLocalDir.TextValue + "\\" + fileName;
+            fileName = cLocalDir + "\\" + fileName;
             // A failed erase is reported through RaiseFTPError even though the file is local.
             if (Core.FErase(fileName))
             {
@@ -639,7 +639,7 @@ public partial class FTPWindow : XFTPDiag
             if (Core.SLen(dirName) != 0u)
             {
                 dirName = Core.SubStr3(dirName, 2u, checked(Core.SLen(dirName) - 2u));
-                string path = (string)oDCLocalDir.TextValue + "\\" + dirName;
+                string path = cLocalDir + "\\" + dirName;
                 if (VOApi.RemoveDirectory(new __Psz(CompilerServices.String2Psz(path, buffers))))
                 {
                     XFillLocalBox();
