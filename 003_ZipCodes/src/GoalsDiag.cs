@@ -132,6 +132,7 @@ public partial class GoalsDiag : XDialogWindow
         {
             oCCPBLINEDONE.Disable();
             oCCPBLINEDONE.Caption = "Add";
+            nNewOrEdit = 0;
             oDCYearSLE.Buffer = Space(0);
             oDCAmountSLE.Buffer = 0;
         }
@@ -207,7 +208,7 @@ public partial class GoalsDiag : XDialogWindow
             {
                 // Years are compared as stored strings, so the check depends on both holding
                 // exactly four characters.
-                if (Send(server, "FIELDGET", FieldNames._byear) == cBudYear && IVarGet(__Usual.ToObject(server), "Recno") != nOldRecNo)
+                if (Send(server, "FIELDGET", FieldNames._byear) == cBudYear && (nNewOrEdit == 0 || IVarGet(__Usual.ToObject(server), "Recno") != nOldRecNo))
                 {
                     MsgBox("Cannot add a duplicate year. Either change the year or call up the year to be edited.", "Invalid entry: Duplicate Year");
                     Send(server, "GoTo", nOldRecNo);
