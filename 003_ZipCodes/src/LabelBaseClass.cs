@@ -711,7 +711,7 @@ public class XPrintClass : XBaseClass
 					}
 					else
 					{
-						lcWriteString = lcWriteString + "," + ZipCodes.Functions.XUtoC(aValues[(int)i - 1], true);
+						lcWriteString = ZipCodes.Functions.XUtoC(aValues[(int)i - 1], true);
 					}
 				}
 				XSharp.Core.Functions.FWrite(lnTargetHandle, lcWriteString + "\r\n");
