@@ -191,8 +191,9 @@ public partial class StateChangeDiag : XDialogWindow
 		// neither file is touched.
 		if (!Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG"))
 		{
-			// Receipts must already be ordered by OrderClientNo, and no GoTop precedes this loop,
-			// so processing starts at the current record of oIvRopnKsh.
+			// Receipts must already be ordered by OrderClientNo; processing starts at the first
+			// record of oIvRopnKsh.
+			oIvRopnKsh.GoTop();
 			while (!(bool)oIvRopnKsh.EoF)
 			{
 				nAccNo = (uint)oIvRopnKsh.FIELDGET(FieldNames.OrderClientNo);

@@ -68,6 +68,7 @@ public partial class StateChangeDiag : XDialogWindow {
         string cCat;
 
         cCat = "";
+        oIvRopnKsh.GoTop();
         while (!(bool)oIvRopnKsh.EoF) {
             if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FieldNames._ocr), cLoanAcct)) {
                 cCat = "C";                 //loan repayment
@@ -111,6 +112,7 @@ public partial class StateChangeDiag : XDialogWindow {
         uint nCnt, nAElem;
 
         cCat = "";
+        oIvRopnKsh.GoTop();
         while (!(bool)oIvRopnKsh.EoF) {
             if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FieldNames._ocr), cLoanAcct)) {
                 cCat = "B1";                //loan repayment
