@@ -200,6 +200,7 @@ public partial class StateChangeDiag : XDialogWindow
 			committeeFile.Skip(1);
 		}
 
+		oIvRopnKsh.GoTop();
 		while (!oIvRopnKsh.EoF)
 		{
 			// Per-year totals restart at zero for every new contributor.
