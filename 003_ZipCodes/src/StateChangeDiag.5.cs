@@ -281,8 +281,10 @@ public partial class StateChangeDiag : XDialogWindow
                 oIvMaster.Skip(1);
             }
 
+            oIvMaster.GoTop();
             while (oIvMaster.EoF == false)
             {
+                nAno = (uint)oIvMaster.FIELDGET(FieldNames._fano);
                 cCounty = (string)oIvMaster.FIELDGET(FieldNames._fcounty);
                 // The order key is the client number right-aligned in 7 characters, so 42 becomes
                 // "     42".
@@ -336,12 +338,13 @@ public partial class StateChangeDiag : XDialogWindow
     }
 
     /// <summary>
-    /// Sets the category of each open item from the current record to the end of file. The tests
+    /// Sets the category of each open item from the first record to the end of file. The tests
     /// run in order, so the account matches win over the type and amount rules.
     /// </summary>
     public virtual __Usual STDemoUtil(params __Usual[] _args)
     {
         string cCat = "";
+        oIvRopnKsh.GoTop();
         while (oIvRopnKsh.EoF == false)
         {
             // The loan account is tested before the interest account. A row matching both gets
