@@ -44,12 +44,12 @@ public partial class SysBranWindow : XSDialogWindow
         XMaxFitLen(oDCbGridBrowser, "BNUMBER/BDESC");
         IVarPut(oDCbGridBrowser.GetColumn("BNUMBER"), "Alignment", 3);
         // Stored number 0 selects row 1; a number past the last row is clamped and written back,
-        // e.g. stored 12 with 5 rows becomes 5.
+        // e.g. stored 12 with 5 rows becomes 4.
         nRecNo = (int)(oSystem.FIELDGET(FieldNames._fbranchno) + 1);
         if (nRecNo > oSer.RecCount)
         {
             nRecNo = (int)oSer.RecCount;
-            oSystem.FIELDPUT(FieldNames._fbranchno, nRecNo);
+            oSystem.FIELDPUT(FieldNames._fbranchno, nRecNo - 1);
         }
         oDCbGridBrowser.GoTo(nRecNo);
         return __Usual._NIL;
@@ -76,9 +76,6 @@ public partial class SysBranWindow : XSDialogWindow
         DataServer oSystem = GLOoIVSYSTEM;
         __Usual server = ((Control)oDCbGridBrowser).Server;
 
-        // The global branch number is the grid row minus one, keeping the zero-based convention
-        // used in BuildGrid.
-        GLOnBRANCHNO = (byte)(IVarGet(__Usual.ToObject(server), "RecNo") - 1);
         BranchRecordNumber = (byte)IVarGet(__Usual.ToObject(server), "RecNo");
         if (BranchRecordNumber > 0)
         {
@@ -87,6 +84,9 @@ public partial class SysBranWindow : XSDialogWindow
             // branch is never made active.
             if (!Empty(oBranch.FIELDGET(FieldNames._f20brn)))
             {
+                // The global branch number is the grid row minus one, keeping the zero-based convention
+                // used in BuildGrid.
+                GLOnBRANCHNO = (byte)(IVarGet(__Usual.ToObject(server), "RecNo") - 1);
                 oSystem.FIELDPUT(FieldNames._fbranchno, GLOnBRANCHNO);
                 CloseWindow();
             }
