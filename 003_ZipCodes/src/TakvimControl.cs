@@ -506,7 +506,7 @@ public unsafe partial class TakvimControl : VO.CustomControl
 					lClickOkey = true;
 					DeviceContext = Win32.GetDC(this.Handle());
 					this.UnHighlightDay();
-					this.CurrentDate = dRT; // Setting a new date
+					dCurrent = dRT; // Setting a new date
 					this.HighlightDay();
 					Win32.ReleaseDC(this.Handle(), DeviceContext);
 				}
@@ -532,7 +532,7 @@ public unsafe partial class TakvimControl : VO.CustomControl
 			{
 				DeviceContext = Win32.GetDC(this.Handle());
 				this.UnHighlightDay();
-				this.CurrentDate = dNew; // new day same month
+				dCurrent = dNew; // new day same month
 				this.HighlightDay();
 				Win32.ReleaseDC(this.Handle(), DeviceContext);
 			}
