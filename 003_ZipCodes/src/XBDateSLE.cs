@@ -168,11 +168,11 @@ public class XBDateSLE : XDateSLE
                     {
                         // The month is matched with its slash ("04/") so "04" doesn't also match
                         // inside another entry; February is left to the leap-year test.
-                        if (CoreFn.Instr(CoreFn.SubStr3(text, 1, 3), "04/06/09/11"))
+                        if (CoreFn.Instr(CoreFn.SubStr3(text, 1, 3), "04/06/09/11/"))
                         {
                             date = RtFn.CToD(CoreFn.SubStr3(text, 1, 3) + "30" + CoreFn.SubStr3(text, 6, 5));
                         }
-                        else if (CoreFn.Instr(CoreFn.SubStr3(text, 1, 3), "01/03/05/07/08/10/12"))
+                        else if (CoreFn.Instr(CoreFn.SubStr3(text, 1, 3), "01/03/05/07/08/10/12/"))
                         {
                             date = RtFn.CToD(CoreFn.SubStr3(text, 1, 3) + "31" + CoreFn.SubStr3(text, 6, 5));
                         }
