@@ -99,9 +99,10 @@ public class XDBServer : DbServer
                         else if (RT.IsNumeric(RT.Send(oFromServer, "FIELDGET", cField)))
                         {
                             // A numeric field of width w with m decimals leaves n = w - m - 1
-                            // integer digits, because one position holds the decimal point.
+                            // integer digits when m > 0, because one position holds the decimal
+                            // point, and n = w when m = 0.
                             m = (int)FieldInfo(4, cField);
-                            n = (int)(FieldInfo(3, cField) - (__Usual)m - 1);
+                            n = (int)(FieldInfo(3, cField) - (__Usual)m - (m > 0 ? 1 : 0));
                             // For width 8 and 2 decimals, n = 5, so the allowed range is -9999.99
                             // to 99999.99. A negative value gives up one more digit to the sign. A
                             // value outside this range is stored as 0 instead.
