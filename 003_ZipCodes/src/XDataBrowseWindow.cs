@@ -318,8 +318,12 @@ public partial class XDataBrowseWindow : XDataWindow
                 cMail = AllTrim((string)Send(((Control)oDCbBrowse).Server, "FIELDGET", cWhat));
                 if (!Empty(cMail))
                 {
-                    // The cell text is passed to the shell verb unchanged, so whatever handler is
-                    // registered for that text gets run.
+                    // The cell text is passed to the shell verb as a web address, with "http://"
+                    // put in front when it does not already start with a web scheme.
+                    if (!cMail.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !cMail.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                    {
+                        cMail = "http://" + cMail;
+                    }
                     VOWin32APILibrary.Functions.ShellExecute(null, new __Psz(CompilerServices.String2Psz("Open", aProcess)), new __Psz(CompilerServices.String2Psz(cMail, aProcess)), default(__Psz), default(__Psz), 1);
                 }
             }
