@@ -97,6 +97,7 @@ public partial class XFTPDiag : XDialogWindow
 	public virtual __Usual FTPDisconnect(params __Usual[] args)
 	{
 		RtFunctions.Send(new __Usual(oFTP), "CloseRemote");
+		lConnected = false;
 
 		return __Usual._NIL;
 	}
