@@ -234,6 +234,8 @@ public class XMaxAmounts
         // A missing donor type is treated as "I", so the constructor with no arguments picks the
         // period or annual mode for that donor type.
         Default(ref cDonorType, "I");
+        lPeriod = false;
+        lAnnual = false;
 
         if (Instr(GLOcCMTETYPE, "FUMG"))
         {
