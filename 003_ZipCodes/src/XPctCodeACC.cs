@@ -279,7 +279,7 @@ public partial class XPctCodeACC : XCodeBASE
                             this.TextValue = cTemStr;
                             this.StatBar(0);
                         }
-                        ((Edit)this).Selection = new __Usual(new Selection(nTemStrStart + 1, nTemStrStart + 1));
+                        ((Edit)this).Selection = new __Usual(new Selection(nTemStrStart, nTemStrStart));
                     }
                     lF3Scroll = true;
                     return 1;
