@@ -97,10 +97,11 @@ public virtual unsafe __Usual DisplayPetPicture(params __Usual[] uArgList)
 	// 0x00CC0020 is SRCCOPY.
 	VOWin32APILibrary.Functions.StretchBlt((void*)hBmpDC, aRect.left, aRect.top, aRect.right, aRect.bottom, pBmpDC, 0, 0, info->bmWidth, info->bmHeight, 0x00CC0020u);
 
-	// The original bitmap goes back into the DC before DeleteDC. The loaded bitmap itself is not
-	// deleted here.
+	// The original bitmap goes back into the DC before DeleteDC. The loaded bitmap is then
+	// deleted.
 	VOWin32APILibrary.Functions.SelectObject(pBmpDC, pOldBmp);
 	VOWin32APILibrary.Functions.DeleteDC(pBmpDC);
+	VOWin32APILibrary.Functions.DeleteObject(pBmp);
 	XSharp.Core.Functions.MemFree((IntPtr)info);
 
 	return __Usual._NIL;
