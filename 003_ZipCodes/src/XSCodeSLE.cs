@@ -187,12 +187,13 @@ public class XSCodeSLE : XCodeBASE
                 {
                     cClientNo = (string)oCtrlFile.FIELDGET(sRetField);
                 }
+                tipText = (string)oCtrlFile.FIELDGET(sKeyField);
             }
             else
             {
                 GotoEof();
+                SYNCHRONIZE();
             }
-            SYNCHRONIZE();
             if (cAct != cOrderAct)
             {
                 oCtrlFile.SetOrder(cAct);
@@ -358,9 +359,8 @@ public class XSCodeSLE : XCodeBASE
             if ((bool)RT.IVarGet(__Usual.ToObject(oFocusChangeEvent), "GotFocus"))
             {
                 oCtrlFile.SetOrder(cCdxOrder);
-                if (!RT.Empty(TextValue) && (bool)oCtrlFile.Seek(Core.Upper((string)TextValue), false, false))
+                if (!RT.Empty(TextValue) && (bool)oCtrlFile.Seek(Core.Upper((string)TextValue), false, false) && (bool)GetTheRightClient(1))
                 {
-                    GetTheRightClient(1);
                     StatBar(1);
                 }
                 else
@@ -377,9 +377,8 @@ public class XSCodeSLE : XCodeBASE
                 // Losing focus: text that no longer matches a record is cleared along with number
                 // and hint, so a half-typed entry is never kept.
                 oCtrlFile.SetOrder(cCdxOrder);
-                if (!RT.Empty(TextValue) && (bool)oCtrlFile.Seek(Core.Upper((string)TextValue), false, false))
+                if (!RT.Empty(TextValue) && (bool)oCtrlFile.Seek(Core.Upper((string)TextValue), false, false) && (bool)GetTheRightClient(2))
                 {
-                    GetTheRightClient(2);
                 }
                 else
                 {
