@@ -130,7 +130,7 @@ public class XSepCity
             // Takes the last token as a ZIP only if it is numeric and its five-character,
             // space-padded key is found in the ZIP table. A plain five-digit ZIP is taken here;
             // longer forms are left for SepZip.
-            if (ZipCodes.Functions.XIsNumber((string)aString[checked((int)nStop) - 1]) && (bool)((VO.DataServer)ZipFile).Seek(XSharp.RT.Functions.PadR(aString[checked((int)nStop) - 1], 5, " "), false, false))
+            if (ZipCodes.Functions.XIsNumber((string)aString[checked((int)nStop) - 1]) && XSharp.Core.Functions.SLen((string)aString[checked((int)nStop) - 1]) <= 5u && (bool)((VO.DataServer)ZipFile).Seek(XSharp.RT.Functions.PadR(aString[checked((int)nStop) - 1], 5, " "), false, false))
             {
                 cZip = (string)aString[checked((int)nStop) - 1];
                 cWhatCity = (string)((VO.DataServer)ZipFile).FIELDGET(FieldNames._fdesc);
@@ -300,6 +300,7 @@ public class XSepCity
                     if ((bool)((VO.DataServer)ZipFile).Seek(cState + XSharp.Core.Functions.Upper(cCity), false, false))
                     {
                         this.cCity = cCity;
+                        cFinalCity = (string)((VO.DataServer)ZipFile).FIELDGET(FieldNames._fcode);
                         cValue = XSharp.Core.Functions.SubStr3((string)cValue, 1u, nPosit > 0u ? nPosit - 1u : 0u);
                     }
                     else
