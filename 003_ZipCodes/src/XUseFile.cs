@@ -423,10 +423,10 @@ public class XUseFile : XDBServer
             }
             else
             {
-                nChar = XSharp.RT.Functions.Val(XSharp.Core.Functions.SubStr3(cRandomStr, uStart, 2));
+                nChar = XSharp.RT.Functions.Val(XSharp.Core.Functions.SubStr3(cRandomStr, (UInt32)i, 2));
             }
-            // The index steps backwards and wraps from 1 to the string length, but each read
-            // outside the wrap case starts at uStart, which stays fixed.
+            // The index steps backwards and wraps from 1 to the string length, and each read
+            // outside the wrap case starts at the current index.
             i -= 1;
             if ((i == 0))
             {
