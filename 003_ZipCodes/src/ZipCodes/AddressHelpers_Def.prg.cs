@@ -244,10 +244,9 @@ namespace ZipCodes
 				oStruWin.Caption = "Updating files";
 				oStruWin.Show();
 				XSharp.RT.Functions.Send(oStruWin.IndexBar, "Show");
-				// lSuccess is set false here, which stops the 4.24 and 4.29 steps for files older
-				// than 4.14.
-				lSuccess = false;
-				XRemoveStreetFile(oStruWin);
+				// lSuccess takes the street-file result, which gates the 4.24 and 4.29 steps for
+				// files older than 4.14.
+				lSuccess = XRemoveStreetFile(oStruWin);
 				oStruWin.CloseWindow();
 			}
 			if (XSharp.RT.Functions.Val(cOldVersion) < 4.24 && lSuccess)
