@@ -85,21 +85,21 @@ namespace ZipCodes
                 return cField;
             }
             // Dotted forms are handled before bare ones, so " N. " becomes "North " rather than
-            // leaving a stray period. The leading space is consumed, so "Port N. Side" becomes
-            // "PortNorth Side".
-            cField = XReplString(" N. ", "North ", cField);
-            cField = XReplString(" S. ", "South ", cField);
-            cField = XReplString(" So. ", "South ", cField);
-            cField = XReplString(" E. ", "East ", cField);
-            cField = XReplString(" W. ", "West ", cField);
-            cField = XReplString(" N ", "North ", cField);
-            cField = XReplString(" S ", "South ", cField);
-            cField = XReplString(" E ", "East ", cField);
-            cField = XReplString(" W ", "West ", cField);
-            cField = XReplString(" Mt. ", "Mount ", cField);
+            // leaving a stray period. The leading space is kept, so "Port N. Side" becomes
+            // "Port North Side".
+            cField = XReplString(" N. ", " North ", cField);
+            cField = XReplString(" S. ", " South ", cField);
+            cField = XReplString(" So. ", " South ", cField);
+            cField = XReplString(" E. ", " East ", cField);
+            cField = XReplString(" W. ", " West ", cField);
+            cField = XReplString(" N ", " North ", cField);
+            cField = XReplString(" S ", " South ", cField);
+            cField = XReplString(" E ", " East ", cField);
+            cField = XReplString(" W ", " West ", cField);
+            cField = XReplString(" Mt. ", " Mount ", cField);
             // This runs the other way from the rest: "Saint" is shortened to "St.".
-            cField = XReplString(" Saint ", "St. ", cField);
-            cField = XReplString(" Ft. ", "Fort ", cField);
+            cField = XReplString(" Saint ", " St. ", cField);
+            cField = XReplString(" Ft. ", " Fort ", cField);
             return cField;
         }
 
@@ -158,11 +158,11 @@ namespace ZipCodes
             {
                 result = new Array(new Usual[] { 3, oMaster.FIELDGET(PersonFields._ft3), Core.Functions.RTrim((string)oMaster.FIELDGET(PersonFields._ft3desc)) });
             }
-            else if (RT.__StringEquals(Core.Functions.Upper(cPhone3), "HOME "))
+            else if (RT.__StringEquals(Core.Functions.Upper(cPhone3) + " ", "HOME "))
             {
                 result = new Array(new Usual[] { 3, oMaster.FIELDGET(PersonFields._ft3), cPhone3 });
             }
-            else if (RT.__StringEquals(Core.Functions.Upper(cPhone4), "HOME "))
+            else if (RT.__StringEquals(Core.Functions.Upper(cPhone4) + " ", "HOME "))
             {
                 result = new Array(new Usual[] { 4, oMaster.FIELDGET(PersonFields._ft4), cPhone4 });
             }
@@ -170,11 +170,11 @@ namespace ZipCodes
             // a home phone.
             if (RT.Empty(result))
             {
-                if (RT.__StringEquals(Core.Functions.Upper(cPhone1), "HOME "))
+                if (RT.__StringEquals(Core.Functions.Upper(cPhone1) + " ", "HOME "))
                 {
                     result = new Array(new Usual[] { 1, "", cPhone1 });
                 }
-                else if (RT.__StringEquals(Core.Functions.Upper(cPhone2), "HOME "))
+                else if (RT.__StringEquals(Core.Functions.Upper(cPhone2) + " ", "HOME "))
                 {
                     result = new Array(new Usual[] { 2, "", cPhone2 });
                 }
