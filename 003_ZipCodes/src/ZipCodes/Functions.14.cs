@@ -43,9 +43,9 @@ namespace ZipCodes
                     if (GLOoIVMASSUP.Seek(nClient, false, false))
                     {
                         cAnon = XFEC2StrName(CoreFunc.AllTrim(CoreFunc.SubStr2(GLOoIVMASSUP.FIELDGET(FieldNames._fcandinfo), 26)), 0, 4);
-                        // The candidate form replaces the lookup name only when the lookup name is
-                        // non-empty, so an empty lookup name stays empty.
-                        if (!RtFunc.Empty(cName))
+                        // The candidate form replaces the lookup name only when the candidate name is
+                        // non-empty, so a blank candidate name keeps the lookup name.
+                        if (!RtFunc.Empty(cAnon))
                         {
                             cName = cAnon + " (candidate)";
                         }
