@@ -427,9 +427,9 @@ namespace ZipCodes
 
 		// Each channel moves toward 256 by the given sixteenths of its distance. Example: red 200
 		// at tone 8 gives 256 - 56*8/16 = 228.
-		nRed = (int) (256 - Integer((256 - color.Red) * (16 - nTone16) / 16));
-		nGreen = (int) (256 - Integer((256 - color.Green) * (16 - nTone16) / 16));
-		nBlue = (int) (256 - Integer((256 - color.Blue) * (16 - nTone16) / 16));
+		nRed = Math.Min(255, (int) (256 - Integer((256 - color.Red) * (16 - nTone16) / 16)));
+		nGreen = Math.Min(255, (int) (256 - Integer((256 - color.Green) * (16 - nTone16) / 16)));
+		nBlue = Math.Min(255, (int) (256 - Integer((256 - color.Blue) * (16 - nTone16) / 16)));
 
 		color.Destroy();
 		return nRed + nGreen * 256 + nBlue * 256*256;
@@ -847,10 +847,10 @@ namespace ZipCodes
             cString = RTrim(SubStr3(cString, 1, nPos));
 
             nPos = At(Space(1), cString);
-            // The text after the first space is taken as the day, left-padded with zeros to 2
-            // digits, and the first word is passed to XMonth2Num as the month.
-            cDate = PadL(AllTrim(SubStr2(cString, nPos)), 2, "0");
-            cMonth = XMonth2Num(AllTrim(SubStr3(cString,1, nPos)));
+            // The first word is taken as the day, left-padded with zeros to 2 digits, and the
+            // text after the first space is passed to XMonth2Num as the month.
+            cDate = PadL(AllTrim(SubStr3(cString, 1, nPos)), 2, "0");
+            cMonth = XMonth2Num(AllTrim(SubStr2(cString, nPos)));
 
             return cYear + cMonth + cDate;
         }
