@@ -141,7 +141,7 @@ namespace ZipCodes
 			{
 				if (cOrder != cStateOrder)
 				{
-					oServer.SetOrder(cOrder);
+					oServer.SetOrder(cStateOrder);
 				}
 				return 0;
 			}
@@ -162,6 +162,7 @@ namespace ZipCodes
 		{
 			// A candidate starts as a match and each failed test below clears it.
 			lSearch = true;
+			lMatch = false;
 			if (__Usual.__InexactEquals(oServer.FIELDGET(PersonFields._fkey), cKey))
 			{
 				lMatch = true;
