@@ -154,10 +154,10 @@ namespace ZipCodes
 			nRecCnt = (int) oSample.RecCount;
 			// Records per sample slot; integer division truncates, so 1000 records with a sample
 			// of 30 gives 33. A sample size of zero throws on the division.
-			nSampleRecCnt = (uint)( nRecCnt / nSampleSize );
+			nSampleRecCnt = (uint) Math.Max( 1, nRecCnt / nSampleSize );
 			// Start half a slot in so picks are centred in each slot: with a slot of 33 the picks
 			// are records 16, 49, 82 and so on.
-			nStart = nSampleRecCnt / 2;
+			nStart = Math.Max( 1u, nSampleRecCnt / 2 );
 			nRecNo = (int) Math.Round( (double) nStart, 0 );
 			oSample.GoTo( nRecNo );
 			nCurRec = 0;
