@@ -428,10 +428,11 @@ namespace ZipCodes
             {
                 lv_nFileNum = FieldNames._sano;
             }
-            // With no target name, the output path defaults to the merge file's own full path.
+            // With no target name, the output path defaults to the merge file's own full path with
+            // a .csv extension.
             if (Empty(cFileName))
             {
-                cFileName = (string)IVarGet(__Usual.ToObject(oMerge.FileSpec), "FullPath");
+                cFileName = System.IO.Path.ChangeExtension((string)IVarGet(__Usual.ToObject(oMerge.FileSpec), "FullPath"), ".csv");
             }
             lv_cResult = Space(0);
             nRecTotal = 0;
@@ -449,6 +450,13 @@ namespace ZipCodes
             // The header names the columns of every data line. The first column of each line is
             // the name, even though the header calls it TITLE.
             hFileChan = FCreate(cFileName);
+            if (hFileChan == F_ERROR)
+            {
+                oMerge.SetOrder(lv_cClofOrd);
+                oMerge.GoTop();
+                oClofm.Close();
+                return;
+            }
             lv_cTemp = "TITLE,ADDITIONAL INFO,ADDRESS1,ADDRESS2,CITY,STATE,ZIP" + CRLF;
             FWrite(hFileChan, lv_cTemp);
             while (!(bool)oMerge.EoF)
