@@ -116,7 +116,7 @@ namespace ZipCodes
                 aPhoneArr[nRecs - 1, 3] = 5;
             }
             // For key "2" a second record is read from oMastr2 and its numbers are appended after
-            // the master's rows.
+            // the master's rows while a row is free.
             if (XSharp.RT.Functions.__StringEquals(cDial, "2"))
             {
                 if ((bool)oMastr2.Seek(nClient, false, false))
@@ -150,14 +150,14 @@ namespace ZipCodes
                     {
                         cDial2t = (string)(XSharp.RT.Functions.__StringEquals(cDial, "1") ? aTPhone[1] : aPPhone[1]);
                     }
-                    if (!XPhoneEmpty(cDiald))
+                    if (!XPhoneEmpty(cDiald) && nRecs < 8)
                     {
                         aPhoneArr[(nRecs = Convert.ToUInt16(checked(nRecs + 1u))) - 1, 0] = cDial1t;
                         aPhoneArr[nRecs - 1, 1] = cDiald;
                         aPhoneArr[nRecs - 1, 2] = cExt1t;
                         aPhoneArr[nRecs - 1, 3] = 1;
                     }
-                    if (!XPhoneEmpty(cDiali))
+                    if (!XPhoneEmpty(cDiali) && nRecs < 8)
                     {
                         aPhoneArr[(nRecs = Convert.ToUInt16(checked(nRecs + 1u))) - 1, 0] = cDial2t;
                         aPhoneArr[nRecs - 1, 1] = cDiali;
@@ -169,21 +169,21 @@ namespace ZipCodes
                     {
                         cDial3t = (string) aPPhone[2];
                     }
-                    if (!XPhoneEmpty(cDiale))
+                    if (!XPhoneEmpty(cDiale) && nRecs < 8)
                     {
                         aPhoneArr[(nRecs = Convert.ToUInt16(checked(nRecs + 1u))) - 1, 0] = cDial3t;
                         aPhoneArr[nRecs - 1, 1] = cDiale;
                         aPhoneArr[nRecs - 1, 2] = cExt3t;
                         aPhoneArr[nRecs - 1, 3] = 3;
                     }
-                    if (!XPhoneEmpty(cDiale2))
+                    if (!XPhoneEmpty(cDiale2) && nRecs < 8)
                     {
                         aPhoneArr[(nRecs = Convert.ToUInt16(checked(nRecs + 1u))) - 1, 0] = "Cell";
                         aPhoneArr[nRecs - 1, 1] = cDiale2;
                         aPhoneArr[nRecs - 1, 2] = "";
                         aPhoneArr[nRecs - 1, 3] = 4;
                     }
-                    if (!XPhoneEmpty(cDialt))
+                    if (!XPhoneEmpty(cDialt) && nRecs < 8)
                     {
                         aPhoneArr[(nRecs = Convert.ToUInt16(checked(nRecs + 1u))) - 1, 0] = "Fax";
                         aPhoneArr[nRecs - 1, 1] = cDialt;
@@ -296,7 +296,7 @@ namespace ZipCodes
             // The count is taken at the start record, so the pointer ends on the first record in
             // range.
             oXopn.GoTo(nStart);
-            nCount = (uint) (nEnd - oXopn.OrderKeyNo());
+            nCount = (uint) (nEnd - (oXopn.EoF ? nEnd : (uint) oXopn.OrderKeyNo()));
             if (cOrderO != "DATE")
             {
                 oXopn.SetOrder(cOrderO);
