@@ -43,22 +43,23 @@ namespace ZipCodes
 					uint n;
 					if ((string.Compare(cEleType, "CODE") == 0))
 					{
-						// AScan finds the companion per-item flag list; a 0 result means none was
-						// saved, and the empty array then suppresses every Skip tag for this list.
-						n = RT.AScan(aArray, "CODS");
+						// AScan finds the companion per-item flag list by its "#" and tag, as an
+						// entry starts; a 0 result means none was saved, and the empty array then
+						// suppresses every Skip tag for this list.
+						n = RT.AScan(aArray, "#CODS");
 						if (n != 0)
 						{
-							aCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
 							aCode = new XSharp.__Array();
 						}
 
-						n = RT.AScan(aArray, "CODX");
+						n = RT.AScan(aArray, "#CODX");
 						if (n != 0)
 						{
-							aExCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aExCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
@@ -99,19 +100,19 @@ namespace ZipCodes
 					else if ((string.Compare(cEleType, "LETR") == 0))
 					{
 						cSearch = "Letter Code: " + cElement + ":" + XSayDesc("L", cElement, GLOoIVCODES0);
-						n = RT.AScan(aArray, "LETS");
+						n = RT.AScan(aArray, "#LETS");
 						if (n != 0)
 						{
-							if (((string)aArray[(int)n - 1]).StartsWith("Y"))
+							if (XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7).StartsWith("Y"))
 							{
 								cSearch += " (Skip)";
 							}
 						}
 
-						n = RT.AScan(aArray, "LETX");
+						n = RT.AScan(aArray, "#LETX");
 						if (n != 0)
 						{
-							if (((string)aArray[(int)n - 1]).StartsWith("Y"))
+							if (XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7).StartsWith("Y"))
 							{
 								cSearch += " (Exclude)";
 							}
@@ -128,20 +129,20 @@ namespace ZipCodes
 					}
 					else if ((string.Compare(cEleType, "ACOD") == 0))
 					{
-						n = RT.AScan(aArray, "ACOS");
+						n = RT.AScan(aArray, "#ACOS");
 						if (n != 0)
 						{
-							aCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
 							aCode = new XSharp.__Array();
 						}
 
-						n = RT.AScan(aArray, "ACOX");
+						n = RT.AScan(aArray, "#ACOX");
 						if (n != 0)
 						{
-							aExCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aExCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
@@ -194,20 +195,20 @@ namespace ZipCodes
 					}
 					else if ((string.Compare(cEleType, "PGYR") == 0))
 					{
-						n = RT.AScan(aArray, "PGYS");
+						n = RT.AScan(aArray, "#PGYS");
 						if (n != 0)
 						{
-							aCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
 							aCode = new XSharp.__Array();
 						}
 
-						n = RT.AScan(aArray, "PGYX");
+						n = RT.AScan(aArray, "#PGYX");
 						if (n != 0)
 						{
-							aExCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aExCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
@@ -241,24 +242,24 @@ namespace ZipCodes
 							}
 						}
 					}
-					else if (cEleType.StartsWith("CAT"))
+					else if (cEleType.StartsWith("CAT") && string.Compare(cEleType, "CATS") != 0 && string.Compare(cEleType, "CATX") != 0)
 					{
-						// Any tag starting with "CAT" lands here, and the list reuses the
-						// CATS/CATX flags.
-						n = RT.AScan(aArray, "CATS");
+						// Any tag starting with "CAT" other than the CATS/CATX flag entries lands
+						// here, and the list reuses the CATS/CATX flags.
+						n = RT.AScan(aArray, "#CATS");
 						if (n != 0)
 						{
-							aCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{
 							aCode = new XSharp.__Array();
 						}
 
-						n = RT.AScan(aArray, "CATX");
+						n = RT.AScan(aArray, "#CATX");
 						if (n != 0)
 						{
-							aExCode = XComma2Array((string)aArray[(int)n - 1], false, 0);
+							aExCode = XComma2Array(XSharp.Core.Functions.SubStr2((string)aArray[(int)n - 1], 7), false, 0);
 						}
 						else
 						{

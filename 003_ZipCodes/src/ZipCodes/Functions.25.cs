@@ -243,19 +243,19 @@ namespace ZipCodes
                 {
                     // Skip flags come from the "CODS" line and exclude flags from the "CODX" line.
                     // They are matched to the codes by position, so flag n belongs to code n.
-                    dwCnt2 = RT.AScan(aSave, "CODS");
+                    dwCnt2 = RT.AScan(aSave, "#CODS");
                     if (dwCnt2 != 0)
                     {
-                        aSkipArray = XComma2Array((string)aSave[(int)dwCnt2 - 1], false, 0u);
+                        aSkipArray = XComma2Array(Core.SubStr2((string)aSave[(int)dwCnt2 - 1], 7), false, 0u);
                     }
                     else
                     {
                         aSkipArray = new XSharp.__Array();
                     }
-                    dwCnt2 = RT.AScan(aSave, "CODX");
+                    dwCnt2 = RT.AScan(aSave, "#CODX");
                     if (dwCnt2 != 0)
                     {
-                        aExcldArray = XComma2Array((string)aSave[(int)dwCnt2 - 1], false, 0u);
+                        aExcldArray = XComma2Array(Core.SubStr2((string)aSave[(int)dwCnt2 - 1], 7), false, 0u);
                     }
                     else
                     {
@@ -340,19 +340,19 @@ namespace ZipCodes
                 }
                 else if (RT.__StringEquals(cFieldNum, "CODE"))
                 {
-                    dwCnt2 = RT.AScan(aSave, "CODS");
+                    dwCnt2 = RT.AScan(aSave, "#CODS");
                     if (dwCnt2 != 0)
                     {
-                        aSkipArray = XComma2Array((string)aSave[(int)dwCnt2 - 1], false, 0u);
+                        aSkipArray = XComma2Array(Core.SubStr2((string)aSave[(int)dwCnt2 - 1], 7), false, 0u);
                     }
                     else
                     {
                         aSkipArray = new XSharp.__Array();
                     }
-                    dwCnt2 = RT.AScan(aSave, "CODX");
+                    dwCnt2 = RT.AScan(aSave, "#CODX");
                     if (dwCnt2 != 0)
                     {
-                        aExcldArray = XComma2Array((string)aSave[(int)dwCnt2 - 1], false, 0u);
+                        aExcldArray = XComma2Array(Core.SubStr2((string)aSave[(int)dwCnt2 - 1], 7), false, 0u);
                     }
                     else
                     {
