@@ -38,22 +38,20 @@ namespace ZipCodes
                     cExpr = "Match All Codes";
                 }
                 else if (__StringEquals(cCode, "CODE")) {
-                    // AScan matches the whole line against "CODS", so the skip flags are found
-                    // only when that element compares equal under the runtime's string comparison
-                    // rules; when none is found the skip list stays empty and no "(Skip)" marks
-                    // are added.
-                    nC = (int) AScan(aSrchs, "CODS");
+                    // ScanCode finds the line whose code is "CODS"; when none is found the skip
+                    // list stays empty and no "(Skip)" marks are added.
+                    nC = ScanCode(aSrchs, "CODS");
                     if (nC != 0) {
-                        // The whole CODS line is split, so skip flags line up with the code values
-                        // by position; the nth flag marks the nth code.
-                        acSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        // The value of the CODS line is split, so skip flags line up with the code
+                        // values by position; the nth flag marks the nth code.
+                        acSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "CODX");
+                    nC = ScanCode(aSrchs, "CODX");
                     if (nC != 0) {
-                        acExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acExcls = new __Array(new __Usual[0]);
@@ -89,16 +87,16 @@ namespace ZipCodes
                     cExpr = "Amount: "+((__InexactEquals(acVals[0], "R")) ? LTrim((string) acVals[1])+"-"+LTrim((string) acVals[2]) : ComparisonOperatorText((string) acVals[0])+LTrim((string) acVals[1]));
                 }
                 else if (__StringEquals(cCode, "ACOD")) {
-                    nC = (int) AScan(aSrchs, "ACOS");
+                    nC = ScanCode(aSrchs, "ACOS");
                     if (nC != 0) {
-                        acSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "ACOX");
+                    nC = ScanCode(aSrchs, "ACOX");
                     if (nC != 0) {
-                        acExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acExcls = new __Array(new __Usual[0]);
@@ -135,16 +133,16 @@ namespace ZipCodes
                     }
                 }
                 else if (__StringEquals(cCode, "PGYR")) {
-                    nC = (int) AScan(aSrchs, "PGYS");
+                    nC = ScanCode(aSrchs, "PGYS");
                     if (nC != 0) {
-                        acSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "PGYX");
+                    nC = ScanCode(aSrchs, "PGYX");
                     if (nC != 0) {
-                        acExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acExcls = new __Array(new __Usual[0]);
@@ -169,17 +167,17 @@ namespace ZipCodes
                         }
                     }
                 }
-                else if (__StringEquals(cCode, "CAT")) {
-                    nC = (int) AScan(aSrchs, "CATS");
+                else if (string.Equals(RTrim(cCode), "CAT")) {
+                    nC = ScanCode(aSrchs, "CATS");
                     if (nC != 0) {
-                        acSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "CATX");
+                    nC = ScanCode(aSrchs, "CATX");
                     if (nC != 0) {
-                        acExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        acExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         acExcls = new __Array(new __Usual[0]);
@@ -277,10 +275,10 @@ namespace ZipCodes
             if (__StringEquals(SubStr3(cRetVal, SLen(cRetVal), 1), ",")) {
                 cRetVal = SubStr3(cRetVal, 1, SLen(cRetVal)-1);
             }
-            // The sum of AScan positions is non-zero when at least one of these codes is present
-            // as a whole element, so the "Disb Types:" heading is written only then, even if none
+            // The sum of ScanCode positions is non-zero when at least one of these codes is present
+            // as the code of a line, so the "Disb Types:" heading is written only then, even if none
             // of their values turns out to be "Y".
-            if (((AScan(aSrchs, "PDCX")+AScan(aSrchs, "TOCX"))+AScan(aSrchs, "MDCX"))+AScan(aSrchs, "RCCX")+AScan(aSrchs, "CCCX")+AScan(aSrchs, "CPCX")+AScan(aSrchs, "LOCX")+AScan(aSrchs, "FLCX")+AScan(aSrchs, "IKCX")+AScan(aSrchs, "X3CX")+AScan(aSrchs, "TKCX")+AScan(aSrchs, "DBCX")+AScan(aSrchs, "RFCX")+AScan(aSrchs, "INCX")+AScan(aSrchs, "M_CX")+AScan(aSrchs, "OTCX") != 0) {
+            if (((ScanCode(aSrchs, "PDCX")+ScanCode(aSrchs, "TOCX"))+ScanCode(aSrchs, "MDCX"))+ScanCode(aSrchs, "RCCX")+ScanCode(aSrchs, "CCCX")+ScanCode(aSrchs, "CPCX")+ScanCode(aSrchs, "LOCX")+ScanCode(aSrchs, "FLCX")+ScanCode(aSrchs, "IKCX")+ScanCode(aSrchs, "X3CX")+ScanCode(aSrchs, "TKCX")+ScanCode(aSrchs, "DBCX")+ScanCode(aSrchs, "RFCX")+ScanCode(aSrchs, "INCX")+ScanCode(aSrchs, "M_CX")+ScanCode(aSrchs, "OTCX") != 0) {
                 cRetVal += " Disb Types: ";
                 // A second pass over every line picks up the type flags in stored order, not in
                 // the order they are checked here.
@@ -386,7 +384,7 @@ namespace ZipCodes
             }
             // This list uses the same "Disb Types:" heading, so when both lists are present the
             // heading appears twice.
-            if ((((((AScan(aSrchs, "CSHX")+AScan(aSrchs, "CHKX"))+AScan(aSrchs, "CRDX"))+AScan(aSrchs, "WIRX"))+AScan(aSrchs, "DEBX"))+AScan(aSrchs, "CREX"))+AScan(aSrchs, "SKPX") != 0) {
+            if ((((((ScanCode(aSrchs, "CSHX")+ScanCode(aSrchs, "CHKX"))+ScanCode(aSrchs, "CRDX"))+ScanCode(aSrchs, "WIRX"))+ScanCode(aSrchs, "DEBX"))+ScanCode(aSrchs, "CREX"))+ScanCode(aSrchs, "SKPX") != 0) {
                 cRetVal += " Disb Types: ";
                 for(var nI = 1; nI <= ALen(aSrchs); nI++) {
                     cCode = SubStr3((string) aSrchs[nI-1], 2, 4);
@@ -468,16 +466,16 @@ namespace ZipCodes
                     cExpr = "Match All Codes";
                 }
                 else if (__StringEquals(cCode, "CODE")) {
-                    nC = (int) AScan(aSrchs, "CODS");
+                    nC = ScanCode(aSrchs, "CODS");
                     if (nC != 0) {
-                        aSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        aSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         aSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "CODX");
+                    nC = ScanCode(aSrchs, "CODX");
                     if (nC != 0) {
-                        aExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        aExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         aExcls = new __Array(new __Usual[0]);
@@ -575,16 +573,16 @@ namespace ZipCodes
                     cExpr = "Match All Codes";
                 }
                 else if (__StringEquals(cCode, "CODE")) {
-                    nC = (int) AScan(aSrchs, "CODS");
+                    nC = ScanCode(aSrchs, "CODS");
                     if (nC != 0) {
-                        aSkips = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        aSkips = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         aSkips = new __Array(new __Usual[0]);
                     }
-                    nC = (int) AScan(aSrchs, "CODX");
+                    nC = ScanCode(aSrchs, "CODX");
                     if (nC != 0) {
-                        aExcls = XComma2Array((string) aSrchs[nC-1], false, 0);
+                        aExcls = XComma2Array(RTrim(SubStr2((string) aSrchs[nC-1], 7)), false, 0);
                     }
                     else {
                         aExcls = new __Array(new __Usual[0]);
@@ -624,6 +622,17 @@ namespace ZipCodes
                 }
             }
             return cRetVal;
+        }
+
+        // Returns the 1-based position of the first line whose four-character code at position 2
+        // equals cFind, or 0 when there is none.
+        private static int ScanCode(__Array aLines, string cFind) {
+            for(var nI = 1; nI <= ALen(aLines); nI++) {
+                if (string.Equals(SubStr3((string) aLines[nI-1], 2, 4), cFind)) {
+                    return nI;
+                }
+            }
+            return 0;
         }
     }
 }
