@@ -25,7 +25,8 @@ namespace ZipCodes
             for (dwCnt = 1; dwCnt <= dwLen; dwCnt++)
             {
                 // Each saved line holds a four-letter key at characters 2 to 5 and its value from
-                // character 7 on. Only keys whose value is "Y" add text to the summary.
+                // character 7 on. Most keys add text only when their value is "Y"; FORM and ADDR add
+                // any non-empty value.
                 cFieldNum = Core.SubStr3((string)aSave[(int)dwCnt - 1], 2, 4);
                 cFieldName = Core.RTrim(Core.SubStr2((string)aSave[(int)dwCnt - 1], 7));
                 cFieldDesc = Core.Space(0);
@@ -46,7 +47,7 @@ namespace ZipCodes
                 }
                 else if (RT.__StringEquals(cFieldNum, "FORM"))
                 {
-                    if (RT.__StringEquals(cFieldName, "Y"))
+                    if (!RT.Empty(cFieldName))
                         cFieldDesc = "Addr Form:" + cFieldName;
                 }
                 else if (RT.__StringEquals(cFieldNum, "NSTY"))
@@ -201,7 +202,7 @@ namespace ZipCodes
                 }
                 else if (RT.__StringEquals(cFieldNum, "ADDR"))
                 {
-                    if (RT.__StringEquals(cFieldName, "Y"))
+                    if (!RT.Empty(cFieldName))
                         cFieldDesc = "Address: " + cFieldName;
                 }
                 if (!RT.Empty(cFieldDesc))
