@@ -344,6 +344,7 @@ namespace ZipCodes
             {
                 GLOcFECPPATH = StrTran(GLOcPROGPATH, "\\PROG\\", "\\FEC\\");
             }
+            DirChange(GLOcDATAPATH);
         }
         if (Empty(GLOcDCLPPATH))
         {
