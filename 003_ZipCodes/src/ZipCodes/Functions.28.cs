@@ -412,7 +412,7 @@ namespace ZipCodes
             {
                 cState = "PA";
             }
-            else if (__StringCompare(cZipNum, "006") >= 0 && __StringCompare(cZipNum, "009") <= 0)
+            else if ((__StringCompare(cZipNum, "006") >= 0 && __StringCompare(cZipNum, "007") <= 0) || cZipNum == "009")
             {
                 cState = "PR";
             }
