@@ -442,13 +442,13 @@ namespace ZipCodes
 				if (Core.SLen(cRet) > nLen)
 				{
 					cRet = cLName + "^" + cFName + "^" +
-						"^" + "^" + "^";
+						"^" + "^";
 				}
 
 				if (Core.SLen(cRet) > nLen)
 				{
 					cRet = cLName + "^" +
-						"^" + "^" + "^" + "^";
+						"^" + "^" + "^";
 				}
 			}
 
