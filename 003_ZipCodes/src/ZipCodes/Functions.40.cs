@@ -108,8 +108,8 @@ namespace ZipCodes
             if (XSharp.RT.Functions.__StringEquals(cIndex, "Z"))
             {
                 // Zip *****************************************************************
-                cKey = new KeyBlock(() => KeyUpper(KeyField("FULLNAME")) + KeyField("FILENUM") + KeyField("POS"),
-                    " { || Upper(_FIELD->FULLNAME) + _FIELD->FILENUM + _FIELD->POS }");
+                cKey = new KeyBlock(() => KeyField("ZIP") + KeyUpper(KeyField("FULLNAME")) + KeyField("FILENUM") + KeyField("POS"),
+                    " { || _FIELD->ZIP + Upper(_FIELD->FULLNAME) + _FIELD->FILENUM + _FIELD->POS }");
                 cTag = "ZIP+Upper(FULLNAME)+FILENUM+POS";
             }
             else if (XSharp.RT.Functions.__StringEquals(cIndex, "D"))
