@@ -485,14 +485,15 @@ namespace ZipCodes
 	                cText = cText + "Secure: " + cTempText + CRLF;
 					cText = cText + "User: " + cText1 + CRLF;
 					cText = cText + "Password: " + cText2 + CRLF + CRLF;
-					// Answering yes does not resend this message; the loop moves on to the next
-					// recipient.
+					// Answering yes resends this message to the same recipient before the loop
+					// moves on.
 					if (!YesNoBox(
 								new __Usual[] { cText + "Do you wish to try again?", "SMTP Reply" }))
 					{
 						oCSmtp.Close();
 	                    return (false);
 					}
+					--i;
 				}
 				oCSmtp.Close();
 	        }
