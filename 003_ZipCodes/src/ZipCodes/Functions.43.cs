@@ -203,7 +203,7 @@ namespace ZipCodes
             // Instr tests whether cProv occurs anywhere in the list, so a single letter or a
             // fragment such as "B,B" also passes. An empty value is treated the same way as by the
             // Instr function.
-            return Instr(cProv, @"AB,BC,MB,NF,NS,NT,NU,ON,PI,PQ,SK,YK") ? true : false;
+            return Instr(cProv, @"AB,BC,MB,NF,NL,NS,NT,NU,ON,PE,PI,PQ,QC,SK,YK,YT") ? true : false;
         }
 
 
