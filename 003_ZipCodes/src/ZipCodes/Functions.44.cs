@@ -48,7 +48,7 @@ namespace ZipCodes
             RT.AAdd(aNames, " HON. ");
             RT.AAdd(aNames, " MRS. ");
             RT.AAdd(aNames, " MS. ");
-            RT.AAdd(aNames, " MR  ");
+            RT.AAdd(aNames, " MR ");
             RT.AAdd(aNames, " HON ");
             RT.AAdd(aNames, " MRS ");
             RT.AAdd(aNames, " MS ");
@@ -324,7 +324,7 @@ namespace ZipCodes
 
             if (Core.Instr("PRECINCT", PrecinctText))
             {
-                PrecinctText = Core.LTrim(RT.StrTran(cPrecName, "PRECINCT"));
+                PrecinctText = Core.LTrim(RT.StrTran(PrecinctText, "PRECINCT"));
             }
             else
             {
