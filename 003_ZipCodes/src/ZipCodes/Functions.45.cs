@@ -70,9 +70,9 @@ namespace ZipCodes
 					// Positions come from the uppercased, trimmed copy but are applied to XFULL,
 					// so they only line up when XFULL has no leading spaces.
 					cSuffix = Core.AllTrim(RT.SubStr(new __Usual[] { XFULL, SuffixPosition, LastErrorNumber }));
-					// Keeps the text before the suffix and skips the suffix plus its trailing
-					// space; a comma left before the suffix is removed next.
-					XFULL = Core.AllTrim(RT.SubStr(new __Usual[] { XFULL, 1, SuffixPosition - 1 }) + RT.SubStr(new __Usual[] { XFULL, SuffixPosition + LastErrorNumber + 1 }));
+					// Keeps the text before the suffix and skips the suffix, keeping its trailing
+					// space as the separator; a comma left before the suffix is removed next.
+					XFULL = Core.AllTrim(RT.SubStr(new __Usual[] { XFULL, 1, SuffixPosition - 1 }) + RT.SubStr(new __Usual[] { XFULL, SuffixPosition + LastErrorNumber - 1 }));
 					if (RT.SubStr(new __Usual[] { XFULL, RT.Len(XFULL), 1 }) == ",")
 					{
 						XFULL = RT.SubStr(new __Usual[] { XFULL, 1, RT.Len(XFULL) - 1 });
@@ -80,9 +80,9 @@ namespace ZipCodes
 				}
 			}
 
-			// This block runs even when a generational suffix was already removed, but it still
-			// searches the original SuffixWorkText, so positions refer to the name as it was
-			// before that removal.
+			// This block runs even when a generational suffix was already removed. Its tests
+			// search the original SuffixWorkText, while the position is taken from the name as
+			// it is after that removal.
 			if ((Core.Instr(" MD ", SuffixWorkText) || Core.Instr(" DDS ", SuffixWorkText) || Core.Instr(" DVM ", SuffixWorkText) || Core.Instr(" VMD ", SuffixWorkText) || Core.Instr(" DO ", SuffixWorkText) || Core.Instr(" OD ", SuffixWorkText) || Core.Instr(" PHD ", SuffixWorkText) || Core.Instr(" PH.D ", SuffixWorkText) || Core.Instr(" M.D. ", SuffixWorkText) || Core.Instr(" D.D.S. ", SuffixWorkText) || Core.Instr(" D.V.M. ", SuffixWorkText) || Core.Instr(" V.M.D. ", SuffixWorkText) || Core.Instr(" D.O. ", SuffixWorkText) || Core.Instr(" O.D. ", SuffixWorkText) || Core.Instr(" CPA ", SuffixWorkText) || Core.Instr(" C.P.A. ", SuffixWorkText) || Core.Instr(" CLU ", SuffixWorkText) || Core.Instr(" C.L.U. ", SuffixWorkText) || Core.Instr(" ESQ ", SuffixWorkText) || Core.Instr(" ESQ. ", SuffixWorkText) || Core.Instr(" CAE ", SuffixWorkText) || Core.Instr(" C.A.E. ", SuffixWorkText) || Core.Instr(" CFP ", SuffixWorkText) || Core.Instr(" PMP ", SuffixWorkText) || Core.Instr(" PE ", SuffixWorkText) || Core.Instr(" P.E. ", SuffixWorkText) || Core.Instr(" FACEP ", SuffixWorkText) || Core.Instr("MD, FACEP", SuffixWorkText) || Core.Instr(" RN ", SuffixWorkText)) || Core.Instr(" R.N. ", SuffixWorkText))
 			{
 				LastErrorNumber = 0;
@@ -165,10 +165,10 @@ namespace ZipCodes
 					// Length of the trimmed token plus its two spaces, e.g. " MD " gives 2 + 2 =
 					// 4.
 					LastErrorNumber = Core.SLen(Core.AllTrim(SuffixToken)) + 2;
-					SuffixPosition = Core.At(Core.Upper(SuffixToken), SuffixWorkText);
+					SuffixPosition = Core.At(Core.Upper(SuffixToken), Core.Upper(XFULL) + Core.Space(1));
 					// Appends to any generational suffix found above, separated by one space.
 					cSuffix = Core.AllTrim(cSuffix + " " + Core.LTrim(Core.SubStr3(XFULL, SuffixPosition, LastErrorNumber)));
-					XFULL = Core.AllTrim(Core.SubStr3(XFULL, 1, SuffixPosition - 1) + Core.SubStr2(XFULL, SuffixPosition + LastErrorNumber + 1));
+					XFULL = Core.AllTrim(Core.SubStr3(XFULL, 1, SuffixPosition - 1) + Core.SubStr2(XFULL, SuffixPosition + LastErrorNumber - 1));
 					if (RT.SubStr(new __Usual[] { XFULL, RT.Len(XFULL), 1 }) == ",")
 					{
 						XFULL = Core.SubStr3(XFULL, 1, RT.Len(XFULL) - 1);
