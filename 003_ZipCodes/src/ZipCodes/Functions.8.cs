@@ -114,18 +114,19 @@ public static partial class Functions {
                 // AScan returns a 1-based position, or 0 when no built-in entry has this
                 // two-character code in its first column.
                 nTemIdx = AScan(aTemArr, __Usual.FromObject(new CodeBlock(new OneArgDelegate<__Usual, __Usual>(x => x[0] == cTemCode), " {|x| x[1] = cTemCode}")));
-                // A stored code that matches no listed entry is deleted. Instr tests whether its
-                // first argument occurs inside the second, so the receipt codes are built only
-                // when cExpCont is a substring of "BC", and the disbursement codes only when it is
-                // a substring of "BE". Calling with "E" therefore deletes any stored receipt codes
-                // for this branch.
-                bool lUnknown = nTemIdx == 0;
+                // A stored code that matches no listed entry is deleted, but only when both the
+                // receipt and disbursement codes were built. Instr tests whether its first
+                // argument occurs inside the second, so the receipt codes are built only when
+                // cExpCont is a substring of "BC", and the disbursement codes only when it is a
+                // substring of "BE". Calling with "E" therefore keeps stored receipt codes and
+                // passes over them.
+                bool lUnknown = nTemIdx == 0 && lReceipts && lDisbursements;
                 if (lUnknown) {
                     CommitteeCodeFile.RecLock();
                     ((DataServer)CommitteeCodeFile).Delete();
                     ((DataServer)CommitteeCodeFile).UnLock();
                 }
-                else {
+                else if (nTemIdx != 0) {
                     // Convert to a 0-based row. Columns 2 and 3 are the blank 10- and 5-character
                     // placeholders; they receive the stored description and the first four
                     // characters of the second code.
