@@ -168,7 +168,7 @@ namespace ZipCodes
                 if (AddressParts[1] == (__Usual)"1/2" || AddressParts[1] == (__Usual)".5")
                 {
                     Fraction = (string)AddressParts[1];
-                    OutputLength = OutputLength + SLen((string)AddressParts[1]) + 2;
+                    OutputLength = OutputLength + SLen((string)AddressParts[1]) + 1;
                 }
                 if (ScratchUintH >= 2)
                 {
@@ -193,8 +193,8 @@ namespace ZipCodes
                 }
             }
             // determine if direction has already been found
-            if ((ScratchUintH > 2 && Empty(Direction) && Instr(Upper(WorkText), "NWSWNESE"))
-                || Instr(Upper(WorkText), "N.W.S.W.N.E.S.E."))
+            if (ScratchUintH > 2 && Empty(Direction) && (Instr(Upper(WorkText), "NWSWNESE")
+                || Instr(Upper(WorkText), "N.W.S.W.N.E.S.E.")))
             {
                 if (__StringEquals(Upper(WorkText), "N.W."))
                 {
