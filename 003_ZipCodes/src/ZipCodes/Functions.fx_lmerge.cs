@@ -68,9 +68,9 @@ namespace ZipCodes
 
                     for (byte nPhase = 1; nPhase <= 4; nPhase++)
                     {
-                        // When a skip runs past the last record, the field values copied below
-                        // come from the end-of-file position. The loop condition is only tested
-                        // again after all four phases.
+                        // When a skip runs past the last record, nothing is copied for that phase.
+                        // If the first skip of a pass runs past the end, the shuffle is finished,
+                        // unless nothing is written yet, as with a single record.
                         if (nPhase == 1)
                             oTemp.Skip(1);
                         else if (nPhase == 2)		// chop temp-file back 1 record
@@ -79,6 +79,13 @@ namespace ZipCodes
                             oTemp.Skip(3);
                         else if (nPhase == 4)		// chop back 1 record
                             oTemp.Skip(-1);
+
+                        if ((bool)oTemp.EoF)
+                        {
+                            if (nPhase == 1 && (int)oLetWrk.RecCount > 0)
+                                break;
+                            continue;
+                        }
 
                         // use four modes to roughly imitate a many-deck shuffle
                         // move from temp file into muffling bucket
@@ -105,6 +112,7 @@ namespace ZipCodes
                         }
                     }
                 }
+                oTemp.Close();
 
                 // END CHOP-UP
             }
