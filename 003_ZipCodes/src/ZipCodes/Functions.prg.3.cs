@@ -155,25 +155,25 @@ namespace ZipCodes
 						for (y = 1; y <= Ctr; y++)
 						{
 							cUApt = CoreFunctions.Upper((string)aWrkApt[y - 1]);
-							// The words contain no spaces, so only the entries without spaces
-							// here, such as "#" or "BUILDING", can ever match.
-							if ((cUApt == " APT-") ||
-								(cUApt == " APT ") ||
-								(cUApt == " APT-") ||
-								(cUApt == " APT ") ||
-								(cUApt == " LOT ") ||
-								(cUApt == " UNIT ") ||
-								(cUApt == "DORM ") ||
-								(cUApt == " STE ") ||
-								(cUApt == " #") ||
-								(cUApt == "APT ") ||
+							// The words contain no spaces, so the entries here are written
+							// without spaces as well.
+							if ((cUApt == "APT-") ||
+								(cUApt == "APT") ||
 								(cUApt == "APT-") ||
-								(cUApt == "UNIT ") ||
-								(cUApt == "STE ") ||
+								(cUApt == "APT") ||
+								(cUApt == "LOT") ||
+								(cUApt == "UNIT") ||
+								(cUApt == "DORM") ||
+								(cUApt == "STE") ||
+								(cUApt == "#") ||
+								(cUApt == "APT") ||
+								(cUApt == "APT-") ||
+								(cUApt == "UNIT") ||
+								(cUApt == "STE") ||
 								(cUApt == "#") ||
 								(cUApt == "BUILDING") ||
-								(cUApt == " ROOM ") ||
-								(cUApt == "ROOM "))
+								(cUApt == "ROOM") ||
+								(cUApt == "ROOM"))
 							{
 								cRetVal = (string)aWrkApt[y - 1];
 								while (y < Ctr)
