@@ -104,7 +104,7 @@ namespace ZipCodes
             AAdd(aNennnamen, new __Array(new __Usual[] { "JESSICA", "JESS" }));
             AAdd(aNennnamen, new __Array(new __Usual[] { "JOHN", "JACK" }));
             AAdd(aNennnamen, new __Array(new __Usual[] { "JONATHAN", "JON" }));
-            AAdd(aNennnamen, new __Array(new __Usual[] { "JOSE", "TIM" }));
+            AAdd(aNennnamen, new __Array(new __Usual[] { "JOSE", "JOE" }));
             AAdd(aNennnamen, new __Array(new __Usual[] { "JOSEPH", "JOE" }));
             AAdd(aNennnamen, new __Array(new __Usual[] { "JOSEPH", "JOEY" }));
             AAdd(aNennnamen, new __Array(new __Usual[] { "JOSEPHINE", "JO" }));
