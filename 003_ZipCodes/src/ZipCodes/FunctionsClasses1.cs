@@ -33,9 +33,8 @@ namespace ZipCodes
 			foreach ( var i in aAr)
 			{
 				// Each entry is read by fixed position: characters 2 to 5 are the four-letter key
-				// type and the value starts at character 7. Short keys such as "ZIP" and "AGE" can
-				// only match when the entry holds exactly those characters there, and "NIX " keeps
-				// its trailing space for that reason.
+				// type and the value starts at character 7. Short keys such as "ZIP " and "AGE "
+				// keep a trailing space to fill the four characters, as "NIX " does.
 				ktyp = SubStr3((string)i,2,4);
 				skey = RTrim(SubStr2((string)i,7));
 				temp = Space(0);
@@ -66,10 +65,10 @@ namespace ZipCodes
 					temp = "Birthdate"+ComparisonOperatorText((string)arr[1 - 1])+arr[3 - 1]+arr[4 - 1]+arr[2 - 1];
 					// The upper date comes from the "DOB2" entry when there is one. Otherwise the
 					// same lower-date parts are printed again after the dash.
-					var psn = AScan(aAr,"DOB2");
+					var psn = AScan(aAr,"#DOB2");
 					if (psn!=0)
 					{
-						arr = XComma2Array((string)aAr[(int)psn-1], false,0);
+						arr = XComma2Array(RTrim(SubStr2((string)aAr[(int)psn-1],7)), false,0);
 					}
 					temp = temp+"-"+arr[3 - 1]+arr[4 - 1]+arr[2 - 1];
 				}
@@ -77,7 +76,7 @@ namespace ZipCodes
 				{
 					temp = "Location:"+skey;
 				}
-				else if (ktyp=="ZIP")
+				else if (ktyp=="ZIP ")
 				{
 					XSharp.__Array arr = XComma2Array(skey,false,0);
 					// The letter "R" marks a range printed as "low-high" from parts 2 and 3. For
@@ -85,12 +84,12 @@ namespace ZipCodes
 					// an operator applied to part 2.
 					temp = "Zip: "+(XSharp.__Usual.__InexactEquals(arr[1 - 1],"R") ? LTrim((string)arr[2 - 1])+"-"+LTrim((string)arr[3 - 1]) : ComparisonOperatorText((string)arr[1 - 1])+LTrim((string)arr[2 - 1]));
 				}
-				else if (ktyp=="AGE")
+				else if (ktyp=="AGE ")
 				{
 					XSharp.__Array arr = XComma2Array(skey,false,0);
 					temp = "Age: "+(XSharp.__Usual.__InexactEquals(arr[1 - 1],"R") ? LTrim((string)arr[2 - 1])+"-"+LTrim((string)arr[3 - 1]) : ComparisonOperatorText((string)arr[1 - 1])+LTrim((string)arr[2 - 1]));
 				}
-				else if (ktyp=="SEX")
+				else if (ktyp=="SEX ")
 				{
 					XSharp.__Array arr = XComma2Array(skey,false,0);
 					temp = XSayExclude("Gender:",skey);
@@ -327,17 +326,17 @@ namespace ZipCodes
 					// Each committee's skip and exclude flags are read by position from the "MSEL"
 					// and "MEXC" entries. When an entry is absent, an empty array stands in, and
 					// the empty check below stops any indexing into it.
-					XSharp.__Array mSkip;var psn = AScan(aAr,"MSEL");
+					XSharp.__Array mSkip;var psn = AScan(aAr,"#MSEL");
 					if (psn!=0)
 					{
-						mSkip = XComma2Array((string)aAr[(int)psn-1], false,0);
+						mSkip = XComma2Array(RTrim(SubStr2((string)aAr[(int)psn-1],7)), false,0);
 					}
 					else{mSkip = new XSharp.__Array(new __Usual[0]);
 					}
-					XSharp.__Array mbar ;psn = AScan(aAr,"MEXC");
+					XSharp.__Array mbar ;psn = AScan(aAr,"#MEXC");
 					if (psn!=0)
 					{
-						mbar = XComma2Array((string)aAr[(int)psn-1], false,0);
+						mbar = XComma2Array(RTrim(SubStr2((string)aAr[(int)psn-1],7)), false,0);
 					}
 					else{mbar = new XSharp.__Array(new __Usual[0]);
 					}
@@ -420,7 +419,7 @@ namespace ZipCodes
 							temp = temp+RTrim(SubStr3((string)((VO.DataServer)GLOoIVSETSYS).FIELDGET(cFld),1,5))+":"+tAr[ii-1];
 						}
 					}
-					var num2 = AScan(aAr,"ANYV");
+					var num2 = AScan(aAr,"#ANYV");
 					if (num2>0)
 					{
 						skey = RTrim(SubStr2((string)aAr[(int)num2-1],7));
@@ -445,7 +444,7 @@ namespace ZipCodes
 							temp = temp+RTrim(SubStr3((string)((VO.DataServer)GLOoIVSETSYS).FIELDGET(cFld),1,5))+":"+tAr[ii-1];
 						}
 					}
-					var num2 = AScan(aAr,"ANYP");
+					var num2 = AScan(aAr,"#ANYP");
 					if (num2>0)
 					{
 						skey = RTrim(SubStr2((string)aAr[(int)num2-1],7));
