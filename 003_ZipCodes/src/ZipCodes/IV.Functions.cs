@@ -114,13 +114,13 @@ namespace ZipCodes
                         GLOoIVMASTER.Skip(1);
                     }
                 }
-                // Restore orders only when they were changed; the master order was switched to
-                // LOC2 regardless, so it is left on LOC2 when the caller was already on LOC1.
+                // Restore orders only when they were changed; the master order always ends on
+                // LOC2, so it is put back unless the caller was already on LOC2.
                 if (cIVRopnOrd != "FILE")
                 {
                     OpenTransactionsFile.SetOrder(cIVRopnOrd);
                 }
-                if (cIVMasOrd != "LOC1")
+                if (cIVMasOrd != "LOC2")
                 {
                     GLOoIVMASTER.SetOrder(cIVMasOrd);
                 }
