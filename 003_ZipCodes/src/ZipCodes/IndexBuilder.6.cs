@@ -13,16 +13,15 @@ namespace ZipCodes
         #region IvMaster
         /// <summary>
         /// Adds every sort order for the master file to oIvServer, each stored in the index file
-        /// CdxFileName. nParAct picks the set: 2 and any value of 8 or more add nothing, 5 adds
+        /// CdxFileName. nParAct picks the set: 2 and any value of 9 or more add nothing, 5 adds
         /// only the file number order, 8 adds file number and name only, and 0, 1, 3, 4, 6 and 7
         /// add the full set plus the extras for that value.
         /// </summary>
         internal static void IVMASTER(XUseFile oIvServer, string CdxFileName, Byte nParAct)
         {
-            // The check keeps 2 and everything from 7 up out of the block, yet 7 and 8 are tested
-            // further down. Both of those later tests are unreachable until this condition
-            // changes, so widening it changes which orders those modes get.
-            if (nParAct != 2 && nParAct < 7)
+            // The check keeps 2 and everything from 9 up out of the block, so 7 and 8 reach the
+            // tests further down that pick which orders those modes get.
+            if (nParAct != 2 && nParAct < 9)
             {
                 String cExp = "FANO";
                 // Each XOrderSpec carries the key twice: cExp as the source text and the code
@@ -223,8 +222,7 @@ namespace ZipCodes
                             oIvServer.OrderListAdd(oOrdSet);
                         }
 
-                        // The nParAct == 7 part cannot come true here, because mode 7 never passes
-                        // the check at the top.
+                        // Mode 7 always gets the SSN order, whatever the setting.
                         if (Functions.GLOcSSNIDXYN == "Y" || nParAct == 7)
                         {
                             cExp = "UPPER(FSSN)";
