@@ -416,6 +416,9 @@ namespace ZipCodes
 					VOGUIClasses.Functions.ApplicationExec(1);
 					if (lAbortSend)
 					{
+						lAbortSend = false;
+						oDCFxHelp.Buffer = cString;
+						this.Pointer = new VO.Pointer(new __Usual[]{6});
 						CanCloseWindow();
 						EnableDisableButtons(1);
 						return __Usual._NIL;
