@@ -358,6 +358,7 @@ namespace ZipCodes
             __Usual hwnd = Arg(args, 0);
             __Usual message = Arg(args, 1);
             VO._winPAINTSTRUCT lpPS;
+            VO._winRECT lpRC;
 
             // Messages that arrive before the first Show are ignored.
             if (!lContReady)
@@ -384,6 +385,13 @@ namespace ZipCodes
             {
                 // A resize recomputes the grid even while minimized, but repaints only when the
                 // window is not iconic.
+                if (!IsIconic((void*)(IntPtr)hwnd))
+                {
+                    GetClientRect((void*)(IntPtr)hwnd, &lpRC);
+                    nControlW = lpRC.right - lpRC.left;
+                    nControlH = lpRC.bottom - lpRC.top;
+                }
+
                 ReCalculate();
 
                 if (!IsIconic((void*)(IntPtr)hwnd))
@@ -1255,10 +1263,10 @@ namespace ZipCodes
                         cF = ZipCodes.Functions.XResizeText(cF, nTxtMax, (__Float)nColPix, hDC);
                         dwNN1 = Core.SLen(cF);
 
-                        // Text is drawn at the lower edge of its row, not the upper. For example,
-                        // row 3 with nRowSize 16 and nTopMarg 10 gives y = 58. It is clamped to
+                        // Text is drawn at the upper edge of its row. For example,
+                        // row 3 with nRowSize 16 and nTopMarg 10 gives y = 42. It is clamped to
                         // the control height and to x >= 0.
-                        iVTop = nLinCnt * nRowSize + nTopMarg;
+                        iVTop = nLinCnt * nRowSize - nRowSize + nTopMarg;
                         iTextLeft = nParCol * nColPix - nColPix;
 
                         // Clamps the text position to the control height and to x >= 0.
