@@ -186,7 +186,7 @@ namespace ZipCodes {
 			, (XSharp.__Usual)" HON. "
 			, (XSharp.__Usual)" MRS. "
 			, (XSharp.__Usual)" MS. "
-			, (XSharp.__Usual)" MR  "
+			, (XSharp.__Usual)" MR "
 			, (XSharp.__Usual)" HON "
 			, (XSharp.__Usual)" MRS "
 			, (XSharp.__Usual)" MS "
