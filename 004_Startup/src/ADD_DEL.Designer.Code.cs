@@ -523,6 +523,14 @@ public partial class TABPAC1 : XTabPage
 			}
 			// Both addresses are cleared on opt-out. Only cEmail1 and cEmail2 can bring them back
 			// when the box is unticked.
+			if (!Empty(oDCEMail1SLE.Buffer))
+			{
+				cEmail1 = (string)oDCEMail1SLE.Buffer;
+			}
+			if (!Empty(oDCEMail2SLE.Buffer))
+			{
+				cEmail2 = (string)oDCEMail2SLE.Buffer;
+			}
 			oDCEMail1SLE.Buffer = Space(0);
 			oDCEMail2SLE.Buffer = Space(0);
 			oDCEMail1SLE.Disable();
