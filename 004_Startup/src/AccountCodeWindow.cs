@@ -847,6 +847,7 @@ public partial class AccountCodeWindow : CodeCodeWindow
         oDCDescSLE.Buffer = XSharp.Core.Functions.Space(0u);
         oDCAccTypeSLE.Buffer = XSharp.Core.Functions.Space(0u);
         oDCCashAcctCBX.Checked = false;
+        oDCCheckAcctCBX.Checked = false;
         oDCMainSLE.Buffer = XSharp.Core.Functions.Space(0u);
         // Budget amounts are zeroed so the next new account does not inherit the last one's
         // figures.
