@@ -163,8 +163,8 @@ public partial class BatchCodeWindow : CodeCodeWindow
         {
             if ((bool)xValidFields())
             {
-                SaveEdits();
-                RenewWindow();
+                if ((bool)SaveEdits())
+                    RenewWindow();
             }
         }
         else
