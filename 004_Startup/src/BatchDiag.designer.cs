@@ -174,8 +174,10 @@ public partial class BatchDiag : XDialogWindow
 			Default(ref cNewCode, Space(0));
 			if (lCanSave)
 			{
-				this.SaveEdits();
-				this.RenewWindow();
+				if ((bool)this.SaveEdits())
+				{
+					this.RenewWindow();
+				}
 			}
 			else
 			{
