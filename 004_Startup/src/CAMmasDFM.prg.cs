@@ -157,6 +157,18 @@ public partial class CamMasRecord : CamRecordMain
                 IVarPut(__Usual.ToObject(oTPTABMAS3.FE10Fx), "CurrentText", Space(0));
                 IVarPut(__Usual.ToObject(oTPTABMAS3.FE11Fx), "CurrentText", Space(0));
                 IVarPut(__Usual.ToObject(oTPTABMAS3.FE12Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE13Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE14Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE15Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE16Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE17Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE18Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE19Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE20Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE21Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE22Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE23Fx), "CurrentText", Space(0));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.FE24Fx), "CurrentText", Space(0));
             }
             //Poll
             if (hasPoll)
@@ -174,6 +186,18 @@ public partial class CamMasRecord : CamRecordMain
                 IVarPut(__Usual.ToObject(oTPTABMAS3.PQ10SLE), "Buffer", Space(1));
                 IVarPut(__Usual.ToObject(oTPTABMAS3.PQ11SLE), "Buffer", Space(1));
                 IVarPut(__Usual.ToObject(oTPTABMAS3.PQ12SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ13SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ14SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ15SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ16SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ17SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ18SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ19SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ20SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ21SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ22SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ23SLE), "Buffer", Space(1));
+                IVarPut(__Usual.ToObject(oTPTABMAS3.PQ24SLE), "Buffer", Space(1));
             }
         }
         else
@@ -612,8 +636,12 @@ public partial class CamMasRecord : CamRecordMain
             {
                 IVarPut(__Usual.ToObject(oTPTABMASDOCS.FolderSLE), "Buffer", RTrim((string)oIvDocKsh.FIELDGET(SymbolTable._fdesc)));
             }
-            // This test reads the control, not the seek result, so a folder already shown in the
-            // control also enables the button.
+            else
+            {
+                IVarPut(__Usual.ToObject(oTPTABMASDOCS.FolderSLE), "Buffer", Space(0));
+            }
+            // This test reads the control, which the seek above fills or blanks, so only a folder
+            // found for this account enables the button.
             if (!Empty(IVarGet(__Usual.ToObject(oTPTABMASDOCS.FolderSLE), "Buffer")))
             {
                 Send(oTPTABMASDOCS.CreateShowPB, "Enable");
