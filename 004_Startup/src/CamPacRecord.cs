@@ -648,9 +648,9 @@ public partial class CamPacRecord : CamRecordMain
         // come after it to reposition on this account before anything is written.
         if ((bool)oIvMaster.Seek(Upper(cLast), false, false))
         {
-            while (Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)) == Upper(cLast) && !(bool)oIvMaster.EoF)
+            while (Upper(RTrim((string)oIvMaster.FIELDGET(SymbolTable._flast))) == Upper(cLast) && !(bool)oIvMaster.EoF)
             {
-                if (Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)) == Upper(cFirst) && Usual.__InexactNotEquals(oIvMaster.FIELDGET(SymbolTable._fano), nTemAccNo))
+                if (Upper(RTrim((string)oIvMaster.FIELDGET(SymbolTable._ffirst))) == Upper(cFirst) && Usual.__InexactNotEquals(oIvMaster.FIELDGET(SymbolTable._fano), nTemAccNo))
                 {
                     // A record counts as a near-duplicate only if it has the same last and first
                     // name (case-insensitive), a different account number, and phone 1 or phone 2
@@ -857,7 +857,7 @@ public partial class CamPacRecord : CamRecordMain
             {
                 oIvMastr2.LockAppend();
                 oIvMastr2.FIELDPUT(SymbolTable._fano, nTemAccNo);
-                oIvMastr2.FIELDPUT(SymbolTable._fq, oIvMastr2.FIELDGET(SymbolTable._fq));
+                oIvMastr2.FIELDPUT(SymbolTable._fq, oIvMaster.FIELDGET(SymbolTable._fq));
                 oIvMastr2.FIELDPUT(SymbolTable._fdt, oIvMastr2.TimeStamp);
             }
             else
