@@ -176,11 +176,13 @@ public partial class CatCodeWindow : CodeCodeWindow
     public virtual __Usual PBSaveNew(params __Usual[] args)
     {
         // lCanSave doubles as a mode flag: false means the button reads "Add New" and switches the
-        // window into entry mode; true means it saves and then resets the window.
+        // window into entry mode; true means it saves and, once the save succeeds, resets the window.
         if (lCanSave)
         {
-            SaveEdits();
-            this.RenewWindow();
+            if ((bool)SaveEdits())
+            {
+                this.RenewWindow();
+            }
         }
         else
         {
@@ -330,7 +332,6 @@ public partial class CatCodeWindow : CodeCodeWindow
         oIvServer.RecUnLockCommit(nRec);
 
         CanCloseWindow();
-        this.CloseWindow();
         return true;
     }
 
