@@ -409,11 +409,10 @@ public partial class ClientAccountMain : AccountMain
         // add new row at the bottom
         if (lDone == 0)
         {
-            // The name is read from the global GLOoIVMASTER, not from oIvMaster. The row is
-            // correct only while that server sits on the record just sought.
+            // The name is read from oIvMaster, which sits on the record just sought.
             RT.__InternalSend(((Control)oDCbLast10).Server, "Append", new __Usual[] { 1 });
             RT.__InternalSend(((Control)oDCbLast10).Server, "FIELDPUT", new __Usual[] { SymbolTable._bano, nClientNo });
-            RT.__InternalSend(((Control)oDCbLast10).Server, "FIELDPUT", new __Usual[] { SymbolTable._bname, ((DataServer)App.GLOoIVMASTER).FIELDGET(SymbolTable._flookup) });
+            RT.__InternalSend(((Control)oDCbLast10).Server, "FIELDPUT", new __Usual[] { SymbolTable._bname, ((DataServer)oIvMaster).FIELDGET(SymbolTable._flookup) });
         }
 
         return __Usual._NIL;
