@@ -198,7 +198,10 @@ public class ClientEmail
         string cM = "";
         string cDate = "";
         string cN = "";
-        this.cURL = "ledgerapp.example/candidates";
+        if (Instr(cOffice, "HSP"))
+        {
+            this.cURL = "ledgerapp.example/candidates";
+        }
         // MarkContact matches and logs contacts by this code, so it must be set before MarkContact
         // is called.
         this.cContact = "EMAIL";
@@ -224,9 +227,9 @@ public class ClientEmail
         bool lCardSent;
         // A contact within the last 150 days, but not today, is treated as the post card being
         // sent; today's date is excluded, likely so a contact logged today does not count.
-        if (((__Date)Max(dEmailed, dContact) != Today()) && ((__Date)Max(dEmailed, dContact) > (Today() - 150)))
+        if ((dContact != Today()) && (dContact > (Today() - 150)))
         {
-            cDate = XDateSpellNoYear((__Date)(Max(dEmailed, dContact)), false, false);
+            cDate = XDateSpellNoYear(dContact, false, false);
             cSubject = ("A follow-up to my " + cDate + " post card.");
             lCardSent = true;
         }
@@ -416,7 +419,7 @@ public class ClientEmail
         this.lChallenge = false;
         this.lIncumbent = false;
         this.lEarlyVote = false;
-        // Default link; Start changes it for "HSP" offices and MakeMessage always overwrites it.
+        // Default link; Start changes it for "HSP" offices and MakeMessage sets the same link for them.
         this.cURL = "ledgerapp.example/pacs";
         this.dContact = CToD(Space(0));
         this.dEmailed = CToD(Space(0));
@@ -553,7 +556,7 @@ public class ClientEmail
             {
                 while (__Usual.__InexactEquals(this.oVopnKsh.FIELDGET(SymbolTable._oano), nClientNo) && !oVopnKsh.EoF)
                 {
-                    if ((__Date)oVopnKsh.FIELDGET(SymbolTable._odate) > dContact)
+                    if (!__Usual.__InexactEquals(this.oVopnKsh.FIELDGET(SymbolTable._ocode), "EMAIL") && (__Date)oVopnKsh.FIELDGET(SymbolTable._odate) > dContact)
                     {
                         this.dContact = (__Date)this.oVopnKsh.FIELDGET(SymbolTable._odate);
                     }
@@ -572,8 +575,7 @@ public class ClientEmail
 
             }
 
-            // dContact includes email contacts, so a recent email can prompt twice: once here and
-            // once below.
+            // dContact excludes email contacts; a recent email prompts once below.
             if ((dContact > (XDateToday() - 8)) && !YesNoBox((("Contacted " + DToC(dContact)) + ".  Continue?"), "Recent Contact"))
             {
                 return false;
