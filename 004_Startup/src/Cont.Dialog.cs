@@ -187,7 +187,7 @@ public virtual XSharp.__Usual PBLineDONE(params XSharp.__Usual[] uPar)
 		if (nNewOrEdit == 0) {
 			nTrans = ZipCodes.Functions.XGiveMeANumber(SymbolTable._tno);
 			__InternalSend(oDCbGrid.Server, "FIELDPUT", (XSharp.__Usual)SymbolTable._btrans, nTrans);
-			AAdd(aGridArr, aEle);
+			aGridArr[nCurrEle - 1] = aEle;
 		}
 		else
 			aGridArr[nCurrEle - 1] = AClone(aEle);
