@@ -326,8 +326,10 @@ public partial class ContCodeWindow : CodeCodeWindow
     {
         if (lCanSave)
         {
-            SaveEdits();
-            RenewWindow();
+            if ((bool)SaveEdits())
+            {
+                RenewWindow();
+            }
         }
         else
         {
