@@ -60,8 +60,7 @@ public partial class ContactCodeWindow : CodeCodeWindow
             if ((__Symbol)IVarGet(oCon, "NameSym") == SymbolTable._codesle || (__Symbol)IVarGet(oCon, "NameSym") == SymbolTable._descsle)
             {
                 // Both code and description must be non-empty before Save is enabled; clearing
-                // either one disables the callback box and lCanSave, so PBSaveNew then falls into
-                // add-new setup instead of saving.
+                // either one disables the callback box, Save and lCanSave.
                 if (!Empty(oDCCodeSLE.Buffer) && !Empty(oDCDescSLE.Buffer))
                 {
                     // Switch on save and add buttons
@@ -76,6 +75,10 @@ public partial class ContactCodeWindow : CodeCodeWindow
                 else
                 {
                     EnableDisableControls(0);
+                    if (lCanSave)
+                    {
+                        oCCPBSaveNew.Disable();
+                    }
                     lCanSave = false;
                 }
             }
@@ -212,9 +215,11 @@ public partial class ContactCodeWindow : CodeCodeWindow
         if (lCanSave)
         {
             // Save new record
-            SaveEdits();
-            // Clean up
-            RenewWindow();
+            if ((bool)SaveEdits())
+            {
+                // Clean up
+                RenewWindow();
+            }
         }
         else
         {
