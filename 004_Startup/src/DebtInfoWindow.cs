@@ -71,6 +71,7 @@ public partial class DebtInfoWindow : XDataWindowModal
         AAdd(aStructure, new __Array(new __Usual[] { "BDR", "N", 12, 2, "Debit" }));
         AAdd(aStructure, new __Array(new __Usual[] { "BCR", "N", 12, 2, "Credit" }));
         AAdd(aStructure, new __Array(new __Usual[] { "BTOTAL", "N", 12, 2, "Balance" }));
+        AAdd(aStructure, new __Array(new __Usual[] { "BRECN", "N", 7, 0, "Rec No" }));
         AAdd(aStructure, new __Array(new __Usual[] { "BCOMMNT", "C", 60, 0, "Comment" }));
         AAdd(aStructure, new __Array(new __Usual[] { "BCCI", "C", 6, 0, "Form" }));
         AAdd(aStructure, new __Array(new __Usual[] { "BCHECK", "N", 7, 0, "Check" }));
