@@ -280,6 +280,7 @@ public partial class EMemoEditWin : EditMemo
 			oCCPBLINEDONE.Disable();
 			oCCPBLineLOG.Disable();
 			oCCPBLINEDONE.Caption = "Add";
+			nNewOrEdit = 0;
 			BlankAll();
 		}
 		else
@@ -553,10 +554,17 @@ public partial class EMemoEditWin : EditMemo
 
 		oDCFxHelp.Buffer = "One moment ... Saving";
 		// A line still in the edit fields is stored before saving, but only when a payee is
-		// entered. Passing true stops PBLineDONE from blanking the form, and a failed check leaves
-		// the controls disabled above.
+		// entered. Passing true stops PBLineDONE from blanking the form, and a failed check enables
+		// the controls above again.
 		if (!Empty(oDCClientSLE.CurrentText) && !(bool)PBLineDONE(true))
 		{
+			oCCPBSAVE.Enable();
+			oCCPBClose.Enable();
+			oDCItemCSLE.Enable();
+			oDCDescSLE.Enable();
+			oDCDateSLE.Enable();
+			oDCbGridBrowser.Enable();
+			oDCFxHelp.Buffer = Space(0);
 			return __Usual._NIL;
 		}
 
