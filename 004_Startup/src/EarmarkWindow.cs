@@ -101,10 +101,10 @@ public partial class EarmarkWindow : EditMemo
         }
         else
         {
-            // Only for the "DUES " code under profile 2, a blank amount is prefilled with 30 and
+            // Only for the "DUES" code under profile 2, a blank amount is prefilled with 30 and
             // posted to the total at once. cParentCode is taken from the parent window's item
             // control in XPreShow.
-            if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0) && RT.__StringEquals(cParentCode, "DUES "))
+            if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0) && RT.__StringEquals(cParentCode, "DUES"))
             {
                 if (ZipCodes.Functions.GLOnPROFILE == 2)
                 {
@@ -273,6 +273,7 @@ public partial class EarmarkWindow : EditMemo
             oCCPBLineCLEAR.Disable();
             oCCPBLINEDONE.Disable();
             oCCPBLINEDONE.Caption = "Add";
+            nNewOrEdit = 0;
             BlankAll();
         }
         else
@@ -471,11 +472,15 @@ public partial class EarmarkWindow : EditMemo
         oDCFxHelp.Buffer = "One moment ... Saving";
 
         // A line still typed in the entry fields is posted first, with lSaving true so PBLineDONE
-        // does not reset the fields. If that line fails validation the save stops here, leaving
-        // Save, Close and the grid disabled.
+        // does not reset the fields. If that line fails validation the save stops here and Save,
+        // Close and the grid are enabled again.
         if (!RT.Empty(oDCLookupSLE.CurrentText) &&
             !(bool)PBLineDONE(true))
         {
+            oCCPBSAVE.Enable();
+            oCCPBClose.Enable();
+            oDCbGridBrowser.Enable();
+            oDCFxHelp.Buffer = Core.Space(0);
             return __Usual._NIL;
         }
 
