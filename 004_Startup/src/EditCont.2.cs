@@ -33,14 +33,18 @@ public partial class EditCont : EditHistory
                 new XSharp.__Usual[] { (XSharp.__Usual)XSharp.Core.Functions.SubStr3(card, 21u, 1u), (XSharp.__Usual)1 });
             XSharp.RT.Functions.IVarPut(XSharp.__Usual.ToObject(oCardInfoDiag.CardNumSLE), "Buffer",
                 (XSharp.__Usual)XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr3(card, 1u, 20u)));
-            // The expiry box is written only when those four characters are not blank, so a blank
-            // expiry leaves that box as it was.
+            // The expiry box is filled only when those four characters are not blank, so a blank
+            // expiry clears that box.
             if (!XSharp.RT.Functions.Empty(XSharp.Core.Functions.SubStr3(card, 22u, 4u)))
             {
                 // Four expiry characters are shown as two and two with a slash, so "0526" becomes
                 // "05/26".
                 XSharp.RT.Functions.IVarPut(XSharp.__Usual.ToObject(oCardInfoDiag.ExpSLE), "Buffer",
                     (XSharp.__Usual)XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr3(card, 22u, 2u) + "/" + XSharp.Core.Functions.SubStr3(card, 24u, 2u)));
+            }
+            else
+            {
+                XSharp.RT.Functions.IVarPut(XSharp.__Usual.ToObject(oCardInfoDiag.ExpSLE), "Buffer", (XSharp.__Usual)XSharp.Core.Functions.Space(0u));
             }
             XSharp.RT.Functions.IVarPut(XSharp.__Usual.ToObject(oCardInfoDiag.AuthSLE), "Buffer",
                 (XSharp.__Usual)XSharp.Core.Functions.RTrim(XSharp.Core.Functions.SubStr2(card, 31u)));
