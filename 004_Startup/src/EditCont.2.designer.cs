@@ -109,6 +109,7 @@ public partial class EditCont : EditHistory
 			if (Matches(state, "AZ"))
 			{
 				limit = 610;
+				lYear = true;
 			}
 			// Mississippi
 			else if (Matches(state, "MS"))
