@@ -59,6 +59,8 @@ public partial class EditCont : EditHistory
                 // save stops here.
                 if (! ((bool)this.PBLineDONE(true)))
                     {
+                    oCCPBSAVE.Enable();
+                    oCCPBAbandon.Enable();
                     return false;
                 }
             }
@@ -146,6 +148,7 @@ public partial class EditCont : EditHistory
             while (! ((bool)IVarGet(__Usual.ToObject(oDCbGrid.Server), "EoF")))
                 {
                 i++;
+                lLogOBrand = false;
                 // If this is a deleted entry
                 if ((bool)IVarGet(__Usual.ToObject(oDCbGrid.Server), "Deleted"))
                     {
@@ -156,6 +159,7 @@ public partial class EditCont : EditHistory
                         oIvRopnKsh.GoTo(nRecno);
                         // Every delete in this method stamps the record with XReplDT first and
                         // then deletes it, under the same lock.
+                        oIvRopnKsh.RecLock();
                         oIvRopnKsh.XReplDT();
                         oIvRopnKsh.Delete();
                         oIvRopnKsh.RecUnLock();
@@ -196,8 +200,8 @@ public partial class EditCont : EditHistory
                         {
                         lRecordsChanged = true;
                         // This is true only while the current row is the last non-deleted one, and
-                        // it drives MbrUpdate and SaveMemos. It is set only inside this branch, so
-                        // rows that skip it leave it unchanged.
+                        // it drives MbrUpdate and SaveMemos. It is cleared at the start of each row
+                        // and set only inside this branch.
                         lLogOBrand = __Usual.__InexactEquals(IVarGet(__Usual.ToObject(oDCbGrid.Server), "Recno"), nVoucherToDelete);
                         if (__Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brecn), 0))
                             {
@@ -298,7 +302,7 @@ public partial class EditCont : EditHistory
                                 // I need to track this for "MEMBERS"
                                 if (__Usual.__InexactEquals(Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bmemos), "P"))
                                     {
-                                    AAdd(aTransARChildToDelete, Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btrans));
+                                    AAdd(aTransARChildToDelete, new __Array(new __Usual[] { Send(oDCbGrid.Server, "FIELDGET", SymbolTable._btrans), "C" }));
                                 }
                             }
                         }
