@@ -42,6 +42,8 @@ public partial class EditExp : EditHistory
             // So make sure the Pb Lines are what is in the PB!!!
             if (!(bool)PBLineDONE(true))
             {
+                oCCPBSAVE.Enable();
+                oCCPBAbandon.Enable();
                 return false;
             }
         }
@@ -82,6 +84,7 @@ public partial class EditExp : EditHistory
                 if (h != 0)
                 {
                     oIvEopnKsh.GoTo(h);
+                    oIvEopnKsh.RecLock();
                     oIvEopnKsh.Delete();
                     oIvEopnKsh.XReplDT();
                     oIvEopnKsh.RecUnLock();

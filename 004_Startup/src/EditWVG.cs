@@ -900,6 +900,7 @@ public partial class EditWVG : EditHistory
 				{
 					oIvXopnKsh.GoTo(nRecord);
 
+					oIvXopnKsh.RecLock();
 					oIvXopnKsh.Delete();
 					oIvXopnKsh.XReplDT();
 					oIvXopnKsh.RecUnLock();
