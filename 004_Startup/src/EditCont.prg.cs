@@ -131,9 +131,8 @@ public partial class EditCont : EditHistory
 		Default(ref cTemType, ((XSingleLineEdit)this.oDCTypeSLE).Buffer);
 		Default(ref cTemCat, ((XSingleLineEdit)this.CategoryEdit).Buffer);
 		__Float nCashAmt = 0;
-		// The category test reads the category edit buffer, not cTemCat. An "OTH " category or an
-		// empty type always gives zero cash.
-		if (__Usual.__InexactNotEquals(((XSingleLineEdit)this.CategoryEdit).Buffer, "OTH ") && !Empty(cTemType))
+		// An "OTH " category or an empty type always gives zero cash.
+		if (__Usual.__InexactNotEquals(cTemCat, "OTH ") && !Empty(cTemType))
 		{
 			nCashAmt = (__Float)nAmount;
 			// With no CCI, only IK/OT/RA types count. So the same 50.00 counts with a CCI or one

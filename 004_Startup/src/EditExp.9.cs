@@ -393,7 +393,7 @@ public partial class EditExp : EditHistory
 		Default(ref cTemCat, CategoryEdit.Buffer);
 		// The cash amount is zero for category "OTH " or a blank type; otherwise it is the amount,
 		// unless the CCI is blank and the type is not one of IK, OT or RA, when it is zero again.
-		if (__Usual.__InexactNotEquals(CategoryEdit.Buffer, "OTH ") && !Empty(cTemType))
+		if (__Usual.__InexactNotEquals(cTemCat, "OTH ") && !Empty(cTemType))
 		{
 			nCashRet = (__Float)nAmount;
 			if (Empty(cTemCCI) && !Instr((string)cTemType, "IK/OT/RA"))
