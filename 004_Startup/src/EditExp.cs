@@ -288,6 +288,21 @@ public partial class EditExp : EditHistory
 						return false;
 					}
 				}
+
+				if (nLastCheck > 0)
+				{
+					// Take the line off the previous check
+					nALen = RTFunc.ALen(aChecks);
+					for (jj = 1; jj <= nALen; jj++)
+					{
+						if (__Usual.__InexactEquals(aChecks[(int)jj - 1, 0], nLastCheck))
+						{
+							aChecks[(int)jj - 1, 4] = aChecks[(int)jj - 1, 4] - nLastAmount;
+							aChecks[(int)jj - 1, 8] = __Usual.__InexactEquals(aChecks[(int)jj - 1, 4], 0) ? "D" : "*";
+							break;
+						}
+					}
+				}
 			}
 			else
 			{
