@@ -721,6 +721,8 @@ public class EditHistory : XDataWindow
 
                 if (!Empty(aSubMemo[i - 1, 12]))
                 {
+                    oIvLogHis.SetOrder("LOG");
+
                     cAnoKey = Str2((__Float)aSubMemo[i - 1, 0], 7);
 
                     cPlgTran = (string)aSubMemo[i - 1, 12];
