@@ -310,11 +310,11 @@ public partial class EditWVG : EditHistory
 
 		if ((bool)oIvXopnKsh.Seek(cClient, false, false))
 		{
-			// The index is ordered by file, so once LoadLoop fails no later record belongs to this
-			// client.
-			while ((bool)LoadLoop() && !(bool)oIvXopnKsh.EoF)
+			// The index is ordered by file, so once the client number changes no later record
+			// belongs to this client.
+			while (__Usual.__InexactEquals(oIvXopnKsh.FIELDGET(SymbolTable._oano), nClientNo) && !(bool)oIvXopnKsh.EoF)
 			{
-				if (Core.Instr(cTip, "GVWF"))
+				if ((bool)LoadLoop() && Core.Instr(cTip, "GVWF"))
 				{
 					RT.Send(oAServer, "Append");
 					RT.Send(oAServer, "FIELDPUT", SymbolTable._bcode, oIvXopnKsh.FIELDGET(SymbolTable._ocode));
@@ -867,6 +867,8 @@ public partial class EditWVG : EditHistory
 			// resetting the editor, and the save stops if it fails validation.
 			if (!(bool)PBLineDONE(true))
 			{
+				oCCPBSAVE.Enable();
+				oCCPBAbandon.Enable();
 				return false;
 			}
 		}
@@ -918,6 +920,9 @@ public partial class EditWVG : EditHistory
 			}
 			else
 			{
+				// The count covers every row kept in the grid, and it is later stored in the main
+				// file as the entry total for this type.
+				nSaved++;
 				// Only rows that are new (no source record) or flagged changed, and that belong to
 				// the user's own branch, are written back; rows from other branches pass through
 				// untouched even when shown.
@@ -928,10 +933,6 @@ public partial class EditWVG : EditHistory
 					// This flag is set for every row written, not only for deletions; when it is
 					// true the parent window is renewed after the save.
 					lHadDeletions = true;
-					// The count covers only rows written in this pass, and it is later stored in
-					// the main file as the entry total for this type, so rows that were unchanged
-					// are not counted.
-					nSaved++;
 
 					if (__Usual.__InexactEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._brec), 0))
 					{
@@ -984,7 +985,7 @@ public partial class EditWVG : EditHistory
 							if (__Usual.__InexactNotEquals(RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bdate), oIvLogHis.FIELDGET(SymbolTable._f17date)))
 							{
 								oIvLogHis.RecLock();
-								oIvLogHis.FIELDPUT(SymbolTable._f17date, RT.CToD((string)RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bdate)));
+								oIvLogHis.FIELDPUT(SymbolTable._f17date, RT.Send(oDCbGrid.Server, "FIELDGET", SymbolTable._bdate));
 								oIvLogHis.RecUnLock();
 								RT.Send(Owner, "BroadCastMessage", this, "LOGERB");
 							}
