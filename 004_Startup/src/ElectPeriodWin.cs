@@ -124,8 +124,8 @@ public partial class ElectPeriodWin : CodeCodeWindow
         if (lCanSave)
         {
             // The save button has become enabled.  The user is satisfied that all the entry is complete.
-            this.SaveEdits();
-            this.RenewWindow();
+            if ((bool)this.SaveEdits())
+                this.RenewWindow();
         }
         else
         {
@@ -262,7 +262,6 @@ public partial class ElectPeriodWin : CodeCodeWindow
         oIvServer.XReplDT();
         oIvServer.RecUnLockCommit(nNewRecNo);
         this.CanCloseWindow();
-        this.CloseWindow();
         return true;
     }
 
