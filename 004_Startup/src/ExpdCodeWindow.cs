@@ -122,6 +122,10 @@ public partial class ExpdCodeWindow : CodeCodeWindow
                 else
                 {
                     this.EnableDisableControls(0);
+                    if (lCanSave)
+                    {
+                        oCCPBSaveNew.Disable();
+                    }
                     lCanSave = false;
                 }
             }
@@ -287,8 +291,10 @@ public partial class ExpdCodeWindow : CodeCodeWindow
         // browse into new-code entry, and true means it saves.
         if (lCanSave)
         {
-            this.SaveEdits();
-            this.RenewWindow();
+            if ((bool)this.SaveEdits())
+            {
+                this.RenewWindow();
+            }
         }
         else
         {
