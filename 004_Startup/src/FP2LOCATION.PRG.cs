@@ -446,6 +446,10 @@ public partial class LocationCodeWindow : CodeCodeWindow
             {
                 oMaster.SetOrder(cVrOrder);
             }
+            else
+            {
+                oMaster.SetOrder("LOC1");
+            }
         }
 
         // The count, not the array length, decides visibility. A code whose receipts all belong to
@@ -642,8 +646,10 @@ public partial class LocationCodeWindow : CodeCodeWindow
         // New, the screen switches to blank code and description fields in add mode.
         if (lCanSave)
         {
-            this.SaveEdits();
-            this.RenewWindow();
+            if ((bool)this.SaveEdits())
+            {
+                this.RenewWindow();
+            }
         }
         else
         {
