@@ -301,6 +301,7 @@ public partial class EditExp : EditHistory
             oCCPBLineLOG.Disable();
             oCCPBMemo.Disable(); // PB Memo
             oCCPBLINEDONE.Caption = "Add";
+            nNewOrEdit = 0;
             BlankAll();
         } else {
             oCCPBLineCLEAR.Enable();

@@ -353,6 +353,7 @@ public partial class GroupCodeWindow : XDataWindowModal
 		{
 			oCCPBLINEDONE.Disable();
 			oCCPBLINEDONE.Caption = "Add";
+			nNewOrEdit = 0;
 			oDCGlobalCodeSLE.Buffer = 0;
 		}
 		else
@@ -551,6 +552,10 @@ public partial class GroupCodeWindow : XDataWindowModal
 		{
 			App.MsgBox("This code already exists (" + Core.RTrim((string)oDCCodeSLE.CurrentText) + ").", Core.RTrim((string)oDCCodeSLE.CurrentText) + " already exists");
 			return false;
+		}
+		else
+		{
+			oIvComKsh.RecLock();
 		}
 
 		// When the record already exists, this point is reached only in Edit mode. The description

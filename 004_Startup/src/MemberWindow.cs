@@ -310,6 +310,7 @@ public partial class MemberWindow : EditMemo
 			oCCPBLINEDONE.Disable();
 
 			oCCPBLINEDONE.Caption = "Add";
+			nNewOrEdit = 0;
 
 			BlankAll();
 		}

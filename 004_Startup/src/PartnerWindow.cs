@@ -251,6 +251,7 @@ public partial class PartnerWindow : EditMemo
 			oCCPBLineCLEAR.Disable();
 			oCCPBLINEDONE.Disable();
 			oCCPBLINEDONE.Caption = "Add";
+			nNewOrEdit = 0;
 			BlankAll();
 		}
 		else

@@ -119,6 +119,7 @@ public partial class Tab2Affil : XTabPage
         {
             oCCPBLINEDONE.Disable();
             oCCPBLINEDONE.Caption = "Add";
+            nNewOrEdit = 0;
             oDCAccSLE.ClientNo = 0;
         }
         else

@@ -100,6 +100,7 @@ public partial class TabForm7 : XTabPage
 		{
 			oCCPBLINEDONE.Disable();
 			oCCPBLINEDONE.Caption = "Add";
+			nNewOrEdit = 0;
 			// Clears the vendor code. Done then stays disabled until EditChange sees text in it
 			// again.
 			oDCVendorSLE.Buffer = 0;

@@ -178,6 +178,7 @@ public partial class TabForm4 : XTabPage
         {
             oCCPBLINEDONE.Disable();
             oCCPBLINEDONE.Caption = "Add";
+            nNewOrEdit = 0;
             oDCAccSLE.ClientNo = 0;
             oDCRelationshipSLE.Buffer = XSharp.Core.Functions.Space(0);
         }
