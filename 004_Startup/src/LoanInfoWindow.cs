@@ -106,7 +106,7 @@ public partial class LoanInfoWindow : XDataWindowModal
                 }
                 // Padding restores the trailing blanks SaveEdits trimmed, so short text reads back
                 // as blanks at every position.
-                cCntBuf = RT.PadR(cCntBuf, 667, " ");
+                cCntBuf = RT.PadR(cCntBuf, 703, " ");
             }
         }
 
@@ -375,12 +375,14 @@ public partial class LoanInfoWindow : XDataWindowModal
             }
             else
             {
+                oLogHis.RecLock();
                 oLogHis.FIELDPUT(SymbolTable._f17date, dLogDate);
                 oLogHis.FIELDPUT(SymbolTable._f17cnt, RT.Str2((__Float)(++nCnt), 3));
             }
 
             // Assign the text
             oLogHis.FIELDPUT(SymbolTable._f17log, Core.SubStr3(cCntBuf, nPtLog, (uint)RT.Min((__Usual)240, (__Usual)(nCntLength - nPtLog + 1))));
+            oLogHis.RecUnLock();
             // The piece length is the remaining length, capped at 240. The last piece is 703-481+1
             // = 223 characters.
             nPtLog += 240;
