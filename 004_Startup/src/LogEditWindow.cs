@@ -162,7 +162,7 @@ public partial class LogEditWindow : XDataWindowModal
 				// The offsets match the header built in SaveEdits: the number starts at 11 and the
 				// candidate string at 18.
 				this.nCandidate = (uint)RT.Val(Core.SubStr3((string)oIvLogHis.FIELDGET(SymbolTable._f17log), 11, 7));
-				this.cCandStr = Core.SubStr3((string)oIvLogHis.FIELDGET(SymbolTable._f17log), 18, 54);
+				this.cCandStr = Core.SubStr3((string)oIvLogHis.FIELDGET(SymbolTable._f17log), 18, 53);
 				oDCLogMLE.Buffer = Core.RTrim(RT.SubStr(oIvLogHis.FIELDGET(SymbolTable._f17log), 71, 170));
 			}
 			else
