@@ -117,7 +117,7 @@ public partial class MemberWindow : EditMemo
 			// charge from the code file once a member is chosen; an amount the user has already
 			// typed is kept.
 			if (__Usual.__InexactEquals(oDCAmountSLE.Buffer, 0) &&
-					__StringEquals(cParentCode, "DUES ") &&
+					__StringEquals(cParentCode, "DUES") &&
 					GLOnPROFILE == 2)
 			{
 				oDCAmountSLE.Buffer = GLOoIVCODES0.FIELDGET(SymbolTable._fchrg);
@@ -533,6 +533,10 @@ public partial class MemberWindow : EditMemo
 		if (!Empty(oDCLookupSLE.CurrentText) &&
 				!PBLineDONE(true))
 		{
+			oDCFxHelp.Buffer = Space(0);
+			oDCbGridBrowser.Enable();
+			oCCPBClose.Enable();
+			oCCPBSAVE.Enable();
 			return __Usual._NIL;
 		}
 

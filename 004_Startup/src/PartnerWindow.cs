@@ -89,7 +89,7 @@ public partial class PartnerWindow : EditMemo
 		else
 		{
 			// to set 30 dollars for Professional Dues
-			if (oDCAmountSLE.Buffer == 0 && RT.__StringEquals(cParentCode, "DUES ") &&
+			if (oDCAmountSLE.Buffer == 0 && RT.__StringEquals(cParentCode, "DUES") &&
 				App.GLOnPROFILE == 2)
 			{
 				oDCAmountSLE.Buffer = 30;
@@ -493,8 +493,7 @@ public partial class PartnerWindow : EditMemo
 		accountEdit.ClientNo = 0;
 		oDCAmountSLE.Picture = "9999999.99";
 
-		// The parent item code is read once here; EditChange compares it against "DUES " with the
-		// trailing space.
+		// The parent item code is read once here; EditChange compares it against "DUES".
 		cParentCode = (string)RT.IVarGet(__Usual.ToObject(RT.IVarGet(oParentWD, "ItemCSLE")), "CurrentText");
 
 		accountEdit.ParentFx = helpText;
