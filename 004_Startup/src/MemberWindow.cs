@@ -28,7 +28,7 @@ public partial class MemberWindow : EditMemo
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual BlankAll(params __Usual[] args)
 	{
-		oDCAccSLE.Tip = Space(0);
+		oDCAccSLE.Tip = !__StringEquals(cTip, "PS") ? Space(1) : "1";
 		oDCAccSLE.ClientNo = 0;
 
 		// The amount remembered for the line under edit is reset, so a new line starts from zero.

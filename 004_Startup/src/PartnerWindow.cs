@@ -24,7 +24,7 @@ public partial class PartnerWindow : EditMemo
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual BlankAll(params __Usual[] x)
 	{
-		accountEdit.Tip = Core.Space(0);
+		accountEdit.Tip = !RT.__StringEquals(cTip, "PS") ? Core.Space(1) : "1";
 		accountEdit.ClientNo = 0;
 		oDCAmountSLE.Buffer = 0;
 		cLogCount = Core.Space(8);
@@ -456,6 +456,10 @@ public partial class PartnerWindow : EditMemo
 		// include it; if it fails validation the save stops here.
 		if (!RT.Empty(oDCLookupSLE.CurrentText) && !(bool)PBLineDONE(true))
 		{
+			oCCPBSAVE.Enable();
+			oCCPBClose.Enable();
+			oDCbGridBrowser.Enable();
+			helpText.Buffer = Core.Space(0);
 			return __Usual._NIL;
 		}
 
