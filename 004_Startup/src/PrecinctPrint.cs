@@ -168,7 +168,7 @@ public class PrecinctPrint : SimpleCodePrintBase
                     {
                         XSharp.RT.Functions.AAdd(aCounts, new __Array(new __Usual[] { cParty, 1 }));
                     }
-                    else
+                    else if (cParty != "D " && cParty != "R ")
                     {
                         aCounts[(int)i - 1, 1] += 1;
                     }
@@ -329,6 +329,10 @@ public class PrecinctPrint : SimpleCodePrintBase
                         if (lNixie || !__Usual.__InexactEquals(oFilename.FIELDGET(SymbolTable._fmail), "N"))
                         {
                             nMunTot++;
+                            if (__Usual.__InexactEquals(oFilename.FIELDGET(SymbolTable._fmail), "N"))
+                            {
+                                nNixies++;
+                            }
                             cParty = (string)oFilename.FIELDGET(SymbolTable._fparty);
                             // A party code that matches no row falls into the last column, k.
                             i = XSharp.RT.Functions.AScan(aTempCol, new CodeBlock(new ConvertValue<__Usual, __Usual>(aRow => ((IIndexer)aRow)[0] == cParty), " { |x| x[1] == cParty }"));
@@ -418,7 +422,11 @@ public class PrecinctPrint : SimpleCodePrintBase
             if (lxlsNix && lCountySummary)
             {
                 XSharp.Core.Functions.FWrite(hXlsFile, XSharp.Core.Functions.RTrim(cCounty) + "," + ddCty + ",,,," +
-                    XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nTemot, 8)) + "," + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nTremot, 8)));
+                    XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nTemot, 8)));
+                for (i = 1; i <= k; i++)
+                {
+                    XSharp.Core.Functions.FWrite(hXlsFile, "," + XSharp.RT.Functions.Str2((__Float)aColumns[(int)i - 1, 1], 8));
+                }
                 if (lNixie)
                 {
                     XSharp.Core.Functions.FWrite(hXlsFile, "," + XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nTenixot, 8)));
