@@ -509,7 +509,7 @@ public partial class SchH3Window : XDataWindowModal
             // inexact comparison, which is a prefix test, classes it as fund-raising. Anything
             // else is summed into Administrative. The "ED" test runs first, so a description that
             // begins with F and contains ED counts as exempt.
-            if (Instr((string)aTotals[nRow, 2], "ED"))
+            if (Instr("ED", (string)aTotals[nRow, 2]))
             {
                 nEread++;
                 if (nEread == 1)
