@@ -602,6 +602,7 @@ public partial class SetCompany : XDataWindow
 
         BranchPut(SymbolTable._f20number, 0);
         BranchPut(SymbolTable._f20brn, Core.Space(0));
+        BranchPut(SymbolTable._f20abbrv, Core.Space(0));
         BranchPut(SymbolTable._f20sponsor, Core.Space(0));
 
         BranchPut(SymbolTable._f20street, Core.Space(0));
@@ -630,6 +631,8 @@ public partial class SetCompany : XDataWindow
 
         BranchPut(SymbolTable._f20cid, Core.Space(0));
         BranchPut(SymbolTable._f20mscdef, Core.Space(0));
+        BranchPut(SymbolTable._f20setup, Core.Space(0));
+        BranchPut(SymbolTable._f20member, Core.Space(0));
         BranchPut(SymbolTable._f20chk, Core.Space(0));
         BranchPut(SymbolTable._f20rev, Core.Space(0));
         BranchPut(SymbolTable._f20exp, Core.Space(0));
@@ -655,6 +658,11 @@ public partial class SetCompany : XDataWindow
 
         BranchPut(SymbolTable._fcandname, Core.Space(0));
         BranchPut(SymbolTable._fofccode, Core.Space(0));
+        BranchPut(SymbolTable._fofcdesc, Core.Space(0));
+        BranchPut(SymbolTable._fjurcode, Core.Space(0));
+        BranchPut(SymbolTable._fjurdesc, Core.Space(0));
+        BranchPut(SymbolTable._fcandano, 0);
+        BranchPut(SymbolTable._fcandid, Core.Space(0));
         BranchPut(SymbolTable._fdistrict, Core.Space(0));
         BranchPut(SymbolTable._fcandadr1, Core.Space(0));
         BranchPut(SymbolTable._fcandcity, Core.Space(0));
