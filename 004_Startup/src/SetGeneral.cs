@@ -102,6 +102,7 @@ public partial class SetGeneral : XDataWindow
 
         PutVar(oTPTABSRCHMRG.EnvGreetingCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 16, 1) == "Y");
         PutVar(oTPTABSRCHMRG.EnvSpouseCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 17, 1) == "Y");
+        PutVar(oTPTABGENERAL.NoLastNameCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 18, 1) == "Y");
         PutVar(oTPTABGENERAL.DisregardCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 19, 1) == "Y");
         PutVar(oTPTABSRCHMRG.MergeSummarizeCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 23, 1) == "Y");
         PutVar(oTPTABSRCHMRG.PctCatSearchCBX, "Checked", Core.SubStr3(FieldText(oIvSetSys, SymbolTable._fudfclnt), 24, 1) == "Y");
