@@ -198,6 +198,7 @@ public partial class CodeGroupWindow : XDialogWindow
                 // is no row to read fields from.
                 if (nLineType == 0 || IVarGet(__Usual.ToObject(oDCbCodeGrid.Server), "RecCount") == 0)
                 {
+                    nNewOrEdit = 0;
                     oCCPBLINEDONE.Disable();
                     // Add starts disabled; EditChange enables it once the code box has text.
                     oCCPBLINEDONE.Caption = "Add";
