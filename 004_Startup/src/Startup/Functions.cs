@@ -744,6 +744,11 @@ namespace Startup
                                 oMaster.XReplDT();
                                 oMaster.RecUnLock();
                         }
+                        else
+                        {
+                            oMaster.GoTo(nMaster);
+                            oMaster.RecUnLock();
+                        }
 			        }
 		        }
 		        oLinkKsh.Skip(1);
