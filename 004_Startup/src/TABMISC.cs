@@ -29,7 +29,7 @@ public partial class TabMisc : VO.DataWindow
 
 		// Only the itemization checkbox changes the fields here. All other buttons just pass
 		// through to the base handler.
-		if ((__Symbol)oControl.NameSym == SymbolTable._itemizationcbx)
+		if (oControl != null && (__Symbol)oControl.NameSym == SymbolTable._itemizationcbx)
 		{
 			// The four fields are enabled or disabled together, always following the checkbox's
 			// current state after the click.
