@@ -246,15 +246,15 @@ public partial class TABPAC2 : XTabPage
 					lStateCand = true;
 				}
 
-				// With no candidate state entered, copy the state from the first tab page. This
-				// runs after XSetJuris/XSetOffice, so those lists were built from the still-empty
-				// state; a later state change on focus loss rebuilds them only for state
-				// candidates.
+				// With no candidate state entered, copy the state from the first tab page and
+				// rebuild the jurisdiction and office lists for that state.
 				if (RT.Empty(oDCCandStSLE.Buffer))
 				{
 					object oTabPac1 = __Usual.ToObject(RT.IVarGet(oParentWD, "TabPac1"));
 					object oState1SLE = __Usual.ToObject(RT.IVarGet(oTabPac1, "State1SLE"));
 					oDCCandStSLE.Buffer = RT.IVarGet(oState1SLE, "Buffer");
+					Functions.XSetJuris((string)oDCCandStSLE.Buffer, cVar, oDCJurisSLE);
+					Functions.XSetOffice((string)oDCCandStSLE.Buffer, cVar, oDCOfficeSLE);
 				}
 
 				this.EnableDisableCandInfo(1);
