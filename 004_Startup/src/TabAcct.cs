@@ -264,7 +264,7 @@ public partial class TabAcct : XTabPage
 					nNewOrEdit = 0;		// Normal editing
 				}
 				// An empty grid forces add mode as well, because there is no row to update.
-				if (nNewOrEdit == 0 || __Usual.__InexactEquals(RT.IVarGet(__Usual.ToObject(((Control)oDCbReimbExp).Server), "RecCount"), 0))
+				if ((__Symbol)oControl.NameSym == SymbolTable._expcodesle && (nNewOrEdit == 0 || __Usual.__InexactEquals(RT.IVarGet(__Usual.ToObject(((Control)oDCbReimbExp).Server), "RecCount"), 0)))
 				{
 					// This may change in the future, but for now, this is best interface design.
 					// Move into editing phase, user is familiar with grid and buttons
