@@ -171,10 +171,9 @@ public partial class TabEntity : XTabPage
                 // The label beside the state field shows the text XStateCode returns for the
                 // entered code, and it is refreshed even when the state has not changed.
                 XSharp.RT.Functions.IVarPut(__Usual.ToObject(FxState), "CurrentText", ZipCodes.Functions.XStateCode((string)oDCStateSLE.Buffer));
-                // This is an inexact comparison in the usual XSharp sense, so a buffer that only
-                // extends the stored value by trailing characters can count as equal and skip the
-                // refresh.
-                if (__Usual.__InexactNotEquals(oDCStateSLE.Buffer, cRState))
+                // This is an exact comparison, so any difference from the stored value, including
+                // an empty stored value, triggers the refresh.
+                if ((string)oDCStateSLE.Buffer != cRState)
                 {
                     ZipCodes.Functions.XSetJuris((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "JurisSLE")));
                     ZipCodes.Functions.XSetOffice((string)oDCStateSLE.Buffer, (string)oDCCmteTypeRBG.Value, (XArraySLE)__Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParentWD, "TabState")), "OfficeSLE")));
