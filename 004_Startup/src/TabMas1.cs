@@ -759,6 +759,14 @@ public partial class TabMas1 : XTabPage
                     cEmailOE = (string)(RT.DToS(RT.Today()) + Core.Space(2) + oDCEMail2SLE.Buffer);
                 }
             }
+            if (!RT.Empty(oDCEMail1SLE.Buffer))
+            {
+                cEmail1 = (string)oDCEMail1SLE.Buffer;
+            }
+            if (!RT.Empty(oDCEMail2SLE.Buffer))
+            {
+                cEmail2 = (string)oDCEMail2SLE.Buffer;
+            }
             oDCEMail1SLE.Buffer = Core.Space(0);
             oDCEMail2SLE.Buffer = Core.Space(0);
             oDCEMail1SLE.Disable();
@@ -903,7 +911,7 @@ public partial class TabMas1 : XTabPage
 
         // After the swap, county and districts are looked up from the ZIP that has become primary,
         // when there is one and the home/work test passes.
-        if ((cCon1 == "H" || __Usual.__InexactNotEquals(oDCSecondaryHWSLE.Buffer, "H")) && !RT.Empty(cCon7))
+        if ((Core.SubStr3(cCon1, 1, 1) == "H" || __Usual.__InexactNotEquals(oDCSecondaryHWSLE.Buffer, "H")) && !RT.Empty(cCon7))
         {
             __Array aArray;
             // The ZIP is normalised with its state before the lookup. An empty result leaves the
