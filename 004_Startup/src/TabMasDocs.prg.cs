@@ -93,9 +93,12 @@ public partial class TabMasDocs : XTabPage
 			oFileDialog = new VO.OpenDialog(XSharp.__Usual.FromObject(this), (XSharp.__Usual)(XSharp.Core.Functions.RTrim((string)oDCFolderSLE.CurrentText) + "*.PDF"));
 			oFileDialog.Show();
 			cFileDialog = (string)oFileDialog.FileName;
+			if (string.IsNullOrWhiteSpace(cFileDialog))
+			{
+				return XSharp.__Usual._NIL;
+			}
 
-			// The file name is passed to the shell unchecked, so a cancelled dialog still reaches
-			// this call with whatever FileName holds.
+			// Only a chosen file name reaches the shell; a cancelled dialog returns above.
 			VOWin32APILibrary.Functions.ShellExecute((void*)IntPtr.Zero, OpenNames.OpenName, new XSharp.__Psz(XSharp.Internal.CompilerServices.String2Psz(XSharp.Core.Functions.RTrim(cFileDialog), pszList)), default(XSharp.__Psz), default(XSharp.__Psz), 1);
 		}
 		finally
@@ -120,8 +123,11 @@ public partial class TabMasDocs : XTabPage
 		oFolderDialog.Destroy();
 
 		// Writing the buffer fills the folder field with the chosen folder; a cancelled dialog
-		// writes the trimmed result as it is.
-		oDCFolderSLE.Buffer = (XSharp.__Usual)cSelectedFolder;
+		// returns no name and leaves the field as it was.
+		if (!XSharp.RT.Functions.Empty(cSelectedFolder))
+		{
+			oDCFolderSLE.Buffer = (XSharp.__Usual)cSelectedFolder;
+		}
 		return XSharp.__Usual._NIL;
 	}
 
