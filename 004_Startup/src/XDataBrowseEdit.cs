@@ -226,9 +226,9 @@ public class XDataBrowseEdit : XDataBrowseWindow
             // assigned.
             Startup.Functions.XUpdateBrowse((bArrayServer)__Usual.ToObject(((Control)oDCbBrowse).Server), (XUseFile)__Usual.ToObject(oCamMasRecord.IvMaster));
         }
-        else if (XSharp.RT.Functions.__StringEquals(cPrtType, "2"))
+        else if (!XSharp.RT.Functions.__StringEquals(cPrtType, "4"))
         {
-            // Only a key of exactly "2" selects the PAC record here.
+            // Every key other than the client keys and "4" selects the PAC record here.
             Startup.Functions.XUpdateBrowse((bArrayServer)__Usual.ToObject(((Control)oDCbBrowse).Server), (XUseFile)__Usual.ToObject(oCamPacRecord.IvMaster));
         }
         else
