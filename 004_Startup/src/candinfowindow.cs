@@ -419,6 +419,10 @@ public partial class CandInfoWindow : XDataWindowModal
             if (XSharp.RT.Functions.__StringEquals(cType, "F"))
             {
                 this.oDCFedCBX.Checked = true;
+                oDCStateCBX.Checked = false;
+                oDCJurisFx.Disable();
+                oDCJurisSLE.Disable();
+                lStateCand = false;
             }
             else if (XSharp.RT.Functions.__StringEquals(cType, "N"))
             {
