@@ -164,8 +164,8 @@ public partial class EditExp : EditHistory
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bprog, oIvEopnKsh.FIELDGET(SymbolTable._oprog));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bcheck, oIvEopnKsh.FIELDGET(SymbolTable._ocheck));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._brcheck, oIvEopnKsh.FIELDGET(SymbolTable._ocheck));
-					// This value is read from oIvRopnKsh, not from the record being copied.
-					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bbatch, oIvRopnKsh.FIELDGET(SymbolTable._obatch));
+					// This value is read from the record being copied.
+					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bbatch, oIvEopnKsh.FIELDGET(SymbolTable._obatch));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._btrans, oIvEopnKsh.FIELDGET(SymbolTable._otrans));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bplg, oIvEopnKsh.FIELDGET(SymbolTable._oplg));
 					RtFunctions.Send(oAServer, "FIELDPUT", SymbolTable._bchild, oIvEopnKsh.FIELDGET(SymbolTable._ochild));
