@@ -308,7 +308,8 @@ public partial class AbsReportWin : XDataWindow
             cFilter = (string)MakeFilter();
 
             // The master file is opened here on every run rather than at window start; the close
-            // on exit depends on this field being set.
+            // on exit depends on this field being set, and the previous run's file is closed first.
+            oIvMaster?.Close();
             oIvMaster = new XUseFile("MASTER", "MASTER", true, false, ExclusiveRetryMode);
             nReportNo = 222;
 
@@ -358,8 +359,8 @@ public partial class AbsReportWin : XDataWindow
         oIvVopnKsh = new XUseFile("VOPN", "VOPN", true, false, ExclusiveRetryMode);
         oIvVopnKsh.SetOrder("FILE");
 
-        oDCPctCounty1SLE.Buffer = "11";
-        MunyTwp1Edit.Buffer = "MAPLETON";
+        oDCPctCounty1SLE.Buffer = "";
+        MunyTwp1Edit.Buffer = "";
         // cCodeStr is the 40 characters starting at position 21 of the system record field; it is
         // used both to find the start date below and as a parameter of the report.
         cCodeStr = XSharp.Core.Functions.SubStr3((string)ZipCodes.Functions.GLOoIVSETSYS.FIELDGET(FormFieldSymbols._fpreclnt), 21, 40);
