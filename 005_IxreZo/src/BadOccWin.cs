@@ -338,6 +338,9 @@ public partial class BadOccWin : XDataWindow
     {
         // Each file is opened with the same flags; the first one that fails to open ends OpenFiles
         // with false, and the files opened before it stay open until XWindowAxit closes them.
+        oIvMaster?.Close();
+        oIvRopnKsh?.Close();
+        oIvFECEOKsh?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         if (!oIvMaster.Used)
         {
