@@ -122,8 +122,8 @@ public partial class CheckPrintWindow : XDataWindow
         {
             // The number fields are cleared before the seeks so that a failed seek leaves them
             // empty rather than showing the previous account's range.
-            oDCFromSLE.Buffer = RtFunctions.CToD(CoreFunctions.Space(10));
-            oDCToSLE.Buffer = RtFunctions.CToD(CoreFunctions.Space(10));
+            oDCFromSLE.Buffer = 0;
+            oDCToSLE.Buffer = 0;
             cField = RtFunctions.PadR(oDCACodeSLE.CurrentText, 10, " ");
             if (!RtFunctions.Empty(cField))
             {
