@@ -159,6 +159,12 @@ public partial class ContLevelWin : XDataWindow
         // 0 locks the input controls and shows the progress and counter fields for the run. Any
         // other value reverses this.
         EnableDisableControls(0);
+        if (oIvMaster != null)
+            oIvMaster.Close();
+        if (oIvComKsh != null)
+            oIvComKsh.Close();
+        if (oIvLocKsh != null)
+            oIvLocKsh.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         oIvComKsh = new XUseFile("COM", "COM", true, false, 7);
         oIvLocKsh = new XUseFile("LOC", "LOC", true, false, 7);
@@ -174,7 +180,7 @@ public partial class ContLevelWin : XDataWindow
             // in XPreShow. The other three are opened again on every run.
             XSharp.RT.Functions.Send(oPrintWindow, "InitFiles", oIvRopnKsh, oIvMaster, oIvComKsh, oIvLocKsh);
             XSharp.RT.Functions.Send(oPrintWindow, "StartPrinting", true);
-            // The print window is destroyed here, but the files stay open until XWindowAxit.
+            // The print window is destroyed here, but the files stay open until the next run or XWindowAxit.
             XSharp.RT.Functions.Send(oPrintWindow, "Destroy");
         }
         else

@@ -270,6 +270,9 @@ public partial class ContLocWin : XDataWindow
 
 		// MASTER, LOC and FOPN are opened again each time this method runs. ROPN is opened once,
 		// in XPreShow.
+		this.oIvMaster?.Close();
+		this.oIvLocKsh?.Close();
+		this.oIvFopnKsh?.Close();
 		this.oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 
 		this.oIvLocKsh = new XUseFile("LOC", "LOC", true, false, 7);

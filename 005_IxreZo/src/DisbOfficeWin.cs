@@ -247,6 +247,9 @@ public partial class DisbOfficeWin : XDataWindow
 		// Passing 0 locks every input and shows the record count, total and progress bar while the
 		// job runs; passing 1 restores the inputs and hides them again.
 		this.EnableDisableControls(0);
+		oIvMaster?.Close();
+		oIvMassup?.Close();
+		oIvComKsh?.Close();
 		oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 		oIvMassup = new XUseFile("MASSUP", "MASSUP", true, false, 7);
 		oIvComKsh = new XUseFile("COM", "COM", true, false, 7);

@@ -181,8 +181,10 @@ public partial class DonorLevelWin : XDataWindow
             return false;
         lStartPrn = true;
         EnableDisableControls(0);
-        // MASTER and MASTR2 are opened on each print and are closed only when the window exits,
+        // MASTER and MASTR2 are opened on each print and are closed at the next print or when the window exits,
         // because ROPN is opened once in XPreShow.
+        oIvMaster?.Close();
+        oIvMastr2?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
         nReportNo = 214;

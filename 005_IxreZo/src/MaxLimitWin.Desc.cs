@@ -401,6 +401,9 @@ public partial class MaxLimitWin : XDataWindow
                 // Inputs are locked for the whole run so the dates, limits and codes cannot change
                 // once they have been passed to the print object.
                 this.EnableDisableControls(0);
+                this.oIvMaster?.Close();
+                this.oIvRopnKsh?.Close();
+                this.oIvEopnKsh?.Close();
                 this.oIvMaster = new XUseFile(new[]{ (XSharp.__Usual)( "MASTER"),
 				((XSharp.__Usual)("MASTER")),
 				((XSharp.__Usual)(true)),

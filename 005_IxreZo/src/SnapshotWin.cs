@@ -162,6 +162,11 @@ public partial class SnapshotWin : XDataWindow
 	{
 		// Files open in this order and the method stops at the first one that fails, leaving any
 		// earlier ones open; XWindowAxit closes whichever were assigned.
+		oIvComKsh?.Close();
+		oIvLogHis?.Close();
+		oIvEopnKsh?.Close();
+		oIvRopnKsh?.Close();
+		oIvMaster?.Close();
 		oIvComKsh	= new XUseFile("COM", "COM", true, false, 7);
 		if (!oIvComKsh.Used)
 		{

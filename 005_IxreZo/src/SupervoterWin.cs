@@ -917,6 +917,7 @@ public partial class SupervoterWin : XDataWindow {
 
 		// The master file is opened in COUNTY order before the county list is built and passed on
 		// with it.
+		oIvMaster?.Close();
 		oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 		oIvMaster.SetOrder("COUNTY");
 

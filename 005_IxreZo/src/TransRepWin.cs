@@ -466,6 +466,12 @@ public partial class TransRepWin : XDataWindow {
 	public virtual __Usual Openfiles(params __Usual[] x) {
 		// Files open in a fixed order, and the method returns false at the first one that fails to
 		// open. Files already opened by then stay open until XWindowAxit closes them.
+		oIvComKsh?.Close();
+		oIvGlaKsh?.Close();
+		oIvEopnKsh?.Close();
+		oIvRopnKsh?.Close();
+		oIvMaster?.Close();
+		oIvLocKsh?.Close();
 		oIvComKsh = new XUseFile("COM", "COM", true, false, 7);
 		if (!(bool)oIvComKsh.Used) {
 			return false;

@@ -139,6 +139,9 @@ public partial class BudgetRepWin : XDataWindow {
 
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Openfiles(params __Usual[] x) {
+		oIvComKsh?.Close();
+		oIvGlaKsh?.Close();
+		oIvEopnKsh?.Close();
 		oIvComKsh = new XUseFile("COM", "COM", true, false, 7);
 		if (!oIvComKsh.Used) {
 			return false;

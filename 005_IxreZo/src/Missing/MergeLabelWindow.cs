@@ -124,6 +124,8 @@ public partial class MergeLabelWindow : XDataWindow
         }
         lStartPrn = true;
         EnableDisableControls(0);
+        oIvMaster?.Close();
+        oIvMastr2?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
         sOutDevice = __Usual.__InexactEquals(oDCPrintOnlyCBX.Checked, true) ? FormFieldSymbols._print : FormFieldSymbols._display;
