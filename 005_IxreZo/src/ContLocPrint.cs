@@ -602,7 +602,7 @@ public class ContLocPrint : XPrintBase
           }
         }
       }
-      if (lYearTotal || !XSharp.RT.Functions.Empty(cLocation))
+      if (lYearTotal || (lGoals && !XSharp.RT.Functions.Empty(cLocation)))
       {
         if (lGoals)
         {
