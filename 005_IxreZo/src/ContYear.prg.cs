@@ -210,6 +210,14 @@ public partial class ContYearWin : XDataWindow
 		this.EnableDisableControls(0);
 		// MASTER and MASTR2 are reopened on every print run and stored in fields, so XWindowAxit
 		// can close whichever ones were last opened.
+		if (this.oIvMaster != null)
+		{
+			this.oIvMaster.Close();
+		}
+		if (this.oIvMastr2 != null)
+		{
+			this.oIvMastr2.Close();
+		}
 		this.oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 		this.oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
 
