@@ -382,8 +382,8 @@ public class ContYearPrint : XPrintBase
                 while (__Usual.__InexactEquals(oRopnKsh.FIELDGET("oano"), (__Usual)nx) && !(bool)oRopnKsh.EoF)
                 {
                     // This pass has no date-range test and no KeySelect test, because those only
-                    // gate whether the donor is listed. Also, the empty-occi rule here ignores
-                    // lSkip2: in-kind rows are counted even when in-kind is unchecked. Rows
+                    // gate whether the donor is listed. Also, the empty-occi rule here follows
+                    // lSkip2: in-kind rows are counted only when in-kind is checked. Rows
                     // outside dDate1..dDate2 still go into the year or cycle columns.
                     if (!lSkip1 && !__Usual.__InexactEquals(oRopnKsh.FIELDGET("fbranch"), (__Usual)ZipCodes.Functions.GLOnBRANCHNO))
                     {
@@ -391,7 +391,7 @@ public class ContYearPrint : XPrintBase
                     }
                     else if (XSharp.RT.Functions.Empty(oRopnKsh.FIELDGET("occi")))
                     {
-                        lUse = __Usual.__InexactEquals(oRopnKsh.FIELDGET("otype"), "IK");
+                        lUse = lSkip2 && __Usual.__InexactEquals(oRopnKsh.FIELDGET("otype"), "IK");
                     }
                     else
                     {
