@@ -112,7 +112,7 @@ public class DisbOfficePrint : XPrintBase
 		if (!RT.Empty(cOffice))
 		{
 			FcSay(nLineNo, nBegCol, "Office:", __Usual._NIL, 1, true, false, 34);
-			FcSay(nLineNo, nOfficeCol, cOffice, __Usual._NIL, 1, false, false, 34);
+			FcSay(nLineNo, 22, cOffice, __Usual._NIL, 1, false, false, 34);
 			AddLine(1);
 		}
 		if (!RT.Empty(ParentIVar("ExpCode1SLE", "Buffer")) || !RT.Empty(ParentIVar("ExpCode2SLE", "Buffer")))
@@ -368,7 +368,7 @@ public class DisbOfficePrint : XPrintBase
 		oFxHelp.Buffer = "Generating Report";
 		// Show data
 		RT.ASort(anCntl, __Usual._NIL, __Usual._NIL, new CodeBlock2(new Combiner<__Usual, __Usual, __Usual>((x, y) => RT.__StringCompare(Core.Upper((string)((__Array)x)[1]), Core.Upper((string)((__Array)y)[1])) < 0), " { |x,y|, Upper( x[2] ) < Upper( y[2] ) }"));
-		RT.ASort(anPrty, __Usual._NIL, __Usual._NIL, new CodeBlock2(new Combiner<__Usual, __Usual, __Usual>((x, y) => RT.__StringCompare(Core.Upper((string)(((__Array)x)[1] + ((__Array)x)[3])), Core.Upper((string)(((__Array)y)[1] + ((__Array)y)[3]))) < 0), " { |x,y|, Upper( x[2] + x[4] ) < Upper( y[2] + y[4] ) }"));
+		RT.ASort(anPrty, __Usual._NIL, __Usual._NIL, new CodeBlock2(new Combiner<__Usual, __Usual, __Usual>((x, y) => RT.__StringCompare(Core.Upper((string)(((__Array)x)[0] + ((__Array)x)[3])), Core.Upper((string)(((__Array)y)[0] + ((__Array)y)[3]))) < 0), " { |x,y|, Upper( x[1] + x[4] ) < Upper( y[1] + y[4] ) }"));
 		nPrtyLen = (int)RT.ALen(anPrty);
 		PageHeader();
 		for (i = 1; i <= (int)RT.ALen(anCntl); i++)
