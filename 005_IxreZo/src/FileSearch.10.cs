@@ -69,15 +69,16 @@ public partial class FileSearch : XDataWindow
 			{
 				oCCPBCancelAbort.Caption = "Generating Map File";
 				XUseFile oUse;
-				// The map source is the letter work file only for "M", the postal file for "Z",
+				// The map source is the letter work file for "M" and "S", the postal file for "Z",
 				// and the search file for every other output.
-				if (cOutPut == "M")
+				if (Instr(cOutPut, "MS"))
 					oUse = GLOoIVLETWRK;
 				else if (cOutPut == "Z")
 					oUse = uspsFile;
 				else
 					oUse = oIvSeaxxx;
-				XMapfile(cOutPut, oUse,
+				// XMapfile reads the letter work file's FILENUM only for "M", so "S" is passed as "M".
+				XMapfile(cOutPut == "S" ? "M" : cOutPut, oUse,
 					(string)IVarGet(__Usual.ToObject(oTPTABOUTPUT.MapFileSLE), "Buffer"),
 					(string)IVarGet(__Usual.ToObject(oTPTABSEARCH.AddressCMB), "Value"), true, oDCPrintBar);
 			}
