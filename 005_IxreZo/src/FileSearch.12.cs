@@ -380,9 +380,10 @@ public partial class FileSearch : XDataWindow {
             if (bZip) {
                 cLine = cLine + "," + AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._zip));
             }
-            // The email columns are written only when the donor's number is found in the master
-            // file by Seek. The values themselves are still read from the work file.
-            if ((bEmail1 || bEmail2) && (bool)oIvMaster.Seek(nClient, false, false)) {
+            // The email columns are written whenever the work file has them, after a Seek of the
+            // donor's number in the master file. The values themselves are read from the work file.
+            if (bEmail1 || bEmail2) {
+                oIvMaster.Seek(nClient, false, false);
                 if (bEmail1) {
                     cLine = cLine + "," + ZipCodes.Functions.CommaStr(AllTrim((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._email1)));
                 }
