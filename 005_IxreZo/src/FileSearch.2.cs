@@ -272,7 +272,7 @@ public partial class FileSearch : XDataWindow
 		lGo = true;
 		// Any single row of the client inside the date range, or carrying an excluded code,
 		// rejects the whole client.
-		if ((bool)oIvServer.Seek(nClient, false, false))
+		if ((bool)oIvServer.Seek(XSharp.RT.Functions.Str2((__Float)nClient, 7), false, false))
 		{
 			while (oIvServer.FIELDGET(FormFieldSymbols._oano) == nClient && !(bool)oIvServer.EoF)
 			{
