@@ -125,11 +125,11 @@ public partial class FileSearch : XDataWindow
                 {
                     uint length = (uint)nLength;
                     cFilter = fieldName + compare + NumberLiteral(items[0], length);
-                    // Each further value is joined with .OR., so with exclude set the test is true
-                    // when any single value differs.
+                    // Each further value is joined with .OR., or with .AND. when exclude is set, so
+                    // with exclude set the test is true only when every value differs.
                     for (uint i = 2; i <= RT.ALen(items); i++)
                     {
-                        cFilter = cFilter + " .OR. " + fieldName + compare + NumberLiteral(items[(int)i - 1], length);
+                        cFilter = cFilter + (exclude ? " .AND. " : " .OR. ") + fieldName + compare + NumberLiteral(items[(int)i - 1], length);
                     }
                 }
                 else if (__Usual.__InexactEquals(nLength, (__Usual)0))
@@ -140,7 +140,7 @@ public partial class FileSearch : XDataWindow
                     // that term alone.
                     for (uint i = 2; i <= RT.ALen(items); i++)
                     {
-                        cFilter = cFilter + (exclude ? " .OR. (!\"" : " .OR. \"") + Core.AllTrim((string)items[(int)i - 1]) + "\"$" + fieldName + (exclude ? ")" : "");
+                        cFilter = cFilter + (exclude ? " .AND. (!\"" : " .OR. \"") + Core.AllTrim((string)items[(int)i - 1]) + "\"$" + fieldName + (exclude ? ")" : "");
                     }
                 }
                 else if (ZipCodes.Functions.ACount(items) == 1)
