@@ -104,8 +104,8 @@ public virtual __Usual SearchLM(bool lAddrec, XUseFile oIvServer) {
 				// client number.
 				cFind = oIvServer.FIELDGET(FormFieldSymbols._faddr1) + oIvServer.FIELDGET(FormFieldSymbols._faddr2) + oIvServer.FIELDGET(FormFieldSymbols._fcity) + oIvServer.FIELDGET(FormFieldSymbols._fstate) + oIvServer.FIELDGET(FormFieldSymbols._fzip);
 				if (! Empty(cFind)) {
-					// This reads oIvMaster rather than oIvServer.
-					cString = AllTrim(Upper(oIvMaster.FIELDGET(FormFieldSymbols._fcity)));
+					// This reads the record's own city from oIvServer.
+					cString = AllTrim(Upper(oIvServer.FIELDGET(FormFieldSymbols._fcity)));
 				}
 				else {
 					if (this.oIvMastr2.Seek(new __Usual[] {this.nClient, false, false})) {
