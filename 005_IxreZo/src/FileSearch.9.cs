@@ -36,15 +36,16 @@ aTmpFlds = AClone(ZipCodes.Functions.XBrowseFields(cKeyStr, include_poll_fields,
         AAdd(aFldDef, new __Array( new __Usual[] {aTmpFlds[(int)i1 - 1, 0], aTmpFlds[(int)i1 - 1, 1], aTmpFlds[(int)i1 - 1, 2], aTmpFlds[(int)i1 - 1, 3]} ));
       i1 = i1 + 1; }
   }
-  // The browse file is created once and then reused. Zap empties it so that a repeated search does
-  // not add to the rows of the previous one.
+  // The browse file is rebuilt for every search from the current field definitions. The previous
+  // one is closed first, as the new one is made under the same name and opened exclusive.
   if (browseFile == null)
     {
       browseFile = new XBrowserFile(aFldDef);
     }
   else
     {
-      browseFile.Zap();
+      browseFile.Close();
+      browseFile = new XBrowserFile(aFldDef);
     }
   // AScan returns the 1-based position of the first matching column, or 0 when it is absent. Zero
   // means that group of columns is not shown and its block below is skipped.
