@@ -105,8 +105,8 @@ public partial class FileSearch : XDataWindow
 		oIvRptKsh.FIELDPUT(FormFieldSymbols._fmain3, cMaster3);
 		oIvRptKsh.FIELDPUT(FormFieldSymbols._fmain4, cMaster4);
 
-		// With no group criteria the FGROUP fields are never written, so the saved record keeps
-		// whatever group text it already held.
+		// With no group criteria the FGROUP fields are written as empty strings, so the saved
+		// record keeps no group text from an earlier save.
 		if (!XSharp.RT.Functions.Empty(cGroup))
 		{
 			// The warning only informs; saving carries on, and the text beyond 960 characters is
@@ -146,6 +146,13 @@ public partial class FileSearch : XDataWindow
 				oIvRptKsh.FIELDPUT(cFld, cBuffer);
 			}
 
+		}
+		else
+		{
+			for (nCtr = 1; nCtr <= 4; nCtr++)
+			{
+				oIvRptKsh.FIELDPUT(XSharp.RT.Functions.String2Symbol("FGROUP" + XSharp.RT.Functions.Str2(nCtr, 1)), XSharp.Core.Functions.Space(0));
+			}
 		}
 
 		oIvRptKsh.FIELDPUT(FormFieldSymbols._fcont1, cDonor1);
