@@ -185,6 +185,7 @@ public virtual __Usual PBSearch(params __Usual[] x)
 			oDCFxProgress.CurrentText = "Initializing Search";
 			if ((bool)SearchInit ( ) == false)
 			{
+				lStartSea    = false;
 				EnableDisableControls ( 1 );
 				return __Usual._NIL;
 			}
