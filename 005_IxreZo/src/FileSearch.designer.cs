@@ -169,7 +169,7 @@ public partial class FileSearch
 								(__Float)IVarGet(__Usual.ToObject(oTPTABCONT1.Amount2SLE), "Buffer"));
 			if (x && (!Empty(aPDate1) || !Empty(aPDate2)))
 			{
-				if (Empty(IVarGet(__Usual.ToObject(oTPTABCONT2.Year1SLE), "CurrentText") + IVarGet(__Usual.ToObject(oTPTABCONT2.Year1SLE), "CurrentText")))
+				if (Empty(IVarGet(__Usual.ToObject(oTPTABCONT2.Year1SLE), "CurrentText") + IVarGet(__Usual.ToObject(oTPTABCONT2.Year2SLE), "CurrentText")))
 				{
 					x = false;
 					if (!Empty(aPDate1) &&
