@@ -331,6 +331,11 @@ public class FormSchRepPrint : XPrintBase
 							nTotal = nTotal + nAmt;
 
 							AddLine(1);
+							if (nLineNo >= nMaxLin - 3)
+							{
+								PageHeader();
+								PostPageHeader();
+							}
 						}
 					}
 				}
@@ -625,7 +630,10 @@ public class FormSchRepPrint : XPrintBase
 			FcSay(nLineNo, 18, "Ending Balance", __Usual._NIL, 1, true, false, 34);
 			FnSay(nLineNo, nEndCol, nCashTot, "9,999,999.99", 2, true, false, 34);
 		}
-		PageFooter("End of Report");
+		if (__Usual.__InexactEquals(RT.IVarGet(__Usual.ToObject(RT.IVarGet(oParentWD, "EarmarkCBX")), "Checked"), false))
+		{
+			PageFooter("End of Report");
+		}
 
 		return lSomethingPrinted;
 	}
