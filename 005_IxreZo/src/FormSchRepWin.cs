@@ -334,8 +334,8 @@ public partial class FormSchRepWin : XDataWindow
                 oDCFxTotal.Buffer = RT.Str3(nDisbTot, 10u, 2u);
             }
 
-            // When no records are found the method returns false, but PrintDisplay ignores the
-            // result and still goes on to print or browse.
+            // When no records are found the method returns false, and PrintDisplay then stops
+            // without printing or browsing.
             if (nRecCount + nDisbCount == 0)
             {
                 Rpt.MsgBox("Nothing found for the period " + RT.DToC(dDate1) + " to " + RT.DToC(dDate2), "Nothing Found");
@@ -394,6 +394,21 @@ public partial class FormSchRepWin : XDataWindow
         }
 
         return __Usual._NIL;
+    }
+
+    /// <summary>
+    /// While the report is built there is no print window yet, so Cancel raises the abort flag that
+    /// BuildReport checks; once printing has started the base asks the print window to stop.
+    /// </summary>
+    public override __Usual PBCancelAbort(params __Usual[] args)
+    {
+        if (lStartPrn && oPrintWindow == null)
+        {
+            lAbortWindow = true;
+            return __Usual._NIL;
+        }
+
+        return base.PBCancelAbort(args);
     }
 
     /// <summary>
@@ -650,6 +665,12 @@ public partial class FormSchRepWin : XDataWindow
             }
         }
 
+        lStartPrn = true;
+        // A Cancel pressed during the build stops this run only, and no print window is running
+        // until the build is done.
+        lAbortWindow = false;
+        oPrintWindow = null;
+
         // Create or re-set work file
         if (oIvTemxxx == null)
         {
@@ -677,7 +698,12 @@ public partial class FormSchRepWin : XDataWindow
         }
 
         // Build report
-        BuildReport();
+        if (! (bool)BuildReport())
+        {
+            lStartPrn = false;
+            EnableDisableControls(1);
+            return false;
+        }
 
         // Set structure of report
         aFieldList = new __Array(new __Usual[0]);
