@@ -131,6 +131,10 @@ public partial class TabExp2 : XSearchTab
                 oDCSystem1SLE.Buffer = aWork[1];
                 oDCSystem2SLE.Buffer = aWork[2];
             }
+            else if (xWork2 == "FDAT")
+                oDCFDateSLE.Buffer = XSharp.RT.Functions.SToD(xWork1);
+            else if (xWork2 == "LDAT")
+                oELLELIADateSLE.Buffer = XSharp.RT.Functions.SToD(xWork1);
             else if (xWork2 == "CAND")
                 oDCCandidateCBX.Checked = (xWork1 == "Y");
             else if (xWork2 == "POLI")

@@ -1162,7 +1162,7 @@ namespace IxreZo
 
         /// <summary>
         /// This restores browse mode: the name entry, OK and Cancel are hidden, and the saved-name
-        /// box and buttons are shown again. Delete is not re-shown here.
+        /// box and buttons are shown again, Delete included.
         /// </summary>
         [XSharp.Internal.ClipperCallingConvention(new string[] { })]
         public virtual Usual PBCancelSave( params Usual[] x )
@@ -1172,6 +1172,8 @@ namespace IxreZo
             this.oCCPBLoadSearch.Show();
 
             this.oDCSavedReportSLE.Show();
+
+            this.oCCPBDelete.Show();
 
             this.oDCReportNameSLE.Hide();
 
@@ -1663,6 +1665,24 @@ namespace IxreZo
 
 
                 }
+                else if (XSharp.RT.Functions.__StringEquals(cType, "FORM"))
+                { 
+
+                    this.oDCPFormCMB.Value = ((Usual)cDatum);
+
+                }
+                else if (XSharp.RT.Functions.__StringEquals(cType, "NSTY"))
+                { 
+
+                    this.oDCNStyleCMB.Value = ((Usual)cDatum);
+
+                }
+                else if (XSharp.RT.Functions.__StringEquals(cType, "ADDR"))
+                { 
+
+                    this.oDCAddressCMB.Value = ((Usual)cDatum);
+
+                }
                 else if (XSharp.RT.Functions.__StringEquals(cType, "ABSE"))
                 { 
 
@@ -1700,7 +1720,7 @@ namespace IxreZo
             string cRecord = XSharp.Core.Functions.Space(0);
 
             // Every code written here must match one read in FillParams for the value to
-            // round-trip. FillParams has no branch for FORM, NSTY or ADDR.
+            // round-trip.
             cRecord = this.SaveParam("INDX", this.oDCIndividualCBX.Checked, cRecord);
 
             cRecord = this.SaveParam("PACX", this.oDCPACCBX.Checked, cRecord);
