@@ -276,6 +276,10 @@ public class JointFedRepPrint : XPrintBase {
                 FcSay(nLineNo, nBegCol, "Event Totals", __Usual._NIL, 1, true, false, 3);
                 AddLine(1);
                 for (uint i=1; i <= ALen(aDetails); i++) {
+                    if (nLineNo>=nMaxLin-2) {
+                        PageHeader();
+                        PostPageHeader();
+                    }
                     FcSay(nLineNo, nBegCol, aDetails[(int)i-1,1], __Usual._NIL, 1, false, false, 32);
                     FcSay(nLineNo, 32, aDetails[(int)i-1,0], __Usual._NIL, 1, false, false, 32);
                     FnSay(nLineNo, 84, aDetails[(int)i-1,2], "9,999,999.99",2, false, false, 32);
