@@ -312,6 +312,8 @@ public partial class DCashRepWin : XDataWindow
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         if (!(bool)oIvMaster.Used)
         {
+            lStartPrn = false;
+            this.EnableDisableControls(1);
             return false;
         }
 
@@ -319,6 +321,8 @@ public partial class DCashRepWin : XDataWindow
         oIvGlaKsh = new XUseFile("GLA", "GLA", true, false, 7);
         if (!(bool)oIvGlaKsh.Used)
         {
+            lStartPrn = false;
+            this.EnableDisableControls(1);
             return false;
         }
 
@@ -326,6 +330,8 @@ public partial class DCashRepWin : XDataWindow
         oIvComKsh = new XUseFile("COM", "COM", true, false, 7);
         if (!(bool)oIvComKsh.Used)
         {
+            lStartPrn = false;
+            this.EnableDisableControls(1);
             return false;
         }
 
@@ -333,6 +339,8 @@ public partial class DCashRepWin : XDataWindow
         oIvLocKsh = new XUseFile("LOC", "LOC", true, false, 7);
         if (!(bool)oIvLocKsh.Used)
         {
+            lStartPrn = false;
+            this.EnableDisableControls(1);
             return false;
         }
         oIvLocKsh.SetOrder("CODE");                                    // Must be 1st order for this report

@@ -632,7 +632,8 @@ public partial class FormSchRepWin : XDataWindow
             oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
             if (! (bool)oIvMaster.Used)
             {
-                // Returning early here leaves the controls disabled from mode 0.
+                oIvMaster = null;
+                EnableDisableControls(1);
                 return false;
             }
             oIvMaster.SetOrder("FILE");
@@ -643,6 +644,8 @@ public partial class FormSchRepWin : XDataWindow
             oIvMasSup = new XUseFile("MASSUP", "MASSUP", true, false, 7);
             if (! (bool)oIvMasSup.Used)
             {
+                oIvMasSup = null;
+                EnableDisableControls(1);
                 return false;
             }
         }
@@ -652,6 +655,8 @@ public partial class FormSchRepWin : XDataWindow
             oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);
             if (! (bool)oIvRopnKsh.Used)
             {
+                oIvRopnKsh = null;
+                EnableDisableControls(1);
                 return false;
             }
         }
@@ -661,6 +666,8 @@ public partial class FormSchRepWin : XDataWindow
             oIvEopnKsh = new XUseFile("EOPN", "EOPN", true, false, 7);
             if (! (bool)oIvEopnKsh.Used)
             {
+                oIvEopnKsh = null;
+                EnableDisableControls(1);
                 return false;
             }
         }

@@ -208,6 +208,9 @@ public partial class JointFedRepWin : XDataWindow
 			oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);	// Shared
 			if (!(bool)oIvMaster.Used)
 			{
+				oIvMaster = null;
+				lStartPrn = false;
+				EnableDisableControls(1);
 				return false;
 			}
 		}
@@ -217,6 +220,9 @@ public partial class JointFedRepWin : XDataWindow
 			oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);	// Shared
 			if (!(bool)oIvRopnKsh.Used)
 			{
+				oIvRopnKsh = null;
+				lStartPrn = false;
+				EnableDisableControls(1);
 				return false;
 			}
 		}
@@ -226,6 +232,9 @@ public partial class JointFedRepWin : XDataWindow
 			oIvEopnKsh = new XUseFile("EOPN", "EOPN", true, false, 7);	// Shared
 			if (!(bool)oIvEopnKsh.Used)
 			{
+				oIvEopnKsh = null;
+				lStartPrn = false;
+				EnableDisableControls(1);
 				return false;
 			}
 		}
@@ -235,6 +244,9 @@ public partial class JointFedRepWin : XDataWindow
 			oIvComKsh = new XUseFile("COM", "COM", true, false, 7);	// Shared
 			if (!(bool)oIvComKsh.Used)
 			{
+				oIvComKsh = null;
+				lStartPrn = false;
+				EnableDisableControls(1);
 				return false;
 			}
 		}
