@@ -41,6 +41,7 @@ public class LabelPrint : XPrintLabel
         // some of them. Without this, values from the previous client would carry onto labels that
         // leave a field unset.
         F_COMPANY = CoreFn.Space(0);
+        NameLine = CoreFn.Space(0);
         F_TITLE = CoreFn.Space(0);
         F_EMPL = CoreFn.Space(0);
         F_EMPADD = CoreFn.Space(0);
@@ -179,15 +180,15 @@ public class LabelPrint : XPrintLabel
                 if ((bool)oMastr2.Seek(nClient, false, false))
                 {
                     F_TITLE = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._ftitle);
-                    T_PREF  = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._fpref);
-                    T_ADI   = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._ffirst);
-                    T_SOY   = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._flast);
-                    T_TITLE = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._ftitle);
-                    T_ADDR1 = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._faddr1);
-                    T_ADDR2 = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._faddr2);
-                    T_CITY  = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._fcity);
-                    T_STATE = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._fstate);
-                    T_ZIP   = (string)RtFn.Send(oMainServer, "FIELDGET", FormFieldSymbols._fzip);
+                    T_PREF  = (string)oMastr2.FIELDGET(FormFieldSymbols._fpref);
+                    T_ADI   = (string)oMastr2.FIELDGET(FormFieldSymbols._ffirst);
+                    T_SOY   = (string)oMastr2.FIELDGET(FormFieldSymbols._flast);
+                    T_TITLE = (string)oMastr2.FIELDGET(FormFieldSymbols._ftitle);
+                    T_ADDR1 = (string)oMastr2.FIELDGET(FormFieldSymbols._faddr1);
+                    T_ADDR2 = (string)oMastr2.FIELDGET(FormFieldSymbols._faddr2);
+                    T_CITY  = (string)oMastr2.FIELDGET(FormFieldSymbols._fcity);
+                    T_STATE = (string)oMastr2.FIELDGET(FormFieldSymbols._fstate);
+                    T_ZIP   = (string)oMastr2.FIELDGET(FormFieldSymbols._fzip);
                 }
                 else
                 {
