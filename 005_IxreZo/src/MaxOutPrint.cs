@@ -131,7 +131,7 @@ public class MaxOutPrint : MaxLimitPrint
 					{
 						if ((bool)oMaster.Seek(nSpouse, false, false))
 						{
-							Search2("1", RT.Str2((__Float)nSpouse, 7), true);
+							Search2("1", nSpouse, true);
 						}
 					}
 					oMaster.SetOrder("NAME");	// Go by NAME to find additional members
@@ -150,7 +150,7 @@ public class MaxOutPrint : MaxLimitPrint
 						// matches on its first five digits.
 						if (RT.__StringEquals(Core.Upper((string)oMaster.FIELDGET(FormFieldSymbols._faddr1)), cAddr1) && __Usual.__InexactEquals(oMaster.FIELDGET(FormFieldSymbols._fzip), cZIP))
 						{
-							Search2("1", RT.Str2((__Float)oMaster.FIELDGET(FormFieldSymbols._fano), 7), true);
+							Search2("1", (uint)oMaster.FIELDGET(FormFieldSymbols._fano), true);
 						}
 						oMaster.Skip(1);
 					}
@@ -328,10 +328,10 @@ public class MaxOutPrint : MaxLimitPrint
 				{
 					nExtra++;
 					// This loop adds exactly two entries whether the first address entry is 2 or 3
-					// (the cap stops the third for 2). These become indices 10 and 11 of the
-					// group's last row only. The six appends below bring it to 18 entries,
-					// matching the CSV columns.
-					RT.AAdd((__Array)aReport[(int)nRow - 1], "");
+					// (the cap stops the third for 2): the two address lines, aaa entries 3 and 4.
+					// These become indices 10 and 11 of the group's last row only. The six appends
+					// below bring it to 18 entries, matching the CSV columns.
+					RT.AAdd((__Array)aReport[(int)nRow - 1], aaa[(int)nExtra + 1]);
 				}
 			}
 
@@ -415,6 +415,10 @@ public class MaxOutPrint : MaxLimitPrint
 			Core.FWrite(pfv, "Key,Filenum,Name,Limit,Aggregate,Refunded,Reattributed,Refund_Due,Address1,Address2,City,State,Zip,Email,Home,Work\r\n");
 			for (nRow = 1; nRow <= RT.ALen(aReport); nRow++)
 			{
+				while (RT.ALen((__Array)aReport[(int)nRow - 1]) < 18)
+				{
+					RT.AAdd((__Array)aReport[(int)nRow - 1], Core.Space(0));
+				}
 				Core.FWrite(pfv, (string)(aReport[(int)nRow - 1, 0] + (__Usual)","));
 				Core.FWrite(pfv, Core.AllTrim(RT.Str2((__Float)aReport[(int)nRow - 1, 1], 7)) + ",");
 				Core.FWrite(pfv, "\"" + Core.RTrim((string)aReport[(int)nRow - 1, 2]) + "\",");
@@ -509,6 +513,7 @@ public class MaxOutPrint : MaxLimitPrint
 							if ((bool)oRopnKsh.Seek(cTrans, false, false))
 							{
 								nEn = (__Float)((__Usual)nEn + oRopnKsh.FIELDGET(FormFieldSymbols._oamt));
+								fCk = (__Float)((__Usual)fCk - oRopnKsh.FIELDGET(FormFieldSymbols._oamt));
 							}
 							oRopnKsh.SetOrder("FILE");		// Restore proper index
 							oRopnKsh.GoTo(nRecno);
@@ -537,7 +542,7 @@ public class MaxOutPrint : MaxLimitPrint
 
 				if (lSearch)   // That is, the item is one to be counted toward the aggregate / max
 				{
-					nDn = nDn + fCk - nEn;
+					nDn = nDn + fCk;
 				}
 
 				oRopnKsh.Skip(1);
