@@ -181,8 +181,8 @@ public partial class DonorLevelWin : XDataWindow
             return false;
         lStartPrn = true;
         EnableDisableControls(0);
-        // MASTER and MASTR2 are opened on each print and are closed at the next print or when the window exits,
-        // because ROPN is opened once in XPreShow.
+        // MASTER and MASTR2 are opened on each print, the previous ones closed first; ROPN is
+        // opened once in XPreShow.
         oIvMaster?.Close();
         oIvMastr2?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);

@@ -214,8 +214,12 @@ public partial class MemberRepWin : XDataWindow
         // settings passed to InitValues cannot change mid-run.
         EnableDisableControls(0);
 
-        // Each run creates new file objects and overwrites these fields; only the latest ones are
+        // Each run closes the previous file objects before creating new ones; the latest ones are
         // closed in XWindowAxit.
+        oIvMaster?.Close();
+        oIvRopnKsh?.Close();
+        oIvVopnKsh?.Close();
+        oIvCounty?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);
         oIvVopnKsh = new XUseFile("VOPN", "VOPN", true, false, 7);

@@ -208,6 +208,7 @@ public partial class MergeWalkListWin : XDataWindow
         // addresses. SIndex is set to the same "K" below.
         XMergeFileSort("K", HelpText, (VO.FileSpec)__Usual.ToObject(GLOoIVLETWRK.FileSpec));
 
+        oIvMaster?.Close();
         oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
         oIvMaster.SetOrder("FILE");
 
