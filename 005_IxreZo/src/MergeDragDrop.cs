@@ -255,7 +255,7 @@ public partial class MergeDragDrop : XDataWindow
 		}
 		else
 		{
-			if (RT.Empty(oDCDescSLE.Buffer))
+			if (RT.Empty(oDCMergeFormatSLE.Buffer))
 			{
 				Report.MsgBox("You need to select a name before saving or printing.", "Missing Format");
 				oDCMergeFormatSLE.SetFocus();
