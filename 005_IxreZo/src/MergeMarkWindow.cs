@@ -584,8 +584,21 @@ public partial class MergeMarkWindow : XDataWindow {
 				bool noTypeField = __Usual.__InexactEquals(((VO.DataServer)mergeFile).FieldPos("TYPE"), 0);
 				if (noTypeField) {
 					Functions.MsgBox("In order to run this program, the TYPE field must be present in the merge file.  The solution is to re-generate your merge file but first add the TYPE field.", "Missing Field");
-					// Returning here leaves the controls disabled and any source tables opened for
-					// marking still open.
+					// Before returning, the merge file and any source tables opened for marking are
+					// closed, the shared merge file is reopened and the controls are restored.
+					((VO.DataServer)mergeFile).Close();
+					if (markSource) {
+						((VO.DataServer)oIvRopnKsh).Close();
+						((VO.DataServer)oIvGopnKsh).Close();
+						((VO.DataServer)oIvVopnKsh).Close();
+						((VO.DataServer)oIVWopnKsh).Close();
+					}
+
+					if (__Usual.__InexactEquals(((VO.Control)oDCMergeTypeRBG).Value, "1")) {
+						Functions.GLOoIVLETWRK = new XUseFile("IVLET000", "", false, false, 0, false);
+					}
+
+					EnableDisableControls(1);
 					return false;
 				}
 
