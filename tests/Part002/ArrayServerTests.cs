@@ -104,5 +104,16 @@ namespace Tests.Part002
             Assert.False((bool)o.Seek("BROWN"));
             Assert.True((bool)o.EoF);
         }
+
+        [Fact]
+        public void AnOrderMadeAtEofLeavesTheServerAtEof()
+        {
+            var o = People();
+            o.CreateOrder("Server:LASTNAME");
+            o.GoBottom();
+            o.Skip(1);
+            Assert.True((bool)o.CreateOrder("Server:AMOUNT"));
+            Assert.True((bool)o.EoF);
+        }
     }
 }
