@@ -219,6 +219,17 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void StandardizeAddressesSpellsOutACityWordAfterAnotherWord()
+        {
+            InProgram.Run(oShell =>
+            {
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 1, "1", "John", "Smith", "FCITY", "Lake Mt. Pleasant");
+                new StandardizeWin(oShell).Show();
+                Assert.Equal(new[] { "Lake Mount Pleasant" }, Values("MASTER", "FCITY"));
+            }, oDialog => ((StandardizeWin)oDialog).PBStart());
+        }
+
+        [Fact]
         public void DataFileReorganizationBuildsTheIndexFilesAgain()
         {
             string cIndex = null;
