@@ -1,6 +1,7 @@
 // Part 007: the rules the imports and the duplicate tools rest on: the columns of a merge file
 // (or of a user's file, named by the fields matched to them) set where each value is read; the
-// nicknames the duplicate search goes through are sorted by nickname.
+// nicknames the duplicate search goes through are sorted by nickname; a full name is split into
+// title, first name, last name and suffixes.
 using System.Linq;
 using XSharp;
 using Xunit;
@@ -32,6 +33,13 @@ namespace Tests.Part007
             var aNames = ((__Array)Zip.XNickName(2)).Select(u => (string)((__Array)u)[1]).ToList();
             Assert.Equal(aNames.OrderBy(c => c, System.StringComparer.Ordinal), aNames);
             Assert.Contains((__Array)Zip.XNickName(2), u => (string)((__Array)u)[0] == "WILLIAM" && (string)((__Array)u)[1] == "BILL");
+        }
+
+        [Fact]
+        public void AnImportedNamesTitleAndSuffixesComeOffWhole()
+        {
+            var aName = Zip.SepName("MR JOHN SMITH JR MD");
+            Assert.Equal(new[] { "MR", "JOHN", "SMITH", "JR MD" }, new[] { 0, 1, 3, 4 }.Select(n => ((string)aName[n]).Trim()));
         }
     }
 }
