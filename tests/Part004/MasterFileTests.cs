@@ -246,6 +246,26 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// List: a second entry added when the editor is opened again; the record's count of
+        /// list entries covers both, the one kept as well as the one added.
+        /// </summary>
+        [Fact]
+        public void TheCountOfListEntriesCoversTheEntriesKept()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ListCodes, "VIP", "Very Important", "PBNew", "PBSave");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                EnterLine(oMain, "PBList", "VIP", "DateSLE", "03/15/2024");
+                EnterLine(oMain, "PBList", "VIP", "DateSLE", "04/15/2024");
+                XUseFile oMaster = Table("MASTER");
+                Assert.True((bool)oMaster.Seek(1, false, false));
+                Assert.Equal(2, (int)oMaster.FIELDGET("FLIST"));
+                oMaster.Close();
+            });
+        }
+
+        /// <summary>
         /// Contact, Worker, Item and Notepad: each editor of an individual takes a code added in
         /// its table, saves the entry under the record's number and counts it on its button; the
         /// note typed is shown again when the notepad is opened again.
