@@ -122,6 +122,35 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>Precinct codes' count with nixies included: a voter with mail flag N is in the total and in the Nixies column.</summary>
+        [Fact]
+        public void PrecinctCodesCountWithNixiesCountsThem()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "PCT", "COUNTY");
+                Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
+                XUseFile oPct = Data.Open("PCT", "");
+                Data.Add(oPct, "PREC_CODE", "CBUS 1-A", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A");
+                oPct.Close();
+                XUseFile oMaster = Data.Open("MASTER", "");
+                foreach (string cParty in new[] { "R", "D", "D", "L" })
+                {
+                    Data.Add(oMaster, "FANO", oMaster.RecCount + 1, "FKEY", "1", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A", "FPCTCODE", "CBUS 1-A", "FPARTY", cParty, "FMAIL", oMaster.RecCount == 0 ? "N" : "Y");
+                }
+                oMaster.Close();
+
+                var oWin = new PrecinctCodeWindow(__Usual._NIL);
+                string cOut = Data.Display(oWin, 160, () =>
+                {
+                    Data.Set(oWin, "NixieIncludeCBX", true);
+                });
+
+                // Total, the four party columns, Nixies.
+                Assert.Matches(@"\nCBUS 1-A +COLUMBUS +01 +A +4( +\d+){4} +1\b", cOut);
+            }
+        }
+
         /// <summary>Voters who voted in at least as many of the chosen elections as the ticked threshold, per county.</summary>
         [Fact]
         public void SuperVotersAreCountedByTheElectionsTheyVotedIn()
