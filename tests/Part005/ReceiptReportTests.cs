@@ -53,6 +53,26 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>With the in-kind box clear, a listed donor's in-kind receipt stays out of the donor's total.</summary>
+        [Fact]
+        public void ReceiptsByYearLeaveInKindOutWhenItsBoxIsClear()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "ROPN");
+                AddDonors();
+                AddReceipts(new object[] { 1, "03/10/2024", 100, "" });
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", Day("04/10/2024"), "OAMT", 40, "OCCI", "", "OTYPE", "IK", "OCODE", "MAIL", "FBRANCH", 0);
+                oRopn.Close();
+
+                var oWin = new ContYearWin(__Usual._NIL);
+                string cOut = Data.Display(oWin, 214, () => Data.Set(oWin, "InKindCBX", false));
+
+                Assert.Matches(@"\n +1 ADAMS, ANN( +[\d,]+)+ +100\r?\n", cOut);
+            }
+        }
+
         /// <summary>Receipts of the date range summed by the location of their donor.</summary>
         [Fact]
         public void ReceiptsByLocationSumsTheReceiptsOfEachLocation()
