@@ -108,6 +108,39 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>In household mode a donor's spouse is listed with the donor, and the output file gives the household's address.</summary>
+        [Fact]
+        public void MaxOutHouseholdWritesTheAddressToTheOutputFile()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "ROPN", "EOPN");
+                XUseFile oMaster = Data.Open("MASTER", "");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FFIRST", "ANN", "FLAST", "ADAMS", "FLOOKUP", "ADAMS, ANN", "FHANO", 3, "FADDR1", "12 ELM ST", "FCITY", "COLUMBUS", "FSTATE", "OH", "FZIP", "43215");
+                Data.Add(oMaster, "FANO", 3, "FKEY", "1", "FFIRST", "BOB", "FLAST", "ADAMS", "FLOOKUP", "ADAMS, BOB", "FHANO", 1, "FADDR1", "12 ELM ST", "FCITY", "COLUMBUS", "FSTATE", "OH", "FZIP", "43215");
+                oMaster.Close();
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", Day("03/10/2024"), "OAMT", 1200, "OCCI", "P24", "OTYPE", "PS", "FBRANCH", 0);
+                oRopn.Close();
+                string cFile = Zip.GLOcDATAPATH + "MAXOUT.CSV";
+
+                var oWin = new MaxLimitWin(__Usual._NIL, __Usual._NIL, "M");
+                Data.Display(oWin, 217, () =>
+                {
+                    Data.Set(oWin, "Date1SLE", "01/01/2024");
+                    Data.Set(oWin, "Date2SLE", "12/31/2024");
+                    Data.Set(oWin, "IndMaxSLE", "1000");
+                    Data.Set(oWin, "PACMaxSLE", "5000");
+                    Data.Set(oWin, "HouseholdCBX", true);
+                    Data.Set(oWin, "FileNameSLE", cFile);
+                });
+
+                string cCsv = System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(cFile));
+                Assert.Matches(@"\n1,1,""ADAMS, ANN"",1000\.00,1200\.00,", cCsv);
+                Assert.Matches(@"\n1,3,""ADAMS, BOB"",1000\.00,0\.00,0\.00,0\.00,1000\.00,12 ELM ST,,COLUMBUS,OH,43215,", cCsv);
+            }
+        }
+
         private static string Limits(MaxLimitWin oWin, int nReportNo)
         {
             return Data.Display(oWin, nReportNo, () =>

@@ -125,6 +125,28 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>A date range without receipts or disbursements says so and prints no report.</summary>
+        [Fact]
+        public void FormScheduleSummaryOfAPeriodWithoutRecordsPrintsNothing()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "ROPN", "EOPN");
+                AddDonors();
+                AddReceipts(new object[] { 1, "03/10/2024", 100, "11A" });
+
+                var oWin = new FormSchRepWin(__Usual._NIL);
+                string cOut = Data.Display(oWin, 211, () =>
+                {
+                    Data.Set(oWin, "Date1SLE", "01/01/2023");
+                    Data.Set(oWin, "Date2SLE", "12/31/2023");
+                });
+
+                Assert.Contains(d.Messages, m => m.StartsWith("Nothing found"));
+                Assert.Equal("", cOut);
+            }
+        }
+
         /// <summary>A shared (line 21A) expense split into its federal share, in the column of its code's activity, and the non-federal rest.</summary>
         [Fact]
         public void JointFederalReportSplitsASharedExpense()
