@@ -96,22 +96,29 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>Franklin county's precinct CBUS 1-A with four voters (R, D, D, L), the first with the mail flag given; MASTER is left open.</summary>
+        private static XUseFile OpenPrecinctWithFourVoters(Data d, string cFirstMail)
+        {
+            d.OpenGlobals("MASTER", "PCT", "COUNTY");
+            Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
+            XUseFile oPct = Data.Open("PCT", "");
+            Data.Add(oPct, "PREC_CODE", "CBUS 1-A", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A");
+            oPct.Close();
+            XUseFile oMaster = Data.Open("MASTER", "");
+            foreach (string cParty in new[] { "R", "D", "D", "L" })
+            {
+                Data.Add(oMaster, "FANO", oMaster.RecCount + 1, "FKEY", "1", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A", "FPCTCODE", "CBUS 1-A", "FPARTY", cParty, "FMAIL", oMaster.RecCount == 0 ? cFirstMail : "Y");
+            }
+            return oMaster;
+        }
+
         /// <summary>Voters of each precinct of the precinct table counted by party, with county totals.</summary>
         [Fact]
         public void PrecinctCountCountsTheVotersOfEachPrecinctByParty()
         {
             using (var d = new Data())
             {
-                d.OpenGlobals("MASTER", "PCT", "COUNTY");
-                Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
-                XUseFile oPct = Data.Open("PCT", "");
-                Data.Add(oPct, "PREC_CODE", "CBUS 1-A", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A");
-                oPct.Close();
-                XUseFile oMaster = Data.Open("MASTER", "");
-                foreach (string cParty in new[] { "R", "D", "D", "L" })
-                {
-                    Data.Add(oMaster, "FANO", oMaster.RecCount + 1, "FKEY", "1", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A", "FPCTCODE", "CBUS 1-A", "FPARTY", cParty);
-                }
+                XUseFile oMaster = OpenPrecinctWithFourVoters(d, "");
                 Data.Add(oMaster, "FANO", 9, "FKEY", "1", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A", "FPCTCODE", "OTHER", "FPARTY", "R");
                 oMaster.Close();
 
@@ -128,16 +135,7 @@ namespace Tests.Part005
         {
             using (var d = new Data())
             {
-                d.OpenGlobals("MASTER", "PCT", "COUNTY");
-                Data.Add(Zip.GLOoIVCOUNTY, "FCODE", "025", "FDESC", "FRANKLIN");
-                XUseFile oPct = Data.Open("PCT", "");
-                Data.Add(oPct, "PREC_CODE", "CBUS 1-A", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A");
-                oPct.Close();
-                XUseFile oMaster = Data.Open("MASTER", "");
-                foreach (string cParty in new[] { "R", "D", "D", "L" })
-                {
-                    Data.Add(oMaster, "FANO", oMaster.RecCount + 1, "FKEY", "1", "FCOUNTY", "025", "FMUNTWP", "COLUMBUS", "FWARD", "01", "FPCT", "A", "FPCTCODE", "CBUS 1-A", "FPARTY", cParty, "FMAIL", oMaster.RecCount == 0 ? "N" : "Y");
-                }
+                XUseFile oMaster = OpenPrecinctWithFourVoters(d, "N");
                 oMaster.Close();
 
                 var oWin = new PrecinctCodeWindow(__Usual._NIL);
