@@ -159,7 +159,7 @@ public partial class MergeNewWindow : XDataWindow
 					oMerge.InitValues(__Usual._NIL,
 						"A",
 						ZipCodes.Functions.XOldKey(cFile),
-						oIvLinkKsh.FIELDGET(__StringEquals(cFile, "1") ? FormFieldSymbols._lano1 : FormFieldSymbols._lano2));
+						oIvLinkKsh.FIELDGET(__StringEquals(cFile, "2") ? FormFieldSymbols._lano2 : FormFieldSymbols._lano1));
 					oMerge.MakeNewRec();
 					oIvLinkKsh.Skip(1);
 				}
@@ -445,7 +445,7 @@ public partial class MergeNewWindow : XDataWindow
 
 			if (!Empty(cExt))
 			{
-				nAt = At(".", (string)oDCFileNameSLE.CurrentText);
+				nAt = RAt(".", (string)oDCFileNameSLE.CurrentText);
 				if (nAt != 0)
 				{
 					oDCFileNameSLE.CurrentText = SubStr3((string)oDCFileNameSLE.CurrentText, 1, nAt - 1) + cExt;
@@ -694,6 +694,7 @@ public partial class MergeNewWindow : XDataWindow
 		XMergeDiag oMergDiag;
 
 		lStartUtl = true;
+		lAbortWindow = false;
 
 		// If both boxes of a pair were checked, Exclude ("N") wins because it is tested last. An
 		// empty string means no filter.
