@@ -430,10 +430,10 @@ namespace ReportFunctions2
             }
 
             // StrTran with no replacement removes every occurrence of cSearch, so the length lost
-            // is the result and the loop count above is overwritten. For "ab" in "xabab" (length
-            // 5) the stripped text is "x", giving 4, not 2; only a one-character cSearch yields
-            // the number of occurrences.
-            MatchCount = (uint)((ScanLength) - (uint)(Core.Functions.SLen( RT.Functions.StrTran( cTarget , cSearch ) )));
+            // divided by the length of cSearch is the result and the loop count above is
+            // overwritten. For "ab" in "xabab" (length 5) the stripped text is "x", giving 4 / 2,
+            // which is 2 occurrences.
+            MatchCount = (uint)((ScanLength) - (uint)(Core.Functions.SLen( RT.Functions.StrTran( cTarget , cSearch ) ))) / Math.Max( (uint)(1), (uint)(Core.Functions.SLen( (string)cSearch )) );
             return (__Usual)(MatchCount);
         }
 
