@@ -88,9 +88,10 @@ public partial class SearchPrint : XPrintBase
 					FcSay(nBaseLine + nCntOB, nCOL_N, F_ADDR2, __Usual._NIL, 1, false, false, 2);
 					++nCntOB;
 				}
-				// The city/state/zip line is always written here but nCntOB is not advanced, so
-				// the next row overwrites it; the T_ branch below does advance.
+				// The city/state/zip line is always written here and nCntOB is advanced past it,
+				// as in the T_ branch below.
 				FcSay(nBaseLine + nCntOB, nCOL_N, Trim(F_CTY) + Space(1) + F_STATE + Space(1) + F_ZIP, __Usual._NIL, 1, false, false, 2);
+				++nCntOB;
 				if (!Empty(F_GREETING))
 				{
 					continuation = "(" + AllTrim(F_GREETING) + ")";
