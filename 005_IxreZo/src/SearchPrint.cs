@@ -1034,7 +1034,7 @@ public partial class SearchPrint : XPrintBase
       }
       // The entry ends after the tallest of the four counts. For example, startLine 20, left 3,
       // right 5, phones 2 and phoneLines 4 give lastLine 25.
-      int lastLine = (int) ((__Usual) startLine + Max(phoneLines, Max((__Usual) leftLines, Max((__Usual) rightLines, (__Usual) phoneCount))));
+      int lastLine = (int) ((__Usual) startLine + Max(IsNil(phoneLines) ? (__Usual) 0 : phoneLines, Max((__Usual) leftLines, Max((__Usual) rightLines, (__Usual) phoneCount))));
       // infoLine is reused as a flag that records whether an occupation or employer line was
       // printed below the entry.
       infoLine = 0;
