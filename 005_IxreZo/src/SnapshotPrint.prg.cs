@@ -725,7 +725,7 @@ public class SnapshotPrint : XPrintBase
                     if (lOutput)
                     {
                         Core.FWrite((IntPtr)pHandle, (!__Usual.__InexactEquals(cLoop, "C") ? "Disb," : "Receipt,") + Core.LTrim(RT.Str2((__Float)aChkTrn[0], 7)) + "," + Rpt.CommaStr(Core.AllTrim(Rpt.XClientName((uint)aChkTrn[0], oMaster, 5))) + ",");
-                        Core.FWrite((IntPtr)pHandle, (string)(RT.Send(oXopn, "FIELDGET", FormFieldSymbols._ocode) + (__Usual)"," + Rpt.CommaStr((string)RT.Send(oXopn, "FIELDGET", FormFieldSymbols._odesc)) + "," + aChkTrn[3] + "," + RT.DToC((__Date)RT.Send(oXopn, "FIELDGET", FormFieldSymbols._odate)) + ","));
+                        Core.FWrite((IntPtr)pHandle, (string)(RT.Send(oXopn, "FIELDGET", FormFieldSymbols._ocode) + (__Usual)"," + Rpt.CommaStr((string)RT.Send(oXopn, "FIELDGET", FormFieldSymbols._odesc)) + "," + RT.DToC((__Date)RT.Send(oXopn, "FIELDGET", FormFieldSymbols._odate)) + ","));
                         if (__Usual.__InexactEquals(cLoop, "C"))
                         {
                             Core.FWrite((IntPtr)pHandle, ",");
