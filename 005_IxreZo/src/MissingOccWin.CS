@@ -408,6 +408,8 @@ public partial class MissingOccWin : XDataWindow
         EnableDisableControls(0);
         if ((! (bool)OpenFiles()))
         {
+            lStartPrn = false;
+            EnableDisableControls(1);
             return false;
         }
 

@@ -35,8 +35,8 @@ public class SpecOccWin : MissingOccWin
 		bool lOk;
 
 		lOk = false;
-		// lStartPrn blocks a second print run while one is in progress; it is reset only after the
-		// print window is destroyed, so a failed OpenFiles leaves it set.
+		// lStartPrn blocks a second print run while one is in progress; it is reset after the
+		// print window is destroyed, or when OpenFiles fails.
 		if (!lStartPrn && (bool)XValidFields())
 		{
 			// comma list
@@ -85,6 +85,11 @@ public class SpecOccWin : MissingOccWin
 				}
 				this.EnableDisableControls(1);
 				lOk = true;
+			}
+			else
+			{
+				lStartPrn = false;
+				this.EnableDisableControls(1);
 			}
 		}
 
