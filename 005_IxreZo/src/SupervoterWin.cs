@@ -834,6 +834,54 @@ public partial class SupervoterWin : XDataWindow {
 				oDCVoteHist12SLE.Hide();
 				oDCFxVoteHist12.Hide();
 			}
+			if (Empty(oDCFxVoteHist13.CurrentText)) {
+				oDCVoteHist13SLE.Hide();
+				oDCFxVoteHist13.Hide();
+			}
+			if (Empty(oDCFxVoteHist14.CurrentText)) {
+				oDCVoteHist14SLE.Hide();
+				oDCFxVoteHist14.Hide();
+			}
+			if (Empty(oDCFxVoteHist15.CurrentText)) {
+				oDCVoteHist15SLE.Hide();
+				oDCFxVoteHist15.Hide();
+			}
+			if (Empty(oDCFxVoteHist16.CurrentText)) {
+				oDCVoteHist16SLE.Hide();
+				oDCFxVoteHist16.Hide();
+			}
+			if (Empty(oDCFxVoteHist17.CurrentText)) {
+				oDCVoteHist17SLE.Hide();
+				oDCFxVoteHist17.Hide();
+			}
+			if (Empty(oDCFxVoteHist18.CurrentText)) {
+				oDCVoteHist18SLE.Hide();
+				oDCFxVoteHist18.Hide();
+			}
+			if (Empty(oDCFxVoteHist19.CurrentText)) {
+				oDCVoteHist19SLE.Hide();
+				oDCFxVoteHist19.Hide();
+			}
+			if (Empty(oDCFxVoteHist20.CurrentText)) {
+				oDCVoteHist20SLE.Hide();
+				oDCFxVoteHist20.Hide();
+			}
+			if (Empty(oDCFxVoteHist21.CurrentText)) {
+				oDCVoteHist21SLE.Hide();
+				oDCFxVoteHist21.Hide();
+			}
+			if (Empty(oDCFxVoteHist22.CurrentText)) {
+				oDCVoteHist22SLE.Hide();
+				oDCFxVoteHist22.Hide();
+			}
+			if (Empty(oDCFxVoteHist23.CurrentText)) {
+				oDCVoteHist23SLE.Hide();
+				oDCFxVoteHist23.Hide();
+			}
+			if (Empty(oDCFxVoteHist24.CurrentText)) {
+				oDCVoteHist24SLE.Hide();
+				oDCFxVoteHist24.Hide();
+			}
 		} else {
 			oDCFxVoteHist1.Hide();
 			oDCFxVoteHist2.Hide();
