@@ -294,7 +294,7 @@ public partial class TabCont1 : XSearchTab
                 oDCPgExclude3CBX.Checked = __Usual.__InexactEquals(aTmp[2], "Y");
                 oDCPgExclude4CBX.Checked = __Usual.__InexactEquals(aTmp[3], "Y");
             }
-            else if (__StringEquals(fld, "CAT"))
+            else if (__StringEquals(fld, "CAT "))
             {
                 // Category codes fill four fields by position.
                 aTmp = ZipCodes.Functions.XComma2Array(val, false, 0u);
@@ -1021,9 +1021,10 @@ public partial class TabCont1 : XSearchTab
             oDCMailDate2SLE.Buffer = CToD(Space(10));
             oDCMailDateSkipCBX.Checked = false;
             oDCMailDateExcludeCBX.Checked = false;
-            // Both time pickers are reset to the same start-of-day time.
+            // The start time picker is reset to the start of the day and the end time picker to
+            // the end of the day.
             oDCEntryTime1SLE.SelectedTime = "0:00 AM";
-            oDCEntryTime2SLE.SelectedTime = "0:00 AM";
+            oDCEntryTime2SLE.SelectedTime = "23:59:59";
         }
 
         // Case 2 falls through to here, so a cleared form is also disabled.
