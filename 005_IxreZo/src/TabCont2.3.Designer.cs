@@ -29,6 +29,7 @@ public partial class TabCont2 : XSearchTab {
 			oDCHighGLER.Buffer = Space(0);
 			oDCHigh1SLE.Buffer = 0;
 			oDCHigh2SLE.Buffer = 0;
+			oDCAvgMNSLE.Buffer = Space(0);
 			oDCAvgMNGLER.Buffer = Space(0);
 			oDCAvgMN1SLE.Buffer = 0;
 			oDCAvgMN2SLE.Buffer = 0;
