@@ -348,7 +348,7 @@ public partial class TabExp1 : XSearchTab
                 oDCPgExclude2CBX.Checked = _Usual.__InexactEquals(aArr[2 - 1], "Y");
                 oDCPgExclude3CBX.Checked = _Usual.__InexactEquals(aArr[3 - 1], "Y");
             }
-            else if (XSharp.RT.Functions.__StringEquals(cData, "CAT"))
+            else if (XSharp.RT.Functions.__StringEquals(cData, "CAT "))
             {
                 _Array aArr = ZipCodes.Functions.XComma2Array(cParm, false, 0);
                 oDCCat1SLE.Buffer = aArr[1 - 1];
