@@ -547,8 +547,9 @@ public partial class TabMain3 : XSearchTab
 			if (!Rt.Empty(oDCNoMail1SLE.CurrentText + oDCNoMail2SLE.CurrentText + oDCNoMail3SLE.CurrentText + oDCNoMail4SLE.CurrentText + oDCNoMail5SLE.CurrentText))
 			{
 				oDCNMExcludeCBX.Enable();
-				// The OR box is offered here only when the undeliverable group also has codes.
-				if (!Rt.Empty(oDCNixie1SLE.CurrentText + oDCNixie2SLE.CurrentText + oDCNixie3SLE.CurrentText + oDCNixie4SLE.CurrentText + oDCNixie5SLE.CurrentText))
+				// The OR box is offered here only when the undeliverable group also has "select all"
+				// or codes.
+				if ((bool)oDCNxSelectAllCBX.Checked || !Rt.Empty(oDCNixie1SLE.CurrentText + oDCNixie2SLE.CurrentText + oDCNixie3SLE.CurrentText + oDCNixie4SLE.CurrentText + oDCNixie5SLE.CurrentText))
 				{
 					oDCNoMailORNixieCBX.Enable();
 				}
@@ -569,7 +570,7 @@ public partial class TabMain3 : XSearchTab
 			if (!Rt.Empty(oDCNixie1SLE.CurrentText + oDCNixie2SLE.CurrentText + oDCNixie3SLE.CurrentText + oDCNixie4SLE.CurrentText + oDCNixie5SLE.CurrentText))
 			{
 				oDCNxExcludeCBX.Enable();
-				if (!Rt.Empty(oDCNoMail1SLE.CurrentText + oDCNoMail2SLE.CurrentText + oDCNoMail3SLE.CurrentText + oDCNoMail4SLE.CurrentText + oDCNoMail5SLE.CurrentText))
+				if ((bool)oDCNMSelectAllCBX.Checked || !Rt.Empty(oDCNoMail1SLE.CurrentText + oDCNoMail2SLE.CurrentText + oDCNoMail3SLE.CurrentText + oDCNoMail4SLE.CurrentText + oDCNoMail5SLE.CurrentText))
 				{
 					oDCNoMailORNixieCBX.Enable();
 				}
