@@ -1021,7 +1021,7 @@ public partial class TabMain4 : XSearchTab
 				aP = ZipCodes.Functions.XComma2Array(cPart, false, 0);
 				oDCRegDate1SLE.Buffer = SToD((string)aP[0]);
 				oDCRegDate2SLE.Buffer = SToD((string)aP[1]);
-				oDCRegDateExclCBX.Checked = __StringEquals(cPart, "Y");
+				oDCRegDateExclCBX.Checked = ALen(aP) > 2 && __StringEquals((string)aP[2], "Y");
 				break;
 			}
 		}
