@@ -1160,6 +1160,7 @@ public partial class TabOutput : XSearchTab
     {
         string cValue;
         string cCase;
+        bool lBothSeen = false;
         if (!ZipCodes.Functions.XUserAccess(30, false))
         {
             oDCSpecialOutputCBX.Disable();
@@ -1223,7 +1224,16 @@ public partial class TabOutput : XSearchTab
                     uspsCheckBox.Checked = (cValue == "Y");
                     break;
                 case "BOTH":
-                    bothAddressCheckBox.Checked = (cValue == "Y");
+                    // This key is saved twice: first for the postal box, then for the merge box.
+                    if (lBothSeen)
+                    {
+                        bothCheckBox.Checked = (cValue == "Y");
+                    }
+                    else
+                    {
+                        bothAddressCheckBox.Checked = (cValue == "Y");
+                    }
+                    lBothSeen = true;
                     break;
                 case "MERG":
                     oDCMergeCBX.Checked = (cValue == "Y");
