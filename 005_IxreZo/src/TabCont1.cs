@@ -1021,6 +1021,8 @@ public partial class TabCont1 : XSearchTab
             oDCMailDate2SLE.Buffer = CToD(Space(10));
             oDCMailDateSkipCBX.Checked = false;
             oDCMailDateExcludeCBX.Checked = false;
+            oDCEntryDate1SLE.Buffer = CToD(Space(10));
+            oDCEntryDate2SLE.Buffer = CToD(Space(10));
             // The start time picker is reset to the start of the day and the end time picker to
             // the end of the day.
             oDCEntryTime1SLE.SelectedTime = "0:00 AM";

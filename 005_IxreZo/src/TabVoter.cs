@@ -718,6 +718,9 @@ public partial class TabVoter : XSearchTab
             oDCMailDate2SLE.Buffer        = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCMailDateSkipCBX.Checked    = false;
             oDCMailDateExcludeCBX.Checked = false;
+
+            oDCEntryDate1SLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+            oDCEntryDate2SLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
         }
         //after reseting values, disable or enable as required
         if (__Usual.__InexactEquals(nParact, 0) || __Usual.__InexactEquals(nParact, 2))
@@ -793,6 +796,9 @@ public partial class TabVoter : XSearchTab
             oDCMailDateFromFx.Disable();
             oDCMailDateToFx.Disable();
             oDCMailDateGB.Disable();
+
+            oDCEntryDate1SLE.Disable();
+            oDCEntryDate2SLE.Disable();
         }
         else
         {
@@ -840,6 +846,9 @@ public partial class TabVoter : XSearchTab
             oDCMailDateFromFx.Enable();
             oDCMailDateToFx.Enable();
             oDCMailDateGB.Enable();
+
+            oDCEntryDate1SLE.Enable();
+            oDCEntryDate2SLE.Enable();
         }
         return __Usual._NIL;
     }
