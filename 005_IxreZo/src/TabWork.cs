@@ -721,6 +721,9 @@ public partial class TabWork : XSearchTab
 			oDCFDateBeforeSLE.Buffer = RT.CToD(Core.Space(10u));
 			oDCFDateAfterSLE.Buffer = RT.CToD(Core.Space(10u));
 
+			oDCEntryDate1SLE.Buffer = RT.CToD(Core.Space(10u));
+			oDCEntryDate2SLE.Buffer = RT.CToD(Core.Space(10u));
+
 			oDCMailDate1SLE.Buffer = RT.CToD(Core.Space(10u));
 			oDCMailDate2SLE.Buffer = RT.CToD(Core.Space(10u));
 			oDCMailDateSkipCBX.Checked = false;
@@ -793,6 +796,9 @@ public partial class TabWork : XSearchTab
 			oDCFDateBeforeSLE.Disable();
 			oDCFDateAfterSLE.Disable();
 
+			oDCEntryDate1SLE.Disable();
+			oDCEntryDate2SLE.Disable();
+
 			oDCMailDate1SLE.Disable();
 			oDCMailDate2SLE.Disable();
 			oDCMailDateSkipCBX.Disable();
@@ -843,6 +849,9 @@ public partial class TabWork : XSearchTab
 
 			oDCFDateBeforeSLE.Enable();
 			oDCFDateAfterSLE.Enable();
+
+			oDCEntryDate1SLE.Enable();
+			oDCEntryDate2SLE.Enable();
 
 			oDCMailDate1SLE.Enable();
 			oDCMailDate2SLE.Enable();
