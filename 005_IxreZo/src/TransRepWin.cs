@@ -771,15 +771,15 @@ public partial class TransRepWin : XDataWindow {
 			return false;
 		}
 		// A summary needs something to group by. When no first sort is chosen, one is picked from
-		// the filled-in filters, in the order item, account, election, and item when none is
-		// filled.
+		// the filled-in filters, in the order item, then account. An election filter, or no
+		// filter at all, falls back to item, as there is no election sort.
 		if (__Usual.__InexactEquals(oDCSort1CMB.Value, "N") && oDCSummaryCBX.Checked == true) {
 			if (!RT.Empty(oDCECodeSLE.CurrentText)) {
 				oDCSort1CMB.Value = "I";
 			} else if (!RT.Empty(oDCACodeSLE.CurrentText)) {
 				oDCSort1CMB.Value = "A";
 			} else if (!RT.Empty(oDCPGYRSLE.CurrentText)) {
-				oDCSort1CMB.Value = "P";
+				oDCSort1CMB.Value = "I";
 			} else {
 				oDCSort1CMB.Value = "I";
 			}
