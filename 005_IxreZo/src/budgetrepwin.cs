@@ -276,6 +276,7 @@ public partial class BudgetRepWin : XDataWindow {
 		if (Empty(periodEdit.TextValue) && Empty(oDCYearSLE.Buffer)) {
 			oDCYearSLE.Buffer = Str2(Year(Today()), 4);
 		}
+		lByYear = false;
 		// A year is only accepted within 20 years of today. A blank or non-numeric year gives Val
 		// of 0, so the dates are left as entered.
 		if (Val((string)oDCYearSLE.Buffer) >= Year(Today()) - 20u && Val((string)oDCYearSLE.Buffer) <= Year(Today()) + 20u) {
