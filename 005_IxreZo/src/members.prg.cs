@@ -384,7 +384,7 @@ public class MemberRepPrint : XPrintBase
 										nYear = nYear + (int)(double)(nTheUnMonth / (__Float)15);
 										dNXDDate = RT.CToD("12/31/" + RT.Str(nYear, 4));
 									}
-									else if (cMember == "L ")
+									else if (cMember == "L    ")
 									{
 										dNXDDate = dTarget;
 									}
@@ -412,7 +412,7 @@ public class MemberRepPrint : XPrintBase
 							if ((!RT.Empty(dNXDDate) && RT.Empty(((VO.DataServer)oMaster).FIELDGET(FormFieldSymbols._fudef5))) || (RT.Empty(((VO.DataServer)oMaster).FIELDGET(FormFieldSymbols._fudef1)) && !RT.Empty(cMember)))
 							{
 								((XDBServer)oMaster).RecLock();
-								if (RT.Empty(((VO.DataServer)oMaster).FIELDGET(FormFieldSymbols._fudef5)) && cMember != "L ")
+								if (RT.Empty(((VO.DataServer)oMaster).FIELDGET(FormFieldSymbols._fudef5)) && cMember != "L    ")
 								{
 									((VO.DataServer)oMaster).FIELDPUT(FormFieldSymbols._fudef5, dNXDDate);
 								}
@@ -421,7 +421,7 @@ public class MemberRepPrint : XPrintBase
 									((VO.DataServer)oMaster).FIELDPUT(FormFieldSymbols._fudef1, cMember);
 									// L members keep no expiry date, so the field is blanked after
 									// the code is set.
-									if (cMember == "L ")
+									if (cMember == "L    ")
 									{
 										((VO.DataServer)oMaster).FIELDPUT(FormFieldSymbols._fudef5, RT.CToD(Core.Space(10)));
 									}
