@@ -96,19 +96,18 @@ public class SupervoterPrint : XPrintBase
         this.aParty = (XSharp.__Array)aParty;
         this.lExcel = (bool)lExcel;
         this.lPrecinct = (bool)lPrecinct;
-        // cCounties and cParties join every selected code with no separator. The filter then tests
-        // FCOUNTY$ or FPARTY$ against that joined string, so a code that happens to appear inside
-        // the joined text also passes.
+        // cCounties and cParties join every selected code, each followed by a comma. The filter then
+        // tests FCOUNTY$ or FPARTY$ against that joined string.
         this.cCounties = XSharp.Core.Functions.Space(0);
         int i;
         for (i = 1; i <= XSharp.RT.Functions.ALen((XSharp.__Array)aCounty); i += 1)
         {
-            this.cCounties=(string)((XSharp.__Usual)this.cCounties+((XSharp.__Array)aCounty)[i-1]);
+            this.cCounties=(string)((XSharp.__Usual)this.cCounties+((XSharp.__Array)aCounty)[i-1]+",");
         }
         this.cParties = XSharp.Core.Functions.Space(0);
         for (i = 1; i <= XSharp.RT.Functions.ALen((XSharp.__Array)aParty); i += 1)
         {
-            this.cParties=(string)((XSharp.__Usual)this.cParties+((XSharp.__Array)aParty)[i-1]);
+            this.cParties=(string)((XSharp.__Usual)this.cParties+((XSharp.__Array)aParty)[i-1]+",");
         }
         this.aOccurs = new XSharp.__Array();
         for (i = 1; i <= XSharp.RT.Functions.ALen((XSharp.__Array)aOccurs); i += 1)
@@ -223,9 +222,8 @@ public class SupervoterPrint : XPrintBase
         nShowColumn += 10;
         for (i = 1; i <= XSharp.RT.Functions.ALen(this.aOccurs); i += 1)
         {
-            // Each threshold heading reads "k of n", where n is nCheckCols. PrinterExpose passes
-            // nNumColm, the number of thresholds, as nCheckCols, not the number of elections.
-            FcSay(nLineNo, nShowColumn, XSharp.RT.Functions.Str2((XSharp.__Float)this.aOccurs[i-1,0],1) + " of " + XSharp.RT.Functions.Str2((XSharp.__Float)nCheckCols,1), XSharp.__Usual._NIL, 2, true, false, 32);
+            // Each threshold heading reads "k of n", where n is the number of selected elections.
+            FcSay(nLineNo, nShowColumn, XSharp.RT.Functions.Str2((XSharp.__Float)this.aOccurs[i-1,0],1) + " of " + XSharp.RT.Functions.Str2((XSharp.__Float)(double)XSharp.RT.Functions.ALen(this.aElect),1), XSharp.__Usual._NIL, 2, true, false, 32);
             nShowColumn += 10;
         }
         FcSay(nLineNo, nBegCol, "County", XSharp.__Usual._NIL, 1, true, false, 32);
@@ -493,7 +491,7 @@ public class SupervoterPrint : XPrintBase
                 nDetailCol = this.lPrecinct ? 5 : 2;
                 for (i = 1; i <= XSharp.RT.Functions.ALen(this.aOccurs); i += 1)
                 {
-                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.RT.Functions.Str2((XSharp.__Float)this.aOccurs[i-1,0],1)+" of "+XSharp.RT.Functions.Str2((XSharp.__Float)nNumColm,1));
+                    XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, ","+XSharp.RT.Functions.Str2((XSharp.__Float)this.aOccurs[i-1,0],1)+" of "+XSharp.RT.Functions.Str2((XSharp.__Float)(double)XSharp.RT.Functions.ALen(this.aElect),1));
                 }
                 XSharp.Core.Functions.FWrite((System.IntPtr)this.pHandle, "\r\n");
                 for (i = 1; i <= XSharp.RT.Functions.ALen(this.aDetail); i += 1)
