@@ -47,9 +47,9 @@ public partial class FECPrintBase : XPrintBase
                 cMiddle = SubStr3((string)caText, 1, nPos - 1);
             }
             caText = SubStr2((string)caText, nPos + 1);
-            if (nPos < SLen((string)caText))
+            if (SLen((string)caText) > 0)
             {
-                cSuffix = SubStr2((string)caText, nPos + 1);
+                cSuffix = (string)caText;
             }
             if (!Empty(cLast))
             {
