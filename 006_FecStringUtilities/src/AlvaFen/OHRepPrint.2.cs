@@ -81,7 +81,7 @@ using XSharp.RT;
 			        FcSay( nLineNo, 55, "Date", XSharp.__Usual._NIL, 1, true, false, 34) ;
 			        FcSay( nLineNo, 65, "Form", XSharp.__Usual._NIL, 1, true, false, 34) ;
 			        FcSay( nLineNo, nEndCol, "Amount", XSharp.__Usual._NIL, 2, true, false, 34) ;
-			    } else if (XSharp.Core.Functions.Instr( (string) cForm, "31B  ")) {
+			    } else if (XSharp.Core.Functions.Instr( (string) cForm, "31B  31U  31I  ")) {
 			        if (XSharp.__Usual.__InexactEquals(cForm, "31U ")) {
 			            FMleSay( nLineNo, nBegCol, "Independent Expenditures Made by a Campaign Committee, PAC, Political Contributing Entity, Political Party or Legislative Campaign Fund", XSharp.__Usual._NIL, 1, true, false, 34) ;
 			            AddLine( 1 ) ;
