@@ -167,9 +167,9 @@ using static ZipCodes.Functions;
                     FWrite((IntPtr) pConts, LTrim(Str3(nPre, 10, 2)) + ",");
                     FWrite((IntPtr) pConts, (string) ("\"\"," + OHDateFormat(ddate) + ","));
                     FWrite((IntPtr) pConts, "\"\",\"\",\"\",,");
-                    // Str2 gives the number padded to width 7. PadL trims it to 5 characters and
+                    // Str2 gives the number padded to width 7. PadL keeps it at 7 characters and
                     // LTrim then removes the leading blanks.
-                    FWrite((IntPtr) pConts, LTrim(PadL(Str2(nReport30, 7), 5, " ")) + ",");
+                    FWrite((IntPtr) pConts, LTrim(PadL(Str2(nReport30, 7), 7, " ")) + ",");
                     FWrite((IntPtr) pConts, "\"31E\"\r\n");
                     AddLine(1);
                 }
@@ -194,9 +194,10 @@ using static ZipCodes.Functions;
                 //find all 31F's for this 31E and total their amounts
                 nFrm31 = 0.0;
 
-                // The 31F rows for this event are summed only while they directly follow its 31E
-                // rows in "Event" order. The key is padded to five characters, while the 31E key
-                // at line 43 uses four.
+                // The cursor is placed on this event's 31F rows in "Event" order and they are
+                // summed while they last. The key holds the form padded to five characters, as the
+                // RPTFORM field stores it, followed by the event.
+                oDclxxx.Seek("31F  " + cEvent, false, false);
                 while (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._rptform), "31F  ") && __Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._event), cEvent) && !oDclxxx.EoF)
                 {
                     nFrm31 += (__Float) oDclxxx.FIELDGET(FormSymbols._amount);
