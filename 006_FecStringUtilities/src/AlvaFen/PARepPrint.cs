@@ -492,14 +492,20 @@ using static ZipCodes.Functions;
 				}
 				if (nChk != 0 || nIK != 0)
 				{
-					// Second pass over the same account: every row in the group is stamped with
-					// the category TallyTot chose. In-kind rows get the in-kind code and all
-					// others get the check code, so the stored category stays in step with the
-					// totals.
+					// Second pass over the same account: every row in the group, except other
+					// receipts already tagged 1E and itemized above, is stamped with the category
+					// TallyTot chose. In-kind rows get the in-kind code and the remaining rows get
+					// the check code, so the stored category stays in step with the totals.
 					oRopnKsh.GoTo(i);
 					cColAddr = PadR((__Usual)cColAddr, 5, " ");
 					while (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._oano), nAno) && !(bool)oRopnKsh.EoF)
 					{
+						if (!Empty(oRopnKsh.FIELDGET(FormSymbols._occi)) && __Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._ocat), "1E"))
+						{
+							oRopnKsh.Skip(1);
+							oPrintBar.Advance(1);
+							continue;
+						}
 						if (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._otype), "IK"))
 						{
 							if (__Usual.__InexactNotEquals(oRopnKsh.FIELDGET(FormSymbols._ocat), cGetIt))
