@@ -214,9 +214,9 @@ public class CalF460Print : CalPrintBase
                     if (dEntryDate >= dDate1)
                     {
                         accruedLine1 = accruedLine1 - nAmount;
-                        // Line 1 and the F total move in opposite directions for the same entry.
-                        // In the expense file, a bill of 250 adds 250 to line 1 and removes 250
-                        // from the total.
+                        // Here line 1 and the F total move in opposite directions for the same
+                        // entry. In the expense file, a bill of 250 adds 250 to line 1 and 250
+                        // to the total.
                         accruedTotal = accruedTotal + nAmount;
                         // F itemizes only when the amount is strictly greater than 100, unlike the
                         // other categories, which use 100 or more. An entry of exactly 100 is not
@@ -239,7 +239,7 @@ public class CalF460Print : CalPrintBase
                         {
                             // The trailing true is passed only for G and 21A rows. A and D–E rows
                             // are written without it.
-                            CalExp(cCategory, nAmount, oRopnKsh, true);
+                            CalExp(cCategory, -nAmount, oRopnKsh, true);
                             scheduleGItemized = scheduleGItemized - nAmount;
                         }
                         else
@@ -430,7 +430,7 @@ public class CalF460Print : CalPrintBase
                         if (dEntryDate >= dDate1)
                         {
                             accruedLine1 = accruedLine1 + nAmount;
-                            accruedTotal = accruedTotal - nAmount;
+                            accruedTotal = accruedTotal + nAmount;
                             if (nAmount > 100)
                             {
                                 CalPay(cCategory, nAmount, oEopnKsh);
