@@ -87,9 +87,9 @@ public partial class CalPrintBase : StateRepPrint
             cXref_Match = Space(0);
 
             // The description is filled only for these two codes. Note the different literal
-            // widths ("TRC " against "TRS  "); a change of padding changes which stored codes
+            // widths ("TRC " against "TRS "); a change of padding changes which stored codes
             // match. Every other code exports an empty description.
-            if (__StringEquals(cFCode, "TRC ") || __StringEquals(cFCode, "TRS  "))
+            if (__StringEquals(cFCode, "TRC ") || __StringEquals(cFCode, "TRS "))
             {
                 if (!Empty(Send(oServer, "FIELDGET", FormSymbols._ocommnt)))
                 {
@@ -154,11 +154,11 @@ public partial class CalPrintBase : StateRepPrint
             }
             else
             {
-                // The other-entity branch never fills the second address line, so payee_adr2 stays
-                // empty for "OTH" rows from here.
+                // The other-entity branch takes the lookup name and the stored address lines.
                 cFKey = "OTH";
                 cPayee_namL = (string)oMaster.FIELDGET(FormSymbols._flookup);
                 cD_AddrL = (string)oMaster.FIELDGET(FormSymbols._faddr1);
+                cD_AddrF = (string)oMaster.FIELDGET(FormSymbols._faddr2);
                 cD_AddrC = (string)oMaster.FIELDGET(FormSymbols._fcity);
                 cD_AddrS = (string)oMaster.FIELDGET(FormSymbols._fstate);
                 cD_AddrR = (string)oMaster.FIELDGET(FormSymbols._fzip);
