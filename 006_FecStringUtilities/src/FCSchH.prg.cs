@@ -126,15 +126,15 @@ public unsafe partial class VARepPrint : StateRepPrint
         // Each amount field ends with its own comma from FormatAmount, so the field order here
         // must match the header list written just above.
         XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)ParentBuffer("AmtFwdSLE")));
-        XSharp.Core.Functions.FWrite(handle, FormatAmount(nRcptTotal));
+        XSharp.Core.Functions.FWrite(handle, FormatAmount(nRcptTotal - nInterest - nLoansTo));
         XSharp.Core.Functions.FWrite(handle, FormatAmount(nInterest));
         XSharp.Core.Functions.FWrite(handle, FormatAmount(nLoansTo));
-        XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)(ParentBuffer("AmtFwdSLE") + (__Usual)nRcptTotal + (__Usual)nInterest + (__Usual)nLoansTo)));
-        XSharp.Core.Functions.FWrite(handle, FormatAmount(nDisbTotal));
+        XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)(ParentBuffer("AmtFwdSLE") + (__Usual)nRcptTotal)));
+        XSharp.Core.Functions.FWrite(handle, FormatAmount(nDisbTotal - nLoansPaid - nSurplus));
         XSharp.Core.Functions.FWrite(handle, FormatAmount(nLoansPaid));
         XSharp.Core.Functions.FWrite(handle, FormatAmount(nSurplus));
-        XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)(ParentBuffer("AmtFwdSLE") + (__Usual)nRcptTotal + (__Usual)nInterest + (__Usual)nLoansTo -
-            (__Usual)(nDisbTotal + nLoansPaid + nSurplus))));
+        XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)(ParentBuffer("AmtFwdSLE") + (__Usual)nRcptTotal -
+            (__Usual)nDisbTotal)));
         XSharp.Core.Functions.FWrite(handle, FormatAmount(nDebtsBy));
         XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)ParentBuffer("LastBegBalSLE")));
         XSharp.Core.Functions.FWrite(handle, FormatAmount((__Float)ParentBuffer("LastRcptSLE")));
