@@ -173,7 +173,7 @@ public class FECDataWindow : XDataWindow
             // The message file sits beside the filing, named by upper-casing the path and swapping
             // the extension. For example, "c:\data\abc.fec" becomes "C:\DATA\ABC.MSG". PrintValMsg
             // later reads this name.
-            cMsgFileName = (string)RT.StrTran(Core.Upper(cFECFileName), ".FEC", ".MSG");
+            cMsgFileName = System.IO.Path.ChangeExtension(Core.Upper(cFECFileName), ".MSG");
 
             // An earlier message file is removed so the report can't show results from a previous
             // run. If it can't be erased, nothing is launched.
@@ -243,7 +243,7 @@ public class FECDataWindow : XDataWindow
 
             // This is the same .FEC to .MSG naming as in PBUpload, and it also sets the file
             // PrintValMsg reads.
-            cMsgFileName = (string)RT.StrTran(Core.Upper(cFECFileName), ".FEC", ".MSG");
+            cMsgFileName = System.IO.Path.ChangeExtension(Core.Upper(cFECFileName), ".MSG");
 
             if (Core.File(cMsgFileName))
             {
@@ -416,6 +416,10 @@ public class FECDataWindow : XDataWindow
             lValid = false;
         }
         else if (!Core.Instr(Core.SubStr3((string)cString, 10, 1), cValidNumbers))
+        {
+            lValid = false;
+        }
+        else if (Core.SLen((string)cString) == 11 && !Core.Instr(Core.SubStr3((string)cString, 11, 1), cValidNumbers))
         {
             lValid = false;
         }
