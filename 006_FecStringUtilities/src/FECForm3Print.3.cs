@@ -261,7 +261,7 @@ public unsafe partial class FECForm3Print : FECPrintBase
 		AddLine(2);
 		// The message names the output file so the user knows which file holds the export. A NIL
 		// name leaves that part of the text without a file name.
-		cField = (string)("The contents of this report have been stored in "+cFECFileName +".  This is the file that is validated and uploaded to the FEC.");
+		cField = (string)("The contents of this report have been stored in "+(IsNil(cFECFileName) ? (__Usual)"" : cFECFileName) +".  This is the file that is validated and uploaded to the FEC.");
 		FcSay( nLineNo,48,cField,__Usual._NIL, 3, false, false, 32 );
 
 
@@ -385,7 +385,7 @@ public unsafe partial class FECForm3Print : FECPrintBase
 		FWrite(pHandle, LTrim(Str3(M30B,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(M30AI+M30AII+M30B,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(TDISB,12,2))+Chr(28) );
-		FWrite(pHandle, LTrim(Str3(TDISB-M21AII,12,2))+Chr(28) );
+		FWrite(pHandle, LTrim(Str3(TDISB-M21AII-M30AII,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(M11A+M11AI+M11B+M11C,12,2))+Chr(28) );	//TotalContributions  nonrefs
 		FWrite(pHandle, LTrim(Str3(M28A+M28B+M28C,12,2))+Chr(28) );				//TotalContributionsRefunds
 		FWrite(pHandle, LTrim(Str3(M11A+M11AI+M11B+M11C-(M28A+M28B+M28C),12,2))+Chr(28) );	// net
@@ -441,7 +441,7 @@ public unsafe partial class FECForm3Print : FECPrintBase
 		FWrite(pHandle, LTrim(Str3(Y30B,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(Y30AI+Y30AII+Y30B,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(YDISB,12,2))+Chr(28) );
-		FWrite(pHandle, LTrim(Str3(YDISB-Y21AII,12,2))+Chr(28) );
+		FWrite(pHandle, LTrim(Str3(YDISB-Y21AII-Y30AII,12,2))+Chr(28) );
 		FWrite(pHandle, LTrim(Str3(Y11A+Y11AI+Y11B+Y11C,12,2))+Chr(28) );	//TotalContributions
 		FWrite(pHandle, LTrim(Str3(Y28A+Y28B+Y28C,12,2))+Chr(28) );				//TotalContributionsRefunds
 		FWrite(pHandle, LTrim(Str3(Y11A+Y11AI+Y11B+Y11C-(Y28A+Y28B+Y28C),12,2))+Chr(28) );	// net
