@@ -376,9 +376,8 @@ var aReturn = new __Array(new __Usual[0]);
                             AAdd(aReturn, nLBal);
                             AAdd(aReturn, nTBal2);
                             AAdd(aReturn, nDue);
-                            // The plg part is taken from whatever record oLogHis currently points
-                            // at. This method does not seek oLogHis itself.
-                            AAdd(aReturn, LTrim(Str2((__Float)nTrans, 7U)) + ("-") + AllTrim((string)oLogHis.FIELDGET(FormSymbols._f17plg)));
+                            // The plg part is taken from the current debt row of oServer.
+                            AAdd(aReturn, LTrim(Str2((__Float)nTrans, 7U)) + ("-") + AllTrim((string)Send(oServer, "FIELDGET", FormSymbols._oplg)));
                             AAdd(aSchDArray, aReturn);
                             // Type "E" adds to nDebtsBy and every other type to nDebtsTo. A
                             // negative nDue on a listed row lowers the total.
