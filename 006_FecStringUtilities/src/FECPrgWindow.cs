@@ -194,6 +194,7 @@ public partial class FECPrgWindow : FECDataWindow
 		oDlg = new OpenDialog(new __Usual(this), Helpers.GLOcDCLPPATH + "*." + cExtension);
 		oDlg.Show();
 		oDCFileNameSLE.Buffer = oDlg.FileName;
+		cFECFileName = Core.AllTrim((string)oDCFileNameSLE.Buffer);
 		oDlg.Destroy();
 		return __Usual._NIL;
 	}
@@ -229,7 +230,7 @@ public partial class FECPrgWindow : FECDataWindow
 			cFECFileName = Core.RTrim(cFECFileName) + ".FEC";
 		}
 
-		cMsgFileName = RT.StrTran(cFECFileName, ".FEC", ".MSG");
+		cMsgFileName = RT.StrTran(Core.Upper(cFECFileName), ".FEC", ".MSG");
 
 		// An unrecognised tip leaves lRetVal true, so the caller treats it as success.
 		if (RT.__StringEquals(cTip, "VALIDATE"))
