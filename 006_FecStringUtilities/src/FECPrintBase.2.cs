@@ -127,7 +127,7 @@ public partial class FECPrintBase : XPrintBase
 				{
 					lInPeriod = false;
 				}
-				else if (CoreFunctions.Instr(cForm, "F3X/F24") && RuntimeFunctions.Year(dEntry) == RuntimeFunctions.Year(dDate2))
+				else if ((RuntimeFunctions.__StringEquals(cForm, "F3X") || RuntimeFunctions.__StringEquals(cForm, "F24")) && RuntimeFunctions.Year(dEntry) == RuntimeFunctions.Year(dDate2))
 				{
 					lInPeriod = true;
 				}
