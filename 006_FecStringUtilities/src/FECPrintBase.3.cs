@@ -19,9 +19,9 @@ public partial class FECPrintBase : XPrintBase
 
         if (XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 2u, 2u) != "20")
         {
-            // This rebuilds the year as "20" plus whatever follows the fourth character, so "G124"
-            // becomes "G204". A four-character result is padded to "G2004".
-            ElectionCodeBuffer = XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 1u, 1u) + "20" + XSharp.Core.Functions.SubStr2(ElectionCodeBuffer, 4u);
+            // This rebuilds the year as "20" plus whatever follows the first character, so "G24"
+            // becomes "G2024". A four-character result such as "G204" is padded to "G2004".
+            ElectionCodeBuffer = XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 1u, 1u) + "20" + XSharp.Core.Functions.SubStr2(ElectionCodeBuffer, 2u);
             if (XSharp.Core.Functions.SLen(ElectionCodeBuffer) == 4u)
             {
                 ElectionCodeBuffer = XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 1u, 3u) + "0" + XSharp.Core.Functions.SubStr3(ElectionCodeBuffer, 4u, 1u);
