@@ -30,6 +30,7 @@ public partial class FECPrintBase : XPrintBase
 
         __Usual Decl(__Usual field) => DeclarationFile.FIELDGET(field);
         string MasterText(__Usual field) => Core.RTrim((string)oMaster.FIELDGET(field));
+        string Mastr2Text(__Usual field) => Core.RTrim((string)oMastr2.FIELDGET(field));
 
         y = (int)Decl(FormSymbols._record);
 
@@ -237,11 +238,11 @@ public partial class FECPrintBase : XPrintBase
                     {
                         if ((bool)oMastr2.Seek(nn, false, false))
                         {
-                            CAdd1 = MasterText(FormSymbols._faddr1);
-                            CAdd2 = MasterText(FormSymbols._faddr2);
-                            CCity = MasterText(FormSymbols._fcity);
-                            CState = MasterText(FormSymbols._fstate);
-                            CZip = MasterText(FormSymbols._fzip);
+                            CAdd1 = Mastr2Text(FormSymbols._faddr1);
+                            CAdd2 = Mastr2Text(FormSymbols._faddr2);
+                            CCity = Mastr2Text(FormSymbols._fcity);
+                            CState = Mastr2Text(FormSymbols._fstate);
+                            CZip = Mastr2Text(FormSymbols._fzip);
                         }
                     }
                 }
@@ -259,11 +260,11 @@ public partial class FECPrintBase : XPrintBase
                         {
                             if ((bool)oMaster.Seek(nn, false, false))
                             {
-                                CAdd1 = MasterText(FormSymbols._faddr1);
-                                CAdd2 = MasterText(FormSymbols._faddr2);
-                                CCity = MasterText(FormSymbols._fcity);
-                                CState = MasterText(FormSymbols._fstate);
-                                CZip = MasterText(FormSymbols._fzip);
+                                CAdd1 = Mastr2Text(FormSymbols._faddr1);
+                                CAdd2 = Mastr2Text(FormSymbols._faddr2);
+                                CCity = Mastr2Text(FormSymbols._fcity);
+                                CState = Mastr2Text(FormSymbols._fstate);
+                                CZip = Mastr2Text(FormSymbols._fzip);
                             }
                         }
                     }
