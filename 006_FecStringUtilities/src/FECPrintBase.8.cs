@@ -29,7 +29,7 @@ public partial class FECPrintBase : XPrintBase
 				// Instr is a substring test, so every code in these lists is padded to five
 				// characters. This keeps "11A  " from matching inside "11AI " and "18   " from
 				// matching inside "X18  ". New codes must keep the same padding.
-				if (Instr((string)cCat, "11AI 11B  11C  11D  12   13   13A  14   15   "))
+				if (Instr((string)cCat, "11AI 11B  11C  11D  12   13   13A  13B  14   15   "))
 				{
 					cSched = "SA";
 				}
