@@ -473,6 +473,7 @@ public partial class FECRepWindow : FECDataWindow
 		oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 		if (!(bool)oIvMaster.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		oIvMaster.SetOrder("FILE");
@@ -480,6 +481,7 @@ public partial class FECRepWindow : FECDataWindow
 		MasterSupportFile = new XUseFile("MASSUP", "MASSUP", true, false, 7);
 		if (!(bool)MasterSupportFile.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		MasterSupportFile.SetOrder("FILE");
@@ -487,6 +489,7 @@ public partial class FECRepWindow : FECDataWindow
 		oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
 		if (!(bool)oIvMastr2.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		oIvMastr2.SetOrder("FILE");
@@ -494,6 +497,7 @@ public partial class FECRepWindow : FECDataWindow
 		oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);
 		if (!(bool)oIvRopnKsh.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		oIvRopnKsh.SetOrder("DATE");
@@ -501,6 +505,7 @@ public partial class FECRepWindow : FECDataWindow
 		OpenEndFile = new XUseFile("EOPN", "EOPN", true, false, 7);
 		if (!(bool)OpenEndFile.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		// When EOPN has no "TYPE" order, it is closed, its index is rebuilt by XCdxfile, and it is
@@ -516,6 +521,7 @@ public partial class FECRepWindow : FECDataWindow
 		CommitteeFile = new XUseFile("COM", "COM", true, false, 7);
 		if (!(bool)CommitteeFile.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		CommitteeFile.SetOrder("CODE");
@@ -523,6 +529,7 @@ public partial class FECRepWindow : FECDataWindow
 		oIvLogHis = new XUseFile("LOGHIS", "LOGHIS", true, false, 7);
 		if (!(bool)oIvLogHis.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		oIvLogHis.SetOrder("LOG");
@@ -530,6 +537,7 @@ public partial class FECRepWindow : FECDataWindow
 		GlaFile = new XUseFile("GLA", "GLA", true, false, 7);
 		if (!(bool)GlaFile.Used)
 		{
+			EnableDisableControls(1);
 			return false;
 		}
 		GlaFile.SetOrder("CODE");
