@@ -412,7 +412,8 @@ public partial class FECTab1 : XTabPage
 				}
 				else if (nameSym == FormSymbols._preprimaryrb || nameSym == FormSymbols._pregeneralrb || nameSym == FormSymbols._prerunoffrb ||
 					nameSym == FormSymbols._preconvrb || nameSym == FormSymbols._prespecialrb || nameSym == FormSymbols._postgeneralrb ||
-					nameSym == FormSymbols._postspecialrb || nameSym == FormSymbols._postprimaryrb || nameSym == FormSymbols._postrunoffrb)
+					nameSym == FormSymbols._postspecialrb || nameSym == FormSymbols._postprimaryrb || nameSym == FormSymbols._postrunoffrb ||
+					nameSym == FormSymbols._postconvrb)
 				{
 					oDCElDateSLE.Enable();
 					oDCStateSLE.Enable();
