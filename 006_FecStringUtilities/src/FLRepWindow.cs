@@ -69,6 +69,7 @@ public partial class FLRepWindow : StateRepWindow
             if (!(bool)OpenFiles(1))
             {
                 CloseWindow();
+                return false;
             }
             lStartPrn = true;
             oDCFxHelp.Buffer = "Generating Report";
@@ -116,7 +117,7 @@ public partial class FLRepWindow : StateRepWindow
             }
 
             lStartPrn = false;
-            EnableDisableControls(0);
+            EnableDisableControls(1);
             return true;
         }
 
@@ -304,7 +305,7 @@ public partial class FLRepWindow : StateRepWindow
             // Saved text is padded back out before slicing, since SaveEdits trims trailing blanks.
             // Layout: dates at 1-8 and 9-16, flags at 17-19, report type at 20-21, output file at
             // 22-81, amended file at 82-141.
-            sLastuserrpt = RT.PadR(Core.RTrim((string)oIvNoteKsh.FIELDGET(FormSymbols._npad)), 43, " ");
+            sLastuserrpt = RT.PadR(Core.RTrim((string)oIvNoteKsh.FIELDGET(FormSymbols._npad)), 141, " ");
             oDCDate1SLE.Buffer = RT.SToD(Core.SubStr3(sLastuserrpt, 1, 8));
             oDCDate2SLE.Buffer = RT.SToD(Core.SubStr3(sLastuserrpt, 9, 8));
             // Checkboxes
