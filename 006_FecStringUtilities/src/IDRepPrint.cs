@@ -143,7 +143,7 @@ public class IDRepPrint : StateRepPrint
         // page.
         nAPages = (int)Ceil(nACount / (FLOAT)10);
         nBPages = (int)Ceil(nBCount / (FLOAT)10);
-        nCPages = (int)Ceil(nCCount / (FLOAT)10);
+        nCPages = (int)Ceil(nCCount / (FLOAT)4);
 
         // The CSV files are erased before each run so each schedule starts a fresh file.
         FErase(cFileA);
@@ -558,6 +558,7 @@ public class IDRepPrint : StateRepPrint
                 nFL = nLineNo;
                 uint nRecOld;
                 bool lCheck;
+                string cPurp = "";
                 int nCNM = (int)Val((string)oDclxxx.FIELDGET(FormSymbols._filenum));
 
                 FcSay(nLineNo, nCAD, RTrim((string)oDclxxx.FIELDGET(FormSymbols._name)), USUAL._NIL, 1, false, false, 22);
@@ -596,9 +597,8 @@ public class IDRepPrint : StateRepPrint
                 FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
                 FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
                 FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
-                // The C CSV row carries only the contributor columns. The recipient, amount and
-                // purpose columns in the header are not written.
-                FWrite((IntPtr)pHandle, "\r\n");
+                // The recipient, amount and purpose columns are written once the expenditure side
+                // has been found below.
 
                 FcSay(nFL + 1, nSTA, DToC((DATE)oDclxxx.FIELDGET(FormSymbols._itemdate)), USUAL._NIL, 1, false, false, 22);
 
@@ -646,6 +646,8 @@ public class IDRepPrint : StateRepPrint
                         FcSay(nLineNo, nCAD, RTrim((string)oDclxxx.FIELDGET(FormSymbols._city)) + "  " + (string)oDclxxx.FIELDGET(FormSymbols._state) + "  " + (string)oDclxxx.FIELDGET(FormSymbols._zip), USUAL._NIL, 1, false, false, 22);
 
                         nPageExp += (FLOAT)oDclxxx.FIELDGET(FormSymbols._amount);
+                        WriteCRecipient();
+                        cPurp = AllTrim((string)oDclxxx.FIELDGET(FormSymbols._itemcode));
                     }
                 }
                 nLineNo = nFL + 5;
@@ -675,7 +677,17 @@ public class IDRepPrint : StateRepPrint
                     nDKCount += (FLOAT)1;
                     nDKTotal += (FLOAT)oDclxxx.FIELDGET(FormSymbols._amount);
                     nPageExp += (FLOAT)oDclxxx.FIELDGET(FormSymbols._amount);
+                    WriteCRecipient();
+                    cPurp = ZipCodes.Functions.IDPurpose((string)oDclxxx.FIELDGET(FormSymbols._purpose));
                 }
+
+                FWrite((IntPtr)pHandle, DToC((DATE)oDclxxx.FIELDGET(FormSymbols._itemdate)) + ",");
+                FWrite((IntPtr)pHandle, LTrim(Str3((FLOAT)oDclxxx.FIELDGET(FormSymbols._amount), 12, 2)) + ",");
+                FWrite((IntPtr)pHandle, LTrim(Str3((FLOAT)oDclxxx.FIELDGET(FormSymbols._amount2), 12, 2)) + ",");
+                FWrite((IntPtr)pHandle, SubStr3((string)oDclxxx.FIELDGET(FormSymbols._election), 1, 1) + ",");
+                FWrite((IntPtr)pHandle, cPurp + ",,,");
+                FWrite((IntPtr)pHandle, RTrim((string)oDclxxx.FIELDGET(FormSymbols._memotext)) + ",,");
+                FWrite((IntPtr)pHandle, "\r\n");
 
                 nLineNo = nFL + 10;
             }
@@ -695,6 +707,17 @@ public class IDRepPrint : StateRepPrint
 
         FClose((IntPtr)pHandle);
         return lSomethingPrinted;
+    }
+
+    // writes the recipient columns of a Schedule C CSV row from the current record
+    private unsafe void WriteCRecipient()
+    {
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._name)) + ",,,,,");
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address1)) + ",");
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._address2)) + ",");
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._city)) + ",");
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._state)) + ",");
+        FWrite((IntPtr)pHandle, ZipCodes.Functions.NoPunct((string)oDclxxx.FIELDGET(FormSymbols._zip)) + ",");
     }
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { "cLoop", "oServer" })]
@@ -1140,8 +1163,8 @@ public class IDRepPrint : StateRepPrint
         {
             FcSayPix(HeaderTitleRow, 48, "SCHEDULE C", USUAL._NIL, 3, true, false, 45);
             FcSayPix(HeaderSubtitleRow, 48, "IN-KIND CONTRIBUTIONS and EXPENDITURES", USUAL._NIL, 3, true, false, 45);
-            // The Schedule C page count is taken from nAPages.
-            FcSayPix(HeaderTitleRow, nEndCol - 1, "Page " + LTrim(Str2((FLOAT)nPage, 4)) + " of " + LTrim(Str2((FLOAT)nAPages, 4)), USUAL._NIL, 2, false, false, 42);
+            // The Schedule C page count is taken from nCPages.
+            FcSayPix(HeaderTitleRow, nEndCol - 1, "Page " + LTrim(Str2((FLOAT)nPage, 4)) + " of " + LTrim(Str2((FLOAT)nCPages, 4)), USUAL._NIL, 2, false, false, 42);
 
             DrawBox(5, nBegCol, 7, nEndCol, 1);
 
