@@ -95,6 +95,7 @@ public partial class IDRepWindow : StateRepWindow
 			if (!(bool)OpenFiles(4))
 			{
 				CloseWindow();
+				return false;
 			}
 			c = (string)MultiFile.FIELDGET(FormSymbols._fdcvar1);
 			// The shared settings record is locked only for the write, so other users' records
