@@ -125,7 +125,7 @@ public class INRepPrint : StateRepPrint
                 {
                     cRet = "PAC";
                 }
-                else if (__Usual.__InexactEquals(oMaster.FIELDGET(FormSymbols._ftype), "CW"))
+                else if (Instr((string)oMaster.FIELDGET(FormSymbols._ftype), "CW"))
                 {
                     cRet = "CORP";
                 }
@@ -625,12 +625,12 @@ public class INRepPrint : StateRepPrint
                     }
                     else if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._type), "IN"))
                     {
-                        FcSay(iLine + 4, nCol2B + 6, "X", __Usual._NIL, 1, false, false, 22);
+                        FcSay(iLine + 4, nCol2B, "X", __Usual._NIL, 1, false, false, 22);
                         cType = "03";
                     }
                     else if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._type), "LO"))
                     {
-                        FcSay(iLine + 4, nCol2B + 6, "X", __Usual._NIL, 1, false, false, 22);
+                        FcSay(iLine + 4, nCol2B + 8, "X", __Usual._NIL, 1, false, false, 22);
                         cType = "04";
                     }
                     else
@@ -1152,7 +1152,7 @@ public class INRepPrint : StateRepPrint
                             FWrite(pDebts, LTrim(NtoC(cXFerAmt, 12, 2)) + ",");
                             FWrite(pDebts, DToC(dFirst) + ",");
                             FWrite(pDebts, NoCommaStr(cNature) + ",");
-                            FWrite(pDebts, ",,,,,,," + "\r\n");
+                            FWrite(pDebts, ",,,,,," + "\r\n");
                             oEopnKsh.SetOrder("BACKREF");
                             // The payments toward this debt are found by back-reference. lin
                             // starts at the original amount and drops with every payment,
@@ -1183,8 +1183,8 @@ public class INRepPrint : StateRepPrint
                     }
                 }
             }
+            PageFooter("D");
         }
-        PageFooter("D");
 
         return lSomethingPrinted;
     }
@@ -1441,6 +1441,7 @@ public class INRepPrint : StateRepPrint
                 }
                 else if (__Usual.__InexactEquals(cSchedule, "A3"))
                 {
+                    nLineNo = 19;
                     FcSayPix(SubtitleLine, nCol4B, "CONTRIBUTIONS BY", __Usual._NIL, 3, true, false, 36);
                     FcSayPix(ThirdHeaderLine, nCol4B, "LABOR ORGANIZATIONS", __Usual._NIL, 3, true, false, 36);
                 }
