@@ -305,6 +305,7 @@ public partial class INRepWindow : StateRepWindow
         if (!(bool)OpenFiles(3))
         {
             CloseWindow();
+            return false;
         }
         // Editing is locked and the progress counters are shown before the print starts, because
         // the print object updates these controls as it runs.
