@@ -293,6 +293,7 @@ public class MSRepPrint : StateRepPrint
                     if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._rptform), "05"))
                     {
                         FnSay(nLine2, nEndBox, oDclxxx.FIELDGET(FormSymbols._amount), "$9,999,999.99", 2, false, false, 22);
+                        nPageTot += (__Float) oDclxxx.FIELDGET(FormSymbols._amount);
                         // A blank form and loan rows both show the spelled-out transaction type in
                         // place of the form field.
                         if (RT.Empty(oDclxxx.FIELDGET(FormSymbols._form)) || __Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._type), "LO"))
@@ -405,6 +406,7 @@ public class MSRepPrint : StateRepPrint
                     {
                         FcSay(nLine2, Col6 + 30, oDclxxx.FIELDGET(FormSymbols._purpose), __Usual._NIL, 1, false, false, 22);
                         FnSay(nLine2, nEndBox, oDclxxx.FIELDGET(FormSymbols._amount), "$9,999,999.99", 2, false, false, 22);
+                        nPageTot += (__Float) oDclxxx.FIELDGET(FormSymbols._amount);
                         FcSay(nLine2++, Col6A, RT.DToC((__Date) oDclxxx.FIELDGET(FormSymbols._itemdate)), __Usual._NIL, 3, false, false, 22);
                         if (!RT.Empty(oDclxxx.FIELDGET(FormSymbols._memotext)))
                         {
@@ -414,7 +416,7 @@ public class MSRepPrint : StateRepPrint
                         {
                             // The Source column is left empty here. A non-empty memo is written as
                             // an extra trailing field beyond the header's columns.
-                            Core.FWrite((IntPtr) pHandle, "Cont," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._name)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._address1)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._address2)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._city)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._state)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._zip)) + "," + RT.DToC((__Date) oDclxxx.FIELDGET(FormSymbols._itemdate)) + "," + Core.LTrim(Helpers.NtoC((__Float) oDclxxx.FIELDGET(FormSymbols._amount), 10, 2)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._purpose)) + ",," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._employer)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._occupation)) + "," + Core.LTrim(Helpers.NtoC((__Float) oDclxxx.FIELDGET(FormSymbols._amount2), 10, 2)));
+                            Core.FWrite((IntPtr) pHandle, "Disb," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._name)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._address1)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._address2)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._city)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._state)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._zip)) + "," + RT.DToC((__Date) oDclxxx.FIELDGET(FormSymbols._itemdate)) + "," + Core.LTrim(Helpers.NtoC((__Float) oDclxxx.FIELDGET(FormSymbols._amount), 10, 2)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._purpose)) + ",," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._employer)) + "," + Helpers.CommaStr((string) oDclxxx.FIELDGET(FormSymbols._occupation)) + "," + Core.LTrim(Helpers.NtoC((__Float) oDclxxx.FIELDGET(FormSymbols._amount2), 10, 2)));
                             if (!RT.Empty(oDclxxx.FIELDGET(FormSymbols._memotext)))
                             {
                                 Core.FWrite((IntPtr) pHandle, "," + Core.AllTrim((string) oDclxxx.FIELDGET(FormSymbols._memotext)));
