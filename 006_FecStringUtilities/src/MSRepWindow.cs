@@ -143,6 +143,7 @@ public partial class MSRepWindow : StateRepWindow
 		if (!(bool)OpenFiles(2))
 		{
 			CloseWindow();
+			return false;
 		}
 
 		// the following statement is needed because I used the same handling of
