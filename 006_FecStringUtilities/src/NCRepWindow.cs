@@ -120,10 +120,11 @@ public partial class NCRepWindow : StateRepWindow
         if (lStartPrn)
             return false;
 
-        // Even when the files fail to open, this path goes on to read and write MultiFile.
+        // When the files fail to open, the window closes and this path stops here.
         if (!this.OpenFiles(2))
         {
             CloseWindow();
+            return false;
         }
 
         cstring = (string)MultiFile.FIELDGET(FormSymbols._fdcvar1);
