@@ -256,6 +256,7 @@ public partial class NERepWindow : StateRepWindow
         if (!(bool)OpenFiles(3))
         {
             CloseWindow();
+            return false;
         }
 
         // Controls are locked and the flag is set before the print window is created, so edits
