@@ -59,10 +59,10 @@ public partial class OHRepPrint : StateRepPrint
                     nAmtIncurred = (__Float)aLoanArray[(int)i - 1, 4];
                 }
                 __Date dAbated = (__Date)aLoanArray[(int)i - 1, 26];
-                // The loan counts as forgiven only when its column 25 flag is found in "YN" and
+                // The loan counts as forgiven only when its column 25 flag is "Y" and
                 // the abatement date falls inside dDate1..dDate2. Otherwise the balance is printed
                 // instead.
-                bool lAbated = Core.Instr((string)aLoanArray[(int)i - 1, 25], "YN") && dAbated >= dDate1
+                bool lAbated = (string)aLoanArray[(int)i - 1, 25] == "Y" && dAbated >= dDate1
                     && dAbated <= dDate2;
 
                 if (__Usual.__InexactEquals(aLoanArray[(int)i - 1, 0], "LOANS TO"))
@@ -239,10 +239,6 @@ public partial class OHRepPrint : StateRepPrint
 
                         oRopnKsh.Skip(1);
                     }
-                    // Payments are listed starting on the row after the last receipt line, so the
-                    // two lists never overlap.
-                    nPaymentRow = nIncurredRow;
-
                     oEopnKsh.Seek(nLoc, false, false);
                     // Payments before dDate1 lower the prior amount. Payments in the period build
                     // up n1930C and move dLastEntry forward. For example, prior 1,000 with 200
@@ -253,7 +249,7 @@ public partial class OHRepPrint : StateRepPrint
                         {
                             nPrior = (__Float)((__Usual)nPrior - oEopnKsh.FIELDGET(FormSymbols._oamt));
                         }
-                        else
+                        else if ((__Date)oEopnKsh.FIELDGET(FormSymbols._odate) <= dDate2)
                         {
                             n1930C = (__Float)((__Usual)n1930C + oEopnKsh.FIELDGET(FormSymbols._oamt));
                             if ((__Date)oEopnKsh.FIELDGET(FormSymbols._odate) > dLastEntry)

@@ -208,7 +208,6 @@ public partial class OHRepPrint : StateRepPrint {
 						}
 						oEopnKsh.Skip(1);
 					}
-					ww = wv; //Debt Repayments
 					oRopnKsh.Seek(nDptCode, false, false);
 					while (__Usual.__InexactEquals(oRopnKsh.FIELDGET(FormSymbols._obackref), nDptCode) && !(bool)oRopnKsh.EoF) {
 						// Payments before the period reduce the prior balance. Payments in the
