@@ -214,7 +214,7 @@ public partial class OHRepPrint : StateRepPrint {
 						// period are listed and summed.
 						if ((__Date)oRopnKsh.FIELDGET(FormSymbols._odate) < dDate1) {
 							nAmtLnn = (__Float)(nAmtLnn - oRopnKsh.FIELDGET(FormSymbols._oamt));
-						} else {
+						} else if ((__Date)oRopnKsh.FIELDGET(FormSymbols._odate) <= dDate2) {
 							nPayTot = (__Float)(nPayTot + oRopnKsh.FIELDGET(FormSymbols._oamt));
 							if ((__Date)oRopnKsh.FIELDGET(FormSymbols._odate) > dPayDt) {
 								dPayDt = (__Date)oRopnKsh.FIELDGET(FormSymbols._odate);
