@@ -252,7 +252,7 @@ public partial class OHRepPrint : StateRepPrint
         cDate2 = RT.CToD(Core.Space(10));
         // Disbursements take the event from the program field unless the category is "31I ";
         // receipts take it from the item code only for "31E ".
-        if (__Usual.__InexactEquals(cLoop, "D") && cat != "31I " && !RT.Empty(RT.Send(oXopn, "FIELDGET", FormSymbols._oprog)))
+        if (__Usual.__InexactEquals(cLoop, "D") && !RT.__StringEquals(cat, "31I ") && !RT.Empty(RT.Send(oXopn, "FIELDGET", FormSymbols._oprog)))
         {
             cPgrm = (string)RT.Send(oXopn, "FIELDGET", FormSymbols._oprog);
             if ((bool)((DataServer)GLOoIVCODES0).Seek("C" + cPgrm, false, false))
