@@ -175,7 +175,7 @@ public class OKRepPrint : StateRepPrint
 
 		// The control file always holds exactly one data row. Its fields follow the order of the
 		// control.csv header.
-		FWrite((IntPtr)pHandle, RTrim((string)ParentControlValue("GuardianIDSLE", "Buffer")) + "," + XBranchName() + "," + cDateTime + "," + RTrim((string)ParentControlValue("DescSLE", "Buffer")) + "\r\n");
+		FWrite((IntPtr)pHandle, RTrim((string)ParentControlValue("GuardianIDSLE", "Buffer")) + "," + CommaStr((string)XBranchName()) + "," + cDateTime + "," + CommaStr(RTrim((string)ParentControlValue("DescSLE", "Buffer"))) + "\r\n");
 		// aFiles is reset here, so OKArrOutput may only append to it after this point. Control is
 		// always the first entry.
 		aFiles = new __Array(new __Usual[] { "control.csv" });
