@@ -103,11 +103,11 @@ public partial class OKRepWindow : StateRepWindow
             return false;
         }
         SaveEdits();
-        // When the files cannot be opened the window is closed, but printing still carries on
-        // below.
+        // When the files cannot be opened the window is closed and no report is printed.
         if (!(bool)OpenFiles())
         {
             CloseWindow();
+            return false;
         }
 
         // lStartPrn blocks a second PrintDisplay from running while this one is printing; it is
