@@ -190,38 +190,38 @@ while (!(bool) oDclxxx.EoF) {
 	} else if (Instr(cType, "IF")) {
 		cRTPrefix = ZipCodes.Functions.XFEC2AName((string) oDclxxx.FIELDGET(FormSymbols._name));
 		if (!Empty(cRTPrefix[0])) {
-			FWrite((IntPtr) pHandle, "<prefix>" + (string) cRTPrefix[0] + "</prefix>\n");
+			FWrite((IntPtr) pHandle, "<prefix>" + XmlText((string) cRTPrefix[0]) + "</prefix>\n");
 		}
 		if (!Empty(cRTPrefix[1])) {
-			FWrite((IntPtr) pHandle, "<first>" + (string) cRTPrefix[1] + "</first>\n");
+			FWrite((IntPtr) pHandle, "<first>" + XmlText((string) cRTPrefix[1]) + "</first>\n");
 		}
 		if (!Empty(cRTPrefix[2])) {
-			FWrite((IntPtr) pHandle, "<middle>" + (string) cRTPrefix[2] + "</middle>\n");
+			FWrite((IntPtr) pHandle, "<middle>" + XmlText((string) cRTPrefix[2]) + "</middle>\n");
 		}
 		if (!Empty(cRTPrefix[3])) {
-			FWrite((IntPtr) pHandle, "<last>" + (string) cRTPrefix[3] + "</last>\n");
+			FWrite((IntPtr) pHandle, "<last>" + XmlText((string) cRTPrefix[3]) + "</last>\n");
 		}
 		if (!Empty(cRTPrefix[4])) {
-			FWrite((IntPtr) pHandle, "<suffix>" + (string) cRTPrefix[4] + "</suffix>\n");
+			FWrite((IntPtr) pHandle, "<suffix>" + XmlText((string) cRTPrefix[4]) + "</suffix>\n");
 		}
 		if (!Empty(oMaster.FIELDGET(FormSymbols._ftitle))) {
-			FWrite((IntPtr) pHandle, "<title>" + AllTrim((string) oMaster.FIELDGET(FormSymbols._ftitle)) + "</title>\n");
+			FWrite((IntPtr) pHandle, "<title>" + XmlText(AllTrim((string) oMaster.FIELDGET(FormSymbols._ftitle))) + "</title>\n");
 		}
 	} else if (__StringEquals(cType, "B")) {
 	//- b Business Entities
-		FWrite((IntPtr) pHandle, "<business-name>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._name)) + "</business-name>\n");
+		FWrite((IntPtr) pHandle, "<business-name>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._name))) + "</business-name>\n");
 	}
 	FWrite((IntPtr) pHandle, "</contact-name>\n");
 	FWrite((IntPtr) pHandle, "<address>\n");
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._address1))) {
-		FWrite((IntPtr) pHandle, "<street1>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._address1)) + "</street1>\n");
+		FWrite((IntPtr) pHandle, "<street1>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._address1))) + "</street1>\n");
 	}
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._address2))) {
-		FWrite((IntPtr) pHandle, "<street2>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._address2)) + "</street2>\n");
+		FWrite((IntPtr) pHandle, "<street2>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._address2))) + "</street2>\n");
 	}
 
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._city))) {
-		FWrite((IntPtr) pHandle, "<city>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._city)) + "</city>\n");
+		FWrite((IntPtr) pHandle, "<city>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._city))) + "</city>\n");
 	}
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._state))) {
 		FWrite((IntPtr) pHandle, "<state>" + (string) oDclxxx.FIELDGET(FormSymbols._state) + "</state>\n");
@@ -244,7 +244,7 @@ while (!(bool) oDclxxx.EoF) {
 
 	FWrite((IntPtr) pHandle, "</address>\n");
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._occupation))) {
-		FWrite((IntPtr) pHandle, "<occupation>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._occupation)) + "</occupation>\n");
+		FWrite((IntPtr) pHandle, "<occupation>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._occupation))) + "</occupation>\n");
 	}
 	if (!Empty(oDclxxx.FIELDGET(FormSymbols._employer))) {
 		FWrite((IntPtr) pHandle, "<employment>\n");
@@ -252,7 +252,7 @@ while (!(bool) oDclxxx.EoF) {
 		// Reset for every contact so that an employer without a work address does not inherit the
 		// previous contact's city or state.
 		cCityName = cState = Space(0);
-		FWrite((IntPtr) pHandle, "<employer-name>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._employer)) + "</employer-name>\n");
+		FWrite((IntPtr) pHandle, "<employer-name>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._employer))) + "</employer-name>\n");
 		// The work city and state come from the primary master when its address flag is "W".
 		// Otherwise they come from the secondary master when that flag is "W" and the file number
 		// is found there.
@@ -268,7 +268,7 @@ while (!(bool) oDclxxx.EoF) {
 		}
 
 		if (!Empty(cCityName)) {
-			FWrite((IntPtr) pHandle, "<city>" + cCityName + "</city>\n");
+			FWrite((IntPtr) pHandle, "<city>" + XmlText(cCityName) + "</city>\n");
 		}
 		if (!Empty(cState)) {
 			FWrite((IntPtr) pHandle, "<state>" + cState + "</state>\n");
@@ -309,7 +309,7 @@ while (!(bool) oDclxxx.EoF) {
 	if (__StringEquals(cLoop, "D") || __StringEquals(cEvent, "IK")) {
 		FWrite((IntPtr) pHandle, "<tran-purpose>M</tran-purpose>\n");
 	}
-	FWrite((IntPtr) pHandle, "<description>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._purpose)) + "</description>\n");
+	FWrite((IntPtr) pHandle, "<description>" + XmlText(AllTrim((string) oDclxxx.FIELDGET(FormSymbols._purpose))) + "</description>\n");
 	FWrite((IntPtr) pHandle, "<amount>" + ZipCodes.Functions.XNoTrailZero((__Float) oDclxxx.FIELDGET(FormSymbols._amount)) + "</amount>\n");
 	if (__StringEquals(cLoop, "D") && !Empty(oDclxxx.FIELDGET(FormSymbols._form))) {
 		FWrite((IntPtr) pHandle, "<payment-method>" + AllTrim((string) oDclxxx.FIELDGET(FormSymbols._form)) + "</payment-method>\n");
@@ -478,12 +478,12 @@ if (__Usual.__InexactEquals(cCat, "C ")) {
 		cTemp = "IKP";
 	} else if ((Instr("IN-KIND", (string) cDesc) || Instr("IN KIND", (string) cDesc)) && Instr("PAYABLE", (string) cDesc)) {
 		cTemp = "IKA";
+	} else if ((Instr("IN-KIND", (string) cDesc) || Instr("IN KIND", (string) cDesc)) && Instr("PLEDGE", (string) cDesc)) {
+		cTemp = "PI ";
 	} else if (Instr("IN-KIND", (string) cDesc) || Instr("IN KIND", (string) cDesc)) {
 		cTemp = "IK ";
 	} else if (Instr("LOAN", (string) cDesc) && Instr("PLEDGE", (string) cDesc)) {
 		cTemp = "PL ";
-	} else if ((Instr("IN-KIND", (string) cDesc) || Instr("IN KIND", (string) cDesc)) && Instr("PLEDGE", (string) cDesc)) {
-		cTemp = "PI ";
 	} else if (Instr("PLEDGE", (string) cDesc)) {
 		cTemp = "PC ";
 	} else if (Instr("LOAN", (string) cDesc)) {
@@ -534,10 +534,10 @@ if (__Usual.__InexactEquals(cCat, "C ")) {
 		cTemp = "ULP";
 	} else if (Instr("UNCOLLECT", (string) cDesc) && Instr("PLEDGE", (string) cDesc)) {
 		cTemp = "UCP";
-	} else if (Instr("FORGIVE", (string) cDesc) && Instr("LOAN", (string) cDesc)) {
-		cTemp = "ELF";
 	} else if (Instr("FORGIVE", (string) cDesc) && Instr("LOAN", (string) cDesc) && Instr("NON-EXEMPT", (string) cDesc)) {
 		cTemp = "NLF";
+	} else if (Instr("FORGIVE", (string) cDesc) && Instr("LOAN", (string) cDesc)) {
+		cTemp = "ELF";
 	} else if (Instr("PAYABLE", (string) cDesc) && Instr("RESCIND", (string) cDesc)) {
 		cTemp = "APR";
 	}
@@ -814,6 +814,8 @@ return cTemp;
 }
 [XSharp.Internal.ClipperCallingConvention(new [] {"oWindow", "cJobName", "sOutDevice", "nReportNo"})]
 public ORRepPrint (params __Usual[] x) : base(x) {}
+
+private static string XmlText(string c) => c.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 
 private sealed class CategoryFilter {
 	public string CategoryName;
