@@ -416,6 +416,7 @@ public partial class OHRepWindow : StateRepWindow
         if (!this.OpenFiles(1))
         {
             this.CloseWindow();
+            return false;
         }
         this.lStartPrn = true;
         oDCFxHelp.Buffer = "Generating Report";
@@ -469,6 +470,10 @@ public partial class OHRepWindow : StateRepWindow
         else if (oDCRptTypeCMB.Value == "500")
         {
             cReturn = "Annual " + (string)oDCRptYearSLE.Buffer;
+        }
+        else if (oDCRptTypeCMB.Value == "1000")
+        {
+            cReturn = "March Monthly";
         }
         else if (oDCRptTypeCMB.Value == "1100")
         {
