@@ -359,6 +359,7 @@ public partial class STRepWindow : StateRepWindow
 			if (!(bool)this.OpenFiles(2))
 			{
 				this.CloseWindow();
+				return false;
 			}
 
 			// The flag is set before the print object is built and cleared after Destroy, covering
