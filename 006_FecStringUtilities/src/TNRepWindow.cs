@@ -304,6 +304,7 @@ public partial class TNRepWindow : StateRepWindow
         if (!(bool)OpenFiles())
         {
             CloseWindow();
+            return (__Usual)false;
         }
         // This flag blocks a second PrintDisplay call while a run is in progress. It is cleared
         // only after the print object has been destroyed.
