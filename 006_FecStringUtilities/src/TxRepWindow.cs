@@ -434,6 +434,7 @@ public partial class TxRepWindow : StateRepWindow
 		if (!(bool)OpenFiles(1))
 		{
 			CloseWindow();
+			return false;
 		}
 		lStartPrn = true;
 		oDCFxHelp.Buffer = "Generating Report";
