@@ -69,7 +69,7 @@ public partial class VARepPrint : StateRepPrint
 		else if (cRptForm == "OCTN15_05")
 			cReturn = "10152005";
 		else if (cRptForm == "OCTP17_05")
-			cReturn = "10152005";
+			cReturn = "10172005";
 		else if (cRptForm == "OCTN31_05")
 			cReturn = "10312005";
 		else if (cRptForm == "DECN08_05")
