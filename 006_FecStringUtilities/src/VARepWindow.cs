@@ -333,6 +333,7 @@ SaveEdits() ;
 if (!(bool)OpenFiles(3))
 {
 CloseWindow() ;
+return false ;
 }
 // Inputs are locked and the progress bar and counters are shown for the length of the print; the
 // call with 1 afterwards restores them, enabling the sequence only when Amended is checked.
