@@ -161,10 +161,11 @@ public override __Usual PrintDisplay(params __Usual[] args)
 	// nothing.
 	if (!lStartPrn)
 		{
-		// If the files cannot be opened the window is closed, but the code below still runs.
+		// If the files cannot be opened the window is closed and no report is generated.
 		if ((bool)!this.OpenFiles(2))
 			{
 			CloseWindow();
+			return false;
 			}
 		lStartPrn = true;
 		oDCFxHelp.Buffer = "Generating Report";
