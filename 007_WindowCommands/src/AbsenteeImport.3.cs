@@ -140,22 +140,19 @@ public partial class AbsenteeImport : MergeImport
 					AAdd(aFileGrid, aRec);		// load up the array
 					nRecords++;
 					((XFixedText)oDCFxInFile).Buffer = Str2((__Float)nRecords, 7);
-					// Delimited files longer than 10050 lines are not processed in memory; for the
-					// listed import types the file is converted to a dated DBF beside the source
-					// and the user must restart with that file. For other types cTempName stays
-					// empty when the DBF is created.
-					if (nRecords > 10050)              // too big
+					// Delimited files longer than 10050 lines of the listed import types, the ones
+					// with a staging structure in TempStru, are not processed in memory; the file
+					// is converted to a dated DBF beside the source and the user must restart with
+					// that file.
+					if (nRecords > 10050 && Instr(cImportType, "CUAB/CUAR/INAB/NDAB/FLEV"))              // too big
 					{
-						if (Instr(cImportType, "CUAB/CUAR/INAB/NDAB/FLEV"))
-						{
-							oDCFxHelp.Buffer = "Closing Import File";
-							FClose((IntPtr)pIMPORT);
-							cBakFile = SubStr3(cFileName, 1, RAt("\\", cFileName));
-							// The temp name is the source folder, the import type and the month
-							// and day part of today's date, for example type CUAB on a date ending
-							// 0315 gives CUAB0315.DBF in the same folder.
-							cTempName = cBakFile + cImportType + SubStr2(DToS(XDateToday()), 5) + ".DBF";
-						}
+						oDCFxHelp.Buffer = "Closing Import File";
+						FClose((IntPtr)pIMPORT);
+						cBakFile = SubStr3(cFileName, 1, RAt("\\", cFileName));
+						// The temp name is the source folder, the import type and the month
+						// and day part of today's date, for example type CUAB on a date ending
+						// 0315 gives CUAB0315.DBF in the same folder.
+						cTempName = cBakFile + cImportType + SubStr2(DToS(XDateToday()), 5) + ".DBF";
 						oDCFxHelp.Buffer = "Creating " + cTempName;
 						aStructure = (__Array)TempStru();
 						n = ALen(aStructure);
@@ -226,9 +223,9 @@ public partial class AbsenteeImport : MergeImport
 		lStartPrn = true;
 		lAbortPrint = false;
 		oSepCity = new XSepCity(false);
-		// Starting at 2 skips the header row; in the table path the record pointer is not moved
-		// first, so the record read on the first pass is whichever one the table opened on.
-		i = 2;
+		// Starting at 2 skips the header row of a delimited file; a table has no header row, so
+		// its loop starts at 1 on the record the table opened on.
+		i = lIsCSV ? 2u : 1u;
 		while (i <= nRecords)
 		{
 			DoEvents();
@@ -372,20 +369,20 @@ public partial class AbsenteeImport : MergeImport
 							cZip = (string)oSepCity.Zip;
 							cAddr2Type = "M";
 						}
-						if (cAddr2Type != "M")
+					}
+					if (cAddr2Type != "M")
+					{
+						cZip = cState = Space(0);
+						cAddr2Type = "F";
+						cAddr2 = AllTrim((string)aRec[A_RCITY - 1]);
+						if (!Empty(aRec[A_COUNTRY - 1]))
 						{
-							cZip = cState = Space(0);
-							cAddr2Type = "F";
-							cAddr2 = AllTrim((string)aRec[A_RCITY - 1]);
-							if (!Empty(aRec[A_COUNTRY - 1]))
-							{
-								cAddr2 = (string)(cAddr2 + Space(1) + aRec[A_ADDRESS2 - 1]);
-								cCity = (string)aRec[A_COUNTRY - 1];
-							}
-							else
-							{
-								cCity = (string)aRec[A_ADDRESS2 - 1];
-							}
+							cAddr2 = (string)(cAddr2 + Space(1) + aRec[A_ADDRESS2 - 1]);
+							cCity = (string)aRec[A_COUNTRY - 1];
+						}
+						else
+						{
+							cCity = (string)aRec[A_ADDRESS2 - 1];
 						}
 					}
 				}
