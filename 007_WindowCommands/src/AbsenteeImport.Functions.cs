@@ -48,6 +48,25 @@ public partial class AbsenteeImport : MergeImport
         A_DISTSENATE  = 0;
         A_DISTHOUSE   = 0;
         A_FULLNAME    = 0;
+        A_CNTYNAME    = 0;
+        A_ZIP4        = 0;
+        A_MZIP4       = 0;
+        A_PHONE1      = 0;
+        A_PHONE       = 0;
+        A_REGDATE     = 0;
+        A_HSE_NM_SUF  = 0;
+        A_ST_DIR      = 0;
+        A_APT_PO      = 0;
+        A_MADDR3      = 0;
+        A_RACE        = 0;
+        A_GENDER      = 0;
+        A_DOB         = 0;
+        A_GEO2        = 0;
+        A_GEO3        = 0;
+        A_COMMDIST    = 0;
+        A_SCHDIST     = 0;
+        A_EMAILADDR   = 0;
+        A_STID        = 0;
         // Each branch sets only the columns its format supplies. Gaps in the numbering are columns
         // that are skipped. For example, NDAB skips 3, 17, 18, 23 and 24.
         if (__StringEquals(cImportType, "NDAB"))
