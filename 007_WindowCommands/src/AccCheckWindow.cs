@@ -209,6 +209,7 @@ public partial class AccCheckWindow : XDialogWindow
         cLocalOtrans = (uint) ((DataServer) ZipCodes.Functions.GLOoIVNUMBER).FIELDGET(FieldSymbols._f70tno);
 
         xCheked = xChanged = 0;
+        _ = ((DbServer) oIvEopnKsh).SetOrder("FILE");
         _ = ((DataServer) oIvEopnKsh).GoTop();
         // Each expense record is looked up in receipts by its transaction number padded to seven
         // characters, the same form as the index key; a match with a different account in _oano
