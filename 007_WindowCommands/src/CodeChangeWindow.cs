@@ -144,13 +144,13 @@ public partial class CodeChangeWindow : XDataWindow
 			oDCToTypeSLE.TheArray = new __Array(new __Usual[] { Space(0), "Contact", "List", "Worker" });
 			oDCToTypeSLE.ParentMs = "Use the Up/Down arrow keys to select , leave blank or enter " +
 				"\"Contact\", \"List\" or \"Worker\".";
-			// A receipt or expense target left over from an earlier choice is invalid here, so no
-			// target code lookup is set up.
+			// A receipt or expense target left over from an earlier choice is invalid here, so it
+			// is cleared and the target falls back to the source type.
 			if (Instr(cToType, "CE"))
 			{
-				cType2 = Space(0);
+				cToType = Space(1);
 			}
-			else if (cToType == "G")
+			if (cToType == "G")
 			{
 				cType2 = "List";
 				cTemp2 = "LIST";
@@ -167,18 +167,21 @@ public partial class CodeChangeWindow : XDataWindow
 			}
 			else if (__Usual.__InexactEquals(cType, "G"))
 			{
+				cToType = "G";
 				cType2 = "List";
 				cTemp2 = "LIST";
 				oDCToTypeSLE.CurrentText = "List";
 			}
 			else if (__Usual.__InexactEquals(cType, "V"))
 			{
+				cToType = "V";
 				cType2 = "Votr";
 				cTemp2 = "CONTACT";
 				oDCToTypeSLE.CurrentText = "Contact";
 			}
 			else if (__Usual.__InexactEquals(cType, "W"))
 			{
+				cToType = "W";
 				cType2 = "Work";
 				cTemp2 = "WORKER";
 				oDCToTypeSLE.CurrentText = "Worker";
@@ -391,12 +394,12 @@ public partial class CodeChangeWindow : XDataWindow
 					{
 						// The source counter is only decreased while it is above zero, so it never
 						// goes negative. The target counter is always increased.
+						oUseFile3.RecLock();
 						if ((bool)(oUseFile3.FIELDGET(FilX17) > 0))
 						{
 							oUseFile3.FIELDPUT(FilX17, oUseFile3.FIELDGET(FilX17) - 1);
 						}
 						oUseFile3.FIELDPUT(Fil17X, oUseFile3.FIELDGET(Fil17X) + 1);
-						oUseFile3.RecLock();
 						oUseFile3.RecUnLock();
 					}
 					if (!Empty(cLogin))
