@@ -1175,7 +1175,7 @@ public partial class CombineClients : DupWindow
     /// Merges record 2 into record 1. Record 2's MASTER fields are saved and the record is deleted
     /// first. Then record 1 takes the screen values and keeps its own non-empty stored fields, and
     /// it fills only the empty ones from record 2. It returns false if either record is not found.
-    /// If record 1 is missing, record 2 is already deleted.
+    /// If record 1 is missing, record 2 is left in place.
     /// </summary>
     [ClipperCallingConvention(new string[] { })]
     public override __Usual SaveEdits(params __Usual[] x)
@@ -1201,6 +1201,10 @@ public partial class CombineClients : DupWindow
         string cPoll = "";
 
         oIvMaster.SetOrder("FILE");
+        if (!(bool)oIvMaster.Seek(nAccno1, false, false))
+        {
+            return false;
+        }
         if (!(bool)oIvMaster.Seek(nAccno2, false, false))
         {
             return false;
@@ -1427,6 +1431,8 @@ public partial class CombineClients : DupWindow
         // The update date becomes the later of the two records' shown dates.
         oIvMaster.FIELDPUT(FieldSymbols._fupdate, XRT.Max(XRT.CToD((string)GetProp(oTPTABCOMB1.FxUpdate, "Buffer")), XRT.CToD((string)GetProp(oTPTABCOMB1.FxUpdate1, "Buffer"))));
 
+        SavePhones();
+
         oIvMaster.RecUnLockCommit();
 
         oIvMasSup.SetOrder("FILE");
@@ -1523,8 +1529,6 @@ public partial class CombineClients : DupWindow
             oIvMastr2.XReplDT();
             oIvMastr2.RecUnLockCommit();
         }
-
-        SavePhones();
 
         return true;
     }
