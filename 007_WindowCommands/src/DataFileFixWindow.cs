@@ -1086,13 +1086,17 @@ public partial class DataFileFixWindow : XDataWindowModal
                 RtFn.DoEvents();
                 lFixed = false;
                 nOano = (uint)oIvOpnKsh.FIELDGET(FieldSymbols._oano);
-                // When the account number is not in MASTER, cOplg and cPlg keep the values from
-                // the previous record. The county written below therefore comes from that earlier
-                // record.
+                // When the account number is not in MASTER, the record keeps its own county and
+                // no master key is used.
                 if ((bool)oIvMaster.Seek(nOano, false, false))
                 {
                     cOplg = (string)oIvMaster.FIELDGET(FieldSymbols._fcounty);
                     cPlg = (string)oIvMaster.FIELDGET(FieldSymbols._fkey);
+                }
+                else
+                {
+                    cOplg = (string)oIvOpnKsh.FIELDGET(FieldSymbols._ocounty);
+                    cPlg = CoreFn.Space(0);
                 }
 
                 // Check if county has changed
@@ -1584,10 +1588,10 @@ public partial class DataFileFixWindow : XDataWindowModal
                                 if (CoreFn.SLen(CoreFn.AllTrim(cW)) < nCntyLen)
                                 {
                                     // Example: with nCntyLen 3, county "6" becomes "006", and
-                                    // precinct code "6-12" becomes "006-12". cW still holds the
-                                    // untrimmed old value here, so the precinct code uses that
-                                    // value.
-                                    RtFn.Send(oServer, "FIELDPUT", FieldSymbols._fcounty, RtFn.PadL(CoreFn.AllTrim(cW), nCntyLen, "0"));
+                                    // precinct code "6-12" becomes "006-12". cW holds the padded
+                                    // value, so the precinct code uses that value.
+                                    cW = RtFn.PadL(CoreFn.AllTrim(cW), nCntyLen, "0");
+                                    RtFn.Send(oServer, "FIELDPUT", FieldSymbols._fcounty, cW);
                                     nAt = CoreFn.At2("-", (string)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fpctcode));
                                     if (nAt != 0)
                                     {
@@ -1742,7 +1746,8 @@ public partial class DataFileFixWindow : XDataWindowModal
                         }
                         if (!RtFn.Empty(dODate))
                         {
-                            if (dODate < (__Date)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fedate))
+                            if (dODate < (__Date)RtFn.Send(oServer, "FIELDGET", FieldSymbols._fedate) ||
+                                RtFn.Empty(RtFn.Send(oServer, "FIELDGET", FieldSymbols._fedate)))
                             {
                                 RtFn.Send(oServer, "FIELDPUT", FieldSymbols._fedate, dODate);
                                 lFixed = true;
@@ -1948,9 +1953,8 @@ public partial class DataFileFixWindow : XDataWindowModal
                 while (__Usual.__InexactEquals(RtFn.Send(oIvServer, "FIELDGET", FieldSymbols._oano), nClient) &&
                        !(bool)RtFn.IVarGet(__Usual.ToObject(oIvServer), "Eof"))
                 {
-                    // The earliest date is taken only from the second record onward. The first
-                    // record's date is not compared with dEntDate.
-                    if (nAnswer == 1)
+                    // The earliest date is taken from every record of the account.
+                    if (nAnswer >= 0)
                     {
                         if (RtFn.Send(oIvServer, "FIELDGET", FieldSymbols._odate) < dEntDate)
                         {
