@@ -341,13 +341,13 @@ public partial class DefaultGLWindow : XDialogWindow
                         nChanged = 1;
                     }
 
-                    // Reuse matcher.cTemAcct to validate the opposite account; the outer loop
-                    // reloads it from the record before the next AScan.
-                    matcher.cTemAcct = (string)RT.Send(oServer, "FIELDGET", cOptType);
+                    // The opposite account is validated through its own local, so matcher.cTemAcct
+                    // keeps the group's account for the inner loop test.
+                    string cOptAcct = (string)RT.Send(oServer, "FIELDGET", cOptType);
 
-                    if (!RT.Empty(matcher.cTemAcct))
+                    if (!RT.Empty(cOptAcct))
                     {
-                        if (!(bool)oIvGlaKsh.Seek(matcher.cTemAcct, false, false))
+                        if (!(bool)oIvGlaKsh.Seek(cOptAcct, false, false))
                         {
                             RT.Send(oServer, "FIELDPUT", cOptType, cTemBranch);
                             nChanged = 1;
