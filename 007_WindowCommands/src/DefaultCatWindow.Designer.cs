@@ -215,7 +215,7 @@ public partial class DefaultCatWindow : XDataWindow
 							}
 							else if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "EA"))
 							{
-								uint nPlaced = (uint)this.FixEarmark(new __Usual[] { oServer, aLevels });
+								uint nPlaced = (!this.lFlag && ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0)) ? (uint)this.FixEarmark(new __Usual[] { oServer, aLevels }) : 0U;
 								if (nPlaced != 0U)
 								{
 									nRollAmt = checked(nRollAmt + nPlaced);
@@ -224,7 +224,7 @@ public partial class DefaultCatWindow : XDataWindow
 							}
 							else if (XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "LO"))
 							{
-								if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), "13") || ((bool)lBlank && XSharp.RT.Functions.Empty(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }))))
+								if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), ZipCodes.Functions.GLOlPRESCAND ? "19" : "13") || ((bool)lBlank && XSharp.RT.Functions.Empty(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }))))
 								{
 									cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
 									cNewCat = ZipCodes.Functions.GLOlPRESCAND ? "19B" : "13B";
@@ -320,7 +320,54 @@ public partial class DefaultCatWindow : XDataWindow
 					while (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oano }), nCurrNo) && !(bool)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oServer), "Eof"))
 					{
 						XSharp.RT.Functions.DoEvents();
-						this.DSelect(new __Usual[] { oServer, dDate1, dDate2, cInclude, cPGYR });
+						// The RA, EA and LO records that method B handles apart take no threshold here either.
+						if ((bool)this.DSelect(new __Usual[] { oServer, dDate1, dDate2, cInclude, cPGYR }) && !(XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && ((lIndividual && (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "RA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "RA"))) || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "EA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "LO"))))
+						{
+							for (uint n2 = 1U; n2 <= nPositions; n2++)
+							{
+								if (nTotal >= (__Float)((__Array)aLevels)[(int)n2 - 1, 1])
+								{
+									if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), XSharp.RT.Functions.PadR(((__Array)aLevels)[(int)n2 - 1, 0], 5, " ")))
+									{
+										cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
+										cItem = "flagged";
+										if (!this.lFlag)
+										{
+											if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
+											{
+												cItem = "fixed";
+												XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
+												XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, ((__Array)aLevels)[(int)n2 - 1, 0] });
+												XSharp.RT.Functions.__InternalSend(oServer, "XReplDT", new __Usual[0]);
+												XSharp.RT.Functions.__InternalSend(oServer, "Recunlock", new __Usual[0]);
+												this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nRollAmt), 7);
+											}
+											else
+											{
+												nClosed = checked(nClosed + 1U);
+												cItem = "closed";
+											}
+										}
+										else
+										{
+											this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nReadOnly), 7);
+										}
+										XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
+										{
+											nCurrNo,
+											ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
+											XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
+											XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
+											cCat,
+											((__Array)aLevels)[(int)n2 - 1, 0],
+											ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
+											cItem
+										}));
+									}
+									break;
+								}
+							}
+						}
 						this.oDCPrintBar.Advance(new __Usual[] { 1 });
 						XSharp.RT.Functions.__InternalSend(oServer, "Skip", new __Usual[] { 1 });
 					}
