@@ -596,7 +596,8 @@ public class DupCheckPrint : XPrintBase
 
 			// Fields of the first record of the pair are copied now, because the Skip below moves
 			// oMaster onto the second record. From that point every oMaster.FIELDGET, including
-			// those inside Possible, reads the second record.
+			// those inside Possible, reads the second record, except while the first record's
+			// extra detail is printed.
 			cFirst = (string)oMaster.FIELDGET(FieldSymbols._ffirst);
 			cPs = (string)oMaster.FIELDGET(FieldSymbols._fpref);		// Some users use fpref as a type/state descriptor.
 			cMiddle = (string)oMaster.FIELDGET(FieldSymbols._fmiddle);
@@ -658,7 +659,9 @@ public class DupCheckPrint : XPrintBase
 
 				if (lShowAll)
 				{
+					oMaster.Skip(-1);
 					PrnRest(nClient1);
+					oMaster.Skip(1);
 				}
 
 				// The second half of the pair is printed from the current oMaster record, the one
