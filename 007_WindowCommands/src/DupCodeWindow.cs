@@ -51,6 +51,7 @@ public partial class DupCodeWindow : XDataWindow
 			// search it in.
 			if (XSharp.RT.Functions.Empty(oDCTypeSLE.CurrentText))
 			{
+				cType = XSharp.Core.Functions.Space(1);
 				oDCCodeSLE.Buffer = XSharp.Core.Functions.Space(0);
 				oDCCodeSLE.Disable();
 			}
