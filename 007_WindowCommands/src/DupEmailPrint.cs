@@ -81,7 +81,7 @@ public class DupEmailPrint : XPrintBase
 		Send(oDups, "GoTop");
 
 		iFirst = (uint)IVarGet(__Usual.ToObject(oDups), "Recno");
-		xEMail = (string)Send(oDups, "FIELDGET", symFemail);
+		xEMail = Upper((string)Send(oDups, "FIELDGET", symFemail));
 		Send(oDups, "Skip", 1);
 		oPrintBar.InitShow(IVarGet(__Usual.ToObject(oDups), "RECCOUNT"));
 		iDups = 0;
@@ -91,9 +91,9 @@ public class DupEmailPrint : XPrintBase
 			// A record whose email matches the group's first starts a run; every record in the run
 			// is recalled, then the first one is recalled too, since it was read before the run
 			// was detected.
-			if (__Usual.__InexactEquals(Send(oDups, "FIELDGET", symFemail), xEMail))
+			if (__Usual.__InexactEquals(Upper((string)Send(oDups, "FIELDGET", symFemail)), xEMail))
 			{
-				while (__Usual.__InexactEquals(Send(oDups, "FIELDGET", symFemail), xEMail) && !(bool)IVarGet(__Usual.ToObject(oDups), "EoF"))
+				while (__Usual.__InexactEquals(Upper((string)Send(oDups, "FIELDGET", symFemail)), xEMail) && !(bool)IVarGet(__Usual.ToObject(oDups), "EoF"))
 				{
 					Send(oDups, "recall");
 					i = (uint)IVarGet(__Usual.ToObject(oDups), "Recno");
@@ -112,7 +112,7 @@ public class DupEmailPrint : XPrintBase
 			else
 			{
 				iFirst = (uint)IVarGet(__Usual.ToObject(oDups), "Recno");
-				xEMail = (string)Send(oDups, "FIELDGET", symFemail);
+				xEMail = Upper((string)Send(oDups, "FIELDGET", symFemail));
 			}
 			((ProgressBar)oPrintBar).Advance(1);
 			oFxChecked.Buffer = Str2(++iChecked, 7);
