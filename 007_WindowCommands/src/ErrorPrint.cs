@@ -36,9 +36,8 @@ public partial class ErrorPrint : XPrintBase
             {
                 cApp = cApp + "   (" + DToC((__Date)FDate()) + ")";
             }
-            // Line count is taken at width 80 while lines are printed at width 76 below, so the
-            // last lines of a long message can be left off.
-            nCount = MLCount((__Usual)cBuffer, (__Usual)80);
+            // Line count is taken at width 76, the same width the lines are printed at below.
+            nCount = MLCount((__Usual)cBuffer, (__Usual)76);
             this.ReCalc((__Usual)96);
             this.cTitle = "Tordanix Error Report";
             this.PageHeader();
