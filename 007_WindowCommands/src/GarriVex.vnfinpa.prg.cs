@@ -490,6 +490,10 @@ public partial class AutoScrubWin : DupWindow
         __Usual FieldGet(__Usual nField) => RT.Send(oServer, "FIELDGET", nField);
         void FieldPut(__Usual nField, __Usual uValue) => RT.Send(oServer, "FIELDPUT", nField, uValue);
 
+        if (!(bool)RT.Send(oServer, "Seek", nNewAno, false, false))
+        {
+            return false;
+        }
         if (!(bool)RT.Send(oServer, "Seek", nOldAno, false, false))
         {
             return false;
@@ -1005,6 +1009,7 @@ public partial class AutoScrubWin : DupWindow
         uint nProcessed = 1u;
 
         lAbortWindow = false;
+        lStartPrn = true;
 
         for (byte nWhichType = 1; nWhichType <= 2; nWhichType++)
         {
@@ -1198,6 +1203,7 @@ public partial class AutoScrubWin : DupWindow
         Scrub2("VOPN", FieldSymbols._oano);
         Scrub2("WOPN", FieldSymbols._oano);
         Scrub2("MASTER", FieldSymbols._fano);
+        lStartPrn = false;
         Helpers.XOpenTheGlobals(1);
         HelpText.Buffer = "FINISHED";
         return __Usual._NIL;
@@ -1264,7 +1270,10 @@ public partial class AutoScrubWin : DupWindow
                     // moves the record out of that key.
                     while ((bool)oWork.Seek(nOldAno, false, false))
                     {
-                        MasterComb(new __Usual((object)oWork), nOldAno, nNewAno, nAction);
+                        if (!(bool)MasterComb(new __Usual((object)oWork), nOldAno, nNewAno, nAction))
+                        {
+                            break;
+                        }
                         oWork.FIELDPUT(FieldSymbols.Fdt, RT.DToS(RT.Today()) + Core.Time24());
                     }
                 }
