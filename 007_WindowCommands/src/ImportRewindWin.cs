@@ -394,6 +394,7 @@ public partial class ImportRewindWin : XDataWindow
 		cStartMsg = "Select from the list of past imports.";
 		oDCFxHelp.Buffer = cStartMsg;
 		EnableDisableControls(1);
+		oCCPBStart.Disable();
 		// simpler ux
 		oDCRewindFx.Hide();
 		oDCFxSupportCount.Buffer = "";
