@@ -305,10 +305,9 @@ public partial class MergeFrom : MergeImport
 								oIvEopnKsh.FIELDPUT(FieldSymbols._fq, QueueFlag);
 							}
 
-							// This branch stamp goes to oIvRopnKsh, not to the record just
-							// appended on this table. The same holds for the group, worker and
-							// volunteer branches below.
-							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
+							// This branch stamp goes to the record just appended on this table.
+							// The same holds for the group, worker and volunteer branches below.
+							oIvEopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvEopnKsh.XReplDT();
 						}
 						else if (__StringEquals(SharedText32, "G"))
@@ -327,7 +326,7 @@ public partial class MergeFrom : MergeImport
 							{
 								oIvGopnKsh.FIELDPUT(FieldSymbols._fq, QueueFlag);
 							}
-							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
+							oIvGopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvGopnKsh.XReplDT();
 							nList = ZipCodes.Functions.XopnCount((int)nClientNo, oIvGopnKsh, false);
 						}
@@ -348,7 +347,7 @@ public partial class MergeFrom : MergeImport
 							{
 								oIvWopnKsh.FIELDPUT(FieldSymbols._fq, QueueFlag);
 							}
-							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
+							oIvWopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvWopnKsh.XReplDT();
 							nWorker = ZipCodes.Functions.XopnCount((int)nClientNo, oIvWopnKsh, false);
 						}
@@ -369,7 +368,7 @@ public partial class MergeFrom : MergeImport
 							{
 								oIvVopnKsh.FIELDPUT(FieldSymbols._fq, QueueFlag);
 							}
-							oIvRopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
+							oIvVopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvVopnKsh.XReplDT();
 							nContact = ZipCodes.Functions.XopnCount((int)nClientNo, oIvVopnKsh, false);
 						}
