@@ -9,16 +9,15 @@ public partial class MergeFrom : MergeImport
 {
     public virtual __Usual CollectTheVars(__Array aTemArr, bool lCLLC)
     {
-        // These locals are ref aliases for shared fields, so every write to x, y, holdarr or the
-        // date strings below also changes TotalAmount, BatchNumber, BatchItems and
-        // SharedText51..54.
-        ref uint x = ref TotalAmount; ref uint y = ref BatchNumber; ref __Array holdarr = ref BatchItems; ref string cYear = ref SharedText51; ref string cYY = ref SharedText52; ref string cChkYR = ref SharedText53; ref string cDate = ref SharedText54;
+        // These are working locals for character positions, name parts and the date strings
+        // below.
+        uint x = 0; uint y = 0; __Array holdarr = null; string cYear = Space(0); string cYY = Space(0); string cChkYR = Space(0); string cDate = Space(0);
         // cKey starts as one space, which Empty() treats as blank. The defaulting at the end
         // depends on that.
         cKey = Space(1);
         cGreeting = cFullname = cSuffix = cLName = cMName = cFName = cPrefix = cFileNum = cSSN = Space(0);
         cZip4 = cZip = cState = cCity = cAddress2 = cAddress1 = cEmployer = cTitle = Space(0);
-        cSecApt = cSecZip4 = cSecZip = cSecState = cSecCity = cSecAddress2 = cSecAddress1 = Space(0);
+        cApt = cSecApt = cSecZip4 = cSecZip = cSecState = cSecCity = cSecAddress2 = cSecAddress1 = Space(0);
         cEMail2 = cEMail = cOccupation = cOccuCode = cDesc = cItemCode = cType = cCheck = cCCI = cCat = Space(0);
         cFax = cCell = cPhone3 = cPhone2 = cPhone1 = Space(0);
         cPoll = cVotes = cTract = cGeo3 = cGeo2 = cGeo1 = cCntyName = cCounty = Space(0);
@@ -536,7 +535,7 @@ public partial class MergeFrom : MergeImport
         // screen default.
         if (!Empty(cCCI))
         {
-            if (Instr(cCCI, "WIRE TRANSFER/EFT/ACH"))
+            if (Instr(cCCI, "WIRE TRANSFER/EFT/ACH") && !__StringEquals(cCCI, "C"))
             {
                 cCCI = "W";
             }
