@@ -291,7 +291,7 @@ public partial class MergeFrom : MergeImport
                     for (nCnt = 1; nCnt <= RT.ALen(pArray); nCnt++)
                     {
                         // Directory rows hold the name in the first column.
-                        RT.AAdd(aFile, pArray[(int)nCnt - 1, 0]);
+                        RT.AAdd(aFile, Core.SubStr3((string)((VO.TextControl)oDCFileNameSLE).CurrentText, 1, nSlash) + (string)pArray[(int)nCnt - 1, 0]);
                     }
                 }
             }
