@@ -122,6 +122,7 @@ public partial class MergeFrom
 
         // Find Record Count
         aRecords = new __Array(new __Usual[0]);
+        nRecords = 0;
         pIMPORT = (void*)XCore.FOpen2(cFileName, 0);			// 0=READ ONLY
         if ((IntPtr)pIMPORT != XCore.F_ERROR)
         {
@@ -175,8 +176,8 @@ public partial class MergeFrom
             }
             cType = XCore.AllTrim((string)aRecords[(int)y - 1, 0]);
             // The filing-number column differs by record type. It is column 2 for "N" filer
-            // records and column 8 otherwise. The value left here by the last record is reused
-            // when the split lines are linked further down.
+            // records and column 8 otherwise. The split lines linked further down always use
+            // column 8.
             A_FILENUM = (byte)(cType == "N" ? 2 : 8);
             aRecord = (__Array)aRecords[(int)y - 1];
             if (cType == "N")
@@ -293,6 +294,7 @@ public partial class MergeFrom
         if (XRT.ALen(aFilers) != 0)
         {
             this.oIvEopnKsh.SetOrder("TRANS");
+            A_FILENUM = 8;
             for (nn = 1; nn <= XRT.ALen(aFilers); nn++)
             {
                 nOtype = (int)XRT.Val((string)aFilers[(int)nn - 1, A_TRANS - 1]);
