@@ -379,7 +379,8 @@ public partial class MergeFrom : MergeImport
                     else if ((bool)((VO.DbServer)oCandMaster).Locate("CANDID=\"" + (cCandID ?? "").Replace("\"", "") + "\""))
                     {
                         Log(cCandID + " located " + Rt.Str2((XSharp.__Float)((VO.DataServer)oCandMaster).RecNo, 7u) + "\r\n");
-                        lFound = true;
+                        cFecID = (string)GetField(oCandMaster, FieldSymbols._cmteid);
+                        lFound = SeekKey(oIvMaster, cFecID);
                     }
                     else
                     {
