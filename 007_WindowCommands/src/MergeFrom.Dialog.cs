@@ -269,6 +269,7 @@ public partial class MergeFrom : MergeImport
                     oDCDisbCodeSLE.Buffer = Core.Space(10);
                     oDCWorkCodeSLE.Buffer = Core.Space(10);
                     oDCListCodeSLE.Buffer = Core.Space(10);
+                    oDCVotrCodeSLE.Buffer = Core.Space(10);
 
                     oDCContCodeSLE.Disable();
                     oDCDisbCodeSLE.Disable();
