@@ -28,6 +28,11 @@ public partial class MergeFrom
             RT.Send(oTPTABPARAMS.CCISLE, "Enable");
             RT.Send(oTPTABPARAMS.DateSLE, "Enable");
             RT.Send(oTPTABPARAMS.ContribRBG, "Enable");
+            // Saving unmatched records is offered only in update-only mode, as TabParams keeps it.
+            if (RT.IVarGet(__Usual.ToObject(oTPTABPARAMS.UpdateOnlyCBX), "Checked") == true)
+            {
+                RT.Send(oTPTABPARAMS.SaveUnmatchedCBX, "Enable");
+            }
             // The unmatched-file path and its select button are usable only while saving unmatched
             // records is checked. In the disabled branch they are always turned off, whatever the
             // check box says.
