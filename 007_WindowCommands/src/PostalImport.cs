@@ -292,6 +292,7 @@ public partial class PostalImport : MergeImport
                 break;
             }
             cDeferred = 0;
+            cOldAddress = "";
             // POS tells which master file holds the address being updated. "1" means MASTER and
             // "2" means MASTR2, the second address record keyed by the same file number.
             cOldAdd = (string)((VO.DataServer)this.oIvPostal).FIELDGET(FieldSymbols._pos);
@@ -307,7 +308,7 @@ public partial class PostalImport : MergeImport
             // different e-mail goes to MASTR2 instead, and a MASTR2 row is appended on demand if
             // none exists for this file number. The master field is compared padded to 60
             // characters, so trailing blanks do not count as a difference.
-            if (!Empty(cEMail))
+            if (!Empty(cEMail) && (bool)this.oIvMaster.Seek(cFileNum, false, false))
             {
                 if (Empty(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._femail)))
                 {
@@ -566,6 +567,7 @@ public partial class PostalImport : MergeImport
                             cOldAddress = (string)OldAddress(this.oIvMastr2);
                             if (Upper(cAdd2+cAdd1+cCity+cState)+SubStr3(cZip,1,5) != cChanged)
                             {
+                                this.oIvMaster.Seek(cFileNum, false, false);
                                 cChgOldNew= (string)(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fcounty)+Str2(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fcong) ,2)+Str2(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fsenate) ,2)+Str2(((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fhouse) ,3)+((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fmuntwp)+((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fward)+((VO.DataServer)this.oIvMaster).FIELDGET(FieldSymbols._fpct));
                                 this.oIvChange.ChangeRecord(cFileNum, "FMASTR2", ((VO.DataServer)this.oIvMastr2).FIELDGET(FieldSymbols._faddr1)+((VO.DataServer)this.oIvMastr2).FIELDGET(FieldSymbols._faddr2)+((VO.DataServer)this.oIvMastr2).FIELDGET(FieldSymbols._fcity)+((VO.DataServer)this.oIvMastr2).FIELDGET(FieldSymbols._fstate)+((VO.DataServer)this.oIvMastr2).FIELDGET(FieldSymbols._fzip)+cChgOldNew);
                                 ((VO.DataServer)this.oIvMastr2).FIELDPUT(FieldSymbols._faddr1, cAdd2);
