@@ -162,6 +162,19 @@ public partial class MergeFrom : MergeImport
 
         HelpText.Buffer = "Checking Fields . . . Please wait";
         uint rowsRead = 0;
+        if (!(bool)Rt.IVarGet(fieldNamesBox, "Checked"))
+        {
+            // With no header row, the first line read above is the first data row.
+            CachedFolderList = Voter.XComma2Array(CurrentLine, false, 0);
+            for (uint i = 1; i <= Math.Min(Rt.ALen(CachedFolderList), columnCount); i++)
+            {
+                CurrentFieldLength = Core.SLen((string)CachedFolderList[(int)i - 1]);
+                if (CurrentFieldLength > (uint)columns[(int)i - 1, 2])
+                    columns[(int)i - 1, 2] = CurrentFieldLength;
+            }
+            Rt.AAdd(rows, CachedFolderList);
+            rowsRead++;
+        }
         while (!Core.FEof(Commands.pIMPORT))
         {
             Rt.DoEvents();
