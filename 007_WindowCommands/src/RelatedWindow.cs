@@ -145,8 +145,8 @@ public partial class RelatedWindow : XDialogWindow
             }
 
             // household key: last name, first address line and postal code
-            cStrLastName = CoreFunc.Upper((string)(oHousehold.FIELDGET(FieldSymbols._flast) + oHousehold.FIELDGET(FieldSymbols._faddr1)
-                + CoreFunc.SubStr3((string)oHousehold.FIELDGET(FieldSymbols._fzip), 1, 5)));
+            cStrLastName = CoreFunc.Upper((string)(oHousehold.FIELDGET(FieldSymbols._flast) + oHousehold.FIELDGET(FieldSymbols._faddr1)))
+                + CoreFunc.SubStr3((string)oHousehold.FIELDGET(FieldSymbols._fzip), 1, 5);
 
             // Uses the same key as the index expression, so the loop covers exactly one
             // household's run of records in index order.
