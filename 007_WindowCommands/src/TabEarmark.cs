@@ -138,12 +138,13 @@ public partial class TabEarmark : XSearchTab
 					// The scan starts at the first match and still tests every later row, so
 					// matching rows do not need to be next to each other.
 					uint nRow = nRElementScan;
+					RT.Send(oDCbEarmarks.Server, "Zap");
 					while (nRow <= RT.ALen(aEarmarks))
 					{
 						if (aEarmarks[(int)nRow - 1, 1] == nTemClient)
 						{
-							// Rows are appended without clearing the grid's server first, unlike
-							// the no-match branch, which zaps it.
+							// Rows are appended to the grid's server, which is zapped before the
+							// loop, as in the no-match branch.
 							RT.Send(oDCbEarmarks.Server, "Append");
 							RT.Send(oDCbEarmarks.Server, "FIELDPUT", "BRecord", aEarmarks[(int)nRow - 1, 0]);
 							RT.Send(oDCbEarmarks.Server, "FIELDPUT", "BAno", aEarmarks[(int)nRow - 1, 1]);
