@@ -127,8 +127,12 @@ public partial class UniqueIDWindow : XDataWindow {
 			}
 			HelpText.Buffer = "FINISHED";
 		}
-		catch (Exception)
+		catch (Exception e)
 		{
+			if (!lAbortSearch)
+			{
+				ZipCodes.Functions.MsgBox(e.Message, "Error");
+			}
 		}
 		if (lAbortSearch)
 		{
@@ -177,6 +181,7 @@ public partial class UniqueIDWindow : XDataWindow {
 		if (__Usual.__InexactEquals(cFile, "MASTER") && oIvMaster != null)
 		{
 			oIvMaster.Close();
+			oIvMaster = null;
 		}
 		else
 		{
