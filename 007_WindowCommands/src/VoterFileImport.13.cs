@@ -47,8 +47,8 @@ public partial class VoterFileImport : MergeImport
 				nMuntwpPos = CoreFunctions.At2("-", cPrec);
 				nRMuntwpPos = CoreFunctions.RAt2("-", cPrec);
 				// Text before the first dash is the municipality; with no dash nMuntwpPos is 0 and
-				// the checked subtraction overflows.
-				cMunWp = CoreFunctions.SubStr3(cPrec, 1, checked(nMuntwpPos - 1));
+				// the municipality is left empty.
+				cMunWp = nMuntwpPos > 0 ? CoreFunctions.SubStr3(cPrec, 1, checked(nMuntwpPos - 1)) : CoreFunctions.Space(0);
 				// Two or more dashes mean a ward segment sits between the first and last dash; one
 				// dash means no ward.
 				if (nMuntwpPos != nRMuntwpPos)
