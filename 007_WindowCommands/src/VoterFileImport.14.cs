@@ -92,6 +92,12 @@ public partial class VoterFileImport : MergeImport
         WindowCommands.Functions.oVOTES = new XUseFile(cCVHistFile, cCDone, false, false, 7);
         WindowCommands.Functions.oVOTES.SetOrder("ID");
         // =====================================
+        // The master is on the FILE order (OpenVoterFiles), so its last record holds the highest number.
+        if (oIvMaster.RecCount > 0)
+        {
+            oIvMaster.GoBottom();
+            curCLIENTNO = (uint)oIvMaster.FIELDGET(FieldSymbols._fano);
+        }
         IMPORT.GoTop();
         // A header row may have been appended as data; its first field holds a column title, so it
         // is skipped rather than imported as a voter.
@@ -290,8 +296,8 @@ public partial class VoterFileImport : MergeImport
                         ref WindowCommands.Functions.cSuffix, ref cAdd, ref cAddress2, ref WindowCommands.Functions.cCity,
                         ref cMAdd, ref cMAddress2, ref cMCity);
                 }
-                // New records get a client number counted from zero within this run, so numbering
-                // restarts on every import.
+                // New records get a client number counted on from the highest already on file, so
+                // numbering continues across imports.
                 if (curSERIALNO == 0)
                 {
                     oIvMaster.NoLockAppend();
