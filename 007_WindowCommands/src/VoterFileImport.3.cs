@@ -37,7 +37,7 @@ public partial class VoterFileImport : MergeImport
 		__Usual ImportField(string name) => oIMPORT.FIELDGET(new __Symbol(name));
 		bool NotVoted(string name) => Instr(SubStr3((string)ImportField(name), 1, 1), "0 ");
 		string PollMark(string name) => PadR(LTrim(StrTran(ImportField(name), "\\N")), 1, " ");
-		bool CsvVoted(byte column) => !Empty(column) && !__Usual.__InexactEquals(aFLDs[column - 1], "0");
+		bool CsvVoted(byte column) => !Empty(aFLDs[column - 1]) && !__Usual.__InexactEquals(aFLDs[column - 1], "0");
 		bool CsvPrimary(byte column) => __Usual.__InexactEquals(aFLDs[column - 1], "1");
 		__Usual MasterField(string name) => oIvMaster.FIELDGET(new __Symbol(name));
 		void SetMaster(string name, __Usual value) => oIvMaster.FIELDPUT(new __Symbol(name), value);
