@@ -809,10 +809,9 @@ public partial class VoterFileImport : MergeImport
             ++checkedCount;
             checkedText = Transform((__Float)checkedCount, "9,999,999") ;
             oDCFxChecked.Buffer = checkedText; 
-            // Changes are committed every 1,000 records. This works because the 5th to 7th
-            // characters of the formatted count are "000" exactly at multiples of 1,000 from 1,000
-            // up to 999,000.
-            if (__StringEquals(SubStr(checkedText, 5 , 3), "000"))
+            // Changes are committed every 1,000 records. This works because the 7th to 9th
+            // characters of the formatted count are "000" exactly at multiples of 1,000.
+            if (__StringEquals(SubStr(checkedText, 7 , 3), "000"))
             {
                 oIvMaster.Commit(  );
                 oIvMastr2.Commit(  );
