@@ -405,10 +405,10 @@ public partial class VoterFileImport : MergeImport
             oIvMaster.FIELDPUT(FieldSymbols._fstrtype, cType);
             oIvMaster.FIELDPUT(FieldSymbols._fstrpost, cPost);
             oIvMaster.FIELDPUT(FieldSymbols._fapt, cUnit);
-            // The birth date is written when the field is empty or when the stored value is longer
-            // than the newly parsed one, so a shorter DToS result replaces a longer existing one.
-            if (Empty(oIvMaster.FIELDGET(FieldSymbols._fdob)) ||
-                SLen(AllTrim((string)oIvMaster.FIELDGET(FieldSymbols._fdob))) > SLen(cBirth))
+            // When a birth date was parsed, it is written if the field is empty or the stored value
+            // is longer than the newly parsed one, so a shorter DToS result replaces a longer one.
+            if (!Empty(cBirth) && (Empty(oIvMaster.FIELDGET(FieldSymbols._fdob)) ||
+                SLen(AllTrim((string)oIvMaster.FIELDGET(FieldSymbols._fdob))) > SLen(cBirth)))
             {
                 oIvMaster.FIELDPUT(FieldSymbols._fdob, cBirth);
             }
