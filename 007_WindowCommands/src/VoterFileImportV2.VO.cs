@@ -237,7 +237,7 @@ public partial class VoterFileImport : MergeImport
                 }
                 else if (nPos == 16)
                 {
-                    cVotes = SubStr3(cVotes, 1, 1) + cPartyCd;
+                    cVotes = SubStr3(cVotes, 1, 15) + cPartyCd + SubStr2(cVotes, 17);
                 }
                 else
                 {
