@@ -85,7 +85,7 @@ using Functions = WindowCommands.Functions;
                         aLines = new __Array(new __Usual[0]);
                         for (uint i = 1; i <= XSharp.RT.Functions.ALen(aMerge); i++)
                         {
-                            XSharp.RT.Functions.AAdd(aLines, aMerge[(int)i - 1, 0]);
+                            XSharp.RT.Functions.AAdd(aLines, XSharp.Core.Functions.SubStr3((string)oDCFileNameSLE.CurrentText, 1u, nnx) + (string)aMerge[(int)i - 1, 0]);
                         }
                     }
                 }
