@@ -67,7 +67,7 @@ using ZipCodes;
 					ZipCodes.Functions.GLOcOPERATOR
 				});
 				oIvEopnKsh.XReplQ(Array.Empty<__Usual>());
-				oIvRopnKsh.FIELDPUT(new __Usual[]
+				oIvEopnKsh.FIELDPUT(new __Usual[]
 				{
 					FieldSymbols._fbranch,
 					ZipCodes.Functions.GLOnBRANCHNO
