@@ -200,7 +200,7 @@ using RT = XSharp.RT.Functions;
                 }
                 if (Core.Instr(cImportType, "RPV /VABE/VABU/VABV"))
                 {
-                    if (Core.Upper((string)aInputFlds[1]) == "LNAME")
+                    if (Core.Upper((string)aInputFlds[1]) != "LNAME")
                     {
                         XSharp.Core.Functions.FSeek((IntPtr)Functions.pIMPORT, 0, 0);
                     }
