@@ -21,14 +21,14 @@ public partial class MergeFrom : MergeImport
 		A_ADDRESS2 = 3;
 		A_ADDRESS3 = 4;
 		A_RCITY = 5;
-		A_RSTATE = 4;
+		A_RSTATE = 6;
 		A_ZIP5 = 7;
 		A_ZIP4 = 8;
 		A_COUNTRY = 10;
 		A_FOREIGN = 11;
 		A_DISTUSCONG = 12;
-		A_DISTSENATE = 13;
-		A_DISTHOUSE = 14;
+		A_DISTHOUSE = 13;
+		A_DISTSENATE = 14;
 		A_FIPS = 15;
 		//main procedure starts here
 		lImportIndicator = false;
@@ -67,7 +67,7 @@ public partial class MergeFrom : MergeImport
 				{
 					// Rewind after the counting pass so the second pass reads from the first line,
 					// and restart the count because it is shown again per line.
-					FSeek(pIMPORT, 0);
+					FSeek((IntPtr)pIMPORT, 0);
 					nRecords = 0u;
 					while (!FEof((IntPtr)pIMPORT))
 					{
@@ -161,8 +161,8 @@ public partial class MergeFrom : MergeImport
 				ImportRecord[A_COUNTRY - 1] = RTrim((string)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._country));
 				ImportRecord[A_FOREIGN - 1] = RTrim((string)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._foreign_po));
 				ImportRecord[A_DISTUSCONG - 1] = Str2((__Float)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._congress), 2u);
-				ImportRecord[A_DISTSENATE - 1] = Str2((__Float)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._house), 3u);
-				ImportRecord[A_DISTHOUSE - 1] = Str2((__Float)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._senate), 2u);
+				ImportRecord[A_DISTHOUSE - 1] = Str2((__Float)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._house), 3u);
+				ImportRecord[A_DISTSENATE - 1] = Str2((__Float)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._senate), 2u);
 				ImportRecord[A_FIPS - 1] = RTrim((string)((VO.DataServer)oIMPORT).FIELDGET(FieldSymbols._fips));
 			}
 			FullName = AllTrim((string)ImportRecord[A_FULLNAME - 1]);
