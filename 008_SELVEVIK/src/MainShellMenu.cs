@@ -184,6 +184,7 @@ public partial class MainShellMenu : Menu
             this.DeleteItem(13497);
             this.DeleteItem(13498);
             this.DeleteItem(19596);
+            this.DeleteItem(13500);
             this.DeleteItem(13503);
             this.DeleteItem(13504);
             this.DeleteItem(13505);
