@@ -217,12 +217,12 @@ public class XAPP : VO.App
         if (!(bool)GLOoIVSETSYS.Used)
         {
             // OS error 32 (share violation) on IVSETSYS means another user holds it open
-            // exclusively for maintenance. Any other open failure falls through, and the field
-            // reads below then run against a file that did not open.
+            // exclusively for maintenance. Any other open failure is reported as code 6.
             if (__Usual.__InexactEquals(RT.IVarGet(__Usual.ToObject(GLOoIVSETSYS.ErrInfo), "OsCode"), OsErrShareViolation))
             {
                 return 3; //another user is running maintenance module
             }
+            return 6; //database files open error
         }
 
         // The election date is the 8 characters at position 61 of the preclnt field, read as
