@@ -448,6 +448,7 @@ public partial class TabExp2 : XSearchTab
             oELLELIADateSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCFDateSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCPoliticalCBX.Checked = false;
+            oDCCandidateCBX.Checked = false;
             oDCLastGLER.Buffer = XSharp.Core.Functions.Space(0);
             oDCLast1SLE.Buffer = 0;
             oDCLast2SLE.Buffer = 0;
