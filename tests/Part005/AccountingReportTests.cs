@@ -65,5 +65,27 @@ namespace Tests.Part005
             Assert.Matches(@"Receipts \(3 items\) +1,150\.00", aPrinted[13549]);
             Assert.Matches(@"Disbursements \(3 items\) +950\.00", aPrinted[13549]);
         }
+
+        [Fact]
+        public void TheSnapshotExportPutsTheDateAndAmountOfEachTransactionUnderItsHeading()
+        {
+            string[] aLines = null;
+            Part008.StartTests.ChooseCommands(Part007.AccountingTests.PutBooks, oRequest => oRequest is VO.GuiTestHooks.MessageBoxRequest m && (m.Flags & 0xF) == 4 ? 6 : 1, (nID, aOpened) =>
+            {
+                var oSnap = aOpened.OfType<SnapshotWin>().Single();
+                XSharp.RT.Functions.IVarPut(XSharp.RT.Functions.IVarGet(oSnap, "oDCDate1SLE"), "Value", XSharp.RT.Functions.CToD("01/01/2024"));
+                XSharp.RT.Functions.IVarPut(XSharp.RT.Functions.IVarGet(oSnap, "oDCDate2SLE"), "Value", XSharp.RT.Functions.CToD("12/31/2024"));
+                Data.Set(oSnap, "OutputCBX", true);
+                Data.Set(oSnap, "FileNameSLE", Zip.GLOcDATAPATH + "SNAP.CSV");
+                oSnap.PBRecalc();
+                oSnap.PrintDisplay();
+                aLines = System.IO.File.ReadAllLines(XSharp.Internal.PathMap.ToLocal(Zip.GLOcDATAPATH + "SNAP.CSV"));
+            }, 13548);
+
+            // Trans.,FileNum,Name,Code,Desc,Date,Debit,Credit: a check's amount is a debit, a receipt's a credit
+            string[][] aRows = aLines.Select(c => System.Text.RegularExpressions.Regex.Replace(c, "\"[^\"]*\"", "").Split(',')).ToArray();
+            Assert.Contains(aRows, a => a[0] == "Disb" && a.Length == 8 && a[5] == "03/10/2024" && a[6].Trim() != "");
+            Assert.Contains(aRows, a => a[0] == "Receipt" && a.Length == 8 && a[5] == "03/01/2024" && a[7].Trim() != "");
+        }
     }
 }
