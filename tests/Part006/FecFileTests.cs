@@ -241,5 +241,34 @@ namespace Tests.Part006
             Assert.Matches(@"6\. Balance on hand .*\s25\.00 \|", cReport);
             Assert.Equal(new[] { "250.00", "50.00", "100.00" }, aUpload.Select(r => r[13]));
         }
+
+        /// <summary>
+        /// The Ohio report of two events: the contributions received at each event (Form 31E) and
+        /// the expenditures made for it (31F) give each event's disbursements and net.
+        /// </summary>
+        [Fact]
+        public void OhioEventReportSubtractsTheDisbursementsOfTheEvent()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("31A", "31B");
+                XUseFile oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 3, 1), "OAMT", 30.0, "OTYPE", "CK", "OCAT", "31E", "OCODE", "BALL", "OTRANS", 8);
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 5, 1), "OAMT", 30.0, "OTYPE", "CK", "OCAT", "31E", "OCODE", "GALA", "OTRANS", 9);
+                Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2024, 3, 2), "OAMT", 40.0, "OTYPE", "CK", "OCAT", "31F", "OPROG", "BALL", "ODESC", "Hall", "OTRANS", 10);
+                Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2024, 5, 2), "OAMT", 15.0, "OTYPE", "CK", "OCAT", "31F", "OPROG", "GALA", "ODESC", "Tent", "OTRANS", 11);
+                oRopn.Close();
+                oEopn.Close();
+                var oWin = new OHRepWindow(oShell);
+                oWin.Show();
+                foreach (string cDate in new[] { "Date1SLE", "EDate1SLE" }) Buffer(oWin, cDate, new __Date(2024, 1, 1));
+                foreach (string cDate in new[] { "Date2SLE", "EDate2SLE" }) Buffer(oWin, cDate, new __Date(2024, 12, 31));
+                oWin.PrintDisplay();
+                cReport = Data.Printout(324);
+            });
+            Assert.Matches(@"Total Disbursements \(From Form 31F\)\s+40\.00(.|\n)*Net for this Event\s+-10\.00", cReport);
+            Assert.Matches(@"Total Disbursements \(From Form 31F\)\s+15\.00(.|\n)*Net for this Event\s+15\.00", cReport);
+        }
     }
 }
