@@ -109,6 +109,24 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// California's Form 460: a bill of 300.00 (category F) in the period shows on line 9 as
+        /// accrued expenses and adds to the total expenditures of line 11.
+        /// </summary>
+        [Fact]
+        public void CaliforniaForm460AddsAnUnpaidBillToTheExpenditures()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                Open<CalF460Win>(oShell, "CA").PrintDisplay();
+                cReport = Data.Printout(334);
+            });
+            Assert.Matches(@"9\.  Accrued Expenses \(Unpaid Bills\)\s+300\.00", cReport);
+            Assert.Matches(@"11\. TOTAL EXPENDITURES MADE\s+300\.00", cReport);
+        }
+
+        /// <summary>
         /// New York's Display, with the election date and state ID given, summarizes the contributions
         /// and expenses, and each schedule page holds its entries in its boxes with that page's total
         /// (no totals block over a payment's purpose code); Schedule E's two-line headings keep their
