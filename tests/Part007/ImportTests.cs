@@ -220,5 +220,33 @@ namespace Tests.Part007
                 Assert.Equal(new[] { "3", "3" }, Values("GOPN", "OANO"));
             });
         }
+
+        [Fact]
+        public void AbsenteeImportOfATableEntersItsLastVoter()
+        {
+            InProgram.Run(oShell =>
+            {
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 3, "1", "Mary", "Jones", "FADDR1", "5 Elm Ave", "FCITY", "Columbus", "FSTATE", "OH", "FZIP", "43210");
+                var oWin = new AbsenteeImport(oShell) { Tip = "12" };
+                oWin.Show();   // the default list codes loaded
+                Set(oWin, "oDCImportTypeCMB", "Value", "NDAB");
+                // a table of the layout the import stages a long NDAB file in, its one record a voter
+                XSharp.RT.Functions.IVarPut(oWin, "cImportType", "NDAB");
+                string cFile = Zip.GLOcDATAPATH + "ABS.DBF";
+                XSharp.RT.Functions.DbCreate(cFile, oWin.TempStru());
+                var oTable = new XUseFile(cFile, __Usual._NIL, false, false, 7);
+                oTable.Append();
+                foreach (object[] f in new[] { new object[] { 1, "18" }, new object[] { 2, "FRANKLIN" }, new object[] { 5, "Jones" }, new object[] { 6, "Mary" }, new object[] { 10, "5 Elm Ave" },
+                    new object[] { 11, "Columbus" }, new object[] { 12, "OH" }, new object[] { 13, "43210" }, new object[] { 25, "10/01/2024" }, new object[] { 26, "10/05/2024" } })
+                {
+                    oTable.FIELDPUT((int)f[0], (string)f[1]);
+                }
+                oTable.Close();
+                Set(oWin, "oDCFileNameSLE", "Buffer", cFile);
+                oWin.PBStart();
+                Assert.Equal(new[] { "ABS_REQ", "ABS_MAILED" }, Values("GOPN", "OCODE"));
+                Assert.Equal(new[] { "3", "3" }, Values("GOPN", "OANO"));
+            });
+        }
     }
 }
