@@ -120,5 +120,32 @@ namespace Tests.Part007
             Assert.Equal(new[] { "0", "1", "2", "3", "4", "5" }, aNumbers.Take(6).OrderBy(c => int.Parse(c)));
             Assert.Equal("5", aNumbers[6]);
         }
+
+        [Fact]
+        public void CheckAccountingFilesRenumbersEveryExpenseThatSharesAReceiptsNumber()
+        {
+            var aNumbers = new List<string>();
+            Part008.StartTests.ChooseCommands(() =>
+            {
+                PutBooks();
+                // receipts and check lines numbered 1 to 3 each: every check line clashes with a receipt
+                foreach (string cTable in new[] { "ROPN", "EOPN" })
+                {
+                    XUseFile oFile = Data.Open(cTable, "");
+                    for (uint n = 1; n <= 3; n++)
+                    {
+                        oFile.GoTo(n);
+                        oFile.FIELDPUT("OTRANS", n);
+                    }
+                    oFile.Close();
+                }
+            }, oRequest =>
+            {
+                if (oRequest is AccCheckWindow oCheck) oCheck.PBStart();
+                return 1;   // OK to the exclusive-access warning
+            }, (nID, aOpened) => aNumbers.AddRange(Rows("EOPN", "OTRANS")), 13555);
+
+            Assert.Equal(new[] { "4", "5", "6" }, aNumbers.OrderBy(c => int.Parse(c)));
+        }
     }
 }
