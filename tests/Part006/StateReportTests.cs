@@ -108,6 +108,29 @@ namespace Tests.Part006
             Assert.Matches(@"6\.  Payments Made\s+300\.00", cReport);
         }
 
+        /// <summary>Oregon's upload file is well-formed XML when a contributor's street holds an ampersand.</summary>
+        [Fact]
+        public void OregonUploadFileIsXmlWhenAStreetHoldsAnAmpersand()
+        {
+            string cUpload = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", "");
+                Master.AddMaster(oMaster, 103, "1", "Cy", "Payer", "FADDR1", "Elm & Oak St", "FCITY", "Salem", "FSTATE", "OR", "FZIP", "97301");
+                Data.Add(oRopn, "OANO", 103, "ODATE", new __Date(2024, 3, 1), "OAMT", 200.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oMaster.Close();
+                oRopn.Close();
+                ORRepWindow oWin = Open<ORRepWindow>(oShell, "OR");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCFileNameSLE")), "Buffer", "OR2024.XML");
+                oWin.PrintDisplay();
+                cUpload = System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "OR20241231.XML"));
+            });
+            var oXml = new System.Xml.XmlDocument();
+            oXml.LoadXml(cUpload);
+            Assert.Contains("Elm & Oak St", oXml.InnerText);
+        }
+
         /// <summary>
         /// California's Form 460: a bill of 300.00 (category F) in the period shows on line 9 as
         /// accrued expenses and adds to the total expenditures of line 11.
