@@ -243,6 +243,28 @@ namespace Tests.Part007
             Assert.True(File.Exists(cIndex));
         }
         [Fact]
+        public void CorrectCategoriesByAggregateGivesEachEntryTheCategoryOfTheTotal()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                Add("CPG", "FTYPE", "C", "FCODE", "11AI", "FDESC", "Itemized individual");
+                Add("ROPN", "OANO", 1, "OCODE", "DIN", "ODATE", new __Date(2024, 4, 1), "OAMT", 150, "OCCI", "C");
+                Add("ROPN", "OANO", 1, "OCODE", "DIN", "ODATE", new __Date(2024, 5, 1), "OAMT", 100, "OCCI", "C");
+                var oWin = new DefaultCatWindow(oShell);
+                oWin.Show();
+                Set(oWin, "oDCFlagCBX", "Checked", false);
+                Set(oWin, "oDCCalculationRBG", "Value", "A");
+                Set(oWin, "oDCDate1SLE", "Buffer", new __Date(2024, 1, 1));
+                Set(oWin, "oDCDate2SLE", "Buffer", new __Date(2024, 12, 31));
+                Set(oWin, "oDCCat1SLE", "Buffer", "11AI");
+                Set(oWin, "oDCFrom1SLE", "Buffer", 200);
+                oWin.PBStart();
+                Assert.Equal(new[] { "11AI", "11AI" }, Values("ROPN", "OCAT"));
+            });
+        }
+
+        [Fact]
         public void MarkAbsenteeVotersMarksTheVotersWhoseBallotCameBack()
         {
             InProgram.Run(oShell =>
