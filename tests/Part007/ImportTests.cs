@@ -55,6 +55,19 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void RewindImportOffersNoStartBeforeAnImportIsChosen()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                ImportUsers(oShell);
+                var oWin = new ImportRewindWin(oShell);
+                oWin.Show();
+                Assert.False((bool)Tests.Part004.MasterFileTests.Ctl(oWin, "PBStart").IsEnabled());
+            });
+        }
+
+        [Fact]
         public void VoterFileImportStartImportsTheFileAndRecordsItsLogInTheHistory()
         {
             InProgram.Run(oShell =>
