@@ -41,6 +41,23 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void ChangeCodesAfterReceiptWasChosenFirstRenamesTheListCode()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddListEntries();
+                var oWin = new CodeChangeWindow(oShell);
+                oWin.Show();
+                oWin.EditChange2("C");
+                oWin.EditChange2("G");
+                Set(oWin, "oDCFromCodeSLE", "CurrentText", "VOL");
+                Set(oWin, "oDCToCodeSLE", "CurrentText", "VLT");
+                oWin.PBStart();
+                Assert.Equal(new[] { "VLT", "VLT", "VLT", "YARD" }, Values("GOPN", "OCODE"));
+            });
+        }
+
+        [Fact]
         public void RemoveDuplicateCodesLeavesEachRecordOneEntryOfTheCode()
         {
             InProgram.Run(oShell =>
