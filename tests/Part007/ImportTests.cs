@@ -179,6 +179,35 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void PostalImportPutsTheEMailOnTheVoterOfTheFileNumber()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 2, "1", "Mary", "Jones", "FADDR1", "5 Elm St", "FCITY", "Dayton", "FSTATE", "OH", "FZIP", "45402");
+                var aStruct = new __Array();
+                foreach (string cField in new[] { "FILENUM", "KEY", "POS", "EMAIL", "PHONE", "ADDRESS1", "ADDRESS2", "CITY", "STATE", "ZIP", "ZIP4", "RETURN_CD", "MOVETYPE", "MOVEDATE", "MAILSCORE", "ADDERR", "CRRT", "DPBC", "DECEASED" })
+                {
+                    aStruct.Add(new __Array(new __Usual[] { cField, "C", cField.StartsWith("ADDRESS") || cField == "EMAIL" ? 40 : 10, 0 }));
+                }
+                string cFile = Zip.GLOcDATAPATH + "POSTAL.DBF";
+                XSharp.RT.Functions.DbCreate(cFile, aStruct, "DBFCDX");
+                var oPostal = new XUseFile(cFile, "", false, false, 7);
+                oPostal.Append();
+                foreach (var (cField, cValue) in new[] { ("FILENUM", "2"), ("KEY", "3"), ("POS", "1"), ("EMAIL", "mary@example.com") })
+                {
+                    oPostal.FIELDPUT(cField, cValue);
+                }
+                oPostal.Close();
+                var oWin = new PostalImport(oShell);
+                oWin.Show();
+                Set(oWin, "oDCFileNameSLE", "TextValue", cFile);
+                oWin.PBStart();
+                Assert.Equal(new[] { "", "mary@example.com" }, Values("MASTER", "FEMAIL"));
+            });
+        }
+
+        [Fact]
         public void WebImportAddsTheDonorAndTheDonationOfEachRow()
         {
             InProgram.Run(oShell =>
