@@ -87,6 +87,27 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void GeorgiaVoterImportGivesANewVoterTheNextFileNumberAfterThoseOnFile()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                var oWin = new VoterFileImport(oShell);
+                oWin.Show();
+                string cHist = Zip.GLOcDATAPATH + "vhist.dbf";
+                XSharp.RT.Functions.DbCreate(cHist, oWin.GAStruct("VHIST"), "DBFCDX");
+                string[] aRow = new string[63];
+                aRow[0] = "1"; aRow[1] = "12345678"; aRow[2] = "A"; aRow[3] = "GREEN"; aRow[4] = "CAROL"; aRow[8] = "4"; aRow[9] = "ELM"; aRow[12] = "ATLANTA"; aRow[13] = "30301"; aRow[62] = "USA";
+                Set(oWin, "oDCImportTypeCMB", "Value", "GASS");
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("GAVOTERS.CSV", string.Join(",", aRow) + "\r\n"));
+                Set(oWin, "oDCVHistFileNameSLE", "Buffer", cHist);
+                oWin.PBStart();
+                Assert.Equal(new[] { "Smith", "Green" }, Values("MASTER", "FLAST"));
+                Assert.Equal(new[] { "1", "2" }, Values("MASTER", "FANO"));
+            });
+        }
+
+        [Fact]
         public void MergeFileImportPutsTheEntriesOfEachRowOnItsNewFileNumber()
         {
             InProgram.Run(oShell =>
