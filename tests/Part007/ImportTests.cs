@@ -124,6 +124,22 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void MailingListImportKeepsTheStateAndDistrictsOfEachRow()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new MergeFrom(oShell) { Tip = "2" };
+                oWin.Show();
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("LIST.CSV", "NAME,ADDRESS1,ADDRESS2,ADDRESS3,CITY,STATE,ZIP,ZIP4,DELIVERY_P,COUNTRY,FOREIGN_PO,CONGRESS,HOUSE,SENATE,FIPS\r\n"
+                    + "Eve Stone,9 Lake Dr,,,Toledo,OH,43604,,,,,9,45,11,095\r\n"));
+                oWin.PBStart();
+                Assert.Equal(new[] { "OH" }, Values("MASTER", "FSTATE"));
+                Assert.Equal(new[] { "45" }, Values("MASTER", "FHOUSE"));
+                Assert.Equal(new[] { "11" }, Values("MASTER", "FSENATE"));
+            });
+        }
+
+        [Fact]
         public void ImportFromRemoteAddsTheRecordsOfATransferFileFieldByField()
         {
             InProgram.Run(oShell =>
