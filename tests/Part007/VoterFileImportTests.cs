@@ -57,6 +57,54 @@ namespace Tests.Part007
             return string.Join(",", aCols) + "\r\n";
         }
 
+        // One row of an RPV file: a column for each field of the layout the program keeps for it.
+        private static string RpvRow(ImportWin oWin, params (string cField, string cValue)[] aValues)
+        {
+            var aNames = ((__Array)oWin.RPVStructure()).Select(u => Trim((string)((__Array)u)[0])).ToList();
+            string[] aCols = new string[aNames.Count];
+            foreach (var (cField, cValue) in aValues)
+            {
+                aCols[aNames.IndexOf(cField)] = cValue;
+            }
+            return string.Join(",", aCols) + "\r\n";
+        }
+
+        /// <summary>An RPV file without a header row: its first row is a voter.</summary>
+        [Fact]
+        public void TheFirstRowOfAnRpvFileWithoutAHeaderIsImported()
+        {
+            string cFile = Path.Combine(_dir, "RPV.CSV");
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => 1;
+                var oWin = new ImportWin();
+                System.IO.File.WriteAllText(cFile, RpvRow(oWin, ("REG_NUM", "123456789"), ("LNAME", "SMITH"), ("FNAME", "JOHN"), ("ST_NAME", "OAK"), ("CITY", "RICHMOND"), ("ST", "VA"), ("ZIP", "23220")));
+                Assert.True(oWin.Run("RPV ", XSharp.Internal.PathMap.ToProgram(cFile)));
+                var oMaster = new XUseFile("MASTER", "", true, false, 7);
+                Assert.Equal(1u, (uint)oMaster.RecCount);
+                oMaster.Close();
+            });
+        }
+
+        /// <summary>A blank general election column of an RPV file is no vote.</summary>
+        [Fact]
+        public void ABlankGeneralElectionOfAnRpvRowIsNoVote()
+        {
+            string cFile = Path.Combine(_dir, "RPV.CSV");
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => 1;
+                var oWin = new ImportWin();
+                System.IO.File.WriteAllText(cFile, RpvRow(oWin, ("REG_NUM", "123456789"), ("LNAME", "SMITH"), ("FNAME", "JOHN"), ("ST_NAME", "OAK"), ("CITY", "RICHMOND"), ("ST", "VA"), ("ZIP", "23220"), ("G2013", "1")));
+                Assert.True(oWin.Run("RPV ", XSharp.Internal.PathMap.ToProgram(cFile)));
+                var oMaster = new XUseFile("MASTER", "", true, false, 7);
+                oMaster.GoTop();
+                // 2014 general blank, 2014 primary blank, 2013 general voted.
+                Assert.Equal("  X", ((string)oMaster.FIELDGET("FVOTES")).Substring(0, 3));
+                oMaster.Close();
+            });
+        }
+
         [Fact]
         public void AnOhioSoSRowBecomesAVoterWithItsPrecinctDistrictsMailingAddressAndHistory()
         {
