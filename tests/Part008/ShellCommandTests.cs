@@ -96,6 +96,23 @@ namespace Tests.Part008
             Assert.Equal(new[] { false, true }, aShown);
         }
 
+        /// <summary>An operator without the right to view reports gets a menu without Receipts by Location, though locations are in use.</summary>
+        [Fact]
+        public void AnOperatorWithoutReportAccessHasNoReceiptsByLocation()
+        {
+            object oLabel = "";
+            WhileTheStartAsksForTheState(oShell =>
+            {
+                Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
+                string cRights = (string)Zip.GLOoIVOPERID.FIELDGET("F43PAS");
+                Zip.GLOoIVOPERID.FIELDPUT("F43PAS", cRights.Substring(0, Zip.VIEW_REPORTS - 1) + " " + cRights.Substring(Zip.VIEW_REPORTS));
+                Zip.GLOlLOCATION = true;
+                try { oLabel = __Usual.ToObject(new MainShellMenu(oShell).HyperLabel(SELVEVIK.Exe.Functions.IDM_MainShellMenu_Reports_Special_Reports_Receipts_by_Location_ID)); }
+                finally { Zip.GLOlLOCATION = false; }
+            });
+            Assert.Null(oLabel);
+        }
+
         /// <summary>File, Exit closes the windows and the program's files.</summary>
         [Fact]
         public void ExitClosesTheFiles()
