@@ -1,6 +1,6 @@
 // Part 006: the state reports of Idaho (its dates kept in the user's record of the report
-// settings table MLT), California (Form 460) and New York, run from the shell's State command on
-// a committee's donors, receipts and payment.
+// settings table MLT), California (Form 460), New York, Florida and Mississippi, run from the
+// shell's State command on a committee's donors, receipts and payment.
 using VO;
 using XSharp;
 using Xunit;
@@ -178,6 +178,63 @@ namespace Tests.Part006
             Assert.Matches(@"TOTAL THIS PAGE[ |$]*300\.00", cReport);
             Assert.Matches(@"\|PRINT +\|", cReport);
             Assert.Matches(@"DATE-+\+NAME.*RECEIPT.*\r\n \| +RECEIVED +\|.*AMOUNT ", cReport);
+        }
+
+        /// <summary>
+        /// Idaho's Schedule C export writes an in-kind contribution's row with every column of its
+        /// header: the contributor, the recipient, the date, value, year-to-date amount and purpose.
+        /// </summary>
+        [Fact]
+        public void IdahoInKindExportRowHoldsEveryColumnOfItsHeader()
+        {
+            string[] aLines = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 3, 1), "OAMT", 750.0, "OTYPE", "IK", "OCAT", "C", "OCCI", "C", "ODESC", "Office space", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oRopn.Close();
+                Open<IDRepWindow>(oShell, "ID").PrintDisplay();
+                aLines = System.IO.File.ReadAllLines(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "c_inkind.csv"));
+            });
+            Assert.Equal(2, aLines.Length);
+            Assert.Equal(aLines[0].Split(',').Length, aLines[1].Split(',').Length);
+            Assert.Contains(",750.00,", aLines[1]);
+        }
+
+        /// <summary>Florida's Display keeps the output file name in full for the window's next opening, and leaves Display ready for another run.</summary>
+        [Fact]
+        public void FloridaReportKeepsItsOutputFileNameForTheNextRun()
+        {
+            string cKept = null;
+            bool lDisplay = false;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                FLRepWindow oWin = Open<FLRepWindow>(oShell, "FL");
+                Data.Set(oWin, "FileNameSLE", "FLORIDA_REPORT_2024_Q1.G2");
+                oWin.PrintDisplay();
+                lDisplay = (bool)((Control)__Usual.ToObject(IVarGet(oWin, "oCCPBDisplay"))).IsEnabled();
+                oWin.EndWindow();
+                cKept = (string)IVarGet(__Usual.ToObject(IVarGet(Open<FLRepWindow>(oShell, "FL"), "oDCFileNameSLE")), "Buffer");
+            });
+            Assert.True(lDisplay);
+            Assert.Equal("FLORIDA_REPORT_2024_Q1.G2", cKept.Trim());
+        }
+
+        /// <summary>Mississippi's Display totals each page of its itemized schedules at the page's foot.</summary>
+        [Fact]
+        public void MississippiReportTotalsEachSchedulePage()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                Open<MSRepWindow>(oShell, "MS").PrintDisplay();
+                cReport = Data.Printout(330);
+            });
+            Assert.Matches(@"(?m)^ +\$ +4,300\.00\r?$", cReport);
+            Assert.Matches(@"(?m)^ +\$ +300\.00\r?$", cReport);
         }
     }
 }
