@@ -1,6 +1,6 @@
 // Part 006: the state reports of Idaho (its dates kept in the user's record of the report
-// settings table MLT), California (Form 460), New York, Florida and Mississippi, run from the
-// shell's State command on a committee's donors, receipts and payment.
+// settings table MLT), California (Form 460), New York, Florida, Mississippi and Indiana, run from
+// the shell's State command on a committee's donors, receipts and payment.
 using VO;
 using XSharp;
 using Xunit;
@@ -235,6 +235,19 @@ namespace Tests.Part006
             });
             Assert.Matches(@"(?m)^ +\$ +4,300\.00\r?$", cReport);
             Assert.Matches(@"(?m)^ +\$ +300\.00\r?$", cReport);
+        }
+        /// <summary>Indiana's Display with no debts or loans ends on Schedule B's page, whose only page total is its own.</summary>
+        [Fact]
+        public void IndianaReportWithoutDebtsPrintsNoDebtTotalOnScheduleB()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("", "");
+                Open<INRepWindow>(oShell, "IN").PrintDisplay();
+                cReport = Data.Printout(326);
+            });
+            Assert.Matches(@"SUBTOTAL THIS PAGE OF SCHEDULE B +\| \$ +0\.00\| +\|", cReport);
         }
     }
 }
