@@ -1,6 +1,6 @@
 // Part 006: the state reports of Idaho (its dates kept in the user's record of the report
-// settings table MLT), California (Form 460), New York, Florida, Mississippi and Indiana, run from
-// the shell's State command on a committee's donors, receipts and payment.
+// settings table MLT), California (Form 460), New York, Florida, Mississippi, Indiana and Ohio, run
+// from the shell's State command on a committee's donors, receipts and payment.
 using VO;
 using XSharp;
 using Xunit;
@@ -248,6 +248,34 @@ namespace Tests.Part006
                 cReport = Data.Printout(326);
             });
             Assert.Matches(@"SUBTOTAL THIS PAGE OF SCHEDULE B +\| \$ +0\.00\| +\|", cReport);
+        }
+
+        /// <summary>
+        /// Ohio's statement of loans received counts only the loan payments made in the period: one
+        /// made after it neither lowers the outstanding balance nor is listed among the period's.
+        /// </summary>
+        [Fact]
+        public void OhioLoanStatementLeavesLaterPaymentsOutOfThePeriod()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("", "");
+                int nBranch = Globals.GLOnBRANCHNO;
+                XUseFile oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 2, 1), "OAMT", 1000.0, "OTYPE", "LO", "OCAT", "31C", "OCCI", "C", "OTRANS", 5, "FBRANCH", nBranch);
+                Data.Add(oEopn, "OANO", 102, "ODATE", new __Date(2024, 6, 1), "OAMT", 200.0, "OTYPE", "CK", "OCCI", "C", "OBACKREF", 5, "OTRANS", 6, "FBRANCH", nBranch);
+                Data.Add(oEopn, "OANO", 102, "ODATE", new __Date(2025, 2, 1), "OAMT", 300.0, "OTYPE", "CK", "OCCI", "C", "OBACKREF", 5, "OTRANS", 7, "FBRANCH", nBranch);
+                oRopn.Close();
+                oEopn.Close();
+                OHRepWindow oWin = Open<OHRepWindow>(oShell, "OH");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCEDate1SLE")), "Buffer", new __Date(2024, 1, 1));
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCEDate2SLE")), "Buffer", new __Date(2024, 12, 31));
+                oWin.PrintDisplay();
+                cReport = Data.Printout(324);
+            });
+            Assert.Matches(@"2 Oak St +\| +\| +800\.00 \|", cReport);
+            Assert.DoesNotContain("02 01 25", cReport);
         }
     }
 }
