@@ -264,50 +264,7 @@ public partial class DefaultCatWindow : XDataWindow
 							}
 							else
 							{
-								for (uint n2 = 1U; n2 <= nPositions; n2++)
-								{
-									if (nTotal >= (__Float)((__Array)aLevels)[(int)n2 - 1, 1])
-									{
-										if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), XSharp.RT.Functions.PadR(((__Array)aLevels)[(int)n2 - 1, 0], 5, " ")))
-										{
-											cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
-											cItem = "flagged";
-											if (!this.lFlag)
-											{
-												if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
-												{
-													cItem = "fixed";
-													XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
-													XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, ((__Array)aLevels)[(int)n2 - 1, 0] });
-													XSharp.RT.Functions.__InternalSend(oServer, "XReplDT", new __Usual[0]);
-													XSharp.RT.Functions.__InternalSend(oServer, "Recunlock", new __Usual[0]);
-													this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nRollAmt), 7);
-												}
-												else
-												{
-													nClosed = checked(nClosed + 1U);
-													cItem = "closed";
-												}
-											}
-											else
-											{
-												this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nReadOnly), 7);
-											}
-											XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
-											{
-												nCurrNo,
-												ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
-												XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
-												XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
-												cCat,
-												((__Array)aLevels)[(int)n2 - 1, 0],
-												ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
-												cItem
-											}));
-										}
-										break;
-									}
-								}
+								this.LevelCat(oServer, aLevels, nPositions, nTotal, nCurrNo, ref nRollAmt, ref nReadOnly, ref nClosed);
 							}
 						}
 					}
@@ -323,50 +280,7 @@ public partial class DefaultCatWindow : XDataWindow
 						// The RA, EA and LO records that method B handles apart take no threshold here either.
 						if ((bool)this.DSelect(new __Usual[] { oServer, dDate1, dDate2, cInclude, cPGYR }) && !(XSharp.Core.Functions.Instr(ZipCodes.Functions.GLOcCMTETYPE, "FUMG") && ((lIndividual && (__Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "RA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ochtype }), "RA"))) || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "EA") || __Usual.__InexactEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), "LO"))))
 						{
-							for (uint n2 = 1U; n2 <= nPositions; n2++)
-							{
-								if (nTotal >= (__Float)((__Array)aLevels)[(int)n2 - 1, 1])
-								{
-									if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), XSharp.RT.Functions.PadR(((__Array)aLevels)[(int)n2 - 1, 0], 5, " ")))
-									{
-										cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
-										cItem = "flagged";
-										if (!this.lFlag)
-										{
-											if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
-											{
-												cItem = "fixed";
-												XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
-												XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, ((__Array)aLevels)[(int)n2 - 1, 0] });
-												XSharp.RT.Functions.__InternalSend(oServer, "XReplDT", new __Usual[0]);
-												XSharp.RT.Functions.__InternalSend(oServer, "Recunlock", new __Usual[0]);
-												this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nRollAmt), 7);
-											}
-											else
-											{
-												nClosed = checked(nClosed + 1U);
-												cItem = "closed";
-											}
-										}
-										else
-										{
-											this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nReadOnly), 7);
-										}
-										XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
-										{
-											nCurrNo,
-											ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
-											XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
-											XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
-											cCat,
-											((__Array)aLevels)[(int)n2 - 1, 0],
-											ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
-											cItem
-										}));
-									}
-									break;
-								}
-							}
+							this.LevelCat(oServer, aLevels, nPositions, nTotal, nCurrNo, ref nRollAmt, ref nReadOnly, ref nClosed);
 						}
 						this.oDCPrintBar.Advance(new __Usual[] { 1 });
 						XSharp.RT.Functions.__InternalSend(oServer, "Skip", new __Usual[] { 1 });
@@ -573,6 +487,56 @@ public partial class DefaultCatWindow : XDataWindow
 			((Control)this.oDCCheckedFx).Show();
 		}
 		return __Usual._NIL;
+	}
+
+	// gives the current record of oServer the category of the highest level that nTotal reaches, or flags it
+	private void LevelCat(__Usual oServer, __Usual aLevels, uint nPositions, __Float nTotal, uint nCurrNo, ref uint nRollAmt, ref uint nReadOnly, ref uint nClosed)
+	{
+		string cCat, cItem;
+		for (uint n2 = 1U; n2 <= nPositions; n2++)
+		{
+			if (nTotal >= (__Float)((__Array)aLevels)[(int)n2 - 1, 1])
+			{
+				if (__Usual.__InexactNotEquals(XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat }), XSharp.RT.Functions.PadR(((__Array)aLevels)[(int)n2 - 1, 0], 5, " ")))
+				{
+					cCat = (string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._ocat });
+					cItem = "flagged";
+					if (!this.lFlag)
+					{
+						if (ZipCodes.Functions.XCheckClosing((__Date)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }), 0))
+						{
+							cItem = "fixed";
+							XSharp.RT.Functions.__InternalSend(oServer, "Reclock", new __Usual[0]);
+							XSharp.RT.Functions.__InternalSend(oServer, "FIELDPUT", new __Usual[] { FieldSymbols._ocat, ((__Array)aLevels)[(int)n2 - 1, 0] });
+							XSharp.RT.Functions.__InternalSend(oServer, "XReplDT", new __Usual[0]);
+							XSharp.RT.Functions.__InternalSend(oServer, "Recunlock", new __Usual[0]);
+							this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nRollAmt), 7);
+						}
+						else
+						{
+							nClosed = checked(nClosed + 1U);
+							cItem = "closed";
+						}
+					}
+					else
+					{
+						this.oDCFxFixed.Buffer = XSharp.RT.Functions.Str2((__Float)(++nReadOnly), 7);
+					}
+					XSharp.RT.Functions.AAdd(this.aReport, (__Usual)new __Array(new __Usual[]
+					{
+						nCurrNo,
+						ZipCodes.Functions.XClientName(nCurrNo, this.oIvMaster, 5),
+						XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._odate }),
+						XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._oamt }),
+						cCat,
+						((__Array)aLevels)[(int)n2 - 1, 0],
+						ZipCodes.Functions.XSayTransType((string)XSharp.RT.Functions.__InternalSend(oServer, "FIELDGET", new __Usual[] { FieldSymbols._otype }), true, 20),
+						cItem
+					}));
+				}
+				break;
+			}
+		}
 	}
 
 	[ClipperCallingConvention(new string[] { "oServer" })]
