@@ -1,4 +1,4 @@
-// Stand-in for VOGUIClasses: the init routines that 009_part's Module1.RunInitProcs calls.
+// Stand-in for VOGUIClasses: the init routines that Module1.RunInitProcs (VOGUIClasses/src/Module1.cs) calls.
 namespace VOGUIClasses
 {
     public static partial class Functions

@@ -1,4 +1,4 @@
-// Stand-in for VOInternetClasses: the init routines that 010_part's Module.RunInitProcs calls.
+// Stand-in for VOInternetClasses: the init routines that Module.RunInitProcs (VOInternetClasses/src/_shared.cs) calls.
 namespace VOInternetClasses
 {
     public static partial class Functions

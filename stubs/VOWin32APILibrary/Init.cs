@@ -1,11 +1,11 @@
-// Stand-in for VOWin32APILibrary: its init routine and the native text constants that 011_part sets.
+// Stand-in for VOWin32APILibrary: its init routine and the native text constants that VOWin32APILibrary/src sets.
 using XSharp;
 
 namespace VOWin32APILibrary
 {
     public static partial class Functions
     {
-        /// <summary>Init routine called by 011_part's Module.RunInitProcs; nothing to set up here.</summary>
+        /// <summary>Init routine called by Module.RunInitProcs (VOWin32APILibrary/src/_Builtin.cs); nothing to set up here.</summary>
         public static void ks() { }
     }
 }

@@ -1,4 +1,4 @@
-// The assembly's init and exit slots, called by the program's start list (008_SELVEVIK/src/Module1.cs).
+// The assembly's init and exit slots, called by the program's start list (SELVEVIK/src/Module1.cs).
 // AlvaFen has no INIT or EXIT procedures of its own, so both are plain.
 namespace AlvaFen
 {
