@@ -827,7 +827,7 @@ public static partial class Functions
                     // cbSize must be set before calling DllGetVersion. A return of 0 (S_OK) means
                     // the structure was filled.
                     pDLLVersionInfo->cbSize = (uint)sizeof(VO._winDLLVERSIONINFO);
-                    var p = fp<pfnDllGetVersion>((IntPtr)pDLLGetVersion);
+                    var p = DelegateFromPointer<pfnDllGetVersion>((IntPtr)pDLLGetVersion);
                     int val = p(pDLLVersionInfo);
                     if ( val == 0 )
                     {
@@ -915,9 +915,9 @@ public static partial class Functions
     public static unsafe int bGetOSVersionID()
     {
 
-        // The result is cached in fk after the first call, and 0 means not yet detected. NT
+        // The result is cached in iCachedOSVersionID after the first call, and 0 means not yet detected. NT
         // versions 6.1 and later all map to 8.
-        if (fk == 0)
+        if (iCachedOSVersionID == 0)
         {
             VO._WINOSVERSIONINFO stOSVersionInfo = new VO._WINOSVERSIONINFO();
             stOSVersionInfo.dwOSVersionInfoSize = (uint)sizeof(VO._WINOSVERSIONINFO);
@@ -927,30 +927,30 @@ public static partial class Functions
             {
                 if (stOSVersionInfo.dwMajorVersion == 6 && stOSVersionInfo.dwMinorVersion >= 2)		// Windows 8 or later
                 {
-                    fk = 8;
+                    iCachedOSVersionID = 8;
                 }
                 else if (stOSVersionInfo.dwMajorVersion == 6 && stOSVersionInfo.dwMinorVersion == 1)	// Windows 7
                 {
-                    fk = 8;
+                    iCachedOSVersionID = 8;
                 }
                 else if (stOSVersionInfo.dwMajorVersion == 6 && stOSVersionInfo.dwMinorVersion == 0)	// Windows Vista
                 {
-                    fk = 7;
+                    iCachedOSVersionID = 7;
                 }
                 else if (stOSVersionInfo.dwMajorVersion == 5 && stOSVersionInfo.dwMinorVersion > 0)		// Windows XP
                 {
-                    fk = 6;
+                    iCachedOSVersionID = 6;
                 } else if ( stOSVersionInfo.dwMajorVersion == 5 && stOSVersionInfo.dwMinorVersion == 0)
                 {
-                    fk = 5;
+                    iCachedOSVersionID = 5;
                 }
                 else if (stOSVersionInfo.dwMajorVersion <= 4)
                 {
-                    fk = 4;
+                    iCachedOSVersionID = 4;
                 }
                 else
                 {
-                    fk = -1;
+                    iCachedOSVersionID = -1;
                 }
             }
             else if (stOSVersionInfo.dwPlatformId == 1u)
@@ -959,24 +959,24 @@ public static partial class Functions
                 // major version, maps to 3. Only 4.0 maps to 2.
                 if ( stOSVersionInfo.dwMajorVersion > 4 || stOSVersionInfo.dwMajorVersion == 4 && stOSVersionInfo.dwMinorVersion != 0 )
                 {
-                    fk = 3;
+                    iCachedOSVersionID = 3;
                 }
                 else
                 {
-                    fk = 2;
+                    iCachedOSVersionID = 2;
                 }
             }
             else if (stOSVersionInfo.dwPlatformId == 0u)
             {
-                fk = 1;
+                iCachedOSVersionID = 1;
             }
             else 
             {
-                fk = -1;
+                iCachedOSVersionID = -1;
             }
         }
 
-        return fk;
+        return iCachedOSVersionID;
 
     } // bGetOSVersionID
 

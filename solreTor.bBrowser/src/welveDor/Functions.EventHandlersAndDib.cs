@@ -14,14 +14,14 @@ namespace welveDor
     public static unsafe partial class Functions
     {
         /// <summary>The cached ASCII table (see AsciiTable).</summary>
-        internal static __Array fh;
+        internal static __Array AsciiTableCache;
         /// <summary>The cached Windows version number (0 until detected).</summary>
-        internal static int fk;
+        internal static int iCachedOSVersionID;
         /// <summary>The AlphaBlend entry point: null until looked up, -1 when missing.</summary>
-        internal static void* fi;
+        internal static void* pAlphaBlendProc;
 
         /// <summary>A delegate of type T for a native function pointer.</summary>
-        internal static T fp<T>(IntPtr p) where T : class => Marshal.GetDelegateForFunctionPointer(p, typeof(T)) as T;
+        internal static T DelegateFromPointer<T>(IntPtr p) where T : class => Marshal.GetDelegateForFunctionPointer(p, typeof(T)) as T;
 
         public static uint bRGB(Color oColor) => oColor == null ? 0u : oColor.ColorRef;
 
@@ -219,25 +219,25 @@ namespace welveDor
 namespace welveDor
 {
     /// <summary>The block bodies AsciiTable builds its blocks from.</summary>
-    internal delegate R e<T, R>(T x);
-    internal delegate R f<T1, T2, R>(T1 x, T2 y);
+    internal delegate R Mapper<T, R>(T x);
+    internal delegate R Combiner<T1, T2, R>(T1 x, T2 y);
 
     /// <summary>A one-parameter block made from a body and its source text.</summary>
-    internal sealed class c : XSharp.Codeblock
+    internal sealed class MapperCodeblock : XSharp.Codeblock
     {
-        private readonly e<XSharp.__Usual, XSharp.__Usual> body;
+        private readonly Mapper<XSharp.__Usual, XSharp.__Usual> body;
         private readonly string source;
-        public c(e<XSharp.__Usual, XSharp.__Usual> body, string source) : base(1) { this.body = body; this.source = source; }
+        public MapperCodeblock(Mapper<XSharp.__Usual, XSharp.__Usual> body, string source) : base(1) { this.body = body; this.source = source; }
         public override XSharp.__Usual Eval(params XSharp.__Usual[] args) => body(args != null && args.Length >= 1 ? args[0] : XSharp.__Usual._NIL);
         public override string ToString() => source;
     }
 
     /// <summary>A two-parameter block made from a body and its source text.</summary>
-    internal sealed class b : XSharp.Codeblock
+    internal sealed class CombinerCodeblock : XSharp.Codeblock
     {
-        private readonly f<XSharp.__Usual, XSharp.__Usual, XSharp.__Usual> body;
+        private readonly Combiner<XSharp.__Usual, XSharp.__Usual, XSharp.__Usual> body;
         private readonly string source;
-        public b(f<XSharp.__Usual, XSharp.__Usual, XSharp.__Usual> body, string source) : base(2) { this.body = body; this.source = source; }
+        public CombinerCodeblock(Combiner<XSharp.__Usual, XSharp.__Usual, XSharp.__Usual> body, string source) : base(2) { this.body = body; this.source = source; }
         public override XSharp.__Usual Eval(params XSharp.__Usual[] args) => body(args != null && args.Length >= 1 ? args[0] : XSharp.__Usual._NIL, args != null && args.Length >= 2 ? args[1] : XSharp.__Usual._NIL);
         public override string ToString() => source;
     }

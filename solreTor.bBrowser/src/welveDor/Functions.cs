@@ -334,21 +334,21 @@ namespace welveDor
 			{
 				void* hModule;
 				Boolean result=false;
-				if (fi == null)
+				if (pAlphaBlendProc == null)
 				{
 					hModule = LoadLibrary(String2Psz("msimg32.dll",__psz_list));
 					if (hModule != null)
 					{
-						fi = GetProcAddress(hModule,String2Psz("AlphaBlend",__psz_list));
+						pAlphaBlendProc = GetProcAddress(hModule,String2Psz("AlphaBlend",__psz_list));
 					}
-					if (fi == null)
+					if (pAlphaBlendProc == null)
 					{
-						fi = (void*)(IntPtr)(-1);
+						pAlphaBlendProc = (void*)(IntPtr)(-1);
 					}
 				}
-				if ((IntPtr)fi != (IntPtr)(-1))
+				if ((IntPtr)pAlphaBlendProc != (IntPtr)(-1))
 				{
-					result=((__caAlphaBlendCallFunction)Marshal.GetDelegateForFunctionPointer((IntPtr)fi, typeof(__caAlphaBlendCallFunction)))(hDCDest,iXDest,iYDest,iWidthDest,iHeightDest,hDCSrc,iXSrc,iYSrc,iWidthSrc,iHeightSrc,sBlendFunction);
+					result=((__caAlphaBlendCallFunction)Marshal.GetDelegateForFunctionPointer((IntPtr)pAlphaBlendProc, typeof(__caAlphaBlendCallFunction)))(hDCDest,iXDest,iYDest,iWidthDest,iHeightDest,hDCSrc,iXSrc,iYSrc,iWidthSrc,iHeightSrc,sBlendFunction);
 				}
 				return result;
 			}
