@@ -443,7 +443,7 @@ namespace solreTor.bBrowser
         public virtual bool DrawValue(void* hDC, __Symbol symViewValueAs, __Usual uValue, VO._winRECT* srcArea, bGrid oGrid, VO.Font oFont, __Usual uAlignment, uint dwOptions, VO.Color oForeground, VO.Brush oBackground, uint dwAlphaBlend, bool lSelected, bool lValueNotEmpty, bool lEnabled, bool lFocus, bCell oCell)
         {
             VO._winRECT rc = *srcArea;
-            if (symViewValueAs == g.CHECK || symViewValueAs == g.CHECKBOX)
+            if (symViewValueAs == SymbolTable.CHECK || symViewValueAs == SymbolTable.CHECKBOX)
             {
                 int n = Math.Min(13, Math.Min(rc.right - rc.left, rc.bottom - rc.top));
                 rc.left += (rc.right - rc.left - n) / 2;
@@ -855,7 +855,7 @@ namespace solreTor.bBrowser
                 {
                     if (!ColumnSpan(i, out rc.left, out rc.right)) continue;
                     Win32.DrawEdge(hDC, &rc, 5u, 0xFu);     // EDGE_RAISED, BF_RECT
-                    var oFont = __Usual.ToObject(GetColumnFont(g.CAPTION, OpenColumn(i))) as VO.Font;
+                    var oFont = __Usual.ToObject(GetColumnFont(SymbolTable.CAPTION, OpenColumn(i))) as VO.Font;
                     void* hOldFont = oFont != null ? Win32.SelectObject(hDC, oFont.Handle()) : null;
                     VO._winRECT rcText = rc;
                     rcText.left += 3;
@@ -958,7 +958,7 @@ namespace solreTor.bBrowser
         {
             var oColumn = iCurrentColumn >= 1 && iCurrentColumn <= iColumnOpenCount ? __Usual.ToObject(aoColumnOpen[iCurrentColumn - 1]) as bDataColumn : null;
             __Symbol symView = oColumn != null ? GetColumnViewValueAs(oColumn) : default(__Symbol);
-            if (symView != g.CHECK && symView != g.CHECKBOX || !Editable || !(bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, iStartFlags, false)) return false;
+            if (symView != SymbolTable.CHECK && symView != SymbolTable.CHECKBOX || !Editable || !(bool)IsCellEditable(iCurrentColumn, uCurrentRow, uCurrentRecNo, iStartFlags, false)) return false;
             if (lToggle)
             {
                 oColumn.Value = RT.Empty(oColumn.Value);

@@ -80,7 +80,7 @@ namespace solreTor.bBrowser
                         oGrid = (bGrid)__Usual.ToObject(auRecord[iRow - 1, 9]);
                         if (oGrid == null)
                         {
-                            oGrid = (bGrid)GetColumnGrid(g.DATA, oColumn);
+                            oGrid = (bGrid)GetColumnGrid(SymbolTable.DATA, oColumn);
                         }
                     }
                     if (oGrid == null)
@@ -103,9 +103,9 @@ namespace solreTor.bBrowser
                     lCurrent = __Usual.__InexactEquals(uCurrentRecNo, auRecord[iRow - 1, 0]);
                     lValueNotEmpty = !RT.Empty(a[2]);
                     lValueValid = ((uint)auRecord[iRow - 1, 10] & 1u) != 0u;
-                    aValueViews = (__Array)PropertyGet(g.VALUEVIEWLIST, new __Array(new __Usual[] { g.CHECK, g.CHECKBOX, g.TEXT, g.RTF }));
+                    aValueViews = (__Array)PropertyGet(SymbolTable.VALUEVIEWLIST, new __Array(new __Usual[] { SymbolTable.CHECK, SymbolTable.CHECKBOX, SymbolTable.TEXT, SymbolTable.RTF }));
                     cValType = oColumn.ValType;
-                    dwColumnOptions = GetColumnOptions(g.DATA, oColumn);
+                    dwColumnOptions = GetColumnOptions(SymbolTable.DATA, oColumn);
                     // 0x80000000 means no options are set. The default is then option 1 for
                     // variable-height character columns and for memos, plus option 2 when
                     // WordBreakInMemo is on. All other columns get 0.
@@ -128,7 +128,7 @@ namespace solreTor.bBrowser
                     // On non-current rows, a view type that is not in the value-view list and is
                     // not abstract is drawn as plain text. Object and undefined types ("O", "U")
                     // get an empty view instead, which skips the value drawing below.
-                    if (RT.AScan(aValueViews, symViewValueAs) == 0 && symViewValueAs != g.ABSTRACT && !lCurrent)
+                    if (RT.AScan(aValueViews, symViewValueAs) == 0 && symViewValueAs != SymbolTable.ABSTRACT && !lCurrent)
                     {
                         if (Core.Instr(cValType, "OU"))
                         {
@@ -136,23 +136,23 @@ namespace solreTor.bBrowser
                         }
                         else
                         {
-                            symViewValueAs = g.TEXT;
+                            symViewValueAs = SymbolTable.TEXT;
                         }
                     }
-                    if (symViewValueAs == g.TEXT)
+                    if (symViewValueAs == SymbolTable.TEXT)
                     {
                         // A text view becomes RTF when the column text format is RTF or when
                         // option bit 8 is set.
-                        if (oColumn.TextFormat == g.RTF || (dwColumnOptions & 8u) != 0u)
+                        if (oColumn.TextFormat == SymbolTable.RTF || (dwColumnOptions & 8u) != 0u)
                         {
-                            symViewValueAs = g.RTF;
+                            symViewValueAs = SymbolTable.RTF;
                         }
                     }
-                    dwAlphaBlendRation = GetColumnAlphaBlendRatio(g.DATA, oColumn);
+                    dwAlphaBlendRation = GetColumnAlphaBlendRatio(SymbolTable.DATA, oColumn);
                     colSpec = (__Array)auRecord[iRow - 1, 1];
                     aCellColor = (__Array)a[3];
                     colSpec = Lib.bMergeColorSpec(aCellColor, colSpec);
-                    if (symViewValueAs == g.CHECKBOX)
+                    if (symViewValueAs == SymbolTable.CHECKBOX)
                     {
                         if (aCellColor != null)
                         {
@@ -163,7 +163,7 @@ namespace solreTor.bBrowser
                             colSpec[4] = aCellColor[4];
                         }
                     }
-                    oBackground = (VO.Brush)GetValueBackground(iRow, colSpec, oGrid, symViewValueAs, lCellActive, lSelected, lValueNotEmpty, lEnabled, lValueValid, lFocus, lCurrent && symCurrentMode != g.NONE);
+                    oBackground = (VO.Brush)GetValueBackground(iRow, colSpec, oGrid, symViewValueAs, lCellActive, lSelected, lValueNotEmpty, lEnabled, lValueValid, lFocus, lCurrent && symCurrentMode != SymbolTable.NONE);
                     if (oGrid != null)
                     {
                         Win32.SetRect(&rcGrid, rcCell.left + oGrid.OuterSpace.Left, rcCell.top + oGrid.OuterSpace.Top, rcCell.right - oGrid.OuterSpace.Right, rcCell.bottom - oGrid.OuterSpace.Bottom);
@@ -213,16 +213,16 @@ namespace solreTor.bBrowser
                     // The value is drawn only for invalid cells with non-empty text, combo views,
                     // and abstract or push-button views on columns that do not suspend empty
                     // values.
-                    if (!lValueValid && !RT.Empty(cTextValue) || symViewValueAs == g.COMBOBOX || symViewValueAs == g.COMBOEDIT || (symViewValueAs == g.ABSTRACT || symViewValueAs == g.PUSHBUTTON) && !oColumn.IsSuspendEmptyValues())
+                    if (!lValueValid && !RT.Empty(cTextValue) || symViewValueAs == SymbolTable.COMBOBOX || symViewValueAs == SymbolTable.COMBOEDIT || (symViewValueAs == SymbolTable.ABSTRACT || symViewValueAs == SymbolTable.PUSHBUTTON) && !oColumn.IsSuspendEmptyValues())
                     {
-                        oForeground = (VO.Color)GetValueForeground(iRow, colSpec, oGrid, symViewValueAs, lCellActive, lSelected, lValueNotEmpty, lEnabled, lFocus, lCurrent && symCurrentMode != g.NONE);
+                        oForeground = (VO.Color)GetValueForeground(iRow, colSpec, oGrid, symViewValueAs, lCellActive, lSelected, lValueNotEmpty, lEnabled, lFocus, lCurrent && symCurrentMode != SymbolTable.NONE);
                         oFont = (VO.Font)__Usual.ToObject(a[4]);
                         if (oFont == null)
                         {
                             oFont = (VO.Font)__Usual.ToObject(auRecord[iRow - 1, 3]);
                             if (oFont == null)
                             {
-                                oFont = (VO.Font)GetColumnFont(g.DATA, oColumn);
+                                oFont = (VO.Font)GetColumnFont(SymbolTable.DATA, oColumn);
                             }
                         }
                         oInstance = new bCell(iColumn, uRowNo, uRecNo);
@@ -235,13 +235,13 @@ namespace solreTor.bBrowser
                         }
                         // Text-like views draw the formatted text. All other views draw the raw
                         // value in a[0].
-                        if (symViewValueAs == g.TEXT || symViewValueAs == g.RTF || symViewValueAs == g.COMBOBOX || symViewValueAs == g.COMBOEDIT || symViewValueAs == g.PUSHBUTTON)
+                        if (symViewValueAs == SymbolTable.TEXT || symViewValueAs == SymbolTable.RTF || symViewValueAs == SymbolTable.COMBOBOX || symViewValueAs == SymbolTable.COMBOEDIT || symViewValueAs == SymbolTable.PUSHBUTTON)
                         {
-                            DrawValue(hDC, symViewValueAs, cTextValue, &rcCell, oGrid, oFont, GetColumnAlignment(g.DATA, oColumn), dwColumnOptions, oForeground, oBackground, dwAlphaBlendRation, lSelected, lValueNotEmpty, lEnabled, lFocus, oInstance);
+                            DrawValue(hDC, symViewValueAs, cTextValue, &rcCell, oGrid, oFont, GetColumnAlignment(SymbolTable.DATA, oColumn), dwColumnOptions, oForeground, oBackground, dwAlphaBlendRation, lSelected, lValueNotEmpty, lEnabled, lFocus, oInstance);
                         }
                         else
                         {
-                            DrawValue(hDC, symViewValueAs, a[0], &rcCell, oGrid, oFont, GetColumnAlignment(g.DATA, oColumn), dwColumnOptions, oForeground, oBackground, dwAlphaBlendRation, lSelected, lValueNotEmpty, lEnabled, lFocus, oInstance);
+                            DrawValue(hDC, symViewValueAs, a[0], &rcCell, oGrid, oFont, GetColumnAlignment(SymbolTable.DATA, oColumn), dwColumnOptions, oForeground, oBackground, dwAlphaBlendRation, lSelected, lValueNotEmpty, lEnabled, lFocus, oInstance);
                         }
                     }
                     // The focus mark is drawn after the value so that it stays on top.
@@ -400,19 +400,19 @@ namespace solreTor.bBrowser
                         // created only when none was supplied.
                         oEditSpec.Edit = __Usual.ToObject(EditCreate(oEditSpec.EditCell.Column, oEditSpec.EditCell.Row, oEditSpec.EditCell.RecNo, default(__Symbol)));
                     }
-                    Lib.bRegisterByEventHandler(oEditSpec.Edit, this, g.EDITEVENTHANDLER, false);
+                    Lib.bRegisterByEventHandler(oEditSpec.Edit, this, SymbolTable.EDITEVENTHANDLER, false);
                     // The editor is reparented into a hidden static child window (id 8002) that
                     // acts as its frame. Listbox editors keep an opaque frame. Other editors get
                     // extended style 32 and a NIL background, so the cell shows through.
                     oEditSpec.EditBox = new VO.Control(this, 8002, new VO.Point(0, 0), new VO.Dimension(0, 0), "static", 0x42000000);
-                    if (!RT.IsInstanceOf(oEditSpec.Edit, (string)g.BASELISTBOX))
+                    if (!RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.BASELISTBOX))
                     {
                         RT.Send(oEditSpec.EditBox, "SetExStyle", 32, true);
                         RT.IVarPut(oEditSpec.EditBox, "Background", __Usual._NIL);
                     }
-                    Lib.bRegisterByEventHandler(oEditSpec.EditBox, this, g.EDITBOXEVENTHANDLER, false);
+                    Lib.bRegisterByEventHandler(oEditSpec.EditBox, this, SymbolTable.EDITBOXEVENTHANDLER, false);
                     Win32.SetParent((void*)RT.Send(oEditSpec.Edit, "Handle"), (void*)RT.Send(oEditSpec.EditBox, "Handle"));
-                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)g.RIGHTSLE) && RT.IsAccess(oEditSpec.Edit, (string)g.PB))
+                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.RIGHTSLE) && RT.IsAccess(oEditSpec.Edit, (string)SymbolTable.PB))
                     {
                         if (!RT.Empty(RT.IVarGet(oEditSpec.Edit, "PB")))
                         {
@@ -426,17 +426,17 @@ namespace solreTor.bBrowser
                     // current value.
                     if ((oEditSpec.EditFlags & 2u) != 0u)
                     {
-                        if (RT.IsInstanceOf(oEditSpec.Edit, (string)g.PUSHBUTTON))
+                        if (RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.PUSHBUTTON))
                         {
                             RT.IVarPut(oEditSpec.Edit, "TextValue", RT.IVarGet(__Usual.ToObject(aoColumnOpen[oEditSpec.EditCell.Column - 1]), "TextValue"));
                         }
-                        else if (RT.IsInstanceOf(oEditSpec.Edit, (string)g.CHECKBOX))
+                        else if (RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.CHECKBOX))
                         {
                             u = RT.IVarGet(__Usual.ToObject(aoColumnOpen[oEditSpec.EditCell.Column - 1]), "Value");
                             // A checkbox needs a logic value. Non-logic column values are
                             // converted through the configured logic identifiers. If conversion
                             // fails, the raw value is passed unchanged.
-                            if (!RT.IsLogic(u) && Lib.bConvertUsualToLogic(u, PropertyGet(g.LOGICVALUEIDENTIFIER, (__Array)null),
+                            if (!RT.IsLogic(u) && Lib.bConvertUsualToLogic(u, PropertyGet(SymbolTable.LOGICVALUEIDENTIFIER, (__Array)null),
                                     ref lBoolFormat))
                             {
                                 RT.IVarPut(oEditSpec.Edit, "Value", lBoolFormat);
@@ -494,7 +494,7 @@ namespace solreTor.bBrowser
                             }
                         }
                     }
-                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)g.EDIT))
+                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.EDIT))
                     {
                         // Under that exact runtime version string, the whole trimmed text is
                         // selected explicitly. Under any other version the selection is left as
@@ -531,7 +531,7 @@ namespace solreTor.bBrowser
                     {
                         RT.Send(oEditSpec.Edit, "Show");
                     }
-                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)g.RIGHTSLE) && RT.IsAccess(oEditSpec.Edit, (string)g.PB))
+                    if (RT.IsInstanceOf(oEditSpec.Edit, (string)SymbolTable.RIGHTSLE) && RT.IsAccess(oEditSpec.Edit, (string)SymbolTable.PB))
                     {
                         if (!RT.Empty(RT.IVarGet(oEditSpec.Edit, "PB")))
                         {

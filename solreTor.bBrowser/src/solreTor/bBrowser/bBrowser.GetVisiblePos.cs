@@ -77,7 +77,7 @@ namespace solreTor.bBrowser
                     // Checkbox and pushbutton cells keep normal text even when selected. They use
                     // the normal colour spec entry 0, or else window text, rather than the
                     // highlight colour.
-                    if (((symValueView == g.CHECKBOX)) || (symValueView == g.PUSHBUTTON))
+                    if (((symValueView == SymbolTable.CHECKBOX)) || (symValueView == SymbolTable.PUSHBUTTON))
                     {
                         if (!Empty(aoColorSpec) && !Empty(aoColorSpec[0]))
                         {
@@ -173,7 +173,7 @@ namespace solreTor.bBrowser
             if (result)
             {
                 var oColumn = (bBrowserColumn)aoColumnOpen[iColumn - 1];
-                var oGrid = (bGrid)GetColumnGrid(g.DATA, oColumn);
+                var oGrid = (bGrid)GetColumnGrid(SymbolTable.DATA, oColumn);
                 if (oGrid != null)
                 {
                     int width;
@@ -199,7 +199,7 @@ namespace solreTor.bBrowser
                     var symValueView = GetColumnViewValueAs(__Usual.ToObject(aoColumnOpen[iColumn - 1]));
                     // Combo views also reserve room on the right for the drop-down button, whose
                     // width is the system vertical scrollbar width.
-                    if ((symValueView == g.COMBOBOX) || (symValueView == g.COMBOEDIT))
+                    if ((symValueView == SymbolTable.COMBOBOX) || (symValueView == SymbolTable.COMBOEDIT))
                     {
                         srcArea->right -= GetSystemMetrics(SM_CXVSCROLL);
                     }

@@ -188,7 +188,7 @@ namespace solreTor.bBrowser
             Boolean lReturn = false;
             __Usual uSelect = default(__Usual);
             // In first-cell mode only column 1 can be selected; outside it any open column can.
-            if (iColumn >= 1 && iColumn <= iColumnOpenCount && (symCurrentMode == g.FIRSTCELL ? (iColumn <= 1) : true))
+            if (iColumn >= 1 && iColumn <= iColumnOpenCount && (symCurrentMode == SymbolTable.FIRSTCELL ? (iColumn <= 1) : true))
             {
                 bDataColumn oDataColumn;
                 Boolean lSelectable;
@@ -654,7 +654,7 @@ namespace solreTor.bBrowser
                                 // If edit object is checkbox or pushbutton then post WM_KEYDOWN first.
                                 // This makes it possible to toggle a checkbox or press a pushbutton
                                 // by simply pressing the space key.
-                                if (Functions.IsInstanceOf(oEditSpec.Edit, (String)g.CHECKBOX) || Functions.IsInstanceOf(oEditSpec.Edit, (String)g.PUSHBUTTON))
+                                if (Functions.IsInstanceOf(oEditSpec.Edit, (String)SymbolTable.CHECKBOX) || Functions.IsInstanceOf(oEditSpec.Edit, (String)SymbolTable.PUSHBUTTON))
                                 {
                                     // 256 is WM_KEYDOWN; it goes ahead of the character so a
                                     // checkbox or pushbutton reacts to the key.
@@ -712,14 +712,14 @@ namespace solreTor.bBrowser
                 Functions.Send(this, symMenu);
                 lMenu = true;
             }
-            else if (Functions.IsClassOf((String)symMenu, (String)g.WINDOW))
+            else if (Functions.IsClassOf((String)symMenu, (String)SymbolTable.WINDOW))
             {
                 oOwner = __Usual.ToObject(this.Owner);
                 while (oOwner != null)
                 {
                     // The new window is owned by the first owner that is a window but not a child
                     // app window, reached by walking the Owner chain.
-                    if (Functions.IsInstanceOf(oOwner, (String)g.WINDOW) && !Functions.IsInstanceOf(oOwner, (String)g.CHILDAPPWINDOW))
+                    if (Functions.IsInstanceOf(oOwner, (String)SymbolTable.WINDOW) && !Functions.IsInstanceOf(oOwner, (String)SymbolTable.CHILDAPPWINDOW))
                     {
                         Functions.__InternalSend(Functions.CreateInstance(symMenu, new __Usual(oOwner)), "Show");
                         lMenu = true;
@@ -729,7 +729,7 @@ namespace solreTor.bBrowser
                     oOwner = __Usual.ToObject(Functions.IVarGet(oOwner, "Owner"));
                 }
             }
-            else if (Functions.IsClassOf((String)symMenu, (String)g.REPORTQUEUE))
+            else if (Functions.IsClassOf((String)symMenu, (String)SymbolTable.REPORTQUEUE))
             {
                 // The report queue reports the menu as handled even when no instance was created.
                 oReportQueue = Functions.CreateInstance(symMenu, this);

@@ -171,7 +171,7 @@ namespace solreTor.bBrowser
             	{
             		// Only symbol descriptions other than commit cause a refresh. Code 1 with any
             		// other description changes nothing here.
-            		if (IsSymbol (uDescription) && uDescription != (XSharp.__Usual)g.COMMIT)
+            		if (IsSymbol (uDescription) && uDescription != (XSharp.__Usual)SymbolTable.COMMIT)
             		{
             			this.Refresh (true);
             			this.SelectionChange (5u, this.iCurrentColumn, this.uCurrentRow, this.uCurrentRecNo);
@@ -267,16 +267,16 @@ namespace solreTor.bBrowser
             		// When an info line was showing, the whole data area is redrawn instead of
             		// just one line.
             		if (this.iInfoVisible == 0)
-            			this.Redraw (g.LINE, XSharp.__Usual._NIL, liPos, uRecNo);
+            			this.Redraw (SymbolTable.LINE, XSharp.__Usual._NIL, liPos, uRecNo);
             		else
             		{
             			this.iInfoVisible = 0;
             			if (!Empty (this.GetAutoWidthColumn ()))
-            				this.Redraw (g.CAPTION);
-            			this.Redraw (g.DATA);
+            				this.Redraw (SymbolTable.CAPTION);
+            			this.Redraw (SymbolTable.DATA);
             		}
             	}
-            	else if (this.symServerType == g.SQL && (this.iFlags & 0x8000000u) != 0)
+            	else if (this.symServerType == SymbolTable.SQL && (this.iFlags & 0x8000000u) != 0)
             	{
             		this.InitRecordScope (7u);
 
@@ -329,8 +329,8 @@ namespace solreTor.bBrowser
             			this.iInfoVisible = 0;
 
             		if (!Empty (this.GetAutoWidthColumn ()))
-            			this.Redraw (g.CAPTION);
-            		this.Redraw (g.DATA);
+            			this.Redraw (SymbolTable.CAPTION);
+            		this.Redraw (SymbolTable.DATA);
             	}
             	else
             	{
@@ -377,15 +377,15 @@ namespace solreTor.bBrowser
             			this.iInfoVisible = 0;
 
             		if (!Empty (this.GetAutoWidthColumn ()))
-            			this.Redraw (g.CAPTION);
-            		this.Redraw (g.DATA);
+            			this.Redraw (SymbolTable.CAPTION);
+            		this.Redraw (SymbolTable.DATA);
             	}
 
             	this.uCurrentRecNo = uRecNo;
 
             	this.UpdateVerticalScrollValues (true, true);
 
-            	if (this.symSelectMode != g.PERMANENT)
+            	if (this.symSelectMode != SymbolTable.PERMANENT)
             		this.SelectionChange (5u, this.iCurrentColumn, this.uCurrentRow, this.uCurrentRecNo);
 
             	// RowSelect and CellSelect are called outside the sequence block.

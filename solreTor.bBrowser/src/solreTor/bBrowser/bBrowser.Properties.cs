@@ -24,10 +24,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symRowMode = symValue;
-				if (symRowMode == g.ABSOLUTE)
-					symRowCountMode = g.RECCOUNT;
+				if (symRowMode == SymbolTable.ABSOLUTE)
+					symRowCountMode = SymbolTable.RECCOUNT;
 				else
-					symRowCountMode = g.AUTO;
+					symRowCountMode = SymbolTable.AUTO;
 				UpdateVerticalScrollValues(true, true);
 			}
 		}
@@ -72,7 +72,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oTitleView = oValue;
-				Redraw(g.TITLE);
+				Redraw(SymbolTable.TITLE);
 			}
 		}
 
@@ -330,7 +330,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oFooterView = oValue;
-				Redraw(g.FOOTER);
+				Redraw(SymbolTable.FOOTER);
 			}
 		}
 
@@ -384,7 +384,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oSelectorView = oValue;
-				Redraw(g.SELECTOR);
+				Redraw(SymbolTable.SELECTOR);
 			}
 		}
 
@@ -418,10 +418,10 @@ namespace solreTor.bBrowser
 			{
 				XSharp.__Symbol symValue = value;
 				symServerType = symValue;
-				if (symServerType == g.SQL)
-					symRowCountMode = g.LASTREC;
+				if (symServerType == SymbolTable.SQL)
+					symRowCountMode = SymbolTable.LASTREC;
 				else
-					symRowCountMode = g.AUTO;
+					symRowCountMode = SymbolTable.AUTO;
 			}
 		}
 
@@ -509,10 +509,10 @@ namespace solreTor.bBrowser
 			get
 			{
 				XSharp.__Symbol symRet;
-				if (symSelectMode == g.SIMPLE || symRowMode == g.ABSOLUTE)    // nicht im VFP-Stil 'absolute' markierbar!
-					symRet = g.SINGLE;
+				if (symSelectMode == SymbolTable.SIMPLE || symRowMode == SymbolTable.ABSOLUTE)    // nicht im VFP-Stil 'absolute' markierbar!
+					symRet = SymbolTable.SINGLE;
 				else
-					symRet = g.BLOCK;
+					symRet = SymbolTable.BLOCK;
 				return symRet;
 			}
 		}
@@ -545,7 +545,7 @@ namespace solreTor.bBrowser
 				if (iSelectCount > 0)
 				{
 					int iSel;
-					if (SelectionBlockMode == g.SINGLE)
+					if (SelectionBlockMode == SymbolTable.SINGLE)
 					{
 						uRet = iSelectCount;
 					}
@@ -779,7 +779,7 @@ namespace solreTor.bBrowser
 			{
 				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oImageCache)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.IMAGECACHECLASS, g.BIMAGECACHE);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(SymbolTable.IMAGECACHECLASS, SymbolTable.BIMAGECACHE);
 					oImageCache = (bImageCache)(object)XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				bImageCache oRet = oImageCache;
@@ -815,7 +815,7 @@ namespace solreTor.bBrowser
 			{
 				bViewStyle oValue = value;
 				oRecordGroupView = oValue;
-				Redraw(g.RECORDGROUPS);
+				Redraw(SymbolTable.RECORDGROUPS);
 			}
 		}
 
@@ -829,7 +829,7 @@ namespace solreTor.bBrowser
 			{
 				bCellGroupItemStyle oValue = value;
 				oSelectedCellGroupStyle = oValue;
-				Redraw(g.CELLGROUPS);
+				Redraw(SymbolTable.CELLGROUPS);
 			}
 		}
 
@@ -895,7 +895,7 @@ namespace solreTor.bBrowser
 			{
 				if (XSharp.RT.Functions.Empty(XSharp.__Usual.FromObject(oRTFInterface)))
 				{
-					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(g.RTFINTERFACECLASS, g.BRTFDOCUMENT);
+					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(SymbolTable.RTFINTERFACECLASS, SymbolTable.BRTFDOCUMENT);
 					oRTFInterface = XSharp.RT.Functions.CreateInstance(symClass);
 				}
 				return oRTFInterface;
@@ -1000,7 +1000,7 @@ namespace solreTor.bBrowser
 							if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 								iNewCur = iCurrentColumn;
 							else
-								iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
+								iNewCur = (int)GetNewSelectableColumn(SymbolTable.AUTO, iFirstColumn);
 							if (iNewCur != iCurrentColumn)
 							{
 								SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);
@@ -1019,7 +1019,7 @@ namespace solreTor.bBrowser
 								if (XSharp.RT.Functions.Between(iCurrentColumn, iFirstColumn, iLastColumn))
 									iNewCur = iCurrentColumn;
 								else
-									iNewCur = (int)GetNewSelectableColumn(g.AUTO, iFirstColumn);
+									iNewCur = (int)GetNewSelectableColumn(SymbolTable.AUTO, iFirstColumn);
 								if (iNewCur != iCurrentColumn)
 								{
 									SelectionChange(SelectionFlags(false, true, false), iNewCur, uCurrentRow, uCurrentRecNo);

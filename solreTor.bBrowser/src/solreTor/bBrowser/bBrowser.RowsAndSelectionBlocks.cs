@@ -50,12 +50,12 @@ namespace solreTor.bBrowser
                 if (lSelect && !ocgiItem.Selected)
                 {
                     ocgiItem.Selected = true;
-                    this.Redraw(g.CELLGROUPS);
+                    this.Redraw(SymbolTable.CELLGROUPS);
                 }
                 else if (!lSelect && ocgiItem.Selected)
                 {
                     ocgiItem.Selected = false;
-                    this.Redraw(g.CELLGROUPS);
+                    this.Redraw(SymbolTable.CELLGROUPS);
                 }
 
                 return true;
@@ -140,7 +140,7 @@ namespace solreTor.bBrowser
                 // any other mode leaves it unchanged.
                 if (__Usual.__InexactEquals(aiSelect[(iBlock - 1), 1], aiSelect[(iBlock - 1), 3]))
                 {
-                    if (symMode == g.REMOVEROW)
+                    if (symMode == SymbolTable.REMOVEROW)
                     {
                         iSelectCount--;
                         XSharp.RT.Functions.ADel(aiSelect, (uint)iBlock);
@@ -165,7 +165,7 @@ namespace solreTor.bBrowser
                     // later.
                     if (__Usual.__InexactEquals(aiSelect[(iBlock - 1), 1], uRecNo))
                     {
-                        if (symMode == g.REMOVEROW)
+                        if (symMode == SymbolTable.REMOVEROW)
                         {
                             if (__Usual.__InexactNotEquals(XSharp.RT.Functions.IVarGet(oServer, "RecNo"), uRecNo))
                                 XSharp.RT.Functions.Send((__Usual)oServer, "Goto", uRecNo);
@@ -176,7 +176,7 @@ namespace solreTor.bBrowser
                             aiSelect[(iBlock - 1), 1] = XSharp.RT.Functions.IVarGet(oServer, "RecNo");
                             iBlock = 0;
                         }
-                        else if (symMode == g.SINGLEROW)
+                        else if (symMode == SymbolTable.SINGLEROW)
                         {
                             // SingleRow turns the first record into a block of its own. The
                             // original keeps only its start (end := start), and the clone starts
@@ -196,7 +196,7 @@ namespace solreTor.bBrowser
                             aiSelect[(iBlock + 1 - 1), 0] = GetRowNo();
                             aiSelect[(iBlock + 1 - 1), 1] = XSharp.RT.Functions.IVarGet(oServer, "RecNo");
                         }
-                        else if (symMode == g.NEWBLOCKTO)
+                        else if (symMode == SymbolTable.NEWBLOCKTO)
                         {
                             iSelectCount++;
                             XSharp.RT.Functions.ASize(aiSelect, (uint)iSelectCount);
@@ -220,7 +220,7 @@ namespace solreTor.bBrowser
                     }
                     else if (__Usual.__InexactEquals(aiSelect[(iBlock - 1), 3], uRecNo))
                     {
-                        if (symMode == g.REMOVEROW)
+                        if (symMode == SymbolTable.REMOVEROW)
                         {
                             if (__Usual.__InexactNotEquals(XSharp.RT.Functions.IVarGet(oServer, "RecNo"), uRecNo))
                                 XSharp.RT.Functions.Send((__Usual)oServer, "Goto", uRecNo);
@@ -231,7 +231,7 @@ namespace solreTor.bBrowser
                             aiSelect[(iBlock - 1), 3] = XSharp.RT.Functions.IVarGet(oServer, "RecNo");
                             iBlock = 0;
                         }
-                        else if (symMode == g.SINGLEROW || symMode == g.NEWBLOCKFROM)
+                        else if (symMode == SymbolTable.SINGLEROW || symMode == SymbolTable.NEWBLOCKFROM)
                         {
                             iSelectCount++;
                             XSharp.RT.Functions.ASize(aiSelect, (uint)iSelectCount);
@@ -256,7 +256,7 @@ namespace solreTor.bBrowser
                     {
                         // uRecNo lies strictly inside the block. For example, a block running from
                         // records 10 to 20 with uRecNo 15 becomes 10..14 plus a clone 16..20.
-                        if (symMode == g.REMOVEROW)
+                        if (symMode == SymbolTable.REMOVEROW)
                         {
                             iSelectCount++;
                             XSharp.RT.Functions.ASize(aiSelect, (uint)iSelectCount);
@@ -281,7 +281,7 @@ namespace solreTor.bBrowser
 
                             iBlock = 0;
                         }
-                        else if (symMode == g.SINGLEROW)
+                        else if (symMode == SymbolTable.SINGLEROW)
                         {
                             // SingleRow inside a block makes three blocks: before, uRecNo alone,
                             // and after. Two slots are inserted, and both are filled with clones
@@ -320,7 +320,7 @@ namespace solreTor.bBrowser
                             // iBlock points at the middle single-record block.
                             iBlock++;
                         }
-                        else if (symMode == g.NEWBLOCKFROM || symMode == g.NEWBLOCKTO)
+                        else if (symMode == SymbolTable.NEWBLOCKFROM || symMode == SymbolTable.NEWBLOCKTO)
                         {
                             iSelectCount++;
                             XSharp.RT.Functions.ASize(aiSelect, (uint)iSelectCount);
@@ -329,7 +329,7 @@ namespace solreTor.bBrowser
 
                             // NewBlockFrom puts uRecNo at the start of the new block. NewBlockTo,
                             // in the else branch, puts it at the end of the original block.
-                            if (symMode == g.NEWBLOCKFROM)
+                            if (symMode == SymbolTable.NEWBLOCKFROM)
                             {
                                 if (__Usual.__InexactNotEquals(XSharp.RT.Functions.IVarGet(oServer, "RecNo"), uRecNo))
                                     XSharp.RT.Functions.Send((__Usual)oServer, "Goto", uRecNo);

@@ -4,7 +4,7 @@
 /// touched, and cannot be reassigned afterwards. The initializers run in textual order but none
 /// reads another field, so reordering lines changes nothing.
 /// </summary>
-internal static class @g {
+internal static class SymbolTable {
 	/// <summary>
 	/// The string passed to the constructor is the symbol's text, and that text is what the grid
 	/// matches against. The C# field name is only a handle. Renaming a field is harmless, but
