@@ -18,7 +18,7 @@ public partial class StateChangeDiag : XDialogWindow
 			// array; ArrayIdx is 1-based, hence the minus one, and column 0 holds the state code.
 			if (!Empty(AllTrim((string)oDCNewStateSLE.CurrentText)) && oDCNewStateSLE.ArrayIdx > 0)
 			{
-				oDCFxNewState.CurrentText = ((__Array)oDCNewStateSLE.RefArray)[(int)oDCNewStateSLE.ArrayIdx - 1, 0];
+				oDCFxNewState.CurrentText = ((__Array)oDCNewStateSLE.RefArray)[oDCNewStateSLE.ArrayIdx - 1, 0];
 				oCCPBChangeState.Enable();
 			}
 			else

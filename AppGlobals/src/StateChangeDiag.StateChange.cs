@@ -169,14 +169,14 @@ public partial class StateChangeDiag : XDialogWindow
             }
             CpgFile.Pack();
 
-            __Array CountyCityArr = (__Array)XStateCat();
-            // Add the for each county and city combination in CountyCityArr
-            for (count = 1; count <= XSharp.RT.Functions.ALen(CountyCityArr); count++)
+            __Array aStateCats = (__Array)XStateCat();
+            // Add a type "C" row for each of the new state's report categories
+            for (count = 1; count <= XSharp.RT.Functions.ALen(aStateCats); count++)
             {
                 CpgFile.NoLockAppend();
                 CpgFile.FIELDPUT(FieldNames._ftype, "C");
-                CpgFile.FIELDPUT(FieldNames._fcode, CountyCityArr[count - 1, 0]);
-                CpgFile.FIELDPUT(FieldNames._fdesc, CountyCityArr[count - 1, 1]);
+                CpgFile.FIELDPUT(FieldNames._fcode, aStateCats[count - 1, 0]);
+                CpgFile.FIELDPUT(FieldNames._fdesc, aStateCats[count - 1, 1]);
                 CpgFile.XReplQ();
                 CpgFile.XReplDT();
             }
