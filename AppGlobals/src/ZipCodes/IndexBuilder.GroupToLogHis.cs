@@ -13,7 +13,7 @@ namespace ZipCodes{
             // Every order is given the same CdxFileName, so all the tags of one table go into a
             // single compound index file. A tag name such as CODE only has to be unique within
             // that file.
-            cOrderCond = new XOrderSpec((__Usual)"GROUPS", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("GROUPS", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite177 ?? (CallSiteCache.CallSite177 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.GroupActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Group Code"
@@ -26,7 +26,7 @@ namespace ZipCodes{
             // alone finds the first code of that type.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite178 ?? (CallSiteCache.CallSite178 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.TypeCodeKey))  , " { ||_FIELD->FTYPE + _FIELD->FCODE }"   );
             cOrderKey = "FTYPE+FCODE";
-            cOrderCond = new XOrderSpec((__Usual)"CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite179 ?? (CallSiteCache.CallSite179 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.TypeCodeActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Support Code"
@@ -45,7 +45,7 @@ namespace ZipCodes{
             // ForCond keeps only rows with FTIP='U', but the ForBlock checks only ! DELETED(). The
             // text and the block differ here, so any change to the filter has to be made in both
             // places for them to agree.
-            cOrderCond = new XOrderSpec((__Usual)"CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
+            cOrderCond = new XOrderSpec("CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite181 ?? (CallSiteCache.CallSite181 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeUpperActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Code"
@@ -56,7 +56,7 @@ namespace ZipCodes{
             cOrderKey = "Upper(FDESC)";
             // This order pairs the same FTIP='U' ForCond with a ForBlock that tests only deletion,
             // as the CODE order above does. Edit both together.
-            cOrderCond = new XOrderSpec((__Usual)"DESC", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
+            cOrderCond = new XOrderSpec("DESC", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite183 ?? (CallSiteCache.CallSite183 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DescUpperActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Description"
@@ -73,7 +73,7 @@ namespace ZipCodes{
             // the date into YYYYMMDD, so dates under the same number come out in time order.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite184 ?? (CallSiteCache.CallSite184 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.AnoDateSortKey))  , "  { || Str( _FIELD->OANO, 7 ) + DToS(_FIELD->ODATE)  }"   );
             cOrderKey = "STR(OANO,7)+DTOS(ODATE)";
-            cOrderCond = new XOrderSpec((__Usual)"FILE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("FILE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite185 ?? (CallSiteCache.CallSite185 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.AnoDateSortActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "File Number, Date"
@@ -82,7 +82,7 @@ namespace ZipCodes{
 
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite186 ?? (CallSiteCache.CallSite186 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeDateSortKey))  , "  { || _FIELD->OCODE + DToS(_FIELD->ODATE)  }"   );
             cOrderKey = "OCODE+DTOS(ODATE)";
-            cOrderCond = new XOrderSpec((__Usual)"CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite187 ?? (CallSiteCache.CallSite187 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeDateSortActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Code, Date"
@@ -94,7 +94,7 @@ namespace ZipCodes{
             // and then by date.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite188 ?? (CallSiteCache.CallSite188 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CountyAnoDateSortKey))  , "  { || _FIELD->OCOUNTY + Str( _FIELD->OANO, 7 ) + DToS(_FIELD->ODATE)  }"   );
             cOrderKey = "OCOUNTY+STR(OANO,7)+DTOS(ODATE)";
-            cOrderCond = new XOrderSpec((__Usual)"COUNTY", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("COUNTY", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite189 ?? (CallSiteCache.CallSite189 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CountyAnoDateSortActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "County, File Number, Date"
@@ -105,7 +105,7 @@ namespace ZipCodes{
             // within each day. The reverse order, number then date, is the FILE order above.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite190 ?? (CallSiteCache.CallSite190 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DateAnoSortKey))  , "  { || DToS(_FIELD->ODATE) + Str( _FIELD->OANO, 7 ) }"   );
             cOrderKey = "DTOS(ODATE)+STR(OANO,7)";
-            cOrderCond = new XOrderSpec((__Usual)"DATE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("DATE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite191 ?? (CallSiteCache.CallSite191 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DateAnoSortActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Date, File Number"
@@ -121,7 +121,7 @@ namespace ZipCodes{
             // either end of a link.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite192 ?? (CallSiteCache.CallSite192 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.Lano1Key))  , " { ||_FIELD->LANO1 }"   );
             cOrderKey = "LANO1";
-            cOrderCond = new XOrderSpec((__Usual)"LINK1", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("LINK1", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite193 ?? (CallSiteCache.CallSite193 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.Lano1Active))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Link 1"
@@ -130,7 +130,7 @@ namespace ZipCodes{
 
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite194 ?? (CallSiteCache.CallSite194 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.Lano2Key))  , " { ||_FIELD->LANO2 }"   );
             cOrderKey = "LANO2";
-            cOrderCond = new XOrderSpec((__Usual)"LINK2", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("LINK2", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite195 ?? (CallSiteCache.CallSite195 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.Lano2Active))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Link 2"
@@ -147,7 +147,7 @@ namespace ZipCodes{
             // key length and means the index must be rebuilt.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite196 ?? (CallSiteCache.CallSite196 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.F17Key))  , "  { || Str(_FIELD->F17ANO, 7) + _FIELD->F17TIP + DToS(_FIELD->F17DATE) +_FIELD->F17PLG+_FIELD->F17CNT }"   );
             cOrderKey = "STR(F17ANO,7)+F17TIP+DToS(F17DATE)+F17PLG+F17CNT";
-            cOrderCond = new XOrderSpec((__Usual)"FILE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("FILE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite197 ?? (CallSiteCache.CallSite197 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.F17Active))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Account + Date + HisLink"
@@ -158,7 +158,7 @@ namespace ZipCodes{
             // Str(F17ANO,7)+F17PLG+F17CNT finds an entry without knowing its type or date.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite198 ?? (CallSiteCache.CallSite198 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.F17PlgKey))  , "  { || Str(_FIELD->F17ANO, 7) + _FIELD->F17PLG + _FIELD->F17CNT }"   );
             cOrderKey = "STR(F17ANO,7)+F17PLG+F17CNT";
-            cOrderCond = new XOrderSpec((__Usual)"LOG", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
+            cOrderCond = new XOrderSpec("LOG", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "! DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite199 ?? (CallSiteCache.CallSite199 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.F17PlgActive))  , " { || ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "HisLink"
@@ -171,7 +171,7 @@ namespace ZipCodes{
             // with "CANDINFO:" (nine characters), so SubStr(F17LOG, 10, 8) keys on the eight
             // characters right after that prefix. If the prefix length changes, the start position
             // 10 must change with it.
-            cOrderCond = new XOrderSpec((__Usual)"CANDIDATE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "F17LOG='CANDINFO:' .AND. !DELETED()",
+            cOrderCond = new XOrderSpec("CANDIDATE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "F17LOG='CANDINFO:' .AND. !DELETED()",
           ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite201 ?? (CallSiteCache.CallSite201 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.F17CandInfoActive))  , " { || _FIELD->F17LOG = 'CANDINFO:'  .AND. ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Candidate Info"
