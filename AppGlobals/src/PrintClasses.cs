@@ -1,4 +1,4 @@
-// Two print classes of 003 that no file held, worked out from the windows that run them:
+// Two print classes of AppGlobals that no file held, worked out from the windows that run them:
 // MIRITRAFilePrint (MiritraPrintWindow: a text file printed line by line) and
 // XPririliaDataPrint (XDataWindow:TPrintDisplayPririliaData: the pages of a report's data
 // stream printed). Both follow XPrintBase: created with (oWindow, cTitle, sOutDevice,

@@ -1,4 +1,4 @@
-// The constructors of two controls of 003 that their files lack: the calendar of TakvimDiag
+// The constructors of two controls of AppGlobals that their files lack: the calendar of TakvimDiag
 // (today shown, dates from 1 January 1900 on, its month drawn at the control's size) and the
 // sortable file list of FTPWindow (ascending by the first column it is sorted on).
 using XSharp;
