@@ -1,6 +1,6 @@
-// The list fields that only this part's windows declare (XRelationshipSLE on TabForm3/TabForm4,
+// The list fields that only this assembly's windows declare (XRelationshipSLE on TabForm3/TabForm4,
 // XFedPartySLE on TabForm2/Tab2Name, XMonthSLE and XElecTypeSLE on TxRepWindow), worked
-// out from their callers: each is an XRefListSLE (part 003) whose RefArray holds { code, description } pairs;
+// out from their callers: each is an XRefListSLE (AppGlobals) whose RefArray holds { code, description } pairs;
 // Value is the code of the entry shown (FECForm1Print writes it to the FEC file, TxRepWindow hands
 // it to TxRepPrint), Buffer the text shown.
 using XSharp;
