@@ -308,7 +308,7 @@ using CoreFunctions = XSharp.Core.Functions;
 			oIvNotpad.SetOrder("FILE");
 			if (oIvNotpad.Seek(new __Usual[] {"FF1M ",false,false}))
 			{
-				cNtpad = CoreFunctions.Space((int) 0);
+				cNtpad = CoreFunctions.Space(0);
 				// A long note is spread over several NOTE records that share the key; their pad
 				// fields are joined in order until the key changes or the file ends.
 				while (__Usual.__InexactEquals(oIvNotpad.FIELDGET(FormSymbols._nkey) + oIvNotpad.FIELDGET(FormSymbols._nano), "FF1M ") && ! (bool) oIvNotpad.EoF)
@@ -321,15 +321,15 @@ using CoreFunctions = XSharp.Core.Functions;
 				// date 1-8, committee type 9, five 60-character candidate blocks from 10 to 309,
 				// then three dates at 310, 318 and 326.
 				cNtpad = Functions.PadR(cNtpad, 333, @" ");
-				Functions.IVarPut(__Usual.ToObject(oTPTAB1M.DateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 1, (int) 8)));
-				Functions.IVarPut(__Usual.ToObject(oTPTAB1M.CmteTypeRBG), "Value", CoreFunctions.SubStr3(cNtpad, (int) 9, (int) 1));
+				Functions.IVarPut(__Usual.ToObject(oTPTAB1M.DateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 1, 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTAB1M.CmteTypeRBG), "Value", CoreFunctions.SubStr3(cNtpad, 9, 1));
 
 				// Candidate block 1 occupies positions 10-69. Each later block starts 60
 				// characters further on: 70, 130, 190 and 250.
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 10, (int) 9)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 10, 9)));
 				// Characters 19-56 hold the packed name. XFEC2AName splits it into prefix, first,
 				// middle, last and suffix, in that order.
-				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 19, (int) 38)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 19, 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix1SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First1SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle1SLE), "Buffer", aSFLName[2]);
@@ -337,77 +337,77 @@ using CoreFunctions = XSharp.Core.Functions;
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix1SLE), "Buffer", aSFLName[4]);
 				// The list is set before the buffer so the office text returned by XSayOffice has
 				// matching entries to select from.
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 57, (int) 1), "FED"));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 58, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 60, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date1SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 62, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space(0), @"House", @"Senate", @"President"}));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office1SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, 57, 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 58, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District1SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 60, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date1SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 62, 8)));
 
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 70, (int) 9)));
-				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 79, (int) 38)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 70, 9)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 79, 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix2SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First2SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle2SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last2SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix2SLE), "Buffer", aSFLName[4]);
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 117, (int) 1), "FED"));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 118, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 120, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date2SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 122, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space(0), @"House", @"Senate", @"President"}));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office2SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, 117, 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 118, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District2SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 120, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date2SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 122, 8)));
 
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 130, (int) 9)));
-				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 139, (int) 38)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 130, 9)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 139, 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix3SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First3SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle3SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last3SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix3SLE), "Buffer", aSFLName[4]);
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 177, (int) 1), "FED"));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 178, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 180, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date3SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 182, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space(0), @"House", @"Senate", @"President"}));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office3SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, 177, 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 178, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District3SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 180, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date3SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 182, 8)));
 
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 190, (int) 9)));
-				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 199, (int) 38)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 190, 9)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 199, 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix4SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First4SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle4SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last4SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix4SLE), "Buffer", aSFLName[4]);
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 237, (int) 1), "FED"));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 238, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 240, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date4SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 242, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space(0), @"House", @"Senate", @"President"}));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office4SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, 237, 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 238, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District4SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 240, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date4SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 242, 8)));
 
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 250, (int) 9)));
-				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 259, (int) 38)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 250, 9)));
+				aSFLName = ZipCodes.Functions.XFEC2AName(CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 259, 38)));
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Prefix5SLE), "Buffer", aSFLName[0]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.First5SLE), "Buffer", aSFLName[1]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Middle5SLE), "Buffer", aSFLName[2]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Last5SLE), "Buffer", aSFLName[3]);
 				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Suffix5SLE), "Buffer", aSFLName[4]);
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space((int) 0), @"House", @"Senate", @"President"}));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, (int) 297, (int) 1), "FED"));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 298, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, (int) 300, (int) 2)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date5SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 302, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "TheArray", new __Array(new __Usual[] {CoreFunctions.Space(0), @"House", @"Senate", @"President"}));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Office5SLE), "Buffer", ZipCodes.Functions.XSayOffice(CoreFunctions.SubStr3(cNtpad, 297, 1), "FED"));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.State5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 298, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.District5SLE), "Buffer", CoreFunctions.RTrim(CoreFunctions.SubStr3(cNtpad, 300, 2)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.Date5SLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 302, 8)));
 
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.ContribDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 310, (int) 8)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.QualDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 318, (int) 8)));
-				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.RegisDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, (int) 326, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.ContribDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 310, 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.QualDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 318, 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABQUAL.RegisDateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3(cNtpad, 326, 8)));
 			}
 			oIvNotpad.SetOrder("FILE");
 			// The affiliation date comes from the first 8 characters of a separate note. Only the
 			// first record found is read, and without it the date is left blank.
 			if (oIvNotpad.Seek(new __Usual[] {"FF1 ",false,false}))
 			{
-				Functions.IVarPut(__Usual.ToObject(oTPTABAFFIL.DateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3((string) oIvNotpad.FIELDGET(FormSymbols._npad), (int) 1, (int) 8)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABAFFIL.DateSLE), "Buffer", Functions.SToD(CoreFunctions.SubStr3((string) oIvNotpad.FIELDGET(FormSymbols._npad), 1, 8)));
 			}
 			else
-				Functions.IVarPut(__Usual.ToObject(oTPTABAFFIL.DateSLE), "Buffer", Functions.CToD(CoreFunctions.Space((int) 10)));
+				Functions.IVarPut(__Usual.ToObject(oTPTABAFFIL.DateSLE), "Buffer", Functions.CToD(CoreFunctions.Space(10)));
 
 			// A committee with no saved type defaults to "N", so the radio group always has a
 			// selection.
@@ -688,7 +688,7 @@ using CoreFunctions = XSharp.Core.Functions;
 			{
 				// 67 is the ASCII code for "C". An ID starting with C is rejected with its own
 				// message before the general H/S check.
-				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), (int) 1, (int) 1)) == 67)
+				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), 1, 1)) == 67)
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is " + 
 						              @"NOT the candidate's Committee ID number.  The candidate ID "+
@@ -696,7 +696,7 @@ using CoreFunctions = XSharp.Core.Functions;
 					Functions.Send(oTPTABQUAL.FEC1SLE, "SetFocus");
 					return false;
 				}
-				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
+				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC1SLE), "Buffer"), 1, 1), @"HS"))
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, "+
 						              @"which begins with either H for House candidates or S or Senate candidates."));
@@ -707,7 +707,7 @@ using CoreFunctions = XSharp.Core.Functions;
 
 			if (! Functions.Empty(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer")))
 			{
-				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), (int) 1, (int) 1)) == 67)
+				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), 1, 1)) == 67)
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
 						              @"the candidate's Committee ID number.  The candidate ID "+
@@ -715,7 +715,7 @@ using CoreFunctions = XSharp.Core.Functions;
 					Functions.Send(oTPTABQUAL.FEC2SLE, "SetFocus");
 					return false;
 				}
-				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
+				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC2SLE), "Buffer"), 1, 1), @"HS"))
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
@@ -726,7 +726,7 @@ using CoreFunctions = XSharp.Core.Functions;
 
 			if (! Functions.Empty(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer")))
 			{
-				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), (int) 1, (int) 1)) == 67)
+				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), 1, 1)) == 67)
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
 						              @"Committee ID number.  The candidate ID "+
@@ -734,7 +734,7 @@ using CoreFunctions = XSharp.Core.Functions;
 					Functions.Send(oTPTABQUAL.FEC3SLE, "SetFocus");
 					return false;
 				}
-				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
+				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC3SLE), "Buffer"), 1, 1), @"HS"))
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
@@ -745,7 +745,7 @@ using CoreFunctions = XSharp.Core.Functions;
 
 			if (! Functions.Empty(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer")))
 			{
-				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), (int) 1, (int) 1)) == 67)
+				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), 1, 1)) == 67)
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT the candidate's "+
 						              @"Committee ID number.  The candidate ID "+
@@ -753,7 +753,7 @@ using CoreFunctions = XSharp.Core.Functions;
 					Functions.Send(oTPTABQUAL.FEC4SLE, "SetFocus");
 					return false;
 				}
-				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
+				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC4SLE), "Buffer"), 1, 1), @"HS"))
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
@@ -764,7 +764,7 @@ using CoreFunctions = XSharp.Core.Functions;
 
 			if (! Functions.Empty(Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer")))
 			{
-				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), (int) 1, (int) 1)) == 67)
+				if (CoreFunctions.Asc(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), 1, 1)) == 67)
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which is NOT "+
 						              @"the candidate's Committee ID number.  The candidate ID "+
@@ -772,7 +772,7 @@ using CoreFunctions = XSharp.Core.Functions;
 					Functions.Send(oTPTABQUAL.FEC5SLE, "SetFocus");
 					return false;
 				}
-				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), (int) 1, (int) 1), @"HS"))
+				else if (! CoreFunctions.Instr(CoreFunctions.SubStr3((string) Functions.IVarGet(__Usual.ToObject(oTPTABQUAL.FEC5SLE), "Buffer"), 1, 1), @"HS"))
 				{
 					ZipCodes.Functions.MsgBox((__Usual) (@"The form requires the CANDIDATE ID number, which begins with "+
 						              @"either H for House candidates or S or Senate candidates."));
