@@ -62,8 +62,7 @@ public partial class FECPrintBase : XPrintBase
     public virtual __Usual FECExpTransCode(params __Usual[] x)
     {
         // This always returns an empty string, whatever arguments are passed.
-        string result = XSharp.Core.Functions.Space(0u);
-        return result;
+        return XSharp.Core.Functions.Space(0u);
     }
 }
 #pragma warning restore 1591
