@@ -8,7 +8,7 @@ public partial class NYRepPrint : StateRepPrint
     public virtual __Usual NYSchedules(params __Usual[] x)
     {
         __Float wl = default(__Float);
-        bool lh;
+        bool lItemize;
         __Float asch;
         uint j;
         uint i;
@@ -16,7 +16,7 @@ public partial class NYRepPrint : StateRepPrint
         string item = "";
         string name = "";
         string memo = "";
-        int ck;
+        int nPurposeBox;
         __Array whichsched = new __Array(new __Usual[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P" });
         VO.DataServer elleliaServer = (VO.DataServer)oDclxxx;
 
@@ -55,7 +55,7 @@ public partial class NYRepPrint : StateRepPrint
                         {
                             name = SubStr3(name, 1u, checked(RAt("-", name) - 1u));
                         }
-                        // Decides whether the row is printed as an itemized entry (lh). For A to E
+                        // Decides whether the row is printed as an itemized entry (lItemize). For A to E
                         // the test uses _amount2 and needs more than 99. F needs _amount above
                         // 49.99. Every other schedule always itemizes.
                         if (Instr(item, "ABCDE"))
@@ -64,17 +64,17 @@ public partial class NYRepPrint : StateRepPrint
                             // prints wl minus _amount. An F or later row never reloads wl, so wl
                             // must be set here before that layout reads it.
                             wl = (__Float)elleliaServer.FIELDGET(FormSymbols._amount2);
-                            lh = wl > (__Float)99;
+                            lItemize = wl > (__Float)99;
                         }
                         else if (item == "F")
                         {
-                            lh = elleliaServer.FIELDGET(FormSymbols._amount) > (__Usual)49.99;
+                            lItemize = elleliaServer.FIELDGET(FormSymbols._amount) > (__Usual)49.99;
                         }
                         else
                         {
-                            lh = true;
+                            lItemize = true;
                         }
-                        if (lh)
+                        if (lItemize)
                         {
                             // linestart records the line where the entry begins. Right-aligned
                             // fields (FnSay/FcSay) take their positions from it, so they stay on
@@ -122,20 +122,20 @@ public partial class NYRepPrint : StateRepPrint
                                 // run on the trimmed, upper-cased purpose, so "interest" and
                                 // "Interest" both match. INTEREST and DIVIDEND are checked before
                                 // PROCEEDS, SALE and LEASE.
-                                ck = 3;
+                                nPurposeBox = 3;
                                 memo = Upper(AllTrim((string)elleliaServer.FIELDGET(FormSymbols._purpose)));
                                 if (Instr("INTEREST", memo) || Instr("DIVIDEND", memo))
                                 {
-                                    ck = 1;
+                                    nPurposeBox = 1;
                                 }
                                 else if (Instr("PROCEEDS", memo) || Instr("SALE", memo) || Instr("LEASE", memo))
                                 {
-                                    ck = 2;
+                                    nPurposeBox = 2;
                                 }
                                 // All three boxes are drawn every time, and only one is marked.
-                                DrawCheckBox(linestart, 66, 1, ck == 1);
-                                DrawCheckBox(linestart + 2, 66, 1, ck == 2);
-                                DrawCheckBox(linestart + 4, 66, 1, ck == 3);
+                                DrawCheckBox(linestart, 66, 1, nPurposeBox == 1);
+                                DrawCheckBox(linestart + 2, 66, 1, nPurposeBox == 2);
+                                DrawCheckBox(linestart + 4, 66, 1, nPurposeBox == 3);
                             }
                             else if (item == "F")
                             {
