@@ -1,4 +1,4 @@
-// Stand-in for VOInternetClasses: the init routines that Module.RunInitProcs (VOInternetClasses/src/_shared.cs) calls.
+// Stand-in for VOInternetClasses: the init routines that Module.RunInitProcs (VOInternetClasses/src/InitProcsAndSymbols.cs) calls.
 namespace VOInternetClasses
 {
     public static partial class Functions

@@ -5,7 +5,7 @@ namespace VOWin32APILibrary
 {
     public static partial class Functions
     {
-        /// <summary>Init routine called by Module.RunInitProcs (VOWin32APILibrary/src/_Builtin.cs); nothing to set up here.</summary>
+        /// <summary>Init routine called by Module.RunInitProcs (VOWin32APILibrary/src/InitProcsAndPszConstants.cs); nothing to set up here.</summary>
         public static void ks() { }
     }
 }
