@@ -16,13 +16,9 @@ static partial class PszConstants
     /// </summary>
     static PszConstants()
     {
-        XSharp.__Psz frames;
-        XSharp.__Psz ms;
         // Native text for the "frames" time format of media devices.
-        frames = new XSharp.__Psz("frames");
-        kq = frames;
-        ms = new XSharp.__Psz("ms");
-        kr = ms;
+        FramesTimeFormat = new XSharp.__Psz("frames");
+        MillisecondsTimeFormat = new XSharp.__Psz("ms");
         return;
     }
 }

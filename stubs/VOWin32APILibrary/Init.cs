@@ -12,6 +12,6 @@ namespace VOWin32APILibrary
 
 static partial class PszConstants
 {
-    internal static __Psz kq;
-    internal static __Psz kr;
+    internal static __Psz FramesTimeFormat;
+    internal static __Psz MillisecondsTimeFormat;
 }
