@@ -5,6 +5,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static ZipCodes.Functions;
+using static SELVEVIK.Exe.Functions;
 public partial class MainShellMenu : Menu
 {
     [ClipperCallingConvention(new string[] { })]
@@ -26,28 +27,28 @@ public partial class MainShellMenu : Menu
         oToolBar.SetImageList(new TBColor(), WindowSymbols._hotimagelist, WindowSymbols._tbgray);
         // Each button pairs an image number with a menu item id, and its tooltip must use that
         // same pair.
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 17, 13645);
-        oToolBar.AddTipText(17, 13645, "Help");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 1, 13417);
-        oToolBar.AddTipText(1, 13417, "Master File");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 30, 13419);
-        oToolBar.AddTipText(30, 13419, "Individuals");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 10, 13421);
-        oToolBar.AddTipText(10, 13421, "Organizations");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 21, 13423);
-        oToolBar.AddTipText(21, 13423, "Vendors");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 17, IDM_MainShellMenu_Help_Manual_ID);
+        oToolBar.AddTipText(17, IDM_MainShellMenu_Help_Manual_ID, "Help");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 1, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID);
+        oToolBar.AddTipText(1, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID, "Master File");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 30, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID);
+        oToolBar.AddTipText(30, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID, "Individuals");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 10, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID);
+        oToolBar.AddTipText(10, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID, "Organizations");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 21, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID);
+        oToolBar.AddTipText(21, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID, "Vendors");
         // An image number of 0 with no item id adds a separator.
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 35, 13452);
-        oToolBar.AddTipText(35, 13452, "File Search");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 16, 13515);
-        oToolBar.AddTipText(16, 13515, "Mail Merge");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 35, IDM_MainShellMenu_Reports_File_Search_ID);
+        oToolBar.AddTipText(35, IDM_MainShellMenu_Reports_File_Search_ID, "File Search");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 16, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID);
+        oToolBar.AddTipText(16, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID, "Mail Merge");
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 39, 13409);
-        oToolBar.AddTipText(39, 13409, "Print Setup");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 39, IDM_MainShellMenu_File_Printer_Setup_ID);
+        oToolBar.AddTipText(39, IDM_MainShellMenu_File_Printer_Setup_ID, "Print Setup");
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 32, 13415);
-        oToolBar.AddTipText(32, 13415, "Exit");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, 32, IDM_MainShellMenu_File_Exit_ID);
+        oToolBar.AddTipText(32, IDM_MainShellMenu_File_Exit_ID, "Exit");
         this.ToolBar = oToolBar;
         return __Usual._NIL;
     }
@@ -57,97 +58,97 @@ public partial class MainShellMenu : Menu
     {
         if (GLOcOPERATOR != "DEV.ADMIN")
         {
-            this.DeleteItem(13566);
-            this.DeleteItem(13620);
-            this.DeleteItem(13577);
+            this.DeleteItem(IDM_MainShellMenu_Import_Import_from_FEC_File_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Browse_Master_File_ID);
+            this.DeleteItem(IDM_MainShellMenu_Import_Transfers_Export_to_SQL_ID);
         }
-        // Under terminal-server use, 13619 is hidden for every operator, whatever their report
+        // Under terminal-server use, Web Browser is hidden for every operator, whatever their report
         // access.
         if (GLOlTERMSERV)
         {
-            this.DeleteItem(13619);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Web_Browser_ID);
         }
         // Each user-defined code row holds its name in column 0 and its flags in column 1; a " N"
         // anywhere in the flags hides that code's menu item.
         if (Instr((string)(GLOaPUDEF[0, 1]), " N"))
         {
-            this.DeleteItem(13444);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_1_ID);
         }
         else
         {
             // The item is relabelled as the trimmed code name plus " Codes", so a name "Region   "
             // shows as "Region Codes".
-            this.RegisterItem(13444, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[0, 0])) + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_1_ID, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[0, 0])) + " Codes"));
         }
         if (Instr((string)(GLOaPUDEF[1, 1]), " N"))
         {
-            this.DeleteItem(13445);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_2_ID);
         }
         else
         {
-            this.RegisterItem(13445, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[1, 0])) + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_2_ID, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[1, 0])) + " Codes"));
         }
         if (Instr((string)(GLOaPUDEF[2, 1]), " N"))
         {
-            this.DeleteItem(13446);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_3_ID);
         }
         else
         {
-            this.RegisterItem(13446, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[2, 0])) + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_3_ID, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[2, 0])) + " Codes"));
         }
         if (Instr((string)(GLOaPUDEF[3, 1]), " N"))
         {
-            this.DeleteItem(13447);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_4_ID);
         }
         else
         {
-            this.RegisterItem(13447, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[3, 0])) + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_4_ID, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[3, 0])) + " Codes"));
         }
         if (Instr((string)(GLOaPUDEF[4, 1]), " N"))
         {
-            this.DeleteItem(13448);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_5_ID);
         }
         else
         {
-            this.RegisterItem(13448, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[4, 0])) + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_UserDefined_5_ID, new HyperLabel(WindowSymbols._data_file_maintenance_support_codes_userdefined_1, RTrim((string)(GLOaPUDEF[4, 0])) + " Codes"));
         }
         // Both the code-list item and the "Receipts by" report take the configured location label;
         // nothing is relabelled when the label is exactly "Location".
         if (GLOcLOCLABEL != "Location")
         {
-            this.RegisterItem(13438, new HyperLabel(WindowSymbols._loadlocationcodes, GLOcLOCLABEL + " Codes"));
-            this.RegisterItem(13500, new HyperLabel(WindowSymbols._reports_special_reports_receipts_by_location, "Receipts by " + GLOcLOCLABEL));
+            this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_Location_Codes_ID, new HyperLabel(WindowSymbols._loadlocationcodes, GLOcLOCLABEL + " Codes"));
+            this.RegisterItem(IDM_MainShellMenu_Reports_Special_Reports_Receipts_by_Location_ID, new HyperLabel(WindowSymbols._reports_special_reports_receipts_by_location, "Receipts by " + GLOcLOCLABEL));
         }
         // Location items are removed when locations are off, so the index branch below must only
-        // relabel 13450 when locations are on.
+        // relabel Locations when locations are on.
         if (!GLOlLOCATION)
         {
-            this.DeleteItem(13500);
-            this.DeleteItem(13450);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Receipts_by_Location_ID);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Locations_ID);
         }
-        // With location indexing set to "Y", the plain code list 13438 is dropped and 13450 stays,
-        // labelled in the plural (for example "Branch" becomes "Branches"? no: "Branchs"), since
+        // With location indexing set to "Y", the plain code list Location Codes is dropped and
+        // Locations stays, labelled in the plural (for example "Branch" becomes "Branchs"), since
         // only "s" is appended.
         if (__StringEquals(GLOcLOCIDXYN, "Y"))
         {
-            this.DeleteItem(13438);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Support_Codes_Location_Codes_ID);
             if (GLOcLOCLABEL != "Location")
             {
-                this.RegisterItem(13450, new HyperLabel(WindowSymbols._loadlocationcodes, GLOcLOCLABEL + "s"));
+                this.RegisterItem(IDM_MainShellMenu_Data_File_Maintenance_Locations_ID, new HyperLabel(WindowSymbols._loadlocationcodes, GLOcLOCLABEL + "s"));
             }
         }
         else if (GLOlLOCATION)
         {
-            this.DeleteItem(13450);
+            this.DeleteItem(IDM_MainShellMenu_Data_File_Maintenance_Locations_ID);
         }
-        // Characters 21 to 40 of the _fpreclnt field decide whether item 13512 stays; if that span
+        // Characters 21 to 60 of the _fpreclnt field decide whether Absentees stays; if that span
         // is blank the item is removed.
         if (Empty(SubStr3((string)(GLOoIVSETSYS.FIELDGET(WindowSymbols._fpreclnt)), 21, 40)))
         {
-            this.DeleteItem(13512);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Absentees_ID);
         }
-        // Report access runs after the location logic, so it can drop 13500 or 13452 even where
-        // they were relabelled above.
+        // Report access runs after the location logic, so it can drop Receipts by Location even
+        // where it was relabelled above.
         RemoveReportAccess();
         // Toolbar
         AddToolBar();
@@ -159,61 +160,61 @@ public partial class MainShellMenu : Menu
     {
         if (!XReportAccess())
         {
-            this.DeleteItem(13452);
-            this.DeleteItem(13455);
-            this.DeleteItem(13456);
-            this.DeleteItem(13457);
-            this.DeleteItem(13458);
-            this.DeleteItem(13460);
-            this.DeleteItem(13470);
-            this.DeleteItem(13471);
-            this.DeleteItem(13472);
-            this.DeleteItem(13473);
-            this.DeleteItem(13477);
-            this.DeleteItem(13478);
-            this.DeleteItem(13479);
-            this.DeleteItem(13480);
-            this.DeleteItem(13482);
-            this.DeleteItem(13483);
-            this.DeleteItem(13485);
-            this.DeleteItem(13486);
-            this.DeleteItem(13487);
-            this.DeleteItem(13488);
-            this.DeleteItem(13491);
-            this.DeleteItem(13496);
-            this.DeleteItem(13497);
-            this.DeleteItem(13498);
-            this.DeleteItem(19596);
-            this.DeleteItem(13500);
-            this.DeleteItem(13503);
-            this.DeleteItem(13504);
-            this.DeleteItem(13505);
-            this.DeleteItem(13506);
-            this.DeleteItem(13508);
-            this.DeleteItem(13509);
-            this.DeleteItem(13510);
-            this.DeleteItem(13525);
-            this.DeleteItem(13533);
-            this.DeleteItem(13534);
-            this.DeleteItem(13535);
-            this.DeleteItem(13536);
-            this.DeleteItem(13537);
-            this.DeleteItem(13543);
-            this.DeleteItem(13546);
-            this.DeleteItem(13547);
-            this.DeleteItem(13548);
-            this.DeleteItem(13549);
-            this.DeleteItem(13574);
-            this.DeleteItem(13575);
-            this.DeleteItem(13576);
-            this.DeleteItem(13587);
-            this.DeleteItem(13595);
-            this.DeleteItem(13596);
-            this.DeleteItem(13601);
-            this.DeleteItem(13602);
-            this.DeleteItem(13613);
-            this.DeleteItem(13619);
-            this.DeleteItem(13620);
+            this.DeleteItem(IDM_MainShellMenu_Reports_File_Search_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Contributions_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Contacts_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Elections_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Groups_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_List_Entries_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Polling_Questions_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Precincts_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_Worker_Entries_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Counts_SuperVoters_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_3___Receipts_and_Disbursements_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_1__Statement_of_Organization_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_1M__Multicandidate_Status_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_2__Statement_of_Candidacy_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_6__48Hour_Report_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Form_99__Miscellaneous_Text_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Validate_FEC_Validation_Program_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_Validate_Displayf2Print_Validator_Messages_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_FEC_Print_Program_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_Federal_FEC_Upload_Program_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Disclosure_Reports_State_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Contribution_Summary_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Contribution_Levels_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Donor_Levels_by_Year_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Receipts_by_Year_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Receipts_by_Location_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Formc2__Schedulec2_Line_Number_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Joint_Federal__Reconciliation_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_MaxOut_Report_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_OverLimit_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Missing_Occupations_and_Employers_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Specific_Occupations_and_Employers_ID);
+            this.DeleteItem(IDM_MainShellMenu_Reports_Special_Reports_Bad_Occupations_and_Employers_ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Sort_and_Convert_Format__ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Browse_and_Edit_ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Email_to_Merge_File_ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Labels_ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Letters_to_Merge_File_ID);
+            this.DeleteItem(IDM_MainShellMenu_Mail_Merge_Walk_Lists_ID);
+            this.DeleteItem(IDM_MainShellMenu_Accounting_Print_Checks_ID);
+            this.DeleteItem(IDM_MainShellMenu_Accounting_Reports_Daily_Cash_Report_ID);
+            this.DeleteItem(IDM_MainShellMenu_Accounting_Reports_Budget_Report_ID);
+            this.DeleteItem(IDM_MainShellMenu_Accounting_Reports_Snapshot_ID);
+            this.DeleteItem(IDM_MainShellMenu_Accounting_Reports_Transaction_Report_ID);
+            this.DeleteItem(IDM_MainShellMenu_Import_Transfers_Export_to_Remote_ID);
+            this.DeleteItem(IDM_MainShellMenu_Import_Transfers_Export_to_CSV_File_ID);
+            this.DeleteItem(IDM_MainShellMenu_Import_Transfers_Export_to_SalesForce_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Utilities_FTP_Transfer_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Duplicate_Processing_Print_Potential_Duplicates_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Duplicate_Processing_Print_Email_Duplicates_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Backup_Filpac_System_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Backup_Copy_Files_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Windows_Explorer_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Web_Browser_ID);
+            this.DeleteItem(IDM_MainShellMenu_Tools_Browse_Master_File_ID);
         }
         return __Usual._NIL;
     }
