@@ -269,12 +269,12 @@ public partial class MainShellWindow : XShellWindow
         Size = (new VO.Dimension(VOWin32APILibrary.Functions.GetSystemMetrics(0), VOWin32APILibrary.Functions.GetSystemMetrics(1)));
         Caption = ZipCodes.Functions.GLOcPROGNAME;
         ToolBarOnOff = 1;   // the tool bar is shown and its menu item checked
-        DrawShellBitmap("SHELLBITMAP", 16777215);
-        global::XSharp.RT.Functions.__InternalSend(Menu, "CheckItem", new __Usual[] { 13643 });
-        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuscontrol, (__Usual)612, (__Usual)global::XSharp.Core.Functions.Space(0u));
-        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuslogin, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(ZipCodes.Functions.GLOcOPERATOR)), "Width"), (__Usual)ZipCodes.Functions.GLOcOPERATOR);
-        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statususer, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(_cUserNo)), "Width"), (__Usual)_cUserNo);
-        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statusdate, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText("99/99/9999")), "Width"), (__Usual)ZipCodes.Functions.XDtoC(global::XSharp.RT.Functions.Today()));
+        DrawShellBitmap("SHELLBITMAP", ZipCodes.Functions.COLOR_WHITE);
+        global::XSharp.RT.Functions.__InternalSend(Menu, "CheckItem", new __Usual[] { SELVEVIK.Exe.Functions.IDM_MainShellMenu_Window_Toolbar_ID });
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuscontrol, 612, global::XSharp.Core.Functions.Space(0u));
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statuslogin, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(ZipCodes.Functions.GLOcOPERATOR)), "Width"), ZipCodes.Functions.GLOcOPERATOR);
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statususer, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText(_cUserNo)), "Width"), _cUserNo);
+        ZipCodes.Functions.XAddStatusBarItem(this, WindowSymbols._statusdate, global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(SizeText("99/99/9999")), "Width"), ZipCodes.Functions.XDtoC(global::XSharp.RT.Functions.Today()));
         global::XSharp.RT.Functions.__InternalSend(StatusBar, "DisplayTime", new __Usual[0]);
         global::XSharp.RT.Functions.__InternalSend(StatusBar, "Show", new __Usual[0]);
         return global::XSharp.__Usual._NIL;
@@ -285,13 +285,13 @@ public partial class MainShellWindow : XShellWindow
         if (ToolBarOnOff == 1)
         {
             global::XSharp.RT.Functions.__InternalSend(global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Menu), "ToolBar"), "Hide", new __Usual[0]);
-            global::XSharp.RT.Functions.__InternalSend(this.Menu, "UnCheckItem", new __Usual[] { 13643 });
+            global::XSharp.RT.Functions.__InternalSend(this.Menu, "UnCheckItem", new __Usual[] { SELVEVIK.Exe.Functions.IDM_MainShellMenu_Window_Toolbar_ID });
             ToolBarOnOff = 0;
         }
         else
         {
             global::XSharp.RT.Functions.__InternalSend(global::XSharp.RT.Functions.IVarGet(__Usual.ToObject(this.Menu), "ToolBar"), "Show", new __Usual[0]);
-            global::XSharp.RT.Functions.__InternalSend(this.Menu, "CheckItem", new __Usual[] { 13643 });
+            global::XSharp.RT.Functions.__InternalSend(this.Menu, "CheckItem", new __Usual[] { SELVEVIK.Exe.Functions.IDM_MainShellMenu_Window_Toolbar_ID });
             ToolBarOnOff = 1;
         }
         return global::XSharp.__Usual._NIL;
