@@ -27,28 +27,28 @@ public partial class MainShellMenu : Menu
         oToolBar.SetImageList(new TBColor(), WindowSymbols._hotimagelist, WindowSymbols._tbgray);
         // Each button pairs an image number with a menu item id, and its tooltip must use that
         // same pair.
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 17, IDM_MainShellMenu_Help_Manual_ID);
-        oToolBar.AddTipText(17, IDM_MainShellMenu_Help_Manual_ID, "Help");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 1, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID);
-        oToolBar.AddTipText(1, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID, "Master File");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 30, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID);
-        oToolBar.AddTipText(30, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID, "Individuals");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 10, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID);
-        oToolBar.AddTipText(10, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID, "Organizations");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 21, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID);
-        oToolBar.AddTipText(21, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID, "Vendors");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_HELP, IDM_MainShellMenu_Help_Manual_ID);
+        oToolBar.AddTipText(IDTB_HELP, IDM_MainShellMenu_Help_Manual_ID, "Help");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_MAIN, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID);
+        oToolBar.AddTipText(IDTB_MAIN, IDM_MainShellMenu_Data_File_Maintenance_All_Records_ID, "Master File");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_INDIV, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID);
+        oToolBar.AddTipText(IDTB_INDIV, IDM_MainShellMenu_Data_File_Maintenance_Individuals_ID, "Individuals");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_PAC, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID);
+        oToolBar.AddTipText(IDTB_PAC, IDM_MainShellMenu_Data_File_Maintenance_Organizations_ID, "Organizations");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_VEN, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID);
+        oToolBar.AddTipText(IDTB_VEN, IDM_MainShellMenu_Data_File_Maintenance_Vendors_ID, "Vendors");
         // An image number of 0 with no item id adds a separator.
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 35, IDM_MainShellMenu_Reports_File_Search_ID);
-        oToolBar.AddTipText(35, IDM_MainShellMenu_Reports_File_Search_ID, "File Search");
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 16, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID);
-        oToolBar.AddTipText(16, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID, "Mail Merge");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_SEARCH, IDM_MainShellMenu_Reports_File_Search_ID);
+        oToolBar.AddTipText(IDTB_SEARCH, IDM_MainShellMenu_Reports_File_Search_ID, "File Search");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_MAIL, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID);
+        oToolBar.AddTipText(IDTB_MAIL, IDM_MainShellMenu_Mail_Merge_Create_New_Merge_File_ID, "Mail Merge");
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 39, IDM_MainShellMenu_File_Printer_Setup_ID);
-        oToolBar.AddTipText(39, IDM_MainShellMenu_File_Printer_Setup_ID, "Print Setup");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_PREVIEW, IDM_MainShellMenu_File_Printer_Setup_ID);
+        oToolBar.AddTipText(IDTB_PREVIEW, IDM_MainShellMenu_File_Printer_Setup_ID, "Print Setup");
         oToolBar.AppendSubItem(WindowSymbols._tbgray, 0);
-        oToolBar.AppendSubItem(WindowSymbols._tbgray, 32, IDM_MainShellMenu_File_Exit_ID);
-        oToolBar.AddTipText(32, IDM_MainShellMenu_File_Exit_ID, "Exit");
+        oToolBar.AppendSubItem(WindowSymbols._tbgray, IDTB_EXIT, IDM_MainShellMenu_File_Exit_ID);
+        oToolBar.AddTipText(IDTB_EXIT, IDM_MainShellMenu_File_Exit_ID, "Exit");
         this.ToolBar = oToolBar;
         return __Usual._NIL;
     }
