@@ -1,7 +1,0 @@
-using XSharp;
-using VO;
-using WindowCommands;
-
-public partial class VoterFileImport {
-
-}
