@@ -38,9 +38,9 @@ public partial class MergeFrom : MergeImport
     internal static string Address1 = "";
     internal static string Address2 = "";
     internal static string City = "";
-    internal static string SharedText30 = "";
-    internal static string SharedText31 = "";
-    internal static string SharedText32 = "";
+    internal static string StateCode = "";
+    internal static string PostalCode = "";
+    internal static string SupportType = "";
     internal static string ItemCode = "";
     internal static string Category = "";
     internal static string PgyrFigure = "";

@@ -175,14 +175,14 @@ public partial class MergeFrom : MergeImport
 			Address1 = AllTrim((string)ImportRecord[A_ADDRESS1 - 1]);
 			Address2 = AllTrim((string)ImportRecord[A_ADDRESS2 - 1]);
 			City = AllTrim((string)ImportRecord[A_RCITY - 1]);
-			SharedText30 = AllTrim((string)ImportRecord[A_RSTATE - 1]);
-			SharedText31 = AllTrim((string)ImportRecord[A_ZIP5 - 1]);
+			StateCode = AllTrim((string)ImportRecord[A_RSTATE - 1]);
+			PostalCode = AllTrim((string)ImportRecord[A_ZIP5 - 1]);
 			// A four-digit ZIP from these states lost its leading zero, for example 2134 becomes
 			// 02134. The padded value is written back into the record as well.
-			if (SLen(SharedText31) == 4u && Instr(SharedText30, "ME/VT/NH/MA/RI/CT/NJ"))
+			if (SLen(PostalCode) == 4u && Instr(StateCode, "ME/VT/NH/MA/RI/CT/NJ"))
 			{
-				SharedText31 = "0" + SharedText31;
-				ImportRecord[A_ZIP5 - 1] = SharedText31;
+				PostalCode = "0" + PostalCode;
+				ImportRecord[A_ZIP5 - 1] = PostalCode;
 			}
 			if (!Empty(ImportRecord[A_COUNTRY - 1]))
 			{
@@ -192,10 +192,10 @@ public partial class MergeFrom : MergeImport
 			// itself keeps its original ZIP.
 			if (!Empty(ImportRecord[A_FOREIGN - 1]))
 			{
-				SharedText31 = (string)ImportRecord[A_FOREIGN - 1];
+				PostalCode = (string)ImportRecord[A_FOREIGN - 1];
 			}
 
-			AddedCount = ZipCodes.Functions.ChangeAdd(oIvMaster, "1", FirstName, MiddleName, NameExtra, NameSuffix, Address1, City, SharedText30, SharedText31, Space(0u), Space(0u), false, "NAME");
+			AddedCount = ZipCodes.Functions.ChangeAdd(oIvMaster, "1", FirstName, MiddleName, NameExtra, NameSuffix, Address1, City, StateCode, PostalCode, Space(0u), Space(0u), false, "NAME");
 			// A negative result is neither counted nor passed to AddChange2. Zero counts as an add
 			// and a positive value as an update.
 			if (AddedCount >= 0)

@@ -63,7 +63,7 @@ public partial class MergeFrom : MergeImport
 						// The type is padded to one character so that it compares against the
 						// single-letter codes below. An empty CSV type becomes " " and falls
 						// through to the default-type search.
-						SharedText32 = PadR(((IIndexer)aTemArr)[WindowCommands.Functions.A_TYPE - 1], 1, " ");
+						SupportType = PadR(((IIndexer)aTemArr)[WindowCommands.Functions.A_TYPE - 1], 1, " ");
 						ItemCode = (string)((IIndexer)aTemArr)[WindowCommands.Functions.A_ITEMCODE - 1];
 						LastPrintDate = CToD((string)((IIndexer)aTemArr)[WindowCommands.Functions.A_ITEMDATE - 1]);
 						AmountValue = (__Float)Val((string)((IIndexer)aTemArr)[WindowCommands.Functions.A_AMOUNT - 1]);
@@ -81,7 +81,7 @@ public partial class MergeFrom : MergeImport
 					else if (__StringEquals(cTip, "M"))
 					{
 						// Import from another IvDon or IvCom
-						SharedText32 = XSharp.Core.Functions.SubStr3((string)Send(oMerge, "FIELDGET", FieldSymbols._type), 1, 1);
+						SupportType = XSharp.Core.Functions.SubStr3((string)Send(oMerge, "FIELDGET", FieldSymbols._type), 1, 1);
 						ItemCode = (string)Send(oMerge, "FIELDGET", FieldSymbols._itemcode);
 						LastPrintDate = CToD((string)Send(oMerge, "FIELDGET", FieldSymbols._itemdate));
 						AmountValue = (__Float)Val((string)Send(oMerge, "FIELDGET", FieldSymbols._amount));
@@ -95,12 +95,12 @@ public partial class MergeFrom : MergeImport
 						// Type 2 file import
 						LastPrintDate = CToD(XSharp.Core.Functions.Space(10));
 						AmountValue = (__Float)Val((string)Send(oMerge, "FIELDGET", FieldSymbols._amount));
-						ItemCode = Category = Description = SharedText32 = CountyCode = CheckNumber = CardReference = CommentText = ProgramCode = XSharp.Core.Functions.Space(0);
+						ItemCode = Category = Description = SupportType = CountyCode = CheckNumber = CardReference = CommentText = ProgramCode = XSharp.Core.Functions.Space(0);
 						OriginalTransNo = 0;
 					}
 					else
 					{
-						SharedText32 = (string)Send(oMerge, "FIELDGET", FieldSymbols._util);
+						SupportType = (string)Send(oMerge, "FIELDGET", FieldSymbols._util);
 						ItemCode = (string)Send(oMerge, "FIELDGET", FieldSymbols._ocode);
 						LastPrintDate = (__Date)Send(oMerge, "FIELDGET", FieldSymbols._odate);
 						AmountValue = (__Float)Send(oMerge, "FIELDGET", FieldSymbols._oamt);
@@ -126,27 +126,27 @@ public partial class MergeFrom : MergeImport
 					}
 					if (Empty(ItemCode))
 					{
-						if (__StringEquals(SharedText32, "C") && !Empty(cDefCCode))
+						if (__StringEquals(SupportType, "C") && !Empty(cDefCCode))
 						{
 							ItemCode = cDefCCode;
 							Description = cDefCDesc;
 						}
-						else if (__StringEquals(SharedText32, "E") && !Empty(cDefECode))
+						else if (__StringEquals(SupportType, "E") && !Empty(cDefECode))
 						{
 							ItemCode = cDefECode;
 							Description = cDefEDesc;
 						}
-						else if (__StringEquals(SharedText32, "W") && !Empty(cDefWCode))
+						else if (__StringEquals(SupportType, "W") && !Empty(cDefWCode))
 						{
 							ItemCode = cDefWCode;
 							Description = cDefWDesc;
 						}
-						else if (__StringEquals(SharedText32, "V") && !Empty(cDefVCode))
+						else if (__StringEquals(SupportType, "V") && !Empty(cDefVCode))
 						{
 							ItemCode = cDefVCode;
 							Description = cDefVDesc;
 						}
-						else if (__StringEquals(SharedText32, "G") && !Empty(cDefGCode))
+						else if (__StringEquals(SupportType, "G") && !Empty(cDefGCode))
 						{
 							ItemCode = cDefGCode;
 							Description = cDefGDesc;
@@ -159,31 +159,31 @@ public partial class MergeFrom : MergeImport
 							// row.
 							if (!Empty(cDefGCode))
 							{
-								SharedText32 = "G";
+								SupportType = "G";
 								ItemCode = cDefGCode;
 								Description = cDefGDesc;
 							}
 							else if (!Empty(cDefVCode))
 							{
-								SharedText32 = "V";
+								SupportType = "V";
 								ItemCode = cDefVCode;
 								Description = cDefVDesc;
 							}
 							else if (!Empty(cDefWCode))
 							{
-								SharedText32 = "W";
+								SupportType = "W";
 								ItemCode = cDefWCode;
 								Description = cDefWDesc;
 							}
 							else if (!Empty(cDefCCode))
 							{
-								SharedText32 = "C";
+								SupportType = "C";
 								ItemCode = cDefCCode;
 								Description = cDefCDesc;
 							}
 							else if (!Empty(cDefECode))
 							{
-								SharedText32 = "E";
+								SupportType = "E";
 								ItemCode = cDefECode;
 								Description = cDefEDesc;
 							}
@@ -194,15 +194,15 @@ public partial class MergeFrom : MergeImport
 						// Group entries never pull their description or category from the code
 						// table, even when the check passes. Contributions always do, and other
 						// types only do when Description is empty.
-						if ((bool)SupportCodeCheck(SharedText32, ItemCode, Description, IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "VALUE")) && SharedText32 != "G")
+						if ((bool)SupportCodeCheck(SupportType, ItemCode, Description, IVarGet(__Usual.ToObject(oTPTABPARAMS.ContribRBG), "VALUE")) && SupportType != "G")
 						{
-							if (__StringEquals(SharedText32, "C") || Empty(Description))
+							if (__StringEquals(SupportType, "C") || Empty(Description))
 							{
 								if (Empty(Description))
 								{
 									Description = (string)oIvComKsh.FIELDGET(FieldSymbols._fdesc);
 								}
-								if (__StringEquals(SharedText32, "C") && Empty(Category))
+								if (__StringEquals(SupportType, "C") && Empty(Category))
 								{
 									Category = (string)oIvComKsh.FIELDGET(FieldSymbols._fcat);
 									// A looked-up category of "OTH  " is cleared so that CatFigure
@@ -215,7 +215,7 @@ public partial class MergeFrom : MergeImport
 							}
 						}
 
-						if (__StringEquals(SharedText32, "C"))
+						if (__StringEquals(SupportType, "C"))
 						{
 							// Figure PGYR to Use
 							PgyrFigure = ZipCodes.Functions.XPGYRFigure(cDefPGYR, aPGYR, LastPrintDate);
@@ -276,7 +276,7 @@ public partial class MergeFrom : MergeImport
 							// incremented. Expenses have no count of their own.
 							nDonor = ZipCodes.Functions.XopnCount((int)nClientNo, oIvRopnKsh, false);
 						}
-						else if (__StringEquals(SharedText32, "E"))
+						else if (__StringEquals(SupportType, "E"))
 						{
 							// Expenses
 							DisbursementTotal = ZipCodes.Functions.XGiveMeANumber(FieldSymbols._tno);
@@ -310,7 +310,7 @@ public partial class MergeFrom : MergeImport
 							oIvEopnKsh.FIELDPUT(FieldSymbols._fbranch, BranchNo);
 							oIvEopnKsh.XReplDT();
 						}
-						else if (__StringEquals(SharedText32, "G"))
+						else if (__StringEquals(SupportType, "G"))
 						{
 							oIvGopnKsh.NoLockAppend();
 							oIvGopnKsh.FIELDPUT(FieldSymbols._oano, nClientNo);
@@ -330,7 +330,7 @@ public partial class MergeFrom : MergeImport
 							oIvGopnKsh.XReplDT();
 							nList = ZipCodes.Functions.XopnCount((int)nClientNo, oIvGopnKsh, false);
 						}
-						else if (__StringEquals(SharedText32, "W"))
+						else if (__StringEquals(SupportType, "W"))
 						{
 							oIvWopnKsh.NoLockAppend();
 							oIvWopnKsh.FIELDPUT(FieldSymbols._oano, nClientNo);
@@ -351,7 +351,7 @@ public partial class MergeFrom : MergeImport
 							oIvWopnKsh.XReplDT();
 							nWorker = ZipCodes.Functions.XopnCount((int)nClientNo, oIvWopnKsh, false);
 						}
-						else if (__StringEquals(SharedText32, "V"))
+						else if (__StringEquals(SupportType, "V"))
 						{
 							oIvVopnKsh.NoLockAppend();
 							oIvVopnKsh.FIELDPUT(FieldSymbols._oano, nClientNo);
