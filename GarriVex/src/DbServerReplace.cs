@@ -9,7 +9,7 @@ internal static class DbServerReplace
 {
 	public static __Usual Replace(this VO.DbServer oServer, __Usual uValue, __Usual uField, __Usual cbFor)
 	{
-		// Eval runs the condition in the server's own work area, where its fields are
+		// Eval runs the condition in the server's own work area.
 		uint nCount = 0;
 		oServer.Eval(new __Usual(new CodeBlock(new System.Func<__Usual>(() => { nCount++; return oServer.FIELDPUT(uField, uValue); }), "{|| FIELDPUT }")), cbFor);
 		oServer.GoTop();
