@@ -1,4 +1,4 @@
-// The ACCESS properties of FileSearch whose bodies stand in FileSearch.prg.cs as private Get… methods;
+// The ACCESS properties of FileSearch whose bodies stand in FileSearch.Fields.cs as private Get… methods;
 // the tab pages and print classes read them late-bound (IVarGet(oParentWD, "TabMain3") and the like).
 using XSharp;
 
