@@ -1,4 +1,4 @@
-// FieldNames: the field symbols the cash report (DCashRepPrint) names as FieldNames._name; 003 holds
+// FieldNames: the field symbols the cash report (DCashRepPrint) names as FieldNames._name; AppGlobals holds
 // its own FieldNames for its files, not visible here. Each symbol is its name in upper case.
 using XSharp;
 

@@ -1,5 +1,5 @@
 // MergeWalkListPrint: the walk list printed from a merge file by MergeWalkListWin (declared nowhere
-// in the part). Like WalkListPrint it is the walk-list print class of 003 under its own name; the
+// in the part). Like WalkListPrint it is the walk-list print class of AppGlobals under its own name; the
 // window sets its options (Title, Precinct, Ward, ...) and calls InitValues of XPrintWalkList.
 using XSharp;
 
