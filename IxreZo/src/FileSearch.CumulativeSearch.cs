@@ -8,7 +8,7 @@ public partial class FileSearch : XDataWindow {
 /// </summary>
 public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, int nRelated) {
 	bool y = true;
-	uint NO;
+	uint nRecNo;
 	uint nAvgCount;
 	XSharp.__Float amt1, amt3, amt9, amt11, amt13, amt15, amt17, amt19, amt21;
 	XSharp.__Date dates1 = (XSharp.__Date) Functions.CToD(XSharp.Core.Functions.Space(10));
@@ -43,7 +43,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 	}
 	// The record position is saved first because the scan moves the cursor; every exit after the
 	// scan restores this position so the caller's browse loop can continue from where it was.
-	NO = (uint) oServer.RecNo;
+	nRecNo = (uint) oServer.RecNo;
 	amt15 = (XSharp.__Float) 0;
 	amt1 = (XSharp.__Float) 0;
 	amt3 = (XSharp.__Float) 0;
@@ -105,7 +105,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 			else if (lByCounty) {
 				oServer.SetOrder(new XSharp.__Usual[]{"COUNTY"});
 			}
-			oServer.GoTo((XSharp.__Usual) NO);
+			oServer.GoTo((XSharp.__Usual) nRecNo);
 			return false;
 		}
 	}
@@ -329,7 +329,7 @@ public virtual XSharp.__Usual CumulativeSearch(string cType, XUseFile oServer, i
 			oServer.SetOrder(new XSharp.__Usual[]{"COUNTY"});
 		}
 	}
-	oServer.GoTo((XSharp.__Usual) NO);
+	oServer.GoTo((XSharp.__Usual) nRecNo);
 	if (y) {
 		if (Functions.__StringEquals(cType, "C")) {
 			if (lCMatchAll) {

@@ -13,8 +13,8 @@ public partial class FileSearch : XDataWindow {
     /// number of data lines written, not counting the header.
     /// </summary>
     public virtual __Usual Special3(params __Usual[] x) {
-        int For = x?.Length ?? 0;
-        __Usual hIn = For >= 1 ? x[0] : __Usual._NIL;
+        int nArgs = x?.Length ?? 0;
+        __Usual hIn = nArgs >= 1 ? x[0] : __Usual._NIL;
         int Cnt;
         string cField = "";
         string cEnv = "";
@@ -195,8 +195,8 @@ public partial class FileSearch : XDataWindow {
     /// Returns the number of donor lines written.
     /// </summary>
     public virtual __Usual Special4(params __Usual[] x) {
-        int For = x?.Length ?? 0;
-        __Usual hIn = For >= 1 ? x[0] : __Usual._NIL;
+        int nArgs = x?.Length ?? 0;
+        __Usual hIn = nArgs >= 1 ? x[0] : __Usual._NIL;
         int Cnt;
         int nCnt;
         int nGifts;
