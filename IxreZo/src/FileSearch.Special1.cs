@@ -12,7 +12,7 @@ public partial class FileSearch : XDataWindow
 	/// fields.
 	/// </summary>
 	[XSharp.Internal.ClipperCallingConventionAttribute(new System.String[] {"pHandle", "nParAct"})]
-	virtual public XSharp.__Usual Special1(params XSharp.__Usual[] x) { int _o = x == null ? 0 : x.Length; XSharp.__Usual pHandle=_o >= 1 ? x[0] : XSharp.__Usual._NIL, nParAct=_o >= 2 ? x[1] : XSharp.__Usual._NIL; int nCount = 0;
+	virtual public XSharp.__Usual Special1(params XSharp.__Usual[] x) { int nArgs = x == null ? 0 : x.Length; XSharp.__Usual pHandle=nArgs >= 1 ? x[0] : XSharp.__Usual._NIL, nParAct=nArgs >= 2 ? x[1] : XSharp.__Usual._NIL; int nCount = 0;
 	string cDesc = "", cFields = "";
 	XSharp.__Date dLast, dHigh, dLLast, dLHigh;
 	var nCnt = (int)0;
