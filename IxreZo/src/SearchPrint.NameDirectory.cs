@@ -14,7 +14,7 @@ public partial class SearchPrint : XPrintBase
 		__Usual nPhoneLines = argCount >= 1 ? args[0] : __Usual._NIL;
 
 		int nCntOB = 1, nBaseLine, lnMaxLines;
-		int m2 = (int)(ALen(aPhones1) + ALen(aEmail1));
+		int nPhonesEmails = (int)(ALen(aPhones1) + ALen(aEmail1));
 		string continuation = "";
 
 		// Only near the page bottom is the full height measured; if name lines or
@@ -22,7 +22,7 @@ public partial class SearchPrint : XPrintBase
 		if (nLineNo > (nMaxLin - 15))  // Checks to see if this name will fit on the remaining page.
 		{
 			lnMaxLines = (int)NameDirLen();
-			if (nLineNo + Max(lnMaxLines, m2) > nMaxLin - 4)
+			if (nLineNo + Max(lnMaxLines, nPhonesEmails) > nMaxLin - 4)
 			{
 				PageHeader();
 				nPageCnt = 1;
@@ -76,7 +76,7 @@ public partial class SearchPrint : XPrintBase
 			}
 			// The address block is also printed when there are at least two phones or e-mails, so
 			// the city line keeps its place beside them even when blank.
-			if (!Empty(F_ADDR1 + F_ADDR2 + F_CTY + F_STATE + F_ZIP) || m2 > 1)
+			if (!Empty(F_ADDR1 + F_ADDR2 + F_CTY + F_STATE + F_ZIP) || nPhonesEmails > 1)
 			{
 				if (!Empty(F_ADDR1))
 				{
@@ -106,7 +106,7 @@ public partial class SearchPrint : XPrintBase
 				}
 				// The T_ set needs more than three phones or e-mails before it forces an empty
 				// address block.
-				if (!Empty(T_ADDR1 + T_ADDR2 + T_CITY + T_STATE + T_ZIP) || m2 > 3)
+				if (!Empty(T_ADDR1 + T_ADDR2 + T_CITY + T_STATE + T_ZIP) || nPhonesEmails > 3)
 				{
 					if (!Empty(T_ADDR1))
 					{
@@ -151,7 +151,7 @@ public partial class SearchPrint : XPrintBase
 		FcSay(nBaseLine + Max(2, nCntOB - 1), 9, ZipCodes.Functions.XSayKeyAbbrv(cKey) + "-" + LTrim(Str2(nClient, 7)), __Usual._NIL, 1, false, false, 2);
 		// Reserves room so the greeting and occupation rows fall below the phone and e-mail
 		// column.
-		nCntOB = (int)Max(nCntOB, m2);
+		nCntOB = (int)Max(nCntOB, nPhonesEmails);
 
 		bool locGreetingUse = false;
 		// The greeting shows only when the output tab's greeting box is checked and a greeting
@@ -185,7 +185,7 @@ public partial class SearchPrint : XPrintBase
 		}
 		// The block ends at the largest of the phone rows, the name/address rows and the
 		// phone-plus-e-mail count, so the next entry never overlaps any column.
-		int lnCOB = (int)(nBaseLine + Max(nPhoneLines, Max(nCntOB, m2)));
+		int lnCOB = (int)(nBaseLine + Max(nPhoneLines, Max(nCntOB, nPhonesEmails)));
 		// E-mails are placed bottom-aligned so the last one sits on the block's final row.
 		int nFrom = (int)(lnCOB - ALen(aEmail1));
 		for (int ec = 1; ec <= ALen(aEmail1); ec++)
