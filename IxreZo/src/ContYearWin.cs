@@ -16,8 +16,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCAllCmteCBX;
-            return l_result;
+            return (__Usual)this.oDCAllCmteCBX;
         }
     }
 
@@ -25,8 +24,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCExcelCBX;
-            return l_result;
+            return (__Usual)this.oDCExcelCBX;
         }
     }
 
@@ -34,8 +32,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCIndCBX;
-            return l_result;
+            return (__Usual)this.oDCIndCBX;
         }
     }
 
@@ -43,8 +40,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCinKindCBX;
-            return l_result;
+            return (__Usual)this.oDCinKindCBX;
         }
     }
 
@@ -52,8 +48,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCPACCBX;
-            return l_result;
+            return (__Usual)this.oDCPACCBX;
         }
     }
 
@@ -61,8 +56,7 @@ public partial class ContYearWin : XDataWindow
     {
         get
         {
-            __Usual l_result = (__Usual)this.oDCVendorCBX;
-            return l_result;
+            return (__Usual)this.oDCVendorCBX;
         }
     }
     
