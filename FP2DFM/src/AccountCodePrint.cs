@@ -151,7 +151,7 @@ public class AccountCodePrint : XPrintBase
         this.PostPageHeader(nInterval);
         // Saves the current order so it can be restored after the report walks the table in REPORT
         // order.
-        cIndex = (string)oServer.OrderInfo(5);
+        cIndex = (string)oServer.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
         oComKsh.SetOrder("CODE");
         // Rows print in REPORT order, so the report follows that index's sequence rather than
         // record number.

@@ -429,7 +429,7 @@ public class CamRecordMain : XDataWindow
 		if (nEditMode == 0)		//	Need a new file number
 		{
 			int nRecNo = (int)oIvMaster.RecNo;
-			cOrd = (string)oIvMaster.OrderInfo(5);
+			cOrd = (string)oIvMaster.OrderInfo(DBOI_NAME);
 			oIvMaster.SetOrder("FILE");
 			oIvMaster.GoBottom();
 			nTemAccNo = (uint)(oIvMaster.FIELDGET(SymbolTable._fano) + 1);

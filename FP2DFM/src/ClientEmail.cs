@@ -321,7 +321,7 @@ public class ClientEmail
         lCompleted = false;
         // The current order is saved and restored so the caller's index is left as it was after
         // seeking by file number.
-        cIndex = (string)oVopnKsh.OrderInfo(5);
+        cIndex = (string)oVopnKsh.OrderInfo(DBOI_NAME);
         if (cIndex != "FILE")
         {
             oVopnKsh.SetOrder("FILE");

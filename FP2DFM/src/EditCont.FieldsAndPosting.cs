@@ -154,7 +154,7 @@ public partial class EditCont : EditHistory
 		UInt32 nLenAPGYR;
 		// The FILE order is needed so that Seek on cClient finds this client's rows. The caller's
 		// order is put back at the end.
-		cOldOrder = (string)((VO.DbServer)this.oIvEopnKsh).OrderInfo(5);
+		cOldOrder = (string)((VO.DbServer)this.oIvEopnKsh).OrderInfo(DBOI_NAME);
 		bool fSetOrder = (cOldOrder != "FILE");
 		if (fSetOrder)
 		{

@@ -135,7 +135,7 @@ public partial class EditCont : EditHistory
     {
         // Order 5 info is the current order name. The seeks in FillMemberCode2 need the ContCode
         // order, and the old order is put back afterwards.
-        string order = (string)((VO.DbServer)oIvComKsh).OrderInfo((XSharp.__Usual)5);
+        string order = (string)((VO.DbServer)oIvComKsh).OrderInfo(XSharp.RT.Functions.DBOI_NAME);
         if (order != "ContCode")
         {
             ((VO.DbServer)oIvComKsh).SetOrder((XSharp.__Usual)"ContCode");

@@ -113,7 +113,7 @@ public partial class EditCont : EditHistory
             cTransKey = Str2((__Float)GridField(SymbolTable._btrans), 7) + "P";
             // Remember the ROPN order so it can be restored once the lookup is done, because other
             // code keeps using this file in the order it set.
-            oldordr = (string)oIvRopnKsh.OrderInfo(5);
+            oldordr = (string)oIvRopnKsh.OrderInfo(DBOI_NAME);
             oIvRopnKsh.SetOrder("TRANS");
             if ((bool)oIvRopnKsh.Seek(cTransKey, false, false))
             {

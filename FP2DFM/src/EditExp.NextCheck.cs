@@ -15,7 +15,7 @@ public partial class EditExp : EditHistory
         string currentOrder = "";
         // The active order is saved so that the caller's record order is put back after the
         // search.
-        currentOrder = (string) oIvEopnKsh.OrderInfo((__Usual) 5);
+        currentOrder = (string) oIvEopnKsh.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
         if (currentOrder != "CHECK")
         {
             oIvEopnKsh.SetOrder((__Usual) "CHECK");

@@ -123,7 +123,7 @@ public class EditHistory : XDataWindow
 
         // The log file's current order is saved and put back after the seek, so callers that walk
         // the file in another order keep their position rules.
-        cSavOrder = (string)oIvLogHis.OrderInfo(5);
+        cSavOrder = (string)oIvLogHis.OrderInfo(DBOI_NAME);
 
         if (cSavOrder != "LOG")
         {
@@ -848,7 +848,7 @@ public class EditHistory : XDataWindow
         // switched back at the end.
         if (lGpType)
         {
-            cOldOrder = (string)oIvMainDB.OrderInfo(5);
+            cOldOrder = (string)oIvMainDB.OrderInfo(DBOI_NAME);
 
             if (cOldOrder != "FILE")
             {
@@ -1039,7 +1039,7 @@ public class EditHistory : XDataWindow
                     }
                     else
                     {
-                        ZipCodes.Functions.MsgBox((__Usual)("couldn't find " + Str2((__Float)aSubMemo[i - 1, 0], 7) + " order ") + oIvMainDB.OrderInfo(5));
+                        ZipCodes.Functions.MsgBox((__Usual)("couldn't find " + Str2((__Float)aSubMemo[i - 1, 0], 7) + " order ") + oIvMainDB.OrderInfo(DBOI_NAME));
                     }
                 }
             }

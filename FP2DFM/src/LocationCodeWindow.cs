@@ -253,13 +253,13 @@ public partial class LocationCodeWindow : CodeCodeWindow
             int nAcctNo;
 
             // Set receipt index to FILE:
-            cSkOrder = (string)oReceipts.OrderInfo(5);
+            cSkOrder = (string)oReceipts.OrderInfo(RtFn.DBOI_NAME);
             if (cSkOrder != "FILE")
             {
                 oReceipts.SetOrder("FILE");
             }
             // Set master index to LOC1 (Location on Main):
-            cVrOrder = (string)oMaster.OrderInfo(5);
+            cVrOrder = (string)oMaster.OrderInfo(RtFn.DBOI_NAME);
             if (cVrOrder != "LOC1")
             {
                 oMaster.SetOrder("LOC1");

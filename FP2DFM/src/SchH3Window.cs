@@ -442,7 +442,7 @@ public partial class SchH3Window : XDataWindowModal
         string cOldHelp;
 
         this.Pointer = new __Usual(new Pointer(5));
-        cCommStatus = (string)oEopnKsh.OrderInfo(5);
+        cCommStatus = (string)oEopnKsh.OrderInfo(DBOI_NAME);
 
         aFedShare = new __Array();
         aTotals = new __Array();
