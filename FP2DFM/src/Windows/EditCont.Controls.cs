@@ -42,13 +42,13 @@ public partial class EditCont
 		oDCLetterDSLE.HyperLabel = new HyperLabel(new __Symbol("LetterDSLE"), "Letter D");
 		oDCBackRefSLE = new XBackRefSLE(this, Startup.WindowControlIds.EDITCONT_BACKREFSLE, new Point(12, 456), new Dimension(200, 22));
 		oDCBackRefSLE.HyperLabel = new HyperLabel(new __Symbol("BackRefSLE"), "Back Ref");
-		CategoryEdit = new XCategorySLE(this, 118, new Point(12, 484), new Dimension(200, 22));
+		CategoryEdit = new XCategorySLE(this, Startup.WindowControlIds.EDITCONT_CATSLE, new Point(12, 484), new Dimension(200, 22));
 		CategoryEdit.HyperLabel = new HyperLabel(new __Symbol("CategoryEdit"), "Category");
 		oDCCatDSLE = new XDescControl(this, Startup.WindowControlIds.EDITCONT_CATDSLE, new Point(12, 512), new Dimension(200, 22));
 		oDCCatDSLE.HyperLabel = new HyperLabel(new __Symbol("CatDSLE"), "Cat D");
-		PgyrEdit = new XPGYRSLE(this, 120, new Point(12, 540), new Dimension(200, 22));
+		PgyrEdit = new XPGYRSLE(this, Startup.WindowControlIds.EDITCONT_PGYRSLE, new Point(12, 540), new Dimension(200, 22));
 		PgyrEdit.HyperLabel = new HyperLabel(new __Symbol("PgyrEdit"), "Pgyr");
-		ElectionDescriptionField = new XDescControl(this, 121, new Point(302, 12), new Dimension(200, 22));
+		ElectionDescriptionField = new XDescControl(this, Startup.WindowControlIds.EDITCONT_PGYRDSLE, new Point(302, 12), new Dimension(200, 22));
 		ElectionDescriptionField.HyperLabel = new HyperLabel(new __Symbol("ElectionDescriptionField"), "Election Description Field");
 		oDCPoliticalGB = new XGroupBox(this, Startup.WindowControlIds.EDITCONT_POLITICALGB, new Point(302, 40), new Dimension(240, 20), "Political");
 		oDCPoliticalGB.HyperLabel = new HyperLabel(new __Symbol("PoliticalGB"), "Political");
@@ -62,7 +62,7 @@ public partial class EditCont
 		oDCCreditDSLE.HyperLabel = new HyperLabel(new __Symbol("CreditDSLE"), "Credit D");
 		oDCAccountGB = new XGroupBox(this, Startup.WindowControlIds.EDITCONT_ACCOUNTGB, new Point(302, 178), new Dimension(240, 20), "Account");
 		oDCAccountGB.HyperLabel = new HyperLabel(new __Symbol("AccountGB"), "Account");
-		FxHelpText = new XHelpText(this, 136, new Point(302, 204), new Dimension(200, 20), "Help Text");
+		FxHelpText = new XHelpText(this, Startup.WindowControlIds.EDITCONT_FXHELP, new Point(302, 204), new Dimension(200, 20), "Help Text");
 		FxHelpText.HyperLabel = new HyperLabel(new __Symbol("FxHelpText"), "Help Text");
 		oDCFxInfo = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXINFO, new Point(302, 230), new Dimension(200, 20), "Info");
 		oDCFxInfo.HyperLabel = new HyperLabel(new __Symbol("FxInfo"), "Info");
@@ -74,7 +74,7 @@ public partial class EditCont
 		oDCFxSubtot.HyperLabel = new HyperLabel(new __Symbol("FxSubtot"), "Subtot");
 		oDCCheckFx = new XFixedTextBold(this, Startup.WindowControlIds.EDITCONT_CHECKFX, new Point(302, 334), new Dimension(200, 20), "Check");
 		oDCCheckFx.HyperLabel = new HyperLabel(new __Symbol("CheckFx"), "Check");
-		YtdControl = new XFixedText(this, 142, new Point(302, 360), new Dimension(200, 20), "Ytd Control");
+		YtdControl = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXYTD, new Point(302, 360), new Dimension(200, 20), "Ytd Control");
 		YtdControl.HyperLabel = new HyperLabel(new __Symbol("YtdControl"), "Ytd Control");
 		oDCFxCurrent = new XFixedText(this, Startup.WindowControlIds.EDITCONT_FXCURRENT, new Point(302, 386), new Dimension(200, 20), "Current");
 		oDCFxCurrent.HyperLabel = new HyperLabel(new __Symbol("FxCurrent"), "Current");

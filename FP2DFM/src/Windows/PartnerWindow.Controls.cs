@@ -14,13 +14,13 @@ public partial class PartnerWindow
 		oDCFxTotal.HyperLabel = new HyperLabel(new __Symbol("FxTotal"), "Total");
 		oDCfxverify = new XFixedText(this, Startup.WindowControlIds.PARTNERWINDOW_FXVERIFY, new Point(12, 66), new Dimension(200, 20), "verify");
 		oDCfxverify.HyperLabel = new HyperLabel(new __Symbol("fxverify"), "verify");
-		helpText = new XHelpText(this, 108, new Point(12, 92), new Dimension(200, 20), "help Text");
+		helpText = new XHelpText(this, Startup.WindowControlIds.PARTNERWINDOW_FXHELP, new Point(12, 92), new Dimension(200, 20), "help Text");
 		helpText.HyperLabel = new HyperLabel(new __Symbol("helpText"), "help Text");
 		oDCbGridBrowser = new solreTor.bBrowser.bBrowser(this, Startup.WindowControlIds.PARTNERWINDOW_BGRIDBROWSER, new Point(12, 118), new Dimension(460, 220));
 		oDCbGridBrowser.HyperLabel = new HyperLabel(new __Symbol("bGridBrowser"), "b Grid Browser");
 		oDCLookupSLE = new XLookupCtrl(this, Startup.WindowControlIds.PARTNERWINDOW_LOOKUPSLE, new Point(12, 344), new Dimension(200, 22));
 		oDCLookupSLE.HyperLabel = new HyperLabel(new __Symbol("LookupSLE"), "Lookup");
-		accountEdit = new XMainSLE(this, 111, new Point(12, 372), new Dimension(200, 22));
+		accountEdit = new XMainSLE(this, Startup.WindowControlIds.PARTNERWINDOW_ACCSLE, new Point(12, 372), new Dimension(200, 22));
 		accountEdit.HyperLabel = new HyperLabel(new __Symbol("accountEdit"), "account");
 		oCCPBLINEDONE = new XPushButton(this, Startup.WindowControlIds.PARTNERWINDOW_PBLINEDONE, new Point(482, 12), new Dimension(110, 26), "Linedone");
 		oCCPBLINEDONE.HyperLabel = new HyperLabel(new __Symbol("PBLINEDONE"), "Linedone");

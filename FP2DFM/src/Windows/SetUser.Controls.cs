@@ -10,7 +10,7 @@ public partial class SetUser
 	{
 		oDCTabControl = new XTabControl(this, Startup.FormControlIds.SETUSER_TABCONTROL, new Point(12, 12), new Dimension(620, 420));
 		oDCTabControl.HyperLabel = new HyperLabel(new __Symbol("TabControl"), "Tab Control");
-		HelpText = new XFixedText(this, 103, new Point(12, 440), new Dimension(200, 20), "Help Text");
+		HelpText = new XFixedText(this, Startup.FormControlIds.SETUSER_FXHELP, new Point(12, 440), new Dimension(200, 20), "Help Text");
 		HelpText.HyperLabel = new HyperLabel(new __Symbol("HelpText"), "Help Text");
 		oCCPBSAVE = new XPushButton(this, Startup.FormControlIds.SETUSER_PBSAVE, new Point(650, 12), new Dimension(110, 26), "Save");
 		oCCPBSAVE.HyperLabel = new HyperLabel(new __Symbol("PBSAVE"), "Save");
