@@ -19,10 +19,10 @@ public partial class CamMasRecord : CamRecordMain
         }
         LastName = (string)RT.IVarGet(oTPTABMAS1.LNameSLE, "CurrentText");
         ComposedName = Core.RTrim((string)RT.IVarGet(oTPTABMAS1.FNameSLE, "CurrentText")) + " " + Core.LTrim((string)RT.IVarGet(oTPTABMAS1.MNameSLE, "CurrentText"));
-        PlaceholderText3 = (string)RT.IVarGet(oTPTABMAS1.PrefixSLE, "CurrentText");
-        PlaceholderText4 = (string)RT.IVarGet(oTPTABMAS1.SuffixSLE, "CurrentText");
+        NamePrefix = (string)RT.IVarGet(oTPTABMAS1.PrefixSLE, "CurrentText");
+        NameSuffix = (string)RT.IVarGet(oTPTABMAS1.SuffixSLE, "CurrentText");
         Greeting = (string)RT.IVarGet(oTPTABMAS1.GreetingSLE, "CurrentText");
-        PlaceholderText6 = (string)RT.IVarGet(oTPTABMAS1.SpouseSLE, "CurrentText");
+        SpouseName = (string)RT.IVarGet(oTPTABMAS1.SpouseSLE, "CurrentText");
         // Each checkbox is enabled only while its text field has a value.
         if (RT.Empty(Greeting))
         {
@@ -36,13 +36,13 @@ public partial class CamMasRecord : CamRecordMain
             if (RT.IVarGet(oTPTABMAS2.GreetingCBX, "Checked") == true)
             {
                 ComposedName = Greeting;
-                PlaceholderText3 = Core.Space(0);
-                PlaceholderText4 = Core.Space(0);
+                NamePrefix = Core.Space(0);
+                NameSuffix = Core.Space(0);
             }
         }
         // This runs after the greeting step, so a spouse name is joined onto the greeting when
         // both boxes are checked, for example "Bob and Ann".
-        if (RT.Empty(PlaceholderText6))
+        if (RT.Empty(SpouseName))
         {
             RT.Send(oTPTABMAS2.SpouseCBX, "Disable");
         }
@@ -51,12 +51,12 @@ public partial class CamMasRecord : CamRecordMain
             RT.Send(oTPTABMAS2.SpouseCBX, "Enable");
             if (RT.IVarGet(oTPTABMAS2.SpouseCBX, "Checked") == true)
             {
-                ComposedName = Core.AllTrim(ComposedName) + " and " + PlaceholderText6;
-                PlaceholderText3 = Core.Space(0);
-                PlaceholderText4 = Core.Space(0);
+                ComposedName = Core.AllTrim(ComposedName) + " and " + SpouseName;
+                NamePrefix = Core.Space(0);
+                NameSuffix = Core.Space(0);
             }
         }
-        RT.IVarPut(oTPTABMAS2.NameFx, "Buffer", ZipCodes.Functions.XMakeName(PlaceholderText3, ComposedName, "", LastName, PlaceholderText4, 0, 1));
+        RT.IVarPut(oTPTABMAS2.NameFx, "Buffer", ZipCodes.Functions.XMakeName(NamePrefix, ComposedName, "", LastName, NameSuffix, 0, 1));
         return __Usual._NIL;
     }
 

@@ -600,11 +600,11 @@ public partial class CamMasRecord : CamRecordMain
 
     internal static string ComposedName = "";
 
-    internal static string PlaceholderText3 = "";
+    internal static string NamePrefix = "";
 
-    internal static string PlaceholderText4 = "";
+    internal static string NameSuffix = "";
 
     internal static string Greeting = "";
 
-    internal static string PlaceholderText6 = "";
+    internal static string SpouseName = "";
 }
