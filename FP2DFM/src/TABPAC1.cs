@@ -19,7 +19,7 @@ public partial class TABPAC1 : XTabPage
 	protected XPrefixSLE oDCPrefix1SLE;
 	protected XTextSLE oDCFName1SLE;
 	protected XTextSLE oDCMiddle1SLE;
-	protected XTextSLE oELLELIAName1SLE;
+	protected XTextSLE oDCLName1SLE;
 	protected XTextSLE oDCSuffix1SLE;
 	protected XTextSLE oDCTitle1SLE;
 	protected VO.PushButton oCCPBRemove1;
@@ -44,7 +44,7 @@ public partial class TABPAC1 : XTabPage
 	protected XPrefixSLE oDCPrefix2SLE;
 	protected XTextSLE oDCFName2SLE;
 	protected XTextSLE oDCMiddle2SLE;
-	protected XTextSLE oELLELIAName2SLE;
+	protected XTextSLE oDCLName2SLE;
 	protected XTextSLE oDCSuffix2SLE;
 	protected XTextSLE oDCTitle2SLE;
 	protected VO.PushButton oCCPBRemove2;
@@ -427,7 +427,7 @@ public partial class TABPAC1 : XTabPage
 			oDCPrefix1SLE.Show();
 			oDCFName1SLE.Show();
 			oDCMiddle1SLE.Show();
-			oELLELIAName1SLE.Show();
+			oDCLName1SLE.Show();
 			oDCPrefix1Fx.Show();
 			oDCFirst1Fx.Show();
 			oDCMiddle1Fx.Show();
@@ -465,7 +465,7 @@ public partial class TABPAC1 : XTabPage
 			oDCPrefix1SLE.Show();
 			oDCFName1SLE.Show();
 			oDCMiddle1SLE.Show();
-			oELLELIAName1SLE.Show();
+			oDCLName1SLE.Show();
 			oDCPrefix1Fx.Show();
 			oDCFirst1Fx.Show();
 			oDCMiddle1Fx.Show();
@@ -635,7 +635,7 @@ public partial class TABPAC1 : XTabPage
 		oDCPrefix1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCFName1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCMiddle1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
-		oELLELIAName1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
+		oDCLName1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCSuffix1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCTitle1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCGreeting1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
@@ -658,7 +658,7 @@ public partial class TABPAC1 : XTabPage
 		oDCPrefix2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCFName2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCMiddle2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
-		oELLELIAName2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
+		oDCLName2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCSuffix2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCTitle2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCGreeting2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
@@ -685,7 +685,7 @@ public partial class TABPAC1 : XTabPage
 		oDCPrefix1SLE.ParentMs = "Enter the prefix, i.e. " + '"' + "Mr." + '"' + ", " + '"' + "Mrs." + '"' + ", " + '"' + "Dr." + '"' + ", etc.";
 		oDCFName1SLE.ParentMs = "Enter the FIRST NAME.";
 		oDCMiddle1SLE.ParentMs = "Enter the MIDDLE NAME.";
-		oELLELIAName1SLE.ParentMs = "Enter the person's LAST NAME";
+		oDCLName1SLE.ParentMs = "Enter the person's LAST NAME";
 		oDCTitle1SLE.ParentMs = "Enter the person's title or position";
 		oDCGreeting1SLE.ParentMs = "Enter the GREETING (25 spaces).  This will default to PREFIX+LAST NAME or, if no prefix, FIRST NAME.";
 		oDCAddr11SLE.ParentMs = "Enter the first line of the primary address (34 spaces).";
@@ -705,7 +705,7 @@ public partial class TABPAC1 : XTabPage
 		oDCPrefix2SLE.ParentMs = "Enter the prefix, i.e. " + '"' + "Mr." + '"' + ", " + '"' + "Mrs." + '"' + ", " + '"' + "Dr." + '"' + ", etc.";
 		oDCFName2SLE.ParentMs = "Enter the FIRST NAME.";
 		oDCMiddle2SLE.ParentMs = "Enter the MIDDLE NAME.";
-		oELLELIAName2SLE.ParentMs = "Enter the person's LAST NAME";
+		oDCLName2SLE.ParentMs = "Enter the person's LAST NAME";
 		oDCTitle2SLE.ParentMs = "Enter the person's title or position";
 		oDCGreeting2SLE.ParentMs = "Enter the GREETING (25 spaces).  This will default to PREFIX+LAST NAME or, if no prefix, FIRST NAME.";
 		oDCAddr12SLE.ParentMs = "Enter the first line of the secondary address (34 spaces).";
@@ -789,9 +789,9 @@ public partial class TABPAC1 : XTabPage
 
 	public virtual __Usual Greeting2SLE => oDCGreeting2SLE;
 
-	public virtual __Usual LName1SLE => oELLELIAName1SLE;
+	public virtual __Usual LName1SLE => oDCLName1SLE;
 
-	public virtual __Usual LName2SLE => oELLELIAName2SLE;
+	public virtual __Usual LName2SLE => oDCLName2SLE;
 
 	public virtual __Usual LookupSLE => oDCLookupSLE;
 

@@ -34,7 +34,7 @@ public partial class TABVENDOR1 : XTabPage
 
 	protected XTextSLE oDCMNameSLE;
 
-	protected XTextSLE oELLELIANameSLE;
+	protected XTextSLE oDCLNameSLE;
 
 	protected XTextSLE oDCSuffixSLE;
 
@@ -140,7 +140,7 @@ public partial class TABVENDOR1 : XTabPage
         oDCPrefixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCMNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
-        oELLELIANameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCSuffixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCStreetSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCCitySLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
@@ -249,7 +249,7 @@ public partial class TABVENDOR1 : XTabPage
     {
         get
         {
-            return oELLELIANameSLE;
+            return oDCLNameSLE;
         }
     }
 

@@ -15,7 +15,7 @@ public partial class TabMas1 : XTabPage
     protected XPrefixSLE oDCPrefixSLE;
     protected XTextSLE oDCFNameSLE;
     protected XTextSLE oDCMNameSLE;
-    protected XTextSLE oELLELIANameSLE;
+    protected XTextSLE oDCLNameSLE;
     protected XTextSLE oDCSuffixSLE;
     protected XTextSLE oDCSpouseSLE;
     protected XTextSLE oDCGreetingSLE;
@@ -585,7 +585,7 @@ public partial class TabMas1 : XTabPage
                 // The caption is the fixed caption, the account number (formatted seven wide, then
                 // trimmed), four spaces, then prefix, first and last name.
                 RT.IVarPut(oParent, "Caption", RT.IVarGet(oParent, "CapFixed") + Core.AllTrim(RT.Str2((__Float)RT.IVarGet(oParent, "TemAccNo"), 7))
-                    + Core.Space(4) + Core.RTrim((string)oDCPrefixSLE.Buffer) + Core.Space(1) + Core.RTrim((string)oDCFNameSLE.Buffer) + Core.Space(1) + Core.RTrim((string)oELLELIANameSLE.Buffer));
+                    + Core.Space(4) + Core.RTrim((string)oDCPrefixSLE.Buffer) + Core.Space(1) + Core.RTrim((string)oDCFNameSLE.Buffer) + Core.Space(1) + Core.RTrim((string)oDCLNameSLE.Buffer));
             }
             else if ((__Symbol)oControl.NameSym == SymbolTable._relatedsle || (__Symbol)oControl.NameSym == SymbolTable._rnamesle)
             {
@@ -605,9 +605,9 @@ public partial class TabMas1 : XTabPage
                     }
                     // The last name is taken from the related record only when none was entered,
                     // while the address fields are always replaced.
-                    if (RT.Empty(oELLELIANameSLE.Buffer))
+                    if (RT.Empty(oDCLNameSLE.Buffer))
                     {
-                        oELLELIANameSLE.Buffer = Core.RTrim((string)MasterField(SymbolTable._flast));
+                        oDCLNameSLE.Buffer = Core.RTrim((string)MasterField(SymbolTable._flast));
                     }
                     oDCAddr1SLE.Buffer = Core.RTrim((string)MasterField(SymbolTable._faddr1));
                     oDCAddr2SLE.Buffer = Core.RTrim((string)MasterField(SymbolTable._faddr2));
@@ -946,7 +946,7 @@ public partial class TabMas1 : XTabPage
         oDCPrefixSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCFNameSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCMNameSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
-        oELLELIANameSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
+        oDCLNameSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCSuffixSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCGreetingSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCPrimaryHWSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
@@ -1006,7 +1006,7 @@ public partial class TabMas1 : XTabPage
         oDCEMail2SLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
         oDCFNameSLE.ParentMs = "Enter the FIRST NAME.";
         oDCMNameSLE.ParentMs = "Enter the MIDDLE NAME.";
-        oELLELIANameSLE.ParentMs = "Enter the person's LAST NAME";
+        oDCLNameSLE.ParentMs = "Enter the person's LAST NAME";
         oDCGreetingSLE.ParentMs = "Enter the GREETING (25 spaces).  This will default to PREFIX+LAST NAME or, if no prefix, FIRST NAME.";
         oDCAddr1SLE.ParentMs = "Enter the first line of the primary address (34 spaces).";
         oDCAddr2SLE.ParentMs = "Enter the second line of the primary address (34 spaces).";
@@ -1078,7 +1078,7 @@ public partial class TabMas1 : XTabPage
     public virtual __Usual FNameSLE { get { return new __Usual(oDCFNameSLE); } }
     public virtual __Usual FxCounty { get { return new __Usual(oDCFxCounty); } }
     public virtual __Usual GreetingSLE { get { return new __Usual(oDCGreetingSLE); } }
-    public virtual __Usual LNameSLE { get { return new __Usual(oELLELIANameSLE); } }
+    public virtual __Usual LNameSLE { get { return new __Usual(oDCLNameSLE); } }
     public virtual __Usual MNameSLE { get { return new __Usual(oDCMNameSLE); } }
     public virtual __Usual Nixie1CBX { get { return new __Usual(oDCNixie1CBX); } }
     public virtual __Usual Nixie1SLE { get { return new __Usual(oDCNixie1SLE); } }

@@ -20,8 +20,8 @@ public partial class TABPAC1
 		oDCFName1SLE.HyperLabel = new HyperLabel(new __Symbol("FName1SLE"), "F Name 1");
 		oDCMiddle1SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_MIDDLE1SLE, new Point(12, 152), new Dimension(200, 22));
 		oDCMiddle1SLE.HyperLabel = new HyperLabel(new __Symbol("Middle1SLE"), "Middle 1");
-		oELLELIAName1SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_LNAME1SLE, new Point(12, 180), new Dimension(200, 22));
-		oELLELIAName1SLE.HyperLabel = new HyperLabel(new __Symbol("LName1SLE"), "L Name 1");
+		oDCLName1SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_LNAME1SLE, new Point(12, 180), new Dimension(200, 22));
+		oDCLName1SLE.HyperLabel = new HyperLabel(new __Symbol("LName1SLE"), "L Name 1");
 		oDCSuffix1SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_SUFFIX1SLE, new Point(12, 208), new Dimension(200, 22));
 		oDCSuffix1SLE.HyperLabel = new HyperLabel(new __Symbol("Suffix1SLE"), "Suffix 1");
 		oDCTitle1SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_TITLE1SLE, new Point(12, 236), new Dimension(200, 22));
@@ -66,8 +66,8 @@ public partial class TABPAC1
 		oDCFName2SLE.HyperLabel = new HyperLabel(new __Symbol("FName2SLE"), "F Name 2");
 		oDCMiddle2SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_MIDDLE2SLE, new Point(302, 236), new Dimension(200, 22));
 		oDCMiddle2SLE.HyperLabel = new HyperLabel(new __Symbol("Middle2SLE"), "Middle 2");
-		oELLELIAName2SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_LNAME2SLE, new Point(302, 264), new Dimension(200, 22));
-		oELLELIAName2SLE.HyperLabel = new HyperLabel(new __Symbol("LName2SLE"), "L Name 2");
+		oDCLName2SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_LNAME2SLE, new Point(302, 264), new Dimension(200, 22));
+		oDCLName2SLE.HyperLabel = new HyperLabel(new __Symbol("LName2SLE"), "L Name 2");
 		oDCSuffix2SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_SUFFIX2SLE, new Point(302, 292), new Dimension(200, 22));
 		oDCSuffix2SLE.HyperLabel = new HyperLabel(new __Symbol("Suffix2SLE"), "Suffix 2");
 		oDCTitle2SLE = new XTextSLE(this, Startup.PacControlIds.TABPAC1_TITLE2SLE, new Point(302, 320), new Dimension(200, 22));

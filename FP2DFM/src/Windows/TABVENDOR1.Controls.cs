@@ -34,8 +34,8 @@ public partial class TABVENDOR1
 		oDCFNameSLE.HyperLabel = new HyperLabel(new __Symbol("FNameSLE"), "F Name");
 		oDCMNameSLE = new XTextSLE(this, 112, new Point(12, 348), new Dimension(200, 22));
 		oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "M Name");
-		oELLELIANameSLE = new XTextSLE(this, 113, new Point(12, 376), new Dimension(200, 22));
-		oELLELIANameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
+		oDCLNameSLE = new XTextSLE(this, 113, new Point(12, 376), new Dimension(200, 22));
+		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
 		oDCSuffixSLE = new XTextSLE(this, 114, new Point(12, 404), new Dimension(200, 22));
 		oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
 		oDCPayeeSLE = new XTextSLE(this, 115, new Point(12, 432), new Dimension(200, 22));

@@ -16,8 +16,8 @@ public partial class TabMas1
 		oDCFNameSLE.HyperLabel = new HyperLabel(new __Symbol("FNameSLE"), "F Name");
 		oDCMNameSLE = new XTextSLE(this, 103, new Point(12, 96), new Dimension(200, 22));
 		oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "M Name");
-		oELLELIANameSLE = new XTextSLE(this, 104, new Point(12, 124), new Dimension(200, 22));
-		oELLELIANameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
+		oDCLNameSLE = new XTextSLE(this, 104, new Point(12, 124), new Dimension(200, 22));
+		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
 		oDCSuffixSLE = new XTextSLE(this, 105, new Point(12, 152), new Dimension(200, 22));
 		oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
 		oDCSpouseSLE = new XTextSLE(this, 106, new Point(12, 180), new Dimension(200, 22));
