@@ -128,11 +128,11 @@ public partial class EditExp : EditHistory
         {
             oIvBatch.Close();
         }
-        XSharp.RT.Functions.IVarPut(oParentWD, "DisbOpen", (__Usual) 0);
+        XSharp.RT.Functions.IVarPut(oParentWD, "DisbOpen", 0);
         // Tells the parent window how many rows the grid holds now, so it can refresh its buttons.
         XSharp.RT.Functions.IVarPut(oParentWD, "DisbCnt", (__Usual) (int) XSharp.RT.Functions.ALen(aGridArr));
         XSharp.RT.Functions.__InternalSend(__Usual.FromObject(oParentWD), "UpdateButtons");
-        XSharp.RT.Functions.__InternalSend(__Usual.FromObject(oParentWD), "EnableDisableSearch", (__Usual) 2);
+        XSharp.RT.Functions.__InternalSend(__Usual.FromObject(oParentWD), "EnableDisableSearch", 2);
         return __Usual._NIL;
     }
     #endregion
@@ -156,7 +156,7 @@ public partial class EditExp : EditHistory
         internal __Usual MatchesCheckAccount(__Usual x)
         {
             // Uses inexact equality, so string values match by prefix as the X# runtime's = does.
-            return (__Usual) (__Usual.__InexactEquals(((IIndexer) x)[0], nCheck) && __Usual.__InexactEquals(((IIndexer) x)[1], cAccount));
+            return __Usual.__InexactEquals(((IIndexer) x)[0], nCheck) && __Usual.__InexactEquals(((IIndexer) x)[1], cAccount);
         }
     }
     #endregion
@@ -173,7 +173,7 @@ public partial class EditExp : EditHistory
         }
         internal __Usual MatchesTypedCheckAccount(__Usual x)
         {
-            return (__Usual) (__Usual.__InexactEquals(((IIndexer) x)[0], (__Usual) nCheck) && __Usual.__InexactEquals(((IIndexer) x)[1], (__Usual) cAccount));
+            return __Usual.__InexactEquals(((IIndexer) x)[0], (__Usual) nCheck) && __Usual.__InexactEquals(((IIndexer) x)[1], (__Usual) cAccount);
         }
     }
     #endregion
