@@ -88,8 +88,8 @@ namespace ZipCodes
         public static string MiddleName2 = "";
         public static string FullAddress = "";
         public static string Prefix = "";
-        public static string GivenName = "";
-        public static string Surname = "";
+        public static string ParsedLastName = "";
+        public static string ParsedMiddleName = "";
         public static string Suffix = "";
         public static string Designation = "";
         public static string Scratch = "";

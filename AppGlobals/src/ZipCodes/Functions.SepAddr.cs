@@ -19,7 +19,7 @@ namespace ZipCodes
         internal static string ScratchText;
         internal static string PoBox;
         internal static string WorkText;
-        internal static string FirstName3;
+        internal static string ParsedFirstName;
 
         /// <summary>
         /// Returns seven elements in this order: house number (6 wide), fraction (padded to 4),

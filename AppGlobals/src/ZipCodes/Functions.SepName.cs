@@ -77,11 +77,11 @@ namespace ZipCodes
             Parts = new __Array();
             CommaSuffixFound = false;
 
-            Prefix = FirstName3 = Surname = GivenName = Suffix = Core.Space(0u);
+            Prefix = ParsedFirstName = ParsedMiddleName = ParsedLastName = Suffix = Core.Space(0u);
 
             if (RT.Empty(cFull))
             {
-                return new __Array(new __Usual[] { Prefix, FirstName3, Surname, GivenName, Suffix });
+                return new __Array(new __Usual[] { Prefix, ParsedFirstName, ParsedMiddleName, ParsedLastName, Suffix });
             }
 
             // Runs of spaces are collapsed to one, because every later split looks for a single
@@ -146,18 +146,18 @@ namespace ZipCodes
             SpacePos = Core.At(" ", cFull);
 
             // A comma that comes before the first space, or a comma kept as comma form, means the
-            // text before the comma goes to GivenName and the rest is parsed further.
+            // text before the comma goes to ParsedLastName and the rest is parsed further.
             if (CommaPos > 1u && (SpacePos > CommaPos || CommaSuffixFound))
             {
-                GivenName = Core.SubStr3(cFull, 1u, CommaPos - 1u);
+                ParsedLastName = Core.SubStr3(cFull, 1u, CommaPos - 1u);
                 cFull = Core.AllTrim(Core.SubStr2(cFull, CommaPos + 1u));
             }
             else
             {
-                // Without a usable comma, the last word goes to GivenName. A single word leaves
+                // Without a usable comma, the last word is the last name. A single word leaves
                 // nothing else, so cFull becomes empty.
                 CommaPos = Core.RAt(" ", cFull);
-                GivenName = Core.SubStr2(cFull, CommaPos + 1u);
+                ParsedLastName = Core.SubStr2(cFull, CommaPos + 1u);
                 if (CommaPos == 0u)
                 {
                     cFull = Core.Space(0u);
@@ -172,13 +172,13 @@ namespace ZipCodes
             // there as well.
             if (RT.Empty(Suffix) && CommaSuffixFound)
             {
-                Parts = SepSuffix(GivenName);
-                GivenName = Parts[0];
+                Parts = SepSuffix(ParsedLastName);
+                ParsedLastName = Parts[0];
                 Suffix = Parts[1];
             }
 
             // " AND " is checked before a plain space so joint names stay together. For example,
-            // "JOHN AND MARY" gives FirstName3 "JOHN" and Surname "AND MARY".
+            // "JOHN AND MARY" gives ParsedFirstName "JOHN" and ParsedMiddleName "AND MARY".
             CommaPos = Core.At(" AND ", Core.Upper(cFull));
 
             if (CommaPos == 0u)
@@ -188,70 +188,70 @@ namespace ZipCodes
 
             if (CommaPos != 0u)
             {
-                Surname = Core.LTrim(RT.SubStr(cFull, CommaPos));
-                FirstName3 = RT.SubStr(cFull, 1, CommaPos - 1u);
+                ParsedMiddleName = Core.LTrim(RT.SubStr(cFull, CommaPos));
+                ParsedFirstName = RT.SubStr(cFull, 1, CommaPos - 1u);
             }
             else
             {
-                FirstName3 = cFull;
+                ParsedFirstName = cFull;
             }
 
-            if (RT.__StringEquals(GivenName, "MC "))
+            if (RT.__StringEquals(ParsedLastName, "MC "))
             {
                 // Drops the three characters "MC " and attaches "Mc" directly, so "MC DONALD"
                 // becomes "McDONALD".
-                GivenName = "Mc" + Core.SubStr2(GivenName, 4u);
+                ParsedLastName = "Mc" + Core.SubStr2(ParsedLastName, 4u);
             }
 
-            if (RT.__StringEquals(GivenName, "O "))
+            if (RT.__StringEquals(ParsedLastName, "O "))
             {
                 // "O " is joined with an apostrophe in the same way, so "O BRIEN" becomes
                 // "O'BRIEN".
-                GivenName = "O'" + Core.SubStr2(GivenName, 3u);
+                ParsedLastName = "O'" + Core.SubStr2(ParsedLastName, 3u);
             }
 
-            // A lone particle that landed in Surname belongs in front of GivenName, so it is moved
-            // there and Surname is cleared.
-            if (Core.Upper(Core.AllTrim(Surname)) == "VAN" ||
-                Core.Upper(Core.AllTrim(Surname)) == "ST." ||
-                Core.Upper(Core.AllTrim(Surname)) == "ST" ||
-                Core.Upper(Core.AllTrim(Surname)) == "DE")
+            // A lone particle that landed in the middle name belongs in front of the last name,
+            // so it is moved there and ParsedMiddleName is cleared.
+            if (Core.Upper(Core.AllTrim(ParsedMiddleName)) == "VAN" ||
+                Core.Upper(Core.AllTrim(ParsedMiddleName)) == "ST." ||
+                Core.Upper(Core.AllTrim(ParsedMiddleName)) == "ST" ||
+                Core.Upper(Core.AllTrim(ParsedMiddleName)) == "DE")
             {
-                GivenName = Core.AllTrim(Surname) + " " + GivenName;
-                Surname = Core.Space(0u);
+                ParsedLastName = Core.AllTrim(ParsedMiddleName) + " " + ParsedLastName;
+                ParsedMiddleName = Core.Space(0u);
             }
 
-            // When nothing reached Surname, the words after the first space are used if they are
+            // When no middle name was found, the words after the first space are used if they are
             // under 21 characters; otherwise only the last word is tried, with the same limit.
-            if (RT.Empty(Surname) && Core.Instr(Core.Space(1u), FirstName3))
+            if (RT.Empty(ParsedMiddleName) && Core.Instr(Core.Space(1u), ParsedFirstName))
             {
-                CommaPos = Core.At(Core.Space(1u), FirstName3);
-                ScratchText2 = Core.LTrim(Core.SubStr2(FirstName3, CommaPos));
+                CommaPos = Core.At(Core.Space(1u), ParsedFirstName);
+                ScratchText2 = Core.LTrim(Core.SubStr2(ParsedFirstName, CommaPos));
 
                 if (Core.SLen(ScratchText2) < 21u)
                 {
-                    Surname = ScratchText2;
-                    FirstName3 = Core.RTrim(Core.SubStr3(FirstName3, 1u, CommaPos));
+                    ParsedMiddleName = ScratchText2;
+                    ParsedFirstName = Core.RTrim(Core.SubStr3(ParsedFirstName, 1u, CommaPos));
                 }
                 else
                 {
-                    CommaPos = Core.RAt(Core.Space(1u), FirstName3);
-                    ScratchText2 = Core.LTrim(Core.SubStr2(FirstName3, CommaPos));
+                    CommaPos = Core.RAt(Core.Space(1u), ParsedFirstName);
+                    ScratchText2 = Core.LTrim(Core.SubStr2(ParsedFirstName, CommaPos));
                     if (Core.SLen(ScratchText2) < 21u)
                     {
-                        Surname = ScratchText2;
-                        FirstName3 = Core.RTrim(Core.SubStr3(FirstName3, 1u, CommaPos));
+                        ParsedMiddleName = ScratchText2;
+                        ParsedFirstName = Core.RTrim(Core.SubStr3(ParsedFirstName, 1u, CommaPos));
                     }
                 }
             }
 
-            if (!RT.Empty(Surname))
+            if (!RT.Empty(ParsedMiddleName))
             {
                 // Spaces on both sides let " MR ", " JR " and " SR " match as whole words at
                 // either end of the text.
-                Scratch = Core.Space(1u) + Surname + Core.Space(1u);
+                Scratch = Core.Space(1u) + ParsedMiddleName + Core.Space(1u);
 
-                // A stray title or suffix word inside Surname is removed from it. It fills Prefix
+                // A stray title or suffix word inside the middle name is removed from it. It fills Prefix
                 // or Suffix only if that field is still empty.
                 if (Core.Instr(" MR ", Scratch))
                 {
@@ -279,18 +279,18 @@ namespace ZipCodes
                     Scratch = RT.StrTran(Scratch, " SR");
                 }
 
-                Surname = Core.AllTrim(Scratch);
+                ParsedMiddleName = Core.AllTrim(Scratch);
             }
 
-            // A trailing comma part of GivenName becomes the suffix only if it is under 11
+            // A trailing comma part of ParsedLastName becomes the suffix only if it is under 11
             // characters; longer text is left in place and Suffix is cleared again.
-            if (Core.Instr(",", GivenName) && RT.Empty(Suffix))
+            if (Core.Instr(",", ParsedLastName) && RT.Empty(Suffix))
             {
-                CommaPos = Core.RAt(",", GivenName);
-                Suffix = Core.LTrim(Core.SubStr2(GivenName, CommaPos + 1u));
+                CommaPos = Core.RAt(",", ParsedLastName);
+                Suffix = Core.LTrim(Core.SubStr2(ParsedLastName, CommaPos + 1u));
                 if (Core.SLen(Suffix) < 11u)
                 {
-                    GivenName = Core.RTrim(Core.SubStr3(GivenName, 1u, CommaPos - 1u));
+                    ParsedLastName = Core.RTrim(Core.SubStr3(ParsedLastName, 1u, CommaPos - 1u));
                 }
                 else
                 {
@@ -298,9 +298,8 @@ namespace ZipCodes
                 }
             }
 
-            // The array order is Prefix, FirstName3, Surname, GivenName, Suffix, which is not the
-            // order given in the method summary.
-            return new __Array(new __Usual[] { Prefix, FirstName3, Surname, GivenName, Suffix });
+            // The array order is prefix, first, middle, last name and suffix, as in the summary.
+            return new __Array(new __Usual[] { Prefix, ParsedFirstName, ParsedMiddleName, ParsedLastName, Suffix });
         }
 
         /// <summary>Parse PRECINCT into PREC_NAME, WARD and PREC_NUM.</summary>
