@@ -1015,7 +1015,7 @@ public class XDBServer : DbServer
 
         // The active order name is saved so it can be restored after the search. Only the top
         // record of cParOrder is checked, so blank records must sort first in that order.
-        cCurOrder = (string)OrderInfo(5);
+        cCurOrder = (string)OrderInfo(XSharp.RT.Functions.DBOI_NAME);
         SetOrder(cParOrder);
         GoTop();
         if ((bool)IsBlankRecord())
@@ -1113,7 +1113,7 @@ public class XDBServer : DbServer
         // order when the switch succeeds.
         if (RT.IsNumeric(uOrderTag))
         {
-            cSetOrder = (string)OrderInfo(5);
+            cSetOrder = (string)OrderInfo(XSharp.RT.Functions.DBOI_NAME);
         }
         else
         {
@@ -1124,7 +1124,7 @@ public class XDBServer : DbServer
         {
             // The name is compared without case and surrounding spaces. A mismatch stops the
             // program rather than letting it run on the wrong order.
-            if (!(Core.Upper(Core.AllTrim((string)OrderInfo(5))) == Core.Upper(Core.AllTrim(cSetOrder))))
+            if (!(Core.Upper(Core.AllTrim((string)OrderInfo(XSharp.RT.Functions.DBOI_NAME))) == Core.Upper(Core.AllTrim(cSetOrder))))
             {
                 cTemp = "Invalid order name\r\n\r\nTable: " + cDatFileName + "\r\nIndex: " + cSetOrder;
                 App.MsgBox(cTemp);
@@ -1134,7 +1134,7 @@ public class XDBServer : DbServer
         }
         else
         {
-            if (!(bool)base.SetOrder(OrderInfo(6)))
+            if (!(bool)base.SetOrder(OrderInfo(XSharp.RT.Functions.DBOI_NUMBER)))
             {
                 cTemp = "Cannot set IndexOrderTag .. Index or Table Missing/Corrupt\r\n\r\nTable: " + cDatFileName + "\r\nIndex: " + cSetOrder;
                 App.MsgBox(cTemp);

@@ -34,7 +34,7 @@ public class XDCodeSLE : XDCodeBASE
             }
             // Saves the caller's active order so the seek by code can switch to cCdxOrder and
             // restore it afterwards; the file's order is left as it was found.
-            cOrder = (string)oCtrlFile.OrderInfo(5);
+            cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             oCtrlFile.SetOrder(cCdxOrder);
             if ((bool)((VO.DataServer)oCtrlFile).Seek(Core.Upper((string)TextValue), false, false))
             {
@@ -62,7 +62,7 @@ public class XDCodeSLE : XDCodeBASE
             TextValue = Core.Space(0);
             if (oCtrlFile != null && !(bool)oCtrlFile.Closed)
             {
-                cOrder = (string)oCtrlFile.OrderInfo(5);
+                cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 // Codes are matched in upper case, so the index key is expected to hold upper-case
                 // codes.
@@ -219,7 +219,7 @@ public class XDCodeSLE : XDCodeBASE
             }
             else
             {
-                cOrder = (string)oCtrlFile.OrderInfo(5);
+                cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 if ((bool)((VO.DataServer)oCtrlFile).Seek(Core.Upper((string)TextValue), false, false))
                 {

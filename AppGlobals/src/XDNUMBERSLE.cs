@@ -29,7 +29,7 @@ public class XDNumberSLE : XDCodeSLE
             }
             // The active order is saved and restored around the seek so that reading Buffer leaves
             // the file's order as the caller had it.
-            cOrder = (string)oCtrlFile.OrderInfo(5);
+            cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             oCtrlFile.SetOrder(cCdxOrder);
             if ((bool)oCtrlFile.Seek(RT.Val((string)this.TextValue), false, false))
             {
@@ -54,7 +54,7 @@ public class XDNumberSLE : XDCodeSLE
             string cOrder = "";
             if (oCtrlFile != null && !(bool)oCtrlFile.Closed)
             {
-                cOrder = (string)oCtrlFile.OrderInfo(5);
+                cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 // Values of zero or less are never looked up; they clear the field and park the
                 // file at EOF.
@@ -283,7 +283,7 @@ public class XDNumberSLE : XDCodeSLE
             {
                 // On losing focus the caller's order and record are saved so they can be restored
                 // after the value is checked.
-                this.cOrgOrder = (string)oCtrlFile.OrderInfo(5);
+                this.cOrgOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 nOrgRecno = (uint)oCtrlFile.RecNo;
                 oCtrlFile.SetOrder(cCdxOrder);
                 if (!RT.Empty(this.TextValue) && (bool)oCtrlFile.Seek(RT.Val((string)this.TextValue), false, false))

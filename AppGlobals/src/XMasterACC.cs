@@ -253,7 +253,7 @@ public class XMasterACC : XCodeBASE
 			{
 				// Save the caller's order and record before switching to the account order, so
 				// lines 248 and 249 can put the table back as other controls left it.
-				cOrgOrder = (string)oCtrlFile.OrderInfo(5);
+				cOrgOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 				nOrgRecno = (uint)oCtrlFile.RecNo;
 				oCtrlFile.SetOrder(cCdxOrder);
 				if (!RtFunc.Empty(this.TextValue) && (bool)oCtrlFile.Seek(RtFunc.Val((string)this.TextValue), false, false))

@@ -124,7 +124,7 @@ public class XMasterSLE : XMasterACC
             }
             else
             {
-                cIdxOrd = (string)oCtrlFile.OrderInfo(5);
+                cIdxOrd = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 oCtrlFile.Seek(XSharp.RT.Functions.Val((string)this.TextValue), false, false);
                 // Unlike IvServer, this getter leaves the record pointer at the seek result.
@@ -146,7 +146,7 @@ public class XMasterSLE : XMasterACC
             {
                 // The caller's current order is saved and restored, so lookups don't change the
                 // order other code sees.
-                cIdxOrd = (string)oCtrlFile.OrderInfo(5);
+                cIdxOrd = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 // Zero or negative numbers skip the seek and go to EOF, leaving the field empty.
                 if (cAccno > 0 && (bool)oCtrlFile.Seek(cAccno, false, false))
@@ -254,7 +254,7 @@ public class XMasterSLE : XMasterACC
             else
             {
                 nCurrRec = (uint)oCtrlFile.RecNo;
-                cIdxOrd = (string)oCtrlFile.OrderInfo(5);
+                cIdxOrd = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 if ((bool)oCtrlFile.Seek(XSharp.RT.Functions.Val((string)this.TextValue), false, false))
                 {

@@ -7,7 +7,6 @@ using static ZipCodes.Functions;
 
 public partial class XMergeFileRec : XOutputFile
 {
-    private const int DBOI_NAME = 5;
 
     private string cCombSeq;
     private XUseFile oLetxxx;

@@ -16,7 +16,6 @@ public partial class XPctCodeACC : XCodeBASE
     private const int VK_UP = 38;
     private const int VK_DOWN = 40;
     private const int VK_DELETE = 46;
-    private const int DBOI_NAME = 5;
 
     protected string cCounty;
 
@@ -320,7 +319,7 @@ public partial class XPctCodeACC : XCodeBASE
             else                                                    //Focus goes out
             {
                 //remember the current order and record, and return to them afterwards
-                this.cOrgOrder = (string)oCtrlFile.OrderInfo(DBOI_NAME);
+                this.cOrgOrder = (string)oCtrlFile.OrderInfo(RT.DBOI_NAME);
                 // The order and record are saved before the seek moves the pointer. Code elsewhere
                 // on the form that shares oCtrlFile then sees its earlier position again.
                 nOrgRecno = (uint)((DataServer)oCtrlFile).RecNo;

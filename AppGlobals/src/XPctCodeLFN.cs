@@ -249,7 +249,7 @@ public class XPctCodeLFN : XCodeBASE
 			{
 				// On losing focus, the order and record in use are saved and restored after the
 				// check. Other users of oCtrlFile then find the file where they left it.
-				this.cOrgOrder = (string)oCtrlFile.OrderInfo(5);
+				this.cOrgOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 				nOrgRecno = (uint)oCtrlFile.RecNo;
 				oCtrlFile.SetOrder(RtFn.IVarGet(oPControl, "CdxOrder"));
 				if (!RtFn.Empty(RtFn.IVarGet(oPControl, "TextValue")) && (bool)oCtrlFile.Seek(RtFn.IVarGet(oPControl, "TextValue"), false, false))

@@ -35,7 +35,7 @@ public class XPctCodeSLE : XPctCodeACC
 			{
 				// The current index order is saved first and put back afterwards, so a read of
 				// this property leaves the data file's active order as the caller had it.
-				cOrder = (string)oCtrlFile.OrderInfo(5);
+				cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 				oCtrlFile.SetOrder(cCdxOrder);
 				((DataServer)oCtrlFile).Seek(TextValue, false, false);
 				nRecordNo = (uint)((DataServer)oCtrlFile).RecNo;
@@ -55,7 +55,7 @@ public class XPctCodeSLE : XPctCodeACC
 			TextValue = XSharp.Core.Functions.Space(0);
 			if (oCtrlFile != null && !(bool)oCtrlFile.Closed)
 			{
-				cOrder = (string)oCtrlFile.OrderInfo(5);
+				cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 				oCtrlFile.SetOrder(cCdxOrder);
 				// An empty value is never sought; it takes the same path as a code that is not
 				// found and moves the file to end of file.
@@ -337,7 +337,7 @@ public class XPctCodeSLE : XPctCodeACC
 				// The record pointer is remembered so the seek below only refreshes nRecordNo; the
 				// caller gets the file back on the record it was on.
 				RecordNo = (uint)((DataServer)oCtrlFile).RecNo;
-				cOrder = (string)oCtrlFile.OrderInfo(5);
+				cOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 				oCtrlFile.SetOrder(cCdxOrder);
 				if ((bool)((DataServer)oCtrlFile).Seek(TextValue, false, false))
 				{

@@ -11,7 +11,6 @@ public class XSCodeSLE : XCodeBASE
     [XSharp.Internal.ClipperCallingConvention(new string[] { "oOwner", "xID", "oPoint", "oDimension" })]
     public XSCodeSLE(params XSharp.__Usual[] args) : base(args) { }
 
-    private const int DBOI_NAME = 5;
     private const int EVT_KEYDOWN = 256;
     private const int EVT_CHAR = 258;
     private const int VK_BACK = 8;
@@ -74,7 +73,7 @@ public class XSCodeSLE : XCodeBASE
             }
             else
             {
-                cOrderAct = (string)oCtrlFile.OrderInfo(DBOI_NAME);
+                cOrderAct = (string)oCtrlFile.OrderInfo(RT.DBOI_NAME);
                 oCtrlFile.SetOrder(cCdxOrder);
                 if ((bool)oCtrlFile.Seek(Core.Upper((string)TextValue), false, false))
                 {
@@ -166,7 +165,7 @@ public class XSCodeSLE : XCodeBASE
         {
             // Remember the file's active order so it can be restored afterwards; the lookup here
             // runs on cRetOrder, i.e. by return value, not by description.
-            cAct = (string)oCtrlFile.OrderInfo(DBOI_NAME);
+            cAct = (string)oCtrlFile.OrderInfo(RT.DBOI_NAME);
             cOrderAct = cRetOrder;
             oCtrlFile.SetOrder(cOrderAct);
             // An empty value never seeks; it leaves the file at EOF and all buffers empty through

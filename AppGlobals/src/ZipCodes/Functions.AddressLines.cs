@@ -188,7 +188,7 @@ namespace ZipCodes
             // oMaster does not move.
             if (Usual.__InexactEquals(result[0], 1) || Usual.__InexactEquals(result[0], 2))
             {
-                cSkip = (string)oMaster.OrderInfo(5);
+                cSkip = (string)oMaster.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 nRecord = (uint)oMaster.RecNo;
                 oMaster.SetOrder("FILE");
                 if ((bool)oMaster.Seek(nClient, false, false))

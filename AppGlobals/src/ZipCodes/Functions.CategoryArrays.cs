@@ -37,7 +37,7 @@ public static partial class Functions {
 
         // The position and order are saved so the caller's cursor can be restored after the scan.
         nRec = (uint)oServer.RecNo;
-        cOrd = (string)oServer.OrderInfo(5);
+        cOrd = (string)oServer.OrderInfo(DBOI_NAME);
         cOano = (uint)oServer.FIELDGET(FieldNames.OrderClientNo);
         ret = new __Array( new __Usual[] {});
         if ((cOrd != "FILE") && ! Empty(cOrd)) {

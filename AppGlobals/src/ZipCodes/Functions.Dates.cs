@@ -273,7 +273,7 @@ namespace ZipCodes
         /// </summary>
         public static XSharp.__Date XOpnDate(byte nMinMax, XUseFile oServer)
         {
-            string cOrder = (string)oServer.OrderInfo(5);
+            string cOrder = (string)oServer.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             XSharp.__Date dEmpty = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             if (oServer.OrderKeyCount("DATE") == 0)
             {

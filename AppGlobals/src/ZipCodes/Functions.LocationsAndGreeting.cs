@@ -31,14 +31,13 @@ namespace ZipCodes
                 // in the active date format) plus the previous year. Example: "03/15/2025" gives
                 // "03/15/2024". Receipts dated after this count as past-year.
                 dDate = CToD(SubStr3(DToC(Today()), 1, 6) + Str2((__Float)(Year(Today()) - 1), 4));
-                // OrderInfo(5) is the current order name; it is kept so the caller's order can be
-                // put back at the end.
-                cIVRopnOrd = (string)OpenTransactionsFile.OrderInfo(5);
+                // The current order name is kept so the caller's order can be put back at the end.
+                cIVRopnOrd = (string)OpenTransactionsFile.OrderInfo(DBOI_NAME);
                 if (cIVRopnOrd != "FILE")
                 {
                     OpenTransactionsFile.SetOrder("FILE");
                 }
-                cIVMasOrd = (string)GLOoIVMASTER.OrderInfo(5);
+                cIVMasOrd = (string)GLOoIVMASTER.OrderInfo(DBOI_NAME);
                 if (cIVMasOrd != "LOC1")
                 {
                     GLOoIVMASTER.SetOrder("LOC1");
@@ -252,7 +251,7 @@ namespace ZipCodes
             string cIndex = "";
             nPTD = (__Float)0;
             nRecNo = (int)oServer.RecNo;
-            cIndex = (string)oServer.OrderInfo(5);
+            cIndex = (string)oServer.OrderInfo(DBOI_NAME);
             if (cIndex != "FILE")
             {
                 oServer.SetOrder("FILE");

@@ -347,7 +347,7 @@ namespace ZipCodes
 			return "";
 		}
 
-		cOrder = (string) (oIvMainDB.OrderInfo(5));
+		cOrder = (string) (oIvMainDB.OrderInfo(DBOI_NAME));
 		n = (uint) (oIvMainDB.RecNo);
 		cPrsName = "Person not found";
 		oIvMainDB.SetOrder("FILE");

@@ -106,7 +106,7 @@ namespace ZipCodes
             {
                 return new __Array(new __Usual[] { "", 0 });
             }
-            cOrder = (string)oComKsh.OrderInfo(5);
+            cOrder = (string)oComKsh.OrderInfo(DBOI_NAME);
             nRecNo = (uint)oComKsh.RecNo;
             oComKsh.SetOrder("CODE");
             if ((bool)oComKsh.Seek(Left(cCode, 1) + PadR(SubStr2(cCode, 2), 10, " "), false, false))
@@ -184,7 +184,7 @@ namespace ZipCodes
 
         private static __Float XFileTotal(XUseFile oXopn, uint nAccNo, __Date dStart, __Date dEnd, __Array aCategories, string cCode)
         {
-            string cOrder = (string)oXopn.OrderInfo(5);
+            string cOrder = (string)oXopn.OrderInfo(DBOI_NAME);
             uint nRecNo = (uint)oXopn.RecNo;
             __Float nTotal = 0;
             __Date dDate;
@@ -218,7 +218,7 @@ namespace ZipCodes
         {
             XUseFile oServer = XUnwrap(oFile) as XUseFile;
             uint nAccNo = (uint)oServer.FIELDGET("OANO");
-            string cOrder = (string)oServer.OrderInfo(5);
+            string cOrder = (string)oServer.OrderInfo(DBOI_NAME);
             uint nRecNo = (uint)oServer.RecNo;
             __Float nTotal = 0;
             __Date dThis;
@@ -249,7 +249,7 @@ namespace ZipCodes
         public static __Date XReimburseDate(int nFile, __Date dItem, __Float nAmount, object oFile)
         {
             XUseFile oXopn = XUnwrap(oFile) as XUseFile;
-            string cOrder = (string)oXopn.OrderInfo(5);
+            string cOrder = (string)oXopn.OrderInfo(DBOI_NAME);
             uint nRecNo = (uint)oXopn.RecNo;
             __Date dRet = __Date.NullDate();
             oXopn.SetOrder("FILE");

@@ -270,9 +270,8 @@ namespace ZipCodes
             uint nStart;
             uint nEnd;
             string cOrderO = "";
-            // OrderInfo(5) reads the current order name so it can be restored after switching to
-            // DATE.
-            cOrderO = (string)oXopn.OrderInfo(5);
+            // The current order name is kept so it can be restored after switching to DATE.
+            cOrderO = (string)oXopn.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             oXopn.SetOrder("DATE");
             // A soft seek lands on the first key at or after dDate1 even when no record has that
             // exact date.
@@ -314,7 +313,7 @@ namespace ZipCodes
             string cOrderO = "";
             uint nRecNo;
             uint nDefPos;
-            cOrderO = (string) oXopn.OrderInfo(5);
+            cOrderO = (string) oXopn.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             oXopn.SetOrder(cOrder);
             oXopn.Seek(XSharp.RT.Functions.DToS(dStart), true, false);
             nRecNo = (uint)oXopn.RecNo;
@@ -524,7 +523,7 @@ namespace ZipCodes
             {
                 return XSharp.Core.Functions.Space(0);
             }
-            cCurSet = (string)oIvServer.OrderInfo(5);
+            cCurSet = (string)oIvServer.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
             if (cCurSet != "DESC")
             {
                 oIvServer.SetOrder("DESC");
@@ -673,7 +672,7 @@ namespace ZipCodes
             }
             else
             {
-                cOrder = (string)oIvServer.OrderInfo(5);
+                cOrder = (string)oIvServer.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                 if (cOrder != "CODE")
                 {
                     oIvServer.SetOrder("CODE");
@@ -692,7 +691,7 @@ namespace ZipCodes
             // the active order name, so an orphaned code shows in reports instead of a blank.
             if (!lFound)
             {
-                cReturn = ((XSharp.RT.Functions.__StringEquals(cTip, "M") ? "Vendor " : cTip + "-") + XSharp.Core.Functions.AllTrim(cCode) + " " + (string)oIvServer.OrderInfo(5) + " * Not Found *");
+                cReturn = ((XSharp.RT.Functions.__StringEquals(cTip, "M") ? "Vendor " : cTip + "-") + XSharp.Core.Functions.AllTrim(cCode) + " " + (string)oIvServer.OrderInfo(XSharp.RT.Functions.DBOI_NAME) + " * Not Found *");
             }
             return cReturn;
         }

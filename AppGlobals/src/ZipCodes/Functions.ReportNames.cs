@@ -444,7 +444,7 @@ namespace ZipCodes
             oPrintBar.Show();
             // The caller's current order is saved here and restored after the export. The export
             // itself walks order 1, which groups the records of each file number together.
-            lv_cClofOrd = (string)oMerge.OrderInfo(5);
+            lv_cClofOrd = (string)oMerge.OrderInfo(DBOI_NAME);
             oMerge.SetOrder(1);
             oMerge.GoTop();
             // The header names the columns of every data line. The first column of each line is

@@ -397,7 +397,7 @@ public const string XLF = "\n";
 			// Find Account Type for code
 			string cAccType = "";
 			string cOldOrder = "";
-			cOldOrder = (string)oGlaKsh.OrderInfo(5);
+			cOldOrder = (string)oGlaKsh.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 			if (cOldOrder != "CODE") {
 				oGlaKsh.SetOrder("CODE");
 			}

@@ -265,7 +265,7 @@ namespace ZipCodes
                 {
                     // Losing focus must not move the shared file, so its order and record are
                     // saved here and restored after the lookup.
-                    cOrgOrder = (string)oCtrlFile.OrderInfo(5);
+                    cOrgOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
                     nOrgRecno = (uint)oCtrlFile.RecNo;
 
                     oCtrlFile.SetOrder(RTFunctions.IVarGet(oPControl, "CdxOrder"));

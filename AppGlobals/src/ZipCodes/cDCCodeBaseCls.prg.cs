@@ -325,7 +325,7 @@ namespace ZipCodes
 				{
 					// Focus is leaving: remember the table's current order and record so they can
 					// be put back at the end, whatever order this field used while searching.
-					cOrgOrder = (string)oCtrlFile.OrderInfo(5);
+					cOrgOrder = (string)oCtrlFile.OrderInfo(XSharp.RT.Functions.DBOI_NAME);
 					nOrgRecno = (uint)oCtrlFile.RecNo;
 
 					oCtrlFile.SetOrder(RuntimeFunctions.IVarGet(oPControl, "CdxOrder"));
