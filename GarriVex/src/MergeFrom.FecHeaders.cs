@@ -320,7 +320,7 @@ public partial class MergeFrom : MergeImport
             cFileName = (string)aFile[(int)nCnt - 1];
             oDCImportNameFx.Buffer = cFileName;
             // Line endings are converted in place before the file is opened.
-            Helpers.XUnix2MIRITRA(cFileName);
+            Helpers.XUnix2DOS(cFileName);
             ((XFixedText)HelpText).Buffer = cFileName;
             aLine = new __Array(new __Usual[0]);
             Commands.pIMPORT = (void*)Core.FOpen2(cFileName, 0);		// Open the import file

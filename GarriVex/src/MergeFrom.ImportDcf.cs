@@ -117,7 +117,7 @@ public partial class MergeFrom
         ((XFixedText)this.HelpText).Buffer = "Checking File";
         // The file is converted to MIRITRA line endings before reading, so FReadLine2 splits records
         // on the expected terminator.
-        Helpers.XUnix2MIRITRA(cFileName);
+        Helpers.XUnix2DOS(cFileName);
         ((XFixedText)this.HelpText).Buffer = XCore.Space(0);
 
         // Find Record Count

@@ -127,7 +127,7 @@ using Functions = WindowCommands.Functions;
                 }
                 cImport = (string)aLines[(int)nRecNo - 1];
                 oDCImportNameFx.Buffer = cImport;
-                ZipCodes.Functions.XUnix2MIRITRA(cImport);
+                ZipCodes.Functions.XUnix2DOS(cImport);
                 HelpText.Buffer = cImport;
                 aMerge = new __Array(new __Usual[0]);
                 Functions.pIMPORT = (void*)XSharp.Core.Functions.FOpen2(cImport, 0u);

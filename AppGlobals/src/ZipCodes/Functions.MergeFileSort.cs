@@ -337,7 +337,7 @@ namespace ZipCodes
 
         #region Utility for Listing
 
-        public static bool XUnix2MIRITRA(string cInFile)
+        public static bool XUnix2DOS(string cInFile)
         {
             IntPtr nInHandle, nOutHandle;
             uint nAt, nBytesIn, nChunk;
