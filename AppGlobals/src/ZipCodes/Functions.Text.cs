@@ -581,7 +581,7 @@ namespace ZipCodes
         }
 
         /// <summary>
-        /// Capitalises a name part with a Mc/Mac/O' start the way it is written: "MCDONALD" gives
+        /// Capitalises a name part with a Mc or O' start the way it is written: "MCDONALD" gives
         /// "McDonald", "O'NEIL" gives "O'Neil".
         /// </summary>
         public static string OddBall(string cPart)

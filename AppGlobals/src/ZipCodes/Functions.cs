@@ -260,7 +260,7 @@ public const string XLF = "\n";
 				// Only categories for the current branch are kept; each entry is a two-item array
 				// of code and right-trimmed description.
 				if ( XSharp.__Usual.__InexactEquals(CommitteeCodeFile.FIELDGET(PersonFields._fbranch), (XSharp.__Usual)GLOnBRANCHNO) ) {
-					XSharp.RT.Functions.AAdd(GLOaRPTCAT, (XSharp.__Usual)new XSharp.__Array( new XSharp.__Usual[] { CommitteeCodeFile.FIELDGET(PersonFields._fcode), XSharp.Core.Functions.RTrim(((string)CommitteeCodeFile.FIELDGET(PersonFields._fdesc))) } ) );
+					XSharp.RT.Functions.AAdd(GLOaRPTCAT, new XSharp.__Array( new XSharp.__Usual[] { CommitteeCodeFile.FIELDGET(PersonFields._fcode), XSharp.Core.Functions.RTrim(((string)CommitteeCodeFile.FIELDGET(PersonFields._fdesc))) } ) );
 				}
 				CommitteeCodeFile.Skip(1);
 			};
@@ -269,7 +269,7 @@ public const string XLF = "\n";
 			// No branch filter here: every "P" record goes into PgyrList. With no "P" record the
 			// seek fails and the list stays empty.
 			while ( XSharp.__Usual.__InexactEquals(PgyrFile.FIELDGET(PersonFields._ftype), "P") && (bool)(!PgyrFile.EoF) ) {
-				XSharp.RT.Functions.AAdd(PgyrList, (XSharp.__Usual)new XSharp.__Array(new XSharp.__Usual[] { PgyrFile.FIELDGET(PersonFields._fcode), XSharp.Core.Functions.RTrim(((string)PgyrFile.FIELDGET(PersonFields._fdesc))) })  );
+				XSharp.RT.Functions.AAdd(PgyrList, new XSharp.__Array(new XSharp.__Usual[] { PgyrFile.FIELDGET(PersonFields._fcode), XSharp.Core.Functions.RTrim(((string)PgyrFile.FIELDGET(PersonFields._fdesc))) })  );
 				PgyrFile.Skip(1);
 			}
 		}
