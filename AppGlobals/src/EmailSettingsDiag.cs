@@ -132,11 +132,11 @@ public partial class EmailSettingsDiag : XDialogWindow
 
 	public virtual __Usual SaveParentArray(params __Usual[] args)
 	{
-		__Array l2;
+		__Array aEMailParams;
 
 		// Order matters to the reader of EMailParams: name, from, reply-to, server, port, secure
 		// flag, account, then an empty string.
-		l2 = new __Array(new __Usual[] {
+		aEMailParams = new __Array(new __Usual[] {
 			XSharp.Core.Functions.RTrim((string)oDCNameSLE.Buffer),
 			XSharp.Core.Functions.RTrim((string)oDCFromSLE.Buffer),
 			XSharp.Core.Functions.RTrim((string)oDCReplySLE.Buffer),
@@ -146,7 +146,7 @@ public partial class EmailSettingsDiag : XDialogWindow
 			XSharp.Core.Functions.RTrim((string)oDCAccountSLE.Buffer),
 			XSharp.Core.Functions.Space(0)});
 
-		XSharp.RT.Functions.IVarPut(oParentWD, "EMailParams", l2);
+		XSharp.RT.Functions.IVarPut(oParentWD, "EMailParams", aEMailParams);
 
 		return __Usual._NIL;
 	}

@@ -872,7 +872,7 @@ public partial class XDataWindow : VO.DataWindow
     {
         // Send a message to close the window.
 
-        VOWin32APILibrary.Functions.SendMessage(Handle(), 16u, 0u, 0);
+        VOWin32APILibrary.Functions.SendMessage(Handle(), VOWin32APILibrary.Functions.WM_CLOSE, 0u, 0);
 
         return __Usual._NIL;
     }
