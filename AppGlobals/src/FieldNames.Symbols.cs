@@ -1,4 +1,4 @@
-// The field and name symbols 003 uses as FieldNames._name: the symbol of the name, upper case;
+// The field and name symbols AppGlobals uses as FieldNames._name: the symbol of the name, upper case;
 // the Order… ones are the O fields they name, as OrderClientNo is OANO (FieldNames.Designer).
 using XSharp;
 

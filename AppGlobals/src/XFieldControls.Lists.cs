@@ -1,4 +1,5 @@
-// The list fields of the program that the windows of parts 003-008 declare and no file held, worked
+// The list fields of the program that the windows of AppGlobals, FP2DFM, IxreZo, AlvaFen, GarriVex
+// and SELVEVIK declare and no file held, worked
 // out from their callers: each is an XArraySLE whose TheArray holds the entries shown (a blank
 // entry first, as the program's own lists have it) and whose RefArray holds one row per entry,
 // { code, text, … }, in the same order, so that RefArray[ArrayIdx] is the row of the entry shown.

@@ -1,4 +1,5 @@
-// The master file fields that the windows of parts 004-008 declare and no file held, worked out from
+// The master file fields that the windows of FP2DFM, IxreZo, AlvaFen, GarriVex and SELVEVIK
+// declare and no file held, worked out from
 // their callers: a file number box (XMasterSLE) over the master file GLOoIVMASTER, by FANO, with
 // the contact's name (FLOOKUP) in the linked XLookupCtrl (DescCtrl). Tip is the record type
 // (XSayKey: 1 individual, 2 organization, 3 customer, 4 vendor, 5 employee, 6 prospect; blank any),

@@ -1,5 +1,5 @@
-// The code block classes, delegate and closure types that 003's files name and no file declared
-// (the decompiler's names for them), worked out from their uses, declared the way 002's Runner.cs
+// The code block classes, delegate and closure types that AppGlobals' files name and no file declared
+// (the decompiler's names for them), worked out from their uses, declared the way solreTor.bServer's Runner.cs
 // declares Producer/Mapper/Combiner.
 using XSharp;
 using static XSharp.Core.Functions;

@@ -1,4 +1,4 @@
-// The field symbols 003 uses as PersonFields._name: the symbol of the name, upper case.
+// The field symbols AppGlobals uses as PersonFields._name: the symbol of the name, upper case.
 using XSharp;
 
 internal static class PersonFields
