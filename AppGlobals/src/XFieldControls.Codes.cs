@@ -1,4 +1,5 @@
-// The code fields of the program that the windows of parts 003-008 declare and no file held, worked
+// The code fields of the program that the windows of AppGlobals, FP2DFM, IxreZo, AlvaFen, GarriVex
+// and SELVEVIK declare and no file held, worked
 // out from their callers: each one is an XDCodeSLE (code box plus description box, F3 pick list,
 // type-ahead search) set up in its constructor for one code table: the file handle the program keeps
 // open (GLOoIVCODES0 for COM.KSH and so on), the code and description orders and fields, the name

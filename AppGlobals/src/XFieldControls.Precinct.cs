@@ -1,4 +1,4 @@
-// The precinct fields that the windows of parts 004-005 declare and no file held, worked out from
+// The precinct fields that the windows of FP2DFM and IxreZo declare and no file held, worked out from
 // their callers: the five boxes that an XPctCodeSLE (PrecinctCodeWindow) links as CntyControl,
 // CntyDControl, LControl, WControl and FCONTROL and sets up itself over the precinct file, and the
 // municipality list (XMunySLE) that an XCntyPctSLE links as MunySLE, with its ward and precinct.

@@ -1,4 +1,4 @@
-// Classes of part 003 that its files (and those of the other parts) name and no file held, worked
+// Classes of AppGlobals that its files (and those of the other assemblies) name and no file held, worked
 // out from their callers.
 using System;
 using XSharp;

@@ -1,4 +1,4 @@
-// The check column of the bBrowser grid that 003 uses (CALLDLGS.CS, XAddCheckColumn) and the
+// The check column of the bBrowser grid that AppGlobals uses (CALLDLGS.CS, XAddCheckColumn) and the
 // grid library does not hold: a data column with a check mark per record of its server.
 using System.Collections.Generic;
 using XSharp;
