@@ -1,4 +1,4 @@
-// The two order builders Functions.13 (XCdxFile) calls that no file held, worked out from the
+// The two order builders XCdxFile (Functions.CdxFile.cs) calls that no file held, worked out from the
 // orders their callers set: GLA (the general ledger accounts: CODE, DESC, CashCode, CheckCode)
 // and GOPN (the open items of the activity codes: the tags of the other open-item files).
 using XSharp;
