@@ -1,4 +1,4 @@
-// The field and control name symbols part 007 passes to FIELDGET/FIELDPUT, SetOrder and the
+// The field and control name symbols GarriVex passes to FIELDGET/FIELDPUT, SetOrder and the
 // like: declared nowhere in the part, worked out from its callers. Each field is named after
 // its text (lower case with an underscore in front, or capitalised), so _faddr1 holds "FADDR1".
 using XSharp;

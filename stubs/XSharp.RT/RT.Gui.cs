@@ -1,4 +1,4 @@
-// Stand-in for the X# runtime: functions the bBrowser part (001) calls that the other runtime files
+// Stand-in for the X# runtime: functions solreTor.bBrowser calls that the other runtime files
 // lack: late-bound sends on a plain object, class tests, a block interface, Sin and FWriteText
 // with its arguments in one array. Written from the callers.
 using System;

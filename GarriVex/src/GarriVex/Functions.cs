@@ -1,5 +1,5 @@
 // The GarriVex assembly's slots in the program's init and exit procedure lists, called by
-// 008's Module1: this part has nothing to run at start or at exit.
+// SELVEVIK's Module1: this assembly has nothing to run at start or at exit.
 namespace GarriVex
 {
     public static class Functions

@@ -1,5 +1,5 @@
-// Stand-in for the X# runtime: the functions part 003 (AppGlobals) calls that the other runtime
-// files lack (WorkDir), written from 003's callers.
+// Stand-in for the X# runtime: the functions AppGlobals calls that the other runtime
+// files lack (WorkDir), written from its callers.
 
 namespace XSharp.Core
 {

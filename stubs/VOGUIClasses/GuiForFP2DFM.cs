@@ -1,4 +1,4 @@
-// Stand-in for VOGUIClasses: members part 004 (FP2DFM) uses that the other GUI stand-ins lack: the
+// Stand-in for VOGUIClasses: members FP2DFM uses that the other GUI stand-ins lack: the
 // window's caption read as cCaption, the Clipper keys switch of a data window (Enter moves on to
 // the next control, as in a Clipper screen), a tab control's page found by its tab name, and Point,
 // Dimension and Color made from an array of USUALs or from unsigned numbers.

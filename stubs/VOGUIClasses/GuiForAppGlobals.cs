@@ -1,5 +1,5 @@
-// Stand-in for VOGUIClasses: members part 003 (AppGlobals) calls that the other stand-in files lack,
-// written from 003's callers.
+// Stand-in for VOGUIClasses: members AppGlobals calls that the other stand-in files lack,
+// written from its callers.
 using System.Windows.Forms;
 using XSharp;
 using static XSharp.RT.Functions;

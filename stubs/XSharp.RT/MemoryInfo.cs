@@ -1,4 +1,4 @@
-// Stand-in for the X# runtime: Memory(nFunc), as the program's system information window (008) calls
+// Stand-in for the X# runtime: Memory(nFunc), as the program's system information window (SELVEVIK) calls
 // it: 1 gives the free memory in kilobytes, 100 the free share of all memory in percent, both read
 // from this machine (/proc/meminfo where it exists, else the process's own figures).
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for VOGUIClasses: DataListView, the list view that shows the records of a data server
-// (part 007's MasterBrowseWin): setting Server reads the server's records, one row each, and a
-// column shows the field its name symbol names. Also the members part 007 calls that the other
+// (GarriVex's MasterBrowseWin): setting Server reads the server's records, one row each, and a
+// column shows the field its name symbol names. Also the members GarriVex calls that the other
 // GUI stand-ins lack: Range over wider numbers (progress bars over record counts) and
 // FixedText.SetStandardStyle (the alignment of the text).
 using XSharp;

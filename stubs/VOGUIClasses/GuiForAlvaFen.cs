@@ -1,5 +1,5 @@
 // Stand-in for VOGUIClasses: DataWindow.FieldGet / FieldPut (also spelt FIELDGET / FIELDPUT), as
-// part 006's windows call them for their named fields: the value of the control of that name,
+// AlvaFen's windows call them for their named fields: the value of the control of that name,
 // else the field of the attached server (the same lookup as NoIVarGet / NoIVarPut).
 using XSharp;
 using XSharp.Internal;

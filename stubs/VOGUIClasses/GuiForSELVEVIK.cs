@@ -1,4 +1,4 @@
-// Stand-in for VOGUIClasses: members the program's main part (008, the shell window and XAPP) calls:
+// Stand-in for VOGUIClasses: members SELVEVIK, the program (the shell window and XAPP), calls:
 // App built with an owner (XAPP's constructor), Window:SizeText (the size of a text in the window's
 // font, for the status bar parts), StatusBar:DisplayTime (a part showing the clock).
 using System;
