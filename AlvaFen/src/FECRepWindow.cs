@@ -881,7 +881,7 @@ public partial class FECRepWindow : FECDataWindow
 			cPath = ZipCodes.Functions.GLOcDCLPPATH + (string)aFiles[(int)i - 1, 0];
 			if (!Core.FErase(cPath))
 			{
-				cError = Core.MiritraErrString(Core.FError());
+				cError = Core.DosErrString(Core.FError());
 				// An erase failure is reported only when MIRITRA gives an error text. Choosing to
 				// continue stops further erasing, yet lGood stays true.
 				if (!RT.Empty(cError))

@@ -235,7 +235,7 @@ public class StateRepWindow : XDataWindow
             cDelete = (string)(cFolder + aFiles[(int)ln - 1, 0]);
             if (!FErase(cDelete))
             {
-                cDeleteError = MiritraErrString(FError());
+                cDeleteError = DosErrString(FError());
                 if (!Empty(cDeleteError))
                 {
                     if (!YesNoBox("Couldn't remove the previous report's temporary file:" + cDelete + ".  " +

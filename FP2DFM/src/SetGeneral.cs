@@ -467,14 +467,14 @@ public partial class SetGeneral : XDataWindow
             nScan = Core.DirChange(cDataPath);
             if (nScan != 0)
             {
-                if (App.YesNoBox(cDataPath + "Does not exist. (" + Core.RTrim(Core.MiritraErrString((uint)nScan)) + ".)  Do you wish to create it", "Confirm Folder Creation"))
+                if (App.YesNoBox(cDataPath + "Does not exist. (" + Core.RTrim(Core.DosErrString((uint)nScan)) + ".)  Do you wish to create it", "Confirm Folder Creation"))
                 {
                     // On a declined prompt or a failed create the folder is blanked, so the record
                     // stores an empty folder rather than a path that does not exist.
                     nScan = Core.DirMake(cDataPath);
                     if (nScan != 0)
                     {
-                        App.MsgBox("Couldn't create " + cDataPath + ".  (" + Core.RTrim(Core.MiritraErrString((uint)nScan)) + ")");
+                        App.MsgBox("Couldn't create " + cDataPath + ".  (" + Core.RTrim(Core.DosErrString((uint)nScan)) + ")");
                         cDataPath = Core.Space(0);
                     }
                 }

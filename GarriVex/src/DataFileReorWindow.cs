@@ -130,7 +130,7 @@ public partial class DataFileReorWindow : XDialogWindow
                 // that entry.
                 if (!FErase(cDatFilename))
                 {
-                    Functions.MsgBox((__Usual)MiritraErrString(FError()), "MIRITRA Error " + Str2((__Float)FError(), (uint)3));
+                    Functions.MsgBox((__Usual)DosErrString(FError()), "MIRITRA Error " + Str2((__Float)FError(), (uint)3));
                 }
                 Functions.XCdxfile(cCdxFilename, (byte)1);
             }

@@ -789,7 +789,7 @@ public partial class ExpTrnWindow : XDataWindow
 		{
 			Core.FCommit((IntPtr)pHandle);
 			if (!Core.FClose((IntPtr)pHandle))
-				ZipCodes.Functions.MsgBox(Core.MiritraErrString(Core.FError()), "Closing Error: " + cFileNumbers);
+				ZipCodes.Functions.MsgBox(Core.DosErrString(Core.FError()), "Closing Error: " + cFileNumbers);
 		}
 		CanCloseWindow();
 		lGenerate = false;

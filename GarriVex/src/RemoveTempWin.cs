@@ -153,7 +153,7 @@ public partial class RemoveTempWin : XDialogWindow
 			// error code maps to non-empty text.
 			if (!FErase(cFileTem))		   		// Erase it
 			{
-				cError = MiritraErrString(FError());
+				cError = DosErrString(FError());
 				if (!Empty(cError))
 				{
 					MsgBox("Couldn't erase " + cFileTem + ".  " + cError + ".", "File Problem");

@@ -36,7 +36,7 @@ namespace XSharp.Core
             [33] = "Lock violation", [80] = "File exists",
         };
         /// <summary>The text of an operating-system file error code, as FError() gives it.</summary>
-        public static string MiritraErrString(uint code) => _dosErrors.TryGetValue(code, out var s) ? s : "Error " + code;
+        public static string DosErrString(uint code) => _dosErrors.TryGetValue(code, out var s) ? s : "Error " + code;
         public static string ErrString(uint genCode) => genCode == 0 ? "No error" : "Error code " + genCode;
     }
 }

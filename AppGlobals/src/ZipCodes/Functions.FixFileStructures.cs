@@ -252,14 +252,14 @@ namespace ZipCodes
                     // could not take its name.
                     if (!rc)
                     {
-                        MsgBox(MiritraErrString(FError()), GLOcDATAPATH + cFile + DATFILE_EXT);
+                        MsgBox(DosErrString(FError()), GLOcDATAPATH + cFile + DATFILE_EXT);
                         return false;
                     }
 
                     // A failed rename is only reported; processing continues with the next table.
                     if (!FRename(GLOcDATAPATH + cField, GLOcDATAPATH + cFile + DATFILE_EXT))
                     {
-                        MsgBox(MiritraErrString(FError()), GLOcDATAPATH + cField);
+                        MsgBox(DosErrString(FError()), GLOcDATAPATH + cField);
                     }
                 }
             }

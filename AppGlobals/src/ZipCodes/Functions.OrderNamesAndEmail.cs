@@ -577,7 +577,7 @@ namespace ZipCodes
 			        {
 				        if (!Core.FErase(cIndexFile))
 				        {
-					        MsgBox(new __Usual[] { Core.MiritraErrString(Core.FError()), cFile });
+					        MsgBox(new __Usual[] { Core.DosErrString(Core.FError()), cFile });
 				        }
 			        }
 		        }

@@ -426,7 +426,7 @@ namespace solreTor.bServer
                 }
                 if (__Usual.__InexactNotEquals(RT.IVarGet(oError, "OSCode"), 0))
                 {
-                    cOSCode = "\r\n- " + Core.MiritraErrString((uint)RT.IVarGet(oError, "OSCode")) + " (" + RT.NTrim(RT.IVarGet(oError, "OSCode")) + ")";
+                    cOSCode = "\r\n- " + Core.DosErrString((uint)RT.IVarGet(oError, "OSCode")) + " (" + RT.NTrim(RT.IVarGet(oError, "OSCode")) + ")";
                 }
 
                 oHLStatus = new __Usual(new VO.HyperLabel(
