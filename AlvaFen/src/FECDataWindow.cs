@@ -26,7 +26,7 @@ public class FECDataWindow : XDataWindow
 
     protected string cFECFileName = "";
     protected string cMsgFileName = "";
-    protected MIRITRAFilePrint oMessagePrint;
+    protected DOSFilePrint oMessagePrint;
     protected bool lDataExecPrevent;
 
     public virtual __Usual FECFileName
@@ -306,10 +306,10 @@ public class FECDataWindow : XDataWindow
 
         uint nMaxLen = 0;
 
-        MIRITRAFilePrint oMIRITRAFilePrint;
+        DOSFilePrint oDOSFilePrint;
 
         cFileName = cMsgFileName;
-        // The same page/report number goes to MIRITRAFilePrint and to XGetReportPtfFile. That way the
+        // The same page/report number goes to DOSFilePrint and to XGetReportPtfFile. That way the
         // viewer opens the file the printer just wrote.
         iPage = 555;
 
@@ -359,16 +359,16 @@ public class FECDataWindow : XDataWindow
         // When lStartPrn is already set, nothing is printed and the method returns false.
         if (!lStartPrn)
         {
-            oMIRITRAFilePrint = new MIRITRAFilePrint(new __Usual((object)this), "FEC Validation", sOutDevice, iPage);
+            oDOSFilePrint = new DOSFilePrint(new __Usual((object)this), "FEC Validation", sOutDevice, iPage);
 
-            if ((bool)oMIRITRAFilePrint.IsValid())
+            if ((bool)oDOSFilePrint.IsValid())
             {
-                oMIRITRAFilePrint.InitValues(nLength, cBuffer, oPrintBar, oFxHelp, iFilSize);
-                oMIRITRAFilePrint.StartPrinting(true);
+                oDOSFilePrint.InitValues(nLength, cBuffer, oPrintBar, oFxHelp, iFilSize);
+                oDOSFilePrint.StartPrinting(true);
 
                 // The print object is destroyed before the viewer opens, after the report file has
                 // been written.
-                oMIRITRAFilePrint.Destroy();
+                oDOSFilePrint.Destroy();
                 lStartPrn = false;
 
                 oDisplayReportWindow = new DisplayReportWindow(this.Owner);

@@ -1,5 +1,5 @@
 // Two print classes of AppGlobals that no file held, worked out from the windows that run them:
-// MIRITRAFilePrint (MiritraPrintWindow: a text file printed line by line) and
+// DOSFilePrint (DosPrintWindow: a text file printed line by line) and
 // XPririliaDataPrint (XDataWindow:TPrintDisplayPririliaData: the pages of a report's data
 // stream printed). Both follow XPrintBase: created with (oWindow, cTitle, sOutDevice,
 // nReportNo[, nOrientation]), given their data by InitValues, run by StartPrinting.
@@ -10,7 +10,7 @@ using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 
 /// <summary>Prints a text, wrapped at nWidth columns (132 when 0), with the standard page head and foot.</summary>
-public class MIRITRAFilePrint : XPrintBase
+public class DOSFilePrint : XPrintBase
 {
     protected uint nWidth;
     protected string cText = "";
@@ -19,7 +19,7 @@ public class MIRITRAFilePrint : XPrintBase
     protected uint nLines;
 
     [ClipperCallingConvention(new string[] { "oWindow", "cJobName", "sOutDevice", "nReportNo", "nOrientation" })]
-    public MIRITRAFilePrint(params __Usual[] args) : base(args) { }
+    public DOSFilePrint(params __Usual[] args) : base(args) { }
 
     /// <summary>(nWidth, cText, oPrintBar, oFxHelp, nLines): the wrap width, the text, the progress bar, the help text and the wrapped line count.</summary>
     [ClipperCallingConvention(new string[] { "nWidth", "cText", "oPrintBar", "oFxHelp", "nLines" })]

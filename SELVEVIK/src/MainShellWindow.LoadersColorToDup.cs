@@ -515,21 +515,21 @@ public partial class MainShellWindow
 	[ClipperCallingConvention(new string[] { })]
     public virtual __Usual LoadMiritraPrintWindow(params __Usual[] i)
     {
-				MiritraPrintWindow oMiritraPrintWindow= (MiritraPrintWindow)__Usual.ToObject(FindChildWindows(MenuID));
-			if (oMiritraPrintWindow == null)
+				DosPrintWindow oDosPrintWindow= (DosPrintWindow)__Usual.ToObject(FindChildWindows(MenuID));
+			if (oDosPrintWindow == null)
 			{
-				oMiritraPrintWindow=new MiritraPrintWindow(this);
-				oMiritraPrintWindow.Show();
+				oDosPrintWindow=new DosPrintWindow(this);
+				oDosPrintWindow.Show();
             }
 			else
 			{
-				if (oMiritraPrintWindow.IsIconic())
+				if (oDosPrintWindow.IsIconic())
 				{
-					oMiritraPrintWindow.Show();
+					oDosPrintWindow.Show();
                 }
 				else
 				{
-					oMiritraPrintWindow.SetFocus();
+					oDosPrintWindow.SetFocus();
                 }
             }
 		return __Usual._NIL;

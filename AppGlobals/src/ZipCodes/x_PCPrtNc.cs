@@ -12,9 +12,9 @@ namespace ZipCodes
 	using Core = XSharp.Core.Functions;
 
 	/// <summary>
-	/// The MiritraPrintWindow class.
+	/// The DosPrintWindow class.
 	/// </summary>
-	public partial class MiritraPrintWindow : XDataWindow 
+	public partial class DosPrintWindow : XDataWindow 
 	{
 		protected XPushButton oCCPBCancelAbort;
 		protected XPushButton oCCPBPrint;
@@ -31,7 +31,7 @@ namespace ZipCodes
 		virtual public Usual EnableDisableControls(params Usual[] args)
 		{
 			Usual nParAct = args != null && args.Length >= 1 ? args[0] : Usual._NIL;
-			// EnableDisableControls() Method for Class MiritraPrintWindow
+			// EnableDisableControls() Method for Class DosPrintWindow
 			if (Usual.__InexactEquals(nParAct, 0))
 			{
 				((VO.Control)this.oCCPBPrint).Disable();
@@ -48,7 +48,7 @@ namespace ZipCodes
 		[ClipperCallingConvention(new string[] { })]
 		public override Usual PBCancelAbort(params Usual[] args)
 		{
-			// PBCancelAbort() Method for MiritraPrintWindow Class
+			// PBCancelAbort() Method for DosPrintWindow Class
 			if (lStartPrn)
 			{
 				// While printing, Cancel only asks the print window to stop and leaves this window
@@ -65,7 +65,7 @@ namespace ZipCodes
 		virtual public Usual PBSelect(params Usual[] args)
 		{
 			VO.OpenDialog pEChoose;
-			// PBSelect() Method for MiritraPrintWindow Class
+			// PBSelect() Method for DosPrintWindow Class
 			pEChoose = new VO.OpenDialog(this, cPath + "*." + cExtension);
 			((VO.StandardFileDialog)pEChoose).Show();
 			// The selected file name replaces the field contents even when the dialog is
@@ -80,7 +80,7 @@ namespace ZipCodes
 			Usual oWindow = args != null && args.Length >= 1 ? args[0] : Usual._NIL;
 			Usual iCtlID = args != null && args.Length >= 2 ? args[1] : Usual._NIL;
 			Usual uExtra = args != null && args.Length >= 3 ? args[2] : Usual._NIL;
-			// PostInit() Method for the MiritraPrintWindow Window Class
+			// PostInit() Method for the DosPrintWindow Window Class
 			cPath = Functions.GLOcDATAPATH;
 			cExtension = "PRN";
 			cPrintTitle = "Print Text File";
@@ -94,7 +94,7 @@ namespace ZipCodes
 			uint nLenFull;
 			uint nLine;
 			uint nLength;
-			// PrintDisplay() Method for MiritraPrintWindow Window Class
+			// PrintDisplay() Method for DosPrintWindow Window Class
 			if (!(bool)XValidFields())
 			{
 				return false;
@@ -151,7 +151,7 @@ namespace ZipCodes
 			// An argument of 0 disables Print and Display. Any other value enables them and moves
 			// focus to the file name field.
 			this.EnableDisableControls(0);
-			oPrintWindow = new MIRITRAFilePrint(this, cPrintTitle, sOutDevice, nReportNo);
+			oPrintWindow = new DOSFilePrint(this, cPrintTitle, sOutDevice, nReportNo);
 			// Hands over the chosen width, the whole text, this window's progress bar and help
 			// text, and the wrapped line count. The print window reports progress through these
 			// controls.
@@ -172,7 +172,7 @@ namespace ZipCodes
 		[ClipperCallingConvention(new string[] { })]
 		override public Usual XPreShow(params Usual[] args)
 		{
-			// PreShow() method for the MiritraPrintWindow class
+			// PreShow() method for the DosPrintWindow class
 			oDCFileNameSLE.ParentFx = oDCFxHelp;
 			oDCFileNameSLE.ParentMs = "Choose the *." + cExtension + " file to display.  Use the Up/Down arrow keys to select, leave blank or enter the name and folder.";
 			// Pre-fills the field with a file matching the folder and extension set in PostInit.
@@ -200,7 +200,7 @@ namespace ZipCodes
 	/// <summary>
 	/// The FecMsgDisplay class.
 	/// </summary>
-	public class FecMsgDisplay : MiritraPrintWindow 
+	public class FecMsgDisplay : DosPrintWindow 
 	{
 		[ClipperCallingConvention(new string[] { "oWindow", "iCtlID", "uExtra" })]
 		public override Usual PostInit(params Usual[] args)

@@ -1,12 +1,12 @@
-// Constructor of MiritraPrintWindow2: builds the controls its code uses (no resource file here), in a plain layout.
+// Constructor of DosPrintWindow2: builds the controls its code uses (no resource file here), in a plain layout.
 using XSharp;
 using XSharp.Internal;
 using VO;
 
-public partial class MiritraPrintWindow2
+public partial class DosPrintWindow2
 {
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
-	public MiritraPrintWindow2(params __Usual[] args) : base(args)
+	public DosPrintWindow2(params __Usual[] args) : base(args)
 	{
 		oCCPBCancelAbort = new XPushButton10(this, 100, new Point(302, 12), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
@@ -20,6 +20,6 @@ public partial class MiritraPrintWindow2
 		oDCMultiLineEdit1.HyperLabel = new HyperLabel(new __Symbol("MultiLineEdit1"), "Multi Line Edit1");
 		Size = new Dimension(440, 170);
 		__PlainLayout();
-		if (GetType() == typeof(MiritraPrintWindow2)) PostInit(args);
+		if (GetType() == typeof(DosPrintWindow2)) PostInit(args);
 	}
 }

@@ -5,7 +5,7 @@ using XSharp;
 /// Form class for the MIRITRA print window, with Cancel/Abort and OK buttons, help and file labels, and
 /// a text area.
 /// </summary>
-public partial class MiritraPrintWindow2 : XDataWindow
+public partial class DosPrintWindow2 : XDataWindow
 {
 
     protected XPushButton10 oCCPBCancelAbort;

@@ -1,14 +1,14 @@
-// Constructor of MiritraPrintWindow: builds the controls its code uses (no resource file here), in a plain layout.
+// Constructor of DosPrintWindow: builds the controls its code uses (no resource file here), in a plain layout.
 using XSharp;
 using XSharp.Internal;
 using VO;
 
 namespace ZipCodes
 {
-public partial class MiritraPrintWindow
+public partial class DosPrintWindow
 {
 	[ClipperCallingConvention(new string[] { "oWindow", "oResourceID", "iCtlID" })]
-	public MiritraPrintWindow(params __Usual[] args) : base(args)
+	public DosPrintWindow(params __Usual[] args) : base(args)
 	{
 		oCCPBCancelAbort = new XPushButton(this, 100, new Point(302, 12), new Dimension(110, 26), "Cancel Abort");
 		oCCPBCancelAbort.HyperLabel = new HyperLabel(new __Symbol("PBCancelAbort"), "Cancel Abort");
@@ -28,7 +28,7 @@ public partial class MiritraPrintWindow
 		oCCPBSelect.HyperLabel = new HyperLabel(new __Symbol("PBSelect"), "Select");
 		Size = new Dimension(440, 180);
 		__PlainLayout();
-		if (GetType() == typeof(MiritraPrintWindow)) PostInit(args);
+		if (GetType() == typeof(DosPrintWindow)) PostInit(args);
 	}
 }
 }
