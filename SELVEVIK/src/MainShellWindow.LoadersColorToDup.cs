@@ -513,7 +513,7 @@ public partial class MainShellWindow
 	} // LoadDonorLevelWin 
 
 	[ClipperCallingConvention(new string[] { })]
-    public virtual __Usual LoadMiritraPrintWindow(params __Usual[] i)
+    public virtual __Usual LoadDosPrintWindow(params __Usual[] i)
     {
 				DosPrintWindow oDosPrintWindow= (DosPrintWindow)__Usual.ToObject(FindChildWindows(MenuID));
 			if (oDosPrintWindow == null)
@@ -533,7 +533,7 @@ public partial class MainShellWindow
                 }
             }
 		return __Usual._NIL;
-	} // LoadMiritraPrintWindow 
+	} // LoadDosPrintWindow 
 
 	[ClipperCallingConvention(new string[] { })]
     public virtual __Usual LoadDupCheckWindow(params __Usual[] i)
