@@ -882,7 +882,7 @@ public partial class FECRepWindow : FECDataWindow
 			if (!Core.FErase(cPath))
 			{
 				cError = Core.DosErrString(Core.FError());
-				// An erase failure is reported only when MIRITRA gives an error text. Choosing to
+				// An erase failure is reported only when DOS gives an error text. Choosing to
 				// continue stops further erasing, yet lGood stays true.
 				if (!RT.Empty(cError))
 				{

@@ -2,7 +2,7 @@ using XSharp;
 
 
 /// <summary>
-/// Form class for the MIRITRA print window, with Cancel/Abort and OK buttons, help and file labels, and
+/// Form class for the DOS print window, with Cancel/Abort and OK buttons, help and file labels, and
 /// a text area.
 /// </summary>
 public partial class DosPrintWindow2 : XDataWindow

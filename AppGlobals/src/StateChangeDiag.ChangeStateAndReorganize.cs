@@ -343,7 +343,7 @@ public partial class StateChangeDiag : XDialogWindow
 			{
 				cCdx = Globals.XGetCdxFileName(cFile);		// get the cdx name
 				if (!Core.FErase(cCdx))						// if there is an error erasing the cdx
-					Globals.MsgBox(Core.DosErrString(Core.FError()), "MIRITRA Error " + Rt.Str2((__Float)Core.FError(), 3));
+					Globals.MsgBox(Core.DosErrString(Core.FError()), "DOS Error " + Rt.Str2((__Float)Core.FError(), 3));
 				Globals.XCdxfile(cFile, 1);						// otherwise, rebuild it
 			}
 			oDCProgressBar.Advance(1);

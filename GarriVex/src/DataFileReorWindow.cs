@@ -126,11 +126,11 @@ public partial class DataFileReorWindow : XDialogWindow
             if (!Empty(cCdxFilename) && File(Functions.XGetDatFileName(cCdxFilename)))
             {
                 cDatFilename = Functions.XGetCdxFileName(cCdxFilename);
-                // An erase failure is shown with its MIRITRA error code, but XCdxfile still runs for
+                // An erase failure is shown with its DOS error code, but XCdxfile still runs for
                 // that entry.
                 if (!FErase(cDatFilename))
                 {
-                    Functions.MsgBox((__Usual)DosErrString(FError()), "MIRITRA Error " + Str2((__Float)FError(), (uint)3));
+                    Functions.MsgBox((__Usual)DosErrString(FError()), "DOS Error " + Str2((__Float)FError(), (uint)3));
                 }
                 Functions.XCdxfile(cCdxFilename, (byte)1);
             }

@@ -379,7 +379,7 @@ public partial class KSH2SQLWin : XDataWindow
                 // A failed erase is reported, but the rebuild still runs for that alias.
                 if (! FErase((__Usual)cCDXFilename))
                 {
-                    ZipCodes.Functions.MsgBox(DosErrString(FError()),(__Usual)("MIRITRA Error " + Str(FError(), 3)));
+                    ZipCodes.Functions.MsgBox(DosErrString(FError()),(__Usual)("DOS Error " + Str(FError(), 3)));
                 }
                 ZipCodes.Functions.XCdxfile((__Usual)filealias,(byte)1);
             }

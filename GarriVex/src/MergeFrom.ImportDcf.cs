@@ -115,7 +115,7 @@ public partial class MergeFrom
 
         cFileName = XCore.AllTrim((string)((XSingleLineEdit)oDCFileNameSLE).Buffer);
         ((XFixedText)this.HelpText).Buffer = "Checking File";
-        // The file is converted to MIRITRA line endings before reading, so FReadLine2 splits records
+        // The file is converted to DOS line endings before reading, so FReadLine2 splits records
         // on the expected terminator.
         Helpers.XUnix2DOS(cFileName);
         ((XFixedText)this.HelpText).Buffer = XCore.Space(0);
