@@ -36,8 +36,8 @@ public partial class DCashRepWin : XDataWindow
     protected XCheckBox10 oDCWebCBX;
     protected XCheckBox10 oDCPayPalCBX;
     protected XGroupBox oDCTypeGB;
-    protected XLocationSLE oELLELIACodeSLE;
-    protected XDescControl oELLELIACodeDSLE;
+    protected XLocationSLE oDCLCodeSLE;
+    protected XDescControl oDCLCodeDSLE;
     protected XGroupBox oDCLocationGB;
     protected XRadioButtonGroup oDCSubtotalRBG;
     protected XRadioButton oCCNoneRB;
@@ -134,12 +134,12 @@ public partial class DCashRepWin : XDataWindow
 
     public virtual __Usual LCodeDSLE
     {
-        get { return oELLELIACodeDSLE; }
+        get { return oDCLCodeDSLE; }
     }
 
     public virtual __Usual LCodeSLE
     {
-        get { return oELLELIACodeSLE; }
+        get { return oDCLCodeSLE; }
     }
 
     public virtual __Usual SubtotalRBG

@@ -41,7 +41,7 @@ public partial class DCashRepWin : XDataWindow
             oDCAccountDSLE.Disable();
             oDCItemCSLE.Disable();
             oDCItemDSLE.Disable();
-            oELLELIACodeSLE.Disable();
+            oDCLCodeSLE.Disable();
             oDCLocationGB.Disable();
 
             oCCDetailRB.Disable();
@@ -110,8 +110,8 @@ public partial class DCashRepWin : XDataWindow
             // Location filtering is offered only when locations are turned on.
             if (ZipCodes.Functions.GLOlLOCATION)                // Enable Location
             {
-                oELLELIACodeSLE.Enable();
-                oELLELIACodeDSLE.Enable();
+                oDCLCodeSLE.Enable();
+                oDCLCodeDSLE.Enable();
                 oDCLocationGB.Enable();
             }
 
@@ -256,7 +256,7 @@ public partial class DCashRepWin : XDataWindow
         oDCAccountSLE.DescControl = oDCAccountDSLE;
         oDCItemCSLE.DescControl = oDCItemDSLE;
         oDCBatchSLE.DescControl = oDCBatchDSLE;
-        oELLELIACodeSLE.DescControl = oELLELIACodeDSLE;
+        oDCLCodeSLE.DescControl = oDCLCodeDSLE;
 
         // All these controls show their help text in the shared help line.
         oDCDate1SLE.ParentFx = oDCFxHelp;
@@ -275,8 +275,8 @@ public partial class DCashRepWin : XDataWindow
         oCCNoneRB.ParentFx = oDCFxHelp;
         oCCCashAcctRB.ParentFx = oDCFxHelp;
         oCCItemRB.ParentFx = oDCFxHelp;
-        oELLELIACodeSLE.ParentFx = oDCFxHelp;
-        oELLELIACodeDSLE.ParentFx = oDCFxHelp;
+        oDCLCodeSLE.ParentFx = oDCFxHelp;
+        oDCLCodeDSLE.ParentFx = oDCFxHelp;
 
         // The hints about clearing dates or the batch only apply when batch entry exists.
         if (ZipCodes.Functions.GLOlBATCHPROC)

@@ -43,8 +43,8 @@ public partial class TabCont2 : XSearchTab {
 	public virtual XSharp.__Usual LastCode2DSLE => oDCLastCode2DSLE;
 	public virtual XSharp.__Usual LastCode2SLE => oDCLastCode2SLE;
 	public virtual XSharp.__Usual LastGLER => oDCLastGLER;
-	public virtual XSharp.__Usual LDateAfterSLE => oELLELIADateAfterSLE;
-	public virtual XSharp.__Usual LDateBeforeSLE => oELLELIADateBeforeSLE;
+	public virtual XSharp.__Usual LDateAfterSLE => oDCLDateAfterSLE;
+	public virtual XSharp.__Usual LDateBeforeSLE => oDCLDateBeforeSLE;
 	public virtual XSharp.__Usual LOCBX => oDCLOCBX;
 	public virtual XSharp.__Usual MRCBX => oDCMRCBX;
 	public virtual XSharp.__Usual OTCBX => oDCOTCBX;

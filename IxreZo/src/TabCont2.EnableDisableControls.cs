@@ -14,8 +14,8 @@ public partial class TabCont2 : XSearchTab {
 		//nParact = 2 - disable and delete
 
 		if (XSharp.__Usual.__InexactEquals(nParact, 2)) {
-			oELLELIADateBeforeSLE.Buffer = CToD(Space(10));
-			oELLELIADateAfterSLE.Buffer = CToD(Space(10));
+			oDCLDateBeforeSLE.Buffer = CToD(Space(10));
+			oDCLDateAfterSLE.Buffer = CToD(Space(10));
 			oDCFDateBeforeSLE.Buffer = CToD(Space(10));
 			oDCFDateAfterSLE.Buffer = CToD(Space(10));
 			oDCFirstCode1SLE.Buffer = Space(0);
@@ -87,8 +87,8 @@ public partial class TabCont2 : XSearchTab {
 			oDCFormSkipCBX.Checked = false;
 		}
 		if (XSharp.__Usual.__InexactEquals(nParact, 0) || XSharp.__Usual.__InexactEquals(nParact, 2)) {
-			oELLELIADateBeforeSLE.Disable();
-			oELLELIADateAfterSLE.Disable();
+			oDCLDateBeforeSLE.Disable();
+			oDCLDateAfterSLE.Disable();
 			oDCFDateBeforeSLE.Disable();
 			oDCFDateAfterSLE.Disable();
 			oDCFirstCode1SLE.Disable();
@@ -159,8 +159,8 @@ public partial class TabCont2 : XSearchTab {
 			oDCPayPalCBX.Disable();
 			oDCFormSkipCBX.Disable();
 		} else {
-			oELLELIADateBeforeSLE.Enable();
-			oELLELIADateAfterSLE.Enable();
+			oDCLDateBeforeSLE.Enable();
+			oDCLDateAfterSLE.Enable();
 			oDCFDateBeforeSLE.Enable();
 			oDCFDateAfterSLE.Enable();
 			oDCFirstCode1SLE.Enable();

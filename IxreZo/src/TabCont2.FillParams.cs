@@ -48,9 +48,9 @@ public partial class TabCont2 : XSearchTab {
 					oDCAvgMNSLE.Buffer = "NUMBER";
 				}
 			} else if (cVar == "LDT1") {
-				oELLELIADateAfterSLE.Buffer = SToD(cSetVal);
+				oDCLDateAfterSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "LDT2") {
-				oELLELIADateBeforeSLE.Buffer = SToD(cSetVal);
+				oDCLDateBeforeSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "FDT1") {
 				oDCFDateAfterSLE.Buffer = SToD(cSetVal);
 			} else if (cVar == "FDT2") {

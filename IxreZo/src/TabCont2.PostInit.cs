@@ -72,8 +72,8 @@ public partial class TabCont2 : XSearchTab {
 		oDCFirstCode2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCFirstCode2DSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 
-		oELLELIADateBeforeSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
-		oELLELIADateAfterSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
+		oDCLDateBeforeSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
+		oDCLDateAfterSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCLastCode1SLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCLastCode1DSLE.ParentFx = IVarGet(oParentWD, "FxHelp");
 		oDCLastCode2SLE.ParentFx = IVarGet(oParentWD, "FxHelp");

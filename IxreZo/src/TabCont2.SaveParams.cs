@@ -28,9 +28,9 @@ public partial class TabCont2 : XSearchTab {
 			cSetStr = (string)aArgs[4];
 		}
 
-		SaveVars(aArgs = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), cSetStr });
+		SaveVars(aArgs = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oDCLDateAfterSLE.DtoSBuffer }), cSetStr });
 		cSetStr = (string)aArgs[2];
-		SaveVars(aArgs = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), cSetStr });
+		SaveVars(aArgs = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oDCLDateBeforeSLE.DtoSBuffer }), cSetStr });
 		cSetStr = (string)aArgs[2];
 		SaveVars(aArgs = new XSharp.__Usual[] { "FDT1", new XSharp.__Array(new XSharp.__Usual[] { oDCFDateAfterSLE.DtoSBuffer }), cSetStr });
 		cSetStr = (string)aArgs[2];

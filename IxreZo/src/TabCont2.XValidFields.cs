@@ -23,7 +23,7 @@ public partial class TabCont2 : XSearchTab {
 		}
 		if (!Empty(oDCLastGLER.Buffer + oDCHighGLER.Buffer + oDCAvgMNGLER.Buffer + oDCPeriodGLER.Buffer + oDCSearchGLER.Buffer + oDCSystemGLER.Buffer + oDCYearGLER.Buffer + oDCElectionGLER.Buffer + oDCAmt1GLER.Buffer + oDCAmt2GLER.Buffer)) {
 			IVarPut(oParentWD, "SDonor", 1);
-		} else if (!Empty(oELLELIADateBeforeSLE.Buffer) || !Empty(oELLELIADateAfterSLE.Buffer)) {
+		} else if (!Empty(oDCLDateBeforeSLE.Buffer) || !Empty(oDCLDateAfterSLE.Buffer)) {
 			IVarPut(oParentWD, "SDonor", 1);
 		} else if (!Empty(oDCFDateBeforeSLE.Buffer) || !Empty(oDCFDateAfterSLE.Buffer)) {
 			IVarPut(oParentWD, "sDonor", 1);

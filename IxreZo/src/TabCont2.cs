@@ -45,8 +45,8 @@ public partial class TabCont2 : XSearchTab {
 	protected XDescControl oDCFirstCode1DSLE;
 	protected XDonorSLE oDCFirstCode2SLE;
 	protected XDescControl oDCFirstCode2DSLE;
-	protected XDateSLE oELLELIADateAfterSLE;
-	protected XDateSLE oELLELIADateBeforeSLE;
+	protected XDateSLE oDCLDateAfterSLE;
+	protected XDateSLE oDCLDateBeforeSLE;
 	protected XDonorSLE oDCLastCode1SLE;
 	protected XDescControl oDCLastCode1DSLE;
 	protected XDonorSLE oDCLastCode2SLE;

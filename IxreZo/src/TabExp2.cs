@@ -4,7 +4,7 @@ using VO;
 
 public partial class TabExp2 : XSearchTab
 {
-    protected XDateSLE oELLELIADateSLE;
+    protected XDateSLE oDCLDateSLE;
     protected XDateSLE oDCFDateSLE;
     protected XGroupBox oDCFirstLastGB;
 
@@ -134,7 +134,7 @@ public partial class TabExp2 : XSearchTab
             else if (xWork2 == "FDAT")
                 oDCFDateSLE.Buffer = XSharp.RT.Functions.SToD(xWork1);
             else if (xWork2 == "LDAT")
-                oELLELIADateSLE.Buffer = XSharp.RT.Functions.SToD(xWork1);
+                oDCLDateSLE.Buffer = XSharp.RT.Functions.SToD(xWork1);
             else if (xWork2 == "CAND")
                 oDCCandidateCBX.Checked = (xWork1 == "Y");
             else if (xWork2 == "POLI")
@@ -232,7 +232,7 @@ public partial class TabExp2 : XSearchTab
         SaveGLERRef("HIGH", oDCHighGLER.CurrentText, oDCHigh1SLE.Buffer, oDCHigh2SLE.Buffer, ref cStr);
 
         SaveVarsRef("FDAT", oDCFDateSLE.DtoSBuffer, ref cStr);
-        SaveVarsRef("LDAT", oELLELIADateSLE.DtoSBuffer, ref cStr);
+        SaveVarsRef("LDAT", oDCLDateSLE.DtoSBuffer, ref cStr);
 
         SaveGLERRef("PERD", oDCPeriodGLER.CurrentText, oDCPeriod1SLE.Buffer, oDCPeriod2SLE.Buffer, ref cStr);
         SaveGLERRef("SRCH", oDCSearchGLER.CurrentText, oDCSearch1SLE.Buffer, oDCSearch2SLE.Buffer, ref cStr);
@@ -445,7 +445,7 @@ public partial class TabExp2 : XSearchTab
         {
             // Blank dates come from CToD on ten spaces, which gives an empty date and not a real
             // day.
-            oELLELIADateSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+            oDCLDateSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCFDateSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCPoliticalCBX.Checked = false;
             oDCCandidateCBX.Checked = false;
@@ -494,7 +494,7 @@ public partial class TabExp2 : XSearchTab
         // Mode 2 also falls into this branch, so cleared controls always end up disabled.
         if (XSharp.__Usual.__InexactEquals(nParact, 0) || XSharp.__Usual.__InexactEquals(nParact, 2))
         {
-            oELLELIADateSLE.Disable();
+            oDCLDateSLE.Disable();
             oDCFDateSLE.Disable();
             oDCPoliticalCBX.Disable();
             oDCLastGLER.Disable();
@@ -541,7 +541,7 @@ public partial class TabExp2 : XSearchTab
         }
         else
         {
-            oELLELIADateSLE.Enable();
+            oDCLDateSLE.Enable();
             oDCFDateSLE.Enable();
             oDCPoliticalCBX.Enable();
             oDCLastGLER.Enable();
@@ -602,7 +602,7 @@ public partial class TabExp2 : XSearchTab
     /// </summary>
     public override XSharp.__Usual PostInit(params XSharp.__Usual[] args)
     {
-        oELLELIADateSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLDateSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFDateSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCPoliticalCBX.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCLastGLER.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
@@ -654,7 +654,7 @@ public partial class TabExp2 : XSearchTab
         {
             XSharp.RT.Functions.IVarPut(oParentWD, "sExp", 1);
         }
-        else if (!XSharp.RT.Functions.Empty(oELLELIADateSLE.Buffer))
+        else if (!XSharp.RT.Functions.Empty(oDCLDateSLE.Buffer))
         {
             XSharp.RT.Functions.IVarPut(oParentWD, "sExp", 1);
         }
@@ -781,7 +781,7 @@ public partial class TabExp2 : XSearchTab
 
     public virtual XSharp.__Usual LastGLER => new XSharp.__Usual((object)oDCLastGLER);
 
-    public virtual XSharp.__Usual LDateSLE => new XSharp.__Usual((object)oELLELIADateSLE);
+    public virtual XSharp.__Usual LDateSLE => new XSharp.__Usual((object)oDCLDateSLE);
 
     public virtual XSharp.__Usual LOCBX => new XSharp.__Usual((object)LocCheck);
 

@@ -31,14 +31,14 @@ public partial class TabOutput : XSearchTab
     protected VO.GroupBox uspsGroup;
     protected XCheckBoxBold oDCLabelsCBX;
     protected XLabelFormSLE oDCLabelsSLE;
-    protected XNumberSLE oELLELIAHeightSLE;
-    protected XNumberSLE oELLELIAWidthSLE;
+    protected XNumberSLE oDCLHeightSLE;
+    protected XNumberSLE oDCLWidthSLE;
     protected XNumberSLE oDCLTOffsetSLE;
     protected XNumberSLE oDCLLOffsetSLE;
-    protected XNumberSLE oELLELIAAcrossSLE;
-    protected XNumberSLE oELLELIARowsSLE;
-    protected XNumberSLE oELLELIASpacesSLE;
-    protected XNumberSLE oELLELIALinesSLE;
+    protected XNumberSLE oDCLAcrossSLE;
+    protected XNumberSLE oDCLRowsSLE;
+    protected XNumberSLE oDCLSpacesSLE;
+    protected XNumberSLE oDCLLinesSLE;
     protected VO.GroupBox oDCLabelsGB;
     protected XCheckBoxBold oDCPrintOnlyCBX;
     protected XFixedText10 oDCPrintOnlyFx;
@@ -83,14 +83,14 @@ public partial class TabOutput : XSearchTab
     protected XFixedText oDCSampleSizeFx;
     protected VO.GroupBox pollGroup;
     protected XFixedTextBold oDCSortFx;
-    protected XFixedText10 oELLELIAHeightFx;
+    protected XFixedText10 oDCLHeightFx;
     protected XFixedText10 labelWidthText;
-    protected XFixedText10 oELLELIALinesFx;
+    protected XFixedText10 oDCLLinesFx;
     protected XFixedText10 oDCLTOffsetFx;
     protected XFixedText10 oDCLLOffsetFx;
-    protected XFixedText10 oELLELIAAcrossFx;
-    protected XFixedText10 oELLELIARowsFx;
-    protected XFixedText10 oELLELIASpacesFx;
+    protected XFixedText10 oDCLAcrossFx;
+    protected XFixedText10 oDCLRowsFx;
+    protected XFixedText10 oDCLSpacesFx;
     protected XCheckBoxBold oDCSpecialOutputCBX;
     protected XComboBox oDCSpecialOutputCMB;
     protected VO.GroupBox oDCSpecialOutputGBX;
@@ -150,11 +150,11 @@ public partial class TabOutput : XSearchTab
 
     public virtual __Usual LabelsSLE => new __Usual((object)oDCLabelsSLE);
 
-    public virtual __Usual LAcrossSLE => new __Usual((object)oELLELIAAcrossSLE);
+    public virtual __Usual LAcrossSLE => new __Usual((object)oDCLAcrossSLE);
 
-    public virtual __Usual LHeightSLE => new __Usual((object)oELLELIAHeightSLE);
+    public virtual __Usual LHeightSLE => new __Usual((object)oDCLHeightSLE);
 
-    public virtual __Usual LLinesSLE => new __Usual((object)oELLELIALinesSLE);
+    public virtual __Usual LLinesSLE => new __Usual((object)oDCLLinesSLE);
 
     public virtual __Usual LLOffsetSLE => new __Usual((object)oDCLLOffsetSLE);
 
@@ -162,13 +162,13 @@ public partial class TabOutput : XSearchTab
 
     public virtual __Usual LongFormCBX => new __Usual((object)oDCLongFormCBX);
 
-    public virtual __Usual LRowsSLE => new __Usual((object)oELLELIARowsSLE);
+    public virtual __Usual LRowsSLE => new __Usual((object)oDCLRowsSLE);
 
-    public virtual __Usual LSpacesSLE => new __Usual((object)oELLELIASpacesSLE);
+    public virtual __Usual LSpacesSLE => new __Usual((object)oDCLSpacesSLE);
 
     public virtual __Usual LTOffsetSLE => new __Usual((object)oDCLTOffsetSLE);
 
-    public virtual __Usual LWidthSLE => new __Usual((object)oELLELIAWidthSLE);
+    public virtual __Usual LWidthSLE => new __Usual((object)oDCLWidthSLE);
 
     public virtual __Usual MapFileCBX => new __Usual((object)oDCMapFileCBX);
 
@@ -653,14 +653,14 @@ public partial class TabOutput : XSearchTab
                 {
                     // Columns 3 to 10 of the form row give height, width, spaces, lines, across,
                     // left offset, top offset and rows. Column 2 is not used here.
-                    oELLELIAHeightSLE.Buffer = LabelFormValue(nSearch, 3);   //nHe
-                    oELLELIAWidthSLE.Buffer = LabelFormValue(nSearch, 4);    //nWi
-                    oELLELIASpacesSLE.Buffer = LabelFormValue(nSearch, 5);   //nSp
-                    oELLELIALinesSLE.Buffer = LabelFormValue(nSearch, 6);    //nLi
-                    oELLELIAAcrossSLE.Buffer = LabelFormValue(nSearch, 7);   //nAc
+                    oDCLHeightSLE.Buffer = LabelFormValue(nSearch, 3);   //nHe
+                    oDCLWidthSLE.Buffer = LabelFormValue(nSearch, 4);    //nWi
+                    oDCLSpacesSLE.Buffer = LabelFormValue(nSearch, 5);   //nSp
+                    oDCLLinesSLE.Buffer = LabelFormValue(nSearch, 6);    //nLi
+                    oDCLAcrossSLE.Buffer = LabelFormValue(nSearch, 7);   //nAc
                     oDCLLOffsetSLE.Buffer = LabelFormValue(nSearch, 8);  //nLo
                     oDCLTOffsetSLE.Buffer = LabelFormValue(nSearch, 9);  //nTo
-                    oELLELIARowsSLE.Buffer = LabelFormValue(nSearch, 10);    //nRo
+                    oDCLRowsSLE.Buffer = LabelFormValue(nSearch, 10);    //nRo
                     nRLabelType = nType;
                 }
             }
@@ -897,27 +897,27 @@ public partial class TabOutput : XSearchTab
         {
             SetSearchTabControl("AddressCMB", "Value", "M");
             oDCLabelsSLE.Enable();
-            oELLELIAHeightSLE.Enable();
-            oELLELIAWidthSLE.Enable();
-            oELLELIALinesSLE.Enable();
+            oDCLHeightSLE.Enable();
+            oDCLWidthSLE.Enable();
+            oDCLLinesSLE.Enable();
             oDCLTOffsetSLE.Enable();
             oDCLLOffsetSLE.Enable();
-            oELLELIAAcrossSLE.Enable();
-            oELLELIARowsSLE.Enable();
-            oELLELIASpacesSLE.Enable();
+            oDCLAcrossSLE.Enable();
+            oDCLRowsSLE.Enable();
+            oDCLSpacesSLE.Enable();
         }
         else
         {
             oDCLabelsCBX.Checked = false;
             oDCLabelsSLE.Disable();
-            oELLELIAHeightSLE.Disable();
-            oELLELIAWidthSLE.Disable();
-            oELLELIALinesSLE.Disable();
+            oDCLHeightSLE.Disable();
+            oDCLWidthSLE.Disable();
+            oDCLLinesSLE.Disable();
             oDCLTOffsetSLE.Disable();
             oDCLLOffsetSLE.Disable();
-            oELLELIAAcrossSLE.Disable();
-            oELLELIARowsSLE.Disable();
-            oELLELIASpacesSLE.Disable();
+            oDCLAcrossSLE.Disable();
+            oDCLRowsSLE.Disable();
+            oDCLSpacesSLE.Disable();
         }
         if (__Usual.__InexactEquals(nParAct, 8))
         {
@@ -1120,14 +1120,14 @@ public partial class TabOutput : XSearchTab
         // All the edit and combo controls show their help text in the parent window's shared help
         // field.
         oDCLabelsSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIAHeightSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIAWidthSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIALinesSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLHeightSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLWidthSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLLinesSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
         oDCLTOffsetSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
         oDCLLOffsetSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIAAcrossSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIARowsSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
-        oELLELIASpacesSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLAcrossSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLRowsSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
+        oDCLSpacesSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
         oDCFileNameSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
         oDCMapFileSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
         oDCSampleSizeSLE.ParentFx = RuntimeFunctions.IVarGet(oParentWD, "FxHelp");
@@ -1287,10 +1287,10 @@ public partial class TabOutput : XSearchTab
                     oDCLabelsSLE.Buffer = cValue;
                     break;
                 case "LHEI":
-                    oELLELIAHeightSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLHeightSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LWID":
-                    oELLELIAWidthSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLWidthSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LTOP":
                     oDCLTOffsetSLE.Buffer = RuntimeFunctions.Val(cValue);
@@ -1299,16 +1299,16 @@ public partial class TabOutput : XSearchTab
                     oDCLLOffsetSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LACR":
-                    oELLELIAAcrossSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLAcrossSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LROW":
-                    oELLELIARowsSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLRowsSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LSPC":
-                    oELLELIASpacesSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLSpacesSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "LLIN":
-                    oELLELIALinesSLE.Buffer = RuntimeFunctions.Val(cValue);
+                    oDCLLinesSLE.Buffer = RuntimeFunctions.Val(cValue);
                     break;
                 case "NOUT":
                     noOutputCheckBox.Checked = (cValue == "Y");
@@ -1420,14 +1420,14 @@ public partial class TabOutput : XSearchTab
         cString = SaveParam("FTYP", oDCFileTypeSLE.Value, cString);
         cString = SaveParam("LBLX", oDCLabelsCBX.Checked, cString);
         cString = SaveParam("LBLS", oDCLabelsSLE.CurrentText, cString);
-        cString = SaveParam("LHEI", oELLELIAHeightSLE.Buffer, cString);
-        cString = SaveParam("LWID", oELLELIAWidthSLE.Buffer, cString);
+        cString = SaveParam("LHEI", oDCLHeightSLE.Buffer, cString);
+        cString = SaveParam("LWID", oDCLWidthSLE.Buffer, cString);
         cString = SaveParam("LTOP", oDCLTOffsetSLE.Buffer, cString);
         cString = SaveParam("LLFT", oDCLLOffsetSLE.Buffer, cString);
-        cString = SaveParam("LACR", oELLELIAAcrossSLE.Buffer, cString);
-        cString = SaveParam("LROW", oELLELIARowsSLE.Buffer, cString);
-        cString = SaveParam("LSPC", oELLELIASpacesSLE.Buffer, cString);
-        cString = SaveParam("LLIN", oELLELIALinesSLE.Buffer, cString);
+        cString = SaveParam("LACR", oDCLAcrossSLE.Buffer, cString);
+        cString = SaveParam("LROW", oDCLRowsSLE.Buffer, cString);
+        cString = SaveParam("LSPC", oDCLSpacesSLE.Buffer, cString);
+        cString = SaveParam("LLIN", oDCLLinesSLE.Buffer, cString);
         cString = SaveParam("NOUT", noOutputCheckBox.Checked, cString);
         cString = SaveParam("PRNO", oDCPrintOnlyCBX.Checked, cString);
         cString = SaveParam("WALK", walkListCheckBox.Checked, cString);

@@ -74,8 +74,8 @@ public partial class TabVoter : XSearchTab
     protected XFixedText10 oDCFirstAfterFx;
     protected XFixedText10 oDCFirstBeforeFx;
     protected XGroupBox FirstGroup;
-    protected XDateSLE oELLELIADateAfterSLE;
-    protected XDateSLE oELLELIADateBeforeSLE;
+    protected XDateSLE oDCLDateAfterSLE;
+    protected XDateSLE oDCLDateBeforeSLE;
     protected XFixedText10 oDCLastAfterFx;
     protected XFixedText10 oDCLastBeforeFx;
     protected XGroupBox oDCLastGB;
@@ -197,11 +197,11 @@ public partial class TabVoter : XSearchTab
             else if (XSharp.RT.Functions.__StringEquals(cTheField, "LDT1"))
             {
                 // A single date value in SToD form is stored under each of the LDT and FDT tags.
-                oELLELIADateAfterSLE.Buffer = XSharp.RT.Functions.SToD(cFieldItem);
+                oDCLDateAfterSLE.Buffer = XSharp.RT.Functions.SToD(cFieldItem);
             }
             else if (XSharp.RT.Functions.__StringEquals(cTheField, "LDT2"))
             {
-                oELLELIADateBeforeSLE.Buffer = XSharp.RT.Functions.SToD(cFieldItem);
+                oDCLDateBeforeSLE.Buffer = XSharp.RT.Functions.SToD(cFieldItem);
             }
             else if (XSharp.RT.Functions.__StringEquals(cTheField, "FDT1"))
             {
@@ -270,11 +270,11 @@ public partial class TabVoter : XSearchTab
 
         // DtoSBuffer gives the SToD form that FillParams passes to SToD for LDT1, LDT2, FDT1 and
         // FDT2.
-        saveArgs = new __Usual[] { "LDT1", new __Array(new __Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
+        saveArgs = new __Usual[] { "LDT1", new __Array(new __Usual[] { oDCLDateAfterSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
-        saveArgs = new __Usual[] { "LDT2", new __Array(new __Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
+        saveArgs = new __Usual[] { "LDT2", new __Array(new __Usual[] { oDCLDateBeforeSLE.DtoSBuffer }), ((__Usual)((__Usual)cParamStr)) };
         this.SaveVars(saveArgs);
         cParamStr = (string)saveArgs[2];
 
@@ -708,8 +708,8 @@ public partial class TabVoter : XSearchTab
             oDCDateSkipCBX.Checked    = false;
             oDCDateExcludeCBX.Checked = false;
 
-            oELLELIADateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
-            oELLELIADateAfterSLE.Buffer  = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+            oDCLDateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+            oDCLDateAfterSLE.Buffer  = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCFDateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCFDateAfterSLE.Buffer  = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
             oDCDateExcludeCBX.Checked = false;
@@ -784,8 +784,8 @@ public partial class TabVoter : XSearchTab
             oDCDateSkipCBX.Disable();
             oDCDateExcludeCBX.Disable();
 
-            oELLELIADateBeforeSLE.Disable();
-            oELLELIADateAfterSLE.Disable();
+            oDCLDateBeforeSLE.Disable();
+            oDCLDateAfterSLE.Disable();
             oDCFDateBeforeSLE.Disable();
             oDCFDateAfterSLE.Disable();
 
@@ -834,8 +834,8 @@ public partial class TabVoter : XSearchTab
             oDCDateSkipCBX.Enable();
             oDCDateExcludeCBX.Enable();
 
-            oELLELIADateBeforeSLE.Enable();
-            oELLELIADateAfterSLE.Enable();
+            oDCLDateBeforeSLE.Enable();
+            oDCLDateAfterSLE.Enable();
             oDCFDateBeforeSLE.Enable();
             oDCFDateAfterSLE.Enable();
 
@@ -986,8 +986,8 @@ public partial class TabVoter : XSearchTab
         oDCDateSkipCBX.Disable();
         oDCDateExcludeCBX.Disable();
 
-        oELLELIADateBeforeSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
-        oELLELIADateAfterSLE.ParentFx =  XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLDateBeforeSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLDateAfterSLE.ParentFx =  XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFDateBeforeSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFDateAfterSLE.ParentFx =  XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
 
@@ -1038,8 +1038,8 @@ public partial class TabVoter : XSearchTab
         {
             XSharp.RT.Functions.IVarPut(oParentWD, "sContact", 1);
         }
-        else if (!XSharp.RT.Functions.Empty(oELLELIADateBeforeSLE.Buffer) ||
-                 !XSharp.RT.Functions.Empty(oELLELIADateAfterSLE.Buffer))
+        else if (!XSharp.RT.Functions.Empty(oDCLDateBeforeSLE.Buffer) ||
+                 !XSharp.RT.Functions.Empty(oDCLDateAfterSLE.Buffer))
         {
             XSharp.RT.Functions.IVarPut(oParentWD, "sContact", 1);
         }
@@ -1188,9 +1188,9 @@ public partial class TabVoter : XSearchTab
 
     public virtual __Usual FDateBeforeSLE { get { return new __Usual(oDCFDateBeforeSLE); } }
 
-    public virtual __Usual LDateAfterSLE { get { return new __Usual(oELLELIADateAfterSLE); } }
+    public virtual __Usual LDateAfterSLE { get { return new __Usual(oDCLDateAfterSLE); } }
 
-    public virtual __Usual LDateBeforeSLE { get { return new __Usual(oELLELIADateBeforeSLE); } }
+    public virtual __Usual LDateBeforeSLE { get { return new __Usual(oDCLDateBeforeSLE); } }
 
     public virtual __Usual MailDate1SLE { get { return new __Usual(oDCMailDate1SLE); } }
 

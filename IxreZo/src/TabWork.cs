@@ -73,8 +73,8 @@ public partial class TabWork : XSearchTab
 	protected XFixedText10 oDCFirstAfterFx;
 	protected XFixedText10 oDCFirstBeforeFx;
 	protected XGroupBox FirstGroup;
-	protected XDateSLE oELLELIADateAfterSLE;
-	protected XDateSLE oELLELIADateBeforeSLE;
+	protected XDateSLE oDCLDateAfterSLE;
+	protected XDateSLE oDCLDateBeforeSLE;
 	protected XFixedText10 oDCLastAfterFx;
 	protected XFixedText10 oDCLastBeforeFx;
 	protected XGroupBox oDCLastGB;
@@ -205,11 +205,11 @@ public partial class TabWork : XSearchTab
 			else if (cTest == "LDT1")
 			{
 				// The single-date tags carry one date string with no comma list.
-				oELLELIADateAfterSLE.Buffer = RT.SToD(cCode);
+				oDCLDateAfterSLE.Buffer = RT.SToD(cCode);
 			}
 			else if (cTest == "LDT2")
 			{
-				oELLELIADateBeforeSLE.Buffer = RT.SToD(cCode);
+				oDCLDateBeforeSLE.Buffer = RT.SToD(cCode);
 			}
 			else if (cTest == "FDT1")
 			{
@@ -307,11 +307,11 @@ public partial class TabWork : XSearchTab
 
 		// The single dates are stored through DtoSBuffer as date strings, which FillParams reads
 		// back with SToD.
-		aCall = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateAfterSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
+		aCall = new XSharp.__Usual[] { "LDT1", new XSharp.__Array(new XSharp.__Usual[] { oDCLDateAfterSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
-		aCall = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oELLELIADateBeforeSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
+		aCall = new XSharp.__Usual[] { "LDT2", new XSharp.__Array(new XSharp.__Usual[] { oDCLDateBeforeSLE.DtoSBuffer }), ((XSharp.__Usual)(cCode)) };
 		SaveVars(aCall);
 		cCode = (string)aCall[2];
 
@@ -715,8 +715,8 @@ public partial class TabWork : XSearchTab
 			oDCDateSkipCBX.Checked = false;
 			oDCDateExcludeCBX.Checked = false;
 
-			oELLELIADateBeforeSLE.Buffer = RT.CToD(Core.Space(10u));
-			oELLELIADateAfterSLE.Buffer = RT.CToD(Core.Space(10u));
+			oDCLDateBeforeSLE.Buffer = RT.CToD(Core.Space(10u));
+			oDCLDateAfterSLE.Buffer = RT.CToD(Core.Space(10u));
 
 			oDCFDateBeforeSLE.Buffer = RT.CToD(Core.Space(10u));
 			oDCFDateAfterSLE.Buffer = RT.CToD(Core.Space(10u));
@@ -790,8 +790,8 @@ public partial class TabWork : XSearchTab
 			oDCDateSkipCBX.Disable();
 			oDCDateExcludeCBX.Disable();
 
-			oELLELIADateBeforeSLE.Disable();
-			oELLELIADateAfterSLE.Disable();
+			oDCLDateBeforeSLE.Disable();
+			oDCLDateAfterSLE.Disable();
 
 			oDCFDateBeforeSLE.Disable();
 			oDCFDateAfterSLE.Disable();
@@ -844,8 +844,8 @@ public partial class TabWork : XSearchTab
 			oDCDateSkipCBX.Enable();
 			oDCDateExcludeCBX.Enable();
 
-			oELLELIADateBeforeSLE.Enable();
-			oELLELIADateAfterSLE.Enable();
+			oDCLDateBeforeSLE.Enable();
+			oDCLDateAfterSLE.Enable();
 
 			oDCFDateBeforeSLE.Enable();
 			oDCFDateAfterSLE.Enable();
@@ -1008,8 +1008,8 @@ public partial class TabWork : XSearchTab
 		oDCDateSkipCBX.Disable();
 		oDCDateExcludeCBX.Disable();
 
-		oELLELIADateBeforeSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
-		oELLELIADateAfterSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
+		oDCLDateBeforeSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
+		oDCLDateAfterSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
 
 		oDCFDateBeforeSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
 		oDCFDateAfterSLE.ParentFx = RT.IVarGet(oParentWD, "FxHelp");
@@ -1070,8 +1070,8 @@ public partial class TabWork : XSearchTab
 		{
 			RT.IVarPut(oParentWD, "sWorker", 1);
 		}
-		else if (!RT.Empty(oELLELIADateBeforeSLE.Buffer) ||
-			!RT.Empty(oELLELIADateAfterSLE.Buffer))
+		else if (!RT.Empty(oDCLDateBeforeSLE.Buffer) ||
+			!RT.Empty(oDCLDateAfterSLE.Buffer))
 		{
 			RT.IVarPut(oParentWD, "sWorker", 1);
 		}
@@ -1164,8 +1164,8 @@ public partial class TabWork : XSearchTab
 	public virtual XSharp.__Usual Exclude9CBX => new XSharp.__Usual(oDCExclude9CBX);
 	public virtual XSharp.__Usual FDateAfterSLE => new XSharp.__Usual(oDCFDateAfterSLE);
 	public virtual XSharp.__Usual FDateBeforeSLE => new XSharp.__Usual(oDCFDateBeforeSLE);
-	public virtual XSharp.__Usual LDateAfterSLE => new XSharp.__Usual(oELLELIADateAfterSLE);
-	public virtual XSharp.__Usual LDateBeforeSLE => new XSharp.__Usual(oELLELIADateBeforeSLE);
+	public virtual XSharp.__Usual LDateAfterSLE => new XSharp.__Usual(oDCLDateAfterSLE);
+	public virtual XSharp.__Usual LDateBeforeSLE => new XSharp.__Usual(oDCLDateBeforeSLE);
 	public virtual XSharp.__Usual MailDate1SLE => new XSharp.__Usual(oDCMailDate1SLE);
 	public virtual XSharp.__Usual MailDate2SLE => new XSharp.__Usual(oDCMailDate2SLE);
 	public virtual XSharp.__Usual MailDateExcludeCBX => new XSharp.__Usual(oDCMailDateExcludeCBX);

@@ -44,9 +44,9 @@ public partial class TransRepWin : XDataWindow {
 	
 	protected VO.GroupBox oDCCategoryGB;
 	
-	protected XLocationSLE oELLELIACodeSLE;
+	protected XLocationSLE oDCLCodeSLE;
 	
-	protected XDescControl oELLELIACodeDSLE;
+	protected XDescControl oDCLCodeDSLE;
 	
 	protected VO.GroupBox oDCLocationGB;
 	
@@ -448,8 +448,8 @@ public partial class TransRepWin : XDataWindow {
 			// The location filter is enabled again only when locations are in use, matching the
 			// disabling done in XPreShow.
 			if (GLOlLOCATION) {
-				oELLELIACodeSLE.Enable();
-				oELLELIACodeDSLE.Enable();
+				oDCLCodeSLE.Enable();
+				oDCLCodeDSLE.Enable();
 				oDCLocationGB.Enable();
 			}
 			oCCPBDisplay.Enable();
@@ -549,7 +549,7 @@ public partial class TransRepWin : XDataWindow {
 		oDCCCodeSLE.DescControl = oDCCCodeDSLE;
 		oDCPGYRSLE.DescControl = oDCPGYRDSLE;
 		oDCCatSLE.DescControl = oDCCatDSLE;
-		oELLELIACodeSLE.DescControl = oELLELIACodeDSLE;
+		oDCLCodeSLE.DescControl = oDCLCodeDSLE;
 		oDCSort1CMB.Value = "E";
 		oDCSort2CMB.Value = "N";
 		oDCLocationGB.Caption = GLOcLOCLABEL;
@@ -639,7 +639,7 @@ public partial class TransRepWin : XDataWindow {
 							oDCECodeSLE.Buffer,
 							oDCPGYRSLE.Buffer,
 							oDCCatSLE.Buffer,
-							oELLELIACodeSLE.Buffer,
+							oDCLCodeSLE.Buffer,
 							oDCReceiptsCBX.Checked,
 							oDCDisbCBX.Checked,
 							oDCSummaryCBX.Checked,
@@ -745,8 +745,8 @@ public partial class TransRepWin : XDataWindow {
 		oDCPGYRDSLE.ParentFx = oDCFxHelp;
 		oDCCatSLE.ParentFx = oDCFxHelp;
 		oDCCatDSLE.ParentFx = oDCFxHelp;
-		oELLELIACodeSLE.ParentFx = oDCFxHelp;
-		oELLELIACodeDSLE.ParentFx = oDCFxHelp;
+		oDCLCodeSLE.ParentFx = oDCFxHelp;
+		oDCLCodeDSLE.ParentFx = oDCFxHelp;
 		// The default filters set above satisfy every condition for balances. Whether balances are
 		// then allowed depends on the default check account not being filled in yet.
 		this.CheckBalanceBox();
@@ -757,8 +757,8 @@ public partial class TransRepWin : XDataWindow {
 			oDCRunBalCBX.Disable();
 		}
 		if (!GLOlLOCATION) {
-			oELLELIACodeSLE.Disable();
-			oELLELIACodeDSLE.Disable();
+			oDCLCodeSLE.Disable();
+			oDCLCodeDSLE.Disable();
 			oDCLocationGB.Disable();
 		}
 		return true;

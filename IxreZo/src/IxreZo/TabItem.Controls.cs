@@ -139,10 +139,10 @@ namespace IxreZo
 			oDCFirstBeforeFx.HyperLabel = new HyperLabel(new __Symbol("FirstBeforeFx"), "First Before");
 			oDCFirstGB = new XGroupBox(this, 163, new Point(852, 92), new Dimension(240, 20), "First");
 			oDCFirstGB.HyperLabel = new HyperLabel(new __Symbol("FirstGB"), "First");
-			oELLELIADateAfterSLE = new XDateSLE(this, 164, new Point(852, 118), new Dimension(200, 22));
-			oELLELIADateAfterSLE.HyperLabel = new HyperLabel(new __Symbol("LDateAfterSLE"), "LDate After");
-			oELLELIADateBeforeSLE = new XDateSLE(this, 165, new Point(852, 146), new Dimension(200, 22));
-			oELLELIADateBeforeSLE.HyperLabel = new HyperLabel(new __Symbol("LDateBeforeSLE"), "LDate Before");
+			oDCLDateAfterSLE = new XDateSLE(this, 164, new Point(852, 118), new Dimension(200, 22));
+			oDCLDateAfterSLE.HyperLabel = new HyperLabel(new __Symbol("LDateAfterSLE"), "LDate After");
+			oDCLDateBeforeSLE = new XDateSLE(this, 165, new Point(852, 146), new Dimension(200, 22));
+			oDCLDateBeforeSLE.HyperLabel = new HyperLabel(new __Symbol("LDateBeforeSLE"), "LDate Before");
 			oDCLastAfterFx = new XFixedText10(this, 166, new Point(852, 174), new Dimension(200, 20), "Last After");
 			oDCLastAfterFx.HyperLabel = new HyperLabel(new __Symbol("LastAfterFx"), "Last After");
 			oDCLastBeforeFx = new XFixedText10(this, 167, new Point(852, 200), new Dimension(200, 20), "Last Before");

@@ -149,9 +149,9 @@ namespace IxreZo
 
 		protected XGroupBox oDCFirstGB; 
 
-		protected XDateSLE oELLELIADateAfterSLE; 
+		protected XDateSLE oDCLDateAfterSLE; 
 
-		protected XDateSLE oELLELIADateBeforeSLE; 
+		protected XDateSLE oDCLDateBeforeSLE; 
 
 		protected XFixedText10 oDCLastAfterFx; 
 
@@ -495,8 +495,8 @@ namespace IxreZo
 				oDCDate2SLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
 				oDCDateSkipCBX.Checked = false;
 				oDCDateExcludeCBX.Checked = false;
-				oELLELIADateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
-				oELLELIADateAfterSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+				oDCLDateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
+				oDCLDateAfterSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
 				oDCFDateBeforeSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
 				oDCFDateAfterSLE.Buffer = XSharp.RT.Functions.CToD(XSharp.Core.Functions.Space(10));
 			}
@@ -555,8 +555,8 @@ namespace IxreZo
 				oDCDate2SLE.Disable();
 				oDCDateSkipCBX.Disable();
 				oDCDateExcludeCBX.Disable();
-				oELLELIADateBeforeSLE.Disable();
-				oELLELIADateAfterSLE.Disable();
+				oDCLDateBeforeSLE.Disable();
+				oDCLDateAfterSLE.Disable();
 				oDCFDateBeforeSLE.Disable();
 				oDCFDateAfterSLE.Disable();
 			} else {
@@ -592,8 +592,8 @@ namespace IxreZo
 				oDCDate2SLE.Enable();
 				oDCDateSkipCBX.Enable();
 				oDCDateExcludeCBX.Enable();
-				oELLELIADateBeforeSLE.Enable();
-				oELLELIADateAfterSLE.Enable();
+				oDCLDateBeforeSLE.Enable();
+				oDCLDateAfterSLE.Enable();
 				oDCFDateBeforeSLE.Enable();
 				oDCFDateAfterSLE.Enable();
 			}
@@ -730,8 +730,8 @@ namespace IxreZo
 			// any mode other than 0 or 2.
 			oDCDateSkipCBX.Disable();
 			oDCDateExcludeCBX.Disable();
-			((XSingleLineEdit)oELLELIADateBeforeSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
-			((XSingleLineEdit)oELLELIADateAfterSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+			((XSingleLineEdit)oDCLDateBeforeSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+			((XSingleLineEdit)oDCLDateAfterSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
 			((XSingleLineEdit)oDCFDateBeforeSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
 			((XSingleLineEdit)oDCFDateAfterSLE).ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
 			((XDateTimePicker)oDCEntryTime1SLE).Format = "h:mm tt";
@@ -759,7 +759,7 @@ namespace IxreZo
 				XSharp.RT.Functions.IVarPut(oParentWD, "sItem",1);
 			} else if (!XSharp.RT.Functions.Empty(oDCEntryDate1SLE.Buffer) || !XSharp.RT.Functions.Empty(oDCEntryDate2SLE.Buffer)) {
 				XSharp.RT.Functions.IVarPut(oParentWD, "sItem",1);
-			} else if (!XSharp.RT.Functions.Empty(oELLELIADateBeforeSLE.Buffer) || !XSharp.RT.Functions.Empty(oELLELIADateAfterSLE.Buffer)) {
+			} else if (!XSharp.RT.Functions.Empty(oDCLDateBeforeSLE.Buffer) || !XSharp.RT.Functions.Empty(oDCLDateAfterSLE.Buffer)) {
 				XSharp.RT.Functions.IVarPut(oParentWD, "sItem",1);
 			} else if (!XSharp.RT.Functions.Empty(oDCFDateBeforeSLE.Buffer) || !XSharp.RT.Functions.Empty(oDCFDateAfterSLE.Buffer)) {
 				XSharp.RT.Functions.IVarPut(oParentWD, "sItem",1);
@@ -1018,12 +1018,12 @@ namespace IxreZo
 		}}
 		
 		public virtual __Usual LDateAfterSLE {get {
-			__Usual AC_REL__p = new __Usual(oELLELIADateAfterSLE);
+			__Usual AC_REL__p = new __Usual(oDCLDateAfterSLE);
 			return AC_REL__p;
 		}}
 		
 		public virtual __Usual LDateBeforeSLE {get {
-			__Usual AC_REL__p = new __Usual(oELLELIADateBeforeSLE);
+			__Usual AC_REL__p = new __Usual(oDCLDateBeforeSLE);
 			return AC_REL__p;
 		}}
 		

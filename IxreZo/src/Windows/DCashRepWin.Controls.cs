@@ -68,10 +68,10 @@ public partial class DCashRepWin
 		oDCPayPalCBX.HyperLabel = new HyperLabel(new __Symbol("PayPalCBX"), "Pay Pal");
 		oDCTypeGB = new XGroupBox(this, 129, new Point(292, 248), new Dimension(240, 20), "Type");
 		oDCTypeGB.HyperLabel = new HyperLabel(new __Symbol("TypeGB"), "Type");
-		oELLELIACodeSLE = new XLocationSLE(this, 130, new Point(292, 274), new Dimension(200, 22));
-		oELLELIACodeSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeSLE"), "o ELLELIACode");
-		oELLELIACodeDSLE = new XDescControl(this, 131, new Point(292, 302), new Dimension(200, 22));
-		oELLELIACodeDSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeDSLE"), "o ELLELIACode");
+		oDCLCodeSLE = new XLocationSLE(this, 130, new Point(292, 274), new Dimension(200, 22));
+		oDCLCodeSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeSLE"), "o ELLELIACode");
+		oDCLCodeDSLE = new XDescControl(this, 131, new Point(292, 302), new Dimension(200, 22));
+		oDCLCodeDSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeDSLE"), "o ELLELIACode");
 		oDCLocationGB = new XGroupBox(this, 132, new Point(292, 330), new Dimension(240, 20), "Location");
 		oDCLocationGB.HyperLabel = new HyperLabel(new __Symbol("LocationGB"), "Location");
 		oDCSubtotalRBG = new XRadioButtonGroup(this, 133, new Point(292, 356), new Dimension(240, 20), "Subtotal");

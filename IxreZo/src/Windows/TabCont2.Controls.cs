@@ -75,10 +75,10 @@ public partial class TabCont2
 		oDCFirstCode2SLE.HyperLabel = new HyperLabel(new __Symbol("FirstCode2SLE"), "First Code 2");
 		oDCFirstCode2DSLE = new XDescControl(this, 132, new Point(292, 374), new Dimension(200, 22));
 		oDCFirstCode2DSLE.HyperLabel = new HyperLabel(new __Symbol("FirstCode2DSLE"), "First Code 2");
-		oELLELIADateAfterSLE = new XDateSLE(this, 133, new Point(292, 402), new Dimension(200, 22));
-		oELLELIADateAfterSLE.HyperLabel = new HyperLabel(new __Symbol("LDateAfterSLE"), "LDate After");
-		oELLELIADateBeforeSLE = new XDateSLE(this, 134, new Point(292, 430), new Dimension(200, 22));
-		oELLELIADateBeforeSLE.HyperLabel = new HyperLabel(new __Symbol("LDateBeforeSLE"), "LDate Before");
+		oDCLDateAfterSLE = new XDateSLE(this, 133, new Point(292, 402), new Dimension(200, 22));
+		oDCLDateAfterSLE.HyperLabel = new HyperLabel(new __Symbol("LDateAfterSLE"), "LDate After");
+		oDCLDateBeforeSLE = new XDateSLE(this, 134, new Point(292, 430), new Dimension(200, 22));
+		oDCLDateBeforeSLE.HyperLabel = new HyperLabel(new __Symbol("LDateBeforeSLE"), "LDate Before");
 		oDCLastCode1SLE = new XDonorSLE(this, 135, new Point(292, 458), new Dimension(200, 22));
 		oDCLastCode1SLE.HyperLabel = new HyperLabel(new __Symbol("LastCode1SLE"), "Last Code 1");
 		oDCLastCode1DSLE = new XDescControl(this, 136, new Point(292, 486), new Dimension(200, 22));

@@ -9,8 +9,8 @@ public partial class TabExp2
 	public TabExp2(params __Usual[] args) : base(args)
 	{
 		if (oParentWD == null && args.Length > 0) oParentWD = __Usual.ToObject(args[0]);
-		oELLELIADateSLE = new XDateSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
-		oELLELIADateSLE.HyperLabel = new HyperLabel(new __Symbol("LDateSLE"), "LDate");
+		oDCLDateSLE = new XDateSLE(this, 100, new Point(12, 12), new Dimension(200, 22));
+		oDCLDateSLE.HyperLabel = new HyperLabel(new __Symbol("LDateSLE"), "LDate");
 		oDCFDateSLE = new XDateSLE(this, 101, new Point(12, 40), new Dimension(200, 22));
 		oDCFDateSLE.HyperLabel = new HyperLabel(new __Symbol("FDateSLE"), "FDate");
 		oDCFirstLastGB = new XGroupBox(this, 102, new Point(12, 68), new Dimension(240, 20), "First Last");
