@@ -69,9 +69,9 @@ public partial class DCashRepWin
 		oDCTypeGB = new XGroupBox(this, 129, new Point(292, 248), new Dimension(240, 20), "Type");
 		oDCTypeGB.HyperLabel = new HyperLabel(new __Symbol("TypeGB"), "Type");
 		oDCLCodeSLE = new XLocationSLE(this, 130, new Point(292, 274), new Dimension(200, 22));
-		oDCLCodeSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeSLE"), "o ELLELIACode");
+		oDCLCodeSLE.HyperLabel = new HyperLabel(new __Symbol("LCodeSLE"), "LCode");
 		oDCLCodeDSLE = new XDescControl(this, 131, new Point(292, 302), new Dimension(200, 22));
-		oDCLCodeDSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeDSLE"), "o ELLELIACode");
+		oDCLCodeDSLE.HyperLabel = new HyperLabel(new __Symbol("LCodeDSLE"), "LCode");
 		oDCLocationGB = new XGroupBox(this, 132, new Point(292, 330), new Dimension(240, 20), "Location");
 		oDCLocationGB.HyperLabel = new HyperLabel(new __Symbol("LocationGB"), "Location");
 		oDCSubtotalRBG = new XRadioButtonGroup(this, 133, new Point(292, 356), new Dimension(240, 20), "Subtotal");

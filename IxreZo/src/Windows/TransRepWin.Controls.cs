@@ -47,9 +47,9 @@ public partial class TransRepWin
 		oDCCategoryGB = new VO.GroupBox(this, 118, new Point(12, 504), new Dimension(240, 20), "Category");
 		oDCCategoryGB.HyperLabel = new HyperLabel(new __Symbol("CategoryGB"), "Category");
 		oDCLCodeSLE = new XLocationSLE(this, 119, new Point(12, 530), new Dimension(200, 22));
-		oDCLCodeSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeSLE"), "o ELLELIACode");
+		oDCLCodeSLE.HyperLabel = new HyperLabel(new __Symbol("LCodeSLE"), "LCode");
 		oDCLCodeDSLE = new XDescControl(this, 120, new Point(292, 12), new Dimension(200, 22));
-		oDCLCodeDSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIACodeDSLE"), "o ELLELIACode");
+		oDCLCodeDSLE.HyperLabel = new HyperLabel(new __Symbol("LCodeDSLE"), "LCode");
 		oDCLocationGB = new VO.GroupBox(this, 121, new Point(292, 40), new Dimension(240, 20), "Location");
 		oDCLocationGB.HyperLabel = new HyperLabel(new __Symbol("LocationGB"), "Location");
 		oDCBegBalCBX = new XCheckBox(this, 122, new Point(292, 66), new Dimension(200, 20), "Beg Bal");
