@@ -15,7 +15,7 @@ public partial class TabForm2 : XTabPage
 	protected XTextSLE oDCPrefixSLE;
 	protected XTextSLE oDCFNameSLE;
 	protected XTextSLE oDCMNameSLE;
-	protected XTextSLE oELLELIANameSLE;
+	protected XTextSLE oDCLNameSLE;
 	protected XTextSLE oDCSuffixSLE;
 
 	protected XTextSLE oDCCandIDSLE;
@@ -43,7 +43,7 @@ public partial class TabForm2 : XTabPage
 	protected XFixedText10 oDCOrgTypeFx;
 	protected XFixedText10 oDCPartyFx;
 	protected XFixedText10 oDCSuffixFx;
-	protected XFixedText10 oELLELIANameFx;
+	protected XFixedText10 oDCLNameFx;
 	protected XFixedText10 oDCMNameFx;
 	protected XFixedText10 oDCFNameFx;
 	protected XFixedText10 oDCPrefixFx;
@@ -72,7 +72,7 @@ public partial class TabForm2 : XTabPage
 					oDCPrefixSLE.Enable();
 					oDCFNameSLE.Enable();
 					oDCMNameSLE.Enable();
-					oELLELIANameSLE.Enable();
+					oDCLNameSLE.Enable();
 					oDCSuffixSLE.Enable();
 
 					oDCCandIDSLE.Enable();
@@ -84,7 +84,7 @@ public partial class TabForm2 : XTabPage
 					oDCPrefixFx.Enable();
 					oDCFNameFx.Enable();
 					oDCMNameFx.Enable();
-					oELLELIANameFx.Enable();
+					oDCLNameFx.Enable();
 					oDCSuffixFx.Enable();
 
 					oDCCandIDFx.Enable();
@@ -103,7 +103,7 @@ public partial class TabForm2 : XTabPage
 					oDCPrefixSLE.Enable();
 					oDCFNameSLE.Enable();
 					oDCMNameSLE.Enable();
-					oELLELIANameSLE.Enable();
+					oDCLNameSLE.Enable();
 					oDCSuffixSLE.Enable();
 
 					oDCCandIDSLE.Enable();
@@ -114,7 +114,7 @@ public partial class TabForm2 : XTabPage
 					oDCPrefixFx.Enable();
 					oDCFNameFx.Enable();
 					oDCMNameFx.Enable();
-					oELLELIANameFx.Enable();
+					oDCLNameFx.Enable();
 					oDCSuffixFx.Enable();
 
 					oDCCandIDFx.Enable();
@@ -132,12 +132,12 @@ public partial class TabForm2 : XTabPage
 					oDCPrefixSLE.Enable();
 					oDCFNameSLE.Enable();
 					oDCMNameSLE.Enable();
-					oELLELIANameSLE.Enable();
+					oDCLNameSLE.Enable();
 					oDCSuffixSLE.Enable();
 					oDCPrefixFx.Enable();
 					oDCFNameFx.Enable();
 					oDCMNameFx.Enable();
-					oELLELIANameFx.Enable();
+					oDCLNameFx.Enable();
 					oDCSuffixFx.Enable();
 					this.DisableBoxes("C");
 				}
@@ -281,12 +281,12 @@ public partial class TabForm2 : XTabPage
 			oDCPrefixSLE.Disable();
 			oDCFNameSLE.Disable();
 			oDCMNameSLE.Disable();
-			oELLELIANameSLE.Disable();
+			oDCLNameSLE.Disable();
 			oDCSuffixSLE.Disable();
 			oDCPrefixFx.Disable();
 			oDCFNameFx.Disable();
 			oDCMNameFx.Disable();
-			oELLELIANameFx.Disable();
+			oDCLNameFx.Disable();
 			oDCSuffixFx.Disable();
 		}
 
@@ -417,7 +417,7 @@ public partial class TabForm2 : XTabPage
 
 	private __Usual GetLNameSLE()
 	{
-		__Usual result = oELLELIANameSLE;
+		__Usual result = oDCLNameSLE;
 		return result;
 	}
 

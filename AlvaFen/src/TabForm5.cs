@@ -17,7 +17,7 @@ public partial class TabForm5 : XTabPage {
     
     protected XTextSLE oDCMNameSLE;
     
-    protected XTextSLE oELLELIANameSLE;
+    protected XTextSLE oDCLNameSLE;
     
     protected XTextSLE oDCSuffixSLE;
     
@@ -39,7 +39,7 @@ public partial class TabForm5 : XTabPage {
     
     protected XFixedText10 oDCMNameFx;
     
-    protected XFixedText10 oELLELIANameFx;
+    protected XFixedText10 oDCLNameFx;
     
     protected XFixedText10 oDCSuffixFx;
     
@@ -163,7 +163,7 @@ public partial class TabForm5 : XTabPage {
     /// validated field value.
     /// </summary>
     private XSharp.__Usual GetCustName() {
-        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCMNameSLE).Buffer, (string)((XSingleLineEdit)this.oELLELIANameSLE).Buffer, (string)((XSingleLineEdit)this.oDCSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
+        return (XSharp.__Usual)((XSharp.__Usual)ZipCodes.Functions.XMakeName((string)((XSingleLineEdit)this.oDCPrefixSLE).Buffer, (string)((XSingleLineEdit)this.oDCFNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCMNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCLNameSLE).Buffer, (string)((XSingleLineEdit)this.oDCSuffixSLE).Buffer, ((byte)(38)), ((byte)(1))));
     }
     
     private XSharp.__Usual GetCustPhoneSLE() {
@@ -187,7 +187,7 @@ public partial class TabForm5 : XTabPage {
     }
     
     private XSharp.__Usual GetLNameSLE() {
-        return (XSharp.__Usual)((XSharp.__Usual)oELLELIANameSLE);
+        return (XSharp.__Usual)((XSharp.__Usual)oDCLNameSLE);
     }
     
     private XSharp.__Usual GetMNameSLE() {

@@ -21,8 +21,8 @@ public partial class TabForm3 : XTabPage
     protected XTextSLE oDCCandIDSLE;
     protected XFixedText10 oDCSuffixFx;
     protected XTextSLE oDCSuffixSLE;
-    protected XFixedText10 oELLELIANameFx;
-    protected XTextSLE oELLELIANameSLE;
+    protected XFixedText10 oDCLNameFx;
+    protected XTextSLE oDCLNameSLE;
     protected XFixedText10 oDCMNameFx;
     protected XTextSLE oDCMNameSLE;
     protected XFixedText10 oDCFNameFx;
@@ -60,7 +60,7 @@ public partial class TabForm3 : XTabPage
         oDCPrefixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCMNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
-        oELLELIANameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCSuffixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCAffilAddrSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCAffilCitySLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
@@ -80,7 +80,7 @@ public partial class TabForm3 : XTabPage
     public virtual __Usual CandIDSLE { get { return new __Usual((object)oDCCandIDSLE); } }
     public virtual __Usual CommIDSLE { get { return new __Usual((object)oDCCommIDSLE); } }
     public virtual __Usual FNameSLE { get { return new __Usual((object)oDCFNameSLE); } }
-    public virtual __Usual LNameSLE { get { return new __Usual((object)oELLELIANameSLE); } }
+    public virtual __Usual LNameSLE { get { return new __Usual((object)oDCLNameSLE); } }
     public virtual __Usual LobbyistCBX { get { return new __Usual((object)oDCLobbyistCBX); } }
     public virtual __Usual MNameSLE { get { return new __Usual((object)oDCMNameSLE); } }
     public virtual __Usual PrefixSLE { get { return new __Usual((object)oDCPrefixSLE); } }
