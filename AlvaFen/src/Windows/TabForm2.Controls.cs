@@ -32,7 +32,7 @@ public partial class TabForm2
         oDCMNameSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_MNAMESLE, new Point(10, 244), new Dimension(220, 22));
         oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "MName");
         oDCLNameSLE = new XTextSLE(this, 500, new Point(10, 270), new Dimension(220, 22));
-        oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIAName");
+        oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "LName");
         oDCSuffixSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUFFIXSLE, new Point(10, 296), new Dimension(220, 22));
         oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
         oDCCandIDSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM2_CANDIDSLE, new Point(10, 322), new Dimension(220, 22));
@@ -82,8 +82,8 @@ public partial class TabForm2
         oDCPartyFx.HyperLabel = new HyperLabel(new __Symbol("PartyFx"), "Party");
         oDCSuffixFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_SUFFIXFX, new Point(240, 426), new Dimension(220, 20), "Suffix");
         oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix");
-        oDCLNameFx = new XFixedText10(this, 501, new Point(240, 452), new Dimension(220, 20), "o ELLELIAName");
-        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameFx"), "o ELLELIAName");
+        oDCLNameFx = new XFixedText10(this, 501, new Point(240, 452), new Dimension(220, 20), "LName");
+        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("LNameFx"), "LName");
         oDCMNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_MNAMEFX, new Point(470, 10), new Dimension(220, 20), "MName");
         oDCMNameFx.HyperLabel = new HyperLabel(new __Symbol("MNameFx"), "MName");
         oDCFNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM2_FNAMEFX, new Point(470, 36), new Dimension(220, 20), "FName");

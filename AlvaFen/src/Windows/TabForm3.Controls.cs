@@ -39,8 +39,8 @@ public partial class TabForm3
         oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix");
         oDCSuffixSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM3_SUFFIXSLE, new Point(10, 348), new Dimension(220, 22));
         oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
-        oDCLNameFx = new XFixedText10(this, 500, new Point(10, 374), new Dimension(220, 20), "o ELLELIAName");
-        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameFx"), "o ELLELIAName");
+        oDCLNameFx = new XFixedText10(this, 500, new Point(10, 374), new Dimension(220, 20), "LName");
+        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("LNameFx"), "LName");
         oDCLNameSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM3_LNAMESLE, new Point(10, 400), new Dimension(220, 22));
         oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "LName");
         oDCMNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM3_MNAMEFX, new Point(10, 426), new Dimension(220, 20), "MName");

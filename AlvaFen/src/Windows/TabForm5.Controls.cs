@@ -18,7 +18,7 @@ public partial class TabForm5
         oDCMNameSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM5_MNAMESLE, new Point(10, 62), new Dimension(220, 22));
         oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "MName");
         oDCLNameSLE = new XTextSLE(this, 500, new Point(10, 88), new Dimension(220, 22));
-        oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIAName");
+        oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "LName");
         oDCSuffixSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM5_SUFFIXSLE, new Point(10, 114), new Dimension(220, 22));
         oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
         oDCCustAddrSLE = new XTextSLE(this, AlvaFen.FecForm1ControlIds.TABFORM5_CUSTADDRSLE, new Point(10, 140), new Dimension(220, 22));
@@ -39,8 +39,8 @@ public partial class TabForm5
         oDCFNameFx.HyperLabel = new HyperLabel(new __Symbol("FNameFx"), "FName");
         oDCMNameFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM5_MNAMEFX, new Point(10, 348), new Dimension(220, 20), "MName");
         oDCMNameFx.HyperLabel = new HyperLabel(new __Symbol("MNameFx"), "MName");
-        oDCLNameFx = new XFixedText10(this, 501, new Point(10, 374), new Dimension(220, 20), "o ELLELIAName");
-        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameFx"), "o ELLELIAName");
+        oDCLNameFx = new XFixedText10(this, 501, new Point(10, 374), new Dimension(220, 20), "LName");
+        oDCLNameFx.HyperLabel = new HyperLabel(new __Symbol("LNameFx"), "LName");
         oDCSuffixFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM5_SUFFIXFX, new Point(10, 400), new Dimension(220, 20), "Suffix");
         oDCSuffixFx.HyperLabel = new HyperLabel(new __Symbol("SuffixFx"), "Suffix");
         oDCCustAreaFx = new XFixedText10(this, AlvaFen.FecForm1ControlIds.TABFORM5_CUSTAREAFX, new Point(10, 426), new Dimension(220, 20), "Cust Area");
