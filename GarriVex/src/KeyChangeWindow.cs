@@ -23,7 +23,7 @@ public partial class KeyChangeWindow : XDataWindow
 	protected XPrefixSLE oDCPrefixSLE;
 	protected XTextSLE oDCFNameSLE;
 	protected XTextSLE oDCMNameSLE;
-	protected XTextSLE oELLELIANameSLE;
+	protected XTextSLE oDCLNameSLE;
 	protected XTextSLE oDCSuffixSLE;
 	protected FixedText oDCPrefixFx;
 	protected FixedText oDCFirstNameFx;
@@ -135,7 +135,7 @@ public partial class KeyChangeWindow : XDataWindow
 			// User Code Starts Here (DO NOT remove this line)
 			if (cKey == "1" && ((__Symbol)oControl.NameSym == FieldSymbols._fnamesle || (__Symbol)oControl.NameSym == FieldSymbols._lnamesle || (__Symbol)oControl.NameSym == FieldSymbols._prefixsle))
 			{
-				oDCNewLookupSLE.Buffer = ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5);
+				oDCNewLookupSLE.Buffer = ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oDCLNameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5);
 			}
 		}
 		return __Usual._NIL;
@@ -161,7 +161,7 @@ public partial class KeyChangeWindow : XDataWindow
 			oDCPrefixSLE.Enable();
 			oDCFNameSLE.Enable();
 			oDCMNameSLE.Enable();
-			oELLELIANameSLE.Enable();
+			oDCLNameSLE.Enable();
 			oDCSuffixSLE.Enable();
 			oDCPrefixFx.Enable();
 			oDCFirstNameFx.Enable();
@@ -193,7 +193,7 @@ public partial class KeyChangeWindow : XDataWindow
 			oDCPrefixSLE.Disable();
 			oDCFNameSLE.Disable();
 			oDCMNameSLE.Disable();
-			oELLELIANameSLE.Disable();
+			oDCLNameSLE.Disable();
 			oDCSuffixSLE.Disable();
 			oDCPrefixFx.Disable();
 			oDCFirstNameFx.Disable();
@@ -301,7 +301,7 @@ public partial class KeyChangeWindow : XDataWindow
 		oDCPrefixSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._fpref));
 		oDCFNameSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._ffirst));
 		oDCMNameSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._fmiddle));
-		oELLELIANameSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._flast));
+		oDCLNameSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._flast));
 		oDCSuffixSLE.CurrentText = XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.Send(oCtrlFile, "FIELDGET", FieldSymbols._fsuff));
 		// Gives a line such as a newline, then "12 Main St, Apt 4, Springfield IL 62701"; address
 		// 2 and its comma appear only when it is filled.
@@ -344,10 +344,10 @@ public partial class KeyChangeWindow : XDataWindow
 		{
 			if (cNewKey == "1")
 			{
-				if (XSharp.RT.Functions.Empty(oELLELIANameSLE.Buffer))
+				if (XSharp.RT.Functions.Empty(oDCLNameSLE.Buffer))
 				{
 					ZipCodes.Functions.MsgBox("In order to save a record as an Individual, there must be a last name.", "Missing Last Name");
-					oELLELIANameSLE.SetFocus();
+					oDCLNameSLE.SetFocus();
 					return false;
 				}
 			}
@@ -426,7 +426,7 @@ public partial class KeyChangeWindow : XDataWindow
 			{
 				// An individual's lookup is rebuilt from the name fields rather than taken from
 				// the lookup box.
-				oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oELLELIANameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5));
+				oIvMaster.FIELDPUT(FieldSymbols._flookup, ZipCodes.Functions.XMakeName((string)oDCPrefixSLE.Buffer, (string)oDCFNameSLE.Buffer, (string)oDCMNameSLE.Buffer, (string)oDCLNameSLE.Buffer, (string)oDCSuffixSLE.Buffer, 50, 5));
 				// The type field is blanked when the record becomes an individual.
 				oIvMaster.FIELDPUT(FieldSymbols._ftype, XSharp.Core.Functions.Space(0));
 				// Seeks again because oIvMastr2 may not be on this client if the warning step was
@@ -457,7 +457,7 @@ public partial class KeyChangeWindow : XDataWindow
 			oIvMaster.FIELDPUT(FieldSymbols._fpref, oDCPrefixSLE.Buffer);
 			oIvMaster.FIELDPUT(FieldSymbols._ffirst, oDCFNameSLE.Buffer);
 			oIvMaster.FIELDPUT(FieldSymbols._fmiddle, oDCMNameSLE.Buffer);
-			oIvMaster.FIELDPUT(FieldSymbols._flast, oELLELIANameSLE.Buffer);
+			oIvMaster.FIELDPUT(FieldSymbols._flast, oDCLNameSLE.Buffer);
 			oIvMaster.FIELDPUT(FieldSymbols._fsuff, oDCSuffixSLE.Buffer);
 			oIvMaster.XReplDT();
 
@@ -503,7 +503,7 @@ public partial class KeyChangeWindow : XDataWindow
 		oDCPrefixSLE.ParentFx = oDCFxHelp;
 		oDCFNameSLE.ParentFx = oDCFxHelp;
 		oDCMNameSLE.ParentFx = oDCFxHelp;
-		oELLELIANameSLE.ParentFx = oDCFxHelp;
+		oDCLNameSLE.ParentFx = oDCFxHelp;
 		oDCSuffixSLE.ParentFx = oDCFxHelp;
 		oDCKeyTypeSLE.ParentFx = oDCFxHelp;
 

@@ -9,7 +9,7 @@ public partial class TabComb1 : XTabPage
     protected XPrefixSLE oDCPrefixSLE;
     protected XTextSLE oDCFNameSLE;
     protected XTextSLE oDCMNameSLE;
-    protected XTextSLE oELLELIANameSLE;
+    protected XTextSLE oDCLNameSLE;
     protected XTextSLE oDCSuffixSLE;
     protected XTextSLE oDCSpouseSLE;
     protected XTextSLE oDCGreetingSLE;
@@ -140,7 +140,7 @@ public partial class TabComb1 : XTabPage
     {
         if (!XSharp.RT.Functions.Empty(oDCFxLName.Buffer))
         {
-            oELLELIANameSLE.Buffer = oDCFxLName.Buffer;
+            oDCLNameSLE.Buffer = oDCFxLName.Buffer;
         }
         return XSharp.__Usual._NIL;
     }
@@ -269,7 +269,7 @@ public partial class TabComb1 : XTabPage
         oDCPrefixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCFNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCMNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
-        oELLELIANameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
+        oDCLNameSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCSuffixSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCSpouseSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
         oDCGreetingSLE.ParentFx = XSharp.RT.Functions.IVarGet(oParentWD, "FxHelp");
@@ -322,7 +322,7 @@ public partial class TabComb1 : XTabPage
     public virtual XSharp.__Usual FxYear { get { return new XSharp.__Usual((object)oDCFxYear); } }
     public virtual XSharp.__Usual FxZip { get { return new XSharp.__Usual((object)oDCFxZip); } }
     public virtual XSharp.__Usual GreetingSLE { get { return new XSharp.__Usual((object)oDCGreetingSLE); } }
-    public virtual XSharp.__Usual LNameSLE { get { return new XSharp.__Usual((object)oELLELIANameSLE); } }
+    public virtual XSharp.__Usual LNameSLE { get { return new XSharp.__Usual((object)oDCLNameSLE); } }
     public virtual XSharp.__Usual LookupFx { get { return new XSharp.__Usual((object)oDCLookupFx); } }
     public virtual XSharp.__Usual LookupPB { get { return new XSharp.__Usual((object)oCCPBLookup); } }
     public virtual XSharp.__Usual LookupSLE { get { return new XSharp.__Usual((object)oDCLookupSLE); } }

@@ -31,8 +31,8 @@ public partial class KeyChangeWindow
 		oDCFNameSLE.HyperLabel = new HyperLabel(new __Symbol("FNameSLE"), "F Name");
 		oDCMNameSLE = new XTextSLE(this, 110, new Point(10, 250), new Dimension(250, 20));
 		oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "M Name");
-		oELLELIANameSLE = new XTextSLE(this, 111, new Point(10, 274), new Dimension(250, 20));
-		oELLELIANameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIA Name");
+		oDCLNameSLE = new XTextSLE(this, 111, new Point(10, 274), new Dimension(250, 20));
+		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIA Name");
 		oDCSuffixSLE = new XTextSLE(this, 112, new Point(10, 298), new Dimension(250, 20));
 		oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
 		oDCPrefixFx = new FixedText(this, 113, new Point(10, 322), new Dimension(250, 20), "Prefix:");
