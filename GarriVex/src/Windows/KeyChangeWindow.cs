@@ -32,7 +32,7 @@ public partial class KeyChangeWindow
 		oDCMNameSLE = new XTextSLE(this, 110, new Point(10, 250), new Dimension(250, 20));
 		oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "M Name");
 		oDCLNameSLE = new XTextSLE(this, 111, new Point(10, 274), new Dimension(250, 20));
-		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIA Name");
+		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
 		oDCSuffixSLE = new XTextSLE(this, 112, new Point(10, 298), new Dimension(250, 20));
 		oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
 		oDCPrefixFx = new FixedText(this, 113, new Point(10, 322), new Dimension(250, 20), "Prefix:");

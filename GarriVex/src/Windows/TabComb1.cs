@@ -20,7 +20,7 @@ public partial class TabComb1
 		oDCMNameSLE = new XTextSLE(this, WindowCommands.CombineClientsControlIds.TABCOMB1_MNAMESLE, new Point(10, 58), new Dimension(250, 20));
 		oDCMNameSLE.HyperLabel = new HyperLabel(new __Symbol("MNameSLE"), "M Name");
 		oDCLNameSLE = new XTextSLE(this, WindowCommands.CombineClientsControlIds.TABCOMB1_LNAMESLE, new Point(10, 82), new Dimension(250, 20));
-		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("oELLELIANameSLE"), "o ELLELIA Name");
+		oDCLNameSLE.HyperLabel = new HyperLabel(new __Symbol("LNameSLE"), "L Name");
 		oDCSuffixSLE = new XTextSLE(this, WindowCommands.CombineClientsControlIds.TABCOMB1_SUFFIXSLE, new Point(10, 106), new Dimension(250, 20));
 		oDCSuffixSLE.HyperLabel = new HyperLabel(new __Symbol("SuffixSLE"), "Suffix");
 		oDCSpouseSLE = new XTextSLE(this, WindowCommands.CombineClientsControlIds.TABCOMB1_SPOUSESLE, new Point(10, 130), new Dimension(250, 20));
