@@ -139,8 +139,7 @@ namespace solreTor.bBrowser
                     EndSequence();
                 }
             }
-            __Usual uReturn = lReturn;
-            return uReturn;
+            return lReturn;
         }
 
         /// <summary>
@@ -250,8 +249,7 @@ namespace solreTor.bBrowser
                     }
                 }
             }
-            Boolean lResult = lReturn;
-            return lResult;
+            return lReturn;
         }
 
         public virtual Boolean IsCellSelected(Int32 iColumn, __Usual uRowNo, __Usual uRecNo)

@@ -413,8 +413,7 @@ namespace solreTor.bBrowser
 				onaProperty = new bNameArray();
 			}
 
-			bool lPut = (bool)onaProperty.Put(symProperty, uProperty);
-			return lPut;
+			return (bool)onaProperty.Put(symProperty, uProperty);
 		}
 	}
 }

@@ -429,8 +429,7 @@ namespace solreTor.bBrowser
 		{
 			get
 			{
-				XSharp.__Usual wRet = oServer;
-				return wRet;
+				return oServer;
 			}
 		}
 
@@ -782,8 +781,7 @@ namespace solreTor.bBrowser
 					XSharp.__Symbol symClass = (XSharp.__Symbol)PropertyGet(SymbolTable.IMAGECACHECLASS, SymbolTable.BIMAGECACHE);
 					oImageCache = (bImageCache)(object)XSharp.RT.Functions.CreateInstance(symClass);
 				}
-				bImageCache oRet = oImageCache;
-				return oRet;
+				return oImageCache;
 			}
 		}
 
@@ -800,8 +798,7 @@ namespace solreTor.bBrowser
 			{
 				if (oRecordGroup == null)
 					oRecordGroup = new bRecordGroup(oServer, false);
-				bRecordGroup oRet = oRecordGroup;
-				return oRet;
+				return oRecordGroup;
 			}
 		}
 

@@ -597,9 +597,7 @@ namespace solreTor.bBrowser
 			}
 			this.oStartCell = new bCell(oStartCell);
 			this.oEndCell = new bCell(oEndCell);
-			bool lReturn = true;
-			
-			return lReturn;
+			return true;
 		}
 		
 		public virtual bCell StartCell
