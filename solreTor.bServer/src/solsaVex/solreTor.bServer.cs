@@ -194,8 +194,7 @@ namespace solsaVex
 		/// </summary>
 		public static uint bdbRestoreSelect( uint iSelect)
 		{
-			uint result = XSharp.RT.Functions.VoDbSetSelect( (int)( iSelect ));
-			return result;
+			return XSharp.RT.Functions.VoDbSetSelect( (int)( iSelect ));
 		}
 
 		public static bool bdbSeek( XSharp.__Usual uValue, bool lSoftSeek, bool lLast)

@@ -502,8 +502,7 @@ namespace solreTor.bServer
                 __InternalSend(new __Usual((object)oSelection.SelectionServer), "__ClearChildRelation", new __Usual((object)this));
                 oSelection = null;
             }
-            __Usual xReturn = base.Close();
-            return xReturn;
+            return base.Close();
         }
 
         [XSharp.Internal.ClipperCallingConvention(new string[] { })]
