@@ -58,8 +58,7 @@ public partial class FTPWindow : XFTPDiag
 
     private __Usual GetFTPBar()
     {
-        __Usual bar = oDCFTPBar;
-        return bar;
+        return oDCFTPBar;
     }
 
     private void UpdateFTPStatus(__Usual message)
@@ -457,8 +456,7 @@ public partial class FTPWindow : XFTPDiag
         // Callers treat an empty returned name as "nothing to do".
         NewDirDialog dialog = new NewDirDialog(this, directory);
         dialog.Show();
-        string newDir = (string)dialog.NewDir;
-        return newDir;
+        return (string)dialog.NewDir;
     }
 
     [ClipperCallingConvention(new string[] { "oEvent" })]

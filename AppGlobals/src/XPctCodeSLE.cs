@@ -273,8 +273,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = FirstNameEdit;
-			return result;
+			return FirstNameEdit;
 		}
 
 		set
@@ -287,8 +286,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = oCntyCtrl;
-			return result;
+			return oCntyCtrl;
 		}
 
 		set
@@ -301,8 +299,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = oCntyDCtrl;
-			return result;
+			return oCntyDCtrl;
 		}
 
 		set
@@ -315,8 +312,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = IvClientFile;
-			return result;
+			return IvClientFile;
 		}
 	}
 
@@ -354,8 +350,7 @@ public class XPctCodeSLE : XPctCodeACC
 
 			// The file is always returned, also after it was moved to end of file because no code
 			// was found.
-			__Usual result = oCtrlFile;
-			return result;
+			return oCtrlFile;
 		}
 	}
 
@@ -363,8 +358,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = MunicipalityEdit;
-			return result;
+			return MunicipalityEdit;
 		}
 
 		set
@@ -377,8 +371,7 @@ public class XPctCodeSLE : XPctCodeACC
 	{
 		get
 		{
-			__Usual result = WardEdit;
-			return result;
+			return WardEdit;
 		}
 
 		set

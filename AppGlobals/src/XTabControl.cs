@@ -16,8 +16,7 @@ public class XTabControl : TabControl
 	{
 		get
 		{
-			__Usual _retVal = new __Usual(oParentWD);
-			return _retVal;
+			return new __Usual(oParentWD);
 		}
 	}
 

@@ -45,8 +45,7 @@ public partial class XTabPage : DataWindow
 	{
 		get
 		{
-			__Usual _retVal = new __Usual(oParentWD);
-			return _retVal;
+			return new __Usual(oParentWD);
 		}
 		set
 		{

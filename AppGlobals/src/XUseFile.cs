@@ -251,8 +251,7 @@ public class XUseFile : XDBServer
         XSharp.__Usual xParCDx = nArgs >= 1 ? uaargs[0] : XSharp.__Usual._NIL;
         System.String cFile = "";
         cFile = ZipCodes.Functions.XGetCdxFileName((string)xParCDx);
-        bool lRet = (bool)base.SetIndex(cFile);
-        return lRet;
+        return (bool)base.SetIndex(cFile);
     }
 
     public virtual XSharp.__Usual XDelete(params XSharp.__Usual[] uaargs)

@@ -157,8 +157,7 @@ namespace ZipCodes
 			// paths.
 			XSharp.RT.Functions.AAdd(aStructure, new __Array(new __Usual[]{"BATTACH", "C", 60, 0, "Attachment"}));
 			solreTor.bServer.bArrayServer oServer = new solreTor.bServer.bArrayServer(new __Usual[]{aStructure, aDataArray});
-			bool lRetCode = ZipCodes.Functions.XInitBrowser(oDCbGridBrowser, oServer, "MENU", 10, false);
-			return lRetCode;
+			return ZipCodes.Functions.XInitBrowser(oDCbGridBrowser, oServer, "MENU", 10, false);
 		}
 		
 		[XSharp.Internal.ClipperCallingConvention(new string[] { "nParAct" })]
