@@ -457,8 +457,7 @@ public partial class CamMasRecord : CamRecordMain
 
     private Usual ReadFxHelp()
     {
-        Usual RETURN = HelpText;
-        return RETURN;
+        return HelpText;
     }
 
     private Usual ReadPhoneDesc1()
@@ -478,20 +477,17 @@ public partial class CamMasRecord : CamRecordMain
 
     private Usual ReadTabMas1()
     {
-        Usual RETURN = oTPTABMAS1;
-        return RETURN;
+        return oTPTABMAS1;
     }
 
     private Usual ReadTabMas2()
     {
-        Usual RETURN = oTPTABMAS2;
-        return RETURN;
+        return oTPTABMAS2;
     }
 
     private Usual ReadTabMas3()
     {
-        Usual RETURN = oTPTABMAS3;
-        return RETURN;
+        return oTPTABMAS3;
     }
 
     /// <summary>
@@ -500,8 +496,7 @@ public partial class CamMasRecord : CamRecordMain
     /// </summary>
     private Usual ReadTabMasNote(Usual oValue)
     {
-        Usual RETURN = (oTPTABMASNOTE = (TabMasNote)Usual.ToObject(oValue));
-        return RETURN;
+        return (oTPTABMASNOTE = (TabMasNote)Usual.ToObject(oValue));
     }
 
     public virtual Usual CapFixed

@@ -28,28 +28,23 @@ public partial class CardInfoDiag : XDialogWindow
     public virtual USUAL SecuritySLE { get => GetSecuritySLE(); }
     private USUAL GetAuthSLE()
     {
-        USUAL u = this.oDCAuthSLE;
-        return u;
+        return this.oDCAuthSLE;
     }
     private USUAL GetCardNumSLE()
     {
-        USUAL u = this.oDCCardNumSLE;
-        return u;
+        return this.oDCCardNumSLE;
     }
     private USUAL GetCardTypeSLE()
     {
-        USUAL u = this.oDCCardTypeSLE;
-        return u;
+        return this.oDCCardTypeSLE;
     }
     private USUAL GetExpSLE()
     {
-        USUAL u = this.oDCExpSLE;
-        return u;
+        return this.oDCExpSLE;
     }
     private USUAL GetSecuritySLE()
     {
-        USUAL u = this.oDCSecuritySLE;
-        return u;
+        return this.oDCSecuritySLE;
     }
     [ClipperCallingConvention(new string[] { })]
     public override USUAL PostInit(params USUAL[] x)
@@ -60,7 +55,6 @@ public partial class CardInfoDiag : XDialogWindow
         ((XSingleLineEdit)this.oDCAuthSLE).ParentFx = this.oDCFxHelp;
         // All four edits share one help text control, so focusing any of them updates the same
         // help line; the security code edit is not linked to it.
-        USUAL RetVal = USUAL._NIL;
-        return RetVal;
+        return USUAL._NIL;
     }
 }

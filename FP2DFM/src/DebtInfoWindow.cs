@@ -54,8 +54,7 @@ public partial class DebtInfoWindow : XDataWindowModal
             XNotValidPrinterObject((string)this.Caption);
 
         lStartPrn = false;
-        __Usual oReturn = true;
-        return oReturn;
+        return true;
     }
 
     public override __Usual PostInit(params __Usual[] x)

@@ -352,9 +352,7 @@ public partial class CodeGroupWindow : XDialogWindow
                 oDCCodeSLE.ParentFx = oDCFxHelp;
                 oDCDescSLE.ParentFx = oDCFxHelp;
 
-                __Usual result = __Usual._NIL;
-
-                return result;
+                return __Usual._NIL;
             }
         }
     }
@@ -465,9 +463,7 @@ public class ItemCodeWindow : SimpleCodeWindow
                 nDesLimit = 60;
                 sCaseLine = SymbolTable._item;
 
-                __Usual result = __Usual._NIL;
-
-                return result;
+                return __Usual._NIL;
             }
         }
     }
@@ -516,9 +512,7 @@ public class LetterCodeWindow : SimpleCodeWindow
                 nDesLimit = 60;
                 sCaseLine = SymbolTable._letter;
 
-                __Usual result = __Usual._NIL;
-
-                return result;
+                return __Usual._NIL;
             }
         }
     }
@@ -568,9 +562,7 @@ public class ListCodeWindow : SimpleCodeWindow
                 nDesLimit = 60;
                 sCaseLine = SymbolTable._list;
 
-                __Usual result = __Usual._NIL;
-
-                return result;
+                return __Usual._NIL;
             }
         }
     }

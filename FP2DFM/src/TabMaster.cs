@@ -480,8 +480,7 @@ public partial class TabMaster : XTabPage
 		{
 			// The control object itself is returned, not its text, so callers read or change the
 			// live field.
-			Usual result = oDCElCode10SLE;
-			return result;
+			return oDCElCode10SLE;
 		}
 	}
 
@@ -489,8 +488,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode11SLE;
-			return result;
+			return oDCElCode11SLE;
 		}
 	}
 
@@ -498,8 +496,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode12SLE;
-			return result;
+			return oDCElCode12SLE;
 		}
 	}
 
@@ -507,8 +504,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode13SLE;
-			return result;
+			return oDCElCode13SLE;
 		}
 	}
 
@@ -516,8 +512,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode14SLE;
-			return result;
+			return oDCElCode14SLE;
 		}
 	}
 
@@ -525,8 +520,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode15SLE;
-			return result;
+			return oDCElCode15SLE;
 		}
 	}
 
@@ -534,8 +528,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode16SLE;
-			return result;
+			return oDCElCode16SLE;
 		}
 	}
 
@@ -543,8 +536,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode17SLE;
-			return result;
+			return oDCElCode17SLE;
 		}
 	}
 
@@ -552,8 +544,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode18SLE;
-			return result;
+			return oDCElCode18SLE;
 		}
 	}
 
@@ -561,8 +552,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode19SLE;
-			return result;
+			return oDCElCode19SLE;
 		}
 	}
 
@@ -573,8 +563,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode1SLE;
-			return result;
+			return oDCElCode1SLE;
 		}
 	}
 
@@ -582,8 +571,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode20SLE;
-			return result;
+			return oDCElCode20SLE;
 		}
 	}
 
@@ -591,8 +579,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode21SLE;
-			return result;
+			return oDCElCode21SLE;
 		}
 	}
 
@@ -600,8 +587,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode22SLE;
-			return result;
+			return oDCElCode22SLE;
 		}
 	}
 
@@ -609,8 +595,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode23SLE;
-			return result;
+			return oDCElCode23SLE;
 		}
 	}
 
@@ -618,8 +603,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode24SLE;
-			return result;
+			return oDCElCode24SLE;
 		}
 	}
 
@@ -627,8 +611,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode2SLE;
-			return result;
+			return oDCElCode2SLE;
 		}
 	}
 
@@ -636,8 +619,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode3SLE;
-			return result;
+			return oDCElCode3SLE;
 		}
 	}
 
@@ -645,8 +627,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode4SLE;
-			return result;
+			return oDCElCode4SLE;
 		}
 	}
 
@@ -654,8 +635,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode5SLE;
-			return result;
+			return oDCElCode5SLE;
 		}
 	}
 
@@ -663,8 +643,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode6SLE;
-			return result;
+			return oDCElCode6SLE;
 		}
 	}
 
@@ -672,8 +651,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode7SLE;
-			return result;
+			return oDCElCode7SLE;
 		}
 	}
 
@@ -681,8 +659,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode8SLE;
-			return result;
+			return oDCElCode8SLE;
 		}
 	}
 
@@ -690,8 +667,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElCode9SLE;
-			return result;
+			return oDCElCode9SLE;
 		}
 	}
 
@@ -702,8 +678,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc10SLE;
-			return result;
+			return oDCElDesc10SLE;
 		}
 	}
 
@@ -711,8 +686,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc11SLE;
-			return result;
+			return oDCElDesc11SLE;
 		}
 	}
 
@@ -720,8 +694,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc12SLE;
-			return result;
+			return oDCElDesc12SLE;
 		}
 	}
 
@@ -729,8 +702,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc13SLE;
-			return result;
+			return oDCElDesc13SLE;
 		}
 	}
 
@@ -738,8 +710,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc14SLE;
-			return result;
+			return oDCElDesc14SLE;
 		}
 	}
 
@@ -747,8 +718,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc15SLE;
-			return result;
+			return oDCElDesc15SLE;
 		}
 	}
 
@@ -756,8 +726,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc16SLE;
-			return result;
+			return oDCElDesc16SLE;
 		}
 	}
 
@@ -765,8 +734,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc17SLE;
-			return result;
+			return oDCElDesc17SLE;
 		}
 	}
 
@@ -774,8 +742,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc18SLE;
-			return result;
+			return oDCElDesc18SLE;
 		}
 	}
 
@@ -783,8 +750,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc19SLE;
-			return result;
+			return oDCElDesc19SLE;
 		}
 	}
 
@@ -792,8 +758,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc1SLE;
-			return result;
+			return oDCElDesc1SLE;
 		}
 	}
 
@@ -801,8 +766,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc20SLE;
-			return result;
+			return oDCElDesc20SLE;
 		}
 	}
 
@@ -810,8 +774,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc21SLE;
-			return result;
+			return oDCElDesc21SLE;
 		}
 	}
 
@@ -819,8 +782,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc22SLE;
-			return result;
+			return oDCElDesc22SLE;
 		}
 	}
 
@@ -828,8 +790,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc23SLE;
-			return result;
+			return oDCElDesc23SLE;
 		}
 	}
 
@@ -837,8 +798,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc24SLE;
-			return result;
+			return oDCElDesc24SLE;
 		}
 	}
 
@@ -846,8 +806,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc2SLE;
-			return result;
+			return oDCElDesc2SLE;
 		}
 	}
 
@@ -855,8 +814,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc3SLE;
-			return result;
+			return oDCElDesc3SLE;
 		}
 	}
 
@@ -864,8 +822,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc4SLE;
-			return result;
+			return oDCElDesc4SLE;
 		}
 	}
 
@@ -873,8 +830,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc5SLE;
-			return result;
+			return oDCElDesc5SLE;
 		}
 	}
 
@@ -882,8 +838,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc6SLE;
-			return result;
+			return oDCElDesc6SLE;
 		}
 	}
 
@@ -891,8 +846,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc7SLE;
-			return result;
+			return oDCElDesc7SLE;
 		}
 	}
 
@@ -900,8 +854,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc8SLE;
-			return result;
+			return oDCElDesc8SLE;
 		}
 	}
 
@@ -909,8 +862,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCElDesc9SLE;
-			return result;
+			return oDCElDesc9SLE;
 		}
 	}
 
@@ -921,8 +873,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode10SLE;
-			return result;
+			return oDCPollCode10SLE;
 		}
 	}
 
@@ -930,8 +881,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode11SLE;
-			return result;
+			return oDCPollCode11SLE;
 		}
 	}
 
@@ -939,8 +889,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode12SLE;
-			return result;
+			return oDCPollCode12SLE;
 		}
 	}
 
@@ -948,8 +897,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode13SLE;
-			return result;
+			return oDCPollCode13SLE;
 		}
 	}
 
@@ -957,8 +905,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode14SLE;
-			return result;
+			return oDCPollCode14SLE;
 		}
 	}
 
@@ -966,8 +913,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode15SLE;
-			return result;
+			return oDCPollCode15SLE;
 		}
 	}
 
@@ -975,8 +921,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode16SLE;
-			return result;
+			return oDCPollCode16SLE;
 		}
 	}
 
@@ -984,8 +929,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode17SLE;
-			return result;
+			return oDCPollCode17SLE;
 		}
 	}
 
@@ -993,8 +937,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode18SLE;
-			return result;
+			return oDCPollCode18SLE;
 		}
 	}
 
@@ -1002,8 +945,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode19SLE;
-			return result;
+			return oDCPollCode19SLE;
 		}
 	}
 
@@ -1011,8 +953,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode1SLE;
-			return result;
+			return oDCPollCode1SLE;
 		}
 	}
 
@@ -1020,8 +961,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode20SLE;
-			return result;
+			return oDCPollCode20SLE;
 		}
 	}
 
@@ -1029,8 +969,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode21SLE;
-			return result;
+			return oDCPollCode21SLE;
 		}
 	}
 
@@ -1038,8 +977,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode22SLE;
-			return result;
+			return oDCPollCode22SLE;
 		}
 	}
 
@@ -1047,8 +985,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode23SLE;
-			return result;
+			return oDCPollCode23SLE;
 		}
 	}
 
@@ -1056,8 +993,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode24SLE;
-			return result;
+			return oDCPollCode24SLE;
 		}
 	}
 
@@ -1065,8 +1001,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode2SLE;
-			return result;
+			return oDCPollCode2SLE;
 		}
 	}
 
@@ -1074,8 +1009,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode3SLE;
-			return result;
+			return oDCPollCode3SLE;
 		}
 	}
 
@@ -1083,8 +1017,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode4SLE;
-			return result;
+			return oDCPollCode4SLE;
 		}
 	}
 
@@ -1092,8 +1025,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode5SLE;
-			return result;
+			return oDCPollCode5SLE;
 		}
 	}
 
@@ -1101,8 +1033,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode6SLE;
-			return result;
+			return oDCPollCode6SLE;
 		}
 	}
 
@@ -1110,8 +1041,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode7SLE;
-			return result;
+			return oDCPollCode7SLE;
 		}
 	}
 
@@ -1119,8 +1049,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode8SLE;
-			return result;
+			return oDCPollCode8SLE;
 		}
 	}
 
@@ -1128,8 +1057,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollCode9SLE;
-			return result;
+			return oDCPollCode9SLE;
 		}
 	}
 
@@ -1140,8 +1068,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc10SLE;
-			return result;
+			return oDCPollDesc10SLE;
 		}
 	}
 
@@ -1149,8 +1076,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc11SLE;
-			return result;
+			return oDCPollDesc11SLE;
 		}
 	}
 
@@ -1158,8 +1084,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc12SLE;
-			return result;
+			return oDCPollDesc12SLE;
 		}
 	}
 
@@ -1167,8 +1092,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc13SLE;
-			return result;
+			return oDCPollDesc13SLE;
 		}
 	}
 
@@ -1176,8 +1100,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc14SLE;
-			return result;
+			return oDCPollDesc14SLE;
 		}
 	}
 
@@ -1185,8 +1108,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc15SLE;
-			return result;
+			return oDCPollDesc15SLE;
 		}
 	}
 
@@ -1194,8 +1116,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc16SLE;
-			return result;
+			return oDCPollDesc16SLE;
 		}
 	}
 
@@ -1203,8 +1124,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc17SLE;
-			return result;
+			return oDCPollDesc17SLE;
 		}
 	}
 
@@ -1212,8 +1132,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc18SLE;
-			return result;
+			return oDCPollDesc18SLE;
 		}
 	}
 
@@ -1221,8 +1140,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc19SLE;
-			return result;
+			return oDCPollDesc19SLE;
 		}
 	}
 
@@ -1230,8 +1148,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc1SLE;
-			return result;
+			return oDCPollDesc1SLE;
 		}
 	}
 
@@ -1239,8 +1156,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc20SLE;
-			return result;
+			return oDCPollDesc20SLE;
 		}
 	}
 
@@ -1248,8 +1164,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc21SLE;
-			return result;
+			return oDCPollDesc21SLE;
 		}
 	}
 
@@ -1257,8 +1172,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc22SLE;
-			return result;
+			return oDCPollDesc22SLE;
 		}
 	}
 
@@ -1266,8 +1180,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc23SLE;
-			return result;
+			return oDCPollDesc23SLE;
 		}
 	}
 
@@ -1275,8 +1188,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc24SLE;
-			return result;
+			return oDCPollDesc24SLE;
 		}
 	}
 
@@ -1284,8 +1196,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc2SLE;
-			return result;
+			return oDCPollDesc2SLE;
 		}
 	}
 
@@ -1293,8 +1204,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc3SLE;
-			return result;
+			return oDCPollDesc3SLE;
 		}
 	}
 
@@ -1302,8 +1212,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc4SLE;
-			return result;
+			return oDCPollDesc4SLE;
 		}
 	}
 
@@ -1311,8 +1220,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc5SLE;
-			return result;
+			return oDCPollDesc5SLE;
 		}
 	}
 
@@ -1320,8 +1228,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc6SLE;
-			return result;
+			return oDCPollDesc6SLE;
 		}
 	}
 
@@ -1329,8 +1236,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc7SLE;
-			return result;
+			return oDCPollDesc7SLE;
 		}
 	}
 
@@ -1338,8 +1244,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc8SLE;
-			return result;
+			return oDCPollDesc8SLE;
 		}
 	}
 
@@ -1347,8 +1252,7 @@ public partial class TabMaster : XTabPage
 	{
 		get
 		{
-			Usual result = oDCPollDesc9SLE;
-			return result;
+			return oDCPollDesc9SLE;
 		}
 	}
 }
