@@ -760,8 +760,7 @@ public class FormSchRepPrint : XPrintBase
 			FnSay(nLineNo, 71, oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2), "9,999,999.99", 2, lBold, false, 44);
 			FnSay(nLineNo, 79, oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg), "9,999,999.99", 2, lBold, false, 44);
 
-			__Float x = (__Float)(oIvTemxxx.FIELDGET(FormFieldSymbols._tamt) + oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2) + oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg));
-			return x;
+			return (__Float)(oIvTemxxx.FIELDGET(FormFieldSymbols._tamt) + oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2) + oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg));
 		}
 		finally
 		{
@@ -794,8 +793,7 @@ public class FormSchRepPrint : XPrintBase
 			FnSay(nLineNo, 71, oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2), "9,999,999.99", 2, lBold, false, 44);
 			FnSay(nLineNo, 79, oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg), "9,999,999.99", 2, lBold, false, 44);
 
-			__Float x = (__Float)(oIvTemxxx.FIELDGET(FormFieldSymbols._tamt) + oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2) + oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg));
-			return x;
+			return (__Float)(oIvTemxxx.FIELDGET(FormFieldSymbols._tamt) + oIvTemxxx.FIELDGET(FormFieldSymbols._tamt2) + oIvTemxxx.FIELDGET(FormFieldSymbols._tchrg));
 		}
 		finally
 		{

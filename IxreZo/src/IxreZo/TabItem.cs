@@ -788,308 +788,247 @@ namespace IxreZo
 		}
 		
 		public virtual __Usual Code10DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode10DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode10DSLE);
 		}}
 		
 		public virtual __Usual Code10SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode10SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode10SLE);
 		}}
 		
 		public virtual __Usual Code11DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode11DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode11DSLE);
 		}}
 		
 		public virtual __Usual Code11SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode11SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode11SLE);
 		}}
 		
 		public virtual __Usual Code12DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode12DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode12DSLE);
 		}}
 		
 		public virtual __Usual Code12SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode12SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode12SLE);
 		}}
 		
 		public virtual __Usual Code1DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode1DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode1DSLE);
 		}}
 		
 		public virtual __Usual Code1SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode1SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode1SLE);
 		}}
 		
 		public virtual __Usual Code2DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode2DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode2DSLE);
 		}}
 		
 		public virtual __Usual Code2SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode2SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode2SLE);
 		}}
 		
 		public virtual __Usual Code3DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode3DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode3DSLE);
 		}}
 		
 		public virtual __Usual Code3SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode3SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode3SLE);
 		}}
 		
 		public virtual __Usual Code4DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode4DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode4DSLE);
 		}}
 		
 		public virtual __Usual Code4SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode4SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode4SLE);
 		}}
 		
 		public virtual __Usual Code5DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode5DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode5DSLE);
 		}}
 		
 		public virtual __Usual Code5SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode5SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode5SLE);
 		}}
 		
 		public virtual __Usual Code6DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode6DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode6DSLE);
 		}}
 		
 		public virtual __Usual Code6SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode6SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode6SLE);
 		}}
 		
 		public virtual __Usual Code7DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode7DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode7DSLE);
 		}}
 		
 		public virtual __Usual Code7SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode7SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode7SLE);
 		}}
 		
 		public virtual __Usual Code8DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode8DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode8DSLE);
 		}}
 		
 		public virtual __Usual Code8SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode8SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode8SLE);
 		}}
 		
 		public virtual __Usual Code9DSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode9DSLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode9DSLE);
 		}}
 		
 		public virtual __Usual Code9SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCCode9SLE);
-			return AC_REL__p;
+			return new __Usual(oDCCode9SLE);
 		}}
 		
 		public virtual __Usual Date1SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCDate1SLE);
-			return AC_REL__p;
+			return new __Usual(oDCDate1SLE);
 		}}
 		
 		public virtual __Usual Date2SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCDate2SLE);
-			return AC_REL__p;
+			return new __Usual(oDCDate2SLE);
 		}}
 		
 		public virtual __Usual DateExcludeCBX {get {
-			__Usual AC_REL__p = new __Usual(oDCDateExcludeCBX);
-			return AC_REL__p;
+			return new __Usual(oDCDateExcludeCBX);
 		}}
 		
 		public virtual __Usual DateSkipCBX {get {
-			__Usual AC_REL__p = new __Usual(oDCDateSkipCBX);
-			return AC_REL__p;
+			return new __Usual(oDCDateSkipCBX);
 		}}
 		
 		public virtual __Usual EntryDate1SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCEntryDate1SLE);
-			return AC_REL__p;
+			return new __Usual(oDCEntryDate1SLE);
 		}}
 		
 		public virtual __Usual EntryDate2SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCEntryDate2SLE);
-			return AC_REL__p;
+			return new __Usual(oDCEntryDate2SLE);
 		}}
 		
 		public virtual __Usual EntryTime1SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCEntryTime1SLE);
-			return AC_REL__p;
+			return new __Usual(oDCEntryTime1SLE);
 		}}
 		
 		public virtual __Usual EntryTime2SLE {get {
-			__Usual AC_REL__p = new __Usual(oDCEntryTime2SLE);
-			return AC_REL__p;
+			return new __Usual(oDCEntryTime2SLE);
 		}}
 		
 		public virtual __Usual Exclude10CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude10CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude10CBX);
 		}}
 		
 		public virtual __Usual Exclude11CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude11CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude11CBX);
 		}}
 		
 		public virtual __Usual Exclude12CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude12CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude12CBX);
 		}}
 		
 		public virtual __Usual Exclude1CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude1CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude1CBX);
 		}}
 		
 		public virtual __Usual Exclude2CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude2CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude2CBX);
 		}}
 		
 		public virtual __Usual Exclude3CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude3CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude3CBX);
 		}}
 		
 		public virtual __Usual Exclude4CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude4CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude4CBX);
 		}}
 		
 		public virtual __Usual Exclude5CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude5CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude5CBX);
 		}}
 		
 		public virtual __Usual Exclude6CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude6CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude6CBX);
 		}}
 		
 		public virtual __Usual Exclude7CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude7CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude7CBX);
 		}}
 		
 		public virtual __Usual Exclude8CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude8CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude8CBX);
 		}}
 		
 		public virtual __Usual Exclude9CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCExclude9CBX);
-			return AC_REL__p;
+			return new __Usual(oDCExclude9CBX);
 		}}
 		
 		public virtual __Usual FDateAfterSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCFDateAfterSLE);
-			return AC_REL__p;
+			return new __Usual(oDCFDateAfterSLE);
 		}}
 		
 		public virtual __Usual FDateBeforeSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCFDateBeforeSLE);
-			return AC_REL__p;
+			return new __Usual(oDCFDateBeforeSLE);
 		}}
 		
 		public virtual __Usual LDateAfterSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCLDateAfterSLE);
-			return AC_REL__p;
+			return new __Usual(oDCLDateAfterSLE);
 		}}
 		
 		public virtual __Usual LDateBeforeSLE {get {
-			__Usual AC_REL__p = new __Usual(oDCLDateBeforeSLE);
-			return AC_REL__p;
+			return new __Usual(oDCLDateBeforeSLE);
 		}}
 		
 		public virtual __Usual MatchAllCBX {get {
-			__Usual AC_REL__p = new __Usual(oDCMatchAllCBX);
-			return AC_REL__p;
+			return new __Usual(oDCMatchAllCBX);
 		}}
 		
 		public virtual __Usual Skip10CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip10CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip10CBX);
 		}}
 		
 		public virtual __Usual Skip11CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip11CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip11CBX);
 		}}
 		
 		public virtual __Usual Skip12CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip12CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip12CBX);
 		}}
 		
 		public virtual __Usual Skip1CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip1CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip1CBX);
 		}}
 		
 		public virtual __Usual Skip2CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip2CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip2CBX);
 		}}
 		
 		public virtual __Usual Skip3CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip3CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip3CBX);
 		}}
 
 		public virtual __Usual Skip4CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip4CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip4CBX);
 		}}
 
 		public virtual __Usual Skip5CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip5CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip5CBX);
 		}}
 		
 		public virtual __Usual Skip6CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip6CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip6CBX);
 		}}
 
 		public virtual __Usual Skip7CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip7CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip7CBX);
 		}}
 		
 		public virtual __Usual Skip8CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip8CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip8CBX);
 		}}
 		
 		public virtual __Usual Skip9CBX {get {
-			__Usual AC_REL__p = new __Usual(oDCSkip9CBX);
-			return AC_REL__p;
+			return new __Usual(oDCSkip9CBX);
 		}}
 
 	}
