@@ -100,8 +100,7 @@ public class IDRepPrint : StateRepPrint
 
         // The test is strictly greater than the threshold. A period total exactly equal to it
         // stays unitemized.
-        bool lRet = nTot > nCThreshold;
-        return lRet;
+        return nTot > nCThreshold;
     }
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { })]

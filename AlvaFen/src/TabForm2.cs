@@ -313,20 +313,17 @@ public partial class TabForm2 : XTabPage
 
 	private __Usual GetAuthCBX()
 	{
-		__Usual result = oDCAuthCBX;
-		return result;
+		return oDCAuthCBX;
 	}
 
 	private __Usual GetCandIDSLE()
 	{
-		__Usual result = oDCCandIDSLE;
-		return result;
+		return oDCCandIDSLE;
 	}
 
 	private __Usual GetCandStateSLE()
 	{
-		__Usual result = oDCCandStateSLE;
-		return result;
+		return oDCCandStateSLE;
 	}
 
 	private __Usual GetCmteType()
@@ -381,128 +378,107 @@ public partial class TabForm2 : XTabPage
 
 	private __Usual GetDistrictSLE()
 	{
-		__Usual result = oDCDistrictSLE;
-		return result;
+		return oDCDistrictSLE;
 	}
 
 	private __Usual GetFNameSLE()
 	{
-		__Usual result = oDCFNameSLE;
-		return result;
+		return oDCFNameSLE;
 	}
 
 	private __Usual GetHybridPACCBX()
 	{
-		__Usual result = oDCHybridPACCBX;
-		return result;
+		return oDCHybridPACCBX;
 	}
 
 	private __Usual GetJFRAuthCBX()
 	{
-		__Usual result = oDCJFRAuthCBX;
-		return result;
+		return oDCJFRAuthCBX;
 	}
 
 	private __Usual GetJFRNotAuthCBX()
 	{
-		__Usual result = oDCJFRNotAuthCBX;
-		return result;
+		return oDCJFRNotAuthCBX;
 	}
 
 	private __Usual GetLeadershipCBX()
 	{
-		__Usual result = oDCLeadershipCBX;
-		return result;
+		return oDCLeadershipCBX;
 	}
 
 	private __Usual GetLNameSLE()
 	{
-		__Usual result = oDCLNameSLE;
-		return result;
+		return oDCLNameSLE;
 	}
 
 	private __Usual GetLobbyistCBX()
 	{
-		__Usual result = oDCLobbyistCBX;
-		return result;
+		return oDCLobbyistCBX;
 	}
 
 	private __Usual GetMNameSLE()
 	{
-		__Usual result = oDCMNameSLE;
-		return result;
+		return oDCMNameSLE;
 	}
 
 	private __Usual GetNotAuthCBX()
 	{
-		__Usual result = oDCNotAuthCBX;
-		return result;
+		return oDCNotAuthCBX;
 	}
 
 	private __Usual GetOfficeSLE()
 	{
-		__Usual result = oDCOfficeSLE;
-		return result;
+		return oDCOfficeSLE;
 	}
 
 	private __Usual GetOrgTypeCMB()
 	{
-		__Usual result = oDCOrgTypeCMB;
-		return result;
+		return oDCOrgTypeCMB;
 	}
 
 	private __Usual GetPACCBX()
 	{
-		__Usual result = oDCPACCBX;
-		return result;
+		return oDCPACCBX;
 	}
 
 	private __Usual GetPartyCommCBX()
 	{
-		__Usual result = oDCPartyCommCBX;
-		return result;
+		return oDCPartyCommCBX;
 	}
 
 	private __Usual GetPartyCommRBG()
 	{
-		__Usual result = oDCPartyCommRBG;
-		return result;
+		return oDCPartyCommRBG;
 	}
 
 	private __Usual GetPartySLE()
 	{
-		__Usual result = oDCPartySLE;
-		return result;
+		return oDCPartySLE;
 	}
 
 	private __Usual GetPrefixSLE()
 	{
-		__Usual result = oDCPrefixSLE;
-		return result;
+		return oDCPrefixSLE;
 	}
 
 	private __Usual GetPrincipalCBX()
 	{
-		__Usual result = oDCPrincipalCBX;
-		return result;
+		return oDCPrincipalCBX;
 	}
 
 	private __Usual GetSegregatedCBX()
 	{
-		__Usual result = oDCSegregatedCBX;
-		return result;
+		return oDCSegregatedCBX;
 	}
 
 	private __Usual GetSuffixSLE()
 	{
-		__Usual result = oDCSuffixSLE;
-		return result;
+		return oDCSuffixSLE;
 	}
 
 	private __Usual GetSuperPACCBX()
 	{
-		__Usual result = oDCSuperPACCBX;
-		return result;
+		return oDCSuperPACCBX;
 	}
 
 	public virtual __Usual CmteType { get { return this.GetCmteType(); } }

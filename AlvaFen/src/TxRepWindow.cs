@@ -109,8 +109,7 @@ public partial class TxRepWindow : StateRepWindow
 	{
 		get
 		{
-			__Usual uValue = oDCFxOutput;
-			return uValue;
+			return oDCFxOutput;
 		}
 	}
 
@@ -130,8 +129,7 @@ public partial class TxRepWindow : StateRepWindow
 	{
 		get
 		{
-			__Usual uValue = oDCOutputFx;
-			return uValue;
+			return oDCOutputFx;
 		}
 	}
 
