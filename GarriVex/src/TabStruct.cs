@@ -20,20 +20,17 @@ using static ZipCodes.Functions;
 
 		private __Usual FilpacAccess()
 		{
-			__Usual x = new __Usual(oDCbFilpac);
-			return x;
+			return new __Usual(oDCbFilpac);
 		}
 
 		private __Usual ImportFieldsAccess()
 		{
-			__Usual x = new __Usual(oDCbImportFields);
-			return x;
+			return new __Usual(oDCbImportFields);
 		}
 
 		private __Usual ImportNameAccess()
 		{
-			__Usual x = new __Usual(oDCFxImportName);
-			return x;
+			return new __Usual(oDCFxImportName);
 		}
 
 		public virtual __Usual IData

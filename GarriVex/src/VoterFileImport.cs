@@ -80,7 +80,6 @@ public partial class VoterFileImport : MergeImport
     public virtual __Usual OKVoteStru([CompilerGenerated] params __Usual[] x)
     {
         // Three character fields: VOTERID width 9, VHDATE width 10, VHMETHOD width 2.
-        __Array structure = new __Array(new __Usual[] {new __Array(new __Usual[] {"VOTERID", "C", 9, 0}), new __Array(new __Usual[] {"VHDATE", "C", 10, 0}), new __Array(new __Usual[] {"VHMETHOD", "C", 2, 0})});
-        return structure;
+        return new __Array(new __Usual[] {new __Array(new __Usual[] {"VOTERID", "C", 9, 0}), new __Array(new __Usual[] {"VHDATE", "C", 10, 0}), new __Array(new __Usual[] {"VHMETHOD", "C", 2, 0})});
     }
 }
