@@ -153,6 +153,31 @@ namespace Tests.Part003
             Zip.GLOcTEMPPATH = cOldTemp;
         }
 
+        /// <summary>
+        /// The import table is reindexed while it is held open: a row whose FTIP is not U gets no
+        /// key in the Code order.
+        /// </summary>
+        [Fact]
+        public void AReindexLeavesRowsOtherThanUOutOfTheImportCodeOrder()
+        {
+            DbCreate(new __Usual[] { Zip.GLOcDATAPATH + "IMPORT.KSH", Struct("IMPORT.KSH"), "DBFCDX" });
+            Zip.XCdxfile("IMPORT", 0);
+            var oImport = new XUseFile("IMPORT", "IMPORT", true, false, 7);
+            oImport.Append();
+            oImport.FIELDPUT("FTIP", "U");
+            oImport.FIELDPUT("FCODE", "MINE");
+            oImport.Append();
+            oImport.FIELDPUT("FTIP", "S");
+            oImport.FIELDPUT("FCODE", "OTHER");
+            oImport.Commit();
+
+            Zip.XCdxfile("IMPORT", 1);
+            oImport.SetOrder("CODE");
+            Assert.True((bool)oImport.Seek("MINE", false, false));
+            Assert.False((bool)oImport.Seek("OTHER", false, false));
+            oImport.Close();
+        }
+
         [Fact]
         public void ATableThatIsMissingIsNotOpened()
         {

@@ -181,7 +181,7 @@ internal sealed class CallSiteCache
     internal __Usual CodeUdefActive() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual CodeUdefKey() => XSharp.RT.Functions.Evaluate("_FIELD->OCODE + _FIELD->OUDEF");
     internal __Usual CodeUpper() => XSharp.RT.Functions.Evaluate("Upper(_FIELD->FCODE)");
-    internal __Usual CodeUpperActive() => XSharp.RT.Functions.Evaluate("! DELETED()");
+    internal __Usual CodeUpperActive() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP == 'U'  .AND. ! DELETED()");
     internal __Usual Count() => XSharp.RT.Functions.Evaluate("_FIELD->FCNT");
     internal __Usual CountyAnoDateSortActive() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual CountyAnoDateSortKey() => XSharp.RT.Functions.Evaluate("_FIELD->OCOUNTY + Str( _FIELD->OANO, 7 ) + DToS(_FIELD->ODATE)");
@@ -199,7 +199,7 @@ internal sealed class CallSiteCache
     internal __Usual DescFixKey() => XSharp.RT.Functions.Evaluate("Upper(_FIELD->FDESC + _FIELD->FFIX)");
     internal __Usual DescKey() => XSharp.RT.Functions.Evaluate("Upper(_FIELD->FDESC)");
     internal __Usual DescUpper() => XSharp.RT.Functions.Evaluate("Upper(_FIELD->FDESC)");
-    internal __Usual DescUpperActive() => XSharp.RT.Functions.Evaluate("! DELETED()");
+    internal __Usual DescUpperActive() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP == 'U'  .AND. ! DELETED()");
     internal __Usual F17Active() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual F17CandInfoActive() => XSharp.RT.Functions.Evaluate("_FIELD->F17LOG = 'CANDINFO:'  .AND. ! DELETED()");
     internal __Usual F17Key() => XSharp.RT.Functions.Evaluate("Str(_FIELD->F17ANO, 7) + _FIELD->F17TIP + DToS(_FIELD->F17DATE) +_FIELD->F17PLG+_FIELD->F17CNT");

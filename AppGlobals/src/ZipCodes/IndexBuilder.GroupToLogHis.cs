@@ -42,11 +42,10 @@ namespace ZipCodes{
             // or it will not match.
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite180 ?? (CallSiteCache.CallSite180 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeUpper))  , "  { || Upper(_FIELD->FCODE) }"   );
             cOrderKey = "Upper(FCODE)";
-            // ForCond keeps only rows with FTIP='U', but the ForBlock checks only ! DELETED(). The
-            // text and the block differ here, so any change to the filter has to be made in both
-            // places for them to agree.
+            // ForCond keeps only rows with FTIP='U', and the ForBlock tests the same. Any change to
+            // the filter has to be made in both places for them to agree.
             cOrderCond = new XOrderSpec("CODE", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
-          ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite181 ?? (CallSiteCache.CallSite181 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeUpperActive))  , " { || ! DELETED() }"   ),
+          ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite181 ?? (CallSiteCache.CallSite181 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.CodeUpperActive))  , " { || _FIELD->FTIP == 'U'  .AND. ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Code"
             };
@@ -54,10 +53,10 @@ namespace ZipCodes{
 
             ORDKEYBLOCK = new CodeBlockExpression(  CallSiteCache.CallSite182 ?? (CallSiteCache.CallSite182 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DescUpper))  , "  { || Upper(_FIELD->FDESC) }"   );
             cOrderKey = "Upper(FDESC)";
-            // This order pairs the same FTIP='U' ForCond with a ForBlock that tests only deletion,
-            // as the CODE order above does. Edit both together.
+            // This order pairs the same FTIP='U' ForCond with the same ForBlock as the CODE order
+            // above. Edit both together.
             cOrderCond = new XOrderSpec("DESC", CdxFileName, cOrderKey, ORDKEYBLOCK ) {          ForCond = "FTIP='U' .AND. !DELETED()",
-          ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite183 ?? (CallSiteCache.CallSite183 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DescUpperActive))  , " { || ! DELETED() }"   ),
+          ForBlock  =  new CodeBlockExpression(  CallSiteCache.CallSite183 ?? (CallSiteCache.CallSite183 = new NoArgDelegate<__Usual>(CallSiteCache.Instance.DescUpperActive))  , " { || _FIELD->FTIP == 'U'  .AND. ! DELETED() }"   ),
           FileDesc = CdxFileName,
           OrderDesc  = "Description"
             };
