@@ -154,6 +154,34 @@ namespace Tests.Part003
         }
 
         /// <summary>
+        /// The saved reports table is reindexed while the search window holds it open: a
+        /// combination row (FTIP C) gets no key in the Code order, only in the Combination order.
+        /// </summary>
+        [Fact]
+        public void AReindexLeavesCombinationRowsOutOfTheReportCodeOrder()
+        {
+            DbCreate(new __Usual[] { Zip.GLOcDATAPATH + "RPT.KSH", Struct("RPT.KSH"), "DBFCDX" });
+            Zip.XCdxfile("RPT", 0);
+            var oRpt = new XUseFile("RPT", "RPT", true, false, 7);
+            oRpt.Append();
+            oRpt.FIELDPUT("FTIP", "F");
+            oRpt.FIELDPUT("FCODE", "WEEKLY");
+            oRpt.Append();
+            oRpt.FIELDPUT("FTIP", "C");
+            oRpt.FIELDPUT("FCODE", "PAIR");
+            oRpt.FIELDPUT("FCNT", 2);
+            oRpt.Commit();
+
+            Zip.XCdxfile("RPT", 1);
+            oRpt.SetOrder("CODE");
+            Assert.True((bool)oRpt.Seek("WEEKLY", false, false));
+            Assert.False((bool)oRpt.Seek("PAIR", false, false));
+            oRpt.SetOrder("COMBO");
+            Assert.True((bool)oRpt.Seek(2, false, false));
+            oRpt.Close();
+        }
+
+        /// <summary>
         /// The import table is reindexed while it is held open: a row whose FTIP is not U gets no
         /// key in the Code order.
         /// </summary>
