@@ -169,8 +169,9 @@ public class AbsReportPrint : XPrintBase
 				}
 			}
 
-			// A row is only added for voters with at least one matching entry in range.
-			if (lAbsent && (!RT.Empty(cStat + cAddr) || lEveryOne))
+			// A row is added for voters with at least one matching entry in range, with an address
+			// code, or, with Everyone ticked, for every voter.
+			if (lAbsent || (!RT.Empty(cStat + cAddr) || lEveryOne))
 			{
 				cTemStat = (string)MakeStatus(cStat);
 				// Row layout, zero-based: 0 status, 1 latest entry date, 2 latest mail date, 3

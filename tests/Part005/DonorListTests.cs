@@ -123,5 +123,40 @@ namespace Tests.Part005
                 Assert.Matches(@"Returned: +1", cOut);
             }
         }
+
+        /// <summary>The contact report lists a voter with an address code though he has no ballot entry in the dates, and with Everyone ticked every voter.</summary>
+        [Fact]
+        public void AbsenteeContactReportListsAddressCodesAndEveryone()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "GOPN", "VOPN");
+                Zip.GLOoIVSETSYS.FIELDPUT("FPRECLNT", XSharp.RT.Functions.PadR("", 20, " ") + "ABSREQ    ABSMAIL   ABSRET");
+                AddDonors();
+                XUseFile oGopn = Data.Open("GOPN", "");
+                Data.Add(oGopn, "OANO", 1, "ODATE", Day("09/01/2024"), "OCODE", "ABSREQ", "FBRANCH", 0);
+                oGopn.Close();
+                XUseFile oVopn = Data.Open("VOPN", "");
+                Data.Add(oVopn, "OANO", 2, "ODATE", Day("05/01/2024"), "OCODE", "HOMEOWNER", "FBRANCH", 0);
+                oVopn.Close();
+
+                foreach (bool lEveryone in new[] { false, true })
+                {
+                    var oWin = new AbsReportWin(__Usual._NIL);
+                    string cOut = Data.Display(oWin, 222, () =>
+                    {
+                        Data.Set(oWin, "Date1SLE", "01/01/2024");
+                        Data.Set(oWin, "Date2SLE", "12/31/2024");
+                        Data.Set(oWin, "PctCounty1SLE", "");
+                        XSharp.RT.Functions.IVarPut(XSharp.RT.Functions.IVarGet(oWin, "MunyTwp1Edit"), "CurrentText", "");
+                        Data.Set(oWin, "ContactRptCBX", true);
+                        Data.Set(oWin, "EveryoneCBX", lEveryone);
+                    });
+                    Assert.Matches(@"\nQ +09/01/2024 .* 1 +ADAMS, ANN", cOut);
+                    Assert.Matches(@"\n +2 +BAKER, BOB", cOut);
+                    Assert.Equal(lEveryone, cOut.Contains("COLE, CY"));
+                }
+            }
+        }
     }
 }
