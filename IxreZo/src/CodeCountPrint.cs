@@ -670,8 +670,8 @@ public class CodeCountPrint : XPrintBase
 
             if (lExcel)
             {
-                // The description goes through CommaStr so commas inside it do not split the CSV
-                // field.
+                // The description and the group list go through CommaStr so commas inside them do
+                // not split the CSV field.
                 CoreFunctions.FWrite((IntPtr)pHandle, (string)(aRptArr[(int)uiCnt - 1, 0] + "," + ZipCodes.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 1]) + "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 2], 12, 0))));
                 if (cTip == "C")
                 {
@@ -684,7 +684,7 @@ public class CodeCountPrint : XPrintBase
                         CoreFunctions.FWrite((IntPtr)pHandle, "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 6], 9, 0)));
                     }
                 }
-                CoreFunctions.FWrite((IntPtr)pHandle, (string)("," + aRptArr[(int)uiCnt - 1, 4]));
+                CoreFunctions.FWrite((IntPtr)pHandle, "," + ZipCodes.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 4]));
                 CoreFunctions.FWrite((IntPtr)pHandle, "," + RtFunctions.DToC((__Date)aRptArr[(int)uiCnt - 1, 5]) + "\r\n");
             }
 
@@ -886,7 +886,7 @@ public class CodeCountPrint : XPrintBase
                 {
                     CoreFunctions.FWrite((IntPtr)pHandle, (string)(ZipCodes.Functions.XSayType((string)aRptArr[(int)uiCnt - 1, 5]) + ","
                         + aRptArr[(int)uiCnt - 1, 1] + ","
-                        + aRptArr[(int)uiCnt - 1, 2] + ","
+                        + ZipCodes.Functions.CommaStr((string)aRptArr[(int)uiCnt - 1, 2]) + ","
                         + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 3], 12, 0)) + ","
                         + CoreFunctions.LTrim(ZipCodes.Functions.NtoC((__Float)aRptArr[(int)uiCnt - 1, 4], 12, 2)) + "\r\n"));
                 }

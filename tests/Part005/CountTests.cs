@@ -41,6 +41,63 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>The Excel file of the contribution code count keeps a code of two groups in one field, so its date stays in the Last column.</summary>
+        [Fact]
+        public void ContributionCodeCountFileKeepsTheGroupsOfACodeInOneField()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("COM", "GROUPS", "ROPN");
+                AddCodes("C", "DINNER", "Spring dinner");
+                XUseFile oGroups = Data.Open("GROUPS", "");
+                Data.Add(oGroups, "FGROUP", "EVENTS", "FTYPE", "C", "FCODE", "DINNER");
+                Data.Add(oGroups, "FGROUP", "FUNDS", "FTYPE", "C", "FCODE", "DINNER");
+                oGroups.Close();
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", dMay, "OCODE", "DINNER", "OAMT", 100, "FBRANCH", 0);
+                oRopn.Close();
+                string cFile = System.IO.Path.Combine(d.Path, "codes.csv");
+
+                var oWin = new ContCodeCountWin(__Usual._NIL);
+                oWin.Tip = "C";
+                Data.Display(oWin, 202, () =>
+                {
+                    Data.Set(oWin, "OutputCBX", true);
+                    Data.Set(oWin, "FileNameSLE", XSharp.Internal.PathMap.ToProgram(cFile));
+                });
+
+                Assert.Matches(@"\nDINNER *,Spring dinner,1,100\.00,""EVENTS, FUNDS"",05/01/2024\r\n", System.IO.File.ReadAllText(cFile));
+            }
+        }
+
+        /// <summary>The Excel file of the group code count keeps a code's description with a comma in one field.</summary>
+        [Fact]
+        public void GroupCodeCountFileKeepsADescriptionWithACommaInOneField()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("COM", "GROUPS", "ROPN");
+                AddCodes("C", "DINNER", "Dinner, spring");
+                XUseFile oGroups = Data.Open("GROUPS", "");
+                Data.Add(oGroups, "FGROUP", "EVENTS", "FTYPE", "C", "FCODE", "DINNER");
+                oGroups.Close();
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", dMay, "OCODE", "DINNER", "OAMT", 100, "FBRANCH", 0);
+                oRopn.Close();
+                string cFile = System.IO.Path.Combine(d.Path, "groups.csv");
+
+                var oWin = new GroupCodeCountWin(__Usual._NIL);
+                oWin.Tip = "T";
+                Data.Display(oWin, 202, () =>
+                {
+                    Data.Set(oWin, "OutputCBX", true);
+                    Data.Set(oWin, "FileNameSLE", XSharp.Internal.PathMap.ToProgram(cFile));
+                });
+
+                Assert.Matches(@"\nReceipt,DINNER *,""Dinner, spring"",1,100\.00\r\n", System.IO.File.ReadAllText(cFile));
+            }
+        }
+
         /// <summary>Disbursements summed per code and date, within the window's date range.</summary>
         [Fact]
         public void DisbursementCodeSummaryByDateSumsEachCodeAndDate()
