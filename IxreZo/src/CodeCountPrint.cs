@@ -849,9 +849,9 @@ public class CodeCountPrint : XPrintBase
 
             if (lExcel)
             {
-                // The three empty fields place the group totals under the Count and Amount columns
-                // of the detail lines.
-                CoreFunctions.FWrite((IntPtr)pHandle, cCurGrp + "," + ZipCodes.Functions.CommaStr(cDesc) + ",,," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fTotalAmt, 12, 0)) + "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fSubTotAmt, 12, 2)) + "\r\n");
+                // The empty field places the group totals under the Count and Amount columns of
+                // the detail lines.
+                CoreFunctions.FWrite((IntPtr)pHandle, cCurGrp + "," + ZipCodes.Functions.CommaStr(cDesc) + ",," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fTotalAmt, 12, 0)) + "," + CoreFunctions.LTrim(ZipCodes.Functions.NtoC(fSubTotAmt, 12, 2)) + "\r\n");
             }
 
             nPageCnt++;

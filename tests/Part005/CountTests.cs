@@ -70,7 +70,7 @@ namespace Tests.Part005
             }
         }
 
-        /// <summary>The Excel file of the group code count keeps a code's description with a comma in one field.</summary>
+        /// <summary>The Excel file of the group code count gives each group's totals under Count and Amount, and keeps a code's description with a comma in one field.</summary>
         [Fact]
         public void GroupCodeCountFileKeepsADescriptionWithACommaInOneField()
         {
@@ -78,6 +78,7 @@ namespace Tests.Part005
             {
                 d.OpenGlobals("COM", "GROUPS", "ROPN");
                 AddCodes("C", "DINNER", "Dinner, spring");
+                AddCodes("T", "EVENTS", "Events");
                 XUseFile oGroups = Data.Open("GROUPS", "");
                 Data.Add(oGroups, "FGROUP", "EVENTS", "FTYPE", "C", "FCODE", "DINNER");
                 oGroups.Close();
@@ -94,7 +95,9 @@ namespace Tests.Part005
                     Data.Set(oWin, "FileNameSLE", XSharp.Internal.PathMap.ToProgram(cFile));
                 });
 
-                Assert.Matches(@"\nReceipt,DINNER *,""Dinner, spring"",1,100\.00\r\n", System.IO.File.ReadAllText(cFile));
+                string cCsv = System.IO.File.ReadAllText(cFile);
+                Assert.Matches(@"\nEVENTS *,Events,,1,100\.00\r\n", cCsv);
+                Assert.Matches(@"\nReceipt,DINNER *,""Dinner, spring"",1,100\.00\r\n", cCsv);
             }
         }
 
