@@ -1233,7 +1233,7 @@ public partial class ContSummaryWin : XDataWindow
 	{
 		__Usual aPGYR = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
 
-		if (oIvMaster == null)
+		if (oIvMaster == null || !(bool)oIvMaster.Used)
 		{
 			oIvMaster = new XUseFile("MASTER", "MASTER", true, false, 7);
 			if (!(bool)oIvMaster.Used)
@@ -1241,7 +1241,7 @@ public partial class ContSummaryWin : XDataWindow
 				return false;
 			}
 		}
-		if (oIvMastr2 == null)
+		if (oIvMastr2 == null || !(bool)oIvMastr2.Used)
 		{
 			oIvMastr2 = new XUseFile("MASTR2", "MASTR2", true, false, 7);
 			if (!(bool)oIvMastr2.Used)
@@ -1249,7 +1249,7 @@ public partial class ContSummaryWin : XDataWindow
 				return false;
 			}
 		}
-		if (oIvRopnKsh == null)
+		if (oIvRopnKsh == null || !(bool)oIvRopnKsh.Used)
 		{
 			oIvRopnKsh = new XUseFile("ROPN", "ROPN", true, false, 7);
 			if (!(bool)oIvRopnKsh.Used)
@@ -1259,7 +1259,7 @@ public partial class ContSummaryWin : XDataWindow
 			// Receipts without a date are hidden from every scan and from the date lookups.
 			oIvRopnKsh.SetFilter(__Usual._NIL, "!EMPTY(ODATE)");
 		}
-		if (oIvEopnKsh == null)
+		if (oIvEopnKsh == null || !(bool)oIvEopnKsh.Used)
 		{
 			oIvEopnKsh = new XUseFile("EOPN", "EOPN", true, false, 7);
 			if (!(bool)oIvEopnKsh.Used)
@@ -1272,7 +1272,7 @@ public partial class ContSummaryWin : XDataWindow
 		// The browse file is rebuilt on every run, even when the source files are already open.
 		MakeDbf(aPGYR);
 
-		return __Usual._NIL;
+		return true;
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -1403,7 +1403,11 @@ public partial class ContSummaryWin : XDataWindow
 				RtFn.AAdd(aBuffers, new __Array(new __Usual[] { RtFn.PadR(oDCPGYR4SLE.Buffer, 5, " "), 0 }));
 			}
 			EnableDisableControls(0);
-			OpenFiles(aBuffers);
+			if (!(bool)OpenFiles(aBuffers))
+			{
+				EnableDisableControls(1);
+				return false;
+			}
 			// An open-ended range A is closed with today's date or with the earliest receipt date.
 			// The DATE order is used only for that lookup and then reset to FILE, which MakeRpt
 			// needs.

@@ -151,5 +151,44 @@ namespace Tests.Part005
                 Data.Set(oWin, "PACMaxSLE", "5000");
             });
         }
+
+        /// <summary>A contribution summary whose second donor table cannot be opened stops without a report; the next Display, the table back, opens it and takes a committee's address from it.</summary>
+        [Fact]
+        public void ContributionSummaryOpensATableMissingAtTheFirstDisplayAtTheNext()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "MASTR2", "ROPN");
+                AddDonors();
+                XUseFile oMaster = Data.Open("MASTER", "");
+                Data.Add(oMaster, "FANO", 4, "FKEY", "2", "FCOMPANY", "MILL PAC", "FLOOKUP", "MILL PAC");
+                oMaster.Close();
+                XUseFile oMastr2 = Data.Open("MASTR2", "");
+                Data.Add(oMastr2, "FANO", 4, "FCITY", "AKRON", "FSTATE", "OH");
+                oMastr2.Close();
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 4, "ODATE", Day("04/10/2024"), "OAMT", 500, "OCCI", "P24", "OTYPE", "PS", "FBRANCH", 0);
+                oRopn.Close();
+                string cMastr2 = System.IO.Path.Combine(d.Path, "MASTR2.KSH");
+                System.IO.File.Move(cMastr2, cMastr2 + ".OFF");
+
+                var oWin = new ContSummaryWin(__Usual._NIL);
+                try
+                {
+                    oWin.XPreShow();
+                    Data.Set(oWin, "Date1ASLE", "01/01/2024");
+                    Data.Set(oWin, "Date2ASLE", "12/31/2024");
+                    Assert.False((bool)oWin.PrintDisplay());
+                    System.IO.File.Move(cMastr2 + ".OFF", cMastr2);
+                    Assert.True((bool)oWin.PrintDisplay());
+                }
+                finally
+                {
+                    oWin.XWindowAxit();
+                }
+
+                Assert.Matches(@"\n +4 MILL PAC +AKRON, OH +500\.00", Data.Printout(212));
+            }
+        }
     }
 }
