@@ -72,7 +72,7 @@ public partial class TabBackup : XTabPage
 
 	public virtual __Usual FridaySLE
 	{
-		get { return new __Usual((object)oDCThursdaySLE); }
+		get { return new __Usual((object)oDCFridaySLE); }
 	}
 
 	public virtual __Usual MondaySLE
@@ -92,7 +92,7 @@ public partial class TabBackup : XTabPage
 
 	public virtual __Usual ThursdaySLE
 	{
-		get { return new __Usual((object)oDCFridaySLE); }
+		get { return new __Usual((object)oDCThursdaySLE); }
 	}
 
 	public virtual __Usual TuesdaySLE

@@ -113,6 +113,30 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// Setup, Program, Backup: the Friday box shows Friday's backup name, and a name typed into
+        /// it is kept in Friday's slot (161) of the backup setting, Thursday's (153) left as it was.
+        /// </summary>
+        [Fact]
+        public void TheFridayBackupNameIsKeptInFridaysSlot()
+        {
+            string cShown = null, cBackup = null;
+            Start.ChooseCommands((n, a) =>
+            {
+                SetGeneral oWin = a.OfType<SetGeneral>().Single();
+                var oFriday = (XSingleLineEdit)Field(Field(oWin, "oTPTABBACKUP"), "oDCFridaySLE");
+                cShown = ((string)oFriday.Buffer).TrimEnd();
+                oFriday.Buffer = "FRIBAK";
+                oWin.PBSave();
+                XUseFile oSetSys = DataFolder.Open("IVSETSYS", "");
+                cBackup = (string)oSetSys.FIELDGET("FBACKUP");
+                oSetSys.Close();
+            }, Ids.IDM_MainShellMenu_Setup_Program_ID);
+            Assert.Equal("FP06_FRI", cShown);
+            Assert.Equal("FP05_THU", cBackup.Substring(152, 8));
+            Assert.Equal("FRIBAK  ", cBackup.Substring(160, 8));
+        }
+
+        /// <summary>
         /// Preset Master File Entry Variables: the phone labels saved are the ones a new master
         /// record starts with (CamMasRecord.PostInit reads their 15-wide slots).
         /// </summary>
