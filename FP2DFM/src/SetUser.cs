@@ -136,19 +136,24 @@ public partial class SetUser : XDataWindow
             ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43help, LTrim(IVarGet(__Usual.ToObject(oTPTABUSER.FileNameSLE), "Buffer")));
             ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._f43params, cBuffer);
 
-            HelpText.Buffer = "Saving Email Info";
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fename, IVarGet(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer"));
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fefrom, IVarGet(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer"));
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fereply, IVarGet(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer"));
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesmtp, IVarGet(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer"));
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesign, IVarGet(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer"));
-            cBuffer = IVarGet(__Usual.ToObject(oTPTABEMAIL.SecureCBX), "Checked") == true ? "Y" : "N";
-            // The port takes five characters at positions 2-6, for example 25 becomes "   25".
-            cBuffer += Str2((__Float)IVarGet(__Usual.ToObject(oTPTABEMAIL.PortSLE), "Buffer"), 5);
-            // Four blanks fill positions 7-10 so the account name starts at position 11, where it
-            // is read back.
-            cBuffer += Space(4) + IVarGet(__Usual.ToObject(oTPTABEMAIL.AccountSLE), "Buffer");
-            ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._feparams, cBuffer);
+            // In demo mode the e-mail fields were blanked and their tab removed, so they are not
+            // saved and the stored e-mail settings are kept.
+            if (!ZipCodes.Functions.GLOlDEMO)
+            {
+                HelpText.Buffer = "Saving Email Info";
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fename, IVarGet(__Usual.ToObject(oTPTABEMAIL.NameSLE), "Buffer"));
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fefrom, IVarGet(__Usual.ToObject(oTPTABEMAIL.FromSLE), "Buffer"));
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fereply, IVarGet(__Usual.ToObject(oTPTABEMAIL.ReplySLE), "Buffer"));
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesmtp, IVarGet(__Usual.ToObject(oTPTABEMAIL.SmtpSLE), "Buffer"));
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._fesign, IVarGet(__Usual.ToObject(oTPTABEMAIL.SignMLE), "Buffer"));
+                cBuffer = IVarGet(__Usual.ToObject(oTPTABEMAIL.SecureCBX), "Checked") == true ? "Y" : "N";
+                // The port takes five characters at positions 2-6, for example 25 becomes "   25".
+                cBuffer += Str2((__Float)IVarGet(__Usual.ToObject(oTPTABEMAIL.PortSLE), "Buffer"), 5);
+                // Four blanks fill positions 7-10 so the account name starts at position 11,
+                // where it is read back.
+                cBuffer += Space(4) + IVarGet(__Usual.ToObject(oTPTABEMAIL.AccountSLE), "Buffer");
+                ZipCodes.Functions.GLOoIVOPERID.FIELDPUT(SymbolTable._feparams, cBuffer);
+            }
             ZipCodes.Functions.GLOoIVOPERID.RecUnLockCommit();
         }
         return true;

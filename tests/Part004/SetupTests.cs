@@ -113,6 +113,34 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// Setup, User in demo mode (a new folder's committee is not set up yet): the e-mail tab is
+        /// not shown, so a save keeps the operator's stored e-mail sender and port as they were.
+        /// </summary>
+        [Fact]
+        public void AUserSaveInDemoModeKeepsTheStoredEmailSettings()
+        {
+            string cData = NewFolder();
+            string cFrom = null, cParams = null;
+            Start.ChooseCommandsIn(cData, () =>
+            {
+                Assert.True(Zip.GLOlDEMO);
+                Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
+                Zip.GLOoIVOPERID.RecLock();
+                Zip.GLOoIVOPERID.FIELDPUT("FEFROM", "office@example.org");
+                Zip.GLOoIVOPERID.FIELDPUT("FEPARAMS", "Y  587    office");
+                Zip.GLOoIVOPERID.RecUnLockCommit();
+            }, null, (n, a) =>
+            {
+                a.OfType<SetUser>().Single().PBSave();
+                Zip.GLOoIVOPERID.GoTo(Zip.GLOnUSERRECN);
+                cFrom = ((string)Zip.GLOoIVOPERID.FIELDGET("FEFROM")).TrimEnd();
+                cParams = ((string)Zip.GLOoIVOPERID.FIELDGET("FEPARAMS")).TrimEnd();
+            }, Ids.IDM_MainShellMenu_Setup_User_ID);
+            Assert.Equal("office@example.org", cFrom);
+            Assert.Equal("Y  587    office", cParams);
+        }
+
+        /// <summary>
         /// Setup, Program, Backup: the Friday box shows Friday's backup name, and a name typed into
         /// it is kept in Friday's slot (161) of the backup setting, Thursday's (153) left as it was.
         /// </summary>
