@@ -266,7 +266,8 @@ public class InfoPrint : XPrintBase
 			if ((bool)GLOoIVMASTR2.Seek(nClient, false, false))
 			{
 				// Rewind to the first row so the Master2 address prints beside the main address,
-				// at column 45, instead of below it.
+				// at column 45, instead of below it. ncnt keeps the main block's last row.
+				ncnt = nLineNo;
 				nLineNo = nOldLine;
 				FcSay(nLineNo, 43, XSayHomeWork((string)oMainDB.FIELDGET(SymbolTable._fehw)), __Usual._NIL, 2, true, false, 32);
 				FcSay(nLineNo, 45, GLOoIVMASTR2.FIELDGET(SymbolTable._faddr1), __Usual._NIL, 1, false, false, 34);
@@ -280,7 +281,8 @@ public class InfoPrint : XPrintBase
 					Core.RTrim((string)GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Core.Space(2) + GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) +
 					Core.Space(2) + GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, false, false, 34);
 			}
-			ncnt = nLineNo;
+			// The cursor stays on the last row of the taller of the two blocks.
+			nLineNo = (int)RT.Max(ncnt, nLineNo);
 		}
 		else
 		{
@@ -305,7 +307,9 @@ public class InfoPrint : XPrintBase
 			FcSay(nLineNo, 10,
 				Core.RTrim((string)oMainDB.FIELDGET(SymbolTable._fcity)) + Core.Space(2) + oMainDB.FIELDGET(SymbolTable._fstate) +
 				Core.Space(2) + oMainDB.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, false, false, 34);
-			// Rewind so the Master2 name block lines up beside the main one.
+			// Rewind so the Master2 name block lines up beside the main one. ncnt keeps the main
+			// block's last row.
+			ncnt = nLineNo;
 			nLineNo = nOldLine;
 			if ((bool)GLOoIVMASTR2.Seek(nClient, false, false))
 			{
@@ -332,8 +336,7 @@ public class InfoPrint : XPrintBase
 					Core.RTrim((string)GLOoIVMASTR2.FIELDGET(SymbolTable._fcity)) + Core.Space(2) + GLOoIVMASTR2.FIELDGET(SymbolTable._fstate) +
 					Core.Space(2) + GLOoIVMASTR2.FIELDGET(SymbolTable._fzip), __Usual._NIL, 1, false, false, 34);
 			}
-			// ncnt is still 0 on this path, so this leaves two blank lines below the Master2
-			// block. If Master2 was not found, the gap is measured from nOldLine.
+			// This leaves two blank lines below the taller of the main and Master2 blocks.
 			nLineNo = (int)RT.Max(ncnt + 2, nLineNo + 2);
 		}
 		// FillPhones reads cKey, so cKey must be set first, as it is above.

@@ -88,5 +88,46 @@ namespace Tests.Part004
                 }
             }
         }
+
+        /// <summary>
+        /// Client Info printed for an organisation that has no Master2 record, and for a person
+        /// whose Master2 (work) address is shorter than the home one: every line of the address
+        /// block stands above the receipts section, none overwritten by its rule or heading.
+        /// </summary>
+        [Fact]
+        public void TheAddressBlockIsNotOverwrittenByTheReceipts()
+        {
+            using (var d = new Tests.Part005.Data("MASTER", "MASTR2", "ROPN", "EOPN", "GOPN", "VOPN", "WOPN"))
+            {
+                d.OpenGlobals("MASSUP");
+                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
+                XUseFile oMastr2 = DataFolder.Open("MASTR2", "FILE");
+                XUseFile oRopn = DataFolder.Open("ROPN", "FILE");
+                DataFolder.AddMaster(oMaster, 7, "2", "ANN", "ADAMS", "FTITLE", "TREASURER", "FADDR1", "1 ELM ST", "FADDR2", "SUITE 200", "FCITY", "DAYTON", "FSTATE", "OH", "FZIP", "45402");
+                DataFolder.AddMaster(oMaster, 8, "1", "BOB", "BAKER", "FADDR1", "2 OAK ST", "FADDR2", "APT 3", "FCITY", "AKRON", "FSTATE", "OH", "FZIP", "44308");
+                Tests.Part005.Data.Add(oMastr2, "FANO", 8, "FADDR1", "9 MILL RD", "FCITY", "CANTON", "FSTATE", "OH", "FZIP", "44702");
+                foreach (int nFile in new[] { 7, 8 })
+                {
+                    Tests.Part005.Data.Add(oRopn, "OANO", nFile, "OAMT", 50, "ODATE", XSharp.RT.Functions.CToD("03/15/2024"), "FBRANCH", Zip.GLOnBRANCHNO);
+                }
+                var aOut = new System.Collections.Generic.List<string>();
+                foreach (int nFile in new[] { 7, 8 })
+                {
+                    oMaster.Seek(nFile);
+                    var oPrint = new InfoPrint(__Usual._NIL, "Client Info: Test", new __Symbol("DISPLAY"), 100);
+                    oPrint.InitValues(nFile, "Client Info: Test", oMaster, oMastr2, oRopn, DataFolder.Open("EOPN", ""), DataFolder.Open("GOPN", ""), DataFolder.Open("VOPN", ""), __Usual._NIL, DataFolder.Open("WOPN", ""));
+                    oPrint.StartPrinting(true);
+                    aOut.Add(Tests.Part005.Data.Printout(100));
+                }
+                oRopn.Close();
+                oMastr2.Close();
+                oMaster.Close();
+
+                Assert.Matches(@"\n +SUITE 200 *\r?\n +DAYTON  OH  45402 *\r?\n", aOut[0]);
+                Assert.Matches(@"\n +Receipts ", aOut[0]);
+                Assert.Matches(@"\n +APT 3 .*\r?\n +AKRON  OH  44308 *\r?\n", aOut[1]);
+                Assert.Matches(@"\n +Receipts ", aOut[1]);
+            }
+        }
     }
 }
