@@ -226,7 +226,7 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
                 }
                 else if (__Usual.__InexactEquals(oDCTypeSLE.Buffer, "IN"))
                 {
-                    cCat = !ZipCodes.Functions.GLOlCANDIDATE ? "18" : !ZipCodes.Functions.GLOlPRESCAND ? "15" : "21";
+                    cCat = !ZipCodes.Functions.GLOlCANDIDATE ? "17" : !ZipCodes.Functions.GLOlPRESCAND ? "15" : "21";
                 }
             }
             else if (XSharp.RT.Functions.__StringEquals(ZipCodes.Functions.GLOcBRNSTATE, "AK"))

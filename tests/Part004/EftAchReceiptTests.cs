@@ -1,4 +1,5 @@
-// Part 004: a receipt by EFT/ACH is kept as E, not as a wire (W), in the receipts window.
+// Part 004: the receipts window: a receipt by EFT/ACH is kept as E, not as a wire (W), and a
+// receipt type gets its default report line.
 using Xunit;
 using static Tests.Part004.MasterFileTests;
 using static XSharp.RT.Functions;
@@ -56,6 +57,42 @@ namespace Tests.Part004
                 oEdit.CellDoubleClick();
                 Assert.Equal("Wire", Text(oEdit, "CCISLE"));
                 Assert.Equal("Chase ref 7788", Text(Opened<WireInfoDiag>(), "WireInfoSLE"));
+            });
+        }
+
+        /// <summary>
+        /// A federal committee that is no candidate's (a multi-candidate PAC): a receipt of type
+        /// IN (interest) with no category of its own or default gets line 17, other federal
+        /// receipts.
+        /// </summary>
+        [Fact]
+        public void InterestOfAFederalPacGoesOnTheOtherReceiptsLine()
+        {
+            InProgram(oShell =>
+            {
+                AddCode(oShell, ContributionCodes, "INT", "Interest");
+                var oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "First Savings Bank");
+                string cType = ZipCodes.Functions.GLOcCMTETYPE;
+                bool lCandidate = ZipCodes.Functions.GLOlCANDIDATE, lPresident = ZipCodes.Functions.GLOlPRESCAND;
+                try
+                {
+                    ZipCodes.Functions.GLOcCMTETYPE = "M";
+                    ZipCodes.Functions.GLOlCANDIDATE = false;
+                    ZipCodes.Functions.GLOlPRESCAND = false;
+                    Click(oMain, "PBDonor");
+                    var oEdit = Opened<EditCont>();
+                    Keys(Ctl(oEdit, "ItemCSLE"), "INT");
+                    oEdit.EditFocusChange(new VO.FocusChangeEvent(Ctl(oEdit, "ItemCSLE"), false));
+                    Type(oEdit, "TypeSLE", "IN");
+                    oEdit.EditFocusChange(new VO.FocusChangeEvent(Ctl(oEdit, "TypeSLE"), false));
+                    Assert.Equal("17", Text(oEdit, "CategoryEdit"));
+                }
+                finally
+                {
+                    ZipCodes.Functions.GLOcCMTETYPE = cType;
+                    ZipCodes.Functions.GLOlCANDIDATE = lCandidate;
+                    ZipCodes.Functions.GLOlPRESCAND = lPresident;
+                }
             });
         }
     }
