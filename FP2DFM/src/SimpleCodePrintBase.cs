@@ -371,15 +371,14 @@ public class SimpleCodePrintBase : XPrintBase
                             this.FcSay(this.nLineNo, this.nGrpCol2, this.aGrpArr[nIdx, 1], __Usual._NIL, 1, false, false, LEFT);
                         }
 
-                        // When both codes on a row have groups, the right-hand groups must go on
-                        // the same printed line. nLineNo is stepped back by one because
-                        // PrintGroups for the left code has moved it forward.
+                        // When both codes on a row have groups, the right-hand groups go on the
+                        // same printed line: PrintGroups moves the line only for contribution
+                        // codes, which are never listed in two columns.
                         if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx, 0], false, false))
                         {
                             this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx, 0], this.nDesCol1);
                             if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx, 1], false, false))
                             {
-                                this.nLineNo--;
                                 this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx, 1], this.nDesCol2);
                             }
                         }
