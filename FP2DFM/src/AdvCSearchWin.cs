@@ -351,6 +351,7 @@ public partial class AdvCSearchWin : AdvSearchWin
             nChecked = 0;
             nFound = 0;
             lSearching = true;
+            lAbortSearch = false;
             EnableDisableControls(0);
             // Rows are cleared here as well as in BuildGrid because the grid may still hold rows
             // from the previous search.
@@ -717,8 +718,10 @@ public partial class AdvCSearchWin : AdvSearchWin
         RT.DoEvents();
         if (lAbortSearch)
         {
-            // Returns without calling Skip. The calling loops do not read this result and call
-            // Search2 again, but lAbortSearch stays set, so every later call also returns false.
+            // Moves the master past its last record, because the calling loops do not read this
+            // result and end only at the end of the file.
+            oIvMaster.GoBottom();
+            oIvMaster.Skip(1);
             return false;
         }
         lFound = true;
@@ -1092,8 +1095,8 @@ public partial class AdvCSearchWin : AdvSearchWin
             // grid column.
             AddResult(cTip, symKey);
         }
-        // The record advances here on every path except an abort. The loops in Search1 depend on
-        // this to move forward.
+        // The record advances here on every path except an abort, which has gone to the end of
+        // the file. The loops in Search1 depend on this to move forward.
         oIvMaster.Skip(1);
         oDCProgressBar.Advance(1);
         return true;

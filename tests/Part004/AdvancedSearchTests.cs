@@ -1,5 +1,7 @@
 // Part 004: the Individuals window's Advanced search in the started program finds a record by a
-// last name and a city typed as they are written (mixed case).
+// last name and a city typed as they are written (mixed case), and Abort ends a running search.
+using System;
+using System.Reflection;
 using Xunit;
 using static Tests.Part004.MasterFileTests;
 
@@ -23,6 +25,50 @@ namespace Tests.Part004
                 Click(oSearch, "PBSearchAbort");
                 Click(oSearch, "PBSelect");
                 Assert.Equal("2", Text(oMain, "AccSLE"));
+            });
+        }
+
+        /// <summary>
+        /// Abort clicked while a search runs (as the second record is checked): the search ends
+        /// with the record found so far, and Search clicked again finds all three.
+        /// </summary>
+        [Fact]
+        public void AnAbortEndsTheSearchAndTheNextSearchFindsAll()
+        {
+            InProgram(oShell =>
+            {
+                NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Baker");
+                NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Bob", "TabMas1.LNameSLE", "Baker");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Cal", "TabMas1.LNameSLE", "Baker");
+                Type(oMain, "AccSLE", "");
+                Click(oMain, "PBAdvanced");
+                var oSearch = Opened<AdvCSearchWin>();
+                Type(oSearch, "LastNameSLE", "Baker");
+                var oChecked = Ctl(oSearch, "FxChecked").WinFormsControl;
+                bool lRanOn = false;
+                EventHandler fChecked = (o, e) =>
+                {
+                    int nChecked = int.Parse(oChecked.Text.Trim());
+                    if (nChecked == 2)
+                    {
+                        Click(oSearch, "PBSearchAbort");
+                    }
+                    else if (nChecked == 100 && !lRanOn)
+                    {
+                        // the search did not stop: its master is moved to the end here so that the test ends
+                        lRanOn = true;
+                        var oMaster = (XUseFile)typeof(AdvSearchWin).GetField("oIvMaster", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oSearch);
+                        oMaster.GoBottom();
+                        oMaster.Skip(1);
+                    }
+                };
+                oChecked.TextChanged += fChecked;
+                Click(oSearch, "PBSearchAbort");
+                oChecked.TextChanged -= fChecked;
+                Assert.False(lRanOn, "the search went on after Abort");
+                Assert.Equal("1", Text(oSearch, "FxFound"));
+                Click(oSearch, "PBSearchAbort");
+                Assert.Equal("3", Text(oSearch, "FxFound"));
             });
         }
     }
