@@ -156,28 +156,28 @@ public partial class CamMasRecord : CamRecordMain
                 // Numeric slots use 10 pixels per configured digit, e.g. a length of 6 gives 60.
                 if (i == 1)
                 {
-                    SetSize(oTPTABMAS2.UDef1CSLE, ZipCodes.Functions.GLOaPUDEF[0, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef1NSLE, ZipCodes.Functions.GLOaPUDEF[0, 3] * 10, 20);
                     // The numeric value is passed to the box untrimmed and unconverted.
                     SetBuffer(oTPTABMAS2.UDef1NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef1));
                 }
                 else if (i == 2)
                 {
-                    SetSize(oTPTABMAS2.UDef2CSLE, ZipCodes.Functions.GLOaPUDEF[1, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef2NSLE, ZipCodes.Functions.GLOaPUDEF[1, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef2NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef2));
                 }
                 else if (i == 3)
                 {
-                    SetSize(oTPTABMAS2.UDef3CSLE, ZipCodes.Functions.GLOaPUDEF[2, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef3NSLE, ZipCodes.Functions.GLOaPUDEF[2, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef3NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef3));
                 }
                 else if (i == 4)
                 {
-                    SetSize(oTPTABMAS2.UDef4CSLE, ZipCodes.Functions.GLOaPUDEF[3, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef4NSLE, ZipCodes.Functions.GLOaPUDEF[3, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef4NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef4));
                 }
                 else if (i == 5)
                 {
-                    SetSize(oTPTABMAS2.UDef5CSLE, ZipCodes.Functions.GLOaPUDEF[4, 3] * 10, 20);
+                    SetSize(oTPTABMAS2.UDef5NSLE, ZipCodes.Functions.GLOaPUDEF[4, 3] * 10, 20);
                     SetBuffer(oTPTABMAS2.UDef5NSLE, ((DataServer)oIvMaster).FIELDGET(SymbolTable._fudef5));
                 }
             }

@@ -486,27 +486,27 @@ public partial class CamPacRecord : CamRecordMain
                 {
                     // Numeric fields use 8 pixels per character. For example, a length of 5 gives
                     // 40 pixels.
-                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef1CSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[0, 3] * 8, 20)));
+                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef1NSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[0, 3] * 8, 20)));
                     IVarPut(Usual.ToObject(oTPTABPAC2.UDef1NSLE), "Buffer", oIvMaster.FIELDGET(SymbolTable._fudef1));
                 }
                 else if (y == 2)
                 {
-                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef2CSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[1, 3] * 8, 20)));
+                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef2NSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[1, 3] * 8, 20)));
                     IVarPut(Usual.ToObject(oTPTABPAC2.UDef2NSLE), "Buffer", oIvMaster.FIELDGET(SymbolTable._fudef2));
                 }
                 else if (y == 3)
                 {
-                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef3CSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[2, 3] * 8, 20)));
+                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef3NSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[2, 3] * 8, 20)));
                     IVarPut(Usual.ToObject(oTPTABPAC2.UDef3NSLE), "Buffer", oIvMaster.FIELDGET(SymbolTable._fudef3));
                 }
                 else if (y == 4)
                 {
-                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef4CSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[3, 3] * 8, 20)));
+                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef4NSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[3, 3] * 8, 20)));
                     IVarPut(Usual.ToObject(oTPTABPAC2.UDef4NSLE), "Buffer", oIvMaster.FIELDGET(SymbolTable._fudef4));
                 }
                 else if (y == 5)
                 {
-                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef5CSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[4, 3] * 8, 20)));
+                    IVarPut(Usual.ToObject(oTPTABPAC2.UDef5NSLE), "Size", new Usual(new VO.Dimension(GLOaPUDEF[4, 3] * 8, 20)));
                     IVarPut(Usual.ToObject(oTPTABPAC2.UDef5NSLE), "Buffer", oIvMaster.FIELDGET(SymbolTable._fudef5));
                 }
             }

@@ -391,5 +391,28 @@ namespace Tests.Part004
                 oLoc.Close();
             });
         }
+
+        /// <summary>
+        /// A user-defined field set up as a number of 6 digits: the individual's record opened by
+        /// Edit gives its number box 10 pixels a digit, the organization's record 8 pixels a digit.
+        /// </summary>
+        [Fact]
+        public void ANumericUserDefinedFieldHasItsBoxSizedToItsDigits()
+        {
+            InProgram(oShell =>
+            {
+                Zip.GLOoIVSETSYS.FIELDPUT("FUDEF1", "Pledge          N060");
+                Zip.XFillPudef(Zip.GLOoIVSETSYS);
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                Click(oMain, "PBEdit");
+                var oRec = Opened<CamMasRecord>();
+                Assert.Equal(60, Ctl(__Usual.ToObject(IVarGet(oRec, "TabMas2")), "UDef1NSLE").WinFormsControl.Width);
+                var oOrg = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                Click(oOrg, "PBEdit");
+                var oPac = Opened<CamPacRecord>();
+                object oTab = typeof(CamPacRecord).GetField("oTPTABPAC2", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(oPac);
+                Assert.Equal(48, Ctl(oTab, "UDef1NSLE").WinFormsControl.Width);
+            });
+        }
     }
 }
