@@ -119,6 +119,11 @@ public class CamRecordMain : XDataWindow
 		set { oIvMaster = (XUseFile)__Usual.ToObject(value); }
 	}
 
+	public virtual __Usual ItemOpen
+	{
+		set { nItemOpen = (byte)value; }
+	}
+
 	public virtual __Usual LinkCnt
 	{
 		set { IVarPut(oParentWD, "LinkCnt", value); }
@@ -752,7 +757,7 @@ public class CamRecordMain : XDataWindow
 		}
 		else
 		{
-			nWindowID = 415;
+			nWindowID = 412;
 			oCamListWin = (EditWVG)__Usual.ToObject(FindLevelOneWindows(nWindowID));
 			if (oCamListWin != null)
 			{

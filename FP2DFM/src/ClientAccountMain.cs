@@ -535,7 +535,7 @@ public partial class ClientAccountMain : AccountMain
         RT.Default(ref nParAct, 1);
 
         // Each kind of child window has a fixed ID that FindLevelOneWindows uses to find it again:
-        // 111 advanced search, 113 worker, 114 contacts, 115 items and lists, 116 receipts, 117
+        // 111 advanced search, 112 lists, 113 worker, 114 contacts, 115 items, 116 receipts, 117
         // payments, 119 notepad, 214 affiliates.
         nWindowID = 111;
 
@@ -1122,7 +1122,7 @@ public partial class ClientAccountMain : AccountMain
     public virtual __Usual PBList(params __Usual[] args)
     {
         int nWindowID;
-        nWindowID = 115;
+        nWindowID = 112;
 
         oCamListAction = (EditWVG)__Usual.ToObject(this.FindLevelOneWindows(nWindowID));
 

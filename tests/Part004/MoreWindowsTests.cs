@@ -1,6 +1,7 @@
 // Part 004: more windows of the master file as a user opens them in the started program: Locations
-// with the location index on (Setup, Program: Loc Index), and an affiliate's record opened by a
-// double-click on its line in the link window.
+// with the location index on (Setup, Program: Loc Index), an affiliate's record opened by a
+// double-click on its line in the link window, and Item and List each opening its own editor.
+using System.Linq;
 using System.Reflection;
 using solreTor.bBrowser;
 using XSharp;
@@ -72,6 +73,39 @@ namespace Tests.Part004
                 oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
                 oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
                 Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(Opened<CamMasRecord>(), "ClientNo"));
+            });
+        }
+
+        /// <summary>
+        /// Item and then List pressed for the same individual, in the main-file window and in the
+        /// record window a link's double-click opens: each opens its own editor.
+        /// </summary>
+        [Fact]
+        public unsafe void ItemAndListOpenTheirOwnEditors()
+        {
+            InProgram(oShell =>
+            {
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                Click(oMain, "PBItem");
+                Click(oMain, "PBList");
+                Assert.Equal(2, System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Count(f => f.Tag is EditWVG));
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Tag is EditWVG).ToList()) f.Close();
+
+                oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                Click(oMain, "PBLink");
+                var oLinks = Opened<CamLinkWindow>();
+                Keys(Ctl(oLinks, "ClientSLE"), "SMITH");
+                Click(oLinks, "PBAdd");
+                var oGrid = (bBrowser)Ctl(oLinks, "LinkBrowser");
+                VO._winRECT rc;
+                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 1, &rc));
+                int nAt = (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2);
+                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
+                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
+                var oRec = Opened<CamMasRecord>();
+                Click(oRec, "PBItem");
+                Click(oRec, "PBList");
+                Assert.Equal(2, System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Count(f => f.Tag is EditWVG));
             });
         }
     }
