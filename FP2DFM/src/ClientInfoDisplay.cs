@@ -539,7 +539,7 @@ public virtual __Usual OrgInfo(params __Usual[] par)
 		nClientID = (uint)oIvMaster.FIELDGET(SymbolTable._fano);
 		// cStatus holds the sponsor name. It is used as the fallback display name when first and
 		// last names are both blank.
-		if ((bool)ZipCodes.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)) && nRow == 2)
+		if ((bool)ZipCodes.Functions.GLOoIVMASSUP.Seek(nClientID, false, false) && !Empty(ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor)))
 		{
 			cStatus = RTrim((string)ZipCodes.Functions.GLOoIVMASSUP.FIELDGET(SymbolTable._fsponsor));
 		}

@@ -1,5 +1,6 @@
 // Part 004: the information panel of a donor (ClientInfoDisplay on the XInfoDisplayControl of
-// part 003): what it writes of the master record and its receipts, and that its window draws it.
+// part 003): what it writes of the master record and its receipts, and that its window draws it;
+// an organisation's panel with its sponsor.
 using System.Drawing;
 using System.Reflection;
 using XSharp;
@@ -127,6 +128,54 @@ namespace Tests.Part004
                 Assert.Matches(@"\n +Receipts ", aOut[0]);
                 Assert.Matches(@"\n +APT 3 .*\r?\n +AKRON  OH  44308 *\r?\n", aOut[1]);
                 Assert.Matches(@"\n +Receipts ", aOut[1]);
+            }
+        }
+
+        /// <summary>
+        /// An organisation with blank first and last names and a sponsor kept in its support
+        /// record: the panel shows the sponsor in brackets under the company.
+        /// </summary>
+        [Fact]
+        public void AnOrganisationsPanelShowsItsSponsor()
+        {
+            using (new DataFolder("MASTER", "MASTR2", "MASSUP", "ROPN", "EOPN", "GOPN", "VOPN", "WOPN", "IOPN"))
+            {
+                XSharp.RT.Functions.DbCreate(Zip.GLOcDATAPATH + "COM.KSH", Zip.XFileStructureArray("COM.KSH"), "DBFCDX");
+                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
+                DataFolder.AddMaster(oMaster, 9, "2", "", "", "FCOMPANY", "ACME WIDGETS PAC", "FLOOKUP", "ACME WIDGETS PAC");
+                XUseFile oMassup = DataFolder.Open("MASSUP", "FILE");
+                oMassup.Append();
+                oMassup.FIELDPUT("FANO", 9);
+                oMassup.FIELDPUT("FSPONSOR", "Friends of Acme");
+                oMassup.Commit();
+                Zip.GLOoIVMASSUP = oMassup;
+                Zip.GLOoIVMASTR2 = DataFolder.Open("MASTR2", "FILE");
+                Zip.GLOoIVCODES0 = DataFolder.Open("COM", "");
+                XUseFile oRopn = DataFolder.Open("ROPN", "FILE");
+                try
+                {
+                    var oWin = new CallingWindow(__Usual._NIL);
+                    oWin.ParentWd = new AccountMain(__Usual._NIL);
+                    var oPanel = new ClientInfoDisplay(oWin, new VO.FixedText(oWin, 1, new VO.Point(0, 0), new VO.Dimension(480, 320), ""));
+                    oPanel.InitValues(oMaster, oRopn, DataFolder.Open("EOPN", ""), DataFolder.Open("GOPN", ""), DataFolder.Open("VOPN", ""), DataFolder.Open("WOPN", ""), DataFolder.Open("IOPN", ""));
+                    oMaster.Seek(9);
+                    oPanel.PaintInfoWindow();
+
+                    string cText = string.Join("\n", (__Array)typeof(ZipCodes.XInfoDisplayControl).GetField("aTextArray", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPanel));
+                    Assert.Contains("ACME WIDGETS PAC", cText);
+                    Assert.Contains("(Friends of Acme)", cText);
+                }
+                finally
+                {
+                    Zip.GLOoIVMASSUP.Close();
+                    Zip.GLOoIVMASTR2.Close();
+                    Zip.GLOoIVCODES0.Close();
+                    oRopn.Close();
+                    oMaster.Close();
+                    Zip.GLOoIVMASSUP = null;
+                    Zip.GLOoIVMASTR2 = null;
+                    Zip.GLOoIVCODES0 = null;
+                }
             }
         }
     }
