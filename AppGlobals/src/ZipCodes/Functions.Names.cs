@@ -289,7 +289,7 @@ namespace ZipCodes
 
         #region Zip code tables
 
-        /// <summary>The state of a zip code by its first three digits (Zip2State).</summary>
+        /// <summary>The state of a zip code by its first three digits, or all five where a territory shares them (Zip2State).</summary>
         public static string SCF2STATE(string cZipCode)
         {
             return Zip2State(cZipCode);

@@ -233,8 +233,8 @@ namespace ZipCodes
         {
             string cState = "";
             string cZipNum;
-            // Only the first three digits decide the state, compared as strings, so "005" sorts
-            // below "010".
+            // The first three digits decide the state, compared as strings, so "005" sorts below
+            // "010"; American Samoa, which shares Hawaii's prefix, is told by all five.
             cZipNum = SubStr(cZip, 1, 3);
             if (__StringCompare(cZipNum, "995") >= 0 && __StringCompare(cZipNum, "999") <= 0)
             {
@@ -248,7 +248,7 @@ namespace ZipCodes
             {
                 cState = "AR";
             }
-            else if (__StringCompare(cZipNum, "967") >= 0 && __StringCompare(cZipNum, "967") <= 0)
+            else if (SubStr(cZip, 1, 5) == "96799")
             {
                 cState = "AS";
             }
