@@ -27,6 +27,7 @@ namespace Tests.Part003
                 Assert.Equal("Portland|ME|03|207", Zip("04101"));   // MEZIPS
                 Assert.Equal("|OH||", Zip("43215"));   // Ohio has no table: its sectional center
                 Assert.Equal("Hilo|HI|1|808", Zip("96720"));   // HIZIPS: 967 is Hawaii's prefix, shared with Pago Pago's 96799
+                Assert.Equal("Majuro|MH||", Zip("96960"));   // MHZIPS: 969 is shared by GU, FM, MH, MP and PW
             });
         }
     }

@@ -234,7 +234,8 @@ namespace ZipCodes
             string cState = "";
             string cZipNum;
             // The first three digits decide the state, compared as strings, so "005" sorts below
-            // "010"; American Samoa, which shares Hawaii's prefix, is told by all five.
+            // "010"; American Samoa, which shares Hawaii's prefix, and the islands that share 969
+            // are told by all five.
             cZipNum = SubStr(cZip, 1, 3);
             if (__StringCompare(cZipNum, "995") >= 0 && __StringCompare(cZipNum, "999") <= 0)
             {
@@ -280,7 +281,7 @@ namespace ZipCodes
             {
                 cState = "FL";
             }
-            else if (cZipNum == "969")
+            else if (__StringCompare(SubStr(cZip, 1, 5), "96941") >= 0 && __StringCompare(SubStr(cZip, 1, 5), "96944") <= 0)
             {
                 cState = "FM";
             }
@@ -288,7 +289,7 @@ namespace ZipCodes
             {
                 cState = "GA";
             }
-            else if (__StringCompare(cZipNum, "969") >= 0 && __StringCompare(cZipNum, "969") <= 0)
+            else if (__StringCompare(SubStr(cZip, 1, 5), "96910") >= 0 && __StringCompare(SubStr(cZip, 1, 5), "96932") <= 0)
             {
                 cState = "GU";
             }
@@ -336,7 +337,7 @@ namespace ZipCodes
             {
                 cState = "ME";
             }
-            else if (__StringCompare(cZipNum, "969") >= 0 && __StringCompare(cZipNum, "969") <= 0)
+            else if (__StringCompare(SubStr(cZip, 1, 5), "96960") >= 0 && __StringCompare(SubStr(cZip, 1, 5), "96970") <= 0)
             {
                 cState = "MH";
             }
@@ -352,7 +353,7 @@ namespace ZipCodes
             {
                 cState = "MO";
             }
-            else if (__StringCompare(cZipNum, "969") >= 0 && __StringCompare(cZipNum, "969") <= 0)
+            else if (__StringCompare(SubStr(cZip, 1, 5), "96950") >= 0 && __StringCompare(SubStr(cZip, 1, 5), "96952") <= 0)
             {
                 cState = "MP";
             }
@@ -416,7 +417,7 @@ namespace ZipCodes
             {
                 cState = "PR";
             }
-            else if (__StringCompare(cZipNum, "969") >= 0 && __StringCompare(cZipNum, "969") <= 0)
+            else if (__StringCompare(SubStr(cZip, 1, 5), "96939") >= 0 && __StringCompare(SubStr(cZip, 1, 5), "96940") <= 0)
             {
                 cState = "PW";
             }
