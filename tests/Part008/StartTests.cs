@@ -158,6 +158,46 @@ namespace Tests.Part008
             Assert.False(File.Exists(Path.Combine(cData, "IVSETSYS.KSH")));
         }
 
+        /// <summary>
+        /// A data folder of an older build whose committee file cannot be opened: the start stops
+        /// with its message and keeps the older build, so the next start, with the committee file
+        /// back, runs that build's upgrade steps (the 1512 step ends the committee's setup with CC).
+        /// </summary>
+        [Fact]
+        public void AnUpgradeStoppedAtTheCommitteeFileRunsAgainAtTheNextStart()
+        {
+            string cData = NewDataFolder();
+            NewDatabase(cData);
+            string cOldDir = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(cData);
+            var oSys = new XUseFile("IVSYSTEM.KSH", " ", false, false, 0);
+            oSys.FIELDPUT("FBUILDNUM", 987);
+            oSys.Close();
+            Directory.SetCurrentDirectory(cOldDir);
+            File.Move(Path.Combine(cData, "IVBRANCH.KSH"), Path.Combine(cData, "IVBRANCH.OLD"));
+            var aMessages = new List<string>();
+            RunStart(cData, oRequest =>
+            {
+                if (oRequest is VO.GuiTestHooks.MessageBoxRequest m) aMessages.Add(m.Text);
+                return 2;
+            });
+            Assert.Contains("Can't open the Committee file", aMessages);
+
+            File.Move(Path.Combine(cData, "IVBRANCH.OLD"), Path.Combine(cData, "IVBRANCH.KSH"));
+            RunStart(cData, ChooseState);
+
+            Directory.SetCurrentDirectory(cData);
+            oSys = new XUseFile("IVSYSTEM.KSH", " ", false, false, 0);
+            var oBrn = new XUseFile("IVBRANCH.KSH", " ", false, false, 0);
+            string cSetup = (string)oBrn.FIELDGET("F20SETUP");
+            int nBuild = (int)oSys.FIELDGET("FBUILDNUM");
+            oBrn.Close();
+            oSys.Close();
+            Directory.SetCurrentDirectory(cOldDir);
+            Assert.Equal("CC", cSetup.Substring(58, 2));
+            Assert.Equal(1547, nBuild);
+        }
+
         private static string Name(VO.Menu oMenu, int nID)
         {
             return __Usual.ToObject(oMenu.HyperLabel(nID)) is VO.HyperLabel h ? (string)h.Name : null;

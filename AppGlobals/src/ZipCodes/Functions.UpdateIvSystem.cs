@@ -66,15 +66,11 @@ namespace ZipCodes
                 n = (uint)GLOoIVSYSTEM.FIELDGET(FieldNames._fbuildnum);
                 cFirst = (string)GLOoIVSYSTEM.FIELDGET(FieldNames._fversion);
 
-                // The build number is written before the build-gated steps run. If a step throws
-                // part way through, the next start sees the new build and skips the steps that did
-                // not finish.
+                // The build number is written after the build-gated steps have run. If a step
+                // stops part way through, the next start still sees the old build and runs them
+                // again.
                 if (GLOnBUILDNUM != n)
                 {
-                    GLOoIVSYSTEM.RecLock();
-                    GLOoIVSYSTEM.FIELDPUT(FieldNames._fbuildnum, GLOnBUILDNUM);
-                    GLOoIVSYSTEM.RecUnLock();
-
                     // Each threshold means the step runs for every older build, so a file coming
                     // from a very old build gets every step in order. Deleting a .CDX only drops
                     // the index, and it has to be rebuilt from the table before it is used again.
@@ -243,8 +239,7 @@ namespace ZipCodes
                     if (n < 988)
                     {
                         // If the committee file fails to open, the upgrade stops here. The build
-                        // number has already been stored, so the steps after this one do not run
-                        // on a later start.
+                        // number is not stored yet, so a later start runs the steps again.
                         GLOoIVBRANCH = new XUseFile("IVBRANCH", "", false, false, 7);
                         if (!(bool)GLOoIVBRANCH.Used)
                         {
@@ -703,6 +698,12 @@ namespace ZipCodes
                         cz.Skip(1);
                     }
                     cz.Close();
+                }
+                if (GLOnBUILDNUM != n)
+                {
+                    GLOoIVSYSTEM.RecLock();
+                    GLOoIVSYSTEM.FIELDPUT(FieldNames._fbuildnum, GLOnBUILDNUM);
+                    GLOoIVSYSTEM.RecUnLock();
                 }
                 // Version steps use a numeric comparison on the stored version string. Val parses
                 // it, so "5.1" and "5.10" compare as equal.
