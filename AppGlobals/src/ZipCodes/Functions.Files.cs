@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
@@ -275,17 +277,43 @@ namespace ZipCodes
             __Array aSetup = new __Array();
             foreach (string cKey in FtpKeys)
             {
-                AAdd(aSetup, XIniRead(cIni, "FTP", cKey));
+                AAdd(aSetup, cKey == "Password" ? XFtpUnprotect(XIniRead(cIni, "FTP", cKey)) : XIniRead(cIni, "FTP", cKey));
             }
             return aSetup;
         }
 
-        /// <summary>Writes the setup array back to the [FTP] section, keeping other sections.</summary>
+        /// <summary>
+        /// Writes the setup array back to the [FTP] section, keeping other sections; the password
+        /// is written encrypted for the Windows user.
+        /// </summary>
         public static void SetFTPSetup(string cIni, __Array aSetup)
         {
             for (int i = 1; i <= FtpKeys.Length && i <= (int)ALen(aSetup); i++)
             {
-                XIniWrite(cIni, "FTP", FtpKeys[i - 1], AsString(aSetup[i - 1]));
+                XIniWrite(cIni, "FTP", FtpKeys[i - 1], FtpKeys[i - 1] == "Password" ? XFtpProtect(AsString(aSetup[i - 1])) : AsString(aSetup[i - 1]));
+            }
+        }
+
+        // The password as the INI file keeps it: encrypted for the Windows user (DPAPI), in base 64.
+        private static string XFtpProtect(string cPassword)
+        {
+            return Empty(cPassword) ? cPassword : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(cPassword), null, DataProtectionScope.CurrentUser));
+        }
+
+        // A password that does not decrypt, as one saved by an earlier build, is read as it stands.
+        private static string XFtpUnprotect(string cText)
+        {
+            try
+            {
+                return Empty(cText) ? cText : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(cText), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException)
+            {
+                return cText;
+            }
+            catch (CryptographicException)
+            {
+                return cText;
             }
         }
 
