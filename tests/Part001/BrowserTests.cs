@@ -107,6 +107,47 @@ namespace Tests.Part001
             Assert.Contains("NAME 30", Rows(oBrowser));
         }
 
+        /// <summary>
+        /// A group column spreads a change of width over its columns, each within its own limits:
+        /// what a column at its minimum cannot give goes to the others, a nested group passes its
+        /// share on to its own columns, and when none can change the resize ends with what they gave.
+        /// </summary>
+        [Fact]
+        public void AGroupResizesItsColumnsWithinTheirOwnLimitsAndStopsWhenNoneCanChange()
+        {
+            var oServer = new bArrayServer(new __Array(new __Usual[] {
+                    new __Array(new __Usual[] { "NAME", "C", 20, 0 }),
+                    new __Array(new __Usual[] { "CITY", "C", 20, 0 }) }),
+                new __Array(new __Usual[] { new __Array(new __Usual[] { "ADAMS", "AUSTIN" }) }));
+            var oBrowser = new bBrowser(new VO.DataWindow(__Usual._NIL), 100, new VO.Point(0, 0), new VO.Dimension(400, 200));
+            Assert.True((bool)oBrowser.Use(oServer));
+            var oName = (bDataColumn)oBrowser.GetColumn(1);
+            var oCity = (bDataColumn)oBrowser.GetColumn(2);
+            var oGroup = new bGroupColumn();
+
+            oName.Width = 60;
+            oName.WidthMin = 58;
+            oCity.Width = 60;
+            Assert.Equal(-10, oGroup.ResizeColumns(-10, 0u, new __Array(new __Usual[] { oName, oCity })));
+            Assert.Equal(58u, oName.Width);
+            Assert.Equal(52u, oCity.Width);
+
+            var oInner = new bGroupColumn();
+            oInner.Width = 40;
+            oCity.Width = 60;
+            Assert.Equal(-10, oGroup.ResizeColumns(-10, 0u, new __Array(new __Usual[] { oInner, oCity })));
+            Assert.Equal(40u, oInner.Width);
+            Assert.Equal(50u, oCity.Width);
+
+            oName.Width = 58;
+            oCity.Width = 4;
+            var oResize = System.Threading.Tasks.Task.Run(() => oGroup.ResizeColumns(-10, 0u, new __Array(new __Usual[] { oName, oCity })));
+            Assert.True(oResize.Wait(10000));
+            Assert.Equal(0, oResize.Result);
+            Assert.Equal(58u, oName.Width);
+            Assert.Equal(4u, oCity.Width);
+        }
+
         /// <summary>The rows the grid laid out for records (its record buffer): the texts of their cells, joined by "|".</summary>
         private static List<string> Rows(bBrowser oBrowser)
         {

@@ -565,7 +565,7 @@ namespace solreTor.bBrowser
 				{
 					oBrowserColumn = __Usual.ToObject(aoColumn[(int)iPos - 1]);
 					// In proportional mode, columns without flag 1024 leave the pool for good. The
-					// pool only shrinks in this way, so the loop can stop once it is empty.
+					// pool only shrinks, so the loop can stop once it is empty.
 					if (lProp && (((uint)Functions.IVarGet(oBrowserColumn, "Flags")) & 1024u) == 0u)
 					{
 						Functions.ADel(aoColumn, iPos);
@@ -574,7 +574,7 @@ namespace solreTor.bBrowser
 					}
 
 					i = (int)Functions.IVarGet(oBrowserColumn, "Width") + iDir;
-					i = AdjustWidth(i);
+					i = ((bBrowserColumn)oBrowserColumn).AdjustWidth(i);
 					iOldWidth = (int)Functions.IVarGet(oBrowserColumn, "Width");
 					if (iOldWidth != i)
 					{
@@ -583,7 +583,7 @@ namespace solreTor.bBrowser
 							aResizeArr = (__Array)((bGroupColumn)oBrowserColumn).GetColumnList(symOpenColumn);
 							// A nested group passes the change on to its own open children. The
 							// amount they actually absorb becomes the group's new width.
-							iDir = (int)Functions.__InternalSend(new __Usual(oBrowserColumn), "ResizeColumns", new __Usual[] { iDir, false, lProp, aResizeArr });
+							iDir = (int)Functions.__InternalSend(new __Usual(oBrowserColumn), "ResizeColumns", new __Usual[] { iDir, iOptions & 4u, aResizeArr });
 							i = (int)Functions.IVarGet(oBrowserColumn, "Width") + iDir;
 						}
 
@@ -595,6 +595,13 @@ namespace solreTor.bBrowser
 							iRetCode = iRetCode + iDir;
 							iOffsetTotal -= iDir;	// compensate for column min/max width
 						}
+					}
+					if (iOldWidth == i)
+					{
+						// A column already at its limit, or a nested group that took none of the
+						// change, leaves the pool, so the loop ends once no column can change.
+						Functions.ADel(aoColumn, iPos);
+						iPosMax -= 1u;
 					}
 				}
 			}
