@@ -463,9 +463,9 @@ namespace solreTor.bBrowser
 									}
 								
 								}
-
-								uSelectQueryNextRecNo = XSharp.RT.Functions.IVarGet(oServer, "RecNo");
 							}
+
+							uSelectQueryNextRecNo = XSharp.RT.Functions.IVarGet(oServer, "RecNo");
 
 							oItem = oRecordGroup.ItemList.ItemFromRecNo(iReturn, 1u);
 
