@@ -1,5 +1,7 @@
 // Part 001: the grid's selection (the highlighted cell) as the windows move its server: it stays
-// on the current record, not on the one the server was on before the window moved it.
+// on the current record, not on the one the server was on before the window moved it; and a combo
+// edit's drop-down list, whose closing closes the edit.
+using System.Collections.Generic;
 using System.Linq;
 using solreTor.bBrowser;
 using XSharp;
@@ -29,6 +31,45 @@ namespace Tests.Part001
             }, 13515, 13533);
             Assert.True(lFirst);
             Assert.False(lLast);
+        }
+
+        /// <summary>
+        /// Cancel in the drop-down list of a combo edit closes the list and then the edit: the
+        /// edit gets its Enter once the list has closed.
+        /// </summary>
+        [Fact]
+        public void CancelInTheListOfAComboEditClosesTheEditToo()
+        {
+            var oEdit = new ComboEdit();
+            var oChoice = new ComboChoice(oEdit);
+            oChoice.Dispatch(new VO.Event(__Usual._NIL, 0x0111u, 2u, 0, oChoice));     // WM_COMMAND, IDCANCEL
+            var oWait = System.Diagnostics.Stopwatch.StartNew();
+            while (!oEdit.aMessages.Contains("100 d") && oWait.ElapsedMilliseconds < 5000) System.Windows.Forms.Application.DoEvents();
+            Assert.Contains("100 d", oEdit.aMessages);      // WM_KEYDOWN, VK_RETURN
+        }
+
+        /// <summary>
+        /// A combo edit that keeps the messages it gets (number and WParam, in hex). WM_NCCALCSIZE
+        /// is left to the text box: its LParam, a pointer, does not fit the stand-in's 32-bit event.
+        /// </summary>
+        private sealed class ComboEdit : bComboEdit
+        {
+            public readonly List<string> aMessages = new List<string>();
+
+            public override __Usual Dispatch(params __Usual[] args)
+            {
+                object oEvent = __Usual.ToObject(args[0]);
+                uint uMsg = (uint)XSharp.RT.Functions.IVarGet(oEvent, "uMsg");
+                if (uMsg == 0x0083u) return __Usual._NIL;
+                aMessages.Add(uMsg.ToString("x") + " " + ((uint)XSharp.RT.Functions.IVarGet(oEvent, "WParam")).ToString("x"));
+                return base.Dispatch(args);
+            }
+        }
+
+        /// <summary>The drop-down list of a combo edit, as its subclasses make it.</summary>
+        private sealed class ComboChoice : bComboEditChoice
+        {
+            public ComboChoice(bComboEdit oEdit) { oOwner = oEdit; }
         }
     }
 }

@@ -376,9 +376,9 @@ namespace solreTor.bBrowser
             //       at that time lCloseEdit is NIL which means that the choice window closes the edit after having finished
             if (IsMethod(oOwner, "Handle") && IsWindow((void*) Send(oOwner, "Handle")))
             {
-                // Only a logical true closes the edit as well. NIL or false posts WParam 0, which
-                // closes just the popup.
-                if (IsLogic(lCloseEdit) && (bool) lCloseEdit)
+                // Only a logical false leaves the edit open. NIL or true posts WParam 1, which
+                // closes the edit as well once the popup has closed.
+                if (!IsLogic(lCloseEdit) || (bool) lCloseEdit)
                 {
                     PostMessage((void*) Send(oOwner, "Handle"), bComboEdit.WM_CHOICECLOSE, 1, 0);
                 }
