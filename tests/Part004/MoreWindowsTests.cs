@@ -56,24 +56,30 @@ namespace Tests.Part004
         /// line opens that individual's record.
         /// </summary>
         [Fact]
-        public unsafe void ADoubleClickOnALinkOpensTheLinkedRecord()
+        public void ADoubleClickOnALinkOpensTheLinkedRecord()
         {
             InProgram(oShell =>
             {
                 NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
                 var oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
-                Click(oMain, "PBLink");
-                var oLinks = Opened<CamLinkWindow>();
-                Keys(Ctl(oLinks, "ClientSLE"), "SMITH");
-                Click(oLinks, "PBAdd");
-                var oGrid = (bBrowser)Ctl(oLinks, "LinkBrowser");
-                VO._winRECT rc;
-                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 1, &rc));
-                int nAt = (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2);
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
+                DoubleClickNewLink(oMain, "SMITH");
                 Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(Opened<CamMasRecord>(), "ClientNo"));
             });
+        }
+
+        /// <summary>Links the record that the name finds to the window's record and double-clicks its link line.</summary>
+        private static unsafe void DoubleClickNewLink(object oMain, string cName)
+        {
+            Click(oMain, "PBLink");
+            var oLinks = Opened<CamLinkWindow>();
+            Keys(Ctl(oLinks, "ClientSLE"), cName);
+            Click(oLinks, "PBAdd");
+            var oGrid = (bBrowser)Ctl(oLinks, "LinkBrowser");
+            VO._winRECT rc;
+            Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 1, &rc));
+            int nAt = (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2);
+            oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
+            oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
         }
 
         /// <summary>
@@ -81,7 +87,7 @@ namespace Tests.Part004
         /// record window a link's double-click opens: each opens its own editor.
         /// </summary>
         [Fact]
-        public unsafe void ItemAndListOpenTheirOwnEditors()
+        public void ItemAndListOpenTheirOwnEditors()
         {
             InProgram(oShell =>
             {
@@ -92,16 +98,7 @@ namespace Tests.Part004
                 foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Tag is EditWVG).ToList()) f.Close();
 
                 oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
-                Click(oMain, "PBLink");
-                var oLinks = Opened<CamLinkWindow>();
-                Keys(Ctl(oLinks, "ClientSLE"), "SMITH");
-                Click(oLinks, "PBAdd");
-                var oGrid = (bBrowser)Ctl(oLinks, "LinkBrowser");
-                VO._winRECT rc;
-                Assert.True(oGrid.GetCellRect(1, __Usual._NIL, 1, &rc));
-                int nAt = (((rc.top + rc.bottom) / 2) << 16) | ((rc.left + rc.right) / 2);
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0201u, 0u, nAt, oGrid));    // WM_LBUTTONDOWN
-                oGrid.Dispatch(new VO.Event(__Usual._NIL, 0x0203u, 0u, nAt, oGrid));    // WM_LBUTTONDBLCLK
+                DoubleClickNewLink(oMain, "SMITH");
                 var oRec = Opened<CamMasRecord>();
                 Click(oRec, "PBItem");
                 Click(oRec, "PBList");

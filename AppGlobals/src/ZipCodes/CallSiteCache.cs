@@ -220,9 +220,9 @@ internal sealed class CallSiteCache
     internal __Usual IsLiveRecord13() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual IsLiveRecord14() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual IsLiveRecord15() => XSharp.RT.Functions.Evaluate("! DELETED()");
-    internal __Usual IsLiveRecord16() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP <> 'C'  .AND. ! DELETED()");
-    internal __Usual IsLiveRecord17() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP <> 'C'  .AND. ! DELETED()");
-    internal __Usual IsLiveRecord18() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP == 'C' .AND. _FIELD->FCNT > 0  .AND. ! DELETED()");
+    internal __Usual ReportCodeActive() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP <> 'C'  .AND. ! DELETED()");
+    internal __Usual ReportDescActive() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP <> 'C'  .AND. ! DELETED()");
+    internal __Usual ReportComboActive() => XSharp.RT.Functions.Evaluate("_FIELD->FTIP == 'C' .AND. _FIELD->FCNT > 0  .AND. ! DELETED()");
     internal __Usual IsLiveRecord19() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual IsLiveRecord2() => XSharp.RT.Functions.Evaluate("! DELETED()");
     internal __Usual IsLiveRecord20() => XSharp.RT.Functions.Evaluate("! DELETED()");

@@ -22,7 +22,7 @@ namespace ZipCodes
 			// Code and description orders leave out FTIP='C' rows. Those rows are indexed only by
 			// the Combination order below.
 			oIdxSpec.ForCond = "FTIP<>'C' .AND. !DELETED()";
-			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite303 ?? (CallSiteCache.CallSite303 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.IsLiveRecord16)), " { || _FIELD->FTIP <> 'C'  .AND. ! DELETED() }");
+			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite303 ?? (CallSiteCache.CallSite303 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.ReportCodeActive)), " { || _FIELD->FTIP <> 'C'  .AND. ! DELETED() }");
 			oIdxSpec.FileDesc = CdxFileName;
 			oIdxSpec.OrderDesc = "Code";
 			// Each OrderListAdd call adds one tag, so the tags appear in the file in this order.
@@ -31,7 +31,7 @@ namespace ZipCodes
 			cIndxOrder = "Upper(FDESC)";
 			oIdxSpec = new XOrderSpec(new __Usual[] { "DESC", CdxFileName, cIndxOrder, cBlockLocal });
 			oIdxSpec.ForCond = "FTIP<>'C' .AND. !DELETED()";
-			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite305 ?? (CallSiteCache.CallSite305 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.IsLiveRecord17)), " { || _FIELD->FTIP <> 'C'  .AND. ! DELETED() }");
+			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite305 ?? (CallSiteCache.CallSite305 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.ReportDescActive)), " { || _FIELD->FTIP <> 'C'  .AND. ! DELETED() }");
 			oIdxSpec.FileDesc = CdxFileName;
 			oIdxSpec.OrderDesc = "Description";
 			oIvServer.OrderListAdd(new __Usual[] { oIdxSpec });
@@ -43,7 +43,7 @@ namespace ZipCodes
 			// Only combination rows with a positive count get a key. Rows with a zero or negative
 			// FCNT cannot be found through this order.
 			oIdxSpec.ForCond = "FTIP='C' .AND. FCNT>0 .AND. !DELETED()";
-			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite307 ?? (CallSiteCache.CallSite307 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.IsLiveRecord18)), " { || _FIELD->FTIP == 'C' .AND. _FIELD->FCNT > 0  .AND. ! DELETED() }");
+			oIdxSpec.ForBlock = new CodeBlockExpression(CallSiteCache.CallSite307 ?? (CallSiteCache.CallSite307 = new CodeBlockCache<__Usual>(CallSiteCache.Instance.ReportComboActive)), " { || _FIELD->FTIP == 'C' .AND. _FIELD->FCNT > 0  .AND. ! DELETED() }");
 			oIdxSpec.FileDesc = CdxFileName;
 			oIdxSpec.OrderDesc = "Combination";
 			oIvServer.OrderListAdd(new __Usual[] { oIdxSpec });
