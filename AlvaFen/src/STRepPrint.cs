@@ -796,7 +796,7 @@ public class STRepPrint : StateRepPrint {
         __Array aAggr;
         __Array aCate;
         __Array aPGYR;
-        UInt32 nAggTot;
+        UInt32 nAggTot, nEarmark;
         UInt32 nPos;
         Int32 nLineStart, nLine;
         String cStr;
@@ -820,6 +820,7 @@ public class STRepPrint : StateRepPrint {
         cClient = (String) oDclxxx.FIELDGET(FormSymbols._filenum);
         nLoopCnt = nLoopCnt + 1;
         nTotal = 0;
+        nEarmark = 0;
         // Keys that contain "15" keep the name on one padded line. Other names are split by
         // XSepDesc into lines of nAdrLen characters.
         if (Instr(cKey, "15")) {
@@ -892,6 +893,9 @@ public class STRepPrint : StateRepPrint {
             }
             if (lPgyr) {
                 AAdd(aPGYR, oDclxxx.FIELDGET(FormSymbols._election));
+            }
+            if (__Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._form), "E")) {
+                nEarmark = (UInt32) oDclxxx.FIELDGET(FormSymbols._record);
             }
             oDclxxx.Skip(1);
         }
@@ -1004,7 +1008,7 @@ public class STRepPrint : StateRepPrint {
         // nLineNo moves past the whole block in one step, because every column was printed from
         // nLineStart with its own line counter.
         nLineNo = nLineNo + nTemCnt;
-        if (__Usual.__InexactEquals(cLoop, "C") && __Usual.__InexactEquals(oDclxxx.FIELDGET(FormSymbols._form), "E") && ! lAlpha) {
+        if (__Usual.__InexactEquals(cLoop, "C") && nEarmark > 0 && ! lAlpha) {
             // The note needs about 4 lines, so a new page is started first when space is short.
             if (nLineNo > nMaxLin - 4) {
                 PageHeader(cLoop);
@@ -1012,7 +1016,8 @@ public class STRepPrint : StateRepPrint {
             }
             FcSay(nLineNo, 6, "NOTE: Above contribution earmarked through:");
             AddLine(1);
-            cStr = (String) oRopnKsh.FIELDGET(FormSymbols._oano2);
+            oRopnKsh.GoTo(nEarmark);
+            cStr = Str2((__Float) oRopnKsh.FIELDGET(FormSymbols._oano2), 7);
             if ((Boolean) oMaster.Seek(Val(cStr), false, false)) {
                 aName[0] = oMaster.FIELDGET(FormSymbols._fcompany);
             } else {

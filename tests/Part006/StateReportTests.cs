@@ -1,6 +1,7 @@
 // Part 006: the state reports of Idaho (its dates kept in the user's record of the report
-// settings table MLT), California (Form 460), New York, Florida, Mississippi, Indiana and Ohio, run
-// from the shell's State command on a committee's donors, receipts and payment.
+// settings table MLT), California (Form 460), Oregon, New York, Florida, Mississippi, Indiana, Ohio
+// and any other state, run from the shell's State command on a committee's donors, receipts and
+// payment.
 using VO;
 using XSharp;
 using Xunit;
@@ -248,6 +249,30 @@ namespace Tests.Part006
                 cReport = Data.Printout(326);
             });
             Assert.Matches(@"SUBTOTAL THIS PAGE OF SCHEDULE B +\| \$ +0\.00\| +\|", cReport);
+        }
+
+        /// <summary>
+        /// The state report in date order notes under the contributor whose receipt came by
+        /// EFT/ACH the committee it was earmarked through, and under no other.
+        /// </summary>
+        [Fact]
+        public void StateReportNotesTheEarmarkUnderItsContributor()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 1, 20), "OAMT", 100.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "E", "OANO2", 201, "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oRopn.Close();
+                STRepWindow oWin = Open<STRepWindow>(oShell, "NJ");
+                Data.Set(oWin, "StateSLE", "NJ");
+                Data.Set(oWin, "AlphaCBX", false);
+                oWin.PrintDisplay();
+                cReport = Data.Printout(320);
+            });
+            Assert.Matches(@"Giver[^\f]*NOTE: Above contribution earmarked through:\s+Print Shop Inc", cReport);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(cReport, "NOTE: Above"));
         }
 
         /// <summary>
