@@ -103,7 +103,7 @@ public partial class NYRepPrint : StateRepPrint
 				{
 					cEntityType = "PAC";
 				}
-				else if (Instr((string)oMst.FIELDGET(FormSymbols._ftype), "UPMK"))
+				else if (Instr((string)oMst.FIELDGET(FormSymbols._ftype), "OYSG"))
 				{
 					cEntityType = "PLC";
 				}
@@ -118,7 +118,7 @@ public partial class NYRepPrint : StateRepPrint
 				{
 					cEntityType = "UNIT";
 				}
-				else if (__Usual.__InexactEquals(oMst.FIELDGET(FormSymbols._ftype), "D"))
+				else if (Instr((string)oMst.FIELDGET(FormSymbols._ftype), "NF"))
 				{
 					cEntityType = "CAN";
 				}

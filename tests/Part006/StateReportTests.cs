@@ -182,6 +182,38 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// New York's upload file types a Form C contributor that is a party committee as PLC, and
+        /// a Form D one that is the candidate's family as FAM and the candidate as CAN.
+        /// </summary>
+        [Fact]
+        public void NewYorkUploadFileTypesPartyFamilyAndCandidate()
+        {
+            string cUpload = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                int nBranch = Globals.GLOnBRANCHNO;
+                XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", "");
+                Master.AddMaster(oMaster, 202, "2", "", "", "FCOMPANY", "Rensselaer County Party", "FTYPE", "Y");
+                Master.AddMaster(oMaster, 103, "1", "Cy", "Kin", "FTYPE", "D");
+                Master.AddMaster(oMaster, 104, "1", "Di", "Runner", "FTYPE", "N");
+                Data.Add(oRopn, "OANO", 202, "ODATE", new __Date(2024, 3, 1), "OAMT", 500.0, "OTYPE", "CK", "OCAT", "C", "OCCI", "C", "OTRANS", 4, "FBRANCH", nBranch);
+                Data.Add(oRopn, "OANO", 103, "ODATE", new __Date(2024, 3, 2), "OAMT", 200.0, "OTYPE", "IK", "OCAT", "D", "OCCI", "C", "OTRANS", 5, "FBRANCH", nBranch);
+                Data.Add(oRopn, "OANO", 104, "ODATE", new __Date(2024, 3, 3), "OAMT", 300.0, "OTYPE", "IK", "OCAT", "D", "OCCI", "C", "OTRANS", 6, "FBRANCH", nBranch);
+                oMaster.Close();
+                oRopn.Close();
+                NYRepWindow oWin = Open<NYRepWindow>(oShell, "NY");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCElDateSLE")), "Buffer", new __Date(2024, 11, 5));
+                Data.Set(oWin, "CmteIDSLE", "A12345");
+                oWin.PrintDisplay();
+                cUpload = System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "A12345.CSV"));
+            });
+            Assert.Matches(@"""C"",[^\r\n]*,""PLC"",""[^\r\n]*Rensselaer County Party", cUpload);
+            Assert.Matches(@"""D"",[^\r\n]*,""FAM"",""[^\r\n]*Kin", cUpload);
+            Assert.Matches(@"""D"",[^\r\n]*,""CAN"",""[^\r\n]*Runner", cUpload);
+        }
+
+        /// <summary>
         /// Idaho's Schedule C export writes an in-kind contribution's row with every column of its
         /// header: the contributor, the recipient, the date, value, year-to-date amount and purpose.
         /// </summary>
