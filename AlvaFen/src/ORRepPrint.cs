@@ -556,9 +556,9 @@ if (!(bool) oComKsh.Seek(cType + cCode, false, false)) {
 	return Space(3);
 }
 
-// The preset subtype is read only when cCat is empty. With a schedule given, cTemp stays blank,
+// The preset subtype is read only when a schedule is given. With cCat empty, cTemp stays blank,
 // and the code table's subtype is not used.
-if (Empty(cCat)) {
+if (!Empty(cCat)) {
 	cTemp = PadR(oComKsh.FIELDGET(FormSymbols._fdep), 3, " ");
 }
 

@@ -133,6 +133,30 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// Oregon's upload file gives a contribution the sub-type its code sets in the code table
+        /// (in-kind), though its description names none.
+        /// </summary>
+        [Fact]
+        public void OregonUploadFileTakesTheSubTypeOfTheContributionsCode()
+        {
+            string cUpload = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                XUseFile oCom = Master.Open("COM", ""), oRopn = Master.Open("ROPN", "");
+                Data.Add(oCom, "FTYPE", "C", "FCODE", "SPACE", "FDESC", "Office space", "FDEP", "IK");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 3, 1), "OAMT", 200.0, "OTYPE", "IK", "OCAT", "C", "OCODE", "SPACE", "OCCI", "C", "ODESC", "Office space", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oCom.Close();
+                oRopn.Close();
+                ORRepWindow oWin = Open<ORRepWindow>(oShell, "OR");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCFileNameSLE")), "Buffer", "OR2024.XML");
+                oWin.PrintDisplay();
+                cUpload = System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "OR20241231.XML"));
+            });
+            Assert.Matches(@"<sub-type>IK *</sub-type>\n<tran-purpose>M</tran-purpose>\n<description>Office space<", cUpload);
+        }
+
+        /// <summary>
         /// California's Form 460: a bill of 300.00 (category F) in the period shows on line 9 as
         /// accrued expenses and adds to the total expenditures of line 11.
         /// </summary>
