@@ -302,7 +302,6 @@ public partial class NYRepWindow : StateRepWindow
 
 			oIvRopnKsh.Skip(1);
 		}
-		oDCPrevHouseKContSLE.Buffer = nAmt;
 
 
 		// The first loop needs date order to stop at dDate. TRANS order is used only for the
@@ -336,6 +335,7 @@ public partial class NYRepWindow : StateRepWindow
 			ExpenseFile.Skip(1);
 		}
 		oIvRopnKsh.SetOrder("DATE");
+		oDCPrevHouseKContSLE.Buffer = nAmt;
 		oDCPrevHouseKExpSLE.Buffer = nCredit;
 		oDCPrevLoanSLE.Buffer = nDebit;
 

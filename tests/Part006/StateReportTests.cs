@@ -238,6 +238,30 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// New York's Recalc lowers the prior housekeeping receipts by the housekeeping ("P ")
+        /// expenses dated before the From date.
+        /// </summary>
+        [Fact]
+        public void NewYorkRecalcLowersPriorHousekeepingReceiptsByTheirExpenses()
+        {
+            __Usual nPrior = __Usual._NIL;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "F");
+                int nBranch = Globals.GLOnBRANCHNO;
+                XUseFile oRopn = Master.Open("ROPN", ""), oEopn = Master.Open("EOPN", "");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2023, 5, 1), "OAMT", 1000.0, "OTYPE", "CK", "OCAT", "P", "OCCI", "C", "OTRANS", 4, "FBRANCH", nBranch);
+                Data.Add(oEopn, "OANO", 201, "ODATE", new __Date(2023, 6, 1), "OAMT", 400.0, "OTYPE", "CK", "OCAT", "P", "OCCI", "C", "OTRANS", 5, "FBRANCH", nBranch);
+                oRopn.Close();
+                oEopn.Close();
+                NYRepWindow oWin = Open<NYRepWindow>(oShell, "NY");
+                oWin.PBRecalc();
+                nPrior = IVarGet(__Usual.ToObject(IVarGet(oWin, "oDCPrevHouseKContSLE")), "Buffer");
+            });
+            Assert.Equal(600.0, (double)(__Float)nPrior);
+        }
+
+        /// <summary>
         /// Idaho's Schedule C export writes an in-kind contribution's row with every column of its
         /// header: the contributor, the recipient, the date, value, year-to-date amount and purpose.
         /// </summary>
