@@ -18,10 +18,10 @@ public partial class OHRepPrint : StateRepPrint
 
         // The flag keeps the export file from being created a second time in one run. FCreate
         // truncates an existing file, so reopening would drop entries already written.
-        if (!lOpenC)
+        if (!lOpenE)
         {
-            pConts = (void*) FCreate(cFileC);
-            lOpenC = true;
+            pExpds = (void*) FCreate(cFileE);
+            lOpenE = true;
         }
 
         ZipCodes.Functions.GLOoIVCODES0.SetOrder("CODE");
