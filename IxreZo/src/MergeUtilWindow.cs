@@ -204,6 +204,7 @@ public partial class MergeUtilWindow : XDialogWindow
 			nFileNum = (uint)Val(cLenName);
 			nAmount = 0;
 			nMaxAmount = nAmount;
+			cDate = Space(0);
 			// Starts from the date already in the merge record. If the seek succeeds, this is
 			// replaced at once by the first receipt's date.
 			dLastDate = CToD((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate));

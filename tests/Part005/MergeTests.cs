@@ -82,6 +82,37 @@ namespace Tests.Part005
             Assert.Matches(@"Columbus  OH  43215 +Akron  OH  44308", cLabels);
         }
 
+        /// <summary>Highest Contribution with the Date option: Dora's only receipt has no contribution code, so her date stays empty and is not Carl's.</summary>
+        [Fact]
+        public void HighestContributionLeavesTheDateEmptyWithoutAQualifyingGift()
+        {
+            var aDates = new List<string>();
+            Part008.StartTests.ChooseCommands(() =>
+            {
+                PutPeople();
+                XUseFile oMaster = Data.Open("MASTER", ""), oRopn = Data.Open("ROPN", "");
+                XUseFile oSea = new XUseFile("IVSEA000", "", true, false, 7, false);
+                Data.Add(oMaster, "FANO", 5, "FKEY", "1", "FFIRST", "Dora", "FLAST", "Dunn", "FLOOKUP", "DUNN, DORA", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+                Data.Add(oRopn, "OANO", 5, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OAMT", 30, "OCODE", "GEN", "OTYPE", "PC", "OCCI", "", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+                Data.Add(oSea, "SANO", 5, "STYPE", "C", "SAMT", 30, "SCODE", "GEN", "SREC", (int)oRopn.RecNo);
+                oMaster.Close();
+                oRopn.Close();
+                oSea.Close();
+            }, o =>
+            {
+                if (o is MergeUtilWindow d) { Pick(d, "DateRBG", "D"); d.PBStart(); }
+                return 1;
+            }, (nID, aOpened) =>
+            {
+                if (nID == 13515) aOpened.OfType<MergeNewWindow>().Single().PBStart();
+                if (nID != 13529) return;
+                XUseFile oLet = Zip.GLOoIVLETWRK;
+                for (oLet.GoTop(); !(bool)oLet.EoF; oLet.Skip(1)) aDates.Add((((string)oLet.FIELDGET("FILENUM")).Trim() + " " + (string)oLet.FIELDGET("ITEMDATE")).Trim());
+            }, 13515, 13529);
+
+            Assert.Equal(new[] { "1 06/01/2024", "1 06/01/2024", "2 04/01/2024", "4 02/01/2024", "5" }, aDates);
+        }
+
         [Fact]
         public void SortAndConvertSortsTheMergeFileInTheOrderChosen()
         {
