@@ -542,8 +542,8 @@ public partial class FileSearch : XDataWindow
             }
 
             // With the either-or box checked, the no-mail and nixie tests are joined by OR. If
-            // either of them is empty, the joined expression is incomplete.
-            if (IVarGet(__Usual.ToObject(oTPTABMAIN3.NoMailORNixieCBX), "Checked") == true)
+            // either of them is empty, the other is added alone.
+            if (IVarGet(__Usual.ToObject(oTPTABMAIN3.NoMailORNixieCBX), "Checked") == true && !Empty(cFilter2) && !Empty(cFilter1))
             {
                 cJunk = ApplyAddFilter(cJunk, cFilter2 + " .OR. " + cFilter1);
             }

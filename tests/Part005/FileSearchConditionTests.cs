@@ -48,6 +48,23 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>The No Mail OR Nixie box left checked once the no-mail codes are gone: the nixie code alone chooses.</summary>
+        [Fact]
+        public void ANixieCodeAloneChoosesWithTheNoMailOrNixieBoxChecked()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "COM");
+                Data.Add(ZipCodes.Functions.GLOoIVCODES0, "FTYPE", "X", "FCODE", "NXD", "FDESC", "Deceased");
+                XUseFile oMaster = Data.Open("MASTER", "FILE");
+                Data.Add(oMaster, "FANO", 1, "FKEY", "1", "FLAST", "ADAMS", "FLOOKUP", "ADAMS", "FMAIL", "NXD");
+                Data.Add(oMaster, "FANO", 2, "FKEY", "1", "FLAST", "BAKER", "FLOOKUP", "BAKER");
+                oMaster.Close();
+
+                Assert.Equal(new[] { 1 }, Found("TabMain3", "Nixie1SLE", "NXD", "NoMailORNixieCBX", true));
+            }
+        }
+
         /// <summary>The file numbers a search finds with a tab's controls set (pairs of control and value).</summary>
         private static SortedSet<int> Found(string cTab, params object[] aTyped)
         {
