@@ -484,7 +484,7 @@ public partial class DCashRepWin : XDataWindow
         // Default both dates to today, then walk back from the newest record in DATE order. The
         // first record for this branch gives the latest date, and it fills both dates. If no
         // record matches, today's date stays.
-        if (!ZipCodes.Functions.GLOlBATCHPROC)            // So if blank batch, display latest batch
+        if (XSharp.RT.Functions.Empty(oDCBatchSLE.Buffer))            // So if blank batch, display latest batch
         {
             oDCDate1SLE.Buffer = XSharp.RT.Functions.Today();
             oDCDate2SLE.Buffer = XSharp.RT.Functions.Today();

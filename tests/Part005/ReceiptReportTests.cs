@@ -177,6 +177,34 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>With batch processing the Daily Cash Report's dates default to the deposit date of the latest batch.</summary>
+        [Fact]
+        public void DailyCashReportWithBatchesDefaultsToTheLatestDepositDate()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("ROPN", "BATCH");
+                XUseFile oBatch = Data.Open("BATCH", "");
+                Data.Add(oBatch, "FBATCH", 1, "FDESC", "March 1", "FBDATE", Day("03/01/2024"), "FBRANCH", 0);
+                Data.Add(oBatch, "FBATCH", 2, "FDESC", "March 8", "FBDATE", Day("03/08/2024"), "FBRANCH", 0);
+                oBatch.Close();
+                bool lOldBatch = Zip.GLOlBATCHPROC;
+                Zip.GLOlBATCHPROC = true;
+                var oWin = new DCashRepWin(__Usual._NIL);
+                try
+                {
+                    Assert.True((bool)oWin.XPreShow());
+                    Assert.Equal("03/08/2024", XSharp.RT.Functions.DToC((__Date)((XDateSLE)__Usual.ToObject(oWin.Date1SLE)).Buffer));
+                    Assert.Equal("03/08/2024", XSharp.RT.Functions.DToC((__Date)((XDateSLE)__Usual.ToObject(oWin.Date2SLE)).Buffer));
+                }
+                finally
+                {
+                    oWin.XWindowAxit();
+                    Zip.GLOlBATCHPROC = lOldBatch;
+                }
+            }
+        }
+
         /// <summary>
         /// Members of each chapter (county) on the report date: an expiry before it is past, a
         /// membership paid this year new, one paid before that runs past the date (a year per 30)
