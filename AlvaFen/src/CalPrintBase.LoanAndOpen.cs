@@ -98,7 +98,7 @@ public unsafe partial class CalPrintBase : StateRepPrint
 			}
 			else if (__Usual.__InexactEquals(aBuffer[15], "B2") || __Usual.__InexactEquals(aBuffer[15], "H2"))
 			{
-				if (__Usual.__InexactEquals(aBuffer[15], "Y"))
+				if (__Usual.__InexactEquals(aBuffer[25], "Y"))
 				{
 					cDrctType = "F";
 				}
