@@ -107,15 +107,15 @@ public unsafe partial class CalPrintBase : StateRepPrint
 					cDrctType = "R";
 				}
 			}
-			// If nClient is not found, the code falls back to Seek(0), and the lender fields below
-			// are read from wherever that positions oMaster.
-			if (!(bool)oMaster.Seek(nClient, false, false))
+			// If the loan's file number is not found, the code falls back to Seek(0), and the lender
+			// fields below are read from wherever that positions oMaster.
+			if (!(bool)oMaster.Seek(aBuffer[2], false, false))
 			{
 				oMaster.Seek(0);
 			}
-			// Instr tests whether aBuffer[3] occurs within "15", so these entries are written as
-			// an individual lender.
-			if (Instr(aBuffer[3], "15"))
+			// Instr tests whether the lender's key occurs within "15", so these entries are written
+			// as an individual lender.
+			if (Instr(oMaster.FIELDGET(FormSymbols._fkey), "15"))
 			{
 				cEntity = "IND";
 				cLendLast = oMaster.FIELDGET(FormSymbols._flast);
@@ -147,7 +147,7 @@ public unsafe partial class CalPrintBase : StateRepPrint
 					cEmployer = "none";
 				}
 			}
-			else if (__Usual.__InexactEquals(aBuffer[3], "2"))
+			else if (__Usual.__InexactEquals(oMaster.FIELDGET(FormSymbols._fkey), "2"))
 			{
 				cLendLast = oMaster.FIELDGET(FormSymbols._flookup);
 				cLendAddr1 = oMaster.FIELDGET(FormSymbols._faddr1);
@@ -167,7 +167,7 @@ public unsafe partial class CalPrintBase : StateRepPrint
 					{
 						// oMastr2 is used only when its title occurs within "TREAS". Otherwise the
 						// lender record's own name and address stand in for the treasurer.
-						if ((bool)oMastr2.Seek(nClient, false, false) && Instr("TREAS", Upper(oMastr2.FIELDGET(FormSymbols._ftitle))))
+						if ((bool)oMastr2.Seek(aBuffer[2], false, false) && Instr("TREAS", Upper(oMastr2.FIELDGET(FormSymbols._ftitle))))
 						{
 							cTreasLast = oMastr2.FIELDGET(FormSymbols._flast);
 							cTreasFirst = oMastr2.FIELDGET(FormSymbols._ffirst);

@@ -65,5 +65,12 @@ namespace Tests.Part006
         {
             Assert.Equal("B2 F", LoanRow(new[] { "FORM_TYPE", "LOAN_TYPE" }, "Loan", new string(' ', 54) + "Y20240601"));
         }
+
+        /// <summary>The LOAN row names the loan's lender, an individual, not the last payee of the period.</summary>
+        [Fact]
+        public void Form460NamesTheLenderOfTheLoan()
+        {
+            Assert.Equal("IND Giver", LoanRow(new[] { "ENTITY_CD", "LNDR_NAML" }));
+        }
     }
 }
