@@ -239,6 +239,7 @@ public unsafe class FECForm1Print : FECPrintBase
             Functions.FWrite((IntPtr)pHandle, Functions.AllTrim(cPhone) + FS);
         }
 
+        RT.Send(BrowserServer("TabForm7", "bForm7"), "GoTop");
         if (RT.IVarGet(__Usual.ToObject(BrowserServer("TabForm7", "bForm7")), "RECCOUNT") > 0)
         {
             oMaster.SetOrder("FILE");

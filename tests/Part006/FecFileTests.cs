@@ -106,6 +106,30 @@ namespace Tests.Part006
             Assert.Equal(DToS(Today()), aForm[20]);
         }
 
+        /// <summary>Form 1 exported a second time still writes the bank the Banks page lists, with its address.</summary>
+        [Fact]
+        public void Form1WritesItsBankAlsoWhenExportedAgain()
+        {
+            string[][] aFiling = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                XUseFile oMaster = Master.Open("MASTER", "");
+                Master.AddMaster(oMaster, 301, "4", "", "", "FCOMPANY", "First Bank", "FADDR1", "5 Bank St", "FCITY", "Columbus", "FSTATE", "OH", "FZIP", "43215");
+                oMaster.Close();
+                var oWin = new FECForm1Win(oShell);
+                oWin.Show();
+                object oBanks = Get(oWin, "TabForm7");
+                Buffer(oBanks, "VendorSLE", 301);
+                Buffer(oBanks, "VenDescSLE", "First Bank");
+                Send(oBanks, "PBLineDONE");
+                oWin.PrintDisplay();
+                oWin.PrintDisplay();
+                aFiling = Filing("F1N" + DToS(Today()).Substring(4, 4) + ".FEC");
+            });
+            Assert.Equal(new[] { "First Bank", "5 Bank St" }, aFiling[1].SkipWhile(c => c != "First Bank").Take(2));
+        }
+
         /// <summary>
         /// Form 6 (48-hour notice) of the first days of February: the contributors whose receipts
         /// of the days reach $1000 (OCCI: the election they are for), itemized for the committee.
