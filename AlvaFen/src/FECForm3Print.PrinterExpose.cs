@@ -296,7 +296,7 @@ public partial class FECForm3Print : FECPrintBase
                         }
                         else
                         {
-                            nSum = (__Float)this.CalculateCycleTotal(nO3No);
+                            nSum = (__Float)this.CalculateCycleTotal(oCurTab.FIELDGET(FormSymbols._oano));
                         }
 
                         lHld = (bool)this.CatSum(cOr, new __Usual(oCurTab), cRcD, nSum);

@@ -86,6 +86,31 @@ namespace Tests.Part006
             Assert.Equal(new[] { "300.00", "75.00" }, aFiling.Where(r => r[0] == "SB21B" && r[6] == "Print Shop Inc").Select(r => r[20]));
         }
 
+        /// <summary>A receipt itemized below it (a parent, OCHILD P) in Form 3X carries its donor's aggregate of the cycle.</summary>
+        [Fact]
+        public void Form3XGivesAnItemizedReceiptItsDonorsAggregate()
+        {
+            string[][] aFiling = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 3, 5), "OAMT", 300.0, "OTYPE", "CK", "OCAT", "11AI", "OCHILD", "P", "OTRANS", 6);
+                oRopn.Close();
+                var oWin = new FECRepWindow(oShell);
+                oWin.Show();
+                object oTab = Get(oWin, "FECTab1");
+                Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
+                Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
+                IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
+                Buffer(oTab, "OnHandSLE", 1000);
+                Buffer(oTab, "YrBeginCashSLE", 1000);
+                oWin.PrintDisplay();
+                aFiling = Filing("FQ12024.FEC");
+            });
+            Assert.Equal(new[] { "300.00", "350.00" }, Assert.Single(aFiling, r => r[0] == "SA11AI" && r[7] == "Giver").Skip(20).Take(2));
+        }
+
         /// <summary>Form 1 takes the committee's name, address, FEC id and treasurer from its record.</summary>
         [Fact]
         public void Form1WritesTheCommitteeAndItsTreasurer()
