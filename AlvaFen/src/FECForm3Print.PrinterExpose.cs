@@ -242,7 +242,7 @@ public partial class FECForm3Print : FECPrintBase
                             if (__StringEquals(XGetOldKey((uint)oCurTab.FIELDGET(FormSymbols._oano), oMaster), "I")
                                 && __Usual.__InexactEquals(oCurTab.FIELDGET(FormSymbols._ocat), "11"))
                             {
-                                cTmp = nSum > 200 ? "11AI " : "11A  ";
+                                cTmp = nPTD > 200 ? "11AI " : "11A  ";
 
                                 if (__Usual.__InexactNotEquals(oCurTab.FIELDGET(FormSymbols._ocat), cTmp))
                                 {

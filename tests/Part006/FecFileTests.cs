@@ -111,6 +111,31 @@ namespace Tests.Part006
             Assert.Equal(new[] { "300.00", "350.00" }, Assert.Single(aFiling, r => r[0] == "SA11AI" && r[7] == "Giver").Skip(20).Take(2));
         }
 
+        /// <summary>A conduit receipt (OCHTYPE CT) of $150 that brings Ann Donor's aggregate to $400 is filed on line 11a(i).</summary>
+        [Fact]
+        public void Form3XItemizesAConduitReceiptByItsDonorsAggregate()
+        {
+            string[][] aFiling = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 2, 15), "OAMT", 150.0, "OTYPE", "CK", "OCAT", "11A", "OCHTYPE", "CT", "OANO2", 201, "OTRANS", 6);
+                oRopn.Close();
+                var oWin = new FECRepWindow(oShell);
+                oWin.Show();
+                object oTab = Get(oWin, "FECTab1");
+                Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
+                Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
+                IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
+                Buffer(oTab, "OnHandSLE", 1000);
+                Buffer(oTab, "YrBeginCashSLE", 1000);
+                oWin.PrintDisplay();
+                aFiling = Filing("FQ12024.FEC");
+            });
+            Assert.Equal(new[] { "150.00", "400.00" }, Assert.Single(aFiling, r => r[0] == "SA11AI" && r[2] == "0000006").Skip(20).Take(2));
+        }
+
         /// <summary>Form 1 takes the committee's name, address, FEC id and treasurer from its record.</summary>
         [Fact]
         public void Form1WritesTheCommitteeAndItsTreasurer()
