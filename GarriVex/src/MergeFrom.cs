@@ -130,7 +130,6 @@ public partial class MergeFrom : MergeImport
                 // field array.
                 var cLine = FReadLine(hFile, 2048);
                 var aFields = ZipCodes.Functions.XComma2Array(cLine, false, 0);
-                ((XFixedText)oDCFxCurrent).Buffer = aFields[A_LASTNAME - 1];
                 // Short lines are padded with empty strings up to nCorrect fields. Without this,
                 // the A_* index lookups below would run past the end of the array on lines with
                 // missing trailing columns.
@@ -138,6 +137,7 @@ public partial class MergeFrom : MergeImport
                 {
                     AAdd(aFields, Space(0));
                 }
+                ((XFixedText)oDCFxCurrent).Buffer = aFields[A_LASTNAME - 1];
                 cClient = aFields[A_FILENUM - 1];
                 cKey = (string)aFields[A_KEY - 1];
                 if (Empty(cKey) && !Empty(aFields[A_LASTNAME - 1]))

@@ -1,5 +1,6 @@
-// Part 007: a User Import whose file has a phone column, and the counts of an Ohio voter file
-// import in the import history, each run by the window's Start button in the started program.
+// Part 007: a User Import whose file has a phone column or a short line, and the counts of an Ohio
+// voter file import in the import history, each run by the window's Start button in the started
+// program.
 using Xunit;
 using static Tests.Part007.InProgram;
 
@@ -19,6 +20,20 @@ namespace Tests.Part007
                 oWin.PBStart();
                 Assert.Equal(new[] { "Walker", "Brown" }, Values("MASTER", "FLAST"));
                 Assert.Equal(new[] { "937-555-0101", "330-555-0102" }, Values("MASTER", "FT1"));
+            });
+        }
+
+        [Fact]
+        public void UserImportGoesOnPastALineShorterThanTheLastNameColumn()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new MergeFrom(oShell) { Tip = "U" };
+                oWin.Show();
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("SHORT.CSV", "FIRST NAME,LAST NAME,CITY,STATE,ZIP\r\nAlice,Walker,Dayton,OH,45402\r\nCarol\r\nBob,Brown,Akron,OH,44301\r\n"));
+                oWin.PBStart();
+                oWin.PBStart();
+                Assert.Equal(new[] { "Walker", "Brown" }, Values("MASTER", "FLAST"));
             });
         }
 
