@@ -118,10 +118,22 @@ public partial class VoterFileImport : MergeImport
             }
 
             // READ PROCESS - get the line
-            cBuf = FReadLine2((IntPtr)pIMPORT, GLOnNEW);
+            if (lIsCSV)
+            {
+                cBuf = FReadLine2((IntPtr)pIMPORT, GLOnNEW);
 
-            // PARSE PROCESS - Parse the line
-            aLine = XComma2Array(cBuf, false, 0);
+                // PARSE PROCESS - Parse the line
+                aLine = XComma2Array(cBuf, false, 0);
+            }
+            else
+            {
+                // A table row gives its fields in layout order, the columns VVaultInit placed.
+                aLine = ArrayNew();
+                for (uint i = 1; i <= (uint)oIMPORT.FCount; i++)
+                {
+                    AAdd(aLine, RTrim((string)oIMPORT.FIELDGET(i)));
+                }
+            }
             cAdds = PadL(AllTrim((string)XIfElement(aLine, A_IDINFO)), 36, " ");
             cCntyName = AllTrim((string)XIfElement(aLine, A_CNTYNAME));
             if (A_FIPS > 0)
@@ -502,6 +514,12 @@ public partial class VoterFileImport : MergeImport
             }
 
             oDCFxChecked.Buffer = Transform((__Float)(++nChecked), "9,999,999");
+
+            // Table rows need an explicit skip; text rows advance with each read.
+            if (!lIsCSV)
+            {
+                oIMPORT.Skip(1);
+            }
 
             // update progress bar
             oDCPrintBar.Advance(1);

@@ -1,7 +1,7 @@
-// Part 007: a voter file import (VoterFileImport) of the Ohio Secretary of State layout: a small
-// delimited file, checked against the layout the type expects, read column by column into the
-// master (its districts kept as numbers), the mailing addresses and the precinct tables the
-// program's own structures make.
+// Part 007: a voter file import (VoterFileImport) of a Voter Vault table and of the Ohio Secretary
+// of State layout: a small delimited file, checked against the layout the type expects, read
+// column by column into the master (its districts kept as numbers), the mailing addresses and the
+// precinct tables the program's own structures make.
 using System;
 using System.IO;
 using System.Linq;
@@ -102,6 +102,30 @@ namespace Tests.Part007
                 // 2014 general blank, 2014 primary blank, 2013 general voted.
                 Assert.Equal("  X", ((string)oMaster.FIELDGET("FVOTES")).Substring(0, 3));
                 oMaster.Close();
+            });
+        }
+
+        /// <summary>A Voter Vault table, not a text file, is read row by row up to its last row.</summary>
+        [Fact]
+        public void TheRowsOfAVoterVaultTableAreImported()
+        {
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => 1;
+                var oWin = new ImportWin();
+                string cFile = ZipCodes.Functions.GLOcDATAPATH + "VV.DBF";
+                DbCreate(cFile, oWin.VVaultStru(), "DBFCDX");
+                var oTable = new XUseFile(cFile, __Usual._NIL, false, false, 7);
+                foreach (string cLast in new[] { "SMITH", "JONES" })
+                {
+                    oTable.Append();
+                    oTable.FIELDPUT("LASTNAME", cLast);
+                    oTable.FIELDPUT("FIRSTNAME", "JOHN");
+                    oTable.FIELDPUT("REGCITY", "DAYTON");
+                }
+                oTable.Close();
+                Assert.True(oWin.Run("VV  ", cFile));
+                Assert.Equal(new[] { "SMITH", "JONES" }, InProgram.Values("MASTER", "FLAST"));
             });
         }
 
