@@ -66,6 +66,15 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public unsafe void AnEmptyLineIsReadEmptyAndTheLineAfterItFollows()
+        {
+            void* h = Open("first\r\rthird\rfourth");
+            Assert.Equal("first", Commands.XReadLine(h, 256, "\r"));
+            Assert.Equal("", Commands.XReadLine(h, 256, "\r"));
+            Assert.Equal("third", Commands.XReadLine(h, 256, "\r"));
+        }
+
+        [Fact]
         public unsafe void ACommaSeparatedLineSplitsIntoItsFieldsKeepingQuotedCommas()
         {
             void* h = Open("\"Smith, Jr.\",John,12 Oak St,62701\r\n");

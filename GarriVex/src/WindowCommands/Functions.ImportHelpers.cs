@@ -85,12 +85,12 @@ namespace WindowCommands
         }
         else
         {
-            // The terminator is at the very start, so the line is empty. Skipping ol bytes moves
-            // past it.
+            // The terminator is at the very start, so the line is empty. The read left the
+            // position at start + mlen, so moving back mlen - ol bytes lands just past it.
             if (ret == 1)
             {
                 x = Space(0);
-                XSharp.Core.Functions.FSeek((IntPtr)pHandle, ol, FS_RELATIVE);
+                XSharp.Core.Functions.FSeek((IntPtr)pHandle, -(long)(mlen - ol), FS_RELATIVE);
             }
             else
             {
