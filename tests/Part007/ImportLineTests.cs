@@ -75,6 +75,14 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public unsafe void TheLastLineComesWithoutTheTerminatorThatEndsTheFile()
+        {
+            void* h = Open("first\rlast\r");
+            Assert.Equal("first", Commands.XReadLine(h, 256, "\r"));
+            Assert.Equal("last", Commands.XReadLine(h, 256, "\r"));
+        }
+
+        [Fact]
         public unsafe void ACommaSeparatedLineSplitsIntoItsFieldsKeepingQuotedCommas()
         {
             void* h = Open("\"Smith, Jr.\",John,12 Oak St,62701\r\n");

@@ -79,6 +79,12 @@ namespace WindowCommands
         ol = SLen(cTerminator);
         if (FEof((IntPtr)pHandle) && ret == mlen)
         {
+            // The terminator is the last byte of the file, so there is nothing to seek past; the
+            // line is the text before it.
+            if (ret > 0)
+            {
+                x = SubStr3(x, 1, ret - 1);
+            }
         }
         else if (ret == 0)
         {
