@@ -272,13 +272,14 @@ public partial class TabParams : XSearchTab
 	}
 
 	/// <summary>
-	/// Restores the browse view after saving or cancelling. The Delete button hidden by
-	/// PBSaveImport is not shown again here; EditChange re-enables it when the selection changes.
+	/// Restores the browse view after saving or cancelling, with the Delete button PBSaveImport
+	/// hid; EditChange enables or disables it as the selection changes.
 	/// </summary>
 	public virtual __Usual PBCancelSave(params __Usual[] args)
 	{
 		oCCPBSaveImport.Show();
 		oCCPBLoadImport.Show();
+		oCCPBDelete.Show();
 		oDCSavedImportSLE.Show();
 		oDCImportNameSLE.Hide();
 		oCCPBOK.Hide();

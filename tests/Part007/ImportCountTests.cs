@@ -1,6 +1,6 @@
-// Part 007: a User Import whose file has a phone column or a short line, and the counts of an Ohio
-// voter file import in the import history, each run by the window's Start button in the started
-// program.
+// Part 007: a User Import whose file has a phone column or a short line, its scheme buttons after
+// a cancelled save, and the counts of an Ohio voter file import in the import history, each run
+// by the window's buttons in the started program.
 using Xunit;
 using static Tests.Part007.InProgram;
 
@@ -34,6 +34,20 @@ namespace Tests.Part007
                 oWin.PBStart();
                 oWin.PBStart();
                 Assert.Equal(new[] { "Walker", "Brown" }, Values("MASTER", "FLAST"));
+            });
+        }
+
+        [Fact]
+        public void UserImportShowsTheSchemeDeleteButtonAgainAfterASaveIsCancelled()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new MergeFrom(oShell) { Tip = "U" };
+                oWin.Show();
+                var oParams = (TabParams)XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oTPTABPARAMS"));
+                oParams.PBSaveImport();
+                oParams.PBCancelSave();
+                Assert.True((bool)((VO.Control)XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oParams, "oCCPBDelete"))).IsVisible());
             });
         }
 
