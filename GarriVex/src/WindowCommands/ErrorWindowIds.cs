@@ -5,12 +5,8 @@ namespace WindowCommands
     /// </summary>
     internal static class ErrorWindowIds
     {
-        /// <summary>
-        /// The display button and the error label both use 100, so an id lookup returns the same
-        /// value for either control.
-        /// </summary>
         internal const int ERRORWINDOW_PBDISPLAY = 100;
-        internal const int ERRORWINDOW_FXERROR = 100;
+        internal const int ERRORWINDOW_FXERROR = 110;
         internal const int ERRORWINDOW_PBCANCEL = 101;
         internal const int ERRORWINDOW_PBEMAIL = 102;
         internal const int ERRORWINDOW_PBNEXT = 103;
