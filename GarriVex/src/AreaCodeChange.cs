@@ -611,8 +611,16 @@ public partial class AreaCodeChange : XDialogWindow
 		// only after the files are reopened.
 		this.CannotCloseWindow();
 
-		this.OpenCloseFiles(1);
-		this.ChangeCodes();
+		// A file that cannot be opened leaves every code unchanged; the files that did open are
+		// closed and the globals reopened as after a run.
+		if (this.OpenCloseFiles(1) == false)
+		{
+			ZipCodes.Functions.MsgBox("Program cannot open the files to change. No codes were changed.", this.Caption, 16u);
+		}
+		else
+		{
+			this.ChangeCodes();
+		}
 		this.OpenCloseFiles(0);
 
 		oXGlobals = new XGlobalFiles();

@@ -282,6 +282,24 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void AreaCodeChangeWhoseFilesCannotOpenChangesNothingAndReopensTheGlobalFiles()
+        {
+            // the five files it changes are none of this program's tables, so the first fails to open
+            InProgram.Run(oShell =>
+            {
+                new AreaCodeChange(oShell).Show();
+                Assert.True((bool)Zip.GLOoIVMASTER.Used);
+            }, oDialog =>
+            {
+                Set(oDialog, "oDCOldCodeSLE", "Buffer", "614");
+                Set(oDialog, "oDCNewCodeSLE", "Buffer", "380");
+                Set(oDialog, "oDCPrefixSLE", "Buffer", "555");
+                ((AreaCodeChange)oDialog).PbAddToList();
+                ((AreaCodeChange)oDialog).PBStart();
+            });
+        }
+
+        [Fact]
         public void MarkAbsenteeVotersMarksTheVotersWhoseBallotCameBack()
         {
             InProgram.Run(oShell =>
