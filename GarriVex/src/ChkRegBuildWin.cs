@@ -174,10 +174,12 @@ public partial class ChkRegBuildWin : XDialogWindow
                 }
             }
 
-            // Inner loop consumes every consecutive record with the same credit account, so the
-            // outer loop advances one account group at a time; records of other accounts stay for
-            // the next outer pass.
-            while ((__Usual)state.cAccount == oIvEopnKsh.FIELDGET(FieldSymbols._ocr) && !(bool)oIvEopnKsh.EoF)
+            // Inner loop consumes every consecutive record of the range with the same credit
+            // account, so the outer loop advances one account group at a time; records of other
+            // accounts stay for the next outer pass.
+            while ((__Usual)state.cAccount == oIvEopnKsh.FIELDGET(FieldSymbols._ocr) &&
+                   (__Date)oIvEopnKsh.FIELDGET(FieldSymbols._odate) <= dEnddate &&
+                   !(bool)oIvEopnKsh.EoF)
             {
                 nFixed = 0;
                 // Any record whose account is not flagged "Y" as a check account, has no credit

@@ -99,6 +99,36 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void RebuildCheckRegisterClearsTheChecksOfANonCheckingAccountOnlyInTheRangeChosen()
+        {
+            var aChecks = new List<string>();
+            Part008.StartTests.ChooseCommands(() =>
+            {
+                PutBooks();
+                XUseFile oGla = Data.Open("GLA", "");
+                oGla.GoTo(1);
+                oGla.FIELDPUT("FCHECK", "N");   // the checking account no longer marked as one
+                oGla.Close();
+            }, oRequest =>
+            {
+                if (oRequest is VO.GuiTestHooks.MessageBoxRequest m)
+                {
+                    return (m.Flags & 0xF) == 4 ? 6 : 1;   // Yes to clearing its checks, OK to the warning
+                }
+                if (oRequest is ChkRegBuildWin oRegister)
+                {
+                    InProgram.Set(oRegister, "oDCDate1SLE", "Buffer", XSharp.RT.Functions.CToD("03/01/2024"));
+                    InProgram.Set(oRegister, "oDCDate2SLE", "Buffer", XSharp.RT.Functions.CToD("03/31/2024"));
+                    oRegister.PBStart();
+                }
+                return 1;
+            }, (nID, aOpened) => aChecks.AddRange(Rows("EOPN", "OCHECK")), 13556);
+
+            // March's check 101 is cleared; April's 102 follows it under the same account and keeps its number
+            Assert.Equal(new[] { "0", "0", "102" }, aChecks);
+        }
+
+        [Fact]
         public void CheckAccountingFilesGivesEveryTransactionANumberOfItsOwn()
         {
             var aNumbers = new List<string>();
