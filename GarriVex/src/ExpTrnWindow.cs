@@ -778,9 +778,13 @@ public partial class ExpTrnWindow : XDataWindow
 		if (cTip == "TRN")
 		{
 			// Runs when MASTER was not selected or was never reached, so the master for each
-			// queued support record is still written.
+			// queued support record is still written. Its counter is cleared first, as Ksh2Trn
+			// does, so a count from an earlier run does not stop the header row.
 			if (!lICheck)
+			{
+				oDCFxExportedI.Buffer = Core.Space(0);
 				CheckFileNums(new XSharp.__Usual(oIvMaster), "MASTER", new XSharp.__Usual(oDCFxExportedI)); // Affiliate Masters
+			}
 		}
 
 		Core.SetDeleted(true);

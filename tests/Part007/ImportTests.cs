@@ -187,6 +187,27 @@ namespace Tests.Part007
             }, cNo: "open it");
         }
         [Fact]
+        public void TrnExportWithoutMainAfterOneWithItWritesTheHeaderOfTheMasters()
+        {
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                Add("ROPN", "OANO", 1, "OCODE", "DIN", "OAMT", 50.0);
+                var oWin = new ExpTrnWindow(oShell) { Tip = "TRN" };
+                oWin.Show();
+                Set(oWin, "oDCExportCBX", "Checked", false);
+                Set(oWin, "oDCReceiptsCBX", "Checked", true);
+                Set(oWin, "oDCMainCBX", "Checked", true);
+                oWin.PBStart();
+                // the same window again, the receipts only: their master goes out after them
+                Set(oWin, "oDCMainCBX", "Checked", false);
+                oWin.PBStart();
+                string cFile = File.ReadAllText(XSharp.Internal.PathMap.ToLocal((string)XSharp.RT.Functions.IVarGet(XSharp.RT.Functions.IVarGet(oWin, "oDCFileNameSLE"), "Buffer")));
+                Assert.Contains("\r\nMASTER,H,", cFile);
+            });
+        }
+
+        [Fact]
         public void PostalImportPutsTheNewAddressOnTheRecordOfTheFileNumber()
         {
             InProgram.Run(oShell =>
