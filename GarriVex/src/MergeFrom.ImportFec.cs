@@ -54,9 +54,8 @@ public partial class MergeFrom : MergeImport
             // The phone, cell, fax and e-mail fields are joined so a single emptiness test tells
             // whether the contact has any way to be reached.
             XSharp.__Usual uReach = GetField(oIvMastr2, FieldSymbols._ft1)
-                + GetField(oIvMastr2, FieldSymbols._ft1)
-                + GetField(oIvMastr2, FieldSymbols._ft1)
-                + GetField(oIvMastr2, FieldSymbols._ft1)
+                + GetField(oIvMastr2, FieldSymbols._ft2)
+                + GetField(oIvMastr2, FieldSymbols._ft3)
                 + GetField(oIvMastr2, FieldSymbols._fcell)
                 + GetField(oIvMastr2, FieldSymbols._ffax)
                 + GetField(oIvMastr2, FieldSymbols._femail);

@@ -124,6 +124,26 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void FecCommitteeImportKeepsTheContactReachedByItsSecondPhone()
+        {
+            InProgram.Run(oShell =>
+            {
+                Tests.Part004.DataFolder.AddMaster(Zip.GLOoIVMASTER, 1, "2", "", "", "FCOMPANY", "Friends Of Ohio", "FIDINFO", "C00000001");
+                Add("MASTR2", "FANO", 1, "FFIRST", "Bob", "FLAST", "Brown", "FT2", "(614)555-1234");
+                var oWin = new MergeFrom(oShell) { Tip = "E" };
+                oWin.Show();
+                XSharp.RT.Functions.DbCreate(Zip.GLOcDATAPATH + "feccand.dbf", oWin.FECStruct("CAND"), "DBFCDX");
+                XSharp.RT.Functions.DbCreate(Zip.GLOcDATAPATH + "demcmte.dbf", new __Array(new __Usual[] { new __Array(new __Usual[] { "CMTEID", "C", 9, 0 }) }), "DBFCDX");
+                Set(oWin, "oDCFECTypeCMB", "Value", "CMTE");
+                // a committee without candidate: its treasurer goes on the master, the contact loses name and address
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("CMTE.TXT", "C00000001|FRIENDS OF OHIO|DOE, JANE|1 MAIN ST||COLUMBUS|OH|43215|U|Q|REP|Q|||\r\n"));
+                oWin.PBStart();
+                Assert.Equal(new[] { "(614)555-1234" }, Values("MASTR2", "FT2"));
+                Assert.Equal(new[] { "" }, Values("MASTR2", "FLAST"));
+            });
+        }
+
+        [Fact]
         public void MailingListImportKeepsTheStateAndDistrictsOfEachRow()
         {
             InProgram.Run(oShell =>
