@@ -197,6 +197,8 @@ public partial class MergeFrom : MergeImport
                     ZipCodes.Functions.MsgBox("File Compression failed.", ZipCodes.Functions.GLOcPROGNAME, MB_SYSTEMMODAL | MB_ICONINFORMATION);
                     return false;
                 }
+                // The archive is complete only when 7z has ended, so the upload waits for it.
+                VOWin32APILibrary.Functions.WaitForSingleObject(oProcessInformation.hProcess, 0xFFFFFFFFu);
             }
             else
             {
