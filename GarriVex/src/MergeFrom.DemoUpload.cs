@@ -195,6 +195,7 @@ public partial class MergeFrom : MergeImport
                 if (!VOWin32APILibrary.Functions.CreateProcess(IntPtr.Zero, new __Psz(XSharp.Internal.CompilerServices.String2Psz(cCommand, pszList)), null, null, false, 0u, null, IntPtr.Zero, &oStartUpInfo, &oProcessInformation))
                 {
                     ZipCodes.Functions.MsgBox("File Compression failed.", ZipCodes.Functions.GLOcPROGNAME, MB_SYSTEMMODAL | MB_ICONINFORMATION);
+                    ZipCodes.Functions.GLOoIVNUMBER = new XUseFile("IVNUMBER", " ", false, false, 7);
                     return false;
                 }
                 // The archive is complete only when 7z has ended, so the upload waits for it.
@@ -203,6 +204,7 @@ public partial class MergeFrom : MergeImport
             else
             {
                 ZipCodes.Functions.MsgBox("Couldn't find the extraction program.  (" + ZipCodes.Functions.GLOcPROGPATH + "7z.exe) Call tech support.", "ERROR: Missing program");
+                ZipCodes.Functions.GLOoIVNUMBER = new XUseFile("IVNUMBER", " ", false, false, 7);
                 return false;
             }
             lUpload = true;
