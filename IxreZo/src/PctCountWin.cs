@@ -121,7 +121,7 @@ public partial class PctCountWin : XDataWindow
 	public virtual __Usual EnableDisableControls(params __Usual[] args)
 	{
 		var nParAct = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
-		if ((__Usual)nParAct == 1) {
+		if ((__Usual)nParAct == 0) {
 			oDCCountySLE.@Disable();
 			oDCCountyDSLE.@Disable();
 			oDCCountyGB.@Disable();
@@ -153,6 +153,7 @@ public partial class PctCountWin : XDataWindow
 			oDCTurnoutGB.@Disable();
 			oCCPBDisplay.@Disable();
 			oCCPBBrowse.@Disable();
+			oDCPrintBar.@Show();
 		}
 		else {
 			oDCCountySLE.@Enable();

@@ -189,6 +189,30 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>After the precinct count is printed, its window's fields and Display button can be used again.</summary>
+        [Fact]
+        public void PrecinctCountWindowIsUsableAfterPrinting()
+        {
+            using (var d = new Data())
+            {
+                OpenPrecinctWithFourVoters(d, "").Close();
+                var oWin = new PctCountWin(__Usual._NIL);
+                try
+                {
+                    oWin.XPreShow();
+                    oWin.PrintDisplay();
+                    foreach (string cControl in new[] { "oDCCountySLE", "oCCPBDisplay" })
+                    {
+                        Assert.True((bool)((VO.Control)XSharp.RT.Functions.IVarGet(oWin, cControl)).IsEnabled(), cControl);
+                    }
+                }
+                finally
+                {
+                    oWin.XWindowAxit();
+                }
+            }
+        }
+
         /// <summary>Precinct codes' count with nixies included: a voter with mail flag N is in the total and in the Nixies column.</summary>
         [Fact]
         public void PrecinctCodesCountWithNixiesCountsThem()
