@@ -219,7 +219,7 @@ namespace SELVEVIK.Exe
         public const int IDM_MainShellMenu_Setup_Utilities__Import_from_Filpac_Dataset_ID = 28156;
         public const int IDM_MainShellMenu_Setup_Utilities__Import_from_Outside_Database_ID = 13637;
         public const int IDM_MainShellMenu_Setup_Utilities__Preset_Master_File_Entry_Variables_ID = 13635;
-        public const int IDM_MainShellMenu_Setup_Utilities__Remove_New_Version_ID = 13504;
+        public const int IDM_MainShellMenu_Setup_Utilities__Remove_New_Version_ID = 28157;
         public const int IDM_MainShellMenu_Setup_Utilities__Remove_Old_Version_ID = 13639;
         public const int IDM_MainShellMenu_Tools_Backup_Copy_Files_ID = 13602;
         public const int IDM_MainShellMenu_Tools_Backup_Filpac_System_ID = 13601;
