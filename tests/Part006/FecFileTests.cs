@@ -46,6 +46,21 @@ namespace Tests.Part006
             oEopn.Close();
         }
 
+        /// <summary>Form 3X of the first quarter of 2024 (cash on hand 1000) run from the FEC report window, and the filing it wrote.</summary>
+        private static string[][] FirstQuarterFiling(MainShellWindow oShell)
+        {
+            var oWin = new FECRepWindow(oShell);
+            oWin.Show();
+            object oTab = Get(oWin, "FECTab1");
+            Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
+            Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
+            IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
+            Buffer(oTab, "OnHandSLE", 1000);
+            Buffer(oTab, "YrBeginCashSLE", 1000);
+            oWin.PrintDisplay();
+            return Filing("FQ12024.FEC");
+        }
+
         /// <summary>The records of an electronic filing the program wrote in its upload folder, each parted into its fields.</summary>
         private static string[][] Filing(string cName)
         {
@@ -65,16 +80,7 @@ namespace Tests.Part006
             Shell.WhileTheStartAsksForTheState(oShell =>
             {
                 Committee("11AI", "21B");
-                var oWin = new FECRepWindow(oShell);
-                oWin.Show();
-                object oTab = Get(oWin, "FECTab1");
-                Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
-                Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
-                IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
-                Buffer(oTab, "OnHandSLE", 1000);
-                Buffer(oTab, "YrBeginCashSLE", 1000);
-                oWin.PrintDisplay();
-                aFiling = Filing("FQ12024.FEC");
+                aFiling = FirstQuarterFiling(oShell);
             });
             string[] aForm = aFiling[1];
             Assert.Equal(new[] { "F3XN", "C00123456", "Friends of Ann Test" }, aForm.Take(3));
@@ -97,16 +103,7 @@ namespace Tests.Part006
                 XUseFile oRopn = Master.Open("ROPN", "");
                 Data.Add(oRopn, "OANO", 102, "ODATE", new __Date(2024, 3, 5), "OAMT", 300.0, "OTYPE", "CK", "OCAT", "11AI", "OCHILD", "P", "OTRANS", 6);
                 oRopn.Close();
-                var oWin = new FECRepWindow(oShell);
-                oWin.Show();
-                object oTab = Get(oWin, "FECTab1");
-                Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
-                Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
-                IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
-                Buffer(oTab, "OnHandSLE", 1000);
-                Buffer(oTab, "YrBeginCashSLE", 1000);
-                oWin.PrintDisplay();
-                aFiling = Filing("FQ12024.FEC");
+                aFiling = FirstQuarterFiling(oShell);
             });
             Assert.Equal(new[] { "300.00", "350.00" }, Assert.Single(aFiling, r => r[0] == "SA11AI" && r[7] == "Giver").Skip(20).Take(2));
         }
@@ -122,16 +119,7 @@ namespace Tests.Part006
                 XUseFile oRopn = Master.Open("ROPN", "");
                 Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 2, 15), "OAMT", 150.0, "OTYPE", "CK", "OCAT", "11A", "OCHTYPE", "CT", "OANO2", 201, "OTRANS", 6);
                 oRopn.Close();
-                var oWin = new FECRepWindow(oShell);
-                oWin.Show();
-                object oTab = Get(oWin, "FECTab1");
-                Buffer(oTab, "Date1SLE", new __Date(2024, 1, 1));
-                Buffer(oTab, "Date2SLE", new __Date(2024, 3, 31));
-                IVarPut(Get(oTab, "TypeRBG"), "Value", "Q1");
-                Buffer(oTab, "OnHandSLE", 1000);
-                Buffer(oTab, "YrBeginCashSLE", 1000);
-                oWin.PrintDisplay();
-                aFiling = Filing("FQ12024.FEC");
+                aFiling = FirstQuarterFiling(oShell);
             });
             Assert.Equal(new[] { "150.00", "400.00" }, Assert.Single(aFiling, r => r[0] == "SA11AI" && r[2] == "0000006").Skip(20).Take(2));
         }

@@ -8,16 +8,22 @@ namespace Tests.Part007
 {
     public class ImportCountTests
     {
+        /// <summary>A User Import of the file written from cText, with Start pressed twice: the first matches its columns, the second imports.</summary>
+        private static void UserImport(MainShellWindow oShell, string cName, string cText)
+        {
+            var oWin = new MergeFrom(oShell) { Tip = "U" };
+            oWin.Show();
+            Set(oWin, "oDCFileNameSLE", "Buffer", Write(cName, cText));
+            oWin.PBStart();
+            oWin.PBStart();
+        }
+
         [Fact]
         public void UserImportOfAFileWithAPhoneColumnPutsThePhonesOnThePeople()
         {
             InProgram.Run(oShell =>
             {
-                var oWin = new MergeFrom(oShell) { Tip = "U" };
-                oWin.Show();
-                Set(oWin, "oDCFileNameSLE", "Buffer", Write("PHONES.CSV", "FIRST NAME,LAST NAME,CITY,STATE,ZIP,PHONE\r\nAlice,Walker,Dayton,OH,45402,9375550101\r\nBob,Brown,Akron,OH,44301,3305550102\r\n"));
-                oWin.PBStart();
-                oWin.PBStart();
+                UserImport(oShell, "PHONES.CSV", "FIRST NAME,LAST NAME,CITY,STATE,ZIP,PHONE\r\nAlice,Walker,Dayton,OH,45402,9375550101\r\nBob,Brown,Akron,OH,44301,3305550102\r\n");
                 Assert.Equal(new[] { "Walker", "Brown" }, Values("MASTER", "FLAST"));
                 Assert.Equal(new[] { "937-555-0101", "330-555-0102" }, Values("MASTER", "FT1"));
             });
@@ -28,11 +34,7 @@ namespace Tests.Part007
         {
             InProgram.Run(oShell =>
             {
-                var oWin = new MergeFrom(oShell) { Tip = "U" };
-                oWin.Show();
-                Set(oWin, "oDCFileNameSLE", "Buffer", Write("SHORT.CSV", "FIRST NAME,LAST NAME,CITY,STATE,ZIP\r\nAlice,Walker,Dayton,OH,45402\r\nCarol\r\nBob,Brown,Akron,OH,44301\r\n"));
-                oWin.PBStart();
-                oWin.PBStart();
+                UserImport(oShell, "SHORT.CSV", "FIRST NAME,LAST NAME,CITY,STATE,ZIP\r\nAlice,Walker,Dayton,OH,45402\r\nCarol\r\nBob,Brown,Akron,OH,44301\r\n");
                 Assert.Equal(new[] { "Walker", "Brown" }, Values("MASTER", "FLAST"));
             });
         }
