@@ -967,6 +967,11 @@ public partial class ContSummaryWin : XDataWindow
 		{
 			// The output file is created before the scan and closed only after the CSV export.
 			pHand = (void*)CoreFn.FCreate(cExcelFileName, 0u);
+			if ((IntPtr)pHand == CoreFn.F_ERROR)
+			{
+				ZipCodes.Functions.MsgBox("The file " + cExcelFileName + " cannot be created.", "Output File");
+				return false;
+			}
 		}
 		// The progress bar counts every receipt, including those outside the current branch.
 		oDCPrintBar.InitShow(oIvRopnKsh.RecCount);

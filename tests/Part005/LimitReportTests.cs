@@ -50,6 +50,30 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>An output file that cannot be created is reported, not announced as created.</summary>
+        [Fact]
+        public void ContributionSummaryTellsWhenTheOutputFileCannotBeCreated()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "MASTR2", "ROPN");
+                AddDonors();
+                string cFile = Zip.GLOcDATAPATH + "NOFOLDER\\SUMMARY.CSV";
+
+                var oWin = new ContSummaryWin(__Usual._NIL);
+                Data.Display(oWin, 212, () =>
+                {
+                    Data.Set(oWin, "Date1ASLE", "01/01/2024");
+                    Data.Set(oWin, "Date2ASLE", "12/31/2024");
+                    Data.Set(oWin, "OutputCBX", true);
+                    Data.Set(oWin, "FileNameSLE", cFile);
+                });
+
+                Assert.Contains(d.Messages, m => m.Contains("cannot be created"));
+                Assert.DoesNotContain(d.Messages, m => m.Contains("has been created"));
+            }
+        }
+
         /// <summary>Expenses to candidates counted and summed by the office each runs for, split by the candidate's party.</summary>
         [Fact]
         public void DisbursementsByOfficeSumTheExpensesOfEachOffice()
