@@ -30,9 +30,9 @@ public virtual __Usual IndPacVen(params __Usual[] x)
 			// Reset so that only the criteria filled in on this pass can set the master flag;
 			// nSWorker is not reset here.
 			nSMaster = 0;
-			// Only the first matching criterion is acted on, so order matters: an earlier NoVendor
-			// match stops a later criterion from also disabling the committee option. The buffers
-			// are joined, so the test is non-empty if any one field holds a value.
+			// Only the first matching criterion is acted on, so every criterion that disables the
+			// committee option is tested before those that disable only the vendor option. The
+			// buffers are joined, so the test is non-empty if any one field holds a value.
 			if (!RT.Empty(ControlBuffer(oTPTABMAIN1.DOBGLER) + ControlBuffer(oTPTABMAIN1.AgeGLER) + ControlBuffer(oTPTABMAIN1.SexSLE)))// if donor criteria
 NoPacNoVendor("M");
 else if (IsChecked(oTPTABMAIN1.WorkerIncludeCBX))
@@ -43,12 +43,6 @@ NoPacNoVendor("M");
 
 else if (!RT.Empty(ControlBuffer(oTPTABMAIN2.StreetSLE)))
 NoPacNoVendor("M");
-
-else if (!RT.Empty(ControlBuffer(oTPTABMAIN3.EntryDate1SLE)) || !RT.Empty(ControlBuffer(oTPTABMAIN3.EntryDate2SLE)))
-NoVendor("M");
-
-else if (ControlBuffer(oTPTABMAIN3.FileNum1SLE) + ControlBuffer(oTPTABMAIN3.FileNum2SLE) > 0)
-NoVendor("M");
 
 else if (!RT.Empty(ControlBuffer(oTPTABMAIN4.VoteHist1SLE) + ControlBuffer(oTPTABMAIN4.VoteHist2SLE) + ControlBuffer(oTPTABMAIN4.VoteHist3SLE) + ControlBuffer(oTPTABMAIN4.VoteHist4SLE) + ControlBuffer(oTPTABMAIN4.VoteHist5SLE) + ControlBuffer(oTPTABMAIN4.VoteHist6SLE) + ControlBuffer(oTPTABMAIN4.VoteHist7SLE) + ControlBuffer(oTPTABMAIN4.VoteHist8SLE) + ControlBuffer(oTPTABMAIN4.VoteHist9SLE) + ControlBuffer(oTPTABMAIN4.VoteHist10SLE) + ControlBuffer(oTPTABMAIN4.VoteHist11SLE) + ControlBuffer(oTPTABMAIN4.VoteHist12SLE) + ControlBuffer(oTPTABMAIN4.VoteHist13SLE) + ControlBuffer(oTPTABMAIN4.VoteHist14SLE) + ControlBuffer(oTPTABMAIN4.VoteHist15SLE) + ControlBuffer(oTPTABMAIN4.VoteHist16SLE) + ControlBuffer(oTPTABMAIN4.VoteHist17SLE) + ControlBuffer(oTPTABMAIN4.VoteHist18SLE) + ControlBuffer(oTPTABMAIN4.VoteHist19SLE) + ControlBuffer(oTPTABMAIN4.VoteHist20SLE) + ControlBuffer(oTPTABMAIN4.VoteHist21SLE) + ControlBuffer(oTPTABMAIN4.VoteHist22SLE) + ControlBuffer(oTPTABMAIN4.VoteHist23SLE) + ControlBuffer(oTPTABMAIN4.VoteHist24SLE)))
 NoPacNoVendor("M");
@@ -69,6 +63,15 @@ else if (!RT.Empty(ControlBuffer(oTPTABWORK.Date1SLE)) || !RT.Empty(ControlBuffe
 NoPacNoVendor("W");
 
 
+else if (!RT.Empty(ControlBuffer(oTPTABMAIN2.PctCounty1SLE) + ControlBuffer(oTPTABMAIN2.PctCounty2SLE) + ControlBuffer(oTPTABMAIN2.PctCounty3SLE)))
+NoPacNoVendor("M");
+
+else if (!RT.Empty(ControlBuffer(oTPTABMAIN3.EntryDate1SLE)) || !RT.Empty(ControlBuffer(oTPTABMAIN3.EntryDate2SLE)))
+NoVendor("M");
+
+else if (ControlBuffer(oTPTABMAIN3.FileNum1SLE) + ControlBuffer(oTPTABMAIN3.FileNum2SLE) > 0)
+NoVendor("M");
+
 else if (!RT.Empty(ControlBuffer(oTPTABMAIN1.Party1SLE) + ControlBuffer(oTPTABMAIN1.Party2SLE)))
 NoVendor("M");
 
@@ -78,9 +81,6 @@ NoVendor("M");
 
 else if (!RT.Empty(ControlBuffer(oTPTABMAIN2.County1SLE) + ControlBuffer(oTPTABMAIN2.County2SLE) + ControlBuffer(oTPTABMAIN2.County3SLE) + ControlBuffer(oTPTABMAIN2.County4SLE) + ControlBuffer(oTPTABMAIN2.County5SLE) + ControlBuffer(oTPTABMAIN2.County6SLE) + ControlBuffer(oTPTABMAIN2.County7SLE) + ControlBuffer(oTPTABMAIN2.County8SLE)))
 NoVendor("M");
-
-else if (!RT.Empty(ControlBuffer(oTPTABMAIN2.PctCounty1SLE) + ControlBuffer(oTPTABMAIN2.PctCounty2SLE) + ControlBuffer(oTPTABMAIN2.PctCounty3SLE)))
-NoPacNoVendor("M");
 
 else if (!RT.Empty(ControlBuffer(oTPTABMAIN2.CongSLE) + ControlBuffer(oTPTABMAIN2.SenateSLE) + ControlBuffer(oTPTABMAIN2.HouseSLE)))
 NoVendor("M");

@@ -1,5 +1,6 @@
 // Part 005: File Search's Workers and Voters tabs: a code slot's Skip and Exclude boxes, clicked,
-// take each other off (their ButtonClick tests the boxes' names SKIP1CBX, EXCLUDE1CBX).
+// take each other off (their ButtonClick tests the boxes' names SKIP1CBX, EXCLUDE1CBX); and the
+// committee option of the Search tab, turned off by criteria of the main tabs (IndPacVen).
 using XSharp;
 using Xunit;
 using RT = XSharp.RT.Functions;
@@ -31,6 +32,29 @@ namespace Tests.Part005
                         VO.GuiDispatch.PushButtonClicked(oExclude);
                         Assert.False((bool)oSkip.Checked, cTab);
                     }
+                }
+                finally
+                {
+                    oSearch.XWindowAxit();
+                }
+            }
+        }
+
+        /// <summary>An entry date with a vote history criterion turns the committee (PAC) option off, as the vote history alone does.</summary>
+        [Fact]
+        public void EntryDateAndVoteHistoryTurnTheCommitteeOptionOff()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER");
+                var oSearch = new FileSearch(__Usual._NIL);
+                try
+                {
+                    Data.Set(__Usual.ToObject(RT.IVarGet(oSearch, "TabMain3")), "EntryDate1SLE", "01/01/2024");
+                    Data.Set(__Usual.ToObject(RT.IVarGet(oSearch, "TabMain4")), "VoteHist1SLE", "G22");
+                    oSearch.IndPacVen();
+                    var oPac = (VO.Control)__Usual.ToObject(RT.IVarGet(__Usual.ToObject(RT.IVarGet(oSearch, "TabSearch")), "PACCBX"));
+                    Assert.False((bool)oPac.IsEnabled());
                 }
                 finally
                 {
