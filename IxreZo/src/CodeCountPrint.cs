@@ -748,6 +748,11 @@ public class CodeCountPrint : XPrintBase
                 // The searches run before the file is created, so the file exists only while
                 // printing.
                 pHandle = (void*)CoreFunctions.FCreate(cFileName);
+                if ((IntPtr)pHandle == CoreFunctions.F_ERROR)
+                {
+                    ZipCodes.Functions.MsgBox("The file " + cFileName + " cannot be created.", "Open Excel File");
+                    lExcel = false;
+                }
             }
 
             // PostPageHeader writes the CSV header, so pHandle must be set before the first

@@ -101,6 +101,32 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>A code count whose Excel file cannot be created says so and still prints, rather than announcing the file as created.</summary>
+        [Fact]
+        public void CodeCountTellsWhenItsFileCannotBeCreated()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("COM", "GROUPS", "ROPN");
+                AddCodes("C", "DINNER", "Spring dinner");
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", dMay, "OCODE", "DINNER", "OAMT", 100, "FBRANCH", 0);
+                oRopn.Close();
+
+                var oWin = new ContCodeCountWin(__Usual._NIL);
+                oWin.Tip = "C";
+                string cOut = Data.Display(oWin, 202, () =>
+                {
+                    Data.Set(oWin, "OutputCBX", true);
+                    Data.Set(oWin, "FileNameSLE", Zip.GLOcDATAPATH + "NOFOLDER\\codes.csv");
+                });
+
+                Assert.Matches(@"\nDINNER +Spring dinner +1 +100\.00", cOut);
+                Assert.Contains(d.Messages, m => m.Contains("cannot be created"));
+                Assert.DoesNotContain(d.Messages, m => m.Contains("has been created"));
+            }
+        }
+
         /// <summary>Disbursements summed per code and date, within the window's date range.</summary>
         [Fact]
         public void DisbursementCodeSummaryByDateSumsEachCodeAndDate()
