@@ -239,6 +239,7 @@ public class FECForm6Print : FECPrintBase
         {
             if (__Usual.__InexactEquals(PrintAbortCheck(), true))
             {
+                Core.FClose((IntPtr)pHandle);
                 return lSomethingPrinted;
             }
 
@@ -267,6 +268,7 @@ public class FECForm6Print : FECPrintBase
         {
             if (__Usual.__InexactEquals(PrintAbortCheck(), true))
             {
+                Core.FClose((IntPtr)pHandle);
                 return lSomethingPrinted;
             }
 

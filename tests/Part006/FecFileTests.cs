@@ -196,6 +196,28 @@ namespace Tests.Part006
             Assert.Equal(new[] { "G2024", "", "20240211", "1000.00" }, aItem.Skip(17).Take(4));
         }
 
+        /// <summary>Form 6 aborted while the contribution totals are checked closes its filing, with the header record it wrote.</summary>
+        [Fact]
+        public void Form6AbortedClosesItsFiling()
+        {
+            string[][] aFiling = null;
+            Action oEvents = DoEventsHandler;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                var oWin = new FECForm6Win(oShell);
+                oWin.Show();
+                Buffer(oWin, "oDCDate1SLE", new __Date(2024, 1, 1));
+                Buffer(oWin, "oDCDate2SLE", new __Date(2024, 2, 20));
+                // The user presses Cancel/Abort as soon as the print runs.
+                DoEventsHandler = () => { oEvents?.Invoke(); if ((bool)IVarGet(oWin, "lStartPrn")) Send(oWin, "PBCancelAbort"); };
+                try { oWin.PrintDisplay(); }
+                finally { DoEventsHandler = oEvents; }
+                aFiling = Filing("F480220.FEC");
+            });
+            Assert.Equal("", Assert.Single(aFiling)[0]);
+        }
+
         /// <summary>Form 24 of two days: the independent expenditures (line 24) made in them, a schedule E record each.</summary>
         [Fact]
         public void Form24ReportsTheIndependentExpendituresOfTheDays()
