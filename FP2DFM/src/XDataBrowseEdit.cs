@@ -71,9 +71,8 @@ public class XDataBrowseEdit : XDataBrowseWindow
         int nWindowID;
         nWindowID = 111;
         EnableDisableControls(0);
-        // Only the window ID is passed, so the ClientNo test in FindLevelOneWindows compares
-        // against NIL. The lookup is then driven by window ID 111, not by this client number.
-        oCamMasRecord = (CamMasRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID));
+        // An open editor is reused only when both its window ID and its client number match.
+        oCamMasRecord = (CamMasRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID, nClientNo));
         if ((object)oCamMasRecord != null)
         {
             // A minimised window is restored with Show. Otherwise it only takes the focus.
@@ -179,9 +178,8 @@ public class XDataBrowseEdit : XDataBrowseWindow
         int nWindowID;
         nWindowID = 211;
         EnableDisableControls(0);
-        // As in ClientEdit, the match depends on the window ID alone, with the client number left
-        // as NIL.
-        oCamPacRecord = (CamPacRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID));
+        // As in ClientEdit, the match needs both the window ID and the client number.
+        oCamPacRecord = (CamPacRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID, nClientNo));
         if ((object)oCamPacRecord != null)
         {
             if ((bool)oCamPacRecord.IsIconic())
@@ -255,7 +253,7 @@ public class XDataBrowseEdit : XDataBrowseWindow
         int nWindowID;
         nWindowID = 212;
         EnableDisableControls(0);
-        oCamVendorRecord = (CamVendorRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID));
+        oCamVendorRecord = (CamVendorRecord)__Usual.ToObject(FindLevelOneWindows(nWindowID, cClient));
         if ((object)oCamVendorRecord != null)
         {
             if ((bool)oCamVendorRecord.IsIconic())

@@ -1,10 +1,12 @@
 // Part 005: File Search with the Group Browser as its output, run by its Search button in the
 // started program: the browser of the found records opens, editable.
+using System.Linq;
 using solreTor.bBrowser;
 using XSharp;
 using Xunit;
 using Tests.Part008;
 using static Tests.Part004.MasterFileTests;
+using WF = System.Windows.Forms;
 
 namespace Tests.Part005
 {
@@ -13,10 +15,9 @@ namespace Tests.Part005
     {
         /// <summary>
         /// Ann Smith entered, then File Search: Group Browser checked on the output tab, Search, the
-        /// whole file searched (Yes): the group browser lists Ann and lets its cells be edited.
+        /// whole file searched (Yes); fUse is given the group browser that opens.
         /// </summary>
-        [Fact]
-        public void TheGroupBrowserShowsTheFoundRecords()
+        private static void InGroupBrowser(System.Action<XDataBrowseEdit> fUse)
         {
             string cData = StartTests.NewDataFolder();
             StartTests.NewDatabase(cData);
@@ -30,12 +31,37 @@ namespace Tests.Part005
                 oGroup.Checked = true;
                 VO.GuiDispatch.PushButtonClicked(oGroup);
                 Click(oSearch, "PBSearch");
-                var oGrid = (bBrowser)Ctl(Opened<XDataBrowseEdit>(), "bBrowse");
-                Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oGrid.Server), "RecCount"));
-                Assert.True(oGrid.Editable);
+                fUse(Opened<XDataBrowseEdit>());
                 lRan = true;
             });
             Assert.True(lRan);
+        }
+
+        /// <summary>The group browser lists Ann and lets its cells be edited.</summary>
+        [Fact]
+        public void TheGroupBrowserShowsTheFoundRecords()
+        {
+            InGroupBrowser(oBrowse =>
+            {
+                var oGrid = (bBrowser)Ctl(oBrowse, "bBrowse");
+                Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(__Usual.ToObject(oGrid.Server), "RecCount"));
+                Assert.True(oGrid.Editable);
+            });
+        }
+
+        /// <summary>
+        /// The client edit of the browser (Edit Master File on a client's row) given twice for Ann:
+        /// the second brings her open record window forward instead of opening another one.
+        /// </summary>
+        [Fact]
+        public void TheClientEditGivenTwiceKeepsOneRecordWindow()
+        {
+            InGroupBrowser(oBrowse =>
+            {
+                oBrowse.ClientEdit(1, oBrowse.Owner);
+                oBrowse.ClientEdit(1, oBrowse.Owner);
+                Assert.Single(WF.Application.OpenForms.Cast<WF.Form>().Select(f => f.Tag).OfType<CamMasRecord>());
+            });
         }
     }
 }
