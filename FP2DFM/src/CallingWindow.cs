@@ -198,9 +198,8 @@ public class CallingWindow : XDataWindow
         // editor is only brought forward.
         EnableDisableControls(0);
 
-        // Only nWindowID is passed, so nClientNo is NIL in the lookup and a match needs a window
-        // whose ClientNo compares equal to NIL.
-        oCamMasRecord = (CamMasRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu));
+        // An open editor is reused only when both its window ID and its client number match.
+        oCamMasRecord = (CamMasRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu, nClientNo));
         if (oCamMasRecord != null)
         {
             // A minimized editor is shown again, and an editor that is already visible only gets
@@ -409,7 +408,7 @@ public class CallingWindow : XDataWindow
 
         EnableDisableControls(0);
 
-        oCamPacRecord = (CamPacRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu));
+        oCamPacRecord = (CamPacRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu, nClientNo));
         if (oCamPacRecord != null)
         {
             if (oCamPacRecord.IsIconic())
@@ -447,7 +446,7 @@ public class CallingWindow : XDataWindow
 
         EnableDisableControls(0);
 
-        oCamVendorRecord = (CamVendorRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu));
+        oCamVendorRecord = (CamVendorRecord)__Usual.ToObject(FindLevelOneWindows(nMyMainMenu, cClient));
         if (oCamVendorRecord != null)
         {
             if (oCamVendorRecord.IsIconic())

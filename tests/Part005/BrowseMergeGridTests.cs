@@ -62,6 +62,23 @@ namespace Tests.Part005
         }
 
         /// <summary>
+        /// The client edit of Browse and Edit (Edit Master File on a row) given twice for Bob: the
+        /// second brings his open record window forward instead of opening another one.
+        /// </summary>
+        [Fact]
+        public void TheClientEditGivenTwiceKeepsOneRecordWindow()
+        {
+            int nOpen = 0;
+            InBrowseAndEdit((oWin, oGrid) =>
+            {
+                oWin.ClientEdit(2, oWin.Owner);
+                oWin.ClientEdit(2, oWin.Owner);
+                nOpen = WF.Application.OpenForms.Cast<WF.Form>().Select(f => f.Tag).OfType<CamMasRecord>().Count();
+            });
+            Assert.Equal(1, nOpen);
+        }
+
+        /// <summary>
         /// Carl's name clicked, then typed over: the first key (WM_CHAR on the grid) opens the edit
         /// over the cell and goes into it, Return keeps the text in the merge file's record.
         /// </summary>
