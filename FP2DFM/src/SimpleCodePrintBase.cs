@@ -353,7 +353,7 @@ public class SimpleCodePrintBase : XPrintBase
 
                         if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx], false, false))
                         {
-                            this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx], this.nDesCol1);
+                            this.PrintGroups(this.aCodeArr[nIdx], this.nDesCol1, 1);
                         }
                     }
                     else
@@ -376,15 +376,15 @@ public class SimpleCodePrintBase : XPrintBase
                         // codes, which are never listed in two columns.
                         if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx, 0], false, false))
                         {
-                            this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx, 0], this.nDesCol1);
+                            this.PrintGroups(this.aCodeArr[nIdx, 0], this.nDesCol1, 1);
                             if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx, 1], false, false))
                             {
-                                this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx, 1], this.nDesCol2);
+                                this.PrintGroups(this.aCodeArr[nIdx, 1], this.nDesCol2, 1);
                             }
                         }
                         else if (this.lGroups && (bool)this.oGroupFopn.Seek((__Usual)this.cCodesTip + this.aCodeArr[nIdx, 1], false, false))
                         {
-                            this.PrintGroups(this.cCodesTip, this.aCodeArr[nIdx, 1], this.nDesCol2);
+                            this.PrintGroups(this.aCodeArr[nIdx, 1], this.nDesCol2, 1);
                         }
                     }
                     this.AddLine(1);
