@@ -410,10 +410,10 @@ public partial class LoanInfoWindow : XDataWindowModal
     [ClipperCallingConvention(new string[] { })]
     public override __Usual XPreShow(params __Usual[] args)
     {
-        // These pictures limit input widths. The loan info amounts allow 12 characters and the
-        // bank and collateral amounts allow 10.
-        SetIVar(oTPTABLOANINFO.PaymentSLE, "Picture", "999999999.99");
-        SetIVar(oTPTABLOANINFO.BalanceSLE, "Picture", "999999999.99");
+        // These pictures limit input widths to what SaveEdits stores. The payment, balance, bank
+        // and collateral amounts allow 10 characters and the guaranteed amounts 12.
+        SetIVar(oTPTABLOANINFO.PaymentSLE, "Picture", "9999999.99");
+        SetIVar(oTPTABLOANINFO.BalanceSLE, "Picture", "9999999.99");
         SetIVar(oTPTABLOANINFO.GAmt1SLE, "Picture", "999999999.99");
         SetIVar(oTPTABLOANINFO.GAmt2SLE, "Picture", "999999999.99");
         SetIVar(oTPTABLOANINFO.GAmt3SLE, "Picture", "999999999.99");
