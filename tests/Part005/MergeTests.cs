@@ -130,6 +130,23 @@ namespace Tests.Part005
             Assert.Equal(new[] { "4 25.00", "1 100.00", "1 250.00", "2 50.00" }, aRows);
         }
 
+        /// <summary>The shuffle ("4") of the merge file, with the Sort and Convert window's help text and file: every record comes out once.</summary>
+        [Fact]
+        public void AShuffledMergeFileHoldsEachRecordOnce()
+        {
+            List<string> aRows = null;
+            Part008.StartTests.ChooseCommands(PutPeople, o => 1, (nID, aOpened) =>
+            {
+                if (nID == 13515) aOpened.OfType<MergeNewWindow>().Single().PBStart();
+                if (nID != 13525) return;
+                MergeConvWindow oWin = aOpened.OfType<MergeConvWindow>().Single();
+                Zip.XMergeFileSort("4", (XFixedText)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oDCFxHelp")), (VO.FileSpec)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oFileSpec")));
+                aRows = Rows();
+            }, 13515, 13525);
+
+            Assert.Equal(new[] { "1 100.00", "1 250.00", "2 50.00", "4 25.00" }, aRows.OrderBy(c => c));
+        }
+
         [Fact]
         public void MarkMailMergeRecordsGivesEachPersonTheListCodeAndMarksTheReceiptsMailed()
         {

@@ -59,20 +59,21 @@ namespace ZipCodes
                 uint nFieldCount = ALen(aFieldNames);
                 __Array aFieldValues = ArrayNew(nFieldCount);
 
-                // Each pass reads and appends four records: one forward, back one, forward three,
-                // back one. The net advance is two records per pass, so every temp record is
-                // written about twice.
-                while (!(bool)oTemp.EoF)
+                // Each pass reads and appends four records, two pairs each taken second record
+                // first: forward to the next pair, back one, forward three, back one. Records come
+                // out as 2, 1, 4, 3, 6, 5 and so on, every temp record once; the shuffle ends when
+                // all of them are written.
+                while ((int)oLetWrk.RecCount < (int)oTemp.RecCount)
                 {
                     // soft sequential pull from temp-file
 
                     for (byte nPhase = 1; nPhase <= 4; nPhase++)
                     {
-                        // When a skip runs past the last record, nothing is copied for that phase.
-                        // If the first skip of a pass runs past the end, the shuffle is finished,
-                        // unless nothing is written yet, as with a single record.
+                        // When a skip runs past the last record, or every record is written
+                        // already, nothing is copied for that phase. The first pass starts on
+                        // record 1, later passes on the first record of the last pair written.
                         if (nPhase == 1)
-                            oTemp.Skip(1);
+                            oTemp.Skip((int)oLetWrk.RecCount > 0 ? 3 : 1);
                         else if (nPhase == 2)		// chop temp-file back 1 record
                             oTemp.Skip(-1);
                         else if (nPhase == 3)		// chop forward 3 records
@@ -80,10 +81,8 @@ namespace ZipCodes
                         else if (nPhase == 4)		// chop back 1 record
                             oTemp.Skip(-1);
 
-                        if ((bool)oTemp.EoF)
+                        if ((bool)oTemp.EoF || (int)oLetWrk.RecCount == (int)oTemp.RecCount)
                         {
-                            if (nPhase == 1 && (int)oLetWrk.RecCount > 0)
-                                break;
                             continue;
                         }
 
@@ -106,7 +105,7 @@ namespace ZipCodes
 
                         // blank-out company field when the key is "I"
 
-                        if (__Usual.__InexactEquals(oLetWrk.FIELDGET(PersonFields.MergeKey), "I"))
+                        if (__Usual.__InexactEquals(oLetWrk.FIELDGET(FieldNames._key), "I"))
                         {
                             oLetWrk.FIELDPUT(PersonFields._company, Space(0));
                         }
