@@ -265,9 +265,9 @@ public partial class GoalsDiag : XDialogWindow
         oDCbLocationCont.GoTop();
         while (!(bool)IVarGet(__Usual.ToObject(server), "EOF"))
         {
-            // Each entry is year, amount, changed flag, record number, which differs from the
-            // grid's column order.
-            AAdd(aGoalArr, new __Array(new __Usual[] { Send(server, "FIELDGET", FieldNames._byear), Send(server, "FIELDGET", FieldNames._bamt), Send(server, "FIELDGET", FieldNames._bchanged), Send(server, "FIELDGET", FieldNames._brecn) }));
+            // Each entry is year, amount, record number, changed flag, the grid's column order
+            // and the layout the rows came in with.
+            AAdd(aGoalArr, new __Array(new __Usual[] { Send(server, "FIELDGET", FieldNames._byear), Send(server, "FIELDGET", FieldNames._bamt), Send(server, "FIELDGET", FieldNames._brecn), Send(server, "FIELDGET", FieldNames._bchanged) }));
             Send(server, "Skip", 1);
         }
 

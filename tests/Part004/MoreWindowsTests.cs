@@ -16,7 +16,9 @@ namespace Tests.Part004
     {
         /// <summary>
         /// A location is added, then Loc Index is checked in Setup, Program and saved; on the next
-        /// start Locations opens (its goals table FOPN with it) and finds the location.
+        /// start Locations opens (its goals table FOPN with it) and finds the location, and its
+        /// goal saved in the Goals dialog comes back in the layout it went in with (year, amount,
+        /// record number, changed flag).
         /// </summary>
         [Fact]
         public void LocationsOpenWithTheLocationIndexOn()
@@ -44,10 +46,29 @@ namespace Tests.Part004
                 // without its goals table the window's SetOrder("CODE") on FOPN stops the program
                 Assert.Equal("Y", ZipCodes.Functions.GLOcLOCIDXYN);
                 Assert.True(XSharp.Core.Functions.File(ZipCodes.Functions.GLOcDATAPATH + "FOPN.KSH"));
+                XUseFile oGoals = DataFolder.Open("FOPN", "");
+                oGoals.Append();
+                oGoals.FIELDPUT("OCODE", "PORT");
+                oGoals.FIELDPUT("OUDEF", "2024");
+                oGoals.FIELDPUT("OAMT", 500);
+                oGoals.FIELDPUT("FBRANCH", (int)ZipCodes.Functions.GLOnBRANCHNO);
+                oGoals.Close();
                 var oCodes = Command<LocationCodeWindow>(oShell, Ids.IDM_MainShellMenu_Data_File_Maintenance_Locations_ID);
                 Keys(Ctl(oCodes, "ItemCSLE"), "PORT");
                 Assert.Equal("Portland Office", Text(oCodes, "ItemDSLE"));
                 Assert.True((bool)Ctl(oCodes, "PBGoals").IsEnabled());
+                __Array aGoal = null;
+                var fAnswer = VO.GuiTestHooks.AutoAnswer;
+                VO.GuiTestHooks.AutoAnswer = o =>
+                {
+                    if (!(o is GoalsDiag d)) return fAnswer(o);
+                    Click(d, "PBSave");
+                    aGoal = (__Array)((__Array)d.GoalArr)[0];
+                    return 1;
+                };
+                Click(oCodes, "PBGoals");
+                VO.GuiTestHooks.AutoAnswer = fAnswer;
+                Assert.Equal(new[] { "2024", "1", "" }, new[] { aGoal[0].ToString().Trim(), aGoal[2].ToString().Trim(), aGoal[3].ToString().Trim() });
             });
         }
 
