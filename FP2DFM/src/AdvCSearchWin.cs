@@ -771,7 +771,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // lookup
-        if (lFound && !RT.Empty(cLookup))
+        if (!RT.Empty(cLookup))
         {
             if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flookup)), cLookup))
             {
@@ -785,7 +785,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // company
-        if (lFound && !RT.Empty(cCompany))
+        if (!RT.Empty(cCompany))
         {
             // Instr(a, b) tests whether a is found in b, so the typed company can match any part
             // of the company field.
@@ -801,7 +801,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // last name
-        if (lFound && !RT.Empty(cLastName))
+        if (!RT.Empty(cLastName))
         {
             if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._flast)), cLastName))
             {
@@ -815,7 +815,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // first name
-        if (lFound && !RT.Empty(cFirstName))
+        if (!RT.Empty(cFirstName))
         {
             if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._ffirst)), cFirstName))
             {
@@ -829,7 +829,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // greeting name
-        if (lFound && !RT.Empty(cGreeting))
+        if (!RT.Empty(cGreeting))
         {
             if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fgreeting)), cGreeting))
             {
@@ -843,7 +843,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // zip
-        if (lFound && !RT.Empty(cZip))
+        if (!RT.Empty(cZip))
         {
             if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fzip), cZip))
             {
@@ -857,7 +857,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // city
-        if (lFound && !RT.Empty(cCity))
+        if (!RT.Empty(cCity))
         {
             if (RT.__StringEquals(Core.Upper((string)oIvMaster.FIELDGET(SymbolTable._fcity)), cCity))
             {
@@ -871,7 +871,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // state
-        if (lFound && !RT.Empty(cState))
+        if (!RT.Empty(cState))
         {
             if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fstate), cState))
             {
@@ -885,7 +885,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // precinct
-        if (lFound && !RT.Empty(cPrecinct))
+        if (!RT.Empty(cPrecinct))
         {
             if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fpct), cPrecinct))
             {
@@ -899,7 +899,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // ward
-        if (lFound && !RT.Empty(cWard))
+        if (!RT.Empty(cWard))
         {
             if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fward), cWard))
             {
@@ -913,7 +913,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // twp
-        if (lFound && !RT.Empty(cMunTwp))
+        if (!RT.Empty(cMunTwp))
         {
             if (__Usual.__InexactNotEquals(oIvMaster.FIELDGET(SymbolTable._fmuntwp), cMunTwp))
             {
@@ -927,7 +927,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // county
-        if (lFound && !RT.Empty(cCounty))
+        if (!RT.Empty(cCounty))
         {
             if (__Usual.__InexactEquals(oIvMaster.FIELDGET(SymbolTable._fcounty), cCounty))
             {
@@ -955,7 +955,7 @@ public partial class AdvCSearchWin : AdvSearchWin
         }
         //
         // keyword
-        if (lFound && !RT.Empty(cKeyword))
+        if (!RT.Empty(cKeyword))
         {
             foreach (__Symbol symField in new __Symbol[] { SymbolTable._flookup, SymbolTable._fpref, SymbolTable._flast, SymbolTable._ffirst, SymbolTable._fmiddle, SymbolTable._fsuff, SymbolTable._ftitle, SymbolTable._fcompany, SymbolTable._fspouse, SymbolTable._faddr1, SymbolTable._faddr2, SymbolTable._fcity, SymbolTable._fstate, SymbolTable._fzip, SymbolTable._ft1, SymbolTable._ft2, SymbolTable._ft3, SymbolTable._fcell, SymbolTable._ffax, SymbolTable._fgreeting, SymbolTable._femail, SymbolTable._ft1desc, SymbolTable._ft2desc, SymbolTable._ft3desc })
             {

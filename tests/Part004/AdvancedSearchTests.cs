@@ -1,5 +1,6 @@
 // Part 004: the Individuals window's Advanced search in the started program finds a record by a
-// last name and a city typed as they are written (mixed case), and Abort ends a running search.
+// last name and a city typed as they are written (mixed case), and Abort ends a running search;
+// an organization's Advanced search takes a companion's phone only with the other criteria met.
 using System;
 using System.Reflection;
 using Xunit;
@@ -25,6 +26,31 @@ namespace Tests.Part004
                 Click(oSearch, "PBSearchAbort");
                 Click(oSearch, "PBSelect");
                 Assert.Equal("2", Text(oMain, "AccSLE"));
+            });
+        }
+
+        /// <summary>
+        /// An organization whose phone is only on its companion record (Ann Baker): phone and last
+        /// name JONES (on neither record) find nothing; phone and last name BAKER find it.
+        /// </summary>
+        [Fact]
+        public void ACompanionsPhoneFindsTheRecordOnlyWhenTheOtherCriteriaMatch()
+        {
+            InProgram(oShell =>
+            {
+                var oMain = NewRecord(oShell, Organizations, "TabPac1.DescSLE", "Acme Widgets PAC");
+                Tests.Part007.InProgram.Add("MASTR2", "FANO", 1, "FFIRST", "Ann", "FLAST", "Baker", "FT1", "614-555-1234");
+                Type(oMain, "AccSLE", "");
+                Click(oMain, "PBAdvanced");
+                var oSearch = Opened<AdvCSearchWin>();
+                object oRows = XSharp.__Usual.ToObject(Ctl(oSearch, "bGridBrowser").Server);
+                Type(oSearch, "PhoneSLE", "6145551234");
+                Type(oSearch, "LastNameSLE", "JONES");
+                Click(oSearch, "PBSearchAbort");
+                Assert.Equal(0, (int)XSharp.RT.Functions.IVarGet(oRows, "RecCount"));
+                Type(oSearch, "LastNameSLE", "BAKER");
+                Click(oSearch, "PBSearchAbort");
+                Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(oRows, "RecCount"));
             });
         }
 
