@@ -135,12 +135,12 @@ public virtual __Usual GetDefaultCategory(params __Usual[] args)
         cType = (string)oDCTypeSLE.Buffer;
         // AScan returns a 1-based position, or 0 when no row matches. That is why line 125
         // subtracts one to index the array.
-        UInt32 nAScan = AScan(aTypeArr, new CodeBlock(new ConvertValue<__Usual, __Usual>(x => x[3] == cType), " { |x| x[4] == cType }"));
+        UInt32 nAScan = AScan(aTypeArr, new CodeBlock(new ConvertValue<__Usual, __Usual>(x => x[0] == cType), " { |x| x[1] == cType }"));
         if (__Usual.__InexactNotEquals(nAScan, (int)0))
         {
             cCat = (string)aTypeArr[(int)nAScan - 1, 3];
         }
-        else
+        if (XSharp.RT.Functions.Empty(cCat))
         {
             cCat = this.cCodeCat;
         }
