@@ -291,10 +291,10 @@ public partial class EditCont : EditHistory
 		}
 		else if (Instr(SubStr3((string)cTemCode, 1, 4), "A   M   "))
 		{
-			// Each full 30 of the amount adds a year, so 95 adds 3. The amount is cut to a whole
-			// number before dividing.
+			// Each full 30 of the amount adds a year to the gift date, so 95 adds 3. The amount is
+			// cut to a whole number before dividing.
 			nExpYear += (int)nTemAmt / 30;
-			this.dExpDate = ZipCodes.Functions.XAddYear((__Date)dTemDate, 1);
+			this.dExpDate = ZipCodes.Functions.XAddYear((__Date)dTemDate, (int)nTemAmt / 30);
 		}
 		else if (__Usual.__InexactEquals(cTemCode, "H    "))
 		{
