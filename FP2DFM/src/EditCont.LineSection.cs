@@ -110,7 +110,7 @@ public partial class EditCont : EditHistory
             PgyrArray,
             new __Usual((object)
             new CodeBlock(
-                new ConvertValue<__Usual, __Usual>(item => item[1] == cTemPGYR)
+                new ConvertValue<__Usual, __Usual>(item => item[0] == cTemPGYR)
                 , " {|x| x[1] == cTemPGYR }")));
 
         // With an item code whose description differs from the item description, PBDesc runs;

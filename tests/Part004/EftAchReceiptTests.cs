@@ -1,5 +1,5 @@
 // Part 004: the receipts window: a receipt by EFT/ACH is kept as E, not as a wire (W), and a
-// receipt type gets its default report line.
+// receipt type gets its default report line, and a changed amount moves its election total.
 using Xunit;
 using static Tests.Part004.MasterFileTests;
 using static XSharp.RT.Functions;
@@ -57,6 +57,32 @@ namespace Tests.Part004
                 oEdit.CellDoubleClick();
                 Assert.Equal("Wire", Text(oEdit, "CCISLE"));
                 Assert.Equal("Chase ref 7788", Text(Opened<WireInfoDiag>(), "WireInfoSLE"));
+            });
+        }
+
+        /// <summary>
+        /// A receipt of 100.00 for the default election G2024, opened again and its amount changed to 150.00:
+        /// the election's total shown (Current) becomes 150.00.
+        /// </summary>
+        [Fact]
+        public void AChangedAmountMovesItsElectionTotal()
+        {
+            InProgram(oShell =>
+            {
+                Tests.Part007.InProgram.Add("CPG", "FTYPE", "P", "FCODE", "G2024", "FDESC", "General 2024", "FBRANCH", (int)ZipCodes.Functions.GLOnBRANCHNO);
+                // G2024 the default election (positions 18-22 of the setup, as the Committee setup saves it)
+                string cSetup = ((string)ZipCodes.Functions.GLOoIVBRANCH.FIELDGET("F20SETUP")).PadRight(22);
+                ZipCodes.Functions.GLOoIVBRANCH.FIELDPUT("F20SETUP", cSetup.Substring(0, 17) + "G2024" + cSetup.Substring(22));
+                AddCode(oShell, ContributionCodes, "DON", "Donation");
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Smith");
+                EnterLine(oMain, "PBDonor", "DON", "DateSLE", "03/15/2024", "AmountSLE", "100.00", "TypeSLE", "PC", "PgyrEdit", "G2024");
+                Click(oMain, "PBDonor");
+                var oEdit = Opened<EditCont>();
+                Send(XSharp.__Usual.ToObject(Ctl(oEdit, "bGrid").Server), "GoTop");
+                oEdit.CellDoubleClick();
+                Type(oEdit, "AmountSLE", "150.00");
+                oEdit.EditFocusChange(new VO.FocusChangeEvent(Ctl(oEdit, "AmountSLE"), false));
+                Assert.Equal("150.00", Text(oEdit, "FxCurrent"));
             });
         }
 
