@@ -498,6 +498,7 @@ public partial class AreaCodeChange : XDialogWindow
 	public virtual __Usual PbAddToList(params __Usual[] args)
 	{
 		string cOldCode, cNewCode, cPrefix;
+		int nRecNo;
 
 		cOldCode = (string)oDCOldCodeSLE.Buffer;
 		cNewCode = (string)oDCNewCodeSLE.Buffer;
@@ -525,6 +526,7 @@ public partial class AreaCodeChange : XDialogWindow
 		}
 
 		// check for duplicate records..
+		nRecNo = (int)IVarGet(__Usual.ToObject(this.oDCbGridBrowse.Server), "RecNo");
 		Send(this.oDCbGridBrowse.Server, "GoTop");
 		while (!IVarGet(__Usual.ToObject(this.oDCbGridBrowse.Server), "Eof"))
 		{
@@ -543,11 +545,15 @@ public partial class AreaCodeChange : XDialogWindow
 		}
 
 
-		// In mode 1 the row chosen by double-click is overwritten in place; in mode 0 a new row is
-		// appended first.
+		// In mode 1 the row chosen by double-click is overwritten in place, the scan above having
+		// left the server at its end; in mode 0 a new row is appended first.
 		if (this.nCodeMode == 0)
 		{
 			Send(this.oDCbGridBrowse.Server, "Append");
+		}
+		else
+		{
+			Send(this.oDCbGridBrowse.Server, "GoTo", nRecNo);
 		}
 		Send(this.oDCbGridBrowse.Server, "FIELDPUT", FieldSymbols._b_oldarea, cOldCode);
 		Send(this.oDCbGridBrowse.Server, "FIELDPUT", FieldSymbols._b_newarea, cNewCode);

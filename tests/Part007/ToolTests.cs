@@ -299,6 +299,45 @@ namespace Tests.Part007
             });
         }
 
+        /// <summary>Adds a row to the area code list of the window: old code, new code, prefix.</summary>
+        private static void AddAreaCode(object oDialog, string cOld, string cNew, string cPrefix)
+        {
+            Set(oDialog, "oDCOldCodeSLE", "Buffer", cOld);
+            Set(oDialog, "oDCNewCodeSLE", "Buffer", cNew);
+            Set(oDialog, "oDCPrefixSLE", "Buffer", cPrefix);
+            ((AreaCodeChange)oDialog).PbAddToList();
+        }
+
+        /// <summary>The server of the window's area code list.</summary>
+        private static object AreaCodeList(object oDialog)
+            => __Usual.ToObject(XSharp.RT.Functions.IVarGet(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oDialog, "oDCbGridBrowse")), "Server"));
+
+        /// <summary>The rows of the area code list: old, new and prefix joined.</summary>
+        private static string[] AreaCodes(object oDialog)
+        {
+            object oServer = AreaCodeList(oDialog);
+            var aRows = new System.Collections.Generic.List<string>();
+            for (XSharp.RT.Functions.Send(oServer, "GoTop"); !(bool)XSharp.RT.Functions.IVarGet(oServer, "EoF"); XSharp.RT.Functions.Send(oServer, "Skip", 1))
+            {
+                aRows.Add(string.Join(" ", new[] { "B_OLDAREA", "B_NEWAREA", "B_PREFIX" }.Select(c => ((string)XSharp.RT.Functions.Send(oServer, "FIELDGET", c)).Trim())));
+            }
+            return aRows.ToArray();
+        }
+
+        [Fact]
+        public void AreaCodeChangeRowEditedAfterADoubleClickIsTheRowChanged()
+        {
+            InProgram.Run(oShell => new AreaCodeChange(oShell).Show(), oDialog =>
+            {
+                AddAreaCode(oDialog, "614", "380", "555");
+                AddAreaCode(oDialog, "614", "380", "556");
+                XSharp.RT.Functions.Send(AreaCodeList(oDialog), "GoTo", 1);   // the first row chosen
+                ((AreaCodeChange)oDialog).CellDoubleClick();
+                AddAreaCode(oDialog, "614", "380", "557");
+                Assert.Equal(new[] { "614 380 557", "614 380 556" }, AreaCodes(oDialog));
+            });
+        }
+
         [Fact]
         public void MarkAbsenteeVotersMarksTheVotersWhoseBallotCameBack()
         {
