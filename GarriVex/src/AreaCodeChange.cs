@@ -532,10 +532,11 @@ public partial class AreaCodeChange : XDialogWindow
 		{
 			// Rejects a second entry for the same prefix and old code with a different new code.
 			// The same combination with the same new code is allowed and appends another identical
-			// row.
+			// row. In mode 1 the row being edited is not a second entry.
 			if (__Usual.__InexactEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_prefix), cPrefix) &&
 				__Usual.__InexactEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_oldarea), cOldCode) &&
-				__Usual.__InexactNotEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_newarea), cNewCode))
+				__Usual.__InexactNotEquals(Send(this.oDCbGridBrowse.Server, "FIELDGET", FieldSymbols._b_newarea), cNewCode) &&
+				!(this.nCodeMode == 1 && IVarGet(__Usual.ToObject(this.oDCbGridBrowse.Server), "RecNo") == nRecNo))
 			{
 				ZipCodes.Functions.MsgBox("You cannot assign two different area codes to the same prefix.", this.Caption, 16u);
 				oDCPrefixSLE.SetFocus();

@@ -339,6 +339,18 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void AreaCodeChangeRowEditedForItsNewCodeOnlyTakesTheNewCode()
+        {
+            InProgram.Run(oShell => new AreaCodeChange(oShell).Show(), oDialog =>
+            {
+                AddAreaCode(oDialog, "614", "380", "555");
+                ((AreaCodeChange)oDialog).CellDoubleClick();
+                AddAreaCode(oDialog, "614", "381", "555");
+                Assert.Equal(new[] { "614 381 555" }, AreaCodes(oDialog));
+            });
+        }
+
+        [Fact]
         public void MarkAbsenteeVotersMarksTheVotersWhoseBallotCameBack()
         {
             InProgram.Run(oShell =>
