@@ -962,6 +962,8 @@ public partial class SpecialImport : MergeImport
                 {
                     cVMWard = Core.Space(0);
                 }
+                oIvPctKsh.FIELDPUT(FieldSymbols._fward, cVMWard);
+                oIvPctKsh.FIELDPUT(FieldSymbols._fpct, cPrecinct);
             }
 
             // ChangeAdd runs on the raw names before they are recased, so matching uses the file's

@@ -322,6 +322,30 @@ namespace Tests.Part007
             });
         }
 
+        /// <summary>A row of the Franklin County file (Special Import 10): 33 tab-separated columns, a voter of precinct 25123, "COLUMBUS 3-B".</summary>
+        private static string FranklinRow(string cRegNum, string cFirst, string cLast)
+        {
+            string[] aRow = Enumerable.Repeat("", 33).ToArray();
+            aRow[0] = "COLUMBUS 3-B"; aRow[1] = "123"; aRow[3] = "COLUMBUS"; aRow[19] = cRegNum; aRow[21] = cFirst; aRow[23] = cLast;
+            aRow[25] = "4 Elm St"; aRow[29] = "Columbus"; aRow[30] = "OH"; aRow[31] = "43215";
+            return string.Join("\t", aRow) + "\r\n";
+        }
+
+        [Fact]
+        public void SpecialImportOfFranklinCountyGivesEachVoterOfANewPrecinctItsWardAndPrecinct()
+        {
+            InProgram.Run(oShell =>
+            {
+                Add("COM", "FTYPE", "G", "FCODE", "ABS", "FDESC", "Absentee");
+                var oWin = new SpecialImport(oShell) { Tip = "10" };
+                oWin.Show();
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("FRANKLIN.TXT", "HEADER\r\n" + FranklinRow("1", "Carol", "Green") + FranklinRow("2", "Dan", "White")));
+                oWin.PBStart();
+                Assert.Equal(new[] { "03", "03" }, Values("MASTER", "FWARD"));
+                Assert.Equal(new[] { "3-B", "3-B" }, Values("MASTER", "FPCT"));
+            });
+        }
+
         [Fact]
         public void AbsenteeImportEntersTheRequestAndMailingOfTheVoter()
         {
