@@ -1020,9 +1020,9 @@ public partial class SpecialImport : MergeImport
                 lCoded = (bool)AddGlobalCode(nFile, cCounty, oIvWopnKsh, 1, true, dToday);
             }
 
-            // Master fields are written only when a global code was newly added. A record that
-            // already had the code is left unchanged and is not counted as updated.
-            if (lCoded)
+            // Master fields are written for a new record and when a global code was newly added. A
+            // record that already had the code is left unchanged and is not counted as updated.
+            if (lCoded || nError == 0)
             {
                 oIvMaster.FIELDPUT(FieldSymbols._fkey, "1");
                 oIvMaster.FIELDPUT(FieldSymbols._flookup, Helpers.XMakeName(Core.Space(0), cFirst, cMiddle, cLast, cSuffix, 50, 5));

@@ -347,6 +347,21 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void SpecialImportOfFranklinCountyWithAReceiptTypeAddsTheNewVotersWithTheirNames()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new SpecialImport(oShell) { Tip = "10" };
+                oWin.Show();
+                oWin.EditChange2("C", 1);   // the global type Receipt, which the import puts on no one
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("FRANKLIN.TXT", "HEADER\r\n" + FranklinRow("1", "Carol", "Green")));
+                oWin.PBStart();
+                Assert.Equal(new[] { "Green" }, Values("MASTER", "FLAST"));
+                Assert.Equal(new[] { "4 Elm St" }, Values("MASTER", "FADDR1"));
+            });
+        }
+
+        [Fact]
         public void AbsenteeImportEntersTheRequestAndMailingOfTheVoter()
         {
             InProgram.Run(oShell =>
