@@ -409,10 +409,10 @@ public partial class VoterFileImport : MergeImport
                 
                 if (electionSlot != 0)
                 {
-                    elections[(int)electionSlot - 1, 1]  = __StringEquals(Upper( (string)fields[A_ABSENTEE - 1] ) , "TRUE") ? "A" : "X";
-                    if (!Empty( fields[A_PRIMARY - 1] ))
+                    elections[(int)electionSlot - 1, 1]  = __StringEquals(Upper( (string)(lIsCSV ? fields[A_ABSENTEE - 1] : oIMPORT.FIELDGET( "absentee" )) ) , "TRUE") ? "A" : "X";
+                    if (!Empty( lIsCSV ? fields[A_PRIMARY - 1] : oIMPORT.FIELDGET( "primary" ) ))
                     {
-                        elections[(int)electionSlot - 1, 1]  = Upper( SubStr3( (string)fields[A_PRIMARY - 1],  1 , 1 ) );
+                        elections[(int)electionSlot - 1, 1]  = Upper( SubStr3( (string)(lIsCSV ? fields[A_PRIMARY - 1] : oIMPORT.FIELDGET( "primary" )),  1 , 1 ) );
                     }
                 }
             }

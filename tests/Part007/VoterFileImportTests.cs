@@ -129,6 +129,36 @@ namespace Tests.Part007
             });
         }
 
+        /// <summary>A Virginia voting history table (VABV): a vote in the election of a history slot marks the voter's slot.</summary>
+        [Fact]
+        public void AVirginiaVotingHistoryTableMarksTheVoteInItsElectionsSlot()
+        {
+            MasterFileTests.InProgram(oShell =>
+            {
+                GuiTestHooks.AutoAnswer = request => 1;
+                ZipCodes.Functions.GLOoIVSETSYS.FIELDPUT("DFE1", "G16  General 2016");
+                var oWin = new ImportWin();
+                IVarPut(oWin, "cImportType", "VABV");
+                string cFile = ZipCodes.Functions.GLOcDATAPATH + "VAHIST.DBF";
+                // the layout the program checks, and the name columns the import reads from a table after it
+                var aStru = (__Array)oWin.GetImportStru();
+                foreach (string cName in new[] { "LNAME", "FNAME", "MNAME", "NAMESUF" })
+                {
+                    AAdd(aStru, new __Array(new __Usual[] { cName, "C", 20, 0 }));
+                }
+                DbCreate(cFile, aStru, "DBFCDX");
+                var oTable = new XUseFile(cFile, __Usual._NIL, false, false, 7);
+                oTable.Append();
+                foreach (var (cField, cValue) in new[] { ("REG_NUM", "123456789"), ("LNAME", "SMITH"), ("FNAME", "JOHN"), ("ELECT_TYPE", "General"), ("ELECT_YEAR", "2016"), ("ABSENTEE", "TRUE") })
+                {
+                    oTable.FIELDPUT(cField, cValue);
+                }
+                oTable.Close();
+                Assert.True(oWin.Run("VABV", cFile));
+                Assert.Equal(new[] { "A" }, InProgram.Values("MASTER", "FVOTES"));
+            });
+        }
+
         [Fact]
         public void AnOhioSoSRowBecomesAVoterWithItsPrecinctDistrictsMailingAddressAndHistory()
         {
