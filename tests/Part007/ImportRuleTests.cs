@@ -41,5 +41,13 @@ namespace Tests.Part007
             var aName = Zip.SepName("MR JOHN SMITH JR MD");
             Assert.Equal(new[] { "MR", "JOHN", "SMITH", "JR MD" }, new[] { 0, 1, 3, 4 }.Select(n => ((string)aName[n]).Trim()));
         }
+
+        [Fact]
+        public void AShortTitleAtTheEndOfANameIsMovedToThePrefix()
+        {
+            var aName = new __Array(new __Usual[] { "", "John Smith Dr", "" });
+            Commands.XSepSuffix(aName);
+            Assert.Equal(new[] { "Dr", "John Smith", "" }, new[] { 0, 1, 2 }.Select(n => (string)aName[n]));
+        }
     }
 }

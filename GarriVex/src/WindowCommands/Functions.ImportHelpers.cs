@@ -208,6 +208,7 @@ namespace WindowCommands
                 else if (XSharp.RT.Functions.Empty(cPre) && Instr(Trim(Upper(cRight)) + " ", "MR. MR MRS. MRS MS. MS DR. DR HON. HON  "))
                 {
                     cPre = cRight;
+                    cNick = cLeft;
                 }
                 else if (Instr(",", cNick) && XSharp.RT.Functions.Empty(cSuffix))
                 {
