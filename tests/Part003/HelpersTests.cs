@@ -49,5 +49,13 @@ namespace Tests.Part003
             // Too long for 20 characters: the prefix goes first, then the middle name shrinks.
             Assert.Equal("John Q. Adams, Jr.", Zip.XMakeName("Mr.", "John", "Quincy", "Adams", "Jr.", 20, 1));
         }
+
+        [Fact]
+        public void AShortTitleEndingTheLastNameIsMovedToThePrefix()
+        {
+            var aName = new __Usual[] { "", "Adams Dr", "" };
+            Zip.XSepSuff(aName);
+            Assert.Equal(new[] { "Dr", "Adams", "" }, System.Array.ConvertAll(aName, u => (string)u));
+        }
     }
 }

@@ -198,6 +198,7 @@ namespace ZipCodes {
 						}
 						else if( Empty(cPrefix)&&Instr(Trim(Upper(cSufSave))+" ","MR. MR MRS. MRS MS. MS DR. DR HON. HON  ") ) {
 							cPrefix = cSufSave;
+							cLName = cLNameSave;
 						}
 						else if( Instr(",",(string)cLName)&&Empty(cSuffix) ) {
 							cLName = SubStr3((string)cLName,1,checked(nColPos - 1));
