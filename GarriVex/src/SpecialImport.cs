@@ -577,7 +577,11 @@ public partial class SpecialImport : MergeImport
 
                 cPrefix = Core.Space(0);
                 cSuffix = Core.Space(0);
-                Helpers.XSepSuff(cPrefix, cLName, cSuffix);
+                __Usual[] aSuff = new __Usual[] { cPrefix, cLName, cSuffix };
+                Helpers.XSepSuff(aSuff);
+                cPrefix = (string)aSuff[0];
+                cLName = (string)aSuff[1];
+                cSuffix = (string)aSuff[2];
 
                 nError = Helpers.ChangeAdd(oIvMaster, "1", csFNAME, cMName, cLName, cSuffix, Core.Space(0), Core.Space(0), Core.Space(0), Core.Space(0), cSSN, Globals.cLocCode, true, "NAME");
 

@@ -362,6 +362,20 @@ namespace Tests.Part007
         }
 
         [Fact]
+        public void SpecialImportOfDonorsTakesTheSuffixOffTheLastName()
+        {
+            InProgram.Run(oShell =>
+            {
+                var oWin = new SpecialImport(oShell) { Tip = "00" };
+                oWin.Show();
+                Set(oWin, "oDCFileNameSLE", "Buffer", Write("DONORS.CSV", "SSN,NAME,DATE,A,B,AMOUNT\r\n123456789,\"SMITH JR, JOHN\",06/01/2024,,,50\r\n"));
+                oWin.PBStart();
+                Assert.Equal(new[] { "Smith" }, Values("MASTER", "FLAST"));
+                Assert.Equal(new[] { "JR" }, Values("MASTER", "FSUFF"));
+            });
+        }
+
+        [Fact]
         public void AbsenteeImportEntersTheRequestAndMailingOfTheVoter()
         {
             InProgram.Run(oShell =>
