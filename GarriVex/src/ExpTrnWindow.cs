@@ -834,7 +834,8 @@ public partial class ExpTrnWindow : XDataWindow
 			oFileBip.Close();
 			Core.FErase(cFileBip);
 		}
-		if (cTip == "SUPER")
+		// An interrupted run has erased the file above, so it is offered only when it is there.
+		if (cTip == "SUPER" && Core.File(cFileNumbers))
 		{
 			if (ZipCodes.Functions.YesNoBox(Core.AllTrim(cFileNumbers) + " has been created.  Would you like to open it?",
 				"Open Excel File"))

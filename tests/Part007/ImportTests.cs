@@ -206,6 +206,41 @@ namespace Tests.Part007
                 Assert.Contains("\"Smith\"", Export(oShell, "SUPER"));
             }, cNo: "open it");
         }
+        /// <summary>An export whose Cancel is pressed after its first table.</summary>
+        private sealed class CancelledExport : ExpTrnWindow
+        {
+            public CancelledExport(MainShellWindow oShell) : base(oShell) { }
+            public override __Usual Ksh2Csv(params __Usual[] args)
+            {
+                base.Ksh2Csv(args);
+                return PBCancel();
+            }
+        }
+
+        [Fact]
+        public void SuperExportCancelledMidRunOffersNoFileToOpen()
+        {
+            var aAsked = new System.Collections.Generic.List<string>();
+            InProgram.Run(oShell =>
+            {
+                AddSmith();
+                var fAnswer = VO.GuiTestHooks.AutoAnswer;
+                VO.GuiTestHooks.AutoAnswer = oRequest =>
+                {
+                    if (oRequest is VO.GuiTestHooks.MessageBoxRequest m) aAsked.Add(m.Text);
+                    return fAnswer(oRequest);
+                };
+                var oWin = new CancelledExport(oShell) { Tip = "SUPER" };
+                oWin.Show();
+                Set(oWin, "oDCMainCBX", "Checked", true);
+                Set(oWin, "oDCExportCBX", "Checked", false);
+                oWin.PBStart();
+                VO.GuiTestHooks.AutoAnswer = fAnswer;
+            }, cNo: "open it");
+            Assert.Contains("Interrupted.", aAsked);
+            Assert.DoesNotContain(aAsked, c => c.Contains("has been created"));
+        }
+
         [Fact]
         public void TrnExportWithoutMainAfterOneWithItWritesTheHeaderOfTheMasters()
         {
