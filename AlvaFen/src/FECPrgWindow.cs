@@ -239,7 +239,8 @@ public partial class FECPrgWindow : FECDataWindow
 		}
 		else if (RT.__StringEquals(cTip, "PRINT"))
 		{
-			lRetVal = (bool)PBFECPrint();
+			// The base's print step: this window's own PBFECPrint opens the FEC's web utility.
+			lRetVal = (bool)base.PBFECPrint();
 		}
 		else if (RT.__StringEquals(cTip, "UPLOAD"))
 		{

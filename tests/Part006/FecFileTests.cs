@@ -326,6 +326,31 @@ namespace Tests.Part006
             Assert.Equal(new[] { "250.00", "50.00", "100.00" }, aUpload.Select(r => r[13]));
         }
 
+        /// <summary>The FEC Print Program run on the filing just made: the FEC's print program prints it (X.FEC gives X.TXT).</summary>
+        [Fact]
+        public void FecPrintProgramRunPrintsTheFiling()
+        {
+            string cPrintout = null;
+            bool lPrompt = false;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                FirstQuarterFiling(oShell);
+                string cJar = XSharp.Internal.PathMap.ToLocal(Zip.GLOcFECPPATH + "FECprint\\FECPrint.jar");
+                System.IO.Directory.CreateDirectory(Path.GetDirectoryName(cJar));
+                File.WriteAllText(cJar, "");
+                var oWin = new FECPrgWindow(oShell) { Tip = "PRINT" };
+                oWin.Show();
+                oWin.FECFileName = IVarGet(Get(oWin, "oDCFileNameSLE"), "Buffer");
+                oWin.PBRun();
+                lPrompt = (bool)((VO.Control)Get(oWin, "oCCPBPrintValPrompt")).IsEnabled();
+                cPrintout = XSharp.Internal.PathMap.ToLocal(Zip.GLOcDCLPPATH + "FQ12024.TXT");
+                for (int i = 0; i < 100 && !File.Exists(cPrintout); i++) System.Threading.Thread.Sleep(100);
+            });
+            Assert.True(lPrompt);
+            Assert.True(File.Exists(cPrintout));
+        }
+
         /// <summary>
         /// The Ohio report of two events: the contributions received at each event (Form 31E) and
         /// the expenditures made for it (31F) give each event's disbursements and net.
