@@ -1098,6 +1098,7 @@ public class STRepPrint : StateRepPrint {
                 if (lOkay) {
                     // Rows that pass the filters count toward the receipts total even when the
                     // threshold check stops them from being itemized.
+                    cClient = Str2((__Float) oRopnKsh.FIELDGET(FormSymbols._oano), 7);
                     if ((Boolean) ChkThreshold("C")) {
                         Itemize("C", oRopnKsh);
                     }

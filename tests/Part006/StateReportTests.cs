@@ -356,6 +356,34 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// The state report with a year threshold of 2,000.00 itemizes the donors whose gifts of the
+        /// year reach it (1,800.00 and 300.00 from one), and not one whose gift of 150.00 does not.
+        /// </summary>
+        [Fact]
+        public void StateReportItemizesTheDonorsWhoseYearReachesTheThreshold()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                XUseFile oMaster = Master.Open("MASTER", ""), oRopn = Master.Open("ROPN", "");
+                Master.AddMaster(oMaster, 103, "1", "Cy", "Small", "FADDR1", "3 Ash St", "FCITY", "Troy", "FSTATE", "NJ", "FZIP", "08601");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2024, 3, 1), "OAMT", 300.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                Data.Add(oRopn, "OANO", 103, "ODATE", new __Date(2024, 3, 2), "OAMT", 150.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 5, "FBRANCH", Globals.GLOnBRANCHNO);
+                oMaster.Close();
+                oRopn.Close();
+                STRepWindow oWin = Open<STRepWindow>(oShell, "NJ");
+                Data.Set(oWin, "StateSLE", "NJ");
+                Data.Set(oWin, "YearCSLE", "2000");
+                oWin.PrintDisplay();
+                cReport = Data.Printout(320);
+            });
+            Assert.Contains("Donor", cReport);
+            Assert.Contains("Giver", cReport);
+            Assert.DoesNotContain("Small", cReport);
+        }
+
+        /// <summary>
         /// Ohio's statement of loans received counts only the loan payments made in the period: one
         /// made after it neither lowers the outstanding balance nor is listed among the period's.
         /// </summary>
