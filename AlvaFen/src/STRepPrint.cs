@@ -1144,6 +1144,7 @@ public class STRepPrint : StateRepPrint {
                     // Here the running total is updated before the threshold check.
                     nDisbTotal = (__Float) (nDisbTotal + oEopnKsh.FIELDGET(FormSymbols._oamt));
                     oFxDisb.Buffer = Str(nDisbTotal,10,2);
+                    cClient = Str2((__Float) oEopnKsh.FIELDGET(FormSymbols._oano), 7);
                     if ((Boolean) ChkThreshold("D")) {
                         Itemize("D", oEopnKsh);
                     }

@@ -384,6 +384,32 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// The state report with a year threshold of 200.00 for payments itemizes the vendor paid
+        /// 300.00 in the year, and not one paid 90.00.
+        /// </summary>
+        [Fact]
+        public void StateReportItemizesThePaymentsWhoseYearReachesTheThreshold()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                XUseFile oMaster = Master.Open("MASTER", ""), oEopn = Master.Open("EOPN", "");
+                Master.AddMaster(oMaster, 202, "2", "", "", "FCOMPANY", "Tiny Sign Co", "FADDR1", "4 Elm St", "FCITY", "Troy", "FSTATE", "NJ", "FZIP", "08601");
+                Data.Add(oEopn, "OANO", 202, "ODATE", new __Date(2024, 3, 2), "OAMT", 90.0, "OTYPE", "CK", "OCAT", "B", "OCCI", "C", "ODESC", "Signs", "OTRANS", 5, "FBRANCH", Globals.GLOnBRANCHNO);
+                oMaster.Close();
+                oEopn.Close();
+                STRepWindow oWin = Open<STRepWindow>(oShell, "NJ");
+                Data.Set(oWin, "StateSLE", "NJ");
+                Data.Set(oWin, "YearESLE", "200");
+                oWin.PrintDisplay();
+                cReport = Data.Printout(320);
+            });
+            Assert.Contains("Print Shop Inc", cReport);
+            Assert.DoesNotContain("Tiny Sign Co", cReport);
+        }
+
+        /// <summary>
         /// Ohio's statement of loans received counts only the loan payments made in the period: one
         /// made after it neither lowers the outstanding balance nor is listed among the period's.
         /// </summary>
