@@ -228,11 +228,11 @@ public class STRepPrint : StateRepPrint {
                 // This is an else-if chain, so the first non-zero threshold whose accumulated
                 // total falls short suppresses itemizing, and the later thresholds are not
                 // checked. A zero threshold is skipped, which is how a threshold is switched off.
-                // For example, with nPeriodC 0 and nElectionC 200, a client whose total for the
+                // For example, with nPeriodC 200 and nElectionC 0, a client whose total for the
                 // date range is 150 is not itemized.
-                if (nPeriodC > 0 && (__Float) ContExpAccum("E", oRopnKsh) < nPeriodC) {   
+                if (nPeriodC > 0 && (__Float) ContExpAccum("D", oRopnKsh) < nPeriodC) {   
                     lItemize = false;
-                } else if (nElectionC > 0 && (__Float) ContExpAccum("D", oRopnKsh) < nElectionC) {
+                } else if (nElectionC > 0 && (__Float) ContExpAccum("E", oRopnKsh) < nElectionC) {
                     lItemize = false;
                 } else if (nYearC > 0 && (__Float) ContExpAccum("Y", oRopnKsh) < nYearC) {
                     lItemize = false;
@@ -244,9 +244,9 @@ public class STRepPrint : StateRepPrint {
             // This mirrors the contribution branch, but it accumulates over the expenditures
             // server and uses the E-suffixed thresholds.
             if (lEThreshold) {
-                if (nPeriodE > 0 && (__Float) ContExpAccum("E", oEopnKsh) < nPeriodE) {
+                if (nPeriodE > 0 && (__Float) ContExpAccum("D", oEopnKsh) < nPeriodE) {
                     lItemize = false;
-                } else if (nElectionE > 0 && (__Float) ContExpAccum("D", oEopnKsh) < nElectionE) {
+                } else if (nElectionE > 0 && (__Float) ContExpAccum("E", oEopnKsh) < nElectionE) {
                     lItemize = false;
                 } else if (nYearE > 0 && (__Float) ContExpAccum("Y", oEopnKsh) < nYearE) {
                     lItemize = false;

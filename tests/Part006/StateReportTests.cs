@@ -410,6 +410,30 @@ namespace Tests.Part006
         }
 
         /// <summary>
+        /// The state report with a period threshold of 2,000.00 and no election code leaves out a
+        /// donor who gave 1,800.00 in the period though 2,300.00 in all, and itemizes one who gave 2,500.00.
+        /// </summary>
+        [Fact]
+        public void StateReportPeriodThresholdCountsOnlyTheGiftsOfThePeriod()
+        {
+            string cReport = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                XUseFile oRopn = Master.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 101, "ODATE", new __Date(2023, 6, 1), "OAMT", 500.0, "OTYPE", "CK", "OCAT", "A", "OCCI", "C", "OTRANS", 4, "FBRANCH", Globals.GLOnBRANCHNO);
+                oRopn.Close();
+                STRepWindow oWin = Open<STRepWindow>(oShell, "NJ");
+                Data.Set(oWin, "StateSLE", "NJ");
+                Data.Set(oWin, "PeriodCSLE", "2000");
+                oWin.PrintDisplay();
+                cReport = Data.Printout(320);
+            });
+            Assert.Contains("Giver", cReport);
+            Assert.DoesNotContain("Donor", cReport);
+        }
+
+        /// <summary>
         /// Ohio's statement of loans received counts only the loan payments made in the period: one
         /// made after it neither lowers the outstanding balance nor is listed among the period's.
         /// </summary>
