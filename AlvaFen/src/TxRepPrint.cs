@@ -230,7 +230,7 @@ public unsafe class TxRepPrint : StateRepPrint
                 break;
             }
         }
-        FWrite((IntPtr)pHandle, "<ofcOthDesc>" + (z > 0 ? (string)y[(int)z - 1, 0] : Space(0)) + "</ofcOthDesc>\n");
+        FWrite((IntPtr)pHandle, "<ofcOthDesc>" + (z > 0 ? (string)y[(int)z - 1, 1] : Space(0)) + "</ofcOthDesc>\n");
         FWrite((IntPtr)pHandle, "<ofcDist>" + LTrim(Str2((__Float)nDistrict, 3)) + "</ofcDist>\n");
         FWrite((IntPtr)pHandle, "</xsd:ofcSought>\n");
 

@@ -433,6 +433,22 @@ namespace Tests.Part006
             Assert.DoesNotContain("Donor", cReport);
         }
 
+        /// <summary>Texas's upload file names the office sought by its description in the office table.</summary>
+        [Fact]
+        public void TexasUploadFileDescribesTheOfficeSought()
+        {
+            string cUpload = null;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Records("A", "B");
+                TxRepWindow oWin = Open<TxRepWindow>(oShell, "TX");
+                IVarPut(__Usual.ToObject(IVarGet(oWin, "oDCOfficeSLE")), "Value", "GOV");
+                oWin.PrintDisplay();
+                cUpload = System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Globals.GLOcDCLPPATH + "TexasTest.XML"));
+            });
+            Assert.Contains("<ofcCd>GOV</ofcCd>\n<ofcOthDesc>Governor</ofcOthDesc>", cUpload);
+        }
+
         /// <summary>
         /// Ohio's statement of loans received counts only the loan payments made in the period: one
         /// made after it neither lowers the outstanding balance nor is listed among the period's.
