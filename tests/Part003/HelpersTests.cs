@@ -42,6 +42,13 @@ namespace Tests.Part003
         }
 
         [Fact]
+        public void TimesAfterNoonReadOnTheTwelveHourClock()
+        {
+            Assert.EndsWith(" 205 pm", Zip.XDTtoRead("202403051405"));
+            Assert.EndsWith(" 1230 pm", Zip.XDTtoRead("202403051230"));
+        }
+
+        [Fact]
         public void NamesAreBuiltInTheChosenStyleAndShortenedToFit()
         {
             Assert.Equal("Mr. John Quincy Adams, Jr.", Zip.XMakeName("Mr.", "John", "Quincy", "Adams", "Jr.", 50, 1));

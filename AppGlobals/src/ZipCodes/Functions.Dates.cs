@@ -153,7 +153,8 @@ namespace ZipCodes
 
         /// <summary>
         /// Expects yyyymmdd followed by a 24-hour time. Hours whose first two characters sort above
-        /// "11" have 12 taken off and get " pm", so "1405" reads " 205 pm".
+        /// "11" get " pm", and those above "12" have 12 taken off, so "1405" reads " 205 pm" and
+        /// "1230" reads "1230 pm".
         /// </summary>
         public static string XDTtoRead(string cDateTime)
         {
@@ -163,7 +164,7 @@ namespace ZipCodes
             if (XSharp.RT.Functions.__StringCompare(XSharp.Core.Functions.SubStr3(cTime, 1, 2), "11") > 0)
             {
                 cSuffix = " pm";
-                XSharp.__Float nHour = (XSharp.__Float)(XSharp.RT.Functions.Val(XSharp.Core.Functions.SubStr3(cTime, 1, 2)) - 12);
+                XSharp.__Float nHour = (XSharp.__Float)(XSharp.RT.Functions.Val(XSharp.Core.Functions.SubStr3(cTime, 1, 2)) - (XSharp.Core.Functions.SubStr3(cTime, 1, 2) == "12" ? 0 : 12));
                 cTime = XSharp.RT.Functions.PadL(XSharp.Core.Functions.LTrim(XSharp.RT.Functions.Str2(nHour, 2)), 2, "0") + XSharp.Core.Functions.SubStr2(cTime, 3);
             }
             else
