@@ -288,6 +288,7 @@ public partial class StateChangeDiag : XDialogWindow
 			nAno = (int)oIvRopnKsh.FIELDGET(FieldNames.OrderClientNo);
 			oIvMaster.Seek(nAno, false, false);
 			cPG = (string)oIvMaster.FIELDGET(FieldNames._fkey);
+			cDesc = (string)oIvMaster.FIELDGET(FieldNames._ftype);
 			// Loan account or LO type wins over every other test.
 			if (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FieldNames._ocr), cLoanAcct) || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FieldNames._otype), "LO"))
 			{

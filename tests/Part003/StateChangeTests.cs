@@ -30,5 +30,35 @@ namespace Tests.Part003
             });
             Assert.Equal("31E", cCat);
         }
+
+        /// <summary>
+        /// Setup, Utilities, Demo Data answered New York as a Non-Federal Candidate puts a
+        /// corporation's receipt on schedule B and an individual's on schedule A.
+        /// </summary>
+        [Fact]
+        public void AChangeToNewYorkPutsACorporationsReceiptOnScheduleB()
+        {
+            System.Collections.Generic.List<string> aCat = null;
+            InProgram.Run(oShell =>
+            {
+                ZipCodes.Functions.GLOoIVBRANCH.GoTo(1);
+                ZipCodes.Functions.GLOoIVBRANCH.FIELDPUT("F20LOAN", "LOAN");
+                ZipCodes.Functions.GLOoIVBRANCH.FIELDPUT("F20INT", "INT");
+                InProgram.Add("MASTER", "FANO", 1, "FKEY", "2", "FTYPE", "C", "FCOMPANY", "Acme Inc");
+                InProgram.Add("MASTER", "FANO", 2, "FKEY", "1", "FTYPE", "I", "FLAST", "Smith");
+                InProgram.Add("ROPN", "OANO", 1, "OCR", "CASH", "OTYPE", "CK", "OAMT", 100);
+                InProgram.Add("ROPN", "OANO", 2, "OCR", "CASH", "OTYPE", "CK", "OAMT", 50);
+                Tests.Part008.ShellCommandTests.Choose(oShell, SELVEVIK.Exe.Functions.IDM_MainShellMenu_Setup_Utilities__Demo_Data_ID);
+                aCat = InProgram.Values("ROPN", "OCAT");
+            }, o =>
+            {
+                if (!(o is StateChangeDiag d)) return;
+                InProgram.Set(o, "oDCCmteTypeRBG", "Value", "N");
+                InProgram.Set(o, "oDCCmteNameSLE", "CurrentText", "Friends of Ann Test");
+                typeof(StateChangeDiag).GetField("cState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(d, "NY");
+                d.PBChangeState();
+            });
+            Assert.Equal(new[] { "B", "A" }, aCat);
+        }
     }
 }
