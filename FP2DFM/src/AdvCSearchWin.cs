@@ -1125,9 +1125,9 @@ public partial class AdvCSearchWin : AdvSearchWin
         oIvMaster.SetOrder("STREET");
         if ((bool)oIvMaster.Seek(cStName, false, false))
         {
-            // An exact key match takes this fast path. Otherwise the walk falls back to the street
-            // name alone and checks each part that was given.
-            while (Core.Upper((string)(oIvMaster.FIELDGET(SymbolTable._fstreet) + oIvMaster.FIELDGET(SymbolTable._fstrtype) + oIvMaster.FIELDGET(SymbolTable._fstrdir) + oIvMaster.FIELDGET(SymbolTable._fstrpost) + oIvMaster.FIELDGET(SymbolTable._fhousenum))) == cStName && !(bool)oIvMaster.EoF)
+            // A key found by its given prefix takes this fast path. Otherwise the walk falls back to
+            // the street name alone and checks each part that was given.
+            while (RT.__StringEquals(Core.Upper((string)(oIvMaster.FIELDGET(SymbolTable._fstreet) + oIvMaster.FIELDGET(SymbolTable._fstrtype) + oIvMaster.FIELDGET(SymbolTable._fstrdir) + oIvMaster.FIELDGET(SymbolTable._fstrpost) + oIvMaster.FIELDGET(SymbolTable._fhousenum))), cStName) && !(bool)oIvMaster.EoF)
             {
                 oDCFxChecked.CurrentText = RT.Str2((__Float)(nRecs = nRecs + 1), 7);
                 AddResult("M", SymbolTable._faddr1);

@@ -30,6 +30,29 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// A street typed alone (no house number) in the Advanced search finds the record on that
+        /// street by the key's prefix.
+        /// </summary>
+        [Fact]
+        public void AStreetTypedAloneFindsTheRecordOnIt()
+        {
+            InProgram(oShell =>
+            {
+                var oMain = NewRecord(oShell, Individuals, "TabMas1.FNameSLE", "Ann", "TabMas1.LNameSLE", "Baker", "TabMas1.Addr1SLE", "12 Oak St");
+                Type(oMain, "AccSLE", "");
+                Click(oMain, "PBAdvanced");
+                var oSearch = Opened<AdvCSearchWin>();
+                object oRows = XSharp.__Usual.ToObject(Ctl(oSearch, "bGridBrowser").Server);
+                // the street box shows the street picked from the STREET order of the master file
+                XSharp.RT.Functions.IVarPut(Ctl(oSearch, "StreetSLE"), "DatField", new XSharp.__Symbol("FSTREET"));
+                ZipCodes.Functions.GLOoIVMASTER.SetOrder("STREET");
+                Type(oSearch, "StreetSLE", "OAK");
+                Click(oSearch, "PBSearchAbort");
+                Assert.Equal(1, (int)XSharp.RT.Functions.IVarGet(oRows, "RecCount"));
+            });
+        }
+
+        /// <summary>
         /// An organization whose phone is only on its companion record (Ann Baker): phone and last
         /// name JONES (on neither record) find nothing; phone and last name BAKER find it.
         /// </summary>
