@@ -518,7 +518,7 @@ public class InfoPrint : XPrintBase
 				}
 				else
 				{
-					nPos = RT.AScan(laDesc, (object)new CodeBlock(x => __Usual.__InexactEquals(((__Array)x)[0], GLOnBRANCHNO), " { |x| x[1] = GLOnBRANCHNO }"));
+					nPos = RT.AScan(laDesc, (object)new CodeBlock(x => __Usual.__InexactEquals(((__Array)x)[0], oRopnKsh.FIELDGET(SymbolTable._fbranch)), " { |x| x[1] = oRopnKsh:FIELDGET(#FBRANCH) }"));
 					if (nPos != 0)
 					{
 						FcSay(nLineNo, nEndCol - 74, laDesc[(int)nPos - 1, 2], __Usual._NIL, 1, false, false, 42);

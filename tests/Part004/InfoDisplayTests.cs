@@ -132,6 +132,42 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// Client Info printed with all committees allowed: a receipt of another committee (2,
+        /// NORTH) is printed with that committee's description, not the current one's (0, MAIN).
+        /// </summary>
+        [Fact]
+        public void AReceiptOfAnotherCommitteePrintsThatCommittee()
+        {
+            using (var d = new Tests.Part005.Data("MASTER", "MASTR2", "ROPN", "EOPN", "GOPN", "VOPN", "WOPN"))
+            {
+                d.OpenGlobals("MASSUP");
+                Zip.GLOoIVBRANCH.FIELDPUT("F20ABBRV", "MAIN");
+                Tests.Part005.Data.Add(Zip.GLOoIVBRANCH, "F20NUMBER", 2, "F20ABBRV", "NORTH");
+                Zip.GLOlALLCMTES = true;
+                XUseFile oMaster = DataFolder.Open("MASTER", "FILE");
+                XUseFile oRopn = DataFolder.Open("ROPN", "FILE");
+                DataFolder.AddMaster(oMaster, 7, "1", "ANN", "ADAMS");
+                Tests.Part005.Data.Add(oRopn, "OANO", 7, "OAMT", 50, "ODATE", XSharp.RT.Functions.CToD("03/15/2024"), "FBRANCH", 2);
+                try
+                {
+                    oMaster.Seek(7);
+                    var oPrint = new InfoPrint(__Usual._NIL, "Client Info: Test", new __Symbol("DISPLAY"), 100);
+                    oPrint.InitValues(7, "Client Info: Test", oMaster, DataFolder.Open("MASTR2", "FILE"), oRopn, DataFolder.Open("EOPN", ""), DataFolder.Open("GOPN", ""), DataFolder.Open("VOPN", ""), __Usual._NIL, DataFolder.Open("WOPN", ""));
+                    oPrint.StartPrinting(true);
+                    string cLine = System.Linq.Enumerable.First(Tests.Part005.Data.Printout(100).Split('\n'), c => c.Contains("03/15/2024"));
+                    Assert.Contains("NORTH", cLine);
+                    Assert.DoesNotContain("MAIN", cLine);
+                }
+                finally
+                {
+                    Zip.GLOlALLCMTES = false;
+                    oRopn.Close();
+                    oMaster.Close();
+                }
+            }
+        }
+
+        /// <summary>
         /// An organisation with blank first and last names and a sponsor kept in its support
         /// record: the panel shows the sponsor in brackets under the company.
         /// </summary>
