@@ -228,7 +228,7 @@ public class SimpleCodePrintBase : XPrintBase
                 for (int x2 = 1; x2 <= 5; x2++)
                 {
                     // Goal headers sit at 136, 144, ... 168. They line up with the amounts printed
-                    // at 118 + i*8 when the location rows are written.
+                    // at 128 + i*8 when the location rows are written.
                     this.FcSay(this.nLineNo, 128 + (x2 * 8), this.aGoalArr[x2 - 1], __Usual._NIL, 2, true, false, LEFT);
                 }
             }
@@ -699,7 +699,7 @@ public class SimpleCodePrintBase : XPrintBase
                                 // Goal amounts are printed only when the location has at least one
                                 // record in the group file. Without one, the columns stay blank on
                                 // paper, but the CSV still gets five zeroes.
-                                this.FnSay(this.nLineNo, 118 + (i * 8), aGoalAmt[i - 1], "9,999,999.99", 2, false, false, LEFT);
+                                this.FnSay(this.nLineNo, 128 + (i * 8), aGoalAmt[i - 1], "9,999,999.99", 2, false, false, LEFT);
                             }
                         }
                     }

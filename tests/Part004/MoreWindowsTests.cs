@@ -73,6 +73,49 @@ namespace Tests.Part004
         }
 
         /// <summary>
+        /// Locations displayed (landscape) with the location index on: a location's goal amounts are
+        /// printed under their years' headings, each ending in the same column.
+        /// </summary>
+        [Fact]
+        public void ALocationsGoalsArePrintedUnderTheirYears()
+        {
+            string cList = null;
+            string cYear = ((int)XSharp.RT.Functions.Year(XSharp.RT.Functions.Today())).ToString();
+            InProgram(oShell =>
+            {
+                var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
+                Click(oCodes, "PBSaveNew");
+                Type(oCodes, "CodeSLE", "PORT");
+                Type(oCodes, "DescSLE", "Portland Office");
+                Type(oCodes, "Address1SLE", "1 Main St");
+                Type(oCodes, "CitySLE", "Portland");
+                Type(oCodes, "StateSLE", "ME");
+                Type(oCodes, "ZipSLE", "04101");
+                Click(oCodes, "PBSaveNew");
+                Click(oCodes, "PBCancelAbort");
+                var oSetup = Command<SetGeneral>(oShell, Ids.IDM_MainShellMenu_Setup_Program_ID);
+                var oTab = typeof(SetGeneral).GetField("oTPTABGENERAL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
+                var oLocIndex = (VO.CheckBox)Ctl(oTab, "LocIndexCBX");
+                oLocIndex.Checked = true;
+                VO.GuiDispatch.PushButtonClicked(oLocIndex);
+                Click(oSetup, "PBSAVE");
+            }, oShell =>
+            {
+                Tests.Part007.InProgram.Add("FOPN", "OCODE", "PORT", "OUDEF", cYear, "OAMT", 500, "FBRANCH", (int)ZipCodes.Functions.GLOnBRANCHNO);
+                Click(Command<LocationCodeWindow>(oShell, Ids.IDM_MainShellMenu_Data_File_Maintenance_Locations_ID), "PBDisplay");
+                cList = Part005.Data.Printout(157);
+            });
+            string[] aLines = cList.Split('\n');
+            string cHead = aLines.First(c => c.Contains(cYear)), cLine = aLines.First(c => c.Contains("PORT"));
+            Assert.Equal(Ends(cHead, @"\b\d{4}\b"), Ends(cLine, @"\d+\.\d\d"));
+        }
+
+        private static int[] Ends(string cLine, string cPattern)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(cLine, cPattern).Cast<System.Text.RegularExpressions.Match>().Select(m => m.Index + m.Length).ToArray();
+        }
+
+        /// <summary>
         /// Organizations, Affiliates: an individual added to the links; a double-click on the link
         /// line opens that individual's record.
         /// </summary>
