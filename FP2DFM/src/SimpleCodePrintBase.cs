@@ -685,7 +685,7 @@ public class SimpleCodePrintBase : XPrintBase
                             // are ignored, and a repeated year keeps the last amount read.
                             while (__Usual.__InexactEquals(this.oGroupFopn.FIELDGET(SymbolTable._ocode), cOCode) && !(bool)this.oGroupFopn.EoF)
                             {
-                                nRow = AScan(this.aGoalArr, this.oGroupFopn.FIELDGET(SymbolTable._oudef));
+                                nRow = AScan(this.aGoalArr, RTrim((string)this.oGroupFopn.FIELDGET(SymbolTable._oudef)));
                                 if (nRow != 0)
                                 {
                                     aGoalAmt[(int)nRow - 1] = this.oGroupFopn.FIELDGET(SymbolTable._oamt);

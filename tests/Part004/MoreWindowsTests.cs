@@ -74,7 +74,8 @@ namespace Tests.Part004
 
         /// <summary>
         /// Locations displayed (landscape) with the location index on: a location's goal amounts are
-        /// printed under their years' headings, each ending in the same column.
+        /// printed under their years' headings, each ending in the same column, the goal kept for
+        /// this year under this year.
         /// </summary>
         [Fact]
         public void ALocationsGoalsArePrintedUnderTheirYears()
@@ -108,6 +109,7 @@ namespace Tests.Part004
             string[] aLines = cList.Split('\n');
             string cHead = aLines.First(c => c.Contains(cYear)), cLine = aLines.First(c => c.Contains("PORT"));
             Assert.Equal(Ends(cHead, @"\b\d{4}\b"), Ends(cLine, @"\d+\.\d\d"));
+            Assert.Equal(cHead.IndexOf(cYear) + 4, cLine.IndexOf("500.00") + 6);
         }
 
         private static int[] Ends(string cLine, string cPattern)
