@@ -1223,14 +1223,18 @@ public partial class ContSummaryWin : XDataWindow
 		{
 			oDCFxHelp.Buffer = "Creating Output File";
 			oDCPrintBar.InitShow(nRecords);
-			// The CSV is written only after all rows exist. pHand was opened before the scan and
-			// is closed here.
-			ZipCodes.Functions.DBF2CSV(oIvBrwxxx, pHand, false, "XX", true, oDCPrintBar);
+			// The CSV is written only after all rows exist, and not after an abort. pHand was
+			// opened before the scan and is closed here.
+			if (!lAbortWindow)
+			{
+				ZipCodes.Functions.DBF2CSV(oIvBrwxxx, pHand, false, "XX", true, oDCPrintBar);
+			}
 			oDCFxHelp.Buffer = "Closing File";
 			CoreFn.FClose((IntPtr)pHand);
 			RtFn.CollectForced();
 		}
-		return true;
+		// An aborted scan returns false, so its partial rows are neither announced nor printed.
+		return !lAbortWindow;
 	}
 
 	[ClipperCallingConvention(new string[] { "aPGYR" })]

@@ -74,6 +74,32 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>A run aborted (Cancel/Abort) as the first donor is counted: no partial file is written or announced, nothing is printed.</summary>
+        [Fact]
+        public void ContributionSummaryAbortedIsNeitherAnnouncedNorPrinted()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "MASTR2", "ROPN");
+                AddDonors();
+
+                var oWin = new ContSummaryWin(__Usual._NIL);
+                string cOut = Data.Display(oWin, 212, () =>
+                {
+                    Data.Set(oWin, "Date1ASLE", "01/01/2024");
+                    Data.Set(oWin, "Date2ASLE", "12/31/2024");
+                    Data.Set(oWin, "OutputCBX", true);
+                    Data.Set(oWin, "FileNameSLE", Zip.GLOcDATAPATH + "SUMMARY.CSV");
+                    var oRecords = (VO.Control)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oDCFxRecords"));
+                    oRecords.WinFormsControl.TextChanged += (o, e) => ((VO.PushButton)__Usual.ToObject(XSharp.RT.Functions.IVarGet(oWin, "oCCPBCancelAbort"))).Click();
+                });
+
+                Assert.DoesNotContain(d.Messages, m => m.Contains("has been created"));
+                Assert.Equal("", cOut);
+                Assert.DoesNotContain("ADAMS", System.IO.File.ReadAllText(XSharp.Internal.PathMap.ToLocal(Zip.GLOcDATAPATH + "SUMMARY.CSV")));
+            }
+        }
+
         /// <summary>Expenses to candidates counted and summed by the office each runs for, split by the candidate's party.</summary>
         [Fact]
         public void DisbursementsByOfficeSumTheExpensesOfEachOffice()
