@@ -11,8 +11,8 @@ public partial class FileSearch : XDataWindow
 
     /// <summary>
     /// Validates every criteria tab, works out which file leads the search and its index order,
-    /// then builds and applies the master-file filter. Returns false when a tab fails validation or
-    /// the user backs out of a prompt, true otherwise.
+    /// then builds and applies the master-file filter. Returns false when a tab fails validation,
+    /// the user backs out of a prompt or the filter cannot be set, true otherwise.
     /// </summary>
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual SearchInit(params __Usual[] x)
@@ -748,8 +748,8 @@ public partial class FileSearch : XDataWindow
             }
 
             // The existing filter is cleared before the new one is set. On success the master file
-            // is moved to the top; on failure the filter text is shown, yet the method still
-            // returns true.
+            // is moved to the top; on failure the filter text is shown and the method returns
+            // false, so no search runs over the unfiltered file.
             if (!Empty(cJunk))
             {
                 ((DbServer)oIvMaster).SetFilter();
@@ -760,6 +760,7 @@ public partial class FileSearch : XDataWindow
                 else
                 {
                     ZipCodes.Functions.MsgBox(cJunk, "FILTERING FAILED");
+                    return false;
                 }
             }
         }

@@ -2,7 +2,7 @@
 // the individuals living there: each is tested on the address the search tab's Address box names
 // (XCAddr); the second tab's County 1 chooses the people of that county, and with Cnty Exclude
 // leaves them out (FCOUNTY is three wide, "03 "); the search run as its Search button runs it
-// (SearchInit, Search1).
+// (SearchInit, Search1). A master filter that cannot be set fails the search.
 using System.Collections.Generic;
 using XSharp;
 using Xunit;
@@ -63,6 +63,36 @@ namespace Tests.Part005
 
                 Assert.Equal(new[] { 1 }, Found("TabMain3", "Nixie1SLE", "NXD", "NoMailORNixieCBX", true));
             }
+        }
+
+        /// <summary>A master filter that cannot be set fails the search instead of leaving it to run over the whole file.</summary>
+        [Fact]
+        public void AFilterThatCannotBeSetFailsTheSearch()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER");
+                var oSearch = new FileSearch(__Usual._NIL);
+                try
+                {
+                    typeof(FileSearch).GetField("oIvMaster", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oSearch, new RefusingMaster());
+                    Data.Set(__Usual.ToObject(XSharp.RT.Functions.IVarGet(oSearch, "TabMain1")), "CityMLE", "Columbus");
+                    Assert.False((bool)oSearch.SearchInit());
+                    Assert.Contains(d.Messages, m => m.Contains("COLUMBUS"));
+                }
+                finally
+                {
+                    oSearch.XWindowAxit();
+                }
+            }
+        }
+
+        /// <summary>The master file whose filter is refused, as when the built expression is invalid.</summary>
+        private sealed class RefusingMaster : XUseFile
+        {
+            public RefusingMaster() : base("MASTER", "MASTER", true, false, 7) { }
+
+            public override __Usual SetFilter(params __Usual[] o) => o.Length == 0 ? base.SetFilter() : false;
         }
 
         /// <summary>The file numbers a search finds with a tab's controls set (pairs of control and value).</summary>
