@@ -327,6 +327,11 @@ public partial class FECForm99Win : FECDataWindow
 
 		FErase(cFileName);
 		nHandle = FCreate(cFileName, 0);
+		if (nHandle == F_ERROR)
+		{
+			ZipCodes.Functions.MsgBox("The file " + cFileName + " cannot be created.", "Output File");
+			return false;
+		}
 
 		sLine = ZipCodes.Functions.GLOcPROGNAME + "\u001C" + ZipCodes.Functions.GLOcVERSION + " R" + LTrim(Str2((__Float)ZipCodes.Functions.GLOnBUILDNUM, 4)) + "\u001C";
 		FWrite(nHandle, sLine);

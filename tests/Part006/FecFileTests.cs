@@ -300,6 +300,23 @@ namespace Tests.Part006
             Assert.Equal(new[] { "[BEGINTEXT]", "Our treasurer changed on March 1.", "[ENDTEXT]" }, aFiling.Skip(2).Select(r => r[0]));
         }
 
+        /// <summary>Form 99 to a folder that does not exist is not saved, and no report follows.</summary>
+        [Fact]
+        public void Form99ToAMissingFolderIsNotSaved()
+        {
+            __Usual lDone = true;
+            Shell.WhileTheStartAsksForTheState(oShell =>
+            {
+                Committee("11AI", "21B");
+                var oWin = new FECForm99Win(oShell);
+                oWin.Show();
+                IVarPut(Get(oWin, "oDCTextMLE"), "Buffer", "Our treasurer changed on March 1.");
+                IVarPut(Get(oWin, "oDCFileNameSLE"), "Buffer", Zip.GLOcDCLPPATH + "NOFOLDER\\F99.FEC");
+                lDone = oWin.PrintDisplay();
+            });
+            Assert.False((bool)lDone);
+        }
+
         /// <summary>
         /// The Ohio report of the year: contributions (Form 31A) and expenditures (31B) of the
         /// records, the balance on hand, and the contributions upload file, a line a receipt.
