@@ -112,7 +112,7 @@ public partial class DCashRepPrint : XPrintBase
         }
 
         if (!XSharp.RT.Functions.Empty(GetControlBuffer("AccountSLE"))
-            && !XSharp.Core.Functions.Instr((string)(cash.FIELDGET(FieldNames._ocr) + (__Usual)"/" + cash.FIELDGET(FieldNames._ocr)), (string)GetControlBuffer("AccountSLE")))
+            && !XSharp.Core.Functions.Instr((string)GetControlBuffer("AccountSLE"), (string)(cash.FIELDGET(FieldNames._odr) + (__Usual)"/" + cash.FIELDGET(FieldNames._ocr))))
         {
             return false;
         }

@@ -25,6 +25,7 @@ internal static class FieldNames
     internal static readonly __Symbol _ocounty = new __Symbol("OCOUNTY");
     internal static readonly __Symbol _ocr = new __Symbol("OCR");
     internal static readonly __Symbol _odate = new __Symbol("ODATE");
+    internal static readonly __Symbol _odr = new __Symbol("ODR");
     internal static readonly __Symbol _olog = new __Symbol("OLOG");
     internal static readonly __Symbol _opgyr = new __Symbol("OPGYR");
     internal static readonly __Symbol _otrans = new __Symbol("OTRANS");

@@ -205,6 +205,32 @@ namespace Tests.Part005
             }
         }
 
+        /// <summary>The Daily Cash Report of one account keeps the receipts deposited to it (their debit side) and leaves the others out.</summary>
+        [Fact]
+        public void DailyCashReportOfAnAccountKeepsItsDeposits()
+        {
+            using (var d = new Data())
+            {
+                d.OpenGlobals("MASTER", "ROPN", "GLA");
+                AddDonors();
+                Data.Add(Zip.GLOoIVGLACCT, "FCODE", "BANK", "FDESC", "Checking");
+                XUseFile oRopn = Data.Open("ROPN", "");
+                Data.Add(oRopn, "OANO", 1, "ODATE", Day("03/10/2024"), "OAMT", 100, "OCCI", "C", "OTYPE", "PS", "OCODE", "MAIL", "ODR", "BANK", "OCR", "INCOME", "FBRANCH", 0);
+                Data.Add(oRopn, "OANO", 2, "ODATE", Day("03/10/2024"), "OAMT", 70, "OCCI", "C", "OTYPE", "PS", "OCODE", "MAIL", "ODR", "SAVINGS", "OCR", "INCOME", "FBRANCH", 0);
+                oRopn.Close();
+
+                var oWin = new DCashRepWin(__Usual._NIL);
+                string cOut = Data.Display(oWin, 204, () =>
+                {
+                    Data.Set(oWin, "Date1SLE", "03/01/2024");
+                    Data.Set(oWin, "Date2SLE", "03/31/2024");
+                    Data.Set(oWin, "AccountSLE", "BANK");
+                });
+                Assert.Contains("100.00", cOut);
+                Assert.DoesNotContain("70.00", cOut);
+            }
+        }
+
         /// <summary>
         /// Members of each chapter (county) on the report date: an expiry before it is past, a
         /// membership paid this year new, one paid before that runs past the date (a year per 30)
