@@ -206,11 +206,11 @@ public partial class MergeUtilWindow : XDialogWindow
 			nMaxAmount = nAmount;
 			cDate = Space(0);
 			// Starts from the date already in the merge record. If the seek succeeds, this is
-			// replaced at once by the first receipt's date.
+			// replaced at once by an empty date, which only qualifying receipts raise.
 			dLastDate = CToD((string)ZipCodes.Functions.GLOoIVLETWRK.FIELDGET(FormFieldSymbols._itemdate));
 			if ((bool)oIvRopnKsh.Seek(cLenName, false, false))
 			{
-				dLastDate = (__Date)oIvRopnKsh.FIELDGET(FormFieldSymbols._odate);
+				dLastDate = CToD(Space(10));
 				while (__Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._oano), nFileNum) && !(bool)oIvRopnKsh.EoF)
 				{
 					if ((lAll || __Usual.__InexactEquals(oIvRopnKsh.FIELDGET(FormFieldSymbols._fbranch), ZipCodes.Functions.GLOnBRANCHNO)) && !Empty(oIvRopnKsh.FIELDGET(FormFieldSymbols._occi)))
@@ -244,7 +244,7 @@ public partial class MergeUtilWindow : XDialogWindow
 					ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._amount, Str3(nMaxAmount, 12, 2));
 				}
 				// This is written whenever the person is found. With option "R" it holds the
-				// latest qualifying date; otherwise it holds the date of the highest gift, which
+				// latest qualifying date; otherwise it holds the date of the highest gift. Either
 				// stays empty if no gift qualified.
 				ZipCodes.Functions.GLOoIVLETWRK.FIELDPUT(FormFieldSymbols._itemdate, cDateOption == "R" ? DToC(dLastDate) : cDate);
 			}

@@ -113,6 +113,34 @@ namespace Tests.Part005
             Assert.Equal(new[] { "1 06/01/2024", "1 06/01/2024", "2 04/01/2024", "4 02/01/2024", "5" }, aDates);
         }
 
+        /// <summary>Highest Contribution with the Recent date option: Dora's only receipt has no contribution code, so she gets a blank date, not that receipt's.</summary>
+        [Fact]
+        public void HighestContributionByRecentDateGivesNoDateOfAReceiptThatDoesNotQualify()
+        {
+            var aDates = new List<string>();
+            Part008.StartTests.ChooseCommands(() =>
+            {
+                XUseFile oMaster = Data.Open("MASTER", ""), oRopn = Data.Open("ROPN", "");
+                XUseFile oSea = new XUseFile("IVSEA000", "", true, false, 7, false);
+                Data.Add(oMaster, "FANO", 5, "FKEY", "1", "FFIRST", "Dora", "FLAST", "Dunn", "FLOOKUP", "DUNN, DORA", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+                Data.Add(oRopn, "OANO", 5, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OAMT", 30, "OCODE", "GEN", "OTYPE", "PC", "OCCI", "", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+                Data.Add(oSea, "SANO", 5, "STYPE", "C", "SAMT", 30, "SCODE", "GEN", "SREC", (int)oRopn.RecNo);
+                oMaster.Close();
+                oRopn.Close();
+                oSea.Close();
+            }, o =>
+            {
+                if (o is MergeUtilWindow d) d.PBStart();
+                return 1;
+            }, (nID, aOpened) =>
+            {
+                if (nID == 13515) aOpened.OfType<MergeNewWindow>().Single().PBStart();
+                if (nID == 13529) { Zip.GLOoIVLETWRK.GoTop(); aDates.Add((string)Zip.GLOoIVLETWRK.FIELDGET("ITEMDATE")); }
+            }, 13515, 13529);
+
+            Assert.Equal(new[] { "  /  /    " }, aDates);
+        }
+
         [Fact]
         public void SortAndConvertSortsTheMergeFileInTheOrderChosen()
         {
