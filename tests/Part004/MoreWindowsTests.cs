@@ -23,25 +23,7 @@ namespace Tests.Part004
         [Fact]
         public void LocationsOpenWithTheLocationIndexOn()
         {
-            InProgram(oShell =>
-            {
-                var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
-                Click(oCodes, "PBSaveNew");
-                Type(oCodes, "CodeSLE", "PORT");
-                Type(oCodes, "DescSLE", "Portland Office");
-                Type(oCodes, "Address1SLE", "1 Main St");
-                Type(oCodes, "CitySLE", "Portland");
-                Type(oCodes, "StateSLE", "ME");
-                Type(oCodes, "ZipSLE", "04101");
-                Click(oCodes, "PBSaveNew");
-                Click(oCodes, "PBCancelAbort");
-                var oSetup = Command<SetGeneral>(oShell, Ids.IDM_MainShellMenu_Setup_Program_ID);
-                var oTab = typeof(SetGeneral).GetField("oTPTABGENERAL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
-                var oLocIndex = (VO.CheckBox)Ctl(oTab, "LocIndexCBX");
-                oLocIndex.Checked = true;
-                VO.GuiDispatch.PushButtonClicked(oLocIndex);
-                Click(oSetup, "PBSAVE");
-            }, oShell =>
+            InProgram(AddPortlandWithTheLocationIndexOn, oShell =>
             {
                 // without its goals table the window's SetOrder("CODE") on FOPN stops the program
                 Assert.Equal("Y", ZipCodes.Functions.GLOcLOCIDXYN);
@@ -82,25 +64,7 @@ namespace Tests.Part004
         {
             string cList = null;
             string cYear = ((int)XSharp.RT.Functions.Year(XSharp.RT.Functions.Today())).ToString();
-            InProgram(oShell =>
-            {
-                var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
-                Click(oCodes, "PBSaveNew");
-                Type(oCodes, "CodeSLE", "PORT");
-                Type(oCodes, "DescSLE", "Portland Office");
-                Type(oCodes, "Address1SLE", "1 Main St");
-                Type(oCodes, "CitySLE", "Portland");
-                Type(oCodes, "StateSLE", "ME");
-                Type(oCodes, "ZipSLE", "04101");
-                Click(oCodes, "PBSaveNew");
-                Click(oCodes, "PBCancelAbort");
-                var oSetup = Command<SetGeneral>(oShell, Ids.IDM_MainShellMenu_Setup_Program_ID);
-                var oTab = typeof(SetGeneral).GetField("oTPTABGENERAL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
-                var oLocIndex = (VO.CheckBox)Ctl(oTab, "LocIndexCBX");
-                oLocIndex.Checked = true;
-                VO.GuiDispatch.PushButtonClicked(oLocIndex);
-                Click(oSetup, "PBSAVE");
-            }, oShell =>
+            InProgram(AddPortlandWithTheLocationIndexOn, oShell =>
             {
                 Tests.Part007.InProgram.Add("FOPN", "OCODE", "PORT", "OUDEF", cYear, "OAMT", 500, "FBRANCH", (int)ZipCodes.Functions.GLOnBRANCHNO);
                 Click(Command<LocationCodeWindow>(oShell, Ids.IDM_MainShellMenu_Data_File_Maintenance_Locations_ID), "PBDisplay");
@@ -110,6 +74,27 @@ namespace Tests.Part004
             string cHead = aLines.First(c => c.Contains(cYear)), cLine = aLines.First(c => c.Contains("PORT"));
             Assert.Equal(Ends(cHead, @"\b\d{4}\b"), Ends(cLine, @"\d+\.\d\d"));
             Assert.Equal(cHead.IndexOf(cYear) + 4, cLine.IndexOf("500.00") + 6);
+        }
+
+        /// <summary>The location PORT (Portland Office) saved in Locations, and the location index turned on in Setup, Program.</summary>
+        private static void AddPortlandWithTheLocationIndexOn(XShellWindow oShell)
+        {
+            var oCodes = Command<LocationCodeWindow>(oShell, LocationCodes);
+            Click(oCodes, "PBSaveNew");
+            Type(oCodes, "CodeSLE", "PORT");
+            Type(oCodes, "DescSLE", "Portland Office");
+            Type(oCodes, "Address1SLE", "1 Main St");
+            Type(oCodes, "CitySLE", "Portland");
+            Type(oCodes, "StateSLE", "ME");
+            Type(oCodes, "ZipSLE", "04101");
+            Click(oCodes, "PBSaveNew");
+            Click(oCodes, "PBCancelAbort");
+            var oSetup = Command<SetGeneral>(oShell, Ids.IDM_MainShellMenu_Setup_Program_ID);
+            var oTab = typeof(SetGeneral).GetField("oTPTABGENERAL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oSetup);
+            var oLocIndex = (VO.CheckBox)Ctl(oTab, "LocIndexCBX");
+            oLocIndex.Checked = true;
+            VO.GuiDispatch.PushButtonClicked(oLocIndex);
+            Click(oSetup, "PBSAVE");
         }
 
         private static int[] Ends(string cLine, string cPattern)

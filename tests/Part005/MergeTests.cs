@@ -90,14 +90,7 @@ namespace Tests.Part005
             Part008.StartTests.ChooseCommands(() =>
             {
                 PutPeople();
-                XUseFile oMaster = Data.Open("MASTER", ""), oRopn = Data.Open("ROPN", "");
-                XUseFile oSea = new XUseFile("IVSEA000", "", true, false, 7, false);
-                Data.Add(oMaster, "FANO", 5, "FKEY", "1", "FFIRST", "Dora", "FLAST", "Dunn", "FLOOKUP", "DUNN, DORA", "FBRANCH", (int)Zip.GLOnBRANCHNO);
-                Data.Add(oRopn, "OANO", 5, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OAMT", 30, "OCODE", "GEN", "OTYPE", "PC", "OCCI", "", "FBRANCH", (int)Zip.GLOnBRANCHNO);
-                Data.Add(oSea, "SANO", 5, "STYPE", "C", "SAMT", 30, "SCODE", "GEN", "SREC", (int)oRopn.RecNo);
-                oMaster.Close();
-                oRopn.Close();
-                oSea.Close();
+                PutDora();
             }, o =>
             {
                 if (o is MergeUtilWindow d) { Pick(d, "DateRBG", "D"); d.PBStart(); }
@@ -118,17 +111,7 @@ namespace Tests.Part005
         public void HighestContributionByRecentDateGivesNoDateOfAReceiptThatDoesNotQualify()
         {
             var aDates = new List<string>();
-            Part008.StartTests.ChooseCommands(() =>
-            {
-                XUseFile oMaster = Data.Open("MASTER", ""), oRopn = Data.Open("ROPN", "");
-                XUseFile oSea = new XUseFile("IVSEA000", "", true, false, 7, false);
-                Data.Add(oMaster, "FANO", 5, "FKEY", "1", "FFIRST", "Dora", "FLAST", "Dunn", "FLOOKUP", "DUNN, DORA", "FBRANCH", (int)Zip.GLOnBRANCHNO);
-                Data.Add(oRopn, "OANO", 5, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OAMT", 30, "OCODE", "GEN", "OTYPE", "PC", "OCCI", "", "FBRANCH", (int)Zip.GLOnBRANCHNO);
-                Data.Add(oSea, "SANO", 5, "STYPE", "C", "SAMT", 30, "SCODE", "GEN", "SREC", (int)oRopn.RecNo);
-                oMaster.Close();
-                oRopn.Close();
-                oSea.Close();
-            }, o =>
+            Part008.StartTests.ChooseCommands(PutDora, o =>
             {
                 if (o is MergeUtilWindow d) d.PBStart();
                 return 1;
@@ -139,6 +122,19 @@ namespace Tests.Part005
             }, 13515, 13529);
 
             Assert.Equal(new[] { "  /  /    " }, aDates);
+        }
+
+        /// <summary>Dora Dunn (5), whose only receipt, 30.00 of 05/01/2024 in the search file, has no contribution code.</summary>
+        private static void PutDora()
+        {
+            XUseFile oMaster = Data.Open("MASTER", ""), oRopn = Data.Open("ROPN", "");
+            XUseFile oSea = new XUseFile("IVSEA000", "", true, false, 7, false);
+            Data.Add(oMaster, "FANO", 5, "FKEY", "1", "FFIRST", "Dora", "FLAST", "Dunn", "FLOOKUP", "DUNN, DORA", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+            Data.Add(oRopn, "OANO", 5, "ODATE", XSharp.RT.Functions.CToD("05/01/2024"), "OAMT", 30, "OCODE", "GEN", "OTYPE", "PC", "OCCI", "", "FBRANCH", (int)Zip.GLOnBRANCHNO);
+            Data.Add(oSea, "SANO", 5, "STYPE", "C", "SAMT", 30, "SCODE", "GEN", "SREC", (int)oRopn.RecNo);
+            oMaster.Close();
+            oRopn.Close();
+            oSea.Close();
         }
 
         [Fact]
